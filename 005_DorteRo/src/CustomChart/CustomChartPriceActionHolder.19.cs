@@ -1,0 +1,779 @@
+using System;
+using System.Windows.Forms;
+using System.Xml;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
+using System.Drawing.Drawing2D;
+using System.Text;
+using DorteRo.CustomChart;
+using DorteRo.Tools;
+using DorteRo.BaseControls;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinTree;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinExplorerBar;
+using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win.UltraWinGrid;
+using DorteRo.commonGUI;
+using DorteRo.Constants;
+using DorteRo.Tools.ZVT;
+using FarPoint.Win;
+using FarPoint.Win.Spread;
+using DorteRo.Calculate;
+using System.Drawing;
+using System.Drawing.Printing;
+
+
+namespace DorteRo.CustomChart
+{
+    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    {
+        #region Events for techIndicators
+        private void secondIndCB_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            // Every parameter box is first hidden and reset to a 0..365 integer range. Each case
+            // then shows only the boxes its indicator uses, so no bounds are left over from the
+            // previous choice.
+            secondIndPrm1.Visible = false;
+            secondIndPrm2.Visible = false;
+            secondIndPrm3.Visible = false;
+
+            secondIndPrm1.DecimalPlaces = 0;
+            secondIndPrm1.Maximum = 365;
+            secondIndPrm1.Minimum = 0;
+            secondIndPrm1.Increment = 1;
+
+            secondIndPrm2.DecimalPlaces = 0;
+            secondIndPrm2.Maximum = 365;
+            secondIndPrm2.Minimum = 0;
+            secondIndPrm2.Increment = 1;
+
+            secondIndPrm3.DecimalPlaces = 0;
+            secondIndPrm3.Maximum = 365;
+            secondIndPrm3.Minimum = 0;
+            secondIndPrm3.Increment = 1;
+
+            switch (secondIndCB.SelectedIndex)
+            {
+                case 0:
+                    secondIndState = ContextBase.IndicatorType.indNone;
+                    secondIndPrm1.Value = 0;
+                    secondIndPrm2.Value = 0;
+                    secondIndPrm3.Value = 0;
+                    break;
+                case 1:
+                    secondIndState = ContextBase.IndicatorType.indRSI;
+                    secondIndPrm1.Value = 14;
+                    secondIndPrm2.Value = 0;
+                    secondIndPrm3.Value = 0;
+                    secondIndPrm1.Visible = true;
+                    break;
+                case 2:
+                    secondIndState = ContextBase.IndicatorType.indMACD;
+
+                    // Value is set before the range is widened to 1..10000. The value must already
+                    // fit the 0..365 range from above; a default above 365 would be rejected.
+                    secondIndPrm1.Value = 12;
+                    secondIndPrm1.Minimum = 1;
+                    secondIndPrm1.Maximum = 10000;
+
+                    secondIndPrm2.Value = 26;
+                    secondIndPrm2.DecimalPlaces = 0;
+                    secondIndPrm2.Minimum = 1;
+                    secondIndPrm2.Maximum = 10000;
+
+                    secondIndPrm3.Value = 9;
+                    secondIndPrm3.Minimum = 1;
+                    secondIndPrm3.Maximum = 10000;
+
+                    secondIndPrm1.Visible = true;
+                    secondIndPrm2.Visible = true;
+                    secondIndPrm3.Visible = true;
+                    break;
+                case 3:
+                    secondIndState = ContextBase.IndicatorType.indPPO;
+                    secondIndPrm1.Value = 12;
+                    secondIndPrm1.Minimum = 1;
+                    secondIndPrm1.Maximum = 10000;
+
+                    secondIndPrm2.Value = 26;
+                    secondIndPrm2.DecimalPlaces = 0;
+                    secondIndPrm2.Minimum = 1;
+                    secondIndPrm2.Maximum = 10000;
+
+                    // Only 0 or 1 is allowed here, so this third box acts as an on/off switch
+                    // rather than a period.
+                    secondIndPrm3.Value = 0;
+                    secondIndPrm3.Minimum = 0;
+                    secondIndPrm3.Maximum = 1;
+
+                    secondIndPrm1.Visible = true;
+                    secondIndPrm2.Visible = true;
+                    secondIndPrm3.Visible = true;
+                    break;
+                case 4:
+                    secondIndState = ContextBase.IndicatorType.indCCI;
+                    secondIndPrm1.Value = 14;
+                    secondIndPrm2.Value = 0;
+                    secondIndPrm3.Value = 0;
+                    secondIndPrm1.Visible = true;
+                    break;
+                case 5:
+                    secondIndState = ContextBase.IndicatorType.indROC;
+                    secondIndPrm1.Value = 10;
+                    secondIndPrm2.Value = 0;
+                    secondIndPrm3.Value = 0;
+                    secondIndPrm1.Visible = true;
+                    break;
+                case 6:
+                    secondIndState = ContextBase.IndicatorType.indULTOSC;
+                    secondIndPrm1.Value = 7;
+                    secondIndPrm1.Minimum = 1;
+                    secondIndPrm1.Maximum = 10000;
+
+                    secondIndPrm2.Value = 14;
+                    secondIndPrm2.DecimalPlaces = 0;
+                    secondIndPrm2.Minimum = 1;
+                    secondIndPrm2.Maximum = 10000;
+
+                    secondIndPrm3.Value = 28;
+                    secondIndPrm3.Minimum = 1;
+                    secondIndPrm3.Maximum = 10000;
+
+                    secondIndPrm1.Visible = true;
+                    secondIndPrm2.Visible = true;
+                    secondIndPrm3.Visible = true;
+                    break;
+                case 7:
+                    secondIndState = ContextBase.IndicatorType.indTRIX;
+                    // The range is set before Value here because TRIX needs a minimum of 2; 30
+                    // fits either range.
+                    secondIndPrm1.Minimum = 2;
+                    secondIndPrm1.Maximum = 10000;
+                    secondIndPrm1.Value = 30;
+                    secondIndPrm2.Value = 0;
+                    secondIndPrm3.Value = 0;
+                    secondIndPrm1.Visible = true;
+                    break;
+                case 8:
+                    secondIndState = ContextBase.IndicatorType.indSTOCHF;
+
+                    secondIndPrm1.Value = 14;
+                    secondIndPrm1.Minimum = 1;
+                    secondIndPrm1.Maximum = 10000;
+
+                    secondIndPrm2.Value = 3;
+                    secondIndPrm2.DecimalPlaces = 0;
+                    secondIndPrm2.Minimum = 1;
+                    secondIndPrm2.Maximum = 10000;
+
+                    secondIndPrm3.Value = 0;
+                    secondIndPrm3.Minimum = 0;
+                    secondIndPrm3.Maximum = 1;
+
+                    secondIndPrm1.Visible = true;
+                    secondIndPrm2.Visible = true;
+                    secondIndPrm3.Visible = true;
+                    break;
+                case 9:
+                    secondIndState = ContextBase.IndicatorType.indAROON;
+                    secondIndPrm1.Value = 14;
+                    secondIndPrm2.Value = 0;
+                    secondIndPrm3.Value = 0;
+                    secondIndPrm1.Visible = true;
+                    break;
+                case 10:
+                    secondIndState = ContextBase.IndicatorType.indAROONOSC;
+                    secondIndPrm1.Value = 14;
+                    secondIndPrm2.Value = 0;
+                    secondIndPrm3.Value = 0;
+                    secondIndPrm1.Visible = true;
+                    break;
+                case 11:
+                    secondIndState = ContextBase.IndicatorType.indWilliamsR;
+                    secondIndPrm1.Value = 14;
+                    secondIndPrm2.Value = 0;
+                    secondIndPrm3.Value = 0;
+                    secondIndPrm1.Visible = true;
+                    break;
+                // This case changes only the state. The boxes stay hidden, and they keep the
+                // values they held before.
+                case 12:
+                    secondIndState = ContextBase.IndicatorType.indPMI;
+                    break;
+                default:
+                    secondIndState = ContextBase.IndicatorType.indNone;
+                    break;
+            }
+
+            // Tooltips are updated after the boxes are shown, so they match the indicator that is
+            // now selected.
+            CorrectIndicatorsToolTips();
+        }
+        #endregion events for techIndicators
+
+        #region Data saving
+        private void buttonClear_Click(object sender, EventArgs e)
+        {
+            ClearAll(true);
+        }
+
+        private void ClearTechnical()
+        {
+            // Clearing the key and title marks the next action as adding a new set; the button
+            // text below says Add to match.
+            currentTechnicalMainKey = null;
+            currentTechnicalTitle = null;
+
+            InitAllTechAndInd();
+
+            // The line is cleared and deactivated so no stale series stays drawn after the reset.
+            line15.Clear();
+            line15.Active = false;
+
+            // Each index reset raises its combo's handler, which restores default parameters and
+            // hides the boxes.
+            firstOverlayCB.SelectedIndex = 0;
+            secondOverlayCB.SelectedIndex = 0;
+            firstIndCB.SelectedIndex = 0;
+            secondIndCB.SelectedIndex = 0;
+            volumeCheckBox.Checked = false;
+
+            updateButton.Text = "Add";
+            ClearAllButtonFromTech.Enabled = false;
+        }
+
+        private StringBuilder CreateTechOvrAndIndDescription()
+        {
+            StringBuilder sMainDescript = new StringBuilder();
+            // The format argument has no placeholder and is ignored; only the root tag is written.
+            sMainDescript.AppendFormat("<rootOvrAndInd>", 1);
+
+            sMainDescript.AppendFormat("<holderVersion>{0}</holderVersion>", holderVersion);
+
+            sMainDescript.AppendFormat("<display ");
+            // A null title is written as a single space. The restore trims it to empty and reads
+            // it back as null.
+            if (currentTechnicalTitle != null)
+            {
+                // substitute main ticker of saved tecnical indicators as MainTicker  
+                if (currentTechnicalTitle.IndexOf(context.ticker) != -1)
+                {
+                    sMainDescript.AppendFormat("currentTechnicalTitle=\"{0}\" ", currentTechnicalTitle.Replace(context.ticker, "MainTicker").Trim());
+                }
+                else
+                {
+                    sMainDescript.AppendFormat("currentTechnicalTitle=\"{0}\" ", currentTechnicalTitle);
+                }
+            }
+            else
+            {
+                sMainDescript.AppendFormat("currentTechnicalTitle=\"{0}\" ", " ");
+            }
+            sMainDescript.Append("/> ");
+
+
+            sMainDescript.Append("<overlayFirst ");
+            // Each block stores the combo index and every parameter's range, step and value. The
+            // restore reads all of these attribute names without null checks, so renaming one here
+            // breaks restoring for older and newer strings alike.
+            sMainDescript.AppendFormat("SelectedIndex=\"{0}\" ", firstOverlayCB.SelectedIndex);
+            sMainDescript.AppendFormat("firstOvrPrm1DecimalPlaces=\"{0}\" ", firstOvrPrm1.DecimalPlaces);
+            sMainDescript.AppendFormat("firstOvrPrm1Maximum=\"{0}\" ", firstOvrPrm1.Maximum);
+            sMainDescript.AppendFormat("firstOvrPrm1Minimum=\"{0}\" ", firstOvrPrm1.Minimum);
+            sMainDescript.AppendFormat("firstOvrPrm1Increment=\"{0}\" ", firstOvrPrm1.Increment);
+            sMainDescript.AppendFormat("firstOvrPrm1Value=\"{0}\" ", firstOvrPrm1.Value);
+
+            sMainDescript.AppendFormat("firstOvrPrm2DecimalPlaces=\"{0}\" ", firstOvrPrm2.DecimalPlaces);
+            sMainDescript.AppendFormat("firstOvrPrm2Maximum=\"{0}\" ", firstOvrPrm2.Maximum);
+            sMainDescript.AppendFormat("firstOvrPrm2Minimum=\"{0}\" ", firstOvrPrm2.Minimum);
+            sMainDescript.AppendFormat("firstOvrPrm2Increment=\"{0}\" ", firstOvrPrm2.Increment);
+            sMainDescript.AppendFormat("firstOvrPrm2Value=\"{0}\" ", firstOvrPrm2.Value);
+
+            sMainDescript.AppendFormat("firstOvrPrm3DecimalPlaces=\"{0}\" ", firstOvrPrm3.DecimalPlaces);
+            sMainDescript.AppendFormat("firstOvrPrm3Maximum=\"{0}\" ", firstOvrPrm3.Maximum);
+            sMainDescript.AppendFormat("firstOvrPrm3Minimum=\"{0}\" ", firstOvrPrm3.Minimum);
+            sMainDescript.AppendFormat("firstOvrPrm3Increment=\"{0}\" ", firstOvrPrm3.Increment);
+            sMainDescript.AppendFormat("firstOvrPrm3Value=\"{0}\" ", firstOvrPrm3.Value);
+            sMainDescript.Append("/> ");
+
+            sMainDescript.Append("<overlaySecond ");
+            sMainDescript.AppendFormat("SelectedIndex=\"{0}\" ", secondOverlayCB.SelectedIndex);
+            sMainDescript.AppendFormat("secondOvrPrm1DecimalPlaces=\"{0}\" ", secondOvrPrm1.DecimalPlaces);
+            sMainDescript.AppendFormat("secondOvrPrm1Maximum=\"{0}\" ", secondOvrPrm1.Maximum);
+            sMainDescript.AppendFormat("secondOvrPrm1Minimum=\"{0}\" ", secondOvrPrm1.Minimum);
+            sMainDescript.AppendFormat("secondOvrPrm1Increment=\"{0}\" ", secondOvrPrm1.Increment);
+            sMainDescript.AppendFormat("secondOvrPrm1Value=\"{0}\" ", secondOvrPrm1.Value);
+
+            sMainDescript.AppendFormat("secondOvrPrm2DecimalPlaces=\"{0}\" ", secondOvrPrm2.DecimalPlaces);
+            sMainDescript.AppendFormat("secondOvrPrm2Maximum=\"{0}\" ", secondOvrPrm2.Maximum);
+            sMainDescript.AppendFormat("secondOvrPrm2Minimum=\"{0}\" ", secondOvrPrm2.Minimum);
+            sMainDescript.AppendFormat("secondOvrPrm2Increment=\"{0}\" ", secondOvrPrm2.Increment);
+            sMainDescript.AppendFormat("secondOvrPrm2Value=\"{0}\" ", secondOvrPrm2.Value);
+
+            sMainDescript.AppendFormat("secondOvrPrm3DecimalPlaces=\"{0}\" ", secondOvrPrm3.DecimalPlaces);
+            sMainDescript.AppendFormat("secondOvrPrm3Maximum=\"{0}\" ", secondOvrPrm3.Maximum);
+            sMainDescript.AppendFormat("secondOvrPrm3Minimum=\"{0}\" ", secondOvrPrm3.Minimum);
+            sMainDescript.AppendFormat("secondOvrPrm3Increment=\"{0}\" ", secondOvrPrm3.Increment);
+            sMainDescript.AppendFormat("secondOvrPrm3Value=\"{0}\" ", secondOvrPrm3.Value);
+            sMainDescript.Append("/> ");
+
+            sMainDescript.Append("<indicatorFirst ");
+            sMainDescript.AppendFormat("SelectedIndex=\"{0}\" ", firstIndCB.SelectedIndex);
+            sMainDescript.AppendFormat("firstIndPrm1DecimalPlaces=\"{0}\" ", firstIndPrm1.DecimalPlaces);
+            sMainDescript.AppendFormat("firstIndPrm1Maximum=\"{0}\" ", firstIndPrm1.Maximum);
+            sMainDescript.AppendFormat("firstIndPrm1Minimum=\"{0}\" ", firstIndPrm1.Minimum);
+            sMainDescript.AppendFormat("firstIndPrm1Increment=\"{0}\" ", firstIndPrm1.Increment);
+            sMainDescript.AppendFormat("firstIndPrm1Value=\"{0}\" ", firstIndPrm1.Value);
+
+            sMainDescript.AppendFormat("firstIndPrm2DecimalPlaces=\"{0}\" ", firstIndPrm2.DecimalPlaces);
+            sMainDescript.AppendFormat("firstIndPrm2Maximum=\"{0}\" ", firstIndPrm2.Maximum);
+            sMainDescript.AppendFormat("firstIndPrm2Minimum=\"{0}\" ", firstIndPrm2.Minimum);
+            sMainDescript.AppendFormat("firstIndPrm2Increment=\"{0}\" ", firstIndPrm2.Increment);
+            sMainDescript.AppendFormat("firstIndPrm2Value=\"{0}\" ", firstIndPrm2.Value);
+
+            sMainDescript.AppendFormat("firstIndPrm3DecimalPlaces=\"{0}\" ", firstIndPrm3.DecimalPlaces);
+            sMainDescript.AppendFormat("firstIndPrm3Maximum=\"{0}\" ", firstIndPrm3.Maximum);
+            sMainDescript.AppendFormat("firstIndPrm3Minimum=\"{0}\" ", firstIndPrm3.Minimum);
+            sMainDescript.AppendFormat("firstIndPrm3Increment=\"{0}\" ", firstIndPrm3.Increment);
+            sMainDescript.AppendFormat("firstIndPrm3Value=\"{0}\" ", firstIndPrm3.Value);
+            sMainDescript.Append("/> ");
+
+            sMainDescript.Append("<indicatorSecond ");
+            sMainDescript.AppendFormat("SelectedIndex=\"{0}\" ", secondIndCB.SelectedIndex);
+            sMainDescript.AppendFormat("secondIndPrm1DecimalPlaces=\"{0}\" ", secondIndPrm1.DecimalPlaces);
+            sMainDescript.AppendFormat("secondIndPrm1Maximum=\"{0}\" ", secondIndPrm1.Maximum);
+            sMainDescript.AppendFormat("secondIndPrm1Minimum=\"{0}\" ", secondIndPrm1.Minimum);
+            sMainDescript.AppendFormat("secondIndPrm1Increment=\"{0}\" ", secondIndPrm1.Increment);
+            sMainDescript.AppendFormat("secondIndPrm1Value=\"{0}\" ", secondIndPrm1.Value);
+
+            sMainDescript.AppendFormat("secondIndPrm2DecimalPlaces=\"{0}\" ", secondIndPrm2.DecimalPlaces);
+            sMainDescript.AppendFormat("secondIndPrm2Maximum=\"{0}\" ", secondIndPrm2.Maximum);
+            sMainDescript.AppendFormat("secondIndPrm2Minimum=\"{0}\" ", secondIndPrm2.Minimum);
+            sMainDescript.AppendFormat("secondIndPrm2Increment=\"{0}\" ", secondIndPrm2.Increment);
+            sMainDescript.AppendFormat("secondIndPrm2Value=\"{0}\" ", secondIndPrm2.Value);
+
+            sMainDescript.AppendFormat("secondIndPrm3DecimalPlaces=\"{0}\" ", secondIndPrm3.DecimalPlaces);
+            sMainDescript.AppendFormat("secondIndPrm3Maximum=\"{0}\" ", secondIndPrm3.Maximum);
+            sMainDescript.AppendFormat("secondIndPrm3Minimum=\"{0}\" ", secondIndPrm3.Minimum);
+            sMainDescript.AppendFormat("secondIndPrm3Increment=\"{0}\" ", secondIndPrm3.Increment);
+            sMainDescript.AppendFormat("secondIndPrm3Value=\"{0}\" ", secondIndPrm3.Value);
+            sMainDescript.Append("/> ");
+
+
+            // The result must parse as one XML element; SetRestoringTechOvrAndIndSettings loads it
+            // with LoadXml.
+            sMainDescript.Append("</rootOvrAndInd> ");
+
+            return sMainDescript;
+        }
+
+        private void SetRestoringTechOvrAndIndSettings(string description)
+        {
+            try
+            {
+                XmlNode xenNode = null;
+                XmlAttributeCollection xenODAtCol = null;
+                XmlDocument xdDescript = new XmlDocument();
+
+                // LoadXml throws on a malformed string; the empty catch below then leaves every
+                // control as it was, so a bad description restores nothing.
+                xdDescript.LoadXml(description);
+
+                // A description saved under another holderVersion is ignored whole. If the node is
+                // missing, InnerText throws and the catch swallows it, which has the same effect.
+                xenNode = xdDescript.SelectSingleNode("rootOvrAndInd/holderVersion");
+                if (xenNode.InnerText != holderVersion)
+                    return;
+
+                #region restore display
+                xenNode = xdDescript.SelectSingleNode("rootOvrAndInd/display");
+                if (xenNode != null)
+                {
+                    xenODAtCol = xenNode.Attributes;
+
+                    if (xenODAtCol["currentTechnicalTitle"].Value.Trim().Length > 0)
+                    {
+                        // check if saved tecnical preferense  to main tecker, then  to be changed for new main ticker, 
+                        currentTechnicalTitle = xenODAtCol["currentTechnicalTitle"].Value.Trim();
+                        // Only titles that were tied to the main ticker carry the MainTicker
+                        // placeholder; other titles keep their literal ticker and are restored
+                        // unchanged.
+                        if (currentTechnicalTitle.IndexOf("MainTicker") != -1)
+                        {
+                            // In ETF navigation the placeholder becomes the main ETF ticker, so
+                            // one saved set follows whatever instrument is current.
+                            if (mainForm.navigationMode == MainForm.NavigationMode.ETFTickers)
+                            {
+                                currentTechnicalTitle = currentTechnicalTitle.Replace("MainTicker", context.mainETFTicker);
+                            }
+                            else
+                            {
+                                currentTechnicalTitle = currentTechnicalTitle.Replace("MainTicker", context.ticker);
+                            }
+                        }
+                    }
+                    else
+                        currentTechnicalTitle = null;
+                }
+                #endregion
+
+                #region restore overlay first
+                xenNode = xdDescript.SelectSingleNode("rootOvrAndInd/overlayFirst");
+                if (xenNode != null)
+                {
+                    xenODAtCol = xenNode.Attributes;
+                    if (xenODAtCol != null)
+                    {
+
+                        // Setting SelectedIndex raises the combo's SelectedIndexChanged handler,
+                        // which resets ranges and values to defaults. The saved parameters are
+                        // applied only after it, so they overwrite those defaults. Reversing the
+                        // order would lose the saved values.
+                        firstOverlayCB.SelectedIndex = Convert.ToInt32(xenODAtCol["SelectedIndex"].Value);
+
+                        firstOvrPrm1.DecimalPlaces = Convert.ToInt32(xenODAtCol["firstOvrPrm1DecimalPlaces"].Value);
+                        // Maximum is set before Minimum and both before Value. The saved value
+                        // must lie inside the saved range, or the numeric control rejects it and
+                        // the catch stops the rest of the restore.
+                        firstOvrPrm1.Maximum = Convert.ToDecimal(xenODAtCol["firstOvrPrm1Maximum"].Value);
+                        firstOvrPrm1.Minimum = Convert.ToDecimal(xenODAtCol["firstOvrPrm1Minimum"].Value);
+                        firstOvrPrm1.Increment = Convert.ToDecimal(xenODAtCol["firstOvrPrm1Increment"].Value);
+                        firstOvrPrm1.Value = Convert.ToDecimal(xenODAtCol["firstOvrPrm1Value"].Value);
+
+                        firstOvrPrm2.DecimalPlaces = Convert.ToInt32(xenODAtCol["firstOvrPrm2DecimalPlaces"].Value);
+                        firstOvrPrm2.Maximum = Convert.ToDecimal(xenODAtCol["firstOvrPrm2Maximum"].Value);
+                        firstOvrPrm2.Minimum = Convert.ToDecimal(xenODAtCol["firstOvrPrm2Minimum"].Value);
+                        firstOvrPrm2.Increment = Convert.ToDecimal(xenODAtCol["firstOvrPrm2Increment"].Value);
+                        firstOvrPrm2.Value = Convert.ToDecimal(xenODAtCol["firstOvrPrm2Value"].Value);
+
+                        firstOvrPrm3.DecimalPlaces = Convert.ToInt32(xenODAtCol["firstOvrPrm3DecimalPlaces"].Value);
+                        firstOvrPrm3.Maximum = Convert.ToDecimal(xenODAtCol["firstOvrPrm3Maximum"].Value);
+                        firstOvrPrm3.Minimum = Convert.ToDecimal(xenODAtCol["firstOvrPrm3Minimum"].Value);
+                        firstOvrPrm3.Increment = Convert.ToDecimal(xenODAtCol["firstOvrPrm3Increment"].Value);
+                        firstOvrPrm3.Value = Convert.ToDecimal(xenODAtCol["firstOvrPrm3Value"].Value);
+                    }
+                }
+                #endregion
+
+                #region restore overlay second
+                xenNode = xdDescript.SelectSingleNode("rootOvrAndInd/overlaySecond");
+                if (xenNode != null)
+                {
+                    xenODAtCol = xenNode.Attributes;
+                    if (xenODAtCol != null)
+                    {
+                        secondOverlayCB.SelectedIndex = Convert.ToInt32(xenODAtCol["SelectedIndex"].Value);
+
+                        secondOvrPrm1.DecimalPlaces = Convert.ToInt32(xenODAtCol["secondOvrPrm1DecimalPlaces"].Value);
+                        secondOvrPrm1.Maximum = Convert.ToDecimal(xenODAtCol["secondOvrPrm1Maximum"].Value);
+                        secondOvrPrm1.Minimum = Convert.ToDecimal(xenODAtCol["secondOvrPrm1Minimum"].Value);
+                        secondOvrPrm1.Increment = Convert.ToDecimal(xenODAtCol["secondOvrPrm1Increment"].Value);
+                        secondOvrPrm1.Value = Convert.ToDecimal(xenODAtCol["secondOvrPrm1Value"].Value);
+
+                        secondOvrPrm2.DecimalPlaces = Convert.ToInt32(xenODAtCol["secondOvrPrm2DecimalPlaces"].Value);
+                        secondOvrPrm2.Maximum = Convert.ToDecimal(xenODAtCol["secondOvrPrm2Maximum"].Value);
+                        secondOvrPrm2.Minimum = Convert.ToDecimal(xenODAtCol["secondOvrPrm2Minimum"].Value);
+                        secondOvrPrm2.Increment = Convert.ToDecimal(xenODAtCol["secondOvrPrm2Increment"].Value);
+                        secondOvrPrm2.Value = Convert.ToDecimal(xenODAtCol["secondOvrPrm2Value"].Value);
+
+                        secondOvrPrm3.DecimalPlaces = Convert.ToInt32(xenODAtCol["secondOvrPrm3DecimalPlaces"].Value);
+                        secondOvrPrm3.Maximum = Convert.ToDecimal(xenODAtCol["secondOvrPrm3Maximum"].Value);
+                        secondOvrPrm3.Minimum = Convert.ToDecimal(xenODAtCol["secondOvrPrm3Minimum"].Value);
+                        secondOvrPrm3.Increment = Convert.ToDecimal(xenODAtCol["secondOvrPrm3Increment"].Value);
+                        secondOvrPrm3.Value = Convert.ToDecimal(xenODAtCol["secondOvrPrm3Value"].Value);
+                    }
+                }
+                #endregion
+
+                #region restore indicator first
+                xenNode = xdDescript.SelectSingleNode("rootOvrAndInd/indicatorFirst");
+                if (xenNode != null)
+                {
+                    xenODAtCol = xenNode.Attributes;
+                    if (xenODAtCol != null)
+                    {
+                        firstIndCB.SelectedIndex = Convert.ToInt32(xenODAtCol["SelectedIndex"].Value);
+                        // Index 12 is cleared back to none in ETF navigation, so a set saved in
+                        // another mode cannot bring it back there.
+                        if (mainForm.navigationMode == MainForm.NavigationMode.ETFTickers &&
+                            firstIndCB.SelectedIndex == 12)
+                        {
+                            firstIndCB.SelectedIndex = 0;
+                        }
+
+                        // These saved parameters overwrite whatever the SelectedIndex handler set
+                        // for the indicator.
+                        firstIndPrm1.DecimalPlaces = Convert.ToInt32(xenODAtCol["firstIndPrm1DecimalPlaces"].Value);
+                        firstIndPrm1.Maximum = Convert.ToDecimal(xenODAtCol["firstIndPrm1Maximum"].Value);
+                        firstIndPrm1.Minimum = Convert.ToDecimal(xenODAtCol["firstIndPrm1Minimum"].Value);
+                        firstIndPrm1.Increment = Convert.ToDecimal(xenODAtCol["firstIndPrm1Increment"].Value);
+                        firstIndPrm1.Value = Convert.ToDecimal(xenODAtCol["firstIndPrm1Value"].Value);
+
+                        firstIndPrm2.DecimalPlaces = Convert.ToInt32(xenODAtCol["firstIndPrm2DecimalPlaces"].Value);
+                        firstIndPrm2.Maximum = Convert.ToDecimal(xenODAtCol["firstIndPrm2Maximum"].Value);
+                        firstIndPrm2.Minimum = Convert.ToDecimal(xenODAtCol["firstIndPrm2Minimum"].Value);
+                        firstIndPrm2.Increment = Convert.ToDecimal(xenODAtCol["firstIndPrm2Increment"].Value);
+                        firstIndPrm2.Value = Convert.ToDecimal(xenODAtCol["firstIndPrm2Value"].Value);
+
+                        firstIndPrm3.DecimalPlaces = Convert.ToInt32(xenODAtCol["firstIndPrm3DecimalPlaces"].Value);
+                        firstIndPrm3.Maximum = Convert.ToDecimal(xenODAtCol["firstIndPrm3Maximum"].Value);
+                        firstIndPrm3.Minimum = Convert.ToDecimal(xenODAtCol["firstIndPrm3Minimum"].Value);
+                        firstIndPrm3.Increment = Convert.ToDecimal(xenODAtCol["firstIndPrm3Increment"].Value);
+                        firstIndPrm3.Value = Convert.ToDecimal(xenODAtCol["firstIndPrm3Value"].Value);
+                    }
+                }
+                #endregion
+
+                #region restore indicator second
+                xenNode = xdDescript.SelectSingleNode("rootOvrAndInd/indicatorSecond");
+                if (xenNode != null)
+                {
+                    xenODAtCol = xenNode.Attributes;
+                    if (xenODAtCol != null)
+                    {
+                        secondIndCB.SelectedIndex = Convert.ToInt32(xenODAtCol["SelectedIndex"].Value);
+                        // Same rule as the first indicator: index 12 is not restored in ETF
+                        // navigation.
+                        if (mainForm.navigationMode == MainForm.NavigationMode.ETFTickers &&
+                            secondIndCB.SelectedIndex == 12)
+                        {
+                            secondIndCB.SelectedIndex = 0;
+                        }
+
+                        secondIndPrm1.DecimalPlaces = Convert.ToInt32(xenODAtCol["secondIndPrm1DecimalPlaces"].Value);
+                        secondIndPrm1.Maximum = Convert.ToDecimal(xenODAtCol["secondIndPrm1Maximum"].Value);
+                        secondIndPrm1.Minimum = Convert.ToDecimal(xenODAtCol["secondIndPrm1Minimum"].Value);
+                        secondIndPrm1.Increment = Convert.ToDecimal(xenODAtCol["secondIndPrm1Increment"].Value);
+                        secondIndPrm1.Value = Convert.ToDecimal(xenODAtCol["secondIndPrm1Value"].Value);
+
+
+                        secondIndPrm2.DecimalPlaces = Convert.ToInt32(xenODAtCol["secondIndPrm2DecimalPlaces"].Value);
+                        secondIndPrm2.Maximum = Convert.ToDecimal(xenODAtCol["secondIndPrm2Maximum"].Value);
+                        secondIndPrm2.Minimum = Convert.ToDecimal(xenODAtCol["secondIndPrm2Minimum"].Value);
+                        secondIndPrm2.Increment = Convert.ToDecimal(xenODAtCol["secondIndPrm2Increment"].Value);
+                        secondIndPrm2.Value = Convert.ToDecimal(xenODAtCol["secondIndPrm2Value"].Value);
+
+                        secondIndPrm3.DecimalPlaces = Convert.ToInt32(xenODAtCol["secondIndPrm3DecimalPlaces"].Value);
+                        secondIndPrm3.Maximum = Convert.ToDecimal(xenODAtCol["secondIndPrm3Maximum"].Value);
+                        secondIndPrm3.Minimum = Convert.ToDecimal(xenODAtCol["secondIndPrm3Minimum"].Value);
+                        secondIndPrm3.Increment = Convert.ToDecimal(xenODAtCol["secondIndPrm3Increment"].Value);
+                        secondIndPrm3.Value = Convert.ToDecimal(xenODAtCol["secondIndPrm3Value"].Value);
+                    }
+                }
+                #endregion
+
+                // A restored title makes ClearTechnical run, which resets every combo and
+                // parameter that was just restored. The flag then asks for the chart definition to
+                // be saved again.
+                if (currentTechnicalTitle != null)
+                {
+                    ClearTechnical();
+                    autoSaveChartDefinitiondAfterCorrectProblem = true;
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        #endregion data saving
+
+        #region Main menu Button events
+        private void buttonDeleteSelectedFromTech_Click(object sender, System.EventArgs e)
+        {
+            ClearSelected(false);
+        }
+        #endregion Main menu Button events
+
+        #region Mouse events
+        private void topChart_MouseMove(object sender, MouseEventArgs e)
+        {
+            locationOfMouseInChart = e.Location;
+
+            // These two values are computed but not read in this handler.
+            int leftInPixel = topChart.Axes.Left.IEndPos - topChart.Axes.Left.IAxisSize;
+            int botomInPixel = topChart.Axes.Bottom.Position;
+
+            // Only positions between the left and right axes give chart values. Outside that band
+            // both current values become NaN, so readers can tell the mouse is off the plot.
+            if (e.X > topChart.Axes.Left.Position && e.X < topChart.Axes.Right.Position)
+            {
+                //horizontal line based on main y axis
+                currentXvalue = topChart.Axes.Bottom.CalcPosPoint(e.X);
+                // A left axis whose minimum and maximum are both 0 has no series, so the
+                // horizontal line and the Y value switch to the right axis.
+                if (topChart.Axes.Left.Maximum == 0 && topChart.Axes.Left.Minimum == 0)
+                {
+                    colorLineHoriz.Axis = topChart.Axes.Right;
+                    currentVvalue = topChart.Axes.Right.CalcPosPoint(e.Y);
+                }
+                else
+                {
+                    colorLineHoriz.Axis = topChart.Axes.Left;
+                    currentVvalue = topChart.Axes.Left.CalcPosPoint(e.Y);
+                }
+
+                // The cursor lines follow the mouse only while data display is on; the values
+                // above are still updated when it is off.
+                if (dataIsDisplayed)
+                {
+                    colorLineCursor.Value = currentXvalue;
+                    colorLineHoriz.Value = currentVvalue;
+                    DisplayData(currentXvalue);
+                    return;
+                }
+            }
+            else
+            {
+                currentXvalue = double.NaN;
+                currentVvalue = double.NaN;
+            }
+        }
+        #endregion Mouse events
+
+        #region Drag events
+        private void colorLineRight_DragLine(object sender, EventArgs e)
+        {
+            if (intervalChangeIsDisplayed)
+            {
+                // The right line must stay at least one increment above the axis minimum and
+                // strictly to the right of the left line. When it is dragged onto or past the left
+                // line, the left line is pushed one increment below it. Example: minimum 0,
+                // increment 1, right dragged to 5 with left at 6 gives left 4.
+                if (colorLineRight.Value > topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment
+                    && colorLineRight.Value <= colorLineLeft.Value)
+                {
+                    colorLineLeft.Value = colorLineRight.Value - topChart.Axes.Bottom.Increment;
+                }
+                else if (colorLineRight.Value < (topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment))
+                {
+                    // Dragging the right line too close to the minimum snaps it back to minimum
+                    // plus one increment.
+                    colorLineRight.Value = topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment;
+                }
+                // The table is refilled after every drag step, so it always shows the interval
+                // after the correction.
+                FillIntervalChangeTable();
+            }
+        }
+
+        private void colorLineLeft_DragLine(object sender, EventArgs e)
+        {
+            if (intervalChangeIsDisplayed)
+            {
+                // This mirrors the right-line rule: the left line stays one increment below the
+                // axis maximum, and it pushes the right line one increment to its right when they
+                // meet or cross.
+                if (colorLineLeft.Value < topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment
+                    && colorLineLeft.Value >= colorLineRight.Value)
+                {
+                    colorLineRight.Value = colorLineLeft.Value + topChart.Axes.Bottom.Increment;
+                }
+                else if (colorLineLeft.Value > topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment)
+                {
+                    colorLineLeft.Value = topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment;
+                }
+                FillIntervalChangeTable();
+            }
+        }
+        #endregion Drag events
+
+        #region Resize events
+        private void panelManageSetIndicatorsAndOverlays_Resize(object sender, EventArgs e)
+        {
+            // Integer division centres the button; an odd leftover pixel goes to the right side.
+            buttonSetIndicatorsAndOverlays.Left =
+                (panelManageSetIndicatorsAndOverlays.Width - buttonSetIndicatorsAndOverlays.Width) / 2;
+        }
+        #endregion Resize events
+
+        #region Tech. Overlays and Indicators
+        private void buttonSetIndicatorsAndOverlays_Click(object sender, EventArgs e)
+        {
+            panelAddLine.BringToFront();
+            panelAddLine.Visible = true;
+            panelTechical.Visible = true;
+        }
+        #endregion Tech. Overlays and Indicators
+
+        #region Panels control events
+
+        private void buttonHideOptionsFromAddPanel_Click(object sender, EventArgs e)
+        {
+            HidePanels();
+        }
+
+        private void HidePanels()
+        {
+            // The flag is raised only while the panels are hidden, so VisibleChanged handlers can
+            // tell a programmatic hide from other visibility changes.
+            itIsTimeForPanelsHide = true;
+            panelTechical.Visible = false;
+            panelAddLine.Visible = false;
+            itIsTimeForPanelsHide = false;
+        }
+
+        private void buttonHideFromTechPanel_Click(object sender, EventArgs e)
+        {
+            HidePanels();
+        }
+
+        private void panelAddLine_VisibleChanged(object sender, EventArgs e)
+        {
+            if (panelAddLine.Visible)
+            {
+                // The chart pad takes whatever height is left by the panel now showing. Example:
+                // top panel 600 and add panel 150 gives a chart pad of 450.
+                panelChartPad.Height = topPanel.Height - panelAddLine.Height;
+            }
+            else
+            {
+                panelChartPad.Height = topPanel.Height - panelManageSetIndicatorsAndOverlays.Height;
+            }
+        }
+
+        private void toolTip1_Popup(object sender, System.Windows.Forms.PopupEventArgs e)
+        {
+            // Popup fires before every display, so the back colour is applied each time the
+            // tooltip appears.
+            toolTip1.BackColor = SystemColors.InfoText;
+        }
+        #endregion Panels control events
+
+        #region Add/Or change studies
+        private void buttonSaveFromTechPanel_Click(object sender, EventArgs e)
+        {
+            SaveChartSettingsAs();
+        }
+
+        private void buttonSaveFormAddPanel_Click(object sender, EventArgs e)
+        {
+            SaveChartSettingsAs();
+        }
+
+        private void SaveChartSettingsAs()
+        {
+            // Files default to the Inputs folder of the shared area when one is configured, and to
+            // the Inputs folder of the user root otherwise.
+            if (DorteRo.Properties.Settings.Default.DirectotyOfSharingArea.Length > 0)
+            {
+                saveFileDialog.InitialDirectory = String.Format("{0}\\Inputs", DorteRo.Properties.Settings.Default.DirectotyOfSharingArea);
+            }
+            else
+            {
+                saveFileDialog.InitialDirectory = DorteRo.Constants.ConstantsHolder.userRootDir + "\\Inputs";
+            }
+
+            // Nothing is saved or changed when the dialog is cancelled.
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                this.SaveCurrentChartsSetings(saveFileDialog.FileName);
+                this.InitTitles();
+                topChart.Refresh();
+                // The changed flag is cleared only after a save into the chosen file.
+                chartWasChanged = false;
+            }
+        }
+        #endregion Add/Or change studies
+    }
+}

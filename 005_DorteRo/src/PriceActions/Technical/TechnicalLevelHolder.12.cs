@@ -1,0 +1,641 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
+using Steema.TeeChart.Styles;
+using DorteRo.BaseControls;
+using DorteRo.commonManagement;
+using DorteRo.KeyStats.KeyStatsCommon;
+
+namespace DorteRo.PriceActions.Technical
+{
+	public partial class TechnicalLevelHolder : BaseHolderControl
+	{
+		/// <summary>
+		/// Drops cached interval-change responses for the base date and, when the chart is not
+		/// minimized or the whole chart region is active, for the magnified date range. It then
+		/// reloads the ticker and comparison arrays and rebuilds tblIntervalRelative as ticker
+		/// close relative to comparison close, one row per matched date.
+		/// </summary>
+		private void PrepareClearIntervalPriceData()
+		{
+			// Only the ticker's close is cleared for the base date, while the comparison side
+			// clears close, open, high, low and volume.
+			requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + "IntervalChange", "PriceCloseInterval", "tkrFakeCell");
+			requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + "IntervalChange", "PriceCloseInterval", "cmpFakeCell");
+			requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + "IntervalChange", "PriceOpenInterval", "cmpFakeCell");
+			requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + "IntervalChange", "PriceHighInterval", "cmpFakeCell");
+			requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + "IntervalChange", "PriceLowInterval", "cmpFakeCell");
+			requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + "IntervalChange", "VolumeInterval", "cmpFakeCell");
+			try
+			{
+				// The magnify bounds are TeeChart double dates and are converted back to DateTime
+				// before the range clear.
+				if (magnifyState != MagnifyStateKey.minimized || currentRegion == ClickedRegion.all)
+				{
+					DateTime startTime = Steema.TeeChart.Utils.DateTime(magnifyBeginDate);
+					DateTime endTime = Steema.TeeChart.Utils.DateTime(magnifyEndDate);
+					requestIntervalChangeManager.ClearDataByMinMaxDate(startTime, endTime, keyFirstPart + "IntervalChange", "PriceCloseInterval", "tkrFakeCell");
+					requestIntervalChangeManager.ClearDataByMinMaxDate(startTime, endTime, keyFirstPart + "IntervalChange", "PriceCloseInterval", "cmpFakeCell");
+					requestIntervalChangeManager.ClearDataByMinMaxDate(startTime, endTime, keyFirstPart + "IntervalChange", "PriceOpenInterval", "cmpFakeCell");
+					requestIntervalChangeManager.ClearDataByMinMaxDate(startTime, endTime, keyFirstPart + "IntervalChange", "PriceHighInterval", "cmpFakeCell");
+					requestIntervalChangeManager.ClearDataByMinMaxDate(startTime, endTime, keyFirstPart + "IntervalChange", "PriceLowInterval", "cmpFakeCell");
+					requestIntervalChangeManager.ClearDataByMinMaxDate(startTime, endTime, keyFirstPart + "IntervalChange", "VolumeInterval", "cmpFakeCell");
+				}
+			}
+			catch (Exception ex)
+			{
+				// A failure while clearing the range is shown to the user, and the reload below
+				// still runs.
+				MessageBox.Show(ex.ToString());
+			}
+			reqValueClose = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + "IntervalChange", "PriceCloseInterval", null, "tkrFakeCell", "V");
+			reqDateClose = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + "IntervalChange", "PriceCloseInterval", null, "tkrFakeCell", "D");
+			reqPriceOpenValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + "IntervalChange", "PriceOpenInterval", null, "tkrFakeCell", "V");
+			reqPriceHighValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + "IntervalChange", "PriceHighInterval", null, "tkrFakeCell", "V");
+			reqPriceLowValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + "IntervalChange", "PriceLowInterval", null, "tkrFakeCell", "V");
+			reqVolumeValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + "IntervalChange", "VolumeInterval", null, "tkrFakeCell", "V");
+			reqValueCloseSP500 = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + "IntervalChange", "PriceCloseInterval", null, "cmpFakeCell", "V");
+			reqDateValueCloseSP500 = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + "IntervalChange", "PriceCloseInterval", null, "cmpFakeCell", "D");
+			try
+			{
+				// ClearIntervalData dereferences its argument, so a null response array throws
+				// here and is reported by the catch below.
+				ClearIntervalData(reqValueClose);
+				ClearIntervalData(reqValueCloseSP500);
+				ClearIntervalData(reqPriceOpenValue);
+				ClearIntervalData(reqPriceHighValue);
+				ClearIntervalData(reqPriceLowValue);
+				ClearIntervalData(reqVolumeValue);
+				int leftOffsetTkr = 0;
+				int leftOffsetCmp = 0;
+				int rightOffsetTkr = 0;
+				int rightOffsetCmp = 0;
+				tblIntervalRelative = null;
+				// Both date arrays and the close values must be non-empty. Otherwise
+				// tblIntervalRelative stays null and the method returns early.
+				if (reqDateClose != null && reqDateClose.Length != 0 && reqValueClose.Length != 0 && reqDateValueCloseSP500 != null && reqDateValueCloseSP500.Length != 0)
+				{
+					CommonFunctions.GetStartPeriods(reqDateClose, reqDateValueCloseSP500, ref leftOffsetTkr, ref leftOffsetCmp);
+					CommonFunctions.GetEndPeriods(reqDateClose, reqDateValueCloseSP500, ref rightOffsetTkr, ref rightOffsetCmp);
+					if (reqDateClose.Length != 0)
+					{
+						tblIntervalRelative = reqDateClose[0].Table.Clone();
+					}
+				}
+				if (tblIntervalRelative == null)
+				{
+					return;
+				}
+				// Past this point tblIntervalRelative is a fresh clone of the ticker date rows'
+				// table, so both date arrays are non-null and non-empty.
+				int num = reqDateClose.Length;
+				string givenValue = null;
+				string sourceStr = null;
+				// indexCmp starts equal to leftOffsetTkr as a "first match not searched yet"
+				// marker. Once a search returns -1 it stays -1, and no later row gets a relative
+				// value.
+				int indexCmp = leftOffsetTkr;
+				for (int i = 0; i < num; i++)
+				{
+					// Rows outside the range from leftOffsetCmp to rightOffsetCmp are skipped, and
+					// so are rows whose close value is null. The row index i is checked against
+					// offsets returned for the comparison side.
+					if (i < leftOffsetCmp || i > rightOffsetCmp || reqValueClose[i] == null)
+					{
+						continue;
+					}
+					string str = (string)reqDateClose[i]["value"];
+					// The first lookup starts at leftOffsetTkr. Each later lookup resumes from the
+					// last matched comparison index, so the comparison dates are scanned forward
+					// rather than from the start each time.
+					if (indexCmp == leftOffsetTkr)
+					{
+						indexCmp = CommonFunctions.GetIndexForCalculateRelativeFast(str, reqDateValueCloseSP500, leftOffsetTkr);
+					}
+					else if (indexCmp != -1)
+					{
+						indexCmp = CommonFunctions.GetIndexForCalculateRelativeFast(str, reqDateValueCloseSP500, indexCmp);
+					}
+					if (indexCmp != -1)
+					{
+						// The row is added as "N/A" before CalculateRelativeValue runs, so a row
+						// whose calculation does not overwrite the value still shows "N/A" for
+						// that date.
+						DataRow dataRow = tblIntervalRelative.NewRow();
+						dataRow["value"] = "N/A";
+						dataRow["dateOfValue"] = str;
+						tblIntervalRelative.Rows.Add(dataRow);
+						sourceStr = (string)reqValueClose[i]["value"];
+						givenValue = (string)reqValueCloseSP500[indexCmp]["value"];
+						CommonFunctions.CalculateRelativeValue(givenValue, sourceStr, dataRow, null);
+					}
+				}
+			}
+			catch (Exception ex2)
+			{
+				MessageBox.Show(ex2.ToString());
+			}
+		}
+
+		/// <summary>
+		/// Replaces every numeric value equal to 0 with "N/A" in place, so later ValidateValue
+		/// checks treat a zero price or volume as missing. An empty array is left unchanged.
+		/// </summary>
+		private void ClearIntervalData(DataRow[] value)
+		{
+			int num = 0;
+			if (value.Length != 0)
+			{
+				for (num = value.Length - 1; num >= 0; num--)
+				{
+					if (CommonFunctions.ValidateValue((string)value[num]["value"]) && Convert.ToDouble(value[num]["value"]) == 0.0)
+					{
+						value[num]["value"] = "N/A";
+					}
+				}
+			}
+		}
+
+		private void ClearCheckedMarks()
+		{
+			for (int i = 0; i < displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
+			{
+				((ToolStripMenuItem)displayIntervalChangeToolStripMenuItem.DropDownItems[i]).Checked = false;
+			}
+		}
+
+		/// <summary>
+		/// Row 3 of the sheet holds the left cursor's date and values, and row 2 holds the right
+		/// cursor's. Row 4 holds the ticker's percent change in column 1, the comparison's in
+		/// column 3, and their difference in column 5.
+		/// </summary>
+		private void FillIntervalChangeTable()
+		{
+			if (!panelIntervalChange.Visible)
+			{
+				return;
+			}
+			double pNumber = cursorToolIntervalRight.XValue;
+			double pNumber2 = cursorToolIntervalLeft.XValue;
+			string date = null;
+			string date2 = null;
+			// The left cursor lookups pass excludeZero true and the right cursor lookups pass
+			// false, so the two ends of the interval are resolved differently.
+			int indexForChangeInterval = CommonFunctions.GetIndexForChangeInterval(pNumber2, reqDateClose, reqValueClose, excludeZero: true);
+			int indexForChangeInterval2 = CommonFunctions.GetIndexForChangeInterval(pNumber, reqDateClose, reqValueClose, excludeZero: false);
+			int indexForChangeInterval3 = CommonFunctions.GetIndexForChangeInterval(pNumber2, reqDateValueCloseSP500, reqValueCloseSP500, excludeZero: true);
+			int indexForChangeInterval4 = CommonFunctions.GetIndexForChangeInterval(pNumber, reqDateValueCloseSP500, reqValueCloseSP500, excludeZero: false);
+			fpSpreadDelta.SuspendLayout();
+			fpSpreadDelta.Sheets[0].Cells[0, 0].Value = titleForInterval;
+			// Each cell is filled only when its index lies inside its own array. A shorter array
+			// leaves that cell blank instead of throwing.
+			if (reqDateClose.Length != 0 && reqDateClose.Length > indexForChangeInterval)
+			{
+				date = (string)reqDateClose[indexForChangeInterval]["value"];
+				fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(date).ToString("MMM dd,yyyy");
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[3, 0].Value = string.Empty;
+			}
+			// Volume is shown only for daily frequency. The stored value is multiplied by 100
+			// before display, so a stored 12345 shows as "1,234,500".
+			if (frequency == KeyStatsCommonRequest.Frequency.daily && reqVolumeValue.Length != 0 && reqVolumeValue.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqVolumeValue[indexForChangeInterval]["value"]))
+			{
+				fpSpreadDelta.Sheets[0].Cells[3, 1].Value = (Convert.ToDouble((string)reqVolumeValue[indexForChangeInterval]["value"]) * 100.0).ToString("#,###");
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[3, 1].Value = string.Empty;
+			}
+			if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqPriceOpenValue[indexForChangeInterval]["value"]))
+			{
+				fpSpreadDelta.Sheets[0].Cells[3, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[indexForChangeInterval]["value"])).ToString("#.00");
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[3, 2].Value = string.Empty;
+			}
+			if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqPriceHighValue[indexForChangeInterval]["value"]))
+			{
+				fpSpreadDelta.Sheets[0].Cells[3, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[indexForChangeInterval]["value"])).ToString("#.00");
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[3, 3].Value = string.Empty;
+			}
+			if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqPriceLowValue[indexForChangeInterval]["value"]))
+			{
+				fpSpreadDelta.Sheets[0].Cells[3, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[indexForChangeInterval]["value"])).ToString("#.00");
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[3, 4].Value = string.Empty;
+			}
+			if (reqValueClose.Length != 0 && reqValueClose.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval]["value"]))
+			{
+				fpSpreadDelta.Sheets[0].Cells[3, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[indexForChangeInterval]["value"])).ToString("#.00");
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[3, 5].Value = string.Empty;
+			}
+			if (reqDateClose.Length != 0 && reqDateClose.Length > indexForChangeInterval2)
+			{
+				date2 = (string)reqDateClose[indexForChangeInterval2]["value"];
+				fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(date2).ToString("MMM dd,yyyy");
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[2, 0].Value = string.Empty;
+			}
+			if (frequency == KeyStatsCommonRequest.Frequency.daily && reqVolumeValue.Length != 0 && reqVolumeValue.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqVolumeValue[indexForChangeInterval2]["value"]))
+			{
+				fpSpreadDelta.Sheets[0].Cells[2, 1].Value = (Convert.ToDouble((string)reqVolumeValue[indexForChangeInterval2]["value"]) * 100.0).ToString("#,###");
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[2, 1].Value = string.Empty;
+			}
+			if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqPriceOpenValue[indexForChangeInterval2]["value"]))
+			{
+				fpSpreadDelta.Sheets[0].Cells[2, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[indexForChangeInterval2]["value"])).ToString("#.00");
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[2, 2].Value = string.Empty;
+			}
+			if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqPriceHighValue[indexForChangeInterval2]["value"]))
+			{
+				fpSpreadDelta.Sheets[0].Cells[2, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[indexForChangeInterval2]["value"])).ToString("#.00");
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[2, 3].Value = string.Empty;
+			}
+			if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqPriceLowValue[indexForChangeInterval2]["value"]))
+			{
+				fpSpreadDelta.Sheets[0].Cells[2, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[indexForChangeInterval2]["value"])).ToString("#.00");
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[2, 4].Value = string.Empty;
+			}
+			if (reqValueClose.Length != 0 && reqValueClose.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval2]["value"]))
+			{
+				fpSpreadDelta.Sheets[0].Cells[2, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[indexForChangeInterval2]["value"])).ToString("#.00");
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[2, 5].Value = string.Empty;
+			}
+			double num = -1.0;
+			double num2 = -1.0;
+			double num3 = -1.0;
+			double num4 = -1.0;
+			// NaN marks a change that could not be computed. The difference column below needs
+			// both changes to be real numbers.
+			double num5 = double.NaN;
+			double num6 = double.NaN;
+			// Unlike the cell fills above, this check does not test either index against the array
+			// length before indexing.
+			if (reqValueClose.Length != 0 && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval]["value"]) && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval2]["value"]))
+			{
+				num = Convert.ToDouble((string)reqValueClose[indexForChangeInterval]["value"]);
+				num3 = Convert.ToDouble((string)reqValueClose[indexForChangeInterval2]["value"]);
+				// The right-cursor close is passed first and the left-cursor close second. Growth
+				// is green when positive, red when negative and black when zero.
+				num5 = CommonFunctions.CalculationOfRelativeGrowthInPercentage(num3, num);
+				fpSpreadDelta.Sheets[0].Cells[4, 1].Value = num5.ToString("#0.00");
+				if (num5 > 0.0)
+				{
+					fpSpreadDelta.Sheets[0].Cells[4, 1].ForeColor = Color.DarkGreen;
+				}
+				else if (num5 < 0.0)
+				{
+					fpSpreadDelta.Sheets[0].Cells[4, 1].ForeColor = Color.Red;
+				}
+				else
+				{
+					fpSpreadDelta.Sheets[0].Cells[4, 1].ForeColor = Color.Black;
+				}
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[4, 1].Value = string.Empty;
+			}
+			try
+			{
+				// Any exception in the comparison change is swallowed. Cell (4,3) then keeps its
+				// previous content, and num6 stays NaN so the difference cell is cleared.
+				if (reqValueCloseSP500.Length != 0 && indexForChangeInterval3 >= 0 && indexForChangeInterval4 < reqValueCloseSP500.Length && CommonFunctions.ValidateValue((string)reqValueCloseSP500[indexForChangeInterval3]["value"]) && CommonFunctions.ValidateValue((string)reqValueCloseSP500[indexForChangeInterval4]["value"]))
+				{
+					num2 = Convert.ToDouble((string)reqValueCloseSP500[indexForChangeInterval3]["value"]);
+					num4 = Convert.ToDouble((string)reqValueCloseSP500[indexForChangeInterval4]["value"]);
+					num6 = CommonFunctions.CalculationOfRelativeGrowthInPercentage(num4, num2);
+					fpSpreadDelta.Sheets[0].Cells[4, 3].Value = num6.ToString("#0.00");
+					if (num6 > 0.0)
+					{
+						fpSpreadDelta.Sheets[0].Cells[4, 3].ForeColor = Color.DarkGreen;
+					}
+					else if (num6 < 0.0)
+					{
+						fpSpreadDelta.Sheets[0].Cells[4, 3].ForeColor = Color.Red;
+					}
+					else
+					{
+						fpSpreadDelta.Sheets[0].Cells[4, 3].ForeColor = Color.Black;
+					}
+				}
+				else
+				{
+					fpSpreadDelta.Sheets[0].Cells[4, 3].Value = string.Empty;
+				}
+			}
+			catch (Exception)
+			{
+			}
+			if (!double.IsNaN(num5) && !double.IsNaN(num6))
+			{
+				// Relative performance is the ticker's percent change minus the comparison's. For
+				// example, 5.00 - 3.00 shows as 2.00 in green.
+				double num7 = num5 - num6;
+				fpSpreadDelta.Sheets[0].Cells[4, 5].Value = num7.ToString("#0.00");
+				if (num7 > 0.0)
+				{
+					fpSpreadDelta.Sheets[0].Cells[4, 5].ForeColor = Color.DarkGreen;
+				}
+				else if (num7 < 0.0)
+				{
+					fpSpreadDelta.Sheets[0].Cells[4, 5].ForeColor = Color.Red;
+				}
+				else
+				{
+					fpSpreadDelta.Sheets[0].Cells[4, 5].ForeColor = Color.Black;
+				}
+			}
+			else
+			{
+				fpSpreadDelta.Sheets[0].Cells[4, 5].Value = string.Empty;
+			}
+			fpSpreadDelta.ResumeLayout(performLayout: true);
+			// Selection and read-only settings are applied again on every fill, after layout
+			// resumes.
+			fpSpreadDelta.Sheets[0].SelectionPolicy = FarPoint.Win.Spread.Model.SelectionPolicy.Single;
+			fpSpreadDelta.Sheets[0].SelectionUnit = FarPoint.Win.Spread.Model.SelectionUnit.Row;
+			fpSpreadDelta.Sheets[0].OperationMode = FarPoint.Win.Spread.OperationMode.ReadOnly;
+		}
+
+		private void moreToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			ShowMore(sender, e);
+		}
+
+		private void ToolbarsManager_BeforeToolActivate(object sender, CancelableToolEventArgs e)
+		{
+			if (e.Tool != null && e.Tool.OwningToolbar != null)
+			{
+				e.Tool.OwningToolbar.ToolbarsManager.ShowToolTips = true;
+			}
+		}
+
+		private void headerToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+		{
+			topChart.Header.Visible = headerToolStripMenuItem.Checked;
+		}
+
+		private void legendToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+		{
+			topChart.Legend.Visible = legendToolStripMenuItem.Checked;
+		}
+
+		private void bottomLegend90ToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+		{
+			topChart.Axes.Bottom.Labels.Angle = (bottomLegend90ToolStripMenuItem.Checked ? 90 : 0);
+		}
+
+		private void contextMenuStripChart_Opening(object sender, CancelEventArgs e)
+		{
+			// Outside a view the menu opens only while the toolbars are visible.
+			if (whoI != whoIam.partOfView && !ToolbarsManager.Visible)
+			{
+				e.Cancel = true;
+				return;
+			}
+			if (sender is ContextMenuStrip contextMenuStrip)
+			{
+				CommonFunctions.CorrectDropDownDirection(contextMenuStrip);
+			}
+			// A view with hidden toolbars shows only the items tagged "Data". Untagged items are
+			// hidden too.
+			if (whoI == whoIam.partOfView && !ToolbarsManager.Visible)
+			{
+				for (int i = 0; i < contextMenuStripChart.Items.Count; i++)
+				{
+					if (contextMenuStripChart.Items[i].Tag == null || (string)contextMenuStripChart.Items[i].Tag != "Data")
+					{
+						contextMenuStripChart.Items[i].Visible = false;
+					}
+					else
+					{
+						contextMenuStripChart.Items[i].Visible = true;
+					}
+				}
+				return;
+			}
+			for (int j = 0; j < contextMenuStripChart.Items.Count; j++)
+			{
+				// Menu items are matched by their display text, so renaming an item's text changes
+				// which branch applies to it.
+				if (contextMenuStripChart.Items[j].Text == "View")
+				{
+					contextMenuStripChart.Items[j].Visible = whoI == whoIam.partOfReport;
+					if (whoI == whoIam.partOfReport)
+					{
+						((ToolStripMenuItem)((ToolStripMenuItem)contextMenuStripChart.Items[j]).DropDownItems[0]).Checked = topChart.Header.Visible;
+						((ToolStripMenuItem)((ToolStripMenuItem)contextMenuStripChart.Items[j]).DropDownItems[1]).Checked = topChart.Legend.Visible;
+						((ToolStripMenuItem)((ToolStripMenuItem)contextMenuStripChart.Items[j]).DropDownItems[2]).Checked = topChart.Axes.Bottom.Labels.Angle == 90;
+						// These items are looked up by name, and an item missing from the menu
+						// would throw a null reference here.
+						contextMenuStripChart.Items["toolStripSeparator4"].Visible = false;
+						contextMenuStripChart.Items["toolStripSeparator3"].Visible = false;
+						contextMenuStripChart.Items["toolStripSeparator2"].Visible = false;
+						contextMenuStripChart.Items["toolStripSeparator1"].Visible = false;
+						contextMenuStripChart.Items["displayIntervalChangeToolStripMenuItem"].Visible = false;
+					}
+				}
+				else if (contextMenuStripChart.Items[j].Text == "More..." || contextMenuStripChart.Items[j].Text == "Display Data")
+				{
+					ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)contextMenuStripChart.Items[j];
+					toolStripMenuItem.Visible = whoI != whoIam.partOfReport && whoI != whoIam.partOfCustomViewOnDesignTime;
+				}
+				else if (contextMenuStripChart.Items[j].Text == "Zoom")
+				{
+					ToolStripMenuItem toolStripMenuItem2 = (ToolStripMenuItem)contextMenuStripChart.Items[j];
+					toolStripMenuItem2.Visible = whoI != whoIam.partOfReport;
+				}
+			}
+			InitDropList();
+		}
+
+		private void AddLine1()
+		{
+			if (!line1.Active)
+			{
+				return;
+			}
+			DataRow[] array = null;
+			DataRow[] array2 = null;
+			DataRow[] array3 = null;
+			DataRow[] array4 = null;
+			// Price plus dividends is used when enabled outside a view. If it is disabled or that
+			// response is empty, the plain price series is used. The last two arrays are always
+			// the plain price series.
+			if (showPricePlusDividends && whoI != whoIam.partOfView)
+			{
+				array = requestManager.GetResponseByKey(keyFirstPart, "PriceAndDividend", null, "tkrFakeCell", "D");
+				array2 = requestManager.GetResponseByKey(keyFirstPart, "PriceAndDividend", null, "tkrFakeCell", "V");
+			}
+			if (array == null || array.Length == 0)
+			{
+				array = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "D");
+				array2 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
+			}
+			array3 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "D");
+			array4 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
+			seriesStatistics.FillStatisticsInfoToSpread(topChart, line1, false, pricePr: true, context, locationOfMouseInChart, null, null, null, null, null, frequency, array, array2, array3, array4, isChanges: false, null, context.ticker);
+		}
+
+		private void AddAdditionalLines()
+		{
+			DataRow[] array = null;
+			DataRow[] array2 = null;
+			DataRow[] array3 = null;
+			DataRow[] array4 = null;
+			// Only the first eight additional tickers map to a line pair. Any further ticker gets
+			// no line and no statistics.
+			for (int i = 0; i < setOfAdditionalTickers.Count; i++)
+			{
+				array = null;
+				array2 = null;
+				array3 = null;
+				array4 = null;
+				string text = setOfAdditionalTickers[i];
+				if (showPricePlusDividends && whoI != whoIam.partOfView)
+				{
+					array = requestAddCommpareManager.GetResponseByKey(text + keyFirstPart, text + "PriceDividend", null, "FakeTicker", "D");
+					array2 = requestAddCommpareManager.GetResponseByKey(text + keyFirstPart, text + "PriceDividend", null, "FakeTicker", "V");
+				}
+				if (array == null || array.Length == 0)
+				{
+					array = requestAddCommpareManager.GetResponseByKey(text + keyFirstPart, text + "Price", null, "FakeTicker", "D");
+					array2 = requestAddCommpareManager.GetResponseByKey(text + keyFirstPart, text + "Price", null, "FakeTicker", "V");
+				}
+				array3 = requestAddCommpareManager.GetResponseByKey(text + keyFirstPart, text + "Price", null, "FakeTicker", "D");
+				array4 = requestAddCommpareManager.GetResponseByKey(text + keyFirstPart, text + "Price", null, "FakeTicker", "V");
+				Line line = null;
+				Line line2 = null;
+				switch (i)
+				{
+				case 0:
+					line = line12;
+					line2 = line13;
+					break;
+				case 1:
+					line = line14;
+					line2 = line15;
+					break;
+				case 2:
+					line = line16;
+					line2 = line17;
+					break;
+				case 3:
+					line = line18;
+					line2 = line19;
+					break;
+				case 4:
+					line = line20;
+					line2 = line21;
+					break;
+				case 5:
+					line = line22;
+					line2 = line23;
+					break;
+				case 6:
+					line = line24;
+					line2 = line25;
+					break;
+				case 7:
+					line = line26;
+					line2 = line27;
+					break;
+				}
+				// The first line of the pair is preferred. The second one is used only when the
+				// first is inactive.
+				if (line != null && line.Active)
+				{
+					seriesStatistics.FillStatisticsInfoToSpread(topChart, line, isComputed: false, pricePr: true, context, locationOfMouseInChart, "TKR", null, null, null, null, frequency, array, array2, array3, array4, itIsReturnsPerformance, null, text);
+				}
+				else if (line2 != null && line2.Active)
+				{
+					seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, isComputed: false, pricePr: true, context, locationOfMouseInChart, "TKR", null, null, null, null, frequency, array, array2, array3, array4, itIsReturnsPerformance, null, text);
+				}
+			}
+		}
+
+		private void AddLine2()
+		{
+			if (!line2.Active)
+			{
+				return;
+			}
+			string compareDorveraRankColor = null;
+			string compareValueDorveraRankColor = null;
+			string compareDorveraIndustryRankColor = null;
+			string compareValueDorveraIndustryRankColor = null;
+			// Fills the four classification strings by reference for the comparison statistics.
+			CommonFunctions.GetDorveraCalsification(this, ref compareDorveraRankColor, ref compareValueDorveraRankColor, ref compareDorveraIndustryRankColor, ref compareValueDorveraIndustryRankColor);
+			bool showAgrExploder = CommonFunctions.ItIsAgrCompare(context, requestManager);
+			DataRow[] array = null;
+			DataRow[] array2 = null;
+			DataRow[] array3 = null;
+			DataRow[] array4 = null;
+			array3 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
+			array4 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
+			if (showPricePlusDividends && whoI != whoIam.partOfView)
+			{
+				array = requestManager.GetResponseByKey(keyFirstPart, "PriceAndDividend", null, "cmpFakeCell", "D");
+				array2 = requestManager.GetResponseByKey(keyFirstPart, "PriceAndDividend", null, "cmpFakeCell", "V");
+			}
+			if (array == null || array.Length == 0)
+			{
+				array = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
+				array2 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
+			}
+			// pricePr is true only when the comparison's plain price dates were returned.
+			seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, showAgrExploder, array3 != null, context, locationOfMouseInChart, context.compareCode, compareDorveraRankColor, compareValueDorveraRankColor, compareDorveraIndustryRankColor, compareValueDorveraIndustryRankColor, frequency, array, array2, array3, array4, itIsReturnsPerformance, null, context.compareTicker);
+		}
+
+		private void AddLine3()
+		{
+			if (!line3.Active)
+			{
+				return;
+			}
+			// Line3 and line5 get statistics with no frequency and no price data arrays.
+			seriesStatistics.FillStatisticsInfoToSpread(topChart, line3, isComputed: false, pricePr: false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, isChanges: false, null, string.Empty);
+		}
+
+		private void AddLine5()
+		{
+			if (!line5.Active)
+			{
+				return;
+			}
+			seriesStatistics.FillStatisticsInfoToSpread(topChart, line5, isComputed: false, pricePr: false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, isChanges: false, null, string.Empty);
+		}
+	}
+}

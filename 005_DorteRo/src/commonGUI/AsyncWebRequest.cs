@@ -1,0 +1,227 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Net;
+using System.IO;
+using System.Threading;
+
+using DorteRo.Constants;
+using DorteRo.commonManagement;
+
+
+
+namespace DorteRo.commonGUI
+{
+    /// <summary>
+    /// Carries the request, response, stream and collected text from one callback to the next.
+    /// </summary>
+    public class RequestState
+    {
+        // This class stores the State of the request.
+        private const int BUFFER_SIZE = 1024;
+        public StringBuilder requestData;
+        public byte[] bufferRead;
+        public WebRequest request;
+        public WebResponse response;
+        public Stream responseStream;
+      
+
+        public RequestState()
+        {
+            bufferRead = new byte[BUFFER_SIZE];
+            requestData = new StringBuilder(5120);
+            request = null;
+            responseStream = null;
+        }
+    } // RequestState class 
+
+
+    public class AsyncWebRequest
+    {
+ 
+        private ManualResetEvent allDone;
+        private ManualResetEvent outer;
+       
+
+        private const int BUFFER_SIZE = 1024;
+        private string intURL;
+
+        public string sringContent;
+
+
+        /// <summary>
+        /// Posts sParams as form data to URL and waits at most commonTimeOut milliseconds; the
+        /// reply text is left in sringContent.
+        /// </summary>
+        public void Start(string URL, string sParams, ManualResetEvent done)
+        {
+            try
+            {
+
+                intURL = URL;
+                allDone = new ManualResetEvent(false);
+                outer = done;
+                sringContent = null;
+
+               
+
+                try
+                {
+                    WebRequest request = null;
+
+                    request = WebRequest.Create(URL);
+                    request.UseDefaultCredentials = true;
+
+                    request.Proxy.Credentials = CredentialCache.DefaultCredentials;
+
+                    request.Timeout = ConstantsHolder.commonTimeOut;
+                    request.Method = "POST";
+                    request.ContentType = @"application/x-www-form-urlencoded";
+                
+                    Stream postData = request.GetRequestStream();
+                   
+                    // Disposing the writer flushes the form data and closes the request stream,
+                    // which must happen before the response is requested.
+                    using (StreamWriter postWriteData = new StreamWriter(postData)) 
+                    {
+                        postWriteData.Write(sParams);
+                    }
+
+
+                    RequestState rs = new RequestState();
+                    rs.request = request;
+                    IAsyncResult result = (IAsyncResult)request.BeginGetResponse(new AsyncCallback(RespCallback), rs);
+                    // The wait is bounded by the same timeout as the request, so Start returns
+                    // even if ReadCallBack never sets allDone; sringContent may then still be
+                    // null.
+                    allDone.WaitOne(ConstantsHolder.commonTimeOut);
+
+
+                    // The response is closed here even if reading has not finished.
+                    if (rs.response != null)
+                    {
+                        rs.response.Close();
+                    }                   
+                }
+                catch (Exception ex)
+                {
+                   // Timeouts are recognised only by message text; the doubling stops once the
+                   // timeout reaches commonMaxTimeOut - 1, e.g. 30000 doubles to 60000 only while
+                   // 30000 is below that limit.
+                   if ((ex.Message.ToLower().Contains("timed out")) && (ConstantsHolder.commonTimeOut < ConstantsHolder.commonMaxTimeOut - 1))
+                   {
+                        ConstantsHolder.commonTimeOut = ConstantsHolder.commonTimeOut*2;
+                    }
+
+                    CommonFunctions.ExceptionReport(ex, @"Send Request " + intURL);
+                }
+
+            }
+            finally
+            {
+                // allDone is closed whenever Start leaves, so a callback that finishes after the
+                // wait has expired calls Set on a closed event and lands in its catch block.
+                allDone.Close();
+            }
+
+
+
+        }
+
+        private void RespCallback(IAsyncResult asynchronousResult)
+        {
+            try
+            {
+                RequestState rs = (RequestState)asynchronousResult.AsyncState;
+                WebRequest request = rs.request;
+
+                rs.response = request.EndGetResponse(asynchronousResult);
+                Stream responseStream = rs.response.GetResponseStream();
+
+                // Store the response stream in our RequestState object.
+                rs.responseStream = responseStream;
+
+                IAsyncResult result = responseStream.BeginRead(rs.bufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), rs);
+
+                return;
+            }
+            catch (Exception ex)
+            {
+              
+                if ((ex.Message.ToLower().Contains("timed out")) && (ConstantsHolder.commonTimeOut < ConstantsHolder.commonMaxTimeOut - 1))
+                {
+                    ConstantsHolder.commonTimeOut = ConstantsHolder.commonTimeOut*2;
+                }             
+               
+               CommonFunctions.ExceptionReport(ex, @"Start Read Response " + intURL);
+
+            }
+        }
+
+
+        private void ReadCallBack(IAsyncResult asyncResult)
+        {
+            try
+            {
+              
+                RequestState rs = (RequestState)asyncResult.AsyncState;
+                Stream responseStream = rs.responseStream;
+                int read = responseStream.EndRead(asyncResult);
+
+
+                 if (read > 0)
+                {
+                    // read further and append  
+                    if (FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Value < FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Maximum - 2)
+                    {
+                        FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Value += 1;
+                    }
+    
+                    // Each chunk is decoded as ASCII on its own, so bytes above 127 do not come
+                    // through as the characters sent.
+                    rs.requestData.Append(Encoding.ASCII.GetString(rs.bufferRead, 0, read)); 	
+                    IAsyncResult result = responseStream.BeginRead(rs.bufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), rs);
+                    
+                }
+                else
+                { 				// end response 
+                    // A reply of zero or one character leaves sringContent null and the progress
+                    // bar unchanged, though both events are still set.
+                    if (rs.requestData.Length > 1)
+                    {
+                        sringContent = rs.requestData.ToString();                        
+                        FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Value = FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Maximum; 
+                    }
+
+                    
+                    // Close down the response stream
+                    responseStream.Close();
+                    // Set the ManualResetEvent so main thread can exit
+                    allDone.Set();
+                    // outer is set only on a completed read; after any failure the caller's event
+                    // is never set by this class.
+                    outer.Set();
+
+                }
+
+
+                return;
+
+
+            }
+            catch (Exception ex)
+            {
+                if ((ex.Message.ToLower().Contains("timed out")) && (ConstantsHolder.commonTimeOut < ConstantsHolder.commonMaxTimeOut - 1))
+                {
+                    ConstantsHolder.commonTimeOut = ConstantsHolder.commonTimeOut * 2;
+                }
+
+             
+                CommonFunctions.ExceptionReport(ex, @"Read Response " + intURL);
+            }
+        }
+
+
+
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace DorteRo.commonGUI
+{
+    public partial class CompositesManagement : Form
+    {
+    }
+}
