@@ -197,6 +197,9 @@ namespace WelvaNia
 
 			Thread thrForRefresh = new Thread(new ThreadStart(RefreshLocalCache));
 			thrForRefresh.Start();
+
+			// The message loop serves the tray menu until the refresh ends.
+			Application.Run();
 		}
 
 		public static bool CheckIfSharedDatabaseIsLocked()
@@ -442,7 +445,7 @@ namespace WelvaNia
 			string valueOfArg = Path.GetDirectoryName(args[0]);
 			// rootDir is the parent of the executable's folder. For example, C:\App\Bin\x.exe
 			// gives C:\App.
-			rootDir = valueOfArg.Substring(0, valueOfArg.LastIndexOf(@"\"));
+			rootDir = valueOfArg.Substring(0, valueOfArg.LastIndexOf(Path.DirectorySeparatorChar));
 
 			WindowsIdentity currentUser = WindowsIdentity.GetCurrent();
 			string[] domenAndName = currentUser.Name.Split('\\');
@@ -651,6 +654,7 @@ namespace WelvaNia
 
 			// Hidden whether or not the refresh ran.
 			notifyIcon.Visible = false;
+			Application.Exit();
 		}
 
 		private static void CreateStandardCache(string path, Assembly currAss, Dictionary<string, string> cache)

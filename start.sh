@@ -1,0 +1,27 @@
+#!/usr/bin/env bash
+# Starts one program of the suite under Mono, the way its user starts it:
+#   ./start.sh WelvaNia [UserName Password delaySeconds "userRootDir" "sharedDir" parentPid]
+# It lays out the install tree in install/ (the programs' folder ZRS51 beside Inputs, Output,
+# PAReport, Ports, EVVAREN, Temp), copies the built programs there and runs the program with
+# MONO_IOMAP=all, under Xvfb when there is no display. Build first with ./build.sh.
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+root="$PWD/install"
+bin="$root/ZRS51"
+mkdir -p "$bin" "$root"/{Inputs,Output,PAReport,Ports,EVVAREN,Temp}
+for out in 006_WelvaNia/bin/Debug/net48; do
+    [ -d "$out" ] && cp -r "$out"/. "$bin"/
+done
+
+program="$1"; shift
+case "$program" in
+    WelvaNia) exe=WelvaNia.exe ;;
+    *) echo "unknown program: $program" >&2; exit 2 ;;
+esac
+
+cd "$bin"
+if [ -z "${DISPLAY:-}" ]; then
+    exec xvfb-run -a -s "-screen 0 1280x1024x24" mono "$exe" "$@"
+fi
+exec mono "$exe" "$@"
