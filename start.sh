@@ -3,7 +3,8 @@
 #   ./start.sh WelvaNia [UserName Password delaySeconds "userRootDir" "sharedDir" parentPid]
 # It lays out the install tree in install/ (the programs' folder ZRS51 beside Inputs, Output,
 # PAReport, Ports, EVVAREN, Temp), copies the built programs there and runs the program with
-# MONO_IOMAP=all, under Xvfb when there is no display. Build first with ./build.sh.
+# MONO_IOMAP=all, under Xvfb when there is no display, after starting the data server stand-in.
+# Build first with ./build.sh.
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
@@ -13,6 +14,12 @@ mkdir -p "$bin" "$root"/{Inputs,Output,PAReport,Ports,EVVAREN,Temp}
 for out in 006_WelvaNia/bin/Debug/net48; do
     [ -d "$out" ] && cp -r "$out"/. "$bin"/
 done
+
+# The data server stand-in (stubs/DataServer) on 127.0.0.1:8089, which the programs' settings point at.
+if ! (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null; then
+    mono stubs/DataServer/bin/Debug/net48/DataServer.exe --port 8089 > "$root/DataServer.log" 2>&1 &
+    sleep 1
+fi
 
 program="$1"; shift
 case "$program" in

@@ -1,0 +1,400 @@
+// Stand-in for the provider's research database (not available here): the small data set in data/*.csv
+// (securities, item codes, prices, fundamentals, estimates, surprises, economic series) and the lookups the
+// stand-in data server answers from.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace DataServer
+{
+	/// <summary>One daily price row.</summary>
+	public class PriceRow
+	{
+		public DateTime Date;
+		public double Open;
+		public double High;
+		public double Low;
+		public double Close;
+		public double Volume;
+	}
+
+	/// <summary>One point of a series: a date and a value (a number or a text).</summary>
+	public class Point
+	{
+		public DateTime Date;
+		public string Value;
+
+		public Point(DateTime date, string value)
+		{
+			Date = date;
+			Value = value;
+		}
+	}
+
+	public class MarketData
+	{
+		public static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
+
+		/// <summary>Rows of companies.csv by ticker (upper case); each row maps column name to value.</summary>
+		public readonly Dictionary<string, Dictionary<string, string>> Securities = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+		/// <summary>Ticker order as in companies.csv.</summary>
+		public readonly List<string> SecurityOrder = new List<string>();
+		/// <summary>Group names by kind and code, e.g. ("SECT","10") -> "Computer and Technology".</summary>
+		public readonly Dictionary<string, string> GroupNames = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+		/// <summary>Field names by database and item, key "DB|ITEM".</summary>
+		public readonly Dictionary<string, string> Fields = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+		/// <summary>Prices by ticker, newest first.</summary>
+		public readonly Dictionary<string, List<PriceRow>> Prices = new Dictionary<string, List<PriceRow>>(StringComparer.OrdinalIgnoreCase);
+		/// <summary>Series of values.csv by "TICKER|Field", newest first.</summary>
+		public readonly Dictionary<string, List<Point>> Series = new Dictionary<string, List<Point>>(StringComparer.OrdinalIgnoreCase);
+		/// <summary>News items of news.csv (Id, Ticker, Date, Headline), newest first.</summary>
+		public readonly List<Dictionary<string, string>> News = new List<Dictionary<string, string>>();
+		/// <summary>Rights of rights.csv in file order.</summary>
+		public readonly List<KeyValuePair<string, string>> Rights = new List<KeyValuePair<string, string>>();
+
+		public MarketData(string dataDir)
+		{
+			foreach (Dictionary<string, string> row in ReadCsv(Path.Combine(dataDir, "companies.csv")))
+			{
+				Securities[row["Ticker"]] = row;
+				SecurityOrder.Add(row["Ticker"].ToUpperInvariant());
+			}
+			foreach (Dictionary<string, string> row in ReadCsv(Path.Combine(dataDir, "groups.csv")))
+			{
+				GroupNames[row["Kind"] + "|" + row["Code"]] = row["Name"];
+			}
+			foreach (Dictionary<string, string> row in ReadCsv(Path.Combine(dataDir, "fields.csv")))
+			{
+				Fields[row["Db"] + "|" + row["Item"]] = row["Field"];
+			}
+			foreach (Dictionary<string, string> row in ReadCsv(Path.Combine(dataDir, "prices.csv")))
+			{
+				List<PriceRow> list;
+				if (!Prices.TryGetValue(row["Ticker"], out list))
+				{
+					list = new List<PriceRow>();
+					Prices[row["Ticker"]] = list;
+				}
+				list.Add(new PriceRow
+				{
+					Date = DateTime.ParseExact(row["Date"], "yyyy-MM-dd", Invariant),
+					Open = double.Parse(row["Open"], Invariant),
+					High = double.Parse(row["High"], Invariant),
+					Low = double.Parse(row["Low"], Invariant),
+					Close = double.Parse(row["Close"], Invariant),
+					Volume = double.Parse(row["Volume"], Invariant)
+				});
+			}
+			foreach (List<PriceRow> list in Prices.Values)
+			{
+				list.Sort((a, b) => b.Date.CompareTo(a.Date));
+			}
+			foreach (Dictionary<string, string> row in ReadCsv(Path.Combine(dataDir, "values.csv")))
+			{
+				string key = row["Ticker"] + "|" + row["Field"];
+				List<Point> list;
+				if (!Series.TryGetValue(key, out list))
+				{
+					list = new List<Point>();
+					Series[key] = list;
+				}
+				list.Add(new Point(DateTime.ParseExact(row["Date"], "yyyy-MM-dd", Invariant), row["Value"]));
+			}
+			foreach (List<Point> list in Series.Values)
+			{
+				list.Sort((a, b) => b.Date.CompareTo(a.Date));
+			}
+			foreach (Dictionary<string, string> row in ReadCsv(Path.Combine(dataDir, "news.csv")))
+			{
+				News.Add(row);
+			}
+			News.Sort((a, b) => string.CompareOrdinal(b["Date"], a["Date"]));
+			foreach (Dictionary<string, string> row in ReadCsv(Path.Combine(dataDir, "rights.csv")))
+			{
+				Rights.Add(new KeyValuePair<string, string>(row["Service"], row["Value"]));
+			}
+		}
+
+		/// <summary>Reads a comma-separated file with a header line; lines starting with '#' are comments.</summary>
+		static IEnumerable<Dictionary<string, string>> ReadCsv(string path)
+		{
+			string[] header = null;
+			foreach (string line in File.ReadAllLines(path))
+			{
+				if (line.Length == 0 || line.StartsWith("#"))
+					continue;
+				string[] cells = line.Split(',');
+				if (header == null)
+				{
+					header = cells;
+					continue;
+				}
+				Dictionary<string, string> row = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+				for (int i = 0; i < header.Length; i++)
+				{
+					row[header[i]] = i < cells.Length ? cells[i] : "";
+				}
+				yield return row;
+			}
+		}
+
+		/// <summary>The field an item code names in a database, or null. Databases without their own entry fall back to DBCM.</summary>
+		public string FieldOf(string db, string item)
+		{
+			string field;
+			if (Fields.TryGetValue(db + "|" + item, out field))
+				return field;
+			if (Fields.TryGetValue("DBCM|" + item, out field))
+				return field;
+			return null;
+		}
+
+		/// <summary>The field an item code names, or the item itself taken as a field name ("EPS", "Sales").</summary>
+		public string FieldOrName(string db, string item)
+		{
+			return FieldOf(db, item) ?? item;
+		}
+
+		public bool IsKnown(string ticker)
+		{
+			return ticker != null && Securities.ContainsKey(Alias(ticker));
+		}
+
+		/// <summary>The programs' other names of the S&amp;P 500 (SPX, SP5M market-weighted, SP5E equal-weighted) are the SPAL index here.</summary>
+		public static string Alias(string ticker)
+		{
+			switch (ticker.ToUpperInvariant())
+			{
+				case "SPX":
+				case "SP5M":
+				case "SP5E":
+					return "SPAL";
+			}
+			return ticker;
+		}
+
+		public string Attribute(string ticker, string column)
+		{
+			Dictionary<string, string> row;
+			string value;
+			if (ticker != null && Securities.TryGetValue(Alias(ticker), out row) && row.TryGetValue(column, out value))
+				return value;
+			return null;
+		}
+
+		/// <summary>
+		/// All points of a field for a ticker, newest first: a values.csv series, a price series
+		/// ("Price", "Open", ..., optionally ":D/W/M/Q/Y"), a company attribute as one point, or a
+		/// ratio computed from these. Empty when the data set has nothing for it.
+		/// </summary>
+		public List<Point> FieldSeries(string ticker, string field, char frequency)
+		{
+			List<Point> result = new List<Point>();
+			if (ticker == null || field == null)
+				return result;
+			ticker = Alias(ticker);
+			int colon = field.IndexOf(':');
+			if (colon > 0)
+			{
+				frequency = field[colon + 1];
+				field = field.Substring(0, colon);
+			}
+			List<Point> stored;
+			if (Series.TryGetValue(ticker + "|" + field, out stored))
+			{
+				return frequency == 'D' || frequency == ' ' ? stored : Resample(stored, frequency);
+			}
+			List<PriceRow> prices;
+			Prices.TryGetValue(ticker, out prices);
+			switch (field)
+			{
+				case "Price":
+				case "Close":
+				case "PriceClose":
+					return PriceSeries(prices, frequency, p => p.Close);
+				case "Open":
+					return PriceSeries(prices, frequency, p => p.Open);
+				case "High":
+					return PriceSeries(prices, frequency, p => p.High);
+				case "Low":
+					return PriceSeries(prices, frequency, p => p.Low);
+				case "Volume":
+					return PriceSeries(prices, frequency, p => p.Volume);
+				case "TotalReturn":
+					return TotalReturn(ticker, prices, frequency);
+				case "PriceDate":
+					if (prices != null && prices.Count > 0)
+						result.Add(new Point(prices[0].Date, prices[0].Date.ToString("MM/dd/yyyy", Invariant)));
+					return result;
+			}
+			string attribute = Attribute(ticker, field);
+			if (attribute != null)
+			{
+				DateTime when = prices != null && prices.Count > 0 ? prices[0].Date : DateTime.Today;
+				result.Add(new Point(when, attribute));
+				return result;
+			}
+			double computed = Computed(ticker, field, prices);
+			if (!double.IsNaN(computed))
+			{
+				result.Add(new Point(prices[0].Date, FormatNumber(computed)));
+			}
+			return result;
+		}
+
+		/// <summary>Values the data set does not store but derives from prices and fundamentals; NaN when not possible.</summary>
+		double Computed(string ticker, string field, List<PriceRow> prices)
+		{
+			if (prices == null || prices.Count == 0)
+				return double.NaN;
+			double last = prices[0].Close;
+			switch (field)
+			{
+				case "High52W":
+					return prices.TakeWhile(p => p.Date > prices[0].Date.AddYears(-1)).Max(p => p.High);
+				case "Low52W":
+					return prices.TakeWhile(p => p.Date > prices[0].Date.AddYears(-1)).Min(p => p.Low);
+				case "PriceChange1D":
+					return prices.Count > 1 ? (last / prices[1].Close - 1) * 100 : double.NaN;
+				case "PriceChange4W":
+					return Change(prices, prices[0].Date.AddDays(-28));
+				case "PriceChange52W":
+					return Change(prices, prices[0].Date.AddYears(-1));
+				case "MarketCap":
+					return last * Number(LatestValue(ticker, "SharesOutstanding"));
+				case "PE":
+				{
+					List<Point> eps;
+					if (!Series.TryGetValue(ticker + "|EPS", out eps) || eps.Count < 4)
+						return double.NaN;
+					double ttm = eps.Take(4).Sum(p => Number(p.Value));
+					return ttm > 0 ? last / ttm : double.NaN;
+				}
+				case "PriceToBook":
+					return last / Number(LatestValue(ticker, "BookValuePerShare"));
+				case "DividendYield":
+				{
+					List<Point> dividends;
+					if (!Series.TryGetValue(ticker + "|Dividend", out dividends))
+						return 0;
+					return dividends.Take(4).Sum(p => Number(p.Value)) / last * 100;
+				}
+			}
+			return double.NaN;
+		}
+
+		static double Change(List<PriceRow> prices, DateTime since)
+		{
+			PriceRow old = prices.FirstOrDefault(p => p.Date <= since);
+			if (old == null)
+				return double.NaN;
+			return (prices[0].Close / old.Close - 1) * 100;
+		}
+
+		string LatestValue(string ticker, string field)
+		{
+			List<Point> list;
+			if (Series.TryGetValue(ticker + "|" + field, out list) && list.Count > 0)
+				return list[0].Value;
+			return null;
+		}
+
+		/// <summary>Close price plus the dividends paid since the first price, as the 909 item.</summary>
+		List<Point> TotalReturn(string ticker, List<PriceRow> prices, char frequency)
+		{
+			List<Point> dividends;
+			Series.TryGetValue(ticker + "|Dividend", out dividends);
+			List<Point> daily = new List<Point>();
+			if (prices == null)
+				return daily;
+			foreach (PriceRow p in prices)
+			{
+				double paid = dividends == null ? 0 : dividends.Where(d => d.Date <= p.Date && d.Date >= prices[prices.Count - 1].Date).Sum(d => Number(d.Value));
+				daily.Add(new Point(p.Date, FormatNumber(p.Close + paid)));
+			}
+			return Resample(daily, frequency);
+		}
+
+		static List<Point> PriceSeries(List<PriceRow> prices, char frequency, Func<PriceRow, double> pick)
+		{
+			List<Point> daily = new List<Point>();
+			if (prices == null)
+				return daily;
+			foreach (PriceRow p in prices)
+			{
+				daily.Add(new Point(p.Date, FormatNumber(pick(p))));
+			}
+			return Resample(daily, frequency);
+		}
+
+		/// <summary>
+		/// Keeps the newest point of each week (W), month (M), quarter (Q) or year (Y); D and
+		/// unknown letters keep every point. Input and output are newest first.
+		/// </summary>
+		public static List<Point> Resample(List<Point> newestFirst, char frequency)
+		{
+			if (frequency != 'W' && frequency != 'M' && frequency != 'Q' && frequency != 'Y')
+				return newestFirst;
+			List<Point> result = new List<Point>();
+			string lastBucket = null;
+			foreach (Point p in newestFirst)
+			{
+				string bucket;
+				switch (frequency)
+				{
+					case 'W':
+						bucket = p.Date.AddDays(-(int)p.Date.DayOfWeek).ToString("yyyyMMdd");
+						break;
+					case 'M':
+						bucket = p.Date.ToString("yyyyMM");
+						break;
+					case 'Q':
+						bucket = p.Date.Year + "Q" + ((p.Date.Month - 1) / 3);
+						break;
+					default:
+						bucket = p.Date.Year.ToString();
+						break;
+				}
+				if (bucket != lastBucket)
+				{
+					result.Add(p);
+					lastBucket = bucket;
+				}
+			}
+			return result;
+		}
+
+		/// <summary>Tickers of a comparison group: all members sharing the ticker's sector, industry or index membership.</summary>
+		public List<string> GroupMembers(string groupKind, string ticker)
+		{
+			string column;
+			switch (groupKind.ToUpperInvariant())
+			{
+				case "XIND": column = "SubInd"; break;
+				case "MIND": column = "MInd"; break;
+				case "SECT": column = "Sector"; break;
+				case "GSECT": column = "GSector"; break;
+				default: column = "SP500"; break;
+			}
+			string code = column == "SP500" ? "1" : Attribute(ticker, column);
+			return SecurityOrder.Where(t => Attribute(t, "Type") == "STOCK" && code != null && code.Length > 0 && Attribute(t, column) == code).ToList();
+		}
+
+		public static double Number(string text)
+		{
+			double value;
+			if (text != null && double.TryParse(text, NumberStyles.Float, Invariant, out value))
+				return value;
+			return double.NaN;
+		}
+
+		public static string FormatNumber(double value)
+		{
+			if (double.IsNaN(value) || double.IsInfinity(value))
+				return "N/A";
+			return Math.Round(value, 4).ToString("0.####", Invariant);
+		}
+	}
+}

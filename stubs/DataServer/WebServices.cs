@@ -1,0 +1,394 @@
+// Stand-in for the provider's account and side services (not available here): plain sign-in for one
+// configured user, the user-rights file, user lists, composites, shared comments, custom values, snap
+// quotes, news lists, statistics and uploads (accepted and recorded). Licence files are refused by Server.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace DataServer
+{
+	public class WebServices
+	{
+		readonly MarketData data;
+		readonly string stateDir;
+		readonly string userName;
+		readonly string password;
+		readonly string releaseAssembly;
+		readonly object sync = new object();
+
+		public WebServices(MarketData data, string stateDir, string userName, string password, string releaseAssembly)
+		{
+			this.data = data;
+			this.stateDir = stateDir;
+			this.userName = userName;
+			this.password = password;
+			this.releaseAssembly = string.IsNullOrEmpty(releaseAssembly) ? "DorteRo, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null" : releaseAssembly;
+			Directory.CreateDirectory(stateDir);
+		}
+
+		#region Sign-in
+
+		/// <summary>
+		/// "user:password" (DorteRo) or "user:Npassword" with N = 1..10 (PMReports) for the
+		/// configured account; the user name is compared without case.
+		/// </summary>
+		public bool Authorized(string userAndPassword)
+		{
+			if (userAndPassword == null)
+				return false;
+			int colon = userAndPassword.IndexOf(':');
+			if (colon < 0)
+				return false;
+			string user = userAndPassword.Substring(0, colon);
+			string pass = userAndPassword.Substring(colon + 1);
+			return CheckUser(user, pass);
+		}
+
+		bool CheckUser(string user, string pass)
+		{
+			if (!string.Equals(user, userName, StringComparison.OrdinalIgnoreCase))
+				return false;
+			if (pass == password)
+				return true;
+			for (int n = 1; n <= 10; n++)
+			{
+				if (pass == n.ToString() + password)
+					return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// The login_zrs51 request: first line "DONE SUCCEEDED", second the release's assembly
+		/// name, version, culture and key token, which CheckAuthAndUpdates compares with its own.
+		/// P1 carries the client's statistics and exceptions; they are recorded.
+		/// </summary>
+		public string Login(string userAndPassword, string statistics, string workFlow)
+		{
+			if ((statistics ?? "").Length > 0 || (workFlow ?? "").Length > 0)
+				Append("statistics", string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}\r\n{2}\r\n{3}\r\n", DateTime.Now, UserOf(userAndPassword), statistics, workFlow));
+			if (!Authorized(userAndPassword))
+				return "ERROR: LOGIN FAILED\r\nUnknown user name or wrong password\r\n";
+			return "DONE SUCCEEDED\r\n" + releaseAssembly + "\r\n";
+		}
+
+		static string UserOf(string userAndPassword)
+		{
+			int colon = (userAndPassword ?? "").IndexOf(':');
+			return colon < 0 ? userAndPassword : userAndPassword.Substring(0, colon);
+		}
+
+		/// <summary>
+		/// resdigest/zrs_services.asp (root ZRSServices) and lansaro_services.asp (root
+		/// LANSAROServices), mode LOGIN: the rights of rights.csv, Authorized 0 for a wrong user or
+		/// password. Mode LOGOUT answers "OK".
+		/// </summary>
+		public Reply Rights(string root, Dictionary<string, string> form)
+		{
+			string mode;
+			form.TryGetValue("mode", out mode);
+			if (string.Equals(mode, "LOGOUT", StringComparison.OrdinalIgnoreCase))
+				return new Reply(200, "OK");
+			string user, pass;
+			form.TryGetValue("user", out user);
+			form.TryGetValue("password", out pass);
+			bool ok = CheckUser(user ?? "", pass ?? "");
+			StringBuilder xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<" + root + ">\r\n");
+			foreach (KeyValuePair<string, string> right in data.Rights)
+			{
+				string value = right.Key == "Authorized" ? (ok ? right.Value : "0") : (ok ? right.Value : "0");
+				xml.AppendFormat("  <{0}>{1}</{0}>\r\n", right.Key, value);
+			}
+			xml.Append("</" + root + ">\r\n");
+			return new Reply(200, xml.ToString());
+		}
+
+		/// <summary>users/ListOfUsers.asp and ListOfTrialUsers.asp: "Users/Password" elements, the one account as administrator.</summary>
+		public Reply Users(Dictionary<string, string> form)
+		{
+			return new Reply(200, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Users>\r\n  <Password admin=\"Y\">" + System.Net.WebUtility.HtmlEncode(userName) + " (" + System.Net.WebUtility.HtmlEncode(userName) + ")</Password>\r\n</Users>\r\n");
+		}
+
+		#endregion
+
+		#region Composites (CompositesHost)
+
+		/// <summary>
+		/// GetCompositesListEx: "id,method,ticker,anchor,name,type|..."; GetTickersOfComposite:
+		/// the stored "ticker;weight;shares|..." text; CreateCompositeEx, UpdateCompositeEx,
+		/// DeleteComposite change composites.txt in the state folder; lists: the tickers of a
+		/// standard composite.
+		/// </summary>
+		public Reply Composites(string name, Dictionary<string, string> form)
+		{
+			name = Path.GetFileNameWithoutExtension(name);
+			lock (sync)
+			{
+				List<string[]> composites = LoadComposites();
+				string id = Field(form, "id");
+				switch (name)
+				{
+					case "GetCompositesListEx":
+						return new Reply(200, string.Join("|", composites.Where(c => string.Equals(c[1], Field(form, "user"), StringComparison.OrdinalIgnoreCase))
+							.Select(c => string.Join(",", c[0], c[2], c[3], "", c[4], "C"))));
+					case "GetTickersOfComposite":
+					{
+						string[] found = composites.FirstOrDefault(c => c[0] == id);
+						return found == null ? new Reply(404, "N/A") : new Reply(200, found[5]);
+					}
+					case "CreateCompositeEx":
+					{
+						int next = composites.Count == 0 ? 1 : composites.Max(c => int.Parse(c[0])) + 1;
+						composites.Add(new string[] { next.ToString(), Field(form, "user"), Field(form, "weighting"), Field(form, "customTicker"), Field(form, "name").Replace(",", " "), Field(form, "tickers") });
+						SaveComposites(composites);
+						return new Reply(200, next.ToString());
+					}
+					case "UpdateCompositeEx":
+					{
+						string[] found = composites.FirstOrDefault(c => c[0] == id);
+						if (found == null)
+							return new Reply(404, "ERROR: no composite " + id);
+						found[2] = Field(form, "weighting");
+						found[3] = Field(form, "customTicker");
+						found[4] = Field(form, "name").Replace(",", " ");
+						found[5] = Field(form, "tickers");
+						SaveComposites(composites);
+						return new Reply(200, id);
+					}
+					case "DeleteComposite":
+						composites.RemoveAll(c => c[0] == id);
+						SaveComposites(composites);
+						return new Reply(200, "OK");
+					case "EnableComposite":
+						return new Reply(200, "OK");
+				}
+			}
+			return new Reply(404, "ERROR: unknown composite service " + name);
+		}
+
+		/// <summary>
+		/// Member lists of aggregates (AggCompositesTikersList, PSCompositesTikersList): the file
+		/// name without extension is a group code of groups.csv, SP500 or EtfList; one ticker a line,
+		/// "ticker TAB company".
+		/// </summary>
+		public Reply GroupList(string name)
+		{
+			string code = Path.GetFileNameWithoutExtension(name);
+			List<string> members;
+			if (code.Equals("EtfList", StringComparison.OrdinalIgnoreCase))
+				members = data.SecurityOrder.Where(t => data.Attribute(t, "Type") == "ETF").ToList();
+			else if (code.Equals("SP500", StringComparison.OrdinalIgnoreCase) || code.Equals("SPAL", StringComparison.OrdinalIgnoreCase))
+				members = data.SecurityOrder.Where(t => data.Attribute(t, "SP500") == "1").ToList();
+			else
+				members = data.SecurityOrder.Where(t => data.Attribute(t, "Type") == "STOCK" && new string[] { "Sector", "SubInd", "MInd", "GSector" }.Any(c => data.Attribute(t, c) == code)).ToList();
+			if (members.Count == 0)
+				return new Reply(404, "N/A");
+			return new Reply(200, string.Concat(members.Select(t => t + "\t" + data.Attribute(t, "Company") + "\r\n")));
+		}
+
+		/// <summary>composites.txt: one composite a line, "id TAB user TAB method TAB ticker TAB name TAB tickers".</summary>
+		List<string[]> LoadComposites()
+		{
+			string file = Path.Combine(stateDir, "composites.txt");
+			if (!File.Exists(file))
+				return new List<string[]>();
+			return File.ReadAllLines(file).Where(l => l.Length > 0).Select(l => l.Split('\t')).Where(c => c.Length == 6).ToList();
+		}
+
+		void SaveComposites(List<string[]> composites)
+		{
+			File.WriteAllLines(Path.Combine(stateDir, "composites.txt"), composites.Select(c => string.Join("\t", c)));
+		}
+
+		static string Field(Dictionary<string, string> form, string name)
+		{
+			string value;
+			return form.TryGetValue(name, out value) ? value.Replace("\t", " ").Replace("\r", " ").Replace("\n", " ") : "";
+		}
+
+		#endregion
+
+		#region Shared comments and custom values
+
+		/// <summary>GetComments: the last comment stored for the ticker, or "N/A"; PutComment stores one.</summary>
+		public Reply Comments(string name, Dictionary<string, string> form)
+		{
+			name = Path.GetFileNameWithoutExtension(name);
+			string ticker = Field(form, "t").ToUpperInvariant();
+			string file = Path.Combine(stateDir, "comments.txt");
+			lock (sync)
+			{
+				if (name == "PutComment")
+				{
+					File.AppendAllText(file, ticker + "\t" + Field(form, "user") + "\t" + Escape(form.ContainsKey("text") ? form["text"] : "") + "\r\n");
+					return new Reply(200, "OK");
+				}
+				if (name == "GetComments")
+				{
+					string last = File.Exists(file) ? File.ReadAllLines(file).LastOrDefault(l => l.StartsWith(ticker + "\t")) : null;
+					return new Reply(200, last == null ? "N/A" : Unescape(last.Split('\t')[2]));
+				}
+			}
+			return new Reply(404, "ERROR: unknown comment service " + name);
+		}
+
+		/// <summary>Store/Retrieve Ticker/Macro custom values: stored per user and key in customvalues.txt.</summary>
+		public Reply CustomValues(string name, Dictionary<string, string> form)
+		{
+			name = Path.GetFileNameWithoutExtension(name);
+			string file = Path.Combine(stateDir, "customvalues.txt");
+			string key = Field(form, "user") + "\t" + Field(form, "t") + "\t" + Field(form, "id");
+			lock (sync)
+			{
+				List<string> lines = File.Exists(file) ? File.ReadAllLines(file).ToList() : new List<string>();
+				if (name.StartsWith("Store"))
+				{
+					lines.RemoveAll(l => l.StartsWith(key + "\t"));
+					lines.Add(key + "\t" + Field(form, "name") + "\t" + Field(form, "value") + "\t" + Field(form, "editor"));
+					File.WriteAllLines(file, lines);
+					return new Reply(200, "OK");
+				}
+				if (name.StartsWith("RetrieveAll"))
+				{
+					string prefix = Field(form, "user") + "\t" + Field(form, "t") + "\t";
+					return new Reply(200, string.Join("\r\n", lines.Where(l => l.StartsWith(prefix)).Select(l => string.Join("\t", l.Split('\t').Skip(2)))));
+				}
+				if (name.StartsWith("Retrieve"))
+				{
+					string found = lines.FirstOrDefault(l => l.StartsWith(key + "\t"));
+					return new Reply(200, found == null ? "N/A" : string.Join("\t", found.Split('\t').Skip(2)));
+				}
+			}
+			return new Reply(404, "ERROR: unknown custom value service " + name);
+		}
+
+		static string Escape(string text)
+		{
+			return text.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\r", "\\r").Replace("\n", "\\n");
+		}
+
+		static string Unescape(string text)
+		{
+			return text.Replace("\\n", "\n").Replace("\\r", "\r").Replace("\\t", "\t").Replace("\\\\", "\\");
+		}
+
+		#endregion
+
+		#region Quotes, news, statistics, uploads
+
+		/// <summary>StockSnapQuote / SnapQuotePrice: "KEY=VALUE,..." from the newest prices of the ticker.</summary>
+		public Reply Quote(Dictionary<string, string> form)
+		{
+			string ticker = form.ContainsKey("ticker") ? form["ticker"] : Field(form, "t");
+			List<PriceRow> prices;
+			if (!data.Prices.TryGetValue(ticker, out prices) || prices.Count < 2)
+				return new Reply(200, "NAME=" + ticker + ",LAST=N/A");
+			PriceRow last = prices[0];
+			double net = last.Close - prices[1].Close;
+			Func<string, string> field = f =>
+			{
+				List<Point> s = data.FieldSeries(ticker, f, ' ');
+				return s.Count == 0 ? "N/A" : s[0].Value;
+			};
+			List<string> pairs = new List<string>
+			{
+				"NAME=" + (data.Attribute(ticker, "Company") ?? ticker),
+				"LAST=" + MarketData.FormatNumber(last.Close),
+				"CLOSE=" + MarketData.FormatNumber(prices[1].Close),
+				"NET=" + (net >= 0 ? "+" : "-") + MarketData.FormatNumber(Math.Abs(net)),
+				"OPEN=" + MarketData.FormatNumber(last.Open),
+				"HIGH=" + MarketData.FormatNumber(last.High),
+				"LOW=" + MarketData.FormatNumber(last.Low),
+				"VOLUME=" + MarketData.FormatNumber(last.Volume),
+				"YRHIGH_DEC=" + field("High52W"),
+				"YRLOW_DEC=" + field("Low52W"),
+				"PERATIO=" + field("PE"),
+				"YIELD=" + field("DividendYield"),
+				"DIVIDEND=" + field("Dividend"),
+				"EXCHANGE=" + (data.Attribute(ticker, "Exchange") ?? "N/A"),
+				"EARNINGS=" + field("NextReportDate"),
+				"DATE=" + last.Date.ToString("MM/dd/yyyy", MarketData.Invariant)
+			};
+			return new Reply(200, string.Join(",", pairs));
+		}
+
+		/// <summary>
+		/// News of news.csv, newest first. ".../News_TICKER.txt": "id TAB headline TAB MM/dd/yyyy"
+		/// lines; CompanyNews.asp?id=: the item as a page; NewsPanelofMonitor.asp?tickers=a,b: a
+		/// page listing the items of those tickers.
+		/// </summary>
+		public Reply News(string name, Dictionary<string, string> form)
+		{
+			if (name.StartsWith("News_", StringComparison.OrdinalIgnoreCase))
+			{
+				string ticker = Path.GetFileNameWithoutExtension(name).Substring(5);
+				return new Reply(200, string.Concat(data.News.Where(n => string.Equals(n["Ticker"], ticker, StringComparison.OrdinalIgnoreCase))
+					.Select(n => n["Id"] + "\t" + n["Headline"] + "\t" + DateTime.ParseExact(n["Date"], "yyyy-MM-dd", MarketData.Invariant).ToString("MM/dd/yyyy", MarketData.Invariant) + "\r\n")));
+			}
+			IEnumerable<Dictionary<string, string>> items = data.News;
+			string id = Field(form, "id");
+			string tickers = Field(form, "tickers");
+			if (id.Length > 0)
+				items = items.Where(n => n["Id"] == id);
+			else if (tickers.Length > 0)
+				items = items.Where(n => tickers.Split(',').Any(t => string.Equals(t.Trim(), n["Ticker"], StringComparison.OrdinalIgnoreCase)));
+			StringBuilder html = new StringBuilder("<html><body>\r\n");
+			foreach (Dictionary<string, string> n in items)
+				html.AppendFormat("<p>{0} {1}: {2}</p>\r\n", n["Date"], n["Ticker"], System.Net.WebUtility.HtmlEncode(n["Headline"]));
+			html.Append("</body></html>\r\n");
+			return new Reply(200, html.ToString());
+		}
+
+		/// <summary>
+		/// surprises/*.asp?date=yyyyMMdd: the companies that reported that day, one a line,
+		/// "ticker,actual,estimate,surprise %" (EPS, or sales for the non-financial-metric page);
+		/// 404 on a day without reports, as the programs expect when they search for a day.
+		/// </summary>
+		public Reply Surprises(string name, Dictionary<string, string> form)
+		{
+			DateTime day;
+			if (!DateTime.TryParseExact(Field(form, "date"), "yyyyMMdd", MarketData.Invariant, System.Globalization.DateTimeStyles.None, out day))
+				return new Reply(404, "N/A");
+			bool sales = name.StartsWith("NonFinancial", StringComparison.OrdinalIgnoreCase);
+			string actual = sales ? "Sales" : "EPS";
+			StringBuilder lines = new StringBuilder();
+			foreach (string ticker in data.SecurityOrder)
+			{
+				List<Point> reports;
+				if (!data.Series.TryGetValue(ticker + "|ReportDate", out reports))
+					continue;
+				Point report = reports.FirstOrDefault(p => p.Value == day.ToString("MM/dd/yyyy", MarketData.Invariant));
+				if (report == null)
+					continue;
+				Func<string, string> at = f =>
+				{
+					Point p = data.FieldSeries(ticker, f, ' ').FirstOrDefault(x => x.Date == report.Date);
+					return p == null ? "N/A" : p.Value;
+				};
+				lines.AppendFormat("{0},{1},{2},{3}\r\n", ticker, at(actual), at(actual + "Estimate"), at(actual + "Surprise"));
+			}
+			if (lines.Length == 0)
+				return new Reply(404, "N/A");
+			return new Reply(200, "Ticker,Actual,Estimate,Surprise\r\n" + lines);
+		}
+
+		/// <summary>Statistics posts and uploads (FileSend): the body is appended to statistics.log / uploads.log in the state folder.</summary>
+		public Reply Record(string kind, Dictionary<string, string> form, string body)
+		{
+			Append(kind, string.Format("{0:yyyy-MM-dd HH:mm:ss} {1} bytes\r\n{2}\r\n", DateTime.Now, body.Length, body));
+			return new Reply(200, "OK");
+		}
+
+		void Append(string kind, string text)
+		{
+			lock (sync)
+			{
+				File.AppendAllText(Path.Combine(stateDir, kind + ".log"), text);
+			}
+		}
+
+		#endregion
+	}
+}
