@@ -5,7 +5,9 @@ namespace ZBaseWrapper
     /// </summary>
     public struct SIZE
     {
-        public int Width;
-        public int Height;
+        public int cx;
+        public int cy;
+        public int Width { get { return cx; } set { cx = value; } }
+        public int Height { get { return cy; } set { cy = value; } }
     }
 };

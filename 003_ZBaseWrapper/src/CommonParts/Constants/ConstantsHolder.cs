@@ -87,11 +87,10 @@ namespace ZBaseWrapper.CommonParts.Constants
         #region classConstructors
         static ConstantsHolder()
         {
-            // Skips the first character, which must be the opening quote around the executable
-            // path, and keeps everything before the last backslash. For "\"C:\App\bin\Tool.exe\""
-            // this gives C:\App\bin. With no backslash, LastIndexOf returns -1, Substring throws,
-            // and the whole type fails to initialise.
-            commandDir = Environment.CommandLine.Substring(1, Environment.CommandLine.LastIndexOf("\\") - 1);
+            // The folder of the running program without its trailing separator, written with
+            // backslashes: C:\App\bin\ gives C:\App\bin, and under Mono /App/bin/ gives \App\bin
+            // (Mono's MONO_IOMAP=all maps it back for file I/O).
+            commandDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/').Replace('/', '\\');
             // Parent folder of commandDir: C:\App\bin becomes C:\App. It needs at least one
             // backslash in commandDir.
             rootDir = commandDir.Substring(0, commandDir.LastIndexOf("\\"));

@@ -263,7 +263,7 @@ namespace ZBaseWrapper.CommonParts.HistoryTime
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.Images.AddRange(new System.Drawing.Image[] { ((System.Drawing.Image)(resources.GetObject("imageList1.Images0"))), ((System.Drawing.Image)(resources.GetObject("imageList1.Images1"))) });
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "Close.ico");
             this.imageList1.Images.SetKeyName(1, "Ok - Green.ico");

@@ -116,7 +116,7 @@ namespace ZBaseWrapper.CommonParts.TickerListWizard
 			// 
 			// imageListAction
 			// 
-			this.imageListAction.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListAction.ImageStream")));
+			this.imageListAction.Images.AddRange(new System.Drawing.Image[] { ((System.Drawing.Image)(resources.GetObject("imageListAction.Images0"))), ((System.Drawing.Image)(resources.GetObject("imageListAction.Images1"))), ((System.Drawing.Image)(resources.GetObject("imageListAction.Images2"))), ((System.Drawing.Image)(resources.GetObject("imageListAction.Images3"))) });
 			this.imageListAction.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageListAction.Images.SetKeyName(0, "Close.ico");
 			this.imageListAction.Images.SetKeyName(1, "Apply1.ico");
