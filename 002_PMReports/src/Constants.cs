@@ -8,7 +8,9 @@ namespace PMReports
         public enum SETTING_RIGHTS : uint {
             NONE = 0x00,
             CAN_CHANGE_ADMIN_SETTINGS = 0x01,
-            CAN_CHANGE_USER_SETTINGS = 0x02
+            CAN_CHANGE_USER_SETTINGS = 0x02,
+            // name SolbeTix uses for a user who is not the administrator: may change nothing
+            SETTING_READ_ONLY_RIGHTS = NONE
         }
 
         /// <summary>
@@ -50,7 +52,14 @@ namespace PMReports
             SCREEN_FOOTERS = 0x01 << 5,
             PRINT_FOOTERS = 0x01 << 6,
             SCREEN_LOGOS = 0x01 << 7,
-            PRINT_LOGOS = 0x01 << 8
+            PRINT_LOGOS = 0x01 << 8,
+            // names SolbeTix uses (pitch book print options)
+            FLAG_LANDSCAPE = PRINT_LANDSCAPE,
+            FLAG_PORTRAIT = PRINT_PORTRAIT,
+            FLAG_EXPORT = EXPORT_EXCEL,
+            INCLUDE_HEADERS = SCREEN_HEARDERS | PRINT_HEARDERS,
+            INCLUDE_FOOTERS = SCREEN_FOOTERS | PRINT_FOOTERS,
+            INCLUDE_LOGO = SCREEN_LOGOS | PRINT_LOGOS
         }        
     }    
 }

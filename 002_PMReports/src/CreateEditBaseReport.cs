@@ -10,6 +10,7 @@ using System.ComponentModel;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
+using FarPoint.Win;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win;
 

@@ -590,8 +590,9 @@ namespace PMReports
                 {
                     // Empty cells return null and are skipped, as are controls other than FpSpread
                     // or Panel.
+                    // Under Mono the column widths exist only after the first layout.
                     ctrl = tableLayoutPanel.GetControlFromPosition(r, c);
-                    if (ctrl != null)
+                    if (ctrl != null && c < tableLayoutPanel.GetColumnWidths().Length)
                     {
                         if (ctrl is FpSpread)
                         {

@@ -6,14 +6,6 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Infragistics.Win.UltraWinExplorerBar;
-using PMReports.PRToSoltelio;
-using BL;
-using BusinessLogic;
-using DataObjects;
-using ZBase.Utilities;
-using ZBase.Utilities.Base;
-using ZBase.Utilities.Base.Runtime;
-using ZBaseEventArgs = ZBase.Utilities.Base.ZBaseEventArgs;
 
 namespace PMReports
 {

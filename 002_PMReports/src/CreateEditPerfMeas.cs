@@ -5,10 +5,8 @@ using System.Drawing;
 using System.IO;
 using System.Xml;
 using System.Data;
-using FPUtils;
 using Steema.TeeChart.Styles;
 using FarPoint.Win.Spread;
-using ZCore;
 
 namespace PMReports
 {
@@ -58,58 +56,6 @@ namespace PMReports
         }
 
         private bool bETFFocus;
-        private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
-        private System.Windows.Forms.Panel pnlPortfolios;
-        private System.Windows.Forms.Label lblPortCode;
-        private System.Windows.Forms.ComboBox cmbClientNames;
-        private System.Windows.Forms.Label lblClientName;
-        private System.Windows.Forms.ComboBox cmbPortfolioCodes;
-        private ReportChartPerfMeas chrtManagerPerf;
-        private ReportChartPerfMeas chrtManagerVsBenchmark;
-        private ReportChartPerfMeas chrtCalendarYearReturn;
-        private ReportChartPerfMeas chrtRiskReturn;
-        private ReportChartPerfMeas chrtUpsideDownside;
-        private ReportChartPerfMeas chrtMultiStatistic;
-        private System.Windows.Forms.Button cmdDeletePortfolio;
-        private System.Windows.Forms.Button cmdAddPortfolio;
-        private System.Windows.Forms.ListBox lstPortfolios;
-        private System.Windows.Forms.ImageList imageButtons;
-        private System.Windows.Forms.Panel pnlClientPortfolios;
-        private System.Windows.Forms.Button cmdRun;
-        private System.Windows.Forms.Button cmdIndexes;
-        private System.Windows.Forms.Label pblPortfolioName;
-        private System.Windows.Forms.TextBox txtPortNickName;
-        private System.Windows.Forms.Panel pnlDates;
-        private System.Windows.Forms.ComboBox cmbYearTo;
-        private System.Windows.Forms.ComboBox cmbMonthTo;
-        private System.Windows.Forms.Label lblTi;
-        private System.Windows.Forms.ComboBox cmbYearFrom;
-        private System.Windows.Forms.ComboBox cmbMonthFrom;
-        private System.Windows.Forms.Label lblFrom;
-        private System.Windows.Forms.Label lblNickName;
-        private System.Windows.Forms.Panel pnlBenchmark;
-        private System.Windows.Forms.Button cmdBenchIndexes;
-        private System.Windows.Forms.TextBox txtBenchmark;
-        private System.Windows.Forms.Label lblBenchmark;
-        private System.Windows.Forms.Label lpbPeriod;
-        private System.Windows.Forms.Button cmdClear;
-        private System.Windows.Forms.RadioButton rbTo;
-        private System.Windows.Forms.RadioButton rbMostRecent;
-        private System.Windows.Forms.Label lblDates;
-        private System.Windows.Forms.TextBox txtDates;
-        private System.Windows.Forms.Button cmdDownPortfolio;
-        private System.Windows.Forms.Button cmdUpPortfolio;
-        private System.Windows.Forms.ListBox lstETFMFSugestions;
-        private System.Windows.Forms.TextBox txtETFMF;
-        private System.Windows.Forms.Panel pnlIndexes;
-        private System.Windows.Forms.Button cmdAddETFMF;
-        private System.Windows.Forms.ComboBox cmbETFMF;
-        private System.Windows.Forms.ToolTip toolListBoxTip;
-        private System.Windows.Forms.Button cmdBenchPortfolio;
-        private System.Windows.Forms.Button cmdBenchEtfMf;
-        private System.Windows.Forms.Button AddETFMFList;
-        private System.Windows.Forms.OpenFileDialog dlgOpenFile;
 
         /// <summary>
         /// Item 0 of the ETF/MF combo is "ETFs"; the constructor selects it by default.

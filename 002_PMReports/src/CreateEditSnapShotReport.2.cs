@@ -12,7 +12,6 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinExplorerBar;
 
 using Steema.TeeChart;
-using ZBase.UserInterface.Dialogs;
 
 namespace PMReports
 {
@@ -416,7 +415,7 @@ namespace PMReports
 			{
 				// A chart column gets a fixed width of 217; any other column gets its preferred
 				// width plus 26.
-				if(ActiveItemInDb.ItemNumber != (int)DbItemIndex.Chart)
+				if(!ActiveItemInDb.IsChart())
 					this.shtReportColumns.Columns[nCol].Width = this.shtReportColumns.Columns[nCol].GetPreferredWidth() + 26;
 				else//chart
 					this.shtReportColumns.Columns[nCol].Width = 217;

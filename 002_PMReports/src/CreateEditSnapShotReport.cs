@@ -275,10 +275,10 @@ namespace PMReports
             }
             cmbGroupBy.SelectedIndex = 0;
             cmbAssetType.Items.AddRange(new object[] {
-                    GroupBy.ZACKS_ALL_HOLDINGS,
-                    GroupBy.ZACKS_STOCK,
-                    GroupBy.ZACKS_ETF,
-                    GroupBy.ZACKS_MF});
+                    GroupBy.DORVERA_ALL_HOLDINGS,
+                    GroupBy.DORVERA_STOCK,
+                    GroupBy.DORVERA_ETF,
+                    GroupBy.DORVERA_MF});
             cmbAssetType.SelectedIndex = 0;
             // On a box-size screen that cannot be resized, the item list spans six rows and row 1
             // is fixed at 130 pixels. Resizeable screens 1600 pixels or wider get the larger

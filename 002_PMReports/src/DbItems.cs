@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using Infragistics.Win.UltraWinExplorerBar;
-using ZCustomLib;
-using PMCommonForms.Common;
 
 namespace PMReports
 {
@@ -800,7 +798,7 @@ namespace PMReports
 			this.imageList1 = new System.Windows.Forms.ImageList(this.components);
 			this.toolDbItemTip = new System.Windows.Forms.ToolTip(this.components);
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-			this.AllItems = new ZCustomLib.Category();
+			this.AllItems = new PMReports.Category();
 			((System.ComponentModel.ISupportInitialize)(this.AllItems)).BeginInit();
 			this.SuspendLayout();
 			// 

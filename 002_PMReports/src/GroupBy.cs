@@ -74,11 +74,11 @@ namespace PMReports
 
 		public static readonly GroupBy RSECT = new GroupBy("RSECT");
 
-		public bool ZacksSectors { get { return this == GSECT || this == XSECT || this == RSECT; } }
+		public bool DorveraSectors { get { return this == GSECT || this == XSECT || this == RSECT; } }
 		public bool IsACGRXS() { return this == ACGS || this == ACRS || this == ACXS; }
 		public bool IsSecBlend() { return this == SB_VERLESS3 || this == SBR || this == SBX; }
 
-		public static readonly SortedList ZACKS_TO_ADVENT_CONVERSION = new SortedList(new CaseInsensitiveComparer());
+		public static readonly SortedList DORVERA_TO_ADVENT_CONVERSION = new SortedList(new CaseInsensitiveComparer());
 
 		public static readonly SortedList SEC_TYPE_ASSETS = new SortedList(new CaseInsensitiveComparer());
 
@@ -86,7 +86,7 @@ namespace PMReports
 		/// This is false only for security type codes, asset classes and the three asset class
 		/// blends.
 		/// </summary>
-		public bool IncludeJustZacksType { get { return this != STC && this != AC && this != ACGS && this != ACRS && this != ACXS; } }
+		public bool IncludeJustDorveraType { get { return this != STC && this != AC && this != ACGS && this != ACRS && this != ACXS; } }
 
 		public static readonly ArrayList ADV_ORDER = new ArrayList();
 
@@ -94,17 +94,17 @@ namespace PMReports
 
 		#region Advent Types Ordering
 
-		internal static readonly TypeDescr ZACKS_STOCK = new TypeDescr("STOCKS", "STOCKS", "COMMON STOCK", "Equities");
-		internal static readonly TypeDescr ZACKS_ETF = new TypeDescr("ETF", "ETF", "Exchange-Traded Fund", "ETF");
-		internal static readonly TypeDescr ZACKS_MF = new TypeDescr("MF", "MF", "Mutual Fund", "MF");
-		internal static readonly TypeDescr ZACKS_UNCLASSIFIED = new TypeDescr("Custom", "UNCLASSIFIED", "UNCLASSIFIED", "Unclass");
-		internal static readonly TypeDescr ZACKS_CASH = new TypeDescr("Cash", "Cash", "CASH & EQUIVALENTS", "Cash");
-		internal static readonly TypeDescr ZACKS_ALL_HOLDINGS = new TypeDescr("PORTFOLIO", "PORTFOLIO", "ALL HOLDINGS", "Holdings");
+		internal static readonly TypeDescr DORVERA_STOCK = new TypeDescr("STOCKS", "STOCKS", "COMMON STOCK", "Equities");
+		internal static readonly TypeDescr DORVERA_ETF = new TypeDescr("ETF", "ETF", "Exchange-Traded Fund", "ETF");
+		internal static readonly TypeDescr DORVERA_MF = new TypeDescr("MF", "MF", "Mutual Fund", "MF");
+		internal static readonly TypeDescr DORVERA_UNCLASSIFIED = new TypeDescr("Custom", "UNCLASSIFIED", "UNCLASSIFIED", "Unclass");
+		internal static readonly TypeDescr DORVERA_CASH = new TypeDescr("Cash", "Cash", "CASH & EQUIVALENTS", "Cash");
+		internal static readonly TypeDescr DORVERA_ALL_HOLDINGS = new TypeDescr("PORTFOLIO", "PORTFOLIO", "ALL HOLDINGS", "Holdings");
 		internal static TypeDescr EQUITIES = new TypeDescr("Equities", "", "EQUITIES", "Equities");
 		internal static TypeDescr FIXED_INCOME = new TypeDescr("Fixed Income", "", "Fixed Income", "FI");
 		internal static TypeDescr OTHER = new TypeDescr("Other", "", "Other", "Other");
 
-		internal static TypeDescr[] ZACKS_TYPES = new TypeDescr[] { ZACKS_STOCK, ZACKS_ETF, ZACKS_MF, ZACKS_UNCLASSIFIED, ZACKS_CASH };
+		internal static TypeDescr[] DORVERA_TYPES = new TypeDescr[] { DORVERA_STOCK, DORVERA_ETF, DORVERA_MF, DORVERA_UNCLASSIFIED, DORVERA_CASH };
 		
 		internal static TypeDescr[] ADV27_TYPES = null;
 		internal static TypeDescr[] ADV7_TYPES = null;
@@ -244,11 +244,11 @@ namespace PMReports
 					return sdescr;
 				}
 
-				for (int i = 0; i < ZACKS_TYPES.Length; i++)
+				for (int i = 0; i < DORVERA_TYPES.Length; i++)
 				{
-					if (sGroup == ZACKS_TYPES[i].Name)
+					if (sGroup == DORVERA_TYPES[i].Name)
 					{
-						sdescr = new SectorDescr((SectorDescr)SectorDescr.ZACKS_TYPES_SD[sGroup]);
+						sdescr = new SectorDescr((SectorDescr)SectorDescr.DORVERA_TYPES_SD[sGroup]);
 						return sdescr;
 					}
 				}
@@ -376,7 +376,7 @@ namespace PMReports
 
 		/// <summary>
 		/// Equality compares Code only, so a grouping built with bRA true equals the plain one with
-		/// the same code (GSECT_RA == GSECT). ZacksSectors and the other checks therefore hold for
+		/// the same code (GSECT_RA == GSECT). DorveraSectors and the other checks therefore hold for
 		/// both.
 		/// </summary>
 		public static bool operator ==(GroupBy a, GroupBy b)
@@ -450,11 +450,11 @@ namespace PMReports
 			writer.WriteStartElement("SecurityType");
 			writer.WriteAttributeString("Type", "Zacks Types");
 
-			foreach (TypeDescr td in ZACKS_TYPES)
+			foreach (TypeDescr td in DORVERA_TYPES)
 			{
-				if (SectorDescr.ZACKS_TYPES_SD.ContainsKey(td.Name))
+				if (SectorDescr.DORVERA_TYPES_SD.ContainsKey(td.Name))
 				{
-					nodesd = (SectorDescr)SectorDescr.ZACKS_TYPES_SD[td.Name];
+					nodesd = (SectorDescr)SectorDescr.DORVERA_TYPES_SD[td.Name];
 					nodesd.WriteXmlSectorDescr(writer, nodesd.Abbr, td.Unclass);
 				}
 			}
@@ -477,7 +477,7 @@ namespace PMReports
 
 			writer.WriteStartElement("Mapping");
 			writer.WriteAttributeString("Type", "Zacks Types to Security Type Codes");
-			foreach (DictionaryEntry de in ZACKS_TO_ADVENT_CONVERSION)
+			foreach (DictionaryEntry de in DORVERA_TO_ADVENT_CONVERSION)
 			{
 				writer.WriteStartElement("Map");
 				writer.WriteAttributeString("Code", de.Key.ToString());
@@ -536,7 +536,7 @@ namespace PMReports
 			ArrayList a7 = new ArrayList();
 			ArrayList s6 = new ArrayList();
 
-			SectorDescr.ZACKS_TYPES_SD.Clear();
+			SectorDescr.DORVERA_TYPES_SD.Clear();
 			SectorDescr.ADVENT_TYPES_SD.Clear();
 			SectorDescr.ADV_SD.Clear();
 			try
@@ -577,7 +577,7 @@ namespace PMReports
 							}
 							if (sType == "Zacks Types")
 							{
-								SectorDescr.AddZacksType(sd, sTo);
+								SectorDescr.AddDorveraType(sd, sTo);
 								s6.Add(new TypeDescr(sTo, sCaption, sd.SectorName, sSecType, fUnclassed));
 							}
 						}
@@ -585,7 +585,7 @@ namespace PMReports
 				}
 
 				SEC_TYPE_ASSETS.Clear();
-				ZACKS_TO_ADVENT_CONVERSION.Clear();
+				DORVERA_TO_ADVENT_CONVERSION.Clear();
 				// Start Conversion tables
 
 				XmlNodeList mappings = nodeSecTypes.SelectNodes("Mapping");
@@ -620,8 +620,8 @@ namespace PMReports
 							}
 							else if (sType == "Zacks Types to Security Type Codes")
 							{
-								if (!ZACKS_TO_ADVENT_CONVERSION.ContainsKey(sCode))
-									ZACKS_TO_ADVENT_CONVERSION.Add(sCode, sClass);
+								if (!DORVERA_TO_ADVENT_CONVERSION.ContainsKey(sCode))
+									DORVERA_TO_ADVENT_CONVERSION.Add(sCode, sClass);
 							}
 							else if (sType == "Zacks Types to Asset Classes")
 							{
@@ -629,8 +629,8 @@ namespace PMReports
 								// This section does not fill a table. It replaces EQUITIES and
 								// OTHER, which GetSectorDescr compares names against.
 								// WriteXmlTypes never writes this section back.
-								if (sCode == ZACKS_STOCK.Name) EQUITIES = new TypeDescr(sClass, "", sClass.ToUpper(), sClass);
-								if (sCode == ZACKS_UNCLASSIFIED.Name) OTHER = new TypeDescr(sClass, "", sClass, sClass);
+								if (sCode == DORVERA_STOCK.Name) EQUITIES = new TypeDescr(sClass, "", sClass.ToUpper(), sClass);
+								if (sCode == DORVERA_UNCLASSIFIED.Name) OTHER = new TypeDescr(sClass, "", sClass, sClass);
 							}
 						}
 					}
@@ -654,11 +654,11 @@ namespace PMReports
 
 				// The built-in Zacks type list is replaced by whatever the config defines,
 				// possibly an empty array.
-				ZACKS_TYPES = new TypeDescr[s6.Count];
+				DORVERA_TYPES = new TypeDescr[s6.Count];
 				nIndex = 0;
 				foreach (TypeDescr td in s6)
 				{
-					ZACKS_TYPES[nIndex++] = td;
+					DORVERA_TYPES[nIndex++] = td;
 				}
 
 				a27.Clear();

@@ -12,7 +12,6 @@ using FarPoint.Win.Spread.CellType;
 using Steema.TeeChart;
 using System.Drawing.Printing;
 
-using ZCore;
 
 namespace PMReports
 {

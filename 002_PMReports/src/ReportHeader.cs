@@ -8,7 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Xml;
 using System.Collections.Generic;
 
-using IniTool;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 

@@ -4,14 +4,12 @@ using System.Xml;
 using System.Collections;
 using System.Drawing;
 using System.Globalization;
-using DALLALIA.Model;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using System.IO;
 using System.Diagnostics;
 using System.Data;
-using DALLALIA.Model.FundamentalService;
 
 namespace PMReports
 {
@@ -36,7 +34,7 @@ namespace PMReports
         /// Static, so every ReportTableDiv shares the portfolio passed to the most recent Init
         /// call, and Fill on any instance reads that one.
         /// </summary>
-        private static DALLALIA.Model.Portfolio.PortfolioDataHistDiv m_Portfolio = null;
+        private static PMReports.PortfolioDataHistDiv m_Portfolio = null;
 
 
         #endregion

@@ -175,24 +175,24 @@ namespace PMReports {
 			// A set bit in the limitations hides the matching item.
 			uint nLimit = (uint) m_Limitations;
 
-			tearSheetPrintsToolStripMenuItem.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.TEAR_SHEET)) == 0) && tearSheetPrintsToolStripMenuItem.DropDownItems.Count > 0;
+			tearSheetPrintsToolStripMenuItem.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.TEER_SHEET_PRINT)) == 0) && tearSheetPrintsToolStripMenuItem.DropDownItems.Count > 0;
 			printLANSAROPitchBookMenuItem.Visible = bTickerKnown && (m_PrintLANSAROPitchBook != null && m_PrintLANSAROPitchBook.Count > 0);
 			
-			companyAnalysistSeparator.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.COMPANY_ANALYSIS)) == 0);
-			companyAnalysistToolStripMenuItem.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.COMPANY_ANALYSIS)) == 0);
+			companyAnalysistSeparator.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.COMPANY_ANALYSYS)) == 0);
+			companyAnalysistToolStripMenuItem.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.COMPANY_ANALYSYS)) == 0);
 			
 			consensusForecastToolStripMenuItem.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.CONSENSUS_FORECAST)) == 0);
-			comparativeForecastsToolStripMenuItem.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.COMPAR_FORECASTS)) == 0);
-			productForecastsToolStripMenuItem.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.INDUSTRY_SALES)) == 0);
+			comparativeForecastsToolStripMenuItem.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.COMPARATIVE_FORECAST)) == 0);
+			productForecastsToolStripMenuItem.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.PRODUCT_FORECAST)) == 0);
 			// The models group shows if any of its three items is allowed.
-			modelsSeparator.Visible = bTickerKnown && ((((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.CONSENSUS_FORECAST)) == 0)) || (((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.COMPAR_FORECASTS)) == 0)) || (((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.INDUSTRY_SALES)) == 0)));
-			modelsToolStripMenuItem.Visible = bTickerKnown && ((((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.CONSENSUS_FORECAST)) == 0)) || (((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.COMPAR_FORECASTS)) == 0)) || (((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.INDUSTRY_SALES)) == 0)));
+			modelsSeparator.Visible = bTickerKnown && ((((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.CONSENSUS_FORECAST)) == 0)) || (((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.COMPARATIVE_FORECAST)) == 0)) || (((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.PRODUCT_FORECAST)) == 0)));
+			modelsToolStripMenuItem.Visible = bTickerKnown && ((((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.CONSENSUS_FORECAST)) == 0)) || (((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.COMPARATIVE_FORECAST)) == 0)) || (((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.PRODUCT_FORECAST)) == 0)));
 
 			researchDigestReportsToolStripMenuItem.Visible = false;
 
 			researchDeliveryMenuItem.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.RESEARCH_DELIVERY)) == 0);
-			dorveraIndependentResearchSeparator.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.RESEARCH_DORVERA_INDEPENDENT)) == 0);
-			dorveraIndependentResearchToolStripMenuItem.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.RESEARCH_DORVERA_INDEPENDENT)) == 0);
+			dorveraIndependentResearchSeparator.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.DORVERA_INDEPENDENT_RESEARCH)) == 0);
+			dorveraIndependentResearchToolStripMenuItem.Visible = bTickerKnown && ((nLimit & ((uint)Constants.RIGHT_LIMITATIONS.DORVERA_INDEPENDENT_RESEARCH)) == 0);
 	
 		}
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Xml;
-using ZBaseWrapper.LiveUpdateApiWrapper;
 
 #pragma warning disable
 

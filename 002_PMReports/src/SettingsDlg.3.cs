@@ -9,27 +9,6 @@ namespace PMReports
 {
     public partial class SettingsDlg : SettingsBase
     {
-        /// <summary>
-        /// This matches the standard Windows Forms default control font size.
-        /// </summary>
-        internal const float DEFAULT_FONT_SIZE = (float)8.25;
-
-        private IContainer components;
-        private TextBox txtUserCompanyLogo2;
-        private RadioButton rbUserLogo1None;
-        private RadioButton rbUserLogo1TL;
-
-        private TextBox txtUserCompanyLogo1;
-        private TextBox txtUserReportFooter;
-
-        private TextBox txtAdmCompanyLogo2;
-
-        private RadioButton rbAdmLogo1None;
-
-        private RadioButton rbAdmLogo1TL;
-        private TextBox txtAdmCompanyLogo1;
-        private TextBox txtAdmReportFooter;
-        private OpenFileDialog dlgOpenFile;
         internal static Color DEFAULT_FONT_COLOR = System.Drawing.Color.Black;
 
         //save settings code
@@ -338,15 +317,6 @@ namespace PMReports
                 this.txtUserCompanyLogo2.Text = this.dlgOpenFile.FileName;
             }
         }
-
-        private ComboBox cmbChartTitleUser;
-        private ComboBox cmbChartTitleAdm;
-        private Label lblLabelsFontUser;
-        private Label lblLabelsFontAdm;
-        private Label lblTableFontTextUser;
-        private Label lblTableFontTextAdm;
-        private Label lblTableFontHeaderAdm;
-        private Label lblTableFontHeaderUser;
 
         private void cmdAdmLabelsFont_Click(object sender, EventArgs e)
         {

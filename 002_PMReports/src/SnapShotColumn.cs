@@ -259,7 +259,7 @@ namespace PMReports
 				float fl;
 				// Widths are parsed with the invariant culture so a decimal point loads the same
 				// on any system locale.
-				if(float.TryParse(attr.Value, PrisaDex.Float, CultureInfo.InvariantCulture, out fl))
+				if(float.TryParse(attr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out fl))
 					repWidth = fl;
 			}
 
@@ -267,7 +267,7 @@ namespace PMReports
 			if(attr != null)
 			{
 				float fl;
-				if(float.TryParse(attr.Value, PrisaDex.Float, CultureInfo.InvariantCulture, out fl))
+				if(float.TryParse(attr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out fl))
 					width = fl;
 			}
 

@@ -94,11 +94,11 @@ namespace PMReports
                 this.reportTable1.Limitations = value;
             }
         }
-		public StringCollection PrintZRSPitchBook
+		public StringCollection PrintLANSAROPitchBook
 		{
 			set
 			{
-				this.reportTable1.PrintZRSPitchBook = value;
+				this.reportTable1.PrintLANSAROPitchBook = value;
 			}
 		}
         protected static bool m_Clip = true;

@@ -1,5 +1,4 @@
 using System;
-using ZBase.DataAccess;
 
 namespace PMReports
 {

@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using PMReports;
+using Xunit;
+
+namespace Tests.PMReports
+{
+	// The report library as SolbeTix drives it: statics set first (URL, user, Temp folder), the data files
+	// (ZRSAPP.HPT, *.CFG, SecurityTypes.config) in the program folder, reports posted to the report server.
+	[Collection("PMReports")]
+	public class PMReportsTests
+	{
+		static readonly int[] StyleItems = { 845, 753, 765, 769, 188, 120, 846, 745, 750, 751, 847, 848, 849, 850, 851, 306, 289, 852, 853, 854 };
+
+		static PMReportsTests()
+		{
+			// The data files are copied beside the test assembly; the program folder of the test runner
+			// holds no ZRSAPP.HPT, so the library takes the staging folder.
+			CommonFunctions.PATH_TO_STAGING = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+			CommonFunctions.GetCommandDir();
+			string temp = Path.Combine(Path.GetTempPath(), "pmreports_tests_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(temp);
+			BaseReport.TempDir = temp;
+			BaseReport.UserName = "demo";
+			BaseReport.UserPassword = "demo";
+			BaseReport.UserAccountSystem = "";
+		}
+
+		/// <summary>A report server answering every post with one fixed reply; the posted bodies are kept.</summary>
+		sealed class ReplyServer : IDisposable
+		{
+			readonly HttpListener listener = new HttpListener();
+			public readonly List<string> Posts = new List<string>();
+			public readonly string Url;
+
+			public ReplyServer(string reply)
+			{
+				TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+				probe.Start();
+				int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+				probe.Stop();
+				Url = "http://127.0.0.1:" + port + "/";
+				listener.Prefixes.Add(Url);
+				listener.Start();
+				new Thread(() =>
+				{
+					try
+					{
+						while (true)
+						{
+							HttpListenerContext ctx = listener.GetContext();
+							using (StreamReader sr = new StreamReader(ctx.Request.InputStream))
+								lock (Posts) Posts.Add(sr.ReadToEnd());
+							byte[] b = Encoding.ASCII.GetBytes(reply);
+							ctx.Response.OutputStream.Write(b, 0, b.Length);
+							ctx.Response.Close();
+						}
+					}
+					catch (Exception) { }
+				}) { IsBackground = true }.Start();
+			}
+
+			public void Dispose() { listener.Close(); }
+		}
+
+		/// <summary>
+		/// A /BELRIVEX reply in the block layout RequestBELRIVEX reads: per side and asset type the column
+		/// names, the holdings and the HARMONIC total row, every style item at the given value.
+		/// </summary>
+		static string StyleReply(double portValue, double? benchValue)
+		{
+			string[] cols = new[] { "Ticker", "Price" }.Concat(StyleItems.Select(i => i.ToString())).Concat(new[] { "Weight", "GSECT" }).ToArray();
+			List<string> r = new List<string> { "/BELRIVEX DONE" };
+			Action<string, string, double> block = (side, type, value) =>
+			{
+				string v = value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+				r.Add("/" + side + " - " + type);
+				r.Add("/COLUMN NAMES");
+				if (type == "PORTFOLIO") { r.Add("/" + type); r.Add(string.Join("\t", cols)); }
+				else { r.Add(string.Join("\t", cols)); r.Add("/" + type); }
+				foreach (string t in new[] { "ALPH", "BRVX" })
+					r.Add(string.Join("\t", new[] { t, "10" }.Concat(StyleItems.Select(i => v)).Concat(new[] { "50", "Information Technology" })));
+				string total = type == "STOCKS" ? "TOTALST" : "TOTALPORTFOLIO";
+				r.Add("/PORTFOLIO AGGREGATES - " + type);
+				r.Add("/AGG: GROUPCODE=" + total + "; AGGTYPE=HARMONIC");
+				r.Add(string.Join("\t", new[] { total, "10" }.Concat(StyleItems.Select(i => v)).Concat(new[] { "100", total })));
+				r.Add("/END");
+			};
+			block("PORTFOLIO", "STOCKS", portValue);
+			block("PORTFOLIO", "PORTFOLIO", portValue);
+			if (benchValue.HasValue)
+			{
+				block("BENCHMARK", "STOCKS", benchValue.Value);
+				block("BENCHMARK", "PORTFOLIO", benchValue.Value);
+			}
+			r.Add("/ENDQUERY");
+			return string.Join("\r\n", r) + "\r\n";
+		}
+
+		static string ReportXml(string benchCode) =>
+			"<Report><ReportDescription><reportTitle>Style</reportTitle><reportName>Style Analysis</reportName><reportGuid>G1</reportGuid></ReportDescription>" +
+			"<ReportData/><AccountsInformation><Account><Code>CUSTOM</Code><CompaundAccountInformation>" +
+			"<MembershipOfPotfolio><SubGroupName>TEST</SubGroupName><PortfolioCode>TEST</PortfolioCode></MembershipOfPotfolio><AccountContext>" +
+			"<PortfolioDailySnapShot><Ticker>ALPH</Ticker><DailyWeightsPercentAsset>60</DailyWeightsPercentAsset></PortfolioDailySnapShot>" +
+			"<PortfolioDailySnapShot><Ticker>BRVX</Ticker><DailyWeightsPercentAsset>40</DailyWeightsPercentAsset></PortfolioDailySnapShot>" +
+			"</AccountContext></CompaundAccountInformation></Account></AccountsInformation>" +
+			"<BenchmarksInformation><Benchmark><Code>" + benchCode + "</Code><Name>S&amp;P 500</Name></Benchmark></BenchmarksInformation></Report>";
+
+		static SheetView StyleSheet(Control report)
+		{
+			foreach (Control c in report.Controls)
+				if (c is FpSpread && c.Name == "tablStyle")
+					return ((FpSpread)c).ActiveSheet;
+			return null;
+		}
+
+		[Fact]
+		public void StyleAnalysisReport_RunsAgainstTheReportServer()
+		{
+			using (ReplyServer server = new ReplyServer(StyleReply(3, 2)))
+			using (Form host = new Form())
+			{
+				BaseReport.URL = server.Url + "isapi/ReportServer.dll";
+				StyleAnalysisReport report = new StyleAnalysisReport();
+				report.Dock = DockStyle.Fill;
+				host.Controls.Add(report);
+				host.Show();
+
+				Assert.True(((SnapShotReport)report).RunReportString(ReportXml("SPAL"), ""));
+
+				string post = server.Posts.Single();
+				Assert.StartsWith("MfcISAPICommand=zrs&User=demo:", post);
+				Assert.Contains("&Client=pa_rw&Data=", post);
+				string query = Uri.UnescapeDataString(post.Substring(post.IndexOf("&Data=") + 6).Split('&')[0].Replace('+', ' '));
+				Assert.Contains("/REPORTCOLUMNS\t[DB]DBZPM\t[I]1,5\t[I]845", query);
+				Assert.Contains("/BENCHMARK: BENCHTYPE=INDEX;INDEX=SPAL", query);
+
+				SheetView sv = StyleSheet(report);
+				// Gross Margin row: portfolio 3, benchmark 2, relative 3 / 2 - 1.
+				Assert.Equal("Gross Margin", sv.Cells[2, 1].Text);
+				Assert.Equal(3.0, Convert.ToDouble(sv.Cells[2, 2].Value), 6);
+				Assert.Equal(2.0, Convert.ToDouble(sv.Cells[2, 3].Value), 6);
+				Assert.Equal(0.5, Convert.ToDouble(sv.Cells[2, 4].Value), 6);
+			}
+		}
+
+		[Fact]
+		public void StyleAnalysisReport_WithoutBenchmark_ShowsNoRelativeValues()
+		{
+			using (ReplyServer server = new ReplyServer(StyleReply(3, null)))
+			using (Form host = new Form())
+			{
+				BaseReport.URL = server.Url + "isapi/ReportServer.dll";
+				StyleAnalysisReport report = new StyleAnalysisReport();
+				host.Controls.Add(report);
+				host.Show();
+
+				Assert.True(((SnapShotReport)report).RunReportString(ReportXml("NONE"), ""));
+
+				SheetView sv = StyleSheet(report);
+				Assert.Equal(3.0, Convert.ToDouble(sv.Cells[2, 2].Value), 6);
+				Assert.Null(sv.Cells[2, 3].Value);
+				Assert.Null(sv.Cells[2, 4].Value);
+			}
+		}
+
+		[Fact]
+		public void SnapShotEditor_NewReport_StartsWithCompanyTickerAndWeightColumns()
+		{
+			using (Form host = new Form())
+			{
+				CreateEditSnapShotReport editor = new CreateEditSnapShotReport();
+				editor.Dock = DockStyle.Fill;
+				host.Controls.Add(editor);
+				host.Show();
+
+				Assert.True(editor.NewReport());
+				string xml;
+				Assert.True(editor.Save(out xml));
+
+				// Catalogue items: Company and Ticker (DbBELRIVEX.CFG), % of Portfolio Value (DBZPMACCOUNT.CFG).
+				Assert.Contains("<SnapShotReport Ver=\"5\"", xml);
+				Assert.Contains("ColCount=\"3\"", xml);
+				Assert.Contains("Config=\"DBBELRIVEX.CFG\" ItemNumber=\"3\"", xml);
+				Assert.Contains("Config=\"DBBELRIVEX.CFG\" ItemNumber=\"1\"", xml);
+				Assert.Contains("Config=\"DBZPMACCOUNT.CFG\" ItemNumber=\"5001\"", xml);
+			}
+		}
+
+		[Fact]
+		public void ReportServerRequest_EncodesTheQueryAsAFormValue()
+		{
+			Assert.Equal("%2FPORTFOLIO+PORTFTYPE%3DSECURITIES%3B%09ALPH%2C40%26", AsyncWebRequest.URLEncode("/PORTFOLIO PORTFTYPE=SECURITIES;\tALPH,40&"));
+			Assert.Equal("", AsyncWebRequest.URLEncode(null));
+		}
+
+		[Fact]
+		public void SectorNames_ComeFromZrsappHpt_UnknownCodesKeepTheCode()
+		{
+			Assert.Equal("Computer and Technology", CommonFunctions.GetXSectorName("10"));
+			Assert.Equal("Information Technology", CommonFunctions.GetGSectorName("45"));
+			Assert.Equal("Sector (99)", CommonFunctions.GetXSectorName("99"));
+		}
+	}
+}
