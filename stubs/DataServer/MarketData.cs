@@ -224,6 +224,10 @@ namespace DataServer
 					return PriceSeries(prices, frequency, p => p.Volume);
 				case "TotalReturn":
 					return TotalReturn(ticker, prices, frequency);
+				case "MonthlyReturn":
+					return Returns(TotalReturn(ticker, prices, 'M'));
+				case "DailyReturn":
+					return Returns(TotalReturn(ticker, prices, 'D'));
 				case "PriceDate":
 					if (prices != null && prices.Count > 0)
 						result.Add(new Point(prices[0].Date, prices[0].Date.ToString("MM/dd/yyyy", Invariant)));
@@ -282,7 +286,197 @@ namespace DataServer
 					return dividends.Take(4).Sum(p => Number(p.Value)) / last * 100;
 				}
 			}
+			return ReportItem(ticker, field, prices);
+		}
+
+		/// <summary>
+		/// The portfolio report items (DBZPM): multiples, yields, margins, returns, debt ratios and growth
+		/// rates from the latest price, the trailing four quarters (TTM) of Sales, NetIncome and EPS, and
+		/// the latest balance sheet, cash flow and estimate values. Amounts are in $ millions, shares in
+		/// millions; percentages are given as percent. NaN when a figure is missing or a divisor is not positive.
+		/// </summary>
+		double ReportItem(string ticker, string field, List<PriceRow> prices)
+		{
+			double last = prices[0].Close;
+			DateTime asOf = prices[0].Date;
+			Func<string, double> latest = f => Number(LatestValue(ticker, f));
+			double marketCap = last * latest("SharesOutstanding");
+			double equity = latest("BookValuePerShare") * latest("SharesOutstanding");
+			double debt = latest("TotalDebt");
+			double capital = equity + debt;
+			switch (field)
+			{
+				case "PEForward12M":
+				{
+					// FY1 and FY2 estimates blended by the part of a year left until FY1 ends.
+					List<Point> fy1;
+					if (!Series.TryGetValue(ticker + "|EPSEstimateFY1", out fy1) || fy1.Count == 0)
+						return double.NaN;
+					double left = Math.Max(0, Math.Min(1, (fy1[0].Date - asOf).TotalDays / 365.0));
+					return Ratio(last, Number(fy1[0].Value) * left + latest("EPSEstimateFY2") * (1 - left));
+				}
+				case "PEFY1":
+					return Ratio(last, latest("EPSEstimateFY1"));
+				case "PEFY2":
+					return Ratio(last, latest("EPSEstimateFY2"));
+				case "PEG":
+					return Ratio(Ratio(last, latest("EPSEstimateFY1")), latest("EPSGrowthLTEstimate"));
+				case "PriceToSales":
+					return Ratio(marketCap, Trailing(ticker, "Sales"));
+				case "SalesToPrice":
+					return Ratio(Trailing(ticker, "Sales"), marketCap);
+				case "PriceToTangibleBook":
+					return Ratio(marketCap, equity - latest("IntangibleAssets"));
+				case "PriceToCashFlow":
+					return Ratio(marketCap, latest("OperatingCashFlowTTM"));
+				case "PriceToFreeCashFlow":
+					return Ratio(marketCap, latest("OperatingCashFlowTTM") - latest("CapitalExpenditureTTM"));
+				case "EnterpriseValueToSales":
+					return Ratio(marketCap + debt - latest("Cash"), Trailing(ticker, "Sales"));
+				case "EnterpriseValueToEBITDA":
+					return Ratio(marketCap + debt - latest("Cash"), latest("EBITDATTM"));
+				case "BookToPrice":
+					return Ratio(latest("BookValuePerShare"), last);
+				case "EBITDAToPrice":
+					return Ratio(latest("EBITDATTM"), marketCap);
+				case "EarningsYield":
+					return Ratio(Trailing(ticker, "EPS"), last) * 100;
+				case "CashFlowYield":
+					return Ratio(latest("OperatingCashFlowTTM"), marketCap) * 100;
+				case "FreeCashFlowYield":
+					return Ratio(latest("OperatingCashFlowTTM") - latest("CapitalExpenditureTTM"), marketCap) * 100;
+				case "GrossMargin":
+					return Ratio(latest("GrossProfitTTM"), Trailing(ticker, "Sales")) * 100;
+				case "EBITMargin":
+					return Ratio(latest("EBITTTM"), Trailing(ticker, "Sales")) * 100;
+				case "EBITDAMargin":
+					return Ratio(latest("EBITDATTM"), Trailing(ticker, "Sales")) * 100;
+				case "PretaxMargin":
+					return Ratio(latest("PretaxIncomeTTM"), Trailing(ticker, "Sales")) * 100;
+				case "NetMargin":
+					return Ratio(Trailing(ticker, "NetIncome"), Trailing(ticker, "Sales")) * 100;
+				case "ReturnOnEquity":
+					return Ratio(Trailing(ticker, "NetIncome"), equity) * 100;
+				case "ReturnOnAssets":
+					return Ratio(Trailing(ticker, "NetIncome"), latest("TotalAssets")) * 100;
+				case "ReturnOnInvestedCapital":
+					return Ratio(Trailing(ticker, "NetIncome"), capital - latest("Cash")) * 100;
+				case "ReturnOnCapital":
+					return Ratio(latest("EBITTTM"), capital) * 100;
+				case "ReturnOnTangibleEquity":
+					return Ratio(Trailing(ticker, "NetIncome"), equity - latest("IntangibleAssets")) * 100;
+				case "LongTermDebtToEquity":
+					return Ratio(latest("LongTermDebt"), equity) * 100;
+				case "LongTermDebtToCapital":
+					return Ratio(latest("LongTermDebt"), capital) * 100;
+				case "NetDebtToCapital":
+					return Ratio(debt - latest("Cash"), capital) * 100;
+				case "TotalDebtToCapital":
+					return Ratio(debt, capital) * 100;
+				case "CapitalToLongTermDebt":
+					return Ratio(capital, latest("LongTermDebt"));
+				case "CapitalToTotalDebt":
+					return Ratio(capital, debt);
+				case "PriceChange13W":
+					return Change(prices, asOf.AddDays(-91));
+				case "PriceChange26W":
+					return Change(prices, asOf.AddDays(-182));
+				case "PriceChangeYTD":
+					return Change(prices, new DateTime(asOf.Year, 1, 1).AddDays(-1));
+				case "SalesGrowth5Y":
+					return LeastSquaresGrowth(ticker, "SalesAnnual");
+				case "EPSGrowth5Y":
+					return LeastSquaresGrowth(ticker, "EPSAnnual");
+				case "SalesGrowthFY1":
+					return (Ratio(latest("SalesEstimateFY1"), latest("SalesAnnual")) - 1) * 100;
+				case "EPSGrowthFY1":
+					return (Ratio(latest("EPSEstimateFY1"), latest("EPSAnnual")) - 1) * 100;
+				case "EPSEstimateFY1Change13W":
+					return (Ratio(latest("EPSEstimateFY1"), latest("EPSEstimateFY1Prior13W")) - 1) * 100;
+				case "SalesEstimateFY1Change13W":
+					return (Ratio(latest("SalesEstimateFY1"), latest("SalesEstimateFY1Prior13W")) - 1) * 100;
+				case "DividendGrowth1Y":
+					return DividendGrowth(ticker, asOf, 1);
+				case "DividendGrowth3Y":
+					return DividendGrowth(ticker, asOf, 3);
+				case "DividendGrowth5Y":
+					return DividendGrowth(ticker, asOf, 5);
+				case "DividendIncreases1Y":
+					return DividendIncreases(ticker, asOf, 1);
+				case "DividendIncreases3Y":
+					return DividendIncreases(ticker, asOf, 3);
+				case "DividendIncreases5Y":
+					return DividendIncreases(ticker, asOf, 5);
+			}
 			return double.NaN;
+		}
+
+		static double Ratio(double numerator, double denominator)
+		{
+			return denominator > 0 ? numerator / denominator : double.NaN;
+		}
+
+		/// <summary>Sum of the newest four quarterly values of a field (trailing twelve months).</summary>
+		double Trailing(string ticker, string field)
+		{
+			List<Point> quarters;
+			if (!Series.TryGetValue(ticker + "|" + field, out quarters) || quarters.Count < 4)
+				return double.NaN;
+			return quarters.Take(4).Sum(p => Number(p.Value));
+		}
+
+		/// <summary>
+		/// Yearly growth in percent of the least-squares line through the logarithms of the newest (up to
+		/// six, i.e. five years of) annual values; at least three positive values are needed.
+		/// </summary>
+		double LeastSquaresGrowth(string ticker, string field)
+		{
+			List<Point> years;
+			if (!Series.TryGetValue(ticker + "|" + field, out years))
+				return double.NaN;
+			List<Point> used = years.Take(6).ToList();
+			if (used.Count < 3 || used.Any(p => !(Number(p.Value) > 0)))
+				return double.NaN;
+			double[] x = used.Select(p => p.Date.Year + p.Date.DayOfYear / 366.0).ToArray();
+			double[] y = used.Select(p => Math.Log(Number(p.Value))).ToArray();
+			double meanX = x.Average(), meanY = y.Average();
+			double slope = x.Zip(y, (a, b) => (a - meanX) * (b - meanY)).Sum() / x.Sum(a => (a - meanX) * (a - meanX));
+			return (Math.Exp(slope) - 1) * 100;
+		}
+
+		/// <summary>
+		/// Yearly growth in percent of the dividends paid in the twelve months to asOf against the twelve
+		/// months ending the given number of years earlier; NaN without dividends or when the data set does
+		/// not reach back that far.
+		/// </summary>
+		double DividendGrowth(string ticker, DateTime asOf, int years)
+		{
+			List<Point> dividends;
+			if (!Series.TryGetValue(ticker + "|Dividend", out dividends) || dividends.Count == 0)
+				return double.NaN;
+			DateTime earlierEnd = asOf.AddYears(-years);
+			if (dividends[dividends.Count - 1].Date > earlierEnd.AddMonths(-9))
+				return double.NaN;
+			Func<DateTime, double> paid = end => dividends.Where(d => d.Date <= end && d.Date > end.AddYears(-1)).Sum(d => Number(d.Value));
+			return (Math.Pow(Ratio(paid(asOf), paid(earlierEnd)), 1.0 / years) - 1) * 100;
+		}
+
+		/// <summary>How often the dividend was raised over the given number of years to asOf; 0 for a ticker without dividends.</summary>
+		double DividendIncreases(string ticker, DateTime asOf, int years)
+		{
+			List<Point> dividends;
+			if (!Series.TryGetValue(ticker + "|Dividend", out dividends) || dividends.Count == 0)
+				return 0;
+			DateTime start = asOf.AddYears(-years);
+			if (dividends[dividends.Count - 1].Date > start)
+				return double.NaN;
+			int raised = 0;
+			for (int i = 0; i + 1 < dividends.Count && dividends[i].Date > start; i++)
+			{
+				if (Number(dividends[i].Value) > Number(dividends[i + 1].Value))
+					raised++;
+			}
+			return raised;
 		}
 
 		static double Change(List<PriceRow> prices, DateTime since)
@@ -315,6 +509,15 @@ namespace DataServer
 				daily.Add(new Point(p.Date, FormatNumber(p.Close + paid)));
 			}
 			return Resample(daily, frequency);
+		}
+
+		/// <summary>Holding-period return in percent of each point of a total-return series over the point before it (newest first).</summary>
+		static List<Point> Returns(List<Point> totalReturn)
+		{
+			List<Point> result = new List<Point>();
+			for (int i = 0; i + 1 < totalReturn.Count; i++)
+				result.Add(new Point(totalReturn[i].Date, FormatNumber((Number(totalReturn[i].Value) / Number(totalReturn[i + 1].Value) - 1) * 100)));
+			return result;
 		}
 
 		static List<Point> PriceSeries(List<PriceRow> prices, char frequency, Func<PriceRow, double> pick)

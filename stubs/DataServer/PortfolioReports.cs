@@ -36,18 +36,23 @@ namespace DataServer
 		}
 
 		/// <summary>
-		/// A /BELRIVEX query gets the portfolio and benchmark blocks; any other query (/TKRLIST ...
-		/// /REPORT ALL ... /ENDQUERY) is answered like the report writer, with a first line that
-		/// carries no "/ERROR".
+		/// A /BELRIVEX query gets the portfolio and benchmark blocks; ticker-list queries (/TKRLIST ...
+		/// /REPORT ALL ... /ENDQUERY, the history reports) get ReportQueries; others (screens) are
+		/// answered like the report writer, with a first line that carries no "/ERROR".
 		/// </summary>
 		public string Answer(string query)
 		{
 			List<string> tokens = query.Split('\t').Select(t => t.Trim()).Where(t => t.Length > 0).ToList();
+			if (tokens.Count > 0 && tokens[0].StartsWith("/TKRLIST") && !tokens.Any(t => t.StartsWith("/SCREEN")))
+				return ReportQueries(query);
 			if (tokens.Count == 0 || !tokens[0].StartsWith("/BELRIVEX"))
 				return research.ReportWriter(query);
 
 			List<Holding> portfolio = null;
 			List<Holding> benchmark = null;
+			// Extra benchmarks: "/ADDBENCHMARK: ..INDEX=code" blocks end their header with the code,
+			// "/ADDBENCHMARKn: BENCHTYPE=PORTFOLIO;.." blocks carry their number.
+			List<KeyValuePair<string, List<Holding>>> added = new List<KeyValuePair<string, List<Holding>>>();
 			string groupType = "";
 			string groupCode = "";
 			string period = "RECENT";
@@ -60,6 +65,12 @@ namespace DataServer
 					portfolio = Holdings(token, tokens, ref i);
 				else if (token.StartsWith("/BENCHMARK:"))
 					benchmark = Holdings(token, tokens, ref i);
+				else if (token.StartsWith("/ADDBENCHMARK"))
+				{
+					string index = Setting(token, "INDEX");
+					string name = index.Length > 0 ? "/ADDBENCHMARK|" + index.ToUpperInvariant() : token.Substring(0, token.IndexOf(':') < 0 ? token.Length : token.IndexOf(':'));
+					added.Add(new KeyValuePair<string, List<Holding>>(name, Holdings(token, tokens, ref i)));
+				}
 				else if (token.StartsWith("/GROUPBY:"))
 				{
 					groupType = Setting(token, "GROUPTYPE");
@@ -89,7 +100,70 @@ namespace DataServer
 			Blocks(reply, "/PORTFOLIO", portfolio, columns, groupType, groupCode, period);
 			if (benchmark != null)
 				Blocks(reply, "/BENCHMARK", benchmark, columns, groupType, groupCode, period);
+			foreach (KeyValuePair<string, List<Holding>> extra in added)
+				Blocks(reply, extra.Key, extra.Value, columns, groupType, groupCode, period);
 			reply.Append("/ENDQUERY\r\n");
+			return reply.ToString();
+		}
+
+		/// <summary>
+		/// Ticker-list queries, each "/TKRLIST t1 t2 .. /END /REPORT ALL [ENABLERECENT] [COLUMNS] db
+		/// col col db col .. /END /ENDQUERY". A column token starts with spaces ("  6_11/2026_V": item,
+		/// period, V); any other word switches the database for the columns after it. Per query the reply
+		/// has "/TKRLIST", the tickers one a line, "/END", "/TKRLIST&lt;TAB&gt;n" (how many the data set
+		/// knows), "/REPORT ALL", one row per ticker with the columns' values, "/END", "/ENDQUERY"; the
+		/// whole reply starts with "DONE". The row order and the lines before the rows are what
+		/// RequestRA (n-th "/REPORT ALL") and RequestPerfMeas (risk row three lines after the risk ticker)
+		/// read.
+		/// </summary>
+		public string ReportQueries(string query)
+		{
+			StringBuilder reply = new StringBuilder("DONE\r\n");
+			string[] tokens = query.Split('\t');
+			List<string> tickers = new List<string>();
+			int i = 0;
+			while (i < tokens.Length)
+			{
+				string token = tokens[i].Trim();
+				if (token.StartsWith("/TKRLIST"))
+				{
+					tickers = new List<string>();
+					for (i++; i < tokens.Length && tokens[i].Trim() != "/END"; i++)
+					{
+						if (tokens[i].Trim().Length > 0)
+							tickers.Add(tokens[i].Trim().TrimEnd('+').ToUpperInvariant());
+					}
+					reply.Append("/TKRLIST\r\n");
+					foreach (string ticker in tickers)
+						reply.Append(ticker).Append("\r\n");
+					reply.Append("/END\r\n");
+					reply.Append("/TKRLIST\t").Append(tickers.Count(data.IsKnown)).Append("\r\n");
+				}
+				else if (token.StartsWith("/REPORT"))
+				{
+					List<string[]> columns = new List<string[]>();
+					string db = "DBCM";
+					for (i++; i < tokens.Length && tokens[i].Trim() != "/END"; i++)
+					{
+						string column = tokens[i];
+						if (column.Trim().Length == 0 || column.Trim() == "[COLUMNS]")
+							continue;
+						if (!column.StartsWith(" ") && char.IsLetter(column[0]))
+							db = column.Trim();
+						else
+							columns.Add(new string[] { db, column.Trim() });
+					}
+					reply.Append("/REPORT ALL\r\n");
+					foreach (string ticker in tickers)
+						reply.Append(string.Join("\t", columns.Select(c => research.ColumnValue(c[0], ticker, c[1])))).Append("\r\n");
+					reply.Append("/END\r\n");
+				}
+				else if (token.StartsWith("/ENDQUERY"))
+				{
+					reply.Append("/ENDQUERY\r\n");
+				}
+				i++;
+			}
 			return reply.ToString();
 		}
 
@@ -106,8 +180,9 @@ namespace DataServer
 
 		/// <summary>
 		/// "INDEX=code" gives the index members (SPAL: the S&amp;P 500 flag) weighted by market
-		/// value; "COLUMNS=c1,c2" is followed by "TICKER,v1,v2" tokens, weighted by the SHARES
-		/// (times price) or WEIGHT column, equal weights otherwise.
+		/// value; "COLUMNS=TICKER,c2,.." is followed by "ticker,v2,.." tokens (the column list names
+		/// every cell, the ticker first), weighted by the WEIGHT column, the PVALUE column or the
+		/// SHARES column times the price (the PRICE column or the data set's), equal weights otherwise.
 		/// </summary>
 		List<Holding> Holdings(string header, List<string> tokens, ref int i)
 		{
@@ -120,19 +195,28 @@ namespace DataServer
 			}
 			else
 			{
-				string[] columns = Setting(header, "COLUMNS").ToUpperInvariant().Split(',');
-				int shares = Array.IndexOf(columns, "SHARES");
-				int weight = Array.IndexOf(columns, "WEIGHT");
+				List<string> columns = Setting(header, "COLUMNS").ToUpperInvariant().Split(',').Select(c => c.Trim()).ToList();
+				// The column list names the ticker cell too; a list without it names the cells after the ticker.
+				if (columns[0] != "TICKER")
+					columns.Insert(0, "TICKER");
+				int shares = columns.IndexOf("SHARES");
+				int weight = columns.IndexOf("WEIGHT");
+				int value = columns.IndexOf("PVALUE");
+				int price = columns.IndexOf("PRICE");
 				while (i + 1 < tokens.Count && !tokens[i + 1].StartsWith("/"))
 				{
 					i++;
 					string[] cells = tokens[i].Split(',');
+					string ticker = cells[0].Trim().ToUpperInvariant();
+					Func<int, double> cell = c => c >= 0 && c < cells.Length ? MarketData.Number(cells[c]) : double.NaN;
 					double w = 1;
-					if (shares >= 0 && shares + 1 < cells.Length)
-						w = MarketData.Number(cells[shares + 1]) * MarketData.Number(Value(cells[0], "Price"));
-					else if (weight >= 0 && weight + 1 < cells.Length)
-						w = MarketData.Number(cells[weight + 1]);
-					holdings.Add(new Holding { Ticker = cells[0].Trim().ToUpperInvariant(), Weight = w });
+					if (weight >= 0)
+						w = cell(weight);
+					else if (value >= 0)
+						w = cell(value);
+					else if (shares >= 0)
+						w = cell(shares) * (double.IsNaN(cell(price)) ? MarketData.Number(Value(ticker, "Price")) : cell(price));
+					holdings.Add(new Holding { Ticker = ticker, Weight = w });
 				}
 			}
 			double total = holdings.Where(h => !double.IsNaN(h.Weight)).Sum(h => h.Weight);
@@ -149,13 +233,20 @@ namespace DataServer
 
 		/// <summary>
 		/// Per asset type: "{tag} - TYPE", "/COLUMN NAMES", the column names, "/TYPE", one row per
-		/// holding (ticker, price, the report columns, Weight, the group column), then
-		/// "/PORTFOLIO AGGREGATES - TYPE" with "/AGG: GROUPCODE=TOTAL..; AGGTYPE=.." lines for the
-		/// total, per group and top lines, "/SECTALLOC" group weights, and "/END".
+		/// holding (ticker, price, the report columns, Weight, the group column, TOP), then
+		/// "/PORTFOLIO AGGREGATES - TYPE" with, per aggregate, the "/AGG: GROUPCODE=TOTAL..; AGGTYPE=.."
+		/// total line, the per-group lines under the request's group code or the top holdings line under
+		/// the TOPn code, then "/SECTALLOC" per-group lines (HARMONIC, their Weight the group's weight), and
+		/// "/END". Every aggregate line has the holdings' column layout: label, price, report columns,
+		/// Weight (sum of the weights), group code, TOP flag.
 		/// </summary>
 		void Blocks(StringBuilder reply, string tag, List<Holding> holdings, List<string> columns, string groupType, string groupCode, string period)
 		{
-			string groupColumn = groupCode.Length > 0 ? groupCode : (groupType.StartsWith("TOP") ? "" : groupType);
+			bool topGrouping = groupType.StartsWith("TOP");
+			string groupColumn = groupCode.Length > 0 ? groupCode : (topGrouping ? "" : groupType);
+			int top = 0;
+			int.TryParse(new string(groupType.Skip(3).TakeWhile(char.IsDigit).ToArray()), out top);
+			bool[] harmonic = columns.Select(IsMultiple).ToArray();
 			foreach (string[] block in AssetBlocks)
 			{
 				List<Holding> members = block[1].Length == 0 ? holdings
@@ -167,72 +258,90 @@ namespace DataServer
 				names.Add("Weight");
 				if (groupColumn.Length > 0)
 					names.Add(groupColumn);
-				if (groupType.StartsWith("TOP"))
+				if (topGrouping)
 					names.Add("TOP");
+				// An index added as extra benchmark ("/ADDBENCHMARK|code") ends its header with the code.
+				string header = tag.Contains("|") ? tag.Substring(0, tag.IndexOf('|')) + " - " + block[0] + " - " + tag.Substring(tag.IndexOf('|') + 1)
+					: tag + " - " + block[0];
 				// The all-holdings block is read with its column names on the fourth line.
 				if (block[0] == "PORTFOLIO")
-					reply.AppendFormat("{0} - {1}\r\n/COLUMN NAMES\r\n/{1}\r\n{2}\r\n", tag, block[0], string.Join("\t", names));
+					reply.AppendFormat("{0}\r\n/COLUMN NAMES\r\n/{1}\r\n{2}\r\n", header, block[0], string.Join("\t", names));
 				else
-					reply.AppendFormat("{0} - {1}\r\n/COLUMN NAMES\r\n{2}\r\n/{1}\r\n", tag, block[0], string.Join("\t", names));
+					reply.AppendFormat("{0}\r\n/COLUMN NAMES\r\n{2}\r\n/{1}\r\n", header, block[0], string.Join("\t", names));
 
-				int top = 0;
-				int.TryParse(new string(groupType.Skip(3).TakeWhile(char.IsDigit).ToArray()), out top);
-				List<Holding> byWeight = members.OrderByDescending(h => h.Weight).ToList();
+				List<Holding> topMembers = members.OrderByDescending(h => h.Weight).Take(top).ToList();
 				List<double[]> numbers = new List<double[]>();
-				Dictionary<string, double> groupWeights = new Dictionary<string, double>();
+				List<string> groups = new List<string>();
 				foreach (Holding h in members)
 				{
 					List<string> row = new List<string> { h.Ticker, Value(h.Ticker, "Price") };
 					foreach (string column in columns)
 						row.Add(ColumnValue(column, h.Ticker, period));
 					row.Add(MarketData.FormatNumber(h.Weight));
-					string group = GroupName(groupColumn, h.Ticker);
+					string group = GroupCode(groupColumn, h.Ticker);
 					if (groupColumn.Length > 0)
 						row.Add(group);
-					if (groupType.StartsWith("TOP"))
-						row.Add(byWeight.IndexOf(h) < top ? "1" : "0");
+					if (topGrouping)
+						row.Add(topMembers.Contains(h) ? "1" : "0");
 					reply.Append(string.Join("\t", row)).Append("\r\n");
-					numbers.Add(row.Skip(1).Take(columns.Count + 2).Select(MarketData.Number).ToArray());
-					double sum;
-					groupWeights.TryGetValue(group, out sum);
-					groupWeights[group] = sum + h.Weight;
+					numbers.Add(row.Skip(1).Take(columns.Count + 1).Select(MarketData.Number).ToArray());
+					if (!groups.Contains(group))
+						groups.Add(group);
 				}
 
 				string total = "TOTAL" + (block[0] == "STOCKS" ? "ST" : block[0]);
+				List<int> all = Enumerable.Range(0, members.Count).ToList();
+				Func<string, List<int>> inGroup = g => all.Where(m => GroupCode(groupColumn, members[m].Ticker) == g).ToList();
+				// One aggregate line: label, price and report columns combined, the members' weight, group, TOP flag.
+				Func<string, string, List<int>, string, string> line = (label, aggregate, rows, group) =>
+				{
+					List<string> cells = new List<string> { label };
+					for (int c = 0; c <= columns.Count; c++)
+						cells.Add(MarketData.FormatNumber(Combine(aggregate, rows.Select(m => numbers[m][c]).ToList(),
+							rows.Select(m => members[m].Weight).ToList(), c > 0 && harmonic[c - 1])));
+					cells.Add(MarketData.FormatNumber(rows.Sum(m => members[m].Weight)));
+					if (groupColumn.Length > 0)
+						cells.Add(group);
+					if (topGrouping)
+						cells.Add("1");
+					return string.Join("\t", cells) + "\r\n";
+				};
 				reply.AppendFormat("/PORTFOLIO AGGREGATES - {0}\r\n", block[0]);
-				foreach (string aggregate in new string[] { "HARMONIC", "SUM", "MEDIAN", "MEAN", "HI", "LOW" })
+				foreach (string aggregate in new string[] { "HARMONIC", "SUM", "MEDIAN", "MEAN", "HIGH", "LOW", "STD", "NUMBER" })
 				{
 					reply.AppendFormat("/AGG: GROUPCODE={0}; AGGTYPE={1}\r\n", total, aggregate);
-					reply.Append(total);
-					for (int c = 0; c < columns.Count + 2; c++)
+					reply.Append(line(total, aggregate, all, total));
+					if (topGrouping)
 					{
-						List<double> values = numbers.Select(n => n[c]).ToList();
-						List<double> weights = members.Select(h => h.Weight).ToList();
-						reply.Append('\t').Append(MarketData.FormatNumber(Combine(aggregate, values, weights)));
+						// The top holdings by weight, flagged 1 in the TOP column.
+						reply.AppendFormat("/AGG: GROUPCODE={0}; AGGTYPE={1}\r\n", groupType, aggregate);
+						reply.Append(line(groupType, aggregate, Enumerable.Range(0, members.Count).Where(m => topMembers.Contains(members[m])).ToList(), groupType));
 					}
-					reply.Append("\r\n");
-					if (groupCode.Length > 0)
+					else if (groupCode.Length > 0)
 					{
-						// Per group: "group<TAB>values" under the portfolio's own group code.
+						// Per group under the request's own group code; the group column carries the group.
 						reply.AppendFormat("/AGG: GROUPCODE={0}; AGGTYPE={1}\r\n", groupCode, aggregate);
-						foreach (string group in groupWeights.Keys)
-						{
-							List<int> inGroup = Enumerable.Range(0, members.Count).Where(m => GroupName(groupColumn, members[m].Ticker) == group).ToList();
-							reply.Append(group);
-							for (int c = 0; c < columns.Count + 2; c++)
-								reply.Append('\t').Append(MarketData.FormatNumber(Combine(aggregate, inGroup.Select(m => numbers[m][c]).ToList(), inGroup.Select(m => members[m].Weight).ToList())));
-							reply.Append("\r\n");
-						}
+						foreach (string group in groups)
+							reply.Append(line(group, aggregate, inGroup(group), group));
 					}
 				}
 				if (groupColumn.Length > 0)
 				{
-					reply.AppendFormat("/SECTALLOC: GROUPCODE={0}; AGGTYPE=WEIGHT\r\n", total);
-					foreach (KeyValuePair<string, double> g in groupWeights)
-						reply.AppendFormat("{0}\t{1}\r\n", g.Key, MarketData.FormatNumber(g.Value));
+					reply.AppendFormat("/SECTALLOC: GROUPCODE={0}; AGGTYPE=HARMONIC\r\n", total);
+					foreach (string group in groups)
+						reply.Append(line(group, "HARMONIC", inGroup(group), group));
 				}
 				reply.Append("/END\r\n");
 			}
+		}
+
+		/// <summary>Price multiples (P/E, price to x, enterprise value to x) are averaged harmonically.</summary>
+		bool IsMultiple(string column)
+		{
+			string db = column.Substring(0, column.IndexOf('|'));
+			string item = column.Substring(column.IndexOf('|') + 1);
+			string field = item.StartsWith("=") ? null : data.FieldOf(db, item);
+			return field != null && (field.StartsWith("PE") || field.StartsWith("PriceTo") || field.StartsWith("EnterpriseValueTo"));
 		}
 
 		/// <summary>A report column: a database item ("DBZPM|12") or a calc ("DBZPM|=i12/i13") for the ticker.</summary>
@@ -253,20 +362,32 @@ namespace DataServer
 			return research.ColumnValue(db, ticker, item + "_" + (date.Length > 0 ? date : "#1"));
 		}
 
-		string GroupName(string groupColumn, string ticker)
+		/// <summary>The holding's code in the grouping (GSECT, XSECT/SECT, RSECT, XIND, MIND), "N/A" without one.</summary>
+		string GroupCode(string groupColumn, string ticker)
 		{
-			string kind = groupColumn.ToUpperInvariant();
-			string column = kind == "XIND" ? "SubInd" : kind == "MIND" ? "MInd" : kind == "GSECT" ? "GSector" : "Sector";
+			string column;
+			switch (groupColumn.ToUpperInvariant())
+			{
+				case "XIND": column = "SubInd"; break;
+				case "MIND": column = "MInd"; break;
+				case "GSECT": column = "GSector"; break;
+				case "RSECT": column = "RussellSector"; break;
+				default: column = "Sector"; break;
+			}
 			string code = data.Attribute(ticker, column);
-			string name;
-			if (code != null && data.GroupNames.TryGetValue((kind == "XIND" || kind == "MIND" || kind == "GSECT" ? kind : "SECT") + "|" + code, out name))
-				return name;
-			return "Other";
+			return string.IsNullOrEmpty(code) ? "N/A" : code;
 		}
 
-		static double Combine(string aggregate, List<double> values, List<double> weights)
+		/// <summary>
+		/// One aggregate of a column over holdings (missing values left out): HARMONIC is the portfolio
+		/// average, weighted by the holdings' weights (harmonic over positive values for price multiples,
+		/// arithmetic otherwise); SUM, MEDIAN, MEAN, HIGH, LOW, STD (sample) and NUMBER (count) are plain.
+		/// </summary>
+		static double Combine(string aggregate, List<double> values, List<double> weights, bool harmonic)
 		{
 			List<int> present = Enumerable.Range(0, values.Count).Where(i => !double.IsNaN(values[i])).ToList();
+			if (aggregate == "NUMBER")
+				return present.Count;
 			if (present.Count == 0)
 				return double.NaN;
 			List<double> v = present.Select(i => values[i]).ToList();
@@ -276,10 +397,17 @@ namespace DataServer
 					return v.Sum();
 				case "MEAN":
 					return v.Average();
-				case "HI":
+				case "HIGH":
 					return v.Max();
 				case "LOW":
 					return v.Min();
+				case "STD":
+				{
+					if (v.Count < 2)
+						return double.NaN;
+					double mean = v.Average();
+					return Math.Sqrt(v.Sum(x => (x - mean) * (x - mean)) / (v.Count - 1));
+				}
 				case "MEDIAN":
 				{
 					List<double> sorted = v.OrderBy(x => x).ToList();
@@ -288,16 +416,17 @@ namespace DataServer
 				}
 				default:
 				{
-					// Weighted harmonic mean over positive values.
-					double weightSum = 0, inverse = 0;
+					double weightSum = 0, total = 0;
 					foreach (int i in present)
 					{
-						if (values[i] <= 0)
+						if (harmonic && values[i] <= 0)
 							continue;
 						weightSum += weights[i];
-						inverse += weights[i] / values[i];
+						total += harmonic ? weights[i] / values[i] : weights[i] * values[i];
 					}
-					return inverse > 0 ? weightSum / inverse : double.NaN;
+					if (harmonic)
+						return total > 0 ? weightSum / total : double.NaN;
+					return weightSum > 0 ? total / weightSum : double.NaN;
 				}
 			}
 		}

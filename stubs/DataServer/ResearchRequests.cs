@@ -147,7 +147,10 @@ namespace DataServer
 			}
 			DateTime when;
 			if (DateTime.TryParseExact(date, new string[] { "MM/dd/yy", "MM/dd/yyyy", "M/d/yyyy", "yyyyMMdd" }, MarketData.Invariant, DateTimeStyles.None, out when))
-				return series.FirstOrDefault(p => p.Date <= when);
+				return series.Count == 1 ? series[0] : series.FirstOrDefault(p => p.Date <= when);
+			// A month ("MM/yyyy", the portfolio history reports) gives the newest point of that month or before.
+			if (DateTime.TryParseExact(date, "MM/yyyy", MarketData.Invariant, DateTimeStyles.None, out when))
+				return series.Count == 1 ? series[0] : series.FirstOrDefault(p => p.Date < when.AddMonths(1));
 			return series[0];
 		}
 

@@ -17,7 +17,7 @@ namespace Tests.DataServer
 	{
 		static readonly string[] Columns = global::DataServer.Server.DefaultHeaderColumns;
 
-		static string DataDir()
+		internal static string DataDir()
 		{
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			while (dir != null)
@@ -129,7 +129,7 @@ namespace Tests.DataServer
 		public void ReportQueryAnswersBlocksAndAggregatesTheReportParserFinds()
 		{
 			var server = NewServer();
-			string query = "/BELRIVEX\t/PORTFOLIO PORTFTYPE=SECURITIES;COLUMNS=SHARES\tALPH,100\tCNDR,50\t" +
+			string query = "/BELRIVEX\t/PORTFOLIO PORTFTYPE=SECURITIES;COLUMNS=TICKER,SHARES\tALPH,100\tCNDR,50\t" +
 				"/BENCHMARK: BENCHTYPE=INDEX;INDEX=SPAL\t/GROUPBY: GROUPTYPE=SECT; GROUPCODE=SECT;\t" +
 				"/REPORTCOLUMNS\t[DB]DBZPM\t[I]1,5\t[I]12\t/PERIOD: SINGLE=RECENT\t/OUTPUT:CLIP=Y";
 			// PMReports sends "user:<1..10>password".
@@ -161,6 +161,32 @@ namespace Tests.DataServer
 
 			// The index benchmark has its own block after the portfolio's.
 			Assert.Contains(rows, r => r == "/BENCHMARK - STOCKS");
+		}
+
+		[Fact]
+		public void HistoryReportQueriesAnswerRowsAfterEachReportAllMarker()
+		{
+			var server = NewServer();
+			// RequestRA: ticker list, columns over several databases (DBCMHIST, DBZHE month items);
+			// RequestPerfMeas/RiskStr: the risk-free ticker's monthly rates (econovl 7).
+			string query = "/TKRLIST\tALPH\tBRVX\t/END\t/REPORT ALL ENABLERECENT\t[COLUMNS]\tDBCMHIST\t  1_#1_V\tDBCMHIST\t  208_#1_V\t" +
+				"DBZHE\t  5_10/2026_V\tDBZHE\t  6_11/2026_V\t/END\t/ENDQUERY\t" +
+				"/TKRLIST\t1MOYIELD\t/END\t/REPORT ALL\t[COLUMNS]\teconovl\t  7_10/2026_V\t  7_11/2026_V\t/END\t/ENDQUERY\t";
+			string reply = Post(server, "demo:4demo", "pa_rw", query);
+			string[] rows = reply.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+
+			// RequestRA.PortfolioDataStarted: rows follow the n-th "/REPORT ALL" up to the next "/" line,
+			// the ticker first; the month return is the total return from the October close to the November close.
+			int first = Array.FindIndex(rows, r => r.Contains("/REPORT ALL"));
+			string[] alph = rows[first + 1].Split('\t');
+			Assert.Equal(new[] { "ALPH", "45" }, alph.Take(2).ToArray());
+			Assert.Equal("BRVX", rows[first + 2].Split('\t')[0]);
+			Assert.StartsWith("/", rows[first + 3]);
+			Assert.Equal(4, alph.Length);
+			Assert.True(Math.Abs(double.Parse(alph[3], System.Globalization.CultureInfo.InvariantCulture)) < 50);
+			// RequestPerfMeas.IndexesRequest: the risk row is the fourth line after the risk ticker's line.
+			int risk = Array.IndexOf(rows, "1MOYIELD");
+			Assert.Equal(new[] { "4.55", "4.65" }, rows[risk + 4].Split('\t'));
 		}
 
 		[Fact]

@@ -1,0 +1,115 @@
+// Round trip of a report query through the stand-in data server (stubs/DataServer): PMReports builds the
+// /BELRIVEX query with its own request classes (StyleAnalysisReport -> RequestSA), posts it with its own
+// AsyncWebRequest to the server hosted on a free port, and reads the reply with its own parser
+// (RequestBELRIVEX, PortfolioDataOneDaySS); the values it shows are the ones the server computed.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using PMReports;
+using Xunit;
+
+namespace Tests.DataServer
+{
+	[Collection("PMReports")]
+	public class ReportRoundTripTests
+	{
+		static int FreePort()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
+		}
+
+		/// <summary>
+		/// Runs the action on its own STA thread; a failing report run shows a MessageBox and would wait
+		/// for ever, so the test fails after the timeout instead.
+		/// </summary>
+		static void RunWithTimeout(Action action, int seconds)
+		{
+			Exception failure = null;
+			Thread thread = new Thread(() =>
+			{
+				try { action(); }
+				catch (Exception ex) { failure = ex; }
+			});
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			Assert.True(thread.Join(seconds * 1000), "the report run did not end (a MessageBox is probably open)");
+			if (failure != null)
+				throw new Exception("report run failed: " + failure.Message, failure);
+		}
+
+		const string ReportXml =
+			"<Report><ReportDescription><reportTitle>Style</reportTitle><reportName>Style Analysis</reportName><reportGuid>G1</reportGuid></ReportDescription>" +
+			"<ReportData/><AccountsInformation><Account><Code>CUSTOM</Code><CompaundAccountInformation>" +
+			"<MembershipOfPotfolio><SubGroupName>TEST</SubGroupName><PortfolioCode>TEST</PortfolioCode></MembershipOfPotfolio><AccountContext>" +
+			"<PortfolioDailySnapShot><Ticker>ALPH</Ticker><DailyWeightsPercentAsset>60</DailyWeightsPercentAsset></PortfolioDailySnapShot>" +
+			"<PortfolioDailySnapShot><Ticker>BRVX</Ticker><DailyWeightsPercentAsset>40</DailyWeightsPercentAsset></PortfolioDailySnapShot>" +
+			"</AccountContext></CompaundAccountInformation></Account></AccountsInformation>" +
+			"<BenchmarksInformation><Benchmark><Code>SPAL</Code><Name>S&amp;P 500</Name></Benchmark></BenchmarksInformation></Report>";
+
+		[Fact]
+		public void StyleAnalysisQuery_RoundTripsThroughTheServer_WithComputedValues()
+		{
+			CommonFunctions.PATH_TO_STAGING = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+			CommonFunctions.GetCommandDir();
+			string temp = Path.Combine(Path.GetTempPath(), "dataserver_roundtrip_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(temp);
+			BaseReport.TempDir = temp;
+			BaseReport.UserName = "demo";
+			BaseReport.UserPassword = "demo";
+			BaseReport.UserAccountSystem = "";
+
+			global::DataServer.Server server = new global::DataServer.Server(DataServerTests.DataDir(), Path.Combine(temp, "state"), "demo", "demo", null, null);
+			int port = FreePort();
+			server.Start(port);
+			try
+			{
+				BaseReport.URL = "http://127.0.0.1:" + port + "/isapi/ReportServer.dll";
+				object[,] values = new object[22, 5];
+				RunWithTimeout(() =>
+				{
+					using (Form host = new Form())
+					{
+						StyleAnalysisReport report = new StyleAnalysisReport();
+						host.Controls.Add(report);
+						host.Show();
+						Assert.True(((SnapShotReport)report).RunReportString(ReportXml, ""));
+						foreach (Control c in report.Controls)
+						{
+							if (c is FpSpread && c.Name == "tablStyle")
+							{
+								SheetView sv = ((FpSpread)c).ActiveSheet;
+								for (int r = 0; r < 22; r++)
+									for (int col = 0; col < 5; col++)
+										values[r, col] = col < 2 ? (object)sv.Cells[r, col].Text : sv.Cells[r, col].Value;
+							}
+						}
+					}
+				}, 60);
+
+				// Beta (188): portfolio ALPH 0.74 at 60 %, BRVX 1.13 at 40 %; the SPAL benchmark holds ALPH,
+				// BRVX and CNDR (1.10) weighted by market value (price x shares).
+				Assert.Equal("Beta vs S&P 500 60 Month", values[6, 1]);
+				Assert.Equal(0.6 * 0.74 + 0.4 * 1.13, Convert.ToDouble(values[6, 2]), 4);
+				// Net Margin TTM (765): trailing four quarters' net income over sales, in percent.
+				Assert.Equal("Net Margin TTM", values[4, 1]);
+				double alph = 622.8 / 4309.8 * 100, brvx = 660.0 / 10117.9 * 100;
+				Assert.Equal(0.6 * alph + 0.4 * brvx, Convert.ToDouble(values[4, 2]), 3);
+				Assert.NotNull(values[4, 3]);
+				Assert.Equal(Convert.ToDouble(values[4, 2]) / Convert.ToDouble(values[4, 3]) - 1, Convert.ToDouble(values[4, 4]), 4);
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
+	}
+}
