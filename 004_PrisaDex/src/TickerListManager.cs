@@ -1288,7 +1288,7 @@ namespace PrisaDex
 					Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
 				e.Layout.Bands[0].Columns["Shares"].MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeBoth;
 				e.Layout.Bands[0].Columns["Shares"].MaskDataMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
-				e.Layout.Bands[0].Columns["Type"].Style = ColumnStyle.DropDownList;
+				e.Layout.Bands[0].Columns["Type"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
 			}
 
 			private void ultraGridNew_InitializeRow(object sender, Infragistics.Win.UltraWinGrid.InitializeRowEventArgs e)
@@ -1610,6 +1610,13 @@ namespace PrisaDex
 				// imageListToolBar
 				// 
 				this.imageListToolBar.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListToolBar.ImageStream")));
+				this.imageListToolBar.Images.AddRange(new System.Drawing.Image[] {
+				((System.Drawing.Image)(resources.GetObject("imageListToolBar.Images0"))),
+				((System.Drawing.Image)(resources.GetObject("imageListToolBar.Images1"))),
+				((System.Drawing.Image)(resources.GetObject("imageListToolBar.Images2"))),
+				((System.Drawing.Image)(resources.GetObject("imageListToolBar.Images3"))),
+				((System.Drawing.Image)(resources.GetObject("imageListToolBar.Images4"))),
+				((System.Drawing.Image)(resources.GetObject("imageListToolBar.Images5")))});
 				this.imageListToolBar.TransparentColor = System.Drawing.Color.Transparent;
 				this.imageListToolBar.Images.SetKeyName(0, "Open.ico");
 				this.imageListToolBar.Images.SetKeyName(1, "Save.ico");

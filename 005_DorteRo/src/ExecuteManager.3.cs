@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using DorteRo.Constants;
-using DorteRo.MessageManagement;
 using DorteRo.BaseControls;
-using DorteRo.SystemComponents;
-using DorteRo.Financials.General;
 
 namespace DorteRo
 {

@@ -156,7 +156,7 @@ namespace DorteRo
                     isHolderFinded = true;
                     break;
                 case "TechnicalLevelHolderPricePerformanceOverlays":
-                    nameSpace = "DorteRo.DorteRo.CustomChart.CustomChartPriceActionHolder";
+                    nameSpace = "DorteRo.CustomChart.CustomChartPriceActionHolder";
                     isHolderFinded = true;
                     break;
                 case "TechnicalAnalisisHolder":
@@ -168,7 +168,7 @@ namespace DorteRo
                     isHolderFinded = true;
                     break;
                 case "EPSSurpriseActivity":
-                    nameSpace = "DorteRo.DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity.SurpriseActivity";
+                    nameSpace = "DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity.SurpriseActivity";
                     isHolderFinded = true;
                     break;
                 case "MacroTable":
@@ -919,11 +919,11 @@ namespace DorteRo
                     isHolderFinded = true;
                     break;
                 case "PricePanel":
-                    nameSpace = "DorteRo.DorteRo.PriceActions.Technical.NewLegacyHolder";
+                    nameSpace = "DorteRo.PriceActions.Technical.NewLegacyHolder";
                     isHolderFinded = true;
                     break;
                 case "TargetPriceHolder":
-                    nameSpace = "DorteRo.DorteRo.PriceActions.Technical.NewLegacyHolder";
+                    nameSpace = "DorteRo.PriceActions.Technical.NewLegacyHolder";
                     isHolderFinded = true;
                     break;
                 case "RelativePricePanel":
@@ -971,111 +971,111 @@ namespace DorteRo
                     isHolderFinded = true;
                     break;
                 case "MFCenter":
-                    nameSpace = "DorteRo.DorteRo.MFKeyCenter.MFKeyCenterHolderControl";
+                    nameSpace = "DorteRo.MFKeyCenter.MFKeyCenterHolderControl";
                     isHolderFinded = true;
                     break;
                 case "TableActualAndEstimateEPS":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.TableActualAndEstimateEPS.TableActualAndEstimateEPS";
+                    nameSpace = "DorteRo.CustomViewParts.TableActualAndEstimateEPS.TableActualAndEstimateEPS";
                     isHolderFinded = true;
                     break;
                 case "PriceEarningsAndStatistic":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.PriceEarningsAndStatistic.PriceEarningsAndStatistic";
+                    nameSpace = "DorteRo.CustomViewParts.PriceEarningsAndStatistic.PriceEarningsAndStatistic";
                     isHolderFinded = true;
                     break;
                 case "PriceAndEarnings":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.PriceAndEarnings.PriceAndEarnings";
+                    nameSpace = "DorteRo.CustomViewParts.PriceAndEarnings.PriceAndEarnings";
                     isHolderFinded = true;
                     break;
                 case "KeyStatistics":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.KeyStatistics.KeyStatistics";
+                    nameSpace = "DorteRo.CustomViewParts.KeyStatistics.KeyStatistics";
                     isHolderFinded = true;
                     break;
                 case "FourLinesHolder":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.FourLineChartEx.FourLineChartEx";
+                    nameSpace = "DorteRo.CustomViewParts.FourLineChartEx.FourLineChartEx";
                     isHolderFinded = true;
                     break;
                 case "CompanyHeader":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.CompanyHeader.CompanyHeader";
+                    nameSpace = "DorteRo.CustomViewParts.CompanyHeader.CompanyHeader";
                     isHolderFinded = true;
                     break;
                 case "CompanyInfo":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.CompanyInfo.CompanyInfo";
+                    nameSpace = "DorteRo.CustomViewParts.CompanyInfo.CompanyInfo";
                     isHolderFinded = true;
                     break;
                 case "PriceAndRatios":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.PriceAndRatios.PriceAndRatios";
+                    nameSpace = "DorteRo.CustomViewParts.PriceAndRatios.PriceAndRatios";
                     isHolderFinded = true;
                     break;
                 case "Capitalization":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.Capitalization.Capitalization";
+                    nameSpace = "DorteRo.CustomViewParts.Capitalization.Capitalization";
                     isHolderFinded = true;
                     break;
                 case "KeyRatiosAndMeasures":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.KeyRatiosAndMeasures.KeyRatiosAndMeasures";
+                    nameSpace = "DorteRo.CustomViewParts.KeyRatiosAndMeasures.KeyRatiosAndMeasures";
                     isHolderFinded = true;
                     break;
                 case "EPSConsensus":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.EPSConsensus.EPSConsensus";
+                    nameSpace = "DorteRo.CustomViewParts.EPSConsensus.EPSConsensus";
                     isHolderFinded = true;
                     break;
                 case "EPSReportDate":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.EPSReportDate.EPSReportDate";
+                    nameSpace = "DorteRo.CustomViewParts.EPSReportDate.EPSReportDate";
                     isHolderFinded = true;
                     break;
                 case "Revenues":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.Revenues.Revenues";
+                    nameSpace = "DorteRo.CustomViewParts.Revenues.Revenues";
                     isHolderFinded = true;
                     break;
                 case "Earnings":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.Earnings.Earnings";
+                    nameSpace = "DorteRo.CustomViewParts.Earnings.Earnings";
                     isHolderFinded = true;
                     break;
                 case "Dividends":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.Dividends.Dividends";
+                    nameSpace = "DorteRo.CustomViewParts.Dividends.Dividends";
                     isHolderFinded = true;
                     break;
                 case "CustomMetrics":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.CustomMetrics.CustomMetrics";
+                    nameSpace = "DorteRo.CustomViewParts.CustomMetrics.CustomMetrics";
                     isHolderFinded = true;
                     break;
                 case "DividendAnalysisHolder":
-                    nameSpace = "DorteRo.DorteRo.Financials.DividendAnalysis.DividendAnalysisHolder";
+                    nameSpace = "DorteRo.Financials.DividendAnalysis.DividendAnalysisHolder";
                     isHolderFinded = true;
                     break;
                 case "Beta":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.Beta.Beta";
+                    nameSpace = "DorteRo.CustomViewParts.Beta.Beta";
                     isHolderFinded = true;
                     break;
                 case "BusinessOverview":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.BusinessOverview.BusinessOverview";
+                    nameSpace = "DorteRo.CustomViewParts.BusinessOverview.BusinessOverview";
                     isHolderFinded = true;
                     break;
                 case "ShareComments":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.ShareComments.ShareComments";
+                    nameSpace = "DorteRo.CustomViewParts.ShareComments.ShareComments";
                     isHolderFinded = true;
                     break;
                 case "ShortTopViewCenter":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.ShortKeyStatsCenter.ShortKeyStatsCenterHolderControl";
+                    nameSpace = "DorteRo.CustomViewParts.ShortKeyStatsCenter.ShortKeyStatsCenterHolderControl";
                     isHolderFinded = true;
                     break;
                 case "FreeText":
-                    nameSpace = "DorteRo.DorteRo.ReportsElements.FreeText.FreeText";
+                    nameSpace = "DorteRo.ReportsElements.FreeText.FreeText";
                     isHolderFinded = true;
                     break;
                 case "Footer":
-                    nameSpace = "DorteRo.DorteRo.ReportsElements.Footer.Footer";
+                    nameSpace = "DorteRo.ReportsElements.Footer.Footer";
                     isHolderFinded = true;
                     break;
                 case "Header":
-                    nameSpace = "DorteRo.DorteRo.ReportsElements.Header.Header";
+                    nameSpace = "DorteRo.ReportsElements.Header.Header";
                     isHolderFinded = true;
                     break;
                 case "DorveraValuationModel":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.DorveraValuationModel.DorveraValuationModelHolder";
+                    nameSpace = "DorteRo.CustomViewParts.DorveraValuationModel.DorveraValuationModelHolder";
                     isHolderFinded = true;
                     break;
                 case "DorveraValuationModelHolder":
-                    nameSpace = "DorteRo.DorteRo.CustomViewParts.DorveraValuationModel.DorveraValuationModelHolder";
+                    nameSpace = "DorteRo.CustomViewParts.DorveraValuationModel.DorveraValuationModelHolder";
                     isHolderFinded = true;
                     break;
                 //Financials Statements

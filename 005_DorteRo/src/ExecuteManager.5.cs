@@ -1,8 +1,6 @@
 using System;
 
 using DorteRo.BaseControls;
-using DorteRo.Configs;
-using DorteRo.HelpSystem;
 
 
 namespace DorteRo

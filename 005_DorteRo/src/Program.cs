@@ -53,7 +53,7 @@ namespace DorteRo
                 // throws into the outer catch.
                 Dorvera.Constants.ConstantsHolder.rootDir =
                     Dorvera.Constants.ConstantsHolder.commandDir.Substring(0,
-                    Dorvera.Constants.ConstantsHolder.commandDir.LastIndexOf(@"\"));
+                    Dorvera.Constants.ConstantsHolder.commandDir.LastIndexOfAny(new char[] { '\\', '/' }));
 
                 Dorvera.Constants.ConstantsHolder.userRootDir = Dorvera.Constants.ConstantsHolder.rootDir;
                 Dorvera.Constants.ConstantsHolder.userCommandDir = Dorvera.Constants.ConstantsHolder.commandDir;
@@ -674,8 +674,8 @@ namespace DorteRo
 
                     // Going up two levels removes the file name and the version folder to reach
                     // the per-application folder.
-                    pathRoaming = pathRoaming.Substring(0, pathRoaming.LastIndexOf('\\'));
-                    pathRoaming = pathRoaming.Substring(0, pathRoaming.LastIndexOf('\\'));
+                    pathRoaming = pathRoaming.Substring(0, pathRoaming.LastIndexOfAny(new char[] { '\\', '/' }));
+                    pathRoaming = pathRoaming.Substring(0, pathRoaming.LastIndexOfAny(new char[] { '\\', '/' }));
                     if (System.IO.Directory.Exists(pathRoaming) == false)
                     {
                         System.Collections.Generic.SortedList<int, string> roamingIndxs = new System.Collections.Generic.SortedList<int, string>();
@@ -686,14 +686,14 @@ namespace DorteRo
                         {
                             // This goes up the same two levels, and every version folder below is
                             // then searched for user.config.
-                            pathLocal = pathLocal.Substring(0, pathLocal.LastIndexOf('\\'));
-                            pathLocal = pathLocal.Substring(0, pathLocal.LastIndexOf('\\'));
+                            pathLocal = pathLocal.Substring(0, pathLocal.LastIndexOfAny(new char[] { '\\', '/' }));
+                            pathLocal = pathLocal.Substring(0, pathLocal.LastIndexOfAny(new char[] { '\\', '/' }));
 
                             string[] foundConfigs = System.IO.Directory.GetFiles(pathLocal, @"user.config", System.IO.SearchOption.AllDirectories);
 
                             for (int i = 0; i < foundConfigs.Length; i++)
                             {
-                                pathLocal = foundConfigs[i].Substring(0, foundConfigs[i].LastIndexOf('\\'));
+                                pathLocal = foundConfigs[i].Substring(0, foundConfigs[i].LastIndexOfAny(new char[] { '\\', '/' }));
                                 string ver = pathLocal.Substring(pathLocal.LastIndexOf('.') + 1);
                                 int verInt = Convert.ToInt32(ver);
                                 roamingIndxs.Add(verInt, foundConfigs[i]);
@@ -845,7 +845,7 @@ namespace DorteRo
 
             if (System.IO.File.Exists(pathRoaming) == false)
             {
-                pathRoaming = pathRoaming.Substring(0, pathRoaming.LastIndexOf('\\'));
+                pathRoaming = pathRoaming.Substring(0, pathRoaming.LastIndexOfAny(new char[] { '\\', '/' }));
                 bool dirExists = System.IO.Directory.Exists(pathRoaming);
 
                 try

@@ -9,8 +9,6 @@ using System.Configuration;
 using SolbeTix.Constants;
 using SolbeTix.GUI;
 using SolbeTix.Management;
-using SolbeTix.OutLookOutBound;
-using SolbeTix.UserSettings;
 
 namespace SolbeTix
 {
@@ -43,7 +41,7 @@ namespace SolbeTix
             }
 
             ConstantsHolder.commandDir = Path.GetDirectoryName(arguments[0]);
-            ConstantsHolder.rootDir = ConstantsHolder.commandDir.Substring(0, ConstantsHolder.commandDir.LastIndexOf("\\"));
+            ConstantsHolder.rootDir = ConstantsHolder.commandDir.Substring(0, ConstantsHolder.commandDir.LastIndexOfAny(new char[] { '\\', '/' }));
 
             WindowsIdentity windowsIdentity = System.Security.Principal.WindowsIdentity.GetCurrent();
             string[] windowsIdentityArray = windowsIdentity.Name.Split(new char[] { '\\' });
@@ -68,7 +66,7 @@ namespace SolbeTix
                 ConstantsHolder.userCommandDir = ConstantsHolder.commandDir;
             }
 
-            ConstantsHolder.Lansaro51IDS = arguments[1];
+            ConstantsHolder.Zrs51IDS = arguments[1];
             ConstantsHolder.userName = arguments[2];
             ConstantsHolder.password = arguments[3];
 
@@ -180,11 +178,11 @@ namespace SolbeTix
             // pathToSharedLansaroPitchBooks keeps whatever value it already had.
             if (ConstantsHolder.sharedAreaDir.Length > 0)
             {
-                ConstantsHolder.pathToSharedLansaroPitchBooks = ConstantsHolder.sharedAreaDir + "SharedLansaroPitchBooks\\";
+                ConstantsHolder.pathToSharedZrsPitchBooks = ConstantsHolder.sharedAreaDir + "SharedLansaroPitchBooks\\";
             }
 
-            ConstantsHolder.pathToDorveraLansaroPitchBooks = ConstantsHolder.userRootDir + "\\DorveraPitchBooks\\";
-            ConstantsHolder.pathToLocalLansaroPitchBooks = ConstantsHolder.userRootDir + "\\LocalPitchBooks\\";
+            ConstantsHolder.pathToDorveraZrsPitchBooks = ConstantsHolder.userRootDir + "\\DorveraPitchBooks\\";
+            ConstantsHolder.pathToLocalZrsPitchBooks = ConstantsHolder.userRootDir + "\\LocalPitchBooks\\";
 
             // These folders are reset from userRootDir on every launch, so any saved value is
             // overwritten.

@@ -81,7 +81,7 @@ namespace PrisaDex.Constants{
       /// <summary>
       /// Path to universes file
       /// </summary>
-      public const string pathToZRS51Universes  = "{0}\\Temp\\ZRS51UniversesMM.xml";
+      public const string pathToZRS51Universes  = "{0}\\Temp\\LANSARO51UniversesMM.xml";
       /// <summary>
       /// Path to troubleshoot path
       /// </summary>
@@ -428,16 +428,11 @@ namespace PrisaDex.Constants{
 
       /// <summary>
       /// Static field initializers run in the order they are written, so this one must stay above
-      /// rootDir and the user copies, which read it. The first character of the command line is
-      /// skipped on the assumption that it is the opening quote around the executable path. The
-      /// length stops just before the last backslash. Example: for the quoted command line
-      /// "C:\App\bin\prog.exe", the last backslash is at index 11, so Substring(1, 10) gives
-      /// C:\App\bin. The search covers the whole command line, arguments included. With no
-      /// backslash at all, LastIndexOf returns -1, the length becomes -2 and Substring throws. That
-      /// surfaces as a TypeInitializationException on the first use of this class.
+      /// rootDir and the user copies, which read it. This is the folder of the running program
+      /// without its trailing separator, written with backslashes: C:\App\bin\ gives C:\App\bin,
+      /// and under Mono /App/bin/ gives \App\bin (MONO_IOMAP=all maps it back for file I/O).
       /// </summary>
-      public static string commandDir = System.Environment.CommandLine.Substring(1,
-                                                                            System.Environment.CommandLine.LastIndexOf("\\") - 1);
+      public static string commandDir = System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/').Replace('/', '\\');
       /// <summary>
       /// This is the parent folder of commandDir, found by cutting at its last backslash. Example:
       /// C:\App\bin gives C:\App. If commandDir holds no backslash, the length is -1 and Substring

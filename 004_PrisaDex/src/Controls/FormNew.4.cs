@@ -33,9 +33,10 @@ public partial class FormNew : System.Windows.Forms.UserControl {
     RUS25G,
     portfolios = 50,
     watchList,
+    No = universe,
   }
 
-  public enum ViewAs { List, Aggregate, SnapQuote, ListAndCustom };
+  public enum ViewAs { List, Aggregate, SnapQuote, ListAndCustom, Monitor = List };
   public enum Style { Chain, Group, SingleGroup, none };
   public enum OrganizeBy { none, sector, industry, subindustry, globalSectors, russellSectors };
   public enum fileType { cli, grp, cpg, grpList, cpgList };

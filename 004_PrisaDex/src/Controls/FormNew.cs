@@ -6,17 +6,11 @@ using Infragistics.Win.UltraWinToolbars;
 using System.Data;
 using PrisaDex.Management;
 using PrisaDex.Constants;
-using PrisaDex.Constants.Preferences;
 using Infragistics.Win.UltraWinGrid;
-using PrisaDex.ManagementLib;
 using System.Diagnostics;
 using System.IO;
-using PrisaDex.Configuration.UpdateManagement;
-using PrisaDex.Controls.Options;
 using System.Collections.Specialized;
 using Infragistics.Win.UltraWinEditors;
-using PrisaDex.Constants.Categories;
-using PrisaDex.ControlLib;
 using Infragistics.Win;
 using Infragistics.Shared;
 using System.Threading;
@@ -342,7 +336,7 @@ namespace PrisaDex.Controls
 
             // The universes cache is optional. When the file is absent, the designer-built
             // dataSetTickersInfo is left as it is.
-            string universesFile = String.Format(@"{0}\Temp\ZRS51UniversesMM.xml", ConstantsHolder.userRootDir);
+            string universesFile = String.Format(@"{0}\Temp\LANSARO51UniversesMM.xml", ConstantsHolder.userRootDir);
             if (File.Exists(universesFile))
             {
                 // The set is cleared before the read, so a reload replaces the rows instead of
@@ -600,14 +594,14 @@ namespace PrisaDex.Controls
 
         }
         /// <summary>
-        /// Opens the given URL with the iexplore.exe process and the "open" verb. The process is
+        /// Opens the given URL with the system's browser (shell "open" verb). The process is
         /// started and not tracked afterwards.
         /// </summary>
         public void OpenIExplore(string url)
         {
             ProcessStartInfo startInfo = null;
             
-            startInfo = new ProcessStartInfo("iexplore.exe", url);
+            startInfo = new ProcessStartInfo(url);
             startInfo.Verb = "open";
             
             Process proc = new Process();

@@ -329,6 +329,9 @@ namespace PrisaDex.Controls
             // imageList1
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.Images.AddRange(new System.Drawing.Image[] {
+            ((System.Drawing.Image)(resources.GetObject("imageList1.Images0"))),
+            ((System.Drawing.Image)(resources.GetObject("imageList1.Images1")))});
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "MM_Down1.bmp");
             this.imageList1.Images.SetKeyName(1, "MM_Up1.bmp");

@@ -189,6 +189,13 @@ namespace PrisaDex.GUI
             // imageListToolBar
             // 
             this.imageListToolBar.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListToolBar.ImageStream")));
+            this.imageListToolBar.Images.AddRange(new System.Drawing.Image[] {
+            ((System.Drawing.Image)(resources.GetObject("imageListToolBar.Images0"))),
+            ((System.Drawing.Image)(resources.GetObject("imageListToolBar.Images1"))),
+            ((System.Drawing.Image)(resources.GetObject("imageListToolBar.Images2"))),
+            ((System.Drawing.Image)(resources.GetObject("imageListToolBar.Images3"))),
+            ((System.Drawing.Image)(resources.GetObject("imageListToolBar.Images4"))),
+            ((System.Drawing.Image)(resources.GetObject("imageListToolBar.Images5")))});
             this.imageListToolBar.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListToolBar.Images.SetKeyName(0, "Open.ico");
             this.imageListToolBar.Images.SetKeyName(1, "Save.ico");

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using ZBase.Management;
 using PrisaDex.Management;
 
 namespace PrisaDex.GUI

@@ -35,7 +35,7 @@ namespace PrisaDex.Management
         public double shortStockTotalPrcChng = 0.0;
         public double commonStockTotalValue = 0.0;
         public double shortStockTotalValue = 0.0;
-        public CommonFunctions.TypeOfTickerList typeOfTickerList;
+        public ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList typeOfTickerList;
 
         public FormNew.OrganizeBy organizeBy = FormNew.OrganizeBy.none;
         public SortedDictionary<string, WatchList> subWatchLists = new SortedDictionary<string, WatchList>();

@@ -89,7 +89,9 @@ namespace DorteRo.BaseControls
             detailsViewAbsolute,
             detailsViewPerformance,
             partOfReport,
-            partOfReportOnEditTime
+            partOfReportOnEditTime,
+            standAlone,
+            partOfMainFormHolder
         }
 
         public ContextBase context = null;
@@ -257,7 +259,8 @@ namespace DorteRo.BaseControls
 
         // Triplecharts and lansaroFourLine custom view drawing object
         //---------------------------------------
-        public LansaroDrawings lansaroDrawings = null;
+        public ZrsDrawings lansaroDrawings = null;
+        public ZrsDrawings zrsDrawings { get { return lansaroDrawings; } set { lansaroDrawings = value; } }
 
         public bool pitchBookDrawMedian = false;
         public bool pitchBookDrawMean = false;

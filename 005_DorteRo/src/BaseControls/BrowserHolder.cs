@@ -1140,6 +1140,8 @@ namespace DorteRo.BaseControls
 
     #endregion Imports
     private string startUrl = null;
+    public enum StateLansaroDataHolder {compact, full};
+    private StateLansaroDataHolder viewState = StateLansaroDataHolder.compact;
     #endregion Private data
     private System.ComponentModel.IContainer components;
 
@@ -1196,8 +1198,8 @@ namespace DorteRo.BaseControls
             if (mainForm != null)
             {
 
-              LansaroLocalMap map = null;
-              map = new LansaroLocalMap();
+              ZrsLocalMap map = null;
+              map = new ZrsLocalMap();
               mainForm.navigationManagerForStockTickers.CreateLocalNavigationByPath(map.leftUltraExplorerBar, action.path.Substring(0, 3), true,
                  whoI == whoIam.partOfCustomView, true);
               map.Init();
@@ -1218,6 +1220,7 @@ namespace DorteRo.BaseControls
             if (handler != null)
             {
               handler.DoZoom(this);
+              viewState = (viewState == StateLansaroDataHolder.compact) ? StateLansaroDataHolder.full : StateLansaroDataHolder.compact;
               CorrectButtonsCaptionsOnToolBar();
             }
           }

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using DorteRo.Constants;
-using DorteRo.DataSetManagement;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using System.Runtime.InteropServices;
@@ -619,8 +618,8 @@ namespace DorteRo.BaseControls
         {
             if (this.mainForm != null)
             {
-                LansaroLocalMap moreWindow = null;
-                moreWindow = new LansaroLocalMap();
+                ZrsLocalMap moreWindow = null;
+                moreWindow = new ZrsLocalMap();
                 // The path prefix must have at least 7 characters, as in DoDisplay.
                 this.mainForm.navigationManagerForStockTickers.CreateLocalNavigationByPath(moreWindow.leftUltraExplorerBar, this.action.path.Substring(0, 7), true, this.whoI == DorteRo.BaseControls.BaseHolderControl.whoIam.partOfCustomView, true);
                 moreWindow.Init();

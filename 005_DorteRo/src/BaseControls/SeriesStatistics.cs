@@ -111,7 +111,7 @@ namespace DorteRo.BaseControls
 											   string dorveraCode, string dorveraSectorIndex, string dorveraMindIndex,
 											   string dorveraXIndIndex, string GSectorIndex, KeyStatsCommonRequest.Frequency frequency,
 											   System.Data.DataRow[] reqPandDDate, System.Data.DataRow[] reqPandDValue, System.Data.DataRow[] reqPDate,
-											   System.Data.DataRow[] reqPValue, bool itIsReturnsPerformance, DorteRo.BaseControls.ActionDescription action,
+											   System.Data.DataRow[] reqPValue, bool itIsReturnsPerformance, DorteRo.ActionDescription action,
 											   string in_ticker)
 		{
 

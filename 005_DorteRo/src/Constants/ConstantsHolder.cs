@@ -9,9 +9,7 @@ using System.Drawing;
 using Infragistics.Shared.Serialization;
 using Newtonsoft.Json.Serialization;
 using Newtonsoft.Json;
-using DorteRo.appWorkSpace;
 using DorteRo.commonGUI;
-using DorteRo.dataLayer;
 
 
 
@@ -764,6 +762,35 @@ namespace DorteRo.Constants
         public const string TS_PriceHighRequestByCompany = "PHT_{0}_{1}";
         public const string TS_PriceLowRequestByCompany = "PLT_{0}_{1}";
         public const string TS_VolumeRequestByCompany = "VAT_{0}_{1}";
+
+        #region history periods, cells and keys named by the views
+        // The history period codes kept in ContextBase.HistoryPeriod (see GetFrequencyByInterval).
+        public const string month1 = "MONTH1";
+        public const string month3 = "MONTH3";
+        public const string month6 = "MONTH6";
+        public const string year1 = "YEAR1";
+        public const string year2 = "YEAR2";
+        public const string year3 = "YEAR3";
+        public const string year5 = "YEAR5";
+        public const string year10 = "YEAR10";
+        public const string year15 = "YEAR15";
+        public const string year20 = "YEAR20";
+        public const string year25 = "YEAR25";
+        public const string year30 = "YEAR30";
+        public const string max = "MAX";
+        /// <summary>
+        /// The end mark of a custom period that runs to the newest data ("start;endDate").
+        /// </summary>
+        public const string endDate = "endDate";
+        /// <summary>
+        /// The cell of the main ticker in the request descriptions.
+        /// </summary>
+        public const string tkrFakeCell = "tkrFakeCell";
+        public const string MFPricePerformanceDaily = "MFPricePerformanceDaily";
+        public const string MFPricePerformanceDailyMFPricePerformanceMonthly = "MFPricePerformanceDailyMFPricePerformanceMonthly";
+        public const int CountOfMonthsInYear = 12;
+        public const int CountOfMonthsInQuarter = 3;
+        #endregion
         /// <summary>
         /// Unlike the per-company patterns above, this one fixes the second field to I, which is
         /// the 'Individual' list flag used by the other TS patterns, and takes a single argument.
@@ -1197,24 +1224,24 @@ namespace DorteRo.Constants
         /// becomes -2, and the type initializer throws. Any exception here makes every later use of
         /// ConstantsHolder fail with TypeInitializationException.
         /// </summary>
-        public static string commandDir = System.Environment.CommandLine.Substring(1, System.Environment.CommandLine.LastIndexOf("\\") - 1);
+        public static string commandDir = System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
         /// <summary>
         /// Parent of commandDir, found by cutting at its last backslash. For C:\Prog\ZRS5 this
         /// gives C:\Prog. This line depends on commandDir, and static fields initialize in textual
         /// order, so it must stay below commandDir. If commandDir holds no backslash, LastIndexOf
         /// returns -1 and Substring throws.
         /// </summary>
-        public static string rootDir = commandDir.Substring(0, commandDir.LastIndexOf("\\"));
+        public static string rootDir = commandDir.Substring(0, commandDir.LastIndexOfAny(new char[] { '\\', '/' }));
         /// <summary>
         /// Computed the same way as commandDir, so it holds the same value when the type loads. It
         /// is a separate mutable field, so assigning it later does not change commandDir.
         /// </summary>
-        public static string userCommandDir = System.Environment.CommandLine.Substring(1, System.Environment.CommandLine.LastIndexOf("\\") - 1);
+        public static string userCommandDir = System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
         /// <summary>
         /// Derived from commandDir, not from userCommandDir, so it always starts equal to rootDir.
         /// Changing userCommandDir later leaves this field as it was.
         /// </summary>
-        public static string userRootDir = commandDir.Substring(0, commandDir.LastIndexOf("\\"));
+        public static string userRootDir = commandDir.Substring(0, commandDir.LastIndexOfAny(new char[] { '\\', '/' }));
         // Min date in program
         public static DateTime standardMinimumDate = new DateTime(1998, 1, 1, 0, 0, 0);
         /// <summary>

@@ -10,7 +10,6 @@ using Steema.TeeChart.Tools;
 using DorteRo.commonManagement;
 using DorteRo.BaseControls;
 using DorteRo.CustomChart;
-using DorteRo.SystemInfo;
 
 namespace DorteRo.CustomChart
 {

@@ -9,7 +9,6 @@ using System.Resources;
 using System.Windows.Forms;
 
 using ZBaseWrapper;
-using DorteRo.commonWrapperManagement;
 
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
@@ -21,24 +20,10 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.Misc;
 using Infragistics.Win;
 using DorteRo.commonGUI;
-using DorteRo.context;
-using DorteRo.DB2;
 using DorteRo.IndustryAnalysis;
-using DorteRo.IndustryAnalysis.IndustryAnalysisCommon;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.NetWorkManagement;
 using DorteRo.commonManagement;
-using DorteRo.ScreeningTool.ScreeningRequestManager;
-using DorteRo.AdvTableViewing;
-using DorteRo.NavigationManager;
-using DorteRo.ManagementConfiguration;
-using DorteRo.commonManagement.API;
-using DorteRo.HTMLApplication;
-using DorteRo.HeadlineNews;
-using DorteRo.DailyStockPick;
-using DorteRo.GeneralManagement;
 using System.Runtime.Serialization.Formatters.Soap;
-using DorteRo.CustomChart.CustomChartManagement;
 using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart

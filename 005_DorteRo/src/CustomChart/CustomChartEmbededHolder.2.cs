@@ -12,9 +12,7 @@ using System.Reflection;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
 using DorteRo.Constants;
-using DorteRo.dataManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.chart;
 
 using DorteRo.BaseControls;
 using Steema.TeeChart;

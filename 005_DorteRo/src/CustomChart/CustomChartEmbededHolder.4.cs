@@ -13,9 +13,7 @@ using Infragistics.Win.UltraWinExplorerBar;
 
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.commonManagement;
-using DorteRo.TableViews.TableViewCommon;
 using DorteRo.BaseControls;
-using DorteRo.IndexAnalyzer;
 
 namespace DorteRo.CustomChart
 {

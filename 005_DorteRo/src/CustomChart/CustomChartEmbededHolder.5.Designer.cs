@@ -21,9 +21,6 @@ namespace DorteRo.CustomChart
 	using Infragistics.Win.UltraWinStatusBar;
 
 	using DorteRo.BaseControls;
-	using DorteRo.CustomChart.Series;
-    using DorteRo.WatchLists;
-	using DorteRo.Settings;
 	using Steema.TeeChart;
 	using Steema.TeeChart.Tools;
 	using Steema.TeeChart.Styles;

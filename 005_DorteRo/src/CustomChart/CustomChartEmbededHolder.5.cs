@@ -1,17 +1,8 @@
 namespace DorteRo.CustomChart
 {
-    using CC_Functionality.Curves;
-    using CC_Functionality.General;
-    using CC_Functionality.Series;
-    using CC_Functionality.SeriesTemplates;
-    using CC_Functionality.Snapshots;
-    using CC_Functionality.SpecialCalcs;
-    using CC_Functionality.Tools;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinToolbars;
     using Newtonsoft.Json;
-    using SortingType;
-    using StartUp.IC;
     using Steema.TeeChart;
     using Steema.TeeChart.Drawing;
     using Steema.TeeChart.Styles;
@@ -24,19 +15,9 @@ namespace DorteRo.CustomChart
     using System.Linq;
     using System.Text;
     using System.Windows.Forms;
-    using DorteRo.AdHocScreen;
     using DorteRo.BaseControls;
-    using DorteRo.CommonConfiguration;
     using DorteRo.commonManagement;
-    using DorteRo.CRUDHelpers.Rank;
-    using DorteRo.Help.SearchPublic;
-    using DorteRo.IphoneManagement;
-    using DorteRo.Research;
-    using DorteRo.Retirement;
-    using DorteRo.WebHistory;
-    using DorteRo.Dorvera91.UserControls;
     using ZBaseWrapper;
-    using ZCustomForControls.HelpNewsTimer;
     
     /// <summary>
     /// CustomChartEmbededHolder - Anotated.

@@ -10,8 +10,6 @@ namespace DorteRo.CustomChart
 	using Steema.TeeChart;
 	using DorteRo.BaseControls;
 	using DorteRo.commonManagement;
-	using DorteRo.Comparison;
-	using DorteRo.InvestmentScorecard;
 	using DorteRo.KeyStats.KeyStatsCommon;
 	using DorteRo.Properties;
 	using Microsoft.VisualBasic;

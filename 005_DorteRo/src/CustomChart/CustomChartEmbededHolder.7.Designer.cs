@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using ContextBase;
-using Ownerdraw.DateTimePicker;
+using static DorteRo.ContextBase;
 using DorteRo.BaseControls;
-using DorteRo.ContextLib;
 
 
 

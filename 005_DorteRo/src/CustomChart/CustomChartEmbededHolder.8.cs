@@ -3,20 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using DorteRo.BaseControls;
-using ContextBase;
-using ZBase;
-using ZCore;
+using static DorteRo.ContextBase;
 using Infragistics.Win.UltraWinToolbars;
-using DorteRo.Setup;
 using Steema.TeeChart.Styles;
-using HelperDLL.ValueApproximation;
 using Steema.TeeChart.Export;
 using Steema.TeeChart;
-using MethodInvokerOnWinForm;
 using Steema.TeeChart.Themes;
-using ZBase.Util;
 using Infragistics.Win.Misc;
-using ZCore.Common;
 
 namespace DorteRo.CustomChart
 {

@@ -13,11 +13,8 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.VectorColor;
-using DorteRo.Common;
 
-using ZBase.Common;
 
-using ResearchDevelopment;
 using System.Linq;
 using System.Drawing.Drawing2D;
 

@@ -7,12 +7,8 @@ using System.Runtime.CompilerServices;
 
 using Infragistics.Win.UltraWinTabControl;
 using DorteRo.Constants;
-using DorteRo.ComponentMaintainerNs;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.commonManagement;
-using DorteRo.Security;
-using DorteRo.Services;
-using DorteRo.ComponentMaintainerNs.Messages;
 using Steema.TeeChart;
 using Styles = Steema.TeeChart.Styles;
 

@@ -3,15 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DorteRo.BaseControls;
-using DorteRo.MdiForms;
-using GlobalDataAccessLayer;
-using DorveraUtilitiesLocal;
 using System.Collections.Generic;
 using DorteRo;
-using FormDesignerLib;
-using SpreaderLib;
-using CalculationLib;
-using ZedGraph;
 
 namespace DorteRo.CustomChart
 {

@@ -1,4 +1,4 @@
-using ContextBase;
+using static DorteRo.ContextBase;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DorteRo.BusinessLogic;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using Steema.TeeChart;
@@ -9,7 +8,6 @@ using Steema.TeeChart.Styles;
 using System.Data;
 using System.Drawing;
 using DorteRo.BaseControls;
-using DorteRo.User;
 
 namespace DorteRo.CustomChart
 {

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using BaseWrapperDBNet;
 using Steema.TeeChart.Functions;
 using Steema.TeeChart.Styles;
 using TicTacTec.TA.Library;
@@ -12,8 +11,6 @@ using GroupBox = Infragistics.Win.Misc.UltraGroupBox;
 using TabPage = Infragistics.Win.UltraWinTabControl.UltraTabPageControl;
 using TreeNode = Infragistics.Win.UltraWinTree.UltraTreeNode;
 using DorteRo.BaseControls;
-using DorteRo.Metastock;
-using DorteRo.Misc;
 
 #endregion
 

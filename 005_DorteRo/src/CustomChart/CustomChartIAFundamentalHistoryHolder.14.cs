@@ -12,22 +12,9 @@ using Steema.TeeChart;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
 
-using DorteRo.CompanyModule.SpreadLibrary;
-using DorteRo.CompanyModule.Parent;
-using DorteRo.CompanyModule.Parent.CompanyHolder;
 
-using New_Functions;
 using DorteRo.BaseControls;
-using DorteRo.CompanyModule;
-using DorteRo.CommonComponent;
-using DorteRo.CommonComponent.Calendar;
-using DorteRo.CommonForm;
-using DorteRo.Utility;
-using DorteRo.DorveraResearch;
 using DorteRo.commonManagement;
-using DorteRo.commonManagement.CommunicationProxies.Ibills;
-using DorteRo.CompanyModule.Parent.CompanyHolder.CompanyCellHolder;
-using DataEngine;
 
 namespace DorteRo.CustomChart
 {

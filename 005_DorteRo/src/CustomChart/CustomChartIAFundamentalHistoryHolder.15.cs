@@ -5,15 +5,9 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinEditors;
 
-using ContextBase;
-using ContextUpdate;
-using ChartObjects;
-using FibonacciCommon;
-using ComboBoxItems;
+using static DorteRo.ContextBase;
 using DorteRo.commonManagement;
-using DorteRo.ChartControl;
 using DorteRo.BaseControls;
-using DorteRo.CSCommon;
 
 
 namespace DorteRo.CustomChart {

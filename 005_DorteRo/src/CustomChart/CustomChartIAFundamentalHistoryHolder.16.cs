@@ -11,7 +11,6 @@ namespace DorteRo.CustomChart
     using DorteRo.KeyStats.KeyStatsCommon;
     using DorteRo.commonGUI;
     using DorteRo.commonManagement;
-    using DorteRo.CustomScreener;
 
     /// <summary>
     /// Provides a UI and charting view of historical fundamental data for an individually analyzed company,

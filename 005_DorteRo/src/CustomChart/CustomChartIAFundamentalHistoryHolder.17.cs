@@ -1,7 +1,6 @@
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
-using InvestmentChartControlLibrary;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using Newtonsoft.Json;
@@ -15,18 +14,9 @@ using System.Xml.Serialization;
 using System.Xml.Xsl;
 using System.Xml.XPath;
 using DorteRo.BaseControls;
-using DorteRo.BaseDatabase;
-using DorteRo.BaseUtils;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.CustomChart;
-using DorteRo.DataEngine;
-using DorteRo.Extensions;
-using DorteRo.ResourceManager;
-using DorteRo.TableDefinitionManager;
-using DorteRo.TradingSystemUtils;
-using DorteRo.UtilityManagers;
-using DorteRo.LANSAROFinScreen;
 using ZBaseWrapper;
 
 #nullable disable

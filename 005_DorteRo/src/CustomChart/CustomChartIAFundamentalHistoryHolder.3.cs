@@ -9,16 +9,11 @@ using Infragistics.Win.UltraWinTree;
 using System.Windows.Forms;
 using Steema.TeeChart;
 using System.IO;
-using DorteRo.CustomChart.ChartMenu;
-using DorteRo.CustomChart.ChartMenu.DataCenter;
 
 
 using DorteRo.BaseControls;
-using DorteRo.DataSourceIOLayer;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.DataSourceMiddleLayer;
-using DorteRo.CommonControls;
 using Infragistics.Win.UltraWinToolbars;
 
 using Infragistics.Win.Misc;
@@ -28,8 +23,6 @@ using System.Xml.Xsl;
 
 using DorteRo.KeyStats.KeyStatsCommon;
 
-using DorteRo.Controls.StudyListControl;
-using DorteRo.UIUtilities;
 using Steema.TeeChart.Tools;
 
 using UltraComboEditor = Infragistics.Win.UltraWinEditors.UltraComboEditor;

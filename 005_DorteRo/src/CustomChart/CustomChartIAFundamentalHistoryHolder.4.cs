@@ -9,16 +9,7 @@ using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.Context;
-using DorteRo.ContextContainer;
 using DorteRo.Constants;
-using DorteRo.Tree;
-using DorteRo.TreeContainer;
-using DorteRo.BaseControls.HTM;
-using DorteRo.KeyStats.KeyStatsFundamental;
-using DorteRo.Table;
-using DorteRo.KeyStats.KeyStatsCompare;
-using DorteRo.KeyStats.KeyStatsFundamental.FundamentalRecord;
 
 namespace DorteRo.CustomChart
 {

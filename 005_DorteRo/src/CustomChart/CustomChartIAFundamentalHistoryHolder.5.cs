@@ -9,17 +9,8 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.Misc;
-using DorteRo.GSFUtilities;
-using DorteRo.Files;
-using DorteRo.Files.Export;
 using DorteRo.Constants;
-using DorteRo.RestClient;
-using DorteRo.XMLManagement;
-using DorteRo.Files.ZipUnzip;
-using DorteRo.RestLib.Data;
-using DorteRo.RestLib.History;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Messaging;
 using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart

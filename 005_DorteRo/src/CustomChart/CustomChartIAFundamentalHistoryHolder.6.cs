@@ -7,15 +7,10 @@ using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using System.Drawing;
 
-using ZBaseUtils;
-using ZConfigAndRegistration;
 using ZBaseWrapper;
 
 using DorteRo.BaseControls;
-using DorteRo.CustomSQL.Spread;
-using DorteRo.CustomSQL;
 using DorteRo.commonManagement;
-using DorteRo.commonFinanceClasses;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.CustomChart;
 

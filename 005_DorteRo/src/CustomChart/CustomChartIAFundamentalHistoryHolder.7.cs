@@ -13,10 +13,6 @@ using Steema.TeeChart.Tools;
 
 using DorteRo.commonManagement;
 using DorteRo.BaseControls;
-using DorteRo.ControlsSupport.Header;
-using DorteRo.KeyStats.FundamentalHistory;
-using DorteRo.commonUI;
-using ControlsCommon;
 using DorteRo.KeyStats.KeyStatsCommon;
 #endregion
 

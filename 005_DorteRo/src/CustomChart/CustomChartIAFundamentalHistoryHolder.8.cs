@@ -8,21 +8,11 @@ using System.Drawing;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.StatusBarUI;
 using DorteRo.Properties;
 using Steema.TeeChart.Tools;
 using System.Data;
-using DorteRo.DataAccess;
-using DorteRo.Chart.Utils;
-using ControlFunctions;
-using DorteRo.WatchlistReports;
-using AxTeeChart2;
-using DorteRo.KeyStats.LANSAROKeyStats;
 using Steema.TeeChart.Themes;
 using Steema.TeeChart.Export;
-using DorteRo.Chart;
-using DorteRo.WatchList;
-using DorteRo.Multiline_Chart;
 using DorteRo.BaseControls;
 
 

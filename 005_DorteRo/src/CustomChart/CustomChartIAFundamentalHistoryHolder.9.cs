@@ -12,11 +12,9 @@ using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using DorteRo.commonGUI;
 using DorteRo.BaseControls;
-using DorteRo.CustomContextMenuItems;
 using DorteRo.commonManagement;
 using DorteRo.PriceActions.Technical;
 using DorteRo.KeyStats.KeyStatsCommon;
-using TeeChartTableWrapper;
 using Infragistics.Win.UltraWinTabControl;
 
 #endregion

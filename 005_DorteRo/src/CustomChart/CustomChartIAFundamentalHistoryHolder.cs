@@ -19,14 +19,8 @@ using TicTacTec.TA.Library;
 using DorteRo.BaseControls;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.KeyStatsCommon.LeftScreenParts;
-using DorteRo.KeyStats.KeyStatsHoldersOS.TabParts;
 using DorteRo.commonManagement;
-using ZBaseWrapper.CommonParts.ZRSComboBox;
-using ZBaseWrapper.CommonParts.ZRSLable;
-using ZBaseWrapper.CommonParts.ZRSShape;
 using ZBaseWrapper.CommonParts.ZRSTextBox;
-using ZBaseWrapper.CommonParts.ZRSGroupBox;
 
 namespace DorteRo.CustomChart
 {

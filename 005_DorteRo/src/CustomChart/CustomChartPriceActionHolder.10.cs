@@ -10,7 +10,6 @@ using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.ZRObjects;
 
 namespace DorteRo.CustomChart
 {

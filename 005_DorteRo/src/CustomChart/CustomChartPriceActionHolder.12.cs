@@ -9,12 +9,8 @@ using DorteRo.commonManagement;
 using DorteRo.commonGUI;
 using DorteRo.CustomChart;
 using DorteRo.BaseControls;
-using DorteRo.zComponents;
-using EBCallbackObjects;
-using DorteRo.commonObjects;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
-using DorteRo.Common054Service;
 
 namespace DorteRo.CustomChart
 {

@@ -20,7 +20,6 @@ using System.Drawing;
 using DorteRo.commonGUI;
 using DorteRo.KeyStats.KeyStatsCommon;
 
-using DorteRo.dressing;
 
 using Infragistics.Win.UltraWinTree;
 using System.Drawing.Drawing2D;

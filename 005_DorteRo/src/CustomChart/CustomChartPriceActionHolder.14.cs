@@ -8,11 +8,9 @@ using static ContextBase;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart;
-using TeeChart.Common;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.BaseControls;
-using DorteRo.BaseControls.BroadcastMessage;
 
 namespace DorteRo.CustomChart
 {

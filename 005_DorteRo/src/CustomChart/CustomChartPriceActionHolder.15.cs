@@ -14,11 +14,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
-using DorteRo.CompanyHighlights;
-using DorteRo.CustomChart.Commons;
-using DorteRo.JSONContractResponse.ChartWeb;
-using DorteRo.Research;
-using ZBase.Common;
 
 namespace DorteRo.CustomChart
 {

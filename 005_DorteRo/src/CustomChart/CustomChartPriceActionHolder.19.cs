@@ -6,7 +6,6 @@ using Newtonsoft.Json.Serialization;
 using System.Drawing.Drawing2D;
 using System.Text;
 using DorteRo.CustomChart;
-using DorteRo.Tools;
 using DorteRo.BaseControls;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
@@ -16,10 +15,8 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
 using DorteRo.commonGUI;
 using DorteRo.Constants;
-using DorteRo.Tools.ZVT;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
-using DorteRo.Calculate;
 using System.Drawing;
 using System.Drawing.Printing;
 

@@ -1,10 +1,7 @@
 using DorteRo.BaseControls;
-using DorteRo.Common;
-using ZReports1;
 using System;
 using Infragistics.Win.UltraWinToolbars;
 using System.Windows.Forms;
-using ZST;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using FarPoint.Win.Spread;

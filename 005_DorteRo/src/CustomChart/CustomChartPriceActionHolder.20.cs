@@ -9,36 +9,22 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
-using ZBaseUtils;
-using ZBase.Indicators;
-using ZBase.Definitions;
-using ZBase.Definitions.Data;
-using ZBase.Common;
-using ZBaseException;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.Misc;
 using DorteRo.Constants;
-using DorteRo.Common;
-using ZBase.ImageUtils;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.CommonManager;
-using DorteRo.DrawManager;
 using DorteRo.KeyStats;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.StateManager;
-using DorteRo.StateSerialization;
-using DorteRo.Statistic;
 using Steema.TeeChart;
 using Steema.TeeChart.Editors;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 
-using DorteRo.HelperClasses;
 
 namespace DorteRo.CustomChart
 {

@@ -27,14 +27,8 @@ namespace DorteRo.CustomChart
 
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
-    using Utils;
-    using ChartObjects.CommonObjects;
     using BaseControls;
-    using IndicatorControls;
-    using ChartObjects;
-    using DorteRo.ServerCommunication;
     using System.Drawing.Imaging;
-    using ZBase.UserControls.Other;
 
 
     using Microsoft.Web.WebView2.Core;

@@ -7,9 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 
 using DorteRo.BaseControls;
-using DorteRo.MarkersManagement;
-using DorteRo.CustomTAAutoLink;
-using DorteRo.MACalculationSources;
 using DorteRo.Constants;
 using DorteRo.commonManagement;
 

@@ -8,9 +8,6 @@ using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.CommonDataStructures;
-using DorteRo.macroManagement;
-using DorteRo.Reporting;
 
 using TeeNamespace = Steema.TeeChart;
 using ChartNamespace = Steema.TeeChart.Styles;

@@ -7,12 +7,9 @@ using System.Linq;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles; 
 
-using DorteRo.commonObjects;
 using DorteRo.commonManagement;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.DateSetting;
-using DrasanexResearch.DataFlow;
 
 
 namespace DorteRo.CustomChart

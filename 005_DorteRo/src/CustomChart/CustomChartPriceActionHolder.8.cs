@@ -14,12 +14,9 @@ using Infragistics.Win.UltraWinToolbars;
 using FarPoint.Win.Spread;
 using Infragistics.Win.UltraWinEditors;
 
-using DorteRo.APIControl;
 using DorteRo.CustomChart;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.app_holders.NewChart;
 using DorteRo.BaseControls;
-using DorteRo.Tiles;
 using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart

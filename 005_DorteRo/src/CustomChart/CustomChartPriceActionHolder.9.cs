@@ -11,8 +11,6 @@ using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
-using DorteRo.dataProvider;
-using DorteRo.industryResearch;
 using DorteRo.Properties;
 using FarPoint.Win;
 using Infragistics.Shared;

@@ -16,12 +16,8 @@ using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
 using TxtChart = Steema.TeeChart.Constants;
 using Axis = Steema.TeeChart.Axis;
-using Dorvera3.MatrixData;
 using System.Collections.Generic;
-using DorteRo.MainForm.WebBrowserHandler;
 using Steema.TeeChart.Functions;
-using DorteRo.MatrixData;
-using DorteRo.BaseControls.BaseHolders;
 
 namespace DorteRo.CustomChart
 {

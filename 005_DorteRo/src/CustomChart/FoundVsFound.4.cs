@@ -7,9 +7,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
 using DorteRo.BaseControls;
-using DorteRo.BaseObjects;
-using DorteRo.CommonInitialisation;
-using DorteRo.Statistics;
 
 
 
@@ -20,9 +17,6 @@ using Steema.TeeChart.Tools;
 
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.BaseObjects.Collections;
-using DorteRo.BaseObjects.Executes;
-using DorteRo.BaseObjects.Executes.Collections;
 using Infragistics.Win.UltraWinTree;
 #endregion
 

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
-using DorteRo.CommonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.Properties;
 using FarPoint.Win.Spread.CellType;

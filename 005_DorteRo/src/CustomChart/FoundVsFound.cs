@@ -18,16 +18,13 @@ using ToolTip = System.Windows.Forms.ToolTip;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Themes;
 using Steema.TeeChart.Tools;
-using CrossTabLibrary;
 using FarPoint.CalcEngine;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using DorteRo.MFKeyCenter;
-using DorteRo.Quote_Chart;
 using ZBaseWrapper;
 using Path = System.IO.Path;
-using DorteRo.TED.Deploying;
 
 namespace DorteRo.CustomChart
 {

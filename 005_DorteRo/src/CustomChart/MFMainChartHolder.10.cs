@@ -13,14 +13,10 @@ using FarPoint.Win.Spread;
 
 using TicTacTec.TA.Library;
 
-using ContextBase;
-using CommonModule;
+using static DorteRo.ContextBase;
 
-using ZBase.Definition;
 using DorteRo.BaseControls;
-using DorteRo.ManagementFunctions;
 using DorteRo.commonManagement;
-using DorteRo.BaseControls.ToolStrip;
 
 #endregion =============================================
 

@@ -3,14 +3,11 @@ using System.Windows.Forms;
 using System.Data;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
-using DorteRo.Controls;
 using DorteRo.commonManagement;
 using Steema.TeeChart;
 using System.Linq;
 using DorteRo.BaseControls;
-using DorteRo.Classes;
 using Infragistics.Win.UltraWinExplorerBar;
-using DorteRo.CustomChart.PatternSearch;
 
 namespace DorteRo.CustomChart
 {

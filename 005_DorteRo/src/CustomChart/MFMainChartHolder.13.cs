@@ -7,27 +7,19 @@ using Steema.TeeChart.Functions;
 using Steema.TeeChart.Styles;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.fundamentalKeyRatios;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.MarketData;
-using DorteRo.popupMessages;
-using DorteRo.reports;
-using DorteRo.services;
 using DorteRo.BaseControls;
-using XmlReaderCommonPart;
 using Infragistics.Shared;
 using Infragistics.Win.TaskDialogs;
 using Infragistics.Win;
 
 using System.Data;  
-using ASUpdater;
 
 using static MathHelperLib.MathHelper;
 using static ChartGraphHelperLib.ChartGraph;
 using static DorteRo.SeriasFuntionality.SeriasFuntionality;
 using static DorteRo.TeeChartHelper.TeeChartHelper;
 using static DorteRo.MSXMLHelper.MSXMLHelper;
-using DorteRo.Services.RSServices;
 
 using static DorteRo.CommonFunctionality.CommonFunctionality;
 

@@ -16,13 +16,11 @@ using Steema.TeeChart.Functions;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 
-using ZBaseWrapper.CommonParts.SpreadPart;
 using ZBaseWrapper.CommonParts.ZRSTextBox;
 
 using DorteRo.BaseControls;
 using DorteRo.Constants;
 using DorteRo.commonManagement;
-using DorteRo.ExportImportHolders;
 using DorteRo.Properties;
 
 #endregion

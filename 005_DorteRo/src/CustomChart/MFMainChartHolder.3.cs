@@ -5,22 +5,10 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Steema.TeeChart.Styles;
-using DorteRo.PriceChart;
 using DorteRo.Constants;
-using DorteRo.QuantMonitor.DatesReferenceManagement;
-using DorteRo.Constants.QuantMonitor;
 using DorteRo.commonManagement;
 using DorteRo.BaseControls;
-using DorteRo.CustomQuantDataManagement;
-using DorteRo.PriceChart.TechnicalIndicator;
-using DorteRo.PriceChart.Overlay;
-using DorteRo.PriceChart.Volume;
-using DorteRo.PriceChart.RRG;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Grid.RRG;
-using DorteRo.Grid.Overlay;
-using DorteRo.Main_Chart.Journal;
-using DorteRo.RRG;
 
 
 namespace DorteRo.CustomChart

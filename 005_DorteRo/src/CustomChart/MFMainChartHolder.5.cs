@@ -1,4 +1,4 @@
-using ContextBase;
+using static DorteRo.ContextBase;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Drawing;
@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DorteRo.BaseControls;
-using ContextBase_RealtimeFeedClient;
 namespace DorteRo.CustomChart
 {
     public partial class MFMainChartHolder : BaseHolderControl

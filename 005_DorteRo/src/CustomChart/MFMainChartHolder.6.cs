@@ -8,7 +8,6 @@ using System.Data;
 
 using Steema.TeeChart.Styles;
 
-using ZBase.Common;
 using ZBaseWrapper;
 
 using ZBaseWrapper.CommonParts.ZRSTextBox;
@@ -18,7 +17,6 @@ namespace DorteRo.CustomChart
 {
 	public partial class MFMainChartHolder : BaseHolderControl
     {
-        protected enum TypeOfSeries { tsMain, tsMainConsensus }
 
         #region Hide Methodes
         /// <summary>

@@ -17,17 +17,10 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using DorteRo.Constants;
-using DorteRo.CustomChart.Seasonals.Tech;
-using DorteRo.CustomChart.TENDIntensity;
-using DorteRo.KeyStats.KeyStatsCategories;
 using DorteRo.MFKeyCenter;
 using DorteRo.Properties;
-using DorteRo.WebView;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.FundScreener;
-using DorteRo.KeyStats.ExtremeOppurtunities;
-using DorteRo.MFContainer;
 
 namespace DorteRo.CustomChart
 {

@@ -7,10 +7,7 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 
 using DorteRo.BaseControls;
-using DorteRo.OnDemandReport;
-using DorteRo.Framework;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.commonForms;
 
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;

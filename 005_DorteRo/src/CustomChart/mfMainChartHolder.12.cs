@@ -4,7 +4,7 @@ using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
-using DorteRo.ContextBase;
+using static DorteRo.ContextBase;
 using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart

@@ -14,7 +14,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 
-using DorteRo.Utility;
 using DorteRo.commonManagement;
 using DorteRo.BaseControls;
 

@@ -44,7 +44,6 @@ using Steema.TeeChart.Functions;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.BaseControls;
-using DorteRo.StockScreener.StockScreenerCommon;
 
 namespace DorteRo.MFKeyCenter
 {

@@ -17,8 +17,6 @@ using FarPoint.Calculate;
 using DorteRo.CustomChart;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.MutualFundCenter;
-using DorteRo.CommonForContainer;
 
 namespace DorteRo.MFKeyCenter {
 	public partial class MFKeyCenterHolderControl : BaseHolderControl {

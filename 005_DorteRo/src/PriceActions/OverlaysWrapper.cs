@@ -6,8 +6,6 @@ using System.Collections.Specialized;
 using System.Windows.Forms;
 using System.Reflection;
 using DorteRo.commonManagement;
-using DorteRo.Common;
-using DorteRo.CoreWrap;
 using Steema.TeeChart;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;

@@ -29,35 +29,9 @@ namespace DorteRo.PriceActions
         /// Panel that holds the price chart and the overlay and indicator pickers. Each picker is a
         /// combo box with up to three number spinners whose meaning depends on the chosen item.
         /// </summary>
-        public class TechnicalAnalisisHolder : BaseHolderControl
+        public partial class TechnicalAnalisisHolder : BaseHolderControl
         {
             #region Vars
-            private TChart topChart;
-
-            /// <summary>
-            /// Overlay types chosen in the two main overlay combos. They are updated only by the
-            /// selection handlers, so they match the combos after each change.
-            /// </summary>
-            private ContextBase.OverlayType
-                firstOverlayState, secondOverlayState;
-            private ComboBox secondOverlayCB, firstOverlayCB;
-            private System.Windows.Forms.NumericUpDown secondOvrPrm3, secondOvrPrm2, secondOvrPrm1;
-            private System.Windows.Forms.NumericUpDown firstOvrPrm3, firstOvrPrm2, firstOvrPrm1;
-            private ToolTip toolTip1;
-            private System.Windows.Forms.NumericUpDown secondIndPrm3, secondIndPrm2, secondIndPrm1;
-            private System.Windows.Forms.NumericUpDown firstIndPrm3, firstIndPrm2, firstIndPrm1;
-            private ComboBox secondIndCB, firstIndCB;
-            private System.Windows.Forms.NumericUpDown secondOvrPrm32, secondOvrPrm22, secondOvrPrm12;
-            private System.Windows.Forms.NumericUpDown firstOvrPrm32, firstOvrPrm22, firstOvrPrm12;
-            private ComboBox secondOverlayCB2, firstOverlayCB2;
-            private Button buttonClearOvl;
-
-            /// <summary>
-            /// Current data frequency. The spinner tooltips read it, so it should be set before the
-            /// tooltips are rebuilt, or they will show the old unit.
-            /// </summary>
-            public KeyStatsCommonRequest.Frequency
-                frequency;
             #endregion
             private void firstOverlayCB_SelectedIndexChanged(object sender,
                 EventArgs e)

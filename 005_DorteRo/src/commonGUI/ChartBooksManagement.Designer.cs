@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.commonData;
 using DorteRo.Properties;
 using System.Collections.Generic;
 namespace DorteRo.commonGUI

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using DorteRo.commonData;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using DorteRo.Properties;

@@ -1354,7 +1354,7 @@ namespace DorteRo.commonGUI
 			String stTicker = CommonFunctions.GetCompositeStandardTickerByCustomTicker(ticker);
 			if (String.IsNullOrWhiteSpace(stTicker))
 			{
-				if (CommonFunctions.CheckTickerName(out comment, tickerToFind, dataTableFull, MessageBoxButtons.OK) == CommonFunctions.UserChoice.OK)
+				if (CommonFunctions.CheckTickerName(ref comment, tickerToFind, dataTableFull, MessageBoxButtons.OK) == CommonFunctions.UserChoice.OK)
 				{
 					DataRow[] rows = dataTableFull.Select(" ticker = '" + tickerToFind + "'");
 					DataRow[] rowsInNew = dataTableNew.Select(" ticker = '" + tickerToFind + "'");
@@ -1930,7 +1930,7 @@ namespace DorteRo.commonGUI
 			e.Layout.Bands[0].Columns["Shares"].MaskDataMode = MaskMode.IncludeLiterals;
 
 			// setup column to use the ValueList to select the appropriate editor per row
-			e.Layout.Bands[0].Columns["Type"].Style = ColumnStyle.DropDownValidate;
+			e.Layout.Bands[0].Columns["Type"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownValidate;
 		}
 
 		private void ultraGridNew_InitializeRow(object sender, InitializeRowEventArgs e)

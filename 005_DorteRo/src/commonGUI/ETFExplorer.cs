@@ -2,15 +2,11 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using DorteRo.commonManagement;
-using DorteRo.commonTypes;
 using DorteRo.commonGUI;
 using DorteRo.InternalTools.Navigation;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinExplorerBar;
-using DorteRo.tools;
-using DorteRo.GuiControl;
 using Infragistics.Win.UltraWinEditors;
-using DorteRo.DataContainers;
 using Infragistics.Win.UltraWinGrid;
 using System.Collections.Generic;
 

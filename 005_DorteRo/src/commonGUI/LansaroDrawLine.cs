@@ -5,10 +5,7 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart;
 using DorteRo.BaseControls;
-using DorteRo.Main;
-using DorteRo.Managers;
 
-using DorteRo.Utility;
 using System.Xml;
 using System.Text;
 

@@ -6,9 +6,6 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart;
 using DorteRo.BaseControls;
-using DorteRo.Main;
-using DorteRo.Managers;
-using DorteRo.Utility;
 
 
 namespace DorteRo.commonGUI

@@ -671,11 +671,11 @@ namespace DorteRo.commonGUI
             this.externalPrintStart = true;
 
             if (doExternalPrintRequest == null)
-                doExternalPrintRequest = new ExternalPrintRequest(this.PrintLANSAROCompanyReportsByExternalRequest);
+                doExternalPrintRequest = new ExternalPrintRequest(this.PrintZRSCompanyReportsByExternalRequest);
             if (this.keyStatsContextControl1.InvokeRequired)
                 this.keyStatsContextControl1.BeginInvoke(doExternalPrintRequest, e);
             else
-                this.PrintLANSAROCompanyReportsByExternalRequest(e);
+                this.PrintZRSCompanyReportsByExternalRequest(e);
         }
 
         private void OnExternalEditReportRequestChanged(object source, FileSystemEventArgs e)
@@ -688,11 +688,11 @@ namespace DorteRo.commonGUI
             this.externalEditReportStart = true;
 
             if (doExternalEditReportRequest == null)
-                doExternalEditReportRequest = new ExternalPrintRequest(this.EditReportLANSAROCompanyReportsByExternalRequest);
+                doExternalEditReportRequest = new ExternalPrintRequest(this.EditReportZRSCompanyReportsByExternalRequest);
             if (this.keyStatsContextControl1.InvokeRequired)
                 this.keyStatsContextControl1.BeginInvoke(doExternalEditReportRequest, e);
             else
-                this.EditReportLANSAROCompanyReportsByExternalRequest(e);
+                this.EditReportZRSCompanyReportsByExternalRequest(e);
         }
 
         private void OnExternalPortfolioMonitorRequestChanged(object source, FileSystemEventArgs e)

@@ -129,7 +129,7 @@ namespace DorteRo.commonGUI
         {
           String password1 = Settings.Default.Password;
           String userName1 = Settings.Default.UserName;
-          Options.CorrectConsistencyOfCommonDirectories(false);
+          DorteRo.commonGUI.Options.CorrectConsistencyOfCommonDirectories(false);
           if (ConstantsHolder.paramsToPortfolioStation == null && ConstantsHolder.paramsToPortfolioMonitor == null)
           {
             password1 = Settings.Default.Password;

@@ -19,8 +19,6 @@ using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.FormattedLinkLabel;
 
 using DorteRo.Constants;
-using DorteRo.SignalMonitor;
-using DorteRo.KeyStats.KeyStats_MutualFunds;
 using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.commonGUI 

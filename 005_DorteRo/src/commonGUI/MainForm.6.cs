@@ -22,37 +22,18 @@ using DorteRo;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.Customization;
-using DorteRo.Customization.Panels;
-using DorteRo.Customization.ViewsDesignHelpers;
-using DorteRo.Enums;
 using DorteRo.Financials;
-using DorteRo.Financials.Ratio;
-using DorteRo.Financials.Ratio.Events;
-using DorteRo.Finviz.Trailing4WeekPerformance;
-using DorteRo.Helpers.AssemblyBindingFixup;
 using DorteRo.IndustryAnalysis;
 using DorteRo.IndustryAnalysis.TreasuryYieldCurve;
 using DorteRo.KeyStats;
-using DorteRo.KeyStats.CustomFields.UniverseCustomFields;
-using DorteRo.KeyStats.CustomFields.UniverseCustomFields.Definitions;
-using DorteRo.KeyStats.CustomFields.UniverseCustomFields.UniverseDownload;
 using DorteRo.KeyStats.EstimateRevisions;
-using DorteRo.KeyStats.EstimateRevisions.Chart;
-using DorteRo.KeyStats.EstimateRevisions.Chart.Interactive;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.KeyStatsCommon.Events;
-using DorteRo.KeyStats.NewsAndHistory;
-using DorteRo.KeyStats.ValuationMatrix;
-using DorteRo.KeyStats.ValuationMatrix.Events;
 using DorteRo.CustomViewParts;
 using DorteRo.CustomViewParts.DorveraValuationModel;
 using DorteRo.CustomViewParts.FourLineChartEx;
 using DorteRo.KeyStats.Surprise.SurpriseActivity;
 using DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity;
-using DorteRo.KeyStats.Surprise.SurpriseActivity.EPSHistory;
 using DorteRo.Financials.Statements.FinancialStatements;
-using DorteRo.Exceptions;
 
 namespace DorteRo.commonGUI {
   public partial class MainForm : Form {

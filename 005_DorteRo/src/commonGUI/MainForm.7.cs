@@ -12,7 +12,6 @@ using DorteRo.commonManagement;
 using DorteRo.Properties;
 using DorteRo.Constants;
 using DorteRo.BaseControls;
-using DorteRo.TableView.TableDocs;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.commonGUI;
 

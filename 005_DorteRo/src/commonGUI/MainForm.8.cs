@@ -20,11 +20,8 @@ using Infragistics.Win.UltraWinTree;
 using System.Xml;
 using System.Data.SqlClient;
 using DorteRo.Constants;
-using DorteRo.Tools.CommonObjects;
 using DorteRo.commonGUI;
-using CommonObjects = DorteRo.Constants.CommonObjects;
 using DorteRo.commonManagement;
-using DorteRo.Tools.DCommon;
 using DorteRo.InternalTools.Navigation;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
@@ -37,7 +34,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using System.ComponentModel;
-using DorteRo.Events;
 using FarPoint.CalcEngine;
 
 namespace DorteRo.commonGUI

@@ -5,8 +5,6 @@ namespace DorteRo.commonGUI
 	/// </summary>
 	public partial class MainForm : System.Windows.Forms.Form
 	{
-		public enum NavigationMode {StockTickers, MFTickers, ETFTickers, Composites, Aggregate};
-
         // Specifies the delegate for external build answer request
         public delegate void BuildAnswerForExternalRequest();
 

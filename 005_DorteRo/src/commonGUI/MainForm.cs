@@ -15,40 +15,10 @@ using Infragistics.Win.UltraWinToolbars;
 
 using Microsoft.Win32;
 
-using Dorvera;
 using DorteRo.Constants;
 using DorteRo.commonManagement;
-using DorteRo.commonGUI.commonReportDesigner;
-using DorteRo.analyticalInformation;
-using DorteRo.dataGUI;
-using DorteRo.dataManagement;
-using DorteRo.dataViewGUI;
-using DorteRo.defaultsDialogs;
 using DorteRo.BaseControls;
-using DorteRo.dataProviders;
-using DorteRo.editForexChart;
-using DorteRo.editIndicatorForm;
-using DorteRo.editMarketChart;
-using DorteRo.editPortfolio;
-using DorteRo.editReport;
-using DorteRo.fileForm;
-using DorteRo.helpForm;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Macroeconomic;
-using DorteRo.messageBrokerForm;
-using DorteRo.messageBrokerForm.PICs;
-using DorteRo.navtree;
-using DorteRo.PortfolioMonitor;
-using DorteRo.PortfolioPerformance;
-using DorteRo.PortfolioScreening.Psc;
-using DorteRo.ScreeningLibrary;
-using DorteRo.statistics;
-using DorteRo.studies;
-using DorteRo.summaryInformation;
-using DorteRo.TradeOrder;
-using DorteRo.viewForm;
-using DorteRo.websiteUpload;
-using DorteRo.workgroupForm;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
@@ -59,7 +29,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Shared.Serialization;
 using Newtonsoft.Json;
-using DorteRo.websiteUpload.IceStudioFTPManager;
 
 namespace DorteRo.commonGUI
 {

@@ -5,7 +5,6 @@ using Infragistics.Win.Misc;
 using DorteRo.BaseControls;
 using DorteRo.Constants;
 using DorteRo.Properties;
-using DorteRo.SupportedClasses;
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Tools;

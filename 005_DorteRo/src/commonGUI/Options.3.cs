@@ -16,10 +16,7 @@ using System.Drawing.Imaging;
 using Infragistics.Win.UltraWinStatusBar;
 using System.IO.Compression;
 
-using PELVENIX.commonManagement;
-using DorteRo.UrlDefinition;
 using Infragistics.Win;
-using TENET.Harmony.Base.Dorvera;
 #endregion
 
 namespace DorteRo.commonGUI
@@ -254,7 +251,7 @@ namespace DorteRo.commonGUI
 			
 			AdditionalServices.Default.PrintPageNumbers	= checkBoxPrintPageNumbers.Checked;
 
-			AdditionalServices.Default.LANSAROAccountComposites = checkBoxLANSAROAccountComposites.Checked;
+			AdditionalServices.Default.LANSAROAccountComposites = checkBoxZRSAccountComposites.Checked;
 			AdditionalServices.Default.ShowRecessionShading = this.cbShowRecessionShading.Checked;
 			AdditionalServices.Default.ShowEstimates = this.checkBoxShowEstimates.Checked;
 			AdditionalServices.Default.CompanyOverviewDisplayEPS10 = this.checkBoxCompanyOverviewEPS10.Checked;

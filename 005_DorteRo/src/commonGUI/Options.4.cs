@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 
-using TeeChart;
-using TeeChart.Additions;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Functions;
 using Steema.TeeChart.Styles;
@@ -22,12 +20,9 @@ using Microsoft.VisualBasic.FileIO;
 
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.gloabalContext;
 using DorteRo.BaseControls;
 
-using SortData = DorteRo.commonManagement.CommonGOModule.SortData;
 
-using metrics = DorteRo.commonManagement.CommonGOModule.MetricsData;
 
 namespace DorteRo.commonGUI
 {

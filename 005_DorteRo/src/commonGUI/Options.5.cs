@@ -7,14 +7,10 @@ using System.Configuration;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using DorteRo.Resources;
 using DorteRo.Constants;
 using DorteRo.commonGUI;
-using DorteRo.LeftTree;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.MainChart.MainChartCommon;
 using DorteRo.commonManagement;
-using DorteRo.httpServer;
 
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
@@ -498,11 +494,6 @@ namespace DorteRo.commonGUI
 		#endregion
 
 		#region buttonPrintWhiteTheme
-
-		bool startChangeColor = false;
-		bool needFinishChangeColor = false;
-		bool restoreColor = false;
-		bool restoreGradient = false;
 
 		/// <summary>
 		/// This moves the display to the light theme with no gradient for printing and records

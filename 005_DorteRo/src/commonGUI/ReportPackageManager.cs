@@ -1481,7 +1481,7 @@ namespace DorteRo.commonGUI
 		/// is disposed on the next call.
 		/// </summary>
 		public static void DisplayReportPreview(String name, Panel reportsPreview, bool onlyClear, bool byTemplate,
-                                                            bool resizePanel, List<Bitmap> preperedPreviewList, string pathFull)
+                                                            bool resizePanel, List<Bitmap> preperedPreviewList = null, string pathFull = null)
 		{
 			const int picWidth = 133;
 			const int picHeight = 175;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using MapXIndToMInd;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
 using DorteRo.commonManagement;

@@ -17,7 +17,6 @@ using Infragistics.Win.UltraWinToolbars;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.VisualComponents;
 using Control = System.Windows.Forms.Control;
 using CommonFunctions = DorteRo.commonManagement.CommonFunctions;
 using WrapperFunctions = ZBaseWrapper.CommonParts.CommonFunctions;

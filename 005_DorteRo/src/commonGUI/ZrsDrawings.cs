@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Steema.TeeChart;
 using Infragistics.Win.UltraWinToolbars;
 using DorteRo.commonManagement;
-using DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest;
+using DorteRo.KeyStats.KeyStatsCommon;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 using System.Collections.Generic;
@@ -28,7 +28,7 @@ namespace DorteRo.commonGUI
 {
     public class ZrsDrawings
     {
-        public ZrsDrawLine drawLineFree;
+        public LansaroDrawLine drawLineFree;
 
         RectangleTool rectangleTool;
 
@@ -162,7 +162,7 @@ namespace DorteRo.commonGUI
         {
             Color lineColor = holder.whoI == BaseHolderControl.whoIam.partOfReport || Settings.Default.CurrentBasePalette == "lightDefault" ? Settings.Default.ovMeanMedianRegTrendColor : Settings.Default.ovMeanMedianRegTrendColor;
             //free trendlines
-            drawLineFree = new ZrsDrawLine();
+            drawLineFree = new LansaroDrawLine();
             drawLineFree.holder = holder;
             drawLineFree.EnableDraw = false;
             drawLineFree.Pen.Color = lineColor;
@@ -728,7 +728,7 @@ namespace DorteRo.commonGUI
                 drawLineFree.Selected = null;
                 return;
             }
-            ZrsDrawLineItem item = sender.Selected as ZrsDrawLineItem;
+            LansaroDrawLineItem item = sender.Selected as LansaroDrawLineItem;
             if (item != null)
             {
                 item.DrawHandles();
@@ -743,7 +743,7 @@ namespace DorteRo.commonGUI
                 drawLineFree.Selected = null;
                 return;
             }
-            ZrsDrawLineItem item = sender.Selected as ZrsDrawLineItem;
+            LansaroDrawLineItem item = sender.Selected as LansaroDrawLineItem;
             if (item != null)
             {
                 item.DrawHandles();
@@ -773,7 +773,7 @@ namespace DorteRo.commonGUI
 
         private void drawLineFree_New(DrawLine sender)
         {
-            ZrsDrawLineItem item = sender.Selected as ZrsDrawLineItem;
+            LansaroDrawLineItem item = sender.Selected as LansaroDrawLineItem;
 
             if (item != null)
             {
@@ -789,14 +789,14 @@ namespace DorteRo.commonGUI
                 drawLineFree.Selected = null;
                 return;
             }
-            ZrsDrawLineItem item = sender.Selected as ZrsDrawLineItem;
+            LansaroDrawLineItem item = sender.Selected as LansaroDrawLineItem;
             if (item != null)
             {
                 item.DrawHandles();
                 DisplayTrendDescription(item);
             }
         }
-        private void DisplayTrendDescription(ZrsDrawLineItem item)
+        private void DisplayTrendDescription(LansaroDrawLineItem item)
         {
             rectangleTool.Text = string.Empty;
             Color colorText;
@@ -1084,7 +1084,7 @@ namespace DorteRo.commonGUI
             CommonFunctions.CalculateShortContMenuPosAndShow(contextMenuStrip, BaseHolderControl.ShortMenu.Drawings, owner, toolCaller, holder);
         }
 
-        private double CalculateCAGR(ZrsDrawLineItem item, Line line)
+        private double CalculateCAGR(LansaroDrawLineItem item, Line line)
         {
             if (line == null)
             {
@@ -1120,7 +1120,7 @@ namespace DorteRo.commonGUI
             return result;
         }
 
-        private double CalculateCUM(ZrsDrawLineItem item, Line line)
+        private double CalculateCUM(LansaroDrawLineItem item, Line line)
         {
             if (line == null)
             {
@@ -1174,7 +1174,7 @@ namespace DorteRo.commonGUI
             return -999999;
         }
 
-        private double CalculateStandardError(ZrsDrawLineItem item, Line line)
+        private double CalculateStandardError(LansaroDrawLineItem item, Line line)
         {
             double S = double.NaN;
             if (line == null)
@@ -1248,7 +1248,7 @@ namespace DorteRo.commonGUI
             }
         }
 
-        public double CalculateAdamsSandardError(ZrsDrawLineItem item, Line line)
+        public double CalculateAdamsSandardError(LansaroDrawLineItem item, Line line)
         {
             Line lineCopy = new Line();
             double S = double.NaN;
@@ -1324,10 +1324,10 @@ namespace DorteRo.commonGUI
 
         private void deleteSelectedToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ZrsDrawLineItem item = null;
+            LansaroDrawLineItem item = null;
             if (drawLineFree.Selected != null)
             {
-                item = drawLineFree.Selected as ZrsDrawLineItem;
+                item = drawLineFree.Selected as LansaroDrawLineItem;
                 drawLineFree.Selected = null;
                 if (drawLineFree.Lines.IndexOf(item) != -1)
                 {
@@ -1695,7 +1695,7 @@ namespace DorteRo.commonGUI
 
         void drawLineFree_NewLine(DrawLine sender)
         {
-            ZrsDrawLineItem item = sender.Selected as ZrsDrawLineItem;
+            LansaroDrawLineItem item = sender.Selected as LansaroDrawLineItem;
             // An existing ZrsDrawLineItem only ends the draw and is deselected.
             if (item != null)
             {
@@ -1705,10 +1705,10 @@ namespace DorteRo.commonGUI
             {
                 // A selection that is not a ZrsDrawLineItem is rebuilt as one. All earlier free
                 // lines are then removed, so only the newest line is kept.
-                ZrsDrawLineItem l = new ZrsDrawLineItem(drawLineFree);
+                LansaroDrawLineItem l = new LansaroDrawLineItem(drawLineFree);
                 l.EndPos = sender.Selected.EndPos;
                 l.StartPos = sender.Selected.StartPos;
-                l.typeOfDrawLine = ZrsDrawLineItem.TypeOfDrawLine.free;
+                l.typeOfDrawLine = LansaroDrawLineItem.TypeOfDrawLine.free;
                 DisplayTrendDescription(l);
 
                 drawLineFree.Lines.Clear();
@@ -2167,7 +2167,7 @@ namespace DorteRo.commonGUI
                     // The rate labels are rebuilt for every restored free line.
                     for (int i = 0; i < drawLineFree.Lines.Count; i++)
                     {
-                        DisplayTrendDescription(drawLineFree.Lines[i] as ZrsDrawLineItem);
+                        DisplayTrendDescription(drawLineFree.Lines[i] as LansaroDrawLineItem);
                     }
                 }
                 catch (Exception)
@@ -2240,7 +2240,7 @@ namespace DorteRo.commonGUI
         {
             if (drawLineFree.Selected != null)
             {
-                ZrsDrawLineItem item = drawLineFree.Selected as ZrsDrawLineItem;
+                LansaroDrawLineItem item = drawLineFree.Selected as LansaroDrawLineItem;
                 if (item != null)
                 {
                     item.DrawHandles();

@@ -26,7 +26,7 @@ namespace DorteRo.commonGUI
     /// </summary>
     public class ZrsDrawingsTechny
     {
-        public ZrsDrawLine drawLineFree;
+        public LansaroDrawLine drawLineFree;
         private RectangleTool rectangleTool;
 
         public Line linePlus2;
@@ -122,7 +122,7 @@ namespace DorteRo.commonGUI
             
             #region drawLineFree
             //set lineFree for drawings
-            drawLineFree = new ZrsDrawLine();
+            drawLineFree = new LansaroDrawLine();
             drawLineFree.holder = holder;
             drawLineFree.EnableDraw = false;
             drawLineFree.Pen.Color = BaseColorDefault; 

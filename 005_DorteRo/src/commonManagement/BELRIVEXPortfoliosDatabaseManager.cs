@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.Windows.Forms;
-using Z.BL.Common.TelemetryAppInsights;
 using DorteRo.commonGUI;
 using DorteRo.Constants;
 

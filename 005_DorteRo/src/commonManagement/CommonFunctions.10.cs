@@ -8,15 +8,9 @@ using DorteRo.Properties;
 
 namespace DorteRo.commonManagement
 {
-    public class CommonFunctions
+    public partial class CommonFunctions
     {
 
-        public static bool existNewPoint;
-        public static int countOfNewPoints;
-        public static DateTime pointTimeNextFirst;
-        public static double pointValueFirst;
-        public static DateTime pointTimeNextSecond;
-        public static double pointValueSecond;
 
         /// <summary>
         /// Maps the first ';'-separated part of the interval to a rank from 1 to 9 and compares it

@@ -8,11 +8,8 @@ using System.Xml;
 using Microsoft.VisualBasic;
 
 using FarPoint.Win.Spread;
-using ZRSConfigManagement;
-using DorveraUtilities.Extentions.Data;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.Constants;
-using DorveraUI.Extentions.Dialog;
 using DorteRo.Properties;
 
 namespace DorteRo.commonManagement {

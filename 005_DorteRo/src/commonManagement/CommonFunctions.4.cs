@@ -21,16 +21,6 @@ namespace DorteRo.commonManagement
     /// </summary>
     public partial class CommonFunctions
     {
-        public static string URLDATA;
-
-        public static MainForm main;
-        public static commonGUI.FormStatus fstat;
-        public static string sesionID;
-
-        /// <summary>
-        /// Счетчик количества ошибок, возникших при обращении к серверу NT3
-        /// </summary>
-        public static int countOfExcNT3 = 0;
 
         /// <summary>
         /// Восстанавливает отредактированные пользователем CustomViews

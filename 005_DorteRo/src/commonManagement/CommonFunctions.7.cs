@@ -13,16 +13,8 @@ using System.Threading;
 using System.Windows.Forms;
 using DorteRo.commonGUI;
 using DorteRo.Constants;
-using DorteRo.DataManagement;
-using DorteRo.GUI;
-using DorteRo.HistoricalData;
-using DorteRo.IntelDB;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.PFConf;
-using DorteRo.DorveraPortfolio.GoldenTech.Controls;
-using DorteRo.Models;
 using DorteRo.PriceActions;
-using DorteRo.ZEA;
 using ZBaseWrapper.CommonParts;
 
 namespace DorteRo.commonManagement

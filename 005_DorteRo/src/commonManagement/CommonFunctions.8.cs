@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinExplorerBar;
 using DorteRo.commonGUI;
 using Steema.TeeChart.Styles;
 using Infragistics.Win.UltraWinTree;
-using ZrsEnums;
 
 using ZBaseWrapper;
 using System.Runtime.InteropServices;

@@ -7,19 +7,15 @@ using System.Windows.Forms;
 using DorteRo.Constants;
 using DorteRo.commonGUI;
 using DorteRo.BaseControls;
-using DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest;
+using static DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest;
 using System.Collections.Specialized;
-using DorteRo.ChartAnalysis;
 using Steema.TeeChart;
-using DorteRo.ChartAnalysis.Drawings;
-using DorteRo.KeyStats.Historical;
 using DorteRo.KeyStats;
 using DorteRo;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
-using DorteRo.ComparisonByPeerGroup.Current;
 using Infragistics.Win.UltraWinToolbars;
 
 namespace DorteRo.commonManagement

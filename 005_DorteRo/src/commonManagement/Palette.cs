@@ -61,7 +61,7 @@ namespace DorteRo.commonManagement
 
                 public Palette()
                 {
-                        if (DorteRo.Properties.AdditionalServices.Default.ShowChartsGradient)
+                        if (DorteRo.AdditionalServices.Default.ShowChartsGradient)
                                 this.backColor = Color.FromArgb(0, 0, 0);
                 }
 
@@ -124,7 +124,7 @@ namespace DorteRo.commonManagement
                                 if (!color.Equals(Color.Empty))
                                 {
                                         this.backColor = color;
-                                        if (DorteRo.Properties.AdditionalServices.Default.ShowChartsGradient && (paletteName == "darkDefault"))
+                                        if (DorteRo.AdditionalServices.Default.ShowChartsGradient && (paletteName == "darkDefault"))
                                                 this.backColor = Color.FromArgb(0, 0, 0);
                                 }
                                 color = GetColor(palette, "chartCommon/MainTicksColor");
@@ -220,7 +220,7 @@ namespace DorteRo.commonManagement
 
                                 if (!DorteRo.Constants.ConstantsHolder.ignoreGradientForChartExport)
                                 {
-                                        if (DorteRo.Properties.AdditionalServices.Default.ShowChartsGradient &&
+                                        if (DorteRo.AdditionalServices.Default.ShowChartsGradient &&
                                                 !itIsReport)
                                         {
                                                 if (paletteName == "darkDefault")

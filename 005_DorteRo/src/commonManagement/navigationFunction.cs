@@ -6,9 +6,7 @@ using System.Xml;
 
 using System.Data;
 
-using DorteRo.access;
 using DorteRo.commonGUI;
-using DorteRo.commonCommunication;
 
 namespace DorteRo.commonManagement
 {

@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ZBase.Windows.Controls;
-using ZBase.DataAccess;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinDock;
@@ -20,6 +18,7 @@ using SolbeTix.Management;
 using SolbeTix.Constants;
 using System.Xml;
 using SolbeTix.Properties;
+using CommonFunctions = SolbeTix.Management.CommonFunctions;
 
 namespace SolbeTix.Controls
 {

@@ -5,12 +5,12 @@ using System.Drawing.Printing;
 using System.IO.IsolatedStorage;
 using System.IO;
 using System.Windows.Forms;
-using CommonLib;
 using SolbeTix.Constants;
 using SolbeTix.GUI;
 using SolbeTix.Management;
 using PMReports;
-using PMReports.Constants;
+using static PMReports.Constants;
+using CommonFunctions = SolbeTix.Management.CommonFunctions;
 
 
 namespace SolbeTix.Controls

@@ -27,7 +27,7 @@ namespace SolbeTix.GUI
         public PortfoliosLibrary portfoliosLibrary = null;
         public ReportPitchBooksManagement reportPitchBooksManagement = null;
         public ReportLibrary portfolioReportLibrary = null;
-        public LANSAROChartBookDBInformation lansaroChartBookDBInformation = null;
+        public ZRSChartBookDBInformation lansaroChartBookDBInformation = null;
 
         public ZLinkReportTableReqestWatcherWatcher zLinkReportTableReqestWatcherWatcher = null;
 
@@ -171,7 +171,7 @@ namespace SolbeTix.GUI
 
             // For Pitch Books only!
             reportPitchBooksManagement = new ReportPitchBooksManagement();
-            lansaroChartBookDBInformation = new LANSAROChartBookDBInformation();
+            lansaroChartBookDBInformation = new ZRSChartBookDBInformation();
 
             if (ConstantsHolder.usedExel97_2003)
             {

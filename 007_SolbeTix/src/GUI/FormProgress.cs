@@ -11,6 +11,7 @@ using SolbeTix.Management;
 using SolbeTix.Constants;
 using SolbeTix.Properties;
 using PMReports;
+using CommonFunctions = SolbeTix.Management.CommonFunctions;
 
 namespace SolbeTix.GUI
 {

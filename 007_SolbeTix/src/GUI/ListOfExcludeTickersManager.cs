@@ -10,8 +10,10 @@ using System.Text;
 using System.Windows.Forms;
 using ZBaseWrapper;
 using ZBaseWrapper.CommonParts;
+using ZRSTextBox = ZBaseWrapper.CommonParts.ZRSTextBox;
 using SolbeTix.Constants;
 using SolbeTix.Management;
+using CommonFunctions = SolbeTix.Management.CommonFunctions;
 
 namespace SolbeTix.GUI
 {

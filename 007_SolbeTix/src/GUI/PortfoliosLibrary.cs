@@ -19,7 +19,6 @@ using SolbeTix.Wizard;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 using SolbeTix.Properties;
-using ZBaseWrapper.MyList;
 using ZBaseWrapper;
 using System.Text.RegularExpressions;
 
@@ -1895,7 +1894,7 @@ namespace SolbeTix.GUI
 				// pad, data set and toolbar are switched to it.
 				if (!isAnyGroupInShared)
 				{
-					this.tabControlLib.SelectedIndex = 1;
+					if (this.tabControlLib.TabPages.Count > 1) this.tabControlLib.SelectedIndex = 1;
 					this.InitInternalStatesAndView();
 				}
 				startTime = false;
@@ -2018,7 +2017,7 @@ namespace SolbeTix.GUI
 			}
 
 			string mainUniversesFileName = null;
-			mainUniversesFileName = String.Format(@"{0}\Temp\LANSARO51UniversesPS.xml", ConstantsHolder.userRootDir);
+			mainUniversesFileName = String.Format(ConstantsHolder.pathToZRS51Universes, ConstantsHolder.userRootDir);
 			if (File.Exists(mainUniversesFileName))
 			{ // to fill EconomicOvl nda IndexesDescription
 				dataSetMainDB.Clear();
@@ -2132,7 +2131,7 @@ namespace SolbeTix.GUI
 			}
 			e.Cancel = activePortfolioHierarchyPad.listOfPortfolios.fpSpread1.Sheets[0].RowCount == 0 ||
 					   activePortfolioHierarchyPad.listOfPortfolios.fpSpread1.Sheets[0].ActiveRow == null ||
-					   !ConstantsHolder.useLansaroAccountsComposites || activePortfolioHierarchyPad.dataType == "U" || !snapShotWasUpload;
+					   !ConstantsHolder.useZrsAccountsComposites || activePortfolioHierarchyPad.dataType == "U" || !snapShotWasUpload;
 		}
 
 		private void checkBoxExcludeMF_PA_Click(object sender, EventArgs e)

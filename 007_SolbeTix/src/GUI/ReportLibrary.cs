@@ -49,7 +49,7 @@ namespace SolbeTix.GUI
 			portfolioReportAppearanceDBManager.Load(true, true);
 
 			this.mainNavigation = new Navigation.NavigationManagement();
-			this.mainNavigation.parent = (object)this;
+			this.mainNavigation.parent = this;
 			// The navigation document must be loaded before the list is built, because AddGroup
 			// reads its "element" table.
 			this.mainNavigation.Init("SolbeTix.Navigation.ReportClassNavigation.xml");

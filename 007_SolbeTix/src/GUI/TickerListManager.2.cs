@@ -8,23 +8,12 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 
-using SolbeTix.PMData;
-using SolbeTix.BTSContent;
 using SolbeTix.Management;
 
 namespace SolbeTix.GUI
 {
     public partial class TickerListManager : Form
     {
-
-        /// <summary>
-        /// Consolidate mode turns off the save prompt in CheckForModification.
-        /// </summary>
-        public enum InternalState
-        {
-            viewEdit,
-            viewEditConsolidate
-        }
 
 
         private void removeCurrentFromNewListButton_Click(object sender, EventArgs e)

@@ -22,15 +22,6 @@ namespace SolbeTix.GUI {
     public partial class TickerListManager : Form {
 
         /// <summary>
-        /// Type of internal state.
-        /// </summary>
-        public enum InternalState {
-            viewOld = 0,
-            createNew = 1,
-            editOld = 2,
-        }
-
-        /// <summary>
         /// SaveButton Click.
         /// </summary>        
         /// <param name="sender"></param>

@@ -5,11 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SolbeTix.Constants;
-using SolbeTix.Controllers;
-using SolbeTix.CustomMessageBoxes;
 using SolbeTix.Management;
 using SolbeTix.Properties;
-using SolbeTix.SpyderServices;
 using SolbeTix.Wizard;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Shared;
@@ -388,7 +385,7 @@ namespace SolbeTix.GUI
     {
     }
 
-    private void buttonPrinterSetupFromZrsRep_Click(object sender, EventArgs e)
+    private void buttonPrinterSetupFromLansaroRep_Click(object sender, EventArgs e)
     {
     }
 
@@ -434,13 +431,13 @@ namespace SolbeTix.GUI
     {
       // Setting Checked in code does not raise Click, so the mirrored box does not call back into
       // this pair.
-      checkBoxExcludeMF_ZRS.Checked = checkBoxExcludeMF_PA.Checked;
+      checkBoxExcludeMF_LANSARO.Checked = checkBoxExcludeMF_PA.Checked;
       this.SaveExcludeOptions();
     }
 
     private void checkBoxExcludeETF_PA_Click(object sender, EventArgs e)
     {
-      checkBoxExcludeETF_ZRS.Checked = checkBoxExcludeETF_PA.Checked;
+      checkBoxExcludeETF_LANSARO.Checked = checkBoxExcludeETF_PA.Checked;
       this.SaveExcludeOptions();
     }
 
@@ -448,24 +445,24 @@ namespace SolbeTix.GUI
     {
       // Unlike the other pairs, the Custom pair only mirrors the state; SaveExcludeOptions is not
       // called.
-      checkBoxExcludeCustom_ZRS.Checked = checkBoxExcludeCustom_PA.Checked;
+      checkBoxExcludeCustom_LANSARO.Checked = checkBoxExcludeCustom_PA.Checked;
     }
 
-    private void checkBoxExcludeMF_ZRS_Click(object sender, EventArgs e)
+    private void checkBoxExcludeMF_LANSARO_Click(object sender, EventArgs e)
     {
-      checkBoxExcludeMF_PA.Checked = checkBoxExcludeMF_ZRS.Checked;
+      checkBoxExcludeMF_PA.Checked = checkBoxExcludeMF_LANSARO.Checked;
       this.SaveExcludeOptions();
     }
 
-    private void checkBoxExcludeETF_ZRS_Click(object sender, EventArgs e)
+    private void checkBoxExcludeETF_LANSARO_Click(object sender, EventArgs e)
     {
-      checkBoxExcludeETF_PA.Checked = checkBoxExcludeETF_ZRS.Checked;
+      checkBoxExcludeETF_PA.Checked = checkBoxExcludeETF_LANSARO.Checked;
       this.SaveExcludeOptions();
     }
 
-    private void checkBoxExcludeCustom_ZRS_Click(object sender, EventArgs e)
+    private void checkBoxExcludeCustom_LANSARO_Click(object sender, EventArgs e)
     {
-      checkBoxExcludeCustom_PA.Checked = checkBoxExcludeCustom_ZRS.Checked;      
+      checkBoxExcludeCustom_PA.Checked = checkBoxExcludeCustom_LANSARO.Checked;      
     }
 
     private void tabControlSnapShots_SelectedIndexChanged(object sender, EventArgs e)
@@ -477,13 +474,13 @@ namespace SolbeTix.GUI
 
     private void checkBoxExcludeCash_PA_Click(object sender, EventArgs e)
     {
-      checkBoxExcludeCash_ZRS.Checked = checkBoxExcludeCash_PA.Checked;
+      checkBoxExcludeCash_LANSARO.Checked = checkBoxExcludeCash_PA.Checked;
       this.SaveExcludeOptions();
     }
 
-    private void checkBoxExcludeCash_ZRS_Click(object sender, EventArgs e)
+    private void checkBoxExcludeCash_LANSARO_Click(object sender, EventArgs e)
     {
-      checkBoxExcludeCash_PA.Checked = checkBoxExcludeCash_ZRS.Checked;
+      checkBoxExcludeCash_PA.Checked = checkBoxExcludeCash_LANSARO.Checked;
       this.SaveExcludeOptions();
     }
 

@@ -8,17 +8,14 @@ using System.Data.SqlClient;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using SolbeTix.Management;
-using SolbeTix.Converter;
 
 using Infragistics.Win.UltraWinTree;
 using SolbeTix.Controls;
 using System.Collections.Generic;
-using SolbeTix.DataBaseEngine.BatchImport;
 using Infragistics.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Infragistics.Win.UltraWinStatusBar;
-using SolbeTix.Controls.DataGrids;
 using System.Linq;
 
 namespace SolbeTix.GUI
@@ -41,14 +38,6 @@ namespace SolbeTix.GUI
         public string activeTikersListName = null;
         public bool readOnly = false;
 
-        public enum InternalState
-        {
-            viewEditConsolidate,
-            editOld,
-            viewOld,
-            createNew
-        }
-
         public InternalState internalState = InternalState.createNew;
 
         public string portfolioCode = null;
@@ -58,7 +47,6 @@ namespace SolbeTix.GUI
         private Infragistics.Win.ValueList editorsValueList;
         private bool itIsEnter;
         private bool buttonCtrlIsPressed;
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.GroupBox groupBox1;
         private ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox SearchTextBox;
         private System.Windows.Forms.Button addCurrentToNewListButton;

@@ -15,6 +15,7 @@ using SolbeTix.Controls;
 using SolbeTix.Management;
 
 using PMReports ;
+using CommonFunctions = SolbeTix.Management.CommonFunctions;
 #endregion
 
 namespace SolbeTix.GUI

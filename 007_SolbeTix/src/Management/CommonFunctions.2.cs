@@ -23,7 +23,6 @@ using ZBaseWrapper;
 using ZBaseWrapper.CommonParts;
 using SolbeTix.Constants;
 using SolbeTix.GUI;
-using SolbeTix.GUI.PortfoliosOptions;
 using SolbeTix.Properties;
 
 namespace SolbeTix.Management
@@ -2272,8 +2271,8 @@ namespace SolbeTix.Management
         {
             if (path != null)
             {
-                path = path.Substring(0, path.LastIndexOf('\\'));
-                path = path.Substring(0, path.LastIndexOf('\\'));
+                path = path.Substring(0, path.LastIndexOfAny(new char[] { '\\', '/' }));
+                path = path.Substring(0, path.LastIndexOfAny(new char[] { '\\', '/' }));
 
                 if (Directory.Exists(path))
                 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using ZBase.Common;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinExplorerBar;
 namespace SolbeTix.Management

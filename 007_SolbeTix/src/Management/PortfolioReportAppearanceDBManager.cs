@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SQLite;
 using System.Security.Cryptography;
 
-using SytelioTools.ZGridse;
 
 using SolbeTix.Constants;
 using SolbeTix.GUI;

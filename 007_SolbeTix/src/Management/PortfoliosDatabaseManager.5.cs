@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using System.Data.SQLite;
 using SolbeTix.Constants;
-using SolbeTix.Management.Portfolio;
 using System.Collections.Specialized;
 
 namespace SolbeTix.Management

@@ -226,7 +226,7 @@ namespace SolbeTix.Management
                 DataRow _security = null;
                 string tickerOrig = tickerMod;
                 string securityName = string.Empty;
-                GUI.CommonFunctions.TypeOfPortfoliosTicker _type = CommonFunctions.GetTickerInformation(ref tickerMod, ref _security,
+                CommonFunctions.TypeOfPortfoliosTicker _type = CommonFunctions.GetTickerInformation(ref tickerMod, ref _security,
                     tickerOrig, ref securityName,
                     dataTableMF, dataTableETF, dataTableFull, dataTableCash);
 
@@ -470,7 +470,7 @@ namespace SolbeTix.Management
                 if (array1.Length == 0)
                     emptyGroup = true;
 
-                _tempDisplaySecurityRowsGroup = SolbeTix.GUI.CommonFunctions.GroupDisplayRowsByGroup(displayRows);
+                _tempDisplaySecurityRowsGroup = SolbeTix.Management.CommonFunctions.GroupDisplayRowsByGroup(displayRows);
 
                 // If the requested group is not in the navigation table, the first grouped row's
                 // name is used instead. For example, asking for a removed group "Old" with rows
@@ -534,7 +534,7 @@ namespace SolbeTix.Management
                 DataRow[] temp = navigation.Select("GroupName = '" + (localGroupName ?? string.Empty).Replace("'", "''") + "' ", "GroupName ASC, SubGroupName ASC, PortfolioCode ASC");
                 bool emptySubGroup = false;
 
-                temp = SolbeTix.GUI.CommonFunctions.GroupDisplayRowsBySubGroup(temp);
+                temp = SolbeTix.Management.CommonFunctions.GroupDisplayRowsBySubGroup(temp);
                 var qSubGroup = from row in temp
                              where string.Compare((string)row["SubGroupName"], subGroup, true) == 0
                              select (string)row["SubGroupName"];
@@ -608,7 +608,7 @@ namespace SolbeTix.Management
 
                 string command = null;
 
-                temp = SolbeTix.GUI.CommonFunctions.GroupDisplayRowsByAccount(temp);
+                temp = SolbeTix.Management.CommonFunctions.GroupDisplayRowsByAccount(temp);
 
                 bool emptyAccount = false;
                 var qAccount = from row in temp

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Specialized;
 using System.Data;
 using SolbeTix.Constants;
-using SolbeTix.UI;
 
 #endregion
 

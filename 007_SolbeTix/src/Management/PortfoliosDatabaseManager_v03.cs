@@ -4,16 +4,9 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Data;
 using SolbeTix.Constants;
-using SolbeTix.General;
 using SolbeTix.Properties;
 using System.Data.SQLite;
-using SolbeTix.Forms;
 using System.Windows.Forms;
-using SolbeTix.Analysis;
-using SolbeTix.UIControls;
-using SolbeTix.UIControls.UserControls;
-using SolbeTix.Properties.CommonResources;
-using PMReports.Reports;
 using Infragistics.Win.UltraWinGrid;
 
 namespace	SolbeTix.Management

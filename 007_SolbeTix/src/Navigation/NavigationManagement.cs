@@ -17,7 +17,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using SolbeTix.GUI;
 using SolbeTix.Management;
-using SolbeTix.ReportClass;
 using Appearance = Infragistics.Win.Appearance;
 
 #endregion Using directives

@@ -18,7 +18,6 @@ using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.wvShares;
 
 using ZBaseWrapper;
 namespace DorteRo.CustomViewParts.Capitalization

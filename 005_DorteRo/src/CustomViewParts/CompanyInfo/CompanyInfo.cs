@@ -11,15 +11,9 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 
 using DorteRo.commonManagement;
-using DorteRo.SpreadsManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.KeyStatsSettings;
-using DorteRo.EarningsEstimates;
 using DorteRo.Constants;
-using DorteRo.ChartManager;
-using DorteRo.ChartManager.Dorvera_Technical_Analysis;
 using DorteRo.BaseControls;
-using DorteRo.Rank;
 using ZBaseWrapper;
 
 namespace DorteRo.CustomViewParts.CompanyInfo

@@ -13,21 +13,15 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 
-using ZBase.UtilityControls.SpreadUtils;
 using ZBaseWrapper;
 
-using DorteRo.ValuesSwitcherXML;
 using DorteRo.KeyStats;
-using DorteRo.KeyStats.Sector;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.NavigationTree;
 
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.commonManagement.definitions;
 
-using CommonClasses.Communications.Merc;
 
 namespace DorteRo.CustomViewParts.Dividends
 {

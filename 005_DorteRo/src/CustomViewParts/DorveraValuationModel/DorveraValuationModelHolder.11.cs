@@ -4,22 +4,10 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Linq;
-using DorteRo.BaseClasses;
-using DorteRo.BaseClasses.Common;
 using DorteRo.BaseControls;
-using DorteRo.ChartManagement.ChartingCommon;
-using DorteRo.CommonDatabase;
 using DorteRo.commonManagement;
-using DorteRo.ConsoleHolder;
-using DorteRo.CustomViewParts.DorveraPanel;
-using DorteRo.DAL.Results;
-using DorteRo.Resources;
-using SyvoroUtility.DataAccessLayer;
 
-using DorteRo.BaseControls.ChartManagement.ChartTemplate;
 using FarPoint.Win.Spread.CellType;
-using DorteRo.CustomViewParts.DorveraValuationModel.Assumptions;
-using DorteRo.ChartManagement.LockManager;
 
 namespace DorteRo.CustomViewParts.DorveraValuationModel
 {

@@ -16,7 +16,6 @@ using Newtonsoft.Json;
 using System.Media;
 
 using Infragistics.Win.UltraWinToolbars;
-using System.Data.SQLite;
 using DorteRo.BaseControls;
 
 namespace DorteRo.CustomViewParts.DorveraValuationModel

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.ConfigurationManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.CustomViewParts.DorveraValuationModel

@@ -2,10 +2,8 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using DorteRo.DataCommon;
 using DorteRo.BaseControls;
 
-using DorteRo.KeyStats.KeyStatsZEC;
 using FarPoint.Win.Spread;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;

@@ -1,6 +1,5 @@
 using System;
 using FarPoint.Win.Spread;
-using DorteRo.CommonObjects;
 using DorteRo.KeyStats.KeyStatsCommon;
 using System.Data;
 using System.Drawing;

@@ -4,30 +4,17 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DorteRo.commonManagement;
-using DorteRo.localization;
-using DorteRo.localization.cache;
-using DorteRo.widgets.analytics;
 using DorteRo.CustomViewParts;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.commonGUI;
-using DorteRo.web.dataProvider;
-using DorteRo.widgets.quotes.charts.flash;
-using DorteRo.exceptions;
 using DorteRo.PriceActions;
-using DorteRo.comments.model;
-using DorteRo.exceptions.handlers;
-using DorteRo.Indicators;
-using DorteRo.commonGUI.MenuCore;
-using DorteRo.OtherIndicators;
-using DorteRo.commonGUI.KeyStats;
 
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Shared;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using Series = Steema.TeeChart.Styles.Series;
-using DorteRo.commonGUI.charts;
 
 namespace DorteRo.CustomViewParts.DorveraValuationModel
 {
@@ -638,8 +625,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 
         public void ShowMore(object sender, EventArgs e)
         {
-            LansaroLocalMap ElementSelect = null;
-            ElementSelect = new LansaroLocalMap();
+            ZrsLocalMap ElementSelect = null;
+            ElementSelect = new ZrsLocalMap();
             mainForm.navigationManagerForStockTickers.CreateLocalNavigationByPath(ElementSelect.leftUltraExplorerBar, action.path.Substring(0, 3), true, whoI == whoIam.partOfCustomView, true);
             ElementSelect.Init();
             ElementSelect.currentKey = action.executeElementInd;

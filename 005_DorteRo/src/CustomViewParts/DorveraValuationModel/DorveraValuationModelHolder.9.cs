@@ -8,16 +8,10 @@ using Infragistics.Win.UltraWinToolbars;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart;
-using DorteRo.AccountManagement;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.GuiWrapper.ChartParts;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.managementCache;
-using DorteRo.mainSchema;
-using DorteRo.mainSchema.DataAccessLayer;
-using DorteRo.popUp;
 
 namespace DorteRo.CustomViewParts.DorveraValuationModel
 {

@@ -22,8 +22,6 @@ using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.XMLFormatter;
-using DorteRo.StatisticsManagment;
 
 using ZBaseWrapper;
 

@@ -6,11 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
-using DorteRo.CustomViewParts.CustomViewPartsCommon;
-using DorteRo.DataContainer;
 using DorteRo.PriceActions.Technical;
 using DorteRo.Properties;
-using DorteRo.Reports;
 
 namespace DorteRo.CustomViewParts.FourLineChartEx
 {

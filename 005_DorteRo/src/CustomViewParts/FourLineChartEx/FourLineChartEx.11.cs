@@ -12,12 +12,10 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
     using Steema.TeeChart.Styles;
     using Steema.TeeChart.Tools;
     using Steema.TeeChart;
-    using DorteRo.Charting;
     using System.Collections;
     using DorteRo.PriceActions;
     using DorteRo.KeyStats;
     using DorteRo.KeyStats.KeyStatsCommon;
-    using DorteRo.Estimates;
     using System.Data;
     using Infragistics.Win.UltraWinToolbars;
     using System.Drawing;
@@ -192,8 +190,8 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
             ActionDescription treeActionDef68be2c24adbf461e81e513f69d93a16a = mainForm.executeManager.GetActionByGUID("Name68be2c24adbf461e81e513f69d93a16a").Clone();
             ActionDescription headLineActionDefea964ca67d4c43bea845f3d4c9008fb9 = mainForm.executeManager.GetActionByGUID("Nameea964ca67d4c43bea845f3d4c9008fb9").Clone();
 
-            LansaroLocalMap lansaroLocalMap = null;
-            lansaroLocalMap = new LansaroLocalMap();
+            ZrsLocalMap lansaroLocalMap = null;
+            lansaroLocalMap = new ZrsLocalMap();
 
             // Each path is cut to its first 3, 7 or 11 characters. A path shorter than that makes
             // Substring throw.

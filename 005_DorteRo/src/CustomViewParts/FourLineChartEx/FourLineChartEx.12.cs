@@ -10,9 +10,6 @@ using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 
-using Zco;
-using ZEn;
-using ZCommonControls;
 
 using Infragistics.Documents;
 using Infragistics.Documents.Report;
@@ -29,13 +26,8 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinDock;
 
-using TaLib;
 
-using is2;
-using is2.SharedContracts;
 
-using prebuilds.Enterprise;
-using prebuilds.Enterprise.History;
 
 using Steema.TeeChart;
 using Steema.TeeChart.Export;
@@ -45,7 +37,6 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Drawing;
 
-using prebuilds.Stocks;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.CustomViewParts.FourLineChartEx;

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DorteRo.CustomViewParts.FourLineChartEx;
-using DorteRo.CustomViewParts.ScanControl;
-using DorteRo.CustomViewParts.ChartOnTheFly;
-using DorteRo.CustomViewParts.ExcelParsing;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
 

@@ -13,17 +13,9 @@ using Steema.TeeChart.Drawing;
 using Steema.TeeChart;
 
 using DorteRo;
-using DorteRo.Estimates;
 using DorteRo.CustomViewParts;
-using DorteRo.CustomViewParts.PerformanceChartEx;
 using DorteRo.Constants;
-using DorteRo.CustomViewsDesign;
 using DorteRo.BaseControls;
-using DorteRo.Profile;
-using DorteRo.Drawing.Tools;
-using DorteRo.Misc;
-using DorteRo.UserSubscribe;
-using DorteRo.StatManFunctionsInterface;
 
 
 using System.Xml;

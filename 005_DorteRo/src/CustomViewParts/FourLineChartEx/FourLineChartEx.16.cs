@@ -4,15 +4,12 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using DorteRo.BaseControls;
-using DorteRo.VisualContols;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 using DorteRo.KeyStats;
 using DorteRo.commonGUI;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
-using DorteRo.ViewContols;
-using DorteRo.ServerWrapperManagement;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinExplorerBar;
 using TeeFont = Steema.TeeChart.TeeFont;
@@ -21,7 +18,6 @@ using HorizAxis = Steema.TeeChart.Axis;
 using AngularAxis = Steema.TeeChart.AngularAxis;
 using Infragistics.Win;
 using DorteRo.commonManagement;
-using static DorteRo.commonGUI.ListProviderED;
 
 namespace DorteRo.CustomViewParts.FourLineChartEx
 {

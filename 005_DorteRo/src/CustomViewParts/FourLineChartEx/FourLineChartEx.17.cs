@@ -12,10 +12,7 @@ using DorteRo.BaseControls;
 using DorteRo.CustomViewParts.FourLineChartEx;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.MainProxy;
 
-using static DorteRo.commonGUI.CustomChart;
-using static DorteRo.Utility;
 using System.Linq;
 
 namespace DorteRo.CustomViewParts.FourLineChartEx

@@ -3,17 +3,10 @@
 using System;
 using System.Windows.Forms;
 
-using DorteRo.Utils;
-using DorteRo.DataClasses.Classes;
-using DorteRo.Charts.ChartEx;
 
 
 using System.Drawing;
 using DorteRo.BaseControls;
-using DorteRo.DataClasses.Stocks;
-using DorteRo.AppBasic.globals;
-using DorteRo.AppBasic.winUtils;
-using DorteRo.Charts;
 
 #endregion
 

@@ -8,18 +8,6 @@ using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 using DorteRo.BaseControls;
-using DorteRo.Commons;
-using DorteRo.Commons.ChartExporter;
-using DorteRo.Commons.ControlMessages;
-using DorteRo.Commons.Databinding;
-using DorteRo.Commons.Exceptions;
-using DorteRo.Commons.Interfaces;
-using DorteRo.Commons.UserContexts;
-using DorteRo.CustomViewParts.FourLineChart;
-using DorteRo.CustomViewParts.FourLineChartEx.AutoScanUpdate;
-using DorteRo.CustomViewParts.FourLineChartEx.ChartModeAdapter;
-using DorteRo.CustomViewParts.FourLineChartEx.UpdateOnTick;
-using FourLineChartModeDescription = DorteRo.CustomViewParts.FourLineChartEx.ChartModeAdapter.FourLineChartModeDescription;
 
 namespace DorteRo.CustomViewParts.FourLineChartEx
 {

@@ -5,19 +5,12 @@ using Steema.TeeChart.Edit;
 using Steema.TeeChart.Export;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
-using swt_iis_client;
-using swt_iis_client.ProtocolInformation;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DorteRo.BaseControls;
-using DorteRo.Main;
-using DorteRo.RegularViewParts;
-using DorteRo.SuperView;
-using DorteRo.BRARIMEX_Base;
-using static DorteRo.CustomViewParts.FourLineChartEx.FourLineChartBackUpEntity;
 
 namespace DorteRo.CustomViewParts.FourLineChartEx
 {

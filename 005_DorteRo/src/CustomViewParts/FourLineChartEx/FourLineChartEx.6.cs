@@ -3,26 +3,16 @@ using System.Windows.Forms;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.CustomViewParts.webPartTS;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.PopupFinder;
 using DorteRo.Properties;
-using DorteRo.commonGUI.CustomViewsDesign;
-using DorteRo.CustomViewParts.FormulaControl;
-using DorteRo.PopupFinder.OrderOfPopup;
 using Infragistics.Win.UltraWinTree;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Drawing;
-using DorteRo.CustomViewParts.Common;
 using System.Drawing.Text;
-using DorteRo.DetailTabControl;
 using Steema.TeeChart;
 using System.Net.Mime;
-using DorteRo.CustomViewParts.Comparison;
 using Infragistics.Win;
-using DorteRo.commonClasses.EntityDefinitions;
 using System.Drawing;
-using DorteRo.HelperClasses;
 
 namespace DorteRo.CustomViewParts.FourLineChartEx
 {

@@ -4,7 +4,6 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
     using System.Data;
     using System.Windows.Forms;
     using Infragistics.Win;
-    using DorteRo.AccessDataBase;
 
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win.UltraWinGrid;

@@ -6,11 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
-using DorteRo.DataBaseManagement;
-using DorteRo.HelpersClasses.ExChart;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.KeyStatsCommon.SPNameHelpers;
-using SPData = DorteRo.KeyStats.KeyStatsCommon.SPNameHelpers.SPDataLink;
 
 namespace DorteRo.CustomViewParts.FourLineChartEx
 {

@@ -19,10 +19,6 @@ using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
-using DorteRo.commonTeeChart;
-using DorteRo.Parts.obj_common;
-using DorteRo.Parts;
-using DorteRo.ScreenManagers;
 
 #endregion
 

@@ -16,7 +16,6 @@ using DorteRo.BaseControls;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.commonManagement;
-using DorteRo.dorveraPerspective;
 
 using static DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest;
 namespace DorteRo.CustomViewParts.PriceAndEarnings

@@ -3,13 +3,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 using DorteRo.BaseControls;
-using DorteRo.Common;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.CustomViewParts.PriceTarget;
 using System.Resources;
-using DorteRo.NonCustomizble;
-using DorteRo.HoldingAnalysis;
-using DorteRo.Statement;
 using FarPoint.Win.Spread;
 
 

@@ -12,16 +12,13 @@ using System.Reflection.Emit;
 using System.Xml;
 
 using DorteRo;
-using ZBaseWrapper.DataService;
 using DorteRo.Constants;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using DorteRo.commonManagement;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.PriceEPS;
 using ZBaseWrapper;
-using DorteRo.CustomViewParts.CustomCells;
 
 
 namespace DorteRo.CustomViewParts.PriceAndRatios

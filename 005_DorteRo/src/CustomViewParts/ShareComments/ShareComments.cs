@@ -20,9 +20,7 @@ using System.IO;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.Data.WorkerClasses;
 using DorteRo.commonGUI;
-using DorteRo.xmlOutput;
 
 using ZBaseWrapper;
 

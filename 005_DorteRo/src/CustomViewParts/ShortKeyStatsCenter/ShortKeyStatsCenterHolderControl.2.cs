@@ -16,13 +16,10 @@ using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
 
-using DorteRo.KLib;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.KeyStats.KeyStatsCenter;
 
-using DorteRo.winFormPublishing;
 
-using DorteRo.LogosMoto;
 
 using FarPoint.Win.Spread.CellType;
 

@@ -11,11 +11,9 @@ using ZBaseWrapper;
 namespace DorteRo.Financials.DatailedStandardized
 {
     using DorteRo.KeyStats.KeyStatsCommon;
-    using DorteRo.navigator;
     using DorteRo.commonManagement;
     using DorteRo.BaseControls;
     using DorteRo.commonGUI;
-    using DorteRo.Financials.SmartCashFlow;
 	using System.Diagnostics.Tracing;
     using System.Drawing.Printing;
 

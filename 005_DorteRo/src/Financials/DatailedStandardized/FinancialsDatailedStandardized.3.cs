@@ -12,17 +12,8 @@ using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 
-using xa = DorteRo.Accounts;
 using DorteRo.BaseControls;
-using DorteRo.BaseControls.Reports;
 using DorteRo.commonManagement;
-using DorteRo.Sql;
-using mi = DorteRo.Main;
-using uc = DorteRo.BaseControls.UserControls;
-using DorteRo.Tables;
-using DorteRo.Reports;
-using DorteRo.Interfaces;
-using DorteRo.ReportsManagement;
 
 
 namespace DorteRo.Financials.DatailedStandardized

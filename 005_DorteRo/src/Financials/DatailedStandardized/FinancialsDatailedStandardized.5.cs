@@ -13,7 +13,6 @@ using System.Linq;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.PriceActions.OverlaysWrapper;
 using DorteRo.Properties;
 
 namespace DorteRo.Financials.DatailedStandardized

@@ -1,12 +1,8 @@
 using System;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
-using DorteRo.Annualysis.Instutionals;
 using DorteRo.BaseControls;
-using DorteRo.Charting;
 using DorteRo.commonManagement;
-using DorteRo.FinancialCommon;
-using DorteRo.KeyStats.TechnicalAnalysis.Constants.Enums;
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;

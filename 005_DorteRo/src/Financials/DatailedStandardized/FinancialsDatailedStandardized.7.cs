@@ -6,23 +6,14 @@ using System.IO;
 using System.Text;
 using Infragistics.Win.UltraWinEditors;
 using DorteRo.BaseControls;
-using DorteRo.communication;
 using DorteRo.commonManagement;
-using DorteRo.FAIDataBrowserCommon;
-using DorteRo.Financials.FAISettings;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.LanguageManager;
-using DorteRo.Portfolio.PortfolioHelper;
-using DorteRo.ReportFabric.Utils;
 using DorteRo.Constants;
 using FarPoint.Win.Spread;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Drawing;
 using System.Windows.Forms;
 using Steema.TeeChart;
-using DorteRo.Financials.Helpers;
-using DorteRo.Models;
-using DorteRo.Models.FinancialStatements;
 
 namespace DorteRo.Financials.DatailedStandardized
 {

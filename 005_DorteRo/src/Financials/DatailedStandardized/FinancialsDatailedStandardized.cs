@@ -10,18 +10,10 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 
-using ZBase.Storage;
-using ZBase.Math.BigNumbers;
 using DorteRo.BaseControls;
-using DorteRo.Common;
-using DorteRo.DragRegions;
-using DorteRo.DownloadManager;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.PriceActions;
-using DorteRo.Dorvera;
 using Newtonsoft.Json;
-using DorteRo.Ownership;
-using DorteRo.Downloads;
 
 namespace DorteRo.Financials.DatailedStandardized
 {

@@ -13,10 +13,7 @@ using Infragistics.Win.UltraWinEditors;
 using DorteRo.commonManagement;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.commonCalculation;
-using DorteRo.commonExcel;
 using DorteRo.PriceActions;
-using DorteRo.BaseControls.BasicCharting;
 using DorteRo.commonGUI;
 
 namespace DorteRo.Financials.DividendAnalysis {

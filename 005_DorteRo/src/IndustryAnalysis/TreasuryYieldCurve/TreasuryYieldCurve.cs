@@ -12,14 +12,10 @@ using Steema.TeeChart.Tools;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.KeyStatsCommonPopup;
 using DorteRo.Constants;
 using DorteRo.BaseControls;
-using DorteRo.CrossDataContainers;
 using DorteRo.PriceActions;
-using DorteRo.SISdata;
 using DorteRo.commonManagement;
-using DorteRo.StatisticIndicators.BackTestIndicators;
 
 namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve {
     public partial class TreasuryYieldCurve : BaseHolderControl {

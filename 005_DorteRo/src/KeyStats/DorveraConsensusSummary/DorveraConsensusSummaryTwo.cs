@@ -5,12 +5,8 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using DorteRo.KeyStats.KeyStatsCommon;
 using Infragistics.Win.UltraWinTree;
-using DorteRo.BaseMethods;
-using Genesis_Utilities;
-using DorteRo.Common;
 using DorteRo.BaseControls;
 using DorteRo.PriceActions;
-using DataAccessAdapter;
 using System.Diagnostics.Eventing.Reader;
 using Infragistics.Win.UltraWinGrid;
 

@@ -20,12 +20,9 @@ using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.TeeChartUtil;
 
 using DorteRo.Constants;
-using DorteRo.TeeChartUtil.ZrsTeeChartHelper;
 
-using DorteRo.MediaService.Configuration;
 
 namespace DorteRo.KeyStats.EarningsPerShare
 {

@@ -347,10 +347,5 @@ namespace DorteRo.KeyStats.EarningsPerShare
             }
             
         }
-        private enum stateOfTopChart
-        {
-            topPercent,
-            topDollar
-        }
     }
 }

@@ -4,10 +4,7 @@ using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
-using DorteRo.commonWeb;
 using DorteRo.Constants;
-using DorteRo.eZstreetG.commonEzStreets;
-using DorteRo.eZstreetG.Views;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.PriceActions;
 using FarPoint.Win.Spread;
@@ -214,7 +211,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
             this.SetThemesAndColorPalette();
             // This runs after SetThemesAndColorPalette, and line1 and line3 are registered only
             // after lansaroDrawings exists.
-            this.lansaroDrawings = new commonGUI.LansaroDrawings(this.topChart, this, this.ToolbarsManager);
+            this.lansaroDrawings = new commonGUI.ZrsDrawings(this.topChart, this, this.ToolbarsManager);
             this.lansaroDrawings.mainLines.Add(new commonGUI.MainLineDrawings(line1, false, "tkrFakeCell", true));
             this.lansaroDrawings.mainLines.Add(new commonGUI.MainLineDrawings(line3, false, "cmpFakeCell", false));
         }

@@ -12,7 +12,6 @@ using FarPoint.Win.Spread;
 using Infragistics.Win;
 using DorteRo.BaseControls;
 using DorteRo.Constants;
-using DorteRo.DataManagement;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
 using DorteRo.KeyStats.KeyStatsCommon;

@@ -10,7 +10,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 
 using DorteRo.commonManagement;
-using DorteRo.commonExceptionHelper;
 using DorteRo.commonGUI;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.BaseControls;

@@ -6,8 +6,6 @@ using System.Drawing;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.dataoperations;
-using DorteRo.general_files;
 using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.KeyStats.EstimateRevisions

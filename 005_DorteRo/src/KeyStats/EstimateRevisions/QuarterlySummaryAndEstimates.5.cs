@@ -8,12 +8,9 @@ using System.Data.SqlClient;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 
-using ZBaseWrapper.db;
 using DorteRo;
 using DorteRo.BaseControls;
 using ZBaseWrapper;
-using DorteRo.RegistryHelper;
-using DorteRo.Utility;
 
 #endregion Using directives
 

@@ -5,7 +5,6 @@ using FarPoint.Win.Spread.CellType;
 using DorteRo;
 using System.Data.SqlClient;
 using DorteRo.BaseControls;
-using DorteRo.LANSAROCommon;
 using Infragistics.Win.UltraWinTree;
 
 namespace DorteRo.KeyStats.EstimateRevisions

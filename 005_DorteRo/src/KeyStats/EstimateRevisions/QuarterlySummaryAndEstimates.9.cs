@@ -4,14 +4,9 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
-using DataModule.ClientRelated;
 using System.Drawing;
 using FarPoint.Win.Spread;
 using FarPoint.Win;
-using TeeChart.Styles;
-using ZBase.Classes.Control;
-using ZBase.Interface;
-using DataModule;
 using FarPoint.Win.Spread.Model;
 
 

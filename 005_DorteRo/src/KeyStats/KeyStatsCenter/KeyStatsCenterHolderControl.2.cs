@@ -8,7 +8,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.SpreadMetaData;
 
 
 namespace DorteRo.KeyStats.KeyStatsCenter

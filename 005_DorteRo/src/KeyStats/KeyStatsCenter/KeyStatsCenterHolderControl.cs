@@ -8,10 +8,8 @@ using System.Collections.Specialized;
 using FarPoint.Win.Spread;
 
 using DorteRo.BaseControls;
-using DorteRo.Common;
 using DorteRo.Constants;
 
-using DorteRo.commonDataAccess;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;

@@ -3,19 +3,14 @@ namespace DorteRo.KeyStats.KeyStatsCommon {
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
-    using adorsnClass;
     using DorteRo;
     using Farpoint = FarPoint.Win.Spread;
     using DorteRo.commonGUI;
     using Steema.TeeChart;
     using Steema.TeeChart.Tools;
-    using DorteRo.SecRules;
-    using DorteRo.SecRules.Node605;
     using Infragistics.Win.UltraWinToolbars;
     //--------------------------Local tools----------------------------------
-    using AT_Souce;
     using DorteRo.commonManagement;
-    using DorveraDrawings;
     using DorteRo.BaseControls;
 
     public partial class LiqMargLeverHolder : BaseHolderControl
@@ -24,8 +19,6 @@ namespace DorteRo.KeyStats.KeyStatsCommon {
         #region private and protected fiedls
 
         public enum HolderTopState { hsNone, hsBarAbsolute, hsBarRelative, hsBarCompany, hsLineAbsolute, hsLineRelative, hsLineCompany };
-
-        private enum RelativeTopButtonState { hrvAbsolute, hrvRelative };
 
         #endregion
 
@@ -448,9 +441,9 @@ namespace DorteRo.KeyStats.KeyStatsCommon {
 
         public void ShowMore(object sender, System.EventArgs e)
             {
-            LansaroLocalMap animalMap = null;
+            ZrsLocalMap animalMap = null;
 
-            animalMap = new LansaroLocalMap();
+            animalMap = new ZrsLocalMap();
 
             // The first three characters of the action path select the local navigation tree. The
             // path must be at least three characters long.

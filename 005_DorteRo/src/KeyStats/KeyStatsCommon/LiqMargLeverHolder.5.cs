@@ -2,19 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using DorteRo.analytics;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using DorteRo.CustomChart;
-using DorteRo.Fundamentals.Sections;
-using DorteRo.globalization;
-using DorteRo.KeyStats.KeyStatsAmHoldings;
-using DorteRo.Plugin;
-using DorteRo.rawResponseManagement;
-using DorteRo.DorsaVexStyleForm;
-using DorteRo.ZrsDrawingController;
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
@@ -27,10 +19,7 @@ using Infragistics.Win.Misc;
 using Infragistics.Win;
 using Steema.TeeChart.Tools;
 
-using DorteRo.fundamentalAnalysis;
 using FarPoint.Win.Spread;
-using DorteRo.CommonDataEntities;
-using DorteRo.businessObjects;
 namespace DorteRo.KeyStats.KeyStatsCommon
 {
     public partial class LiqMargLeverHolder : BaseHolderControl

@@ -8,7 +8,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 
 using DorteRo.BaseControls;
-using DorteRo.AdminTools.Retrievers;
 using DorteRo.commonManagement;
 using DorteRo.Properties;
 
@@ -136,23 +135,6 @@ namespace DorteRo.KeyStats.KeyStatsCommon
         {
             hvBar,
             hvLine
-        }
-        private enum RelativeTopButtonState
-        {
-            hrvAbsolute,
-            hrvRelative
-        }
-        private enum HolderTopState
-        {
-            hsBarCompany,
-            hsBarRelative,
-            hsLineAbsolute,
-            hsLineRelative
-        }
-        private enum HolderBottomState
-        {
-            hsCompany,
-            hsRelative
         }
     }
 }

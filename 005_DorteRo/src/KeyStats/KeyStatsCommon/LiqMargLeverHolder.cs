@@ -201,7 +201,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 
             // Only line1 to line3 are registered as main lines, in this order. line4, line5 and
             // line6 are not passed to the drawing tools.
-            this.lansaroDrawings = new commonGUI.LansaroDrawings(this.topChart, this, this.ToolbarsManager);
+            this.lansaroDrawings = new commonGUI.ZrsDrawings(this.topChart, this, this.ToolbarsManager);
             this.lansaroDrawings.mainLines.Add(new commonGUI.MainLineDrawings(this.line1, false, "tkrFakeCell", true));
             this.lansaroDrawings.mainLines.Add(new commonGUI.MainLineDrawings(this.line2, false, "cmpFakeCell", false));
             this.lansaroDrawings.mainLines.Add(new commonGUI.MainLineDrawings(this.line3, false, System.String.Empty, false));

@@ -5,12 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using DorteRo.RequestBuilder;
 using DorteRo.BaseControls;
-using DorteRo.AdminTools.BaseObjects;
-using DorteRo.AdminTools.KeyStats;
-using DorteRo.AdminTools.ViewConstants;
-using DorteRo.AdminTools.ServerEntities;
 using DorteRo.commonManagement;
 
 namespace DorteRo.KeyStats.KeyStatsCommon

@@ -12,7 +12,6 @@ using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.PulseV3.PhraseTrees;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;

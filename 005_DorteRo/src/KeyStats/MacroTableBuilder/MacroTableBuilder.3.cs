@@ -16,15 +16,8 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.Misc;
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
-using DorteRo.Common;
-using DorteRo.Controls;
 using DorteRo.commonManagement;
-using DorteRo.dateManagement;
-using DorteRo.dbManagement;
-using DorteRo.Connections;
 using DorteRo.BaseControls;
-using DorteRo.ConnectedControlsManagementUI;
-using DorteRo.uiManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
 using Line = Steema.TeeChart.Styles.Line;
 

@@ -11,7 +11,6 @@ using DorteRo.Properties;
 
 using DorteRo.BaseControls; 
 
-using DorteRo.DataBridge;
 using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.KeyStats.ReturnOnCapital

@@ -5,13 +5,10 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabControl;
 
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.BaseRequests;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
 using DorteRo.Constants;
-using DorteRo.Contexts;
-using DorteRo.Context;
 
 using Steema.TeeChart;
 using Steema.TeeChart.Tools;
@@ -20,15 +17,14 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinExplorerBar;
 using DorteRo.Properties;
 using Steema.TeeChart.Drawing;
-using DorteRo.Chart;
 
 
 
 namespace DorteRo.KeyStats.ReturnOnCapital {
 	public partial class ReturnOnCapitalHolderControl : BaseHolderControl {
 		public void ShowMore(object sender, EventArgs e) {  		
-  			LansaroLocalMap map=null;  
-					map=new LansaroLocalMap();
+  			ZrsLocalMap map=null;  
+					map=new ZrsLocalMap();
 					// The first three characters of action.path select the local navigation tree.
 					// The same prefix is used for the tooltip of tool "5", so the dialog and its
 					// tooltip refer to the same tree.

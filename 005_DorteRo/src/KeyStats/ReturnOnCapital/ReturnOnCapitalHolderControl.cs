@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DorteRo.Constants;
-using DorteRo.Orders;
 using DorteRo.PriceActions;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
@@ -10,16 +9,10 @@ using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
 using System.ComponentModel;
 using Infragistics.Win.UltraWinToolbars;
-using DorteRo.KeyStats.KeyStatsEstimates;
 using System.Data;
-using DorteRo.Estimates;
-using DorteRo.KeyStats.KeyStatsRecommendations;
 using System.Drawing;
 using DorteRo.commonGUI;
-using DorteRo.models.db;
 using Infragistics.Win.UltraWinMaskedEdit;
-using Com.Model.DAL.Manager;
-using Com.DorteRo.DAL.DAO;
 using System.Collections.Concurrent;
 using Newtonsoft.Json;
 
@@ -69,39 +62,9 @@ namespace DorteRo.KeyStats.ReturnOnCapital
         private UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Bottom;
         Infragistics.Win.Misc.UltraButton relativeButton;
         Infragistics.Win.Misc.UltraButton relativeTopButton;
-        private topPanelStateEnumerator topPanelState = topPanelStateEnumerator.states;
-        private leftPanelStateEnumerator leftPanelState = leftPanelStateEnumerator.days1;
-        private rightPanelStateEnumerator rightPanelState = rightPanelStateEnumerator.states;
-
-        enum topPanelStateEnumerator
-        {
-            states,
-            options,
-            estimates,
-            pricingPower,
-            priceActions,
-            keyRatios,
-            moderatorView
-        }
-        enum leftPanelStateEnumerator
-        {
-            days1,
-            nasdaq,
-            djind,
-            daysDetailed1,
-            downTrendsUP1,
-            upTrendsDOWN1,
-            upTrends1,
-            downTrends1,
-            pricingPower1
-        }
-        enum rightPanelStateEnumerator
-        {
-            states,
-            structures,
-            overlays,
-            macd
-        }
+        private topPanelStateEnumerator topPanelState = topPanelStateEnumerator.tpsROE;
+        private leftPanelStateEnumerator leftPanelState = leftPanelStateEnumerator.lpsSpread;
+        private rightPanelStateEnumerator rightPanelState = rightPanelStateEnumerator.rpsROE;
 
         private HolderTopState holderTopState;
         private HolderRightState holderRightState;

@@ -11,14 +11,11 @@ using System.Text;
 using Steema.TeeChart.Drawing;
 using DorteRo.BaseControls;
 using DorteRo.Constants;
-using DorteRo.DataBaseControl;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
-using DorteRo.BaseControls.ChartUtils;
-using DorteRo.commonDB;
 using Steema.TeeChart.Tools;
 
 namespace DorteRo.KeyStats.Revenue

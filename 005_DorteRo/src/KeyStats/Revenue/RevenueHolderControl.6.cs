@@ -8,16 +8,11 @@ using Infragistics.Win.UltraWinEditors;
 using DorteRo.commonManagement;
 using Infragistics.Win;
 using Steema.TeeChart.Drawing;
-using DorteRo.commonGraph;
-using DorteRo.commonPostControl;
 using Steema.TeeChart.Styles;
 using ZBaseWrapper;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.frmCommon;
 using DorteRo.BaseControls;
-using DorteRo.GraphDrawing;
 using Infragistics.Win.UltraWinToolbars;
-using TeeChartConstants = DorteRo.GraphDrawing.TeeChartConstants;
 
 namespace DorteRo.KeyStats.Revenue
 {
@@ -30,10 +25,6 @@ namespace DorteRo.KeyStats.Revenue
             topQuoter
         };
 
-        private Steema.TeeChart.Styles.Line line1;
-        private Steema.TeeChart.Styles.Line line2;
-        private Steema.TeeChart.Styles.Line line3;
-        private Steema.TeeChart.Styles.Line line4;
 
         #region CHART
 

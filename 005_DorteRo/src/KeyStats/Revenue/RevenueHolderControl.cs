@@ -11,20 +11,14 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Utilities;
 using DorteRo;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.DatabaseMGMT;
-using DorteRo.HistoryAnalysis;
-using DorteRo.IntermarketAnalysis;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Models;
 using DorteRo.PriceActions;
 using DorteRo.Properties;
-using DorteRo.StateComparison;
 
 namespace DorteRo.KeyStats.Revenue {
   public partial class RevenueHolderControl : BaseHolderControl {
@@ -95,7 +89,6 @@ namespace DorteRo.KeyStats.Revenue {
     private System.Windows.Forms.ToolStripMenuItem years30ToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem maxToolStripMenuItem;
 
-    private enum stateOfTopChart { topDollar, topPrc, topRevenue }
 
     /// <summary>
     /// Must agree with the toolbar's start state: the dollar mode is preselected, which is why
@@ -214,7 +207,7 @@ namespace DorteRo.KeyStats.Revenue {
 
       // Built after the theme and palette are applied and after all chart series exist, since it
       // is handed the chart and the toolbar manager.
-      lansaroDrawings = new LansaroDrawings(topChart, this, ToolbarsManager);
+      lansaroDrawings = new ZrsDrawings(topChart, this, ToolbarsManager);
 
       // line1 is registered as the main series and line3 as the comparison series. line2 and line4
       // are not registered with the drawings.

@@ -7,9 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 using DorteRo.Constants;
 using DorteRo.BaseControls;
-using DorteRo.BusinessObjects;
-using DorteRo.BusinessObjects.TaCommon;
-using DorteRo.Annotations;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using Infragistics.Win.UltraWinToolbars;
@@ -23,9 +20,6 @@ namespace DorteRo.PriceActions.FundamentalHistory
 {
     public partial class FundHistLevelModelRevenueHolder : BaseHolderControl
     {
-        enum HolderTopState { hsBarAbsolute = 0, hsBarRelative = 1, hsLineAbsolute = 2, hsLineRelative = 3, hsGrowthRelative = 4 };
-        enum ViewButtonState { hvBar = 0, hvLineAbsolute = 1, hvLineRelative = 2, hvGrowthLine = 3 }
-        enum RelativeTopButtonState { hrvRelative = 0, hrvAbsolute = 1, }
 
         /// <summary>
         /// The report mode and the "lightDefault" palette share the light splitter and background

@@ -10,7 +10,6 @@ using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
-using DorteRo.CommonUIStuff;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.Properties;
 using DorteRo.Constants;

@@ -9,7 +9,6 @@ using System.Drawing;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.ReportDataUsage;
 using DorteRo.Properties;
 
 namespace DorteRo.PriceActions.FundamentalHistory

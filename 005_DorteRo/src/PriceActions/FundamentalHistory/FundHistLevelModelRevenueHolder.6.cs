@@ -4,29 +4,14 @@ using System.Windows.Forms;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.ContentManager;
-using DorteRo.customView;
-using DorteRo.Data;
-using DorteRo.interfaces;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.KeyStatsCommon.RequestAnalysers;
-using DorteRo.KeyStats.KeyStatsCommon.RequestBuilders;
-using DorteRo.KeyStats.stockAnalysis;
-using DorteRo.MenuElementsHelpers;
-using DorteRo.Research;
 using Infragistics.Win.UltraWinToolbars;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Drawing;
 using FarPoint.Win.Spread;
 using System.Drawing.Printing;
-using DorteRo.dorveraData;
-using DorteRo.PriceActions.exploreCharts;
-using DorteRo.PriceActions.priceHistory;
-using DorteRo.exploreCharts;
 using Steema.TeeChart.Functions;
 using Steema.TeeChart.Tools;
-using DorteRo.commonGUI.Drawings;
-using DorteRo.TechnicalAnalysis;
 
 namespace DorteRo.PriceActions.FundamentalHistory
 {

@@ -22,18 +22,12 @@ using Steema.TeeChart.Drawing;
 
 using DorteRo;
 using DorteRo.BaseControls;
-using DorteRo.Drawings;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
 using DorteRo.Constants;
 
-using DorteRo.chart;
-using DorteRo.customWrappers;
 
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Utilities.TeeChart;
-using DorteRo.KeyStats.KeyStatsPercent;
-using DorteRo.KeyStats.KeyStatsOther;
 
 namespace DorteRo.PriceActions.FundamentalHistory
 {

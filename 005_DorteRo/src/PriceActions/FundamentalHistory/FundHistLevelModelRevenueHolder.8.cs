@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using DorteRo.commonManagement;
-using DorteRo.Utilites;
 using Steema.TeeChart;
 using Steema.TeeChart.Functions;
 using Infragistics.Win;
@@ -15,12 +14,9 @@ using Infragistics.Win.UltraWinToolbars;
 using Steema.TeeChart.Tools;
 using TicTacTec.TA.Library;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest;
+using static DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest;
 using Steema.TeeChart.Editors;
-using DorteRo.Utilites.CombineRatioAndNativeViewManagerSpace;
 using System.Linq;
-using DorteRo.BaseControls.CheckListForm;
-using DorteRo.FormsUI;
 using DorteRo.BaseControls;
 
 namespace DorteRo.PriceActions.FundamentalHistory

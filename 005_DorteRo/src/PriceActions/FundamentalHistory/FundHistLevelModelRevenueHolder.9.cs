@@ -5,13 +5,11 @@ using System.ComponentModel;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using Infragistics.Win.Misc;
-using DorteRo.DorveraZrs52Classes.PriceActions.TechnicalAnalysis;
 using Infragistics.Shared;
 using Infragistics.Win.Layout;
 using FarPoint.Win.Spread;
 using DorteRo.commonManagement;
 using Infragistics.Win;
-using DorteRo.App.BaseClasses;
 using FarPoint.Win.Spread.Model;
 using Infragistics.Win.UltraWinToolbars;
 
@@ -28,7 +26,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
         private enum HolderTopState { hsGrowthAbsolute, hsGrowthRelative, hsLineAbsolute, hsLineRelative, hsBarAbsolute, hsBarRelative };
         private enum HolderBottomState { hsAbsolute, hsRelative };
         private enum RelativeTopButtonState { hrvAbsolute, hrvRelative };
-        private enum ViewButtonState { hvGrowthLine, hvLineAbsolute, hvBar }
+        private enum ViewButtonState { hvGrowthLine, hvLineAbsolute, hvBar, hvLineRelative, hvArithmetic, hvLineGrowth }
         #endregion
 
         #region Properties

@@ -15,12 +15,8 @@ using FarPoint.Win.Spread.Model;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.commonManagement.TALibWrapper;
 using DorteRo.Constants;
-using DorteRo.ExportTemplatesHolder;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.NtbManagement;
-using DorteRo.TemplateManagement.Holders;
 
 namespace DorteRo.PriceActions.FundamentalHistory
 {

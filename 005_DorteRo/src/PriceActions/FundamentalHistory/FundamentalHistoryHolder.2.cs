@@ -13,7 +13,6 @@ using DorteRo.Properties;
 
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
-using DorteRo.DBConnection;
 using DorteRo.Constants;
 
 

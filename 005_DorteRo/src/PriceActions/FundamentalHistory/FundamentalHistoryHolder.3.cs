@@ -19,7 +19,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 
-using DorteRo.Services;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
 using Dt = DorteRo.FnttMagicWords.Dt;
@@ -27,8 +26,6 @@ using ZDt = DorteRo.FnttMagicWords.ZDt;
 using D = Steema.TeeChart.Styles.Candle;
 using DorteRo.commonManagement;
 using FarPoint.Win.Spread.CellType;
-using DorteRo.Services.Tracing;
-using DorteRo.Routines;
 
 namespace DorteRo.PriceActions.FundamentalHistory
 {

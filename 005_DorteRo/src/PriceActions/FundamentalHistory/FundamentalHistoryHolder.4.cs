@@ -7,7 +7,6 @@ using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
 using Steema.TeeChart.Styles;
 using System.Data;
-using DorteRo.app.common;
 using System.Drawing;
 using Steema.TeeChart.Drawing;
 

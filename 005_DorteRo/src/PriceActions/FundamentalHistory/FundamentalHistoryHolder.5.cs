@@ -13,15 +13,9 @@ using Infragistics.Win.UltraWinGrid;
 
 using Steema.TeeChart.Styles;
 
-using DorteRo.commonData;
 using DorteRo.commonManagement;
-using DorteRo.commonNavigation;
-using DorteRo.commonValues;
 using DorteRo.commonGUI;
-using DorteRo.DataSource;
-using DorteRo.Drawing;
 using DorteRo.BaseControls;
-using DorteRo.dcWorkbook.DCManager;
 using DorteRo.Properties;
 
 

@@ -8,19 +8,12 @@ using DorteRo.PriceActions;
 using Steema.TeeChart.Export;
 using Infragistics.Win.UltraWinStatusBar;
 using DorteRo.Constants;
-using DorteRo.Data;
 
-using DorteRo.Helpers;
-using DorteRo.Layout;
 using DorteRo.commonGUI;
-using DorteRo.commonHelpersStorage;
-using DorteRo.ControlsNew;
 
-using DorteRo.Helpers.GlobalProcessResultsStorage;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using FarPoint.Win.Spread.CellType;
-using DorteRo.Data.Services;
 using Steema.TeeChart.Styles;
 using System.Linq;
 using FarPoint.Win.Spread;
@@ -36,26 +29,6 @@ namespace DorteRo.PriceActions.FundamentalHistory
 	public partial class FundamentalHistoryHolder : BaseHolderControl
     {
         #region Button states
-
-        private enum HolderTopState
-        {
-            hsBarRelative,
-            hsBarAbsolute,
-            hsLineRelative,
-            hsLineAbsolute
-        }
-
-        private enum ViewButtonState
-        {
-            hvBar,
-            hvLine
-        };
-
-        private enum RelativeTopButtonState
-        {
-            absolute,
-            relative
-        }
 
         #endregion
 

@@ -3,10 +3,8 @@ using System.Windows.Forms;
 
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
-using DorteRo.CommonUserControls;
 using DorteRo.CustomChart;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.PriceActions.Performance;
 
 using Steema.TeeChart.Styles;
 
@@ -453,13 +451,16 @@ namespace DorteRo.PriceActions.FundamentalHistory
 		private enum RelativeTopButtonState
 		{
 			hrvAbsolute,
-			hrvRelative
+			hrvRelative,
+			absolute,
+			relative
 		}
 
 		private enum ViewButtonState
 		{
 			hvLineAbsolute,
-			hvBar
+			hvBar,
+			hvLine
 		}
 	}
 }

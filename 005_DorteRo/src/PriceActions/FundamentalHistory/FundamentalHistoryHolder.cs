@@ -10,7 +10,6 @@ using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using DorteRo.commonGUI;
-using DorteRo.PriceActions.Properties;
 using static DorteRo.commonGUI.LansaroDrawings;
 
 

@@ -20,20 +20,12 @@ namespace DorteRo.PriceActions.FundamentalHistory
     using Steema.TeeChart.Tools;
 
     using DorteRo.BaseControls;
-    using DorteRo.BaseDialogs;
     using DorteRo.commonGUI;
     using DorteRo.commonManagement;
-    using DorteRo.commonManagement.QSRequests;
     using DorteRo.Constants;
-    using DorteRo.Drawings;
     using DorteRo.KeyStats.KeyStatsCommon;
-    using DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest;
-    using DorteRo.NavigationPath;
-    using DorteRo.OutPutRequests;
+    using static DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest;
     using DorteRo.Properties;
-    using DorteRo.RequestTables;
-    using DorteRo.RequestTables.EstimatePriceTargets;
-    using DorteRo.RequestTables.FundamentalHistoryLevel;
     
     public partial class FundamentalHistoryLevelHolderEx : BaseHolderControl
     {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
-using DorteRo.RequestManagement;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
@@ -13,8 +12,6 @@ using Infragistics.Win.Misc;
 using DorteRo.Constants;
 using DorteRo.Properties;
 using Infragistics.Win.UltraWinToolbars;
-using DorteRo.Data;
-using DorteRo.MetaData;
 
 namespace DorteRo.PriceActions.FundamentalHistory
 {

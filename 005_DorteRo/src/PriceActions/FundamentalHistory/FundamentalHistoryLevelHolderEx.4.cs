@@ -8,11 +8,8 @@ using Steema.TeeChart.Drawing;
 using FarPoint.Win.Spread;
 
 using DorteRo.commonManagement;
-using DorteRo.commonDatabase;
-using DorteRo.utilities;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.manager;
 
 using System.Windows.Forms;
 

@@ -3,17 +3,11 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Themes;
 using System;
 using System.Windows.Forms;
-using Stocks.ClientData;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
-using DorteRo.CommonTables.RelatedCompanies;
-using DorteRo.CommonTables.BufferedTickers;
 using DorteRo.commonGUI;
-using DorteRo.CommonTables.GetSymbolTablesIDsData;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.commonGUI.lansaroLineStudies.tools;
-using Econ.Objects;
 using System.Runtime.ConstrainedExecution;
 using System.Linq.Expressions;
 
@@ -21,21 +15,6 @@ namespace DorteRo.PriceActions.FundamentalHistory
 {
     public partial class FundamentalHistoryLevelHolderEx : BaseHolderControl
     {
-        enum HolderTopState
-        {
-            hsBarRelative, hsLineAbsolute, hsLineRelative, hsBarAbsolute
-        }
-
-        enum ViewButtonState
-        {
-            hvAbsolute, hvLineAbsolute, hvBar
-        }
-
-        enum RelativeTopButtonState
-        {
-            hrvAbsolute, hrvRelative
-        }
-
         private void ToolbarsManager_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
         {
             // Captured before any handler runs, because the Zoom case and the frequency case rely

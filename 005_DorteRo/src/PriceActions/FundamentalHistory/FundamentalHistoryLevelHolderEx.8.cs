@@ -16,21 +16,16 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DorteRo.BaseControls;
-using DorteRo.DataHolders;
-using DorteRo.KeyStats.Estimates;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.Properties;
 using DorteRo.commonManagement;
-using DorteRo.Update;
 using Point = System.Drawing.Point;
 using System.Linq.Expressions;
-using DorteRo.DataHolders.Requests;
 using System.Xml.Linq;
-using DorteRo.KeyStats.PriceCandleGrowth;
 
 namespace DorteRo.PriceActions.FundamentalHistory
 {
-    public class FundamentalHistoryLevelHolderEx : BaseHolderControl
+    public partial class FundamentalHistoryLevelHolderEx : BaseHolderControl
     {
         public override void CalculateCommonDeltaAndShiftAllUp()
         {

@@ -14,16 +14,8 @@ using Infragistics.Shared;
 using Infragistics.Win.UltraWinTree;
 using FarPoint.Win.Spread;
 
-using InvestLab;
-using InvestLab.BusinessLayer;
 using DorteRo.commonManagement;
 using DorteRo.BaseControls;
-using DorteRo.DataProvider;
-using DorteRo.DataProvider.ConfigurationAndContext;
-using DorteRo.DataProvider.FundamentalsData;
-using DorteRo.InvestLabDataProvider;
-using DorteRo.PriceActions.ExportMultipleCharts;
-using DorteRo.PriceActions.PriceChart;
 
 namespace DorteRo.PriceActions.FundamentalHistory
 {
@@ -249,6 +241,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
       hvGrowthLine = 0,
       hvLineAbsolute = 1,
       hvBar = 2,
+      hvAbsolute = 3,
+      hvLineGrowth = 4,
     }
     private enum RelativeTopButtonState
     {

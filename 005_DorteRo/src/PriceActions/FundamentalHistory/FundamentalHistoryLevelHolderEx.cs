@@ -22,10 +22,7 @@ using Infragistics.Win.UltraWinGrid;
 
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Preferences;
-using DorteRo.Configuration;
 using DorteRo.commonManagement;
-using DorteRo.DorveraExceptions;
 using Infragistics.Win.Misc;
 using System.Drawing.Drawing2D;
 

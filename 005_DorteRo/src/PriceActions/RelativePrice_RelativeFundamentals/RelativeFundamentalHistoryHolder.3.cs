@@ -12,11 +12,9 @@ using DorteRo.commonManagement;
 using DorteRo.Constants;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats;
-using DorteRo.GraphControl;
 using DorteRo.Properties;
 using DorteRo.PriceActions;
 using System.IO;
-using DorteRo.Options;
 #endregion
 
 namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals

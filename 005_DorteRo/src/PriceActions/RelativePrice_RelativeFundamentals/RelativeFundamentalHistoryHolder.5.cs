@@ -14,9 +14,6 @@ using Infragistics.Shared;
 using Infragistics.Win;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.notes;
-using DorteRo.worksheets.excel;
-using DorteRo_5_0.Classes;
 
 namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 {

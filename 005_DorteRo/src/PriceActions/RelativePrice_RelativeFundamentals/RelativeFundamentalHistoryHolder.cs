@@ -12,11 +12,7 @@ using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.DiskManagement;
-using DorteRo.Global;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.LayoutManagement;
-using DorteRo.Microsoft;
 using DorteRo.Properties;
 
 namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals

@@ -11,18 +11,14 @@ using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinExplorerBar;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ns_GatewayControls;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Drawing;
 
-using DorteRo.PDResearchReports_09;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.commonManagement;
-using DorteRo.KeyStats.PriceEPSHolder;
-using DorteRo.SummaryResearchHolders.OverviewHolder;
 using DorteRo.BaseControls;
 using DorteRo.Properties;
 

@@ -11,8 +11,6 @@ using Steema.TeeChart.Styles;
 
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.SystemConfiguration;
-using DorteRo.GeneralDataBase;
 using DorteRo.commonManagement;
 using DorteRo.Properties;
 

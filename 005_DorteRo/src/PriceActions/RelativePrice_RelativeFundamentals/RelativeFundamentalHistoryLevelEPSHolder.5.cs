@@ -14,17 +14,8 @@ using DorteRo.BaseControls;
 using DorteRo.Constants;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
-using DorteRo.PriceActions.ProjectedEPS;
-using DorteRo.ConsensusEstimates.commonEstimates;
-using DorteRo.ManagementOfSQLite;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.GUI;
 using System.Data.SQLite;
-using DorteRo.commonGUI.SymbolComparison;
-using DorteRo.ViewsAndDataBinding;
-using DorteRo.CustomView;
-using DorteRo.Reports;
-using DorteRo.DataElements;
 
 namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals {
 	public partial class RelativeFundamentalHistoryLevelEPSHolder : BaseHolderControl {

@@ -6,14 +6,13 @@ using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using DorteRo.commonManagement;
-using DorteRo.commonManagement.Statistics;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.Properties;
 
 namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 {
-	public class RelativeFundamentalHistoryLevelEPSHolder : DorteRo.BaseControls.BaseHolderControl
+	public partial class RelativeFundamentalHistoryLevelEPSHolder : DorteRo.BaseControls.BaseHolderControl
 	{
 		private enum RelativeTopState
 		{
@@ -22,65 +21,35 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			hrvBenchmark
 		}
 
-		private Steema.TeeChart.TChart topChart;
 
-		private Steema.TeeChart.Styles.Line line1;
 
-		private Steema.TeeChart.Styles.Line line2;
 
-		private KeyStatsCommonRequest requestManager;
 
-		private Steema.TeeChart.Styles.Line line3;
 
-		private string keyFirstPart;
 
-		private const string consensusName = "Consensus";
 
-		private Steema.TeeChart.Styles.Line line4;
 
-		private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager;
 
-		private System.Windows.Forms.ContextMenuStrip contextMenuStripChart;
 
-		private Steema.TeeChart.Styles.Line line7;
 
-		private Steema.TeeChart.Styles.Line line8;
 
-		private Steema.TeeChart.Styles.Line line9;
 
-		private Steema.TeeChart.Styles.Line line10;
 
-		private Steema.TeeChart.Styles.Line line11;
 
-		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 
-		private System.Windows.Forms.ToolStripMenuItem scaleToolStripMenuItem;
 
-		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 
-		private System.Windows.Forms.ToolStripMenuItem zoomInToolStripMenuItem;
 
-		private System.Windows.Forms.ToolStripMenuItem zoomOutToolStripMenuItem;
 
-		private System.Windows.Forms.ToolStripMenuItem zoomDefaultToolStripMenuItem;
 
-		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
 
-		private System.Windows.Forms.ToolStripMenuItem headerToolStripMenuItem;
 
-		private System.Windows.Forms.ToolStripMenuItem legendToolStripMenuItem;
 
-		private System.Windows.Forms.ToolStripMenuItem bottomLegend90ToolStripMenuItem;
 
-		private SeriesStatistics seriesStatistics;
 
-		private Steema.TeeChart.Styles.Line line5;
 
-		private Steema.TeeChart.Styles.Line line6;
 
-		private System.Drawing.Point locationOfMouseInChart;
 
-		private bool dataIsDisplayed;
 
 		private void cursorTool1_Change(object sender, Steema.TeeChart.Tools.CursorChangeEventArgs e)
 		{

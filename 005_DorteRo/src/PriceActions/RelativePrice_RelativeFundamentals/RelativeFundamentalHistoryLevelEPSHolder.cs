@@ -12,7 +12,6 @@ using DorteRo.commonManagement;
 using DorteRo.Constants;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.PriceActions.RelativePrice;
 
 namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 {

@@ -13,7 +13,6 @@ using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.LiveUpdate;
 using DorteRo.Properties;
 using Steema.TeeChart.Styles;
 

@@ -12,9 +12,7 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
 
-using DorteRo.localization;
 using DorteRo.commonManagement;
-using DorteRo.strategyManagement;
 using DorteRo.commonGUI;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.BaseControls;

@@ -16,18 +16,12 @@ using Steema.TeeChart.Tools;
 using Steema.TeeChart.Tools.ColorPaletteTool;
 
 using DorteRo;
-using DorteRo.Actions;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.DataTypes;
-using DorteRo.DependenciesManagement.ExecuteManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Licensing;
-using DorteRo.MemoryManagement.LocalMemory;
 using DorteRo.Properties;
-using DorteRo.TeeChart;
 
 namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 {

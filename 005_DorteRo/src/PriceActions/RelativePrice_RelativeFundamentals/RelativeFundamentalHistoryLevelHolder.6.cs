@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Microsoft.VisualBasic;
 
-using systemDLL;
 
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
@@ -12,7 +11,6 @@ using Infragistics.Win.UltraWinToolbars;
 
 using DorteRo.Properties;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.CommonDataForControl;
 using DorteRo.commonManagement;
 using DorteRo.BaseControls;
 

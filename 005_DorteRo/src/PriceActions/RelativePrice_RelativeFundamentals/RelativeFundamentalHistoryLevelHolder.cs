@@ -13,12 +13,10 @@ using Steema.TeeChart.Tools;
 using Steema.TeeChart.Export;
 
 using DorteRo.commonManagement;
-using DorteRo.commonCustomization;
 using DorteRo.commonGUI;
 
 
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.KeyStatsOverview;
 
 using DorteRo.BaseControls;
 using DorteRo.Constants;

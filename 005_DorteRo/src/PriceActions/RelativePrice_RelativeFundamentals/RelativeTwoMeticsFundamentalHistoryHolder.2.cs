@@ -14,32 +14,10 @@ using Border = Steema.TeeChart.Styles.Border;
 using Font = System.Drawing.Font;
 using Series = Steema.TeeChart.Styles.Series;
 using DorteRo.BaseControls;
-using DorteRo.Cache;
-using DorteRo.CalculateSimpleChain.SimpleChainControllers;
 using DorteRo.commonManagement;
-using DorteRo.CommonManagement;
 using DorteRo.Constants;
-using DorteRo.Documents;
-using DorteRo.FactSet.Reuters.Wrapper;
-using DorteRo.FactSet.Reuters.Templates;
-using DorteRo.FastSync.Requests;
-using DorteRo.Forms;
-using DorteRo.GuiGenerator.GuiGeneratorEngine;
-using DorteRo.ManagerObjects;
-using DorteRo.Indexes.Holder;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.LogManagement;
-using DorteRo.NotificationCenterTools;
 using DorteRo.Properties;
-using DorteRo.PublicInterfaces;
-using DorteRo.Research.Plugins.LANSARO.RankPaneViewPluginHolder;
-using DorteRo.RiskStats.RiskStatsCommon;
-using DorteRo.Server.SpreadRequest;
-using DorteRo.SignificantCatalysts;
-using DorteRo.UnifiedIndex.Config;
-using DorteRo.Wrap_Forms;
-using DorteRo.Wrap_Forms._ZackMarket;
-using DorteRo.Wrap_Forms._ZackMarket.Util;
 
 namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 {

@@ -5,34 +5,20 @@ using Infragistics.Win.UltraWinTabControl;
 using System.Linq;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinStatusBar;
-using Utils;
-using TWS_API_Requests;
 using DorteRo.commonGUI;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics;
 using Infragistics.Shared;
-using TaLib;
-using UsersWork;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart;
-using DorteRo.Common.BaseControls;
 using DorteRo.PriceActions;
-using ZBaseWrapperForNetTwo;
-using ZBaseWrapperForNet;
-using ZBaseWrapperForNetTwo.DorveraBaseMTSFacade;
 using DorteRo;
-using DorteRo.PriceActions.PriceActions_Common;
-using DorteRo.AdditionalServices;
-using TACalculationsNet;
 using DorteRo.Constants;
 using DorteRo.commonManagement;
-using DorteRo.PriceActions.RelativeChartHolder;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
-using UilityForPriceAction;
 using DorteRo.KeyStats.KeyStatsCommon;
-using TeeChart.ZGeneral;
 
 namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 {

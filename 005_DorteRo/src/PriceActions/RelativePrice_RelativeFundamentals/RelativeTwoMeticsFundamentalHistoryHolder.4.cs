@@ -14,46 +14,18 @@ using DorteRo.Properties;
 
 namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 {
-	public class RelativeTwoMeticsFundamentalHistoryHolder : BaseHolderControl
+	public partial class RelativeTwoMeticsFundamentalHistoryHolder : BaseHolderControl
 	{
         #region designer variables
 
-		private Steema.TeeChart.TChart topChart;
-		private Steema.TeeChart.Styles.Line line1;
-		private Steema.TeeChart.Styles.Line line2;
 
-		private KeyStatsCommonRequest requestManager;
 
-		private Steema.TeeChart.Styles.Line line3;
-		private string keyFirstPart;
-		private const string consensusName = "Consensus";
-		private Steema.TeeChart.Styles.Line line4;
-		private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager;
-		private System.Windows.Forms.ContextMenuStrip contextMenuStripChart;
 
-		private Steema.TeeChart.Styles.Line line7;
-		private Steema.TeeChart.Styles.Line line8;
-		private Steema.TeeChart.Styles.Line line9;
-		private Steema.TeeChart.Tools.PageNumber pageNumber1;
-		private Steema.TeeChart.Styles.Line line10;
-		private Steema.TeeChart.Styles.Line line11;
 
-		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-		private System.Windows.Forms.ToolStripMenuItem scaleToolStripMenuItem;
-		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-		private System.Windows.Forms.ToolStripMenuItem zoomInToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem zoomOutToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem zoomDefaultToolStripMenuItem;
-		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-		private System.Windows.Forms.ToolStripMenuItem headerToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem legendToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem bottomLegend90ToolStripMenuItem;
 
-		private DorteRo.BaseControls.SeriesStatistics seriesStatistics;
 
 		#endregion
 
-		private bool dataIsDisplayed;
 
 		/// <summary>
 		/// Calls methods whigh track position of mouse on the topChart(Price chart)
@@ -499,7 +471,6 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		/// This field is updated on every mouse move so that the statistics fill knows where the
 		/// cursor was when it was requested.
 		/// </summary>
-		System.Drawing.Point locationOfMouseInChart = new System.Drawing.Point(0, 0);
 		private void topChart_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			locationOfMouseInChart = e.Location;

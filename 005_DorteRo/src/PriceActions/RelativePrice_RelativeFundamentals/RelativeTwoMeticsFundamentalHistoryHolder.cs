@@ -7,8 +7,6 @@ using Steema.TeeChart;
 using DorteRo.Constants;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.database;
-using DorteRo.HistoricalDatabases;
 
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.BaseControls;

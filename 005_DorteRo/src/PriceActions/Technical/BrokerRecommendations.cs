@@ -16,12 +16,10 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using System.Diagnostics;
 
-using DorteRo.Controls;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.Constants;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.AskTechnical;
 using DorteRo.BaseControls;
 
 namespace DorteRo.PriceActions.Technical

@@ -1,4 +1,3 @@
-using DorteRo.AppConstants;
 using System;
 using System.IO;
 using System.Xml;
@@ -11,16 +10,9 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Functions;
 using Infragistics.Win.UltraWinToolbars;
 using DorteRo.BaseControls;
-using DorteRo.Investability;
 using DorteRo.Constants;
-using DorteRo.ModelPortfolios;
-using DorteRo.Expert_Charting.Constatns;
-using DorteRo.Component_Charting;
-using DorteRo.Right_Click_Menu;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Component_Charting.TechnicalIndicators;
-using DorteRo.Component_Charting.TechnicalOverlays;
 
 namespace DorteRo.PriceActions.Technical
 {

@@ -14,33 +14,6 @@ namespace DorteRo.PriceActions.Technical
 {
   public partial class DorveraRanksTechnicalAnalisisHolder : DorteRo.BaseControls.BaseHolderControl
   {
-    private Panel topPanel;
-    private TChart topChart;
-    private Line line1;
-    private ContextBase.IndicatorType firstIndState;
-    private ContextBase.IndicatorType secondIndState;
-    private UltraToolbarsManager ToolbarsManager;
-    private ContextMenuStrip contextMenuStripChart;
-    private Panel panelControls;
-    private GroupBox groupBox1;
-    private NumericUpDown numericUpDownTest1;
-    private NumericUpDown numericUpDownCount;
-    private NumericUpDown numericUpDownTest2;
-    private NumericUpDown secondIndPrm3;
-    private NumericUpDown secondIndPrm2;
-    private NumericUpDown secondIndPrm1;
-    private NumericUpDown firstIndPrm3;
-    private NumericUpDown firstIndPrm2;
-    private NumericUpDown firstIndPrm1;
-    private ComboBox secondIndCB;
-    private ComboBox firstIndCB;
-    private ToolStripSeparator toolStripSeparator1;
-    private Panel panelManageSetIndicatorsAndOverlays;
-    private Button buttonSetIndicatorsAndOverlays;
-    private ToolStripMenuItem headerToolStripMenuItem;
-    private ToolStripMenuItem legendToolStripMenuItem;
-    private ToolStripMenuItem bottomLegend90ToolStripMenuItem;
-    private Panel panelAct;
 
     /// <summary>
     /// Redraws the chart twice: first with existNewPoint off, then, after the projected point dates

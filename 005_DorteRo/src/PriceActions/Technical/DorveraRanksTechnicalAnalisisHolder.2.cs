@@ -13,12 +13,7 @@ using Infragistics.Win.UltraWinExplorerBar;
 using DorteRo.BaseControls;
 using DorteRo.Constants;
 using DorteRo.commonManagement;
-using DorteRo.Classes;
-using DorteRo.PriceActions.Technical.ContextBase;
-using DorteRo.PriceActions.Technical.Indicators;
-using DorteRo.PriceActions.Technical.Indicators.JTrader;
-using DorteRo.PriceActions.Technical.Indicators.lib;
-using DorteRo.PriceActions.Technical.Overlays;
+using static DorteRo.ContextBase;
 
 namespace DorteRo.PriceActions.Technical
 {

@@ -7,10 +7,7 @@ using Infragistics.Win.UltraWinToolbars;
 using System.Text;
 using DorteRo.Constants;
 using System.IO;
-using UserTraceWrapper;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.ValuationHistory;
-using DorteRo.Dorvera_Rank_Engine;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 
@@ -20,7 +17,7 @@ namespace DorteRo.PriceActions.Technical
     /// Chart holder for price history and the "Rank" series. InitState must run before DoDisplay,
     /// since DoDisplay uses the request manager and key that InitState sets up.
     /// </summary>
-    public class DorveraRanksTechnicalAnalisisHolder : BaseHolderControl
+    public partial class DorveraRanksTechnicalAnalisisHolder : BaseHolderControl
     {
         #region Visual Controls
 
@@ -69,14 +66,14 @@ namespace DorteRo.PriceActions.Technical
         private Axis axis3;
         private Steema.TeeChart.Styles.Line line9;
         private Steema.TeeChart.Styles.Line line12;
-        private DateTime minDate;
+        private DateTime minDate = System.DateTime.Now;
 
-        private DateTime maxDate;
+        private DateTime maxDate = System.DateTime.Now;
 
-        private bool dataIsDisplayed = false;
+        private bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
         private bool itIsFirstTime = true;
-        private string previousClosePrice;
-        private string exchangeName;
+        private string previousClosePrice = string.Empty;
+        private string exchangeName = string.Empty;
 
         public override void DoDisplay()
         {

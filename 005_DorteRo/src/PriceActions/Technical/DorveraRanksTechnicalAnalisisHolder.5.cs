@@ -8,7 +8,6 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 
 using Newtonsoft.Json;
-using DorteRo.DataAccess;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;

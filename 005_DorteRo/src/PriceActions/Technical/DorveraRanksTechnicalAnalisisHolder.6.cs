@@ -15,7 +15,6 @@ using Steema.TeeChart.Tools;
 using TicTacTec.TA.Library;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats;
-using DorteRo.TechnicalAnalisis;
 
 namespace DorteRo.PriceActions.Technical
 {

@@ -5,17 +5,10 @@ using Steema.TeeChart.Tools;
 using DorteRo.BaseControls;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.MySettings.TechnicalGraph;
-using DorteRo.DataSources.DorveraWebDataSource;
-using DorteRo.UserManagment;
-using DorteRo.PriceActions.Technical.Indicators;
 using Steema.TeeChart;
 using Infragistics.Win.UltraWinToolbars;
-using DorteRo.RRGraph.Overlays;
-using DorteRo.PriceActions.PricesCommon;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
-using DorteRo.MySettings;
 
 namespace DorteRo.PriceActions.Technical
 {

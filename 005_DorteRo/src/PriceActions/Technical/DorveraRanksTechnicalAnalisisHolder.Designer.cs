@@ -10,10 +10,6 @@ using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Security.Permissions;
 using DorteRo.commonManagement;
-using DorteRo.windowsGui;
-using DorteRo.chat;
-using DorteRo.dataStructures.configuration;
-using logInSupport;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart;
 

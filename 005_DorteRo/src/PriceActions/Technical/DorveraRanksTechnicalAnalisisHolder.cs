@@ -9,25 +9,16 @@ using Steema.TeeChart.Themes;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Functions;
 using Infragistics.Win.UltraWinToolbars;
-using TA_Lib_Core;
-using DorteRo.Accounts;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.Context;
-using DorteRo.debug;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.PriceActions.ExpectedEarningsCalendar;
-using DorteRo.PriceActions.PriceData;
-using DorteRo.SearchObjects;
-using DorteRo.Tasks;
 
 namespace DorteRo.PriceActions.Technical
 {
 	public partial class DorveraRanksTechnicalAnalisisHolder : BaseHolderControl
 	{
 		private Panel topPanel;
-		private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestManager;
 		private IContainer components;
 
 		ContextBase.OverlayType firstOverlayState = ContextBase.OverlayType.ovNone;
@@ -36,35 +27,26 @@ namespace DorteRo.PriceActions.Technical
 		ContextBase.IndicatorType secondIndState = ContextBase.IndicatorType.indNone;
 		ContextBase.PricePresentAs priceTypeState = ContextBase.PricePresentAs.prcLine;
 
-		string keyFirstPart = string.Empty;
 
 		OverlaysWrapper overlaysWrapper = new OverlaysWrapper();
 
-		KeyStatsCommonRequest.Frequency frequency     = KeyStatsCommonRequest.Frequency.daily;
 		/// <summary>
 		/// baseDate, minDate and maxDate carry the current time of day, while endDate is midnight
 		/// of today.
 		/// </summary>
 		DateTime baseDate   = System.DateTime.Now;
 		DateTime endDate    = System.DateTime.Today;
-		DateTime minDate    = System.DateTime.Now;
-		DateTime maxDate    = System.DateTime.Now;
 
 		/// <summary>
 		/// Read once when the control is created. A later change to the global setting does not
 		/// reach this field.
 		/// </summary>
-		bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
-		bool itIsFirstTime = true;
-		private Steema.TeeChart.Styles.Line line1;
-		private Steema.TeeChart.Styles.Line line2;
 		private Panel BaseHolderControl_Fill_Panel;
 		private UltraToolbarsManager ToolbarsManager;
 		private UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Left;
 		private UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Right;
 		private UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Top;
 		private UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Bottom;
-		private Steema.TeeChart.Styles.Line line3;
 		private System.Windows.Forms.ImageList imageListTools;
 		private ContextMenuStrip contextMenuStripChart;
 		private ToolStripMenuItem frequencyToolStripMenuItem;
@@ -72,36 +54,22 @@ namespace DorteRo.PriceActions.Technical
 		private ToolStripMenuItem weellyToolStripMenuItem;
 		private ToolStripMenuItem monthlyToolStripMenuItem;
 		private ToolStripMenuItem displayDataToolStripMenuItem;
-		private string previousClosePrice = string.Empty;
 
 		private bool customEndDate = false;
 		//to show the value
 		private Steema.TeeChart.Tools.CursorTool cursorTool1;
-		private string exchangeName = string.Empty;
-		private Panel panelControls;
 		private GroupBox groupBox1;
-		private CheckBox volumeCheckBox;
 		private Button updateButton;
 		private ComboBox secondOverlayCB;
 		private ComboBox firstOverlayCB;
 		private ComboBox priceTypeCB;
-		private Steema.TeeChart.Styles.Volume volume1;
-		private Steema.TeeChart.Axis axis1;
 		private NumericUpDown secondOvrPrm3;
 		private NumericUpDown secondOvrPrm2;
 		private NumericUpDown secondOvrPrm1;
 		private NumericUpDown firstOvrPrm3;
 		private NumericUpDown firstOvrPrm2;
 		private NumericUpDown firstOvrPrm1;
-		private Steema.TeeChart.Styles.Candle candle1;
-		private Steema.TeeChart.Styles.Candle candle2;
-		private Steema.TeeChart.Styles.Line line4;
-		private Steema.TeeChart.Styles.Line line5;
-		private Steema.TeeChart.Styles.Line line6;
-		private Steema.TeeChart.Styles.Line line7;
 		private ToolTip toolTip1;
-		private Steema.TeeChart.Styles.Points points1;
-		private Steema.TeeChart.Styles.Points points2;
 		private GroupBox groupBoxDisplay;
 		private ToolStripMenuItem historyToolStripMenuItem;
 		private ToolStripMenuItem year1ToolStripMenuItem;
@@ -111,12 +79,10 @@ namespace DorteRo.PriceActions.Technical
 		private ToolStripMenuItem years10ToolStripMenuItem;
 		private ToolStripMenuItem years15ToolStripMenuItem;
 		private ToolStripMenuItem customToolStripMenuItem;
-		private Label label2;
 		private System.Data.DataSet IntraDayPriceDataSet;
 		private System.Data.DataTable IntraDayPrice;
 		private System.Data.DataColumn dataColumn1;
 		private System.Data.DataColumn dataColumn2;
-		private Steema.TeeChart.Styles.Line line8;
 		private Panel panel2;
 		private NumericUpDown numericUpDownTest1;
 		private NumericUpDown numericUpDownCount;
@@ -130,14 +96,10 @@ namespace DorteRo.PriceActions.Technical
 		private NumericUpDown firstIndPrm1;
 		private ComboBox secondIndCB;
 		private ComboBox firstIndCB;
-		private Steema.TeeChart.Axis axis2;
-		private Steema.TeeChart.Axis axis3;
-		private Steema.TeeChart.Styles.Line line9;
 		private Steema.TeeChart.Styles.Line line10;
 		private Steema.TeeChart.Styles.Bar3D bar3D1;
 		private Steema.TeeChart.Styles.Bar3D bar3D2;
 		private Steema.TeeChart.Styles.Line line11;
-		private Steema.TeeChart.Styles.Line line12;
 		private Steema.TeeChart.Styles.Line line13;
 		private Steema.TeeChart.Styles.Line line14;
 		private ToolStripSeparator toolStripSeparator1;
@@ -171,7 +133,6 @@ namespace DorteRo.PriceActions.Technical
 		private Panel panelAct;
 		private Button buttonHide;
 		private Steema.TeeChart.Styles.Line line16;
-		private TChart topChart;
 
 		public DorveraRanksTechnicalAnalisisHolder()
 		{

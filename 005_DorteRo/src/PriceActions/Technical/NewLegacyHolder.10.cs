@@ -7,11 +7,9 @@ namespace DorteRo.PriceActions.Technical
     using DorteRo;
     using DorteRo.BaseControls;
     using DorteRo.commonManagement;
-    using DorteRo.Report;
     using Steema.TeeChart.Drawing;
     using Steema.TeeChart.Styles;
     using System.Linq;
-    using DorteRo.Enums;
 
     public partial class NewLegacyHolder : BaseHolderControl
     {

@@ -7,21 +7,14 @@ using System.Xml.XPath;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 
-using Dorvera.LANSARO;
 using DorteRo;
-using DorteRo.SortingUtilities;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Properties;
-using DorteRo.LinkDocumentation;
 using DorteRo.Constants;
-using DorteRo.DataManager;
-using DorteRo.StartupForms;
-using TechnicalAnalysisV50.Extensions;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
-using DorteRo.TooltipsService;
 
 
 namespace DorteRo.PriceActions.Technical

@@ -13,21 +13,14 @@ using Steema.TeeChart;
 #endif
 
 
-using ZBase.Common;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.Export;
-using DorteRo.printManagement;
-using DorteRo.screening;
 using System.Windows.Forms;
-using DorteRo.TemporarySubscrOnly;
-using DorteRo.Utils;
 using System.Xml;
 
 using Infragistics.Win.Misc;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.screening.Formulas;
 
 
 namespace DorteRo.PriceActions.Technical

@@ -9,13 +9,10 @@ using Infragistics.Win;
 using System.Data;
 using DorteRo.BaseControls;
 using Steema.TeeChart.Styles;
-using DBCalculation.WebDataSource;
-using DBCalculation;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
 using DorteRo.Constants;
 using System.IO;
-using DorteRo.Corporate;
 using Steema.TeeChart;
 
 namespace DorteRo.PriceActions.Technical

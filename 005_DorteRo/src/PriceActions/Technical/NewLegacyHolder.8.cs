@@ -1,28 +1,16 @@
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
-using DorteRo.CommonLibrary.GrpcUtils;
 using DorteRo.commonManagement;
-using DorteRo.KeyStats.DisplayFormats;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest;
-using DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonResponse;
-using DorteRo.KeyStats.KeyStatsCommon.SupportClasses;
-using DorteRo.Support.TechnicalIndicators;
+using static DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using Steema.TeeChart.Styles;
-using DorteRo.commonManagement.CommonSupportClasses;
-using DorteRo.Support.TechnicalIndicators.Common;
-using DorteRo.Airlines.AirlinesCommonControls;
 using Steema.TeeChart;
-using DorteRo.CommonLibrary.Common;
 using System.Text;
-using DorteRo.commonManagement.CommonSupportClasses.DataProvider;
 using static DorteRo.commonGUI.MainForm;
-using DorteRo.commonGUI.Common;
-using DorteRo.commonManagement.CommonSupportClasses.ValidHelper;
 using DorteRo.PriceActions.Technical;
 
 namespace DorteRo.PriceActions.Technical

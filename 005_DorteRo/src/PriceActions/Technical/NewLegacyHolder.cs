@@ -4,10 +4,8 @@ using System.Drawing.Drawing2D;
 using System.Data;
 using System.Windows.Forms;
 using DorteRo.BaseControls;
-using DorteRo.AccessManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.Constants;
-using DorteRo.ServerCommands;
 using DorteRo.commonManagement;
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
@@ -17,18 +15,11 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinExplorerBar;
-using ContextBase;
+using static DorteRo.ContextBase;
 using Steema.TeeChart.Tools;
 using Infragistics.Win.UltraWinEditors;
-using DorteRo.EstimatesData_NEW;
-using DorteRo.Debugging;
-using DorteRo.Localizer;
-using MenuBuilder;
-using DorteRo.ConcreteHolder;
 using System.ComponentModel;
 using System.Resources;
-using DorteRo.WebChartPanel;
-using DorteRo.DorveraResearchCharting.HoldersData;
 
 namespace DorteRo.PriceActions.Technical {
     public partial class NewLegacyHolder : BaseHolderControl {

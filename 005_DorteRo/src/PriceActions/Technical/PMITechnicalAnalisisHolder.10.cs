@@ -1,4 +1,4 @@
-using ContextBase;
+using static DorteRo.ContextBase;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using System;
@@ -10,12 +10,9 @@ using System.Windows.Forms;
 using System.Xml;
 using DorteRo;
 using DorteRo.BaseControls;
-using DorteRo.BaseServerOperation;
 using DorteRo.Constants;
-using DorteRo.DatabaseServer;
 using DorteRo.KeyStats;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.PriceActions.Overlays;
 using DorteRo.commonManagement;
 
 namespace DorteRo.PriceActions.Technical

@@ -6,7 +6,7 @@ using FarPoint.Win.Spread.Model;
 using Infragistics.Win.UltraWinToolbars;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
-using DorteRo.ContextBase;
+using static DorteRo.ContextBase;
 using DorteRo.commonManagement;
 #endregion
 namespace DorteRo.PriceActions.Technical

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ZBase;
-using ZBase.Indicators;
 using DorteRo.BaseControls;
 using Steema.TeeChart;
 using Steema.TeeChart.Tools;

@@ -1,17 +1,14 @@
 using System;
 using System.Windows.Forms;
-using DorteRo.Presentation.Entities;
 using DorteRo.BaseControls;
 
 using Steema.TeeChart.Tools;
-using DorteRo.WebServices.WebMethods;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.PriceActions.PriceActionsCommon;
 using DorteRo.commonManagement;
 
 namespace DorteRo.PriceActions.Technical
 {
-    public class PMITechnicalAnalisisHolder : BaseHolderControl
+    public partial class PMITechnicalAnalisisHolder : BaseHolderControl
     {
         private System.Windows.Forms.Panel panelIntervalChange;
         private FarPoint.Win.Spread.FpSpread fpSpreadDelta;
@@ -30,7 +27,6 @@ namespace DorteRo.PriceActions.Technical
         private CursorTool cursorToolIntervalLeft;
 
         private string titleForInterval;
-        private KeyStatsCommonRequest.Frequency frequency;
 
         /// <summary>
         /// Fills the interval-change table from the two cursor positions. Row 3 holds the left

@@ -13,9 +13,6 @@ using System.Xml;
 using Steema.TeeChart.Drawing;
 using DorteRo.Constants;
 using System.Text;
-using DorteRo.CommonValues;
-using DorteRo.Exports;
-using DorteRo.Context;
 
 namespace DorteRo.PriceActions.Technical
 {

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using System.Data;
-using DorteRo.Gecko;
-using DorteRo.commonManagement.NewTechAchartTool;
 using DorteRo.KeyStats.KeyStatsCommon;
 using System.DirectoryServices;
 using TicTacTec.TA.Library;

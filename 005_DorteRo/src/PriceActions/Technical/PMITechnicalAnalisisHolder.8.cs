@@ -7,18 +7,10 @@ using Steema.TeeChart.Drawing;
 
 using DorteRo.BaseControls;
 using DorteRo.Constants;
-using DorteRo.MainFormManagement;
-using DorteRo.StandardTA;
-using DorteRo.TAIndicators;
-using DorteRo.GlobalManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.commonManagement;
-using DorteRo.classAppAdapter;
-using DorteRo.indicatorClasses;
 using DorteRo.commonGUI;
 
-using TalraDor.ProjectTiny.Services.OverlayStudies;
-using TalraDor.PullRawData.Service.context;
 
 using Frequency = DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency;
 

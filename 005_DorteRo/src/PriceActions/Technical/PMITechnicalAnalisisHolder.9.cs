@@ -7,32 +7,14 @@ using Steema.TeeChart.Drawing;
 
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
-using DorteRo.dataManagement;
-using DorteRo.templateManagement;
-using DorteRo.inputSearch;
-using DorteRo.searchListView;
-using DorteRo.SearchScreeningSystem;
-using DorteRo.modalForms;
-using ZBase.Common;
-using DorteRo.Interface;
-using DorteRo.ExpressFilter;
 using Infragistics.Win.UltraWinTabControl;
-using StdParser;
-using DorteRo.UserAccounts;
 using Microsoft.Web.WebView2.WinForms;
-using DynamicEngine;
-using ZBaseAccess;
 using Infragistics.Win.UltraWinToolbars;
 
 using System.Security.Cryptography;
 using Newtonsoft.Json;
-using DorteRo.ScrollableFrameWorks;
-using DorteRo.SearchScreeningSystem.Redesign;
-using DorteRo.TradingView.TradingViewPostMessage;
-using DorteRo.TradingView;
 using DorteRo.KeyStats.KeyStatsCommon;
 
-using TACommon.Enum;
 
 
 namespace DorteRo.PriceActions.Technical

@@ -6,26 +6,17 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 
 using DorteRo.BaseControls;
-using DorteRo.HelpServices;
 
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Calculation;
 using DorteRo.Constants;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
 
-using DorteRo.SupportControls;
-using DorteRo.HistoryData;
-using DorteRo.HelpServices.Exceptions;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Functions;
-using DorteRo.DataBaseForms.Prices;
 using DorteRo.commonManagement;
-using DorteRo.DataBaseForms;
-using DorteRo.DataBaseForms.UtilForms.CalendarDialogs;
-using DorteRo.PriceActions.Technical.SupportClasses;
 
 namespace DorteRo.PriceActions.Technical
 {
@@ -188,27 +179,15 @@ namespace DorteRo.PriceActions.Technical
         private Label label4;
         private System.Windows.Forms.Panel panelAct;
         private Button buttonHide;
-        private System.Windows.Forms.Panel panelIntervalChange;
         private Button buttonClose;
-        private FarPoint.Win.Spread.FpSpread fpSpreadDelta;
         private FarPoint.Win.Spread.SheetView fpSpreadDelta_Sheet1;
         private bool itisRefreshByContext;
 
-        System.Data.DataRow[] reqValueClose;
-        System.Data.DataRow[] reqDateClose;
 
-        System.Data.DataRow[] reqPriceOpenValue;
-        System.Data.DataRow[] reqPriceHighValue;
-        System.Data.DataRow[] reqPriceLowValue;
 
-        System.Data.DataRow[] reqVolumeValue;
 
-        System.Data.DataRow[] reqValueCloseSP500;   //For OverlayS&P500
-        System.Data.DataRow[] reqDateValueCloseSP500;    //For OverlayS&P500
         private bool intervalChangeIsDisplayed = false;
         private bool dragingPanel = false;
-        private CursorTool cursorToolIntervalRight;
-        private CursorTool cursorToolIntervalLeft;
         private ToolStripMenuItem displayIntervalChangeToolStripMenuItem;
         private bool returnToInterval = false;
         private bool fromSetHistory = false;
@@ -217,7 +196,6 @@ namespace DorteRo.PriceActions.Technical
         private System.Drawing.Point cursorPositionStart = new System.Drawing.Point(0, 0);
         private System.Drawing.Point cursorPositionEnd = new System.Drawing.Point(0, 0);
 
-        private string titleForInterval;
 
         public PMITechnicalAnalisisHolder()
         {

@@ -12,7 +12,6 @@ namespace DorteRo.PriceActions.Technical
     public partial class TechnicalAnalisisHolder : BaseHolderControl
     {
         #region FormVariables
-        private Steema.TeeChart.Styles.Line line15;
         #endregion 
         #region DisplayOverlays
     

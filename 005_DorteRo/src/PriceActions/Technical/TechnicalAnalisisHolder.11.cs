@@ -7,9 +7,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 
-using DorteRo.Clients;
-using DorteRo.Access;
-using DorteRo.GUITypes;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;

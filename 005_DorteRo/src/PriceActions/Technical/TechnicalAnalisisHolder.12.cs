@@ -8,23 +8,14 @@ using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.Datamanagement;
-using DorteRo.FarPointGrids;
 using DorteRo.KeyStats;
-using DorteRo.KeyStats.CasperApiCalls;
-using DorteRo.KeyStats.KeyStatsPart;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.Properties;
-using DorteRo.ZrsCustomData;
 using Infragistics.Win.UltraWinDock;
-using Springfield.Source;
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
-using TAFunctions;
-using DorteRo.zComLibsWrapper.Services;
-using DorteRo.zAppSeriverWrapper;
 using static DorteRo.Datamanagement.ExecuteManager;
 using static DorteRo.Datamanagement.DorveraConfigurationManager;
 using static DorteRo.BaseControls.BaseSingletonMainForm;
@@ -35,59 +26,32 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using FarPoint.Win.Spread.CellType;
 using DorteRo;
-using DorteRo.Constants.ExtractionConstants;
-using DorteRo.DisplayPointer;
-using DorteRo.ZrsPortfolio;
 
 namespace DorteRo.PriceActions.Technical
 {
-	public class TechnicalAnalisisHolder : BaseHolderControl
+	public partial class TechnicalAnalisisHolder : BaseHolderControl
 	{
-		private TChart topChart;
 
 		public ZrsDrawingsTechny zrsDrawingsTechny;
 
-		private ToolStripMenuItem dailyToolStripMenuItem;
 
-		private ToolStripMenuItem weellyToolStripMenuItem;
 
-		private ToolStripMenuItem monthlyToolStripMenuItem;
 
-		private ToolStripMenuItem displayDataToolStripMenuItem;
 
-		private CursorTool cursorTool1;
 
-		private ToolStripMenuItem defaultToolStripMenuItem;
 
-		private ToolStripMenuItem oneDayToolStripMenuItem;
 
-		private ToolStripMenuItem zoomInToolStripMenuItem;
 
-		private ToolStripMenuItem zoomOutToolStripMenuItem;
 
-		private ToolStripMenuItem zoomDefaultToolStripMenuItem;
 
-		public bool showEpsSurp;
-		public bool showSalesSurp;
-		private Line line22;
-		private Line line23;
-		private Line line24;
 
-		public KeyStatsCommonRequest.Frequency frequency;
 
-		private DateTime baseDate;
 
-		private DateTime endDate;
 
-		private DateTime maxDate;
 
-		private bool dataIsDisplayed;
 
-		private DateTime minTimeMTD;
 
-		private DateTime minTimeQTD;
 
-		private DateTime minTimeYTD;
 
 		public void setHistoryBaseDateToolStripMenuItem_Clicked(object sender, EventArgs e)
 		{

@@ -7,13 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Infragistics.Win.UltraWinTree;
 using DorteRo.BaseControls;
-using DorteRo.Common;
 using DorteRo.Constants;
-using DorteRo.Drawings;
-using DorteRo.ExceptionHandling;
-using DorteRo.historicalDataManagement;
-using DorteRo.realtimeDataManagement;
-using DorteRo.tablesManagement;
 
 using Steema.TeeChart;
 using DorteRo.commonManagement;

@@ -9,7 +9,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using FarPoint.Win.Spread;
-using TALib;
 
 using Steema.TeeChart;
 using Steema.TeeChart.Themes;
@@ -17,28 +16,14 @@ using Steema.TeeChart.Functions;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 
-using libraryHistoricalPricesDorvera.commonData;
 
 using DorteRo;
-using DorteRo.common;
-using DorteRo.commonExtensions;
 using DorteRo.commonManagement;
-using DorteRo.commonManagement.OfflineInternetHelpers;
 using DorteRo.BaseControls;
-using DorteRo.EarningReports;
-using DorteRo.PriceActionsNoDbData.HistoricalPrices;
 using DorteRo.commonGUI;
 
-using DorteRo.Controlers;
-using DorteRo.DataAccessLayer;
-using DorteRo.DataAccessLayer.PriceActionsNoDbData.BrowseStatic;
-using DorteRo.PrjConsts;
-using DorteRo.Tickers.TickersCommon;
-using DorteRo.commonGUI.ExceptionsHandling.HandlerList;
 
-using DorteRo.DataAccessInterface.BrowseStatic;
 
-using ZBaseCommon.commonWinForm;
 using DorteRo.KeyStats.KeyStatsCommon;
 namespace DorteRo.PriceActions.Technical
 {

@@ -8,7 +8,6 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Themes;
 using Steema.TeeChart.Drawing;
-using DorteRo.stockCharts;
 
 
 

@@ -6,7 +6,6 @@ using System.IO;
 using System.Collections.Generic;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
-using TAlib;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.BaseControls;
@@ -96,11 +95,11 @@ namespace DorteRo.PriceActions.Technical
         /// <summary>
         /// The frequency.
         /// </summary>
-        public KeyStatsCommonRequest.Frequency frequency;
+        public KeyStatsCommonRequest.Frequency frequency = KeyStatsCommonRequest.Frequency.daily;
         /// <summary>
         /// Data for display has been displayed.
         /// </summary>
-        private bool dataIsDisplayed = false;
+        private bool dataIsDisplayed = (bool)AdditionalServices.Default.GlobalDisplayData;
         /// <summary>
         /// The dictionary of the displayed events. 
         /// </summary>
@@ -108,7 +107,6 @@ namespace DorteRo.PriceActions.Technical
         /// Key - date of event. 
         /// Value - Number of events.
         /// </remarks>
-        private Dictionary<DateTime, int> displayedEvents = new Dictionary<DateTime, int>();
         /// <summary>
         /// The current location.
         /// </summary>

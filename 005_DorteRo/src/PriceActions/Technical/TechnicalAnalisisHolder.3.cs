@@ -1,7 +1,6 @@
 using System;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.managers.stAppSettings;
 using Steema.TeeChart.Styles;
 using DorteRo.BaseControls;
 using Steema.TeeChart;
@@ -10,10 +9,6 @@ using Newtonsoft.Json;
 using Steema.TeeChart.Tools;
 using System.Windows.Forms;
 using Steema.TeeChart.Drawing;
-using DorteRo.commonManagement.managers.tabManager;
-using DorteRo.commonManagement.managers.grManager;
-using DorteRo.Camera;
-using DorteRo.resources;
 using Steema.TeeChart.Tools.Annotations;
 using System.Drawing.Text;
 using  Steema.TeeChart.Functions;

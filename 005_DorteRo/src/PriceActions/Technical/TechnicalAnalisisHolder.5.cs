@@ -5,7 +5,6 @@ using System.IO.Compression;
 using System.Text;
 using System.Windows.Forms;
 
-using ArrayExtention;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinStatusBar;
@@ -14,18 +13,11 @@ using Steema.TeeChart.Tools;
 
 
 using DorteRo.BaseControls;
-using DorteRo.BaseWebAccess;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.Dataflow;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.listHolders;
-using DorteRo.Performance;
-using DorteRo.Performance.Executor;
-using DorteRo.Performance.Executor.ThirdParty.TaLib;
 using DorteRo.Properties;
-using DorteRo.lansaroDrawings;
 namespace DorteRo.PriceActions.Technical
 {
     public partial class TechnicalAnalisisHolder : BaseControls.BaseHolderControl

@@ -5,19 +5,12 @@ using System.Windows.Forms;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart;
-using Steema.TeeChart.Axis;
 
 using DorteRo.BaseControls;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.PriceActions.MovingAvePriceVsOverall;
-using DorteRo.TAForm.TAChart;
-using DorteRo.TAForm.TAChart.LineView;
-using DorteRo.PriceActions.TechnicalIndicator;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.commonClasses;
-using DorteRo.DetailPanel.OnlineDataServiceManagement;
 
 using Steema.TeeChart.Export;
 using System.Runtime.CompilerServices;

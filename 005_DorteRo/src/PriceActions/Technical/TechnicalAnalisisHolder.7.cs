@@ -8,14 +8,11 @@ using Infragistics.Win.UltraWinExplorerBar;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using Infragistics.Win.UltraWinToolbars;
-using DorteRo.PriceActions.TabControl;
 using DorteRo.PriceActions.Technical;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.DependeciesControls;
-using DorteRo.KeyStats.StandardPort;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
-using ContextBase;
+using static DorteRo.ContextBase;
 using Steema.TeeChart.Tools;
 
 #endregion

@@ -8,7 +8,6 @@ using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 
 using DorteRo.commonManagement;
-using DorteRo.ZBaseWrapper;
 using DorteRo.BaseControls;
 using TicTacTec.TA.Library;
 

@@ -17,14 +17,10 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabControl;
-using DorteRo.Private_Portfolio_Importer;
 using DorteRo.Properties;
-using DorteRo.BulkExport;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.commonManagement;
-using DorteRo.authorization;
-using DorteRo.statement;
 using TicTacTec.TA.Library;
 
 namespace DorteRo.PriceActions.Technical

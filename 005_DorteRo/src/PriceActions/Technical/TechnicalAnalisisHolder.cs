@@ -4,43 +4,31 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using DorteRo.Constants;
-using DorteRo.Menus;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.TechnicalIndicators;
-using DorteRo.CompanyNews;
 
 using Infragistics.Win.UltraWinToolbars;
 
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
-using ContextBase;
+using static DorteRo.ContextBase;
 
 using FarPoint.Win.Spread;
 using DorteRo.Properties;
 using Infragistics.Win.UltraWinTabControl;
-using DorteRo.Months;
 using FarPoint.Win.Spread.CellType;
 using Infragistics.Win.UltraWinTree;
 using System.Data;
 using Infragistics.Win;
-using DorteRo.PriceActions.Base;
-using DorteRo.SecDB;
-using DorteRo.UnixProcess;
-using DorteRo.Context;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinStatusBar;
-using DorteRo.PopUps;
-using DorteRo.Calculations;
 using Dates = DorteRo.Constants.Dates;
 
 namespace DorteRo.PriceActions.Technical {
 	public partial class TechnicalAnalisisHolder : BaseControls.BaseHolderControl {
 	
 		private System.Windows.Forms.Panel topPanel;
-		private Steema.TeeChart.TChart topChart;
-		private Steema.TeeChart.Styles.Line line1;
 		private Steema.TeeChart.Styles.Line line2;
         private System.ComponentModel.IContainer components;
 		private KeyStatsCommonRequest requestManager;
@@ -74,7 +62,6 @@ namespace DorteRo.PriceActions.Technical {
 		/// Field initializers run before the constructor body, so the frequency switch there always
 		/// sees daily. The other branches matter only if this starting value changes.
 		/// </summary>
-		public KeyStatsCommonRequest.Frequency frequency = KeyStatsCommonRequest.Frequency.daily;
 		/// <summary>
 		/// Provisional value. The constructor always replaces it with the standard base date for
 		/// the frequency.
@@ -89,7 +76,6 @@ namespace DorteRo.PriceActions.Technical {
 		/// Read once when the control is created, so a later change to the shared setting does not
 		/// reach an instance that already exists.
 		/// </summary>
-		private bool dataIsDisplayed = (bool)AdditionalServices.Default.GlobalDisplayData; 
 		private bool itIsFirstTime = true;
 		private string previousClosePrice = String.Empty;
 		private string exchangeName = String.Empty;
@@ -162,7 +148,6 @@ namespace DorteRo.PriceActions.Technical {
 		private System.Data.DataTable IntraDayPrice;
 		private System.Data.DataColumn dataColumn1;
 		private System.Data.DataColumn dataColumn2;
-		private Steema.TeeChart.Styles.Line line8;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.NumericUpDown numericUpDownTest1;
@@ -185,7 +170,6 @@ namespace DorteRo.PriceActions.Technical {
 		private Steema.TeeChart.Axis axis2;
 		private Steema.TeeChart.Axis axis3;
 		private Steema.TeeChart.Styles.Line line9;
-		private Steema.TeeChart.Styles.Line line10;
 		private Steema.TeeChart.Styles.Line line11;
 		private Steema.TeeChart.Styles.Line line12;
 		private Steema.TeeChart.Styles.Line line13;
@@ -243,47 +227,20 @@ namespace DorteRo.PriceActions.Technical {
 		private Button buttonSave;
 		private Button buttonInd;
 		private Button buttonClearOvl;
-		private Panel panelIntervalChange;
 		private Button buttonClose;
-		private FpSpread fpSpreadDelta;
 		private SheetView fpSpreadDelta_Sheet1;
-		private Steema.TeeChart.Tools.CursorTool cursorToolIntervalRight;
-		private Steema.TeeChart.Tools.CursorTool cursorToolIntervalLeft;
 		private ToolStripMenuItem displayIntervalChangeToolStripMenuItem;
-		public ToolStripMenuItem ePSSurpriseToolStripMenuItem;
-		public ToolStripMenuItem salesSurpriseToolStripMenuItem;
-		public ToolStripMenuItem insiderTradersMenuItem;
-		private ToolStripMenuItem splitsToolStripMenuItem;
-		private ToolStripMenuItem dividendsToolStripMenuItem;
 		public bool ItIsNFMSurp = false;
-		public bool showEpsSurp = false;
-		public bool showSalesSurp = false;
-		public bool showInsider = false;
-        public bool showSplits = false;
-        public bool showDividends = false;
 		bool itisRefreshByContext;
 
-		DataRow[] reqValueClose;
-		DataRow[] reqDateClose;
-		DataRow[] reqPriceOpenValue;
-		DataRow[] reqPriceHighValue;
-		DataRow[] reqPriceLowValue;
-		DataRow[] reqVolumeValue;
-		DataRow[] reqValueCloseSP500;
-		DataRow[] reqDateValueCloseSP500;
         private bool intervalChangeIsDisplayed = false;
         private bool dragingPanel = false;
-		private Line line22;
-		private Line line23;
-		private Line line24;
 		private Points points7;
 		private Steema.TeeChart.Tools.MarksTip marksTip1;
-		private Points points8;
         private System.Drawing.Point dragPositionStart = new System.Drawing.Point(0, 0);
         private System.Drawing.Point cursorPositionStart = new System.Drawing.Point(0, 0);
         private System.Drawing.Point cursorPositionEnd = new System.Drawing.Point(0, 0);
 		private DataSet dataSetNews;
-		private DataTable CompanyNews;
 		private DataColumn dateColumn;
 		private DataColumn eventColumn;
 		private DataColumn messageColumn;
@@ -293,15 +250,10 @@ namespace DorteRo.PriceActions.Technical {
 		/// </summary>
 		private Dictionary<DateTime, int> displayedEvents = new Dictionary<DateTime, int>();
 		private bool returnToInterval = false;
-		private Line lineHist;
 		private Line lineHistDBCM;
-		private Line lineEst;
 		private Line lineEstDBCM;
         private bool intervalChangeView = false;  //for track interval change - tracking from DB or dynamic catch in chart.
-		private string titleForInterval;
 
-		private Point location = new Point(0, 0);    //is a new location in the chart  
-		private Point locationOfMouseInChart = new Point(0, 0);
 
 		/// <summary>
 		/// InitializeComponent must run first, because every statement below touches

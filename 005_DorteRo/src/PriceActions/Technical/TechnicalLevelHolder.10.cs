@@ -7,14 +7,12 @@ using Steema.TeeChart;
 using Steema.TeeChart.Tools;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.XmlParser;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using Steema.TeeChart.Drawing;
 using AxisPosition = DorteRo.commonManagement.TSwork.AxisPosition;
 using Steema.TeeChart.Styles;
-using DorteRo.PriceActions.PriceActionsCommon.Statistics;
 using TSserieNameMaintainer = DorteRo.commonManagement.TSwork.TSserieNameMaintainer;
 
 namespace DorteRo.PriceActions.Technical

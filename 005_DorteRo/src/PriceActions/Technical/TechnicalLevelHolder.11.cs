@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using DorveraLog;
 using System.Windows.Forms;
 
 //was in commonDataMng
@@ -12,7 +11,6 @@ using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using ZrsBackTesting.BackTestingOperationManager;
 
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;

@@ -9,17 +9,10 @@ namespace DorteRo.PriceActions.Technical
     using Infragistics.Win.Misc;
     using Steema.TeeChart;
     using Steema.TeeChart.Styles;
-    using ZackCustomControl;
-    using ZackCustomControl.Cross;
     using DorteRo;
-    using DorteRo.AdminUtility;
     using DorteRo.BaseControls;
-    using DorteRo.chartManagement;
     using DorteRo.commonManagement;
-    using DorteRo.DBCommonFunction;
-    using DorteRo.historyData;
     using DorteRo.KeyStats;
-    using ZackData.Stock;
     using static ZackSales;
 
     public partial class TechnicalLevelHolder : BaseHolderControl

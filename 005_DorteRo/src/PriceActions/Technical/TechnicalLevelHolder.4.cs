@@ -24,7 +24,6 @@ using Infragistics.Win.UltraWinEditors;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using DorteRo.BaseControls;
-using DorteRo.BaseControls.Chart;
 
 namespace DorteRo.PriceActions.Technical
 {

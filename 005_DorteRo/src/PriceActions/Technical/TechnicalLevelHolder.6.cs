@@ -7,12 +7,10 @@ using System.Drawing;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
-using DorveraUtilities.commonObjects;
 using System.Security.Policy;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
 using DorteRo.BaseControls;
-using DorveraUtilities;
 
 namespace DorteRo.PriceActions.Technical
 {

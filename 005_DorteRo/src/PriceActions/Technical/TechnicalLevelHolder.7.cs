@@ -3,12 +3,9 @@ using Steema.TeeChart.Styles;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using DorteRo.AdditionalServices;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.commonManagement.generalCache;
-using DorteRo.commonManagement.itemTypes;
 using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.PriceActions.Technical

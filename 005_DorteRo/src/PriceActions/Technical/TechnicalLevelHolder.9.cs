@@ -12,11 +12,7 @@ using Steema.TeeChart.Styles;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.DataServiceAccess;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.PriceActions.PortfolioManager;
-using DorteRo.Valuation;
-using DorteRo.Valuation.Public;
 
 namespace DorteRo.PriceActions.Technical
 {

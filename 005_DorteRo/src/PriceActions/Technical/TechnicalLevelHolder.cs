@@ -15,7 +15,6 @@ using DorteRo.commonGUI;
 using Steema.TeeChart.Tools;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.DataHolders;
 namespace DorteRo.PriceActions.Technical {
     /// <summary>
     /// Summary Technical Level Holder(Price Actions) description

@@ -9,17 +9,12 @@ using Steema.TeeChart;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
-using TeeChart_Extensions.ReferenceLine;
 
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
 using DorteRo.Constants;
-using DorteRo.ContextMenuEditor;
-using DorteRo.Fundamentals;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Tawf.Scanning;
-using DorteRo.Zes;
 
 namespace DorteRo.PriceActions.ValuationHistory
 {

@@ -10,39 +10,12 @@ using System.Windows.Forms;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
-using DorteRo.ControlPanel;
-using DorteRo.dbManagement;
-using DorteRo.mainManagement;
-using DorteRo.PortfolioManagement;
 using DorteRo.Properties;
-using DorteRo.ReportDesignerNS;
-using DorteRo.SymbolFinder;
-using DorteRo.CalculationNeeded;
 
 namespace DorteRo.PriceActions.ValuationHistory
 {
     public partial class ValuationHistory : BaseHolderControl
     {
-        enum HolderTopState
-        {
-            hsBarCompany,
-            hsBarRelative,
-            hsLineAbsolute,
-            hsLineRelative
-        };
-
-        enum RelativeTopButtonState
-        {
-            hrvAbsolute,
-            hrvRelative
-        }
-
-        enum ViewButtonState
-        {
-            hvBar,
-            hvLine
-        }
-
         private void contextMenuStripChart_Closed(object sender, ToolStripDropDownClosedEventArgs e)
         {
             // The chart is repainted together with its child controls after the menu closes.

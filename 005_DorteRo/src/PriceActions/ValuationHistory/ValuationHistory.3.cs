@@ -1,26 +1,14 @@
-using MainGUI;
 using Steema.TeeChart.Styles;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Dorvera;
-using Dorvera.Data;
-using WelreNix.IResearch.BaseModule;
-using WelreNix.IResearch.ObservedValuesModule;
-using WelreNix.IResearch.SegmentsModule;
 using DorteRo.BaseControls;
-using DorteRo.BaseControls.InfragisticControl;
-using DorteRo.UpDownModelControlNameSpace;
-using DorteRo.ValuationHistory;
-using WelreNix;
-using WelreNix.Utils;
 using Math = WelreNix.Utils.Math;
 using Segment = WelreNix.IResearch.SegmentsModule.Segment;
 
 using Steema.TeeChart.Tools;
-using ZBaseUtils;
 
 
 namespace DorteRo.PriceActions.ValuationHistory

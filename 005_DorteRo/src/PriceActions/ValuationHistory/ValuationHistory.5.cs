@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
 
-using DorteRo.SpreadForAnalysisAndStatistic;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.commonGUI;
@@ -19,13 +18,18 @@ namespace DorteRo.PriceActions.ValuationHistory
         {
             hsPoints = 0,
             hsBar = 1,
-            hsBarRelative = 2
+            hsBarRelative = 2,
+            hsBarCompany,
+            hsLineAbsolute,
+            hsLineRelative
         };
 
         enum RelativeTopButtonState
         {
             rstNotRelative = 0,
             rstRelative = 1,
+            hrvAbsolute,
+            hrvRelative,
         };
 
         public override void PrintTo(Graphics graphics, Rectangle place, bool topLeft, bool topRight, bool bottomLeft, bool bottomRight)

@@ -5,7 +5,6 @@ using System.Resources;
 
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.HoldersLibrary;
 using DorteRo.commonManagement;
 
 namespace DorteRo.PriceActions.ValuationHistory

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-using AdvApp;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
@@ -23,7 +22,6 @@ using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.PriceActions.PriceChart;
 using DorteRo.Properties;
 
 namespace DorteRo.PriceActions.ValuationHistory

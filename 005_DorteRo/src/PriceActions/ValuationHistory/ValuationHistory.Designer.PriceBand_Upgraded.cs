@@ -14,7 +14,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.Misc;
 using DorteRo.BaseControls;
-using DorteRo.BaseServiceWrapper;
 
 namespace DorteRo.PriceActions.ValuationHistory
 {

@@ -10,19 +10,12 @@ using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinToolbars;
 
 using DorteRo.BaseControls;
-using DorteRo.HelpingClasses;
-using DorteRo.Subscripts.BaseControls;
 using System.Security.Cryptography;
-using ZBase.HelpingClasses;
-using DorteRo.Subscripts.SystemMisc.SQLManagement;
 using Steema.TeeChart.Styles;
 using Newtonsoft.Json.Converters;
-using DorteRo.Data;
 using static ZBase.HelpingClasses.Rest.Request;
 using static DorteRo.PriceActions.PriceHistory.HistoricGraph;
-using DorteRo.Subscripts.BaseControls.BaseForms;
 using System.IO.Compression;
-using DM.TZRSGlobals.Sidebar;
 using static DM.TZRSGlobals.Sidebar.Sidebar;
 
 namespace DorteRo.PriceActions.ValuationHistory

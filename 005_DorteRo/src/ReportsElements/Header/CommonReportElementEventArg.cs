@@ -1,5 +1,4 @@
 using System;
-using DorteRo.ReportsElements.Footer;
 
 namespace DorteRo.ReportsElements.Header
 {

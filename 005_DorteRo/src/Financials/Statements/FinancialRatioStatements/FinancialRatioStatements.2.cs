@@ -23,11 +23,7 @@ using DorteRo.BaseControls;
 using DorteRo.Constants;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
-using DorteRo.actionManager;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Financials.Statements.businessmanagement;
-using DorteRo.Financials.Statements.dataLayer;
-using DorteRo.GlobalData;
 
 namespace DorteRo.Financials.Statements.FinancialRatioStatements
 {

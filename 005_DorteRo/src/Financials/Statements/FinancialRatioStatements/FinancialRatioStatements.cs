@@ -14,20 +14,8 @@ using FarPoint.Win.Spread.Model;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using DorteRo.BaseControls;
-using DorteRo.DataAccessLayer;
-using DorteRo.DataModel;
-using DorteRo.DataProcessor;
-using DorteRo.Financials.Statements.FinancialRatioStatements.StatementRequest;
-using DorteRo.FiveStarModerator;
-using DorteRo.GridTools;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.KeyStatsItems.PriceStribbonsItem;
-using DorteRo.NavigateHolder;
-using DorteRo.NotesItemProvider;
 using DorteRo.PriceActions;
-using DorteRo.RequestManager;
-using DorteRo.Subscription;
-using DorteRo.RequestManager.Statements;
 
 namespace DorteRo.Financials.Statements.FinancialRatioStatements
 {

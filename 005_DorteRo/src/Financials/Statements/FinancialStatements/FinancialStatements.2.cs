@@ -14,10 +14,7 @@ using System.Drawing.Printing;
 
 using DorteRo.Constants;
 using DorteRo.BaseControls;
-using DorteRo.ChartsCommons;
-using DorteRo.DataAccessOledb;
 using DorteRo.commonGUI;
-using DorteRo.KeyStats.KeyStatsCommon.Delegates;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.commonManagement;
 

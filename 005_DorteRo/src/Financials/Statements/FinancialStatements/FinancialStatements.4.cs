@@ -16,20 +16,12 @@ using Series = Steema.TeeChart.Styles.Series;
 using Axis = Steema.TeeChart.Axis;
 using Color = System.Drawing.Color;
 
-using ZBaseEngineWrapper;
-using ZBaseUtilitys;
-using ZBaseUtilitysWrapper;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 
 using DorteRo.BaseControls;
-using DorteRo.ExecuteEngine;
-using DorteRo.MainFormStaff;
-using DorteRo.Enumerables;
-using DorteRo.ToolsAndDefaults;
 using DorteRo.PriceActions;
-using DorteRo.TechnicalAnalises;
 
 namespace DorteRo.Financials.Statements.FinancialStatements
 {

@@ -3,7 +3,6 @@ using Steema.TeeChart;
 using System;
 using System.Windows.Forms;
 using DorteRo.commonManagement;
-using DorteRo.Configuration;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
 using static DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest;

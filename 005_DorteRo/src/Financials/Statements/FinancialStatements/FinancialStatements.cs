@@ -6,18 +6,10 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
-using DorteRo.Agent;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
 using System.Drawing;
-using DorteRo.SharedServices.EPS_Estimate.Pages.Industry;
-using DorteRo.Financials.Statements.BalanceSheet;
 using DorteRo.KeyStats;
-using DorteRo.SharedServices.Snapshot.Core.Models;
-using DorteRo.Financials.Statements.IncomeStatement;
-using DorteRo.Financials.Statements.CashFlow;
-using AgentResolver = DorteRo.Agent.AgentSelector.ResolvedAgent;
-using ZSharedComponents;
 
 namespace DorteRo.Financials.Statements.FinancialStatements {
 	public partial class FinancialStatements : BaseHolderControl {

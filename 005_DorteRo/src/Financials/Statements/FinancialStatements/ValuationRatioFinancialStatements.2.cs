@@ -26,8 +26,6 @@ using FarPoint.Win.Spread.UndoRedo;
 
 using DorteRo.Constants;
 using DorteRo.BaseControls;
-using DorteRo.dataExchange;
-using DorteRo.research.performanceReport;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
 

@@ -18,21 +18,13 @@ using DorteRo.KeyStats;
 using DorteRo.KeyStats.KeyStatsCommon;
 
 using DorteRo.PriceActions;
-using DorteRo.MarketData.PriceActions;
 
-using DorteRo.IncomeStatement;
-using DorteRo.ClassifyCompanyTool.Utils;
 
 using Steema.TeeChart.Styles;
 using Steema.TeeChart;
 
-using DorteRo.ReportsCacheModule.Common;
-using DorteRo.ReportsCacheModule.Logger;
-using DorteRo.ReportsCacheModule.Common.Configuration;
-using DorteRo.commonWin;
 
 using ZBaseWrapper;
-using NumberManangement;
 
 namespace DorteRo.Financials.Statements.FinancialStatements
 {

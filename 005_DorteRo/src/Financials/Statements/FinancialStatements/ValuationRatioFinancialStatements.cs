@@ -10,10 +10,8 @@ using Infragistics.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using DorteRo.Analytics;
 using Steema.TeeChart;
 using Infragistics.Win.UltraWinComboBoxAutoFilter;
-using DorteRo.Common;
 using System.Runtime.ExceptionServices;
 namespace DorteRo.Financials.Statements.FinancialStatements {
     public partial class ValuationRatioFinancialStatements : BaseHolderControl {

@@ -8,15 +8,9 @@ using System.Windows.Forms;
 using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.commonTypes;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.KeyStatsGeneral;
-using DorteRo.KeyStats.StockPrice.StockPrice;
-using DorteRo.LongTermCharts.StockPrice;
 using DorteRo.PriceActions.Technical;
-using DorteRo.StockReports.StockPrice;
-using LANSARO_Glance;
 using CommonPalete = DorteRo.commonManagement.CommonFunctions;
 
 using Infragistics.Shared;
@@ -36,7 +30,6 @@ using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.CalcEngine;
 
-using LANSARO_KeyStats_Surprises_EarningsSurprise;
 
 namespace DorteRo.KeyStats.Surprise.ConsolidatedSurprise
 {

@@ -12,7 +12,6 @@ using System.Data;
 
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.PriceActions.Fundamential;
 using DorteRo.Properties;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
@@ -602,9 +601,9 @@ namespace DorteRo.KeyStats.Surprise.ConsolidatedSurprise {
 		public void ShowMore(object sender, EventArgs e) {
 			// Local Navigation
 			if (mainForm != null) {
-				LansaroLocalMap mapDialog = null;
+				ZrsLocalMap mapDialog = null;
 
-				mapDialog = new LansaroLocalMap();
+				mapDialog = new ZrsLocalMap();
 
 				// The first three characters of action.path select the local navigation tree.
 				mainForm.navigationManagerForStockTickers.CreateLocalNavigationByPath(mapDialog.leftUltraExplorerBar, action.path.Substring(0, 3), true, whoI == whoIam.partOfCustomView, true);

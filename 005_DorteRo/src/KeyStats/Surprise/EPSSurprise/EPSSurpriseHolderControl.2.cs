@@ -12,24 +12,10 @@ using System.Data;
 using Newtonsoft.Json;				// JSON
 
 using DorteRo.BaseControls;
-using DorteRo.BaseCollector;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.PriceActions.EarningsCalendar;
-using DorteRo.zGadget;
-using DorteRo.DataExchangeManagement;
-using DorteRo.OptionsGUI;
-using DorteRo.SentimentEstimates;
-using DorteRo.StockDescriptionManagement;
-using DorteRo.zWatchList;
-using DorteRo.EarningsReport;
 using DorteRo.Constants;
-using DorteRo.PriceActions.Historic.EPSSalesRec;
-using DorteRo.WebBrowserManagement;
-using DorteRo.PriceActions.Historic.DiscretaAllocations;
-using DorteRo.PriceActions.CompanyActions;
-using DorteRo.PriceActions.HistoricalEarningsPerformance;
 using Infragistics.Win.UltraWinToolbars;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;

@@ -226,8 +226,8 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
         {
             if (mainForm != null)
             {
-                commonGUI.LansaroLocalMap d = null;
-                d = new commonGUI.LansaroLocalMap();
+                commonGUI.ZrsLocalMap d = null;
+                d = new commonGUI.ZrsLocalMap();
                 // The first three characters of action.path select the local navigation tree; the
                 // path must be at least three characters long or Substring throws.
                 mainForm.navigationManagerForStockTickers.CreateLocalNavigationByPath(d.leftUltraExplorerBar, action.path.Substring(0, 3), true, whoI == whoIam.partOfCustomView, true);

@@ -1,13 +1,7 @@
 #region Using directives
 
-using DorteRo.Common;
-using DorteRo.Common.UI;
-using DorteRo.DataManager;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.PriceActions.ForecastExplorer;
-using DorteRo.PriceActions.PriceExplorer;
 using DorteRo.PriceActions.Technical;
-using DorteRo.PriceActions.Technical.AdditionalData;
 using FarPoint.Calculator;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
@@ -19,16 +13,8 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Data.OleDb;
 
-using DorteRo.PriceActions.PriceExplorer;
-using DorteRo.PriceActions.ForecastExplorer;
 using DorteRo.BaseControls;
-using DorteRo.NetworkCommunication;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Database.EarningsTable;
-using DorteRo.KeyStats.DataSource.EarningsSurprise;
-using DorteRo.KeyStats.DataSource.EarningsSurprise.ZeisProcessing;
-using DorteRo.KeyStats.TrackerNew;
-using DorteRo.KeyStats.Zeis;
 
 #endregion
 

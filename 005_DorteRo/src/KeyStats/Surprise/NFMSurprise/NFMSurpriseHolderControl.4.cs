@@ -15,13 +15,11 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
     using PriceActions.Technical;
     using Steema.TeeChart.Drawing;
     using BaseControls;
-    using KeyStats.Fundamentals;
     using commonGUI;
     using commonManagement;
     using Constants;
     using KeyStatsCommon;
     using Properties;
-    using commonManagement.TeeChartMegaSkin;
 
     public partial class NFMSurpriseHolderControl : BaseHolderControl
     {

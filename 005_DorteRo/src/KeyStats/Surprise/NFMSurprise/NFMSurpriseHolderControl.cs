@@ -4,13 +4,10 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Diagnostics;
 
-using ZBaseUtils;
 
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.Definitions;
 
-using DorteRoCollectData;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;

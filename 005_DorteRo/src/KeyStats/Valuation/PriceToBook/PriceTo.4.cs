@@ -33,7 +33,8 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
             hsLineAbsolute,
             hsLineRelative,
             hsBarCompany,
-            hsBarRelative
+            hsBarRelative,
+            hsNone
         };
 
         /// <summary>

@@ -7,29 +7,20 @@ using Steema.TeeChart.Styles;
 
 using System.Xml.Serialization;
 using DorteRo.BaseControls;
-using DorteRo.commonCharting;
 using DorteRo.commonManagement;
 using DorteRo.commonGUI;
 using DorteRo.Constants;
-using DorteRo.Forms;
 
 using DorteRo.KeyStats.KeyStatsCommon;
 
-using DorteRo.commonWebManagement;
 
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinDock;
-using TrendsTickerMatrix;
-using DorteRo.Factories;
 
 using Steema.TeeChart.Tools;
-using DorteRo.HistoryManagement;
 using Infragistics.Win.UltraWinTabControl;
-using DorteRo.TASTool;
 using System.Linq;
-using DorteRo.ReportsGenerator.ReportCustomControllers;
 using Newtonsoft.Json.Linq;
-using DorteRo.commonFileConfig;
 using DorteRo.KeyStats.Valuation;
 
 namespace DorteRo.KeyStats.Valuation.PriceToBook

@@ -17,10 +17,7 @@ using DorteRo.BaseControls;
 using DorteRo.CustomChart;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.coreClasses;
-using DorteRo.interfaces;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.reportSpace;
 using DorteRo.Constants;
 
 #endregion Using

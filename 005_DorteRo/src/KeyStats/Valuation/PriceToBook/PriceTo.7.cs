@@ -11,37 +11,18 @@ using Steema.TeeChart.Tools;
 
 using Infragistics.Win.UltraWinToolbars;
 using DorteRo.commonManagement;
-using DorteRo.KeyStats.Constants;
 using DorteRo.Constants;
-using DorteRo.Market.Globals;
 using DorteRo.Properties;
 using DorteRo.BaseControls;
-using DorteRo.GlobalScores.Globals;
 
 namespace DorteRo.KeyStats.Valuation.PriceToBook
 {
 	public partial class PriceTo : BaseHolderControl
 	{	
-		/// <summary>
-		/// The relative order of these members matters; keep them in this sequence when adding or
-		/// moving states.
-		/// </summary>
-		private enum HolderTopState
-		{	//this should be ordered
-			hsBarCompany,
-			hsBarRelative,
-			hsLineAbsolute,
-			hsLineRelative
-		};
 		private enum ViewButtonState
 		{
 			hvBar,
 			hvLine
-		};
-		private enum RelativeTopButtonState
-		{
-			hrvAbsolute,
-			hrvRelative
 		};
 		
 		#region methods

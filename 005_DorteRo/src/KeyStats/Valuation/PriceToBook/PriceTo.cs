@@ -20,29 +20,12 @@ using Infragistics.Win.UltraWinToolbars;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 
-using DorveraResearchWebAPI.ResearchCommon;
 
 using DorteRo.BaseControls;
 using DorteRo.Constants;
-using DorteRo.customFarpointGrid;
-using DorteRo.dataAccess;
-using DorteRo.dataManagement;
-using DorteRo.Estimates.EPS;
-using DorteRo.historicalData;
-using DorteRo.historicalData.historicalDataRequestDataSetTableAdapters;
-using DorteRo.Holders;
-using DorteRo.jsonResponse;
 using DorteRo.KeyStats.KeyStatsCommon;
-using DorteRo.KeyStats.PriceCharts.CurrentSurprise;
-using DorteRo.KeyStats.PriceCharts.EstimatesRevisionDescriptions;
-using DorteRo.KeyStats.PriceCharts.PriceForProjectionEstimate;
-using DorteRo.KeyStats.PriceCharts.PriceHistory;
-using DorteRo.KeyStats.div_payment.divPayHistory;
-using DorteRo.KeyStats.GrowthTable;
-using DorteRo.KeyStats.SZ_Value;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
-using DorteRo.report;
 
 namespace DorteRo.KeyStats.Valuation.PriceToBook
 {

@@ -9,16 +9,12 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using System.IO;
 using Infragistics.Shared;
-using DorteRo.Commentary;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinTabbedMdi;
 using static DorteRo.commonManagement.CommonFunctions;
-using DorteRo.MainSite.RiseFall;
-using ZBaseWrapper.CalcEngine;
 using DorteRo.BaseControls;
-using DorteRo.Regex;
 using DorteRo.Properties;
 
 namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity

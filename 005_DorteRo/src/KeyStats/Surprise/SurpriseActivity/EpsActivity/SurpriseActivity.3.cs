@@ -9,7 +9,6 @@ using Newtonsoft.Json.Linq;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using DorteRo.KeyStats_Database;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
@@ -19,7 +18,6 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinGrid;
 
 using DorteRo.BaseControls;
-using DorteRo.UserAccess;
 
 namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 {

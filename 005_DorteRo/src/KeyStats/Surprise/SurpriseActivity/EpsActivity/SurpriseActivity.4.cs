@@ -19,7 +19,6 @@ using Infragistics.Win.UltraWinTabControl;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Infragistics.Shared;
-using DorteRo.KeyStats.Valuation.ValMoneyMgmt.StockSelector;
 
 namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 {

@@ -5,15 +5,11 @@ using System.Text;
 using System.Windows.Forms;
 using System.Linq;
 
-using InformationSystem.ExceptionHandler;
-using InformationSystem.Diagnostics;
 using DorteRo.commonManagement;
 using DorteRo.BaseControls;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
-using TeeChart;
 using System.Runtime.Serialization.Formatters;
-using DorteRo.CustomControl;
 
 
 

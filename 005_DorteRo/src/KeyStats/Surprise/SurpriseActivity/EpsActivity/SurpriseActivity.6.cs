@@ -15,17 +15,6 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 {
 	public partial class SurpriseActivity : DorteRo.BaseControls.BaseHolderControl
 	{
-		private System.Data.DataTable dataSort = null;
-		private FarPoint.Win.Spread.FpSpread fpSpread_EPS_Guide;
-		private const string calcPartEPS = "EPS_YR_TO_YR,SUE_EPS,SUE_Q1EPS,SUE_F1EPS";
-		private string[] companysEPSActivity = null;
-		private const int columnGUI_F1STD = 22;
-		private const int columnGUI_F1SUE = 23;
-		private string up = " ▲";
-		private string down = " ▼";
-		private int sortByColumn = 0;
-		private int prevSortByColumn = 0;
-		private string direction = " ASC ";
 		/// <summary>
 		/// Fills sheet 0 from one comma-delimited record per company, starting at grid row 4. Blank
 		/// records are skipped and take no row. A record that carries a note (field 18) uses a

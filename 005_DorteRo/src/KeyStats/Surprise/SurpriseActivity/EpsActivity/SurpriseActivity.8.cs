@@ -10,12 +10,7 @@ using FarPoint.Win.Spread.Model;
 using Newtonsoft.Json;
 
 using DorteRo.BaseControls;
-using DorteRo.commonData.dataFunctions;
 using DorteRo.commonManagement;
-using DorteRo.commonManagement.CommonFunctions;
-using DorteRo.commonManagement.DataWrappersAndManagers;
-using DorteRo.commonManagement.ThreadJobManagement;
-using DorteRo.commonForms;
 using DorteRo.PriceActions;
 
 namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity {

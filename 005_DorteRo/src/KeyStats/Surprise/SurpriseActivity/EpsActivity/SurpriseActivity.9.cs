@@ -12,7 +12,6 @@ using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Properties;
-using DorteRo.RegionalSettChecker;
 
 
 namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity

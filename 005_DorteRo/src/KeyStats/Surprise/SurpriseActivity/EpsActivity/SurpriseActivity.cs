@@ -14,12 +14,9 @@ using System.Linq;
 
 using Microsoft.VisualBasic;
 
-using TeeChart;
 using DorteRo.BaseControls;
 
 using DorteRo.commonManagement;
-using DorteRo.commonManagement.ComparisonGraph;
-using DorteRo.commonManagement.ComparisonGraph.Data;
 using FarPoint.Win.Spread.CellType;
 
 

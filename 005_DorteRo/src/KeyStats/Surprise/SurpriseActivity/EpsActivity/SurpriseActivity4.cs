@@ -5,17 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
-using DorteRo.UnderlyingData;
-using DorteRo.LoginInfo;
-using DorteRo.LocalAccessory;
 using DorteRo.BaseControls;
 using FarPoint.Win.Spread;
-using DorteRo.Analytics;
-using DorteRo.ChartInterface;
-using DataConversionLib;
-using DorteRo.DORVERA_IAgent.IAgentObjects;
-using DorteRo.DORVERA_IAgent;
-using DorteRo.Analytics.StockBrowser;
 using static System.IO.Path;
 
 namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity

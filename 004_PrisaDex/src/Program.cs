@@ -1,0 +1,76 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using PrisaDex.Constants;
+using PrisaDex.GUI;
+using PrisaDex.Management;
+
+namespace PrisaDex
+{
+    /// <summary>
+    /// LANSARO51MarketMonitor.exe, started by the research program (MainForm.StartMarketMonitor)
+    /// with: UserName Password optionsNeedUpgrade parentPID "adventPath" "sharingDir" currentTicker.
+    /// </summary>
+    public static class Program
+    {
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            string currentTicker = ReadArguments(args);
+            CreateUserFolders();
+            StatisticsManager.Init();
+
+            MarketMonitorForm monitorForm = new MarketMonitorForm();
+            if (currentTicker.Length > 0)
+            {
+                monitorForm.formNew.topWatchSecurityView.textBoxTicker.Text = currentTicker;
+            }
+            Application.Run(monitorForm);
+        }
+
+        /// <summary>
+        /// Takes the arguments of the research program into ConstantsHolder and the settings;
+        /// gives the current ticker (empty when not given). The Advent folder is kept with a
+        /// closing backslash, as its cli folder and rep32.exe are joined to it.
+        /// </summary>
+        public static string ReadArguments(string[] args)
+        {
+            if (args.Length > 0) ConstantsHolder.UserName = args[0];
+            if (args.Length > 1) ConstantsHolder.Password = args[1];
+            if (args.Length > 2 && string.Compare(args[2].Trim(), "true", StringComparison.OrdinalIgnoreCase) == 0)
+            {
+                Properties.Settings.Default.Upgrade();
+            }
+            if (args.Length > 3)
+            {
+                int.TryParse(args[3], out CommonFunctions.parentProcessId);
+            }
+            if (args.Length > 4)
+            {
+                string adventPath = args[4].Trim().Trim('"').TrimEnd('\\');
+                ConstantsHolder.aventAxysRootDir = adventPath.Length > 0 ? adventPath + "\\" : string.Empty;
+            }
+            if (args.Length > 5)
+            {
+                ConstantsHolder.sharedAreaDir = args[5].Trim().Trim('"').TrimEnd('\\');
+            }
+            return args.Length > 6 ? args[6].Trim().ToUpper() : string.Empty;
+        }
+
+        /// <summary>
+        /// The folders of the user area the monitor writes to.
+        /// </summary>
+        public static void CreateUserFolders()
+        {
+            Directory.CreateDirectory(String.Format(ConstantsHolder.cachePathPattern, ConstantsHolder.userRootDir));
+            Directory.CreateDirectory(String.Format(ConstantsHolder.portfolioPathPattern, ConstantsHolder.userRootDir));
+            Directory.CreateDirectory(String.Format("{0}\\MarketMonitor", ConstantsHolder.userRootDir));
+        }
+    }
+}

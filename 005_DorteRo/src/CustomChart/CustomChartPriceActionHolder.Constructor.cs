@@ -1,0 +1,48 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+
+using DorteRo.BaseControls;
+using DorteRo.commonManagement;
+using DorteRo.Constants;
+
+namespace DorteRo.CustomChart
+{
+	public partial class CustomChartPriceActionHolder : BaseHolderControl
+	{
+		/// <summary>
+		/// Builds the controls, reads the series descriptions and prepares the display-as lists,
+		/// as the industry-analysis custom chart does.
+		/// </summary>
+		public CustomChartPriceActionHolder()
+		{
+			InitializeComponent();
+
+			baseDate = ConstantsHolder.standardMonthlyBaseDate;
+			CommonFunctions.SetTimeIncrement(topChart, frequency);
+
+			SetToolbarOnPlace();
+			CorrectButtonsCaptionsOnToolBar();
+
+			this.scaleToolStripMenuItem.Click += new EventHandler(this.scaleToolStripMenuItem_Click);
+			this.topChart.MouseMove += new System.Windows.Forms.MouseEventHandler(this.topChart_MouseMove);
+			this.contextMenuStripChart.Closed += new System.Windows.Forms.ToolStripDropDownClosedEventHandler(this.contextMenuStripChart_Closed);
+
+			Assembly assembly = Assembly.GetExecutingAssembly();
+			Stream schemaStream = assembly.GetManifestResourceStream("DorteRo.CustomChart.SeriesDescription.xsd");
+			seriesDescription.ReadXmlSchema(schemaStream);
+			Stream xmlStream = assembly.GetManifestResourceStream("DorteRo.CustomChart.SeriesDescription.xml");
+			seriesDescription.ReadXml(xmlStream, XmlReadMode.IgnoreSchema);
+
+			this.dataTransfAbsoluteTable = new DataTable();
+			this.CompliteAbsTable(this.dataTransfAbsoluteTable);
+			this.comboBoxDisplay.DataSource = this.dataTransfAbsoluteTable;
+			this.comboBoxDisplay.DisplayMember = "Name";
+			this.comboBoxDisplay.ValueMember = "ID";
+
+			this.SetThemesAndColorPalette();
+			indexOfColor = -1;
+		}
+	}
+}

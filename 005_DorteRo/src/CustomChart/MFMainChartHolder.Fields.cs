@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using DorteRo.BaseControls;
+using DorteRo.KeyStats.KeyStatsCommon;
+using DorteRo.commonManagement;
+using DorteRo.Constants;
+
+namespace DorteRo.CustomChart
+{
+	/// <summary>
+	/// Fields of the holder that its pieces use: the designer controls created in InitializeComponent
+	/// and the state the drawing code keeps between calls.
+	/// </summary>
+	public partial class MFMainChartHolder : BaseHolderControl
+	{
+		private Dictionary<string, ActionDescription> dictOfMainRelativeActionDescription = new Dictionary<string, ActionDescription>();
+		private Dictionary<string, ContextBase> dictOfMainRelativeContextBase = new Dictionary<string, ContextBase>();
+		private Dictionary<string, KeyStatsCommonRequest> dictOfRelativeRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
+		private Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersForPMI_WeeklyPriceForTchInd = new Dictionary<string, KeyStatsCommonRequest>();
+		private Steema.TeeChart.Tools.ColorLine colorLineHoriz;
+		private bool chartWasChanged = false;
+	}
+}

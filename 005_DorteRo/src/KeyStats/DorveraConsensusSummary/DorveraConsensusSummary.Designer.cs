@@ -1,0 +1,49 @@
+// Designer code of DorveraConsensusSummary, rebuilt from its declared fields, the handlers it defines and what its code reads (plain layout).
+using System;
+using System.Text;
+using System.Data;
+using System.IO;
+using System.Xml;
+using System.Drawing;
+using System.Reflection;
+using System.ComponentModel;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using DorteRo.Constants;
+using DorteRo.commonManagement;
+using DorteRo.BaseControls;
+using DorteRo.commonGUI;
+using DorteRo.KeyStats.KeyStatsCommon;
+using DorteRo.KeyStats.KeyStatsCenter;
+
+namespace DorteRo.KeyStats.DorveraConsensusSummary
+{
+	partial class DorveraConsensusSummary
+	{
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.frequencyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.monthlyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.rightPanel = new System.Windows.Forms.Panel();
+			this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
+			this.fpSpread1_Sheet1 = new FarPoint.Win.Spread.SheetView();
+			this.SuspendLayout();
+			this.rightPanel.Dock = System.Windows.Forms.DockStyle.Right;
+			this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.fpSpread1.Sheets.Add(this.fpSpread1_Sheet1);
+			this.frequencyToolStripMenuItem.Name = "frequencyToolStripMenuItem";
+			this.frequencyToolStripMenuItem.Text = "Frequency";
+			this.monthlyToolStripMenuItem.Name = "monthlyToolStripMenuItem";
+			this.monthlyToolStripMenuItem.Text = "Monthly";
+			this.Resize += this.DorveraConsensusSummary_Resize;
+			this.fpSpread1.CellDoubleClick += this.fpSpread1_CellDoubleClick;
+			this.rightPanel.Resize += this.rightPanel_Resize;
+			this.Controls.Add(this.rightPanel);
+			this.Controls.Add(this.fpSpread1);
+			this.Name = "DorveraConsensusSummary";
+			this.Size = new System.Drawing.Size(600, 400);
+			this.ResumeLayout(false);
+		}
+	}
+}

@@ -1,0 +1,33 @@
+// Field declarations of EpsAndRevenueAnalysisTwo that none of its pieces declares; types taken from how the code uses them.
+namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
+{
+    public partial class EpsAndRevenueAnalysisTwo
+    {
+        private System.DateTime baseDateFiscalYear;
+        private System.Windows.Forms.Button buttonPerShare;
+        private System.Windows.Forms.Button buttonSize;
+        private bool displayAsSize;
+        private System.DateTime endDateFiscalYearEnd;
+        private FarPoint.Win.Spread.FpSpread fpSpread1;
+        private FarPoint.Win.Spread.FpSpread fpSpreadEPS;
+        private FarPoint.Win.Spread.FpSpread fpSpreadEpsChg;
+        private FarPoint.Win.Spread.FpSpread fpSpreadRevenue;
+        private FarPoint.Win.Spread.FpSpread fpSpreadRevenueChg;
+        private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency frequency;
+        private System.Windows.Forms.HScrollBar hScrollBarPageManagement;
+        private int lastFiscalMonth;
+        private DorteRo.PriceActions.OverlaysWrapper overlaysWrapper;
+        private System.Windows.Forms.Panel panelButtons;
+        private bool refrByCont;
+        private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestManager;
+        private System.Windows.Forms.Panel rightPanel;
+        private string SHAREST201OR200;
+        private string SHAREST202OR201;
+        private string SHAREST203OR202;
+        private string SHAREST691OR203;
+        private string START;
+        private System.DateTime startDate;
+        private int startH;
+        private int startW;
+    }
+}

@@ -1,0 +1,21 @@
+// Constructor and field declarations of QuarterlySummaryAndEstimates that none of its pieces declares; types taken from how the code uses them.
+namespace DorteRo.KeyStats.EstimateRevisions
+{
+    public partial class QuarterlySummaryAndEstimates
+    {
+        private int activeColumn;
+        private string compName;
+        private FarPoint.Win.Spread.FpSpread fpSpread1;
+        private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
+        private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
+        private string fyeMonth;
+        private int leftRightMinMargin = 10;
+        private string leftSubTitle;
+        private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
+        private DorteRo.PriceActions.OverlaysWrapper overlaysWrapper;
+        private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestManager;
+        private System.Windows.Forms.Panel rightPanel;
+        private string rightSubTitle;
+        private int startH;
+    }
+}

@@ -1,0 +1,165 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Steema.TeeChart;
+using Steema.TeeChart.Styles;
+using Steema.TeeChart.Tools;
+using Steema.TeeChart.Editors;
+using DorteRo.commonManagement;
+using DorteRo.Constants;
+using DorteRo.BaseControls;
+using DorteRo.KeyStats;
+using DorteRo.Properties;
+using DorteRo.PriceActions;
+using System.IO;
+using System.Drawing;
+using DorteRo.commonGUI;
+using DorteRo.KeyStats.KeyStatsCommon;
+using System.Drawing.Text;
+using System.Xml;
+using Steema.TeeChart.Drawing;
+
+namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
+{
+	/// <summary>
+	/// Members this holder calls that stand in a sibling holder of the same family; joined here.
+	/// </summary>
+	public partial class RelativeTwoMeticsFundamentalHistoryHolder
+	{
+		// Joined from RelativeFundamentalHistoryHolder (RelativeFundamentalHistoryHolder.2.cs)
+        private void CorrectAxesLebels()
+        {
+            pageNumber2.Shape.Visible = false;
+            pageNumber1.Shape.Visible = false;
+
+            topChart.Axes.Right.Labels.ValueFormat = "##0.#0";
+            this.topChart.Axes.Left.Labels.ValueFormat = "##0.00";
+
+            switch (holderTopState)
+            {
+                case RelativeTopState.hrvAbsolute:
+                    pageNumber2.Text = "Price $";
+                    this.pageNumber1.Text = "%";
+                    // This metric needs three decimals on the left axis; other metrics show two.
+                    if (action.initStateKey == "PriceReinvestmentRateTTM")
+                    {
+                        this.topChart.Axes.Left.Labels.ValueFormat = "##0.##0";
+                    }
+                    break;
+                case RelativeTopState.hrvBenchmark:
+                    pageNumber2.Text = "Price $";
+                    this.pageNumber1.Text = "%";
+                    if (action.initStateKey == "PriceReinvestmentRateTTM")
+                    {
+                        this.topChart.Axes.Left.Labels.ValueFormat = "##0.##0";
+                    }
+                    break;
+                case RelativeTopState.hrvRelative:
+                    // The relative view shows ratios on both axes, so both captions read "Rel"
+                    // instead of a currency and a percentage.
+                    this.pageNumber1.Text = "Rel";
+                    this.pageNumber2.Text = "Rel";
+                    break;
+            }
+            
+            pageNumber1.AutoSize = false;
+            pageNumber2.AutoSize = false;
+            pageNumber2.Shape.Shadow.Visible = false;
+            pageNumber1.Shape.Shadow.Visible = false;
+            this.HideDisplayLabelOnAxes();
+        }
+
+		// Joined from RelativeFundamentalHistoryHolder (RelativeFundamentalHistoryHolder.2.cs)
+
+        private void InitRequests(string initStateKey)
+        {
+            // A fresh request manager is created so requests from a previous key do not carry
+            // over.
+            this.requestManager = null;
+            this.requestManager = new DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest();
+            requestManager.mainForm = mainForm;
+
+            string request = null;
+            request = this.FormatLocalRawTSRequest(initStateKey);
+            // Raw requests are collected only when formatting produced a non-empty request.
+            if (request != null && request.Length > 0)
+            {
+                requestManager.CollectRawTSRequestFromXML(request);
+            }
+        }
+		// Joined from RelativeFundamentalHistoryHolder (RelativeFundamentalHistoryHolder.3.cs)
+		/// <summary>
+		/// Only when not initialising, the axis captions of a group whose series are all inactive,
+		/// or whose axis is hidden, are blanked. If only one caption remains, it is copied to both
+		/// axes and that side's colour is applied. Report mode with a non-default palette takes its
+		/// colours from the report palette.
+		/// </summary>
+		private void HideDisplayLabelOnAxes()
+		{
+			if(!viaInit)
+			{
+				if((line9.Active == false && line7.Active == false && line8.Active == false) ||
+				   topChart.Axes.Right.Visible == false)
+				{
+					pageNumber2.Text = "";
+				}
+
+				if((line1.Active == false && line2.Active == false && line3.Active == false && line4.Active == false && line10.Active == false)||
+				   topChart.Axes.Left.Visible == false)
+				{
+					pageNumber1.Text = "";
+				}
+			
+				if(pageNumber2.Text == "" && pageNumber1.Text != "")
+				{
+					topChart.Axes.Right.Labels.Font.Brush.Color = Settings.Default.relMericColor;
+					pageNumber2.Shape.Font.Brush.Color = Settings.Default.relMericColor;
+					
+					if(whoI == whoIam.partOfReport && Settings.Default.CurrentBasePalette != "lightDefault")
+					{
+						topChart.Axes.Right.Labels.Font.Brush.Color = CommonFunctions.commonReportPalete.relMericColor;
+						pageNumber2.Shape.Font.Brush.Color = CommonFunctions.commonReportPalete.relMericColor;
+					}
+					
+					pageNumber2.Text = pageNumber1.Text;
+				}
+				else if(pageNumber2.Text != "" && pageNumber1.Text == "")
+				{
+					topChart.Axes.Left.Labels.Font.Brush.Color = Settings.Default.relPriceColor;
+					pageNumber1.Shape.Font.Brush.Color = Settings.Default.relPriceColor;
+
+					if(whoI == whoIam.partOfReport && Settings.Default.CurrentBasePalette != "lightDefault")
+					{
+						topChart.Axes.Left.Labels.Font.Brush.Color = CommonFunctions.commonReportPalete.relPriceColor;
+						pageNumber1.Shape.Font.Brush.Color = CommonFunctions.commonReportPalete.relPriceColor;
+					}
+					
+					pageNumber1.Text = pageNumber2.Text;
+				}
+				else
+				{
+					topChart.Axes.Right.Labels.Font.Brush.Color = Settings.Default.relPriceColor;
+					topChart.Axes.Left.Labels.Font.Brush.Color = Settings.Default.relMericColor;
+					pageNumber1.Shape.Font.Brush.Color = Settings.Default.relMericColor;
+					pageNumber2.Shape.Font.Brush.Color = Settings.Default.relPriceColor;
+
+					if(whoI == whoIam.partOfReport && Settings.Default.CurrentBasePalette != "lightDefault")
+					{
+						topChart.Axes.Right.Labels.Font.Brush.Color = CommonFunctions.commonReportPalete.relPriceColor;
+						topChart.Axes.Left.Labels.Font.Brush.Color = CommonFunctions.commonReportPalete.relMericColor;
+						pageNumber1.Shape.Font.Brush.Color = CommonFunctions.commonReportPalete.relMericColor;
+						pageNumber2.Shape.Font.Brush.Color = CommonFunctions.commonReportPalete.relPriceColor;
+					}
+				}
+			}
+			
+			// A hidden header always clears both captions, even during initialisation.
+			if(!topChart.Header.Visible)
+			{
+				pageNumber2.Text = "";
+				pageNumber1.Text = "";
+			}
+		}
+
+	}
+}

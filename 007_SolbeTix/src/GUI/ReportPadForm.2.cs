@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using SolbeTix.Constants;
+using SolbeTix.Controls;
+using SolbeTix.Management;
+using CommonFunctions = SolbeTix.Management.CommonFunctions;
+
+namespace SolbeTix.GUI
+{
+    /// <summary>
+    /// Members of the report pad its callers use beyond those it shares with ZLinkReportTableSupplier.
+    /// </summary>
+    public partial class ReportPadForm
+    {
+        /// <summary>
+        /// Set while a report runs for an Excel Link request; the report unit then writes the ready
+        /// marker for the requester.
+        /// </summary>
+        public bool itIsZlinkRequest = false;
+
+        /// <summary>
+        /// New report of the class picked in the New Report menu (the menu tag: 0 snapshot,
+        /// 1 cross-sectional, 2 style analysis, 3 attribution, 4 diversification).
+        /// </summary>
+        public void CreateNewReport(int reportType)
+        {
+            CommonFunctions.activeReportClassGroup = GetReportClassGroupByMenuIndex(reportType);
+            if (CommonFunctions.mainWind != null && CommonFunctions.mainWind.belrivexMode == FormPlatform.BELRIVEXMode.belrivexNewReport)
+            {
+                // Already creating a report: the editor switches to the picked class.
+                this.reportUnitControl.EditReportSettings(GetReportAppearence());
+                this.reportDescription = this.reportUnitControl.baseReportBuilderControl.GetReportDescription();
+                return;
+            }
+            CreateNewReport();
+        }
+
+        public static CommonFunctions.ActiveReportClassGroup GetReportClassGroupByMenuIndex(int reportType)
+        {
+            switch (reportType)
+            {
+                case 1:
+                    return CommonFunctions.ActiveReportClassGroup.CrossSectionalReports;
+                case 2:
+                    return CommonFunctions.ActiveReportClassGroup.StyleAnalysisReport;
+                case 3:
+                    return CommonFunctions.ActiveReportClassGroup.AttributionReports;
+                case 4:
+                    return CommonFunctions.ActiveReportClassGroup.DiversificationReports;
+                default:
+                    return CommonFunctions.ActiveReportClassGroup.SnapshotReports;
+            }
+        }
+
+        /// <summary>
+        /// Performance measurement of the performance files in the shared PerfImport folder.
+        /// </summary>
+        public void PerformanceReport()
+        {
+            using (PerformanceMeasurementForm form = new PerformanceMeasurementForm())
+            {
+                form.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// After a portfolio library ("User" or "Shared") was deleted, the last-session portfolio of
+        /// that library is forgotten and the pad is reset to no selection.
+        /// </summary>
+        public void CleaAndSaveSettingsAfterDeletePortfolioLibrary(string typeOfLibrary)
+        {
+            if (String.Compare(Properties.Settings.Default.TypePortfolioLibraryLastSession, typeOfLibrary, true) == 0)
+            {
+                Properties.Settings.Default.PortfolioLastSession = string.Empty;
+            }
+            Properties.Settings.Default.Save();
+            try
+            {
+                this.timeOfRestoreSettings = true;
+                this.portfoliosNavigationControl.Init(null, false);
+            }
+            finally
+            {
+                this.timeOfRestoreSettings = false;
+            }
+            this.reportUnitControl.ClearView();
+        }
+
+        /// <summary>
+        /// Attribution and diversification reports run over the snapshot dates of the selected
+        /// account's library (the model list for a model or manual snapshot).
+        /// </summary>
+        public void InitAttributionListOfDatesDatesByDifferentAccount(bool run)
+        {
+            SortedList<string, string> listOfDates = null;
+            bool model = CommonFunctions.ThisIsManualModelSnapShotDate(this.portfoliosNavigationControl.selectedDateOfSnapShot);
+            if (model)
+            {
+                listOfDates = portfoliosLibrary.modelListOfDateOfSnapShot;
+            }
+            else if (portfoliosLibrary.activeDatabaseType == "S")
+            {
+                listOfDates = portfoliosLibrary.sheredListOfDateOfSnapShot;
+            }
+            else
+            {
+                listOfDates = portfoliosLibrary.userListOfDateOfSnapShot;
+            }
+            if (listOfDates != null)
+            {
+                this.benchmarkConstrainControl.InitTimePeriod(listOfDates, model);
+            }
+            if (run)
+            {
+                RunCurrentReport();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Performance measurement: the PMReports editor and report side by side; Run runs the edited
+    /// definition.
+    /// </summary>
+    public class PerformanceMeasurementForm : Form
+    {
+        private PMReports.CreateEditPerfMeas createEditPerfMeas;
+        private PMReports.PerfMeasReport perfMeasReport;
+        private Panel panelButtons;
+        private Button buttonRun;
+        private Button buttonClose;
+
+        public PerformanceMeasurementForm()
+        {
+            // PerfImportDir is taken from the shared folder, else the user folder.
+            if (ConstantsHolder.sharedAreaDir.Length > 0)
+            {
+                PMReports.BaseReport.ShareDir = ConstantsHolder.sharedAreaDir;
+            }
+            PMReports.BaseReport.UserDir = ConstantsHolder.userRootDir;
+            createEditPerfMeas = new PMReports.CreateEditPerfMeas();
+            perfMeasReport = new PMReports.PerfMeasReport();
+            panelButtons = new Panel();
+            buttonRun = new Button();
+            buttonClose = new Button();
+
+            createEditPerfMeas.Dock = DockStyle.Left;
+            createEditPerfMeas.Width = 420;
+            perfMeasReport.Dock = DockStyle.Fill;
+            panelButtons.Dock = DockStyle.Bottom;
+            panelButtons.Height = 36;
+            buttonRun.Text = "Run";
+            buttonRun.Location = new Point(8, 6);
+            buttonRun.Click += new EventHandler(buttonRun_Click);
+            buttonClose.Text = "Close";
+            buttonClose.Location = new Point(90, 6);
+            buttonClose.DialogResult = DialogResult.Cancel;
+            panelButtons.Controls.Add(buttonRun);
+            panelButtons.Controls.Add(buttonClose);
+
+            Controls.Add(perfMeasReport);
+            Controls.Add(createEditPerfMeas);
+            Controls.Add(panelButtons);
+            CancelButton = buttonClose;
+            ClientSize = new Size(1100, 700);
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Performance Measurement";
+            createEditPerfMeas.NewReport();
+        }
+
+        private void buttonRun_Click(object sender, EventArgs e)
+        {
+            string reportString;
+            if (createEditPerfMeas.Save(out reportString))
+            {
+                Cursor = Cursors.WaitCursor;
+                try
+                {
+                    perfMeasReport.RunReportString(reportString);
+                }
+                finally
+                {
+                    Cursor = Cursors.Default;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,139 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using DorteRo;
+using DorteRo.BaseControls;
+using DorteRo.Constants;
+using DorteRo.commonGUI;
+using DorteRo.commonManagement;
+using Xunit;
+
+namespace Tests.DorteRo
+{
+    // DorteRo start-up, navigation and view dispatch, in a scratch install tree.
+    public class DorteRoTests
+    {
+        static readonly string[] InstallFolders = { "Inputs", "Output", "PAReport", "Ports", "EVVAREN" };
+
+        // <root>/bin holds the program (everything of the test output folder); the install
+        // folders are made when complete.
+        static string MakeInstallTree(bool complete)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "dortero_" + Guid.NewGuid().ToString("N"));
+            string bin = Path.Combine(root, "bin");
+            Directory.CreateDirectory(bin);
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
+                File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+            }
+            if (complete)
+            {
+                foreach (string folder in InstallFolders)
+                {
+                    Directory.CreateDirectory(Path.Combine(root, folder));
+                }
+            }
+            return root;
+        }
+
+        // Runs DorteRo.exe of the tree for a while and reports whether its start made the Temp folder.
+        static bool StartMadeTempFolder(string root)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(root, "bin", "DorteRo.exe") + "\"");
+            psi.WorkingDirectory = Path.Combine(root, "bin");
+            psi.UseShellExecute = false;
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process process = Process.Start(psi))
+            {
+                string temp = Path.Combine(root, "Temp");
+                for (int i = 0; i < 60 && !Directory.Exists(temp) && !process.HasExited; i++)
+                {
+                    Thread.Sleep(500);
+                }
+                bool made = Directory.Exists(temp);
+                if (!process.HasExited)
+                {
+                    process.Kill();
+                }
+                return made;
+            }
+        }
+
+        // A missing install folder stops the start at the "installation corrupted" message,
+        // before anything of the tree is made; the complete tree goes on (Temp is made).
+        [Fact]
+        public void StartWithMissingInstallFolderStopsAtCorruptedInstallation()
+        {
+            Assert.False(StartMadeTempFolder(MakeInstallTree(false)));
+            Assert.True(StartMadeTempFolder(MakeInstallTree(true)));
+        }
+
+        // Points the program's folders at a scratch tree (rights answered from the embedded list).
+        static void UseTree(string root)
+        {
+            ConstantsHolder.rootDir = root;
+            ConstantsHolder.userRootDir = root;
+            ConstantsHolder.commandDir = Path.Combine(root, "bin");
+            ConstantsHolder.userCommandDir = Path.Combine(root, "bin");
+            Directory.CreateDirectory(Path.Combine(root, "Temp"));
+            Directory.CreateDirectory(Path.Combine(root, "CustomViews"));
+            File.WriteAllText(Path.Combine(root, "Temp", "List_Of_User_Rights_To_ZRS51_And_Elements.rsp"),
+                "<ZRSServices><Authorized>1</Authorized></ZRSServices>");
+        }
+
+        // The embedded navigation becomes one action per item, found by ind and by main GUID; the
+        // GUIDs the code names (Interactive Chart) are there.
+        [Fact]
+        public void NavigationXmlLoadsIntoActions()
+        {
+            UseTree(MakeInstallTree(true));
+            NavigationManagement navigation = new NavigationManagement();
+            navigation.Init("DorteRo.commonManagement.Navigation.xml");
+            Hashtable byKey = new Hashtable();
+            Hashtable byGuid = new Hashtable();
+            navigation.FillActionsContainers(byKey, byGuid);
+
+            Assert.True(byKey.Count > 250);
+            Assert.Equal(byKey.Count, byGuid.Count);
+            foreach (ActionDescription action in byKey.Values)
+            {
+                Assert.NotEqual("000", action.executeElementInd);
+                Assert.Equal(action.keyOfHolder, ((ActionDescription)byGuid[action.mainGUID]).keyOfHolder);
+            }
+            ActionDescription interactive = (ActionDescription)byGuid["Name2138d19c65c84034ad023774a9033202"];
+            Assert.Equal("TechnicalLevelHolderPricePerformanceOverlays", interactive.keyOfHolder);
+        }
+
+        // Showing a navigation item creates its holder in the main window, puts the context bar in
+        // place and records the step in the history; an unknown key shows nothing.
+        [Fact]
+        public void DisplayContextByKeyCreatesTheHolderForTheKey()
+        {
+            UseTree(MakeInstallTree(true));
+            MainForm main = new MainForm(null);
+            CommonFunctions.main = main;
+            main.InitNavigation(null);
+            string key = null;
+            foreach (ActionDescription action in main.executeManager.clickActionsContaner.Values)
+            {
+                if (action.keyOfHolder == "PeerPanel")
+                {
+                    key = action.executeElementInd;
+                }
+            }
+            Assert.NotNull(key);
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+
+            main.executeManager.DisplayContextByKey("99999", true);
+            Assert.False(main.holdersPadPanel.Controls.ContainsKey(ad.mainGUID));
+
+            main.executeManager.DisplayContextByKey(key, true);
+            Assert.IsType<PeerPanelHolder>(main.holdersPadPanel.Controls[ad.mainGUID]);
+            Assert.NotNull(main.executeManager.GetContextControl());
+            Assert.Equal(key, main.executeManager.GetCurrentStep().actionKey);
+            main.Dispose();
+        }
+    }
+}

@@ -1,0 +1,330 @@
+// Tests of the market monitor (004_PrisaDex, LANSARO51MarketMonitor.exe): one per job through the
+// program's own code (start arguments, watch lists, major market indicators, monitor grid with sort
+// and sector organisation, aggregates, timed quote refresh and snap quote from the data server
+// stand-in, options), then the licence refusal. Run under Xvfb with MONO_IOMAP=all (the program
+// joins its paths with backslashes).
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using PrisaDex.Constants;
+using PrisaDex.Controls;
+using PrisaDex.GUI;
+using PrisaDex.Management;
+using Xunit;
+
+namespace Tests.PrisaDex
+{
+	public class PrisaDexTests
+	{
+		/// <summary>
+		/// A new user area (Temp, Ports, MarketMonitor) with the universes file the research program
+		/// hands over and the sector names file, used as the monitor's folders.
+		/// </summary>
+		static string NewUserArea()
+		{
+			string root = Path.Combine(Path.GetTempPath(), "PrisaDexTests_" + Guid.NewGuid().ToString("N"));
+			ConstantsHolder.userRootDir = root;
+			ConstantsHolder.commandDir = root;
+			ConstantsHolder.userCommandDir = root;
+			ConstantsHolder.aventAxysRootDir = string.Empty;
+			global::PrisaDex.Program.CreateUserFolders();
+
+			DataSet universes = new DataSet("MainDataSet");
+			DataTable full = universes.Tables.Add("FullTickerList");
+			foreach (string column in new string[] { "Ticker", "Company", "Sector", "SubInd", "MInd", "SP500", "GSector", "CompanyL", "RussellSector" })
+				full.Columns.Add(column);
+			full.Rows.Add("ALPH", "ALPHA INSTRUMENTS", "10", "101", "1010", "1", "45", "Alpha Instruments Inc.", "9");
+			full.Rows.Add("BRVX", "BRAVEX SOFTWARE", "10", "102", "1010", "1", "45", "Bravex Software Corp.", "9");
+			full.Rows.Add("CNDR", "CONDOR RAIL", "12", "121", "1210", "1", "20", "Condor Rail Co.", "6");
+			universes.WriteXml(Path.Combine(root, "Temp", "LANSARO51UniversesMM.xml"), XmlWriteMode.WriteSchema);
+
+			File.WriteAllText(Path.Combine(root, "ZRSAPP.HPT"),
+				">Dorvera Expanded Sector Groups<\r\n10\tCOMPUTER AND TECHNOLOGY\r\n12\tTRANSPORTATION\r\n>End<\r\n");
+			CommonFunctions.XSector.Clear();
+			return root;
+		}
+
+		static string WriteList(string root, string name, params string[] tickers)
+		{
+			string path = Path.Combine(root, "Ports", name + ".txt");
+			File.WriteAllText(path, string.Join("\r\n", tickers) + "\r\n");
+			return path;
+		}
+
+		static MarketMonitorForm NewMonitor()
+		{
+			MarketMonitorForm form = new MarketMonitorForm();
+			CommonFunctions.main = form.formNew;
+			CommonFunctions.fstat = new FormStatus(form.formNew);
+			form.formNew.itIsReady = false;
+			return form;
+		}
+
+		/// <summary>A delayed quote line as the program keeps it: last in field 2, open 4, previous close 11.</summary>
+		static string Quote(string ticker, double last, double open, double previous)
+		{
+			return string.Format("00\t{0}\t  {1}\t10:00\t{2}\t{3}\t{4}\t0\t1000\t0\t0\t{5}", ticker, last, open, last, open, previous);
+		}
+
+		static List<object> ItemsOf(System.Collections.IList items)
+		{
+			List<object> list = new List<object>();
+			foreach (object item in items)
+				list.Add(item);
+			return list;
+		}
+
+		static List<string> GridLines(MonitorWindow monitor)
+		{
+			List<string> lines = new List<string>();
+			FarPoint.Win.Spread.SheetView sheet = monitor.parts[0].fpSpread1_Sheet1;
+			for (int row = 0; row < sheet.RowCount; row++)
+				lines.Add(sheet.Cells[row, 0].Text);
+			return lines;
+		}
+
+		static global::DataServer.Server StartServer(out int port)
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			string data = null;
+			while (dir != null && data == null)
+			{
+				foreach (string candidate in new string[] { Path.Combine(dir, "stubs", "DataServer", "data"), Path.Combine(dir, "data") })
+					if (File.Exists(Path.Combine(candidate, "fields.csv")))
+						data = candidate;
+				dir = Path.GetDirectoryName(dir);
+			}
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			global::DataServer.Server server = new global::DataServer.Server(data, Path.Combine(Path.GetTempPath(), "PrisaDexTestsState_" + port), "demo", "demo", null, null);
+			server.Start(port);
+			ConstantsHolder.UserName = "demo";
+			ConstantsHolder.Password = "demo";
+			global::PrisaDex.Properties.Settings.Default["URL_Data"] = "http://127.0.0.1:" + port;
+			return server;
+		}
+
+		[Fact]
+		public void StartTakesTheArgumentsOfTheResearchProgram()
+		{
+			string ticker = global::PrisaDex.Program.ReadArguments(new string[] { "demo", "secret", "false", "4242", "\"C:\\Advent\\Axys\"", "\"C:\\Share\\\"", "alph" });
+
+			Assert.Equal("ALPH", ticker);
+			Assert.Equal("demo", ConstantsHolder.UserName);
+			Assert.Equal("secret", ConstantsHolder.Password);
+			Assert.Equal(4242, CommonFunctions.parentProcessId);
+			Assert.Equal("C:\\Advent\\Axys\\", ConstantsHolder.aventAxysRootDir);
+			Assert.Equal("C:\\Share", ConstantsHolder.sharedAreaDir);
+			ConstantsHolder.aventAxysRootDir = string.Empty;
+			ConstantsHolder.sharedAreaDir = string.Empty;
+		}
+
+		[Fact]
+		public void WatchListsAreAddedReorderedDeletedAndSaved()
+		{
+			string root = NewUserArea();
+			using (MarketMonitorForm form = NewMonitor())
+			{
+				DataManager data = form.formNew.dataManager;
+				data.itIsFirstLoadTime = false;
+				data.AddTickersGroup(WriteList(root, "Tech", "ALPH", "BRVX"));
+				data.AddTickersGroup(WriteList(root, "Rail", "CNDR"));
+				data.GetList(form.formNew.watchListsCheckedListBox);
+				Assert.Equal(new object[] { "Tech", "Rail" }, ItemsOf(form.formNew.watchListsCheckedListBox.Items).ToArray());
+
+				form.formNew.watchListsCheckedListBox.Items.RemoveAt(0);
+				form.formNew.watchListsCheckedListBox.Items.Add("Tech");
+				data.SetNewOrderOfTickersLists(form.formNew.watchListsCheckedListBox.Items);
+				data.DeleteTickersGroup("Rail");
+
+				DataSet saved = new DataSet();
+				saved.ReadXml(Path.Combine(root, "MarketMonitor", "MarketMonitorWatchList.xml"), XmlReadMode.ReadSchema);
+				Assert.True(saved.Tables.Contains("Tech"));
+				Assert.False(saved.Tables.Contains("Rail"));
+				Assert.Equal(2, saved.Tables["Tech"].Rows.Count);
+			}
+		}
+
+		[Fact]
+		public void TickerListEditorSavesTheEditedListAsAWatchList()
+		{
+			string root = NewUserArea();
+			using (MarketMonitorForm form = NewMonitor())
+			{
+				form.formNew.dataManager.itIsFirstLoadTime = false;
+				form.formNew.dataManager.AddTickersGroup(WriteList(root, "Tech", "ALPH", "BRVX"));
+				using (TickerListManager editor = new TickerListManager())
+				{
+					editor.parent = form.formNew;
+					editor.FillActiveTickerList("Tech");
+					Assert.Equal(2, editor.dataTableNew.Rows.Count);
+
+					editor.dataTableNew.Rows[1].Delete();
+					editor.dataTableNew.AcceptChanges();
+					editor.listNameTextBox.Text = "Alpha Only";
+					editor.AplayToContext();
+				}
+
+				Assert.Contains("Alpha Only", ItemsOf(form.formNew.watchListsCheckedListBox.Items));
+				DataTable list = form.formNew.marketMonitorDataSet.Tables["Alpha Only"];
+				Assert.Equal(1, list.Rows.Count);
+				Assert.Equal("TKR", list.Rows[0]["Type"]);
+			}
+		}
+
+		[Fact]
+		public void FirstLoadShowsTheMajorMarketIndicatorsOfTheProgram()
+		{
+			string root = NewUserArea();
+			using (MarketMonitorForm form = NewMonitor())
+			{
+				form.formNew.InitPresentation();
+				form.formNew.dataManager.Load();
+
+				Assert.Contains("Major Market Indicators", ItemsOf(form.formNew.watchListsCheckedListBox.Items));
+				Assert.True(File.Exists(Path.Combine(root, "Ports", "Major Market Indicators.txt")));
+			}
+		}
+
+		[Fact]
+		public void MonitorShowsTheListSortedByChangeAndOrganizedBySector()
+		{
+			string root = NewUserArea();
+			using (MarketMonitorForm form = NewMonitor())
+			{
+				FormNew monitor = form.formNew;
+				monitor.InitPresentation();
+				monitor.dataManager.AddTickersGroup(WriteList(root, "Watch", "ALPH", "BRVX", "CNDR"));
+				monitor.dataManager.SnapshotDelayedQuotesDictionary["ALPH"] = Quote("ALPH", 101, 100, 100);
+				monitor.dataManager.SnapshotDelayedQuotesDictionary["BRVX"] = Quote("BRVX", 95, 100, 100);
+				monitor.dataManager.SnapshotDelayedQuotesDictionary["CNDR"] = Quote("CNDR", 110, 100, 100);
+				monitor.sortCheckedListBox.SetItemChecked(monitor.sortCheckedListBox.Items.IndexOf("%Chg"), true);
+				monitor.radioButtonAscending.Checked = false;
+				MonitorWindow chain = (MonitorWindow)typeof(FormNew).GetField("monitorWindowChain", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(monitor);
+
+				chain.DoRefresh();
+				Assert.Equal(new string[] { "Watch", "CNDR", "ALPH", "BRVX" }, GridLines(chain).ToArray());
+				Assert.Equal(10.0, double.Parse(chain.parts[0].fpSpread1_Sheet1.Cells[1, 7].Text), 2);
+
+				monitor.organizeBy = FormNew.OrganizeBy.sector;
+				chain.DoRefresh();
+				Assert.Equal(new string[] { "Watch", "   Computer And Technology", "ALPH", "BRVX", "   Transportation", "CNDR" }, GridLines(chain).ToArray());
+			}
+		}
+
+		[Fact]
+		public void AggregateQuoteIsTheMeanChangeOfTheMembers()
+		{
+			NewUserArea();
+			using (MarketMonitorForm form = NewMonitor())
+			{
+				DataManager data = form.formNew.dataManager;
+				data.SnapshotDelayedQuotesDictionary["ALPH"] = Quote("ALPH", 102, 100, 100);
+				data.SnapshotDelayedQuotesDictionary["BRVX"] = Quote("BRVX", 96, 100, 100);
+				data.SnapshotDelayedQuotesDictionary["CNDR"] = Quote("CNDR", 0, 0, 0);
+				Dictionary<string, string> aggregates = new Dictionary<string, string>();
+
+				CommonFunctions.LoadSnapshotOfAllAggregateQuotes(aggregates);
+
+				Assert.Equal("-1.00", aggregates["10XSEC"]);
+				Assert.Equal("-1.00", aggregates["1010MIND"]);
+				Assert.False(aggregates.ContainsKey("12XSEC"));
+			}
+		}
+
+		[Fact]
+		public void TimedRefreshLoadsTheQuotesOfTheDataServer()
+		{
+			string root = NewUserArea();
+			int port;
+			global::DataServer.Server server = StartServer(out port);
+			try
+			{
+				using (MarketMonitorForm form = NewMonitor())
+				{
+					form.formNew.InitPresentation();
+					form.formNew.dataManager.AddTickersGroup(WriteList(root, "Watch", "ALPH"));
+
+					Assert.True(form.formNew.ForseUpdate(false));
+
+					string[] quote = form.formNew.dataManager.SnapshotDelayedQuotesDictionary["ALPH"].Split('\t');
+					Assert.Equal(server.Data.Prices["ALPH"][0].Close, double.Parse(quote[2]), 2);
+					Assert.Equal(server.Data.Prices["ALPH"][1].Close, double.Parse(quote[11]), 2);
+				}
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
+
+		[Fact]
+		public void SnapQuoteShowsTheCompanyOfTheQuoteServer()
+		{
+			NewUserArea();
+			int port;
+			global::DataServer.Server server = StartServer(out port);
+			try
+			{
+				global::PrisaDex.SettingsURLs.Default["StockSnapQuote"] = "http://127.0.0.1:" + port + "/quotes/StockSnapQuote.asp?ticker={0}";
+				CommonFunctions.countOfExcNT3 = 0;
+				using (MarketMonitorForm form = NewMonitor())
+				{
+					form.formNew.stockSnapQuote.Update("ALPH");
+
+					Assert.Equal(server.Data.Attribute("ALPH", "Company"), form.formNew.stockSnapQuote.fpSpread1.Sheets[0].Cells[0, 0].Value);
+				}
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
+
+		[Fact]
+		public void OptionsKeepTheUpdatePeriod()
+		{
+			using (Options options = new Options())
+			{
+				options.numericUpDownUpdateEverySecond.Value = 7;
+				options.Show();
+				((Button)options.AcceptButton).PerformClick();
+
+				Assert.Equal(DialogResult.OK, options.DialogResult);
+				Assert.Equal(7, global::PrisaDex.Properties.Settings.Default.ActiveMMUpdateEverySecond);
+			}
+		}
+
+		[Fact]
+		public void RefusedLicenceListGivesNoLicence()
+		{
+			NewUserArea();
+			int port;
+			global::DataServer.Server server = StartServer(out port);
+			try
+			{
+				Assert.False(CommonFunctions.CheckLicenseByUser("http://127.0.0.1:" + port + "/licenses/RussellLicense.txt", "demo", "demo", true));
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
+
+		[Fact]
+		public void AnswerWithoutDoneGivesNoQuotes()
+		{
+			string root = NewUserArea();
+			string answer = Path.Combine(root, "Temp", "answer.rsp");
+			File.WriteAllText(answer, "ERROR: Unauthorized user\r\n53.26\t53.68\r\n/END\r\n");
+
+			Assert.Empty(CommonFunctions.ReadAnswerLines(answer));
+		}
+	}
+}
