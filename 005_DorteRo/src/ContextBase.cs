@@ -25,7 +25,17 @@ namespace DorteRo
             tickerMF,
             stockTicker,
             economic,
-            composites
+            composites,
+            // Other names the views use for the same states. The industry/sector context (typeOfMainIndustry +
+            // mainIndustryAnalysisCode) is the one state not otherwise listed by the callers.
+            sectors = industry,
+            personified = industry,
+            stockTickerIncludedOverlap = industry,
+            stockComposite = industry,
+            all = industry,
+            EMPTY = industry,
+            none = industry,
+            unknown = industry
         }
 
         public enum IndicatorType
@@ -43,6 +53,24 @@ namespace DorteRo
             indAROONOSC = 10,
             indWilliamsR = 11,
             indPMI = 12,
+            // Other names the views use for "no indicator".
+            none = indNone,
+            NoIndicator = indNone,
+            IT_NONE = indNone,
+            tchNone = indNone,
+        }
+
+        /// <summary>
+        /// The indicator of the first and the second indicator panel; both use the IndicatorType values.
+        /// </summary>
+        public static class FirstIndState
+        {
+            public const IndicatorType none = IndicatorType.indNone;
+        }
+
+        public static class SecondIndState
+        {
+            public const IndicatorType none = IndicatorType.indNone;
         }
 
         public enum OverlayType
@@ -54,6 +82,7 @@ namespace DorteRo
             ovSAR = 4,
             ovLinRegr = 5,
             ovHTTrendLine = 6,
+            none = ovNone,
         }
 
         public string ticker = "MRK";
@@ -411,12 +440,12 @@ namespace DorteRo
             t_stringBuilder.AppendFormat(@"<compareIndustryAnalysisCode>{0}</compareIndustryAnalysisCode>", compareIndustryAnalysisCode);
             t_stringBuilder.AppendFormat(@"<typeOfCompareIndustry>{0}</typeOfCompareIndustry>", typeOfCompareIndustry);
             t_stringBuilder.AppendFormat(@"<compareForFVR>{0}</compareForFVR>", compareForFVR);
-            t_stringBuilder.AppendFormat(@"<internalState>{0}</internalState>", internalState.ToString());
+            t_stringBuilder.AppendFormat(@"<internalState>{0}</internalState>", DeclaredName(internalState));
             t_stringBuilder.AppendFormat(@"<currentGroupID>{0}</currentGroupID>", currentGroupID);
 
-            t_stringBuilder.AppendFormat(@"<displayAs>{0}</displayAs>", displayAs.ToString());
+            t_stringBuilder.AppendFormat(@"<displayAs>{0}</displayAs>", DeclaredName(displayAs));
             t_stringBuilder.AppendFormat(@"<verticalAxis>{0}</verticalAxis>", verticalAxis.ToString());
-            t_stringBuilder.AppendFormat(@"<pricePresentAs>{0}</pricePresentAs>", pricePresentAs.ToString());
+            t_stringBuilder.AppendFormat(@"<pricePresentAs>{0}</pricePresentAs>", DeclaredName(pricePresentAs));
             t_stringBuilder.AppendFormat(@"<viewVolume>{0}</viewVolume>", viewVolume.ToString());
             t_stringBuilder.AppendFormat(@"<itIsPricePlusDividend>{0}</itIsPricePlusDividend>", itIsPricePlusDividend.ToString());
             // The color is written as a signed ARGB integer; Color.Empty gives 0, which FromString
@@ -864,7 +893,61 @@ namespace DorteRo
             absExcess1YrPrcChange,
             pricePlusDividend,
             relativePescentDifference,
-            totalReturnPerformance
+            totalReturnPerformance,
+            ratio = value
+        }
+
+        /// <summary>
+        /// The first declared name of an enum value. InternalState, DisplayAs and PricePresentAs
+        /// carry other names for some values, and ToString may return any of them; the saved
+        /// context keeps the original names.
+        /// </summary>
+        private static string DeclaredName(Enum value)
+        {
+            foreach (System.Reflection.FieldInfo field in value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                if (field.GetValue(null).Equals(value))
+                {
+                    return field.Name;
+                }
+            }
+            return value.ToString();
+        }
+
+        /// <summary>
+        /// The modes of the absolute display list. The values are the DisplayAs values, because the
+        /// "ID" column of the display tables holds DisplayAs values and is cast back to DisplayAs.
+        /// </summary>
+        public enum AbsoluteDisplayAs
+        {
+            performance = DisplayAs.performance,
+            value = DisplayAs.value,
+            prcChangeP2P = DisplayAs.prcChangeP2P,
+            prcChangeP2PminYear = DisplayAs.prcChangeP2PminYear,
+            changeP2P = DisplayAs.changeP2P,
+            changeP2PminYear = DisplayAs.changeP2PminYear,
+            movingAverage = DisplayAs.movingAverage,
+            absExcess3MoPrc = DisplayAs.absExcess3MoPrc,
+            absExcess1YrPrcChange = DisplayAs.absExcess1YrPrcChange,
+            pricePlusDividend = DisplayAs.pricePlusDividend,
+            totalReturnPerformance = DisplayAs.totalReturnPerformance
+        }
+
+        /// <summary>
+        /// The modes of the relative display list, with the DisplayAs values (see AbsoluteDisplayAs).
+        /// </summary>
+        public enum RelativeDisplayAs
+        {
+            relativeRatio = DisplayAs.relativeRatio,
+            relativeDifference = DisplayAs.relativeDifference,
+            relativePerformance = DisplayAs.relativePerformance,
+            relative3MoPrcChange = DisplayAs.relative3MoPrcChange,
+            relative3MoDiff = DisplayAs.relative3MoDiff,
+            relativeExcess3MoPrc = DisplayAs.relativeExcess3MoPrc,
+            relative1YrPrcChange = DisplayAs.relative1YrPrcChange,
+            relative1YrDiff = DisplayAs.relative1YrDiff,
+            relativeExcess1YrPrcChange = DisplayAs.relativeExcess1YrPrcChange,
+            relativePescentDifference = DisplayAs.relativePescentDifference
         }
 
         public DisplayAs displayAs;
@@ -883,7 +966,38 @@ namespace DorteRo
             prcOther,
             prcCandlesticks,
             prcOHLCBars,
-            prcLine
+            prcLine,
+            // Other names the views use: the price is not drawn as candles, bars or a line ...
+            prcNone = prcOther,
+            notSet = prcOther,
+            prcUnknown = prcOther,
+            prcNotPresent = prcOther,
+            prcPoints = prcOther,
+            // ... and the plain closing-price line.
+            simple = prcLine,
+            closingPrices = prcLine
+        }
+
+        /// <summary>
+        /// Price styles under the names some views use, as PricePresentAs values.
+        /// </summary>
+        public static class PriceStyle
+        {
+            public const PricePresentAs One_point = PricePresentAs.prcLine;
+        }
+
+        /// <summary>
+        /// Scales under the names some views use, as BaseHolderControl.TypeOfScale values; the
+        /// compare-to-date view is drawn on the linear scale.
+        /// </summary>
+        public static class Scale
+        {
+            public const DorteRo.BaseControls.BaseHolderControl.TypeOfScale scCompareToDate = DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isLinear;
+        }
+
+        public static class DisplayLocalAs
+        {
+            public const PricePresentAs movingAvgPrice = PricePresentAs.prcLine;
         }
 
         public VerticalAxis verticalAxis = VerticalAxis.Custom;

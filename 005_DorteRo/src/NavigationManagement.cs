@@ -1527,7 +1527,7 @@ namespace DorteRo
 			return toolTip;
 		}
 
-		public void CreateLocalNavigationByPath(UltraExplorerBar leftNavigator, string byStartPath, bool withChilds, bool customDesigner, bool clearGroup)
+		public void CreateLocalNavigationByPath(UltraExplorerBar leftNavigator, string byStartPath, bool withChilds, bool customDesigner, bool clearGroup = true)
 		{
 			if (this.navigationDoc != null)
 			{

@@ -36,8 +36,8 @@ namespace FarPoint.Win.Spread
 			area.sheet.Changed();
 		}
 
-		public int Row { get { return row; } }
-		public int Column { get { return column; } }
+		public Row Row { get { return new Row(area, row, row); } }
+		public Column Column { get { return new Column(area, column, column); } }
 		public int Row2 { get { return row2; } }
 		public int Column2 { get { return column2; } }
 		public SheetView Sheet { get { return area.sheet; } }

@@ -794,5 +794,9 @@ namespace FarPoint.Win.Spread
 		public int Height { get { return bar.Height; } set { bar.Height = value; } }
 		public bool Visible { get { return bar.Visible; } }
 		public IScrollBarRenderer Renderer { get; set; }
+		/// <summary>The scroll bar's own Scroll event (NewValue is the first row or column shown).</summary>
+		public event ScrollEventHandler Scroll { add { bar.Scroll += value; } remove { bar.Scroll -= value; } }
+		/// <summary>Raised for the extra buttons of the bar; the stand-in shows none, so it is not raised.</summary>
+		public event FpScrollBarButtonClickEventHandler ButtonClick { add { } remove { } }
 	}
 }

@@ -74,6 +74,7 @@ namespace FarPoint.Win.Spread
 	{
 		public TitleInfo() { Visible = false; Height = 20; }
 		public string Text { get; set; }
+		public object Value { get { return Text; } set { Text = value == null ? null : Convert.ToString(value); } }
 		public bool Visible { get; set; }
 		public float Height { get; set; }
 		public Color BackColor { get; set; }

@@ -319,6 +319,9 @@ namespace Infragistics.Win.UltraWinDock
 		public void Unpin() { Pinned = false; }
 
 		public void Pin() { Pinned = true; }
+
+		/// <summary>Closes the pane and hides its window.</summary>
+		public void Close(bool force) { Close(); Manager?.ShowPane(this, false); }
 	}
 
 	public class DockAreasCollection : StandInKeyedList<DockAreaPane>
@@ -384,6 +387,8 @@ namespace Infragistics.Win.UltraWinDock
 		public AnimationSpeed AnimationSpeed { get; set; }
 		public bool AnimationEnabled { get; set; }
 		public CaptionButtonAlignment CaptionButtonAlignment { get; set; }
+		public UIElementButtonStyle CaptionButtonStyle { get; set; }
+		public CaptionStyle CaptionStyle { get; set; }
 		public PaneSettings DefaultPaneSettings { get; } = new PaneSettings();
 		public PaneSettings DefaultGroupSettings { get; } = new PaneSettings();
 		public bool DragWindowStyle { get; set; }
@@ -396,7 +401,7 @@ namespace Infragistics.Win.UltraWinDock
 		public event UIElementEventHandler MouseLeaveElement;
 		public event ControlPaneEventHandler PaneDisplayed;
 		public event ControlPaneEventHandler PaneHidden;
-		public event ControlPaneEventHandler AfterPaneButtonClick;
+		public event PaneButtonEventHandler AfterPaneButtonClick;
 		public event PaneButtonEventHandler BeforePaneButtonClick;
 
 		internal readonly List<UnpinnedTabArea> TabAreas = new List<UnpinnedTabArea>();

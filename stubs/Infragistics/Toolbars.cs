@@ -793,6 +793,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public bool ShowFontNamesInFont { get; set; }
 		public bool ShowToolTips { get; set; } = true;
 		public bool ShowQuickCustomizeButton { get; set; }
+		public bool ShowShortcutsInToolTips { get; set; }
 		public bool ShowFullMenus { get; set; } = true;
 		public bool AlwaysShowMenusExpanded { get; set; } = true;
 		public ToolbarStyle Style { get; set; }

@@ -182,6 +182,12 @@ namespace Infragistics.Win.UltraWinTree
 
 	public class SelectedNodesCollection : StandInKeyedList<UltraTreeNode>
 	{
+		/// <summary>Adds the nodes to the selection (the suite always passes true for the flag).</summary>
+		public void AddRange(UltraTreeNode[] nodes, bool selectNodes)
+		{
+			foreach (UltraTreeNode node in nodes)
+				if (!Contains(node)) Add(node);
+		}
 	}
 
 	public class SelectEventArgs : EventArgs

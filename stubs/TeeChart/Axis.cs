@@ -156,14 +156,11 @@ namespace Steema.TeeChart
 		public int Position { get { chart?.EnsureLayout(); return OtherSide ? otherEnd : otherStart; } }
 		public int Size { get { return IAxisSize; } }
 		/// <summary>The strip the axis occupies (line plus labels).</summary>
-		public Rectangle AxisRect
+		public Rectangle AxisRect()
 		{
-			get
-			{
-				int pos = Position;
-				if (Horizontal) return new Rectangle(iStart, OtherSide ? pos - 20 : pos, iEnd - iStart, 20);
-				return new Rectangle(OtherSide ? pos : pos - 50, iStart, 50, iEnd - iStart);
-			}
+			int pos = Position;
+			if (Horizontal) return new Rectangle(iStart, OtherSide ? pos - 20 : pos, iEnd - iStart, 20);
+			return new Rectangle(OtherSide ? pos : pos - 50, iStart, 50, iEnd - iStart);
 		}
 
 		/// <summary>The series drawn against this axis.</summary>
@@ -256,7 +253,8 @@ namespace Steema.TeeChart
 			if (double.IsNaN(pos)) return start;
 			return (int)Math.Round(Math.Max(-100000, Math.Min(100000, pos)));
 		}
-		public int CalcXPosValue(double value) { return CalcPosValue(value); }
+		/// <summary>A delegate so that both CalcXPosValue(v) and CalcXPosValue.Invoke(v), as the suite writes it, work.</summary>
+		public Func<double, int> CalcXPosValue { get { return CalcPosValue; } }
 		public int CalcYPosValue(double value) { return CalcPosValue(value); }
 
 		/// <summary>Value at a pixel along this axis.</summary>

@@ -37,5 +37,28 @@ namespace Tests.ZBaseWrapper
 				}
 			}
 		}
+
+		[Fact]
+		public void BringingBackAProgramWindowRestoresOwnFormsAndLeavesOthersAlone()
+		{
+			// The sequence DorteRo runs before handing focus to a program it started (MainForm.4.cs).
+			PlatformInvokeUSER32.WINDOWPLACEMENT placement = new PlatformInvokeUSER32.WINDOWPLACEMENT();
+			placement.length = System.Runtime.InteropServices.Marshal.SizeOf(typeof(PlatformInvokeUSER32.WINDOWPLACEMENT));
+			placement.showCmd = 3; // SW_SHOWMAXIMIZED
+			using(Form form = new Form())
+			{
+				form.Show();
+				Application.DoEvents();
+				// (Xvfb has no window manager, so the maximized state is not read back here.)
+				Assert.True(PlatformInvokeUSER32.SetWindowPlacement(form.Handle, ref placement));
+				Assert.False(PlatformInvokeUSER32.IsIconic(form.Handle));
+				Assert.True(PlatformInvokeUSER32.SetForegroundWindow(form.Handle));
+				Assert.True(PlatformInvokeUSER32.GetGuiResourcesUserCount() > 0);
+			}
+			// A window of another process (or none: MainWindowHandle of a program without a window).
+			Assert.False(PlatformInvokeUSER32.IsIconic(IntPtr.Zero));
+			Assert.False(PlatformInvokeUSER32.SetWindowPlacement(IntPtr.Zero, ref placement));
+			Assert.False(PlatformInvokeUSER32.SetForegroundWindow(IntPtr.Zero));
+		}
 	}
 }

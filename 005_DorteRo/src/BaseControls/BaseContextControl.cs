@@ -15,6 +15,15 @@ namespace DorteRo.BaseControls
 	/// </summary>
 	public class BaseContextControl : System.Windows.Forms.UserControl
 	{
+		/// <summary>
+		/// The holder kinds some views compare their whoI with, as BaseHolderControl.whoIam values:
+		/// the main chart holder of the main window.
+		/// </summary>
+		public static class WhoI
+		{
+			public const BaseHolderControl.whoIam tsMainHolder = BaseHolderControl.whoIam.regular;
+		}
+
 		public enum ContextState
 		{
 			csNone,

@@ -59,7 +59,13 @@ namespace DorteRo.BaseControls
         {
             isLinear,
             isLogarithmicE,
-            isLogarithmic10
+            isLogarithmic10,
+            // Other names the views use for the same scales.
+            isNormal = isLinear,
+            normal = isLinear,
+            isLinear2 = isLogarithmicE,
+            log = isLogarithmic10,
+            isLog = isLogarithmic10
         }
 
         protected bool active = false;
@@ -91,7 +97,30 @@ namespace DorteRo.BaseControls
             partOfReport,
             partOfReportOnEditTime,
             standAlone,
-            partOfMainFormHolder
+            partOfMainFormHolder,
+            // Other names the views use for a holder that the main window opened from its navigation
+            // (ExecuteManager leaves whoI at regular): links from it go to MainForm.DisplayContext.
+            partOfMainForm = regular,
+            partOfMain = regular,
+            partOfMainApplication = regular,
+            partOfMainMenu = regular,
+            partOfApplication = regular,
+            partOfPage = regular,
+            partOfBigPage = regular,
+            separatePage = regular,
+            partOfTheStock = regular,
+            partOfStockIntelligence = regular,
+            partOfKeyView = regular,
+            partOfPersonalWorkspace = regular,
+            notPartOfCustomView = regular,
+            fromNavigationTree = regular,
+            nonSpecific = regular,
+            notBusy = regular,
+            master = regular,
+            realone = regular,
+            interactiveChartHolder = regular,
+            programmer = regular,
+            NONE = regular
         }
 
         public ContextBase context = null;
@@ -155,7 +184,104 @@ namespace DorteRo.BaseControls
         public enum ViewState
         {
             isNormal,
-            isFullScreen
+            isFullScreen,
+            // Other names the views use: the compact state inside the page or custom view ...
+            compact = isNormal,
+            Compact = isNormal,
+            compactPassive = isNormal,
+            viNormal = isNormal,
+            original = isNormal,
+            Stoped = isNormal,
+            partOfViewWithFourPanels = isNormal,
+            // ... and the full-screen state.
+            full = isFullScreen,
+            fullScreen = isFullScreen,
+            fullScreenState = isFullScreen,
+            isMaximized = isFullScreen,
+            forCustomView = isFullScreen
+        }
+
+        /// <summary>
+        /// View states under the names some views use, as ViewState values.
+        /// </summary>
+        public static class PanelViewState
+        {
+            public const ViewState Full = ViewState.isFullScreen;
+        }
+
+        public static class ViewControlsForHolderEnum
+        {
+            public const ViewState compactToSmall = ViewState.isNormal;
+        }
+
+        public static class HolderViewState
+        {
+            public const ViewState compact = ViewState.isNormal;
+        }
+
+        public static class viewStates
+        {
+            public const ViewState compact = ViewState.isNormal;
+        }
+
+        public static class displayMode
+        {
+            public const ViewState compact = ViewState.isNormal;
+        }
+
+        public static class viewType
+        {
+            public const ViewState shortView = ViewState.isNormal;
+            public const ViewState compact = ViewState.isNormal;
+        }
+
+        public static class FourPanelViewStateInCell
+        {
+            public const ViewState asOnSmallScreen = ViewState.isNormal;
+        }
+
+        public static class State
+        {
+            public const ViewState isIn = ViewState.isNormal;
+        }
+
+        public static class ceViewingState
+        {
+            public const ViewState viewing = ViewState.isNormal;
+        }
+
+        public static class CustomViewMetaData
+        {
+            public static class ViewState
+            {
+                public const BaseHolderControl.ViewState compact = BaseHolderControl.ViewState.isNormal;
+            }
+        }
+
+        /// <summary>
+        /// whoIam values under the names some views use (see the aliases in whoIam).
+        /// </summary>
+        public static class enWhoI
+        {
+            public const whoIam enCommonChart = whoIam.regular;
+        }
+
+        public static class Who
+        {
+            public const whoIam Real = whoIam.regular;
+        }
+
+        /// <summary>
+        /// Scale and magnify values under the names some views use.
+        /// </summary>
+        public static class ChartScale
+        {
+            public const TypeOfScale Unscaled = TypeOfScale.isLinear;
+        }
+
+        public static class MagnifyStateKey
+        {
+            public const Magnify minimized = Magnify.Default;
         }
         public ViewState viewState = ViewState.isNormal;
 
@@ -968,7 +1094,7 @@ namespace DorteRo.BaseControls
         /// Applies a palette to every axis, the header, the legend and the panel, and then decides
         /// whether the panel has a gradient.
         /// </summary>
-        public void SetPaletteToChart(Steema.TeeChart.TChart topChart, Palette palette, bool chartBorderIsVisible)
+        public void SetPaletteToChart(Steema.TeeChart.TChart topChart, Palette palette, bool chartBorderIsVisible = false)
         {
 
             // left axis:
@@ -1602,7 +1728,7 @@ namespace DorteRo.BaseControls
         /// Writes one series as CSV: a title line, then for each Y list a row of dates and a row of
         /// values, each field followed by a comma. Empty or inactive series write nothing.
         /// </summary>
-        protected void ExportSeriesDataToExcel(System.IO.StreamWriter exportWriter, Series series, string title, bool itEstimate, int panelNumber)
+        protected void ExportSeriesDataToExcel(System.IO.StreamWriter exportWriter, Series series, string title = null, bool itEstimate = false, int panelNumber = 1)
         {
             if (series.XValues.Count == 0)
             {
@@ -1738,8 +1864,8 @@ namespace DorteRo.BaseControls
         /// Writes the first sheet as CSV, one line per row. Hidden and zero-height rows are always
         /// skipped. Hidden and zero-width columns are skipped only when onlyFromVisibleCol is true.
         /// </summary>
-        protected void ExportTableDataToExcel(StreamWriter exportWriter, string title, FarPoint.Win.Spread.FpSpread spread, bool onlyFromVisibleCol,
-            bool itIsSurpriseActivity)
+        protected void ExportTableDataToExcel(StreamWriter exportWriter, string title, FarPoint.Win.Spread.FpSpread spread, bool onlyFromVisibleCol = false,
+            bool itIsSurpriseActivity = false)
         {
             bool onlyFromVisibleRows = true;
             int i = 0;
@@ -2178,8 +2304,9 @@ namespace DorteRo.BaseControls
         /// Switches one panel between linear and log scale. Panel 1 is the Left axis, with the
         /// Right axis and, on request, the other left-side custom axes. Panels 2, 3 and 4 are
         /// custom axes 0, 1 and 2, so those panels need that many custom axes to exist.
+        /// Without the flags it sets both axes of panel 1.
         /// </summary>
-        public virtual void SetScale(Steema.TeeChart.TChart chart, TypeOfScale value, bool onTheLeftAxes, bool onTheRightAxes, bool onTheAllLeftAxes, bool onTheAllRightAxes, int setScaleOnPanelNumber)
+        public virtual void SetScale(Steema.TeeChart.TChart chart, TypeOfScale value, bool onTheLeftAxes = true, bool onTheRightAxes = true, bool onTheAllLeftAxes = false, bool onTheAllRightAxes = false, int setScaleOnPanelNumber = 1)
         {
             // This is true only while this method runs. A draw that happens in the meantime
             // rebuilds only the labels of activePanelNumber.
@@ -3519,7 +3646,7 @@ namespace DorteRo.BaseControls
         /// Saves the current splitter fractions into SplitersPosition, keyed by parent GUID and
         /// this view's mainGUID. A row is added the first time.
         /// </summary>
-        public void UpdateCurrentSplitersLayout(string parentGUID, SplitContainer container1, SplitContainer container2, SplitContainer container3, Splitter statisticSpliter)
+        public void UpdateCurrentSplitersLayout(string parentGUID, SplitContainer container1, SplitContainer container2 = null, SplitContainer container3 = null, Splitter statisticSpliter = null)
         {
             if (action == null) return;
 
@@ -3570,7 +3697,7 @@ namespace DorteRo.BaseControls
         /// Applies the saved fractions to the containers. Any error stops the restore where it
         /// happened and is ignored.
         /// </summary>
-        public void RestoreCurrentSplitersLayout(string parentGUID, SplitContainer container1, SplitContainer container2, SplitContainer container3, Splitter statisticSpliter)
+        public void RestoreCurrentSplitersLayout(string parentGUID, SplitContainer container1, SplitContainer container2 = null, SplitContainer container3 = null, Splitter statisticSpliter = null)
         {
             try
             {

@@ -2768,7 +2768,7 @@ namespace DorteRo.BaseControls
         /// <param name="topRight">If need visible right square then true else false (as usual we have default view)</param>
         /// <param name="bottomLeft">If need visible left under square then true else false (as usual we have default view)</param>
         /// <param name="bottomRight">If need visible right square then true else false (as usual we have default view)</param>
-        public void DoLocalRequest(BaseHolderControl sender, string key, bool topLeft, bool topRight, bool bottomLeft, bool bottomRight)
+        public void DoLocalRequest(BaseHolderControl sender, string key, bool topLeft = true, bool topRight = false, bool bottomLeft = false, bool bottomRight = false)
         {
             if (sender != null && mainForm != null)
             {

@@ -106,6 +106,19 @@ namespace DorteRo.BaseControls
 			fpSpreadStatistics.Sheets[0].OperationMode = FarPoint.Win.Spread.OperationMode.ReadOnly;
 		}
 
+		/// <summary>
+		/// The statistics of a series of the context's own ticker, without index codes and return data.
+		/// </summary>
+		public void FillStatisticsInfoToSpread(Steema.TeeChart.TChart chart, Steema.TeeChart.Styles.Series series, bool itIsAgregate,
+											   bool itIsPerformance, ContextBase context, System.Drawing.Point location)
+		{
+			FillStatisticsInfoToSpread(chart, series, itIsAgregate, itIsPerformance, context, location,
+				null, null, null, null, null,
+				context != null ? context.HistoryFrequency : KeyStatsCommonRequest.Frequency.monthly,
+				null, null, null, null, false, null,
+				context != null ? context.ticker : string.Empty);
+		}
+
 		public void FillStatisticsInfoToSpread(Steema.TeeChart.TChart chart, Steema.TeeChart.Styles.Series series, bool itIsAgregate,
 											   bool itIsPerformance, ContextBase context, System.Drawing.Point location,
 											   string dorveraCode, string dorveraSectorIndex, string dorveraMindIndex,

@@ -790,6 +790,31 @@ namespace DorteRo.Constants
         public const string MFPricePerformanceDailyMFPricePerformanceMonthly = "MFPricePerformanceDailyMFPricePerformanceMonthly";
         public const int CountOfMonthsInYear = 12;
         public const int CountOfMonthsInQuarter = 3;
+        /// <summary>
+        /// Tag of the period menu item that asks the user for a start date; it is not stored as a
+        /// history period.
+        /// </summary>
+        public const string custom = "custom";
+        /// <summary>
+        /// Ids and response keys of the open, high, low and volume series requested next to the close
+        /// of a price chart (the price groups of the chart request descriptions).
+        /// </summary>
+        public const string PriceOpen = "PriceOpen";
+        public const string PriceHigh = "PriceHigh";
+        public const string PriceLow = "PriceLow";
+        public const string Volume = "Volume";
+        /// <summary>
+        /// initStateKey of the stock and of the ETF price performance chart.
+        /// </summary>
+        public const string PricePerformance = "PricePerformance";
+        public const string EtfPricePerformance = "EtfPricePerformance";
+        /// <summary>
+        /// Navigation modes under the names some views use, as MainForm.NavigationMode values.
+        /// </summary>
+        public static class NavigationMode
+        {
+            public const MainForm.NavigationMode Stock = MainForm.NavigationMode.StockTickers;
+        }
         #endregion
         /// <summary>
         /// Unlike the per-company patterns above, this one fixes the second field to I, which is

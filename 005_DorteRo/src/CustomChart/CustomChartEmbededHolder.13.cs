@@ -39,7 +39,8 @@ namespace DorteRo.CustomChart
         public enum ChartState
         {
             tsNormal,
-            tsUpdate
+            tsUpdate,
+            ColorBlind
         }
         private enum ChartPresentation
         {

@@ -603,12 +603,12 @@ namespace DorteRo.CustomChart
             DataRow[] datesRelative = null;
             DataRow[] valuesRelative = null;
 
-            int prefixIndexForSelectedContext = localContext.currentGroupID;
+            string prefixIndexForSelectedContext = localContext.currentGroupID;
             string curPartOfKey = keyFirstPart + prefixIndexForSelectedContext;
             string keyForMainRequest = "Main" + prefixIndexForSelectedContext;
             string keyForConsensusRequest = "MainConsensus" + prefixIndexForSelectedContext;
 
-            int prefixIndexForRelativeContext = localRelativeContext.currentGroupID;
+            string prefixIndexForRelativeContext = localRelativeContext.currentGroupID;
             string curPartOfKeyRelative = keyRelativeFirstPart + prefixIndexForRelativeContext;
             string keyForMainRequestRelative = "Main" + prefixIndexForRelativeContext;
             string keyForConsensusRequestRelative = "MainConsensus" + prefixIndexForRelativeContext;

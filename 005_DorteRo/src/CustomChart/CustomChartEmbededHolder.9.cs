@@ -17,6 +17,7 @@ using Steema.TeeChart.VectorColor;
 
 using System.Linq;
 using System.Drawing.Drawing2D;
+using DorteRo.commonManagement;
 
 
 namespace DorteRo.CustomChart

@@ -1,18 +1,13 @@
 using System;
+using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.CustomChart
 {
+    /// <summary>
+    /// Plain handlers and helpers of the holder that its designer code and pieces call.
+    /// </summary>
     public partial class CustomChartEmbededHolder
     {
-        /// <summary>
-        /// Removes every series the user added and forgets their requests and contexts.
-        /// </summary>
-        public void ClearAll(bool withRefresh)
-        {
-            if (withRefresh)
-                topChart.Invalidate();
-        }
-
         /// <summary>
         /// Shows a hand cursor over a series the user can select.
         /// </summary>
@@ -30,31 +25,11 @@ namespace DorteRo.CustomChart
         }
 
         /// <summary>
-        /// A new category was chosen: the name box is emptied for the next pick.
-        /// </summary>
-        private void categoryRadioButton_CheckedChanged(object sender, EventArgs e)
-        {
-            System.Windows.Forms.RadioButton button = sender as System.Windows.Forms.RadioButton;
-            if (button == null || !button.Checked)
-                return;
-        }
-
-        /// <summary>
         /// Clicking a category button acts like checking it.
         /// </summary>
         private void categoryRadioButton_Click(object sender, EventArgs e)
         {
             categoryRadioButton_CheckedChanged(sender, e);
-        }
-
-        /// <summary>
-        /// A new kind of time series was chosen.
-        /// </summary>
-        private void timeSeriesRadioButton_CheckedChanged(object sender, EventArgs e)
-        {
-            System.Windows.Forms.RadioButton button = sender as System.Windows.Forms.RadioButton;
-            if (button == null || !button.Checked)
-                return;
         }
 
         /// <summary>
@@ -70,6 +45,413 @@ namespace DorteRo.CustomChart
             contextToClear.compareTicker = empty.compareTicker;
             contextToClear.internalState = empty.internalState;
             contextToClear.seriesColor = empty.seriesColor;
+        }
+
+        /// <summary>
+        /// Removes every series.
+        /// </summary>
+        private void clearAllButton_Click(object sender, EventArgs e)
+        {
+            ClearAll(true);
+        }
+
+        /// <summary>
+        /// Removes the selected series.
+        /// </summary>
+        private void ClearSelectedButton_Click(object sender, EventArgs e)
+        {
+            ClearSelected(true);
+        }
+
+        /// <summary>
+        /// Redraws the chart when the user lets go of the interval line.
+        /// </summary>
+        private void colorLineLeft_EndDragLine(object sender)
+        {
+            topChart.Invalidate();
+        }
+
+        /// <summary>
+        /// Redraws the chart when the user lets go of the interval line.
+        /// </summary>
+        private void colorLineRight_EndDragLine(object sender)
+        {
+            topChart.Invalidate();
+        }
+
+        /// <summary>
+        /// Draws the tooltip in the program style.
+        /// </summary>
+        private void toolTip1_Draw(object sender, System.Windows.Forms.DrawToolTipEventArgs e)
+        {
+            DorteRo.commonManagement.CommonFunctions.DrawToolTip(e);
+        }
+
+        /// <summary>
+        /// Draws the tooltip in the program style.
+        /// </summary>
+        private void toolTipCategory_Draw(object sender, System.Windows.Forms.DrawToolTipEventArgs e)
+        {
+            DorteRo.commonManagement.CommonFunctions.DrawToolTip(e);
+        }
+
+        /// <summary>
+        /// Draws the tooltip in the program style.
+        /// </summary>
+        private void toolTipDisplay_Draw(object sender, System.Windows.Forms.DrawToolTipEventArgs e)
+        {
+            DorteRo.commonManagement.CommonFunctions.DrawToolTip(e);
+        }
+
+        /// <summary>
+        /// Draws the tooltip in the program style.
+        /// </summary>
+        private void toolTipTimeSeries_Draw(object sender, System.Windows.Forms.DrawToolTipEventArgs e)
+        {
+            DorteRo.commonManagement.CommonFunctions.DrawToolTip(e);
+        }
+
+        /// <summary>
+        /// Puts the legend under the chart or back on the right.
+        /// </summary>
+        private void bottomLegend90ToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+        {
+            topChart.Legend.Alignment = bottomLegend90ToolStripMenuItem.Checked ? Steema.TeeChart.LegendAlignments.Bottom : Steema.TeeChart.LegendAlignments.Right;
+        }
+
+        /// <summary>
+        /// Shows or hides the chart title.
+        /// </summary>
+        private void headerToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+        {
+            topChart.Header.Visible = headerToolStripMenuItem.Checked;
+        }
+
+        /// <summary>
+        /// Shows or hides the legend.
+        /// </summary>
+        private void legendToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+        {
+            topChart.Legend.Visible = legendToolStripMenuItem.Checked;
+        }
+
+        /// <summary>
+        /// Points the action at the price performance group that fits the kind of series.
+        /// </summary>
+        private void CorrectActionInitKeyForPerformance()
+        {
+            if (localAction == null)
+                return;
+            switch (internalState)
+            {
+                case ContextBase.InternalState.tickerMF:
+                    localAction.initStateKey = "MFPricePerformanceDaily";
+                    break;
+                case ContextBase.InternalState.tickerETF:
+                    localAction.initStateKey = "EtfPricePerformance";
+                    break;
+                default:
+                    localAction.initStateKey = "PricePerformance";
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Describes the shown ticker, compare ticker and frequency as an XML element, read back by RestoreInternalState.
+        /// </summary>
+        private string GetDescriptionOfInternalState(bool forReport)
+        {
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            System.Xml.XmlElement root = doc.CreateElement("InternalState");
+            root.SetAttribute("ticker", localContext.ticker);
+            root.SetAttribute("compareTicker", localContext.compareTicker);
+            root.SetAttribute("compareCode", localContext.compareCode);
+            root.SetAttribute("frequency", frequency.ToString());
+            doc.AppendChild(root);
+            return doc.OuterXml;
+        }
+
+        /// <summary>
+        /// Reads back what GetDescriptionOfInternalState wrote.
+        /// </summary>
+        private void RestoreInternalState(System.Xml.XmlNode node)
+        {
+            System.Xml.XmlElement root = node as System.Xml.XmlElement;
+            if (node is System.Xml.XmlDocument)
+                root = ((System.Xml.XmlDocument)node).DocumentElement;
+            if (root == null || root.Name != "InternalState")
+                return;
+            if (root.HasAttribute("ticker"))
+                localContext.ticker = root.GetAttribute("ticker");
+            if (root.HasAttribute("compareTicker"))
+                localContext.compareTicker = root.GetAttribute("compareTicker");
+            if (root.HasAttribute("compareCode"))
+                localContext.compareCode = root.GetAttribute("compareCode");
+            if (root.HasAttribute("frequency"))
+                frequency = (KeyStatsCommonRequest.Frequency)Enum.Parse(typeof(KeyStatsCommonRequest.Frequency), root.GetAttribute("frequency"));
+        }
+
+        /// <summary>
+        /// Reads back what GetDescriptionOfInternalState wrote; the flag is not needed for that.
+        /// </summary>
+        private void RestoreInternalState(System.Xml.XmlNode node, bool fromReport)
+        {
+            RestoreInternalState(node);
+        }
+
+        /// <summary>
+        /// Clicking the button acts like checking the category.
+        /// </summary>
+        private void EtfTickerRadioButton_Click(object sender, EventArgs e)
+        {
+            categoryRadioButton_CheckedChanged(sender, e);
+        }
+
+        /// <summary>
+        /// Clicking the button acts like checking the category.
+        /// </summary>
+        private void MFTickerRadioButton_Click(object sender, EventArgs e)
+        {
+            categoryRadioButton_CheckedChanged(sender, e);
+        }
+
+        /// <summary>
+        /// Opens a saved chart definition.
+        /// </summary>
+        private void buttonOpenFormAddPanel_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                // The opened definition takes the place of the lines on the chart.
+                ClearAll(false);
+                LoadCurrentChartsSetings(openFileDialog.FileName);
+                DoDisplay();
+            }
+        }
+
+        /// <summary>
+        /// Opens a saved chart definition.
+        /// </summary>
+        private void buttonOpenFromTechPanel_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                // The opened definition takes the place of the lines on the chart.
+                ClearAll(false);
+                LoadCurrentChartsSetings(openFileDialog.FileName);
+                DoDisplay();
+            }
+        }
+
+        /// <summary>
+        /// The series to show the lines relative to.
+        /// </summary>
+        private void comboBoxRelativeTo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxRelativeTo.SelectedIndex >= 0)
+                localRelativeContext.compareTicker = comboBoxRelativeTo.Text;
+        }
+
+        /// <summary>
+        /// Removes every series the user added and forgets their requests and contexts.
+        /// </summary>
+        public void ClearAll(bool withRefresh)
+        {
+            foreach (Steema.TeeChart.Styles.Series series in dictOfMainSeries.Values)
+                topChart.Series.Remove(series);
+            dictOfMainSeries.Clear();
+            foreach (Steema.TeeChart.Styles.Series series in dictOfMainConsensusSeries.Values)
+                topChart.Series.Remove(series);
+            dictOfMainConsensusSeries.Clear();
+            foreach (Steema.TeeChart.Styles.Series series in dictOfMainSeriesSelected.Values)
+                topChart.Series.Remove(series);
+            dictOfMainSeriesSelected.Clear();
+            dictOfRequestManagers.Clear();
+            dictOfMainContextBase.Clear();
+            dictOfMainActionDescription.Clear();
+            dictOfPriceInfoForMore.Clear();
+            selectedMainLine = null;
+            selectedMainConsensusLine = null;
+            selectedMainKey = null;
+            if (withRefresh)
+                topChart.Invalidate();
+        }
+
+        /// <summary>
+        /// Removes the selected series and what belongs to it.
+        /// </summary>
+        public void ClearSelected(bool withRefresh)
+        {
+            if (string.IsNullOrEmpty(selectedMainKey))
+                return;
+            if (dictOfMainSeries.ContainsKey(selectedMainKey))
+            {
+                topChart.Series.Remove(dictOfMainSeries[selectedMainKey]);
+                dictOfMainSeries.Remove(selectedMainKey);
+            }
+            if (dictOfMainConsensusSeries.ContainsKey(selectedMainKey))
+            {
+                topChart.Series.Remove(dictOfMainConsensusSeries[selectedMainKey]);
+                dictOfMainConsensusSeries.Remove(selectedMainKey);
+            }
+            if (dictOfMainSeriesSelected.ContainsKey(selectedMainKey))
+            {
+                topChart.Series.Remove(dictOfMainSeriesSelected[selectedMainKey]);
+                dictOfMainSeriesSelected.Remove(selectedMainKey);
+            }
+            dictOfRequestManagers.Remove(selectedMainKey);
+            dictOfMainContextBase.Remove(selectedMainKey);
+            dictOfMainActionDescription.Remove(selectedMainKey);
+            dictOfPriceInfoForMore.Remove(selectedMainKey);
+            selectedMainLine = null;
+            selectedMainConsensusLine = null;
+            selectedMainKey = null;
+            if (withRefresh)
+                topChart.Invalidate();
+        }
+
+        /// <summary>
+        /// Makes the series stored under the key the selected one.
+        /// </summary>
+        private void FindSeriesByKey(string key)
+        {
+            selectedMainKey = key;
+            selectedMainLine = key != null && dictOfMainSeries.ContainsKey(key) ? dictOfMainSeries[key] : null;
+            selectedMainConsensusLine = key != null && dictOfMainConsensusSeries.ContainsKey(key) ? dictOfMainConsensusSeries[key] : null;
+        }
+
+        /// <summary>
+        /// Makes the given series (a main line or its consensus line) the selected one.
+        /// </summary>
+        private void FindSeries(Steema.TeeChart.Styles.Series series)
+        {
+            string foundKey = null;
+            foreach (System.Collections.Generic.KeyValuePair<string, Steema.TeeChart.Styles.Series> pair in dictOfMainSeries)
+                if (pair.Value == series)
+                    foundKey = pair.Key;
+            if (foundKey == null)
+                foreach (System.Collections.Generic.KeyValuePair<string, Steema.TeeChart.Styles.Series> pair in dictOfMainConsensusSeries)
+                    if (pair.Value == series)
+                        foundKey = pair.Key;
+            selectedMainKey = foundKey;
+            selectedMainLine = foundKey != null && dictOfMainSeries.ContainsKey(foundKey) ? dictOfMainSeries[foundKey] : null;
+            selectedMainConsensusLine = foundKey != null && dictOfMainConsensusSeries.ContainsKey(foundKey) ? dictOfMainConsensusSeries[foundKey] : null;
+        }
+
+        /// <summary>
+        /// A new category was chosen: the name box is emptied for the next pick.
+        /// </summary>
+        private void categoryRadioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            System.Windows.Forms.RadioButton button = sender as System.Windows.Forms.RadioButton;
+            if (button == null || !button.Checked)
+                return;
+            TimeSeriesNameTextBox.Text = string.Empty;
+        }
+
+        /// <summary>
+        /// A new kind of time series was chosen.
+        /// </summary>
+        private void timeSeriesRadioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            System.Windows.Forms.RadioButton button = sender as System.Windows.Forms.RadioButton;
+            if (button == null || !button.Checked)
+                return;
+        }
+
+        /// <summary>
+        /// Lets the user pick the colour of the next series.
+        /// </summary>
+        private void colorLabel_Click(object sender, EventArgs e)
+        {
+            if (colorDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                return;
+            lastSelectedColor = colorDialog.Color;
+            customColor = colorDialog.Color;
+            colorLabel.BackColor = colorDialog.Color;
+            customColorRadioButton.Checked = true;
+        }
+
+        /// <summary>
+        /// A custom colour is picked with the colour label; the automatic choice turns it off.
+        /// </summary>
+        private void AutoCollorChoice(object sender, EventArgs e)
+        {
+            System.Windows.Forms.RadioButton button = sender as System.Windows.Forms.RadioButton;
+            if (button == null || !button.Checked)
+                return;
+            colorLabel.Enabled = false;
+            panelColor.Enabled = colorLabel.Enabled;
+        }
+
+        /// <summary>
+        /// A custom colour is picked with the colour label; the automatic choice turns it off.
+        /// </summary>
+        private void CollorChoice(object sender, EventArgs e)
+        {
+            System.Windows.Forms.RadioButton button = sender as System.Windows.Forms.RadioButton;
+            if (button == null || !button.Checked)
+                return;
+            colorLabel.Enabled = true;
+            panelColor.Enabled = colorLabel.Enabled;
+        }
+
+        /// <summary>
+        /// Shows the current header and legend state in the menu.
+        /// </summary>
+        private void contextMenuStripChart_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            headerToolStripMenuItem.Checked = topChart.Header.Visible;
+            legendToolStripMenuItem.Checked = topChart.Legend.Visible;
+        }
+
+        /// <summary>
+        /// Refills the statistics grid with one row per main line on the chart, between StartEdit
+        /// and EndEdit. It is skipped in a report when statistics printing is turned off.
+        /// </summary>
+        public void FillStatistics()
+        {
+            if (whoI == whoIam.partOfReport && !DorteRo.Properties.Settings.Default.PrintStatistic)
+                return;
+            seriesStatistics.StartEdit();
+            foreach (System.Collections.Generic.KeyValuePair<string, KeyStatsCommonRequest> kvp in dictOfRequestManagers)
+            {
+                ContextBase mainContext = dictOfMainContextBase[kvp.Key];
+                string mainKey = "Main" + mainContext.currentGroupID;
+                // Only a shown line gets a row; candles and bars of a price series have none.
+                if (dictOfMainSeries.ContainsKey(mainKey) && dictOfMainSeries[mainKey] is Steema.TeeChart.Styles.Line && dictOfMainSeries[mainKey].Active)
+                {
+                    seriesStatistics.FillStatisticsInfoToSpread(topChart, dictOfMainSeries[mainKey], false,
+                        mainContext.displayAs == ContextBase.DisplayAs.performance, mainContext, locationOfMouseInChart);
+                }
+            }
+            seriesStatistics.EndEdit();
+        }
+
+        /// <summary>
+        /// Adds again the series of a saved chart definition: each saved action is drawn with the
+        /// saved context of the same position. The save wrote every "&" as "ampersand" and the
+        /// current fund ticker as "MFMainTicker"; both are turned back here.
+        /// </summary>
+        private void RestoreSeriesAndTech(System.Xml.XmlNodeList actions, System.Xml.XmlNodeList contexts, System.Xml.XmlNode techOvrAndInd)
+        {
+            string mainTicker = string.IsNullOrEmpty(context.mainMFTicker) ? context.ticker : context.mainMFTicker;
+            for (int i = 0; i < actions.Count && i < contexts.Count; i++)
+            {
+                ActionDescription savedAction = ActionDescription.FromString(actions[i].SelectSingleNode("Value").InnerXml.Replace("ampersand", "&"));
+                ContextBase savedContext = ContextBase.FromString(contexts[i].SelectSingleNode("Value").InnerXml.Replace("ampersand", "&"));
+                if (savedContext.ticker == "MFMainTicker")
+                    savedContext.ticker = mainTicker;
+                if (savedContext.mainMFTicker == "MFMainTicker")
+                    savedContext.mainMFTicker = context.mainMFTicker;
+                if (savedAction.title != null)
+                    savedAction.title = savedAction.title.Replace("MFMainTicker ", mainTicker + " ");
+                savedContext.HistoryPeriod = context.HistoryPeriod;
+                configContext = savedContext;
+                localAction = savedAction;
+                InitStateByAction(savedAction, out ActionDescription cloneAction, out Steema.TeeChart.Styles.Series series);
+            }
+            // The overlays and indicators part (techOvrAndInd) is not read back by this holder.
         }
     }
 }

@@ -311,10 +311,13 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.ComboBox comboBoxMFTimeSeries;
         private bool chartChanged;
         private bool itIsTearsheet;
-        public bool displayOnlyEPS;
+        public static bool displayOnlyEPS;
         private string titleTearshet = string.Empty;
         private string titleTearshetEPS = "Price, Volume and EPS";
         private string titleTearshetEPS10 = "Price, Volume and EPS * 10";
         private bool onlyAddNoDisplay;
+        private bool baseLineExist;
+        private string baseLineMainKey;
+        private string indetificator = Guid.NewGuid().ToString("N");
     }
 }

@@ -326,8 +326,9 @@ namespace DorteRo.CustomChart
                         switch (type)
                         {
                             case TypeOfSeries.tsMain:
-                                // A group with no entry in collorsList, or an empty group ID,
-                                // throws here. The throw is swallowed and the line keeps its
+                                // This holder's colour list is indexed by position: each new
+                                // main line takes the next colour. An empty list or group ID
+                                // throws here; the throw is swallowed and the line keeps its
                                 // default colour.
                                 try
                                 {
@@ -344,18 +345,18 @@ namespace DorteRo.CustomChart
                                         groupCode = groupCode.Substring(0, groupCode.Length - 1);
                                         int rand1 = int1 * 347 % 255;
                                         int rand2 = int1 * 836 % 255;
-                                        Color randomColor = Color.FromArgb(rand1, collorsList[groupCode].G, rand2);
+                                        Color randomColor = Color.FromArgb(rand1, collorsList[dictOfMainSeries.Count % collorsList.Count].G, rand2);
                                         newLine.Brush.Color = randomColor;
                                         createdContext.seriesColor = randomColor;
                                     }
                                     else
                                     {
-                                        newLine.Brush.Color = collorsList[groupCode];                                        
+                                        newLine.Brush.Color = collorsList[dictOfMainSeries.Count % collorsList.Count];                                        
                                     }
                                     // This line overwrites the derived colour stored just above.
                                     // The context always ends up with the base group colour, even
                                     // when the line is drawn with the variant.
-                                    createdContext.seriesColor = collorsList[groupCode];
+                                    createdContext.seriesColor = collorsList[dictOfMainSeries.Count % collorsList.Count];
                                 }
                                 catch (Exception)
                                 {
@@ -735,37 +736,37 @@ namespace DorteRo.CustomChart
 			string a = null;
 			if (!DorteRo.Properties.Settings.Default.TEnvironment)
 			{
-				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath);
+				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
 			}
 			else
 			{
-				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE);
+				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
 			}
 			// Auto-save after add/update writes only to the scratch file. If no path is stored
 			// yet, the scratch path is recorded first. A user-named chart is left unsaved until
 			// the user confirms in CheckIfItWasChanged.
-			if (a != null && (a.Length == 0 || string.CompareOrdinal(a, "MFT__T") == 0))
+			if (a != null && (a.Length == 0 || string.CompareOrdinal(a, "T__T") == 0))
 			{
 				// A null file name skips this whole block, because
 				// Path.GetFileNameWithoutExtension returns null only for a null path.
 				if (a.Length == 0)
 				{
-					string text = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+					string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
 					if (!DorteRo.Properties.Settings.Default.TEnvironment)
 					{
-						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath = text;
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = text;
 					}
 					else
 					{
-						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE = text;
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = text;
 					}
 				}
 				if (!DorteRo.Properties.Settings.Default.TEnvironment)
 				{
-					this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath);
+					this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
 					return;
 				}
-				this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE);
+				this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
 			}
 		}
 
@@ -840,27 +841,22 @@ namespace DorteRo.CustomChart
 				if (text == null || text.Trim().Length == 0)
 				{
 					restoreRecentFile = true;
-					text = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+					text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
 				}
-				else if (Path.GetFileNameWithoutExtension(text) == "MFT__T")
+				else if (Path.GetFileNameWithoutExtension(text) == "T__T")
 				{
 					restoreRecentFile = true;
 				}
 				Stream stream = null;
 				XmlDocument xmlDocument = new XmlDocument();
-				// A missing file, an empty path or an "MFT__T" name all fall back to the scratch
-				// file. It is first overwritten with the default layout, and the chart is cleared
-				// before the copy. If the copy fails, the exception is swallowed and whatever
-				// scratch file already exists is used.
-				if (!File.Exists(text) || restoreRecentFile)
+				// A missing file falls back to the scratch file "T__T" of the last chart, and the
+				// chart is cleared first. An interactive chart has no default layout to copy.
+				if (!File.Exists(text))
 				{
-					text = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+					text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
 					try
 					{
 						this.ClearChart(false);
-						// DefaultMFMainChartNamePath is a format string, and its {0} is filled
-						// with the user root directory.
-						File.Copy(string.Format(DorteRo.Properties.Settings.Default.DefaultMFMainChartNamePath, DorteRo.Constants.ConstantsHolder.userRootDir), text, true);
 						restoreRecentFile = true;
 					}
 					catch (Exception)
@@ -871,11 +867,11 @@ namespace DorteRo.CustomChart
 				{
 					if (!DorteRo.Properties.Settings.Default.TEnvironment)
 					{
-						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath = text;
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = text;
 					}
 					else
 					{
-						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE = text;
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = text;
 					}
 					FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.ReadWrite);
 					stream = fileStream;
@@ -1092,7 +1088,7 @@ namespace DorteRo.CustomChart
 			{
 				try
 				{
-					string text = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+					string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
 					string filename = path_In;
 					if (filename == null || filename.Trim().Length == 0)
 					{
@@ -1129,7 +1125,7 @@ namespace DorteRo.CustomChart
 						// under the placeholder "MFMainTicker", so the file can be reused for
 						// another fund. These entries are inserted at the front, so they come
 						// first in the file.
-						if (keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
+						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
 						{
 							keyValuePair.Value.mainMFTicker = "MFMainTicker";
 							keyValuePair.Value.ticker = "MFMainTicker";
@@ -1158,7 +1154,7 @@ namespace DorteRo.CustomChart
 						// Titles that contain the current fund ticker followed by a space get the
 						// same placeholder swap. Like the contexts, they are moved to the front of
 						// the action list.
-						if (keyValuePair2.Value.title.IndexOf(this.context.mainMFTicker + " ") != -1)
+						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair2.Value.title.IndexOf(this.context.mainMFTicker + " ") != -1)
 						{
 							keyValuePair2.Value.title = keyValuePair2.Value.title.Replace(this.context.mainMFTicker + " ", "MFMainTicker ");
 							stringCollection2.Insert(0, string.Format("<Action><Key>{0}</Key><Value>{1}</Value></Action>", keyValuePair2.Key, keyValuePair2.Value.AsString()));
@@ -1197,11 +1193,11 @@ namespace DorteRo.CustomChart
 					// previous path in settings.
 					if (!DorteRo.Properties.Settings.Default.TEnvironment)
 					{
-						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath = filename;
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = filename;
 					}
 					else
 					{
-						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE = filename;
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = filename;
 					}
 				}
 				catch (Exception)
@@ -1551,7 +1547,7 @@ namespace DorteRo.CustomChart
             // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
             TickerListLookUp chMap = new TickerListLookUp();
             chMap.typeOfList = CommonFunctions.TypeOfUniverseList.individualCompanies;
-            chMap.parent = (CommonFunctions.main as FormMainLine);
+            chMap.parent = (CommonFunctions.main as MainForm);
 
             this.Cursor = Cursors.WaitCursor;
             chMap.InitSearchByFullUniverseList();
@@ -1564,7 +1560,7 @@ namespace DorteRo.CustomChart
                 if (chMap.startAggExplorer == true)
                 {
                     IndustryExplorer indExp = new IndustryExplorer();
-                    indExp.mainForm = (CommonFunctions.main as FormMainLine);
+                    indExp.mainForm = (CommonFunctions.main as MainForm);
                     if (indExp.ShowDialog() == DialogResult.OK)
                     {
                         this.nameOfDisplayTextBox.Text = indExp.selectedAggTicker;
@@ -1599,7 +1595,7 @@ namespace DorteRo.CustomChart
             // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
             TickerListLookUpMF chMap = new TickerListLookUpMF();
             chMap.typeOfList = CommonFunctions.TypeOfUniverseList.mutualFunds;
-            chMap.parent = (FormMainLine)CommonFunctions.main;
+            chMap.parent = (MainForm)CommonFunctions.main;
 
             // The wait cursor covers loading the full fund list, which can be slow; an exception
             // there leaves the wait cursor showing.
@@ -2340,7 +2336,7 @@ namespace DorteRo.CustomChart
 				this.configContext.internalState = this.internalState;
 				this.configContext.displayAs = this.displayLineAs;
 				this.configContext.pricePresentAs = this.priceTypeState;
-				if (this.InitStateByAction(this.localAction))
+				if (this.InitStateByAction(this.localAction, out ActionDescription cloneAction, out Steema.TeeChart.Styles.Series series))
 				{
 					// Only a price overlay that had technicals keeps them. The key now points at
 					// the new series, and the interval menu and price combo are resynced to it.

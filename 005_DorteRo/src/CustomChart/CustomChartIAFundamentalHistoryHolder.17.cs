@@ -176,6 +176,7 @@ namespace DorteRo.CustomChart
     {
       tsNormal,
       tsUpdate,
+      standard,
     }
 
     public enum TypeOfSeries

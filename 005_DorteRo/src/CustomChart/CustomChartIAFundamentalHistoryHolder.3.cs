@@ -32,8 +32,6 @@ using ComboBoxStyle = Infragistics.Win.UltraWinEditors.UltraComboEditor;
 using ValueListItem = Infragistics.Win.ValueListItem;
 using Appearance = Infragistics.Win.Appearance;
 using ColorPickerButton = Infragistics.Win.Misc.UltraColorPickerButton;
-using ExecuteChartEventArgs = DorteRo.BaseControls.ExecuteChartEventArgs;
-using ExecuteCustomChartEventArgs = DorteRo.BaseControls.ExecuteCustomChartEventArgs;
 using Infragistics.Win.UltraWinGrid;
 
 namespace DorteRo.CustomChart

@@ -1,7 +1,7 @@
 namespace DorteRo.CustomChart
 {
 	partial class CustomChartIAFundamentalHistoryHolder
-{
+	{
 		/// <summary>
 		/// Creates the holder's controls, chart series and tools, lays them out and connects their
 		/// event handlers.
@@ -186,6 +186,8 @@ namespace DorteRo.CustomChart
 			this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
 			this.fpSpread1_Sheet1 = new FarPoint.Win.Spread.SheetView();
 			this.toolStripMenuItemSubtitle = new System.Windows.Forms.ToolStripMenuItem();
+			this.EtfTickerRadioButtonOuter = new System.Windows.Forms.RadioButton();
+			this.indicesRadioButtonOuter = new System.Windows.Forms.RadioButton();
 			((System.ComponentModel.ISupportInitialize)(this.ToolbarsManager)).BeginInit();
 			this.ToolbarsManager.DockWithinContainer = this;
 			Infragistics.Win.UltraWinToolbars.UltraToolbar holderToolbar = this.ToolbarsManager.Toolbars.AddToolbar("UltraToolbar1");
@@ -386,6 +388,8 @@ namespace DorteRo.CustomChart
 			holderControlsStrip.Controls.Add(this.labelPage);
 			holderControlsStrip.Controls.Add(this.labelTitle);
 			holderControlsStrip.Controls.Add(this.buttonClose);
+			holderControlsStrip.Controls.Add(this.EtfTickerRadioButtonOuter);
+			holderControlsStrip.Controls.Add(this.indicesRadioButtonOuter);
 			this.Controls.Add(this.topChart);
 			this.topPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.topPanel.Visible = false;
@@ -470,6 +474,8 @@ namespace DorteRo.CustomChart
 			this.secondIndCB.SelectedIndexChanged += this.secondIndCB_SelectedIndexChanged;
 			this.buttonDeleteSelectedFromTech.Click += this.buttonDeleteSelectedFromTech_Click;
 			this.topChart.MouseMove += this.topChart_MouseMove;
+			this.colorLineRight.DragLine += this.colorLineRight_DragLine;
+			this.colorLineLeft.DragLine += this.colorLineLeft_DragLine;
 			this.panelManageSetIndicatorsAndOverlays.Resize += this.panelManageSetIndicatorsAndOverlays_Resize;
 			this.buttonSetIndicatorsAndOverlays.Click += this.buttonSetIndicatorsAndOverlays_Click;
 			this.buttonHideOptionsFromAddPanel.Click += this.buttonHideOptionsFromAddPanel_Click;
@@ -477,6 +483,10 @@ namespace DorteRo.CustomChart
 			this.secondOverlayCB.SelectedIndexChanged += this.secondOverlayCB_SelectedIndexChanged;
 			this.firstIndCB.SelectedIndexChanged += this.firstIndCB_SelectedIndexChanged;
 			this.ToolbarsManager.ToolClick += this.ToolbarsManager_ToolClick;
+			this.panelAddLine.VisibleChanged += this.panelAddLine_VisibleChanged;
+			this.buttonClose.Click += this.buttonClose_Click;
+			this.choiseCategoryButton.Click += this.choiseCategoryButton_Click;
+			this.displayIntervalChangeToolStripMenuItem.Click += this.displayIntervalChangeToolStripMenuItem_Click;
 			this.choiseTimeSeriesButton.Click += this.choiseTimeSeriesButton_Click;
 			this.choiseRelativeButton.Click += this.choiseRelativeButton_Click;
 			this.toolTipRelative.Draw += this.toolTipRelative_Draw;

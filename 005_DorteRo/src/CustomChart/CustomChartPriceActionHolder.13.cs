@@ -920,7 +920,7 @@ namespace DorteRo.CustomChart
             // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
             TickerListLookUpMF chMap = new TickerListLookUpMF();
             chMap.typeOfList = CommonFunctions.TypeOfUniverseList.mutualFunds;
-            chMap.parent = (FormMainLine)CommonFunctions.main;
+            chMap.parent = (MainForm)CommonFunctions.main;
 
             // The wait cursor covers loading the full fund list, which can be slow; an exception
             // there leaves the wait cursor showing.
@@ -951,7 +951,7 @@ namespace DorteRo.CustomChart
             // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
             TickerListLookUp chMap = new TickerListLookUp();
             chMap.typeOfList = CommonFunctions.TypeOfUniverseList.individualCompanies;
-            chMap.parent = (CommonFunctions.main as FormMainLine);
+            chMap.parent = (CommonFunctions.main as MainForm);
 
             this.Cursor = Cursors.WaitCursor;
             chMap.InitSearchByFullUniverseList();
@@ -964,7 +964,7 @@ namespace DorteRo.CustomChart
                 if (chMap.startAggExplorer == true)
                 {
                     IndustryExplorer indExp = new IndustryExplorer();
-                    indExp.mainForm = (CommonFunctions.main as FormMainLine);
+                    indExp.mainForm = (CommonFunctions.main as MainForm);
                     if (indExp.ShowDialog() == DialogResult.OK)
                     {
                         this.nameOfDisplayTextBox.Text = indExp.selectedAggTicker;

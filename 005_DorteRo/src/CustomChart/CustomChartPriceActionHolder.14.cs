@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using static ContextBase;
+using static DorteRo.ContextBase;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart;

@@ -42,6 +42,7 @@ namespace DorteRo.CustomChart
 		{
 			tsNormal = 0,
 			tsUpdate,
+			ColorBlind,
 		}
 
 		/// <summary>

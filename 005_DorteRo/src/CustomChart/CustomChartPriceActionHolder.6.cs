@@ -13,11 +13,9 @@ using FarPoint.Win.Spread;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
 using FarPoint.CalcEngine;
-using static DorteRo.CustomChart.PriceActionGroup;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Drawing;
 using Infragistics.Win.UltraWinTree;
-using static DorteRo.CustomChart.SkinableGradientAxis;
 
 namespace DorteRo.CustomChart
 {

@@ -327,8 +327,8 @@ namespace DorteRo.CustomChart
                 if (((reqDateMain != null) && (reqDateMain.Length != 0)) && ((reqValueMain.Length != 0) &&
                     (((reqRelativeDateMain != null))) && (reqRelativeDateMain.Length != 0)))
                 {
-                    CommonFunctions.GetStartPeriods(reqDateMain, reqRelativeDateMain, out startCompare, out start2);
-                    CommonFunctions.GetEndPeriods(reqDateMain, reqRelativeDateMain, out start, out end);
+                    CommonFunctions.GetStartPeriods(reqDateMain, reqRelativeDateMain, ref startCompare, ref start2);
+                    CommonFunctions.GetEndPeriods(reqDateMain, reqRelativeDateMain, ref start, ref end);
                   
                     // Clone copies only the schema, so the new tables have the response columns
                     // but no rows.
@@ -767,9 +767,9 @@ namespace DorteRo.CustomChart
 
                 // Both calls share bufTickers and the start and end indexes by ref, so the value
                 // call sees what the date call left in them. Keep this order.
-                dictOfRequestManagers[reqKeyTop].GetCompaundDateArrayForInteractiveChart(keyTop, keyTop, keyConsensusTop, keyConsensusTop, cellName, "D", ref bufTickers, null, ref startTickerMain, ref endTickerMain, out reqDateConsensusMain);
+                dictOfRequestManagers[reqKeyTop].GetCompaundDateArrayForInteractiveChart(keyTop, keyTop, keyConsensusTop, keyConsensusTop, cellName, "D", ref bufTickers, null, ref startTickerMain, ref endTickerMain, ref reqDateConsensusMain);
 
-                dictOfRequestManagers[reqKeyTop].GetCompaundValueArrayForInteractiveChart(keyTop, keyTop, keyConsensusTop, keyConsensusTop, cellName, "V", ref bufTickers, null, ref startTickerMain, ref endTickerMain, out reqValueConsensusMain);
+                dictOfRequestManagers[reqKeyTop].GetCompaundValueArrayForInteractiveChart(keyTop, keyTop, keyConsensusTop, keyConsensusTop, cellName, "V", ref bufTickers, null, ref startTickerMain, ref endTickerMain, ref reqValueConsensusMain);
                 // filling consensus chart serie
                 Line consensusLine = (Line)consencusDictionary[keyConsensusTop];
                 consensusLine.Clear();

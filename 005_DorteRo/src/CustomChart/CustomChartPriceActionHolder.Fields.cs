@@ -35,7 +35,7 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.NumericUpDown secondIndPrm3;
 		private ContextBase localRelativeContext = new ContextBase();
 		private System.Windows.Forms.NumericUpDown secondOvrPrm1;
-		private KeyStatsCommonRequest.Frequency frequency = KeyStatsCommonRequest.Frequency.monthly;
+		public KeyStatsCommonRequest.Frequency frequency = KeyStatsCommonRequest.Frequency.monthly;
 		private System.Windows.Forms.NumericUpDown firstOvrPrm1;
 		public Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainSeries = new Dictionary<string, Steema.TeeChart.Styles.Series>();
 		private Panel panelPriceAction;
@@ -80,11 +80,11 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.CheckBox checkBoxAutoScale;
 		private System.Windows.Forms.ImageList imageListTools;
 		private System.Data.DataTable dataTransfAbsoluteTable;
-		private DateTime baseDate = DateTime.Now;
+		public DateTime baseDate = DateTime.Now;
 		private DateTime endDate = DateTime.Today;
 		private DataTable dataTransfRelativeTable;
 		private ContextBase configRelativeContext = new ContextBase();
-		private List<Color> collorsList;
+		private Dictionary<string, Color> collorsList = new Dictionary<string, Color>();
 		private ZBaseWrapper.CommonParts.ZRSTextBox.UserBox relativeToNameTextBox;
 		private System.Windows.Forms.Panel panelTechical;
 		private TextBox textBoxAddTickers;
@@ -357,5 +357,6 @@ namespace DorteRo.CustomChart
 		private bool mouseDown;
 		private bool noConsensus;
 		private bool onlyAddNoDisplay;
+		private string selectedMainConsencusKey = string.Empty;
 	}
 }

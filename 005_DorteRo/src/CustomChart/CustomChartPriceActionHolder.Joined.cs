@@ -49,7 +49,7 @@ namespace DorteRo.CustomChart
 			{
 				try
 				{
-					string text = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+					string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
 					string filename = path_In;
 					if (filename == null || filename.Trim().Length == 0)
 					{
@@ -86,7 +86,7 @@ namespace DorteRo.CustomChart
 						// under the placeholder "MFMainTicker", so the file can be reused for
 						// another fund. These entries are inserted at the front, so they come
 						// first in the file.
-						if (keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
+						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
 						{
 							keyValuePair.Value.mainMFTicker = "MFMainTicker";
 							keyValuePair.Value.ticker = "MFMainTicker";
@@ -115,7 +115,7 @@ namespace DorteRo.CustomChart
 						// Titles that contain the current fund ticker followed by a space get the
 						// same placeholder swap. Like the contexts, they are moved to the front of
 						// the action list.
-						if (keyValuePair2.Value.title.IndexOf(this.context.mainMFTicker + " ") != -1)
+						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair2.Value.title.IndexOf(this.context.mainMFTicker + " ") != -1)
 						{
 							keyValuePair2.Value.title = keyValuePair2.Value.title.Replace(this.context.mainMFTicker + " ", "MFMainTicker ");
 							stringCollection2.Insert(0, string.Format("<Action><Key>{0}</Key><Value>{1}</Value></Action>", keyValuePair2.Key, keyValuePair2.Value.AsString()));
@@ -154,11 +154,11 @@ namespace DorteRo.CustomChart
 					// previous path in settings.
 					if (!DorteRo.Properties.Settings.Default.TEnvironment)
 					{
-						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath = filename;
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = filename;
 					}
 					else
 					{
-						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE = filename;
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = filename;
 					}
 				}
 				catch (Exception)
@@ -1175,7 +1175,7 @@ namespace DorteRo.CustomChart
 				this.configContext.internalState = this.internalState;
 				this.configContext.displayAs = this.displayLineAs;
 				this.configContext.pricePresentAs = this.priceTypeState;
-				if (this.InitStateByAction(this.localAction))
+				if (this.InitStateByAction(this.localAction, out ActionDescription cloneAction, out Series series))
 				{
 					// Only a price overlay that had technicals keeps them. The key now points at
 					// the new series, and the interval menu and price combo are resynced to it.
@@ -1321,37 +1321,37 @@ namespace DorteRo.CustomChart
 			string a = null;
 			if (!DorteRo.Properties.Settings.Default.TEnvironment)
 			{
-				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath);
+				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
 			}
 			else
 			{
-				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE);
+				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
 			}
 			// Auto-save after add/update writes only to the scratch file. If no path is stored
 			// yet, the scratch path is recorded first. A user-named chart is left unsaved until
 			// the user confirms in CheckIfItWasChanged.
-			if (a != null && (a.Length == 0 || string.CompareOrdinal(a, "MFT__T") == 0))
+			if (a != null && (a.Length == 0 || string.CompareOrdinal(a, "T__T") == 0))
 			{
 				// A null file name skips this whole block, because
 				// Path.GetFileNameWithoutExtension returns null only for a null path.
 				if (a.Length == 0)
 				{
-					string text = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+					string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
 					if (!DorteRo.Properties.Settings.Default.TEnvironment)
 					{
-						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath = text;
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = text;
 					}
 					else
 					{
-						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE = text;
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = text;
 					}
 				}
 				if (!DorteRo.Properties.Settings.Default.TEnvironment)
 				{
-					this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath);
+					this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
 					return;
 				}
-				this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE);
+				this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
 			}
 		}
 

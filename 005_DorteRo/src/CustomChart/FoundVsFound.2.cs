@@ -6,7 +6,6 @@ using System.Data;
 using FarPoint.Win.Spread;
 using System.Xml;
 
-using Settings  = DorteRo.BaseControls.BaseContextControl.SettingManagers.FundVsFundLineSettingsManager;
 using DorteRo.BaseControls;
 using DorteRo.KeyStats.KeyStatsCommon;
 

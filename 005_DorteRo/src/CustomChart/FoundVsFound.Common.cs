@@ -1,9 +1,81 @@
 using System;
+using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.CustomChart
 {
+    /// <summary>
+    /// Plain handlers and helpers of the holder that its designer code and pieces call.
+    /// </summary>
     public partial class FoundVsFound
     {
+        /// <summary>
+        /// Shows a hand cursor over a series the user can select.
+        /// </summary>
+        private void series_MouseEnter(object sender, EventArgs e)
+        {
+            topChart.Cursor = System.Windows.Forms.Cursors.Hand;
+        }
+
+        /// <summary>
+        /// Restores the default cursor when the mouse leaves a series.
+        /// </summary>
+        private void series_MouseLeave(object sender, EventArgs e)
+        {
+            topChart.Cursor = System.Windows.Forms.Cursors.Default;
+        }
+
+        /// <summary>
+        /// Resets a context to the values of a new one.
+        /// </summary>
+        private void ClearContext(ContextBase contextToClear)
+        {
+            if (contextToClear == null)
+                return;
+            ContextBase empty = new ContextBase();
+            contextToClear.ticker = empty.ticker;
+            contextToClear.compareCode = empty.compareCode;
+            contextToClear.compareTicker = empty.compareTicker;
+            contextToClear.internalState = empty.internalState;
+            contextToClear.seriesColor = empty.seriesColor;
+        }
+
+        /// <summary>
+        /// Removes every series.
+        /// </summary>
+        private void clearAllButton_Click(object sender, EventArgs e)
+        {
+            ClearAll(true);
+        }
+
+        /// <summary>
+        /// Removes the selected series.
+        /// </summary>
+        private void ClearSelectedButton_Click(object sender, EventArgs e)
+        {
+            ClearSelected(true);
+        }
+
+        /// <summary>
+        /// Points the action at the price performance group that fits the kind of series.
+        /// </summary>
+        private void CorrectActionInitKeyForPerformance()
+        {
+            if (localAction == null)
+                return;
+            switch (internalState)
+            {
+                case ContextBase.InternalState.tickerMF:
+                    localAction.initStateKey = "MFPricePerformanceDaily";
+                    break;
+                case ContextBase.InternalState.tickerETF:
+                    localAction.initStateKey = "EtfPricePerformance";
+                    break;
+                default:
+                    localAction.initStateKey = "PricePerformance";
+                    break;
+            }
+        }
+
         /// <summary>
         /// Removes every series the user added and forgets their requests and contexts.
         /// </summary>
@@ -81,34 +153,22 @@ namespace DorteRo.CustomChart
         }
 
         /// <summary>
-        /// Shows a hand cursor over a series the user can select.
+        /// Sets the kind of series to add from the checked category button.
         /// </summary>
-        private void series_MouseEnter(object sender, EventArgs e)
+        private void InitControlsByCategory()
         {
-            topChart.Cursor = System.Windows.Forms.Cursors.Hand;
-        }
-
-        /// <summary>
-        /// Restores the default cursor when the mouse leaves a series.
-        /// </summary>
-        private void series_MouseLeave(object sender, EventArgs e)
-        {
-            topChart.Cursor = System.Windows.Forms.Cursors.Default;
-        }
-
-        /// <summary>
-        /// Resets a context to the values of a new one.
-        /// </summary>
-        private void ClearContext(ContextBase contextToClear)
-        {
-            if (contextToClear == null)
-                return;
-            ContextBase empty = new ContextBase();
-            contextToClear.ticker = empty.ticker;
-            contextToClear.compareCode = empty.compareCode;
-            contextToClear.compareTicker = empty.compareTicker;
-            contextToClear.internalState = empty.internalState;
-            contextToClear.seriesColor = empty.seriesColor;
+            if (tickerRadioButton.Checked)
+                internalState = ContextBase.InternalState.stockTicker;
+            if (indicesRadioButton.Checked)
+                internalState = ContextBase.InternalState.indices;
+            if (EtfTickerRadioButton.Checked)
+                internalState = ContextBase.InternalState.tickerETF;
+            if (MFTickerRadioButton.Checked)
+                internalState = ContextBase.InternalState.tickerMF;
+            if (economicsOvrRadioButton.Checked)
+                internalState = ContextBase.InternalState.economic;
+            if (aggregateRadioButton.Checked)
+                internalState = ContextBase.InternalState.industry;
         }
     }
 }

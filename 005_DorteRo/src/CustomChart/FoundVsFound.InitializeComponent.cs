@@ -1,7 +1,7 @@
 namespace DorteRo.CustomChart
 {
     partial class FoundVsFound
-{
+    {
         /// <summary>
         /// Creates the holder's controls, chart series and tools, lays them out and connects their
         /// event handlers.
@@ -330,6 +330,8 @@ namespace DorteRo.CustomChart
             this.ClearSelectedButtonOuter.Click += this.ClearSelectedButtonOuter_Click;
             this.buttonDefaultOuter.Click += this.buttonDefaultOuter_Click;
             this.choiseTimeSeriesButton.Click += this.choiseTimeSeriesButton_Click;
+            this.clearAllButton.Click += this.clearAllButton_Click;
+            this.ClearSelectedButton.Click += this.ClearSelectedButton_Click;
             ((System.ComponentModel.ISupportInitialize)(this.ToolbarsManager)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -15,13 +15,7 @@ using Infragistics.Win;
 
 using System.Data;  
 
-using static MathHelperLib.MathHelper;
-using static ChartGraphHelperLib.ChartGraph;
-using static DorteRo.SeriasFuntionality.SeriasFuntionality;
-using static DorteRo.TeeChartHelper.TeeChartHelper;
-using static DorteRo.MSXMLHelper.MSXMLHelper;
 
-using static DorteRo.CommonFunctionality.CommonFunctionality;
 
 namespace DorteRo.CustomChart
 {

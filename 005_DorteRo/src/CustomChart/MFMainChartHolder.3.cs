@@ -1,4 +1,5 @@
 using System;
+using KeyStatsCommon = DorteRo.KeyStats.KeyStatsCommon;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;

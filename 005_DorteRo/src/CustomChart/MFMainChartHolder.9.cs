@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
-using ContextBase = DorteRo.BaseControls.Context.ContextBase;
 
 namespace DorteRo.CustomChart
 {

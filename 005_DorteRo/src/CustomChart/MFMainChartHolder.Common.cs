@@ -1,9 +1,81 @@
 using System;
+using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.CustomChart
 {
+	/// <summary>
+	/// Plain handlers and helpers of the holder that its designer code and pieces call.
+	/// </summary>
 	public partial class MFMainChartHolder
 	{
+		/// <summary>
+		/// Shows a hand cursor over a series the user can select.
+		/// </summary>
+		private void series_MouseEnter(object sender, EventArgs e)
+		{
+			topChart.Cursor = System.Windows.Forms.Cursors.Hand;
+		}
+
+		/// <summary>
+		/// Restores the default cursor when the mouse leaves a series.
+		/// </summary>
+		private void series_MouseLeave(object sender, EventArgs e)
+		{
+			topChart.Cursor = System.Windows.Forms.Cursors.Default;
+		}
+
+		/// <summary>
+		/// Resets a context to the values of a new one.
+		/// </summary>
+		private void ClearContext(ContextBase contextToClear)
+		{
+			if (contextToClear == null)
+				return;
+			ContextBase empty = new ContextBase();
+			contextToClear.ticker = empty.ticker;
+			contextToClear.compareCode = empty.compareCode;
+			contextToClear.compareTicker = empty.compareTicker;
+			contextToClear.internalState = empty.internalState;
+			contextToClear.seriesColor = empty.seriesColor;
+		}
+
+		/// <summary>
+		/// Removes every series.
+		/// </summary>
+		private void clearAllButton_Click(object sender, EventArgs e)
+		{
+			ClearAll(true);
+		}
+
+		/// <summary>
+		/// Removes the selected series.
+		/// </summary>
+		private void ClearSelectedButton_Click(object sender, EventArgs e)
+		{
+			ClearSelected(true);
+		}
+
+		/// <summary>
+		/// Points the action at the price performance group that fits the kind of series.
+		/// </summary>
+		private void CorrectActionInitKeyForPerformance()
+		{
+			if (localAction == null)
+				return;
+			switch (internalState)
+			{
+				case ContextBase.InternalState.tickerMF:
+					localAction.initStateKey = "MFPricePerformanceDaily";
+					break;
+				case ContextBase.InternalState.tickerETF:
+					localAction.initStateKey = "EtfPricePerformance";
+					break;
+				default:
+					localAction.initStateKey = "PricePerformance";
+					break;
+			}
+		}
+
 		/// <summary>
 		/// Removes every series the user added and forgets their requests and contexts.
 		/// </summary>
@@ -81,34 +153,48 @@ namespace DorteRo.CustomChart
 		}
 
 		/// <summary>
-		/// Shows a hand cursor over a series the user can select.
+		/// Sets the kind of series to add from the checked category button.
 		/// </summary>
-		private void series_MouseEnter(object sender, EventArgs e)
+		private void InitControlsByCategory()
 		{
-			topChart.Cursor = System.Windows.Forms.Cursors.Hand;
+			if (tickerRadioButton.Checked)
+				internalState = ContextBase.InternalState.stockTicker;
+			if (indicesRadioButton.Checked)
+				internalState = ContextBase.InternalState.indices;
+			if (EtfTickerRadioButton.Checked)
+				internalState = ContextBase.InternalState.tickerETF;
+			if (MFTickerRadioButton.Checked)
+				internalState = ContextBase.InternalState.tickerMF;
+			if (economicsOvrRadioButton.Checked)
+				internalState = ContextBase.InternalState.economic;
+			if (aggregateRadioButton.Checked)
+				internalState = ContextBase.InternalState.industry;
 		}
 
 		/// <summary>
-		/// Restores the default cursor when the mouse leaves a series.
+		/// Adds again the series of a saved chart definition: each saved action is drawn with the
+		/// saved context of the same position. The save wrote every "&" as "ampersand" and the
+		/// current fund ticker as "MFMainTicker"; both are turned back here.
 		/// </summary>
-		private void series_MouseLeave(object sender, EventArgs e)
+		private void RestoreSeriesAndTech(System.Xml.XmlNodeList actions, System.Xml.XmlNodeList contexts, System.Xml.XmlNode techOvrAndInd)
 		{
-			topChart.Cursor = System.Windows.Forms.Cursors.Default;
-		}
-
-		/// <summary>
-		/// Resets a context to the values of a new one.
-		/// </summary>
-		private void ClearContext(ContextBase contextToClear)
-		{
-			if (contextToClear == null)
-				return;
-			ContextBase empty = new ContextBase();
-			contextToClear.ticker = empty.ticker;
-			contextToClear.compareCode = empty.compareCode;
-			contextToClear.compareTicker = empty.compareTicker;
-			contextToClear.internalState = empty.internalState;
-			contextToClear.seriesColor = empty.seriesColor;
+			string mainTicker = string.IsNullOrEmpty(context.mainMFTicker) ? context.ticker : context.mainMFTicker;
+			for (int i = 0; i < actions.Count && i < contexts.Count; i++)
+			{
+				ActionDescription savedAction = ActionDescription.FromString(actions[i].SelectSingleNode("Value").InnerXml.Replace("ampersand", "&"));
+				ContextBase savedContext = ContextBase.FromString(contexts[i].SelectSingleNode("Value").InnerXml.Replace("ampersand", "&"));
+				if (savedContext.ticker == "MFMainTicker")
+					savedContext.ticker = mainTicker;
+				if (savedContext.mainMFTicker == "MFMainTicker")
+					savedContext.mainMFTicker = context.mainMFTicker;
+				if (savedAction.title != null)
+					savedAction.title = savedAction.title.Replace("MFMainTicker ", mainTicker + " ");
+				savedContext.HistoryPeriod = context.HistoryPeriod;
+				configContext = savedContext;
+				localAction = savedAction;
+				InitStateByAction(savedAction);
+			}
+			// The overlays and indicators part (techOvrAndInd) is not read back by this holder.
 		}
 	}
 }

@@ -1,7 +1,7 @@
 namespace DorteRo.CustomChart
 {
 	partial class MFMainChartHolder
-{
+	{
 		/// <summary>
 		/// Creates the holder's controls, chart series and tools, lays them out and connects their
 		/// event handlers.
@@ -153,6 +153,7 @@ namespace DorteRo.CustomChart
 			this.addButtonOuter = new System.Windows.Forms.Button();
 			this.ClearSelectedButtonOuter = new System.Windows.Forms.Button();
 			this.buttonDefaultOuter = new System.Windows.Forms.Button();
+			this.colorLineHoriz = new Steema.TeeChart.Tools.ColorLine();
 			((System.ComponentModel.ISupportInitialize)(this.ToolbarsManager)).BeginInit();
 			this.ToolbarsManager.DockWithinContainer = this;
 			Infragistics.Win.UltraWinToolbars.UltraToolbar holderToolbar = this.ToolbarsManager.Toolbars.AddToolbar("UltraToolbar1");
@@ -202,6 +203,7 @@ namespace DorteRo.CustomChart
 			this.topChart.Tools.Add(this.colorLineRight);
 			this.topChart.Tools.Add(this.colorLineCursor);
 			this.topChart.Series.Add(this.line15);
+			this.topChart.Tools.Add(this.colorLineHoriz);
 			this.fpSpread1.Sheets.Add(this.fpSpread1_Sheet1);
 			this.frequencyToolStripMenuItem.Text = "frequency";
 			this.contextMenuStripChart.Items.Add(this.frequencyToolStripMenuItem);
@@ -393,6 +395,9 @@ namespace DorteRo.CustomChart
 			this.ToolbarsManager.ToolClick += this.ToolbarsManager_ToolClick;
 			this.firstOverlayCB.SelectedIndexChanged += this.firstOverlayCB_SelectedIndexChanged;
 			this.secondOverlayCB.SelectedIndexChanged += this.secondOverlayCB_SelectedIndexChanged;
+			this.clearAllButton.Click += this.clearAllButton_Click;
+			this.ClearSelectedButton.Click += this.ClearSelectedButton_Click;
+			this.displayIntervalChangeToolStripMenuItem.Click += this.displayIntervalChangeToolStripMenuItem_Click;
 			this.buttonMore.Click += this.buttonMore_Click;
 			this.buttonBack.Click += this.buttonBack_Click;
 			this.updateButton.Click += this.updateButton_Click;

@@ -175,7 +175,7 @@ namespace DorteRo.MFKeyCenter
 
             localMoveInStateKey = this.context.compareCode;            
 
-            bool result = this.requestManagerMain.RequestToWebServer(KeyStatsCommonRequest.ZacksLinkRequestType.zlrMix,
+            bool result = this.requestManagerMain.RequestToWebServer(KeyStatsCommonRequest.DorveraLinkRequestType.zlrMix,
                             this.context.mainMFTicker, "NONE", string.Empty, "MFTopViewCentralMain", null);
 
             if (result)
@@ -298,7 +298,7 @@ namespace DorteRo.MFKeyCenter
             fpSpreadHoldings.SuspendLayout();            
             fpSpreadClassFemilyInfo.SuspendLayout();
             MFFpSpreadRightRecent.SuspendLayout();
-            mfZacksRankControl.SuspendLayout();
+            mfDorveraRankControl.SuspendLayout();
             MFFpSpreadBottom.SuspendLayout();
             MFFpSpreadTop.SuspendLayout();
             fpSpreadComposition.SuspendLayout();
@@ -425,7 +425,7 @@ namespace DorteRo.MFKeyCenter
 
                 int zacksRank = (int)dblZacksRank;
 
-                mfZacksRankControl.SetRank(zacksRank);
+                mfDorveraRankControl.SetRank(zacksRank);
             }
 
             FillClassFemilyInfo(fpSpreadClassFemilyInfo);
@@ -542,7 +542,7 @@ namespace DorteRo.MFKeyCenter
             fpSpreadRisk.ResumeLayout(true);
             fpSpreadStyle.ResumeLayout(true);
             fpSpreadHoldings.ResumeLayout(true);
-            mfZacksRankControl.ResumeLayout(true);
+            mfDorveraRankControl.ResumeLayout(true);
             fpSpreadBondRatings.ResumeLayout(true);
             fpSpreadBondSnapshot.ResumeLayout(true);
             fpSpreadStockSnapshot.ResumeLayout(true);

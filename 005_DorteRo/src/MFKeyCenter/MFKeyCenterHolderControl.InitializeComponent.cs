@@ -1,7 +1,7 @@
 namespace DorteRo.MFKeyCenter
 {
 	partial class MFKeyCenterHolderControl
-{
+	{
 		/// <summary>
 		/// Creates the holder's controls, chart series and tools, lays them out and connects their
 		/// event handlers.
@@ -35,6 +35,7 @@ namespace DorteRo.MFKeyCenter
 			this.panelTopFiller = new System.Windows.Forms.Panel();
 			this.panelBottomFiller = new System.Windows.Forms.Panel();
 			this.labelHoldingsTitle = new System.Windows.Forms.Label();
+			this.mfDorveraRankControl = new DorteRo.MFKeyCenter.MFDorveraRankControl();
 			this.tabControlPad = new System.Windows.Forms.TabControl();
 			this.tabPageMain = new System.Windows.Forms.TabPage();
 			this.tabPageHoldings = new System.Windows.Forms.TabPage();
@@ -205,6 +206,9 @@ namespace DorteRo.MFKeyCenter
 			this.panelBottomFiller.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.panelBottomFiller.Visible = false;
 			this.Controls.Add(this.panelBottomFiller);
+			this.mfDorveraRankControl.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.mfDorveraRankControl.Visible = false;
+			this.Controls.Add(this.mfDorveraRankControl);
 			this.tabControlPad.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.tabControlPad.Visible = false;
 			this.Controls.Add(this.tabControlPad);

@@ -17,7 +17,6 @@ using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.BaseControls;
 
 
-using ContextBase = DorteRo.PriceActions.Context.ContextBase;
 
 #pragma warning disable IDE1006, IDE0044, IDE0051
 

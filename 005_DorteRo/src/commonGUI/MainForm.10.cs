@@ -242,6 +242,25 @@ namespace DorteRo.commonGUI
 				MessageBox.Show(string.Format("The page could not be opened:\n{0}", url), "Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
+
+		/// <summary>
+		/// Shows a page the program received as text (HTML) in the browser: it is written to
+		/// Temp\Page_&lt;time&gt;.html and opened like the help pages.
+		/// </summary>
+		public void OpenIExplore(string pageContent)
+		{
+			string fileName = string.Format("{0}\\Temp\\Page_{1}.html", ConstantsHolder.userRootDir, DateTime.Now.ToString("yyyyMMddHHmmssfff"));
+			try
+			{
+				File.WriteAllText(fileName, pageContent);
+			}
+			catch (Exception ex)
+			{
+				CommonFunctions.ExceptionReport(ex, "Write page: " + fileName);
+				return;
+			}
+			HelpInformationOpenIExplore(fileName);
+		}
 		#endregion
 
 		#region CustomViewsManager

@@ -49,7 +49,14 @@ namespace DorteRo.commonGUI
             [Description("Composites")]
             Composites,
             [Description("ETF Tickers")]
-            ETFTickers
+            ETFTickers,
+            // Other names the views use for the stock mode.
+            Stocks = StockTickers,
+            NMCompany = StockTickers,
+            Company = StockTickers,
+            // Views test for a reports mode; the main window never switches to it.
+            [Description("Reports")]
+            Reports
         };
 
         /// <summary>

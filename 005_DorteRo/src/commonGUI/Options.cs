@@ -4,9 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Steema.TeeChart;
 
-using ZBaseWrapper.ProxyConnection;
-using ZBaseWrapper.ConsoleApp;
-
 namespace DorteRo.commonGUI
 {
 	public partial class Options : System.Windows.Forms.Form

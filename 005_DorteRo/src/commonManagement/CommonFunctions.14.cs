@@ -344,7 +344,7 @@ namespace DorteRo.commonManagement
 		/// Sizes and centres the spread inside the panel, scaling it by the panel height relative
 		/// to startH and placing topLabel centred above it.
 		/// </summary>
-		static public void Panel_Resize(BaseControls.BaseHolderControl holder, FpSpread spread, System.Windows.Forms.Panel parentPanel, Label topLabel, HScrollBar hScrollBarRightChart, int topBottomMinMargin, int leftRightMinMargin, bool editTime)
+		static public void Panel_Resize(BaseControls.BaseHolderControl holder, FpSpread spread, System.Windows.Forms.Panel parentPanel, Label topLabel, HScrollBar hScrollBarRightChart, int topBottomMinMargin, int leftRightMinMargin, bool editTime = false)
         {
 
 			int spredWidht = 0;

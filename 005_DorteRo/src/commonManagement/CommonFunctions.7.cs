@@ -95,14 +95,14 @@ namespace DorteRo.commonManagement
 					// The cache refresh is forced only for this request. The finally block resets
 					// it even if the web call throws.
 					main.executeManager.ForceRefreshCach = true;
-					cloud.RequestToWebServer(KeyStatsCommonRequest.DorveraLinkRequestType.zlrMix, "ETFPLUS", "NONE", "", "ETFPLUS");
+					cloud.RequestToWebServer(KeyStatsCommonRequest.DorveraLinkRequestType.zlrMix, "ETFPLUS", "NONE", "", "ETFPLUS", null);
 				}
 				finally
 				{
 					main.executeManager.ForceRefreshCach = false;
 				}
 
-				DataRow[] responses = cloud.GetResponseByKey();
+				DataRow[] responses = cloud.GetResponseByKey(null, null, null, null, "V");
 				// Any response whose value is not "#LinkError" (compared case-insensitively)
 				// counts as an ETF that can be a composite. The ticker taken from the response
 				// still carries the "+" suffix.
@@ -476,7 +476,7 @@ namespace DorteRo.commonManagement
 		/// <param name="ticker"></param>
 		/// <param name="longName"></param>
 		/// <returns></returns>
-		public static string GetCompanyName(string ticker, bool longName)
+		public static string GetCompanyName(string ticker, bool longName = false)
 		{
 			// The method returns null when a table is absent and an empty string when the ticker
 			// is in neither table.

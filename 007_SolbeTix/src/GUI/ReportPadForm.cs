@@ -676,17 +676,19 @@ namespace SolbeTix.GUI
 						else
 						{
 							StringBuilder mixDataBuild = new StringBuilder();
+							// The account and benchmark blocks go inside AccountsInformation and
+							// BenchmarksInformation, where the PMReports reports read them.
 							mixDataBuild.Append("<ReportData>");
 							// The literal token "ampersand" in the serialized definition is turned
 							// into an escaped '&' before it goes into the XML.
 							mixDataBuild.Append(currentReportDecriptionInGUI.ToString().Replace("ampersand", "&amp;"));
 							mixDataBuild.Append(GetReportAppearence());
 							mixDataBuild.Append(GetPortfolioPriceReturns());
-							mixDataBuild.Append("<Account>");
+							mixDataBuild.Append("<AccountsInformation><Account>");
 							mixDataBuild.Append(benchmarkBalance);
 							mixDataBuild.Append(contextNonEncod);
-							mixDataBuild.Append("</Account>");
-							mixDataBuild.Append("<Benchmark>");
+							mixDataBuild.Append("</Account></AccountsInformation>");
+							mixDataBuild.Append("<BenchmarksInformation><Benchmark>");
 
 							// For a CUSTOM benchmark the account-as-benchmark data is fetched
 							// again, unless the control says not to or the benchmark is an
@@ -730,7 +732,7 @@ namespace SolbeTix.GUI
 							{
 								mixDataBuild.Append(this.benchmarkConstrainControl.compaundBenchmarkData);
 							}
-							mixDataBuild.Append("</Benchmark>");
+							mixDataBuild.Append("</Benchmark></BenchmarksInformation>");
 							mixDataBuild.Append("</ReportData>");
 
 							string mixData = mixDataBuild.ToString();

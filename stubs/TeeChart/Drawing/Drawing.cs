@@ -214,6 +214,8 @@ namespace Steema.TeeChart.Drawing
 		{
 			if (image != null) Surface.DrawImage(image, destination, source, GraphicsUnit.Pixel);
 		}
+		/// <summary>The triangle at depth z (drawn flat: the chart is 2D).</summary>
+		public void Triangle(Point p0, Point p1, Point p2, int z) { Triangle(p0, p1, p2); }
 		public void Triangle(Point p0, Point p1, Point p2)
 		{
 			Point[] points = { p0, p1, p2 };

@@ -9,7 +9,7 @@ namespace Steema.TeeChart.Styles
 	public enum CandleStyles { CandleStick, CandleBar, OpenClose, Line, LineOpenClose }
 
 	/// <summary>Open/high/low/close points: the Y values are the close values.</summary>
-	public class OHLC : CustomPoint
+	public class OHLC : Custom
 	{
 		public OHLC() { InitLists(); }
 		public OHLC(Chart chart) : base(chart) { InitLists(); }

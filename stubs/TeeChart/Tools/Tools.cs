@@ -150,20 +150,18 @@ namespace Steema.TeeChart.Tools
 	public delegate void ColorLineToolOnDragEventHandler(object sender);
 
 	/// <summary>A line at a value of an axis; draggable when AllowDrag.</summary>
-	public class ColorLine : Tool
+	public class ColorLine : ToolAxis
 	{
 		bool dragging;
 		double value;
 		public ColorLine() { }
 		public ColorLine(Chart chart) : base(chart) { }
-		public Axis Axis { get; set; }
 		public double Value { get { return value; } set { this.value = value; Repaint(); } }
 		public bool AllowDrag { get; set; } = true;
 		public bool DragRepaint { get; set; }
 		public bool Draw3D { get; set; }
 		public bool DrawBehind { get; set; }
-		public ChartPen Pen { get; } = new ChartPen();
-		public event ColorLineToolOnDragEventHandler DragLine;
+		public event EventHandler DragLine;
 		public event ColorLineToolOnDragEventHandler EndDragLine;
 
 		Axis TheAxis { get { return Axis ?? Chart?.Axes.Left; } }
@@ -194,7 +192,7 @@ namespace Steema.TeeChart.Tools
 			v = Math.Max(axis.Minimum, Math.Min(axis.Maximum, v));
 			value = v;
 			Repaint();
-			DragLine?.Invoke(this);
+			DragLine?.Invoke(this, EventArgs.Empty);
 		}
 		internal override void MouseUp(MouseEventArgs e)
 		{
@@ -387,6 +385,7 @@ namespace Steema.TeeChart.Tools
 		public ToolAxis() { }
 		public ToolAxis(Chart chart) : base(chart) { }
 		public Axis Axis { get; set; }
+		public ChartPen Pen { get; } = new ChartPen();
 	}
 }
 

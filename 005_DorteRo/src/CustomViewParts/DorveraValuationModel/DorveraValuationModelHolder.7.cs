@@ -345,7 +345,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
                     if (idx1 != -1)
                     {
                         double EPS = line12.YValues[idx1];
-                        if (GetScale() != Scale.sLog)
+                        if (GetScale() == TypeOfScale.isLinear)
                             EPS = EPS - commonDeltaPanelOne - standardDelta;
 
                         // Chart values are stored at ten times the EPS, the same scale used when

@@ -30,7 +30,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 
             switch (holderTopState)
             {
-                case RelativeTopState.absolute:
+                case RelativeTopState.hrvAbsolute:
                     line7.Active = true;
                     line1.Active = false;
                     line12.Active = true;

@@ -12,6 +12,7 @@ using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
+using DorteRo.BaseControls;
 
 namespace DorteRo.CustomViewParts.DorveraValuationModel
 {
@@ -263,7 +264,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
                 dataIsDisplayed = true;
             }
             cursorTool1.Active = dataIsDisplayed;
-            DorteRo.AccountManagement.AdditionalServices.Default.GlobalDisplayData = dataIsDisplayed;
+            DorteRo.AdditionalServices.Default.GlobalDisplayData = dataIsDisplayed;
 
             // Only a real menu click is passed on to the linked holder. A sync call arrives with a
             // null sender, and the initiator flag blocks the echo back.

@@ -350,7 +350,7 @@ namespace DorteRo.CustomViewParts.EPSReportDate
         }
 
         #region Display
-        public override void Display(DorteRo.BaseControls.ActionDescription ad)
+        public override void Display(DorteRo.ActionDescription ad)
         {
             action = ad;
             DoDisplay();

@@ -62,7 +62,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
         /// with points 10 and 20, 15 gives index 0 and 16 gives index 1. A value before the first
         /// point gives 0, one past the last point gives the last index, and an empty list gives -1.
         /// </summary>
-        public int GetIndex(ValueList XValues, double xvalue)
+        public int GetIndex(Steema.TeeChart.Styles.ValueList XValues, double xvalue)
         {
             int index = -1;
             int i = 0;

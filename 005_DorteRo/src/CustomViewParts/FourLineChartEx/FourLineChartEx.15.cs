@@ -296,22 +296,22 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                 // "Log" is true for every scale other than normal. On load, true maps back to log
                 // only, so any other non-normal scale comes back as log.
                 stBuilder.AppendFormat("<Scale><Key>{0}</Key><Log>{1}</Log></Scale>",
-                    "actLine1", (typeOfScale != TypeOfScale.normal));
+                    "actLine1", (typeOfScale != TypeOfScale.isLinear));
             }
             if (actLine2 != null)
             {
                 stBuilder.AppendFormat("<Scale><Key>{0}</Key><Log>{1}</Log></Scale>",
-                    "actLine2", (panel2_TypeOfScale != TypeOfScale.normal));
+                    "actLine2", (panel2_TypeOfScale != TypeOfScale.isLinear));
             }
             if (actLine3 != null)
             {
                 stBuilder.AppendFormat("<Scale><Key>{0}</Key><Log>{1}</Log></Scale>",
-                    "actLine3", (panel3_TypeOfScale != TypeOfScale.normal));
+                    "actLine3", (panel3_TypeOfScale != TypeOfScale.isLinear));
             }
             if (actLine4 != null)
             {
                 stBuilder.AppendFormat("<Scale><Key>{0}</Key><Log>{1}</Log></Scale>",
-                    "actLine4", (panel4_TypeOfScale != TypeOfScale.normal));
+                    "actLine4", (panel4_TypeOfScale != TypeOfScale.isLinear));
             }
 
             stBuilder.Append("</rootScale>");
@@ -955,26 +955,26 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                                     {
                                         // The scale is not applied here. It is stored as a delayed
                                         // value with its flag set, to be picked up later.
-                                        panel1_typeOfScaleDelayed = (log ? TypeOfScale.log : TypeOfScale.normal);
+                                        panel1_typeOfScaleDelayed = (log ? TypeOfScale.isLogarithmic10 : TypeOfScale.isLinear);
                                         panel1_afterScaleClick = true;
                                         break;
                                     }
                                 case "actLine2":
                                     {
                                         panel2_afterScaleClick = true;
-                                        panel2_typeOfScaleDelayed = (log ? TypeOfScale.log : TypeOfScale.normal);
+                                        panel2_typeOfScaleDelayed = (log ? TypeOfScale.isLogarithmic10 : TypeOfScale.isLinear);
                                         break;
                                     }
                                 case "actLine3":
                                     {
                                         panel3_afterScaleClick = true;
-                                        panel3_typeOfScaleDelayed = (log ? TypeOfScale.log : TypeOfScale.normal);
+                                        panel3_typeOfScaleDelayed = (log ? TypeOfScale.isLogarithmic10 : TypeOfScale.isLinear);
                                         break;
                                     }
                                 case "actLine4":
                                     {
                                         panel4_afterScaleClick = true;
-                                        panel4_typeOfScaleDelayed = (log ? TypeOfScale.log : TypeOfScale.normal);
+                                        panel4_typeOfScaleDelayed = (log ? TypeOfScale.isLogarithmic10 : TypeOfScale.isLinear);
                                         break;
                                     }
                             }

@@ -732,7 +732,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 				this.numberOfClickedPanel = 1;
 				TypeOfScale tscale;
 				if (this.actLine1.mainChartScale == "LOG")
-					tscale = TypeOfScale.isLog;
+					tscale = TypeOfScale.isLogarithmic10;
 				else
 					tscale = TypeOfScale.isLinear;
 
@@ -797,7 +797,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 				this.numberOfClickedPanel = 2;
 				TypeOfScale tscale;
 				if (this.actLine2.mainChartScale == "LOG")
-					tscale = TypeOfScale.isLog;
+					tscale = TypeOfScale.isLogarithmic10;
 				else
 					tscale = TypeOfScale.isLinear;
 
@@ -834,7 +834,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 				this.numberOfClickedPanel = 3;
 				TypeOfScale tscale;
 				if (this.actLine3.mainChartScale == "LOG")
-					tscale = TypeOfScale.isLog;
+					tscale = TypeOfScale.isLogarithmic10;
 				else
 					tscale = TypeOfScale.isLinear;
 
@@ -871,7 +871,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 				this.numberOfClickedPanel = 4;
 				TypeOfScale tscale;
 				if (this.actLine4.mainChartScale == "LOG")
-					tscale = TypeOfScale.isLog;
+					tscale = TypeOfScale.isLogarithmic10;
 				else
 					tscale = TypeOfScale.isLinear;
 

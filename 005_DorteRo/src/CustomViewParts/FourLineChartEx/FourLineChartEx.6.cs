@@ -368,7 +368,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 			// line-1 combo box.
 			if (pushButton1 && whoI == whoIam.partOfCustomViewOnDesignTime) {
 				if (customHolder != null) {
-					if (customHolder.disigner.openAs == OpenAsChart.FourPanelChartEconomic) {
+					if (customHolder.disigner.openAs == DorteRo.commonGUI.CustomViewsDesign.OpenAsChart.FourPanelChartEconomic) {
 						this.facadeComboBoxLine1.SelectedIndex = 2;
 					}
 				}

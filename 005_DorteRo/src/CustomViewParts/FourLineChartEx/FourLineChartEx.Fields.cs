@@ -222,7 +222,6 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
         private bool needConsensusLineLine3;
         private bool needConsensusLineLine4;
         private int numberOfClickedPanel;
-        private Steema.TeeChart.TChart OpenAsChart;
         private DorteRo.PriceActions.OverlaysWrapper overlaysWrapper;
         private System.Windows.Forms.Panel panel1;
         private bool panel1_afterScaleClick;

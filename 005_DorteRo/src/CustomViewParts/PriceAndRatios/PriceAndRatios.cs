@@ -592,7 +592,7 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 			requestManagerMain = null;
 			requestManagerMain = new KeyStatsCommonRequest();
 
-			((RequestManager) requestManagerMain).mainForm = mainForm;
+			((KeyStatsCommonRequest) requestManagerMain).mainForm = mainForm;
 
 			Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
 			// The resource name must match the default namespace and the file path of the embedded
@@ -613,7 +613,7 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 			StepPerformance ss = null;
 			if(putToHistory) {	
 				((ExecuteManager) mainForm.executeManager).AddHistory(action, context);
-				StatisticsManager.SetActionPrformance(((NavigationManagerV1) mainForm.navigationManagerForStockTickers).GetFullReadableTitlePath(action));
+				StatisticsManager.SetActionPrformance(((NavigationManagement) mainForm.navigationManagerForStockTickers).GetFullReadableTitlePath(action));
 				// ss is set only when putToHistory is true. The finishing block below is therefore
 				// guarded by the same flag.
 				ss = StatisticsManager.currentAction.AddStep("Refresh By Context");
@@ -666,7 +666,7 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 			// A fresh request manager is built for every display. Cells are refilled only when the
 			// request succeeds, so a failed request leaves the previous values shown.
 			InitRequests();
-			if(((RequestManager) requestManagerMain).RequestToWebServer(KeyStatsCommonRequest.DorveraLinkRequestType.zlrMix, context.ticker, "NONE", "", (string) "PriceAndRatios", null)) {
+			if(((KeyStatsCommonRequest) requestManagerMain).RequestToWebServer(KeyStatsCommonRequest.DorveraLinkRequestType.zlrMix, context.ticker, "NONE", "", (string) "PriceAndRatios", null)) {
 				FillDataByKeys();
 			}
 		}

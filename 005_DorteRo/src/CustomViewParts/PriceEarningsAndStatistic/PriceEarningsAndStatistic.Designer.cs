@@ -27,6 +27,8 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
             this.fpSpreadPriceEPS = new FarPoint.Win.Spread.FpSpread();
             this.fpSpreadPriceEPS_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.SuspendLayout();
+            this.fpSpreadPriceEPS_Sheet1.RowCount = 10;
+            this.fpSpreadPriceEPS_Sheet1.ColumnCount = 9;
             this.panelPad.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelLeft.Dock = System.Windows.Forms.DockStyle.Left;
             this.fpSpreadPriceEPS.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -101,7 +101,7 @@ namespace DorteRo.CustomViewParts.ShortKeyStatsCenter
 			}
 		}
 
-		public override void InitState(DorteRo.commonManagement.ActionDescription ad)
+		public override void InitState(DorteRo.ActionDescription ad)
 		{
 			string initStateKey = string.Empty; if (ad != null)
 				initStateKey = ad.initStateKey;
@@ -123,7 +123,7 @@ namespace DorteRo.CustomViewParts.ShortKeyStatsCenter
 			requestManagerCompare.AddRequest("DorteRo.CustomViewParts.ShortKeyStatsCenter.ShortKeyStatsCenterRequestCompareDescription.xml");
 		}
 
-		public override void Display(DorteRo.commonManagement.ActionDescription ad)
+		public override void Display(DorteRo.ActionDescription ad)
 		{
 			action = ad;
 			DoDisplay();			
@@ -238,7 +238,7 @@ namespace DorteRo.CustomViewParts.ShortKeyStatsCenter
 			// Aggregate compares (industry, sector, index) use a separate response key and request
 			// type from a single compare ticker.
 			string keyAfterRequest = (requestManagerMain.ItIsAggregationCompare(context.compareCode)) ? "TopViewCentralAggregateCompare".Replace("TopView", "ShortTopView") : "TopViewCentralCompare".Replace("TopView", "ShortTopView");
-			KeyStatsCommonRequest.DorveraLinkRequestType compareRequestType = (requestManagerMain.ItIsAggregationCompare(context.compareCode)) ? KeyStatsCommonRequest.DorveraLinkRequestType.zlrAggrCompare : KeyStatsCommonRequest.DorveraLinkRequestType.zlrMulti;
+			KeyStatsCommonRequest.DorveraLinkRequestType compareRequestType = (requestManagerMain.ItIsAggregationCompare(context.compareCode)) ? KeyStatsCommonRequest.DorveraLinkRequestType.zlrCompareAggregate : KeyStatsCommonRequest.DorveraLinkRequestType.zlrCompare;
 			string sC = null;
 			// For aggregate compares the compare value is the ticker's own industry, sector or
 			// sub-industry code taken from the full data table; index codes are passed through as

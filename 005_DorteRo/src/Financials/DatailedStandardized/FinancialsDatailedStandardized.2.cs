@@ -877,7 +877,7 @@ namespace DorteRo.Financials.DatailedStandardized
 
             // A non-equity context opens the linked view for the known main GUIDs and displays
             // nothing here otherwise.
-            if (bcc.companyType != CompanyType.ctEquity)
+            if (bcc.companyType != 1)
             {
                 switch (action.mainGUID)
                 {

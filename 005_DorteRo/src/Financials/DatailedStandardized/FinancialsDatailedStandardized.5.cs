@@ -359,7 +359,7 @@ namespace DorteRo.Financials.DatailedStandardized
             string[] fieldNamesInCube = null;
             string[] cubesNames = null;
             string[] itemsNames = null;
-            PrepareState localPrepareState = PrepareState.startPrepare;
+            DorteRo.PriceActions.OverlaysWrapper.PrepareState localPrepareState = DorteRo.PriceActions.OverlaysWrapper.PrepareState.startPrepare;
             XmlNodeList lineNodes = doc.SelectNodes("Statement/Lines/Line");
             if (lineNodes.Count > 0)
             {

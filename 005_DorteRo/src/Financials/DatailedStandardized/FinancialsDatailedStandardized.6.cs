@@ -1114,7 +1114,7 @@ namespace DorteRo.Financials.DatailedStandardized
             }
             maxToolStripMenuItem.Checked = true;
 
-            if (GetScale() != ScaleType.Linear)
+            if (GetScale() != TypeOfScale.isLinear)
             {
                 scaleToolStripMenuItem_Click(null, null);
             }
@@ -1136,7 +1136,7 @@ namespace DorteRo.Financials.DatailedStandardized
             MoveFloatChart(row, e);
 
             bool isLogarithmic = false;
-            if (GetScale() != ScaleType.Linear)
+            if (GetScale() != TypeOfScale.isLinear)
             {
                 isLogarithmic = true;
             }
@@ -1357,7 +1357,7 @@ namespace DorteRo.Financials.DatailedStandardized
             }
             else
             {
-                this.frequency = rbAnnual.Checked ? DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.yearly : DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.quarterly;
+                this.frequency = rbAnnual.Checked ? DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.annual : DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.quarterly;
                 CommonFunctions.SetTimeIncrement(this.topChart, this.frequency);
             }
         }

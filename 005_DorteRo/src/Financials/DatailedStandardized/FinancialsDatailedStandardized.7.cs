@@ -102,7 +102,7 @@ namespace DorteRo.Financials.DatailedStandardized
 
 						// The company name is resolved differently when navigating a composite
 						// rather than a single company.
-						string companyName = mainForm.navigationMode == MainForm.NavigationMode.Company ? CommonFunctions.GetCompanyName(context.ticker, false) : CommonFunctions.GetCompositeNameByTicker(context.ticker);
+						string companyName = mainForm.navigationMode == DorteRo.commonGUI.MainForm.NavigationMode.Company ? CommonFunctions.GetCompanyName(context.ticker, false) : CommonFunctions.GetCompositeNameByTicker(context.ticker);
 						((TextShape)topChart.Header).Lines[0] = (this.rbAnnual.Checked) ?
 													   dataContainer.dataA[rowOfData].title :
 													   dataContainer.dataQ[rowOfData].title;

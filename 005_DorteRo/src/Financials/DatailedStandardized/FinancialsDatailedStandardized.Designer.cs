@@ -118,6 +118,8 @@ namespace DorteRo.Financials.DatailedStandardized
 			this.buttonIncome = new System.Windows.Forms.Button();
 			this.checkBoxEst = new System.Windows.Forms.CheckBox();
 			this.SuspendLayout();
+			this.fpSpread1_Sheet1.RowCount = 1;
+			this.fpSpread1_Sheet1.ColumnCount = 2;
 			this.rightPanel.Dock = System.Windows.Forms.DockStyle.Right;
 			this.panelTitlePad.Dock = System.Windows.Forms.DockStyle.Top;
 			this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -37,6 +37,9 @@ namespace DorteRo.Financials.DividendAnalysis
             this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
             this.rightPanel = new System.Windows.Forms.Panel();
             this.SuspendLayout();
+            this.fpSpread1.Sheets.Add(new FarPoint.Win.Spread.SheetView());
+            this.fpSpread1.Sheets[0].RowCount = 17;
+            this.fpSpread1.Sheets[0].ColumnCount = 13;
             this.rightPanel.Dock = System.Windows.Forms.DockStyle.Right;
             this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.fpSpread1.CellClick += this.fpSpread1_CellClick;

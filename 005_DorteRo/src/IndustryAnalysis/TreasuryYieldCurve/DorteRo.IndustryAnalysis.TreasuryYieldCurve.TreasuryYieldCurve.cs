@@ -454,8 +454,8 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
         private void CorrectButtonsCaptionsOnToolBar()
         {
             ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.Visible = whoI == whoIam.partOfCustomView || whoI == whoIam.partOfCustomViewOnDesignTime;
-            ((ToolPropsBase)ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps).AppearancesSmall.Appearance.Image = viewState == ViewStateMode.compact ? 1 : 0;
-            ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.ToolTipText = viewState == ViewStateMode.compact ? "View full screen" : "Switch to compact mode";
+            ((ToolPropsBase)ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps).AppearancesSmall.Appearance.Image = viewState == ViewState.isNormal ? 1 : 0;
+            ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.ToolTipText = viewState == ViewState.isNormal ? "View full screen" : "Switch to compact mode";
             ToolbarsManager.Toolbars[0].Tools["Data"].SharedProps.Visible = bottomChart.Visible;
             if (mainForm != null)
             {

@@ -231,7 +231,7 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
                 // CalculateCommonDeltaAndShiftAllUp. Subtracting it restores the raw yield. The
                 // historical arrays come straight from the data tables, so FillAgoLine adds them
                 // unshifted.
-                if (GetScale() != ScaleOfChart.PercentegeScale)
+                if (GetScale() != TypeOfScale.isLinear)
                 {
                     line7.Add(3, current[0] - commonDeltaPanelOne - standardDelta, ("3 Month"));
                 }
@@ -243,7 +243,7 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
 
             if (!double.IsNaN(current[1]))
             {
-                if (GetScale() != ScaleOfChart.PercentegeScale)
+                if (GetScale() != TypeOfScale.isLinear)
                 {
                     line7.Add(100, current[1] - commonDeltaPanelOne - standardDelta, ("1 Year"));
                 }
@@ -255,7 +255,7 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
 
             if (!double.IsNaN(current[2]))
             {
-                if (GetScale() != ScaleOfChart.PercentegeScale)
+                if (GetScale() != TypeOfScale.isLinear)
                 {
                     line7.Add(200, current[2] - commonDeltaPanelOne - standardDelta, ("5 Year"));
                 }
@@ -267,7 +267,7 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
 
             if (!double.IsNaN(current[3]))
             {
-                if (GetScale() != ScaleOfChart.PercentegeScale)
+                if (GetScale() != TypeOfScale.isLinear)
                 {
                     line7.Add(400, current[3] - commonDeltaPanelOne - standardDelta, ("10 Year"));
                 }
@@ -279,7 +279,7 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
 
             if (!double.IsNaN(current[4]))
             {
-                if (GetScale() != ScaleOfChart.PercentegeScale)
+                if (GetScale() != TypeOfScale.isLinear)
                 {
                     line7.Add(900, current[4] - commonDeltaPanelOne - standardDelta, ("30 Year"));
                 }
@@ -424,7 +424,7 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
         {
             double doubledValue = value;
 
-            if (GetScale() != ScaleOfChart.PercentegeScale)
+            if (GetScale() != TypeOfScale.isLinear)
                 doubledValue -= commonDeltaPanelOne + standardDelta;
 
             if (axesIsPercent)

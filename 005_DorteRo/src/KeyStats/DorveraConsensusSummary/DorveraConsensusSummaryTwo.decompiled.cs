@@ -62,7 +62,7 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
         {
             clipboardSelection.holder = this;
             clipboardSelection.Init();
-            clipboardSelection.InitView(leftStructure: true, rightStructure: false, multitaskBottomLeftStructure: false, multitaskBottomRightStructure: false, "Table", string.Empty, string.Empty, string.Empty);
+            clipboardSelection.InitView(true, false, false, false, "Table", string.Empty, string.Empty, string.Empty);
         }
 
         public override void GetCurrentViewLayout(ref bool topLeft, ref bool topRight, ref bool bottomLeft, ref bool bottomRight)

@@ -104,6 +104,8 @@ namespace DorteRo.KeyStats.EarningsPerShare
             this.years30ToolStripMenuItem = new ToolStripMenuItem();
             this.maxToolStripMenuItem = new ToolStripMenuItem();
             this.SuspendLayout();
+            this.fpSpread1_Sheet1.RowCount = 7;
+            this.fpSpread1_Sheet1.ColumnCount = 1;
             this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.leftPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.topPanel.Dock = System.Windows.Forms.DockStyle.Fill;

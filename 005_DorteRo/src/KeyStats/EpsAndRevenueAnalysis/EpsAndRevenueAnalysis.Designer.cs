@@ -33,6 +33,9 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 			this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
 			this.rightPanel = new System.Windows.Forms.Panel();
 			this.SuspendLayout();
+			this.fpSpread1.Sheets.Add(new FarPoint.Win.Spread.SheetView());
+			this.fpSpread1.Sheets[0].RowCount = 27;
+			this.fpSpread1.Sheets[0].ColumnCount = 12;
 			this.rightPanel.Dock = System.Windows.Forms.DockStyle.Right;
 			this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.Controls.Add(this.fpSpread1);

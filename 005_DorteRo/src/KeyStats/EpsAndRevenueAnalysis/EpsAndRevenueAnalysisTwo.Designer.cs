@@ -48,6 +48,13 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 			this.panelButtons = new System.Windows.Forms.Panel();
 			this.rightPanel = new System.Windows.Forms.Panel();
 			this.SuspendLayout();
+			this.fpSpread1.Sheets.Add(new FarPoint.Win.Spread.SheetView());
+			this.fpSpread1.Sheets[0].RowCount = 4;
+			this.fpSpread1.Sheets[0].ColumnCount = 18;
+			this.fpSpreadEPS.Sheets.Add(new FarPoint.Win.Spread.SheetView());
+			this.fpSpreadEpsChg.Sheets.Add(new FarPoint.Win.Spread.SheetView());
+			this.fpSpreadRevenue.Sheets.Add(new FarPoint.Win.Spread.SheetView());
+			this.fpSpreadRevenueChg.Sheets.Add(new FarPoint.Win.Spread.SheetView());
 			this.rightPanel.Dock = System.Windows.Forms.DockStyle.Right;
 			this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.fpSpreadEPS.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -326,7 +326,7 @@ namespace DorteRo.KeyStats.KeyStatsCenter
                                                                                        "TopViewCentralCompare";
                 KeyStatsCommonRequest.DorveraLinkRequestType linkRequestType =
                 (requestManagerMain.ItIsAggregationCompare(context.compareCode)) ?
-                KeyStatsCommonRequest.DorveraLinkRequestType.zlrAggregationCompare :
+                KeyStatsCommonRequest.DorveraLinkRequestType.zlrCompareAggregate :
                 KeyStatsCommonRequest.DorveraLinkRequestType.zlrCompare;
 
 
@@ -381,7 +381,7 @@ namespace DorteRo.KeyStats.KeyStatsCenter
                     this.labelDCFModel.Visible = false;
                     
                     // In Reports navigation mode the report link is never shown.
-                    if (mainForm.navigationMode == DorteRo.BaseControls.NavigationMode.Reports)
+                    if (mainForm.navigationMode == DorteRo.commonGUI.MainForm.NavigationMode.Reports)
                     {
                     }
                     else

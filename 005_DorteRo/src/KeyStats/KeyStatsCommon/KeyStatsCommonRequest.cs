@@ -580,6 +580,20 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 			elements.AcceptChanges();
 			return result;
 		}
+		/// <summary>
+		/// All rows of a request key (the short form the tearsheet uses).
+		/// </summary>
+		public DataRow[] GetResponseByKey(string requestKey)
+		{
+			return GetResponseByKey(requestKey, null, null, null, null);
+		}
+		/// <summary>
+		/// The rows of a request key with one actual name.
+		/// </summary>
+		public DataRow[] GetResponseByKey(string requestKey, string actualName)
+		{
+			return GetResponseByKey(requestKey, actualName, null, null, null);
+		}
 		public DataRow[] GetResponseByKey(string requestKey, string actualName, string concensusName, string cellName, string type)
 		{
 			StringBuilder sb = new StringBuilder();

@@ -28,6 +28,12 @@ namespace DorteRo.KeyStats.KeyStatsCommon
         /// </summary>
         public bool enableEvent = true;
 
+        /// <summary>
+        /// The header data of the current mutual fund; MFKeyCenter picks the benchmark index by its
+        /// objective code. Empty while the fund's objective is not known.
+        /// </summary>
+        public MutualFundHeader mfHeader = new MutualFundHeader();
+
         public KeyStatsContextControl()
         {
             InitializeComponent();
@@ -301,6 +307,17 @@ namespace DorteRo.KeyStats.KeyStatsCommon
             this.PerformLayout();
         }
         #endregion
+    }
+
+    /// <summary>
+    /// The data of the mutual fund shown in the context bar.
+    /// </summary>
+    public class MutualFundHeader
+    {
+        /// <summary>
+        /// Two-letter objective code of the fund (for example "GR" growth, "IB" international bond).
+        /// </summary>
+        public string objectiveCode = string.Empty;
     }
 
     /// <summary>

@@ -93,7 +93,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon {
                             break;
                         }
                     break;
-                case ViewButtonState.bar:
+                case ViewButtonState.hvBar:
                     switch (relativeTopButtonState)
                         {
                         case RelativeTopButtonState.hrvAbsolute:

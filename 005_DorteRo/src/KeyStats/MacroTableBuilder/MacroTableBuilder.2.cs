@@ -548,7 +548,7 @@ namespace DorteRo.KeyStats.MacroTableBuilder
         {
             switch (viewMode)
             {
-                case CommonFunctions.ViewMode.topLeft:
+                case CommonFunctions.ViewMode.vmConsolidated:
                     break;
             }
         }

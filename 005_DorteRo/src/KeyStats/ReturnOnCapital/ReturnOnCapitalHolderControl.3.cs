@@ -68,8 +68,8 @@ namespace DorteRo.KeyStats.ReturnOnCapital {
 			// Zoom appears only when the holder is inside a custom view, at run time or at design
 			// time.
 			ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.Visible=whoI==BaseHolderControl.whoIam.partOfCustomView || whoI==BaseHolderControl.whoIam.partOfCustomViewOnDesignTime;
-			ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.AppearancesSmall.Appearance.Image=(int)viewState==(int)CommonHolderControl.ViewState.compact ?   (int)LansaroBitmap.PanelButtonByBitmapIndex.MaximizeToolStripButton: (int)LansaroBitmap.PanelButtonByBitmapIndex.RestoreToolStripButton;
-			ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.ToolTipText=(int)viewState==(int)CommonHolderControl.ViewState.compact ? "View full screen" : "Switch to compact mode";
+			ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.AppearancesSmall.Appearance.Image=viewState==ViewState.isNormal ?   (int)LansaroBitmap.PanelButtonByBitmapIndex.MaximizeToolStripButton: (int)LansaroBitmap.PanelButtonByBitmapIndex.RestoreToolStripButton;
+			ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.ToolTipText=viewState==ViewState.isNormal ? "View full screen" : "Switch to compact mode";
 			ToolbarsManager.Toolbars[0].Tools["Data"].SharedProps.Visible=topChart.Visible;
 			ToolbarsManager.Toolbars[0].Tools["ShowEst"].SharedProps.ToolTipText=ShowEstimates?"Hide Estimates":"Show Estimates";
 			if (mainForm!=null) {

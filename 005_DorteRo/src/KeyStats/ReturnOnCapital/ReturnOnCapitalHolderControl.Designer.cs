@@ -108,6 +108,8 @@ namespace DorteRo.KeyStats.ReturnOnCapital
 			this.years30ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.maxToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.SuspendLayout();
+			this.fpSpread2_Sheet1.RowCount = 1;
+			this.fpSpread2_Sheet1.ColumnCount = 3;
 			this.BaseHolderControl_Fill_Panel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			this.topPanel.Dock = System.Windows.Forms.DockStyle.Fill;

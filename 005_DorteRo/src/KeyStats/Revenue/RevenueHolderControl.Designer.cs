@@ -93,6 +93,8 @@ namespace DorteRo.KeyStats.Revenue
 			this.years30ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.maxToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.SuspendLayout();
+			this.fpSpread1_Sheet1.RowCount = 7;
+			this.fpSpread1_Sheet1.ColumnCount = 1;
 			this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			this.topPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.rightPanel.Dock = System.Windows.Forms.DockStyle.Fill;

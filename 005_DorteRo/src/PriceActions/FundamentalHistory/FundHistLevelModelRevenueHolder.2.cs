@@ -546,7 +546,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 SaveCurrentPresentationLayout();
             }
         }
-        public override void RestorePresentation(string parentGUID, bool holderIsMainContainer, DataTable commonCollector, bool onlyDrawings)
+        public override void RestorePresentation(string parentGUID, bool holderIsMainContainer, DataTable commonCollector = null, bool onlyDrawings = false)
         {
             // The saved layout must be loaded before RestoreCurrentPresentationLayout reads from
             // it.

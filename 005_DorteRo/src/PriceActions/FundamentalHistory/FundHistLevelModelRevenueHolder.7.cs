@@ -62,7 +62,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
                 case "SizeRevenueTTM":
                     stockOverlayNumbers = new string[] { "755", "756" };
-                    overlayUniqueNames = new string[] { initStateKey, this.consensusName };
+                    overlayUniqueNames = new string[] { initStateKey, consensusName };
                     this.needConsensusLine = true;
                     this.existQuarterly = true;
                     this.originalLine = KeyStatsCommonRequest.OriginalLine.TTM;
@@ -82,7 +82,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
                 case "SizeEBITTTM":
                     stockOverlayNumbers = new string[] { "757", "770" };
-                    overlayUniqueNames = new string[] { initStateKey, this.consensusName };
+                    overlayUniqueNames = new string[] { initStateKey, consensusName };
                     this.needConsensusLine = true;
                     this.existQuarterly = true;
                     this.originalLine = KeyStatsCommonRequest.OriginalLine.TTM;
@@ -92,7 +92,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
                 case "SizeEBITDATTM":
                     stockOverlayNumbers = new string[] { "758", "771" };
-                    overlayUniqueNames = new string[] { initStateKey, this.consensusName };
+                    overlayUniqueNames = new string[] { initStateKey, consensusName };
                     this.needConsensusLine = true;
                     this.existQuarterly = true;
                     this.originalLine = KeyStatsCommonRequest.OriginalLine.TTM;
@@ -132,7 +132,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
                 case "SizeCashFlow":
                     stockOverlayNumbers = new string[] { "759", "772" };
-                    overlayUniqueNames = new string[] { initStateKey, this.consensusName };
+                    overlayUniqueNames = new string[] { initStateKey, consensusName };
                     this.needConsensusLine = true;
                     this.existQuarterly = true;
                     this.originalLine = KeyStatsCommonRequest.OriginalLine.Annual;
@@ -142,7 +142,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
                 case "SizeFreeCashFlow ":
                     stockOverlayNumbers = new string[] { "760", "773" };
-                    overlayUniqueNames = new string[] { initStateKey, this.consensusName };
+                    overlayUniqueNames = new string[] { initStateKey, consensusName };
                     this.needConsensusLine = true;
                     this.existQuarterly = true;
                     this.originalLine = KeyStatsCommonRequest.OriginalLine.Annual;
@@ -162,7 +162,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
                 case "SizeBookValueTTM":
                     stockOverlayNumbers = new string[] { "761", "774" };
-                    overlayUniqueNames = new string[] { initStateKey, this.consensusName };
+                    overlayUniqueNames = new string[] { initStateKey, consensusName };
                     this.needConsensusLine = true;
                     this.typeOfScale = BaseHolderControl.TypeOfScale.isLogarithmicE;
                     this.scaleToolStripMenuItem.Text = "Linear Scale";
@@ -170,7 +170,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
                 case "SizeTotalAssets":
                     stockOverlayNumbers = new string[] { "846", "847" };
-                    overlayUniqueNames = new string[] { initStateKey, this.consensusName };
+                    overlayUniqueNames = new string[] { initStateKey, consensusName };
                     this.needConsensusLine = true;
                     this.typeOfScale = BaseHolderControl.TypeOfScale.isLogarithmicE;
                     this.scaleToolStripMenuItem.Text = "Linear Scale";
@@ -178,7 +178,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
                 case "SizeTotalDebtTTM":
                     stockOverlayNumbers = new string[] { "762", "775" };
-                    overlayUniqueNames = new string[] { initStateKey, this.consensusName };
+                    overlayUniqueNames = new string[] { initStateKey, consensusName };
                     this.needConsensusLine = true;
                     this.typeOfScale = BaseHolderControl.TypeOfScale.isLogarithmicE;
                     this.scaleToolStripMenuItem.Text = "Linear Scale";

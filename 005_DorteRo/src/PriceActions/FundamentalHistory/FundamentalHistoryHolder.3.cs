@@ -21,8 +21,6 @@ using Infragistics.Win.UltraWinTree;
 
 using DorteRo.Constants;
 using DorteRo.KeyStats.KeyStatsCommon;
-using Dt = DorteRo.FnttMagicWords.Dt;
-using ZDt = DorteRo.FnttMagicWords.ZDt;
 using D = Steema.TeeChart.Styles.Candle;
 using DorteRo.commonManagement;
 using FarPoint.Win.Spread.CellType;

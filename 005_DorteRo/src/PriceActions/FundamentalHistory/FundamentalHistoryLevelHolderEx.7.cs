@@ -839,7 +839,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
         /// <summary>
         /// Same as the string overload, but takes the numeric value directly without parsing.
         /// </summary>
-        private string FormatValueByState(double value, bool isPercent)
+        private string FormatValueByState(double value, bool isPercent = false)
         {
             double numericalValue = value;
             if (GetScale() != TypeOfScale.isLinear)

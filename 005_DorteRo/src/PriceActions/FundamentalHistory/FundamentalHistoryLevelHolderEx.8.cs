@@ -352,7 +352,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
             rowsTableV = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
             // The growth line's rows are corrected against real data only when the bottom holder
             // state is nonzero and the growth button is not in its default state.
-            if (holderBottomState != 0 && absoluteGrowthButtonState != Magnify.Default)
+            if (holderBottomState != 0 && absoluteGrowthButtonState != ViewButtonState.hv_default)
             {
                 CommonFunctions.CorrectByRealData(line6, ref rowsTableD, ref rowsTableV);
             }
@@ -380,7 +380,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
             rowsTableD = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
             rowsTableV = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
 
-            if (holderBottomState != 0 && absoluteGrowthButtonState != Magnify.Default)
+            if (holderBottomState != 0 && absoluteGrowthButtonState != ViewButtonState.hv_default)
             {
                 CommonFunctions.CorrectByRealData(line9, ref rowsTableD, ref rowsTableV);
             }
@@ -461,16 +461,16 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     yPos1 = line7.CalcXPos(line7.YValues.Count - 1);
                     yPos2 = line7.CalcYPos(line7.YValues.Count - 1);
                     color1 = line7.Brush.Color;
-                    // Growth-type series are formatted with isAbsoluteView, while line4, line1,
+                    // Growth-type series are formatted as percent (true), while line4, line1,
                     // line10 and line9 use the default formatting.
-                    text1 = ": " + FormatValueByState(line7.YValues[line7.YValues.Count - 1], isAbsoluteView: true);
+                    text1 = ": " + FormatValueByState(line7.YValues[line7.YValues.Count - 1], true);
                 }
                 else if (line6.Active && line6.Count > 0)
                 {
                     yPos1 = line6.CalcXPos(line6.YValues.Count - 1);
                     yPos2 = line6.CalcYPos(line6.YValues.Count - 1);
                     color1 = line6.Brush.Color;
-                    text1 = ": " + FormatValueByState(line6.YValues[line6.YValues.Count - 1], isAbsoluteView: true);
+                    text1 = ": " + FormatValueByState(line6.YValues[line6.YValues.Count - 1], true);
                 }
 
                 if (line5.Active && line5.Count > 0)
@@ -478,14 +478,14 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     y_Pos1 = line5.CalcXPos(line5.YValues.Count - 1);
                     y_Pos2 = line5.CalcYPos(line5.YValues.Count - 1);
                     color2 = line5.Brush.Color;
-                    text2 = ": " + FormatValueByState(line5.YValues[line5.YValues.Count - 1], isAbsoluteView: true);
+                    text2 = ": " + FormatValueByState(line5.YValues[line5.YValues.Count - 1], true);
                 }
                 else if (line2.Active && line2.Count > 0)
                 {
                     y_Pos1 = line2.CalcXPos(line2.YValues.Count - 1);
                     y_Pos2 = line2.CalcYPos(line2.YValues.Count - 1);
                     color2 = line2.Brush.Color;
-                    text2 = ": " + FormatValueByState(line2.YValues[line2.YValues.Count - 1], isAbsoluteView: true);
+                    text2 = ": " + FormatValueByState(line2.YValues[line2.YValues.Count - 1], true);
                 }
 
                 // As above, line10 or line9 overwrites the comparison tag set from line5 or line2

@@ -232,6 +232,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
     {
       hsAbsolute = 0,
       hsRelative = 1,
+      hsAnnual = 2,
     }
     /// <summary>
     /// Which view button is active: growth line, absolute line, or bar.
@@ -243,11 +244,13 @@ namespace DorteRo.PriceActions.FundamentalHistory
       hvBar = 2,
       hvAbsolute = 3,
       hvLineGrowth = 4,
+      hv_default = 5,
     }
     private enum RelativeTopButtonState
     {
       hrvAbsolute = 0,
       hrvRelative = 1,
+      hr_default = 2,
     }
 
   }

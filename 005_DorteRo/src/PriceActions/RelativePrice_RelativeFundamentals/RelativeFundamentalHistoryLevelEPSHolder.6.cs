@@ -280,12 +280,12 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			{
 				// The menu text names the scale that a click will switch to, not the scale
 				// currently in use.
-				SetScale(topChart, TypeOfScale.isLogarithmicE, storeState: true, reDraw: true);
+				SetScale(topChart, TypeOfScale.isLogarithmicE, true, true);
 				scaleToolStripMenuItem.Text = "Linear Scale";
 			}
 			else
 			{
-				SetScale(topChart, TypeOfScale.isLinear, storeState: true, reDraw: true);
+				SetScale(topChart, TypeOfScale.isLinear, true, true);
 				scaleToolStripMenuItem.Text = "Log Scale";
 			}
 			topChart.Invalidate();
@@ -462,7 +462,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		{
 			if (line1.Active)
 			{
-				seriesStatistics.FillStatisticsInfoToSpread(topChart, line1, isAgrCompareMode: false, isTranspose: false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, includeBpsAndDividendYield: false, null, context.ticker);
+				seriesStatistics.FillStatisticsInfoToSpread(topChart, line1, false, false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.ticker);
 			}
 		}
 
@@ -478,7 +478,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 				string epsRevisionTrend = null;
 				CommonFunctions.GetDorveraCalsification(this, ref strEarnRevVisibility, ref positionInOurGroup, ref positionInTheMarket, ref epsRevisionTrend);
 				bool isAgrCompareMode = CommonFunctions.ItIsAgrCompare(context, requestManager);
-				seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, isAgrCompareMode, isTranspose: false, context, locationOfMouseInChart, context.compareCode, strEarnRevVisibility, positionInOurGroup, positionInTheMarket, epsRevisionTrend, KeyStatsCommonRequest.Frequency.none, null, null, null, null, includeBpsAndDividendYield: false, null, context.compareTicker);
+				seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, isAgrCompareMode, false, context, locationOfMouseInChart, context.compareCode, strEarnRevVisibility, positionInOurGroup, positionInTheMarket, epsRevisionTrend, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
 			}
 		}
 
@@ -486,7 +486,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		{
 			if (line3.Active)
 			{
-				seriesStatistics.FillStatisticsInfoToSpread(topChart, line3, isAgrCompareMode: false, isTranspose: false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, includeBpsAndDividendYield: false, null, string.Empty);
+				seriesStatistics.FillStatisticsInfoToSpread(topChart, line3, false, false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, string.Empty);
 			}
 		}
 
@@ -494,7 +494,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		{
 			if (line7.Active)
 			{
-				seriesStatistics.FillStatisticsInfoToSpread(topChart, line7, isAgrCompareMode: false, isTranspose: false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, includeBpsAndDividendYield: false, null, context.ticker);
+				seriesStatistics.FillStatisticsInfoToSpread(topChart, line7, false, false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.ticker);
 			}
 		}
 
@@ -508,7 +508,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 				string epsRevisionTrend = null;
 				CommonFunctions.GetDorveraCalsification(this, ref strEarnRevVisibility, ref positionInOurGroup, ref positionInTheMarket, ref epsRevisionTrend);
 				bool isAgrCompareMode = CommonFunctions.ItIsAgrCompare(context, requestManager);
-				seriesStatistics.FillStatisticsInfoToSpread(topChart, line8, isAgrCompareMode, isTranspose: false, context, locationOfMouseInChart, context.compareCode, strEarnRevVisibility, positionInOurGroup, positionInTheMarket, epsRevisionTrend, KeyStatsCommonRequest.Frequency.none, null, null, null, null, includeBpsAndDividendYield: false, null, context.compareTicker);
+				seriesStatistics.FillStatisticsInfoToSpread(topChart, line8, isAgrCompareMode, false, context, locationOfMouseInChart, context.compareCode, strEarnRevVisibility, positionInOurGroup, positionInTheMarket, epsRevisionTrend, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
 			}
 		}
 
@@ -516,7 +516,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		{
 			if (line9.Active)
 			{
-				seriesStatistics.FillStatisticsInfoToSpread(topChart, line9, isAgrCompareMode: false, isTranspose: false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, includeBpsAndDividendYield: false, null, string.Empty);
+				seriesStatistics.FillStatisticsInfoToSpread(topChart, line9, false, false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, string.Empty);
 			}
 		}
 

@@ -350,7 +350,7 @@ namespace DorteRo.PriceActions.Technical
             ClearChartByBaseDate();
             ClearChartByEndDate();
             ClearChartByZoom();
-            base.ClearOverlaysAndIndicatorsByMainPrice();
+            this.ClearOverlaysAndIndicatorsByMainPrice();
 
             points3.Clear();
             points4.Clear();

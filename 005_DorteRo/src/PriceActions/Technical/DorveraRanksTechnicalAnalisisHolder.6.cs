@@ -15,6 +15,7 @@ using Steema.TeeChart.Tools;
 using TicTacTec.TA.Library;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats;
+using KeyStatsCommon = DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.PriceActions.Technical
 {

@@ -111,7 +111,7 @@ namespace DorteRo.PriceActions.Technical
             // setting.
             ContextBase cntx = context.Clone();
             cntx.compareCode = "NONE";
-            request = overlaysWrapper.PrepareRawTSRequest(types, displays, initStateKey, cntx);
+            request = overlaysWrapper.PrepareRawTSRequest(types, displays, initStateKey, cntx, null);
             return request;
 
 

@@ -8,7 +8,6 @@ using DorteRo.BaseControls;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.KeyStats.KeyStatsCommon;
-using RequestClients = DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.RequestClients;
 
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;

@@ -11,10 +11,7 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Functions;
 using Steema.TeeChart.Drawing;
 using Infragistics.Win.UltraWinToolbars;
-using commonConsts = DorteRo.commonManagement.CommonConstants;
 using commonFunct = DorteRo.commonManagement.CommonFunctions;
-using commonStyles = DorteRo.commonManagement.CommonStyles;
-using context = DorteRo.ContextBase.Context;
 using Infragistics.Win.UltraWinToolTip;
 using FarPoint.Win.Spread;
 #endregion Using Directives

@@ -212,6 +212,28 @@ namespace DorteRo.PriceActions.Technical
         }
 
         /// <summary>
+        /// Writes the current settings to the part file that LoadSavedViewStateFromFile reads for
+        /// a custom view part: "TechnicalIndicators" plus the layout name, in the layout's folder.
+        /// Without a layout path the per-user state file is written. The panel is not needed.
+        /// </summary>
+        public void SaveCurrentChartsSetings(string pathToDescription, System.Windows.Forms.Panel panel)
+        {
+            string partPath = string.Format("{0}\\Inputs\\technicalIndicatorsAndOverlaysChart.state",
+                                            ConstantsHolder.userRootDir);
+            if (pathToDescription != null && pathToDescription.Trim().Length > 0)
+            {
+                partPath = string.Format("{0}\\TechnicalIndicators{1}.part",
+                                         Path.GetDirectoryName(pathToDescription),
+                                         Path.GetFileNameWithoutExtension(pathToDescription));
+            }
+
+            this.internalStateXml = this.CreateDescriptionOfCurrentViewState();
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(this.internalStateXml);
+            doc.Save(partPath);
+        }
+
+        /// <summary>
         /// Picks where to load settings from. A panel inside a custom view reads the part file
         /// stored next to its layout, or falls back to the per-user state file when no layout is
         /// named. Any other panel reads the per-user state file only.
@@ -695,7 +717,7 @@ namespace DorteRo.PriceActions.Technical
 
             // History stays reachable from intraday, so the user can switch back.
             this.historyToolStripMenuItem.Enabled = true;
-            this.CheckItem(this.oneDayToolStripMenuItem);
+            CheckItem(this.oneDayToolStripMenuItem);
             this.frequency = KeyStatsCommonRequest.Frequency.intraDay;
             // The frequency items are unchecked one by one, so only one day shows as checked.
             this.monthlyToolStripMenuItem.Checked = false;

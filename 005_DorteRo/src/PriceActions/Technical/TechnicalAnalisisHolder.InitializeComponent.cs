@@ -1,7 +1,7 @@
 namespace DorteRo.PriceActions.Technical
 {
 	partial class TechnicalAnalisisHolder
-{
+	{
 		/// <summary>
 		/// Creates the holder's controls, chart series and tools, lays them out and connects their
 		/// event handlers.

@@ -23,7 +23,6 @@ using System.Data;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinStatusBar;
-using Dates = DorteRo.Constants.Dates;
 
 namespace DorteRo.PriceActions.Technical {
 	public partial class TechnicalAnalisisHolder : BaseControls.BaseHolderControl {

@@ -11,9 +11,7 @@ using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using Steema.TeeChart.Drawing;
-using AxisPosition = DorteRo.commonManagement.TSwork.AxisPosition;
 using Steema.TeeChart.Styles;
-using TSserieNameMaintainer = DorteRo.commonManagement.TSwork.TSserieNameMaintainer;
 
 namespace DorteRo.PriceActions.Technical
 {

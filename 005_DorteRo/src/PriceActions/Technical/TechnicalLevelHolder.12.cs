@@ -184,10 +184,10 @@ namespace DorteRo.PriceActions.Technical
 			string date2 = null;
 			// The left cursor lookups pass excludeZero true and the right cursor lookups pass
 			// false, so the two ends of the interval are resolved differently.
-			int indexForChangeInterval = CommonFunctions.GetIndexForChangeInterval(pNumber2, reqDateClose, reqValueClose, excludeZero: true);
-			int indexForChangeInterval2 = CommonFunctions.GetIndexForChangeInterval(pNumber, reqDateClose, reqValueClose, excludeZero: false);
-			int indexForChangeInterval3 = CommonFunctions.GetIndexForChangeInterval(pNumber2, reqDateValueCloseSP500, reqValueCloseSP500, excludeZero: true);
-			int indexForChangeInterval4 = CommonFunctions.GetIndexForChangeInterval(pNumber, reqDateValueCloseSP500, reqValueCloseSP500, excludeZero: false);
+			int indexForChangeInterval = CommonFunctions.GetIndexForChangeInterval(pNumber2, reqDateClose, reqValueClose, true);
+			int indexForChangeInterval2 = CommonFunctions.GetIndexForChangeInterval(pNumber, reqDateClose, reqValueClose, false);
+			int indexForChangeInterval3 = CommonFunctions.GetIndexForChangeInterval(pNumber2, reqDateValueCloseSP500, reqValueCloseSP500, true);
+			int indexForChangeInterval4 = CommonFunctions.GetIndexForChangeInterval(pNumber, reqDateValueCloseSP500, reqValueCloseSP500, false);
 			fpSpreadDelta.SuspendLayout();
 			fpSpreadDelta.Sheets[0].Cells[0, 0].Value = titleForInterval;
 			// Each cell is filled only when its index lies inside its own array. A shorter array
@@ -506,7 +506,7 @@ namespace DorteRo.PriceActions.Technical
 			}
 			array3 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "D");
 			array4 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
-			seriesStatistics.FillStatisticsInfoToSpread(topChart, line1, false, pricePr: true, context, locationOfMouseInChart, null, null, null, null, null, frequency, array, array2, array3, array4, isChanges: false, null, context.ticker);
+			seriesStatistics.FillStatisticsInfoToSpread(topChart, line1, false, true, context, locationOfMouseInChart, null, null, null, null, null, frequency, array, array2, array3, array4, false, null, context.ticker);
 		}
 
 		private void AddAdditionalLines()
@@ -577,11 +577,11 @@ namespace DorteRo.PriceActions.Technical
 				// first is inactive.
 				if (line != null && line.Active)
 				{
-					seriesStatistics.FillStatisticsInfoToSpread(topChart, line, isComputed: false, pricePr: true, context, locationOfMouseInChart, "TKR", null, null, null, null, frequency, array, array2, array3, array4, itIsReturnsPerformance, null, text);
+					seriesStatistics.FillStatisticsInfoToSpread(topChart, line, false, true, context, locationOfMouseInChart, "TKR", null, null, null, null, frequency, array, array2, array3, array4, itIsReturnsPerformance, null, text);
 				}
 				else if (line2 != null && line2.Active)
 				{
-					seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, isComputed: false, pricePr: true, context, locationOfMouseInChart, "TKR", null, null, null, null, frequency, array, array2, array3, array4, itIsReturnsPerformance, null, text);
+					seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, false, true, context, locationOfMouseInChart, "TKR", null, null, null, null, frequency, array, array2, array3, array4, itIsReturnsPerformance, null, text);
 				}
 			}
 		}
@@ -626,7 +626,7 @@ namespace DorteRo.PriceActions.Technical
 				return;
 			}
 			// Line3 and line5 get statistics with no frequency and no price data arrays.
-			seriesStatistics.FillStatisticsInfoToSpread(topChart, line3, isComputed: false, pricePr: false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, isChanges: false, null, string.Empty);
+			seriesStatistics.FillStatisticsInfoToSpread(topChart, line3, false, false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, string.Empty);
 		}
 
 		private void AddLine5()
@@ -635,7 +635,7 @@ namespace DorteRo.PriceActions.Technical
 			{
 				return;
 			}
-			seriesStatistics.FillStatisticsInfoToSpread(topChart, line5, isComputed: false, pricePr: false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, isChanges: false, null, string.Empty);
+			seriesStatistics.FillStatisticsInfoToSpread(topChart, line5, false, false, context, locationOfMouseInChart, null, null, null, null, null, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, string.Empty);
 		}
 	}
 }

@@ -13,7 +13,6 @@ namespace DorteRo.PriceActions.Technical
     using DorteRo.BaseControls;
     using DorteRo.commonManagement;
     using DorteRo.KeyStats;
-    using static ZackSales;
 
     public partial class TechnicalLevelHolder : BaseHolderControl
     {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
-using ActionDescription = DorteRo.Common.ActionDescription;
 using DorteRo.commonManagement;
 using DorteRo.Constants;
 using System.Collections.Generic;
@@ -647,7 +646,7 @@ namespace DorteRo.PriceActions.Technical
         /// <param name="parentGUID">The parent GUID.</param>
         /// <param name="holderIsMainContainer">if set to <c>true</c> [holder is main container].</param>
         /// <param name="commonCollector">The common collector.</param>
-        public override void RestorePresentation(string parentGUID, bool holderIsMainContainer, System.Data.DataTable commonCollector, bool onlyDrawings)
+        public override void RestorePresentation(string parentGUID, bool holderIsMainContainer, System.Data.DataTable commonCollector = null, bool onlyDrawings = false)
             {
             textBoxAddTickers.Text = AdditionalServices.Default.PerformanceChartAdditionalTickers;
             // InitSet runs right after the ticker text is loaded, so invalid or duplicate entries

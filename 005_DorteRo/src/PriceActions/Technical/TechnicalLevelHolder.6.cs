@@ -281,7 +281,7 @@ namespace DorteRo.PriceActions.Technical
       // The dialog is disposed whether or not the user confirmed.
       lansaroLocalEps.Dispose();
     }
-    public override void InitState(PriceActions.ActionDescription ad)
+    public override void InitState(ActionDescription ad)
     {
       ClearIntervalChange();
       line1.Clear();

@@ -429,7 +429,7 @@ namespace DorteRo.PriceActions.Technical
 					{
 						text5 = " and " + InsideTradesTitle;
 					}
-					string text6 = ((showPricePlusDividends && whoI != whoIam.partOfView) ? "Total Return Performance Since " : ((topState == stateOfTopChart.dolars) ? "Price Return Performance Since " : "Price Since "));
+					string text6 = ((showPricePlusDividends && whoI != whoIam.partOfView) ? "Total Return Performance Since " : ((topState == stateOfTopChart.topDollar) ? "Price Return Performance Since " : "Price Since "));
 					DateTime dateTime = baseDate;
 					// A positive axis minimum means the chart is zoomed, so the header date
 					// follows the visible start rather than baseDate.

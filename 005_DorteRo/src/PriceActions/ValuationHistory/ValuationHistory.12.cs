@@ -538,7 +538,7 @@ namespace DorteRo.PriceActions.ValuationHistory
 			string dorveraSectorDescr = null;
 			string dorveraIndustryDescr = null;
 
-			CommonFunctions.GetDorveraCalsification(this, out dorveraIndustryCode, out dorveraSectorCode, out dorveraSectorDescr, out dorveraIndustryDescr);
+			CommonFunctions.GetDorveraCalsification(this, ref dorveraIndustryCode, ref dorveraSectorCode, ref dorveraSectorDescr, ref dorveraIndustryDescr);
 
 			bool inAgregateOrCompare = CommonFunctions.ItIsAgrCompare(context, requestManager);
 

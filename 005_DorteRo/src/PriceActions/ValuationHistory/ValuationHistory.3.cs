@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DorteRo.BaseControls;
-using Math = WelreNix.Utils.Math;
-using Segment = WelreNix.IResearch.SegmentsModule.Segment;
 
 using Steema.TeeChart.Tools;
 

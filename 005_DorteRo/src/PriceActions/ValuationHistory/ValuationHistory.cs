@@ -13,10 +13,7 @@ using DorteRo.BaseControls;
 using System.Security.Cryptography;
 using Steema.TeeChart.Styles;
 using Newtonsoft.Json.Converters;
-using static ZBase.HelpingClasses.Rest.Request;
-using static DorteRo.PriceActions.PriceHistory.HistoricGraph;
 using System.IO.Compression;
-using static DM.TZRSGlobals.Sidebar.Sidebar;
 
 namespace DorteRo.PriceActions.ValuationHistory
 {

@@ -164,7 +164,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
             else
             {
                 frequency = rbAnnual.Checked
-                                ? KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.yearly
+                                ? KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.annual
                                 : KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.quarterly;
                 CommonFunctions.SetTimeIncrement(topChart, frequency);
             }
@@ -308,7 +308,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
 
                     line1.Title = string.Empty;
 
-                    string compName = mainForm.navigationMode == NavigationMode.Company
+                    string compName = mainForm.navigationMode == DorteRo.commonGUI.MainForm.NavigationMode.Company
                                           ? CommonFunctions.GetCompanyName(context.ticker, false)
                                           : commonManagement.CommonFunctions.GetCompositeNameByTicker(context.ticker);                    
 

@@ -955,7 +955,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             }
             maxToolStripMenuItem.Checked = true;
 
-            if (GetScale() == Scale.Log)
+            if (GetScale() != TypeOfScale.isLinear)
             {
                 scaleToolStripMenuItem_Click(null, null);
             }
@@ -971,7 +971,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             // The scale and the series type are recorded before FillFloatChart, so the chosen view
             // can be reapplied afterwards.
             bool scaleOnLog = false;
-            if (GetScale() == Scale.Log)
+            if (GetScale() != TypeOfScale.isLinear)
             {
                 scaleOnLog = true;
             }

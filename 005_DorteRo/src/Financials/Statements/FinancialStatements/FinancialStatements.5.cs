@@ -334,7 +334,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                     this.bar1.Active = false;
 
                     this.line1.Title = string.Empty;
-                    string currentTitle = (mainForm.navigationMode == DorteRo.Constants.ConstantsHolder.NavigationMode.Stock ? DorteRo.commonManagement.CommonFunctions.GetCompanyName(this.context.ticker, false) : DorteRo.commonManagement.CommonFunctions.GetCompositeNameByTicker(this.context.ticker));
+                    string currentTitle = (mainForm.navigationMode == DorteRo.commonGUI.MainForm.NavigationMode.Stocks ? DorteRo.commonManagement.CommonFunctions.GetCompanyName(this.context.ticker, false) : DorteRo.commonManagement.CommonFunctions.GetCompositeNameByTicker(this.context.ticker));
 
                     this.topChart.Header.Lines[0] = (rbAnnual.Checked ? this.dataContainer.dataA[i].title : this.dataContainer.dataQ[i].title);
 

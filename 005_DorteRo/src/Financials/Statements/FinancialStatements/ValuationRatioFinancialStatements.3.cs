@@ -720,7 +720,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                 barToolStripMenuItem_Click(null, null);
             }
 
-            if (GetScale() != ScaleEnum.Linear)
+            if (GetScale() != TypeOfScale.isLinear)
             {
                 scaleToolStripMenuItem_Click(null, null);
             }
@@ -741,7 +741,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
            // calls ClearFloatChart, which invokes the bar and scale menu handlers to reset them.
            // The handlers below then re-apply what was read here.
            bool isLogHorizontal = false;
-            if (GetScale() != ScaleEnum.Linear)
+            if (GetScale() != TypeOfScale.isLinear)
             {
                 isLogHorizontal = true;
             }
@@ -1067,7 +1067,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 
                     // Outside company navigation the ticker names a composite, so the composite
                     // name is used in the header.
-                    bool isCompositCompany = mainForm.navigationMode == mainForm.NavigationMode.NMCompany ? false : true;
+                    bool isCompositCompany = mainForm.navigationMode == DorteRo.commonGUI.MainForm.NavigationMode.NMCompany ? false : true;
                     string currentCompanyName = isCompositCompany ? CommonFunctions.GetCompositeNameByTicker(context.ticker) : CommonFunctions.GetCompanyName(context.ticker, false);
 
                     topChart.Header.Lines[0] = rbAnnual.Checked ? dataContainer.dataA[index].title : dataContainer.dataQ[index].title;

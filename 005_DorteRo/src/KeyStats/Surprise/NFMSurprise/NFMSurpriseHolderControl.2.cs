@@ -664,7 +664,7 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
             technicalLevelHolder1.InitState(actionForTechnicalLevelHolder);
             DoDisplay();
             // The price data is set after DoDisplay has built this holder's own data.
-            technicalLevelHolder1.SetDisplayData(PriceActions.AdditionalServices.Default.GlobalDisplayData, null);
+            technicalLevelHolder1.SetDisplayData(AdditionalServices.Default.GlobalDisplayData, null);
         }
 
         /// <summary>

@@ -375,13 +375,13 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 
             switch (viewButtonState)
             {
-                case ViewButtonState.vLine:
+                case ViewButtonState.hvLine:
                     ToolbarsManager.Toolbars[0].Tools[0].SharedProps.ToolTipText = "Bar";
                     ToolbarsManager.Toolbars[0].Tools[0].SharedProps.AppearancesSmall.Appearance.Image = 1;
                     ToolbarsManager.Toolbars[0].Tools["Interval"].SharedProps.Enabled = true;
                     displayIntervalChangeToolStripMenuItem.Enabled = true;
                     break;
-                case ViewButtonState.hvLine:
+                case ViewButtonState.hvBar:
                     ToolbarsManager.Toolbars[0].Tools[0].SharedProps.ToolTipText = "Line";
                     ToolbarsManager.Toolbars[0].Tools[0].SharedProps.AppearancesSmall.Appearance.Image = 0;
                     ToolbarsManager.Toolbars[0].Tools["Interval"].SharedProps.Enabled = false;
@@ -428,8 +428,8 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 
 
             ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.Visible = whoI == BaseHolderControl.whoIam.partOfCustomView || whoI == BaseHolderControl.whoIam.partOfCustomViewOnDesignTime;
-            ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.AppearancesSmall.Appearance.Image = (viewState == viewStates.vsCompact ? 12 : 13);
-            ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.ToolTipText = (viewState == viewStates.vsCompact ? "View full screen" : "Switch to compact mode");
+            ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.AppearancesSmall.Appearance.Image = (viewState == ViewState.isNormal ? 12 : 13);
+            ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.ToolTipText = (viewState == ViewState.isNormal ? "View full screen" : "Switch to compact mode");
 
             ToolbarsManager.Toolbars[0].Tools["Data"].SharedProps.Visible = topChart.Visible;
             ToolbarsManager.Toolbars[0].Tools[0].SharedProps.Visible = topChart.Visible;

@@ -19,11 +19,6 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 {
 	public partial class PriceTo : BaseHolderControl
 	{	
-		private enum ViewButtonState
-		{
-			hvBar,
-			hvLine
-		};
 		
 		#region methods
 		private void topChart_AfterDraw(object sender, Graphics3D g)

@@ -107,6 +107,12 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 			this.zoomOutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.zoomToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.SuspendLayout();
+			this.fpSpread1.Sheets.Add(new FarPoint.Win.Spread.SheetView());
+			this.fpSpread1.Sheets[0].RowCount = 1;
+			this.fpSpread1.Sheets[0].ColumnCount = 1;
+			this.fpSpreadDelta.Sheets.Add(new FarPoint.Win.Spread.SheetView());
+			this.fpSpreadDelta.Sheets[0].RowCount = 6;
+			this.fpSpreadDelta.Sheets[0].ColumnCount = 3;
 			this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			this.bottomPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.topPanel.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -646,7 +646,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
                         stNewSales.AppendFormat(",{0}", !double.IsNaN(salesQ1) ? (salesQ1.ToString()) : "999.000");
                         stNewSales.AppendFormat(",{0}", !double.IsNaN(salesF1) ? (salesF1.ToString()) : "999.000");
                         newFields = stNewSales.ToString();
-                        this.companysEPSActivity[i] = this.companysEPSActivity[i].Replace(this.calcPartSales, newFields);
+                        this.companysEPSActivity[i] = this.companysEPSActivity[i].Replace(calcPartSales, newFields);
                         // Derived values overwrite the cells filled from fields 51-54 in columns
                         // 11, 12, 18 and columnGUI_F1SUE. They are shown with two decimals, e.g.
                         // 20 becomes "20.00".

@@ -1132,7 +1132,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity {
             int secnd = 0;
             // secnd is the pixel edge of the frozen columns: columns 0 to 4 in this view mode, or
             // columns 0 and 1 plus one pixel otherwise.
-            if (viewMode == ViewMode.vmNFM) {
+            if (viewMode == CommonFunctions.ViewMode.vmNFM) {
                 secnd = (int)(spread.Sheets[0].Columns[0].Width + spread.Sheets[0].Columns[1].Width + spread.Sheets[0].Columns[2].Width + spread.Sheets[0].Columns[3].Width + spread.Sheets[0].Columns[4].Width);
             } else {
                 secnd = (int)(spread.Sheets[0].Columns[0].Width + spread.Sheets[0].Columns[1].Width + 1);
@@ -1146,7 +1146,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity {
             // A pointer inside the clickable band is moved right by secnd before the hit test.
             // That shift is used so the lookup lands past the frozen area, and only a pointer
             // inside the band can turn on the hand cursor.
-            if (viewMode != ViewMode.vmNFM) {
+            if (viewMode != CommonFunctions.ViewMode.vmNFM) {
                 if (x > spread.Sheets[0].Columns[0].Width && x < secnd) {
                     cur = true;
                     x += secnd;
@@ -1166,7 +1166,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity {
             // The hand cursor is never shown on column 1 or on the first four rows, which hold the
             // headers.
             if (col != 1 && row > 3) {
-                if (viewMode != ViewMode.vmNFM) {
+                if (viewMode != CommonFunctions.ViewMode.vmNFM) {
                     // An empty key cell in column 0 means the row is not a company row, so it gets
                     // no hand cursor.
                     if (spread.Sheets[0].Cells[row, 0].Value == null || ((string)spread.Sheets[0].Cells[row, 0].Value).Trim() == string.Empty) {

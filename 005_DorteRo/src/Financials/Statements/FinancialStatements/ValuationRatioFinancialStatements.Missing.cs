@@ -1,0 +1,401 @@
+using DorteRo.BaseControls;
+using System.Collections.Generic;
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using FarPoint.Win.Spread.CellType;
+using FarPoint.Win.Spread.Model;
+using Steema.TeeChart;
+using System.Data;
+using DorteRo.commonManagement;
+
+namespace DorteRo.Financials.Statements.FinancialStatements
+{
+    // Pieces of ValuationRatioFinancialStatements that none of its files holds, written after the same members of its sibling statement views.
+    public partial class ValuationRatioFinancialStatements : BaseHolderControl
+    {
+        private void InitTabsView(string initStateKey)
+        {
+            if (initStateKey == "FinancialRatiosTable")
+            {
+                buttonIncome.FlatStyle = FlatStyle.Standard;
+                buttonBalance.FlatStyle = FlatStyle.Standard;
+                buttonCach.FlatStyle = FlatStyle.Standard;
+                buttonFinancial.FlatStyle = FlatStyle.Flat;
+                buttonValuation.FlatStyle = FlatStyle.Standard;
+                buttonEPSReconciliation.FlatStyle = FlatStyle.Standard;
+            }
+
+            SetFont();
+        }
+
+        private void barToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (bar1.Active == false)
+            {
+                if (GetScale() != TypeOfScale.isLinear)
+                    scaleToolStripMenuItem_Click(sender, e);
+
+                line1.Active = false;
+                bar1.Active = true;
+                this.barToolStripMenuItem.Text = "As Line";
+            }
+            else
+            {
+                line1.Active = true;
+                bar1.Active = false;
+                this.barToolStripMenuItem.Text = "As Bar";
+            }
+        }
+
+        /// <summary>
+        /// Scales the tool strip menu item_ click.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="System.EventArgs" /> instance containing the event data.</param>
+        private void scaleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            topChart.Axes.Left.Automatic = true;
+            if (GetScale() == TypeOfScale.isLinear)
+            {
+                if (bar1.Active)
+                {
+                    barToolStripMenuItem_Click(sender, e);
+                }
+
+                SetScale(topChart, TypeOfScale.isLogarithmicE, true, false, false, false, 1);
+                scaleToolStripMenuItem.Text = "Linear Scale";
+            }
+            else
+            {
+                SetScale(topChart, TypeOfScale.isLinear, true, false, false, false, 1);
+                scaleToolStripMenuItem.Text = "Log Scale";
+            }
+        }
+
+        /// <summary>
+        /// Handles the Click event of the setHistoryBaseDateToolStripMenuItem control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="System.EventArgs" /> instance containing the event data.</param>
+        public void setHistoryBaseDateToolStripMenuItem_Clicked(object sender, EventArgs e)
+        {
+            ToolStripMenuItem toolStripMenuItem = sender as ToolStripMenuItem;
+
+            if (toolStripMenuItem != null)
+            {
+                for (int i = 0; i < toolStripMenuItem.Owner.Items.Count; i++)
+                {
+                    ((ToolStripMenuItem) toolStripMenuItem.Owner.Items[i]).Checked = false;
+                }
+
+                toolStripMenuItem.Checked = true;
+
+                string interval = "max";
+                int fiscalEnd = 0;
+                int quoterModification = rbAnnual.Checked ? 1 : 2;
+                switch ((string) toolStripMenuItem.Tag)
+                {
+                    case "year1":                    
+                            fiscalEnd = fiscalYearsEnd[2]/2 - quoterModification;
+                            interval = "1 Year";
+                        break;
+                    case "year2":                    
+                            fiscalEnd = fiscalYearsEnd[3]/2 - quoterModification;
+                            interval = "2 Years";           
+                        break;
+                    case "year3":                    
+                        fiscalEnd = fiscalYearsEnd[4]/2 - quoterModification;
+                        interval = "3 Years";
+                        break;
+                    case "year5":                    
+                            fiscalEnd = fiscalYearsEnd[6]/2 - quoterModification;
+                        
+                            interval = "5 Years";
+                        break;
+                    case "year10":                    
+                            fiscalEnd = fiscalYearsEnd[11]/2 - quoterModification;
+                            interval = "10 Years";
+                        break;
+                    case "year15":                    
+                            fiscalEnd = fiscalYearsEnd[16]/2 - quoterModification;                            
+                            interval = "15 Years";
+                        break;
+                    case "year20":                    
+                            fiscalEnd = fiscalYearsEnd[21]/2 - quoterModification;                            
+                            interval = "20 Years";
+                        break;
+                    case "year25":
+                            fiscalEnd = fiscalYearsEnd[26]/2 - quoterModification;
+                            interval = "25 Years";
+                        break;                
+                    case "max":                    
+                        fiscalEnd = 0;                        
+                        interval = "max";
+                        break;
+                }
+
+                CommonFunctions.SetTimeIncrement(topChart, frequency);
+                InitHistoryForChart(interval);
+            }
+        }
+
+        private void fpSpreadTitle_Resize(object sender, EventArgs e)
+        {
+            int widthSheet = fpSpreadTitle.Width;
+            if (widthSheet > 644)
+            {
+                int resWidth = widthSheet - 644;
+                fpSpreadTitle.Sheets[0].Columns[1].Width = 167 + resWidth;
+            }
+            else
+            {
+                fpSpreadTitle.Sheets[0].Columns[1].Width = 167;
+            }
+        }
+
+        /// <summary>
+        /// Returns early when the sheet has only its three header rows. This also keeps the per-row
+        /// height division below from dividing by zero.
+        /// </summary>
+        private void SetRowsAndColsSize(bool resumeLayout)
+        {
+            if (fpSpread1.Sheets[0].RowCount == 3)
+            {
+                return;
+            }
+            // When resumeLayout is true, layout is suspended here and resumed at the end. That
+            // branch also treats a column as shown if its width is above zero, not by its Visible
+            // flag.
+            if (resumeLayout)
+            {
+                fpSpread1.SuspendLayout();
+            }
+            int maxHeight = 15;
+            // The 14 and 41 pixels are taken off the client height for the header rows and the
+            // sheet frame, so the data rows fill the rest.
+            int curHeight = fpSpread1.ClientRectangle.Height - 14;
+
+            // The space left is split evenly over the data rows, which start at index 3. For
+            // example, a client height of 414 gives 400, then 359 across 20 data rows, so 17
+            // pixels each.
+            int singleRowWidth = (curHeight - 41) / (fpSpread1.Sheets[0].RowCount - 3);
+            // Rows never go below 15 pixels. When they would have to shrink further, the bar is
+            // set to AsNeeded.
+            if (singleRowWidth < maxHeight)
+            {
+                singleRowWidth = maxHeight;
+                fpSpread1.VerticalScrollBarPolicy = ScrollBarPolicy.AsNeeded;
+            }
+            else
+            {
+                fpSpread1.VerticalScrollBarPolicy = ScrollBarPolicy.Always;
+            }
+
+            int i = 0;
+            for (i = 0; i < fpSpread1.Sheets[0].RowCount; i++)
+            {
+                // Rows 0 and 1 are 20-pixel headers. Row 2 is a 1-pixel separator, and every row
+                // after it is a data row.
+                if (i > 2)
+                {
+                    fpSpread1.Sheets[0].Rows[i].Height = singleRowWidth;
+                }
+                else if (i < 2)
+                {
+                    fpSpread1.Sheets[0].Rows[i].Height = 20;
+                }
+                else
+                {
+                    fpSpread1.Sheets[0].Rows[i].Height = 1;
+                }
+            }
+
+            i = 0;
+            int cellWidth = 60;
+            // The first three columns keep their widths. From index 3 on, even columns are 45 or
+            // 54 pixels wide, depending on their header text, and odd columns are 70.
+            for (i = 3; i < fpSpread1.Sheets[0].ColumnCount; i++)
+            {
+                if (i % 2 == 0)
+                {
+                    // Row 0 of each even column must hold a string, because the cast and Length
+                    // assume one. Headers longer than four characters get the wider 54.
+                    if (((string)fpSpread1.Sheets[0].Cells[0, i].Value).Length > 4)
+                    {
+                        cellWidth = 54;
+                    }
+                    else
+                    {
+                        cellWidth = 45;
+                    }
+                }
+                else
+                {
+                    cellWidth = 70;
+                }
+                // With resumeLayout false, the Visible flag decides the width. With it true, the
+                // current width decides, so a column already set to zero stays hidden.
+                if (!resumeLayout)
+                {
+                    if (fpSpread1.Sheets[0].Columns[i].Visible)
+                    {
+                        fpSpread1.Sheets[0].Columns[i].Width = cellWidth;
+                    }
+                    else
+                    {
+                        fpSpread1.Sheets[0].Columns[i].Width = 0;
+                    }
+                }
+                else
+                {
+                    if (fpSpread1.Sheets[0].Columns[i].Width > 0)
+                    {
+                        fpSpread1.Sheets[0].Columns[i].Width = cellWidth;
+                    }
+                    else
+                    {
+                        fpSpread1.Sheets[0].Columns[i].Width = 0;
+                    }
+                }
+            }
+            if (resumeLayout)
+            {
+                fpSpread1.ResumeLayout(true);
+            }
+
+        }
+
+        /// <summary>
+        /// Removes the statement rows and period columns; the three header rows and the three
+        /// title columns stay.
+        /// </summary>
+        private void ClearSpread()
+        {
+            fpSpread1.Sheets[0].RowCount = 3;
+            fpSpread1.Sheets[0].ColumnCount = 3;
+        }
+
+        /// <summary>
+        /// Shows the lines once their data are in (the cell name is the fake header cell the
+        /// request descriptions use).
+        /// </summary>
+        private void correctTopView(string cellName)
+        {
+            FillSpread();
+        }
+
+        /// <summary>
+        /// Lays the grid out for the lines of the chosen period type and writes them: titles in
+        /// column 1, period dates in row 0, each period in two columns from column 3 (the value,
+        /// then an empty companion column), newest first when dates descend.
+        /// </summary>
+        private void FillSpread()
+        {
+            ClearSpread();
+            if (dataContainer == null)
+            {
+                return;
+            }
+            SortedDictionary<int, StatmentLineDataContainer> data = rbAnnual.Checked ? dataContainer.dataA : dataContainer.dataQ;
+            StatmentLineDataContainer longest = null;
+            foreach (StatmentLineDataContainer line in data.Values)
+            {
+                if (line.responseDate != null && (longest == null || line.responseDate.Length > longest.responseDate.Length))
+                {
+                    longest = line;
+                }
+            }
+            if (longest == null)
+            {
+                return;
+            }
+            int periods = longest.responseDate.Length;
+            fpSpread1.SuspendLayout();
+            fpSpread1.Sheets[0].RowCount = 3 + data.Count;
+            fpSpread1.Sheets[0].ColumnCount = 3 + periods * 2;
+            fpSpread1.Sheets[0].Cells[0, 1].Value = dataContainer.name;
+            for (int n = 0; n < periods; n++)
+            {
+                int slot = rbDescendingDate.Checked ? n : periods - 1 - n;
+                fpSpread1.Sheets[0].Cells[0, 3 + slot * 2].Value = FormatPeriodDate(longest.responseDate[n]["value"]);
+                fpSpread1.Sheets[0].Cells[0, 3 + slot * 2 + 1].Value = "     ";
+                fpSpread1.Sheets[0].Columns[3 + slot * 2].Width = 70;
+                fpSpread1.Sheets[0].Columns[3 + slot * 2 + 1].Width = 0;
+            }
+            int k = 0;
+            foreach (StatmentLineDataContainer line in data.Values)
+            {
+                fpSpread1.Sheets[0].Cells[3 + k, 1].Value = line.title;
+                int count = line.responseValue == null ? 0 : Math.Min(line.responseValue.Length, periods);
+                for (int n = 0; n < count; n++)
+                {
+                    int slot = rbDescendingDate.Checked ? n : periods - 1 - n;
+                    string value = line.responseValue[n]["value"] == DBNull.Value ? "N/A" : (string)line.responseValue[n]["value"];
+                    double number;
+                    if (double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number))
+                    {
+                        value = number.ToString(line.format == "1" ? "#,##0" : "#,##0.00", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    else
+                    {
+                        value = "N/A";
+                    }
+                    fpSpread1.Sheets[0].Cells[3 + k, 3 + slot * 2].Value = value;
+                    fpSpread1.Sheets[0].Cells[3 + k, 3 + slot * 2].HorizontalAlignment = FarPoint.Win.Spread.CellHorizontalAlignment.Right;
+                }
+                k++;
+            }
+            fpSpread1.ResumeLayout(true);
+        }
+
+        private static string FormatPeriodDate(object value)
+        {
+            string date = value == null || value == DBNull.Value ? string.Empty : value.ToString();
+            DateTime parsed;
+            if (DateTime.TryParse(date, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out parsed))
+            {
+                return parsed.ToString("MM/yyyy");
+            }
+            return date;
+        }
+
+        /// <summary>
+        /// The dates and values of one line for the chosen period type, as they came from the
+        /// server (the float chart draws them).
+        /// </summary>
+        private void PrepereCalculationLikeDataRows(out DataRow[] arrDate, out DataRow[] arrValue, int index)
+        {
+            StatmentLineDataContainer line = rbAnnual.Checked ? dataContainer.dataA[index] : dataContainer.dataQ[index];
+            arrDate = line.responseDate;
+            arrValue = line.responseValue;
+        }
+
+        private void SetFont()
+        {
+            #region font settings
+            CorrectFont(buttonIncome);
+            CorrectFont(buttonBalance);
+            CorrectFont(buttonCach);
+            CorrectFont(buttonFinancial);
+            CorrectFont(buttonValuation);
+            CorrectFont(buttonEPSReconciliation);
+            #endregion //font settings
+        }
+
+        private void CorrectFont(Button button)
+        {
+            if (button.FlatStyle == FlatStyle.Standard)
+            {
+                button.Font =   new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            }
+            else
+            {
+                button.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            }
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+using DorteRo.commonManagement;
+
+namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
+{
+	public partial class SurpriseActivity : DorteRo.BaseControls.BaseHolderControl
+	{
+		/// <summary>
+		/// The spread of the current view mode.
+		/// </summary>
+		private FarPoint.Win.Spread.FpSpread SpreadOfViewMode()
+		{
+			switch (viewMode)
+			{
+				case CommonFunctions.ViewMode.vmEps: return fpSpread_EPS_Guide;
+				case CommonFunctions.ViewMode.vmNFM: return fpSpread_NFM;
+				case CommonFunctions.ViewMode.vmConsolidated: return fpSpread_Consolidated;
+				default: return fpSpread_Sales_Guide;
+			}
+		}
+
+		/// <summary>
+		/// Removes the company rows (from grid row 4) of all four spreads; the title rows stay.
+		/// </summary>
+		private void ClearSpread()
+		{
+			foreach (FarPoint.Win.Spread.FpSpread spread in new FarPoint.Win.Spread.FpSpread[] { fpSpread_EPS_Guide, fpSpread_Sales_Guide, fpSpread_NFM, fpSpread_Consolidated })
+			{
+				if (spread.Sheets[0].RowCount > 4)
+				{
+					spread.Sheets[0].RowCount = 4;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Fills the spread of the current view mode from one comma-delimited record per company.
+		/// </summary>
+		private void FillSpread(string[] companysActivity)
+		{
+			if (companysActivity == null)
+			{
+				return;
+			}
+			FarPoint.Win.Spread.FpSpread spread = SpreadOfViewMode();
+			spread.SuspendLayout();
+			try
+			{
+				switch (viewMode)
+				{
+					case CommonFunctions.ViewMode.vmEps:
+						FillRowsEps(companysActivity);
+						break;
+					case CommonFunctions.ViewMode.vmNFM:
+						FillRowsNFM(companysActivity);
+						break;
+					case CommonFunctions.ViewMode.vmConsolidated:
+						FillRowsConsolidated(companysActivity);
+						break;
+					default:
+						FillRowsSales(companysActivity);
+						break;
+				}
+			}
+			finally
+			{
+				spread.ResumeLayout(true);
+			}
+		}
+
+		/// <summary>
+		/// Splits one record at its commas; a field in double quotes may hold commas, and the
+		/// quotes are dropped. "a,\"b,c\",d" gives a, b,c and d.
+		/// </summary>
+		private string[] GetCommaDelimiterFields(string record)
+		{
+			List<string> fields = new List<string>();
+			if (record == null)
+			{
+				return fields.ToArray();
+			}
+			StringBuilder field = new StringBuilder();
+			bool quoted = false;
+			foreach (char c in record)
+			{
+				if (c == '"')
+				{
+					quoted = !quoted;
+				}
+				else if (c == ',' && !quoted)
+				{
+					fields.Add(field.ToString());
+					field.Length = 0;
+				}
+				else
+				{
+					field.Append(c);
+				}
+			}
+			fields.Add(field.ToString());
+			return fields.ToArray();
+		}
+
+		/// <summary>
+		/// Companies announced to report after today, by date (yyyyMMdd). The data server has
+		/// no calendar of coming reports, so the list is empty and the date picker ends today.
+		/// </summary>
+		private Dictionary<string, List<string>> LoadSurpriseActivityFuture(bool itIsBNRI)
+		{
+			return new Dictionary<string, List<string>>();
+		}
+	}
+}

@@ -1,0 +1,215 @@
+using commonFunct = DorteRo.commonManagement.CommonFunctions;
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+using DorteRo.BaseControls;
+using Steema.TeeChart;
+using Steema.TeeChart.Styles;
+using DorteRo.KeyStats.KeyStatsCommon;
+using DorteRo.Constants;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTabControl;
+using Steema.TeeChart.Tools;
+using Steema.TeeChart.Functions;
+using DorteRo.commonManagement;
+
+namespace DorteRo.PriceActions.Technical
+{
+	/// <summary>
+	/// Interval-change table members that stand in the price momentum holder; joined here.
+	/// </summary>
+	public partial class TechnicalAnalisisHolder
+	{
+		// Joined from PMITechnicalAnalisisHolder
+
+        /// <summary>
+        /// Deactivating the cursors together with the flag keeps the Change handlers from refilling
+        /// a hidden table.
+        /// </summary>
+        private void ClearIntervalChange()
+        {
+            this.intervalChangeIsDisplayed = false;
+            cursorToolIntervalRight.Active = intervalChangeIsDisplayed;
+            cursorToolIntervalLeft.Active = intervalChangeIsDisplayed;
+	        panelIntervalChange.Visible = false;
+	        panelIntervalChange.SendToBack();
+        }
+
+		// Joined from PMITechnicalAnalisisHolder
+
+        /// <summary>
+        /// Opens the interval comparison. It redraws the chart, clears stale interval values,
+        /// places the two cursors and the floating table, then fills the table.
+        /// </summary>
+        private void InitIntervalChangeView(object sender, EventArgs e)
+        {
+            titleForInterval = commonFunct.GetTickerName(context.ticker);
+            if (!titleForInterval.Contains(context.ticker))
+            {
+                titleForInterval = String.Format(@"{0} ({1})", commonFunct.GetTickerName(context.ticker), context.ticker);
+            }
+
+            intervalChangeView = true;
+            DoDisplay();
+
+            double maxXValue = 0;
+            double middleXValue = 0;
+
+            this.PrepareClearIntervalPriceData();
+
+            //if the method is called because of some changes in the data set provider 
+            // we do not have to change the value of markers
+            if (!itisRefreshByContext)
+            {
+                cursorToolIntervalRight.Active = true;
+                cursorToolIntervalLeft.Active = true;
+
+                maxXValue = line1.MaxXValue();
+                cursorToolIntervalRight.XValue = maxXValue;
+
+                // Midpoint of the line's X range, computed as min + (max - min) / 2.
+                middleXValue = (line1.MinXValue() + (line1.MaxXValue() - line1.MinXValue()) / 2);
+                cursorToolIntervalLeft.XValue = middleXValue;
+            }
+
+            // Centers the table horizontally at the bottom edge of the chart. The resize handler
+            // repeats this placement.
+            panelIntervalChange.Left = (this.topChart.Width / 2) - (panelIntervalChange.Width / 2);
+
+            panelIntervalChange.Top = this.topChart.Height - panelIntervalChange.Height;
+
+            panelIntervalChange.BringToFront();
+
+            panelIntervalChange.Visible = true;
+
+            // The flag is set only after the cursors are placed. The cursor Change handlers do
+            // nothing while it is false, so the placement above does not trigger table refills.
+            intervalChangeIsDisplayed = true;
+
+            // Cursors are assigned again after the panel is shown. On a context refresh maxXValue
+            // and middleXValue are still 0 here, because the block above was skipped.
+            this.cursorToolIntervalRight.XValue = maxXValue;
+
+            this.cursorToolIntervalLeft.XValue = middleXValue;
+
+            this.FillIntervalChangeTable();
+        }
+
+		// Joined from PMITechnicalAnalisisHolder
+
+        private void buttonClose_Click(object sender, EventArgs e)
+        {
+            ClearIntervalChange();
+            intervalChangeView = false;
+        }
+
+		// Joined from PMITechnicalAnalisisHolder
+
+        /// <summary>
+        /// Clears cached interval responses for the ticker ("tkrFakeCell") and comparison
+        /// ("cmpFakeCell") keys, then fetches the response rows. Only the close series is cleared
+        /// for the ticker key; open, high, low and volume are cleared for the comparison key only.
+        /// </summary>
+        private void PrepareClearIntervalPriceData()
+        {
+            DateTime dt1 = System.DateTime.Now;
+
+            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceCloseInterval", @"tkrFakeCell");
+            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceCloseInterval", @"cmpFakeCell");
+
+            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceOpenInterval", @"cmpFakeCell");
+            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceHighInterval", @"cmpFakeCell");
+            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceLowInterval", @"cmpFakeCell");
+            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"VolumeInterval", @"cmpFakeCell");
+
+            try
+            {
+                // The magnified date window is also cleared when zoom is not frozen or when the
+                // whole region is selected. Magnify dates are converted from chart doubles with
+                // the TeeChart utility.
+                if (magnifyState != Magnify.Freeze ||
+                    currentRegion == ClickedRegion.all)
+                {
+                    DateTime x0 = Steema.TeeChart.Utils.DateTime(magnifyBeginDate);
+                    DateTime x1 = Steema.TeeChart.Utils.DateTime(magnifyEndDate);
+
+                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceCloseInterval", @"tkrFakeCell");
+                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceCloseInterval", @"cmpFakeCell");
+
+                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceOpenInterval", @"cmpFakeCell");
+                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceHighInterval", @"cmpFakeCell");
+                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceLowInterval", @"cmpFakeCell");
+                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"VolumeInterval", @"cmpFakeCell");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+
+            // Open, high, low and volume responses are read from the ticker key. For the
+            // comparison key, only close values and dates are read.
+            reqValueClose = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceCloseInterval", null, @"tkrFakeCell", @"V");
+            reqDateClose = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceCloseInterval", null, @"tkrFakeCell", @"D");
+
+            reqPriceOpenValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceOpenInterval", null, @"tkrFakeCell", @"V");
+            reqPriceHighValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceHighInterval", null, @"tkrFakeCell", @"V");
+            reqPriceLowValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceLowInterval", null, @"tkrFakeCell", @"V");
+            reqVolumeValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"VolumeInterval", null, @"tkrFakeCell", @"V");
+
+            reqValueCloseSP500 = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceCloseInterval", null, @"cmpFakeCell", @"V");
+            reqDateValueCloseSP500 = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceCloseInterval", null, @"cmpFakeCell", @"D");
+
+            // Zero values in every fetched series are replaced with "N/A" in place. Any failure is
+            // shown in a message box rather than stopping the refresh.
+            try
+            {
+                ClearIntervalData(reqValueClose);
+                ClearIntervalData(reqValueCloseSP500);
+                ClearIntervalData(reqPriceOpenValue);
+                ClearIntervalData(reqPriceHighValue);
+                ClearIntervalData(reqPriceLowValue);
+                ClearIntervalData(reqVolumeValue);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+
+            DateTime dt2 = System.DateTime.Now;
+
+            TimeSpan iDiff = dt2 - dt1;
+        }
+
+		// Joined from PMITechnicalAnalisisHolder
+
+        /// <summary>
+        /// Walks the rows from last to first. Each "value" that passes ValidateValue and converts
+        /// to exactly 0 becomes "N/A". The cast to string throws if the column holds a non-string
+        /// value. An empty array is left untouched.
+        /// </summary>
+        void ClearIntervalData(DataRow[] value)
+        {
+            int i = 0;
+            if (value.Length > 0)
+            {
+                i = value.Length - 1;
+                // вместо нуля - ставим N/A.
+                while (i >= 0)
+                {
+                    if (commonFunct.ValidateValue((string)value[i][@"value"]))
+                    {
+                        if (Convert.ToDouble(value[i][@"value"]) == 0)
+                        {
+                            value[i][@"value"] = @"N/A";
+                        }
+                    }
+                    i--;
+                }
+            }
+        }
+	}
+}

@@ -1,0 +1,131 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Xml;
+using DorteRo.Financials.DuPontAnalysis.DuPontAnalysis;
+using DorteRo.KeyStats.KeyStatsCommon;
+using DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity;
+using DorteRo.ReportsElements.Footer;
+using Xunit;
+
+namespace Tests.DorteRo
+{
+    // The key stats, custom view and financial views: their embedded request descriptions, the
+    // header line of the company tile, the surprise records and the report footer.
+    public class DorteRoViewsTests
+    {
+        static readonly Assembly Program = typeof(KeyStatsCommonRequest).Assembly;
+
+        [Theory]
+        [InlineData("DorteRo.KeyStats.KeyStatsCenter.KeyStatsCenterRequestDescription.xml", "KeyStatsCenter")]
+        [InlineData("DorteRo.KeyStats.Tearsheet.CompanyDataTearsheet.xml", "CompanyData")]
+        [InlineData("DorteRo.KeyStats.Revenue.EstimateRevenue.xml", "EstimateRevenue")]
+        [InlineData("DorteRo.KeyStats.EarningsPerShare.EstimateEPS.xml", "EstimateEPS")]
+        [InlineData("DorteRo.CustomViewParts.KeyStatistics.KeyStatistics.xml", "KeyStatistics")]
+        [InlineData("DorteRo.Financials.DuPontAnalysis.DuPontAnalysisDescription.xml", "DuPontAnalysis")]
+        public void RequestDescriptionsLoadThroughTheRequestManager(string resource, string requestKey)
+        {
+            KeyStatsCommonRequest requestManager = new KeyStatsCommonRequest();
+            int lines = requestManager.AddRequest(resource);
+            Assert.True(lines > 0, resource);
+
+            // Every line names its request key, so the view finds its rows by that key.
+            DataSet description = new DataSet();
+            description.ReadXmlSchema(Program.GetManifestResourceStream("DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonHeaderRequestDescription.xsd"));
+            description.ReadXml(Program.GetManifestResourceStream(resource));
+            Assert.Equal(lines, description.Tables["elm"].Select("grpKey='" + requestKey + "'").Length);
+        }
+
+        [Theory]
+        [InlineData("DorteRo.Financials.Statements.IncomeStatementDescription.xml")]
+        [InlineData("DorteRo.Financials.Statements.BalanceSheetDescription.xml")]
+        [InlineData("DorteRo.Financials.Statements.CashFlowAnalysisDescription.xml")]
+        [InlineData("DorteRo.Financials.Statements.FinancialRatiosDescription.xml")]
+        [InlineData("DorteRo.Financials.Statements.ValuationRatiosDescription.xml")]
+        public void StatementDescriptionsHaveEveryNodeTheStatementViewsRead(string resource)
+        {
+            XmlDocument statement = new XmlDocument();
+            statement.Load(Program.GetManifestResourceStream(resource));
+            Assert.NotNull(statement.SelectSingleNode("Statement/Calculation/CommonSize"));
+            XmlNodeList lines = statement.SelectNodes("Statement/Lines/Line");
+            Assert.NotEmpty(lines);
+            foreach (XmlNode line in lines)
+            {
+                foreach (string node in new[] { "Index", "Title", "Type", "TypeOfFont", "BaseForCommonSize", "RequestEqual" })
+                {
+                    Assert.NotNull(line.SelectSingleNode(node));
+                }
+                foreach (string context in new[] { "ContextQ", "ContextA" })
+                {
+                    foreach (string node in new[] { "DB", "Item", "Format", "DoTTMAverage", "PerShareCalculate", "ItIsMillions" })
+                    {
+                        Assert.NotNull(line.SelectSingleNode(context + "/" + node));
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void DuPontRatiosMultiplyToReturnOnEquity()
+        {
+            DataTable table = new DataTable();
+            foreach (string column in new[] { "name", "value", "frm", "srvFrm", "tkrCell" })
+                table.Columns.Add(column, typeof(string));
+            DataRow[] rows =
+            {
+                table.Rows.Add("NetIncome", "50", "#,##0", "1", "B1"),
+                table.Rows.Add("Sales", "500", "#,##0", "1", "B2"),
+                table.Rows.Add("TotalAssets", "1000", "#,##0", "1", "B3"),
+                table.Rows.Add("BookValuePerShare", "4", "#0.00", "2", "B4"),
+                table.Rows.Add("SharesOutstanding", "100", "#,##0", "1", "B5"),
+            };
+            DoPontAnalysis dupont = new DoPontAnalysis();
+            dupont.FillData(rows);
+            // 10% margin x 0.5 turnover x 2.5 multiplier (1000 / (4 x 100)) = 12.5% = 50 / 400.
+            Assert.Equal(new[] { "50", "500", "1,000", "4.00", "100", "10.0", "0.50", "2.50", "12.5" }, dupont.Values);
+
+            // A missing input leaves the ratios it feeds "N/A".
+            dupont.FillData(new[] { rows[0], rows[1] });
+            Assert.Equal("10.0", dupont.Values[5]);
+            Assert.Equal("N/A", dupont.Values[8]);
+        }
+
+        [Fact]
+        public void CompanyHeaderShowsKnownValuesAndSkipsUnknownOnes()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("name", typeof(string));
+            table.Columns.Add("value", typeof(string));
+            DataRow[] rows = { table.Rows.Add("Last", "101.25"), table.Rows.Add("Net", "N/A"), table.Rows.Add("Volume", "ERROR: no data") };
+
+            KeyStatsCommonHeaderHolderControlEx header = new KeyStatsCommonHeaderHolderControlEx();
+            header.Ticker = "ALPH";
+            header.FillData(rows);
+            Assert.Equal("ALPH   Last 101.25", header.HeaderText);
+        }
+
+        [Fact]
+        public void SurpriseRecordsSplitAtCommasOutsideQuotes()
+        {
+            SurpriseActivity activity = (SurpriseActivity)FormatterServices.GetUninitializedObject(typeof(SurpriseActivity));
+            MethodInfo split = typeof(SurpriseActivity).GetMethod("GetCommaDelimiterFields", BindingFlags.Instance | BindingFlags.NonPublic);
+            string[] fields = (string[])split.Invoke(activity, new object[] { "ALPH,\"Alpha, Inc.\",1.12,," });
+            Assert.Equal(new[] { "ALPH", "Alpha, Inc.", "1.12", "", "" }, fields);
+        }
+
+        [Fact]
+        public void FooterTextSurvivesTheViewDescription()
+        {
+            Footer footer = new Footer();
+            footer.FooterText = "Research & Analysis";
+            XmlDocument description = new XmlDocument();
+            description.LoadXml(footer.CreateDescriptionOfCurrentViewState());
+
+            Footer restored = new Footer();
+            restored.RestoreCurrentViewStateFromDescription(description);
+            Assert.Equal("Research & Analysis", restored.FooterText);
+        }
+    }
+}
