@@ -206,6 +206,10 @@ namespace DataServer
 			{
 				return frequency == 'D' || frequency == ' ' ? stored : Resample(stored, frequency);
 			}
+			if (field.IndexOf('(') > 0 && field.EndsWith(")"))
+			{
+				return Resample(Derived(ticker, field), frequency);
+			}
 			List<PriceRow> prices;
 			Prices.TryGetValue(ticker, out prices);
 			switch (field)
@@ -246,6 +250,106 @@ namespace DataServer
 				result.Add(new Point(prices[0].Date, FormatNumber(computed)));
 			}
 			return result;
+		}
+
+		/// <summary>
+		/// Quarterly series derived from stored ones (newest first), named "Function(Field)" or
+		/// "Function(Field;Field)", arguments may be derived series themselves:
+		/// TTM(F) the sum of the last four points; YoY(F) (QoQ(F)) the change in percent against the point
+		/// four quarters (one quarter) earlier; TTMChange(F) the change in percent of the TTM sum against the
+		/// quarter before; YoYEstimate(E;A) the estimate E against A four quarters before E's date;
+		/// TTMChangeEstimate(E;A) the TTM sum with E's quarter in place of A's, against A's TTM sum
+		/// of the quarter before; Ratio(A;B) A divided by B at B's dates; DateNumber(F) F's date
+		/// values as yyyyMMdd.
+		/// </summary>
+		List<Point> Derived(string ticker, string name)
+		{
+			int open = name.IndexOf('(');
+			string function = name.Substring(0, open);
+			List<string> arguments = new List<string>();
+			int depth = 0, start = open + 1;
+			for (int i = start; i < name.Length - 1; i++)
+			{
+				if (name[i] == '(') depth++;
+				else if (name[i] == ')') depth--;
+				else if (name[i] == ';' && depth == 0)
+				{
+					arguments.Add(name.Substring(start, i - start));
+					start = i + 1;
+				}
+			}
+			arguments.Add(name.Substring(start, name.Length - 1 - start));
+			if (function == "DateNumber")
+			{
+				// Date values (MM/dd/yyyy) as yyyyMMdd numbers, the form the surprise views read report dates in.
+				List<Point> dates = new List<Point>();
+				foreach (Point p in FieldSeries(ticker, arguments[0], ' '))
+				{
+					DateTime when;
+					if (DateTime.TryParseExact(p.Value, "MM/dd/yyyy", Invariant, DateTimeStyles.None, out when))
+						dates.Add(new Point(p.Date, when.ToString("yyyyMMdd", Invariant)));
+				}
+				return dates;
+			}
+			List<List<Point>> series = arguments.Select(a => FieldSeries(ticker, a, ' ').Where(p => !double.IsNaN(Number(p.Value))).ToList()).ToList();
+			List<Point> a0 = series[0];
+			List<Point> result = new List<Point>();
+			switch (function)
+			{
+				case "TTM":
+					for (int i = 0; i + 3 < a0.Count; i++)
+						result.Add(new Point(a0[i].Date, FormatNumber(a0.Skip(i).Take(4).Sum(p => Number(p.Value)))));
+					break;
+				case "YoY":
+					for (int i = 0; i + 4 < a0.Count; i++)
+						result.Add(new Point(a0[i].Date, FormatNumber(Percent(Number(a0[i].Value), Number(a0[i + 4].Value)))));
+					break;
+				case "TTMChange":
+					return Derived(ticker, "QoQ(TTM(" + arguments[0] + "))");
+				case "QoQ":
+					for (int i = 0; i + 1 < a0.Count; i++)
+						result.Add(new Point(a0[i].Date, FormatNumber(Percent(Number(a0[i].Value), Number(a0[i + 1].Value)))));
+					break;
+				case "YoYEstimate":
+				case "TTMChangeEstimate":
+				{
+					if (series.Count < 2)
+						break;
+					List<Point> actual = series[1];
+					foreach (Point e in a0)
+					{
+						int j = actual.FindIndex(p => p.Date == e.Date);
+						if (j < 0 || j + 4 >= actual.Count)
+							continue;
+						double estimate = Number(e.Value);
+						double value = function == "YoYEstimate"
+							? Percent(estimate, Number(actual[j + 4].Value))
+							: Percent(estimate + actual.Skip(j + 1).Take(3).Sum(p => Number(p.Value)), actual.Skip(j + 1).Take(4).Sum(p => Number(p.Value)));
+						result.Add(new Point(e.Date, FormatNumber(value)));
+					}
+					break;
+				}
+				case "Ratio":
+				{
+					if (series.Count < 2)
+						break;
+					foreach (Point b in series[1])
+					{
+						Point a = a0.FirstOrDefault(p => p.Date == b.Date);
+						double divisor = Number(b.Value);
+						if (a != null && divisor != 0)
+							result.Add(new Point(b.Date, FormatNumber(Number(a.Value) / divisor)));
+					}
+					break;
+				}
+			}
+			return result;
+		}
+
+		/// <summary>The change from before to now in percent of before's size; NaN when before is 0.</summary>
+		static double Percent(double now, double before)
+		{
+			return before == 0 ? double.NaN : (now - before) / Math.Abs(before) * 100;
 		}
 
 		/// <summary>Values the data set does not store but derives from prices and fundamentals; NaN when not possible.</summary>

@@ -387,7 +387,8 @@ namespace DataServer
 						break;
 					string item = string.Join("_", parts, 2, parts.Length - 3);
 					char frequency = parts[parts.Length - 1][0];
-					return Numeric(TickerSeries(parts[1], data.FieldOrName("DBCM", item), frequency));
+					// Time-series item codes have their own entries (db "OAT"); others fall back to DBCM.
+					return Numeric(TickerSeries(parts[1], data.FieldOrName("OAT", item), frequency));
 				}
 				case "POT":
 					return TickerSeries(parts[1], "Open", parts[2][0]);

@@ -126,6 +126,23 @@ namespace Tests.DataServer
 		}
 
 		[Fact]
+		public void ViewTimeSeriesItemsAreComputedFromTheStoredQuarters()
+		{
+			var server = NewServer();
+			// Quarterly sales, their TTM sum and year-over-year change (revenue view), and the
+			// statements' per-share divisor (net income over EPS).
+			string reply = Post(server, "demo:demo", "ica_ica", "OAT_ALPH_10_M OAT_ALPH_755_M OAT_ALPH_748_M TAT_ALPH_DBDQ_[C](i147) TAT_ALPH_DBCM_16 TAT_ALPH_DBCM_14");
+			string[][] series = reply.Substring(5).Split('|').Take(6).Select(p => p.Split(',')).ToArray();
+			Func<string[], int, double> value = (s, n) => double.Parse(s[1 + 2 * n], System.Globalization.CultureInfo.InvariantCulture);
+
+			double[] sales = Enumerable.Range(0, 5).Select(n => value(series[0], n)).ToArray();
+			Assert.Equal(sales.Take(4).Sum(), value(series[1], 0), 3);
+			Assert.Equal(series[0][2], series[1][2]);
+			Assert.Equal((sales[0] - sales[4]) / sales[4] * 100, value(series[2], 0), 3);
+			Assert.Equal(value(series[4], 0) / value(series[5], 0), value(series[3], 0), 3);
+		}
+
+		[Fact]
 		public void ReportQueryAnswersBlocksAndAggregatesTheReportParserFinds()
 		{
 			var server = NewServer();

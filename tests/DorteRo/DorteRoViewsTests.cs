@@ -25,6 +25,10 @@ namespace Tests.DorteRo
         [InlineData("DorteRo.KeyStats.EarningsPerShare.EstimateEPS.xml", "EstimateEPS")]
         [InlineData("DorteRo.CustomViewParts.KeyStatistics.KeyStatistics.xml", "KeyStatistics")]
         [InlineData("DorteRo.Financials.DuPontAnalysis.DuPontAnalysisDescription.xml", "DuPontAnalysis")]
+        [InlineData("DorteRo.KeyStats.DorveraConsensusSummary.DataDescriptionForZCS_TwoYearsEqual.xml", "ConsensusSummaryTwo")]
+        [InlineData("DorteRo.KeyStats.EpsAndRevenueAnalysis.DataDescription.xml", "EpsAndRevenueTable")]
+        [InlineData("DorteRo.KeyStats.Surprise.EPSSurprise.SurpriseHelperRequest.xml", "SurpriseDBCM")]
+        [InlineData("DorteRo.Financials.DividendAnalysis.DividendHelperDescription.xml", "DividendAnalysisHolder")]
         public void RequestDescriptionsLoadThroughTheRequestManager(string resource, string requestKey)
         {
             KeyStatsCommonRequest requestManager = new KeyStatsCommonRequest();
@@ -36,6 +40,24 @@ namespace Tests.DorteRo
             description.ReadXmlSchema(Program.GetManifestResourceStream("DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonHeaderRequestDescription.xsd"));
             description.ReadXml(Program.GetManifestResourceStream(resource));
             Assert.Equal(lines, description.Tables["elm"].Select("grpKey='" + requestKey + "'").Length);
+        }
+
+        [Theory]
+        [InlineData("DorteRo.KeyStats.ReturnOnCapital.ReturnOnCapital_ROCItemsRequestDescription.xml", "ReturnOnCapital", 3)]
+        [InlineData("DorteRo.KeyStats.Surprise.EPSSurprise.KeyStatsSurpriseEPSSurpriseRequestDescription.xml", "Surprise", 6)]
+        [InlineData("DorteRo.Financials.DividendAnalysis.DBCMAdditionalTSDataDescription.xml", "DividendAnalysisHolder", 3)]
+        [InlineData("DorteRo.KeyStats.EstimateRevisions.NetIncomeQuoterlyRequestDescription.xml", "QuarterlySummaryEstimates", 2)]
+        public void TimeSeriesDescriptionsCollectThroughTheRequestManager(string resource, string requestKey, int expectedLines)
+        {
+            KeyStatsCommonRequest requestManager = new KeyStatsCommonRequest();
+            Assert.Equal(expectedLines, requestManager.CollectRawTSRequest(resource));
+
+            // Time-series lines are value lines ("D" lines are skipped when the keys are built)
+            // under the key the view reads its series by.
+            DataSet description = new DataSet();
+            description.ReadXmlSchema(Program.GetManifestResourceStream("DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonHeaderRequestDescription.xsd"));
+            description.ReadXml(Program.GetManifestResourceStream(resource));
+            Assert.Equal(expectedLines, description.Tables["elm"].Select("grpKey='" + requestKey + "' AND type='V'").Length);
         }
 
         [Theory]

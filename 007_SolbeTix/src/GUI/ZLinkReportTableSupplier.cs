@@ -673,11 +673,11 @@ namespace SolbeTix.GUI
 							mixDataBuild.Append(currentReportDecriptionInGUI.ToString().Replace("ampersand", "&amp;"));
 							mixDataBuild.Append(GetReportAppearence());
 							mixDataBuild.Append(GetPortfolioPriceReturns());
-							mixDataBuild.Append("<Account>");
+							mixDataBuild.Append("<AccountsInformation><Account>");
 							mixDataBuild.Append(benchmarkBalance);
 							mixDataBuild.Append(contextNonEncod);
-							mixDataBuild.Append("</Account>");
-							mixDataBuild.Append("<Benchmark>");
+							mixDataBuild.Append("</Account></AccountsInformation>");
+							mixDataBuild.Append("<BenchmarksInformation><Benchmark>");
 
 							// For a CUSTOM benchmark the account-as-benchmark data is fetched
 							// again, unless the control says not to or the benchmark is an
@@ -721,7 +721,7 @@ namespace SolbeTix.GUI
 							{
 								mixDataBuild.Append(this.benchmarkConstrainControl.compaundBenchmarkData);
 							}
-							mixDataBuild.Append("</Benchmark>");
+							mixDataBuild.Append("</Benchmark></BenchmarksInformation>");
 							mixDataBuild.Append("</ReportData>");
 
 							string mixData = mixDataBuild.ToString();
