@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts one program of the suite under Mono, the way its user starts it:
 #   ./start.sh WelvaNia [UserName Password delaySeconds "userRootDir" "sharedDir" parentPid]
+#   ./start.sh MarketMonitor UserName Password optionsNeedUpgrade parentPid "adventPath" "sharingDir" currentTicker
 #   ./start.sh SolbeTix parentPid UserName Password "sharedDir" excel97 single|double customVars historyDate
 # It lays out the install tree in install/ (the programs' folder ZRS51 beside Inputs, Output,
 # PAReport, Ports, EVVAREN, Temp), copies the built programs there and runs the program with
@@ -12,7 +13,7 @@ export MONO_IOMAP=all
 root="$PWD/install"
 bin="$root/ZRS51"
 mkdir -p "$bin" "$root"/{Inputs,Output,PAReport,Ports,EVVAREN,Temp}
-for out in 006_WelvaNia/bin/Debug/net48 007_SolbeTix/bin/Debug/net48; do
+for out in 006_WelvaNia/bin/Debug/net48 007_SolbeTix/bin/Debug/net48 004_PrisaDex/bin/Debug/net48; do
     [ -d "$out" ] && cp -r "$out"/. "$bin"/
 done
 
@@ -26,6 +27,7 @@ program="$1"; shift
 case "$program" in
     WelvaNia) exe=WelvaNia.exe ;;
     SolbeTix) exe=SolbeTix.exe ;;
+    MarketMonitor) exe=LANSARO51MarketMonitor.exe ;;
     *) echo "unknown program: $program" >&2; exit 2 ;;
 esac
 

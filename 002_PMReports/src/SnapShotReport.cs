@@ -1418,7 +1418,8 @@ namespace PMReports
 		{
 			// The printer must list A4. This lookup is outside the try below, so if no A4 size
 			// exists, the InvalidOperationException from First reaches the caller.
-			PaperSize paperSize = ps.PaperSizes.Cast<PaperSize>().First(size => size.Kind == PaperKind.A4);
+			// Without an installed printer A4 is taken as it is (hundredths of an inch).
+			PaperSize paperSize = ps.IsValid ? ps.PaperSizes.Cast<PaperSize>().First(size => size.Kind == PaperKind.A4) : new PaperSize("A4", 827, 1169);
 			int nMargin = 25;
 			try
 			{

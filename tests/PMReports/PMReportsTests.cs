@@ -196,6 +196,40 @@ namespace Tests.PMReports
 		}
 
 		[Fact]
+		public void StyleAnalysisReport_ExportsToPdf_WithoutAnInstalledPrinter()
+		{
+			// A failing export shows a MessageBox and would wait for ever: run it on its own thread.
+			string file = null;
+			bool exported = false;
+			Exception failure = null;
+			Thread thread = new Thread(() =>
+			{
+				try
+				{
+					using (ReplyServer server = new ReplyServer(StyleReply(3, 2)))
+					using (Form host = new Form())
+					{
+						BaseReport.URL = server.Url + "isapi/ReportServer.dll";
+						StyleAnalysisReport report = new StyleAnalysisReport();
+						host.Controls.Add(report);
+						host.Show();
+						Assert.True(((SnapShotReport)report).RunReportString(ReportXml("SPAL"), ""));
+						string bookmark;
+						exported = report.ToPDF(out file, out bookmark);
+					}
+				}
+				catch (Exception ex) { failure = ex; }
+			});
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			Assert.True(thread.Join(60000), "the export did not end (a MessageBox is probably open)");
+			Assert.Null(failure);
+			Assert.True(exported);
+			Assert.StartsWith("%PDF", File.ReadAllText(file));
+		}
+
+		[Fact]
 		public void ReportServerRequest_EncodesTheQueryAsAFormValue()
 		{
 			Assert.Equal("%2FPORTFOLIO+PORTFTYPE%3DSECURITIES%3B%09ALPH%2C40%26", AsyncWebRequest.URLEncode("/PORTFOLIO PORTFTYPE=SECURITIES;\tALPH,40&"));

@@ -559,8 +559,12 @@ namespace DorteRo.commonGUI
 
 
                         // Leaves with the same search words share one key, and their GUID<>title
-                        // entries collect in one list.
-                        if (!engine.ContainsKey(keyFormSearch))
+                        // entries collect in one list. A leaf without search words (custom views)
+                        // is not searchable.
+                        if (keyFormSearch == null)
+                        {
+                        }
+                        else if (!engine.ContainsKey(keyFormSearch))
                         {
                             engine.Add(keyFormSearch, new List<string>());
                             engine[keyFormSearch].Add(ue.MainGUID + "<>" + ue.DisplayName);

@@ -43,13 +43,16 @@ namespace DorteRo.commonGUI
 
 		/// <summary>
 		/// Creates the main window for this splash and makes it the one the shared functions
-		/// work with (CommonFunctions.main). The sign-in and the rest of the start run when the
+		/// work with (CommonFunctions.main, with its request status window fstat). The sign-in and the rest of the start run when the
 		/// splash closes.
 		/// </summary>
 		public bool InitMainForm(out MainForm main)
 		{
 			main = new MainForm(this);
 			DorteRo.commonManagement.CommonFunctions.main = main;
+			// The status window of the server requests (sign-in, data); the callers renew it
+			// only once it is disposed.
+			DorteRo.commonManagement.CommonFunctions.fstat = new FormStatus(main);
 			this.FormClosed += new FormClosedEventHandler(main.SplashForm_FormClosed);
 			return true;
 		}

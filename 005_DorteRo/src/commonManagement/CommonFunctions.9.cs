@@ -96,7 +96,7 @@ namespace DorteRo.commonManagement
             {
                 // The file is created with an upper-cased name, while the existence check uses the
                 // original casing. This works because Windows file names are not case-sensitive.
-                FileStream fs = File.Create(fPath.ToUpper());
+                FileStream fs = File.Create(string.Format("{0}\\{1}", dirPath, sb.ToString().ToUpper()));
                 fs.Close();
             }
 

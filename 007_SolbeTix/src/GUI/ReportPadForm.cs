@@ -487,7 +487,18 @@ namespace SolbeTix.GUI
         public void buttonRunCurrentReport_Click(object sender, EventArgs e)
         {
             this.EnableSettingsNavigation(true);
-            RunCurrentReport();
+            // A run asked for by the user reruns diversification too, which otherwise only shows
+            // its last result.
+            try
+            {
+                this.benchmarkConstrainControl.CheckAndInitByReportType(this.reportUnitControl.baseReportBuilderControl.GetReportDescription());
+                ConstantsHolder.ultimateRunReport = !this.benchmarkConstrainControl.currentReportIsAttribution;
+                RunCurrentReport();
+            }
+            finally
+            {
+                ConstantsHolder.ultimateRunReport = false;
+            }
         }
         public void ClearView()
         {
@@ -684,6 +695,8 @@ namespace SolbeTix.GUI
 							mixDataBuild.Append(currentReportDecriptionInGUI.ToString().Replace("ampersand", "&amp;"));
 							mixDataBuild.Append(GetReportAppearence());
 							mixDataBuild.Append(GetPortfolioPriceReturns());
+							// Diversification and attribution take their dates from TimeInformation.
+							mixDataBuild.Append(this.benchmarkConstrainControl.GetTimeInformation());
 							mixDataBuild.Append("<AccountsInformation><Account>");
 							mixDataBuild.Append(benchmarkBalance);
 							mixDataBuild.Append(contextNonEncod);
@@ -768,6 +781,8 @@ namespace SolbeTix.GUI
 							{
 								eventRunRepArg = new EventRunReportArg(mixData, DateTime.Today);
 							}
+							// Diversification and attribution read the report data from this file.
+							System.IO.File.WriteAllText(string.Format(ConstantsHolder.attributionReportDataPattern, ConstantsHolder.userRootDir), mixData);
 							this.reportUnitControl.RunReport(eventRunRepArg);
 
 							if (Properties.Settings.Default.ExcludeTickerAndRun == false)
