@@ -53,6 +53,8 @@ namespace DataServer
 		public readonly List<Dictionary<string, string>> News = new List<Dictionary<string, string>>();
 		/// <summary>Rights of rights.csv in file order.</summary>
 		public readonly List<KeyValuePair<string, string>> Rights = new List<KeyValuePair<string, string>>();
+		/// <summary>Rows of members.csv (Index, Ticker, From, To): who belonged to an index or ETF when.</summary>
+		public readonly List<Dictionary<string, string>> Members = new List<Dictionary<string, string>>();
 
 		public MarketData(string dataDir)
 		{
@@ -115,6 +117,9 @@ namespace DataServer
 			{
 				Rights.Add(new KeyValuePair<string, string>(row["Service"], row["Value"]));
 			}
+			string membersFile = Path.Combine(dataDir, "members.csv");
+			if (File.Exists(membersFile))
+				Members.AddRange(ReadCsv(membersFile));
 		}
 
 		/// <summary>Reads a comma-separated file with a header line; lines starting with '#' are comments.</summary>
@@ -157,7 +162,13 @@ namespace DataServer
 			return FieldOf(db, item) ?? item;
 		}
 
-		public bool IsKnown(string ticker)
+		/// <summary>Whether fields.csv names items of the database.</summary>
+		public bool IsDatabase(string db)
+		{
+			return Fields.Keys.Any(k => k.StartsWith(db + "|", StringComparison.OrdinalIgnoreCase));
+		}
+
+				public bool IsKnown(string ticker)
 		{
 			return ticker != null && Securities.ContainsKey(Alias(ticker));
 		}
@@ -279,6 +290,8 @@ namespace DataServer
 				}
 			}
 			arguments.Add(name.Substring(start, name.Length - 1 - start));
+			if (function == "Member" || function == "MemberWeight")
+				return Membership(ticker, arguments[0], function == "MemberWeight");
 			if (function == "DateNumber")
 			{
 				// Date values (MM/dd/yyyy) as yyyyMMdd numbers, the form the surprise views read report dates in.
@@ -640,6 +653,54 @@ namespace DataServer
 		/// Keeps the newest point of each week (W), month (M), quarter (Q) or year (Y); D and
 		/// unknown letters keep every point. Input and output are newest first.
 		/// </summary>
+		/// <summary>Whether the ticker belonged to the index on the day (members.csv, From and To inclusive, To empty: still a member).</summary>
+		public bool IsMember(string index, string ticker, DateTime day)
+		{
+			return Members.Any(m => string.Equals(m["Index"], index, StringComparison.OrdinalIgnoreCase)
+				&& string.Equals(m["Ticker"], ticker, StringComparison.OrdinalIgnoreCase)
+				&& DateTime.ParseExact(m["From"], "yyyy-MM-dd", Invariant) <= day
+				&& (m["To"].Length == 0 || DateTime.ParseExact(m["To"], "yyyy-MM-dd", Invariant) >= day));
+		}
+
+		/// <summary>
+		/// Per trading day of the ticker, newest first: its membership flag of the index (1 or 0) or, with
+		/// weights, its weight in the index in percent: its market value (close x shares outstanding) over
+		/// the summed market value of that day's members; 0 on days it is not a member.
+		/// </summary>
+		List<Point> Membership(string ticker, string index, bool weights)
+		{
+			List<Point> result = new List<Point>();
+			List<PriceRow> prices;
+			if (!Prices.TryGetValue(ticker, out prices))
+				return result;
+			List<string> tickers = Members.Where(m => string.Equals(m["Index"], index, StringComparison.OrdinalIgnoreCase))
+				.Select(m => m["Ticker"].ToUpperInvariant()).Distinct().ToList();
+			foreach (PriceRow row in prices)
+			{
+				bool member = IsMember(index, ticker, row.Date);
+				if (!weights || !member)
+				{
+					result.Add(new Point(row.Date, member ? "1" : "0"));
+					continue;
+				}
+				double total = tickers.Where(t => IsMember(index, t, row.Date)).Sum(t => MarketValue(t, row.Date));
+				double own = MarketValue(ticker, row.Date);
+				result.Add(new Point(row.Date, total > 0 && !double.IsNaN(own) ? FormatNumber(own / total * 100) : "N/A"));
+			}
+			return result;
+		}
+
+		/// <summary>Close of the day (or the last before it) times the shares outstanding; NaN when either is missing.</summary>
+		double MarketValue(string ticker, DateTime day)
+		{
+			List<PriceRow> prices;
+			if (!Prices.TryGetValue(ticker, out prices))
+				return double.NaN;
+			PriceRow row = prices.FirstOrDefault(p => p.Date <= day);
+			double shares = Number(LatestValue(ticker, "SharesOutstanding"));
+			return row == null || double.IsNaN(shares) ? double.NaN : row.Close * shares;
+		}
+
 		public static List<Point> Resample(List<Point> newestFirst, char frequency)
 		{
 			if (frequency != 'W' && frequency != 'M' && frequency != 'Q' && frequency != 'Y')

@@ -36,14 +36,14 @@ namespace DataServer
 		}
 
 		/// <summary>
-		/// A /BELRIVEX query gets the portfolio and benchmark blocks; ticker-list queries (/TKRLIST ...
-		/// /REPORT ALL ... /ENDQUERY, the history reports) get ReportQueries; others (screens) are
-		/// answered like the report writer, with a first line that carries no "/ERROR".
+		/// A /BELRIVEX query gets the portfolio and benchmark blocks; ticker-list and screen queries
+		/// (/TKRLIST or /SCREEN ... /REPORT ALL ... /ENDQUERY, the history reports) get ReportQueries;
+		/// others are answered like the report writer, with a first line that carries no "/ERROR".
 		/// </summary>
 		public string Answer(string query)
 		{
 			List<string> tokens = query.Split('\t').Select(t => t.Trim()).Where(t => t.Length > 0).ToList();
-			if (tokens.Count > 0 && tokens[0].StartsWith("/TKRLIST") && !tokens.Any(t => t.StartsWith("/SCREEN")))
+			if (tokens.Count > 0 && (tokens[0].StartsWith("/TKRLIST") || tokens[0].StartsWith("/SCREEN")))
 				return ReportQueries(query);
 			if (tokens.Count == 0 || !tokens[0].StartsWith("/BELRIVEX"))
 				return research.ReportWriter(query);
@@ -138,6 +138,21 @@ namespace DataServer
 						reply.Append(ticker).Append("\r\n");
 					reply.Append("/END\r\n");
 					reply.Append("/TKRLIST\t").Append(tickers.Count(data.IsKnown)).Append("\r\n");
+				}
+				else if (token.StartsWith("/SCREEN"))
+				{
+					// "/SCREEN [ENABLERECENT] db conditions /END" (an index's members over a period,
+					// "  61_12/01/2026:12/11/2026_EQ_1_AND_ANY"): the tickers that meet the conditions
+					// are the rows of the next report.
+					string db = i + 1 < tokens.Length ? tokens[i + 1].Trim() : "DBCM";
+					List<string> conditions = new List<string>();
+					for (i += 2; i < tokens.Length && tokens[i].Trim() != "/END"; i++)
+					{
+						if (tokens[i].Trim().Length > 0)
+							conditions.Add(tokens[i].Trim());
+					}
+					tickers = research.Screen(db, conditions);
+					reply.Append("/SCREEN\t").Append(tickers.Count).Append("\r\n/END\r\n");
 				}
 				else if (token.StartsWith("/REPORT"))
 				{

@@ -188,7 +188,7 @@ namespace DataServer
 			when = DateTime.MinValue;
 			string aggregate = Aggregate(calc);
 			if (aggregate == null)
-				return new Expression(calc, n => Select(data.FieldSeries(PlainTicker(ticker), data.FieldOf(db, n), ' '), date)).Evaluate(out when);
+				return new Expression(calc, n => Reference(db, PlainTicker(ticker), n, date)).Evaluate(out when);
 
 			string inner = calc.Substring(aggregate.Length + 1, calc.Length - aggregate.Length - 2);
 			List<string> members = data.GroupMembers(GroupKindOf(aggregate), PlainTicker(ticker));
@@ -197,7 +197,7 @@ namespace DataServer
 			foreach (string member in members)
 			{
 				DateTime memberWhen;
-				double v = new Expression(inner, n => Select(data.FieldSeries(member, data.FieldOf(db, n), ' '), date)).Evaluate(out memberWhen);
+				double v = new Expression(inner, n => Reference(db, member, n, date)).Evaluate(out memberWhen);
 				if (double.IsNaN(v))
 					continue;
 				values.Add(v);
@@ -217,7 +217,19 @@ namespace DataServer
 			return Median(values);
 		}
 
-		static double Median(List<double> values)
+		/// <summary>The point an item reference of a calc names: "61" at the calc's date, "61[12/02/2026]" at its own date.</summary>
+		Point Reference(string db, string ticker, string reference, string date)
+		{
+			int bracket = reference.IndexOf('[');
+			if (bracket > 0 && reference.EndsWith("]"))
+			{
+				date = reference.Substring(bracket + 1, reference.Length - bracket - 2);
+				reference = reference.Substring(0, bracket);
+			}
+			return Select(data.FieldSeries(ticker, data.FieldOf(db, reference), ' '), date);
+		}
+
+				static double Median(List<double> values)
 		{
 			List<double> sorted = values.OrderBy(v => v).ToList();
 			int middle = sorted.Count / 2;
@@ -226,7 +238,8 @@ namespace DataServer
 
 		/// <summary>
 		/// Arithmetic over item references: i12, numbers, + - * /, parentheses and the functions
-		/// NaTo0(x) and Abs(x). A missing reference makes the result NaN.
+		/// NaTo0(x) and Abs(x), a reference's own date in brackets (i61[12/02/2026]) and one comparison
+		/// (= &lt;&gt; &gt; &lt; &gt;= &lt;=, giving 1 or 0). A missing reference makes the result NaN.
 		/// </summary>
 		class Expression
 		{
@@ -248,7 +261,7 @@ namespace DataServer
 				double value;
 				try
 				{
-					value = Sum();
+					value = Comparison();
 					if (pos != text.Length)
 						value = double.NaN;
 				}
@@ -260,7 +273,30 @@ namespace DataServer
 				return value;
 			}
 
-			double Sum()
+			double Comparison()
+			{
+				double value = Sum();
+				if (pos >= text.Length || (text[pos] != '=' && text[pos] != '<' && text[pos] != '>'))
+					return value;
+				string op = text[pos++].ToString();
+				if (pos < text.Length && (text[pos] == '=' || text[pos] == '>'))
+					op += text[pos++];
+				double right = Sum();
+				if (double.IsNaN(value) || double.IsNaN(right))
+					return double.NaN;
+				switch (op)
+				{
+					case "=": return value == right ? 1 : 0;
+					case "<>": return value != right ? 1 : 0;
+					case ">": return value > right ? 1 : 0;
+					case "<": return value < right ? 1 : 0;
+					case ">=": return value >= right ? 1 : 0;
+					case "<=": return value <= right ? 1 : 0;
+				}
+				throw new FormatException();
+			}
+
+						double Sum()
 			{
 				double value = Product();
 				while (pos < text.Length && (text[pos] == '+' || text[pos] == '-'))
@@ -317,6 +353,14 @@ namespace DataServer
 				string word = text.Substring(start, pos - start);
 				if (word.Length == 0)
 					throw new FormatException();
+				if (pos < text.Length && text[pos] == '[')
+				{
+					int close = text.IndexOf(']', pos);
+					if (close < 0)
+						throw new FormatException();
+					word += text.Substring(pos, close + 1 - pos);
+					pos = close + 1;
+				}
 				if (pos < text.Length && text[pos] == '(')
 				{
 					pos++;
@@ -598,7 +642,7 @@ namespace DataServer
 						i++;
 					}
 					i++;
-					screened = Universe(db).Where(t => conditions.All(c => Meets(db, t, c))).ToList();
+					screened = Screen(db, conditions);
 					reply.Append("/SCREEN\t").Append(screened.Count).Append("\r\n/END\r\n");
 				}
 				else if (command == "/TKRLIST")
@@ -618,11 +662,16 @@ namespace DataServer
 					if (i < tokens.Count && tokens[i].Trim() == "[COLUMNS]")
 						i++;
 					string db = i < tokens.Count ? tokens[i].Trim() : "DBCM";
-					List<string> columns = new List<string>();
 					i++;
+					// A word without leading spaces that names a database ("DBCM") switches the database for the columns after it.
+					List<string[]> columns = new List<string[]>();
+					string columnDb = db;
 					while (i < tokens.Count && tokens[i].Trim() != "/END")
 					{
-						columns.Add(tokens[i].Trim());
+						if (!tokens[i].StartsWith(" ") && data.IsDatabase(tokens[i].Trim()))
+							columnDb = tokens[i].Trim();
+						else
+							columns.Add(new string[] { columnDb, tokens[i].Trim() });
 						i++;
 					}
 					i++;
@@ -632,7 +681,7 @@ namespace DataServer
 						reply.Append(command).Append("\r\n");
 					foreach (string ticker in tickers)
 					{
-						reply.Append(string.Join("\t", columns.Select(c => ColumnValue(db, ticker, c)))).Append("\r\n");
+						reply.Append(string.Join("\t", columns.Select(c => ColumnValue(c[0], ticker, c[1])))).Append("\r\n");
 					}
 					reply.Append("/END\r\n");
 				}
@@ -660,18 +709,55 @@ namespace DataServer
 			return data.SecurityOrder.Where(t => data.Attribute(t, "Type") == type).ToList();
 		}
 
-		/// <summary>A screen condition "item_period_op_value_AND_"; ops EQ NE GT LT GE LE.</summary>
+		/// <summary>The tickers of the database's universe that meet every screen condition.</summary>
+		public List<string> Screen(string db, List<string> conditions)
+		{
+			return Universe(db).Where(t => conditions.All(c => Meets(db, t, c))).ToList();
+		}
+
+		/// <summary>
+		/// A screen condition "item_period_op_value_AND_"; ops EQ NE GT LT GE LE. A period range
+		/// "from:to" (dates or months) is met when a point of the range meets it.
+		/// </summary>
 		bool Meets(string db, string ticker, string condition)
 		{
 			string[] parts = condition.Split('_');
 			if (parts.Length < 4)
 				return true;
-			Point p = Select(data.FieldSeries(ticker, data.FieldOf(db, parts[0]), ' '), parts[1]);
-			string actual = p == null ? "" : p.Value;
-			string wanted = parts[3];
+			List<Point> series = data.FieldSeries(ticker, data.FieldOf(db, parts[0]), ' ');
+			int colon = parts[1].IndexOf(':');
+			if (colon > 0)
+			{
+				DateTime from = PeriodStart(parts[1].Substring(0, colon)), to = PeriodEnd(parts[1].Substring(colon + 1));
+				return series.Any(p => p.Date >= from && p.Date <= to && Compares(p.Value, parts[2], parts[3]));
+			}
+			Point point = Select(series, parts[1]);
+			return Compares(point == null ? "" : point.Value, parts[2], parts[3]);
+		}
+
+		/// <summary>First day of a period "MM/dd/yyyy" or "MM/yyyy".</summary>
+		static DateTime PeriodStart(string period)
+		{
+			DateTime when;
+			if (DateTime.TryParseExact(period, "MM/yyyy", MarketData.Invariant, DateTimeStyles.None, out when))
+				return when;
+			return DateTime.ParseExact(period, new string[] { "MM/dd/yyyy", "MM/dd/yy" }, MarketData.Invariant, DateTimeStyles.None);
+		}
+
+		/// <summary>Last day of a period "MM/dd/yyyy" or "MM/yyyy".</summary>
+		static DateTime PeriodEnd(string period)
+		{
+			DateTime when;
+			if (DateTime.TryParseExact(period, "MM/yyyy", MarketData.Invariant, DateTimeStyles.None, out when))
+				return when.AddMonths(1).AddDays(-1);
+			return PeriodStart(period);
+		}
+
+		static bool Compares(string actual, string op, string wanted)
+		{
 			double a = MarketData.Number(actual), w = MarketData.Number(wanted);
 			int compare = !double.IsNaN(a) && !double.IsNaN(w) ? a.CompareTo(w) : string.Compare(actual, wanted, StringComparison.OrdinalIgnoreCase);
-			switch (parts[2].ToUpperInvariant())
+			switch (op.ToUpperInvariant())
 			{
 				case "EQ": return compare == 0;
 				case "NE": return compare != 0;
@@ -686,6 +772,16 @@ namespace DataServer
 		/// <summary>A report column "item_period_kind" (e.g. "  3_#1_V", "3_Recent_V", "213_R_V") or a column word ("SG_EOD").</summary>
 		public string ColumnValue(string db, string ticker, string column)
 		{
+			// A calc column "[C] i5*i20__V" is evaluated at the newest points.
+			if (column.Trim().StartsWith("[C]"))
+			{
+				string calc = column.Trim().Substring(3).Trim();
+				if (calc.EndsWith("__V"))
+					calc = calc.Substring(0, calc.Length - 3);
+				DateTime when;
+				double number = Evaluate(db, calc, ticker, "", out when);
+				return double.IsNaN(number) ? "N/A" : MarketData.FormatNumber(number);
+			}
 			string[] parts = column.Trim().Split('_');
 			string field = data.FieldOf(db, column.Trim());
 			string period = "";

@@ -4,6 +4,7 @@
 // (RequestBELRIVEX, PortfolioDataOneDaySS); the values it shows are the ones the server computed.
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -105,6 +106,56 @@ namespace Tests.DataServer
 				Assert.Equal(0.6 * alph + 0.4 * brvx, Convert.ToDouble(values[4, 2]), 3);
 				Assert.NotNull(values[4, 3]);
 				Assert.Equal(Convert.ToDouble(values[4, 2]) / Convert.ToDouble(values[4, 3]) - 1, Convert.ToDouble(values[4, 4]), 4);
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
+
+		/// <summary>Close of a ticker on a day, read from the data set's prices.csv.</summary>
+		static double Close(string ticker, string day)
+		{
+			foreach (string line in File.ReadAllLines(Path.Combine(DataServerTests.DataDir(), "prices.csv")))
+			{
+				string[] cells = line.Split(',');
+				if (cells.Length > 5 && cells[0] == ticker && cells[1] == day)
+					return double.Parse(cells[5], System.Globalization.CultureInfo.InvariantCulture);
+			}
+			throw new InvalidOperationException("no close of " + ticker + " on " + day);
+		}
+
+		/// <summary>
+		/// The S&amp;P 500 ETF benchmark of the diversification and attribution reports: PMReports screens the
+		/// index members over the period (RequestRA, PortfolioDataHist), the server answers per period from
+		/// members.csv (CNDR left after 12/04/2026, DLTA joined on 12/07/2026), weighted by market value.
+		/// </summary>
+		[Fact]
+		public void IndexBenchmarkQuery_GetsThePeriodsMembersAndMarketValueWeights()
+		{
+			string temp = Path.Combine(Path.GetTempPath(), "dataserver_index_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(temp);
+			global::DataServer.Server server = new global::DataServer.Server(DataServerTests.DataDir(), Path.Combine(temp, "state"), "demo", "demo", null, null);
+			int port = FreePort();
+			server.Start(port);
+			try
+			{
+				PortfolioDataHist index = new PortfolioDataHist("SP5ETF", WEIGHT_CALC.MC);
+				// Periods 12/03 to 12/09; each period reads the members of the weekday before it.
+				index.SetDates(new DateTime(2026, 12, 2), new DateTime(2026, 12, 9), "D");
+				RequestRA request = new RequestRA("http://127.0.0.1:" + port + "/isapi/ReportServer.dll", "demo", "demo", temp);
+				bool done = false;
+				RunWithTimeout(() => done = request.GroupRequest("GSECT", "", null, index, null), 60);
+				Assert.True(done, request.ErrorMessage);
+
+				PortfolioDataOneDayRA before = (PortfolioDataOneDayRA)index.PeriodPortfolios[new DateTime(2026, 12, 7)];
+				PortfolioDataOneDayRA after = (PortfolioDataOneDayRA)index.PeriodPortfolios[new DateTime(2026, 12, 8)];
+				Assert.Equal(new[] { "ALPH", "BRVX", "CNDR" }, before.AllPortfolioTickers.Keys.Cast<string>().ToArray());
+				Assert.Equal(new[] { "ALPH", "BRVX", "DLTA" }, after.AllPortfolioTickers.Keys.Cast<string>().ToArray());
+				// Shares outstanding: ALPH 120, BRVX 300, DLTA 410; weights of 12/07/2026's market values.
+				double alph = Close("ALPH", "2026-12-07") * 120, brvx = Close("BRVX", "2026-12-07") * 300, dlta = Close("DLTA", "2026-12-07") * 410;
+				Assert.Equal(alph / (alph + brvx + dlta), ((TickerDataRA)after.AllPortfolioTickers["ALPH"]).RACalcWeight, 4);
+				Assert.Equal(dlta / (alph + brvx + dlta), ((TickerDataRA)after.AllPortfolioTickers["DLTA"]).RACalcWeight, 4);
 			}
 			finally
 			{
