@@ -12,10 +12,10 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
         private Infragistics.Win.UltraWinDock.UnpinnedTabArea _BaseHolderControlUnpinnedTabAreaLeft;
         private Infragistics.Win.UltraWinDock.UnpinnedTabArea _BaseHolderControlUnpinnedTabAreaRight;
         private Infragistics.Win.UltraWinDock.UnpinnedTabArea _BaseHolderControlUnpinnedTabAreaTop;
-        private DorteRo.ActionDescription actLine1;
-        private DorteRo.ActionDescription actLine2;
-        private DorteRo.ActionDescription actLine3;
-        private DorteRo.ActionDescription actLine4;
+        internal DorteRo.ActionDescription actLine1;
+        internal DorteRo.ActionDescription actLine2;
+        internal DorteRo.ActionDescription actLine3;
+        internal DorteRo.ActionDescription actLine4;
         private bool aggIsIndex1;
         private bool aggIsIndex2;
         private bool aggIsIndex3;
@@ -164,8 +164,8 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
         private System.Windows.Forms.Label labelLine7;
         private string lastLoadPath;
         private int lastNumberOfClickedPanel;
-        private Steema.TeeChart.Styles.Line line1;
-        private Steema.TeeChart.Styles.Line line10;
+        internal Steema.TeeChart.Styles.Line line1;
+        internal Steema.TeeChart.Styles.Line line10;
         private Steema.TeeChart.Styles.Line line11;
         private Steema.TeeChart.Styles.Line line12;
         private Steema.TeeChart.Styles.Line line13;
@@ -183,10 +183,10 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
         private Steema.TeeChart.Styles.Line line24;
         private Steema.TeeChart.Styles.Line line25;
         private Steema.TeeChart.Styles.Line line3;
-        private Steema.TeeChart.Styles.Line line4;
+        internal Steema.TeeChart.Styles.Line line4;
         private Steema.TeeChart.Styles.Line line5;
         private Steema.TeeChart.Styles.Line line6;
-        private Steema.TeeChart.Styles.Line line7;
+        internal Steema.TeeChart.Styles.Line line7;
         private Steema.TeeChart.Styles.Line line8;
         private Steema.TeeChart.Styles.Line line9;
         private System.Windows.Forms.ListBox listBoxInfo1;

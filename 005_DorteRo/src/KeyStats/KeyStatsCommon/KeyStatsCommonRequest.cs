@@ -15,6 +15,9 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 {
 	public sealed class KeyStatsCommonRequest
 	{
+		// Period-to-period spans in months: the current period (a quarter) and the prior year.
+		public enum Periods { cp = 3, py = 12 }
+
 		public DataSet requestStorageDoc;
 		public DataSet responseStorageDoc;
 		private DataSet rawTimeSeriesRequestStorageDoc;

@@ -240,7 +240,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon {
             DateTime dt = System.DateTime.Now;
 
             // prepare
-            CommonFunctions.CalculateFiscalQuoters(this, ref fiscalYearEndsMonth, out sFiscalQuoterRep, out quoter1, out quoter2,
+            CommonFunctions.CalculateFiscalQuoters(this, ref fiscalYearEndsMonth, out quoter1, out quoter2,
                                         out quoter3, out quoter4, ref f1, ref f2, ref f3, ref f4);
             // The clone copies only the schema of the date rows' table. It needs at least one date
             // row and expects linesValue[i] to match linesDate[i] by index.
