@@ -438,6 +438,9 @@ namespace FarPoint.Win.Spread
 		{
 			if (value == null)
 				return;
+			// -1 stands for all rows or all columns: the block starts at the first one.
+			if (row < 0) row = 0;
+			if (column < 0) column = 0;
 			string[] lines = value.Replace("\r\n", "\n").Split('\n');
 			for (int i = 0; i < lines.Length && i < rowCount; i++)
 			{

@@ -242,19 +242,24 @@ namespace Infragistics.Win.UltraWinToolbars
 		public bool Checked
 		{
 			get => RootAs<StateButtonTool>() == this ? isChecked : RootAs<StateButtonTool>().Checked;
-			set
-			{
-				if (RootAs<StateButtonTool>() != this) { RootAs<StateButtonTool>().Checked = value; return; }
-				if (isChecked == value) return;
-				isChecked = value;
-				UltraToolbarsManager manager = ToolbarsManager;
-				if (value && !string.IsNullOrEmpty(OptionSetKey) && manager != null)
-					foreach (ToolBase other in manager.Tools)
-						if (other != this && other is StateButtonTool state && state.OptionSetKey == OptionSetKey)
-							state.Checked = false;
-				manager?.RefreshItems();
-				manager?.RaiseToolValueChanged(this);
-			}
+			set { SetChecked(value, true); }
+		}
+
+		private void SetChecked(bool value, bool raiseClick)
+		{
+			if (RootAs<StateButtonTool>() != this) { RootAs<StateButtonTool>().SetChecked(value, raiseClick); return; }
+			if (isChecked == value) return;
+			isChecked = value;
+			UltraToolbarsManager manager = ToolbarsManager;
+			if (value && !string.IsNullOrEmpty(OptionSetKey) && manager != null)
+				foreach (ToolBase other in manager.Tools)
+					if (other != this && other is StateButtonTool state && state.OptionSetKey == OptionSetKey)
+						state.SetChecked(false, false);
+			manager?.RefreshItems();
+			manager?.RaiseToolValueChanged(this);
+			// A change of the checked state, by a click or by code, is a click of the tool.
+			if (raiseClick)
+				base.OnItemClick();
 		}
 
 		internal override void UpdateItem(ToolStripItem item, bool onToolbar)
@@ -266,8 +271,10 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		internal override void OnItemClick()
 		{
+			bool wasChecked = Checked;
 			Checked = string.IsNullOrEmpty(RootAs<StateButtonTool>().OptionSetKey) ? !Checked : true;
-			base.OnItemClick();
+			if (Checked == wasChecked)
+				base.OnItemClick();
 		}
 	}
 
