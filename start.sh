@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
 # Starts one program of the suite under Mono, the way its user starts it:
+#   ./start.sh DorteRo
 #   ./start.sh WelvaNia [UserName Password delaySeconds "userRootDir" "sharedDir" parentPid]
 #   ./start.sh MarketMonitor UserName Password optionsNeedUpgrade parentPid "adventPath" "sharingDir" currentTicker
 #   ./start.sh SolbeTix parentPid UserName Password "sharedDir" excel97 single|double customVars historyDate
@@ -13,9 +14,13 @@ export MONO_IOMAP=all
 root="$PWD/install"
 bin="$root/ZRS51"
 mkdir -p "$bin" "$root"/{Inputs,Output,PAReport,Ports,EVVAREN,Temp}
-for out in 006_WelvaNia/bin/Debug/net48 007_SolbeTix/bin/Debug/net48 004_PrisaDex/bin/Debug/net48; do
+for out in 005_DorteRo/bin/Debug/net48 006_WelvaNia/bin/Debug/net48 007_SolbeTix/bin/Debug/net48 004_PrisaDex/bin/Debug/net48; do
     [ -d "$out" ] && cp -r "$out"/. "$bin"/
 done
+# DorteRo's home page view and its user variables template.
+mkdir -p "$root/DorveraCustomViews"
+cp 005_DorteRo/bin/Debug/DorveraCustomViews/MyTopView.vws "$root/DorveraCustomViews/"
+cp -n 005_DorteRo/bin/Debug/Inputs/userVAR.csv "$root/Inputs/"
 
 # The data server stand-in (stubs/DataServer) on 127.0.0.1:8089, which the programs' settings point at.
 if ! (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null; then
@@ -25,6 +30,7 @@ fi
 
 program="$1"; shift
 case "$program" in
+    DorteRo) exe=DorteRo.exe ;;
     WelvaNia) exe=WelvaNia.exe ;;
     SolbeTix) exe=SolbeTix.exe ;;
     MarketMonitor) exe=LANSARO51MarketMonitor.exe ;;

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using DorteRo;
 using DorteRo.BaseControls;
@@ -26,7 +28,10 @@ namespace Tests.DorteRo
             Directory.CreateDirectory(bin);
             foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
             {
-                File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+                if (Path.GetFileName(file) != "TroubleShotInfo.txt")
+                {
+                    File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+                }
             }
             if (complete)
             {
@@ -38,7 +43,9 @@ namespace Tests.DorteRo
             return root;
         }
 
-        // Runs DorteRo.exe of the tree for a while and reports whether its start made the Temp folder.
+        // Runs DorteRo.exe of the tree and reports whether its start made the Temp folder. The start
+        // writes TroubleShotInfo.txt just before it checks the install folders and makes Temp right
+        // after the check, so Temp is given a few seconds once that file is there.
         static bool StartMadeTempFolder(string root)
         {
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(root, "bin", "DorteRo.exe") + "\"");
@@ -48,7 +55,12 @@ namespace Tests.DorteRo
             using (Process process = Process.Start(psi))
             {
                 string temp = Path.Combine(root, "Temp");
-                for (int i = 0; i < 60 && !Directory.Exists(temp) && !process.HasExited; i++)
+                string checkReached = Path.Combine(root, "bin", "TroubleShotInfo.txt");
+                for (int i = 0; i < 60 && !File.Exists(checkReached) && !process.HasExited; i++)
+                {
+                    Thread.Sleep(500);
+                }
+                for (int i = 0; i < 10 && !Directory.Exists(temp) && !process.HasExited; i++)
                 {
                     Thread.Sleep(500);
                 }
@@ -111,7 +123,17 @@ namespace Tests.DorteRo
         [Fact]
         public void DisplayContextByKeyCreatesTheHolderForTheKey()
         {
-            UseTree(MakeInstallTree(true));
+            string root = MakeInstallTree(true);
+            UseTree(root);
+            // The views' requests (universe lists, names) go to the data-server stand-in; with no
+            // answer each one would wait for the request time-out.
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            global::DataServer.Server server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            server.Start(port);
+            CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
             MainForm main = new MainForm(null);
             CommonFunctions.main = main;
             main.InitNavigation(null);
@@ -134,6 +156,7 @@ namespace Tests.DorteRo
             Assert.NotNull(main.executeManager.GetContextControl());
             Assert.Equal(key, main.executeManager.GetCurrentStep().actionKey);
             main.Dispose();
+            server.Stop();
         }
     }
 }

@@ -5,7 +5,9 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Xml;
 using DorteRo.Financials.DuPontAnalysis.DuPontAnalysis;
+using DorteRo;
 using DorteRo.KeyStats.KeyStatsCommon;
+using DorteRo.PriceActions;
 using DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity;
 using DorteRo.ReportsElements.Footer;
 using Xunit;
@@ -58,6 +60,28 @@ namespace Tests.DorteRo
             description.ReadXmlSchema(Program.GetManifestResourceStream("DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonHeaderRequestDescription.xsd"));
             description.ReadXml(Program.GetManifestResourceStream(resource));
             Assert.Equal(expectedLines, description.Tables["elm"].Select("grpKey='" + requestKey + "' AND type='V'").Length);
+        }
+
+        // The overlay rows (the time series the key ratios tile asks for) leave "type" unset; read
+        // back with the request description every column must be text, as the time-series request
+        // casts each one to string (Mono gives no default to an element that is not written).
+        [Fact]
+        public void OverlayRequestRowsReadBackWithEveryColumnSet()
+        {
+            ContextBase context = new ContextBase();
+            context.ticker = "ALPH";
+            context.compareCode = "NONE";
+            string xml = new OverlaysWrapper().PrepareRawTSRequest(new[] { "707" }, new[] { "PtoFCF" }, "PtoFCF", context, null);
+
+            DataSet request = new DataSet();
+            request.ReadXmlSchema(Program.GetManifestResourceStream("DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonHeaderRequestDescription.xsd"));
+            request.ReadXml(new StringReader(xml), XmlReadMode.IgnoreSchema);
+            DataRow row = request.Tables["elm"].Rows[0];
+            Assert.Equal("707", row["item"]);
+            foreach (DataColumn column in row.Table.Columns)
+            {
+                Assert.IsType<string>(row[column]);
+            }
         }
 
         [Theory]
