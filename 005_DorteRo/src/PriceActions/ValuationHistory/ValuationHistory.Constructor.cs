@@ -15,6 +15,7 @@ namespace DorteRo.PriceActions.ValuationHistory
         public ValuationHistory()
         {
             InitializeComponent();
+            lansaroDrawings = new commonGUI.ZrsDrawings(topChart, this, ToolbarsManager);
 
             baseDate = ConstantsHolder.standardMonthlyBaseDate;
             CommonFunctions.SetTimeIncrement(topChart, frequency);
