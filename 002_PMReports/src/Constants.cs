@@ -9,8 +9,9 @@ namespace PMReports
             NONE = 0x00,
             CAN_CHANGE_ADMIN_SETTINGS = 0x01,
             CAN_CHANGE_USER_SETTINGS = 0x02,
-            // name SolbeTix uses for a user who is not the administrator: may change nothing
-            SETTING_READ_ONLY_RIGHTS = NONE
+            // name SolbeTix uses for a user who is not the administrator: the administrator's
+            // settings are read-only to him, his own user settings he may change
+            SETTING_READ_ONLY_RIGHTS = CAN_CHANGE_USER_SETTINGS
         }
 
         /// <summary>

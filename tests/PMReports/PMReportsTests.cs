@@ -230,6 +230,59 @@ namespace Tests.PMReports
 		}
 
 		[Fact]
+		public void PerformanceEditor_ListsClientsAndAccountsOfThePerfImportFiles_InTheSettingsColumnLayout()
+		{
+			// Performance files are the accounting system's exports dropped into <user>\PerfImport; the
+			// weight/price/cash/returns settings (PerformanceData) name their columns and delimiter.
+			string user = Path.Combine(Path.GetTempPath(), "pmreports_perf_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(user, "PerfImport"));
+			File.WriteAllText(Path.Combine(user, "PerfImport", "perf.txt"),
+				"Code;Client;Account;Manager;Date;Return\n" +
+				"ACC1;SMITH;Smith Growth;HOUSE;10/31/2026;1.5\n" +
+				"ACC1;SMITH;Smith Growth;HOUSE;11/30/2026;-0.4\n" +
+				"ACC2;JONES;Jones Income;HOUSE;11/30/2026;0.7\n");
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZRS51UniversesPS.xml"), Path.Combine(BaseReport.TempDir, "ZRS51UniversesPS.xml"), true);
+			BaseReport.UserDir = user;
+			CreateEditPerfMeas.ReportDescriptionXML = "";
+			CreateEditPerfMeas.PerfPorfolioSettings = "<ReportData><ReportAppearance/><ReportData>" +
+				"<PerformanceData PortfolioCode=\"1\" ClientName=\"2\" PortfolioName=\"3\" ManagerName=\"4\" Date=\"5\" Performance=\"6\" FirstRow=\"2\" Delimiter=\";\"/>" +
+				"</ReportData></ReportData>";
+			try
+			{
+				using (Form host = new Form())
+				{
+					CreateEditPerfMeas editor = new CreateEditPerfMeas();
+					host.Controls.Add(editor);
+					host.Show();
+					Assert.True(editor.NewReport());
+
+					ComboBox clients = (ComboBox)typeof(CreateEditPerfMeas).GetField("cmbClientNames", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(editor);
+					ComboBox accounts = (ComboBox)typeof(CreateEditPerfMeas).GetField("cmbPortfolioCodes", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(editor);
+					Assert.Equal(new[] { "JONES", "SMITH" }, clients.Items.Cast<object>().Select(o => o.ToString()).ToArray());
+					Assert.Equal("JONES", clients.Text);
+					Assert.Single(accounts.Items);
+					Assert.Equal("ACC2", ((PortfolioPerf)accounts.Items[0]).PortfolioCode);
+				}
+			}
+			finally
+			{
+				CreateEditPerfMeas.PerfPorfolioSettings = "";
+			}
+		}
+
+		[Fact]
+		public void SettingsDialogs_ForAUserWhoIsNotTheAdministrator_LeaveOnlyTheUserSettingsEditable()
+		{
+			// SolbeTix opens the settings dialogs with SETTING_READ_ONLY_RIGHTS for everyone but the administrator.
+			using (WeightPriceCashReturnsDlg dlg = new WeightPriceCashReturnsDlg(Constants.SETTING_RIGHTS.SETTING_READ_ONLY_RIGHTS))
+			{
+				Func<string, bool> enabled = name => ((Control)typeof(WeightPriceCashReturnsDlg).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dlg)).Enabled;
+				Assert.False(enabled("gbAdmWeightData"));
+				Assert.True(enabled("gbUserWeightData"));
+			}
+		}
+
+		[Fact]
 		public void ReportServerRequest_EncodesTheQueryAsAFormValue()
 		{
 			Assert.Equal("%2FPORTFOLIO+PORTFTYPE%3DSECURITIES%3B%09ALPH%2C40%26", AsyncWebRequest.URLEncode("/PORTFOLIO PORTFTYPE=SECURITIES;\tALPH,40&"));

@@ -168,6 +168,43 @@ namespace Tests.SolbeTix
         }
 
         [Fact]
+        public void NewReportOfTheMenuShowsTheHiddenBuilderWithTheEditorOfItsClass()
+        {
+            // The report unit's designer leaves the builder hidden until a report is opened; New Report
+            // (menu tag 3, attribution) must show it with the attribution editor. The report editors
+            // read their catalogues (ZRSAPP.HPT, *.CFG) from the program folder, here the test folder.
+            global::PMReports.CommonFunctions.PATH_TO_STAGING = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            global::PMReports.CommonFunctions.GetCommandDir();
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    using (ReportLibrary library = new ReportLibrary())
+                    using (System.Windows.Forms.Form host = new System.Windows.Forms.Form())
+                    {
+                        BaseReportBuilderControl builder = new BaseReportBuilderControl();
+                        builder.Visible = false;
+                        host.Controls.Add(builder);
+                        host.Show();
+                        global::SolbeTix.Management.CommonFunctions.activeReportClassGroup = ReportPadForm.GetReportClassGroupByMenuIndex(3);
+                        builder.Init();
+                        Assert.True(builder.Visible);
+                        Assert.True(builder.createEditRAReport.Visible);
+                        Assert.False(builder.createEditSnapShotReport.Visible);
+                        Assert.Equal("Performance Attribution", builder.GetReportDescription().reportClassName);
+                    }
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the builder did not come up (a MessageBox is probably open)");
+            Assert.Null(failure);
+        }
+
+        [Fact]
         public void LicenceLineIsNotDecryptedWithThePlaceholderKey()
         {
             // CheckLicenseByUser decrypts each licence line with the key written in the code; the

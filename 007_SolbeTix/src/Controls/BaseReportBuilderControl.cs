@@ -26,7 +26,8 @@ namespace SolbeTix.Controls
         }
 
         /// <summary>
-        /// Starts a new definition of the active report class.
+        /// Starts a new definition of the active report class; the builder shows itself, as
+        /// ReportUnitControl.Init shows it for a stored definition.
         /// </summary>
         public void Init()
         {
@@ -34,6 +35,7 @@ namespace SolbeTix.Controls
             baseReportBuilderNavigationControl.Init();
             GetActiveEditor().NewReport();
             ShowActiveEditor();
+            this.Visible = true;
         }
 
         /// <summary>

@@ -291,11 +291,11 @@ namespace SolbeTix.GUI
 
         private PMReports.Constants.SETTING_RIGHTS GetSettingRights()
         {
-            if (ConstantsHolder.sharedAreaDir.Length > 0 && portfoliosLibrary.adminDBManagement.ItIsAdmin(ConstantsHolder.password))
+            if (ConstantsHolder.sharedAreaDir.Length > 0)
             {
-                return PMReports.Constants.SETTING_ADMINISTRATOR;
+                return CommonFunctions.GetSettingsRights();
             }
-            return PMReports.Constants.SETTING_RIGHTS.CAN_CHANGE_USER_SETTINGS;
+            return PMReports.Constants.SETTING_RIGHTS.SETTING_READ_ONLY_RIGHTS;
         }
 
         /// <summary>

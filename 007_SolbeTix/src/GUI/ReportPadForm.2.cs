@@ -55,14 +55,20 @@ namespace SolbeTix.GUI
         }
 
         /// <summary>
-        /// Performance measurement of the performance files in the shared PerfImport folder.
+        /// Performance measurement of the performance files in the PerfImport folder (shared
+        /// folder, else the user folder): PMReports' editor and run dialogs, given the report
+        /// appearance and the weight/price/cash/returns settings (their PerformanceData names the
+        /// columns of the performance files).
         /// </summary>
         public void PerformanceReport()
         {
-            using (PerformanceMeasurementForm form = new PerformanceMeasurementForm())
+            if (ConstantsHolder.sharedAreaDir.Length > 0)
             {
-                form.ShowDialog(this);
+                PMReports.BaseReport.ShareDir = ConstantsHolder.sharedAreaDir;
             }
+            PMReports.BaseReport.UserDir = ConstantsHolder.userRootDir;
+            string reportDescription = string.Empty;
+            PMReports.CommonFunctions.RunPerformanceMeasurement("<ReportData>" + GetReportAppearence() + GetPortfolioPriceReturns() + "</ReportData>", ref reportDescription);
         }
 
         /// <summary>
@@ -115,74 +121,6 @@ namespace SolbeTix.GUI
             if (run)
             {
                 RunCurrentReport();
-            }
-        }
-    }
-
-    /// <summary>
-    /// Performance measurement: the PMReports editor and report side by side; Run runs the edited
-    /// definition.
-    /// </summary>
-    public class PerformanceMeasurementForm : Form
-    {
-        private PMReports.CreateEditPerfMeas createEditPerfMeas;
-        private PMReports.PerfMeasReport perfMeasReport;
-        private Panel panelButtons;
-        private Button buttonRun;
-        private Button buttonClose;
-
-        public PerformanceMeasurementForm()
-        {
-            // PerfImportDir is taken from the shared folder, else the user folder.
-            if (ConstantsHolder.sharedAreaDir.Length > 0)
-            {
-                PMReports.BaseReport.ShareDir = ConstantsHolder.sharedAreaDir;
-            }
-            PMReports.BaseReport.UserDir = ConstantsHolder.userRootDir;
-            createEditPerfMeas = new PMReports.CreateEditPerfMeas();
-            perfMeasReport = new PMReports.PerfMeasReport();
-            panelButtons = new Panel();
-            buttonRun = new Button();
-            buttonClose = new Button();
-
-            createEditPerfMeas.Dock = DockStyle.Left;
-            createEditPerfMeas.Width = 420;
-            perfMeasReport.Dock = DockStyle.Fill;
-            panelButtons.Dock = DockStyle.Bottom;
-            panelButtons.Height = 36;
-            buttonRun.Text = "Run";
-            buttonRun.Location = new Point(8, 6);
-            buttonRun.Click += new EventHandler(buttonRun_Click);
-            buttonClose.Text = "Close";
-            buttonClose.Location = new Point(90, 6);
-            buttonClose.DialogResult = DialogResult.Cancel;
-            panelButtons.Controls.Add(buttonRun);
-            panelButtons.Controls.Add(buttonClose);
-
-            Controls.Add(perfMeasReport);
-            Controls.Add(createEditPerfMeas);
-            Controls.Add(panelButtons);
-            CancelButton = buttonClose;
-            ClientSize = new Size(1100, 700);
-            StartPosition = FormStartPosition.CenterParent;
-            Text = "Performance Measurement";
-            createEditPerfMeas.NewReport();
-        }
-
-        private void buttonRun_Click(object sender, EventArgs e)
-        {
-            string reportString;
-            if (createEditPerfMeas.Save(out reportString))
-            {
-                Cursor = Cursors.WaitCursor;
-                try
-                {
-                    perfMeasReport.RunReportString(reportString);
-                }
-                finally
-                {
-                    Cursor = Cursors.Default;
-                }
             }
         }
     }

@@ -487,12 +487,12 @@ namespace SolbeTix.GUI
         public void buttonRunCurrentReport_Click(object sender, EventArgs e)
         {
             this.EnableSettingsNavigation(true);
-            // A run asked for by the user reruns diversification too, which otherwise only shows
-            // its last result.
+            // A run asked for by the user reruns diversification and attribution too, which
+            // otherwise only show their last result (the automatic reruns leave attribution out).
             try
             {
                 this.benchmarkConstrainControl.CheckAndInitByReportType(this.reportUnitControl.baseReportBuilderControl.GetReportDescription());
-                ConstantsHolder.ultimateRunReport = !this.benchmarkConstrainControl.currentReportIsAttribution;
+                ConstantsHolder.ultimateRunReport = true;
                 RunCurrentReport();
             }
             finally
