@@ -37,7 +37,8 @@ namespace PrisaDex
         /// <summary>
         /// Takes the arguments of the research program into ConstantsHolder and the settings;
         /// gives the current ticker (empty when not given). The Advent folder is kept with a
-        /// closing backslash, as its cli folder and rep32.exe are joined to it.
+        /// closing separator, as its cli folder and rep32.exe are joined to it (rep32.exe starts
+        /// in it as its working folder, which Mono does not take with a backslash).
         /// </summary>
         public static string ReadArguments(string[] args)
         {
@@ -54,7 +55,7 @@ namespace PrisaDex
             if (args.Length > 4)
             {
                 string adventPath = args[4].Trim().Trim('"').TrimEnd('\\');
-                ConstantsHolder.aventAxysRootDir = adventPath.Length > 0 ? adventPath + "\\" : string.Empty;
+                ConstantsHolder.aventAxysRootDir = adventPath.Length > 0 ? adventPath + Path.DirectorySeparatorChar : string.Empty;
             }
             if (args.Length > 5)
             {

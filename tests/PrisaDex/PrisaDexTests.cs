@@ -119,7 +119,7 @@ namespace Tests.PrisaDex
 			Assert.Equal("demo", ConstantsHolder.UserName);
 			Assert.Equal("secret", ConstantsHolder.Password);
 			Assert.Equal(4242, CommonFunctions.parentProcessId);
-			Assert.Equal("C:\\Advent\\Axys\\", ConstantsHolder.aventAxysRootDir);
+			Assert.Equal("C:\\Advent\\Axys" + Path.DirectorySeparatorChar, ConstantsHolder.aventAxysRootDir);
 			Assert.Equal("C:\\Share", ConstantsHolder.sharedAreaDir);
 			ConstantsHolder.aventAxysRootDir = string.Empty;
 			ConstantsHolder.sharedAreaDir = string.Empty;
@@ -279,6 +279,139 @@ namespace Tests.PrisaDex
 					form.formNew.stockSnapQuote.Update("ALPH");
 
 					Assert.Equal(server.Data.Attribute("ALPH", "Company"), form.formNew.stockSnapQuote.fpSpread1.Sheets[0].Cells[0, 0].Value);
+				}
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
+
+		/// <summary>The file under the repository (found upwards from the tests' folder) or null.</summary>
+		static string FindUpwards(params string[] relative)
+		{
+			for (string dir = AppDomain.CurrentDomain.BaseDirectory; dir != null; dir = Path.GetDirectoryName(dir))
+			{
+				string candidate = Path.Combine(dir, Path.Combine(relative));
+				if (File.Exists(candidate))
+					return candidate;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void AxysPortfolioBecomesAWatchListThroughTheAccountingExport()
+		{
+			string root = NewUserArea();
+			string axys = Path.Combine(root, "Axys");
+			Directory.CreateDirectory(Path.Combine(axys, "cli"));
+			File.Copy(FindUpwards("stubs", "Rep32", "bin", "Debug", "net48", "rep32.exe"), Path.Combine(axys, "rep32.exe"));
+			string portfolio = Path.Combine(axys, "cli", "growth.cli");
+			File.WriteAllText(portfolio, "ALPH,1200\r\nBRVX,800\r\n");
+			global::PrisaDex.Program.ReadArguments(new string[] { "demo", "demo", "false", "1", axys });
+			using (MarketMonitorForm form = NewMonitor())
+			{
+				form.formNew.dataManager.itIsFirstLoadTime = false;
+
+				form.formNew.dataManager.CreateSnapshotFromAxysPortfolio(portfolio, ConstantsHolder.aventAxysRootDir, string.Empty);
+
+				DataTable group = form.formNew.marketMonitorDataSet.Tables["growth (Axys)"];
+				Assert.Equal(new object[] { "ALPH", "BRVX" }, new object[] { group.Rows[0]["Ticker"], group.Rows[1]["Ticker"] });
+				Assert.Equal(1200, group.Rows[0]["Volume"]);
+				Assert.Equal("TKR", group.Rows[0]["Type"]);
+			}
+			ConstantsHolder.aventAxysRootDir = string.Empty;
+		}
+
+		[Fact]
+		public void CustomReportAddsTheColumnsOfTheReportQuery()
+		{
+			string root = NewUserArea();
+			int port;
+			global::DataServer.Server server = StartServer(out port);
+			string report = Path.Combine(root, "Inputs", "Names.RPD");
+			Directory.CreateDirectory(Path.GetDirectoryName(report));
+			File.WriteAllText(report, "Names\r\n  NAMES\r\n  DBCM\r\n  3_#1_Company_120_0_A_0_0_0\r\n");
+			File.Copy(FindUpwards("RwRptQr.exe"), Path.Combine(root, "RwRptQr.exe"));
+			File.WriteAllText(Path.Combine(root, "RwRptQr.exe.config"), "<configuration><appSettings><add key=\"URL_Data\" value=\"http://127.0.0.1:" + port
+				+ "\" /><add key=\"User\" value=\"demo:demo\" /></appSettings></configuration>");
+			string lastReport = global::PrisaDex.Properties.Settings.Default.LastCustomReport;
+			try
+			{
+				using (MarketMonitorForm form = NewMonitor())
+				{
+					FormNew monitor = form.formNew;
+					monitor.InitPresentation();
+					monitor.dataManager.AddTickersGroup(WriteList(root, "Watch", "ALPH"));
+					global::PrisaDex.Properties.Settings.Default.LastCustomReport = report;
+
+					monitor.listAndCustomReport.PrepareReportAndView();
+					monitor.listAndCustomReport.ReloadCustomReport();
+
+					Assert.Contains("Company", ItemsOf(monitor.sortCheckedListBox.Items));
+					Assert.Equal(server.Data.Attribute("ALPH", "Company"), monitor.dataManager.customReportDictionary["ALPH"]);
+				}
+			}
+			finally
+			{
+				global::PrisaDex.Properties.Settings.Default.LastCustomReport = lastReport;
+				server.Stop();
+			}
+		}
+
+		[Fact]
+		public void UncheckedColumnIsHiddenInTheMonitor()
+		{
+			string root = NewUserArea();
+			using (MarketMonitorForm form = NewMonitor())
+			{
+				FormNew monitor = form.formNew;
+				monitor.InitPresentation();
+				monitor.dataManager.AddTickersGroup(WriteList(root, "Watch", "ALPH"));
+				MonitorWindow chain = (MonitorWindow)typeof(FormNew).GetField("monitorWindowChain", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(monitor);
+				int open = monitor.activeColumnsCheckedListBox.Items.IndexOf("Open");
+				monitor.activeColumnsCheckedListBox.SetItemChecked(open, false);
+
+				chain.DoRefresh();
+
+				monitor.SetColumnVisibility("Open", open);
+
+				Assert.False(chain.parts[0].fpSpread1_Sheet1.Columns[open].Visible);
+				Assert.True(chain.parts[0].fpSpread1_Sheet1.Columns[open + 1].Visible);
+			}
+		}
+
+		[Fact]
+		public void IndexFilterKeepsTheMembersOfTheIndexInTheAggregates()
+		{
+			NewUserArea();
+			int port;
+			global::DataServer.Server server = StartServer(out port);
+			try
+			{
+				global::PrisaDex.SettingsURLs.Default["AggCompositesTikersList"] = "http://127.0.0.1:" + port + "/AggComposites";
+				using (MarketMonitorForm form = NewMonitor())
+				{
+					FormNew monitor = form.formNew;
+					monitor.InitPresentation();
+					monitor.comboBoxAggFilter.BindingContext = new BindingContext();
+					((Infragistics.Win.UltraWinToolbars.StateButtonTool)monitor.ultraToolbarsManager.Tools["AsAggregates"]).Checked = true;
+					typeof(FormNew).GetMethod("InitAggFilterCombo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(monitor, null);
+					FormNew.timerRun = 0;
+
+					monitor.comboBoxAggFilter.SelectedIndexChanged += (sender, e) => typeof(FormNew).GetMethod("comboBoxAggFilter_SelectedIndexChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(monitor, new object[] { sender, e });
+
+					monitor.comboBoxAggFilter.SelectedIndex = 1;
+
+					Assert.Equal("S&P 500", ((DataRowView)monitor.comboBoxAggFilter.SelectedItem)["NameOfFilter"]);
+					Assert.Equal(new object[] { "ALPH", "BRVX", "CNDR" }, ItemsOf(monitor.aggFilterList).ToArray());
+					monitor.dataManager.SnapshotDelayedQuotesDictionary["ALPH"] = Quote("ALPH", 102, 100, 100);
+					monitor.dataManager.SnapshotDelayedQuotesDictionary["BRVX"] = Quote("BRVX", 96, 100, 100);
+					monitor.aggFilterList.Remove("BRVX");
+					Dictionary<string, string> aggregates = new Dictionary<string, string>();
+					CommonFunctions.LoadSnapshotOfAllAggregateQuotes(aggregates);
+					Assert.Equal("-1.00", aggregates["10XSEC"]);
+					Assert.Equal("2.00", aggregates["10XSECSP5"]);
 				}
 			}
 			finally

@@ -89,8 +89,10 @@ namespace PrisaDex.Controls
                 string args = Settings.Default.LastCustomReport + "," + tempListPathRaw + "," + tempListPathResults;
                 System.Diagnostics.ProcessStartInfo start = null;
 
-                // Arguments are comma-separated as report file, ticker list, results file.
-                start = new System.Diagnostics.ProcessStartInfo(String.Format("{0}\\RwRptQr.exe", ConstantsHolder.commandDir), args);
+                // Arguments are comma-separated as report file, ticker list, results file. Mono
+                // reads backslashes in the program path and arguments as escapes, so the paths go
+                // with the system's separator.
+                start = new System.Diagnostics.ProcessStartInfo(String.Format("{0}\\RwRptQr.exe", ConstantsHolder.commandDir).Replace('\\', Path.DirectorySeparatorChar), args.Replace('\\', Path.DirectorySeparatorChar));
                 Process CustomReportProcess = new Process();
 
                 start.Verb = "open";

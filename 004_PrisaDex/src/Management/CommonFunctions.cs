@@ -590,7 +590,9 @@ namespace PrisaDex.Management
 		/// <summary>
 		/// Per sector, industry and subindustry (keys "code" + "XSEC", "MIND", "XIND", "GSEC",
 		/// "RSEC"): the mean percent change of the members of the universe that have a delayed
-		/// quote. Kept in Temp\SnapshotOfAllAggregateQuotes.txt.
+		/// quote; under an index filter also over the filter's members only, the key followed by
+		/// the filter's name ("10XSECSP5"), as the aggregate views look them up. Kept in
+		/// Temp\SnapshotOfAllAggregateQuotes.txt.
 		/// </summary>
 		public static void LoadSnapshotOfAllAggregateQuotes(Dictionary<string, string> dictionary)
 		{
@@ -619,6 +621,12 @@ namespace PrisaDex.Management
 					string key = Convert.ToString(row[kinds[k, 0]]) + kinds[k, 1];
 					sums[key] = (sums.ContainsKey(key) ? sums[key] : 0) + change;
 					counts[key] = (counts.ContainsKey(key) ? counts[key] : 0) + 1;
+					if (main.filter != FormNew.Filter.No && main.aggFilterList != null && main.aggFilterList.Contains(ticker))
+					{
+						key += main.filter.ToString();
+						sums[key] = (sums.ContainsKey(key) ? sums[key] : 0) + change;
+						counts[key] = (counts.ContainsKey(key) ? counts[key] : 0) + 1;
+					}
 				}
 			}
 

@@ -739,7 +739,8 @@ namespace PrisaDex.Management
 					processStartInfo.WorkingDirectory = sAdvDir;
 					Process process = new Process();
 					string text3 = string.Format("-m{0}\\zirhA.mac -u -b{1} -q -p{2} -t{3}\\Temp", ConstantsHolder.userCommandDir, text, groupPrefix + sPortfolioPath, ConstantsHolder.userRootDir);
-					processStartInfo.Arguments = text3;
+					// Mono reads backslashes in the arguments as escapes, so its paths go with the system's separator.
+					processStartInfo.Arguments = text3.Replace('\\', Path.DirectorySeparatorChar);
 					processStartInfo.Verb = "open";
 					process.StartInfo = processStartInfo;
 					// The exact command line is written to Temp\<portfolio>.txt before the run, so
