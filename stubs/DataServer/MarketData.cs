@@ -55,6 +55,8 @@ namespace DataServer
 		public readonly List<KeyValuePair<string, string>> Rights = new List<KeyValuePair<string, string>>();
 		/// <summary>Rows of members.csv (Index, Ticker, From, To): who belonged to an index or ETF when.</summary>
 		public readonly List<Dictionary<string, string>> Members = new List<Dictionary<string, string>>();
+		/// <summary>Rows of synonyms.csv (Key, Words): the navigation search's synonyms.</summary>
+		public readonly List<Dictionary<string, string>> Synonyms = new List<Dictionary<string, string>>();
 
 		public MarketData(string dataDir)
 		{
@@ -120,6 +122,9 @@ namespace DataServer
 			string membersFile = Path.Combine(dataDir, "members.csv");
 			if (File.Exists(membersFile))
 				Members.AddRange(ReadCsv(membersFile));
+			string synonymsFile = Path.Combine(dataDir, "synonyms.csv");
+			if (File.Exists(synonymsFile))
+				Synonyms.AddRange(ReadCsv(synonymsFile));
 		}
 
 		/// <summary>Reads a comma-separated file with a header line; lines starting with '#' are comments.</summary>
@@ -168,7 +173,7 @@ namespace DataServer
 			return Fields.Keys.Any(k => k.StartsWith(db + "|", StringComparison.OrdinalIgnoreCase));
 		}
 
-				public bool IsKnown(string ticker)
+		public bool IsKnown(string ticker)
 		{
 			return ticker != null && Securities.ContainsKey(Alias(ticker));
 		}
@@ -271,7 +276,7 @@ namespace DataServer
 		/// quarter before; YoYEstimate(E;A) the estimate E against A four quarters before E's date;
 		/// TTMChangeEstimate(E;A) the TTM sum with E's quarter in place of A's, against A's TTM sum
 		/// of the quarter before; Ratio(A;B) A divided by B at B's dates; DateNumber(F) F's date
-		/// values as yyyyMMdd.
+		/// values as yyyyMMdd; PriceTo(A) and PriceTo(A;S) daily price multiples (see there).
 		/// </summary>
 		List<Point> Derived(string ticker, string name)
 		{
@@ -339,6 +344,25 @@ namespace DataServer
 							? Percent(estimate, Number(actual[j + 4].Value))
 							: Percent(estimate + actual.Skip(j + 1).Take(3).Sum(p => Number(p.Value)), actual.Skip(j + 1).Take(4).Sum(p => Number(p.Value)));
 						result.Add(new Point(e.Date, FormatNumber(value)));
+					}
+					break;
+				}
+				case "PriceTo":
+				{
+					// Daily: the close over the per-share amount A (PriceTo(A)), or the close times the
+					// shares S over the amount A (PriceTo(A;S)), each from its newest point at or before the day.
+					List<PriceRow> days;
+					if (!Prices.TryGetValue(ticker, out days))
+						break;
+					foreach (PriceRow day in days)
+					{
+						Point amount = a0.FirstOrDefault(p => p.Date <= day.Date);
+						Point shares = series.Count > 1 ? series[1].FirstOrDefault(p => p.Date <= day.Date) : null;
+						if (amount == null || (series.Count > 1 && shares == null))
+							continue;
+						double value = Ratio(day.Close * (shares == null ? 1 : Number(shares.Value)), Number(amount.Value));
+						if (!double.IsNaN(value))
+							result.Add(new Point(day.Date, FormatNumber(value)));
 					}
 					break;
 				}
@@ -649,10 +673,6 @@ namespace DataServer
 			return Resample(daily, frequency);
 		}
 
-		/// <summary>
-		/// Keeps the newest point of each week (W), month (M), quarter (Q) or year (Y); D and
-		/// unknown letters keep every point. Input and output are newest first.
-		/// </summary>
 		/// <summary>Whether the ticker belonged to the index on the day (members.csv, From and To inclusive, To empty: still a member).</summary>
 		public bool IsMember(string index, string ticker, DateTime day)
 		{
@@ -701,6 +721,10 @@ namespace DataServer
 			return row == null || double.IsNaN(shares) ? double.NaN : row.Close * shares;
 		}
 
+		/// <summary>
+		/// Keeps the newest point of each week (W), month (M), quarter (Q) or year (Y); D and
+		/// unknown letters keep every point. Input and output are newest first.
+		/// </summary>
 		public static List<Point> Resample(List<Point> newestFirst, char frequency)
 		{
 			if (frequency != 'W' && frequency != 'M' && frequency != 'Q' && frequency != 'Y')

@@ -194,7 +194,7 @@ namespace DataServer
 		}
 
 		/// <summary>
-		/// "INDEX=code" gives the index members (SPAL: the S&amp;P 500 flag) weighted by market
+		/// "INDEX=code" gives the index members (members.csv; others such as SPAL: the S&amp;P 500 flag) weighted by market
 		/// value; "COLUMNS=TICKER,c2,.." is followed by "ticker,v2,.." tokens (the column list names
 		/// every cell, the ticker first), weighted by the WEIGHT column, the PVALUE column or the
 		/// SHARES column times the price (the PRICE column or the data set's), equal weights otherwise.
@@ -205,7 +205,11 @@ namespace DataServer
 			string index = Setting(header, "INDEX");
 			if (index.Length > 0)
 			{
-				foreach (string member in data.SecurityOrder.Where(t => data.Attribute(t, "SP500") == "1"))
+				// An index of members.csv holds its members of the newest price day; any other the S&P 500 flag's.
+				bool listed = data.Members.Any(m => string.Equals(m["Index"], index, StringComparison.OrdinalIgnoreCase));
+				foreach (string member in data.SecurityOrder.Where(t => listed
+					? data.Prices.ContainsKey(t) && data.IsMember(index, t, data.Prices[t][0].Date)
+					: data.Attribute(t, "SP500") == "1"))
 					holdings.Add(new Holding { Ticker = member, Weight = MarketData.Number(Value(member, "MarketCap")) });
 			}
 			else

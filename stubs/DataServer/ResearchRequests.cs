@@ -261,7 +261,7 @@ namespace DataServer
 				double value;
 				try
 				{
-					value = Comparison();
+					value = Alternative();
 					if (pos != text.Length)
 						value = double.NaN;
 				}
@@ -270,6 +270,23 @@ namespace DataServer
 					value = double.NaN;
 				}
 				when = newest;
+				return value;
+			}
+
+			/// <summary>
+			/// "a|b": a, or b where a has no value (the market monitor's and the surprise activity's
+			/// "i21|(i5*i20)": the stored item, else the product of the two others).
+			/// </summary>
+			double Alternative()
+			{
+				double value = Comparison();
+				while (pos < text.Length && text[pos] == '|')
+				{
+					pos++;
+					double right = Comparison();
+					if (double.IsNaN(value))
+						value = right;
+				}
 				return value;
 			}
 
@@ -296,7 +313,7 @@ namespace DataServer
 				throw new FormatException();
 			}
 
-						double Sum()
+			double Sum()
 			{
 				double value = Product();
 				while (pos < text.Length && (text[pos] == '+' || text[pos] == '-'))
@@ -337,7 +354,7 @@ namespace DataServer
 				if (text[pos] == '(')
 				{
 					pos++;
-					double inner = Sum();
+					double inner = Alternative();
 					Expect(')');
 					return inner;
 				}
@@ -364,7 +381,7 @@ namespace DataServer
 				if (pos < text.Length && text[pos] == '(')
 				{
 					pos++;
-					double argument = Sum();
+					double argument = Alternative();
 					Expect(')');
 					switch (word.ToUpperInvariant())
 					{

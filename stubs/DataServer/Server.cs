@@ -16,11 +16,20 @@ namespace DataServer
 	{
 		public int Status;
 		public string Text;
+		/// <summary>A binary body (a downloaded archive); Text is sent when it is null.</summary>
+		public byte[] Bytes;
 
 		public Reply(int status, string text)
 		{
 			Status = status;
 			Text = text;
+		}
+
+		public Reply(int status, byte[] bytes)
+		{
+			Status = status;
+			Text = "[" + bytes.Length + " bytes]";
+			Bytes = bytes;
 		}
 	}
 
@@ -117,9 +126,9 @@ namespace DataServer
 				Summary(body), reply.Status, reply.Text.Length);
 			try
 			{
-				byte[] bytes = Encoding.ASCII.GetBytes(reply.Text);
+				byte[] bytes = reply.Bytes ?? Encoding.ASCII.GetBytes(reply.Text);
 				context.Response.StatusCode = reply.Status;
-				context.Response.ContentType = "text/plain";
+				context.Response.ContentType = reply.Bytes != null ? "application/zip" : "text/plain";
 				context.Response.ContentLength64 = bytes.Length;
 				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
 				context.Response.OutputStream.Close();
@@ -160,6 +169,8 @@ namespace DataServer
 				return Services.Rights(lowerPath.Contains("lansaro_services") ? "LANSAROServices" : "ZRSServices", form);
 			if (lowerPath.Contains("/licen"))
 				return new Reply(403, "Forbidden");
+			if (lowerPath.StartsWith("/downloads/"))
+				return Services.Download(realName);
 			if (lowerPath.Contains("/composites/lists/") || lowerPath.Contains("/aggcomposites/"))
 				return Services.GroupList(realName);
 			if (lowerPath.Contains("/composites/"))

@@ -1,9 +1,11 @@
 // Stand-in for the provider's account and side services (not available here): plain sign-in for one
 // configured user, the user-rights file, user lists, composites, shared comments, custom values, snap
-// quotes, news lists, statistics and uploads (accepted and recorded). Licence files are refused by Server.
+// quotes, news lists, statistics and uploads (accepted and recorded), the downloads folder's files built from
+// the data set. Licence files are refused by Server.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text;
 
@@ -373,6 +375,49 @@ namespace DataServer
 				return new Reply(404, "N/A");
 			return new Reply(200, "Ticker,Actual,Estimate,Surprise\r\n" + lines);
 		}
+
+		#region Downloads
+
+		/// <summary>
+		/// Files of the downloads folder ({Downloads}/downloads/name): SearchSynonyms.xml, the
+		/// navigation search's synonyms ("root/element" nodes, the key in the first attribute, the
+		/// words as text); AssetsClassLists_zip.txt, a zip archive DorteRo unpacks into the user's
+		/// folder at start, one "AssetClass_code.txt" list a fund asset class of companies.csv
+		/// ("ticker TAB company" lines). Other files: 404.
+		/// </summary>
+		public Reply Download(string name)
+		{
+			if (name.Equals("SearchSynonyms.xml", StringComparison.OrdinalIgnoreCase))
+			{
+				StringBuilder xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<root>\r\n");
+				foreach (Dictionary<string, string> row in data.Synonyms)
+					xml.AppendFormat("  <element key=\"{0}\">{1}</element>\r\n", System.Security.SecurityElement.Escape(row["Key"]), System.Security.SecurityElement.Escape(row["Words"]));
+				xml.Append("</root>\r\n");
+				return new Reply(200, xml.ToString());
+			}
+			if (name.Equals("AssetsClassLists_zip.txt", StringComparison.OrdinalIgnoreCase))
+			{
+				using (MemoryStream archiveBytes = new MemoryStream())
+				{
+					using (ZipArchive archive = new ZipArchive(archiveBytes, ZipArchiveMode.Create, true))
+					{
+						foreach (IGrouping<string, string> assetClass in data.SecurityOrder.Where(t => (data.Attribute(t, "AssetClass") ?? "").Length > 0)
+							.GroupBy(t => data.Attribute(t, "AssetClass")))
+						{
+							using (StreamWriter writer = new StreamWriter(archive.CreateEntry("AssetClass_" + assetClass.Key + ".txt").Open(), Encoding.ASCII))
+							{
+								foreach (string ticker in assetClass)
+									writer.Write(ticker + "\t" + data.Attribute(ticker, "Company") + "\r\n");
+							}
+						}
+					}
+					return new Reply(200, archiveBytes.ToArray());
+				}
+			}
+			return new Reply(404, "ERROR: not found /downloads/" + name);
+		}
+
+		#endregion
 
 		/// <summary>Statistics posts and uploads (FileSend): the body is appended to statistics.log / uploads.log in the state folder.</summary>
 		public Reply Record(string kind, Dictionary<string, string> form, string body)

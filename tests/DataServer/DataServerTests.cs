@@ -279,5 +279,34 @@ namespace Tests.DataServer
 				server.Stop();
 			}
 		}
+
+		[Fact]
+		public void AlternativeInACalcTakesTheRightSideOnlyWhereTheLeftHasNoValue()
+		{
+			// The market monitor's close-price query ends with "[C] (i21|(i5*i20))".
+			var server = NewServer();
+			string reply = Post(server, "demo:demo", "pa_rw", "/TKRLIST\tALPH\t/END\t/REPORT ALL\t[COLUMNS]\tDBCM\t  5_#1_V\t  [C] (i4711|(i5*2))__V\t  [C] (i5|0)__V\t/END\t/ENDQUERY");
+			string[] row = reply.Split(new string[] { "\r\n" }, StringSplitOptions.None).SkipWhile(l => l != "/REPORT ALL").Skip(1).First().Split('\t');
+			double price = double.Parse(row[0], System.Globalization.CultureInfo.InvariantCulture);
+			Assert.Equal(2 * price, double.Parse(row[1], System.Globalization.CultureInfo.InvariantCulture), 6);
+			Assert.Equal(price, double.Parse(row[2], System.Globalization.CultureInfo.InvariantCulture), 6);
+		}
+
+		[Fact]
+		public void WeeklyPriceToSalesIsTheWeeksMarketValueOverTheTrailingSalesOfItsQuarter()
+		{
+			// The valuation history's price-to-sales item (OAT 704, weekly): close x shares (net income
+			// over EPS) / the trailing four quarters' sales, from the quarter at or before the week's day.
+			var server = NewServer();
+			string[] series = Post(server, "demo:demo", "ica_ica", "OAT_ALPH_704_W").Substring(5).Split('|')[0].Split(',');
+			DateTime week = DateTime.ParseExact(series[2], "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+			string quarters = Post(server, "demo:demo", "ica_ica", "OAT_ALPH_755_M TAT_ALPH_DBDQ_147 TAT_ALPH_DBCM_5");
+			string[][] parts = quarters.Substring(5).Split('|').Take(3).Select(p => p.Split(',')).ToArray();
+			Func<string[], string> atWeek = s => Enumerable.Range(0, (s.Length - 1) / 2)
+				.Where(n => DateTime.ParseExact(s[2 + 2 * n], "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) <= week).Select(n => s[1 + 2 * n]).First();
+			Func<string, double> number = t => double.Parse(t, System.Globalization.CultureInfo.InvariantCulture);
+			Assert.True(series.Length > 40);
+			Assert.Equal(number(atWeek(parts[2])) * number(atWeek(parts[1])) / number(atWeek(parts[0])), number(series[1]), 3);
+		}
 	}
 }
