@@ -48,8 +48,14 @@ namespace FarPoint.Win.Spread.CellType
 			PaintBackground(g, r, appearance, isSelected);
 			if (BackgroundImage != null)
 				BackgroundImage.Paint(g, r);
-			PaintText(g, r, appearance, Format(value), isSelected);
+			PaintText(g, r, appearance, Format(value), isSelected, !PaintingData || WrapsText);
 		}
+
+		/// <summary>Set while the data area of a sheet is painted: its cells wrap text only when their type says so.</summary>
+		[ThreadStatic] internal static bool PaintingData;
+
+		/// <summary>True when the cell type breaks long text into lines.</summary>
+		internal virtual bool WrapsText => false;
 
 		public virtual Control GetEditorControl(Control parent, Appearance appearance, float zoomFactor)
 		{
@@ -89,6 +95,12 @@ namespace FarPoint.Win.Spread.CellType
 
 		internal static void PaintText(Graphics g, Rectangle r, Appearance appearance, string text, bool isSelected)
 		{
+			PaintText(g, r, appearance, text, isSelected, true);
+		}
+
+		/// <summary>Draws the text in the cell; text on one line that does not fit is cut at the cell's edge.</summary>
+		internal static void PaintText(Graphics g, Rectangle r, Appearance appearance, string text, bool isSelected, bool wrap)
+		{
 			if (string.IsNullOrEmpty(text))
 				return;
 			Font font = appearance != null && appearance.Font != null ? appearance.Font : Control.DefaultFont;
@@ -98,6 +110,11 @@ namespace FarPoint.Win.Spread.CellType
 			using (StringFormat sf = MakeFormat(appearance))
 			using (Brush b = new SolidBrush(fore))
 			{
+				if (!wrap)
+				{
+					sf.FormatFlags |= StringFormatFlags.NoWrap;
+					sf.Trimming = StringTrimming.None;
+				}
 				Rectangle inner = Rectangle.Inflate(r, -2, 0);
 				g.DrawString(text, font, b, inner, sf);
 			}
@@ -136,6 +153,7 @@ namespace FarPoint.Win.Spread.CellType
 		public int MaxLength { get; set; }
 		public bool Multiline { get; set; }
 		public bool WordWrap { get; set; }
+		internal override bool WrapsText => WordWrap || Multiline;
 		public FarPoint.Win.SuperEdit.AcceptsArrowKeys AcceptsArrowKeys { get; set; }
 		public bool AcceptsTab { get; set; }
 		public char PasswordChar { get; set; }

@@ -113,7 +113,16 @@ namespace FarPoint.Win.Spread
 			g.SetClip(bounds);
 			bool color = !forPrint || sheet.PrintInfo.ShowColor;
 			bool grid = !forPrint || sheet.PrintInfo.ShowGrid;
-			PaintArea(g, sheet, sheet.data, layout.Rows, layout.Columns, grid ? sheet.HorizontalGridLine : null, grid ? sheet.VerticalGridLine : null, color, zoom, null);
+			// Data cells keep their text on one line unless their cell type wraps it; header cells wrap.
+			BaseCellType.PaintingData = true;
+			try
+			{
+				PaintArea(g, sheet, sheet.data, layout.Rows, layout.Columns, grid ? sheet.HorizontalGridLine : null, grid ? sheet.VerticalGridLine : null, color, zoom, null);
+			}
+			finally
+			{
+				BaseCellType.PaintingData = false;
+			}
 			if (showColumnHeader)
 				PaintArea(g, sheet, sheet.columnHeader, layout.HeaderRows, layout.Columns, sheet.ColumnHeader.HorizontalGridLine, sheet.ColumnHeader.VerticalGridLine, color, zoom,
 					(r, c) => r == sheet.columnHeader.RowCount - 1 ? AutoText(sheet.ColumnHeader.AutoText, c, true) : null);

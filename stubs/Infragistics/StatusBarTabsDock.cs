@@ -274,8 +274,9 @@ namespace Infragistics.Win.UltraWinDock
 		public bool Closed { get; set; }
 		public bool IsVisible => !Closed;
 		public virtual void Activate() { }
-		public void Close() { Closed = true; }
-		public void Show() { Closed = false; }
+		public void Close() { Closed = true; Manager?.ShowPanes(); }
+		/// <summary>Shows the pane again after it was closed.</summary>
+		public void Show() { Closed = false; Manager?.ShowPanes(); }
 	}
 
 	public class DockablePanesCollection : StandInKeyedList<DockablePaneBase>
@@ -321,7 +322,7 @@ namespace Infragistics.Win.UltraWinDock
 		public void Pin() { Pinned = true; }
 
 		/// <summary>Closes the pane and hides its window.</summary>
-		public void Close(bool force) { Close(); Manager?.ShowPane(this, false); }
+		public void Close(bool force) { Close(); }
 	}
 
 	public class DockAreasCollection : StandInKeyedList<DockAreaPane>
@@ -362,8 +363,8 @@ namespace Infragistics.Win.UltraWinDock
 	public delegate void ControlPaneEventHandler(object sender, ControlPaneEventArgs e);
 	public delegate void PaneButtonEventHandler(object sender, PaneButtonEventArgs e);
 
-	/// <summary>Keeps the panes of a form. Panes stay in the windows the designer put them in; an unpinned pane
-	/// gets a button in the unpinned tab area of its side that shows or hides its window.</summary>
+	/// <summary>Keeps the panes of a form. A pinned pane's window is docked in the docking area of its side; an
+	/// unpinned pane's window flies out from the auto-hide control when its button in the unpinned tab area is clicked.</summary>
 	public class UltraDockManager : Component, ISupportInitialize
 	{
 		public UltraDockManager() { DockAreas = new DockAreasCollection(this); }
@@ -395,7 +396,9 @@ namespace Infragistics.Win.UltraWinDock
 		public string SettingsKey { get; set; }
 		public bool SaveSettings { get; set; }
 		public ImageList ImageList { get; set; }
-		public bool Visible { get; set; } = true;
+		private bool visible = true;
+		/// <summary>When false, no pane of the manager is shown.</summary>
+		public bool Visible { get => visible; set { visible = value; ShowPanes(); } }
 
 		public event UIElementEventHandler MouseEnterElement;
 		public event UIElementEventHandler MouseLeaveElement;
@@ -406,6 +409,7 @@ namespace Infragistics.Win.UltraWinDock
 
 		internal readonly List<UnpinnedTabArea> TabAreas = new List<UnpinnedTabArea>();
 		internal readonly List<WindowDockingArea> WindowAreas = new List<WindowDockingArea>();
+		internal readonly List<AutoHideControl> AutoHideAreas = new List<AutoHideControl>();
 		private bool initializing;
 		private readonly HashSet<DockableControlPane> shown = new HashSet<DockableControlPane>();
 
@@ -436,58 +440,146 @@ namespace Infragistics.Win.UltraWinDock
 
 		internal bool IsShown(DockableControlPane pane) => shown.Contains(pane);
 
-		/// <summary>Fills each control pane's window with its control and puts the unpinned ones' buttons in the tab areas.</summary>
+		/// <summary>Lays the panes out in the host. A pinned pane's window goes into the docking area of its side,
+		/// which takes the pane's width (or height) out of the host's client area, so the content lies beside it.
+		/// An unpinned pane's window goes into the auto-hide control, which is hidden until the pane's button in the
+		/// unpinned tab area of its side is clicked; it then flies out over the content. A closed pane is not shown.</summary>
 		internal void ShowPanes()
 		{
 			if (initializing) return;
 			foreach (UnpinnedTabArea area in TabAreas) area.Controls.Clear();
-			// A docking area whose panes are all unpinned (or that holds no window) takes no room.
-			foreach (WindowDockingArea area in WindowAreas)
-			{
-				bool holdsPane = false;
-				foreach (DockableControlPane pane in AllControlPanes())
-					if (pane.Control != null && area.Contains(pane.Control)) holdsPane = true;
-				area.Visible = holdsPane;
-			}
+			List<WindowDockingArea> usedAreas = new List<WindowDockingArea>();
 			foreach (DockableControlPane pane in AllControlPanes())
 			{
 				if (pane.Control == null) continue;
 				Control window = pane.Control.Parent;
 				if (window is DockableWindow) window.Dock = DockStyle.Fill;
 				pane.Control.Dock = DockStyle.Fill;
+				DockStyle side = SideOf(AreaOf(pane)?.DockedLocation ?? DockedLocation.DockedLeft);
+				if (window is DockableWindow)
+				{
+					// The window moves between the docking area and the auto-hide control when the pane is pinned or unpinned.
+					Control target = pane.Pinned ? (Control)AreaFor(side, window) : AutoHideFor(window);
+					if (target != null && window.Parent != target)
+					{
+						window.Parent?.Controls.Remove(window);
+						target.Controls.Add(window);
+					}
+				}
 				Control holder = window?.Parent;
 				if (holder is AutoHideControl autoHide)
 				{
-					DockedLocation location = AreaOf(pane)?.DockedLocation ?? DockedLocation.DockedLeft;
-					autoHide.Dock = location == DockedLocation.DockedRight ? DockStyle.Right : location == DockedLocation.DockedTop ? DockStyle.Top : location == DockedLocation.DockedBottom ? DockStyle.Bottom : DockStyle.Left;
+					autoHide.Dock = side;
 					int size = pane.FlyoutSize.Width > 0 ? pane.FlyoutSize.Width : Math.Max(window.Width, AreaOf(pane)?.Size.Width ?? 0);
-					if (autoHide.Dock == DockStyle.Left || autoHide.Dock == DockStyle.Right) autoHide.Width = Math.Max(size, 100);
+					if (side == DockStyle.Left || side == DockStyle.Right) autoHide.Width = Math.Max(size, 100);
 					else autoHide.Height = Math.Max(pane.FlyoutSize.Height, 100);
-					ShowPane(pane, true);
-					UnpinnedTabArea tabArea = TabAreas.Find(a => a.Dock == autoHide.Dock);
+					// An unpinned pane starts hidden; its button shows it.
+					ShowPane(pane, false);
+					if (pane.Closed || !Visible) continue;
+					UnpinnedTabArea tabArea = TabAreas.Find(a => a.Dock == side);
 					if (tabArea != null)
 					{
 						DockableControlPane target = pane;
-						Button tab = new Button { Text = pane.TextTab ?? pane.Text ?? pane.Key, FlatStyle = FlatStyle.Flat, Dock = DockStyle.Top, Height = 80 };
-						if (tabArea.Dock == DockStyle.Top || tabArea.Dock == DockStyle.Bottom) { tab.Dock = DockStyle.Left; tab.Width = 80; }
-						else if (tabArea.Width < 20) tabArea.Width = 22;
+						UnpinnedTab tab = new UnpinnedTab { Text = pane.TextTab ?? pane.Text ?? pane.Key, Font = tabArea.Font };
+						int length = TextRenderer.MeasureText(tab.Text, tab.Font).Width + 16;
+						if (tabArea.Dock == DockStyle.Top || tabArea.Dock == DockStyle.Bottom) { tab.Dock = DockStyle.Left; tab.Width = length; if (tabArea.Height < 20) tabArea.Height = 22; }
+						else { tab.Vertical = true; tab.Dock = DockStyle.Top; tab.Height = length; if (tabArea.Width < 20) tabArea.Width = 22; }
 						tab.Click += (sender, e) => ShowPane(target, !IsShown(target));
 						tabArea.Controls.Add(tab);
 					}
+				}
+				else if (holder is WindowDockingArea dockingArea)
+				{
+					if (pane.Closed || !Visible) { shown.Remove(pane); continue; }
+					usedAreas.Add(dockingArea);
+					// A docked side area takes the pane's size (the group's size, within the pane's maximum) plus the splitter.
+					if (dockingArea.Dock == DockStyle.Left || dockingArea.Dock == DockStyle.Right)
+					{
+						int width = AreaOf(pane)?.Size.Width > 0 ? AreaOf(pane).Size.Width : window.Width;
+						if (pane.MaximumSize.Width > 0) width = Math.Min(width, pane.MaximumSize.Width);
+						dockingArea.Width = width + SplitterBarWidth;
+					}
+					else if (dockingArea.Dock == DockStyle.Top || dockingArea.Dock == DockStyle.Bottom)
+					{
+						int height = AreaOf(pane)?.Size.Height > 0 ? AreaOf(pane).Size.Height : window.Height;
+						if (pane.MaximumSize.Height > 0) height = Math.Min(height, pane.MaximumSize.Height);
+						dockingArea.Height = height + SplitterBarWidth;
+					}
+					window.Visible = true;
+					shown.Add(pane);
 				}
 				else if (!pane.Closed)
 				{
 					shown.Add(pane);
 				}
 			}
+			// A docking area that holds no shown pane takes no room; so does an empty side tab area.
+			foreach (WindowDockingArea area in WindowAreas) area.Visible = usedAreas.Contains(area);
+			foreach (UnpinnedTabArea area in TabAreas)
+			{
+				if (area.Controls.Count > 0) continue;
+				if (area.Dock == DockStyle.Left || area.Dock == DockStyle.Right) area.Width = 0;
+				else area.Height = 0;
+			}
+		}
+
+		private static DockStyle SideOf(DockedLocation location)
+		{
+			return location == DockedLocation.DockedRight ? DockStyle.Right : location == DockedLocation.DockedTop ? DockStyle.Top : location == DockedLocation.DockedBottom ? DockStyle.Bottom : DockStyle.Left;
+		}
+
+		/// <summary>The docking area of the side in the window's host, or null.</summary>
+		private WindowDockingArea AreaFor(DockStyle side, Control window)
+		{
+			Control host = HostOf(window);
+			WindowDockingArea found = WindowAreas.Find(a => a.Dock == side && a.Parent == host);
+			return found ?? (window.Parent as WindowDockingArea);
+		}
+
+		/// <summary>The auto-hide control in the window's host, or null.</summary>
+		private AutoHideControl AutoHideFor(Control window)
+		{
+			Control host = HostOf(window);
+			return window.Parent as AutoHideControl ?? AutoHideAreas.Find(a => a.Parent == host);
+		}
+
+		private Control HostOf(Control window)
+		{
+			return (Control)HostControl ?? window.Parent?.Parent;
 		}
 
 		internal void ShowPane(DockableControlPane pane, bool show)
 		{
 			Control holder = pane.Control?.Parent?.Parent as AutoHideControl;
-			if (holder != null) holder.Visible = show;
+			if (holder != null)
+			{
+				holder.Visible = show;
+				// The flown out pane lies over the content until the mouse leaves it.
+				if (show) { holder.BringToFront(); WatchFlyout(pane, holder); }
+			}
 			if (show) { shown.Add(pane); PaneDisplayed?.Invoke(this, new ControlPaneEventArgs(pane)); }
 			else { shown.Remove(pane); PaneHidden?.Invoke(this, new ControlPaneEventArgs(pane)); }
+		}
+
+		private Timer flyoutTimer;
+
+		/// <summary>Hides the flown out pane once the mouse is outside it and its tab area (after AutoHideDelay).</summary>
+		private void WatchFlyout(DockableControlPane pane, Control holder)
+		{
+			flyoutTimer?.Dispose();
+			flyoutTimer = new Timer { Interval = Math.Max(AutoHideDelay, 300) };
+			UnpinnedTabArea tabArea = TabAreas.Find(a => a.Dock == holder.Dock);
+			flyoutTimer.Tick += (sender, e) =>
+			{
+				if (!holder.Visible || holder.IsDisposed) { ((Timer)sender).Stop(); return; }
+				Point mouse = Control.MousePosition;
+				bool inside = holder.RectangleToScreen(holder.ClientRectangle).Contains(mouse)
+					|| (tabArea != null && tabArea.Visible && tabArea.RectangleToScreen(tabArea.ClientRectangle).Contains(mouse));
+				if (inside || Control.MouseButtons != MouseButtons.None) return;
+				((Timer)sender).Stop();
+				ShowPane(pane, false);
+			};
+			flyoutTimer.Start();
 		}
 
 		/// <summary>The pane that holds the control, or null.</summary>
@@ -510,10 +602,33 @@ namespace Infragistics.Win.UltraWinDock
 		}
 	}
 
+	/// <summary>The button of an unpinned pane in a tab area; on a left or right area its text runs downwards.</summary>
+	internal class UnpinnedTab : Button
+	{
+		public UnpinnedTab() { FlatStyle = FlatStyle.Flat; }
+		public bool Vertical { get; set; }
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if (!Vertical) { base.OnPaint(e); return; }
+			e.Graphics.Clear(BackColor);
+			using (Pen border = new Pen(SystemColors.ControlDark)) e.Graphics.DrawRectangle(border, 0, 0, Width - 1, Height - 1);
+			e.Graphics.TranslateTransform(Width, 0);
+			e.Graphics.RotateTransform(90);
+			TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(0, 0, Height, Width), ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+			e.Graphics.ResetTransform();
+		}
+	}
+
 	/// <summary>Holds the windows of unpinned panes.</summary>
 	public class AutoHideControl : Panel
 	{
-		public UltraDockManager Owner { get; set; }
+		private UltraDockManager owner;
+		public UltraDockManager Owner
+		{
+			get => owner;
+			set { owner?.AutoHideAreas.Remove(this); owner = value; if (value != null && !value.AutoHideAreas.Contains(this)) value.AutoHideAreas.Add(this); }
+		}
 	}
 
 	/// <summary>The window of one pane; its control fills it.</summary>
