@@ -333,5 +333,10 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
         private System.Windows.Forms.ToolStripMenuItem years30ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem years3ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem years5ToolStripMenuItem;
+
+        public FourLineChartEx()
+        {
+            InitializeComponent();
+        }
     }
 }

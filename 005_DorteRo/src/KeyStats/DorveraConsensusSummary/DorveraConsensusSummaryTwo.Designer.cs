@@ -35,7 +35,7 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
 			this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
 			this.fpSpread1_Sheet1 = new FarPoint.Win.Spread.SheetView();
 			this.SuspendLayout();
-			this.fpSpread1_Sheet1.RowCount = 4;
+			this.fpSpread1_Sheet1.RowCount = 40;
 			this.fpSpread1_Sheet1.ColumnCount = 12;
 			this.rightPanel.Dock = System.Windows.Forms.DockStyle.Right;
 			this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;

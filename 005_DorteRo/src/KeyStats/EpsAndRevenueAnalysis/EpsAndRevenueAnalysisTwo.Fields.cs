@@ -16,7 +16,7 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
         private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency frequency;
         private System.Windows.Forms.HScrollBar hScrollBarPageManagement;
         private int lastFiscalMonth;
-        private DorteRo.PriceActions.OverlaysWrapper overlaysWrapper;
+        private DorteRo.PriceActions.OverlaysWrapper overlaysWrapper = new DorteRo.PriceActions.OverlaysWrapper();
         private System.Windows.Forms.Panel panelButtons;
         private bool refrByCont;
         private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestManager;
@@ -27,7 +27,7 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
         private string SHAREST691OR203;
         private string START;
         private System.DateTime startDate;
-        private int startH;
-        private int startW;
+        private double startH = 772;
+        private double startW = 1140;
     }
 }

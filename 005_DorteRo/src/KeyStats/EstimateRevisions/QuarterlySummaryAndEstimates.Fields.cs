@@ -12,10 +12,15 @@ namespace DorteRo.KeyStats.EstimateRevisions
         private int leftRightMinMargin = 10;
         private string leftSubTitle;
         private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
-        private DorteRo.PriceActions.OverlaysWrapper overlaysWrapper;
+        private DorteRo.PriceActions.OverlaysWrapper overlaysWrapper = new DorteRo.PriceActions.OverlaysWrapper();
         private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestManager;
         private System.Windows.Forms.Panel rightPanel;
         private string rightSubTitle;
-        private int startH;
+        private double startH = 686;
+
+        public QuarterlySummaryAndEstimates()
+        {
+            InitializeComponent();
+        }
     }
 }

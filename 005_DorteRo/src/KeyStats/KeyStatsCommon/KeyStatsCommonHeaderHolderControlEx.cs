@@ -69,11 +69,17 @@ namespace DorteRo.KeyStats.KeyStatsCommon
         }
 
         /// <summary>
-        /// Shows the rows of the header response as "name value" pairs in their order; a value the
-        /// server does not know ("N/A", empty or an error) is left out.
+        /// Shows the rows of the header response as "name value" pairs in their order, after the
+        /// ticker the rows were asked for; a value the server does not know ("N/A", empty or an
+        /// error) is left out.
         /// </summary>
         public void FillData(DataRow[] response)
         {
+            if (response != null && response.Length > 0 && response[0].Table.Columns.Contains("ticker")
+                && response[0]["ticker"] is string requestTicker && requestTicker.Length > 0)
+            {
+                ticker = requestTicker;
+            }
             StringBuilder text = new StringBuilder(ticker);
             if (response != null)
             {

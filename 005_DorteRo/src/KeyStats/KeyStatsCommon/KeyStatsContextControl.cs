@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 using DorteRo.BaseControls;
@@ -78,6 +80,70 @@ namespace DorteRo.KeyStats.KeyStatsCommon
             {
                 enableEvent = oldEnable;
             }
+            if (companyType == 1)
+            {
+                RefreshFiscalDates();
+            }
+        }
+
+        /// <summary>
+        /// Reads the fiscal year end month and the last reported fiscal quarter of the ticker and
+        /// sets the fiscal dates the estimate and summary views start their periods from.
+        /// </summary>
+        private void RefreshFiscalDates()
+        {
+            KeyStatsCommonRequest request = new KeyStatsCommonRequest();
+            request.mainForm = CommonFunctions.main;
+            request.AddRequest("DorteRo.KeyStats.KeyStatsCommon.FiscalDatesRequestDescription.xml");
+            DateTime reportedQuoter = DateTime.MinValue;
+            if (request.RequestToWebServer(KeyStatsCommonRequest.DorveraLinkRequestType.zlrMix, context.ticker, "NONE", string.Empty, "FiscalDates", null))
+            {
+                foreach (DataRow row in request.GetResponseByKey("FiscalDates"))
+                {
+                    string value = (row["value"] as string ?? string.Empty).Trim();
+                    int month;
+                    DateTime date;
+                    switch (row["name"] as string)
+                    {
+                        case "FiscalMonthEnd":
+                            if (int.TryParse(value, out month) && month >= 1 && month <= 12)
+                                FiscalMonthEnd = month.ToString();
+                            break;
+                        case "LastReportedQuarter":
+                            if (DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
+                                reportedQuoter = date;
+                            break;
+                        case "LastReportDate":
+                            LastReportDate = value;
+                            break;
+                        case "NextReportDate":
+                            NextReportDate = value;
+                            break;
+                    }
+                }
+            }
+            int fiscalMonth = int.Parse(FiscalMonthEnd);
+            LastComplitedFiscalQuoterDate = LastPeriodEnd(DateTime.Today, fiscalMonth, 3);
+            LastComplitedFiscalYearDate = LastPeriodEnd(DateTime.Today, fiscalMonth, 12);
+            LastReportedFiscalQuoterDate = reportedQuoter == DateTime.MinValue ? LastComplitedFiscalQuoterDate : reportedQuoter.Date;
+            LastReportedFiscalYearDate = LastPeriodEnd(LastReportedFiscalQuoterDate.AddDays(1), fiscalMonth, 12);
+            LastComplitedQuoterEqualToLastReported = LastComplitedFiscalQuoterDate == LastReportedFiscalQuoterDate;
+            LastComplitedYearEqualToLastReported = LastComplitedFiscalYearDate == LastReportedFiscalYearDate;
+        }
+
+        /// <summary>
+        /// The last day of the latest month before the given day that ends a fiscal period of the
+        /// given length in months (3 a quarter, 12 a year) for the fiscal year end month.
+        /// </summary>
+        private static DateTime LastPeriodEnd(DateTime before, int fiscalMonth, int months)
+        {
+            DateTime monthStart = new DateTime(before.Year, before.Month, 1);
+            DateTime end = monthStart.AddDays(-1);
+            while (((end.Month - fiscalMonth) % months + months) % months != 0)
+            {
+                end = new DateTime(end.Year, end.Month, 1).AddDays(-1);
+            }
+            return end;
         }
 
         public override void RefreshHeader()

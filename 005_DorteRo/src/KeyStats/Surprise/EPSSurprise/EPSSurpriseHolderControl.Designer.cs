@@ -80,6 +80,8 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
 			this.rightBottomPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.earningsSurpriseDollartChart.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.earningsSurprisePersenttChart.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.earningsSurpriseDollartChart.Header.Lines = new string[] { "" };
+			this.earningsSurprisePersenttChart.Header.Lines = new string[] { "" };
 			this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.fpSpread1.Sheets.Add(this.fpSpread1_Sheet1);
 			this.priceChartLabel.Dock = System.Windows.Forms.DockStyle.Top;

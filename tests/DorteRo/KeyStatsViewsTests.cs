@@ -1,0 +1,172 @@
+using System;
+using System.Configuration;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using DorteRo;
+using DorteRo.BaseControls;
+using DorteRo.Constants;
+using DorteRo.KeyStats.KeyStatsCommon;
+using DorteRo.commonGUI;
+using DorteRo.commonManagement;
+using FarPoint.Win.Spread;
+using Xunit;
+
+namespace Tests.DorteRo
+{
+    // The Quote, Estimates and Surprises views opened from the navigation in a main window that
+    // asks the data-server stand-in, as the side tree opens them.
+    public class KeyStatsViewsTests : IDisposable
+    {
+        readonly global::DataServer.Server server;
+        readonly MainForm main;
+
+        public KeyStatsViewsTests()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "keystats_" + Guid.NewGuid().ToString("N"));
+            ConstantsHolder.rootDir = root;
+            ConstantsHolder.userRootDir = root;
+            ConstantsHolder.commandDir = AppDomain.CurrentDomain.BaseDirectory;
+            ConstantsHolder.userCommandDir = root;
+            Directory.CreateDirectory(Path.Combine(root, "Temp"));
+            Directory.CreateDirectory(Path.Combine(root, "CustomViews"));
+            File.WriteAllText(Path.Combine(root, "Temp", "List_Of_User_Rights_To_ZRS51_And_Elements.rsp"),
+                "<ZRSServices><Authorized>1</Authorized></ZRSServices>");
+
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            server.Start(port);
+            CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
+
+            // The signed-in user the requests carry (what the sign-in leaves in the settings).
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            settings["UserName"] = "demo";
+            settings["Password"] = "demo";
+
+            main = new MainForm(null);
+            CommonFunctions.main = main;
+            ConstantsHolder.mainForm = main;
+            main.InitNavigation(null);
+            main.executeManager.globalContext.ticker = "ALPH";
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+            server.Stop();
+        }
+
+        Control Open(string keyOfHolder)
+        {
+            foreach (ActionDescription action in main.executeManager.clickActionsContaner.Values)
+            {
+                if (action.keyOfHolder == keyOfHolder)
+                {
+                    main.executeManager.DisplayContextByKey(action.executeElementInd, true);
+                    Application.DoEvents();
+                    return main.holdersPadPanel.Controls[action.mainGUID];
+                }
+            }
+            throw new ArgumentException(keyOfHolder);
+        }
+
+        // Lets the view finish what it posts to the message loop (time-series answers), up to ten seconds.
+        static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        static string Cell(FpSpread spread, int row, int column)
+        {
+            return spread.Sheets[0].Cells[row, column].Text;
+        }
+
+        // The context bar gives the views the fiscal periods: the last reported quarter from the
+        // server, the last completed quarter and year from the fiscal year end month.
+        [Fact]
+        public void ContextBarReadsTheFiscalDatesOfTheTicker()
+        {
+            Open("KeyStatistics");
+            BaseContextControl bar = main.executeManager.GetContextControl();
+            Assert.Equal(new DateTime(2026, 9, 30), bar.LastReportedFiscalQuoterDate);
+            Assert.Equal(new DateTime(2025, 12, 31), bar.LastReportedFiscalYearDate);
+            DateTime quarter = bar.LastComplitedFiscalQuoterDate;
+            Assert.True(quarter < DateTime.Today && quarter >= DateTime.Today.AddMonths(-3));
+            Assert.Equal(0, quarter.Month % 3);
+            Assert.Equal(DateTime.DaysInMonth(quarter.Year, quarter.Month), quarter.Day);
+        }
+
+        // Typing another ticker in the context bar shows the current view for it.
+        [Fact]
+        public void TickerChangeRefreshesTheCurrentView()
+        {
+            Control view = Open("KeyStatistics");
+            Assert.Equal("53.26", Cell(Find<FpSpread>(view, "fpSpreadGrid"), 0, 1));
+
+            KeyStatsContextControl bar = (KeyStatsContextControl)main.executeManager.GetContextControl();
+            bar.tickerCBListControl.Ticker = "BRVX";
+            bar.GO();
+            FpSpread grid = Find<FpSpread>(main.holdersPadPanel.Controls[view.Name], "fpSpreadGrid");
+            Pump(() => Cell(grid, 0, 1) != "53.26");
+            Assert.Equal("BRVX", main.executeManager.GetContextControl().context.ticker);
+            Assert.NotEqual("53.26", Cell(grid, 0, 1));
+            Assert.True(double.TryParse(Cell(grid, 0, 1), NumberStyles.Float, CultureInfo.InvariantCulture, out double price) && price > 0);
+        }
+
+        // The estimate and surprise tables fill their grids with the figures the server answers.
+        [Theory]
+        [InlineData("QuarterlySummaryEstimates")]
+        [InlineData("ConsolidatedSurprise")]
+        public void EstimateAndSurpriseTablesShowTheServersFigures(string keyOfHolder)
+        {
+            FpSpread spread = Find<FpSpread>(Open(keyOfHolder), "fpSpread1");
+            int numbers = 0;
+            for (int row = 0; row < spread.Sheets[0].RowCount; row++)
+            {
+                for (int column = 0; column < spread.Sheets[0].ColumnCount; column++)
+                {
+                    if (double.TryParse(Cell(spread, row, column), NumberStyles.Float, CultureInfo.InvariantCulture, out double value) && value != 0)
+                        numbers++;
+                }
+            }
+            Assert.True(numbers >= 8, keyOfHolder + ": " + numbers);
+        }
+
+        // Estimate revisions: the consensus history of the fiscal year is drawn.
+        [Fact]
+        public void EstimateRevisionsDrawTheConsensusHistory()
+        {
+            Steema.TeeChart.TChart chart = Find<Steema.TeeChart.TChart>(Open("EstimateRevisionsF1"), "topChart");
+            int points = 0;
+            foreach (Steema.TeeChart.Styles.Series series in chart.Series)
+            {
+                points += series.Count;
+            }
+            Assert.True(points >= 12, points.ToString());
+        }
+
+        // The custom metrics tile takes its ratios from the shipped defaults.
+        [Fact]
+        public void CustomMetricsShowTheDefaultRatios()
+        {
+            FpSpread spread = Find<FpSpread>(Open("CustomMetrics"), "fpSpreadCustomMetrics");
+            Assert.Equal("10.3", Cell(spread, 2, 1));
+        }
+    }
+}
