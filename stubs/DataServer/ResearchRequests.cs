@@ -503,6 +503,9 @@ namespace DataServer
 					dates = references[item];
 			}
 			List<Point> result = new List<Point>();
+			// A calc that is one field name ("[C](OperatingCashFlowTTM)") is that field's series.
+			if (dates == null && System.Text.RegularExpressions.Regex.IsMatch(calc, @"^[A-Za-z]\w*$"))
+				return Numeric(TickerSeries(ticker, data.FieldOrName(db, calc), ' '));
 			if (dates == null)
 				return result;
 			foreach (Point d in dates)

@@ -184,6 +184,8 @@ namespace DataServer
 				return new Reply(200, "OK");
 			if (name == "zrs_rpt_info.asp")
 				return new Reply(200, "000\r\n");
+			if (lowerPath.StartsWith("/themes/"))
+				return Services.Themes();
 			if (lowerPath.StartsWith("/models/"))
 				return new Reply(200, "");
 			if (lowerPath.StartsWith("/pages/") || lowerPath.StartsWith("/help/") || lowerPath.StartsWith("/reports/")

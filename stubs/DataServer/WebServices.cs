@@ -342,6 +342,16 @@ namespace DataServer
 		}
 
 		/// <summary>
+		/// themes/ThemesList.asp: the research themes as a JSON array of {"Id", "Name"}, one theme
+		/// per sector of groups.csv.
+		/// </summary>
+		public Reply Themes()
+		{
+			return new Reply(200, "[" + string.Join(",", data.GroupNames.Where(g => g.Key.StartsWith("SECT|"))
+				.Select(g => "{\"Id\":\"" + g.Key.Substring(5) + "\",\"Name\":\"" + g.Value + "\"}")) + "]");
+		}
+
+		/// <summary>
 		/// surprises/*.asp?date=yyyyMMdd: the companies that reported that day, one a line,
 		/// "ticker,actual,estimate,surprise %" (EPS, or sales for the non-financial-metric page);
 		/// 404 on a day without reports, as the programs expect when they search for a day.

@@ -30,7 +30,7 @@ namespace Tests.DorteRo
         [InlineData("DorteRo.KeyStats.DorveraConsensusSummary.DataDescriptionForZCS_TwoYearsEqual.xml", "ConsensusSummaryTwo")]
         [InlineData("DorteRo.KeyStats.EpsAndRevenueAnalysis.DataDescription.xml", "EpsAndRevenueTable")]
         [InlineData("DorteRo.KeyStats.Surprise.EPSSurprise.SurpriseHelperRequest.xml", "SurpriseDBCM")]
-        [InlineData("DorteRo.Financials.DividendAnalysis.DividendHelperDescription.xml", "DividendAnalysisHolder")]
+        [InlineData("DorteRo.Financials.DividendAnalysis.DividendHelperDescription.xml", "DividendAnalysisTable")]
         public void RequestDescriptionsLoadThroughTheRequestManager(string resource, string requestKey)
         {
             KeyStatsCommonRequest requestManager = new KeyStatsCommonRequest();
@@ -47,7 +47,7 @@ namespace Tests.DorteRo
         [Theory]
         [InlineData("DorteRo.KeyStats.ReturnOnCapital.ReturnOnCapital_ROCItemsRequestDescription.xml", "ReturnOnCapital", 3)]
         [InlineData("DorteRo.KeyStats.Surprise.EPSSurprise.KeyStatsSurpriseEPSSurpriseRequestDescription.xml", "Surprise", 6)]
-        [InlineData("DorteRo.Financials.DividendAnalysis.DBCMAdditionalTSDataDescription.xml", "DividendAnalysisHolder", 3)]
+        [InlineData("DorteRo.Financials.DividendAnalysis.DBCMAdditionalTSDataDescription.xml", "DividendAnalysisTable", 3)]
         [InlineData("DorteRo.KeyStats.EstimateRevisions.NetIncomeQuoterlyRequestDescription.xml", "QuarterlySummaryEstimates", 2)]
         public void TimeSeriesDescriptionsCollectThroughTheRequestManager(string resource, string requestKey, int expectedLines)
         {

@@ -41,6 +41,10 @@ namespace DorteRo.CustomChart
             this.scaleToolStripMenuItem.Click += new EventHandler(this.scaleToolStripMenuItem_Click);
             this.topChart.SizeChanged += new EventHandler(this.topChart_SizeChanged);
 
+            System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
+            seriesDescription.ReadXmlSchema(assembly.GetManifestResourceStream("DorteRo.CustomChart.SeriesDescription.xsd"));
+            seriesDescription.ReadXml(assembly.GetManifestResourceStream("DorteRo.CustomChart.SeriesDescription.xml"), System.Data.XmlReadMode.IgnoreSchema);
+
             this.SetThemesAndColorPalette();
         }
     }

@@ -39,7 +39,7 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.NumericUpDown secondIndPrm3;
         private KeyStatsCommonRequest.Frequency frequency = KeyStatsCommonRequest.Frequency.monthly;
         private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager;
-        private ContextBase localRelativeContext = new ContextBase();
+        private ContextBase localRelativeContext;
         private System.Windows.Forms.NumericUpDown secondOvrPrm1;
         private System.Windows.Forms.NumericUpDown firstOvrPrm1;
         private Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainSeries = new Dictionary<string, Steema.TeeChart.Styles.Series>();

@@ -8,6 +8,7 @@ namespace DorteRo.CustomChart
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.SuspendLayout();
 			this.topPanel = new System.Windows.Forms.Panel();
 			this.topChart = new Steema.TeeChart.TChart();

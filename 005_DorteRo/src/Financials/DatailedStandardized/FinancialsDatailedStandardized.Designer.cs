@@ -215,6 +215,8 @@ namespace DorteRo.Financials.DatailedStandardized
 			this.Controls.Add(this.panelCalc);
 			this.Controls.Add(this.panelAQ);
 			this.Controls.Add(this.rbQuarterly);
+			this.comboBoxHistory.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.comboBoxHistory.Items.AddRange(new object[] {"1 Year", "2 Years", "3 Years", "5 Years", "10 Years", "15 Years", "20 Years", "25 Years", "Max"});
 			this.groupBoxManage.Controls.Add(this.comboBoxHistory);
 			this.Controls.Add(this.labelHistory);
 			this.Controls.Add(this.rbAnnual);
@@ -248,6 +250,7 @@ namespace DorteRo.Financials.DatailedStandardized
 			this.Controls.Add(this.buttonBalance);
 			this.Controls.Add(this.buttonIncome);
 			this.groupBoxManage.Controls.Add(this.checkBoxEst);
+			this.panelFloatChart.Visible = false;
 			this.Name = "FinancialsDatailedStandardized";
 			this.Size = new System.Drawing.Size(600, 400);
 			this.ResumeLayout(false);

@@ -5,7 +5,7 @@ namespace DorteRo.Financials.DividendAnalysis
     {
         private FarPoint.Win.Spread.FpSpread fpSpread1;
         private int leftRightMinMargin = 10;
-        private DorteRo.PriceActions.OverlaysWrapper overlaysWrapper;
+        private DorteRo.PriceActions.OverlaysWrapper overlaysWrapper = new DorteRo.PriceActions.OverlaysWrapper();
         private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestManager;
         private System.Windows.Forms.Panel rightPanel;
     }

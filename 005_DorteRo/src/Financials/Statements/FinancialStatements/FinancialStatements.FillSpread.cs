@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using DorteRo.BaseControls;
+using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.Financials.Statements.FinancialStatements
 {
@@ -12,6 +13,59 @@ namespace DorteRo.Financials.Statements.FinancialStatements
     /// </summary>
     public partial class FinancialStatements : BaseHolderControl
     {
+        /// <summary>
+        /// Requests the statement lines collected by InitRequests (one time series per line and
+        /// period type, and the per-share series under "PerShare") and fills the grid with the
+        /// answers. When the request fails the grid stays cleared.
+        /// </summary>
+        public override void DoDisplay()
+        {
+            // Action buttons are hidden when this view is embedded in a custom view or a report.
+            if (whoI == whoIam.partOfCustomViewOnDesignTime || whoI == whoIam.partOfCustomView ||
+                whoI == whoIam.partOfReport || whoI == whoIam.partOfReportOnEditTime)
+            {
+                panelButtons.Visible = false;
+            }
+            firstValidIndex = -1;
+            KeyStatsCommonRequest.Frequency frequency = KeyStatsCommonRequest.Frequency.monthly;
+
+            InitRequests(action.initStateKey);
+
+            ClearFloatChart();
+            ClearSpread();
+
+            if (requestManager.TS_RequestToWebServer(context.ticker, "TKR", "NONE", string.Empty, action.initStateKey, frequency, frequency, frequency))
+            {
+                string dataKey = null;
+                for (int i = 0; i < dataContainer.dataQ.Count; i++)
+                {
+                    dataKey = dataContainer.dataQ[i + 1].dataName;
+                    dataContainer.dataQ[i + 1].responseDate = requestManager.GetResponseByKey(action.initStateKey, dataKey, null, null, "D");
+                    dataContainer.dataQ[i + 1].responseValue = requestManager.GetResponseByKey(action.initStateKey, dataKey, null, null, "V");
+                    if (firstValidIndex == -1 && dataContainer.dataQ[i + 1].responseDate.Length > 0)
+                    {
+                        firstValidIndex = i;
+                    }
+                }
+                for (int i = 0; i < dataContainer.dataA.Count; i++)
+                {
+                    dataKey = dataContainer.dataA[i + 1].dataName;
+                    dataContainer.dataA[i + 1].responseDate = requestManager.GetResponseByKey(action.initStateKey, dataKey, null, null, "D");
+                    dataContainer.dataA[i + 1].responseValue = requestManager.GetResponseByKey(action.initStateKey, dataKey, null, null, "V");
+                    if (firstValidIndex == -1 && dataContainer.dataA[i + 1].responseDate.Length > 0)
+                    {
+                        firstValidIndex = i;
+                    }
+                }
+                perShareDateQ = requestManager.GetResponseByKey(action.initStateKey, "PerShare", null, null, "D");
+                perShareValueQ = requestManager.GetResponseByKey(action.initStateKey, "PerShare", null, null, "V");
+                perShareDateA = perShareDateQ;
+                perShareValueA = perShareValueQ;
+
+                FillSpread();
+            }
+        }
+
         /// <summary>
         /// Removes the statement rows and period columns; the three header rows and the three
         /// title columns stay.

@@ -104,6 +104,8 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 			this.panelTitlePad.Dock = System.Windows.Forms.DockStyle.Top;
 			this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.fpSpread1_Sheet1.ColumnCount = 3;
+			this.fpSpread1_Sheet1.RowCount = 3;
 			this.fpSpread1.Sheets.Add(this.fpSpread1_Sheet1);
 			this.fpSpreadTitle.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.fpSpreadTitle.Sheets.Add(this.fpSpreadTitle_Sheet1);
@@ -168,6 +170,8 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 			this.Controls.Add(this.rbChange);
 			this.Controls.Add(this.panelAQ);
 			this.Controls.Add(this.rbQuarterly);
+			this.comboBoxHistory.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.comboBoxHistory.Items.AddRange(new object[] {"1 Year", "2 Years", "3 Years", "5 Years", "10 Years", "15 Years", "20 Years", "25 Years", "Max"});
 			this.groupBoxManage.Controls.Add(this.comboBoxHistory);
 			this.Controls.Add(this.labelHistory);
 			this.Controls.Add(this.rbAnnual);
@@ -186,6 +190,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 			this.panelFloatChart.Controls.Add(this.rbChartDiff);
 			this.panelFloatChart.Controls.Add(this.rbChartValue);
 			this.Controls.Add(this.buttonEPSReconciliation);
+			this.panelFloatChart.Visible = false;
 			this.Name = "ValuationRatioFinancialStatements";
 			this.Size = new System.Drawing.Size(600, 400);
 			this.ResumeLayout(false);

@@ -315,7 +315,8 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             }
             int periods = longest.responseDate.Length;
             fpSpread1.SuspendLayout();
-            fpSpread1.Sheets[0].RowCount = 3 + data.Count;
+            // The period headers are written before the line rows are added: a resize of the
+            // grid sizes the columns by their header text once there are line rows.
             fpSpread1.Sheets[0].ColumnCount = 3 + periods * 2;
             fpSpread1.Sheets[0].Cells[0, 1].Value = dataContainer.name;
             for (int n = 0; n < periods; n++)
@@ -326,6 +327,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                 fpSpread1.Sheets[0].Columns[3 + slot * 2].Width = 70;
                 fpSpread1.Sheets[0].Columns[3 + slot * 2 + 1].Width = 0;
             }
+            fpSpread1.Sheets[0].RowCount = 3 + data.Count;
             int k = 0;
             foreach (StatmentLineDataContainer line in data.Values)
             {
