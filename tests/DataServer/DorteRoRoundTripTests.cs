@@ -81,16 +81,16 @@ namespace Tests.DataServer
 				Assert.Equal(double.Parse(lastPrice[5], Invariant), double.Parse((string)header.GetResponseByKey("CommonHeader", "LastAsk")[0]["value"], Invariant), 6);
 				Assert.Equal(double.Parse(lastPrice[6], Invariant), double.Parse((string)header.GetResponseByKey("CommonHeader", "Volume")[0]["value"], Invariant), 6);
 
-				// The dividend analysis' time series (DividendAnalysisHolder.InitRequests).
+				// The dividend analysis' time series (DividendAnalysisHolder.InitRequests, under the key its table reads).
 				KeyStatsCommonRequest series = new KeyStatsCommonRequest();
 				series.mainForm = main;
 				series.CollectRawTSRequest("DorteRo.Financials.DividendAnalysis.DBCMAdditionalTSDataDescription.xml");
-				Assert.True(series.TS_RequestToWebServer("ALPH", "TKR", "NONE", string.Empty, "DividendAnalysisHolder",
+				Assert.True(series.TS_RequestToWebServer("ALPH", "TKR", "NONE", string.Empty, "DividendAnalysisTable",
 					KeyStatsCommonRequest.Frequency.byDef, KeyStatsCommonRequest.Frequency.byDef, KeyStatsCommonRequest.Frequency.byDef));
 
 				List<string[]> dividends = Rows("values.csv").Where(r => r[0] == "ALPH" && r[1] == "Dividend").OrderByDescending(r => r[2]).ToList();
-				DataRow[] values = series.GetResponseByKey("DividendAnalysisHolder", "Dividend", null, "tkrFakeCell", "V");
-				DataRow[] dates = series.GetResponseByKey("DividendAnalysisHolder", "Dividend", null, "tkrFakeCell", "D");
+				DataRow[] values = series.GetResponseByKey("DividendAnalysisTable", "Dividend", null, "tkrFakeCell", "V");
+				DataRow[] dates = series.GetResponseByKey("DividendAnalysisTable", "Dividend", null, "tkrFakeCell", "D");
 				Assert.Equal(dividends.Count, values.Length);
 				Assert.Equal(dividends.Count, dates.Length);
 				for (int n = 0; n < dividends.Count; n++)
