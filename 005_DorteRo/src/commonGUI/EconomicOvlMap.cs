@@ -290,7 +290,7 @@ namespace DorteRo.commonGUI
             this.Name = "EconomicOvlMap";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "    LANSARO \xA0Economics Overlay Explorer";
+            this.Text = "    LANSARO \u00A0Economics Overlay Explorer";
             this.Load += new System.EventHandler(this.EconomicOvlMap_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.EconomicOvlMap_KeyDown);
             this.topPanel.ResumeLayout(false);

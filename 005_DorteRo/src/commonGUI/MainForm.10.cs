@@ -76,7 +76,7 @@ namespace DorteRo.commonGUI
 					}
 					break;
 				case "PrintForCurrentTickerList":
-					if (bc != null && bc.holder != null)
+					if (bc != null && bc.holder != null && bc.context.tickersList.Count > 0)
 					{
 						PrintViewForTickerList(bc.context.tickersList, bc.holder.action.title);
 					}
@@ -86,7 +86,7 @@ namespace DorteRo.commonGUI
 					PrintCurrentPitchBook();
 					break;
 				case "PrintBookForCurrentTickerList":
-					if (bc != null)
+					if (bc != null && bc.context.tickersList.Count > 0)
 					{
 						PrintCurrentPitchBookForTickersListEx(bc.context.tickersList);
 					}
@@ -170,7 +170,14 @@ namespace DorteRo.commonGUI
 					refreshButton_Click(sender, e);
 					break;
 				case "Login":
+				case "Sign Out":
 					Login();
+					break;
+				case "PrintSetup":
+					if (printDialog1.ShowDialog(this) == DialogResult.OK)
+					{
+						printerSettings = printDialog1.PrinterSettings;
+					}
 					break;
 				case "InstallUpdates":
 					StartUpgradeUtility();
@@ -307,6 +314,7 @@ namespace DorteRo.commonGUI
 		{
 			CompositeManager compositeManager = new CompositeManager();
 			compositeManager.parent = this;
+			compositeManager.InitSearchByFullUniverseList();
 			compositeManager.ShowDialog();
 			compositeManager.Dispose();
 			RefreshCompositesTable();

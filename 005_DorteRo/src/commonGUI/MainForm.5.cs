@@ -291,7 +291,7 @@ namespace DorteRo.commonGUI
 
             int mainPid = Process.GetCurrentProcess().Id;
 
-            string        localPath = ConstantsHolder.commandDir + @"\SolbeTix.exe";
+            string        localPath = Path.Combine(ConstantsHolder.commandDir, "SolbeTix.exe");
             ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo(localPath);
             string shared;
             string automaticAutoUpdates;

@@ -229,7 +229,7 @@ namespace DorteRo.commonGUI
 			Properties.Settings.Default.HideWhenMinimized = this.checkBoxHideWhenMinimized.Checked;
 			// The tray icon is shown exactly when hide-when-minimized is on, so a hidden window
 			// can still be restored.
-			CommonFunctions.main.notifyIconLANSARO.Visible = this.checkBoxHideWhenMinimized.Checked;
+			CommonFunctions.main.notifyIconZRS.Visible = this.checkBoxHideWhenMinimized.Checked;
 
 			// This is compared before StreetConsensus is overwritten; switching the consensus
 			// source clears the cache, so data fetched from the other source is not shown.

@@ -20,7 +20,7 @@ namespace DorteRo.commonManagement
 
         public AlertForExternalRequestsWatcher()
         {
-            this.watcher.Path = String.Format("{0}\\{1}",
+            this.watcher.Path = String.Format("{0}/{1}",
                 ConstantsHolder.userRootDir, Properties.Settings.Default.InputExternalRequestDirectory);
             this.watcher.IncludeSubdirectories = true;
             this.watcher.InternalBufferSize = (4096 * 8);

@@ -1031,7 +1031,7 @@ namespace DorteRo.commonManagement
 
                     string DirectotyOfSharingArea = DorteRo.Properties.Settings.Default.DirectotyOfSharingArea;
                     string A_Item;
-                    A_Item = ConstantsHolder.commandDir + "\\" + "WelvaNia.exe";
+                    A_Item = Path.Combine(ConstantsHolder.commandDir, "WelvaNia.exe");
                     StartInfo.FileName = A_Item;
 
                     StartInfo.Arguments = DorteRo.Properties.Settings.Default.UserName + " " + DorteRo.Properties.Settings.Default.Password +

@@ -23,7 +23,7 @@ namespace DorteRo.commonManagement
 
             if (Properties.Settings.Default.DirectotyOfSharingArea.Length > 0)
             {
-                dirPath = Properties.Settings.Default.DirectotyOfSharingArea + "\\Ports";
+                dirPath = Properties.Settings.Default.DirectotyOfSharingArea + "/Ports";
                 if (!Directory.Exists(dirPath))
                 {
                     try { Directory.CreateDirectory(dirPath); }
@@ -37,7 +37,7 @@ namespace DorteRo.commonManagement
             }
             else
             {
-                dirPath = String.Format("{0}\\Ports", ConstantsHolder.userRootDir);
+                dirPath = String.Format("{0}/Ports", ConstantsHolder.userRootDir);
             }
             this.watcher.Path = dirPath;
             this.watcher.IncludeSubdirectories = false;

@@ -36,7 +36,7 @@ namespace DorteRo.commonManagement
             // per-user root is used, and that folder is not created here.
             if (Properties.Settings.Default.DirectotyOfSharingArea.Length > 0)
             {
-                dirPath = Properties.Settings.Default.DirectotyOfSharingArea + "\\Inputs";
+                dirPath = Properties.Settings.Default.DirectotyOfSharingArea + "/Inputs";
                 if (!Directory.Exists(dirPath))
                 {
                     try { Directory.CreateDirectory(dirPath); }
@@ -50,7 +50,7 @@ namespace DorteRo.commonManagement
             }
             else
             {
-                dirPath = String.Format("{0}\\Inputs", ConstantsHolder.userRootDir);
+                dirPath = String.Format("{0}/Inputs", ConstantsHolder.userRootDir);
             }
 
             this.watcher.Path = dirPath;

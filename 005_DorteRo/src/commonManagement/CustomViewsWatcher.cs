@@ -15,7 +15,7 @@ namespace DorteRo.commonManagement
         public CustomViewsWatcher()
         {
             // Watches the user's CustomViews folder for saved view files (*.vws), top level only.
-            watcher.Path = string.Format("{0}\\CustomViews", ConstantsHolder.userRootDir);
+            watcher.Path = string.Format("{0}/CustomViews", ConstantsHolder.userRootDir);
   
             watcher.IncludeSubdirectories = false;
             // A 16 KB buffer lowers the chance of lost events when many files change at once.
@@ -51,7 +51,7 @@ namespace DorteRo.commonManagement
 			string dir = null;
 
 			if(Properties.Settings.Default.DirectotyOfSharingArea.Length > 0){
-				dir = Properties.Settings.Default.DirectotyOfSharingArea + "\\SharedCustomViews";
+				dir = Properties.Settings.Default.DirectotyOfSharingArea + "/SharedCustomViews";
 
 				if(!Directory.Exists(dir))
 				{
@@ -86,7 +86,7 @@ namespace DorteRo.commonManagement
         public PDFPrintDocumentWatcher()
         {
             // Watches only for a file named document.pdf in the PDFOutput folder.
-            watcher.Path = string.Format("{0}\\PDFOutput", ConstantsHolder.userRootDir);
+            watcher.Path = string.Format("{0}/PDFOutput", ConstantsHolder.userRootDir);
   
             watcher.IncludeSubdirectories = false;
             watcher.InternalBufferSize = 16384; // 16 K                     
@@ -115,7 +115,7 @@ namespace DorteRo.commonManagement
 
             // Print requests are files ending in .extPrnt anywhere under the user Temp folder,
             // subfolders included.
-            watcher.Path = string.Format("{0}\\Temp", ConstantsHolder.userRootDir);
+            watcher.Path = string.Format("{0}/Temp", ConstantsHolder.userRootDir);
 
             watcher.IncludeSubdirectories = true;
             watcher.InternalBufferSize = 16384; // 16 K                     
@@ -135,7 +135,7 @@ namespace DorteRo.commonManagement
         {
 
             // Edit-report requests are *.extEdit files anywhere under the user Temp folder.
-            watcher.Path = string.Format("{0}\\Temp", ConstantsHolder.userRootDir);
+            watcher.Path = string.Format("{0}/Temp", ConstantsHolder.userRootDir);
 
             watcher.IncludeSubdirectories = true;
             watcher.InternalBufferSize = 16384; // 16 K                     
@@ -155,7 +155,7 @@ namespace DorteRo.commonManagement
         {
 
             // Portfolio-monitor requests are *.extBELRIVEX files anywhere under the user Temp folder.
-            watcher.Path = string.Format("{0}\\Temp", ConstantsHolder.userRootDir);
+            watcher.Path = string.Format("{0}/Temp", ConstantsHolder.userRootDir);
 
             watcher.IncludeSubdirectories = true;
             watcher.InternalBufferSize = 16384; // 16 K

@@ -10,7 +10,7 @@ namespace DorteRo.commonManagement
 
         public RWAlertForCompanyAnalysisWatcher()
         {
-            watcher.Path = string.Format("{0}\\Temp", ConstantsHolder.userRootDir);
+            watcher.Path = string.Format("{0}/Temp", ConstantsHolder.userRootDir);
             watcher.IncludeSubdirectories = true;
             watcher.InternalBufferSize = 16384;
             watcher.NotifyFilter = NotifyFilters.FileName

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DorteRo;
+using DorteRo.BaseControls;
+using DorteRo.Constants;
+using DorteRo.commonGUI;
+using DorteRo.commonManagement;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace Tests.DorteRo
+{
+    // Main-window commands of DorteRo, clicked through the form's own tool dispatcher.
+    public class DorteRoToolsTests
+    {
+        // A main window over a scratch install tree, its views served by the data-server stand-in.
+        static MainForm StartMainWindow(out global::DataServer.Server server)
+        {
+            return StartMainWindow(out server, false);
+        }
+
+        // complete: the whole start-up initialisation of the signed-in window (navigation, file
+        // watchers of Temp and the external request folder, ...), else the navigation only.
+        static MainForm StartMainWindow(out global::DataServer.Server server, bool complete)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "dortero_tools_" + Guid.NewGuid().ToString("N"));
+            ConstantsHolder.rootDir = root;
+            ConstantsHolder.userRootDir = root;
+            ConstantsHolder.commandDir = AppDomain.CurrentDomain.BaseDirectory;
+            ConstantsHolder.userCommandDir = Path.Combine(root, "bin");
+            foreach (string folder in new string[] { "bin", "Temp", "CustomViews", "Ports", "Inputs", "InRequest" })
+            {
+                Directory.CreateDirectory(Path.Combine(root, folder));
+            }
+            File.WriteAllText(Path.Combine(root, "Temp", "List_Of_User_Rights_To_ZRS51_And_Elements.rsp"),
+                "<ZRSServices><Authorized>1</Authorized></ZRSServices>");
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            server.Start(port);
+            CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
+            MainForm main = new MainForm(null);
+            CommonFunctions.main = main;
+            if (complete)
+            {
+                typeof(MainForm).GetMethod("CompliteInitilisation", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null });
+            }
+            else
+            {
+                main.InitNavigation(null);
+            }
+            return main;
+        }
+
+        static string KeyOfHolder(MainForm main, string keyOfHolder)
+        {
+            foreach (ActionDescription action in main.executeManager.clickActionsContaner.Values)
+            {
+                if (action.keyOfHolder == keyOfHolder)
+                {
+                    return action.executeElementInd;
+                }
+            }
+            return null;
+        }
+
+        static void Click(MainForm main, string toolKey)
+        {
+            typeof(MainForm).GetMethod("mainUltraToolbarsManager_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main, new object[] { main.mainUltraToolbarsManager, new ToolClickEventArgs(main.mainUltraToolbarsManager.Tools[toolKey], null) });
+        }
+
+        // Back steps to the view shown before, Forward returns to the later one, both through the
+        // toolbar buttons.
+        [Fact]
+        public void BackAndForwardToolsStepThroughTheHistory()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            try
+            {
+                string first = KeyOfHolder(main, "PeerPanel");
+                string second = KeyOfHolder(main, "FreeText");
+                main.executeManager.DisplayContextByKey(first, true);
+                main.executeManager.DisplayContextByKey(second, true);
+                Assert.Equal(second, main.executeManager.GetCurrentStep().actionKey);
+
+                Click(main, "Back");
+                Assert.Equal(first, main.executeManager.GetCurrentStep().actionKey);
+
+                Click(main, "Forvard");
+                Assert.Equal(second, main.executeManager.GetCurrentStep().actionKey);
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // A ticker list file of the Ports folder (tab-separated, ticker first) becomes the active
+        // list, keeping the tickers of the universe only; Clear List empties it again.
+        [Fact]
+        public void TickerListFromFileBecomesTheActiveListAndClearListEmptiesIt()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            try
+            {
+                main.executeManager.DisplayContextByKey(KeyOfHolder(main, "PeerPanel"), true);
+                string file = Path.Combine(ConstantsHolder.userRootDir, "Ports", "list.txt");
+                File.WriteAllText(file, "alph\t100\n\nzzzz\t5\nbrvx\t200\n");
+
+                Assert.True(main.executeManager.LoadTickersListFromFile(file));
+                StringCollection list = main.executeManager.globalContext.tickersList;
+                Assert.Equal(new string[] { "ALPH", "BRVX" }, new string[] { list[0], list[1] });
+                Assert.Equal(2, list.Count);
+
+                Click(main, "ClearList");
+                Assert.Empty(main.executeManager.globalContext.tickersList);
+                Assert.Empty(main.executeManager.GetContextControl().context.tickersList);
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // Another program's chart request (*.chrt in the external request folder) is taken by the
+        // main window: the file is consumed and the view of its id is shown.
+        [Fact]
+        public void ChartRequestFileOpensTheViewOfItsId()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server, true);
+            try
+            {
+                IntPtr handle = main.Handle;
+                ActionDescription peerPanel = main.executeManager.GetActionByKey(KeyOfHolder(main, "PeerPanel"));
+                main.executeManager.DisplayContextByKey(KeyOfHolder(main, "FreeText"), true);
+                string request = Path.Combine(ConstantsHolder.userRootDir, "InRequest", "request.chrt");
+                File.WriteAllText(request, "<OutRequest><id>" + peerPanel.mainGUID + "</id></OutRequest>");
+
+                for (int i = 0; i < 100 && File.Exists(request); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Assert.False(File.Exists(request));
+                Assert.IsType<PeerPanelHolder>(main.holdersPadPanel.Controls[peerPanel.mainGUID]);
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+    }
+}
