@@ -105,10 +105,13 @@ namespace DataServer
 			return new Reply(200, xml.ToString());
 		}
 
-		/// <summary>users/ListOfUsers.asp and ListOfTrialUsers.asp: "Users/Password" elements, the one account as administrator.</summary>
+		/// <summary>users/ListOfUsers.asp and ListOfTrialUsers.asp: "Users/Password" elements, the one account as administrator.
+		/// The element text is the bare user code and the name is in the FirstName/LastName attributes (SolbeTix's admin
+		/// database keeps the bare code and drops every user whose code is not an element text).</summary>
 		public Reply Users(Dictionary<string, string> form)
 		{
-			return new Reply(200, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Users>\r\n  <Password admin=\"Y\">" + System.Net.WebUtility.HtmlEncode(userName) + " (" + System.Net.WebUtility.HtmlEncode(userName) + ")</Password>\r\n</Users>\r\n");
+			string code = System.Net.WebUtility.HtmlEncode(userName);
+			return new Reply(200, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Users>\r\n  <Password admin=\"Y\" FirstName=\"" + code + "\" LastName=\"" + code + "\">" + code + "</Password>\r\n</Users>\r\n");
 		}
 
 		#endregion

@@ -136,6 +136,44 @@ namespace Tests.SolbeTix
         }
 
         [Fact]
+        public void AutoImportTypesTheAccountsStocksByTheUniversesFileDorteRoWritesBeforeTheStart()
+        {
+            // DorteRo writes its universes data set (schema included) to Temp\ZRS51UniversesPS.xml
+            // before it starts the monitor; a ticker of its FullTickerList is imported as a stock, any
+            // other as "Custom" (which the reports leave out).
+            string root = Scratch();
+            MakeInstallTree(root);
+            System.Data.DataSet universes = new System.Data.DataSet("MainDataSet");
+            System.Data.DataTable full = universes.Tables.Add("FullTickerList");
+            full.Columns.Add("Ticker");
+            full.Columns.Add("Company");
+            full.Rows.Add("ALPH", "ALPHA INSTRUMENTS");
+            universes.WriteXml(Path.Combine(root, "Temp", "ZRS51UniversesPS.xml"), System.Data.XmlWriteMode.WriteSchema);
+            string file = Path.Combine(root, "PSImport", "acc.csv");
+            File.WriteAllText(file, "DateOfSnapShot,GroupName,SubGroupName,PortfolioCode,Ticker,SecurityName,Shares,Price\n" +
+                "2026-11-30,HOUSE,SMITH,ACC1,ALPH,ALPHA INSTRUMENTS,100,40\n" +
+                "2026-11-30,HOUSE,SMITH,ACC1,ZZZQ,UNKNOWN,50,60\n");
+            Process process = Start(root, "12345 demo demo \"\" false single false \"import;user;" + file + "\" 2026-01-01");
+            Assert.True(process.WaitForExit(90000));
+
+            using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + Path.Combine(root, "BELRIVEX_UserData", "PortfoliosDataBase.s3db")))
+            {
+                connection.Open();
+                SQLiteCommand command = new SQLiteCommand("SELECT Ticker, TickerType FROM PortfolioDailySnapShot WHERE PortfolioCode = @code ORDER BY Ticker", connection);
+                command.Parameters.AddWithValue("@code", "ACC1");
+                List<string> rows = new List<string>();
+                using (SQLiteDataReader reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        rows.Add(reader.GetString(0) + "=" + reader.GetString(1));
+                    }
+                }
+                Assert.Equal(new[] { "ALPH=Stock", "ZZZQ=Custom" }, rows.ToArray());
+            }
+        }
+
+        [Fact]
         public void LockedUserLibraryShutsDownWithoutImporting()
         {
             string root = Scratch();
