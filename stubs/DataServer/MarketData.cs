@@ -343,6 +343,7 @@ namespace DataServer
 					break;
 				}
 				case "Ratio":
+				case "Percent":
 				{
 					if (series.Count < 2)
 						break;
@@ -351,7 +352,22 @@ namespace DataServer
 						Point a = a0.FirstOrDefault(p => p.Date == b.Date);
 						double divisor = Number(b.Value);
 						if (a != null && divisor != 0)
-							result.Add(new Point(b.Date, FormatNumber(Number(a.Value) / divisor)));
+							result.Add(new Point(b.Date, FormatNumber(Number(a.Value) / divisor * (function == "Percent" ? 100 : 1))));
+					}
+					break;
+				}
+				case "Multiple":
+				{
+					// A price multiple over time: each point of the first series over the second's value
+					// last reported on or before it (its oldest value before its first report).
+					if (series.Count < 2 || series[1].Count == 0)
+						break;
+					foreach (Point a in a0)
+					{
+						Point b = series[1].FirstOrDefault(p => p.Date <= a.Date) ?? series[1].Last();
+						double divisor = Number(b.Value);
+						if (divisor > 0)
+							result.Add(new Point(a.Date, FormatNumber(Number(a.Value) / divisor)));
 					}
 					break;
 				}

@@ -120,7 +120,8 @@ namespace FarPoint.Win.Spread
 		}
 		public Font Font
 		{
-			get { CellData d = Read; return d == null ? null : d.font; }
+			// A cell with no font of its own shows the sheet's default font.
+			get { CellData d = Read; return d == null || d.font == null ? area.sheet.DefaultStyle?.Font ?? System.Windows.Forms.Control.DefaultFont : d.font; }
 			set { Write(d => d.font = value); }
 		}
 		public CellHorizontalAlignment HorizontalAlignment

@@ -244,11 +244,11 @@ namespace DorteRo.CustomChart
         }
 
         /// <summary>
-        /// The series to show the lines relative to.
+        /// The series to show the lines relative to, kept in the relative context once one is chosen.
         /// </summary>
         private void comboBoxRelativeTo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (comboBoxRelativeTo.SelectedIndex >= 0)
+            if (comboBoxRelativeTo.SelectedIndex >= 0 && localRelativeContext != null)
                 localRelativeContext.compareTicker = comboBoxRelativeTo.Text;
         }
 

@@ -8,9 +8,11 @@ namespace DorteRo.CustomChart
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.SuspendLayout();
 			this.topPanel = new System.Windows.Forms.Panel();
 			this.topChart = new Steema.TeeChart.TChart();
+			this.topChart.Header.Lines = new string[] { "" };
 			this.BaseHolderControl_Fill_Panel = new System.Windows.Forms.Panel();
 			this.ToolbarsManager = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
 			this._BaseHolderControl_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
@@ -154,6 +156,22 @@ namespace DorteRo.CustomChart
 			this.bar8 = new Steema.TeeChart.Styles.Bar();
 			this.axis5 = new Steema.TeeChart.Axis();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
+			this.nameOfDisplayTextBox = new ZBaseWrapper.CommonParts.ZRSTextBox.UserBox();
+			this.nameOfDisplayTextBox.Name = "nameOfDisplayTextBox";
+			this.nameOfDisplayTextBox.Location = new System.Drawing.Point(55, 126);
+			this.categoryGroupBox.Controls.Add(this.nameOfDisplayTextBox);
+			this.TimeSeriesNameTextBox = new ZBaseWrapper.CommonParts.ZRSTextBox.UserBox();
+			this.TimeSeriesNameTextBox.Name = "TimeSeriesNameTextBox";
+			this.TimeSeriesNameTextBox.Location = new System.Drawing.Point(51, 126);
+			this.timeSeriesGroupBox.Controls.Add(this.TimeSeriesNameTextBox);
+			this.relativeToNameTextBox = new ZBaseWrapper.CommonParts.ZRSTextBox.UserBox();
+			this.relativeToNameTextBox.Name = "relativeToNameTextBox";
+			this.relativeToNameTextBox.Location = new System.Drawing.Point(6, 38);
+			this.groupBox1.Controls.Add(this.relativeToNameTextBox);
+			this.nameOfDisplayTextBoxOuter = new ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox();
+			this.nameOfDisplayTextBoxOuter.Name = "nameOfDisplayTextBoxOuter";
+			this.nameOfDisplayTextBoxOuter.Location = new System.Drawing.Point(55, 100);
+			this.categoryGroupBox.Controls.Add(this.nameOfDisplayTextBoxOuter);
 			this.comboBoxRelativeTo = new System.Windows.Forms.ComboBox();
 			this.choiseRelativeButton = new System.Windows.Forms.Button();
 			this.toolTipRelative = new System.Windows.Forms.ToolTip(this.components);

@@ -380,9 +380,171 @@ namespace DorteRo.CustomChart
             toolTipCategory.SetToolTip(nameOfDisplayTextBox, nameOfDisplayTextBox.Text);
         }
 
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.3.Designer.cs)
+		// The price-action check boxes InitializeComponent leaves after checkBoxDividendCompare
+		// (named, as the colour list keys them by Name), then the line series as in
+		// CustomChartEmbededHolder (CustomChartEmbededHolder.3.Designer.cs).
         private void InitializeComponentPart2()
         {
+            // 
+            // checkBoxCFCompare
+            // 
+            this.checkBoxCFCompare.AutoSize = true;
+            this.checkBoxCFCompare.Location = new System.Drawing.Point(507, 176);
+            this.checkBoxCFCompare.Name = "checkBoxCFCompare";
+            this.checkBoxCFCompare.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxCFCompare.TabIndex = 82;
+            this.checkBoxCFCompare.Text = "Cash Flow";
+            this.checkBoxCFCompare.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxEarningsCompare
+            // 
+            this.checkBoxEarningsCompare.AutoSize = true;
+            this.checkBoxEarningsCompare.Location = new System.Drawing.Point(507, 116);
+            this.checkBoxEarningsCompare.Name = "checkBoxEarningsCompare";
+            this.checkBoxEarningsCompare.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxEarningsCompare.TabIndex = 81;
+            this.checkBoxEarningsCompare.Text = "Earnings";
+            this.checkBoxEarningsCompare.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxRevenueCompare
+            // 
+            this.checkBoxRevenueCompare.AutoSize = true;
+            this.checkBoxRevenueCompare.Location = new System.Drawing.Point(507, 136);
+            this.checkBoxRevenueCompare.Name = "checkBoxRevenueCompare";
+            this.checkBoxRevenueCompare.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxRevenueCompare.TabIndex = 80;
+            this.checkBoxRevenueCompare.Text = "Revenue";
+            this.checkBoxRevenueCompare.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxPeerCompare
+            // 
+            this.checkBoxPeerCompare.AutoSize = true;
+            this.checkBoxPeerCompare.Location = new System.Drawing.Point(359, 236);
+            this.checkBoxPeerCompare.Name = "checkBoxPeerCompare";
+            this.checkBoxPeerCompare.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxPeerCompare.TabIndex = 79;
+            this.checkBoxPeerCompare.Text = "Peer";
+            this.checkBoxPeerCompare.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxZSICompare
+            // 
+            this.checkBoxZSICompare.AutoSize = true;
+            this.checkBoxZSICompare.Location = new System.Drawing.Point(359, 216);
+            this.checkBoxZSICompare.Name = "checkBoxZSICompare";
+            this.checkBoxZSICompare.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxZSICompare.TabIndex = 78;
+            this.checkBoxZSICompare.Text = "Expanded Industry";
+            this.checkBoxZSICompare.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxZICompare
+            // 
+            this.checkBoxZICompare.AutoSize = true;
+            this.checkBoxZICompare.Location = new System.Drawing.Point(359, 196);
+            this.checkBoxZICompare.Name = "checkBoxZICompare";
+            this.checkBoxZICompare.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxZICompare.TabIndex = 77;
+            this.checkBoxZICompare.Text = "Industry";
+            this.checkBoxZICompare.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxZSCompare
+            // 
+            this.checkBoxZSCompare.AutoSize = true;
+            this.checkBoxZSCompare.Location = new System.Drawing.Point(359, 176);
+            this.checkBoxZSCompare.Name = "checkBoxZSCompare";
+            this.checkBoxZSCompare.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxZSCompare.TabIndex = 76;
+            this.checkBoxZSCompare.Text = "Sector";
+            this.checkBoxZSCompare.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxGS
+            // 
+            this.checkBoxGS.AutoSize = true;
+            this.checkBoxGS.Location = new System.Drawing.Point(27, 156);
+            this.checkBoxGS.Name = "checkBoxGS";
+            this.checkBoxGS.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxGS.TabIndex = 75;
+            this.checkBoxGS.Text = "Global Sector";
+            this.checkBoxGS.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxDividend
+            // 
+            this.checkBoxDividend.AutoSize = true;
+            this.checkBoxDividend.Location = new System.Drawing.Point(175, 156);
+            this.checkBoxDividend.Name = "checkBoxDividend";
+            this.checkBoxDividend.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxDividend.TabIndex = 74;
+            this.checkBoxDividend.Text = "Dividend";
+            this.checkBoxDividend.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxCashFlow
+            // 
+            this.checkBoxCashFlow.AutoSize = true;
+            this.checkBoxCashFlow.Location = new System.Drawing.Point(175, 176);
+            this.checkBoxCashFlow.Name = "checkBoxCashFlow";
+            this.checkBoxCashFlow.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxCashFlow.TabIndex = 73;
+            this.checkBoxCashFlow.Text = "Cash Flow";
+            this.checkBoxCashFlow.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxEarnings
+            // 
+            this.checkBoxEarnings.AutoSize = true;
+            this.checkBoxEarnings.Location = new System.Drawing.Point(175, 116);
+            this.checkBoxEarnings.Name = "checkBoxEarnings";
+            this.checkBoxEarnings.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxEarnings.TabIndex = 72;
+            this.checkBoxEarnings.Text = "Earnings";
+            this.checkBoxEarnings.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxRevenue
+            // 
+            this.checkBoxRevenue.AutoSize = true;
+            this.checkBoxRevenue.Location = new System.Drawing.Point(175, 136);
+            this.checkBoxRevenue.Name = "checkBoxRevenue";
+            this.checkBoxRevenue.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxRevenue.TabIndex = 71;
+            this.checkBoxRevenue.Text = "Revenue";
+            this.checkBoxRevenue.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxPeer
+            // 
+            this.checkBoxPeer.AutoSize = true;
+            this.checkBoxPeer.Location = new System.Drawing.Point(27, 256);
+            this.checkBoxPeer.Name = "checkBoxPeer";
+            this.checkBoxPeer.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxPeer.TabIndex = 70;
+            this.checkBoxPeer.Text = "Peer";
+            this.checkBoxPeer.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxZSI
+            // 
+            this.checkBoxZSI.AutoSize = true;
+            this.checkBoxZSI.Location = new System.Drawing.Point(27, 236);
+            this.checkBoxZSI.Name = "checkBoxZSI";
+            this.checkBoxZSI.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxZSI.TabIndex = 69;
+            this.checkBoxZSI.Text = "Expanded Industry";
+            this.checkBoxZSI.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxZI
+            // 
+            this.checkBoxZI.AutoSize = true;
+            this.checkBoxZI.Location = new System.Drawing.Point(27, 216);
+            this.checkBoxZI.Name = "checkBoxZI";
+            this.checkBoxZI.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxZI.TabIndex = 68;
+            this.checkBoxZI.Text = "Industry";
+            this.checkBoxZI.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxZS
+            // 
+            this.checkBoxZS.AutoSize = true;
+            this.checkBoxZS.Location = new System.Drawing.Point(27, 196);
+            this.checkBoxZS.Name = "checkBoxZS";
+            this.checkBoxZS.Size = new System.Drawing.Size(90, 17);
+            this.checkBoxZS.TabIndex = 67;
+            this.checkBoxZS.Text = "Sector";
+            this.checkBoxZS.UseVisualStyleBackColor = true;
             // 
             // line1
             // 

@@ -8,9 +8,11 @@ namespace DorteRo.CustomChart
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.SuspendLayout();
             this.topPanel = new System.Windows.Forms.Panel();
             this.topChart = new Steema.TeeChart.TChart();
+            this.topChart.Header.Lines = new string[] { "" };
             this.BaseHolderControl_Fill_Panel = new System.Windows.Forms.Panel();
             this.ToolbarsManager = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
             this._BaseHolderControl_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();

@@ -8,9 +8,11 @@ namespace DorteRo.CustomChart
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.SuspendLayout();
 			this.topPanel = new System.Windows.Forms.Panel();
 			this.topChart = new Steema.TeeChart.TChart();
+			this.topChart.Header.Lines = new string[] { "" };
 			this.BaseHolderControl_Fill_Panel = new System.Windows.Forms.Panel();
 			this.ToolbarsManager = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
 			this._BaseHolderControl_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
@@ -41,6 +43,18 @@ namespace DorteRo.CustomChart
 			this.aggregateRadioButton = new System.Windows.Forms.RadioButton();
 			this.tickerRadioButton = new System.Windows.Forms.RadioButton();
 			this.timeSeriesGroupBox = new System.Windows.Forms.GroupBox();
+			this.nameOfDisplayTextBox = new ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox();
+			this.nameOfDisplayTextBox.Name = "nameOfDisplayTextBox";
+			this.nameOfDisplayTextBox.Location = new System.Drawing.Point(55, 126);
+			this.categoryGroupBox.Controls.Add(this.nameOfDisplayTextBox);
+			this.TimeSeriesNameTextBox = new ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox();
+			this.TimeSeriesNameTextBox.Name = "TimeSeriesNameTextBox";
+			this.TimeSeriesNameTextBox.Location = new System.Drawing.Point(51, 126);
+			this.timeSeriesGroupBox.Controls.Add(this.TimeSeriesNameTextBox);
+			this.nameOfDisplayTextBoxOuter = new ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox();
+			this.nameOfDisplayTextBoxOuter.Name = "nameOfDisplayTextBoxOuter";
+			this.nameOfDisplayTextBoxOuter.Location = new System.Drawing.Point(55, 100);
+			this.categoryGroupBox.Controls.Add(this.nameOfDisplayTextBoxOuter);
 			this.addButton = new System.Windows.Forms.Button();
 			this.choiseTimeSeriesButton = new System.Windows.Forms.Button();
 			this.valuationRadioButton = new System.Windows.Forms.RadioButton();

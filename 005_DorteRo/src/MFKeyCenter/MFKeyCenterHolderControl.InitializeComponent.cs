@@ -8,6 +8,7 @@ namespace DorteRo.MFKeyCenter
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.SuspendLayout();
 			this.panelPad = new System.Windows.Forms.Panel();
 			this.imageListHelper = new System.Windows.Forms.ImageList(this.components);

@@ -8,10 +8,19 @@ namespace DorteRo.PriceActions.FundamentalHistory
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.SuspendLayout();
 			this.topPanel = new System.Windows.Forms.Panel();
 			this.bottomPanel = new System.Windows.Forms.Panel();
 			this.topChart = new Steema.TeeChart.TChart();
+			this.topChart.Header.Lines = new string[] { "", "" };
+			this.relativeTopButton = new Infragistics.Win.Misc.UltraButton();
+			this.relativeTopButton.Name = "relativeTopButton";
+			this.relativeTopButton.Text = "Relative";
+			this.modelManageUserControl1 = new DorteRo.BaseControls.ModelManageUserControl();
+			this.modelManageUserControl1.Name = "modelManageUserControl1";
+			this.modelManageUserControl1.ModelMouseClick += this.modelManageUserControl1_ModelMouseClick;
+			this.topChart.Controls.Add(this.modelManageUserControl1);
 			this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
 			this.fpSpread1_Sheet1 = new FarPoint.Win.Spread.SheetView();
 			this.line1 = new Steema.TeeChart.Styles.Line();
@@ -100,6 +109,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
 			holderToolbar.Tools.AddTool("Zoom");
 			holderToolbar.Tools.AddTool("Data");
 			holderToolbar.Tools.AddTool("3");
+			holderToolbar.Tools["Q"].SharedProps.AppearancesSmall.Appearance.Image = 13;
+			holderToolbar.Tools["Y"].SharedProps.AppearancesSmall.Appearance.Image = 14;
 			this._BaseHolderControl_Toolbars_Dock_Area_Left.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Left;
 			this._BaseHolderControl_Toolbars_Dock_Area_Left.Dock = System.Windows.Forms.DockStyle.Left;
 			this._BaseHolderControl_Toolbars_Dock_Area_Left.ToolbarsManager = this.ToolbarsManager;

@@ -8,9 +8,11 @@ namespace DorteRo.PriceActions.FundamentalHistory
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.SuspendLayout();
 			this.topPanel = new System.Windows.Forms.Panel();
 			this.topChart = new Steema.TeeChart.TChart();
+			this.topChart.Header.Lines = new string[] { "", "" };
 			this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
 			this.fpSpread1_Sheet1 = new FarPoint.Win.Spread.SheetView();
 			this.line1 = new Steema.TeeChart.Styles.Line();

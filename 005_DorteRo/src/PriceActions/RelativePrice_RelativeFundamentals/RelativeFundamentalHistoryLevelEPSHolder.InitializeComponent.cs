@@ -8,9 +8,11 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.SuspendLayout();
             this.topPanel = new System.Windows.Forms.Panel();
             this.topChart = new Steema.TeeChart.TChart();
+            this.topChart.Header.Lines = new string[] { "", "" };
             this.line1 = new Steema.TeeChart.Styles.Line();
             this.line2 = new Steema.TeeChart.Styles.Line();
             this.line3 = new Steema.TeeChart.Styles.Line();
@@ -85,6 +87,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             holderToolbar.Tools.AddTool("3");
             holderToolbar.Tools.AddTool("Data");
             holderToolbar.Tools.AddTool("Lagging");
+            holderToolbar.Tools["Q"].SharedProps.AppearancesSmall.Appearance.Image = 14;
             this._BaseHolderControl_Toolbars_Dock_Area_Left.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Left;
             this._BaseHolderControl_Toolbars_Dock_Area_Left.Dock = System.Windows.Forms.DockStyle.Left;
             this._BaseHolderControl_Toolbars_Dock_Area_Left.ToolbarsManager = this.ToolbarsManager;

@@ -8,9 +8,11 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.SuspendLayout();
             this.topPanel = new System.Windows.Forms.Panel();
             this.topChart = new Steema.TeeChart.TChart();
+            this.topChart.Header.Lines = new string[] { "", "" };
             this.line1 = new Steema.TeeChart.Styles.Line();
             this.line2 = new Steema.TeeChart.Styles.Line();
             this.line3 = new Steema.TeeChart.Styles.Line();

@@ -8,9 +8,11 @@ namespace DorteRo.PriceActions.Technical
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.SuspendLayout();
             this.topPanel = new System.Windows.Forms.Panel();
             this.topChart = new Steema.TeeChart.TChart();
+            this.topChart.Header.Lines = new string[] { "", "" };
             this.line1 = new Steema.TeeChart.Styles.Line();
             this.line2 = new Steema.TeeChart.Styles.Line();
             this.line3 = new Steema.TeeChart.Styles.Line();
@@ -256,6 +258,7 @@ namespace DorteRo.PriceActions.Technical
             this.maxToolStripMenuItem.Text = "max";
             this.contextMenuStripChart.Items.Add(this.maxToolStripMenuItem);
             this.topChart.ContextMenuStrip = this.contextMenuStripChart;
+            this.priceTypeCB.Items.AddRange(new object[] { "Candlesticks", "OHLC", "Line"});
             this.secondOverlayCB.Items.AddRange(new object[] { "None", "Simple Mov. Avg.", "Exp. Mov. Avg.", "Bollinger Band", "Linear Regression", "Hilbert -Trendline", "Parabolic SAR"});
             this.firstOverlayCB.Items.AddRange(new object[] { "None", "Simple Mov. Avg.", "Exp. Mov. Avg.", "Bollinger Band", "Linear Regression", "Hilbert -Trendline", "Parabolic SAR"});
             this.secondIndCB.Items.AddRange(new object[] { "  None", "  RSI - Relative Strength Index", "  MACD - Moving Average Convergence/Divergence", "  PPO - Percentage Price Oscillator", "  CCI - Commodity Channel Index", "  ROC - Rate of change : ((price/prevPrice)-1)*100", "  Ultimate Oscillator", "  TRIX -  1- day ROC of a Triple Smooth EMA", "  Stochastic Fast", "  Aroon ", "  Aroon Oscillator ", "  Williams %R", "  PMI - Price Momentum Index"});

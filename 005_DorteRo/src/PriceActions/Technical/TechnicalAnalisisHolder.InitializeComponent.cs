@@ -8,6 +8,7 @@ namespace DorteRo.PriceActions.Technical
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.SuspendLayout();
 			this.cursorToolIntervalRight = new Steema.TeeChart.Tools.CursorTool();
 			this.cursorToolIntervalLeft = new Steema.TeeChart.Tools.CursorTool();
@@ -25,7 +26,10 @@ namespace DorteRo.PriceActions.Technical
 			this.line8 = new Steema.TeeChart.Styles.Line();
 			this.line10 = new Steema.TeeChart.Styles.Line();
 			this.topChart = new Steema.TeeChart.TChart();
+			this.topChart.Header.Lines = new string[] { "", "" };
 			this.topPanel = new System.Windows.Forms.Panel();
+			this.line1 = new Steema.TeeChart.Styles.Line();
+			this.line2 = new Steema.TeeChart.Styles.Line();
 			this.line3 = new Steema.TeeChart.Styles.Line();
 			this.BaseHolderControl_Fill_Panel = new System.Windows.Forms.Panel();
 			this.ToolbarsManager = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
@@ -194,6 +198,8 @@ namespace DorteRo.PriceActions.Technical
 			this.topChart.Series.Add(this.points8);
 			this.topChart.Series.Add(this.line8);
 			this.topChart.Series.Add(this.line10);
+			this.topChart.Series.Add(this.line1);
+			this.topChart.Series.Add(this.line2);
 			this.topChart.Series.Add(this.line3);
 			this.topChart.Tools.Add(this.cursorTool1);
 			this.topChart.Series.Add(this.volume1);
@@ -323,6 +329,9 @@ namespace DorteRo.PriceActions.Technical
 			this.displayIntervalChangeToolStripMenuItem.Text = "displayIntervalChange";
 			this.contextMenuStripChart.Items.Add(this.displayIntervalChangeToolStripMenuItem);
 			this.topChart.ContextMenuStrip = this.contextMenuStripChart;
+			this.priceTypeCB.Items.AddRange(new object[] { "Candlesticks", "OHLC", "Line"});
+			this.secondOverlayCB2.Items.AddRange(new object[] { "None", "Simple Mov. Avg.", "Exp. Mov. Avg.", "Bollinger Band", "Linear Regression", "Hilbert -Trendline", "Parabolic SAR"});
+			this.firstOverlayCB2.Items.AddRange(new object[] { "None", "Simple Mov. Avg.", "Exp. Mov. Avg.", "Bollinger Band", "Linear Regression", "Hilbert -Trendline", "Parabolic SAR"});
 			this.secondOverlayCB.Items.AddRange(new object[] { "None", "Simple Mov. Avg.", "Exp. Mov. Avg.", "Bollinger Band", "Linear Regression", "Hilbert -Trendline", "Parabolic SAR"});
 			this.firstOverlayCB.Items.AddRange(new object[] { "None", "Simple Mov. Avg.", "Exp. Mov. Avg.", "Bollinger Band", "Linear Regression", "Hilbert -Trendline", "Parabolic SAR"});
 			this.secondIndCB.Items.AddRange(new object[] { "  None", "  RSI - Relative Strength Index", "  MACD - Moving Average Convergence/Divergence", "  PPO - Percentage Price Oscillator", "  CCI - Commodity Channel Index", "  ROC - Rate of change : ((price/prevPrice)-1)*100", "  Ultimate Oscillator", "  TRIX -  1- day ROC of a Triple Smooth EMA", "  Stochastic Fast", "  Aroon ", "  Aroon Oscillator ", "  Williams %R", "  PMI - Price Momentum Index"});

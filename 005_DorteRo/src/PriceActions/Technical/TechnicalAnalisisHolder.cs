@@ -375,6 +375,8 @@ namespace DorteRo.PriceActions.Technical {
 			// line1 is registered as the main line for drawings. This works only after
 			// lansaroDrawingsTechny exists.
 			lansaroDrawingsTechny.mainLines.Add(new MainLineDrawingsTechny(line1, true, "tkrFakeCell", true));
+			// The presentation and regression pieces reach the same drawings under the ZRS name.
+			zrsDrawingsTechny = lansaroDrawingsTechny;
 		}
 
 		/// <summary>

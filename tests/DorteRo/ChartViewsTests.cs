@@ -1,0 +1,139 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using DorteRo;
+using DorteRo.commonGUI;
+using DorteRo.commonManagement;
+using DorteRo.Constants;
+using DorteRo.CustomChart;
+using DorteRo.PriceActions.ValuationHistory;
+using Steema.TeeChart;
+using Xunit;
+
+namespace Tests.DorteRo
+{
+    // The chart views of the Key Metrics, Charting and Interactive tabs, opened the way the side
+    // navigation opens them, with their time series from the data-server stand-in.
+    public class ChartViewsTests
+    {
+        // A scratch install tree (the program in bin, rights answered from the embedded list) and a data server on a
+        // free port that the program's requests go to. The test run signs in as nobody, so the
+        // server is made for the empty user.
+        static global::DataServer.Server StartProgramTree()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "dortero_charts_" + Guid.NewGuid().ToString("N"));
+            foreach (string folder in new[] { "Inputs", "Output", "PAReport", "Ports", "EVVAREN", "Temp", "CustomViews", "bin" })
+            {
+                Directory.CreateDirectory(Path.Combine(root, folder));
+            }
+            ConstantsHolder.rootDir = root;
+            ConstantsHolder.userRootDir = root;
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
+                if (Path.GetFileName(file) != "TroubleShotInfo.txt")
+                {
+                    File.Copy(file, Path.Combine(root, "bin", Path.GetFileName(file)));
+                }
+            }
+            ConstantsHolder.commandDir = Path.Combine(root, "bin");
+            ConstantsHolder.userCommandDir = Path.Combine(root, "bin");
+            File.WriteAllText(Path.Combine(root, "Temp", "List_Of_User_Rights_To_ZRS51_And_Elements.rsp"),
+                "<ZRSServices><Authorized>1</Authorized></ZRSServices>");
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            global::DataServer.Server server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "", "", null, null);
+            server.Start(port);
+            CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
+            return server;
+        }
+
+        // The side navigation's actions, from the embedded navigation description.
+        static void LoadNavigation(MainForm main)
+        {
+            main.navigationManagerForStockTickers.Init("DorteRo.commonManagement.Navigation.xml");
+            main.navigationManagerForStockTickers.FillActionsContainers(main.executeManager.clickActionsContaner, main.executeManager.ActionsContanerByGuid);
+        }
+
+        static string KeyOf(MainForm main, string initStateKey)
+        {
+            foreach (ActionDescription action in main.executeManager.clickActionsContaner.Values)
+            {
+                if (action.initStateKey == initStateKey)
+                {
+                    return action.executeElementInd;
+                }
+            }
+            return null;
+        }
+
+        // Key Metrics > Price To Book: the valuation view asks for the ticker's price-to-book time
+        // series (overlay 754) and draws it, one point a month.
+        [Fact]
+        public void PriceToBookDrawsItsValuationSeries()
+        {
+            global::DataServer.Server server = StartProgramTree();
+            MainForm main = new MainForm(null);
+            CommonFunctions.main = main;
+            ConstantsHolder.mainForm = main;
+            LoadNavigation(main);
+            string key = KeyOf(main, "PriceToBook");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+
+            main.executeManager.DisplayContextByKey(key, true);
+
+            ValuationHistory holder = Assert.IsType<ValuationHistory>(main.holdersPadPanel.Controls[ad.mainGUID]);
+            TChart chart = Controls(holder).OfType<TChart>().First();
+            Assert.Contains(chart.Series.Cast<Steema.TeeChart.Styles.Series>(), s => s.Count >= 6);
+            main.Dispose();
+            server.Stop();
+        }
+
+        // Every valuation and fundamental-history item of the side navigation names a group of
+        // the interactive chart's series description by its state key, with a main series, so
+        // the metric can be drawn there (the drill-down "Details" adds it by that key).
+        [Fact]
+        public void ValuationItemsNameASeriesDescriptionGroup()
+        {
+            System.Reflection.Assembly program = typeof(CustomChartPriceActionHolder).Assembly;
+            System.Data.DataSet description = new System.Data.DataSet();
+            description.ReadXmlSchema(program.GetManifestResourceStream("DorteRo.CustomChart.SeriesDescription.xsd"));
+            description.ReadXml(program.GetManifestResourceStream("DorteRo.CustomChart.SeriesDescription.xml"), System.Data.XmlReadMode.IgnoreSchema);
+            NavigationManagement navigation = new NavigationManagement();
+            navigation.Init("DorteRo.commonManagement.Navigation.xml");
+            Hashtable byKey = new Hashtable();
+            navigation.FillActionsContainers(byKey, new Hashtable());
+            int tried = 0;
+            foreach (ActionDescription action in byKey.Values)
+            {
+                // Level Earnings Pureness is the one item whose holder knows no state key for it.
+                if (!action.keyOfHolder.StartsWith("ValuationHistory") && !action.keyOfHolder.StartsWith("FundamentalHistory")
+                    || action.initStateKey == action.keyOfHolder)
+                {
+                    continue;
+                }
+                System.Data.DataRow[] groups = description.Tables["group"].Select("name='" + action.initStateKey + "'");
+                Assert.True(groups.Length == 1, action.keyOfHolder + " -> " + action.initStateKey);
+                Assert.Contains(groups[0].GetChildRows("group_element"), e => (string)e["type"] == "tsMain");
+                tried++;
+            }
+            Assert.True(tried > 100);
+        }
+
+        static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent)
+        {
+            foreach (System.Windows.Forms.Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (System.Windows.Forms.Control inner in Controls(child))
+                {
+                    yield return inner;
+                }
+            }
+        }
+    }
+}
