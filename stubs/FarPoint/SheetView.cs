@@ -214,6 +214,7 @@ namespace FarPoint.Win.Spread
 				{
 					data.ClearCells(value, 0, data.rowCount - value, Math.Max(data.columnCount, 1), false);
 					rowHeader.ClearCells(value, 0, data.rowCount - value, Math.Max(rowHeader.columnCount, 1), false);
+					foreach (int r in new List<int>(data.rows.Keys)) if (r >= value) data.rows.Remove(r);
 				}
 				data.rowCount = Math.Max(0, value);
 				Changed();
