@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Collections;
 using System.IO;
 using System.Linq;
@@ -20,8 +21,7 @@ namespace Tests.DorteRo
     public class ChartViewsTests
     {
         // A scratch install tree (the program in bin, rights answered from the embedded list) and a data server on a
-        // free port that the program's requests go to. The test run signs in as nobody, so the
-        // server is made for the empty user.
+        // free port that the program's requests go to, signed in as the server's demo user.
         static global::DataServer.Server StartProgramTree()
         {
             string root = Path.Combine(Path.GetTempPath(), "dortero_charts_" + Guid.NewGuid().ToString("N"));
@@ -46,9 +46,13 @@ namespace Tests.DorteRo
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            global::DataServer.Server server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "", "", null, null);
+            global::DataServer.Server server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
             server.Start(port);
             CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            settings["UserName"] = "demo";
+            settings["Password"] = "demo";
             return server;
         }
 
