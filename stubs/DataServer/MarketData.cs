@@ -57,6 +57,8 @@ namespace DataServer
 		public readonly List<Dictionary<string, string>> Members = new List<Dictionary<string, string>>();
 		/// <summary>Rows of synonyms.csv (Key, Words): the navigation search's synonyms.</summary>
 		public readonly List<Dictionary<string, string>> Synonyms = new List<Dictionary<string, string>>();
+		/// <summary>Rows of economics.csv (Id, Category, Title, Frequency, Units, SeasonalAdjustment, LastUpdated, Notes): the Macro Table's series.</summary>
+		public readonly List<Dictionary<string, string>> Economics = new List<Dictionary<string, string>>();
 
 		public MarketData(string dataDir)
 		{
@@ -125,6 +127,9 @@ namespace DataServer
 			string synonymsFile = Path.Combine(dataDir, "synonyms.csv");
 			if (File.Exists(synonymsFile))
 				Synonyms.AddRange(ReadCsv(synonymsFile));
+			string economicsFile = Path.Combine(dataDir, "economics.csv");
+			if (File.Exists(economicsFile))
+				Economics.AddRange(ReadCsv(economicsFile));
 		}
 
 		/// <summary>Reads a comma-separated file with a header line; lines starting with '#' are comments.</summary>

@@ -172,8 +172,9 @@ namespace DataServer
 
 		/// <summary>
 		/// Member lists of aggregates (AggCompositesTikersList, PSCompositesTikersList): the file
-		/// name without extension is a group code of groups.csv, SP500 or EtfList; one ticker a line,
-		/// "ticker TAB company".
+		/// name without extension is a group code of groups.csv, SP500, EtfList or an index of
+		/// members.csv (its members of the newest price day, e.g. the monitor's Russell 1000 filter
+		/// RU1.txt); one ticker a line, "ticker TAB company".
 		/// </summary>
 		public Reply GroupList(string name)
 		{
@@ -183,6 +184,8 @@ namespace DataServer
 				members = data.SecurityOrder.Where(t => data.Attribute(t, "Type") == "ETF").ToList();
 			else if (code.Equals("SP500", StringComparison.OrdinalIgnoreCase) || code.Equals("SPAL", StringComparison.OrdinalIgnoreCase))
 				members = data.SecurityOrder.Where(t => data.Attribute(t, "SP500") == "1").ToList();
+			else if (data.Members.Any(m => string.Equals(m["Index"], code, StringComparison.OrdinalIgnoreCase)))
+				members = data.SecurityOrder.Where(t => data.Prices.ContainsKey(t) && data.IsMember(code, t, data.Prices[t][0].Date)).ToList();
 			else
 				members = data.SecurityOrder.Where(t => data.Attribute(t, "Type") == "STOCK" && new string[] { "Sector", "SubInd", "MInd", "GSector" }.Any(c => data.Attribute(t, c) == code)).ToList();
 			if (members.Count == 0)
@@ -236,7 +239,10 @@ namespace DataServer
 			return new Reply(404, "ERROR: unknown comment service " + name);
 		}
 
-		/// <summary>Store/Retrieve Ticker/Macro custom values: stored per user and key in customvalues.txt.</summary>
+		/// <summary>Store/Retrieve Ticker/Macro custom values: stored per user and key in customvalues.txt.
+		/// A value is answered as DorteRo's valuation model splits it: "id;name;value;editor;MM/dd/yyyy",
+		/// led by "ticker;" for a ticker value (value at [2] or [3], date at [5]); nothing stored: an
+		/// empty answer, which the program reads as none.</summary>
 		public Reply CustomValues(string name, Dictionary<string, string> form)
 		{
 			name = Path.GetFileNameWithoutExtension(name);
@@ -248,22 +254,30 @@ namespace DataServer
 				if (name.StartsWith("Store"))
 				{
 					lines.RemoveAll(l => l.StartsWith(key + "\t"));
-					lines.Add(key + "\t" + Field(form, "name") + "\t" + Field(form, "value") + "\t" + Field(form, "editor"));
+					lines.Add(key + "\t" + Field(form, "name") + "\t" + Field(form, "value") + "\t" + Field(form, "editor")
+						+ "\t" + DateTime.Today.ToString("MM/dd/yyyy", MarketData.Invariant));
 					File.WriteAllLines(file, lines);
 					return new Reply(200, "OK");
 				}
 				if (name.StartsWith("RetrieveAll"))
 				{
 					string prefix = Field(form, "user") + "\t" + Field(form, "t") + "\t";
-					return new Reply(200, string.Join("\r\n", lines.Where(l => l.StartsWith(prefix)).Select(l => string.Join("\t", l.Split('\t').Skip(2)))));
+					return new Reply(200, string.Join("\r\n", lines.Where(l => l.StartsWith(prefix)).Select(CustomValueReply)));
 				}
 				if (name.StartsWith("Retrieve"))
 				{
 					string found = lines.FirstOrDefault(l => l.StartsWith(key + "\t"));
-					return new Reply(200, found == null ? "N/A" : string.Join("\t", found.Split('\t').Skip(2)));
+					return new Reply(200, found == null ? "" : CustomValueReply(found));
 				}
 			}
 			return new Reply(404, "ERROR: unknown custom value service " + name);
+		}
+
+		/// <summary>A stored line (user, ticker, id, name, value, editor, date) as the ';' answer.</summary>
+		static string CustomValueReply(string line)
+		{
+			string[] fields = line.Split('\t');
+			return string.Join(";", fields.Skip(fields[1].Length == 0 ? 2 : 1));
 		}
 
 		static string Escape(string text)
@@ -393,10 +407,14 @@ namespace DataServer
 		/// navigation search's synonyms ("root/element" nodes, the key in the first attribute, the
 		/// words as text); AssetsClassLists_zip.txt, a zip archive DorteRo unpacks into the user's
 		/// folder at start, one "AssetClass_code.txt" list a fund asset class of companies.csv
-		/// ("ticker TAB company" lines). Other files: 404.
+		/// ("ticker TAB company" lines); the Macro Table's EconomicCategorysStructure.txt,
+		/// EconomicSeriesInformation.txt and EconomicsData.txt (see Economics). Other files: 404.
 		/// </summary>
 		public Reply Download(string name)
 		{
+			string economics = Economics(name);
+			if (economics != null)
+				return new Reply(200, economics);
 			if (name.Equals("SearchSynonyms.xml", StringComparison.OrdinalIgnoreCase))
 			{
 				StringBuilder xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<root>\r\n");
@@ -425,6 +443,81 @@ namespace DataServer
 				}
 			}
 			return new Reply(404, "ERROR: not found /downloads/" + name);
+		}
+
+		/// <summary>
+		/// The Macro Table's files from economics.csv, or null for another name.
+		/// EconomicCategorysStructure.txt: "root/category" nodes, the name in the first child, the
+		/// series ids as the texts of the last child's children. EconomicSeriesInformation.txt:
+		/// "seriesInformation/series" nodes, the id first, then title, frequency, units,
+		/// seasonal_adjustment, last_updated and notes. EconomicsData.txt: "ID,value,date,value,date..."
+		/// records joined by '|', oldest point first, dates yyyy-MM-dd: per series its values.csv
+		/// history (ID) and, as the table's "Q/Q % Chg" and "Y/Y % Chg" columns read them, the change
+		/// in percent of the quarter averages against the quarter before (ID_QUARTERLY, dated the
+		/// quarter's first day) and of the averages of the years with points in all four quarters
+		/// against the year before (ID_ANNUAL, dated January 1st).
+		/// </summary>
+		string Economics(string name)
+		{
+			if (name.Equals("EconomicCategorysStructure.txt", StringComparison.OrdinalIgnoreCase))
+			{
+				StringBuilder xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<root>\r\n");
+				foreach (IGrouping<string, Dictionary<string, string>> category in data.Economics.GroupBy(row => row["Category"]))
+				{
+					xml.AppendFormat("  <category><name>{0}</name><series>", System.Security.SecurityElement.Escape(category.Key));
+					foreach (Dictionary<string, string> row in category)
+						xml.AppendFormat("<id>{0}</id>", System.Security.SecurityElement.Escape(row["Id"]));
+					xml.Append("</series></category>\r\n");
+				}
+				xml.Append("</root>\r\n");
+				return xml.ToString();
+			}
+			if (name.Equals("EconomicSeriesInformation.txt", StringComparison.OrdinalIgnoreCase))
+			{
+				StringBuilder xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<seriesInformation>\r\n");
+				foreach (Dictionary<string, string> row in data.Economics)
+				{
+					xml.Append("  <series>");
+					foreach (string[] node in new[] { new[] { "id", "Id" }, new[] { "title", "Title" }, new[] { "frequency", "Frequency" }, new[] { "units", "Units" },
+						new[] { "seasonal_adjustment", "SeasonalAdjustment" }, new[] { "last_updated", "LastUpdated" }, new[] { "notes", "Notes" } })
+						xml.AppendFormat("<{0}>{1}</{0}>", node[0], System.Security.SecurityElement.Escape(row[node[1]]));
+					xml.Append("</series>\r\n");
+				}
+				xml.Append("</seriesInformation>\r\n");
+				return xml.ToString();
+			}
+			if (name.Equals("EconomicsData.txt", StringComparison.OrdinalIgnoreCase))
+			{
+				List<string> records = new List<string>();
+				foreach (Dictionary<string, string> row in data.Economics)
+				{
+					List<Point> history;
+					if (!data.Series.TryGetValue(row["Id"] + "|Value", out history))
+						continue;
+					List<KeyValuePair<DateTime, double>> points = history.Select(p => new KeyValuePair<DateTime, double>(p.Date, double.Parse(p.Value, MarketData.Invariant)))
+						.OrderBy(p => p.Key).ToList();
+					var quarters = points.GroupBy(p => new DateTime(p.Key.Year, (p.Key.Month - 1) / 3 * 3 + 1, 1))
+						.Select(q => new KeyValuePair<DateTime, double>(q.Key, q.Average(p => p.Value))).ToList();
+					var years = quarters.GroupBy(q => q.Key.Year).Where(y => y.Count() == 4)
+						.Select(y => new KeyValuePair<DateTime, double>(new DateTime(y.Key, 1, 1), y.Average(q => q.Value))).ToList();
+					records.Add(EconomicsRecord(row["Id"], points));
+					records.Add(EconomicsRecord(row["Id"] + "_QUARTERLY", Changes(quarters)));
+					records.Add(EconomicsRecord(row["Id"] + "_ANNUAL", Changes(years)));
+				}
+				return string.Join("|", records);
+			}
+			return null;
+		}
+
+		/// <summary>Each point's change in percent against the point before it (the first point has none).</summary>
+		static IEnumerable<KeyValuePair<DateTime, double>> Changes(List<KeyValuePair<DateTime, double>> points)
+		{
+			return points.Skip(1).Select((p, n) => new KeyValuePair<DateTime, double>(p.Key, (p.Value / points[n].Value - 1) * 100));
+		}
+
+		static string EconomicsRecord(string id, IEnumerable<KeyValuePair<DateTime, double>> points)
+		{
+			return id + string.Concat(points.Select(p => "," + Math.Round(p.Value, 4).ToString(MarketData.Invariant) + "," + p.Key.ToString("yyyy-MM-dd", MarketData.Invariant)));
 		}
 
 		#endregion

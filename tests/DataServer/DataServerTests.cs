@@ -293,6 +293,30 @@ namespace Tests.DataServer
 		}
 
 		[Fact]
+		public void ItemsTheProgramsCodeNamesKeepItsMeaning()
+		{
+			// The monitor's close-price query and DorteRo's surprise activity take "i21|(i5*i20)" as
+			// the market cap: item 21 the market cap, 5 the price, 20 the shares.
+			var server = NewServer();
+			string reply = Post(server, "demo:demo", "pa_rw", "/TKRLIST\tALPH\t/END\t/REPORT ALL\t[COLUMNS]\tDBCM\t  5_#1_V\t  20_#1_V\t  21_#1_V\t  [C] (i21|(i5*i20))__V\t/END\t/ENDQUERY");
+			double[] row = reply.Split(new string[] { "\r\n" }, StringSplitOptions.None).SkipWhile(l => l != "/REPORT ALL").Skip(1).First().Split('\t')
+				.Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+			Assert.Equal(row[0] * row[1], row[2], 6);
+			Assert.Equal(row[2], row[3], 6);
+		}
+
+		[Fact]
+		public void IndexMemberListsHoldTheMembersOfTheNewestPriceDay()
+		{
+			// The monitor's Russell 1000 filter reads RU1.txt; SP5ETF changed members in December.
+			var server = NewServer();
+			Func<string, string[]> members = code => server.Handle("GET", "/AggComposites/" + code + ".txt", "", "").Text
+				.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')[0]).ToArray();
+			Assert.Equal(new[] { "ALPH", "BRVX", "CNDR", "DLTA" }, members("RU1"));
+			Assert.Equal(new[] { "ALPH", "BRVX", "DLTA" }, members("SP5ETF"));
+		}
+
+		[Fact]
 		public void WeeklyPriceToSalesIsTheWeeksMarketValueOverTheTrailingSalesOfItsQuarter()
 		{
 			// The valuation history's price-to-sales item (OAT 704, weekly): close x shares (net income
