@@ -1351,8 +1351,9 @@ namespace Infragistics.Win.UltraWinGrid
 			bool allowUpdate = StandInConvert.IsTrue(bandSettings != null && bandSettings.AllowUpdate != DefaultableBoolean.Default ? bandSettings.AllowUpdate : settings.AllowUpdate, true);
 			CellClickAction click = settings.CellClickAction;
 			View.ReadOnly = !allowUpdate || click == CellClickAction.RowSelect || click == CellClickAction.ActivateOnly;
+			// A click in a cell selects or edits the cell; a click on the row selector still selects the whole row.
 			View.SelectionMode = click == CellClickAction.CellSelect || click == CellClickAction.Edit || click == CellClickAction.EditAndSelectText
-				? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
+				? DataGridViewSelectionMode.RowHeaderSelect : DataGridViewSelectionMode.FullRowSelect;
 			View.MultiSelect = settings.MaxSelectedRows != 1;
 			View.AllowUserToAddRows = settings.AllowAddNew == AllowAddNew.Yes && allowUpdate && !(dataSource == null);
 			View.AllowUserToDeleteRows = StandInConvert.IsTrue(settings.AllowDelete, false);
