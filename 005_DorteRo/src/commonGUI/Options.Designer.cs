@@ -621,7 +621,7 @@ namespace DorteRo.commonGUI
 			// cancelultraButton
 			// 
 			this.cancelultraButton.Name = "cancelultraButton";
-			this.cancelultraButton.Text = "Cancelultra";
+			this.cancelultraButton.Text = "Cancel";
 			// 
 			// pictureBox1
 			// 
