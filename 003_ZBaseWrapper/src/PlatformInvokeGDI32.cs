@@ -103,13 +103,35 @@ namespace ZBaseWrapper
 			}
 			using(Bitmap picture = new Bitmap(Math.Max(1, source.Width), Math.Max(1, source.Height)))
 			{
-				source.DrawToBitmap(picture, new Rectangle(0, 0, picture.Width, picture.Height));
+				using(Graphics graphics = Graphics.FromImage(picture))
+				{
+					DrawWithChildren(source, graphics, Point.Empty);
+				}
 				using(Graphics graphics = Graphics.FromImage(target))
 				{
 					graphics.DrawImage(picture, new Rectangle(nXDest, nYDest, nWidth, nHeight), new Rectangle(nXSrc, nYSrc, nWidth, nHeight), GraphicsUnit.Pixel);
 				}
 			}
 			return true;
+		}
+
+		// Mono's DrawToBitmap draws the control alone, so its visible children are drawn over it,
+		// the bottom of the z-order first, as the screen shows them.
+		static void DrawWithChildren(Control control, Graphics graphics, Point origin)
+		{
+			using(Bitmap own = new Bitmap(Math.Max(1, control.Width), Math.Max(1, control.Height)))
+			{
+				control.DrawToBitmap(own, new Rectangle(0, 0, own.Width, own.Height));
+				graphics.DrawImage(own, origin);
+			}
+			for(int i = control.Controls.Count - 1; i >= 0; i--)
+			{
+				Control child = control.Controls[i];
+				if(child.Visible)
+				{
+					DrawWithChildren(child, graphics, new Point(origin.X + child.Left, origin.Y + child.Top));
+				}
+			}
 		}
 
 		public static bool DeleteDC(IntPtr hdc)

@@ -16,6 +16,11 @@ namespace Tests.ZBaseWrapper
 				Panel panel = new Panel();
 				panel.BackColor = Color.Red;
 				panel.Size = new Size(40, 30);
+				// A view is a control over controls: its children are in the picture too.
+				Panel child = new Panel();
+				child.BackColor = Color.Blue;
+				child.Bounds = new Rectangle(20, 0, 20, 30);
+				panel.Controls.Add(child);
 				form.Controls.Add(panel);
 				form.Show();
 				Application.DoEvents();
@@ -33,7 +38,8 @@ namespace Tests.ZBaseWrapper
 				{
 					PlatformInvokeGDI32.DeleteObject(bitmap);
 					Assert.Equal(40, picture.Width);
-					Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(20, 15).ToArgb());
+					Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(10, 15).ToArgb());
+					Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(30, 15).ToArgb());
 				}
 			}
 		}
