@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Data;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -12,6 +13,7 @@ using DorteRo.Constants;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTree;
 using Xunit;
 
 namespace Tests.DorteRo
@@ -144,7 +146,9 @@ namespace Tests.DorteRo
             MainForm main = StartMainWindow(out server, true);
             try
             {
-                IntPtr handle = main.Handle;
+                // The watcher hands the request to the UI thread through the context bar's window,
+                // which the shown main window has.
+                IntPtr handle = main.managementPanel.Controls[0].Handle;
                 ActionDescription peerPanel = main.executeManager.GetActionByKey(KeyOfHolder(main, "PeerPanel"));
                 main.executeManager.DisplayContextByKey(KeyOfHolder(main, "FreeText"), true);
                 string request = Path.Combine(ConstantsHolder.userRootDir, "InRequest", "request.chrt");
@@ -160,6 +164,31 @@ namespace Tests.DorteRo
             }
             finally
             {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // The index description of the program folder (INDEXES_DBS_Description.cfg, which
+        // PMReports' item catalogue shares) fills the indices explorer: a group and its indexes.
+        [Fact]
+        public void IndicesExplorerListsTheIndexesOfTheDescriptionFile()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            IndexesMap explorer = new IndexesMap();
+            try
+            {
+                CommonFunctions.FillIndexesDescriptions(main.IndexesDescription);
+                main.navigationManagerForStockTickers.CreateIndexesSideNavigation(explorer.leftUltraExplorerBar, explorer.rightUltraExplorerBar);
+
+                UltraTree tree = (UltraTree)explorer.leftUltraExplorerBar.Groups["Market Indexes"].Container.Controls[0];
+                Assert.Equal("S&P 500 Index", tree.Nodes[0].Text);
+                Assert.Equal("SPAL", ((DataRow)tree.Nodes[0].Tag)["Ticker"]);
+            }
+            finally
+            {
+                explorer.Dispose();
                 main.Dispose();
                 server.Stop();
             }

@@ -38,6 +38,15 @@ namespace DorteRo.commonGUI
 				case "Exit":
 					this.Close();
 					break;
+				case "Side Navigation":
+					if (((StateButtonTool)e.Tool).Checked)
+						mainUltraDockManager.ControlPanes["SideNavigation"].Show();
+					else
+						mainUltraDockManager.ControlPanes["SideNavigation"].Close();
+					break;
+				case "NavigationToolbar":
+					mainUltraToolbarsManager.Toolbars["CommonToolbar"].Visible = ((StateButtonTool)e.Tool).Checked;
+					break;
 				case "Options":
 					Options();
 					break;
@@ -183,7 +192,7 @@ namespace DorteRo.commonGUI
 					StartUpgradeUtility();
 					break;
 				case "ContactUs":
-					labelSupport_Click(sender, e);
+					labelSupport_Click_1(sender, e);
 					break;
 				case "About":
 					MessageBox.Show(string.Format("Dorvera Research System\nVersion {0}", Application.ProductVersion), "About", MessageBoxButtons.OK, MessageBoxIcon.Information);
