@@ -23,6 +23,37 @@ namespace DorteRo.KeyStats.KeyStatsCenter
 		public KeyStatsCenterHolderControl()
 		{
 			InitializeComponent();
+
+			defaultCursor = KeyStatsCentralFpSpreadBottom.GetCursor(FarPoint.Win.Spread.CursorType.Normal);
+
+			// The custom metrics documents, read as the Custom Metrics view reads them: the shared default,
+			// and the user's file (customMetricExists) or else the default again.
+			try
+			{
+				System.Reflection.Assembly asmbl = System.Reflection.Assembly.GetExecutingAssembly();
+				this.defaultCustomMetricsDoc.ReadXmlSchema(asmbl.GetManifestResourceStream("DorteRo.KeyStats.KeyStatsCommon.CustomMetrics.xsd"));
+				string defaultValuesDoc = string.Format(Constants.ConstantsHolder.customMetricsDefaultPattern, Constants.ConstantsHolder.commandDir);
+				if (System.IO.File.Exists(defaultValuesDoc))
+				{
+					this.defaultCustomMetricsDoc.ReadXml(defaultValuesDoc, System.Data.XmlReadMode.IgnoreSchema);
+				}
+				this.customMetricExists = false;
+				this.customMetricsDoc.ReadXmlSchema(asmbl.GetManifestResourceStream("DorteRo.KeyStats.KeyStatsCommon.CustomMetrics.xsd"));
+				string metricsDoc = string.Format(Constants.ConstantsHolder.customMetricsPattern, Constants.ConstantsHolder.userCommandDir);
+				if (System.IO.File.Exists(metricsDoc))
+				{
+					this.customMetricsDoc.ReadXml(metricsDoc, System.Data.XmlReadMode.IgnoreSchema);
+					this.customMetricExists = true;
+				}
+				else if (System.IO.File.Exists(defaultValuesDoc))
+				{
+					this.customMetricsDoc.ReadXml(defaultValuesDoc, System.Data.XmlReadMode.IgnoreSchema);
+				}
+			}
+			catch (System.Exception)
+			{
+				// not found: the metrics stay blank
+			}
 		}
 
 		private void InitializeComponent()

@@ -4,9 +4,9 @@ namespace DorteRo.KeyStats.KeyStatsCenter
 	public partial class KeyStatsCenterHolderControl
 	{
 		private bool customMetricExists;
-		private System.Data.DataSet customMetricsDoc;
+		private System.Data.DataSet customMetricsDoc = new System.Data.DataSet();
 		private System.Windows.Forms.Cursor defaultCursor;
-		private System.Data.DataSet defaultCustomMetricsDoc;
+		private System.Data.DataSet defaultCustomMetricsDoc = new System.Data.DataSet();
 		private int digestReport;
 		private int IRReport;
 		private FarPoint.Win.Spread.FpSpread KeyStatsCentralFpSpreadBottom;

@@ -98,7 +98,11 @@ namespace DorteRo.KeyStats.Revenue
 			this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			this.topPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.rightPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.seriesStatistics.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.splitterStatistic.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.topChart.Header.Lines = new string[] { "", "" };
 			this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.fpSpread1.Sheets.Add(this.fpSpread1_Sheet1);
 			this.rightLabel.Dock = System.Windows.Forms.DockStyle.Top;
@@ -207,7 +211,7 @@ namespace DorteRo.KeyStats.Revenue
 			this.splitContainer1.Panel1.Controls.Add(this.topPanel);
 			this.topPanel.Controls.Add(this.topChart);
 			this.splitContainer1.Panel2.Controls.Add(this.rightPanel);
-			this.splitContainer1.Panel2.Controls.Add(this.fpSpread1);
+			this.rightPanel.Controls.Add(this.fpSpread1);
 			this.Controls.Add(this.splitContainer1);
 			this.Controls.Add(this.quoterButton);
 			this.Controls.Add(this.prcButton);
@@ -217,8 +221,8 @@ namespace DorteRo.KeyStats.Revenue
 			this.Controls.Add(this._BaseHolderControl_Toolbars_Dock_Area_Top);
 			this.Controls.Add(this._BaseHolderControl_Toolbars_Dock_Area_Bottom);
 			this.rightPanel.Controls.Add(this.rightLabel);
-			this.Controls.Add(this.seriesStatistics);
-			this.Controls.Add(this.splitterStatistic);
+			this.splitContainer1.Panel1.Controls.Add(this.splitterStatistic);
+			this.splitContainer1.Panel1.Controls.Add(this.seriesStatistics);
 			this.Name = "RevenueHolderControl";
 			this.Size = new System.Drawing.Size(600, 400);
 			this.ResumeLayout(false);
