@@ -217,7 +217,7 @@ namespace DataServer
 			string trimmed = data.TrimStart();
 			if (client == "pa_rw" || trimmed.StartsWith("/BELRIVEX") || trimmed.StartsWith("/PORTFOLIO"))
 				return new Reply(200, Reports.Answer(data));
-			if (trimmed.StartsWith("/"))
+			if (trimmed.StartsWith("/") && !trimmed.StartsWith("/CACHE_"))
 				return new Reply(200, Research.ReportWriter(data));
 			switch (client)
 			{
