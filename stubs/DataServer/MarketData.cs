@@ -275,7 +275,8 @@ namespace DataServer
 		/// four quarters (one quarter) earlier; TTMChange(F) the change in percent of the TTM sum against the
 		/// quarter before; YoYEstimate(E;A) the estimate E against A four quarters before E's date;
 		/// TTMChangeEstimate(E;A) the TTM sum with E's quarter in place of A's, against A's TTM sum
-		/// of the quarter before; Ratio(A;B) A divided by B at B's dates; DateNumber(F) F's date
+		/// of the quarter before; Annual(F) F's points at the fiscal year end month (FiscalMonthEnd, else
+		/// December), the per fiscal year series; Ratio(A;B) A divided by B at B's dates; DateNumber(F) F's date
 		/// values as yyyyMMdd; PriceTo(A) and PriceTo(A;S) daily price multiples (see there).
 		/// </summary>
 		List<Point> Derived(string ticker, string name)
@@ -314,6 +315,13 @@ namespace DataServer
 			List<Point> result = new List<Point>();
 			switch (function)
 			{
+				case "Annual":
+				{
+					Point fiscal = FieldSeries(ticker, "FiscalMonthEnd", ' ').FirstOrDefault();
+					int month = fiscal == null || double.IsNaN(Number(fiscal.Value)) ? 12 : (int)Number(fiscal.Value);
+					result.AddRange(a0.Where(p => p.Date.Month == month));
+					break;
+				}
 				case "TTM":
 					for (int i = 0; i + 3 < a0.Count; i++)
 						result.Add(new Point(a0[i].Date, FormatNumber(a0.Skip(i).Take(4).Sum(p => Number(p.Value)))));

@@ -508,6 +508,10 @@ namespace DataServer
 			if (!itemOrCalc.StartsWith("[C](") || !itemOrCalc.EndsWith(")"))
 				return Numeric(TickerSeries(ticker, data.Attribute(ticker, "Type") == "ECON" ? "Value" : data.FieldOrName(db, itemOrCalc), ' '));
 			string calc = itemOrCalc.Substring(4, itemOrCalc.Length - 5);
+			// A calc that is one field name ("[C](OperatingCashFlowTTM)", "[C](IntangibleAssets)") is that
+			// field's series; one item reference ("[C](i147)") is evaluated below.
+			if (System.Text.RegularExpressions.Regex.IsMatch(calc, @"^[A-Za-z]\w*$") && !System.Text.RegularExpressions.Regex.IsMatch(calc, @"^[iI]\d+$"))
+				return Numeric(TickerSeries(ticker, data.FieldOrName(db, calc), ' '));
 			Dictionary<string, List<Point>> references = new Dictionary<string, List<Point>>();
 			List<Point> dates = null;
 			foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(calc, @"\b[iI](\w+)"))
@@ -520,9 +524,6 @@ namespace DataServer
 					dates = references[item];
 			}
 			List<Point> result = new List<Point>();
-			// A calc that is one field name ("[C](OperatingCashFlowTTM)") is that field's series.
-			if (dates == null && System.Text.RegularExpressions.Regex.IsMatch(calc, @"^[A-Za-z]\w*$"))
-				return Numeric(TickerSeries(ticker, data.FieldOrName(db, calc), ' '));
 			if (dates == null)
 				return result;
 			foreach (Point d in dates)

@@ -199,6 +199,8 @@ namespace DataServer
 				return Services.Themes();
 			if (lowerPath.StartsWith("/models/"))
 				return new Reply(200, "");
+			if (name == "detailedstandardized.asp" || name == "detailedstandardizedestimate.asp")
+				return Services.DetailedStatement(name == "detailedstandardizedestimate.asp", form);
 			if (lowerPath.StartsWith("/pages/") || lowerPath.StartsWith("/help/") || lowerPath.StartsWith("/reports/")
 				|| lowerPath.StartsWith("/filings/") || lowerPath.StartsWith("/funds/") || lowerPath.StartsWith("/financials/") || lowerPath.StartsWith("/account/"))
 				return new Reply(200, "<html><body><p>Stand-in page " + System.Net.WebUtility.HtmlEncode(path) + ": the provider's pages are not available here.</p></body></html>");

@@ -354,6 +354,66 @@ namespace DataServer
 		}
 
 		/// <summary>
+		/// financials/DetailedStandardized.asp?t=&amp;form= (form 0 income statement, 1 balance sheet, 2 cash
+		/// flow) and DetailedStandardizedEstimate.asp?t=&amp;form=: CRLF lines, the statement code, then a
+		/// "quarterly" and an "annually" section. A section has one line per statement line that fields.csv
+		/// names (Db DS&lt;form&gt;Q or DS&lt;form&gt;A, Item = line code, Field = data set field), "code,value,date,..,"
+		/// oldest first, and ends with "start,end" (oldest
+		/// and newest period). Estimates (Db DSE&lt;form&gt;Q/A): the field's newest value at the period after the
+		/// statement's newest one; only the code line when the statement has no estimate lines.
+		/// </summary>
+		public Reply DetailedStatement(bool estimates, Dictionary<string, string> form)
+		{
+			string ticker = Field(form, "t");
+			string statement = Field(form, "form");
+			string[] names = { "IS", "BS", "CF" };
+			int number;
+			StringBuilder answer = new StringBuilder();
+			answer.Append(int.TryParse(statement, out number) && number >= 0 && number < names.Length ? names[number] : statement).Append("\r\n");
+			StringBuilder sections = new StringBuilder();
+			foreach (char period in new[] { 'Q', 'A' })
+			{
+				DateTime newest = DateTime.MinValue;
+				DateTime oldest = DateTime.MaxValue;
+				StringBuilder lines = new StringBuilder();
+				foreach (KeyValuePair<string, string> line in data.Fields.Where(f => f.Key.StartsWith("DS" + statement + period + "|", StringComparison.OrdinalIgnoreCase)).ToList())
+				{
+					List<Point> points = data.FieldSeries(ticker, line.Value, ' ').Where(p => !double.IsNaN(MarketData.Number(p.Value))).Reverse().ToList();
+					if (points.Count == 0)
+						continue;
+					oldest = points[0].Date < oldest ? points[0].Date : oldest;
+					newest = points[points.Count - 1].Date > newest ? points[points.Count - 1].Date : newest;
+					lines.Append(line.Key.Substring(line.Key.IndexOf('|') + 1)).Append(',');
+					foreach (Point p in points)
+						lines.Append(p.Value).Append(',').Append(p.Date.ToString("MM/dd/yyyy", MarketData.Invariant)).Append(',');
+					lines.Append("\r\n");
+				}
+				if (newest == DateTime.MinValue)
+					continue;
+				if (estimates)
+				{
+					DateTime next = period == 'Q' ? newest.AddMonths(3) : newest.AddYears(1);
+					next = new DateTime(next.Year, next.Month, DateTime.DaysInMonth(next.Year, next.Month));
+					lines.Clear();
+					foreach (KeyValuePair<string, string> line in data.Fields.Where(f => f.Key.StartsWith("DSE" + statement + period + "|", StringComparison.OrdinalIgnoreCase)).ToList())
+					{
+						Point value = data.FieldSeries(ticker, line.Value, ' ').FirstOrDefault(p => !double.IsNaN(MarketData.Number(p.Value)));
+						if (value != null)
+							lines.Append(line.Key.Substring(line.Key.IndexOf('|') + 1)).Append(',').Append(value.Value).Append(',').Append(next.ToString("MM/dd/yyyy", MarketData.Invariant)).Append("\r\n");
+					}
+					if (lines.Length == 0)
+						continue;
+					oldest = newest = next;
+				}
+				sections.Append(period == 'Q' ? "quarterly" : "annually").Append("\r\n").Append(lines)
+					.Append(oldest.ToString("MM/dd/yyyy", MarketData.Invariant)).Append(',').Append(newest.ToString("MM/dd/yyyy", MarketData.Invariant)).Append("\r\n");
+			}
+			if (!estimates || sections.ToString().Contains("quarterly"))
+				answer.Append(sections);
+			return new Reply(200, answer.ToString());
+		}
+
+		/// <summary>
 		/// surprises/*.asp?date=yyyyMMdd: the companies that reported that day, one a line,
 		/// "ticker,actual,estimate,surprise %" (EPS, or sales for the non-financial-metric page);
 		/// 404 on a day without reports, as the programs expect when they search for a day.

@@ -1,8 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using DorteRo;
+using DorteRo.CustomViewParts.CompanyInfo;
+using DorteRo.CustomViewParts.PriceAndEarnings;
 using DorteRo.Financials.DividendAnalysis;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.ReportsElements.Header;
@@ -11,7 +17,8 @@ using Xunit;
 namespace Tests.DorteRo
 {
     // The views of the Financial Statements, Market and Research Delivery tabs: the navigation items
-    // the statement views switch between, the dividend history request and the report header.
+    // the statement views switch between, the dividend history request, the report header, the
+    // detailed statements' patterns, the tearsheet's EPS series item and the home page tiles.
     public class FinancialsViewsTests
     {
         static readonly Assembly Program = typeof(KeyStatsCommonRequest).Assembly;
@@ -72,6 +79,77 @@ namespace Tests.DorteRo
             foreach (string series in new[] { "Dividend", "ExDate", "DivYield", "Payout", "FCFPerShare", "DailyDividend" })
             {
                 Assert.NotEmpty(lines.Select("grpKey='" + action.initStateKey + "' AND name='" + series + "'"));
+            }
+        }
+
+        // The detailed statements value each pattern line from the line of the detailed-statements
+        // answer that holds "code," (FormatLocalRawTSRequest); every line of a pattern must find its
+        // line in the quarterly section (the annual one has only the lines with fiscal year values),
+        // and both sections end with their "start,end" range.
+        [Theory]
+        [InlineData("IS", 0)]
+        [InlineData("BS", 1)]
+        [InlineData("CF", 2)]
+        public void DetailedStatementPatternLinesFindTheirLinesInTheAnswer(string statement, int form)
+        {
+            global::DataServer.Server server = new global::DataServer.Server(Tests.DataServer.DataServerTests.DataDir(),
+                Path.Combine(Path.GetTempPath(), "FinancialsViewsTests_" + Guid.NewGuid().ToString("N")), "demo", "demo", null, null);
+            List<string> answer = server.Handle("GET", "/financials/DetailedStandardized.asp", "t=ALPH&form=" + form + "&restated=1", "").Text
+                .Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            int annually = answer.FindIndex(line => line.ToLower().IndexOf("annually") != -1);
+            int quarterly = answer.FindIndex(line => line.ToLower().IndexOf("quarterly") != -1);
+            Assert.InRange(quarterly, 1, annually - 2);
+            List<string> listQ = answer.GetRange(quarterly, annually - quarterly);
+            List<string> listA = answer.GetRange(annually, answer.Count - annually);
+
+            XmlDocument pattern = new XmlDocument();
+            pattern.Load(Program.GetManifestResourceStream("DorteRo.Financials.DatailedStandardized." + statement + "_PaternType_1.xml"));
+            XmlNodeList lines = pattern.SelectNodes("Statement/Lines/Line");
+            Assert.NotEmpty(lines.Cast<XmlNode>());
+            foreach (XmlNode line in lines)
+            {
+                string code = line.SelectSingleNode("ContextQ/code").InnerText.ToLower();
+                Assert.Contains(listQ, l => l.ToLower().IndexOf(code + ",") != -1);
+            }
+            foreach (List<string> section in new[] { listQ, listA })
+            {
+                string[] range = section[section.Count - 1].Split(',');
+                Assert.True(global::DorteRo.commonManagement.CommonFunctions.ValidateDate(range[0]) && global::DorteRo.commonManagement.CommonFunctions.ValidateDate(range[1]));
+            }
+        }
+
+        // The tearsheet plots price with the EPS series of the item it looks up by main GUID
+        // (CustomChartEmbededHolder.InitTearshet, EPS-only mode, the default).
+        [Fact]
+        public void TearsheetFindsItsEpsSeriesItem()
+        {
+            DataRow[] items = NavigationElements().Select("mainGUID='Named29560f908ea4de345cfce2e6a7fa48'");
+            Assert.Single(items);
+            Assert.Equal("FundamentalHistoryLevelEPSBNRI", items[0]["keyOfHolder"]);
+        }
+
+        // The home page's top tiles fill only the lines of the group they read that name a cell
+        // (tkrCell) of their sheet; each must have such lines, inside the sheet.
+        [Theory]
+        [InlineData(typeof(CompanyInfo), "fpSpreadCompanyInfo", "DorteRo.CustomViewParts.CompanyInfo.CompanyInfo.xml", "CompanyInfo")]
+        [InlineData(typeof(PriceAndEarnings), "fpSpreadPriceEPS", "DorteRo.CustomViewParts.PriceAndEarnings.PriceAndEarnings.xml", "PriceEPS")]
+        public void HomePageTileLinesNameCellsOfTheTile(Type tile, string spreadName, string resource, string group)
+        {
+            Control view = (Control)Activator.CreateInstance(tile);
+            FarPoint.Win.Spread.FpSpread spread = (FarPoint.Win.Spread.FpSpread)tile
+                .GetField(spreadName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(view);
+            XmlDocument description = new XmlDocument();
+            description.Load(Program.GetManifestResourceStream(resource));
+            KeyStatsCommonRequest requestManager = new KeyStatsCommonRequest();
+            requestManager.AddRequestFromXML(description.OuterXml);
+
+            DataRow[] lines = requestManager.requestStorageDoc.Tables["elm"].Select("grpKey='" + group + "' AND tkrCell<>''");
+            Assert.NotEmpty(lines);
+            foreach (DataRow line in lines)
+            {
+                string cell = (string)line["tkrCell"];
+                Assert.InRange(Convert.ToInt32(cell.Substring(1)) - 1, 0, spread.Sheets[0].RowCount - 1);
+                Assert.InRange("ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(cell[0]), 0, spread.Sheets[0].ColumnCount - 1);
             }
         }
 

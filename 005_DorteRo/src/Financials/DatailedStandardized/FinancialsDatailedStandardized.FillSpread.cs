@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 
 using DorteRo.BaseControls;
+using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.Financials.DatailedStandardized
 {
@@ -14,6 +15,30 @@ namespace DorteRo.Financials.DatailedStandardized
 	/// </summary>
 	public partial class FinancialsDatailedStandardized : BaseHolderControl
 	{
+		/// <summary>
+		/// Builds the statement of the item (InitRequests: the pattern lines, valued from the
+		/// detailed-statements service), requests the per-share series collected with it and fills
+		/// the grid. When nothing could be built the grid stays cleared.
+		/// </summary>
+		public override void DoDisplay()
+		{
+			KeyStatsCommonRequest.Frequency frequency = KeyStatsCommonRequest.Frequency.monthly;
+
+			InitRequests(action.initStateKey);
+
+			ClearFloatChart();
+			ClearSpread();
+
+			if (requestManager.TS_RequestToWebServer(context.ticker, "TKR", "NONE", string.Empty, action.initStateKey, frequency, frequency, frequency))
+			{
+				perShareDateQ = requestManager.GetResponseByKey(action.initStateKey, "PerShare", null, null, "D");
+				perShareValueQ = requestManager.GetResponseByKey(action.initStateKey, "PerShare", null, null, "V");
+				perShareDateA = perShareDateQ;
+				perShareValueA = perShareValueQ;
+			}
+			FillSpread();
+		}
+
 		private void ClearSpread()
 		{
 			fpSpread1.Sheets[0].RowCount = 3;
