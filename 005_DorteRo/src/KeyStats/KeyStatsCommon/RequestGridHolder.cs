@@ -9,6 +9,7 @@ using System.Xml;
 using FarPoint.Win.Spread;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
+using DorteRo.Constants;
 
 namespace DorteRo.KeyStats.KeyStatsCommon
 {
@@ -118,8 +119,21 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 			CommonFunctions.CopyToClipboard(fpSpreadGrid.Handle, fpSpreadGrid.Width, fpSpreadGrid.Height, true);
 		}
 
+		// Exported alone (no collector of a custom view), the grid goes to its own CSV in Temp,
+		// which is then opened, as the key stats center does.
 		public override void ExportDataToExcel(StreamWriter exportWriterCollector)
 		{
+			if (exportWriterCollector == null)
+			{
+				string fName = string.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}.csv",
+					ConstantsHolder.userRootDir, action.initStateKey, context.ticker, DateTime.Now.Ticks).Replace(" ", "");
+				using (StreamWriter sw = new StreamWriter(fName, true, new System.Text.ASCIIEncoding()))
+				{
+					ExportTableDataToExcel(sw, title, fpSpreadGrid);
+				}
+				CallExcelWithExportData(fName);
+				return;
+			}
 			ExportTableDataToExcel(exportWriterCollector, title, fpSpreadGrid);
 		}
 
