@@ -168,5 +168,33 @@ namespace Tests.DorteRo
             FpSpread spread = Find<FpSpread>(Open("CustomMetrics"), "fpSpreadCustomMetrics");
             Assert.Equal("10.3", Cell(spread, 2, 1));
         }
+        // Four lines: each panel's display list offers the absolute modes and, once Relative is
+        // ticked, the relative ones, and gives the line its mode by the row's ID.
+        [Fact]
+        public void FourLinesDisplayListsSwitchBetweenAbsoluteAndRelativeModes()
+        {
+            Control view = Open("FourLinesHolder");
+            ComboBox display = Find<ComboBox>(view, "comboBoxDisplay_1");
+            Assert.Equal((int)ContextBase.DisplayAs.value, display.SelectedValue);
+            Assert.Equal("Raw Value", display.Text);
+
+            Find<CheckBox>(view, "facadeCheckBoxRelative1").Checked = true;
+            Assert.Equal(9, display.Items.Count);
+            Assert.Equal("Relative Ratio", display.GetItemText(display.Items[0]));
+        }
+
+        // Surprise activity: the view the navigation creates lists in its filter combo the filters
+        // of the table named in the combo's DisplayMember and starts on the full universe.
+        [Fact]
+        public void SurpriseActivityFilterListsTheFiltersOfItsTable()
+        {
+            using (global::DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity.SurpriseActivity view = new global::DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity.SurpriseActivity())
+            {
+                ComboBox filter = view.comboBoxAggFilter;
+                Assert.Equal("TableFilters.NameOfFilter", filter.DisplayMember);
+                Assert.Equal("Full Universe", filter.GetItemText(filter.SelectedItem));
+                Assert.Equal("Active Ticker List", filter.GetItemText(filter.Items[1]));
+            }
+        }
     }
 }

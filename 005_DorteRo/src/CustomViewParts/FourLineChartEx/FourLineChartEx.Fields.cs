@@ -337,6 +337,56 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
         public FourLineChartEx()
         {
             InitializeComponent();
+
+            // The display lists of the four panels (the designer leaves the combos unbound):
+            // ID is the ContextBase.DisplayAs value, Index the row's position as SetDisplayCombobox selects it.
+            dataTransfAbsoluteTable1 = CompliteAbsTable();
+            dataTransfAbsoluteTable2 = CompliteAbsTable();
+            dataTransfAbsoluteTable3 = CompliteAbsTable();
+            dataTransfAbsoluteTable4 = CompliteAbsTable();
+            dataTransfRelativeTable1 = CompliteRelativeTable();
+            dataTransfRelativeTable2 = CompliteRelativeTable();
+            dataTransfRelativeTable3 = CompliteRelativeTable();
+            dataTransfRelativeTable4 = CompliteRelativeTable();
+            AssighntTableToPresentation(comboBoxDisplay_1, false, dataTransfAbsoluteTable1, dataTransfRelativeTable1);
+            AssighntTableToPresentation(comboBoxDisplay_2, false, dataTransfAbsoluteTable2, dataTransfRelativeTable2);
+            AssighntTableToPresentation(comboBoxDisplay_3, false, dataTransfAbsoluteTable3, dataTransfRelativeTable3);
+            AssighntTableToPresentation(comboBoxDisplay_4, false, dataTransfAbsoluteTable4, dataTransfRelativeTable4);
+        }
+
+        private static System.Data.DataTable CompliteAbsTable()
+        {
+            System.Data.DataTable table = new System.Data.DataTable();
+            table.Columns.Add("ID", typeof(System.Int32));
+            table.Columns.Add("Index", typeof(System.Int32));
+            table.Columns.Add("Name", typeof(System.String));
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.value, 0, "Raw Value" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.performance, 1, "Performance" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.changeP2P, 2, "3-Mo Diff" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.prcChangeP2P, 3, "3-Mo % Chg" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.absExcess3MoPrc, 4, "Excess 3-Mo % Change" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.changeP2PminYear, 5, "1-Yr Diff" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.prcChangeP2PminYear, 6, "1-Yr % Chg" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.absExcess1YrPrcChange, 7, "Excess 1-Yr % Change" });
+            return table;
+        }
+
+        private static System.Data.DataTable CompliteRelativeTable()
+        {
+            System.Data.DataTable table = new System.Data.DataTable();
+            table.Columns.Add("ID", typeof(System.Int32));
+            table.Columns.Add("Index", typeof(System.Int32));
+            table.Columns.Add("Name", typeof(System.String));
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.relativeRatio, 0, "Relative Ratio" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.relativeDifference, 1, "Relative Difference" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.relativePerformance, 2, "Relative Performance" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.relative3MoPrcChange, 3, "Relative 3-Mo % Change" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.relative3MoDiff, 4, "Relative 3-Mo Diff" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.relativeExcess3MoPrc, 5, "Relative Excess 3-Mo % Change" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.relative1YrPrcChange, 6, "Relative 1-Yr % Change" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.relative1YrDiff, 7, "Relative 1-Yr Diff" });
+            table.Rows.Add(new object[] { (int)DorteRo.ContextBase.DisplayAs.relativeExcess1YrPrcChange, 8, "Relative Excess 1-Yr % Change" });
+            return table;
         }
     }
 }

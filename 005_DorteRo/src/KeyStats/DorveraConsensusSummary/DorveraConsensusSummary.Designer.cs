@@ -31,6 +31,15 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
 			this.SuspendLayout();
 			this.fpSpread1_Sheet1.RowCount = 40;
 			this.fpSpread1_Sheet1.ColumnCount = 14;
+			// Captions of the cells DataDescriptionForZCS.xml fills (the code writes values only).
+			this.fpSpread1_Sheet1.Cells.Get(1, 12).Value = "Fiscal Year End";
+			this.fpSpread1_Sheet1.Cells.Get(2, 12).Value = "Next Report Date";
+			this.fpSpread1_Sheet1.Cells.Get(7, 2).Value = "Consensus EPS FY1 / FY2";
+			this.fpSpread1_Sheet1.Cells.Get(8, 2).Value = "# of Estimates FY1 / FY2";
+			this.fpSpread1_Sheet1.Cells.Get(16, 8).Value = "EPS FY1 / FY2 Current";
+			this.fpSpread1_Sheet1.Cells.Get(20, 8).Value = "EPS FY1 90 Days Ago";
+			this.fpSpread1_Sheet1.Cells.Get(24, 2).Value = "Annual Consensus FY1 / FY2";
+			this.fpSpread1_Sheet1.Cells.Get(25, 2).Value = "Long Term Growth";
 			this.rightPanel.Dock = System.Windows.Forms.DockStyle.Right;
 			this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.fpSpread1.Sheets.Add(this.fpSpread1_Sheet1);

@@ -73,6 +73,13 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
 			this.toolTipDisplay = new ToolTip(this.components);
 			this.SuspendLayout();
 			this.BaseHolderControl_Fill_Panel.Dock = System.Windows.Forms.DockStyle.Fill;
+			// Price chart top left (its zoom collapses the right and bottom panels), dollar surprise bars top right,
+			// the surprise table bottom left and the percent surprise bars bottom right.
+			this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.splitContainer2.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.splitContainer3.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pricePanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.technicalLevelHolder1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			this.leftTopPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.rightTopPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -134,7 +141,7 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
 			this.BaseHolderControl_Fill_Panel.Controls.Add(this.splitContainer1);
 			this.splitContainer1.Panel1.Controls.Add(this.splitContainer2);
 			this.splitContainer2.Panel1.Controls.Add(this.leftTopPanel);
-			this.BaseHolderControl_Fill_Panel.Controls.Add(this.pricePanel);
+			this.leftTopPanel.Controls.Add(this.pricePanel);
 			this.pricePanel.Controls.Add(this.priceChartLabel);
 			this.splitContainer2.Panel2.Controls.Add(this.rightTopPanel);
 			this.BaseHolderControl_Fill_Panel.Controls.Add(this.hScrollBarPageManagement);
@@ -147,10 +154,12 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
 			this.Controls.Add(this._BaseHolderControl_Toolbars_Dock_Area_Right);
 			this.Controls.Add(this._BaseHolderControl_Toolbars_Dock_Area_Top);
 			this.Controls.Add(this._BaseHolderControl_Toolbars_Dock_Area_Bottom);
-			this.leftTopPanel.Controls.Add(this.earningsSurpriseDollartChart);
-			this.leftTopPanel.Controls.Add(this.earningsSurprisePersenttChart);
-			this.BaseHolderControl_Fill_Panel.Controls.Add(this.technicalLevelHolder1);
-			this.BaseHolderControl_Fill_Panel.Controls.Add(this.buttonTLZoom);
+			this.rightTopPanel.Controls.Add(this.earningsSurpriseDollartChart);
+			this.rightBottomPanel.Controls.Add(this.earningsSurprisePersenttChart);
+			this.pricePanel.Controls.Add(this.buttonTLZoom);
+			this.pricePanel.Controls.Add(this.technicalLevelHolder1);
+			this.technicalLevelHolder1.BringToFront();
+			this.buttonTLZoom.BringToFront();
 			this.Controls.Add(this.BaseHolderControl_Fill_Panel);
 			this.Name = "EPSSurpriseHolderControl";
 			this.Size = new System.Drawing.Size(600, 400);

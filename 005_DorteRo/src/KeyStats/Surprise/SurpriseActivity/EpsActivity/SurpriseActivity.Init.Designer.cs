@@ -38,7 +38,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 			this.fpSpread_Sales_Guide = new FarPoint.Win.Spread.FpSpread();
 			this.fpSpread_Sales_Guide_Sheet1 = new FarPoint.Win.Spread.SheetView();
 			this.labelFilter = new System.Windows.Forms.Label();
-			this.comboBoxAggFilter = new System.Windows.Forms.ComboBox();
+			this.comboBoxAggFilter = new DataSetMemberComboBox();
 			this.panelFiltersPad = new System.Windows.Forms.Panel();
 			this.fpSpread_NFM = new FarPoint.Win.Spread.FpSpread();
 			this.fpSpread_NFM_Sheet1 = new FarPoint.Win.Spread.SheetView();
