@@ -5,7 +5,7 @@
 #   ./start.sh MarketMonitor UserName Password optionsNeedUpgrade parentPid "adventPath" "sharingDir" currentTicker
 #   ./start.sh SolbeTix parentPid UserName Password "sharedDir" excel97 single|double customVars historyDate
 # It lays out the install tree in install/ (the programs' folder ZRS51 beside Inputs, Output,
-# PAReport, Ports, EVVAREN, Temp and the portfolio and pitch-book folders), copies the built programs there and runs the program with
+# PAReport, Ports, EVVAREN, Temp, PSImport, ZRSReport and the portfolio and pitch-book folders), copies the built programs there and runs the program with
 # MONO_IOMAP=all, under Xvfb when there is no display, after starting the data server stand-in.
 # Build first with ./build.sh.
 set -euo pipefail
@@ -13,7 +13,7 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 root="$PWD/install"
 bin="$root/ZRS51"
-mkdir -p "$bin" "$root"/{Inputs,Output,PAReport,Ports,EVVAREN,Temp,BELRIVEX_UserData,BELRIVEX_DorveraData,DorveraPitchBooks,LocalPitchBooks}
+mkdir -p "$bin" "$root"/{Inputs,Output,PAReport,Ports,EVVAREN,Temp,BELRIVEX_UserData,BELRIVEX_DorveraData,DorveraPitchBooks,LocalPitchBooks,PSImport,ZRSReport}
 for out in 005_DorteRo/bin/Debug/net48 006_WelvaNia/bin/Debug/net48 007_SolbeTix/bin/Debug/net48 004_PrisaDex/bin/Debug/net48; do
     [ -d "$out" ] && cp -r "$out"/. "$bin"/
 done

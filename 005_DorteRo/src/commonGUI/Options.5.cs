@@ -361,9 +361,9 @@ namespace DorteRo.commonGUI
                     {
                         sourceDir = dirs["SharedZrsPitchBooks"];
                     }
-					if(DoCopyFromTo(sourceDir, "DorveraPitchBooks", newSharedRootDir + @"\SharedZrsPitchBooks"))
+					if(DoCopyFromTo(sourceDir, "DorveraPitchBooks", newSharedRootDir + @"\SharedLansaroPitchBooks"))
 					{						
-						textBoxChartBookDir.Text = newSharedRootDir + @"\SharedZrsPitchBooks";
+						textBoxChartBookDir.Text = newSharedRootDir + @"\SharedLansaroPitchBooks";
 
 						string m_SharedCustomViewsDir = newSharedRootDir + @"\SharedCustomViews";
 						if (!System.IO.Directory.Exists(m_SharedCustomViewsDir))

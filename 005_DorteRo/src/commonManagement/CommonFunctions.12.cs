@@ -497,9 +497,9 @@ namespace DorteRo.commonManagement {
             string userConfigFilePath = userConfig.FilePath;
 
             string tempDir = System.IO.Path.GetDirectoryName(userConfigFilePath);
-            int slashIndex = tempDir.LastIndexOf('\\');
+            int slashIndex = tempDir.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             tempDir = tempDir.Substring(0, slashIndex);
-            slashIndex = tempDir.LastIndexOf('\\');
+            slashIndex = tempDir.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             tempDir = tempDir.Substring(0, slashIndex);
 
             string[] foundDirs = null;
@@ -647,13 +647,13 @@ namespace DorteRo.commonManagement {
                 // The copies are chained, so a failure stops all later ones. Each copy fills its
                 // target only when the target folder is new.
                 if (DoCopyFromTo(tempStr, "PSImport", newSharedRootDir + "\\PSImport") &&
-                    DoCopyFromTo(tempStr, "DorveraPitchBooks", newSharedRootDir + "\\SharedZrsPitchBooks")) {
+                    DoCopyFromTo(tempStr, "DorveraPitchBooks", newSharedRootDir + "\\SharedLansaroPitchBooks")) {
 
                     // An existing pitch-book database from the older shared folder overwrites the
                     // new one. A failure here is ignored.
                     if (System.IO.Directory.Exists(newSharedRootDir + "\\DorveraPitchBooks")) {
                         try {
-                            System.IO.File.Copy(newSharedRootDir + "\\DorveraPitchBooks\\pitchBookDataBase.xml", newSharedRootDir + "\\SharedZrsPitchBooks\\pitchBookDataBase.xml", true);
+                            System.IO.File.Copy(newSharedRootDir + "\\DorveraPitchBooks\\pitchBookDataBase.xml", newSharedRootDir + "\\SharedLansaroPitchBooks\\pitchBookDataBase.xml", true);
                         }
                         catch (Exception) {
                         }
