@@ -1254,7 +1254,7 @@ namespace DorteRo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("{0}\\LANSAROReport")]
+        [global::System.Configuration.DefaultSettingValueAttribute("{0}\\ZRSReport")]
         public string ZRSReportsDir {
             get {
                 return ((string)(this["ZRSReportsDir"]));
@@ -1266,7 +1266,7 @@ namespace DorteRo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("{0}\\LANSAROReport")]
+        [global::System.Configuration.DefaultSettingValueAttribute("{0}\\ZRSReport")]
         public string ZRSReportsDirTE {
             get {
                 return ((string)(this["ZRSReportsDirTE"]));
