@@ -81,52 +81,64 @@ namespace DorteRo {
                     break;
                 // Relative Two Metrics ROE vs. PE
                 case ("IARelativeTwoMeticsFundamentalHistoryROE_PE"):
+                    baseHld = new RelativeTwoMeticsFundamentalHistoryHolder();
                     needAdd = true;
                     break;
                 // Relative Two Metrics  ROE vs. FWD PE //
 
                 case ("IARelativeTwoMeticsFundamentalHistoryROE_PE_F1"):
+                    baseHld = new RelativeTwoMeticsFundamentalHistoryHolder();
                     needAdd = true;
                     break;
                 // Relative Fundamental History Level / Size  --TTM Fundamentals-- for IA Technical Analysis
                 case ("IARelativeFundamentalHistoryLevelSizeRevenueTTM"):
+                    baseHld = new RelativeFundamentalHistoryLevelHolder();
                     needAdd = true;
                     break;
 
                 case ("IARelativeFundamentalHistoryLevelSizeEBITTTM"):
+                    baseHld = new RelativeFundamentalHistoryLevelHolder();
                     needAdd = true;
                     break;
 
                 case ("IARelativeFundamentalHistoryLevelSizeEBITDATTM"):
+                    baseHld = new RelativeFundamentalHistoryLevelHolder();
                     needAdd = true;
                     break;
 
                 case ("IARelativeFundamentalHistoryLevelSizeCashFlow"):
+                    baseHld = new RelativeFundamentalHistoryLevelHolder();
                     needAdd = true;
                     break;
 
                 case ("IARelativeFundamentalHistoryLevelSizeFreeCashFlow"):
+                    baseHld = new RelativeFundamentalHistoryLevelHolder();
                     needAdd = true;
                     break;
 
                 case ("IARelativeFundamentalHistoryLevelSizeBookValueTTM"):
+                    baseHld = new RelativeFundamentalHistoryLevelHolder();
                     needAdd = true;
                     break;
 
                 case ("IARelativeFundamentalHistoryLevelSizeTotalDebtTTM"):
+                    baseHld = new RelativeFundamentalHistoryLevelHolder();
                     needAdd = true;
                     break;
 
                 //Relative Fundamental History Level / Size  --Estimated Fundamentals-- for IA Technical Analysis
                 case ("IARelativeFundamentalHistoryLevelEPSBNRIEstimate"):
+                    baseHld = new RelativeFundamentalHistoryLevelEPSHolder();
                     needAdd = true;
                     break;
 
                 case ("IARelativeFundamentalHistoryLevelPriceEPSGrowthEPSBNRILag1yrTTM"):
+                    baseHld = new RelativeFundamentalHistoryLevelHolder();
                     needAdd = true;
                     break;
 
                 case ("IARelativeFundamentalHistoryLevelEPSBNRI"):
+                    baseHld = new RelativeFundamentalHistoryLevelHolder();
                     needAdd = true;
                     break;
 

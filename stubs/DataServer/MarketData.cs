@@ -381,17 +381,23 @@ namespace DataServer
 					break;
 				}
 				case "Multiple":
+				case "PercentOf":
+				case "Yield":
 				{
 					// A price multiple over time: each point of the first series over the second's value
 					// last reported on or before it (its oldest value before its first report).
+					// PercentOf gives the same quotient in percent (returns, debt ratios), Yield the
+					// inverse in percent (earnings, dividend and cash flow yields over the price).
 					if (series.Count < 2 || series[1].Count == 0)
 						break;
 					foreach (Point a in a0)
 					{
 						Point b = series[1].FirstOrDefault(p => p.Date <= a.Date) ?? series[1].Last();
 						double divisor = Number(b.Value);
-						if (divisor > 0)
-							result.Add(new Point(a.Date, FormatNumber(Number(a.Value) / divisor)));
+						if (function == "Yield" && Number(a.Value) > 0)
+							result.Add(new Point(a.Date, FormatNumber(divisor / Number(a.Value) * 100)));
+						else if (function != "Yield" && divisor > 0)
+							result.Add(new Point(a.Date, FormatNumber(Number(a.Value) / divisor * (function == "PercentOf" ? 100 : 1))));
 					}
 					break;
 				}

@@ -207,6 +207,8 @@ namespace Steema.TeeChart
 			foreach (Tool tool in Tools) if (tool is Annotation) tool.Paint(g);
 			DrawLegend(g);
 			AfterDraw?.Invoke(sender, g);
+			// the paint surface is disposed after the paint; later measuring uses an own bitmap
+			g.Graphics = null;
 		}
 
 		void DrawTitle(Graphics3D g, Title title, int y, Rectangle bounds)

@@ -97,6 +97,91 @@ namespace Tests.DorteRo
             server.Stop();
         }
 
+        static string KeyOfHolder(MainForm main, string keyOfHolder)
+        {
+            foreach (ActionDescription action in main.executeManager.clickActionsContaner.Values)
+            {
+                if (action.keyOfHolder == keyOfHolder)
+                {
+                    return action.executeElementInd;
+                }
+            }
+            return null;
+        }
+
+        static MainForm OpenProgram()
+        {
+            MainForm main = new MainForm(null);
+            CommonFunctions.main = main;
+            ConstantsHolder.mainForm = main;
+            LoadNavigation(main);
+            return main;
+        }
+
+        // Charting > Technical Analysis: the user picks RSI as the first indicator and presses
+        // Update; its pane (line9) is computed through TA-Lib from the daily prices of the view.
+        [Fact]
+        public void TechnicalAnalysisDrawsTheRsiThroughTaLib()
+        {
+            global::DataServer.Server server = StartProgramTree();
+            MainForm main = OpenProgram();
+            string key = KeyOf(main, "TechnicalAnalysis");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            global::DorteRo.PriceActions.Technical.TechnicalAnalisisHolder holder =
+                Assert.IsType<global::DorteRo.PriceActions.Technical.TechnicalAnalisisHolder>(main.holdersPadPanel.Controls[ad.mainGUID]);
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            Type type = holder.GetType();
+
+            ((System.Windows.Forms.ComboBox)type.GetField("firstIndCB", own).GetValue(holder)).SelectedIndex = 1;
+            type.GetMethod("updateButton_Click", own).Invoke(holder, new object[] { holder, EventArgs.Empty });
+
+            Steema.TeeChart.Styles.Series rsi = (Steema.TeeChart.Styles.Series)type.GetField("line9", own).GetValue(holder);
+            Assert.True(rsi.Count > 20, "RSI points: " + rsi.Count);
+            Assert.All(Enumerable.Range(0, rsi.Count), n => Assert.InRange(rsi.YValues[n], 0.0, 100.0));
+            main.Dispose();
+            server.Stop();
+        }
+
+        // Charting > Industry Analysis > Relative ... Size Revenue TTM: the IA item opens the
+        // relative level holder, which draws the metric of the ticker against its price.
+        [Fact]
+        public void RelativeRevenueOfTheIndustryAnalysisDrawsItsSeries()
+        {
+            global::DataServer.Server server = StartProgramTree();
+            MainForm main = OpenProgram();
+            string key = KeyOfHolder(main, "IARelativeFundamentalHistoryLevelSizeRevenueTTM");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+
+            main.executeManager.DisplayContextByKey(key, true);
+
+            global::DorteRo.PriceActions.RelativePrice_RelativeFundamentals.RelativeFundamentalHistoryLevelHolder holder =
+                Assert.IsType<global::DorteRo.PriceActions.RelativePrice_RelativeFundamentals.RelativeFundamentalHistoryLevelHolder>(main.holdersPadPanel.Controls[ad.mainGUID]);
+            TChart chart = Controls(holder).OfType<TChart>().First();
+            Assert.Contains(chart.Series.Cast<Steema.TeeChart.Styles.Series>(), s => s.Count >= 4);
+            main.Dispose();
+            server.Stop();
+        }
+
+        // Interactive > Price Performance Overlays: the interactive chart opens with the price line
+        // of the ticker, found by the series description's main series of the group.
+        [Fact]
+        public void InteractiveChartOpensWithThePriceOfTheTicker()
+        {
+            global::DataServer.Server server = StartProgramTree();
+            MainForm main = OpenProgram();
+            string key = KeyOfHolder(main, "TechnicalLevelHolderPricePerformanceOverlays");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+
+            main.executeManager.DisplayContextByKey(key, true);
+
+            CustomChartPriceActionHolder holder = Assert.IsType<CustomChartPriceActionHolder>(main.holdersPadPanel.Controls[ad.mainGUID]);
+            TChart chart = Controls(holder).OfType<TChart>().First();
+            Assert.Contains(chart.Series.Cast<Steema.TeeChart.Styles.Series>(), s => s.Count >= 6);
+            main.Dispose();
+            server.Stop();
+        }
+
         // Every valuation and fundamental-history item of the side navigation names a group of
         // the interactive chart's series description by its state key, with a main series, so
         // the metric can be drawn there (the drill-down "Details" adds it by that key).

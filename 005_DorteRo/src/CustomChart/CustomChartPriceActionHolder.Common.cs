@@ -9,6 +9,15 @@ namespace DorteRo.CustomChart
 	public partial class CustomChartPriceActionHolder
 	{
 		/// <summary>
+		/// Shows the chart of the navigation item: the first display adds the ticker's price line.
+		/// </summary>
+		public override void Display(ActionDescription ad)
+		{
+			action = ad;
+			DoDisplay();
+		}
+
+		/// <summary>
 		/// Shows a hand cursor over a series the user can select.
 		/// </summary>
 		private void series_MouseEnter(object sender, EventArgs e)

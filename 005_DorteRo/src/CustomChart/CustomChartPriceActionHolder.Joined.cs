@@ -385,6 +385,7 @@ namespace DorteRo.CustomChart
 		// CustomChartEmbededHolder (CustomChartEmbededHolder.3.Designer.cs).
         private void InitializeComponentPart2()
         {
+            this.topChart.Header.Lines = new string[] { "", "" };
             // 
             // checkBoxCFCompare
             // 

@@ -109,6 +109,7 @@ namespace DorteRo.CustomChart
             this.line15 = new Steema.TeeChart.Styles.Line();
             this.ovrPriceRadioButtonAndVolume = new System.Windows.Forms.RadioButton();
             this.comboBoxMFTimeSeries = new System.Windows.Forms.ComboBox();
+            this.comboBoxMFTimeSeries.Items.AddRange(new object[] { "MF0", "MF1", "MF2", "MF3", "MF4", "MF5" });
             this.nameOfDisplayTextBoxOuter = new System.Windows.Forms.TextBox();
             this.choiseCategoryButtonOuter = new System.Windows.Forms.Button();
             this.forLabelOuter = new System.Windows.Forms.Label();
@@ -118,13 +119,20 @@ namespace DorteRo.CustomChart
             this.ClearSelectedButtonOuter = new System.Windows.Forms.Button();
             this.buttonDefaultOuter = new System.Windows.Forms.Button();
             this.spreadReturns = new FarPoint.Win.Spread.FpSpread();
+            this.spreadReturns.Sheets.Add(new FarPoint.Win.Spread.SheetView());
             this.MFTickerRadioButtonOuter = new System.Windows.Forms.RadioButton();
             this.spreadRecentReturns = new FarPoint.Win.Spread.FpSpread();
+            this.spreadRecentReturns.Sheets.Add(new FarPoint.Win.Spread.SheetView());
             this.fpSpreadFundObjectives = new FarPoint.Win.Spread.FpSpread();
+            this.fpSpreadFundObjectives.Sheets.Add(new FarPoint.Win.Spread.SheetView());
             this.fpSpreadHoldingsOverview = new FarPoint.Win.Spread.FpSpread();
+            this.fpSpreadHoldingsOverview.Sheets.Add(new FarPoint.Win.Spread.SheetView());
             this.fpSpreadRiskAnalysisOverview = new FarPoint.Win.Spread.FpSpread();
+            this.fpSpreadRiskAnalysisOverview.Sheets.Add(new FarPoint.Win.Spread.SheetView());
             this.fpSpreadStyleAnalysisOverview = new FarPoint.Win.Spread.FpSpread();
+            this.fpSpreadStyleAnalysisOverview.Sheets.Add(new FarPoint.Win.Spread.SheetView());
             this.fpSpreadSnapShotAndRatings = new FarPoint.Win.Spread.FpSpread();
+            this.fpSpreadSnapShotAndRatings.Sheets.Add(new FarPoint.Win.Spread.SheetView());
             this.tabControlOverview = new System.Windows.Forms.TabControl();
             this.buttonRecentReturn = new System.Windows.Forms.Button();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -138,7 +146,9 @@ namespace DorteRo.CustomChart
             ((System.ComponentModel.ISupportInitialize)(this.ToolbarsManager)).BeginInit();
             this.ToolbarsManager.DockWithinContainer = this;
             Infragistics.Win.UltraWinToolbars.UltraToolbar holderToolbar = this.ToolbarsManager.Toolbars.AddToolbar("UltraToolbar1");
-            this.ToolbarsManager.Tools.Add(new Infragistics.Win.UltraWinToolbars.ButtonTool("MainMFTimeSeries"));
+            Infragistics.Win.UltraWinToolbars.ComboBoxTool mainMFTimeSeriesTool = new Infragistics.Win.UltraWinToolbars.ComboBoxTool("MainMFTimeSeries");
+            for (int i = 0; i < 6; i++) mainMFTimeSeriesTool.ValueList.ValueListItems.Add("MF" + i, "MF" + i);
+            this.ToolbarsManager.Tools.Add(mainMFTimeSeriesTool);
             this.ToolbarsManager.Tools.Add(new Infragistics.Win.UltraWinToolbars.ButtonTool("Relationships"));
             holderToolbar.Tools.AddTool("MainMFTimeSeries");
             holderToolbar.Tools.AddTool("Relationships");
@@ -213,6 +223,7 @@ namespace DorteRo.CustomChart
             this.topChart.ContextMenuStrip = this.contextMenuStripChart;
             this.comboBoxDisplay.Items.AddRange(new object[] { "Performance", "Raw Value", "3-Mo Diff", "3-Mo % Change", "Excess 3-Mo % Change", "1-Yr Diff", "1-Yr % Change", "Excess 1-Yr % Change"});
             this.comboBoxPriceAs.Items.AddRange(new object[] { "Candlesticks", "OHLC Bars", "Line"});
+            this.comboBoxSelectMF.Items.AddRange(new object[] { "MF0", "MF1", "MF2", "MF3", "MF4", "MF5" });
             System.Windows.Forms.FlowLayoutPanel holderControlsStrip = new System.Windows.Forms.FlowLayoutPanel();
             holderControlsStrip.Dock = System.Windows.Forms.DockStyle.Top;
             holderControlsStrip.AutoSize = true;

@@ -160,6 +160,7 @@ namespace DorteRo.CustomChart
 			this.line15 = new Steema.TeeChart.Styles.Line();
 			this.ovrPriceRadioButtonAndVolume = new System.Windows.Forms.RadioButton();
 			this.comboBoxMFTimeSeries = new System.Windows.Forms.ComboBox();
+			this.comboBoxMFTimeSeries.Items.AddRange(new object[] { "MF0", "MF1", "MF2", "MF3", "MF4", "MF5" });
 			this.choiseCategoryButtonOuter = new System.Windows.Forms.Button();
 			this.forLabelOuter = new System.Windows.Forms.Label();
 			this.indicesRadioButtonOuter = new System.Windows.Forms.RadioButton();
@@ -172,7 +173,9 @@ namespace DorteRo.CustomChart
 			this.ToolbarsManager.DockWithinContainer = this;
 			Infragistics.Win.UltraWinToolbars.UltraToolbar holderToolbar = this.ToolbarsManager.Toolbars.AddToolbar("UltraToolbar1");
 			this.ToolbarsManager.Tools.Add(new Infragistics.Win.UltraWinToolbars.ButtonTool("Relationships"));
-			this.ToolbarsManager.Tools.Add(new Infragistics.Win.UltraWinToolbars.ButtonTool("MainMFTimeSeries"));
+			Infragistics.Win.UltraWinToolbars.ComboBoxTool mainMFTimeSeriesTool = new Infragistics.Win.UltraWinToolbars.ComboBoxTool("MainMFTimeSeries");
+			for (int i = 0; i < 6; i++) mainMFTimeSeriesTool.ValueList.ValueListItems.Add("MF" + i, "MF" + i);
+			this.ToolbarsManager.Tools.Add(mainMFTimeSeriesTool);
 			holderToolbar.Tools.AddTool("Relationships");
 			holderToolbar.Tools.AddTool("MainMFTimeSeries");
 			this._BaseHolderControl_Toolbars_Dock_Area_Left.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Left;

@@ -12,6 +12,7 @@ namespace DorteRo.PriceActions.Technical
 			this.SuspendLayout();
 			this.topChart = new Steema.TeeChart.TChart();
 			this.topChart.Header.Lines = new string[] { "", "" };
+			this.topChart.SubHeader.Lines = new string[] { "" };
 			this.line1 = new Steema.TeeChart.Styles.Line();
 			this.line2 = new Steema.TeeChart.Styles.Line();
 			this.line3 = new Steema.TeeChart.Styles.Line();

@@ -17,6 +17,7 @@ namespace DorteRo.PriceActions.Technical
             this.topPanel = new System.Windows.Forms.Panel();
             this.topChart = new Steema.TeeChart.TChart();
             this.topChart.Header.Lines = new string[] { "", "" };
+            this.topChart.SubHeader.Lines = new string[] { "" };
             this.line1 = new Steema.TeeChart.Styles.Line();
             this.line2 = new Steema.TeeChart.Styles.Line();
             this.line3 = new Steema.TeeChart.Styles.Line();

@@ -9,6 +9,11 @@ namespace DorteRo.PriceActions.Technical
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
+			this.CompanyNews.TableName = "CompanyNews";
+			this.CompanyNews.Columns.Add("Date", typeof(System.DateTime));
+			this.CompanyNews.Columns.Add("Event", typeof(int));
+			this.CompanyNews.Columns.Add("Message", typeof(string));
+			this.CompanyNews.Columns.Add("ID", typeof(string));
 			this.SuspendLayout();
 			this.cursorToolIntervalRight = new Steema.TeeChart.Tools.CursorTool();
 			this.cursorToolIntervalLeft = new Steema.TeeChart.Tools.CursorTool();
