@@ -431,17 +431,20 @@ namespace DataServer
 		}
 
 		/// <summary>
-		/// surprises/*.asp?date=yyyyMMdd: the companies that reported that day, one a line,
-		/// "ticker,actual,estimate,surprise %" (EPS, or sales for the non-financial-metric page);
-		/// 404 on a day without reports, as the programs expect when they search for a day.
+		/// surprises/*.asp?date=yyyyMMdd: the companies that reported that day, one comma record a
+		/// line as SurpriseActivity's FillRowsEps/FillRowsSales read it (no title line): 0 time
+		/// (amc), 1 ticker, 2 company (in quotes), 3 quarter end (yyyyMM), 4-9 EPS actual, estimate,
+		/// surprise %, std dev, number of estimates, year-ago actual, 10-15 the same for sales,
+		/// 16 grade, 17 market cap ($M). 404 on a day without reports, as the programs expect
+		/// when they search for a day, and always for the non-financial-metric page: the data
+		/// set has no non-financial metrics.
 		/// </summary>
 		public Reply Surprises(string name, Dictionary<string, string> form)
 		{
 			DateTime day;
-			if (!DateTime.TryParseExact(Field(form, "date"), "yyyyMMdd", MarketData.Invariant, System.Globalization.DateTimeStyles.None, out day))
+			if (!DateTime.TryParseExact(Field(form, "date"), "yyyyMMdd", MarketData.Invariant, System.Globalization.DateTimeStyles.None, out day)
+				|| name.StartsWith("NonFinancial", StringComparison.OrdinalIgnoreCase))
 				return new Reply(404, "N/A");
-			bool sales = name.StartsWith("NonFinancial", StringComparison.OrdinalIgnoreCase);
-			string actual = sales ? "Sales" : "EPS";
 			StringBuilder lines = new StringBuilder();
 			foreach (string ticker in data.SecurityOrder)
 			{
@@ -451,16 +454,23 @@ namespace DataServer
 				Point report = reports.FirstOrDefault(p => p.Value == day.ToString("MM/dd/yyyy", MarketData.Invariant));
 				if (report == null)
 					continue;
-				Func<string, string> at = f =>
+				Func<string, DateTime, string> at = (f, date) =>
 				{
-					Point p = data.FieldSeries(ticker, f, ' ').FirstOrDefault(x => x.Date == report.Date);
-					return p == null ? "N/A" : p.Value;
+					Point p = data.FieldSeries(ticker, f, ' ').FirstOrDefault(x => x.Date == date);
+					return p == null ? "" : p.Value;
 				};
-				lines.AppendFormat("{0},{1},{2},{3}\r\n", ticker, at(actual), at(actual + "Estimate"), at(actual + "Surprise"));
+				string analysts = data.FieldSeries(ticker, "NumberOfAnalysts", ' ').Select(p => p.Value).FirstOrDefault() ?? "";
+				Func<string, string> block = f => string.Join(",", new string[] { at(f, report.Date), at(f + "Estimate", report.Date), at(f + "Surprise", report.Date),
+					"", analysts, at(f, report.Date.AddYears(-1)) });
+				double close = data.Prices.ContainsKey(ticker) ? data.Prices[ticker].Where(p => p.Date <= day).Select(p => p.Close).FirstOrDefault() : 0;
+				double shares = MarketData.Number(at("SharesOutstanding", report.Date));
+				string marketCap = close > 0 && !double.IsNaN(shares) ? MarketData.FormatNumber(Math.Round(close * shares)) : "";
+				lines.AppendFormat("amc,{0},\"{1}\",{2},{3},{4},,{5}\r\n", ticker, data.Attribute(ticker, "Company"), report.Date.ToString("yyyyMM", MarketData.Invariant),
+					block("EPS"), block("Sales"), marketCap);
 			}
 			if (lines.Length == 0)
 				return new Reply(404, "N/A");
-			return new Reply(200, "Ticker,Actual,Estimate,Surprise\r\n" + lines);
+			return new Reply(200, lines.ToString());
 		}
 
 		#region Downloads

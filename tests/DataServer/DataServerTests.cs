@@ -332,5 +332,24 @@ namespace Tests.DataServer
 			Assert.True(series.Length > 40);
 			Assert.Equal(number(atWeek(parts[2])) * number(atWeek(parts[1])) / number(atWeek(parts[0])), number(series[1]), 3);
 		}
+
+		[Fact]
+		public void SurpriseActivityAnswersTheDaysReportsInTheColumnsTheGridReads()
+		{
+			// SurpriseActivity.FillRowsEps/FillRowsSales split each line at commas (quotes keep a
+			// field whole) and drop lines of fewer than 16 fields: 1 ticker, 3 quarter yyyyMM,
+			// 4/5 EPS actual/estimate, 10/11 sales actual/estimate. Days without reports are 404.
+			var server = NewServer();
+			string[] values = File.ReadAllLines(Path.Combine(DataDir(), "values.csv"));
+			Func<string, string, string> stored = (ticker, field) => values.Select(l => l.Split(','))
+				.Single(r => r[0] == ticker && r[1] == field && r[2] == "2026-09-30")[3];
+			string answer = server.Handle("GET", "/surprises/EPSBNRISurpriseActivity.asp", "date=20261030", "").Text;
+			string[] alph = answer.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries)
+				.Select(l => l.Replace("\"ALPHA INSTRUMENTS\"", "company").Split(',')).Single(f => f[1] == "ALPH");
+			Assert.True(alph.Length >= 16);
+			Assert.Equal(new[] { "202609", stored("ALPH", "EPS"), stored("ALPH", "EPSEstimate") }, new[] { alph[3], alph[4], alph[5] });
+			Assert.Equal(new[] { stored("ALPH", "Sales"), stored("ALPH", "SalesEstimate") }, new[] { alph[10], alph[11] });
+			Assert.Equal(404, server.Handle("GET", "/surprises/EPSBNRISurpriseActivity.asp", "date=20261029", "").Status);
+		}
 	}
 }
