@@ -126,8 +126,8 @@ namespace Steema.TeeChart.Styles
 	/// <summary>Horizontal bars: the value is on the horizontal axis, the position on the vertical one.</summary>
 	public class HorizBar : CustomBar
 	{
-		public HorizBar() { YValues.Order = ValueListOrder.Ascending; }
-		public HorizBar(Chart chart) : base(chart) { YValues.Order = ValueListOrder.Ascending; }
+		public HorizBar() { XValues.Order = ValueListOrder.None; YValues.Order = ValueListOrder.Ascending; }
+		public HorizBar(Chart chart) : base(chart) { XValues.Order = ValueListOrder.None; YValues.Order = ValueListOrder.Ascending; }
 		protected override bool Horizontal { get { return true; } }
 		public new int Add(double value, string text, Color color) { return base.Add(value, Count, text, color); }
 		public new int Add(double value, string text) { return base.Add(value, Count, text, Color.Empty); }

@@ -39,6 +39,8 @@ namespace Steema.TeeChart.Styles
 		{
 			XValues = new ValueList(this, "X");
 			YValues = new ValueList(this, "Y");
+			// Points are kept in date (x) order whatever order they are added in.
+			XValues.Order = ValueListOrder.Ascending;
 		}
 
 		public Chart Chart
