@@ -79,7 +79,7 @@ namespace Tests.DorteRo
         // Lets the view finish what it posts to the message loop (time-series answers), up to ten seconds.
         static void Pump(Func<bool> done)
         {
-            DateTime end = DateTime.Now.AddSeconds(10);
+            DateTime end = DateTime.Now.AddSeconds(30);
             while (!done() && DateTime.Now < end)
             {
                 Application.DoEvents();

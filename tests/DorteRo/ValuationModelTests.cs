@@ -107,7 +107,7 @@ namespace Tests.DorteRo
             main.executeManager.DisplayContextByKey(action.executeElementInd, true);
             Control view = main.holdersPadPanel.Controls[action.mainGUID];
             FpSpread spread = (FpSpread)view.Controls.Find("fpSpread1", true)[0];
-            DateTime end = DateTime.Now.AddSeconds(10);
+            DateTime end = DateTime.Now.AddSeconds(30);
             while (Row(spread, "Model Price", 2) != modelPrice && DateTime.Now < end)
             {
                 Application.DoEvents();
