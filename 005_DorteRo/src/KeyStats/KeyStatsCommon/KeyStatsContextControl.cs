@@ -119,6 +119,10 @@ namespace DorteRo.KeyStats.KeyStatsCommon
                         case "NextReportDate":
                             NextReportDate = value;
                             break;
+                        case "PriceDBCM":
+                            if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out double price))
+                                PriceDBCM = value;
+                            break;
                     }
                 }
             }
