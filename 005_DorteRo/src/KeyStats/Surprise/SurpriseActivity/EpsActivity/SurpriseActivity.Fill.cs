@@ -23,6 +23,23 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 		}
 
 		/// <summary>
+		/// Shows the activity of the picker's date in the spread of the current view mode.
+		/// </summary>
+		public override void DoDisplay()
+		{
+			ClearSpread();
+			currentEPSActivity = CommonFunctions.GetEPSSurpriseByDateEx(dateTimePickerSurprise.Value, itIsBNRISurprise, viewMode);
+			if (currentEPSActivity == null)
+			{
+				return;
+			}
+			companysEPSActivity = currentEPSActivity.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
+			// A record with a note takes a second row.
+			SpreadOfViewMode().Sheets[0].RowCount = 4 + 2 * companysEPSActivity.Length;
+			FillSpread(companysEPSActivity);
+		}
+
+		/// <summary>
 		/// Removes the company rows (from grid row 4) of all four spreads; the title rows stay.
 		/// </summary>
 		private void ClearSpread()
