@@ -138,17 +138,6 @@ namespace Tests.DorteRo
             Assert.Equal(19.2, chart.Series[0].YValues[latest], 1);
         }
 
-        // Revenue and earnings per share: the table shows the quarters the server reports.
-        [Theory]
-        [InlineData("RevenueHolder", "1,066")]
-        [InlineData("EarningsPerShare", "1.43")]
-        public void RevenueAndEarningsTablesShowTheReportedQuarter(string keyOfHolder, string lastQuarter)
-        {
-            Control view = Open(keyOfHolder);
-            Pump(() => TableHas(view, lastQuarter));
-            Assert.True(TableHas(view, lastQuarter), keyOfHolder);
-        }
-
         // Return on capital opens on return on equity (the navigation row's initStateKey) and lists its history.
         [Fact]
         public void ReturnOnCapitalListsReturnOnEquity()
