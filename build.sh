@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Installs what is missing (Debian's mono-complete and xvfb), builds the whole suite and runs the tests
+# Installs what is missing (Debian's mono-complete, xvfb and trayer, a system tray for the WelvaNia test), builds the whole suite and runs the tests
 # under Mono and Xvfb. Exits non-zero when the build or a test fails.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -8,6 +8,7 @@ export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 need=""
 command -v mono >/dev/null || need="$need mono-complete"
 command -v xvfb-run >/dev/null || need="$need xvfb"
+command -v trayer >/dev/null || need="$need trayer"
 if [ -n "$need" ]; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y $need

@@ -27,6 +27,7 @@ namespace WelvaNia
 		private static object synch = new object();
 		private static object synchSleep = new object();
 		private static object synchExitApp = new object();
+		private static SynchronizationContext uiContext = null;
 		private static int sleepTime = 15;
 
 		private static Icon waitIcon = null;
@@ -195,6 +196,7 @@ namespace WelvaNia
 			}
 
 
+			uiContext = new WindowsFormsSynchronizationContext();
 			Thread thrForRefresh = new Thread(new ThreadStart(RefreshLocalCache));
 			thrForRefresh.Start();
 
@@ -652,9 +654,9 @@ namespace WelvaNia
 				notifyIcon.Icon = waitIcon;
 			}
 
-			// Hidden whether or not the refresh ran.
-			notifyIcon.Visible = false;
-			Application.Exit();
+			// Hidden whether or not the refresh ran, on the thread that shows the icon (under Mono a
+			// tray icon hidden from this thread waits for it forever); then the message loop ends.
+			uiContext.Post(delegate { notifyIcon.Visible = false; Application.Exit(); }, null);
 		}
 
 		private static void CreateStandardCache(string path, Assembly currAss, Dictionary<string, string> cache)

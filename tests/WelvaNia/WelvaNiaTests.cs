@@ -125,5 +125,28 @@ namespace Tests.WelvaNia
                 listener.Stop();
             }
         }
+
+        [Fact]
+        public void EndsWithASystemTrayRunning()
+        {
+            string root = Scratch();
+            string bin = MakeInstallTree(root, "http://127.0.0.1:1");
+            File.WriteAllText(Path.Combine(root, "Temp", "RequestsRecordCache.cch"), "stale.rsp\thttp://127.0.0.1:1/zrs/ZrsIsEx.dll?Data=A\n");
+            using (Process tray = Start("trayer", bin, ""))
+            {
+                try
+                {
+                    Thread.Sleep(1000);
+                    using (Process p = Start("mono", bin, "WelvaNia.exe"))
+                    {
+                        Assert.True(p.WaitForExit(60000));
+                    }
+                }
+                finally
+                {
+                    tray.Kill();
+                }
+            }
+        }
     }
 }
