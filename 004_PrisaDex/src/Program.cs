@@ -22,23 +22,19 @@ namespace PrisaDex
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            string currentTicker = ReadArguments(args);
+            ReadArguments(args);
             CreateUserFolders();
             StatisticsManager.Init();
-
-            MarketMonitorForm monitorForm = new MarketMonitorForm();
-            if (currentTicker.Length > 0)
-            {
-                monitorForm.formNew.topWatchSecurityView.textBoxTicker.Text = currentTicker;
-            }
-            Application.Run(monitorForm);
+            Application.Run(new MarketMonitorForm());
         }
 
         /// <summary>
         /// Takes the arguments of the research program into ConstantsHolder and the settings;
-        /// gives the current ticker (empty when not given). The Advent folder is kept with a
-        /// closing separator, as its cli folder and rep32.exe are joined to it (rep32.exe starts
-        /// in it as its working folder, which Mono does not take with a backslash).
+        /// gives the current ticker (empty when not given), which becomes the top watch ticker as
+        /// Go keeps it, so the monitor shows and quotes it from the start. The Advent folder is
+        /// kept with a closing separator, as its cli folder and rep32.exe are joined to it
+        /// (rep32.exe starts in it as its working folder, which Mono does not take with a
+        /// backslash).
         /// </summary>
         public static string ReadArguments(string[] args)
         {
@@ -61,7 +57,13 @@ namespace PrisaDex
             {
                 ConstantsHolder.sharedAreaDir = args[5].Trim().Trim('"').TrimEnd('\\');
             }
-            return args.Length > 6 ? args[6].Trim().ToUpper() : string.Empty;
+            string currentTicker = args.Length > 6 ? args[6].Trim().ToUpper() : string.Empty;
+            if (currentTicker.Length > 0)
+            {
+                Properties.Settings.Default.TopWatchTicker = currentTicker;
+                Properties.Settings.Default.Save();
+            }
+            return currentTicker;
         }
 
         /// <summary>

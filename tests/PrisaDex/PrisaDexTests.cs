@@ -1,7 +1,8 @@
 // Tests of the market monitor (004_PrisaDex, LANSARO51MarketMonitor.exe): one per job through the
-// program's own code (start arguments, watch lists, major market indicators, monitor grid with sort
-// and sector organisation, aggregates, timed quote refresh and snap quote from the data server
-// stand-in, options), then the licence refusal. Run under Xvfb with MONO_IOMAP=all (the program
+// program's own code (start arguments, top watch ticker look-up, watch lists, major market
+// indicators, monitor grid with sort and sector organisation, aggregates, timed quote refresh and
+// snap quote from the data server stand-in, custom report and its update period, options), then the
+// licence refusals. Run under Xvfb with MONO_IOMAP=all (the program
 // joins its paths with backslashes).
 using System;
 using System.Collections.Generic;
@@ -113,9 +114,13 @@ namespace Tests.PrisaDex
 		[Fact]
 		public void StartTakesTheArgumentsOfTheResearchProgram()
 		{
+			string topWatch = global::PrisaDex.Properties.Settings.Default.TopWatchTicker;
 			string ticker = global::PrisaDex.Program.ReadArguments(new string[] { "demo", "secret", "false", "4242", "\"C:\\Advent\\Axys\"", "\"C:\\Share\\\"", "alph" });
 
 			Assert.Equal("ALPH", ticker);
+			Assert.Equal("ALPH", global::PrisaDex.Properties.Settings.Default.TopWatchTicker);
+			global::PrisaDex.Properties.Settings.Default.TopWatchTicker = topWatch;
+			global::PrisaDex.Properties.Settings.Default.Save();
 			Assert.Equal("demo", ConstantsHolder.UserName);
 			Assert.Equal("secret", ConstantsHolder.Password);
 			Assert.Equal(4242, CommonFunctions.parentProcessId);
@@ -123,6 +128,43 @@ namespace Tests.PrisaDex
 			Assert.Equal("C:\\Share", ConstantsHolder.sharedAreaDir);
 			ConstantsHolder.aventAxysRootDir = string.Empty;
 			ConstantsHolder.sharedAreaDir = string.Empty;
+		}
+
+		[Fact]
+		public void TopWatchTakesTheTickerPickedInTheTickerLookUp()
+		{
+			NewUserArea();
+			string topWatch = global::PrisaDex.Properties.Settings.Default.TopWatchTicker;
+			using (MarketMonitorForm form = NewMonitor())
+			using (Form host = new Form())
+			using (Timer pick = new Timer())
+			{
+				// Shown alone: the monitor's own start needs the data server.
+				host.Controls.Add(form.formNew.topWatchSecurityView);
+				host.Show();
+				pick.Interval = 200;
+				pick.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+					{
+						TickerListLookUp lookUp = open as TickerListLookUp;
+						if (lookUp != null)
+						{
+							pick.Stop();
+							lookUp.tickerToSet = "CNDR";
+							lookUp.DialogResult = DialogResult.OK;
+							break;
+						}
+					}
+				};
+				pick.Start();
+				form.formNew.topWatchSecurityView.buttonLookUp.PerformClick();
+
+				Assert.Equal("CNDR", form.formNew.topWatchSecurityView.textBoxTicker.Text);
+				Assert.Equal("CNDR", global::PrisaDex.Properties.Settings.Default.TopWatchTicker);
+			}
+			global::PrisaDex.Properties.Settings.Default.TopWatchTicker = topWatch;
+			global::PrisaDex.Properties.Settings.Default.Save();
 		}
 
 		[Fact]
@@ -360,6 +402,45 @@ namespace Tests.PrisaDex
 		}
 
 		[Fact]
+		public void CustomReportRunsAgainOnlyOnceItsUpdatePeriodIsOver()
+		{
+			string root = NewUserArea();
+			int port;
+			global::DataServer.Server server = StartServer(out port);
+			string report = Path.Combine(root, "Inputs", "Names.RPD");
+			Directory.CreateDirectory(Path.GetDirectoryName(report));
+			File.WriteAllText(report, "Names\r\n  NAMES\r\n  DBCM\r\n  3_#1_Company_120_0_A_0_0_0\r\n");
+			File.Copy(FindUpwards("RwRptQr.exe"), Path.Combine(root, "RwRptQr.exe"));
+			File.WriteAllText(Path.Combine(root, "RwRptQr.exe.config"), "<configuration><appSettings><add key=\"URL_Data\" value=\"http://127.0.0.1:" + port
+				+ "\" /><add key=\"User\" value=\"demo:demo\" /></appSettings></configuration>");
+			string runs = Path.Combine(root, "RwRptQr.log");
+			string lastReport = global::PrisaDex.Properties.Settings.Default.LastCustomReport;
+			try
+			{
+				using (MarketMonitorForm form = NewMonitor())
+				{
+					form.formNew.InitPresentation();
+					form.formNew.dataManager.AddTickersGroup(WriteList(root, "Watch", "ALPH"));
+					global::PrisaDex.Properties.Settings.Default.LastCustomReport = report;
+					global::PrisaDex.Properties.Settings.Default.UpdateCustomReportEveryHour = 1;
+
+					form.formNew.listAndCustomReport.ReloadCustomReport();
+					form.formNew.listAndCustomReport.ReloadCustomReport();
+					Assert.Single(File.ReadAllLines(runs));
+
+					File.SetLastWriteTime(Path.Combine(root, "Temp", "Names.lst"), DateTime.Now.AddHours(-1));
+					form.formNew.listAndCustomReport.ReloadCustomReport();
+					Assert.Equal(2, File.ReadAllLines(runs).Length);
+				}
+			}
+			finally
+			{
+				global::PrisaDex.Properties.Settings.Default.LastCustomReport = lastReport;
+				server.Stop();
+			}
+		}
+
+		[Fact]
 		public void UncheckedColumnIsHiddenInTheMonitor()
 		{
 			string root = NewUserArea();
@@ -447,6 +528,34 @@ namespace Tests.PrisaDex
 			finally
 			{
 				server.Stop();
+			}
+		}
+
+		[Fact]
+		public void LicenceListNamingTheUserWithoutThePasswordGivesNoLicence()
+		{
+			NewUserArea();
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+			probe.Stop();
+			HttpListener listener = new HttpListener();
+			listener.Prefixes.Add(url);
+			listener.Start();
+			System.Threading.ThreadPool.QueueUserWorkItem(delegate
+			{
+				HttpListenerContext context = listener.GetContext();
+				byte[] body = System.Text.Encoding.ASCII.GetBytes("User\tPassword\r\ndemo\r\n");
+				context.Response.OutputStream.Write(body, 0, body.Length);
+				context.Response.Close();
+			});
+			try
+			{
+				Assert.False(CommonFunctions.CheckLicenseByUser(url + "RussellLicense.txt", "demo", "demo", true));
+			}
+			finally
+			{
+				listener.Stop();
 			}
 		}
 

@@ -9,13 +9,14 @@ namespace PrisaDex.Controls
     /// <summary>
     /// The top watch box: one ticker typed by the user with its last price and change from the
     /// delayed quotes. Go (or Enter) keeps the ticker in the settings and shows it; the news panel
-    /// follows it.
+    /// follows it. "..." opens the Ticker Look Up, whose ticker is set and shown.
     /// </summary>
     public class TopWatchSecurityView : UserControl
     {
         public FormNew mainform;
         public TextBox textBoxTicker;
         public Button buttonGo;
+        public Button buttonLookUp;
         public Label labelLast;
         public Label labelChange;
 
@@ -75,6 +76,20 @@ namespace PrisaDex.Controls
             }
         }
 
+        private void buttonLookUp_Click(object sender, EventArgs e)
+        {
+            PrisaDex.GUI.TickerListLookUp lookUp = new PrisaDex.GUI.TickerListLookUp();
+            lookUp.parent = mainform;
+            Cursor = Cursors.WaitCursor;
+            lookUp.InitSearchByFullUniverseList();
+            Cursor = Cursors.Default;
+            if (lookUp.ShowDialog() == DialogResult.OK)
+            {
+                textBoxTicker.Text = lookUp.tickerToSet;
+                buttonGo_Click(sender, e);
+            }
+        }
+
         private void textBoxTicker_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
@@ -87,6 +102,7 @@ namespace PrisaDex.Controls
         {
             this.textBoxTicker = new System.Windows.Forms.TextBox();
             this.buttonGo = new System.Windows.Forms.Button();
+            this.buttonLookUp = new System.Windows.Forms.Button();
             this.labelLast = new System.Windows.Forms.Label();
             this.labelChange = new System.Windows.Forms.Label();
             this.SuspendLayout();
@@ -96,15 +112,26 @@ namespace PrisaDex.Controls
             this.textBoxTicker.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.textBoxTicker.Location = new System.Drawing.Point(3, 3);
             this.textBoxTicker.Name = "textBoxTicker";
-            this.textBoxTicker.Size = new System.Drawing.Size(70, 20);
+            this.textBoxTicker.Size = new System.Drawing.Size(60, 20);
             this.textBoxTicker.TabIndex = 0;
             this.textBoxTicker.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBoxTicker_KeyDown);
             // 
+            // buttonLookUp
+            // 
+            this.buttonLookUp.BackColor = System.Drawing.SystemColors.Control;
+            this.buttonLookUp.Location = new System.Drawing.Point(64, 2);
+            this.buttonLookUp.Name = "buttonLookUp";
+            this.buttonLookUp.Size = new System.Drawing.Size(22, 22);
+            this.buttonLookUp.TabIndex = 4;
+            this.buttonLookUp.Text = "...";
+            this.buttonLookUp.Click += new System.EventHandler(this.buttonLookUp_Click);
+            // 
             // buttonGo
             // 
-            this.buttonGo.Location = new System.Drawing.Point(76, 2);
+            this.buttonGo.BackColor = System.Drawing.SystemColors.Control;
+            this.buttonGo.Location = new System.Drawing.Point(88, 2);
             this.buttonGo.Name = "buttonGo";
-            this.buttonGo.Size = new System.Drawing.Size(34, 22);
+            this.buttonGo.Size = new System.Drawing.Size(30, 22);
             this.buttonGo.TabIndex = 1;
             this.buttonGo.Text = "Go";
             this.buttonGo.Click += new System.EventHandler(this.buttonGo_Click);
@@ -112,16 +139,16 @@ namespace PrisaDex.Controls
             // labelLast
             // 
             this.labelLast.ForeColor = System.Drawing.Color.Yellow;
-            this.labelLast.Location = new System.Drawing.Point(116, 6);
+            this.labelLast.Location = new System.Drawing.Point(121, 6);
             this.labelLast.Name = "labelLast";
-            this.labelLast.Size = new System.Drawing.Size(60, 16);
+            this.labelLast.Size = new System.Drawing.Size(58, 16);
             this.labelLast.TabIndex = 2;
             this.labelLast.Text = "N/A";
             // 
             // labelChange
             // 
             this.labelChange.ForeColor = System.Drawing.Color.Yellow;
-            this.labelChange.Location = new System.Drawing.Point(180, 6);
+            this.labelChange.Location = new System.Drawing.Point(182, 6);
             this.labelChange.Name = "labelChange";
             this.labelChange.Size = new System.Drawing.Size(70, 16);
             this.labelChange.TabIndex = 3;
@@ -131,6 +158,7 @@ namespace PrisaDex.Controls
             // 
             this.BackColor = System.Drawing.Color.Black;
             this.Controls.Add(this.textBoxTicker);
+            this.Controls.Add(this.buttonLookUp);
             this.Controls.Add(this.buttonGo);
             this.Controls.Add(this.labelLast);
             this.Controls.Add(this.labelChange);

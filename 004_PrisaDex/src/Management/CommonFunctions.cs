@@ -669,7 +669,9 @@ namespace PrisaDex.Management
 		}
 
 		/// <summary>
-		/// Reads the custom report answer (one "ticker TAB values" line each) into the dictionary.
+		/// Reads the custom report answer (one "ticker TAB values" line each) into the dictionary
+		/// and keeps the lines read in pathToTickersList, whose write time tells when the report is
+		/// due again.
 		/// </summary>
 		public static void ReloadCustomReport(string pathToResults, string pathToTickersList, Dictionary<string, string> dictionary)
 		{
@@ -678,14 +680,17 @@ namespace PrisaDex.Management
 				return;
 			}
 
+			StringBuilder reportPart = new StringBuilder();
 			foreach (string line in File.ReadAllLines(pathToResults))
 			{
 				int tab = line.IndexOf('\t');
 				if (tab > 0)
 				{
 					dictionary[line.Substring(0, tab).Trim()] = line.Substring(tab + 1);
+					reportPart.Append(line).Append("\r\n");
 				}
 			}
+			File.WriteAllText(pathToTickersList, reportPart.ToString());
 		}
 
 		/// <summary>
@@ -714,8 +719,10 @@ namespace PrisaDex.Management
 		}
 
 		/// <summary>
-		/// The licence list at URL names the users who hold the licence, one a line. Only a user
-		/// named there holds it; no answer, or an answer without the user, gives false.
+		/// The licence list at URL holds one "user TAB password" line a licensed user, each line
+		/// encrypted unless the list is plain text (it then names its "password" column). Only the
+		/// user with that password holds the licence; an encoded list that can't be had or read is
+		/// tried once more as plain text. No answer gives false.
 		/// </summary>
 		public static bool CheckLicenseByUser(string URL, string zrsUser, string zrsPassword, bool encoded)
 		{
@@ -729,19 +736,27 @@ namespace PrisaDex.Management
 				int slash = URL.LastIndexOf('/');
 				if (slash == -1 || !DownloadFile(URL.Substring(0, slash), URL.Substring(slash + 1), fileName, ConstantsHolder.commonTimeOut))
 				{
-					return false;
+					throw new WebException("No licence list at " + URL);
 				}
-				foreach (string line in File.ReadAllLines(fileName))
+				string license = File.ReadAllText(fileName);
+				if (license.Length != 0 && license.ToLower().IndexOf("password") == -1)
 				{
-					if (string.Compare(line.Trim(), zrsUser, StringComparison.OrdinalIgnoreCase) == 0)
+					StringBuilder decrypted = new StringBuilder();
+					foreach (string line in license.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
 					{
-						return true;
+						decrypted.Append(DorteRo.commonManagement.Protection.OpenSSLDecryptUrlSafe(line, "<license-key>", "<license-iv>")).Append("\r\n");
 					}
+					license = decrypted.ToString();
 				}
+				return license.ToLower().Contains((zrsUser + "\t" + zrsPassword).ToLower());
 			}
 			catch (Exception ex)
 			{
-				ExceptionReport(ex, "Check License By User");
+				ExceptionReport(ex, "Check License By User: " + URL);
+				if (encoded)
+				{
+					return CheckLicenseByUser(URL.Replace("Encoded.txt", ".txt"), zrsUser, zrsPassword, false);
+				}
 			}
 			return false;
 		}
