@@ -21,6 +21,11 @@ done
 mkdir -p "$root/DorveraCustomViews"
 cp 005_DorteRo/bin/Debug/DorveraCustomViews/MyTopView.vws "$root/DorveraCustomViews/"
 cp -n 005_DorteRo/bin/Debug/Inputs/userVAR.csv "$root/Inputs/"
+# The programs DorteRo starts from its folder that are not in this suite (the starter tools, the update
+# program): the recording stand-in stubs/CommonRules under each name; each start goes to <name>.log there.
+for name in Screening ModelExpress ra40 Tse40 Pa40 ZLINK UpgUtility; do
+    cp stubs/CommonRules/bin/Debug/net48/CommonRules.exe "$bin/$name.exe"
+done
 
 # The data server stand-in (stubs/DataServer) on 127.0.0.1:8089, which the programs' settings point at.
 if ! (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null; then
