@@ -465,7 +465,7 @@ namespace DataServer
 					if (parts.Length < 4)
 						break;
 					string rest = string.Join("_", parts, 3, parts.Length - 3);
-					return CalcSeries(parts[1], parts[2], rest);
+					return Periodic(parts[2], CalcSeries(parts[1], parts[2], rest));
 				}
 				case "MAT":
 				{
@@ -485,6 +485,29 @@ namespace DataServer
 		static List<Point> Numeric(List<Point> series)
 		{
 			return series.Where(p => !double.IsNaN(MarketData.Number(p.Value))).ToList();
+		}
+
+		/// <summary>
+		/// DBDQ and DBDA hold one point a quarter and a fiscal year (the data set's years end in
+		/// December): a daily series (the price) gives its last point of each ended period, dated the
+		/// period's end; DBDA keeps a quarterly series' fiscal year ends.
+		/// </summary>
+		static List<Point> Periodic(string db, List<Point> series)
+		{
+			int months = db == "DBDQ" ? 3 : db == "DBDA" ? 12 : 0;
+			if (months == 0 || series.Count < 2)
+				return series;
+			if ((series[0].Date - series[1].Date).TotalDays > 7)
+				return months == 3 ? series : series.Where(p => p.Date.Month == 12).ToList();
+			List<Point> result = new List<Point>();
+			foreach (Point p in MarketData.Resample(series, months == 3 ? 'Q' : 'Y'))
+			{
+				DateTime start = new DateTime(p.Date.Year, months == 3 ? (p.Date.Month - 1) / 3 * 3 + 1 : 1, 1);
+				DateTime end = start.AddMonths(months).AddDays(-1);
+				if ((end - p.Date).TotalDays <= 4)
+					result.Add(new Point(end, p.Value));
+			}
+			return result;
 		}
 
 		/// <summary>A ticker's series; "CODE+" names an industry or sector code and gives the median over its members.</summary>

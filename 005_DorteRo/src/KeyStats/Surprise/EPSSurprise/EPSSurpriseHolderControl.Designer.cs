@@ -94,10 +94,20 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
 			this.priceChartLabel.Dock = System.Windows.Forms.DockStyle.Top;
 			this.hScrollBarPageManagement.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.tableLabel.Dock = System.Windows.Forms.DockStyle.Top;
+			// bar1 and its zero line1 are the dollar surprises, bar2 and line2 the percent ones.
 			this.earningsSurpriseDollartChart.Series.Add(this.bar1);
-			this.earningsSurpriseDollartChart.Series.Add(this.bar2);
-			this.earningsSurpriseDollartChart.Series.Add(this.line2);
+			this.earningsSurprisePersenttChart.Series.Add(this.bar2);
+			this.earningsSurprisePersenttChart.Series.Add(this.line2);
 			this.earningsSurpriseDollartChart.Series.Add(this.line1);
+			// Rows 0 and 1 take each column's quarter and year, rows 2-9 the figures named in column 0 (as the consolidated surprise table).
+			this.fpSpread1_Sheet1.ColumnCount = 9;
+			this.fpSpread1_Sheet1.RowCount = 10;
+			this.fpSpread1_Sheet1.ColumnHeader.Visible = false;
+			this.fpSpread1_Sheet1.RowHeader.Visible = false;
+			this.fpSpread1_Sheet1.Columns.Get(0).Width = 90F;
+			string[] captions = { "Est. Consensus", "Reported", "Surprise $", "Surprise %", "Date Reported", "Price Impact $", "Price Impact %", " # Estimates" };
+			for (int row = 0; row < captions.Length; row++)
+				this.fpSpread1_Sheet1.Cells.Get(row + 2, 0).Value = captions[row];
 			this.contextMenuStripChart.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.viewToolStripMenuItem, this.headerToolStripMenuItem, this.bottomLegend90ToolStripMenuItem});
 			this.earningsSurpriseDollartChart.ContextMenuStrip = this.contextMenuStripChart;
 			this.earningsSurprisePersenttChart.ContextMenuStrip = this.contextMenuStripChart;
