@@ -1,0 +1,184 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using DorteRo;
+using DorteRo.BaseControls;
+using DorteRo.Constants;
+using DorteRo.commonGUI;
+using DorteRo.commonGUI;
+using DorteRo.commonManagement;
+using FarPoint.Win.Spread;
+using Xunit;
+
+namespace Tests.DorteRo
+{
+    // Views whose request descriptions name the items they show, opened from the navigation in a
+    // main window that asks the data-server stand-in; figures are those of the data set for ALPH.
+    public class DescriptionsTests : IDisposable
+    {
+        readonly global::DataServer.Server server;
+        readonly MainForm main;
+
+        public DescriptionsTests()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "descriptions_" + Guid.NewGuid().ToString("N"));
+            ConstantsHolder.rootDir = root;
+            ConstantsHolder.userRootDir = root;
+            ConstantsHolder.commandDir = AppDomain.CurrentDomain.BaseDirectory;
+            ConstantsHolder.userCommandDir = root;
+            Directory.CreateDirectory(Path.Combine(root, "Temp"));
+            Directory.CreateDirectory(Path.Combine(root, "CustomViews"));
+            Directory.CreateDirectory(Path.Combine(root, "ViewsSavedLayout"));
+            File.WriteAllText(Path.Combine(root, "Temp", "List_Of_User_Rights_To_ZRS51_And_Elements.rsp"),
+                "<ZRSServices><Authorized>1</Authorized></ZRSServices>");
+
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            server.Start(port);
+            CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
+
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            settings["UserName"] = "demo";
+            settings["Password"] = "demo";
+
+            main = new MainForm(null);
+            CommonFunctions.main = main;
+            ConstantsHolder.mainForm = main;
+            main.InitNavigation(null);
+            main.executeManager.globalContext.ticker = "ALPH";
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+            server.Stop();
+        }
+
+        Control Open(string keyOfHolder)
+        {
+            ActionDescription action = main.executeManager.clickActionsContaner.Values.Cast<ActionDescription>().First(a => a.keyOfHolder == keyOfHolder);
+            main.executeManager.DisplayContextByKey(action.executeElementInd, true);
+            Application.DoEvents();
+            return main.holdersPadPanel.Controls[action.mainGUID];
+        }
+
+        static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        static string Cell(FpSpread spread, int row, int column)
+        {
+            return spread.Sheets[0].Cells[row, column].Text;
+        }
+
+        // Home page tiles and the tearsheet: F(1) consensus, P/B, 12-month EPS and sales, indicated
+        // annual dividend, 52-week and 4-week price change, tearsheet latest 12 months EPS.
+        [Theory]
+        [InlineData("EPSConsensus", "fpSpreadEPSConsensus", 2, 3, "5.94")]
+        [InlineData("KeyRatiosAndMeasures", "fpSpreadKeyRatiosAndMeasures", 2, 3, "4.03")]
+        [InlineData("Earnings", "fpSpreadEarnings", 2, 3, "5.19")]
+        [InlineData("Revenues", "fpSpreadRevenues", 2, 3, "4,310")]
+        [InlineData("Dividends", "fpSpreadDividends", 1, 3, "1.32")]
+        [InlineData("PriceAndRatios", "fpSpreadPriceAndRatios", 1, 3, "33.95")]
+        [InlineData("PriceAndEarnings", "fpSpreadPriceEPS", 3, 2, "-0.47")]
+        [InlineData("Tearsheet", "fpSpreadBottom", 3, 5, "5.19")]
+        public void TilesShowTheFigureOfTheirCaption(string keyOfHolder, string spread, int row, int column, string expected)
+        {
+            FpSpread grid = Field<FpSpread>(Open(keyOfHolder), spread);
+            Pump(() => Cell(grid, row, column) == expected);
+            Assert.Equal(expected, Cell(grid, row, column));
+        }
+
+        // The quarterly summary puts the September 2026 quarter (EPS 1.43) in the Q3 block of FY-2026.
+        [Fact]
+        public void QuarterlySummaryPutsEachQuarterInItsFiscalYear()
+        {
+            FpSpread spread = Find<FpSpread>(Open("QuarterlySummaryEstimates"), "fpSpread1");
+            Assert.Equal("FY-2026", Cell(spread, 3, 4));
+            Assert.Equal("1.43", Cell(spread, 14, 4).Trim());
+        }
+
+        // The yield curve draws the five maturities of 11/30/2026 (3 months 4.80% .. 30 years 4.48%, as fractions).
+        [Fact]
+        public void TreasuryYieldCurveDrawsTheMaturities()
+        {
+            Steema.TeeChart.TChart chart = Find<Steema.TeeChart.TChart>(Open("TreasuryYieldCurve"), "topChart");
+            Pump(() => chart.Series.Cast<Steema.TeeChart.Styles.Series>().Any(x => x.Title == "11/30/26" && x.Count == 5));
+            Steema.TeeChart.Styles.Series curve = chart.Series.Cast<Steema.TeeChart.Styles.Series>().First(x => x.Title == "11/30/26");
+            Assert.Equal(0.0480, curve.YValues[0], 4);
+            Assert.Equal(0.0448, curve.YValues[4], 4);
+        }
+
+        // Surprise tables keep their figures under their captions; the EPS surprise charts plot the
+        // dollar surprises (0.09 for September 2026) and the percent ones (6.72) each in its own chart.
+        [Fact]
+        public void SurpriseViewsShowEachFigureUnderItsCaption()
+        {
+            FpSpread table = Find<FpSpread>(Open("ConsolidatedSurprise"), "fpSpread1");
+            Assert.Equal("Est. Consensus", Cell(table, 2, 0));
+            Assert.Equal("1.34", Cell(table, 2, 8));
+            Assert.Equal("1.43", Cell(table, 3, 8));
+
+            Control view = Open("EPSSurprise");
+            Steema.TeeChart.TChart dollars = Field<Steema.TeeChart.TChart>(view, "earningsSurpriseDollartChart");
+            Steema.TeeChart.TChart percents = Field<Steema.TeeChart.TChart>(view, "earningsSurprisePersenttChart");
+            Pump(() => dollars.Series[0].Count > 0);
+            Assert.Equal(0.09, dollars.Series[0].YValues.Value.Max(), 2);
+            Assert.Equal(6.72, percents.Series[0].YValues.Value.Max(), 2);
+        }
+
+        // Alpha scores: next report date and projected EPS growth in their cells, no design-time sample left.
+        [Fact]
+        public void AlphaScoresFillTheirCells()
+        {
+            FpSpread spread = Find<FpSpread>(Open("DorveraAlphaScores"), "fpSpread1");
+            Assert.Equal("01/29/2027", Cell(spread, 2, 4));
+            Assert.Equal("8.8%", Cell(spread, 6, 11));
+            Assert.Equal("", Cell(spread, 7, 16));
+        }
+
+        // Financial ratios list the ratios of the fiscal years (pretax margin 18.78 in 2025);
+        // valuation ratios put the quarter-end price beside the quarter's EPS (53.38 and 1.43).
+        [Fact]
+        public void RatioTablesShowRatiosAtTheirPeriods()
+        {
+            FpSpread ratios = Find<FpSpread>(Open("FinancialRatiosTableHolder"), "fpSpread1");
+            Pump(() => Cell(ratios, 4, 3) != "");
+            Assert.Equal("Pretax Margin %", Cell(ratios, 4, 1));
+            Assert.Equal("12/2025", Cell(ratios, 0, 3));
+            Assert.Equal("18.78", Cell(ratios, 4, 3));
+
+            Control view = Open("ValuationRatiosTableHolder");
+            Field<RadioButton>(view, "rbQuarterly").Checked = true;
+            FpSpread valuation = Field<FpSpread>(view, "fpSpread1");
+            Pump(() => Cell(valuation, 4, 3) == "1.43");
+            Assert.Equal("09/2026", Cell(valuation, 0, 3));
+            Assert.Equal("53.38", Cell(valuation, 3, 3));
+            Assert.Equal("1.43", Cell(valuation, 4, 3));
+        }
+    }
+}
