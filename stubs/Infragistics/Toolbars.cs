@@ -368,6 +368,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal override ToolStripItem CreateItem(bool onToolbar)
 		{
 			Control hosted = Control;
+			if (hosted == null && string.IsNullOrEmpty(ControlName ?? RootAs<ControlContainerTool>().ControlName))
+			{
+				// With no control the tool shows its caption or image and a click raises ToolClick.
+				ToolStripItem button = onToolbar ? (ToolStripItem)new ToolStripButton() : new ToolStripMenuItem();
+				button.Click += (sender, e) => OnItemClick();
+				return button;
+			}
 			if (hosted == null) return new ToolStripLabel();
 			hosted.Parent?.Controls.Remove(hosted);
 			hosted.Visible = true;
@@ -378,6 +385,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		internal override void UpdateItem(ToolStripItem item, bool onToolbar)
 		{
+			if (!(item is ToolStripControlHost || item is ToolStripLabel)) { base.UpdateItem(item, onToolbar); return; }
 			item.Visible = VisibleResolved;
 			item.Enabled = SharedProps.Enabled;
 			item.ToolTipText = SharedProps.ToolTipText;

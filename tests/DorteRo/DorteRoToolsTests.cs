@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -80,8 +81,23 @@ namespace Tests.DorteRo
                 .Invoke(main, new object[] { main.mainUltraToolbarsManager, new ToolClickEventArgs(main.mainUltraToolbarsManager.Tools[toolKey], null) });
         }
 
+        // A click on the button of that caption on the navigation toolbar (shown as after start).
+        static void ClickOnNavigationToolbar(MainForm main, string caption)
+        {
+            main.mainUltraToolbarsManager.Toolbars["CommonToolbar"].Visible = true;
+            foreach (ToolStripItem item in ((ToolStrip)main.Controls.Find("CommonToolbar", true)[0]).Items)
+            {
+                if (item.Text == caption)
+                {
+                    item.PerformClick();
+                    return;
+                }
+            }
+            Assert.True(false, caption + " is not on the navigation toolbar");
+        }
+
         // Back steps to the view shown before, Forward returns to the later one, both through the
-        // toolbar buttons.
+        // buttons of the navigation toolbar.
         [Fact]
         public void BackAndForwardToolsStepThroughTheHistory()
         {
@@ -95,11 +111,37 @@ namespace Tests.DorteRo
                 main.executeManager.DisplayContextByKey(second, true);
                 Assert.Equal(second, main.executeManager.GetCurrentStep().actionKey);
 
-                Click(main, "Back");
+                ClickOnNavigationToolbar(main, "Back");
                 Assert.Equal(first, main.executeManager.GetCurrentStep().actionKey);
 
-                Click(main, "Forvard");
+                ClickOnNavigationToolbar(main, "Forvard");
                 Assert.Equal(second, main.executeManager.GetCurrentStep().actionKey);
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // A new ticker typed in the context bar is shown in the view on screen: the Du Pont view,
+        // reused for it, asks for the new ticker's figures (BRVX: net income 171, sales 2,602).
+        [Fact]
+        public void NewTickerIsShownInTheReusedView()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            try
+            {
+                main.executeManager.globalContext.ticker = "ALPH";
+                main.executeManager.DisplayContextByKey(KeyOfHolder(main, "DuPontAnalysisTableHolder"), true);
+                BaseHolderControl view = main.executeManager.lastHolder;
+                global::DorteRo.KeyStats.KeyStatsCommon.KeyStatsContextControl contextBar = (global::DorteRo.KeyStats.KeyStatsCommon.KeyStatsContextControl)main.executeManager.GetContextControl();
+                contextBar.tickerCBListControl.Ticker = "BRVX";
+                contextBar.GO();
+
+                Assert.Same(view, main.executeManager.lastHolder);
+                Assert.Equal(new[] { "171", "2,602" }, ((global::DorteRo.KeyStats.KeyStatsCommon.RequestGridHolder)view).Values.Take(2));
             }
             finally
             {

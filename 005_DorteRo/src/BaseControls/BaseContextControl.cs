@@ -170,6 +170,8 @@ namespace DorteRo.BaseControls
 
 		/// <summary>
 		/// Applies the context to the current view: the view of the last action is shown again.
+		/// Its holder gets the context first (as CommonFunctions.GoBack does), since a holder that
+		/// is reused for the action is shown with its own context.
 		/// </summary>
 		public virtual void GO()
 		{
@@ -181,6 +183,10 @@ namespace DorteRo.BaseControls
 			if (context != null)
 			{
 				context.CopyTo(main.executeManager.globalContext);
+				if (holder != null && holder.context != null)
+				{
+					context.CopyTo(holder.context);
+				}
 			}
 			if (holder != null && holder.action != null)
 			{

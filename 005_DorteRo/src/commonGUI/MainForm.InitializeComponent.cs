@@ -62,6 +62,9 @@ namespace DorteRo.commonGUI
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonToolTestRun = new Infragistics.Win.UltraWinToolbars.ButtonTool("TestRun");
             Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.UltraToolbar mainToolbar = new Infragistics.Win.UltraWinToolbars.UltraToolbar("CommonToolbar");
+            Infragistics.Win.UltraWinToolbars.ControlContainerTool controlContainerToolBack2 = new Infragistics.Win.UltraWinToolbars.ControlContainerTool("Back");
+            Infragistics.Win.UltraWinToolbars.ControlContainerTool controlContainerToolForward2 = new Infragistics.Win.UltraWinToolbars.ControlContainerTool("Forvard");
+            Infragistics.Win.UltraWinToolbars.ControlContainerTool controlContainerToolHome2 = new Infragistics.Win.UltraWinToolbars.ControlContainerTool("Home");
             Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.PopupMenuTool toolMenuFile2 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("File");
             Infragistics.Win.Appearance appearance14 = new Infragistics.Win.Appearance();
@@ -976,6 +979,10 @@ namespace DorteRo.commonGUI
             mainToolbar.DockedRow = 1;
             mainToolbar.FloatingLocation = new System.Drawing.Point(69, 214);
             mainToolbar.FloatingSize = new System.Drawing.Size(1070, 49);
+            mainToolbar.NonInheritedTools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            controlContainerToolBack2,
+            controlContainerToolForward2,
+            controlContainerToolHome2});
             mainToolbar.Settings.AllowCustomize = Infragistics.Win.DefaultableBoolean.True;
             mainToolbar.Settings.AllowDockBottom = Infragistics.Win.DefaultableBoolean.False;
             mainToolbar.Settings.AllowDockLeft = Infragistics.Win.DefaultableBoolean.False;

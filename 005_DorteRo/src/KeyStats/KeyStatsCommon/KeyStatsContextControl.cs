@@ -251,6 +251,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
             }
             currentStep.context.CopyTo(context);
             RefreshByContext();
+            currentStep.context.CopyTo(holder.context);
             try
             {
                 main.executeManager.ForceRefreshByHistory = true;
