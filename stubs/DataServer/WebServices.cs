@@ -437,12 +437,16 @@ namespace DataServer
 		/// surprise %, std dev, number of estimates, year-ago actual, 10-15 the same for sales,
 		/// 16 grade, 17 market cap ($M). 404 on a day without reports, as the programs expect
 		/// when they search for a day, and always for the non-financial-metric page: the data
-		/// set has no non-financial metrics.
+		/// set has no non-financial metrics. A day after today lists the companies whose next
+		/// report date (NextReportDate) it is, for the quarter after the last reported one, with
+		/// the next quarter's consensus (ConsensusQ1) as the estimate and no actuals;
+		/// date=future lists all such coming days, each record led by its yyyyMMdd.
 		/// </summary>
 		public Reply Surprises(string name, Dictionary<string, string> form)
 		{
-			DateTime day;
-			if (!DateTime.TryParseExact(Field(form, "date"), "yyyyMMdd", MarketData.Invariant, System.Globalization.DateTimeStyles.None, out day)
+			DateTime day = DateTime.MinValue;
+			bool future = Field(form, "date") == "future";
+			if (!future && !DateTime.TryParseExact(Field(form, "date"), "yyyyMMdd", MarketData.Invariant, System.Globalization.DateTimeStyles.None, out day)
 				|| name.StartsWith("NonFinancial", StringComparison.OrdinalIgnoreCase))
 				return new Reply(404, "N/A");
 			StringBuilder lines = new StringBuilder();
@@ -451,7 +455,19 @@ namespace DataServer
 				List<Point> reports;
 				if (!data.Series.TryGetValue(ticker + "|ReportDate", out reports))
 					continue;
-				Point report = reports.FirstOrDefault(p => p.Value == day.ToString("MM/dd/yyyy", MarketData.Invariant));
+				Point report = future ? null : reports.FirstOrDefault(p => p.Value == day.ToString("MM/dd/yyyy", MarketData.Invariant));
+				DateTime next = DateTime.MinValue;
+				Point coming = data.FieldSeries(ticker, "NextReportDate", ' ').FirstOrDefault();
+				if (report == null && coming != null && DateTime.TryParseExact(coming.Value, "MM/dd/yyyy", MarketData.Invariant, System.Globalization.DateTimeStyles.None, out next)
+					&& next > DateTime.Today && (future || next == day))
+				{
+					DateTime quarter = reports[0].Date.AddDays(1).AddMonths(3).AddDays(-1);
+					string consensus = data.FieldSeries(ticker, "ConsensusQ1", ' ').Select(p => p.Value).FirstOrDefault() ?? "";
+					Point lastYear = data.FieldSeries(ticker, "EPS", ' ').FirstOrDefault(p => p.Date == quarter.AddYears(-1));
+					lines.AppendFormat("{0}amc,{1},\"{2}\",{3},,{4},,,{5},{6},,,,,,,,\r\n", future ? next.ToString("yyyyMMdd,", MarketData.Invariant) : "", ticker, data.Attribute(ticker, "Company"),
+						quarter.ToString("yyyyMM", MarketData.Invariant), consensus, data.FieldSeries(ticker, "NumberOfAnalysts", ' ').Select(p => p.Value).FirstOrDefault() ?? "", lastYear == null ? "" : lastYear.Value);
+					continue;
+				}
 				if (report == null)
 					continue;
 				Func<string, DateTime, string> at = (f, date) =>

@@ -3,6 +3,7 @@ using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using DorteRo;
 using DorteRo.BaseControls;
@@ -86,6 +87,60 @@ namespace Tests.DorteRo
                 }
                 Assert.Contains("ALPH;", tickers);
                 Assert.Contains("BRVX;", tickers);
+            }
+        }
+
+        static string Tickers(global::DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity.SurpriseActivity view)
+        {
+            SheetView sheet = ((FpSpread)view.Controls.Find("fpSpread_EPS_Guide", true)[0]).Sheets[0];
+            string tickers = "";
+            for (int row = 4; row < sheet.RowCount; row++)
+            {
+                tickers += sheet.Cells[row, 1].Text + ";";
+            }
+            return tickers;
+        }
+
+        // A day picked from the calendar drop-down is loaded when the calendar gives the focus
+        // back (Mono raises no CloseUp), and the previous/next buttons then step again.
+        [Fact]
+        public void DayPickedFromTheCalendarIsLoaded()
+        {
+            using (global::DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity.SurpriseActivity view = new global::DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity.SurpriseActivity())
+            {
+                ((RadioButton)view.Controls.Find("rbEPS", true)[0]).Checked = true;
+                DateTimePicker picker = (DateTimePicker)view.Controls.Find("dateTimePickerSurprise", true)[0];
+                picker.Value = new DateTime(2026, 11, 2);
+                Assert.Equal("", Tickers(view));
+
+                typeof(DateTimePicker).GetMethod("OnDropDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { EventArgs.Empty });
+                picker.Value = new DateTime(2026, 10, 30);
+                typeof(Control).GetMethod("OnGotFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { EventArgs.Empty });
+                Assert.Contains("BRVX;", Tickers(view));
+
+                Button next = (Button)view.Controls.Find("buttonNextDate", true)[0];
+                Assert.True(next.Enabled);
+                next.PerformClick();
+                Assert.True(picker.Value > new DateTime(2026, 10, 30));
+            }
+        }
+
+        // The view opens on the next day with coming reports (the data set's next report date,
+        // 01/29/2027, while it is ahead), listing the companies due with their estimates.
+        [Fact]
+        public void ComingReportDayIsOffered()
+        {
+            if (DateTime.Today >= new DateTime(2027, 1, 29))
+            {
+                return;
+            }
+            using (global::DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity.SurpriseActivity view = new global::DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity.SurpriseActivity())
+            {
+                ((RadioButton)view.Controls.Find("rbEPS", true)[0]).Checked = true;
+                view.Display(null);
+
+                Assert.Equal(new DateTime(2027, 1, 29), ((DateTimePicker)view.Controls.Find("dateTimePickerSurprise", true)[0]).Value.Date);
+                Assert.Contains("ALPH;", Tickers(view));
             }
         }
     }

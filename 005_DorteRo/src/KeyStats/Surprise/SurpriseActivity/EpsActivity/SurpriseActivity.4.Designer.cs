@@ -531,6 +531,7 @@ this.fpSpread_EPS_Guide_Sheet1.ReferenceStyle = FarPoint.Win.Spread.Model.Refere
             this.dateTimePickerSurprise.CloseUp += new System.EventHandler(this.dateTimePickerSurprise_CloseUp);
             this.dateTimePickerSurprise.ValueChanged += new System.EventHandler(this.dateTimePickerSurprise_ValueChanged);
             this.dateTimePickerSurprise.DropDown += new System.EventHandler(this.dateTimePickerSurprise_DropDown);
+            this.dateTimePickerSurprise.GotFocus += new System.EventHandler(this.dateTimePickerSurprise_GotFocus);
             // 
             // panelFiltersPad
             // 

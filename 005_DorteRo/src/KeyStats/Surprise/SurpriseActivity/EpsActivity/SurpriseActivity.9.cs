@@ -474,6 +474,18 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
             DoDisplay();
         }
 
+        /// <summary>
+        /// Mono's picker raises no CloseUp: its calendar gives the focus back to the picker when it
+        /// closes, so a pending drop-down is closed up here.
+        /// </summary>
+        private void dateTimePickerSurprise_GotFocus(object sender, EventArgs e)
+        {
+            if (setActualData)
+            {
+                dateTimePickerSurprise_CloseUp(sender, e);
+            }
+        }
+
         private void rightPanel_SizeChanged(object sender, EventArgs e)
         {
             ResizeSpread();

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
 using System.Text;
 
 using DorteRo.commonManagement;
@@ -28,6 +30,9 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 		public override void DoDisplay()
 		{
 			ClearSpread();
+			// Each way stays open while the picker's date is inside the enabled dates.
+			buttonPrevDate.Enabled = DateTime.Compare(dateTimePickerSurprise.Value, minEnabledDate) > 0;
+			buttonNextDate.Enabled = DateTime.Compare(dateTimePickerSurprise.Value, maxEnabledDate) < 0;
 			currentEPSActivity = CommonFunctions.GetEPSSurpriseByDateEx(dateTimePickerSurprise.Value, itIsBNRISurprise, viewMode);
 			if (currentEPSActivity == null)
 			{
@@ -122,12 +127,60 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 		}
 
 		/// <summary>
-		/// Companies announced to report after today, by date (yyyyMMdd). The data server has
-		/// no calendar of coming reports, so the list is empty and the date picker ends today.
+		/// Companies announced to report after today, by date (yyyyMMdd): the surprise activity
+		/// page of the day asked with date=future answers one record a company, led by its day.
+		/// After a failed request the page is not asked again.
 		/// </summary>
 		private Dictionary<string, List<string>> LoadSurpriseActivityFuture(bool itIsBNRI)
 		{
-			return new Dictionary<string, List<string>>();
+			Dictionary<string, List<string>> future = new Dictionary<string, List<string>>();
+			if (countOfTryLoadFutureSurAct > 0)
+			{
+				return future;
+			}
+			WebResponse WRES = null;
+			try
+			{
+				string URL = string.Format(itIsBNRI ? SettingsURLs.Default.EPSBNRISurpriseActivityUrlEx : SettingsURLs.Default.EPSStreetSurpriseActivityUrlEx, "future");
+				CommonFunctions.WebLogReport(URL, null, "Load Surprise Activity Future");
+				WebRequest WR = WebRequest.Create(URL);
+				WR.Timeout = 30000;
+				WR.UseDefaultCredentials = true;
+				WRES = WR.GetResponse();
+				string res;
+				using (StreamReader reader = new StreamReader(WRES.GetResponseStream()))
+				{
+					res = reader.ReadToEnd();
+				}
+				foreach (string line in res.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
+				{
+					int comma = line.IndexOf(',');
+					if (comma != 8)
+					{
+						continue;
+					}
+					string date = line.Substring(0, 8);
+					if (!future.ContainsKey(date))
+					{
+						future[date] = new List<string>();
+					}
+					future[date].Add(line.Substring(9));
+				}
+			}
+			catch (Exception exc)
+			{
+				countOfTryLoadFutureSurAct++;
+				if (exc.Message.IndexOf("(404) Not Found") == -1)
+				{
+					CommonFunctions.ExceptionReport(exc, "Load Surprise Activity Future");
+				}
+			}
+			finally
+			{
+				if (WRES != null)
+					WRES.Close();
+			}
+			return future;
 		}
 	}
 }
