@@ -53,6 +53,8 @@ namespace DataServer
 		public readonly List<Dictionary<string, string>> News = new List<Dictionary<string, string>>();
 		/// <summary>Rights of rights.csv in file order.</summary>
 		public readonly List<KeyValuePair<string, string>> Rights = new List<KeyValuePair<string, string>>();
+		/// <summary>Accounts of users.csv (User, Password) that sign-in accepts besides the configured one.</summary>
+		public readonly Dictionary<string, string> Users = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 		/// <summary>Rows of members.csv (Index, Ticker, From, To): who belonged to an index or ETF when.</summary>
 		public readonly List<Dictionary<string, string>> Members = new List<Dictionary<string, string>>();
 		/// <summary>Rows of synonyms.csv (Key, Words): the navigation search's synonyms.</summary>
@@ -121,6 +123,10 @@ namespace DataServer
 			{
 				Rights.Add(new KeyValuePair<string, string>(row["Service"], row["Value"]));
 			}
+			string usersFile = Path.Combine(dataDir, "users.csv");
+			if (File.Exists(usersFile))
+				foreach (Dictionary<string, string> row in ReadCsv(usersFile))
+					Users[row["User"]] = row["Password"];
 			string membersFile = Path.Combine(dataDir, "members.csv");
 			if (File.Exists(membersFile))
 				Members.AddRange(ReadCsv(membersFile));

@@ -16,7 +16,7 @@ namespace DataServer
 	{
 		public int Status;
 		public string Text;
-		/// <summary>A binary body (a downloaded archive); Text is sent when it is null.</summary>
+		/// <summary>A binary body (a downloaded archive); Text is sent when it is null (for status 302 it is the address sent to).</summary>
 		public byte[] Bytes;
 
 		public Reply(int status, string text)
@@ -128,6 +128,8 @@ namespace DataServer
 			{
 				byte[] bytes = reply.Bytes ?? Encoding.ASCII.GetBytes(reply.Text);
 				context.Response.StatusCode = reply.Status;
+				if (reply.Status == 302)
+					context.Response.RedirectLocation = reply.Text;
 				context.Response.ContentType = reply.Bytes != null ? "application/zip" : "text/plain";
 				context.Response.ContentLength64 = bytes.Length;
 				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -201,6 +203,8 @@ namespace DataServer
 				return new Reply(200, "");
 			if (name == "detailedstandardized.asp" || name == "detailedstandardizedestimate.asp")
 				return Services.DetailedStatement(name == "detailedstandardizedestimate.asp", form);
+			if (lowerPath == "/account/login")
+				return Services.SignIn(method, form);
 			if (lowerPath.StartsWith("/pages/") || lowerPath.StartsWith("/help/") || lowerPath.StartsWith("/reports/")
 				|| lowerPath.StartsWith("/filings/") || lowerPath.StartsWith("/funds/") || lowerPath.StartsWith("/financials/") || lowerPath.StartsWith("/account/"))
 				return new Reply(200, "<html><body><p>Stand-in page " + System.Net.WebUtility.HtmlEncode(path) + ": the provider's pages are not available here.</p></body></html>");

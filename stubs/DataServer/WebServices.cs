@@ -50,6 +50,9 @@ namespace DataServer
 
 		bool CheckUser(string user, string pass)
 		{
+			string stored;
+			if (data.Users.TryGetValue(user, out stored) && pass == stored)
+				return true;
 			if (!string.Equals(user, userName, StringComparison.OrdinalIgnoreCase))
 				return false;
 			if (pass == password)
@@ -60,6 +63,21 @@ namespace DataServer
 					return true;
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// account/login, the sign-in page of DorteRo's Login dialog (SecureLoginUrl): a form asking the user name
+		/// and password. Posted, it checks them as the login request does and sends the browser on to
+		/// account/Success?user=..;pwd=.., the address the dialog reads them from, or to account/login-failed.
+		/// </summary>
+		public Reply SignIn(string method, Dictionary<string, string> form)
+		{
+			if (method != "POST")
+				return new Reply(200, "<html><body><form method=\"post\" action=\"login\"><p>User name <input type=\"text\" name=\"user\"></p>"
+					+ "<p>Password <input type=\"password\" name=\"pwd\"></p><p><input type=\"submit\" value=\"Sign in\"></p></form></body></html>");
+			string user = Field(form, "user");
+			string pass = Field(form, "pwd");
+			return new Reply(302, CheckUser(user, pass) ? "/account/Success?user=" + Uri.EscapeDataString(user) + ";pwd=" + Uri.EscapeDataString(pass) : "/account/login-failed");
 		}
 
 		/// <summary>

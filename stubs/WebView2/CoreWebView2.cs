@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.Web.WebView2.Core (the WebView2 browser runtime does not exist here): the browser object,
 // settings, profile, event arguments and exception that DorteRo's sign-in window uses. No script runs, so
-// WebMessageReceived is never raised; pages are fetched over plain HTTP.
+// WebMessageReceived is never raised; pages are fetched over plain HTTP, and a page's form is sent as a browser sends it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -52,6 +52,20 @@ namespace Microsoft.Web.WebView2.Core
 			Uri address;
 			if (!Uri.TryCreate(uri, UriKind.Absolute, out address))
 				throw new ArgumentException("Not an absolute address: " + uri, nameof(uri));
+			Load(address, null);
+		}
+
+		/// <summary>
+		/// Sends a form of the page shown: its fields (form-encoded) posted to the form's action, which is taken
+		/// relative to the page; NavigationCompleted follows as for Navigate.
+		/// </summary>
+		internal void Submit(string action, string fields)
+		{
+			Load(new Uri(new Uri(Source), action), fields);
+		}
+
+		private void Load(Uri address, string postFields)
+		{
 			SynchronizationContext context = SynchronizationContext.Current;
 			Task.Run(() =>
 			{
@@ -66,6 +80,14 @@ namespace Microsoft.Web.WebView2.Core
 					{
 						httpRequest.CookieContainer = Cookies;
 						httpRequest.AllowAutoRedirect = true;
+					}
+					if (postFields != null)
+					{
+						request.Method = "POST";
+						request.ContentType = "application/x-www-form-urlencoded";
+						byte[] body = System.Text.Encoding.ASCII.GetBytes(postFields);
+						using (Stream stream = request.GetRequestStream())
+							stream.Write(body, 0, body.Length);
 					}
 					using (WebResponse response = request.GetResponse())
 					{
@@ -99,6 +121,8 @@ namespace Microsoft.Web.WebView2.Core
 
 		private void Completed(string finalAddress, string text, int statusCode)
 		{
+			if (owner.IsDisposed)
+				return;
 			Source = finalAddress;
 			owner.ShowPage(text);
 			NavigationCompleted?.Invoke(owner, new CoreWebView2NavigationCompletedEventArgs(statusCode >= 200 && statusCode < 300, statusCode));
