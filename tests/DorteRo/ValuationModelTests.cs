@@ -53,6 +53,7 @@ namespace Tests.DorteRo
 
             main = new MainForm(null);
             CommonFunctions.main = main;
+            ConstantsHolder.mainForm = main;
             main.InitNavigation(null);
             main.executeManager.globalContext.ticker = "ALPH";
 
