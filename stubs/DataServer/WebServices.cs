@@ -50,6 +50,9 @@ namespace DataServer
 
 		bool CheckUser(string user, string pass)
 		{
+			string stored;
+			if (data.Users.TryGetValue(user, out stored) && pass == stored)
+				return true;
 			if (!string.Equals(user, userName, StringComparison.OrdinalIgnoreCase))
 				return false;
 			if (pass == password)
@@ -60,6 +63,21 @@ namespace DataServer
 					return true;
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// account/login, the sign-in page of DorteRo's Login dialog (SecureLoginUrl): a form asking the user name
+		/// and password. Posted, it checks them as the login request does and sends the browser on to
+		/// account/Success?user=..;pwd=.., the address the dialog reads them from, or to account/login-failed.
+		/// </summary>
+		public Reply SignIn(string method, Dictionary<string, string> form)
+		{
+			if (method != "POST")
+				return new Reply(200, "<html><body><form method=\"post\" action=\"login\"><p>User name <input type=\"text\" name=\"user\"></p>"
+					+ "<p>Password <input type=\"password\" name=\"pwd\"></p><p><input type=\"submit\" value=\"Sign in\"></p></form></body></html>");
+			string user = Field(form, "user");
+			string pass = Field(form, "pwd");
+			return new Reply(302, CheckUser(user, pass) ? "/account/Success?user=" + Uri.EscapeDataString(user) + ";pwd=" + Uri.EscapeDataString(pass) : "/account/login-failed");
 		}
 
 		/// <summary>
@@ -437,12 +455,16 @@ namespace DataServer
 		/// surprise %, std dev, number of estimates, year-ago actual, 10-15 the same for sales,
 		/// 16 grade, 17 market cap ($M). 404 on a day without reports, as the programs expect
 		/// when they search for a day, and always for the non-financial-metric page: the data
-		/// set has no non-financial metrics.
+		/// set has no non-financial metrics. A day after today lists the companies whose next
+		/// report date (NextReportDate) it is, for the quarter after the last reported one, with
+		/// the next quarter's consensus (ConsensusQ1) as the estimate and no actuals;
+		/// date=future lists all such coming days, each record led by its yyyyMMdd.
 		/// </summary>
 		public Reply Surprises(string name, Dictionary<string, string> form)
 		{
-			DateTime day;
-			if (!DateTime.TryParseExact(Field(form, "date"), "yyyyMMdd", MarketData.Invariant, System.Globalization.DateTimeStyles.None, out day)
+			DateTime day = DateTime.MinValue;
+			bool future = Field(form, "date") == "future";
+			if (!future && !DateTime.TryParseExact(Field(form, "date"), "yyyyMMdd", MarketData.Invariant, System.Globalization.DateTimeStyles.None, out day)
 				|| name.StartsWith("NonFinancial", StringComparison.OrdinalIgnoreCase))
 				return new Reply(404, "N/A");
 			StringBuilder lines = new StringBuilder();
@@ -451,7 +473,19 @@ namespace DataServer
 				List<Point> reports;
 				if (!data.Series.TryGetValue(ticker + "|ReportDate", out reports))
 					continue;
-				Point report = reports.FirstOrDefault(p => p.Value == day.ToString("MM/dd/yyyy", MarketData.Invariant));
+				Point report = future ? null : reports.FirstOrDefault(p => p.Value == day.ToString("MM/dd/yyyy", MarketData.Invariant));
+				DateTime next = DateTime.MinValue;
+				Point coming = data.FieldSeries(ticker, "NextReportDate", ' ').FirstOrDefault();
+				if (report == null && coming != null && DateTime.TryParseExact(coming.Value, "MM/dd/yyyy", MarketData.Invariant, System.Globalization.DateTimeStyles.None, out next)
+					&& next > DateTime.Today && (future || next == day))
+				{
+					DateTime quarter = reports[0].Date.AddDays(1).AddMonths(3).AddDays(-1);
+					string consensus = data.FieldSeries(ticker, "ConsensusQ1", ' ').Select(p => p.Value).FirstOrDefault() ?? "";
+					Point lastYear = data.FieldSeries(ticker, "EPS", ' ').FirstOrDefault(p => p.Date == quarter.AddYears(-1));
+					lines.AppendFormat("{0}amc,{1},\"{2}\",{3},,{4},,,{5},{6},,,,,,,,\r\n", future ? next.ToString("yyyyMMdd,", MarketData.Invariant) : "", ticker, data.Attribute(ticker, "Company"),
+						quarter.ToString("yyyyMM", MarketData.Invariant), consensus, data.FieldSeries(ticker, "NumberOfAnalysts", ' ').Select(p => p.Value).FirstOrDefault() ?? "", lastYear == null ? "" : lastYear.Value);
+					continue;
+				}
 				if (report == null)
 					continue;
 				Func<string, DateTime, string> at = (f, date) =>
