@@ -997,6 +997,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool layoutDone;
 		private bool raising;
 		private DataGridViewCell changeRaisedFor;
+		private bool changing;
 		private readonly HashSet<object> initializedRows = new HashSet<object>();
 		private readonly Dictionary<string, UltraGridColumn> knownColumns = new Dictionary<string, UltraGridColumn>(StringComparer.OrdinalIgnoreCase);
 
@@ -1029,7 +1030,7 @@ namespace Infragistics.Win.UltraWinGrid
 			View.SelectionChanged += (sender, e) => { if (!raising) AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs(typeof(UltraGridRow))); };
 			View.CurrentCellChanged += (sender, e) =>
 			{
-				if (raising) return;
+				if (raising || View.CurrentCell == null) return;
 				AfterRowActivate?.Invoke(this, EventArgs.Empty);
 				AfterCellActivate?.Invoke(this, EventArgs.Empty);
 			};
@@ -1038,7 +1039,7 @@ namespace Infragistics.Win.UltraWinGrid
 				UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
 				if (cell == null || raising) return;
 				cell.DataChanged = true;
-				if (changeRaisedFor != View.Rows[e.RowIndex].Cells[e.ColumnIndex]) CellChange?.Invoke(this, new CellEventArgs(cell));
+				if (View.CurrentCell == View.Rows[e.RowIndex].Cells[e.ColumnIndex] && changeRaisedFor != View.CurrentCell) RaiseCellChange(cell);
 				changeRaisedFor = null;
 				AfterCellUpdate?.Invoke(this, new CellEventArgs(cell));
 			};
@@ -1049,7 +1050,7 @@ namespace Infragistics.Win.UltraWinGrid
 				if (current is DataGridViewComboBoxCell || current is DataGridViewCheckBoxCell) View.CommitEdit(DataGridViewDataErrorContexts.Commit);
 				UltraGridCell cell = CellAt(current.RowIndex, current.ColumnIndex);
 				changeRaisedFor = current;
-				if (cell != null) CellChange?.Invoke(this, new CellEventArgs(cell));
+				if (cell != null) RaiseCellChange(cell);
 			};
 			View.CellBeginEdit += (sender, e) =>
 			{
@@ -1328,12 +1329,15 @@ namespace Infragistics.Win.UltraWinGrid
 				if (!knownColumns.ContainsKey(column.Key ?? string.Empty)) knownColumns[column.Key ?? string.Empty] = column;
 			if (View.Columns.Count == 0 && dataSource == null) { ShowLayout(); return; }
 			List<UltraGridColumn> bound = new List<UltraGridColumn>();
+			DataTable table = BoundTable();
 			foreach (DataGridViewColumn viewColumn in View.Columns)
 			{
 				string key = string.IsNullOrEmpty(viewColumn.DataPropertyName) ? viewColumn.Name : viewColumn.DataPropertyName;
 				if (!knownColumns.TryGetValue(key, out UltraGridColumn column))
 					knownColumns[key] = column = new UltraGridColumn(key);
 				column.View = viewColumn;
+				// A bound column's header shows its DataColumn's Caption unless the layout gives one.
+				if (column.Header.Caption == key && table != null && table.Columns.Contains(key)) column.Header.Caption = table.Columns[key].Caption;
 				bound.Add(column);
 			}
 			foreach (UltraGridColumn column in knownColumns.Values)
@@ -1568,10 +1572,20 @@ namespace Infragistics.Win.UltraWinGrid
 			foreach (UltraGridRow row in Selected.Rows.All) row.Delete(displayPrompt);
 		}
 
+		/// <summary>Raises CellChange once per user change: not again from the commits its handler makes.</summary>
+		private void RaiseCellChange(UltraGridCell cell)
+		{
+			if (changing) return;
+			changing = true;
+			try { CellChange?.Invoke(this, new CellEventArgs(cell)); }
+			finally { changing = false; }
+		}
+
 		/// <summary>Writes pending edits to the data source.</summary>
 		public void UpdateData()
 		{
-			View.EndEdit();
+			if (View.IsCurrentCellInEditMode) View.CommitEdit(DataGridViewDataErrorContexts.Commit);
+			else View.EndEdit();
 			Manager()?.EndCurrentEdit();
 		}
 
