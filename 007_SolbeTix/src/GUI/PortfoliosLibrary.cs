@@ -2356,6 +2356,9 @@ namespace SolbeTix.GUI
 			{
 				this.initNavigation = true;
 			}
+			// A modal library closes as a dialog does (hidden, not disposed), which enables its owner again.
+			if (this.Modal)
+				return;
 			e.Cancel = true;
 			this.Visible = false;
 		}

@@ -1047,7 +1047,7 @@ namespace SolbeTix.GUI
                         {
                             Properties.Settings.Default.PortfolioLastSession = ";;";
                         }
-                        this.portfoliosNavigationControl.comboBoxType.SelectedIndex = 0;
+                        this.portfoliosNavigationControl.comboBoxType.SelectedIndex = 1;
                         CommonFunctions.mainPortLib.tabControlLib.SelectedTab = CommonFunctions.mainPortLib.tabPageUser;
                     }
                 }
