@@ -382,7 +382,9 @@ namespace PMReports
             // SettingsBase
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // The dialogs built on this form scale by font once, in their own InitializeComponent;
+            // scaling here too moved these buttons below the dialogs' lower edge under Mono.
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(939, 660);
             this.Controls.Add(this.rbEnableUserSettings);
             this.Controls.Add(this.rbEnableAdmSettings);
