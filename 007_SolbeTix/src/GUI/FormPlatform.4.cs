@@ -562,12 +562,27 @@ namespace SolbeTix.GUI
 
         private void toolStripButtonReportsLibrary_Click(object sender, EventArgs e)
         {
-            portfolioReportLibrary.ShowDialog(this);
+            ShowReportsLibrary();
         }
 
         private void reportsListToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            ShowReportsLibrary();
+        }
+
+        /// <summary>
+        /// Reports Library: the report picked with Set is shown in the active pad, as
+        /// ShowReportFromLibrary shows one.
+        /// </summary>
+        private void ShowReportsLibrary()
+        {
+            portfolioReportLibrary.SelectedReportDescription = null;
             portfolioReportLibrary.ShowDialog(this);
+            ReportPadForm pad = GetActiveReportPad();
+            if (portfolioReportLibrary.SelectedReportDescription != null && pad != null)
+            {
+                pad.DisplayReport(portfolioReportLibrary.SelectedReportDescription, false, true, true);
+            }
         }
 
         private void pitchBooksLibrary_Click(object sender, EventArgs e)

@@ -26,6 +26,13 @@ namespace SolbeTix.GUI
         /// </summary>
         public void CreateNewReport(int reportType)
         {
+            // The save question comes while the builder still edits the current report's class;
+            // the check in CreateNewReport() then has nothing left to ask.
+            if (CheckModification(false) == DialogResult.Cancel)
+            {
+                return;
+            }
+            this.reportDescription = null;
             CommonFunctions.activeReportClassGroup = GetReportClassGroupByMenuIndex(reportType);
             if (CommonFunctions.mainWind != null && CommonFunctions.mainWind.belrivexMode == FormPlatform.BELRIVEXMode.belrivexNewReport)
             {
