@@ -1854,7 +1854,6 @@ namespace SolbeTix.Controls
             this.comboBoxPortfolio.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.comboBoxPortfolio.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxPortfolio.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.comboBoxPortfolio.ItemHeight = 13;
             this.comboBoxPortfolio.Items.AddRange(new object[] {
             "None"});
             this.comboBoxPortfolio.Location = new System.Drawing.Point(266, 17);
