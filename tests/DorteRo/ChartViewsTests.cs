@@ -22,7 +22,7 @@ namespace Tests.DorteRo
     {
         // A scratch install tree (the program in bin, rights answered from the embedded list) and a data server on a
         // free port that the program's requests go to, signed in as the server's demo user.
-        static global::DataServer.Server StartProgramTree()
+        internal static global::DataServer.Server StartProgramTree()
         {
             string root = Path.Combine(Path.GetTempPath(), "dortero_charts_" + Guid.NewGuid().ToString("N"));
             foreach (string folder in new[] { "Inputs", "Output", "PAReport", "Ports", "EVVAREN", "Temp", "CustomViews", "bin" })
@@ -63,7 +63,7 @@ namespace Tests.DorteRo
             main.navigationManagerForStockTickers.FillActionsContainers(main.executeManager.clickActionsContaner, main.executeManager.ActionsContanerByGuid);
         }
 
-        static string KeyOf(MainForm main, string initStateKey)
+        internal static string KeyOf(MainForm main, string initStateKey)
         {
             foreach (ActionDescription action in main.executeManager.clickActionsContaner.Values)
             {
@@ -97,7 +97,7 @@ namespace Tests.DorteRo
             server.Stop();
         }
 
-        static string KeyOfHolder(MainForm main, string keyOfHolder)
+        internal static string KeyOfHolder(MainForm main, string keyOfHolder)
         {
             foreach (ActionDescription action in main.executeManager.clickActionsContaner.Values)
             {
@@ -109,7 +109,7 @@ namespace Tests.DorteRo
             return null;
         }
 
-        static MainForm OpenProgram()
+        internal static MainForm OpenProgram()
         {
             MainForm main = new MainForm(null);
             CommonFunctions.main = main;
@@ -213,7 +213,7 @@ namespace Tests.DorteRo
             Assert.True(tried > 100);
         }
 
-        static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent)
+        internal static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent)
         {
             foreach (System.Windows.Forms.Control child in parent.Controls)
             {

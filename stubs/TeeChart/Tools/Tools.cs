@@ -347,7 +347,8 @@ namespace Steema.TeeChart.Tools
 	{
 		public SeriesStats() { }
 		public SeriesStats(Chart chart) : base(chart) { }
-		/// <summary>Count, mean, min, max and standard deviation of the series' Y values, one per line.</summary>
+		/// <summary>Count, maximum and minimum (with their positions), median, average and standard deviation of
+		/// the series' Y values, one "Label:\tvalue" per line, the labels its callers look for.</summary>
 		public string Statistics
 		{
 			get
@@ -355,9 +356,20 @@ namespace Steema.TeeChart.Tools
 				Series s = Series;
 				if (s == null || s.Count == 0) return "";
 				double mean = s.YValues.Total / s.Count, sum = 0;
-				for (int i = 0; i < s.Count; i++) sum += (s.YValues[i] - mean) * (s.YValues[i] - mean);
+				double[] sorted = new double[s.Count];
+				int maxAt = 0, minAt = 0;
+				for (int i = 0; i < s.Count; i++)
+				{
+					sum += (s.YValues[i] - mean) * (s.YValues[i] - mean);
+					sorted[i] = s.YValues[i];
+					if (s.YValues[i] > s.YValues[maxAt]) maxAt = i;
+					if (s.YValues[i] < s.YValues[minAt]) minAt = i;
+				}
+				Array.Sort(sorted);
+				double median = s.Count % 2 == 1 ? sorted[s.Count / 2] : (sorted[s.Count / 2 - 1] + sorted[s.Count / 2]) / 2;
 				double sd = s.Count > 1 ? Math.Sqrt(sum / (s.Count - 1)) : 0;
-				return "Count: " + s.Count + "\r\nMean: " + mean + "\r\nMinimum: " + s.YValues.Minimum + "\r\nMaximum: " + s.YValues.Maximum + "\r\nStdDev: " + sd;
+				return "Count:\t" + s.Count + "\r\nMaximum value:\t" + s.YValues[maxAt] + " at position " + maxAt + "\r\nMinimum value:\t" + s.YValues[minAt] + " at position " + minAt
+					+ "\r\nMedian:\t" + median + "\r\nAverage:\t" + mean + "\r\nStd. deviation:\t" + sd;
 			}
 		}
 	}
