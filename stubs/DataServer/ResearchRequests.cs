@@ -487,13 +487,14 @@ namespace DataServer
 			return series.Where(p => !double.IsNaN(MarketData.Number(p.Value))).ToList();
 		}
 
-		/// <summary>A ticker's series; "CODE+" names an industry or sector code and gives the median over its members.</summary>
+		/// <summary>A ticker's series; "CODE+" names an industry or sector code and gives the median over its members,
+		/// as do the programs' group names "ZI1010M+", "ZS10M+", "ZSI101M+", "GS45M+" (medium industry, sector, expanded industry, G sector).</summary>
 		List<Point> TickerSeries(string ticker, string field, char frequency)
 		{
 			ticker = ticker == "SPX" ? "SPAL" : ticker;
 			if (ticker.EndsWith("+") && !data.IsKnown(ticker.TrimEnd('+')))
 			{
-				string code = ticker.TrimEnd('+');
+				string code = System.Text.RegularExpressions.Regex.Replace(ticker.TrimEnd('+'), @"^(?:ZSI|ZS|ZI|GS)(\d+)M$", "$1");
 				List<string> members = data.SecurityOrder.Where(t => data.Attribute(t, "Type") == "STOCK" &&
 					(data.Attribute(t, "SubInd") == code || data.Attribute(t, "MInd") == code || data.Attribute(t, "Sector") == code || data.Attribute(t, "GSector") == code)).ToList();
 				return Combine(members.Select(m => data.FieldSeries(m, field, frequency)).ToList(), null);

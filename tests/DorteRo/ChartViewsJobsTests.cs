@@ -66,5 +66,42 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // Charting > Relative Fundamentals > Return on Equity TTM: a period of the chart's History menu
+        // sets the period, and the relative button draws the ticker's ROE against the median of its
+        // industry, the benchmark the context starts with.
+        [Fact]
+        public void RelativeFundamentalsPeriodAndRelativeView()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            // The ticker's medium industry as the context bar keys the default compare "ZI15M" to it
+            // (runs before may have saved another compare).
+            System.Configuration.ApplicationSettingsBase settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            settings["CompareTicker"] = "ZI1010M";
+            settings["LastCompareType"] = "PeerGroup";
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOfHolder(main, "RelativeFundamentalHistoryReturnonEquityTTM");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+
+            ToolStripMenuItem history = Field<ToolStripMenuItem>(holder, "historyToolStripMenuItem");
+            ToolStripMenuItem year2 = history.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "2 years");
+            year2.PerformClick();
+            Assert.Equal("year2", holder.context.HistoryPeriod);
+
+            var toolbars = Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(holder, "ToolbarsManager");
+            holder.GetType().GetMethod("ToolbarsManager_ToolClick", Own).Invoke(holder, new object[] { toolbars,
+                new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(toolbars.Tools["relative"], null) });
+            Assert.True(Field<Steema.TeeChart.Styles.Series>(holder, "line3").Active, holder.context.compareCode + " " + holder.context.compareTicker);
+            // 09/30/2026: ALPH 39.32, median of ALPH and BRVX (39.32 + 40.74) / 2 = 40.03.
+            // Growth of ALPH's ROE against its industry median's since the start of the period (12/31/2024):
+            // ALPH 56.48 -> 39.32, median of ALPH and BRVX (56.48 + 62.38) / 2 -> (39.32 + 40.74) / 2.
+            Steema.TeeChart.Styles.Series relativeRoe = Field<Steema.TeeChart.Styles.Series>(holder, "line3");
+            Assert.Equal((39.32 / 56.48) / (40.03 / 59.43), relativeRoe.YValues[relativeRoe.Count - 1], 3);
+            main.Dispose();
+            server.Stop();
+        }
     }
 }

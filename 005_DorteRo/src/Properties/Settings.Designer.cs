@@ -138,7 +138,7 @@ namespace DorteRo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("ZI15M")]
         public string CompareTicker {
             get {
                 return ((string)(this["CompareTicker"]));
