@@ -1,0 +1,107 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DorteRo;
+using DorteRo.BaseControls;
+using DorteRo.commonGUI;
+using Steema.TeeChart;
+using Xunit;
+
+namespace Tests.DorteRo
+{
+    // Jobs of the chart views opened from the side navigation, each through the program's own code
+    // with the data-server stand-in behind it.
+    public class ChartViewsJobsTests
+    {
+        const BindingFlags Own = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static T Field<T>(object holder, string name)
+        {
+            return (T)holder.GetType().GetField(name, Own).GetValue(holder);
+        }
+
+        // Charting > Technical Level Price Performance: the statistics header under the chart fills
+        // High, Low and Median of the ticker's row from the chart's series statistics.
+        [Fact]
+        public void StatisticsHeaderShowsHighLowAndMedian()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOf(main, "PricePerformance");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+
+            main.executeManager.DisplayContextByKey(key, true);
+
+            SeriesStatistics statistics = ChartViewsTests.Controls(main.holdersPadPanel.Controls[ad.mainGUID]).OfType<SeriesStatistics>().First();
+            FarPoint.Win.Spread.SheetView sheet = statistics.fpSpreadStatistics.Sheets[0];
+            int row = Enumerable.Range(0, sheet.RowCount).First(r => Convert.ToString(sheet.Cells[r, 0].Value).Contains("ALPHA"));
+            foreach (int column in new[] { 2, 3, 4 })
+            {
+                Assert.False(string.IsNullOrEmpty(Convert.ToString(sheet.Cells[row, column].Value)), "column " + column);
+            }
+            main.Dispose();
+            server.Stop();
+        }
+
+        // Charting > Technical Analisis: the chart stands in the holder's top panel above the control
+        // panels and gets the panel's height less the panel shown, not a strip of one pixel.
+        [Fact]
+        public void TechnicalAnalysisChartFillsItsTopPanel()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            main.Size = new System.Drawing.Size(1200, 900);
+            string key = ChartViewsTests.KeyOf(main, "TechnicalAnalysis");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+
+            main.executeManager.DisplayContextByKey(key, true);
+
+            Control holder = main.holdersPadPanel.Controls[ad.mainGUID];
+            TChart chart = Field<TChart>(holder, "topChart");
+            Panel topPanel = Field<Panel>(holder, "topPanel");
+            Assert.Same(topPanel, chart.Parent);
+            Assert.True(chart.Height > topPanel.Height / 2, "chart " + chart.Height + " of " + topPanel.Height);
+            Assert.True(chart.Series.Cast<Steema.TeeChart.Styles.Series>().Any(s => s.Active && s.Count > 200));
+            main.Dispose();
+            server.Stop();
+        }
+
+        // Charting > Relative Fundamentals > Return on Equity TTM: a period of the chart's History menu
+        // sets the period, and the relative button draws the ticker's ROE against the median of its
+        // industry, the benchmark the context starts with.
+        [Fact]
+        public void RelativeFundamentalsPeriodAndRelativeView()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            // The ticker's medium industry as the context bar keys the default compare "ZI15M" to it
+            // (runs before may have saved another compare).
+            System.Configuration.ApplicationSettingsBase settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            settings["CompareTicker"] = "ZI1010M";
+            settings["LastCompareType"] = "PeerGroup";
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOfHolder(main, "RelativeFundamentalHistoryReturnonEquityTTM");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+
+            ToolStripMenuItem history = Field<ToolStripMenuItem>(holder, "historyToolStripMenuItem");
+            ToolStripMenuItem year2 = history.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "2 years");
+            year2.PerformClick();
+            Assert.Equal("year2", holder.context.HistoryPeriod);
+
+            var toolbars = Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(holder, "ToolbarsManager");
+            holder.GetType().GetMethod("ToolbarsManager_ToolClick", Own).Invoke(holder, new object[] { toolbars,
+                new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(toolbars.Tools["relative"], null) });
+            Assert.True(Field<Steema.TeeChart.Styles.Series>(holder, "line3").Active, holder.context.compareCode + " " + holder.context.compareTicker);
+            // 09/30/2026: ALPH 39.32, median of ALPH and BRVX (39.32 + 40.74) / 2 = 40.03.
+            // Growth of ALPH's ROE against its industry median's since the start of the period (12/31/2024):
+            // ALPH 56.48 -> 39.32, median of ALPH and BRVX (56.48 + 62.38) / 2 -> (39.32 + 40.74) / 2.
+            Steema.TeeChart.Styles.Series relativeRoe = Field<Steema.TeeChart.Styles.Series>(holder, "line3");
+            Assert.Equal((39.32 / 56.48) / (40.03 / 59.43), relativeRoe.YValues[relativeRoe.Count - 1], 3);
+            main.Dispose();
+            server.Stop();
+        }
+    }
+}
