@@ -19,6 +19,24 @@ namespace DorteRo.CustomChart
 		{
 			InitializeComponent();
 
+			// The option panels sit at the foot of topPanel under the chart pad, which takes the
+			// height the showing panel leaves (panelAddLine_VisibleChanged); the Options... strip shows
+			// until edit mode or printing hides it.
+			panelChartPad.Dock = System.Windows.Forms.DockStyle.None;
+			panelChartPad.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			panelManageSetIndicatorsAndOverlays.Height = 33;
+			panelAddLine.Height = panelTechical.Height = 175;
+			topPanel.SizeChanged += (s, e) =>
+			{
+				foreach (System.Windows.Forms.Control panel in new System.Windows.Forms.Control[] { panelManageSetIndicatorsAndOverlays, panelAddLine, panelTechical })
+				{
+					panel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
+					panel.SetBounds(0, topPanel.Height - panel.Height, topPanel.Width, panel.Height);
+				}
+			};
+			panelManageSetIndicatorsAndOverlays.Visible = true;
+			panelAddLine_VisibleChanged(this, EventArgs.Empty);
+
 			baseDate = ConstantsHolder.standardMonthlyBaseDate;
 			CommonFunctions.SetTimeIncrement(topChart, frequency);
 

@@ -386,6 +386,7 @@ namespace DorteRo.CustomChart
         private void InitializeComponentPart2()
         {
             this.topChart.Header.Lines = new string[] { "", "" };
+            this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // checkBoxCFCompare
             // 
