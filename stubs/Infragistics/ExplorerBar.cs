@@ -639,6 +639,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				if (IsPaneStyle && control is UltraExplorerBarContainerControl container) filler = container;
 				else fixedHeight += control.Height;
 			}
+			// Under Mono the client width takes in the bar's own scroll bar: keep the groups (and the
+			// scroll bars of their trees) clear of it.
+			if (filler == null && fixedHeight > ClientSize.Height) width = Math.Min(width, Width - SystemInformation.VerticalScrollBarWidth);
 			foreach (Control control in Controls)
 			{
 				int height = control.Height;

@@ -338,6 +338,74 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 	}
 
+	/// <summary>
+	/// Lets a menu taller than the screen scroll, as the control's menus do: arrow items at its ends
+	/// (hovered or clicked) and the mouse wheel move the window of items shown.
+	/// </summary>
+	internal class MenuScroller
+	{
+		private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ToolStripDropDown, MenuScroller> scrollers =
+			new System.Runtime.CompilerServices.ConditionalWeakTable<ToolStripDropDown, MenuScroller>();
+		private readonly ToolStripMenuItem up = new ToolStripMenuItem("\u25B2"), down = new ToolStripMenuItem("\u25BC");
+		private readonly Timer timer = new Timer { Interval = 60 };
+		private List<ToolStripItem> shown = new List<ToolStripItem>();
+		private int first, fit, step;
+		private bool arrowClicked;
+
+		private MenuScroller(ToolStripDropDown dropDown)
+		{
+			up.MouseEnter += (sender, e) => { step = -1; timer.Start(); };
+			down.MouseEnter += (sender, e) => { step = 1; timer.Start(); };
+			up.MouseLeave += (sender, e) => timer.Stop();
+			down.MouseLeave += (sender, e) => timer.Stop();
+			up.MouseMove += (sender, e) => { step = -1; timer.Start(); };
+			down.MouseMove += (sender, e) => { step = 1; timer.Start(); };
+			up.Click += (sender, e) => Scroll(-fit);
+			down.Click += (sender, e) => Scroll(fit);
+			timer.Tick += (sender, e) => Scroll(step);
+			dropDown.ItemClicked += (sender, e) => arrowClicked = e.ClickedItem == up || e.ClickedItem == down;
+			dropDown.Closing += (sender, e) =>
+			{
+				e.Cancel = arrowClicked && e.CloseReason == ToolStripDropDownCloseReason.ItemClicked;
+				arrowClicked = false;
+				if (!e.Cancel) timer.Stop();
+			};
+			dropDown.MouseWheel += (sender, e) => Scroll(e.Delta > 0 ? -3 : 3);
+		}
+
+		/// <summary>Shows only as many of the menu's items as the screen holds, between the arrows.</summary>
+		internal static void Fit(ToolStripItemCollection items)
+		{
+			if (items.Count == 0 || !(items[0].Owner is ToolStripDropDown dropDown)) return;
+			MenuScroller scroller = scrollers.GetValue(dropDown, owner => new MenuScroller(owner));
+			scroller.shown = new List<ToolStripItem>();
+			int height = 0;
+			foreach (ToolStripItem item in items)
+			{
+				if (!item.Available) continue;
+				scroller.shown.Add(item);
+				height += item.GetPreferredSize(Size.Empty).Height + item.Margin.Vertical;
+			}
+			int room = Screen.FromPoint(Cursor.Position).WorkingArea.Height - 8;
+			if (height <= room) return;
+			int arrows = 2 * (scroller.up.GetPreferredSize(Size.Empty).Height + scroller.up.Margin.Vertical);
+			scroller.fit = Math.Max(1, (room - arrows) * scroller.shown.Count / height - 1);
+			scroller.first = 0;
+			items.Insert(0, scroller.up);
+			items.Add(scroller.down);
+			scroller.Scroll(0);
+		}
+
+		private void Scroll(int by)
+		{
+			first = Math.Max(0, Math.Min(shown.Count - fit, first + by));
+			for (int i = 0; i < shown.Count; i++) shown[i].Available = i >= first && i < first + fit;
+			up.Enabled = first > 0;
+			down.Enabled = first + fit < shown.Count;
+			if (!up.Enabled || !down.Enabled) timer.Stop();
+		}
+	}
+
 	public class PopupControlContainerTool : ToolBase
 	{
 		public PopupControlContainerTool(string key) : base(key) { }
@@ -981,6 +1049,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			foreach (ToolStripItem item in items)
 				if (item is ToolStripMenuItem menuItem && itemTools.TryGetValue(item, out ToolBase tool) && tool is StateButtonTool state)
 					menuItem.Checked = state.Checked;
+			MenuScroller.Fit(items);
 		}
 
 		/// <summary>Puts the current captions, enabled/visible states and images on the items shown.</summary>
