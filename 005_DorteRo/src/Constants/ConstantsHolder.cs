@@ -1241,20 +1241,14 @@ namespace DorteRo.Constants
         /// </summary>
         public static string sharedPortfoliosLibrary = string.Empty;
         /// <summary>
-        /// Assumes the command line starts with a quoted executable path, as in "C:\dir\app.exe"
-        /// args: Substring(1, ...) skips the opening quote and stops just before the last
-        /// backslash. For "C:\Prog\ZRS5\app.exe" this gives C:\Prog\ZRS5. LastIndexOf searches the
-        /// whole command line, so a backslash inside a later argument moves the cut point into the
-        /// arguments. If the line holds no backslash at all, LastIndexOf returns -1, the length
-        /// becomes -2, and the type initializer throws. Any exception here makes every later use of
-        /// ConstantsHolder fail with TypeInitializationException.
+        /// The folder of the running program without its trailing separator: C:\Prog\ZRS5\ gives
+        /// C:\Prog\ZRS5.
         /// </summary>
         public static string commandDir = System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
         /// <summary>
-        /// Parent of commandDir, found by cutting at its last backslash. For C:\Prog\ZRS5 this
+        /// Parent of commandDir, found by cutting at its last separator. For C:\Prog\ZRS5 this
         /// gives C:\Prog. This line depends on commandDir, and static fields initialize in textual
-        /// order, so it must stay below commandDir. If commandDir holds no backslash, LastIndexOf
-        /// returns -1 and Substring throws.
+        /// order, so it must stay below commandDir.
         /// </summary>
         public static string rootDir = commandDir.Substring(0, commandDir.LastIndexOfAny(new char[] { '\\', '/' }));
         /// <summary>
