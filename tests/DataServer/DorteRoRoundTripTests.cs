@@ -28,7 +28,7 @@ namespace Tests.DataServer
 		/// <summary>The data set's rows of one csv file (comment lines and the header left out).</summary>
 		static List<string[]> Rows(string file)
 		{
-			return File.ReadAllLines(Path.Combine(DataServerTests.DataDir(), file))
+			return File.ReadAllLines(Path.Combine(StandIn.DataDir(), file))
 				.Where(l => l.Length > 0 && !l.StartsWith("#")).Skip(1).Select(l => l.Split(',')).ToList();
 		}
 
@@ -54,7 +54,7 @@ namespace Tests.DataServer
 			probe.Start();
 			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
-			global::DataServer.Server server = new global::DataServer.Server(DataServerTests.DataDir(), Path.Combine(root, "state"), "demo", "demo", null, null);
+			global::DataServer.Server server = new global::DataServer.Server(StandIn.DataDir(), Path.Combine(root, "state"), "demo", "demo", null, null);
 			server.Start(port);
 			MainForm main = null;
 			int timeOut = ConstantsHolder.commonTimeOut;

@@ -41,7 +41,7 @@ namespace Tests.DataServer
 			probe.Start();
 			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
-			server = new global::DataServer.Server(DataServerTests.DataDir(), Path.Combine(root, "state"), "demo", "demo", null, null);
+			server = new global::DataServer.Server(StandIn.DataDir(), Path.Combine(root, "state"), "demo", "demo", null, null);
 			server.Start(port);
 			address = "http://127.0.0.1:" + port;
 			CommonFunctions.URLDATA = address + "/";
@@ -82,7 +82,7 @@ namespace Tests.DataServer
 
 		static double[] Values(string ticker)
 		{
-			return File.ReadAllLines(Path.Combine(DataServerTests.DataDir(), "values.csv"))
+			return File.ReadAllLines(Path.Combine(StandIn.DataDir(), "values.csv"))
 				.Select(l => l.Split(',')).Where(c => c[0] == ticker && c[1] == "Value").OrderBy(c => c[2])
 				.Select(c => double.Parse(c[3], CultureInfo.InvariantCulture)).ToArray();
 		}
@@ -96,6 +96,7 @@ namespace Tests.DataServer
 			try
 			{
 				CommonFunctions.main = main;
+				CommonFunctions.fstat = new FormStatus(main);
 				ConstantsHolder.mainForm = main;
 				main.InitNavigation(null);
 				main.executeManager.globalContext.ticker = "ALPH";

@@ -68,7 +68,7 @@ namespace Tests.DataServer
 			BaseReport.UserPassword = "demo";
 			BaseReport.UserAccountSystem = "";
 
-			global::DataServer.Server server = new global::DataServer.Server(DataServerTests.DataDir(), Path.Combine(temp, "state"), "demo", "demo", null, null);
+			global::DataServer.Server server = new global::DataServer.Server(StandIn.DataDir(), Path.Combine(temp, "state"), "demo", "demo", null, null);
 			int port = FreePort();
 			server.Start(port);
 			try
@@ -116,7 +116,7 @@ namespace Tests.DataServer
 		/// <summary>Close of a ticker on a day, read from the data set's prices.csv.</summary>
 		static double Close(string ticker, string day)
 		{
-			foreach (string line in File.ReadAllLines(Path.Combine(DataServerTests.DataDir(), "prices.csv")))
+			foreach (string line in File.ReadAllLines(Path.Combine(StandIn.DataDir(), "prices.csv")))
 			{
 				string[] cells = line.Split(',');
 				if (cells.Length > 5 && cells[0] == ticker && cells[1] == day)
@@ -135,7 +135,7 @@ namespace Tests.DataServer
 		{
 			string temp = Path.Combine(Path.GetTempPath(), "dataserver_index_" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(temp);
-			global::DataServer.Server server = new global::DataServer.Server(DataServerTests.DataDir(), Path.Combine(temp, "state"), "demo", "demo", null, null);
+			global::DataServer.Server server = new global::DataServer.Server(StandIn.DataDir(), Path.Combine(temp, "state"), "demo", "demo", null, null);
 			int port = FreePort();
 			server.Start(port);
 			try

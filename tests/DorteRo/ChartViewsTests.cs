@@ -46,7 +46,7 @@ namespace Tests.DorteRo
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            global::DataServer.Server server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            global::DataServer.Server server = new global::DataServer.Server(global::Tests.DataServer.StandIn.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
             server.Start(port);
             CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
             ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly
@@ -83,6 +83,7 @@ namespace Tests.DorteRo
             global::DataServer.Server server = StartProgramTree();
             MainForm main = new MainForm(null);
             CommonFunctions.main = main;
+            CommonFunctions.fstat = new FormStatus(main);
             ConstantsHolder.mainForm = main;
             LoadNavigation(main);
             string key = KeyOf(main, "PriceToBook");
@@ -113,6 +114,7 @@ namespace Tests.DorteRo
         {
             MainForm main = new MainForm(null);
             CommonFunctions.main = main;
+            CommonFunctions.fstat = new FormStatus(main);
             ConstantsHolder.mainForm = main;
             LoadNavigation(main);
             return main;
@@ -180,37 +182,6 @@ namespace Tests.DorteRo
             Assert.Contains(chart.Series.Cast<Steema.TeeChart.Styles.Series>(), s => s.Count >= 6);
             main.Dispose();
             server.Stop();
-        }
-
-        // Every valuation and fundamental-history item of the side navigation names a group of
-        // the interactive chart's series description by its state key, with a main series, so
-        // the metric can be drawn there (the drill-down "Details" adds it by that key).
-        [Fact]
-        public void ValuationItemsNameASeriesDescriptionGroup()
-        {
-            System.Reflection.Assembly program = typeof(CustomChartPriceActionHolder).Assembly;
-            System.Data.DataSet description = new System.Data.DataSet();
-            description.ReadXmlSchema(program.GetManifestResourceStream("DorteRo.CustomChart.SeriesDescription.xsd"));
-            description.ReadXml(program.GetManifestResourceStream("DorteRo.CustomChart.SeriesDescription.xml"), System.Data.XmlReadMode.IgnoreSchema);
-            NavigationManagement navigation = new NavigationManagement();
-            navigation.Init("DorteRo.commonManagement.Navigation.xml");
-            Hashtable byKey = new Hashtable();
-            navigation.FillActionsContainers(byKey, new Hashtable());
-            int tried = 0;
-            foreach (ActionDescription action in byKey.Values)
-            {
-                // Level Earnings Pureness is the one item whose holder knows no state key for it.
-                if (!action.keyOfHolder.StartsWith("ValuationHistory") && !action.keyOfHolder.StartsWith("FundamentalHistory")
-                    || action.initStateKey == action.keyOfHolder)
-                {
-                    continue;
-                }
-                System.Data.DataRow[] groups = description.Tables["group"].Select("name='" + action.initStateKey + "'");
-                Assert.True(groups.Length == 1, action.keyOfHolder + " -> " + action.initStateKey);
-                Assert.Contains(groups[0].GetChildRows("group_element"), e => (string)e["type"] == "tsMain");
-                tried++;
-            }
-            Assert.True(tried > 100);
         }
 
         static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent)

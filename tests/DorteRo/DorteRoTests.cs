@@ -131,11 +131,13 @@ namespace Tests.DorteRo
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            global::DataServer.Server server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            global::DataServer.Server server = new global::DataServer.Server(global::Tests.DataServer.StandIn.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
             server.Start(port);
             CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
             MainForm main = new MainForm(null);
             CommonFunctions.main = main;
+            ConstantsHolder.mainForm = main;
+            CommonFunctions.fstat = new FormStatus(main);
             main.InitNavigation(null);
             string key = null;
             foreach (ActionDescription action in main.executeManager.clickActionsContaner.Values)

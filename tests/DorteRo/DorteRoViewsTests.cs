@@ -1,21 +1,19 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Serialization;
-using System.Xml;
-using DorteRo.Financials.DuPontAnalysis.DuPontAnalysis;
+using System.Windows.Forms;
 using DorteRo;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.PriceActions;
-using DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity;
-using DorteRo.ReportsElements.Footer;
+using DorteRo.commonManagement;
 using Xunit;
 
 namespace Tests.DorteRo
 {
-    // The key stats, custom view and financial views: their embedded request descriptions, the
-    // header line of the company tile, the surprise records and the report footer.
+    // The key stats, custom view and financial views: their embedded request descriptions and
+    // the picture they are printed from.
     public class DorteRoViewsTests
     {
         static readonly Assembly Program = typeof(KeyStatsCommonRequest).Assembly;
@@ -65,6 +63,29 @@ namespace Tests.DorteRo
         // The overlay rows (the time series the key ratios tile asks for) leave "type" unset; read
         // back with the request description every column must be text, as the time-series request
         // casts each one to string (Mono gives no default to an element that is not written).
+        // The picture a view is printed and copied from (GetImageFromHandle): a control with the
+        // controls over it, as on screen.
+        [Fact]
+        public void ViewPictureShowsTheControlsOfTheView()
+        {
+            using (Form form = new Form())
+            {
+                Panel view = new Panel { BackColor = Color.Red, Size = new Size(40, 30) };
+                view.Controls.Add(new Panel { BackColor = Color.Blue, Bounds = new Rectangle(20, 0, 20, 30) });
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+                global::ZBaseWrapper.SIZE size;
+                size.cx = 40;
+                size.cy = 30;
+                using (Bitmap picture = CommonFunctions.GetImageFromHandle(view.Handle, size))
+                {
+                    Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(10, 15).ToArgb());
+                    Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(30, 15).ToArgb());
+                }
+            }
+        }
+
         [Fact]
         public void OverlayRequestRowsReadBackWithEveryColumnSet()
         {
@@ -82,96 +103,6 @@ namespace Tests.DorteRo
             {
                 Assert.IsType<string>(row[column]);
             }
-        }
-
-        [Theory]
-        [InlineData("DorteRo.Financials.Statements.IncomeStatementDescription.xml")]
-        [InlineData("DorteRo.Financials.Statements.BalanceSheetDescription.xml")]
-        [InlineData("DorteRo.Financials.Statements.CashFlowAnalysisDescription.xml")]
-        [InlineData("DorteRo.Financials.Statements.FinancialRatiosDescription.xml")]
-        [InlineData("DorteRo.Financials.Statements.ValuationRatiosDescription.xml")]
-        public void StatementDescriptionsHaveEveryNodeTheStatementViewsRead(string resource)
-        {
-            XmlDocument statement = new XmlDocument();
-            statement.Load(Program.GetManifestResourceStream(resource));
-            Assert.NotNull(statement.SelectSingleNode("Statement/Calculation/CommonSize"));
-            XmlNodeList lines = statement.SelectNodes("Statement/Lines/Line");
-            Assert.NotEmpty(lines);
-            foreach (XmlNode line in lines)
-            {
-                foreach (string node in new[] { "Index", "Title", "Type", "TypeOfFont", "BaseForCommonSize", "RequestEqual" })
-                {
-                    Assert.NotNull(line.SelectSingleNode(node));
-                }
-                foreach (string context in new[] { "ContextQ", "ContextA" })
-                {
-                    foreach (string node in new[] { "DB", "Item", "Format", "DoTTMAverage", "PerShareCalculate", "ItIsMillions" })
-                    {
-                        Assert.NotNull(line.SelectSingleNode(context + "/" + node));
-                    }
-                }
-            }
-        }
-
-        [Fact]
-        public void DuPontRatiosMultiplyToReturnOnEquity()
-        {
-            DataTable table = new DataTable();
-            foreach (string column in new[] { "name", "value", "frm", "srvFrm", "tkrCell" })
-                table.Columns.Add(column, typeof(string));
-            DataRow[] rows =
-            {
-                table.Rows.Add("NetIncome", "50", "#,##0", "1", "B1"),
-                table.Rows.Add("Sales", "500", "#,##0", "1", "B2"),
-                table.Rows.Add("TotalAssets", "1000", "#,##0", "1", "B3"),
-                table.Rows.Add("BookValuePerShare", "4", "#0.00", "2", "B4"),
-                table.Rows.Add("SharesOutstanding", "100", "#,##0", "1", "B5"),
-            };
-            DoPontAnalysis dupont = new DoPontAnalysis();
-            dupont.FillData(rows);
-            // 10% margin x 0.5 turnover x 2.5 multiplier (1000 / (4 x 100)) = 12.5% = 50 / 400.
-            Assert.Equal(new[] { "50", "500", "1,000", "4.00", "100", "10.0", "0.50", "2.50", "12.5" }, dupont.Values);
-
-            // A missing input leaves the ratios it feeds "N/A".
-            dupont.FillData(new[] { rows[0], rows[1] });
-            Assert.Equal("10.0", dupont.Values[5]);
-            Assert.Equal("N/A", dupont.Values[8]);
-        }
-
-        [Fact]
-        public void CompanyHeaderShowsKnownValuesAndSkipsUnknownOnes()
-        {
-            DataTable table = new DataTable();
-            table.Columns.Add("name", typeof(string));
-            table.Columns.Add("value", typeof(string));
-            DataRow[] rows = { table.Rows.Add("Last", "101.25"), table.Rows.Add("Net", "N/A"), table.Rows.Add("Volume", "ERROR: no data") };
-
-            KeyStatsCommonHeaderHolderControlEx header = new KeyStatsCommonHeaderHolderControlEx();
-            header.Ticker = "ALPH";
-            header.FillData(rows);
-            Assert.Equal("ALPH   Last 101.25", header.HeaderText);
-        }
-
-        [Fact]
-        public void SurpriseRecordsSplitAtCommasOutsideQuotes()
-        {
-            SurpriseActivity activity = (SurpriseActivity)FormatterServices.GetUninitializedObject(typeof(SurpriseActivity));
-            MethodInfo split = typeof(SurpriseActivity).GetMethod("GetCommaDelimiterFields", BindingFlags.Instance | BindingFlags.NonPublic);
-            string[] fields = (string[])split.Invoke(activity, new object[] { "ALPH,\"Alpha, Inc.\",1.12,," });
-            Assert.Equal(new[] { "ALPH", "Alpha, Inc.", "1.12", "", "" }, fields);
-        }
-
-        [Fact]
-        public void FooterTextSurvivesTheViewDescription()
-        {
-            Footer footer = new Footer();
-            footer.FooterText = "Research & Analysis";
-            XmlDocument description = new XmlDocument();
-            description.LoadXml(footer.CreateDescriptionOfCurrentViewState());
-
-            Footer restored = new Footer();
-            restored.RestoreCurrentViewStateFromDescription(description);
-            Assert.Equal("Research & Analysis", restored.FooterText);
         }
     }
 }

@@ -92,7 +92,7 @@ namespace Tests.DorteRo
         [InlineData("CF", 2)]
         public void DetailedStatementPatternLinesFindTheirLinesInTheAnswer(string statement, int form)
         {
-            global::DataServer.Server server = new global::DataServer.Server(Tests.DataServer.DataServerTests.DataDir(),
+            global::DataServer.Server server = new global::DataServer.Server(Tests.DataServer.StandIn.DataDir(),
                 Path.Combine(Path.GetTempPath(), "FinancialsViewsTests_" + Guid.NewGuid().ToString("N")), "demo", "demo", null, null);
             List<string> answer = server.Handle("GET", "/financials/DetailedStandardized.asp", "t=ALPH&form=" + form + "&restated=1", "").Text
                 .Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();

@@ -36,7 +36,7 @@ namespace Tests.DorteRo
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            server = new global::DataServer.Server(global::Tests.DataServer.StandIn.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
             server.Start(port);
             CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
 
@@ -48,6 +48,7 @@ namespace Tests.DorteRo
 
             main = new MainForm(null);
             CommonFunctions.main = main;
+            CommonFunctions.fstat = new FormStatus(main);
             ConstantsHolder.mainForm = main;
             main.InitNavigation(null);
             main.executeManager.globalContext.ticker = "ALPH";
@@ -136,6 +137,17 @@ namespace Tests.DorteRo
                     latest = i;
             }
             Assert.Equal(19.2, chart.Series[0].YValues[latest], 1);
+        }
+
+        // Revenue and earnings per share: the table shows the quarters the server reports.
+        [Theory]
+        [InlineData("RevenueHolder", "1,066")]
+        [InlineData("EarningsPerShare", "1.43")]
+        public void RevenueAndEarningsTablesShowTheReportedQuarter(string keyOfHolder, string lastQuarter)
+        {
+            Control view = Open(keyOfHolder);
+            Pump(() => TableHas(view, lastQuarter));
+            Assert.True(TableHas(view, lastQuarter), keyOfHolder);
         }
 
         // Return on capital opens on return on equity (the navigation row's initStateKey) and lists its history.

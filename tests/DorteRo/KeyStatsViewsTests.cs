@@ -39,7 +39,7 @@ namespace Tests.DorteRo
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            server = new global::DataServer.Server(global::Tests.DataServer.StandIn.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
             server.Start(port);
             CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
 
@@ -51,6 +51,7 @@ namespace Tests.DorteRo
 
             main = new MainForm(null);
             CommonFunctions.main = main;
+            CommonFunctions.fstat = new FormStatus(main);
             ConstantsHolder.mainForm = main;
             main.InitNavigation(null);
             main.executeManager.globalContext.ticker = "ALPH";
@@ -110,6 +111,16 @@ namespace Tests.DorteRo
             Assert.True(quarter < DateTime.Today && quarter >= DateTime.Today.AddMonths(-3));
             Assert.Equal(0, quarter.Month % 3);
             Assert.Equal(DateTime.DaysInMonth(quarter.Year, quarter.Month), quarter.Day);
+        }
+
+        // Financial Statements > Du Pont Analysis: ALPH's net income 171.6 over its equity (book
+        // value per share 13.20 x 120 shares) is a return on equity of 10.8%.
+        [Fact]
+        public void DuPontAnalysisShowsTheReturnOnEquity()
+        {
+            FpSpread grid = Find<FpSpread>(Open("DuPontAnalysisTableHolder"), "fpSpreadGrid");
+            Pump(() => Cell(grid, 8, 1) != "");
+            Assert.Equal("10.8", Cell(grid, 8, 1));
         }
 
         // Typing another ticker in the context bar shows the current view for it.

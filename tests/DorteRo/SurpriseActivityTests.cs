@@ -37,7 +37,7 @@ namespace Tests.DorteRo
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            server = new global::DataServer.Server(global::Tests.DataServer.StandIn.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
             server.Start(port);
             CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
 
@@ -55,6 +55,7 @@ namespace Tests.DorteRo
 
             main = new MainForm(null);
             CommonFunctions.main = main;
+            CommonFunctions.fstat = new FormStatus(main);
             ConstantsHolder.mainForm = main;
             main.InitNavigation(null);
             main.executeManager.globalContext.ticker = "ALPH";

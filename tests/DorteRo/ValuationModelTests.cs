@@ -42,7 +42,7 @@ namespace Tests.DorteRo
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            server = new global::DataServer.Server(global::Tests.DataServer.StandIn.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
             server.Start(port);
             CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
 
@@ -53,6 +53,8 @@ namespace Tests.DorteRo
 
             main = new MainForm(null);
             CommonFunctions.main = main;
+            ConstantsHolder.mainForm = main;
+            CommonFunctions.fstat = new FormStatus(main);
             main.InitNavigation(null);
             main.executeManager.globalContext.ticker = "ALPH";
 

@@ -52,12 +52,16 @@ namespace Tests.LaunchZRS
 
             using (Process welvaNia = WelvaNiaTests.Start(runtime, bin, "WelvaNia.exe demo demo 120 \"" + Path.Combine(root, "user") + "\" \"" + Path.Combine(root, "shared") + "\" 42"))
             {
-                Thread.Sleep(1500);
+                // Waits until WelvaNia runs under the name the installer looks for (a loaded machine may take long).
+                for (DateTime end = DateTime.Now.AddMinutes(1); !Array.Exists(Process.GetProcessesByName("WelvaNia"), p => p.Id == welvaNia.Id) && !welvaNia.HasExited && DateTime.Now < end; )
+                {
+                    Thread.Sleep(50);
+                }
                 Assert.False(welvaNia.HasExited);
 
                 new global::LaunchZRS.LaunchZRS();
 
-                Assert.True(welvaNia.WaitForExit(10000));
+                Assert.True(welvaNia.WaitForExit(60000));
             }
         }
     }

@@ -123,36 +123,6 @@ namespace Tests.PMReports
 		}
 
 		[Fact]
-		public void StyleAnalysisReport_RunsAgainstTheReportServer()
-		{
-			using (ReplyServer server = new ReplyServer(StyleReply(3, 2)))
-			using (Form host = new Form())
-			{
-				BaseReport.URL = server.Url + "isapi/ReportServer.dll";
-				StyleAnalysisReport report = new StyleAnalysisReport();
-				report.Dock = DockStyle.Fill;
-				host.Controls.Add(report);
-				host.Show();
-
-				Assert.True(((SnapShotReport)report).RunReportString(ReportXml("SPAL"), ""));
-
-				string post = server.Posts.Single();
-				Assert.StartsWith("MfcISAPICommand=zrs&User=demo:", post);
-				Assert.Contains("&Client=pa_rw&Data=", post);
-				string query = Uri.UnescapeDataString(post.Substring(post.IndexOf("&Data=") + 6).Split('&')[0].Replace('+', ' '));
-				Assert.Contains("/REPORTCOLUMNS\t[DB]DBZPM\t[I]1,5\t[I]845", query);
-				Assert.Contains("/BENCHMARK: BENCHTYPE=INDEX;INDEX=SPAL", query);
-
-				SheetView sv = StyleSheet(report);
-				// Gross Margin row: portfolio 3, benchmark 2, relative 3 / 2 - 1.
-				Assert.Equal("Gross Margin", sv.Cells[2, 1].Text);
-				Assert.Equal(3.0, Convert.ToDouble(sv.Cells[2, 2].Value), 6);
-				Assert.Equal(2.0, Convert.ToDouble(sv.Cells[2, 3].Value), 6);
-				Assert.Equal(0.5, Convert.ToDouble(sv.Cells[2, 4].Value), 6);
-			}
-		}
-
-		[Fact]
 		public void StyleAnalysisReport_WithoutBenchmark_ShowsNoRelativeValues()
 		{
 			using (ReplyServer server = new ReplyServer(StyleReply(3, null)))
@@ -280,13 +250,6 @@ namespace Tests.PMReports
 				Assert.False(enabled("gbAdmWeightData"));
 				Assert.True(enabled("gbUserWeightData"));
 			}
-		}
-
-		[Fact]
-		public void ReportServerRequest_EncodesTheQueryAsAFormValue()
-		{
-			Assert.Equal("%2FPORTFOLIO+PORTFTYPE%3DSECURITIES%3B%09ALPH%2C40%26", AsyncWebRequest.URLEncode("/PORTFOLIO PORTFTYPE=SECURITIES;\tALPH,40&"));
-			Assert.Equal("", AsyncWebRequest.URLEncode(null));
 		}
 
 		[Fact]

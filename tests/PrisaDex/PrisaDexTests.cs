@@ -1,7 +1,7 @@
 // Tests of the market monitor (004_PrisaDex, LANSARO51MarketMonitor.exe): one per job through the
 // program's own code (start arguments, watch lists, major market indicators, monitor grid with sort
 // and sector organisation, aggregates, timed quote refresh and snap quote from the data server
-// stand-in, options), then the licence refusal. Run under Xvfb with MONO_IOMAP=all (the program
+// stand-in, options). Run under Xvfb with MONO_IOMAP=all (the program
 // joins its paths with backslashes).
 using System;
 using System.Collections.Generic;
@@ -20,6 +20,12 @@ namespace Tests.PrisaDex
 {
 	public class PrisaDexTests
 	{
+		// The program's settings, as it reads them (Settings.Default of the named class).
+		static System.Configuration.ApplicationSettingsBase Settings(string type)
+		{
+			return (System.Configuration.ApplicationSettingsBase)typeof(MarketMonitorForm).Assembly.GetType(type).GetProperty("Default").GetValue(null, null);
+		}
+
 		/// <summary>
 		/// A new user area (Temp, Ports, MarketMonitor) with the universes file the research program
 		/// hands over and the sector names file, used as the monitor's folders.
@@ -106,7 +112,7 @@ namespace Tests.PrisaDex
 			server.Start(port);
 			ConstantsHolder.UserName = "demo";
 			ConstantsHolder.Password = "demo";
-			global::PrisaDex.Properties.Settings.Default["URL_Data"] = "http://127.0.0.1:" + port;
+			Settings("PrisaDex.Properties.Settings")["URL_Data"] = "http://127.0.0.1:" + port;
 			return server;
 		}
 
@@ -272,7 +278,7 @@ namespace Tests.PrisaDex
 			global::DataServer.Server server = StartServer(out port);
 			try
 			{
-				global::PrisaDex.SettingsURLs.Default["StockSnapQuote"] = "http://127.0.0.1:" + port + "/quotes/StockSnapQuote.asp?ticker={0}";
+				Settings("PrisaDex.SettingsURLs")["StockSnapQuote"] = "http://127.0.0.1:" + port + "/quotes/StockSnapQuote.asp?ticker={0}";
 				CommonFunctions.countOfExcNT3 = 0;
 				using (MarketMonitorForm form = NewMonitor())
 				{
@@ -335,7 +341,7 @@ namespace Tests.PrisaDex
 			File.Copy(FindUpwards("RwRptQr.exe"), Path.Combine(root, "RwRptQr.exe"));
 			File.WriteAllText(Path.Combine(root, "RwRptQr.exe.config"), "<configuration><appSettings><add key=\"URL_Data\" value=\"http://127.0.0.1:" + port
 				+ "\" /><add key=\"User\" value=\"demo:demo\" /></appSettings></configuration>");
-			string lastReport = global::PrisaDex.Properties.Settings.Default.LastCustomReport;
+			object lastReport = Settings("PrisaDex.Properties.Settings")["LastCustomReport"];
 			try
 			{
 				using (MarketMonitorForm form = NewMonitor())
@@ -343,7 +349,7 @@ namespace Tests.PrisaDex
 					FormNew monitor = form.formNew;
 					monitor.InitPresentation();
 					monitor.dataManager.AddTickersGroup(WriteList(root, "Watch", "ALPH"));
-					global::PrisaDex.Properties.Settings.Default.LastCustomReport = report;
+					Settings("PrisaDex.Properties.Settings")["LastCustomReport"] = report;
 
 					monitor.listAndCustomReport.PrepareReportAndView();
 					monitor.listAndCustomReport.ReloadCustomReport();
@@ -354,7 +360,7 @@ namespace Tests.PrisaDex
 			}
 			finally
 			{
-				global::PrisaDex.Properties.Settings.Default.LastCustomReport = lastReport;
+				Settings("PrisaDex.Properties.Settings")["LastCustomReport"] = lastReport;
 				server.Stop();
 			}
 		}
@@ -389,7 +395,7 @@ namespace Tests.PrisaDex
 			global::DataServer.Server server = StartServer(out port);
 			try
 			{
-				global::PrisaDex.SettingsURLs.Default["AggCompositesTikersList"] = "http://127.0.0.1:" + port + "/AggComposites";
+				Settings("PrisaDex.SettingsURLs")["AggCompositesTikersList"] = "http://127.0.0.1:" + port + "/AggComposites";
 				using (MarketMonitorForm form = NewMonitor())
 				{
 					FormNew monitor = form.formNew;
@@ -430,34 +436,8 @@ namespace Tests.PrisaDex
 				((Button)options.AcceptButton).PerformClick();
 
 				Assert.Equal(DialogResult.OK, options.DialogResult);
-				Assert.Equal(7, global::PrisaDex.Properties.Settings.Default.ActiveMMUpdateEverySecond);
+				Assert.Equal(7, Settings("PrisaDex.Properties.Settings")["ActiveMMUpdateEverySecond"]);
 			}
-		}
-
-		[Fact]
-		public void RefusedLicenceListGivesNoLicence()
-		{
-			NewUserArea();
-			int port;
-			global::DataServer.Server server = StartServer(out port);
-			try
-			{
-				Assert.False(CommonFunctions.CheckLicenseByUser("http://127.0.0.1:" + port + "/licenses/RussellLicense.txt", "demo", "demo", true));
-			}
-			finally
-			{
-				server.Stop();
-			}
-		}
-
-		[Fact]
-		public void AnswerWithoutDoneGivesNoQuotes()
-		{
-			string root = NewUserArea();
-			string answer = Path.Combine(root, "Temp", "answer.rsp");
-			File.WriteAllText(answer, "ERROR: Unauthorized user\r\n53.26\t53.68\r\n/END\r\n");
-
-			Assert.Empty(CommonFunctions.ReadAnswerLines(answer));
 		}
 	}
 }

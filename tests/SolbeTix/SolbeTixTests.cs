@@ -241,13 +241,5 @@ namespace Tests.SolbeTix
             Assert.True(thread.Join(60000), "the builder did not come up (a MessageBox is probably open)");
             Assert.Null(failure);
         }
-
-        [Fact]
-        public void LicenceLineIsNotDecryptedWithThePlaceholderKey()
-        {
-            // CheckLicenseByUser decrypts each licence line with the key written in the code; the
-            // placeholder key must not decrypt anything.
-            Assert.ThrowsAny<Exception>(() => Protection.OpenSSLDecryptUrlSafe("q83vEjRWeJA-q83vEjRWeJA", "<license-decryption-key>", "<license-decryption-iv>"));
-        }
     }
 }

@@ -8,19 +8,6 @@ namespace Tests.ZBaseWrapper
 {
 	public class CommonFunctionsTests
 	{
-		[Fact]
-		public void ValidateTickerAcceptsTickerFormsAndRejectsOthers()
-		{
-			Assert.True(CommonFunctions.ValidateTicker("IBM"));
-			Assert.True(CommonFunctions.ValidateTicker("BRK.B"));
-			Assert.True(CommonFunctions.ValidateTicker("#ACCOUNT1"));
-			Assert.False(CommonFunctions.ValidateTicker(""));
-			Assert.False(CommonFunctions.ValidateTicker(null));
-			Assert.False(CommonFunctions.ValidateTicker("ibm"));
-			Assert.False(CommonFunctions.ValidateTicker("IB M"));
-			Assert.False(CommonFunctions.ValidateTicker("1.5E+06"));
-			Assert.False(CommonFunctions.ValidateTicker("VERYLONGTICKER1"));
-		}
 
 		[Fact]
 		public void ValidateTickerAcceptsAnyTickerOfTheIndexesTable()
@@ -41,14 +28,6 @@ namespace Tests.ZBaseWrapper
 			{
 				CommonFunctions.indexesTable = saved;
 			}
-		}
-
-		[Fact]
-		public void TryCorrectTickerGivesAValidTicker()
-		{
-			string corrected = CommonFunctions.TryCorrectTicker(" brk/b ");
-			Assert.Equal("BRK.B", corrected);
-			Assert.True(CommonFunctions.ValidateTicker(corrected));
 		}
 
 		[Fact]

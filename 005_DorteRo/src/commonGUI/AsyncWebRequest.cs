@@ -90,7 +90,18 @@ namespace DorteRo.commonGUI
 
                     RequestState rs = new RequestState();
                     rs.request = request;
-                    IAsyncResult result = (IAsyncResult)request.BeginGetResponse(new AsyncCallback(RespCallback), rs);
+                    // Under Mono the request continues on the synchronization context of the thread
+                    // that starts it; the wait below blocks that (UI) thread, so it starts without one.
+                    SynchronizationContext uiContext = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(null);
+                    try
+                    {
+                        request.BeginGetResponse(new AsyncCallback(RespCallback), rs);
+                    }
+                    finally
+                    {
+                        SynchronizationContext.SetSynchronizationContext(uiContext);
+                    }
                     // The wait is bounded by the same timeout as the request, so Start returns
                     // even if ReadCallBack never sets allDone; sringContent may then still be
                     // null.

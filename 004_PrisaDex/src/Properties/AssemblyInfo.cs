@@ -1,4 +1,0 @@
-using System.Runtime.CompilerServices;
-
-// The tests (tests/PrisaDex) reach the settings and the statistics of the monitor.
-[assembly: InternalsVisibleTo("Tests")]
