@@ -26,14 +26,16 @@ namespace DorteRo
             stockTicker,
             economic,
             composites,
-            // Other names the views use for the same states. The industry/sector context (typeOfMainIndustry +
-            // mainIndustryAnalysisCode) is the one state not otherwise listed by the callers.
+            // Names that no code shows to be one of the states above; nothing sets them.
+            stockTickerIncludedOverlap,
+            stockComposite,
+            all = stockComposite,
+            EMPTY = stockComposite,
+            // Other names the views use for the industry/sector context: the state that goes with
+            // indices to the industry request (sectors, none, unknown in the chart holders) and the
+            // one keyed by typeOfMainIndustry + mainIndustryAnalysisCode (personified).
             sectors = industry,
             personified = industry,
-            stockTickerIncludedOverlap = industry,
-            stockComposite = industry,
-            all = industry,
-            EMPTY = industry,
             none = industry,
             unknown = industry
         }
@@ -440,12 +442,12 @@ namespace DorteRo
             t_stringBuilder.AppendFormat(@"<compareIndustryAnalysisCode>{0}</compareIndustryAnalysisCode>", compareIndustryAnalysisCode);
             t_stringBuilder.AppendFormat(@"<typeOfCompareIndustry>{0}</typeOfCompareIndustry>", typeOfCompareIndustry);
             t_stringBuilder.AppendFormat(@"<compareForFVR>{0}</compareForFVR>", compareForFVR);
-            t_stringBuilder.AppendFormat(@"<internalState>{0}</internalState>", DeclaredName(internalState));
+            t_stringBuilder.AppendFormat(@"<internalState>{0}</internalState>", internalState.ToString());
             t_stringBuilder.AppendFormat(@"<currentGroupID>{0}</currentGroupID>", currentGroupID);
 
-            t_stringBuilder.AppendFormat(@"<displayAs>{0}</displayAs>", DeclaredName(displayAs));
+            t_stringBuilder.AppendFormat(@"<displayAs>{0}</displayAs>", displayAs.ToString());
             t_stringBuilder.AppendFormat(@"<verticalAxis>{0}</verticalAxis>", verticalAxis.ToString());
-            t_stringBuilder.AppendFormat(@"<pricePresentAs>{0}</pricePresentAs>", DeclaredName(pricePresentAs));
+            t_stringBuilder.AppendFormat(@"<pricePresentAs>{0}</pricePresentAs>", pricePresentAs.ToString());
             t_stringBuilder.AppendFormat(@"<viewVolume>{0}</viewVolume>", viewVolume.ToString());
             t_stringBuilder.AppendFormat(@"<itIsPricePlusDividend>{0}</itIsPricePlusDividend>", itIsPricePlusDividend.ToString());
             // The color is written as a signed ARGB integer; Color.Empty gives 0, which FromString
@@ -898,23 +900,6 @@ namespace DorteRo
         }
 
         /// <summary>
-        /// The first declared name of an enum value. InternalState, DisplayAs and PricePresentAs
-        /// carry other names for some values, and ToString may return any of them; the saved
-        /// context keeps the original names.
-        /// </summary>
-        private static string DeclaredName(Enum value)
-        {
-            foreach (System.Reflection.FieldInfo field in value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
-            {
-                if (field.GetValue(null).Equals(value))
-                {
-                    return field.Name;
-                }
-            }
-            return value.ToString();
-        }
-
-        /// <summary>
         /// The modes of the absolute display list. The values are the DisplayAs values, because the
         /// "ID" column of the display tables holds DisplayAs values and is cast back to DisplayAs.
         /// </summary>
@@ -967,15 +952,17 @@ namespace DorteRo
             prcCandlesticks,
             prcOHLCBars,
             prcLine,
-            // Other names the views use: the price is not drawn as candles, bars or a line ...
+            // The presentation whose interval data the chart holders keep (FillDataByKeys); no code
+            // shows it to be one of the styles above and nothing sets it.
+            simple,
+            closingPrices = simple,
+            // Other names the views test where the same view sets prcOther (the price is not drawn
+            // as candles, bars or a line).
             prcNone = prcOther,
             notSet = prcOther,
             prcUnknown = prcOther,
             prcNotPresent = prcOther,
-            prcPoints = prcOther,
-            // ... and the plain closing-price line.
-            simple = prcLine,
-            closingPrices = prcLine
+            prcPoints = prcOther
         }
 
         /// <summary>
@@ -983,7 +970,7 @@ namespace DorteRo
         /// </summary>
         public static class PriceStyle
         {
-            public const PricePresentAs One_point = PricePresentAs.prcLine;
+            public const PricePresentAs One_point = PricePresentAs.simple;
         }
 
         /// <summary>
@@ -997,7 +984,7 @@ namespace DorteRo
 
         public static class DisplayLocalAs
         {
-            public const PricePresentAs movingAvgPrice = PricePresentAs.prcLine;
+            public const PricePresentAs movingAvgPrice = PricePresentAs.simple;
         }
 
         public VerticalAxis verticalAxis = VerticalAxis.Custom;

@@ -17,11 +17,11 @@ namespace DorteRo.BaseControls
 	{
 		/// <summary>
 		/// The holder kinds some views compare their whoI with, as BaseHolderControl.whoIam values:
-		/// the main chart holder of the main window.
+		/// the holder that keeps the interactive chart settings file (interactiveChartHolder in the same view).
 		/// </summary>
 		public static class WhoI
 		{
-			public const BaseHolderControl.whoIam tsMainHolder = BaseHolderControl.whoIam.regular;
+			public const BaseHolderControl.whoIam tsMainHolder = BaseHolderControl.whoIam.interactiveChartHolder;
 		}
 
 		public enum ContextState

@@ -60,12 +60,11 @@ namespace DorteRo.BaseControls
             isLinear,
             isLogarithmicE,
             isLogarithmic10,
-            // Other names the views use for the same scales.
+            // Other names the views use for the same scales: isNormal is passed where a view turns
+            // its chart back to linear, isLinear2 where it turns it to log (TechnicalLevelHolder,
+            // TechnicalAnalisisHolder toggles).
             isNormal = isLinear,
-            normal = isLinear,
-            isLinear2 = isLogarithmicE,
-            log = isLogarithmic10,
-            isLog = isLogarithmic10
+            isLinear2 = isLogarithmicE
         }
 
         protected bool active = false;
@@ -96,10 +95,16 @@ namespace DorteRo.BaseControls
             detailsViewPerformance,
             partOfReport,
             partOfReportOnEditTime,
-            standAlone,
-            partOfMainFormHolder,
+            // Holders that keep the last interactive chart settings file (title, auto-save, clear);
+            // nothing sets them.
+            master,
+            programmer,
+            interactiveChartHolder,
             // Other names the views use for a holder that the main window opened from its navigation
-            // (ExecuteManager leaves whoI at regular): links from it go to MainForm.DisplayContext.
+            // (ExecuteManager leaves whoI at regular): in each view's DoLocalRequest a link from it
+            // goes to MainForm.DisplayContext, where BrokerRecommendations tests whoI == 0.
+            standAlone = regular,
+            partOfMainFormHolder = regular,
             partOfMainForm = regular,
             partOfMain = regular,
             partOfMainApplication = regular,
@@ -116,10 +121,7 @@ namespace DorteRo.BaseControls
             fromNavigationTree = regular,
             nonSpecific = regular,
             notBusy = regular,
-            master = regular,
             realone = regular,
-            interactiveChartHolder = regular,
-            programmer = regular,
             NONE = regular
         }
 
@@ -185,20 +187,22 @@ namespace DorteRo.BaseControls
         {
             isNormal,
             isFullScreen,
-            // Other names the views use: the compact state inside the page or custom view ...
+            // The names the views' Zoom tool tips test where others test isNormal ("View full
+            // screen") ...
             compact = isNormal,
             Compact = isNormal,
             compactPassive = isNormal,
             viNormal = isNormal,
-            original = isNormal,
-            Stoped = isNormal,
             partOfViewWithFourPanels = isNormal,
-            // ... and the full-screen state.
-            full = isFullScreen,
-            fullScreen = isFullScreen,
-            fullScreenState = isFullScreen,
-            isMaximized = isFullScreen,
-            forCustomView = isFullScreen
+            // ... and isFullScreen ("Switch to compact mode").
+            forCustomView = isFullScreen,
+            // Names that no code shows to be one of the two states; nothing sets them.
+            full,
+            fullScreen = full,
+            isMaximized = full,
+            original,
+            Stoped = original,
+            fullScreenState = original
         }
 
         /// <summary>
@@ -206,7 +210,7 @@ namespace DorteRo.BaseControls
         /// </summary>
         public static class PanelViewState
         {
-            public const ViewState Full = ViewState.isFullScreen;
+            public const ViewState Full = ViewState.full;
         }
 
         public static class ViewControlsForHolderEnum
@@ -247,7 +251,7 @@ namespace DorteRo.BaseControls
 
         public static class ceViewingState
         {
-            public const ViewState viewing = ViewState.isNormal;
+            public const ViewState viewing = ViewState.original;
         }
 
         public static class CustomViewMetaData
@@ -259,16 +263,17 @@ namespace DorteRo.BaseControls
         }
 
         /// <summary>
-        /// whoIam values under the names some views use (see the aliases in whoIam).
+        /// whoIam values under the names some views use: in each view, the holder that its title
+        /// code tests (programmer, interactiveChartHolder) also clears the settings file.
         /// </summary>
         public static class enWhoI
         {
-            public const whoIam enCommonChart = whoIam.regular;
+            public const whoIam enCommonChart = whoIam.programmer;
         }
 
         public static class Who
         {
-            public const whoIam Real = whoIam.regular;
+            public const whoIam Real = whoIam.interactiveChartHolder;
         }
 
         /// <summary>
