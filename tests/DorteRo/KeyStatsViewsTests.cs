@@ -123,6 +123,16 @@ namespace Tests.DorteRo
             Assert.Equal("10.8", Cell(grid, 8, 1));
         }
 
+        // Quote > Company Header: the company, its last trade and its market value (53.26 x 120 shares).
+        [Fact]
+        public void CompanyHeaderShowsTheLastTrade()
+        {
+            KeyStatsCommonHeaderHolderControlEx header = (KeyStatsCommonHeaderHolderControlEx)Open("CompanyHeader").Controls.Find("keyStatsCommonHeaderHolderControl", true)[0];
+            Pump(() => header.HeaderText.Contains("53.26"));
+            Assert.Contains("Company ALPHA INSTRUMENTS   LastAsk 53.26", header.HeaderText);
+            Assert.Contains("Mkt Cap 6391.2", header.HeaderText);
+        }
+
         // Typing another ticker in the context bar shows the current view for it.
         [Fact]
         public void TickerChangeRefreshesTheCurrentView()
