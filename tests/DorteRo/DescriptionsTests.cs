@@ -40,7 +40,7 @@ namespace Tests.DorteRo
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            server = new global::DataServer.Server(global::Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            server = new global::DataServer.Server(global::Tests.DataServer.StandIn.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
             server.Start(port);
             CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
 

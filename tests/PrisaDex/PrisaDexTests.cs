@@ -120,13 +120,13 @@ namespace Tests.PrisaDex
 		[Fact]
 		public void StartTakesTheArgumentsOfTheResearchProgram()
 		{
-			string topWatch = global::PrisaDex.Properties.Settings.Default.TopWatchTicker;
+			string topWatch = (string)Settings("PrisaDex.Properties.Settings")["TopWatchTicker"];
 			string ticker = global::PrisaDex.Program.ReadArguments(new string[] { "demo", "secret", "false", "4242", "\"C:\\Advent\\Axys\"", "\"C:\\Share\\\"", "alph" });
 
 			Assert.Equal("ALPH", ticker);
-			Assert.Equal("ALPH", global::PrisaDex.Properties.Settings.Default.TopWatchTicker);
-			global::PrisaDex.Properties.Settings.Default.TopWatchTicker = topWatch;
-			global::PrisaDex.Properties.Settings.Default.Save();
+			Assert.Equal("ALPH", (string)Settings("PrisaDex.Properties.Settings")["TopWatchTicker"]);
+			Settings("PrisaDex.Properties.Settings")["TopWatchTicker"] = topWatch;
+			Settings("PrisaDex.Properties.Settings").Save();
 			Assert.Equal("demo", ConstantsHolder.UserName);
 			Assert.Equal("secret", ConstantsHolder.Password);
 			Assert.Equal(4242, CommonFunctions.parentProcessId);
@@ -140,7 +140,7 @@ namespace Tests.PrisaDex
 		public void TopWatchTakesTheTickerPickedInTheTickerLookUp()
 		{
 			NewUserArea();
-			string topWatch = global::PrisaDex.Properties.Settings.Default.TopWatchTicker;
+			string topWatch = (string)Settings("PrisaDex.Properties.Settings")["TopWatchTicker"];
 			using (MarketMonitorForm form = NewMonitor())
 			using (Form host = new Form())
 			using (Timer pick = new Timer())
@@ -167,10 +167,10 @@ namespace Tests.PrisaDex
 				form.formNew.topWatchSecurityView.buttonLookUp.PerformClick();
 
 				Assert.Equal("CNDR", form.formNew.topWatchSecurityView.textBoxTicker.Text);
-				Assert.Equal("CNDR", global::PrisaDex.Properties.Settings.Default.TopWatchTicker);
+				Assert.Equal("CNDR", (string)Settings("PrisaDex.Properties.Settings")["TopWatchTicker"]);
 			}
-			global::PrisaDex.Properties.Settings.Default.TopWatchTicker = topWatch;
-			global::PrisaDex.Properties.Settings.Default.Save();
+			Settings("PrisaDex.Properties.Settings")["TopWatchTicker"] = topWatch;
+			Settings("PrisaDex.Properties.Settings").Save();
 		}
 
 		[Fact]
@@ -420,15 +420,15 @@ namespace Tests.PrisaDex
 			File.WriteAllText(Path.Combine(root, "RwRptQr.exe.config"), "<configuration><appSettings><add key=\"URL_Data\" value=\"http://127.0.0.1:" + port
 				+ "\" /><add key=\"User\" value=\"demo:demo\" /></appSettings></configuration>");
 			string runs = Path.Combine(root, "RwRptQr.log");
-			string lastReport = global::PrisaDex.Properties.Settings.Default.LastCustomReport;
+			string lastReport = (string)Settings("PrisaDex.Properties.Settings")["LastCustomReport"];
 			try
 			{
 				using (MarketMonitorForm form = NewMonitor())
 				{
 					form.formNew.InitPresentation();
 					form.formNew.dataManager.AddTickersGroup(WriteList(root, "Watch", "ALPH"));
-					global::PrisaDex.Properties.Settings.Default.LastCustomReport = report;
-					global::PrisaDex.Properties.Settings.Default.UpdateCustomReportEveryHour = 1;
+					Settings("PrisaDex.Properties.Settings")["LastCustomReport"] = report;
+					Settings("PrisaDex.Properties.Settings")["UpdateCustomReportEveryHour"] = 1;
 
 					form.formNew.listAndCustomReport.ReloadCustomReport();
 					form.formNew.listAndCustomReport.ReloadCustomReport();
@@ -441,7 +441,7 @@ namespace Tests.PrisaDex
 			}
 			finally
 			{
-				global::PrisaDex.Properties.Settings.Default.LastCustomReport = lastReport;
+				Settings("PrisaDex.Properties.Settings")["LastCustomReport"] = lastReport;
 				server.Stop();
 			}
 		}
