@@ -122,15 +122,16 @@ namespace Tests.DorteRo
             Assert.Equal("1.43", Cell(spread, 14, 4).Trim());
         }
 
-        // The yield curve draws the five maturities of 11/30/2026 (3 months 4.80% .. 30 years 4.48%, as fractions).
+        // The yield curve history draws each maturity's month ends (as fractions); on 11/30/2026 the
+        // 3-month yield is 4.80% and the 30-year one 4.48%.
         [Fact]
         public void TreasuryYieldCurveDrawsTheMaturities()
         {
-            Steema.TeeChart.TChart chart = Find<Steema.TeeChart.TChart>(Open("TreasuryYieldCurve"), "topChart");
-            Pump(() => chart.Series.Cast<Steema.TeeChart.Styles.Series>().Any(x => x.Title == "11/30/26" && x.Count == 5));
-            Steema.TeeChart.Styles.Series curve = chart.Series.Cast<Steema.TeeChart.Styles.Series>().First(x => x.Title == "11/30/26");
-            Assert.Equal(0.0480, curve.YValues[0], 4);
-            Assert.Equal(0.0448, curve.YValues[4], 4);
+            Steema.TeeChart.TChart history = Field<Steema.TeeChart.TChart>(Open("TreasuryYieldCurve"), "bottomChart");
+            Pump(() => history.Series.Cast<Steema.TeeChart.Styles.Series>().Any(x => x.Title == "30 YR YIELD" && x.Count > 0));
+            Steema.TeeChart.Styles.Series[] lines = history.Series.Cast<Steema.TeeChart.Styles.Series>().ToArray();
+            Assert.Equal(0.0480, lines.First(x => x.Title == "3 MO YIELD").YValues.Last, 4);
+            Assert.Equal(0.0448, lines.First(x => x.Title == "30 YR YIELD").YValues.Last, 4);
         }
 
         // Surprise tables keep their figures under their captions; the EPS surprise charts plot the
