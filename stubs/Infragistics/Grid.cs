@@ -171,7 +171,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private int width;
 		private string format;
 		private ValueList valueList;
-		private SortIndicator sortIndicator;
+		private SortIndicator sortIndicator = SortIndicator.None;
 
 		public bool Hidden { get => hidden; set { hidden = value; Push(); } }
 		public int Width { get => View != null ? View.Width : width; set { width = value; Push(); } }
@@ -518,6 +518,8 @@ namespace Infragistics.Win.UltraWinGrid
 			get
 			{
 				int index = grid.View.FirstDisplayedScrollingRowIndex;
+				if (index < 0 || index >= grid.View.Rows.Count || !grid.View.Rows[index].Visible)
+					index = grid.View.Rows.GetFirstRow(DataGridViewElementStates.Visible);
 				return index >= 0 ? grid.RowOf(grid.View.Rows[index]) : null;
 			}
 			set
@@ -1441,18 +1443,17 @@ namespace Infragistics.Win.UltraWinGrid
 			if (!any && !filtered) return;
 			filtered = any;
 			CurrencyManager manager = Manager();
+			// The row at the binding position can't be hidden: the position goes to the first row that stays.
+			if (any && manager != null)
+				foreach (DataGridViewRow row in View.Rows)
+					if (!row.IsNewRow && Passes(band, row)) { manager.Position = row.Index; break; }
 			manager?.SuspendBinding();
 			try
 			{
 				foreach (DataGridViewRow row in View.Rows)
 				{
 					if (row.IsNewRow) continue;
-					bool visible = true;
-					foreach (ColumnFilter filter in band.ColumnFilters)
-					{
-						if (filter.Column?.View == null) continue;
-						if (!filter.Passes(row.Cells[filter.Column.View.Index].Value)) { visible = false; break; }
-					}
+					bool visible = Passes(band, row);
 					if (row.Visible != visible)
 					{
 						if (!visible && row.Selected) row.Selected = false;
@@ -1461,6 +1462,13 @@ namespace Infragistics.Win.UltraWinGrid
 				}
 			}
 			finally { manager?.ResumeBinding(); }
+		}
+
+		private static bool Passes(UltraGridBand band, DataGridViewRow row)
+		{
+			foreach (ColumnFilter filter in band.ColumnFilters)
+				if (filter.Column?.View != null && !filter.Passes(row.Cells[filter.Column.View.Index].Value)) return false;
+			return true;
 		}
 
 		private bool filtered;
