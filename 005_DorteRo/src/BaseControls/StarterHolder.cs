@@ -148,7 +148,8 @@ namespace DorteRo.BaseControls
 	}
 
 	/// <summary>
-	/// The peer panel (key PeerPanel): lists the peer group of the current ticker; a double
+	/// The peer panel (key PeerPanel): lists the saved peer group of the current ticker (else the
+	/// context's ticker list); a double
 	/// click on a peer makes it the ticker of the context.
 	/// </summary>
 	public class PeerPanelHolder : BaseHolderControl
@@ -181,7 +182,11 @@ namespace DorteRo.BaseControls
 			listBoxPeers.Items.Clear();
 			if (context != null)
 			{
-				foreach (string ticker in context.tickersList)
+				System.Collections.Specialized.StringCollection peerGroup = new System.Collections.Specialized.StringCollection();
+				CommonFunctions.GetPeerGroupsForTicker(context.ticker, peerGroup);
+				string[] peers = new string[context.tickersList.Count];
+				context.tickersList.CopyTo(peers, 0);
+				foreach (string ticker in peerGroup.Count > 0 ? peerGroup[0].Split('_') : peers)
 				{
 					listBoxPeers.Items.Add(ticker + "  " + CommonFunctions.GetCompanyName(ticker, false));
 				}

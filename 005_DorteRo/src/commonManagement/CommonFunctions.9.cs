@@ -94,9 +94,9 @@ namespace DorteRo.commonManagement
             string fPath = string.Format("{0}\\{1}", dirPath, sb.ToString());
             if (!File.Exists(fPath))
             {
-                // The file is created with an upper-cased name, while the existence check uses the
-                // original casing. This works because Windows file names are not case-sensitive.
-                FileStream fs = File.Create(string.Format("{0}\\{1}", dirPath, sb.ToString().ToUpper()));
+                // The file is created with an upper-cased name and the lower-case extension that
+                // every reader of the folder looks for ("*.cpg").
+                FileStream fs = File.Create(string.Format("{0}\\{1}.cpg", dirPath, fileName.ToUpper()));
                 fs.Close();
             }
 
