@@ -167,6 +167,9 @@ namespace DorteRo.commonGUI
             Infragistics.Win.UltraWinToolbars.PopupMenuTool toolMenuComposites = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Composites");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonToolCreateTickerList3 = new Infragistics.Win.UltraWinToolbars.ButtonTool("CreateTickerList");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonToolCreateEditComposite = new Infragistics.Win.UltraWinToolbars.ButtonTool("CreateEditComposite");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonToolCreateEditComposite2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("CreateEditComposite");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonToolComposite4 = new Infragistics.Win.UltraWinToolbars.ButtonTool("CompositesManagemant");
+            Infragistics.Win.UltraWinToolbars.PopupMenuTool toolMenuComposites2 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Composites");
             Infragistics.Win.UltraWinToolbars.PopupControlContainerTool popupControlContainerTool3 = new Infragistics.Win.UltraWinToolbars.PopupControlContainerTool("PopupControlContainerTool3");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonToolReportDesign2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("ReportDesign");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool toolMenuPrintReport2 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("PrintReport");
@@ -1027,6 +1030,7 @@ namespace DorteRo.commonGUI
             toolMenuTools2.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             toolMenuTickerListManagement,
             toolMenuPeerGroupManagement,
+            toolMenuComposites2,
             buttonToolChartBook,
             buttonToolReportDesign,
             toolMenuReportPackage,
@@ -1138,7 +1142,8 @@ namespace DorteRo.commonGUI
             buttonToolTroubleshoot2.SharedPropsInternal.Caption = "Troubleshoot";
             toolMenuComposites.SharedPropsInternal.Caption = "Composites";
             toolMenuComposites.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
-            buttonToolCreateTickerList3});
+            buttonToolCreateEditComposite2,
+            buttonToolComposite4});
             buttonToolCreateEditComposite.SharedPropsInternal.Caption = "Create/Edit";
             popupControlContainerTool3.SharedPropsInternal.Caption = "PopupControlContainerTool3";
             buttonToolReportDesign2.SharedPropsInternal.Caption = "Interactive Report Designer";
