@@ -4,8 +4,9 @@ namespace DorteRo.commonGUI
 	{
 		#region Windows Form Designer generated code
 		/// <summary>
-		/// The layout of the first commit is not known: the tab pages hold their controls in
-		/// flowing order, in the order of the declarations.
+		/// Rebuilt layout: each control sits on the page its name and handlers belong to (the
+		/// Financial Indicators page is index 4 and the Sharing page index 6, as
+		/// optionsTabControl_Selected reads them); controls that no code reads are not placed.
 		/// </summary>
 		private void InitializeComponent()
 		{
@@ -276,424 +277,119 @@ namespace DorteRo.commonGUI
 			this.fontHeadertextBox = new ZBaseWrapper.CommonParts.ZRSTextBox.UserBox();
 			this.HFCustomradioButton = new System.Windows.Forms.RadioButton();
 			this.HFStandardradioButton = new System.Windows.Forms.RadioButton();
+			this.actionPanel.SuspendLayout();
 			this.optionsTabControl.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// optionsTabControl
-			// 
-			this.optionsTabControl.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.optionsTabControl.Name = "optionsTabControl";
-			this.optionsTabControl.Controls.Add(this.tabPage1);
-			this.optionsTabControl.Controls.Add(this.tabPage2);
-			this.optionsTabControl.Controls.Add(this.tabPage3);
-			this.optionsTabControl.Controls.Add(this.tabPage5);
-			this.optionsTabControl.Controls.Add(this.tabPage4);
-			this.optionsTabControl.Controls.Add(this.tabPage6);
-			this.optionsTabControl.Controls.Add(this.tabPage7);
-			this.optionsTabControl.Controls.Add(this.tabPage8);
-			// 
-			// tabPage1
-			// 
-			this.tabPage1.Name = "tabPage1";
-			this.tabPage1.Text = "General";
-			System.Windows.Forms.FlowLayoutPanel flow0 = new System.Windows.Forms.FlowLayoutPanel();
-			flow0.AutoScroll = true;
-			flow0.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tabPage1.Controls.Add(flow0);
-			flow0.Controls.Add(this.actionPanel);
-			flow0.Controls.Add(this.topPanel);
-			flow0.Controls.Add(this.okUltraButton);
-			flow0.Controls.Add(this.cancelultraButton);
-			flow0.Controls.Add(this.pictureBox1);
-			flow0.Controls.Add(this.label1);
-			flow0.Controls.Add(this.homeButton);
-			flow0.Controls.Add(this.homePageTextBox);
-			flow0.Controls.Add(this.label2);
-			flow0.Controls.Add(this.pictureBox2);
-			flow0.Controls.Add(this.clearTempDirButton);
-			flow0.Controls.Add(this.historyButton);
-			flow0.Controls.Add(this.button1);
-			flow0.Controls.Add(this.button2);
-			flow0.Controls.Add(this.button3);
-			flow0.Controls.Add(this.pictureBox3);
-			flow0.Controls.Add(this.label3);
-			flow0.Controls.Add(this.button4);
-			flow0.Controls.Add(this.textBox1);
-			flow0.Controls.Add(this.pictureBox4);
-			flow0.Controls.Add(this.label4);
-			flow0.Controls.Add(this.label5);
-			flow0.Controls.Add(this.textBoxTextPortfoliosDir);
-			flow0.Controls.Add(this.textBoxReportsDir);
-			flow0.Controls.Add(this.textBoxOutputDir);
-			flow0.Controls.Add(this.textBoxInputDir);
-			flow0.Controls.Add(this.label14);
-			flow0.Controls.Add(this.pictureBox6);
-			flow0.Controls.Add(this.AllButton);
-			flow0.Controls.Add(this.rbTopRight);
-			// 
-			// tabPage2
-			// 
-			this.tabPage2.Name = "tabPage2";
-			this.tabPage2.Text = "Colors";
-			System.Windows.Forms.FlowLayoutPanel flow1 = new System.Windows.Forms.FlowLayoutPanel();
-			flow1.AutoScroll = true;
-			flow1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tabPage2.Controls.Add(flow1);
-			flow1.Controls.Add(this.rbTop);
-			flow1.Controls.Add(this.groupBox1);
-			flow1.Controls.Add(this.rbStandart);
-			flow1.Controls.Add(this.rbCustom);
-			flow1.Controls.Add(this.groupBox5);
-			flow1.Controls.Add(this.groupBox4);
-			flow1.Controls.Add(this.groupBox3);
-			flow1.Controls.Add(this.groupBox2);
-			flow1.Controls.Add(this.relMericColorButton);
-			flow1.Controls.Add(this.relPriceColorButton);
-			flow1.Controls.Add(this.valCompareColorButton);
-			flow1.Controls.Add(this.valMetricColorButton);
-			flow1.Controls.Add(this.perfPriceCompareColorButton);
-			flow1.Controls.Add(this.perfPriceColorButton);
-			flow1.Controls.Add(this.panelPC);
-			flow1.Controls.Add(this.panelRC);
-			flow1.Controls.Add(this.panelFC);
-			flow1.Controls.Add(this.panelVC);
-			flow1.Controls.Add(this.relMericColorlabel);
-			flow1.Controls.Add(this.relPriceColorlabel);
-			flow1.Controls.Add(this.fundCompareGrColorButton);
-			flow1.Controls.Add(this.fundMetricAbsColorButton);
-			flow1.Controls.Add(this.fundMetricGrColorButton);
-			flow1.Controls.Add(this.fundCompareGrColorlabel);
-			flow1.Controls.Add(this.fundMetricAbsColorlabel);
-			flow1.Controls.Add(this.fundMetricGrColorlabel);
-			flow1.Controls.Add(this.valCompareColorlabel);
-			flow1.Controls.Add(this.valMetricColorlabel);
-			flow1.Controls.Add(this.perfPriceCompareColorlabel);
-			flow1.Controls.Add(this.perfPriceColorlabel);
-			// 
-			// tabPage3
-			// 
-			this.tabPage3.Name = "tabPage3";
-			this.tabPage3.Text = "Directories";
-			System.Windows.Forms.FlowLayoutPanel flow2 = new System.Windows.Forms.FlowLayoutPanel();
-			flow2.AutoScroll = true;
-			flow2.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tabPage3.Controls.Add(flow2);
-			flow2.Controls.Add(this.resetCollorsbutton);
-			flow2.Controls.Add(this.groupBox6);
-			flow2.Controls.Add(this.tvRelativeButton);
-			flow2.Controls.Add(this.tvMetricCompareButton);
-			flow2.Controls.Add(this.tvMetricButton);
-			flow2.Controls.Add(this.panelTVC);
-			flow2.Controls.Add(this.tvRelativelabel);
-			flow2.Controls.Add(this.tvMetricComparelabel);
-			flow2.Controls.Add(this.tvMetriclabel);
-			flow2.Controls.Add(this.groupBox7);
-			flow2.Controls.Add(this.fontFootertextBox);
-			flow2.Controls.Add(this.label8);
-			flow2.Controls.Add(this.label7);
-			flow2.Controls.Add(this.footertextBox);
-			flow2.Controls.Add(this.headertextBox);
-			flow2.Controls.Add(this.footerFontbutton);
-			flow2.Controls.Add(this.headerFontbutton);
-			flow2.Controls.Add(this.label10);
-			flow2.Controls.Add(this.label9);
-			flow2.Controls.Add(this.label15);
-			flow2.Controls.Add(this.radioButton1);
-			flow2.Controls.Add(this.label16);
-			flow2.Controls.Add(this.radioButton2);
-			flow2.Controls.Add(this.pictureBox7);
-			flow2.Controls.Add(this.radioButtonAllList);
-			flow2.Controls.Add(this.radioButtonOnlyMainTicker);
-			flow2.Controls.Add(this.groupBox8);
-			flow2.Controls.Add(this.checkBoxVewImageAndTextInNavToolBar);
-			flow2.Controls.Add(this.label18);
-			flow2.Controls.Add(this.pictureBox8);
-			// 
-			// tabPage5
-			// 
-			this.tabPage5.Name = "tabPage5";
-			this.tabPage5.Text = "Printing";
-			System.Windows.Forms.FlowLayoutPanel flow3 = new System.Windows.Forms.FlowLayoutPanel();
-			flow3.AutoScroll = true;
-			flow3.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tabPage5.Controls.Add(flow3);
-			flow3.Controls.Add(this.label19);
-			flow3.Controls.Add(this.pictureBox9);
-			flow3.Controls.Add(this.radioButtonLight);
-			flow3.Controls.Add(this.radioButtonDark);
-			flow3.Controls.Add(this.textBoxZRSReportsDir);
-			flow3.Controls.Add(this.groupBox9);
-			flow3.Controls.Add(this.label20);
-			flow3.Controls.Add(this.pictureBox10);
-			flow3.Controls.Add(this.taOverlayIIColorButton);
-			flow3.Controls.Add(this.taOverlayIColorButton);
-			flow3.Controls.Add(this.taPriceColorButton);
-			flow3.Controls.Add(this.panelTA);
-			flow3.Controls.Add(this.taOverlayIIlabel);
-			flow3.Controls.Add(this.taOverlayIlabel);
-			flow3.Controls.Add(this.taPricelabel);
-			flow3.Controls.Add(this.groupBox10);
-			flow3.Controls.Add(this.pictureBox12);
-			flow3.Controls.Add(this.textBoxPortfolioStationDir);
-			flow3.Controls.Add(this.textBoxPSImportDir);
-			flow3.Controls.Add(this.textBoxChartBookDir);
-			flow3.Controls.Add(this.checkBoxZRSAccountComposites);
-			flow3.Controls.Add(this.label26);
-			flow3.Controls.Add(this.pictureBox13);
-			flow3.Controls.Add(this.label27);
-			flow3.Controls.Add(this.textBoxAxysDir);
-			flow3.Controls.Add(this.buttonAxysPath);
-			flow3.Controls.Add(this.checkBoxSaveLastSession);
-			flow3.Controls.Add(this.pictureBox14);
-			flow3.Controls.Add(this.label28);
-			flow3.Controls.Add(this.checkBoxHideWhenMinimized);
-			// 
-			// tabPage4
-			// 
-			this.tabPage4.Name = "tabPage4";
-			this.tabPage4.Text = "Hot Keys";
-			System.Windows.Forms.FlowLayoutPanel flow4 = new System.Windows.Forms.FlowLayoutPanel();
-			flow4.AutoScroll = true;
-			flow4.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tabPage4.Controls.Add(flow4);
-			flow4.Controls.Add(this.label29);
-			flow4.Controls.Add(this.panel1);
-			flow4.Controls.Add(this.tChartGradient);
-			flow4.Controls.Add(this.checkBoxGradient);
-			flow4.Controls.Add(this.buttonResetAllSettings);
-			flow4.Controls.Add(this.checkBoxSharing);
-			flow4.Controls.Add(this.textBoxSharingAreaDir);
-			flow4.Controls.Add(this.buttonFindShareArea);
-			flow4.Controls.Add(this.panel2);
-			flow4.Controls.Add(this.panel3);
-			flow4.Controls.Add(this.label30);
-			flow4.Controls.Add(this.pictureBox5);
-			flow4.Controls.Add(this.label31);
-			flow4.Controls.Add(this.checkBoxSingle);
-			flow4.Controls.Add(this.checkBoxShowEstimates);
-			flow4.Controls.Add(this.label6);
-			flow4.Controls.Add(this.pictureBox15);
-			flow4.Controls.Add(this.pictureBox16);
-			flow4.Controls.Add(this.label11);
-			flow4.Controls.Add(this.checkBoxStreetConsencus);
-			flow4.Controls.Add(this.checkBoxPrintStatistic);
-			flow4.Controls.Add(this.pictureBox17);
-			flow4.Controls.Add(this.label12);
-			flow4.Controls.Add(this.checkBoxExel97_2003);
-			flow4.Controls.Add(this.pictureBox18);
-			flow4.Controls.Add(this.label13);
-			flow4.Controls.Add(this.checkBoxCustomVariables);
-			flow4.Controls.Add(this.label21);
-			flow4.Controls.Add(this.pictureBox11);
-			flow4.Controls.Add(this.checkBoxShowEps);
-			// 
-			// tabPage6
-			// 
-			this.tabPage6.Name = "tabPage6";
-			this.tabPage6.Text = "Sharing";
-			System.Windows.Forms.FlowLayoutPanel flow5 = new System.Windows.Forms.FlowLayoutPanel();
-			flow5.AutoScroll = true;
-			flow5.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tabPage6.Controls.Add(flow5);
-			flow5.Controls.Add(this.cbShowPriceToPerShare);
-			flow5.Controls.Add(this.label22);
-			flow5.Controls.Add(this.pictureBox20);
-			flow5.Controls.Add(this.groupBox12);
-			flow5.Controls.Add(this.radioButtonPricePlusDividends);
-			flow5.Controls.Add(this.radioButtonPriceOnly);
-			flow5.Controls.Add(this.cbClipChartsRegionByMinMax);
-			flow5.Controls.Add(this.cbShowRecessionShading);
-			flow5.Controls.Add(this.linkLabel1);
-			flow5.Controls.Add(this.label17);
-			flow5.Controls.Add(this.pictureBox19);
-			flow5.Controls.Add(this.taOverlayIVColorButton);
-			flow5.Controls.Add(this.taOverlayIIIColorButton);
-			flow5.Controls.Add(this.taOverlayIVlabel);
-			flow5.Controls.Add(this.taOverlayIIIlabel);
-			flow5.Controls.Add(this.tChartFI);
-			flow5.Controls.Add(this.checkBoxPrintPageNumbers);
-			flow5.Controls.Add(this.panelUse);
-			flow5.Controls.Add(this.radioButtonMax);
-			flow5.Controls.Add(this.radioButton3Year);
-			flow5.Controls.Add(this.radioButton2Years);
-			flow5.Controls.Add(this.radioButton1year);
-			flow5.Controls.Add(this.labelUse1);
-			flow5.Controls.Add(this.label23);
-			flow5.Controls.Add(this.checkBoxLineCaptions);
-			flow5.Controls.Add(this.label24);
-			flow5.Controls.Add(this.groupBox11);
-			flow5.Controls.Add(this.ovMeanMedianRegTrend);
-			flow5.Controls.Add(this.panelMeanMedian);
-			flow5.Controls.Add(this.ovMeanMedianRegTrendLabel);
-			// 
-			// tabPage7
-			// 
-			this.tabPage7.Name = "tabPage7";
-			this.tabPage7.Text = "Charts";
-			System.Windows.Forms.FlowLayoutPanel flow6 = new System.Windows.Forms.FlowLayoutPanel();
-			flow6.AutoScroll = true;
-			flow6.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tabPage7.Controls.Add(flow6);
-			flow6.Controls.Add(this.label25);
-			flow6.Controls.Add(this.groupBox13);
-			flow6.Controls.Add(this.radioButtonRelativeIndex);
-			flow6.Controls.Add(this.radioButtonRelativeRatio);
-			flow6.Controls.Add(this.checkBoxCompanyOverviewEPS10);
-			flow6.Controls.Add(this.label32);
-			flow6.Controls.Add(this.pictureBox21);
-			flow6.Controls.Add(this.labelF12);
-			flow6.Controls.Add(this.userBoxF12);
-			flow6.Controls.Add(this.buttonF15);
-			flow6.Controls.Add(this.labelF11);
-			flow6.Controls.Add(this.userBoxF11);
-			flow6.Controls.Add(this.buttonF11);
-			flow6.Controls.Add(this.labelF10);
-			flow6.Controls.Add(this.userBoxF10);
-			flow6.Controls.Add(this.buttonF10);
-			flow6.Controls.Add(this.labelF9);
-			flow6.Controls.Add(this.userBoxF9);
-			flow6.Controls.Add(this.buttonF9);
-			flow6.Controls.Add(this.labelF8);
-			flow6.Controls.Add(this.userBoxF8);
-			flow6.Controls.Add(this.buttonF8);
-			flow6.Controls.Add(this.labelF7);
-			flow6.Controls.Add(this.userBoxF7);
-			flow6.Controls.Add(this.buttonF7);
-			flow6.Controls.Add(this.labelF6);
-			flow6.Controls.Add(this.userBoxF6);
-			flow6.Controls.Add(this.buttonF6);
-			flow6.Controls.Add(this.labelF5);
-			flow6.Controls.Add(this.userBoxF5);
-			// 
-			// tabPage8
-			// 
-			this.tabPage8.Name = "tabPage8";
-			this.tabPage8.Text = "Other";
-			System.Windows.Forms.FlowLayoutPanel flow7 = new System.Windows.Forms.FlowLayoutPanel();
-			flow7.AutoScroll = true;
-			flow7.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tabPage8.Controls.Add(flow7);
-			flow7.Controls.Add(this.buttonF5);
-			flow7.Controls.Add(this.labelF4);
-			flow7.Controls.Add(this.userBoxF4);
-			flow7.Controls.Add(this.buttonF4);
-			flow7.Controls.Add(this.labelF3);
-			flow7.Controls.Add(this.userBoxF3);
-			flow7.Controls.Add(this.buttonF3);
-			flow7.Controls.Add(this.labelF2);
-			flow7.Controls.Add(this.userBoxF2);
-			flow7.Controls.Add(this.buttonF2);
-			flow7.Controls.Add(this.labelF1);
-			flow7.Controls.Add(this.userBoxF1);
-			flow7.Controls.Add(this.buttonF1);
-			flow7.Controls.Add(this.buttonClearF12);
-			flow7.Controls.Add(this.buttonClearF11);
-			flow7.Controls.Add(this.buttonClearF10);
-			flow7.Controls.Add(this.buttonClearF9);
-			flow7.Controls.Add(this.buttonClearF8);
-			flow7.Controls.Add(this.buttonClearF7);
-			flow7.Controls.Add(this.buttonClearF6);
-			flow7.Controls.Add(this.buttonClearF5);
-			flow7.Controls.Add(this.buttonClearF4);
-			flow7.Controls.Add(this.buttonClearF3);
-			flow7.Controls.Add(this.buttonClearF2);
-			flow7.Controls.Add(this.buttonClearF1);
-			flow7.Controls.Add(this.buttonClearAllHot);
-			flow7.Controls.Add(this.fontHeadertextBox);
-			flow7.Controls.Add(this.HFCustomradioButton);
-			flow7.Controls.Add(this.HFStandardradioButton);
-			// 
 			// actionPanel
 			// 
+			this.actionPanel.Controls.Add(this.okUltraButton);
+			this.actionPanel.Controls.Add(this.cancelultraButton);
+			this.actionPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.actionPanel.Name = "actionPanel";
-			this.actionPanel.Size = new System.Drawing.Size(200, 60);
+			this.actionPanel.Size = new System.Drawing.Size(760, 40);
 			// 
 			// topPanel
 			// 
+			this.topPanel.Controls.Add(this.rbStandart);
+			this.topPanel.Controls.Add(this.rbCustom);
+			this.topPanel.Controls.Add(this.homePageTextBox);
+			this.topPanel.Controls.Add(this.homeButton);
+			this.topPanel.Location = new System.Drawing.Point(12, 34);
+			this.topPanel.Size = new System.Drawing.Size(700, 30);
 			this.topPanel.Name = "topPanel";
-			this.topPanel.Size = new System.Drawing.Size(200, 60);
 			// 
 			// okUltraButton
 			// 
-			this.okUltraButton.Name = "okUltraButton";
+			this.okUltraButton.Location = new System.Drawing.Point(570, 7);
+			this.okUltraButton.Size = new System.Drawing.Size(85, 26);
 			this.okUltraButton.Text = "Ok";
+			this.okUltraButton.Name = "okUltraButton";
+			this.okUltraButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			// 
 			// cancelultraButton
 			// 
-			this.cancelultraButton.Name = "cancelultraButton";
+			this.cancelultraButton.Location = new System.Drawing.Point(665, 7);
+			this.cancelultraButton.Size = new System.Drawing.Size(85, 26);
 			this.cancelultraButton.Text = "Cancel";
+			this.cancelultraButton.Name = "cancelultraButton";
+			this.cancelultraButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			// 
 			// pictureBox1
 			// 
 			this.pictureBox1.Name = "pictureBox1";
-			this.pictureBox1.Size = new System.Drawing.Size(24, 16);
 			// 
 			// label1
 			// 
-			this.label1.Name = "label1";
-			this.label1.Text = "1";
+			this.label1.Location = new System.Drawing.Point(12, 14);
 			this.label1.AutoSize = true;
+			this.label1.Text = "Home page:";
+			this.label1.Name = "label1";
 			// 
 			// homeButton
 			// 
+			this.homeButton.Location = new System.Drawing.Point(570, 1);
+			this.homeButton.Size = new System.Drawing.Size(90, 26);
+			this.homeButton.Text = "Select...";
 			this.homeButton.Name = "homeButton";
-			this.homeButton.Text = "Home";
 			// 
 			// homePageTextBox
 			// 
+			this.homePageTextBox.Location = new System.Drawing.Point(200, 3);
+			this.homePageTextBox.Size = new System.Drawing.Size(360, 22);
 			this.homePageTextBox.Name = "homePageTextBox";
 			// 
 			// label2
 			// 
-			this.label2.Name = "label2";
-			this.label2.Text = "2";
+			this.label2.Location = new System.Drawing.Point(12, 140);
 			this.label2.AutoSize = true;
+			this.label2.Text = "Research delivery for:";
+			this.label2.Name = "label2";
 			// 
 			// pictureBox2
 			// 
 			this.pictureBox2.Name = "pictureBox2";
-			this.pictureBox2.Size = new System.Drawing.Size(24, 16);
 			// 
 			// clearTempDirButton
 			// 
+			this.clearTempDirButton.Location = new System.Drawing.Point(12, 290);
+			this.clearTempDirButton.Size = new System.Drawing.Size(150, 28);
+			this.clearTempDirButton.Text = "Clear cache";
 			this.clearTempDirButton.Name = "clearTempDirButton";
-			this.clearTempDirButton.Text = "Clear Temp Dir";
 			// 
 			// historyButton
 			// 
+			this.historyButton.Location = new System.Drawing.Point(172, 290);
+			this.historyButton.Size = new System.Drawing.Size(150, 28);
+			this.historyButton.Text = "Clear history";
 			this.historyButton.Name = "historyButton";
-			this.historyButton.Text = "History";
 			// 
 			// button1
 			// 
 			this.button1.Name = "button1";
-			this.button1.Text = "1";
 			// 
 			// button2
 			// 
 			this.button2.Name = "button2";
-			this.button2.Text = "2";
 			// 
 			// button3
 			// 
 			this.button3.Name = "button3";
-			this.button3.Text = "3";
 			// 
 			// pictureBox3
 			// 
 			this.pictureBox3.Name = "pictureBox3";
-			this.pictureBox3.Size = new System.Drawing.Size(24, 16);
 			// 
 			// label3
 			// 
-			this.label3.Name = "label3";
-			this.label3.Text = "3";
+			this.label3.Location = new System.Drawing.Point(12, 80);
 			this.label3.AutoSize = true;
+			this.label3.Text = "Reports:";
+			this.label3.Name = "label3";
 			// 
 			// button4
 			// 
 			this.button4.Name = "button4";
-			this.button4.Text = "4";
 			// 
 			// textBox1
 			// 
@@ -702,1189 +398,1646 @@ namespace DorteRo.commonGUI
 			// pictureBox4
 			// 
 			this.pictureBox4.Name = "pictureBox4";
-			this.pictureBox4.Size = new System.Drawing.Size(24, 16);
 			// 
 			// label4
 			// 
-			this.label4.Name = "label4";
-			this.label4.Text = "4";
+			this.label4.Location = new System.Drawing.Point(12, 16);
 			this.label4.AutoSize = true;
+			this.label4.Text = "Input:";
+			this.label4.Name = "label4";
 			// 
 			// label5
 			// 
-			this.label5.Name = "label5";
-			this.label5.Text = "5";
+			this.label5.Location = new System.Drawing.Point(12, 48);
 			this.label5.AutoSize = true;
+			this.label5.Text = "Output:";
+			this.label5.Name = "label5";
 			// 
 			// textBoxTextPortfoliosDir
 			// 
+			this.textBoxTextPortfoliosDir.Location = new System.Drawing.Point(140, 108);
+			this.textBoxTextPortfoliosDir.Size = new System.Drawing.Size(560, 22);
 			this.textBoxTextPortfoliosDir.Name = "textBoxTextPortfoliosDir";
 			// 
 			// textBoxReportsDir
 			// 
+			this.textBoxReportsDir.Location = new System.Drawing.Point(140, 76);
+			this.textBoxReportsDir.Size = new System.Drawing.Size(560, 22);
 			this.textBoxReportsDir.Name = "textBoxReportsDir";
 			// 
 			// textBoxOutputDir
 			// 
+			this.textBoxOutputDir.Location = new System.Drawing.Point(140, 44);
+			this.textBoxOutputDir.Size = new System.Drawing.Size(560, 22);
 			this.textBoxOutputDir.Name = "textBoxOutputDir";
 			// 
 			// textBoxInputDir
 			// 
+			this.textBoxInputDir.Location = new System.Drawing.Point(140, 12);
+			this.textBoxInputDir.Size = new System.Drawing.Size(560, 22);
 			this.textBoxInputDir.Name = "textBoxInputDir";
 			// 
 			// label14
 			// 
-			this.label14.Name = "label14";
-			this.label14.Text = "14";
+			this.label14.Location = new System.Drawing.Point(12, 112);
 			this.label14.AutoSize = true;
+			this.label14.Text = "Text portfolios:";
+			this.label14.Name = "label14";
 			// 
 			// pictureBox6
 			// 
 			this.pictureBox6.Name = "pictureBox6";
-			this.pictureBox6.Size = new System.Drawing.Size(24, 16);
 			// 
 			// AllButton
 			// 
+			this.AllButton.Location = new System.Drawing.Point(332, 290);
+			this.AllButton.Size = new System.Drawing.Size(150, 28);
+			this.AllButton.Text = "Reset all";
 			this.AllButton.Name = "AllButton";
-			this.AllButton.Text = "All";
 			// 
 			// rbTopRight
 			// 
-			this.rbTopRight.Name = "rbTopRight";
-			this.rbTopRight.Text = "Top Right";
+			this.rbTopRight.Location = new System.Drawing.Point(120, 22);
 			this.rbTopRight.AutoSize = true;
+			this.rbTopRight.Text = "Top right";
+			this.rbTopRight.Name = "rbTopRight";
 			// 
 			// rbTop
 			// 
-			this.rbTop.Name = "rbTop";
-			this.rbTop.Text = "Top";
+			this.rbTop.Location = new System.Drawing.Point(12, 22);
 			this.rbTop.AutoSize = true;
+			this.rbTop.Text = "Top";
+			this.rbTop.Name = "rbTop";
 			// 
 			// groupBox1
 			// 
+			this.groupBox1.Controls.Add(this.rbTop);
+			this.groupBox1.Controls.Add(this.rbTopRight);
+			this.groupBox1.Location = new System.Drawing.Point(12, 72);
+			this.groupBox1.Size = new System.Drawing.Size(300, 52);
+			this.groupBox1.Text = "Action buttons on page";
 			this.groupBox1.Name = "groupBox1";
-			this.groupBox1.Text = "Group Box1";
-			this.groupBox1.Size = new System.Drawing.Size(200, 60);
 			// 
 			// rbStandart
 			// 
-			this.rbStandart.Name = "rbStandart";
-			this.rbStandart.Text = "Standart";
+			this.rbStandart.Location = new System.Drawing.Point(0, 4);
 			this.rbStandart.AutoSize = true;
+			this.rbStandart.Text = "Standard";
+			this.rbStandart.Name = "rbStandart";
 			// 
 			// rbCustom
 			// 
-			this.rbCustom.Name = "rbCustom";
-			this.rbCustom.Text = "Custom";
+			this.rbCustom.Location = new System.Drawing.Point(100, 4);
 			this.rbCustom.AutoSize = true;
+			this.rbCustom.Text = "Custom";
+			this.rbCustom.Name = "rbCustom";
 			// 
 			// groupBox5
 			// 
+			this.groupBox5.Controls.Add(this.panelVC);
+			this.groupBox5.Controls.Add(this.valMetricColorButton);
+			this.groupBox5.Controls.Add(this.valCompareColorButton);
+			this.groupBox5.Location = new System.Drawing.Point(372, 164);
+			this.groupBox5.Size = new System.Drawing.Size(350, 88);
+			this.groupBox5.Text = "Valuation";
 			this.groupBox5.Name = "groupBox5";
-			this.groupBox5.Text = "Group Box5";
-			this.groupBox5.Size = new System.Drawing.Size(200, 60);
 			// 
 			// groupBox4
 			// 
+			this.groupBox4.Controls.Add(this.panelRC);
+			this.groupBox4.Controls.Add(this.relPriceColorButton);
+			this.groupBox4.Controls.Add(this.relMericColorButton);
+			this.groupBox4.Location = new System.Drawing.Point(12, 134);
+			this.groupBox4.Size = new System.Drawing.Size(350, 88);
+			this.groupBox4.Text = "Relative";
 			this.groupBox4.Name = "groupBox4";
-			this.groupBox4.Text = "Group Box4";
-			this.groupBox4.Size = new System.Drawing.Size(200, 60);
 			// 
 			// groupBox3
 			// 
+			this.groupBox3.Controls.Add(this.panelFC);
+			this.groupBox3.Controls.Add(this.fundMetricAbsColorButton);
+			this.groupBox3.Controls.Add(this.fundMetricGrColorButton);
+			this.groupBox3.Controls.Add(this.fundCompareGrColorButton);
+			this.groupBox3.Location = new System.Drawing.Point(372, 40);
+			this.groupBox3.Size = new System.Drawing.Size(350, 118);
+			this.groupBox3.Text = "Fundamentals";
 			this.groupBox3.Name = "groupBox3";
-			this.groupBox3.Text = "Group Box3";
-			this.groupBox3.Size = new System.Drawing.Size(200, 60);
 			// 
 			// groupBox2
 			// 
+			this.groupBox2.Controls.Add(this.panelPC);
+			this.groupBox2.Controls.Add(this.perfPriceColorButton);
+			this.groupBox2.Controls.Add(this.perfPriceCompareColorButton);
+			this.groupBox2.Location = new System.Drawing.Point(12, 40);
+			this.groupBox2.Size = new System.Drawing.Size(350, 88);
+			this.groupBox2.Text = "Performance";
 			this.groupBox2.Name = "groupBox2";
-			this.groupBox2.Text = "Group Box2";
-			this.groupBox2.Size = new System.Drawing.Size(200, 60);
 			// 
 			// relMericColorButton
 			// 
+			this.relMericColorButton.Location = new System.Drawing.Point(10, 50);
+			this.relMericColorButton.Size = new System.Drawing.Size(120, 26);
+			this.relMericColorButton.Text = "Metric";
 			this.relMericColorButton.Name = "relMericColorButton";
-			this.relMericColorButton.Text = "Rel Meric Color";
 			// 
 			// relPriceColorButton
 			// 
+			this.relPriceColorButton.Location = new System.Drawing.Point(10, 20);
+			this.relPriceColorButton.Size = new System.Drawing.Size(120, 26);
+			this.relPriceColorButton.Text = "Price";
 			this.relPriceColorButton.Name = "relPriceColorButton";
-			this.relPriceColorButton.Text = "Rel Price Color";
 			// 
 			// valCompareColorButton
 			// 
+			this.valCompareColorButton.Location = new System.Drawing.Point(10, 50);
+			this.valCompareColorButton.Size = new System.Drawing.Size(120, 26);
+			this.valCompareColorButton.Text = "Compare";
 			this.valCompareColorButton.Name = "valCompareColorButton";
-			this.valCompareColorButton.Text = "Val Compare Color";
 			// 
 			// valMetricColorButton
 			// 
+			this.valMetricColorButton.Location = new System.Drawing.Point(10, 20);
+			this.valMetricColorButton.Size = new System.Drawing.Size(120, 26);
+			this.valMetricColorButton.Text = "Metric";
 			this.valMetricColorButton.Name = "valMetricColorButton";
-			this.valMetricColorButton.Text = "Val Metric Color";
 			// 
 			// perfPriceCompareColorButton
 			// 
+			this.perfPriceCompareColorButton.Location = new System.Drawing.Point(10, 50);
+			this.perfPriceCompareColorButton.Size = new System.Drawing.Size(120, 26);
+			this.perfPriceCompareColorButton.Text = "Compare";
 			this.perfPriceCompareColorButton.Name = "perfPriceCompareColorButton";
-			this.perfPriceCompareColorButton.Text = "Perf Price Compare Color";
 			// 
 			// perfPriceColorButton
 			// 
+			this.perfPriceColorButton.Location = new System.Drawing.Point(10, 20);
+			this.perfPriceColorButton.Size = new System.Drawing.Size(120, 26);
+			this.perfPriceColorButton.Text = "Price";
 			this.perfPriceColorButton.Name = "perfPriceColorButton";
-			this.perfPriceColorButton.Text = "Perf Price Color";
 			// 
 			// panelPC
 			// 
-			this.panelPC.Name = "panelPC";
+			this.panelPC.Controls.Add(this.perfPriceColorlabel);
+			this.panelPC.Controls.Add(this.perfPriceCompareColorlabel);
+			this.panelPC.Location = new System.Drawing.Point(140, 20);
 			this.panelPC.Size = new System.Drawing.Size(200, 60);
+			this.panelPC.Name = "panelPC";
 			// 
 			// panelRC
 			// 
-			this.panelRC.Name = "panelRC";
+			this.panelRC.Controls.Add(this.relPriceColorlabel);
+			this.panelRC.Controls.Add(this.relMericColorlabel);
+			this.panelRC.Location = new System.Drawing.Point(140, 20);
 			this.panelRC.Size = new System.Drawing.Size(200, 60);
+			this.panelRC.Name = "panelRC";
 			// 
 			// panelFC
 			// 
+			this.panelFC.Controls.Add(this.fundMetricAbsColorlabel);
+			this.panelFC.Controls.Add(this.fundMetricGrColorlabel);
+			this.panelFC.Controls.Add(this.fundCompareGrColorlabel);
+			this.panelFC.Location = new System.Drawing.Point(140, 20);
+			this.panelFC.Size = new System.Drawing.Size(200, 90);
 			this.panelFC.Name = "panelFC";
-			this.panelFC.Size = new System.Drawing.Size(200, 60);
 			// 
 			// panelVC
 			// 
-			this.panelVC.Name = "panelVC";
+			this.panelVC.Controls.Add(this.valMetricColorlabel);
+			this.panelVC.Controls.Add(this.valCompareColorlabel);
+			this.panelVC.Location = new System.Drawing.Point(140, 20);
 			this.panelVC.Size = new System.Drawing.Size(200, 60);
+			this.panelVC.Name = "panelVC";
 			// 
 			// relMericColorlabel
 			// 
-			this.relMericColorlabel.Name = "relMericColorlabel";
-			this.relMericColorlabel.Text = "Rel Meric Color";
+			this.relMericColorlabel.Location = new System.Drawing.Point(8, 36);
 			this.relMericColorlabel.AutoSize = true;
+			this.relMericColorlabel.Text = "Metric line";
+			this.relMericColorlabel.Name = "relMericColorlabel";
 			// 
 			// relPriceColorlabel
 			// 
-			this.relPriceColorlabel.Name = "relPriceColorlabel";
-			this.relPriceColorlabel.Text = "Rel Price Color";
+			this.relPriceColorlabel.Location = new System.Drawing.Point(8, 6);
 			this.relPriceColorlabel.AutoSize = true;
+			this.relPriceColorlabel.Text = "Price line";
+			this.relPriceColorlabel.Name = "relPriceColorlabel";
 			// 
 			// fundCompareGrColorButton
 			// 
+			this.fundCompareGrColorButton.Location = new System.Drawing.Point(10, 80);
+			this.fundCompareGrColorButton.Size = new System.Drawing.Size(120, 26);
+			this.fundCompareGrColorButton.Text = "Compare growth";
 			this.fundCompareGrColorButton.Name = "fundCompareGrColorButton";
-			this.fundCompareGrColorButton.Text = "Fund Compare Gr Color";
 			// 
 			// fundMetricAbsColorButton
 			// 
+			this.fundMetricAbsColorButton.Location = new System.Drawing.Point(10, 20);
+			this.fundMetricAbsColorButton.Size = new System.Drawing.Size(120, 26);
+			this.fundMetricAbsColorButton.Text = "Metric";
 			this.fundMetricAbsColorButton.Name = "fundMetricAbsColorButton";
-			this.fundMetricAbsColorButton.Text = "Fund Metric Abs Color";
 			// 
 			// fundMetricGrColorButton
 			// 
+			this.fundMetricGrColorButton.Location = new System.Drawing.Point(10, 50);
+			this.fundMetricGrColorButton.Size = new System.Drawing.Size(120, 26);
+			this.fundMetricGrColorButton.Text = "Growth";
 			this.fundMetricGrColorButton.Name = "fundMetricGrColorButton";
-			this.fundMetricGrColorButton.Text = "Fund Metric Gr Color";
 			// 
 			// fundCompareGrColorlabel
 			// 
-			this.fundCompareGrColorlabel.Name = "fundCompareGrColorlabel";
-			this.fundCompareGrColorlabel.Text = "Fund Compare Gr Color";
+			this.fundCompareGrColorlabel.Location = new System.Drawing.Point(8, 66);
 			this.fundCompareGrColorlabel.AutoSize = true;
+			this.fundCompareGrColorlabel.Text = "Compare growth line";
+			this.fundCompareGrColorlabel.Name = "fundCompareGrColorlabel";
 			// 
 			// fundMetricAbsColorlabel
 			// 
-			this.fundMetricAbsColorlabel.Name = "fundMetricAbsColorlabel";
-			this.fundMetricAbsColorlabel.Text = "Fund Metric Abs Color";
+			this.fundMetricAbsColorlabel.Location = new System.Drawing.Point(8, 6);
 			this.fundMetricAbsColorlabel.AutoSize = true;
+			this.fundMetricAbsColorlabel.Text = "Metric line";
+			this.fundMetricAbsColorlabel.Name = "fundMetricAbsColorlabel";
 			// 
 			// fundMetricGrColorlabel
 			// 
-			this.fundMetricGrColorlabel.Name = "fundMetricGrColorlabel";
-			this.fundMetricGrColorlabel.Text = "Fund Metric Gr Color";
+			this.fundMetricGrColorlabel.Location = new System.Drawing.Point(8, 36);
 			this.fundMetricGrColorlabel.AutoSize = true;
+			this.fundMetricGrColorlabel.Text = "Growth line";
+			this.fundMetricGrColorlabel.Name = "fundMetricGrColorlabel";
 			// 
 			// valCompareColorlabel
 			// 
-			this.valCompareColorlabel.Name = "valCompareColorlabel";
-			this.valCompareColorlabel.Text = "Val Compare Color";
+			this.valCompareColorlabel.Location = new System.Drawing.Point(8, 36);
 			this.valCompareColorlabel.AutoSize = true;
+			this.valCompareColorlabel.Text = "Compare line";
+			this.valCompareColorlabel.Name = "valCompareColorlabel";
 			// 
 			// valMetricColorlabel
 			// 
-			this.valMetricColorlabel.Name = "valMetricColorlabel";
-			this.valMetricColorlabel.Text = "Val Metric Color";
+			this.valMetricColorlabel.Location = new System.Drawing.Point(8, 6);
 			this.valMetricColorlabel.AutoSize = true;
+			this.valMetricColorlabel.Text = "Metric line";
+			this.valMetricColorlabel.Name = "valMetricColorlabel";
 			// 
 			// perfPriceCompareColorlabel
 			// 
-			this.perfPriceCompareColorlabel.Name = "perfPriceCompareColorlabel";
-			this.perfPriceCompareColorlabel.Text = "Perf Price Compare Color";
+			this.perfPriceCompareColorlabel.Location = new System.Drawing.Point(8, 36);
 			this.perfPriceCompareColorlabel.AutoSize = true;
+			this.perfPriceCompareColorlabel.Text = "Compare line";
+			this.perfPriceCompareColorlabel.Name = "perfPriceCompareColorlabel";
 			// 
 			// perfPriceColorlabel
 			// 
-			this.perfPriceColorlabel.Name = "perfPriceColorlabel";
-			this.perfPriceColorlabel.Text = "Perf Price Color";
+			this.perfPriceColorlabel.Location = new System.Drawing.Point(8, 6);
 			this.perfPriceColorlabel.AutoSize = true;
+			this.perfPriceColorlabel.Text = "Price line";
+			this.perfPriceColorlabel.Name = "perfPriceColorlabel";
+			// 
+			// optionsTabControl
+			// 
+			this.optionsTabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.optionsTabControl.Controls.Add(this.tabPage1);
+			this.optionsTabControl.Controls.Add(this.tabPage2);
+			this.optionsTabControl.Controls.Add(this.tabPage3);
+			this.optionsTabControl.Controls.Add(this.tabPage4);
+			this.optionsTabControl.Controls.Add(this.tabPage5);
+			this.optionsTabControl.Controls.Add(this.tabPage6);
+			this.optionsTabControl.Controls.Add(this.tabPage7);
+			this.optionsTabControl.Controls.Add(this.tabPage8);
+			this.optionsTabControl.Name = "optionsTabControl";
+			// 
+			// tabPage1
+			// 
+			this.tabPage1.Controls.Add(this.label1);
+			this.tabPage1.Controls.Add(this.topPanel);
+			this.tabPage1.Controls.Add(this.groupBox1);
+			this.tabPage1.Controls.Add(this.groupBox8);
+			this.tabPage1.Controls.Add(this.label2);
+			this.tabPage1.Controls.Add(this.panel2);
+			this.tabPage1.Controls.Add(this.checkBoxSaveLastSession);
+			this.tabPage1.Controls.Add(this.checkBoxHideWhenMinimized);
+			this.tabPage1.Controls.Add(this.checkBoxCustomVariables);
+			this.tabPage1.Controls.Add(this.checkBoxExel97_2003);
+			this.tabPage1.Controls.Add(this.clearTempDirButton);
+			this.tabPage1.Controls.Add(this.historyButton);
+			this.tabPage1.Controls.Add(this.AllButton);
+			this.tabPage1.Controls.Add(this.buttonResetAllSettings);
+			this.tabPage1.AutoScroll = true;
+			this.tabPage1.Name = "tabPage1";
+			this.tabPage1.Text = "General";
+			// 
+			// tabPage2
+			// 
+			this.tabPage2.Controls.Add(this.panel3);
+			this.tabPage2.Controls.Add(this.groupBox2);
+			this.tabPage2.Controls.Add(this.groupBox3);
+			this.tabPage2.Controls.Add(this.groupBox4);
+			this.tabPage2.Controls.Add(this.groupBox5);
+			this.tabPage2.Controls.Add(this.groupBox6);
+			this.tabPage2.Controls.Add(this.groupBox9);
+			this.tabPage2.Controls.Add(this.groupBox11);
+			this.tabPage2.Controls.Add(this.tChartGradient);
+			this.tabPage2.Controls.Add(this.resetCollorsbutton);
+			this.tabPage2.AutoScroll = true;
+			this.tabPage2.Name = "tabPage2";
+			this.tabPage2.Text = "Colors";
+			// 
+			// tabPage3
+			// 
+			this.tabPage3.Controls.Add(this.label4);
+			this.tabPage3.Controls.Add(this.textBoxInputDir);
+			this.tabPage3.Controls.Add(this.label5);
+			this.tabPage3.Controls.Add(this.textBoxOutputDir);
+			this.tabPage3.Controls.Add(this.label3);
+			this.tabPage3.Controls.Add(this.textBoxReportsDir);
+			this.tabPage3.Controls.Add(this.label14);
+			this.tabPage3.Controls.Add(this.textBoxTextPortfoliosDir);
+			this.tabPage3.Controls.Add(this.label18);
+			this.tabPage3.Controls.Add(this.textBoxZRSReportsDir);
+			this.tabPage3.Controls.Add(this.groupBox10);
+			this.tabPage3.Controls.Add(this.label29);
+			this.tabPage3.Controls.Add(this.textBoxAxysDir);
+			this.tabPage3.Controls.Add(this.buttonAxysPath);
+			this.tabPage3.AutoScroll = true;
+			this.tabPage3.Name = "tabPage3";
+			this.tabPage3.Text = "Directories";
 			// 
 			// resetCollorsbutton
 			// 
+			this.resetCollorsbutton.Location = new System.Drawing.Point(372, 446);
+			this.resetCollorsbutton.Size = new System.Drawing.Size(150, 28);
+			this.resetCollorsbutton.Text = "Reset colors";
 			this.resetCollorsbutton.Name = "resetCollorsbutton";
-			this.resetCollorsbutton.Text = "Reset Collorsbutton";
 			// 
 			// groupBox6
 			// 
+			this.groupBox6.Controls.Add(this.panelTVC);
+			this.groupBox6.Controls.Add(this.tvMetricButton);
+			this.groupBox6.Controls.Add(this.tvMetricCompareButton);
+			this.groupBox6.Controls.Add(this.tvRelativeButton);
+			this.groupBox6.Location = new System.Drawing.Point(12, 228);
+			this.groupBox6.Size = new System.Drawing.Size(350, 118);
+			this.groupBox6.Text = "Trends";
 			this.groupBox6.Name = "groupBox6";
-			this.groupBox6.Text = "Group Box6";
-			this.groupBox6.Size = new System.Drawing.Size(200, 60);
 			// 
 			// tvRelativeButton
 			// 
+			this.tvRelativeButton.Location = new System.Drawing.Point(10, 80);
+			this.tvRelativeButton.Size = new System.Drawing.Size(120, 26);
+			this.tvRelativeButton.Text = "Relative";
 			this.tvRelativeButton.Name = "tvRelativeButton";
-			this.tvRelativeButton.Text = "Tv Relative";
 			// 
 			// tvMetricCompareButton
 			// 
+			this.tvMetricCompareButton.Location = new System.Drawing.Point(10, 50);
+			this.tvMetricCompareButton.Size = new System.Drawing.Size(120, 26);
+			this.tvMetricCompareButton.Text = "Compare";
 			this.tvMetricCompareButton.Name = "tvMetricCompareButton";
-			this.tvMetricCompareButton.Text = "Tv Metric Compare";
 			// 
 			// tvMetricButton
 			// 
+			this.tvMetricButton.Location = new System.Drawing.Point(10, 20);
+			this.tvMetricButton.Size = new System.Drawing.Size(120, 26);
+			this.tvMetricButton.Text = "Metric";
 			this.tvMetricButton.Name = "tvMetricButton";
-			this.tvMetricButton.Text = "Tv Metric";
 			// 
 			// panelTVC
 			// 
+			this.panelTVC.Controls.Add(this.tvMetriclabel);
+			this.panelTVC.Controls.Add(this.tvMetricComparelabel);
+			this.panelTVC.Controls.Add(this.tvRelativelabel);
+			this.panelTVC.Location = new System.Drawing.Point(140, 20);
+			this.panelTVC.Size = new System.Drawing.Size(200, 90);
 			this.panelTVC.Name = "panelTVC";
-			this.panelTVC.Size = new System.Drawing.Size(200, 60);
 			// 
 			// tvRelativelabel
 			// 
-			this.tvRelativelabel.Name = "tvRelativelabel";
-			this.tvRelativelabel.Text = "Tv Relative";
+			this.tvRelativelabel.Location = new System.Drawing.Point(8, 66);
 			this.tvRelativelabel.AutoSize = true;
+			this.tvRelativelabel.Text = "Relative line";
+			this.tvRelativelabel.Name = "tvRelativelabel";
 			// 
 			// tvMetricComparelabel
 			// 
-			this.tvMetricComparelabel.Name = "tvMetricComparelabel";
-			this.tvMetricComparelabel.Text = "Tv Metric Compare";
+			this.tvMetricComparelabel.Location = new System.Drawing.Point(8, 36);
 			this.tvMetricComparelabel.AutoSize = true;
+			this.tvMetricComparelabel.Text = "Compare line";
+			this.tvMetricComparelabel.Name = "tvMetricComparelabel";
 			// 
 			// tvMetriclabel
 			// 
-			this.tvMetriclabel.Name = "tvMetriclabel";
-			this.tvMetriclabel.Text = "Tv Metric";
+			this.tvMetriclabel.Location = new System.Drawing.Point(8, 6);
 			this.tvMetriclabel.AutoSize = true;
+			this.tvMetriclabel.Text = "Metric line";
+			this.tvMetriclabel.Name = "tvMetriclabel";
+			// 
+			// tabPage5
+			// 
+			this.tabPage5.Controls.Add(this.label20);
+			this.tabPage5.Controls.Add(this.tChartFI);
+			this.tabPage5.Controls.Add(this.groupBox12);
+			this.tabPage5.Controls.Add(this.groupBox13);
+			this.tabPage5.Controls.Add(this.cbClipChartsRegionByMinMax);
+			this.tabPage5.Controls.Add(this.cbShowRecessionShading);
+			this.tabPage5.Controls.Add(this.linkLabel1);
+			this.tabPage5.AutoScroll = true;
+			this.tabPage5.Name = "tabPage5";
+			this.tabPage5.Text = "Financial Indicators";
 			// 
 			// groupBox7
 			// 
+			this.groupBox7.Controls.Add(this.HFStandardradioButton);
+			this.groupBox7.Controls.Add(this.HFCustomradioButton);
+			this.groupBox7.Controls.Add(this.label7);
+			this.groupBox7.Controls.Add(this.headertextBox);
+			this.groupBox7.Controls.Add(this.fontHeadertextBox);
+			this.groupBox7.Controls.Add(this.headerFontbutton);
+			this.groupBox7.Controls.Add(this.label8);
+			this.groupBox7.Controls.Add(this.footertextBox);
+			this.groupBox7.Controls.Add(this.fontFootertextBox);
+			this.groupBox7.Controls.Add(this.footerFontbutton);
+			this.groupBox7.Location = new System.Drawing.Point(12, 8);
+			this.groupBox7.Size = new System.Drawing.Size(700, 124);
+			this.groupBox7.Text = "Header and footer";
 			this.groupBox7.Name = "groupBox7";
-			this.groupBox7.Text = "Group Box7";
-			this.groupBox7.Size = new System.Drawing.Size(200, 60);
 			// 
 			// fontFootertextBox
 			// 
+			this.fontFootertextBox.Location = new System.Drawing.Point(450, 88);
+			this.fontFootertextBox.Size = new System.Drawing.Size(160, 22);
 			this.fontFootertextBox.Name = "fontFootertextBox";
 			// 
 			// label8
 			// 
-			this.label8.Name = "label8";
-			this.label8.Text = "8";
+			this.label8.Location = new System.Drawing.Point(10, 92);
 			this.label8.AutoSize = true;
+			this.label8.Text = "Footer:";
+			this.label8.Name = "label8";
 			// 
 			// label7
 			// 
-			this.label7.Name = "label7";
-			this.label7.Text = "7";
+			this.label7.Location = new System.Drawing.Point(10, 60);
 			this.label7.AutoSize = true;
+			this.label7.Text = "Header:";
+			this.label7.Name = "label7";
 			// 
 			// footertextBox
 			// 
+			this.footertextBox.Location = new System.Drawing.Point(80, 88);
+			this.footertextBox.Size = new System.Drawing.Size(360, 22);
 			this.footertextBox.Name = "footertextBox";
 			// 
 			// headertextBox
 			// 
+			this.headertextBox.Location = new System.Drawing.Point(80, 56);
+			this.headertextBox.Size = new System.Drawing.Size(360, 22);
 			this.headertextBox.Name = "headertextBox";
 			// 
 			// footerFontbutton
 			// 
+			this.footerFontbutton.Location = new System.Drawing.Point(620, 86);
+			this.footerFontbutton.Size = new System.Drawing.Size(70, 26);
+			this.footerFontbutton.Text = "Font...";
 			this.footerFontbutton.Name = "footerFontbutton";
-			this.footerFontbutton.Text = "Footer Fontbutton";
 			// 
 			// headerFontbutton
 			// 
+			this.headerFontbutton.Location = new System.Drawing.Point(620, 54);
+			this.headerFontbutton.Size = new System.Drawing.Size(70, 26);
+			this.headerFontbutton.Text = "Font...";
 			this.headerFontbutton.Name = "headerFontbutton";
-			this.headerFontbutton.Text = "Header Fontbutton";
 			// 
 			// label10
 			// 
 			this.label10.Name = "label10";
-			this.label10.Text = "10";
-			this.label10.AutoSize = true;
 			// 
 			// label9
 			// 
 			this.label9.Name = "label9";
-			this.label9.Text = "9";
-			this.label9.AutoSize = true;
 			// 
 			// label15
 			// 
 			this.label15.Name = "label15";
-			this.label15.Text = "15";
-			this.label15.AutoSize = true;
 			// 
 			// radioButton1
 			// 
 			this.radioButton1.Name = "radioButton1";
-			this.radioButton1.Text = "1";
-			this.radioButton1.AutoSize = true;
 			// 
 			// label16
 			// 
 			this.label16.Name = "label16";
-			this.label16.Text = "16";
-			this.label16.AutoSize = true;
 			// 
 			// radioButton2
 			// 
 			this.radioButton2.Name = "radioButton2";
-			this.radioButton2.Text = "2";
-			this.radioButton2.AutoSize = true;
 			// 
 			// pictureBox7
 			// 
 			this.pictureBox7.Name = "pictureBox7";
-			this.pictureBox7.Size = new System.Drawing.Size(24, 16);
 			// 
 			// radioButtonAllList
 			// 
-			this.radioButtonAllList.Name = "radioButtonAllList";
-			this.radioButtonAllList.Text = "All List";
+			this.radioButtonAllList.Location = new System.Drawing.Point(0, 4);
 			this.radioButtonAllList.AutoSize = true;
+			this.radioButtonAllList.Text = "All tickers of the list";
+			this.radioButtonAllList.Name = "radioButtonAllList";
 			// 
 			// radioButtonOnlyMainTicker
 			// 
-			this.radioButtonOnlyMainTicker.Name = "radioButtonOnlyMainTicker";
-			this.radioButtonOnlyMainTicker.Text = "Only Main Ticker";
+			this.radioButtonOnlyMainTicker.Location = new System.Drawing.Point(180, 4);
 			this.radioButtonOnlyMainTicker.AutoSize = true;
+			this.radioButtonOnlyMainTicker.Text = "Only the main ticker";
+			this.radioButtonOnlyMainTicker.Name = "radioButtonOnlyMainTicker";
+			// 
+			// tabPage4
+			// 
+			this.tabPage4.Controls.Add(this.groupBox7);
+			this.tabPage4.Controls.Add(this.checkBoxPrintStatistic);
+			this.tabPage4.Controls.Add(this.checkBoxPrintPageNumbers);
+			this.tabPage4.AutoScroll = true;
+			this.tabPage4.Name = "tabPage4";
+			this.tabPage4.Text = "Printing";
 			// 
 			// groupBox8
 			// 
+			this.groupBox8.Controls.Add(this.checkBoxVewImageAndTextInNavToolBar);
+			this.groupBox8.Location = new System.Drawing.Point(330, 72);
+			this.groupBox8.Size = new System.Drawing.Size(380, 52);
+			this.groupBox8.Text = "Navigation toolbar";
 			this.groupBox8.Name = "groupBox8";
-			this.groupBox8.Text = "Group Box8";
-			this.groupBox8.Size = new System.Drawing.Size(200, 60);
 			// 
 			// checkBoxVewImageAndTextInNavToolBar
 			// 
-			this.checkBoxVewImageAndTextInNavToolBar.Name = "checkBoxVewImageAndTextInNavToolBar";
-			this.checkBoxVewImageAndTextInNavToolBar.Text = "Vew Image And Text In Nav Tool Bar";
+			this.checkBoxVewImageAndTextInNavToolBar.Location = new System.Drawing.Point(12, 22);
 			this.checkBoxVewImageAndTextInNavToolBar.AutoSize = true;
+			this.checkBoxVewImageAndTextInNavToolBar.Text = "Show images and text";
+			this.checkBoxVewImageAndTextInNavToolBar.Name = "checkBoxVewImageAndTextInNavToolBar";
 			// 
 			// label18
 			// 
-			this.label18.Name = "label18";
-			this.label18.Text = "18";
+			this.label18.Location = new System.Drawing.Point(12, 144);
 			this.label18.AutoSize = true;
+			this.label18.Text = "Research reports:";
+			this.label18.Name = "label18";
 			// 
 			// pictureBox8
 			// 
 			this.pictureBox8.Name = "pictureBox8";
-			this.pictureBox8.Size = new System.Drawing.Size(24, 16);
 			// 
 			// label19
 			// 
-			this.label19.Name = "label19";
-			this.label19.Text = "19";
+			this.label19.Location = new System.Drawing.Point(0, 6);
 			this.label19.AutoSize = true;
+			this.label19.Text = "Theme:";
+			this.label19.Name = "label19";
 			// 
 			// pictureBox9
 			// 
 			this.pictureBox9.Name = "pictureBox9";
-			this.pictureBox9.Size = new System.Drawing.Size(24, 16);
 			// 
 			// radioButtonLight
 			// 
-			this.radioButtonLight.Name = "radioButtonLight";
+			this.radioButtonLight.Location = new System.Drawing.Point(60, 2);
+			this.radioButtonLight.Size = new System.Drawing.Size(70, 22);
 			this.radioButtonLight.Text = "Light";
-			this.radioButtonLight.AutoSize = true;
+			this.radioButtonLight.Name = "radioButtonLight";
 			// 
 			// radioButtonDark
 			// 
-			this.radioButtonDark.Name = "radioButtonDark";
+			this.radioButtonDark.Location = new System.Drawing.Point(140, 2);
+			this.radioButtonDark.Size = new System.Drawing.Size(70, 22);
 			this.radioButtonDark.Text = "Dark";
-			this.radioButtonDark.AutoSize = true;
+			this.radioButtonDark.Name = "radioButtonDark";
 			// 
 			// textBoxZRSReportsDir
 			// 
+			this.textBoxZRSReportsDir.Location = new System.Drawing.Point(140, 140);
+			this.textBoxZRSReportsDir.Size = new System.Drawing.Size(560, 22);
 			this.textBoxZRSReportsDir.Name = "textBoxZRSReportsDir";
+			// 
+			// tabPage6
+			// 
+			this.tabPage6.Controls.Add(this.checkBoxShowEstimates);
+			this.tabPage6.Controls.Add(this.checkBoxStreetConsencus);
+			this.tabPage6.Controls.Add(this.checkBoxShowEps);
+			this.tabPage6.Controls.Add(this.checkBoxCompanyOverviewEPS10);
+			this.tabPage6.Controls.Add(this.cbShowPriceToPerShare);
+			this.tabPage6.Controls.Add(this.checkBoxLineCaptions);
+			this.tabPage6.AutoScroll = true;
+			this.tabPage6.Name = "tabPage6";
+			this.tabPage6.Text = "Views";
 			// 
 			// groupBox9
 			// 
+			this.groupBox9.Controls.Add(this.panelTA);
+			this.groupBox9.Controls.Add(this.taPriceColorButton);
+			this.groupBox9.Controls.Add(this.taOverlayIColorButton);
+			this.groupBox9.Controls.Add(this.taOverlayIIColorButton);
+			this.groupBox9.Controls.Add(this.taOverlayIIIColorButton);
+			this.groupBox9.Controls.Add(this.taOverlayIVColorButton);
+			this.groupBox9.Location = new System.Drawing.Point(372, 258);
+			this.groupBox9.Size = new System.Drawing.Size(350, 178);
+			this.groupBox9.Text = "Technical analysis";
 			this.groupBox9.Name = "groupBox9";
-			this.groupBox9.Text = "Group Box9";
-			this.groupBox9.Size = new System.Drawing.Size(200, 60);
 			// 
 			// label20
 			// 
-			this.label20.Name = "label20";
-			this.label20.Text = "20";
+			this.label20.Location = new System.Drawing.Point(12, 10);
 			this.label20.AutoSize = true;
+			this.label20.Text = "Data frequency by length of history (drag the cursors):";
+			this.label20.Name = "label20";
 			// 
 			// pictureBox10
 			// 
 			this.pictureBox10.Name = "pictureBox10";
-			this.pictureBox10.Size = new System.Drawing.Size(24, 16);
 			// 
 			// taOverlayIIColorButton
 			// 
+			this.taOverlayIIColorButton.Location = new System.Drawing.Point(10, 80);
+			this.taOverlayIIColorButton.Size = new System.Drawing.Size(120, 26);
+			this.taOverlayIIColorButton.Text = "Overlay II";
 			this.taOverlayIIColorButton.Name = "taOverlayIIColorButton";
-			this.taOverlayIIColorButton.Text = "Ta Overlay IIColor";
 			// 
 			// taOverlayIColorButton
 			// 
+			this.taOverlayIColorButton.Location = new System.Drawing.Point(10, 50);
+			this.taOverlayIColorButton.Size = new System.Drawing.Size(120, 26);
+			this.taOverlayIColorButton.Text = "Overlay I";
 			this.taOverlayIColorButton.Name = "taOverlayIColorButton";
-			this.taOverlayIColorButton.Text = "Ta Overlay IColor";
 			// 
 			// taPriceColorButton
 			// 
+			this.taPriceColorButton.Location = new System.Drawing.Point(10, 20);
+			this.taPriceColorButton.Size = new System.Drawing.Size(120, 26);
+			this.taPriceColorButton.Text = "Price";
 			this.taPriceColorButton.Name = "taPriceColorButton";
-			this.taPriceColorButton.Text = "Ta Price Color";
 			// 
 			// panelTA
 			// 
+			this.panelTA.Controls.Add(this.taPricelabel);
+			this.panelTA.Controls.Add(this.taOverlayIlabel);
+			this.panelTA.Controls.Add(this.taOverlayIIlabel);
+			this.panelTA.Controls.Add(this.taOverlayIIIlabel);
+			this.panelTA.Controls.Add(this.taOverlayIVlabel);
+			this.panelTA.Location = new System.Drawing.Point(140, 20);
+			this.panelTA.Size = new System.Drawing.Size(200, 150);
 			this.panelTA.Name = "panelTA";
-			this.panelTA.Size = new System.Drawing.Size(200, 60);
 			// 
 			// taOverlayIIlabel
 			// 
-			this.taOverlayIIlabel.Name = "taOverlayIIlabel";
-			this.taOverlayIIlabel.Text = "Ta Overlay II";
+			this.taOverlayIIlabel.Location = new System.Drawing.Point(8, 66);
 			this.taOverlayIIlabel.AutoSize = true;
+			this.taOverlayIIlabel.Text = "Overlay II line";
+			this.taOverlayIIlabel.Name = "taOverlayIIlabel";
 			// 
 			// taOverlayIlabel
 			// 
-			this.taOverlayIlabel.Name = "taOverlayIlabel";
-			this.taOverlayIlabel.Text = "Ta Overlay I";
+			this.taOverlayIlabel.Location = new System.Drawing.Point(8, 36);
 			this.taOverlayIlabel.AutoSize = true;
+			this.taOverlayIlabel.Text = "Overlay I line";
+			this.taOverlayIlabel.Name = "taOverlayIlabel";
 			// 
 			// taPricelabel
 			// 
-			this.taPricelabel.Name = "taPricelabel";
-			this.taPricelabel.Text = "Ta Price";
+			this.taPricelabel.Location = new System.Drawing.Point(8, 6);
 			this.taPricelabel.AutoSize = true;
+			this.taPricelabel.Text = "Price line";
+			this.taPricelabel.Name = "taPricelabel";
 			// 
 			// groupBox10
 			// 
+			this.groupBox10.Controls.Add(this.label26);
+			this.groupBox10.Controls.Add(this.textBoxPortfolioStationDir);
+			this.groupBox10.Controls.Add(this.label27);
+			this.groupBox10.Controls.Add(this.textBoxPSImportDir);
+			this.groupBox10.Controls.Add(this.label28);
+			this.groupBox10.Controls.Add(this.textBoxChartBookDir);
+			this.groupBox10.Location = new System.Drawing.Point(12, 176);
+			this.groupBox10.Size = new System.Drawing.Size(700, 120);
+			this.groupBox10.Text = "Portfolio Station";
 			this.groupBox10.Name = "groupBox10";
-			this.groupBox10.Text = "Group Box10";
-			this.groupBox10.Size = new System.Drawing.Size(200, 60);
 			// 
 			// pictureBox12
 			// 
 			this.pictureBox12.Name = "pictureBox12";
-			this.pictureBox12.Size = new System.Drawing.Size(24, 16);
 			// 
 			// textBoxPortfolioStationDir
 			// 
+			this.textBoxPortfolioStationDir.Location = new System.Drawing.Point(128, 22);
+			this.textBoxPortfolioStationDir.Size = new System.Drawing.Size(560, 22);
 			this.textBoxPortfolioStationDir.Name = "textBoxPortfolioStationDir";
 			// 
 			// textBoxPSImportDir
 			// 
+			this.textBoxPSImportDir.Location = new System.Drawing.Point(128, 54);
+			this.textBoxPSImportDir.Size = new System.Drawing.Size(560, 22);
 			this.textBoxPSImportDir.Name = "textBoxPSImportDir";
 			// 
 			// textBoxChartBookDir
 			// 
+			this.textBoxChartBookDir.Location = new System.Drawing.Point(128, 86);
+			this.textBoxChartBookDir.Size = new System.Drawing.Size(560, 22);
 			this.textBoxChartBookDir.Name = "textBoxChartBookDir";
 			// 
 			// checkBoxZRSAccountComposites
 			// 
-			this.checkBoxZRSAccountComposites.Name = "checkBoxZRSAccountComposites";
-			this.checkBoxZRSAccountComposites.Text = "ZRSAccount Composites";
+			this.checkBoxZRSAccountComposites.Location = new System.Drawing.Point(12, 108);
 			this.checkBoxZRSAccountComposites.AutoSize = true;
+			this.checkBoxZRSAccountComposites.Text = "Account composites";
+			this.checkBoxZRSAccountComposites.Name = "checkBoxZRSAccountComposites";
 			// 
 			// label26
 			// 
-			this.label26.Name = "label26";
-			this.label26.Text = "26";
+			this.label26.Location = new System.Drawing.Point(10, 26);
 			this.label26.AutoSize = true;
+			this.label26.Text = "Portfolios:";
+			this.label26.Name = "label26";
 			// 
 			// pictureBox13
 			// 
 			this.pictureBox13.Name = "pictureBox13";
-			this.pictureBox13.Size = new System.Drawing.Size(24, 16);
 			// 
 			// label27
 			// 
-			this.label27.Name = "label27";
-			this.label27.Text = "27";
+			this.label27.Location = new System.Drawing.Point(10, 58);
 			this.label27.AutoSize = true;
+			this.label27.Text = "Import:";
+			this.label27.Name = "label27";
 			// 
 			// textBoxAxysDir
 			// 
+			this.textBoxAxysDir.Location = new System.Drawing.Point(140, 310);
+			this.textBoxAxysDir.Size = new System.Drawing.Size(460, 22);
 			this.textBoxAxysDir.Name = "textBoxAxysDir";
 			// 
 			// buttonAxysPath
 			// 
+			this.buttonAxysPath.Location = new System.Drawing.Point(610, 308);
+			this.buttonAxysPath.Size = new System.Drawing.Size(90, 26);
+			this.buttonAxysPath.Text = "Browse...";
 			this.buttonAxysPath.Name = "buttonAxysPath";
-			this.buttonAxysPath.Text = "Axys Path";
 			// 
 			// checkBoxSaveLastSession
 			// 
-			this.checkBoxSaveLastSession.Name = "checkBoxSaveLastSession";
-			this.checkBoxSaveLastSession.Text = "Save Last Session";
+			this.checkBoxSaveLastSession.Location = new System.Drawing.Point(12, 172);
 			this.checkBoxSaveLastSession.AutoSize = true;
+			this.checkBoxSaveLastSession.Text = "Save last session";
+			this.checkBoxSaveLastSession.Name = "checkBoxSaveLastSession";
 			// 
 			// pictureBox14
 			// 
 			this.pictureBox14.Name = "pictureBox14";
-			this.pictureBox14.Size = new System.Drawing.Size(24, 16);
 			// 
 			// label28
 			// 
-			this.label28.Name = "label28";
-			this.label28.Text = "28";
+			this.label28.Location = new System.Drawing.Point(10, 90);
 			this.label28.AutoSize = true;
+			this.label28.Text = "Pitch books:";
+			this.label28.Name = "label28";
 			// 
 			// checkBoxHideWhenMinimized
 			// 
-			this.checkBoxHideWhenMinimized.Name = "checkBoxHideWhenMinimized";
-			this.checkBoxHideWhenMinimized.Text = "Hide When Minimized";
+			this.checkBoxHideWhenMinimized.Location = new System.Drawing.Point(12, 198);
 			this.checkBoxHideWhenMinimized.AutoSize = true;
+			this.checkBoxHideWhenMinimized.Text = "Hide when minimized";
+			this.checkBoxHideWhenMinimized.Name = "checkBoxHideWhenMinimized";
 			// 
 			// label29
 			// 
-			this.label29.Name = "label29";
-			this.label29.Text = "29";
+			this.label29.Location = new System.Drawing.Point(12, 314);
 			this.label29.AutoSize = true;
+			this.label29.Text = "Axys:";
+			this.label29.Name = "label29";
 			// 
 			// panel1
 			// 
 			this.panel1.Name = "panel1";
-			this.panel1.Size = new System.Drawing.Size(200, 60);
 			// 
 			// tChartGradient
 			// 
+			this.tChartGradient.Location = new System.Drawing.Point(12, 416);
+			this.tChartGradient.Size = new System.Drawing.Size(350, 60);
 			this.tChartGradient.Name = "tChartGradient";
-			this.tChartGradient.Size = new System.Drawing.Size(320, 120);
 			// 
 			// checkBoxGradient
 			// 
-			this.checkBoxGradient.Name = "checkBoxGradient";
-			this.checkBoxGradient.Text = "Gradient";
+			this.checkBoxGradient.Location = new System.Drawing.Point(240, 4);
 			this.checkBoxGradient.AutoSize = true;
+			this.checkBoxGradient.Text = "Gradient";
+			this.checkBoxGradient.Name = "checkBoxGradient";
 			// 
 			// buttonResetAllSettings
 			// 
+			this.buttonResetAllSettings.Location = new System.Drawing.Point(492, 290);
+			this.buttonResetAllSettings.Size = new System.Drawing.Size(150, 28);
+			this.buttonResetAllSettings.Text = "Reset all settings";
 			this.buttonResetAllSettings.Name = "buttonResetAllSettings";
-			this.buttonResetAllSettings.Text = "Reset All Settings";
 			// 
 			// checkBoxSharing
 			// 
-			this.checkBoxSharing.Name = "checkBoxSharing";
-			this.checkBoxSharing.Text = "Sharing";
+			this.checkBoxSharing.Location = new System.Drawing.Point(12, 12);
 			this.checkBoxSharing.AutoSize = true;
+			this.checkBoxSharing.Text = "Use a sharing area";
+			this.checkBoxSharing.Name = "checkBoxSharing";
 			// 
 			// textBoxSharingAreaDir
 			// 
+			this.textBoxSharingAreaDir.Location = new System.Drawing.Point(140, 40);
+			this.textBoxSharingAreaDir.Size = new System.Drawing.Size(460, 22);
 			this.textBoxSharingAreaDir.Name = "textBoxSharingAreaDir";
 			// 
 			// buttonFindShareArea
 			// 
+			this.buttonFindShareArea.Location = new System.Drawing.Point(610, 38);
+			this.buttonFindShareArea.Size = new System.Drawing.Size(90, 26);
+			this.buttonFindShareArea.Text = "Browse...";
 			this.buttonFindShareArea.Name = "buttonFindShareArea";
-			this.buttonFindShareArea.Text = "Find Share Area";
 			// 
 			// panel2
 			// 
+			this.panel2.Controls.Add(this.radioButtonAllList);
+			this.panel2.Controls.Add(this.radioButtonOnlyMainTicker);
+			this.panel2.Location = new System.Drawing.Point(170, 134);
+			this.panel2.Size = new System.Drawing.Size(400, 28);
 			this.panel2.Name = "panel2";
-			this.panel2.Size = new System.Drawing.Size(200, 60);
 			// 
 			// panel3
 			// 
+			this.panel3.Controls.Add(this.label19);
+			this.panel3.Controls.Add(this.radioButtonLight);
+			this.panel3.Controls.Add(this.radioButtonDark);
+			this.panel3.Controls.Add(this.checkBoxGradient);
+			this.panel3.Location = new System.Drawing.Point(12, 8);
+			this.panel3.Size = new System.Drawing.Size(700, 28);
 			this.panel3.Name = "panel3";
-			this.panel3.Size = new System.Drawing.Size(200, 60);
 			// 
 			// label30
 			// 
-			this.label30.Name = "label30";
-			this.label30.Text = "30";
+			this.label30.Location = new System.Drawing.Point(12, 44);
 			this.label30.AutoSize = true;
+			this.label30.Text = "Sharing directory:";
+			this.label30.Name = "label30";
 			// 
 			// pictureBox5
 			// 
 			this.pictureBox5.Name = "pictureBox5";
-			this.pictureBox5.Size = new System.Drawing.Size(24, 16);
 			// 
 			// label31
 			// 
-			this.label31.Name = "label31";
-			this.label31.Text = "31";
+			this.label31.Location = new System.Drawing.Point(12, 78);
 			this.label31.AutoSize = true;
+			this.label31.Text = "Portfolio database:";
+			this.label31.Name = "label31";
 			// 
 			// checkBoxSingle
 			// 
-			this.checkBoxSingle.Name = "checkBoxSingle";
-			this.checkBoxSingle.Text = "Single";
+			this.checkBoxSingle.Location = new System.Drawing.Point(140, 76);
 			this.checkBoxSingle.AutoSize = true;
+			this.checkBoxSingle.Text = "Single user";
+			this.checkBoxSingle.Name = "checkBoxSingle";
 			// 
 			// checkBoxShowEstimates
 			// 
-			this.checkBoxShowEstimates.Name = "checkBoxShowEstimates";
-			this.checkBoxShowEstimates.Text = "Show Estimates";
+			this.checkBoxShowEstimates.Location = new System.Drawing.Point(12, 12);
 			this.checkBoxShowEstimates.AutoSize = true;
+			this.checkBoxShowEstimates.Text = "Show estimates";
+			this.checkBoxShowEstimates.Name = "checkBoxShowEstimates";
 			// 
 			// label6
 			// 
 			this.label6.Name = "label6";
-			this.label6.Text = "6";
-			this.label6.AutoSize = true;
 			// 
 			// pictureBox15
 			// 
 			this.pictureBox15.Name = "pictureBox15";
-			this.pictureBox15.Size = new System.Drawing.Size(24, 16);
 			// 
 			// pictureBox16
 			// 
 			this.pictureBox16.Name = "pictureBox16";
-			this.pictureBox16.Size = new System.Drawing.Size(24, 16);
 			// 
 			// label11
 			// 
 			this.label11.Name = "label11";
-			this.label11.Text = "11";
-			this.label11.AutoSize = true;
 			// 
 			// checkBoxStreetConsencus
 			// 
-			this.checkBoxStreetConsencus.Name = "checkBoxStreetConsencus";
-			this.checkBoxStreetConsencus.Text = "Street Consencus";
+			this.checkBoxStreetConsencus.Location = new System.Drawing.Point(12, 38);
 			this.checkBoxStreetConsencus.AutoSize = true;
+			this.checkBoxStreetConsencus.Text = "Street consensus";
+			this.checkBoxStreetConsencus.Name = "checkBoxStreetConsencus";
 			// 
 			// checkBoxPrintStatistic
 			// 
-			this.checkBoxPrintStatistic.Name = "checkBoxPrintStatistic";
-			this.checkBoxPrintStatistic.Text = "Print Statistic";
+			this.checkBoxPrintStatistic.Location = new System.Drawing.Point(12, 146);
 			this.checkBoxPrintStatistic.AutoSize = true;
+			this.checkBoxPrintStatistic.Text = "Print statistics";
+			this.checkBoxPrintStatistic.Name = "checkBoxPrintStatistic";
 			// 
 			// pictureBox17
 			// 
 			this.pictureBox17.Name = "pictureBox17";
-			this.pictureBox17.Size = new System.Drawing.Size(24, 16);
 			// 
 			// label12
 			// 
 			this.label12.Name = "label12";
-			this.label12.Text = "12";
-			this.label12.AutoSize = true;
 			// 
 			// checkBoxExel97_2003
 			// 
-			this.checkBoxExel97_2003.Name = "checkBoxExel97_2003";
-			this.checkBoxExel97_2003.Text = "Exel97_2003";
+			this.checkBoxExel97_2003.Location = new System.Drawing.Point(12, 250);
 			this.checkBoxExel97_2003.AutoSize = true;
+			this.checkBoxExel97_2003.Text = "Export to Excel 97-2003 format";
+			this.checkBoxExel97_2003.Name = "checkBoxExel97_2003";
 			// 
 			// pictureBox18
 			// 
 			this.pictureBox18.Name = "pictureBox18";
-			this.pictureBox18.Size = new System.Drawing.Size(24, 16);
 			// 
 			// label13
 			// 
 			this.label13.Name = "label13";
-			this.label13.Text = "13";
-			this.label13.AutoSize = true;
 			// 
 			// checkBoxCustomVariables
 			// 
-			this.checkBoxCustomVariables.Name = "checkBoxCustomVariables";
-			this.checkBoxCustomVariables.Text = "Custom Variables";
+			this.checkBoxCustomVariables.Location = new System.Drawing.Point(12, 224);
 			this.checkBoxCustomVariables.AutoSize = true;
+			this.checkBoxCustomVariables.Text = "Custom variables";
+			this.checkBoxCustomVariables.Name = "checkBoxCustomVariables";
 			// 
 			// label21
 			// 
 			this.label21.Name = "label21";
-			this.label21.Text = "21";
-			this.label21.AutoSize = true;
 			// 
 			// pictureBox11
 			// 
 			this.pictureBox11.Name = "pictureBox11";
-			this.pictureBox11.Size = new System.Drawing.Size(24, 16);
 			// 
 			// checkBoxShowEps
 			// 
-			this.checkBoxShowEps.Name = "checkBoxShowEps";
-			this.checkBoxShowEps.Text = "Show Eps";
+			this.checkBoxShowEps.Location = new System.Drawing.Point(12, 64);
 			this.checkBoxShowEps.AutoSize = true;
+			this.checkBoxShowEps.Text = "Show EPS actual and estimate line";
+			this.checkBoxShowEps.Name = "checkBoxShowEps";
 			// 
 			// cbShowPriceToPerShare
 			// 
-			this.cbShowPriceToPerShare.Name = "cbShowPriceToPerShare";
-			this.cbShowPriceToPerShare.Text = "Show Price To Per Share";
+			this.cbShowPriceToPerShare.Location = new System.Drawing.Point(12, 116);
 			this.cbShowPriceToPerShare.AutoSize = true;
+			this.cbShowPriceToPerShare.Text = "Show price to per share scale";
+			this.cbShowPriceToPerShare.Name = "cbShowPriceToPerShare";
 			// 
 			// label22
 			// 
 			this.label22.Name = "label22";
-			this.label22.Text = "22";
-			this.label22.AutoSize = true;
 			// 
 			// pictureBox20
 			// 
 			this.pictureBox20.Name = "pictureBox20";
-			this.pictureBox20.Size = new System.Drawing.Size(24, 16);
 			// 
 			// groupBox12
 			// 
+			this.groupBox12.Controls.Add(this.radioButtonPricePlusDividends);
+			this.groupBox12.Controls.Add(this.radioButtonPriceOnly);
+			this.groupBox12.Location = new System.Drawing.Point(12, 244);
+			this.groupBox12.Size = new System.Drawing.Size(340, 52);
+			this.groupBox12.Text = "Price line";
 			this.groupBox12.Name = "groupBox12";
-			this.groupBox12.Text = "Group Box12";
-			this.groupBox12.Size = new System.Drawing.Size(200, 60);
 			// 
 			// radioButtonPricePlusDividends
 			// 
-			this.radioButtonPricePlusDividends.Name = "radioButtonPricePlusDividends";
-			this.radioButtonPricePlusDividends.Text = "Price Plus Dividends";
+			this.radioButtonPricePlusDividends.Location = new System.Drawing.Point(10, 22);
 			this.radioButtonPricePlusDividends.AutoSize = true;
+			this.radioButtonPricePlusDividends.Text = "Price plus dividends";
+			this.radioButtonPricePlusDividends.Name = "radioButtonPricePlusDividends";
 			// 
 			// radioButtonPriceOnly
 			// 
-			this.radioButtonPriceOnly.Name = "radioButtonPriceOnly";
-			this.radioButtonPriceOnly.Text = "Price Only";
+			this.radioButtonPriceOnly.Location = new System.Drawing.Point(180, 22);
 			this.radioButtonPriceOnly.AutoSize = true;
+			this.radioButtonPriceOnly.Text = "Price only";
+			this.radioButtonPriceOnly.Name = "radioButtonPriceOnly";
 			// 
 			// cbClipChartsRegionByMinMax
 			// 
-			this.cbClipChartsRegionByMinMax.Name = "cbClipChartsRegionByMinMax";
-			this.cbClipChartsRegionByMinMax.Text = "Clip Charts Region By Min Max";
+			this.cbClipChartsRegionByMinMax.Location = new System.Drawing.Point(12, 308);
 			this.cbClipChartsRegionByMinMax.AutoSize = true;
+			this.cbClipChartsRegionByMinMax.Text = "Clip charts region by min and max";
+			this.cbClipChartsRegionByMinMax.Name = "cbClipChartsRegionByMinMax";
 			// 
 			// cbShowRecessionShading
 			// 
-			this.cbShowRecessionShading.Name = "cbShowRecessionShading";
-			this.cbShowRecessionShading.Text = "Show Recession Shading";
+			this.cbShowRecessionShading.Location = new System.Drawing.Point(12, 334);
 			this.cbShowRecessionShading.AutoSize = true;
+			this.cbShowRecessionShading.Text = "Show recession shading";
+			this.cbShowRecessionShading.Name = "cbShowRecessionShading";
 			// 
 			// linkLabel1
 			// 
-			this.linkLabel1.Name = "linkLabel1";
-			this.linkLabel1.Text = "Link Label1";
+			this.linkLabel1.Location = new System.Drawing.Point(240, 336);
 			this.linkLabel1.AutoSize = true;
+			this.linkLabel1.Text = "Business cycle dates";
+			this.linkLabel1.Name = "linkLabel1";
 			// 
 			// label17
 			// 
 			this.label17.Name = "label17";
-			this.label17.Text = "17";
-			this.label17.AutoSize = true;
 			// 
 			// pictureBox19
 			// 
 			this.pictureBox19.Name = "pictureBox19";
-			this.pictureBox19.Size = new System.Drawing.Size(24, 16);
 			// 
 			// taOverlayIVColorButton
 			// 
+			this.taOverlayIVColorButton.Location = new System.Drawing.Point(10, 140);
+			this.taOverlayIVColorButton.Size = new System.Drawing.Size(120, 26);
+			this.taOverlayIVColorButton.Text = "Overlay IV";
 			this.taOverlayIVColorButton.Name = "taOverlayIVColorButton";
-			this.taOverlayIVColorButton.Text = "Ta Overlay IVColor";
 			// 
 			// taOverlayIIIColorButton
 			// 
+			this.taOverlayIIIColorButton.Location = new System.Drawing.Point(10, 110);
+			this.taOverlayIIIColorButton.Size = new System.Drawing.Size(120, 26);
+			this.taOverlayIIIColorButton.Text = "Overlay III";
 			this.taOverlayIIIColorButton.Name = "taOverlayIIIColorButton";
-			this.taOverlayIIIColorButton.Text = "Ta Overlay IIIColor";
 			// 
 			// taOverlayIVlabel
 			// 
-			this.taOverlayIVlabel.Name = "taOverlayIVlabel";
-			this.taOverlayIVlabel.Text = "Ta Overlay IV";
+			this.taOverlayIVlabel.Location = new System.Drawing.Point(8, 126);
 			this.taOverlayIVlabel.AutoSize = true;
+			this.taOverlayIVlabel.Text = "Overlay IV line";
+			this.taOverlayIVlabel.Name = "taOverlayIVlabel";
 			// 
 			// taOverlayIIIlabel
 			// 
-			this.taOverlayIIIlabel.Name = "taOverlayIIIlabel";
-			this.taOverlayIIIlabel.Text = "Ta Overlay III";
+			this.taOverlayIIIlabel.Location = new System.Drawing.Point(8, 96);
 			this.taOverlayIIIlabel.AutoSize = true;
+			this.taOverlayIIIlabel.Text = "Overlay III line";
+			this.taOverlayIIIlabel.Name = "taOverlayIIIlabel";
 			// 
 			// tChartFI
 			// 
+			this.tChartFI.Location = new System.Drawing.Point(12, 32);
+			this.tChartFI.Size = new System.Drawing.Size(700, 200);
 			this.tChartFI.Name = "tChartFI";
-			this.tChartFI.Size = new System.Drawing.Size(320, 120);
 			// 
 			// checkBoxPrintPageNumbers
 			// 
-			this.checkBoxPrintPageNumbers.Name = "checkBoxPrintPageNumbers";
-			this.checkBoxPrintPageNumbers.Text = "Print Page Numbers";
+			this.checkBoxPrintPageNumbers.Location = new System.Drawing.Point(12, 172);
 			this.checkBoxPrintPageNumbers.AutoSize = true;
+			this.checkBoxPrintPageNumbers.Text = "Print page numbers";
+			this.checkBoxPrintPageNumbers.Name = "checkBoxPrintPageNumbers";
+			// 
+			// tabPage7
+			// 
+			this.tabPage7.Controls.Add(this.checkBoxSharing);
+			this.tabPage7.Controls.Add(this.label30);
+			this.tabPage7.Controls.Add(this.textBoxSharingAreaDir);
+			this.tabPage7.Controls.Add(this.buttonFindShareArea);
+			this.tabPage7.Controls.Add(this.label31);
+			this.tabPage7.Controls.Add(this.checkBoxSingle);
+			this.tabPage7.Controls.Add(this.checkBoxZRSAccountComposites);
+			this.tabPage7.Controls.Add(this.labelUse1);
+			this.tabPage7.Controls.Add(this.panelUse);
+			this.tabPage7.AutoScroll = true;
+			this.tabPage7.Name = "tabPage7";
+			this.tabPage7.Text = "Sharing";
 			// 
 			// panelUse
 			// 
+			this.panelUse.Controls.Add(this.radioButton1year);
+			this.panelUse.Controls.Add(this.radioButton2Years);
+			this.panelUse.Controls.Add(this.radioButton3Year);
+			this.panelUse.Controls.Add(this.radioButtonMax);
+			this.panelUse.Location = new System.Drawing.Point(12, 164);
+			this.panelUse.Size = new System.Drawing.Size(500, 30);
 			this.panelUse.Name = "panelUse";
-			this.panelUse.Size = new System.Drawing.Size(200, 60);
 			// 
 			// radioButtonMax
 			// 
-			this.radioButtonMax.Name = "radioButtonMax";
-			this.radioButtonMax.Text = "Max";
+			this.radioButtonMax.Location = new System.Drawing.Point(300, 4);
 			this.radioButtonMax.AutoSize = true;
+			this.radioButtonMax.Text = "Maximum";
+			this.radioButtonMax.Name = "radioButtonMax";
 			// 
 			// radioButton3Year
 			// 
-			this.radioButton3Year.Name = "radioButton3Year";
-			this.radioButton3Year.Text = "3Year";
+			this.radioButton3Year.Location = new System.Drawing.Point(200, 4);
 			this.radioButton3Year.AutoSize = true;
+			this.radioButton3Year.Text = "3 years";
+			this.radioButton3Year.Name = "radioButton3Year";
 			// 
 			// radioButton2Years
 			// 
-			this.radioButton2Years.Name = "radioButton2Years";
-			this.radioButton2Years.Text = "2Years";
+			this.radioButton2Years.Location = new System.Drawing.Point(100, 4);
 			this.radioButton2Years.AutoSize = true;
+			this.radioButton2Years.Text = "2 years";
+			this.radioButton2Years.Name = "radioButton2Years";
 			// 
 			// radioButton1year
 			// 
-			this.radioButton1year.Name = "radioButton1year";
-			this.radioButton1year.Text = "1year";
+			this.radioButton1year.Location = new System.Drawing.Point(0, 4);
 			this.radioButton1year.AutoSize = true;
+			this.radioButton1year.Text = "1 year";
+			this.radioButton1year.Name = "radioButton1year";
 			// 
 			// labelUse1
 			// 
+			this.labelUse1.Location = new System.Drawing.Point(12, 140);
+			this.labelUse1.Size = new System.Drawing.Size(700, 20);
+			this.labelUse1.Text = "";
 			this.labelUse1.Name = "labelUse1";
-			this.labelUse1.Text = "Use1";
-			this.labelUse1.AutoSize = true;
+			this.labelUse1.AutoSize = false;
 			// 
 			// label23
 			// 
 			this.label23.Name = "label23";
-			this.label23.Text = "23";
-			this.label23.AutoSize = true;
 			// 
 			// checkBoxLineCaptions
 			// 
-			this.checkBoxLineCaptions.Name = "checkBoxLineCaptions";
-			this.checkBoxLineCaptions.Text = "Line Captions";
+			this.checkBoxLineCaptions.Location = new System.Drawing.Point(12, 142);
 			this.checkBoxLineCaptions.AutoSize = true;
+			this.checkBoxLineCaptions.Text = "Show line captions";
+			this.checkBoxLineCaptions.Name = "checkBoxLineCaptions";
 			// 
 			// label24
 			// 
 			this.label24.Name = "label24";
-			this.label24.Text = "24";
-			this.label24.AutoSize = true;
 			// 
 			// groupBox11
 			// 
+			this.groupBox11.Controls.Add(this.panelMeanMedian);
+			this.groupBox11.Controls.Add(this.ovMeanMedianRegTrend);
+			this.groupBox11.Location = new System.Drawing.Point(12, 352);
+			this.groupBox11.Size = new System.Drawing.Size(350, 58);
+			this.groupBox11.Text = "Mean, median, regression";
 			this.groupBox11.Name = "groupBox11";
-			this.groupBox11.Text = "Group Box11";
-			this.groupBox11.Size = new System.Drawing.Size(200, 60);
 			// 
 			// ovMeanMedianRegTrend
 			// 
+			this.ovMeanMedianRegTrend.Location = new System.Drawing.Point(10, 20);
+			this.ovMeanMedianRegTrend.Size = new System.Drawing.Size(120, 26);
+			this.ovMeanMedianRegTrend.Text = "Trend";
 			this.ovMeanMedianRegTrend.Name = "ovMeanMedianRegTrend";
-			this.ovMeanMedianRegTrend.Text = "Ov Mean Median Reg Trend";
 			// 
 			// panelMeanMedian
 			// 
+			this.panelMeanMedian.Controls.Add(this.ovMeanMedianRegTrendLabel);
+			this.panelMeanMedian.Location = new System.Drawing.Point(140, 20);
+			this.panelMeanMedian.Size = new System.Drawing.Size(200, 30);
 			this.panelMeanMedian.Name = "panelMeanMedian";
-			this.panelMeanMedian.Size = new System.Drawing.Size(200, 60);
 			// 
 			// ovMeanMedianRegTrendLabel
 			// 
-			this.ovMeanMedianRegTrendLabel.Name = "ovMeanMedianRegTrendLabel";
-			this.ovMeanMedianRegTrendLabel.Text = "Ov Mean Median Reg Trend";
+			this.ovMeanMedianRegTrendLabel.Location = new System.Drawing.Point(8, 6);
 			this.ovMeanMedianRegTrendLabel.AutoSize = true;
+			this.ovMeanMedianRegTrendLabel.Text = "Trend line";
+			this.ovMeanMedianRegTrendLabel.Name = "ovMeanMedianRegTrendLabel";
 			// 
 			// label25
 			// 
 			this.label25.Name = "label25";
-			this.label25.Text = "25";
-			this.label25.AutoSize = true;
 			// 
 			// groupBox13
 			// 
+			this.groupBox13.Controls.Add(this.radioButtonRelativeIndex);
+			this.groupBox13.Controls.Add(this.radioButtonRelativeRatio);
+			this.groupBox13.Location = new System.Drawing.Point(372, 244);
+			this.groupBox13.Size = new System.Drawing.Size(340, 52);
+			this.groupBox13.Text = "Relative charts";
 			this.groupBox13.Name = "groupBox13";
-			this.groupBox13.Text = "Group Box13";
-			this.groupBox13.Size = new System.Drawing.Size(200, 60);
 			// 
 			// radioButtonRelativeIndex
 			// 
-			this.radioButtonRelativeIndex.Name = "radioButtonRelativeIndex";
-			this.radioButtonRelativeIndex.Text = "Relative Index";
+			this.radioButtonRelativeIndex.Location = new System.Drawing.Point(10, 22);
 			this.radioButtonRelativeIndex.AutoSize = true;
+			this.radioButtonRelativeIndex.Text = "Index";
+			this.radioButtonRelativeIndex.Name = "radioButtonRelativeIndex";
 			// 
 			// radioButtonRelativeRatio
 			// 
-			this.radioButtonRelativeRatio.Name = "radioButtonRelativeRatio";
-			this.radioButtonRelativeRatio.Text = "Relative Ratio";
+			this.radioButtonRelativeRatio.Location = new System.Drawing.Point(180, 22);
 			this.radioButtonRelativeRatio.AutoSize = true;
+			this.radioButtonRelativeRatio.Text = "Ratio";
+			this.radioButtonRelativeRatio.Name = "radioButtonRelativeRatio";
 			// 
 			// checkBoxCompanyOverviewEPS10
 			// 
-			this.checkBoxCompanyOverviewEPS10.Name = "checkBoxCompanyOverviewEPS10";
-			this.checkBoxCompanyOverviewEPS10.Text = "Company Overview EPS10";
+			this.checkBoxCompanyOverviewEPS10.Location = new System.Drawing.Point(12, 90);
 			this.checkBoxCompanyOverviewEPS10.AutoSize = true;
+			this.checkBoxCompanyOverviewEPS10.Text = "Company overview: 10 years of EPS";
+			this.checkBoxCompanyOverviewEPS10.Name = "checkBoxCompanyOverviewEPS10";
 			// 
 			// label32
 			// 
 			this.label32.Name = "label32";
-			this.label32.Text = "32";
-			this.label32.AutoSize = true;
 			// 
 			// pictureBox21
 			// 
 			this.pictureBox21.Name = "pictureBox21";
-			this.pictureBox21.Size = new System.Drawing.Size(24, 16);
+			// 
+			// tabPage8
+			// 
+			this.tabPage8.Controls.Add(this.labelF1);
+			this.tabPage8.Controls.Add(this.userBoxF1);
+			this.tabPage8.Controls.Add(this.buttonF1);
+			this.tabPage8.Controls.Add(this.buttonClearF1);
+			this.tabPage8.Controls.Add(this.labelF2);
+			this.tabPage8.Controls.Add(this.userBoxF2);
+			this.tabPage8.Controls.Add(this.buttonF2);
+			this.tabPage8.Controls.Add(this.buttonClearF2);
+			this.tabPage8.Controls.Add(this.labelF3);
+			this.tabPage8.Controls.Add(this.userBoxF3);
+			this.tabPage8.Controls.Add(this.buttonF3);
+			this.tabPage8.Controls.Add(this.buttonClearF3);
+			this.tabPage8.Controls.Add(this.labelF4);
+			this.tabPage8.Controls.Add(this.userBoxF4);
+			this.tabPage8.Controls.Add(this.buttonF4);
+			this.tabPage8.Controls.Add(this.buttonClearF4);
+			this.tabPage8.Controls.Add(this.labelF5);
+			this.tabPage8.Controls.Add(this.userBoxF5);
+			this.tabPage8.Controls.Add(this.buttonF5);
+			this.tabPage8.Controls.Add(this.buttonClearF5);
+			this.tabPage8.Controls.Add(this.labelF6);
+			this.tabPage8.Controls.Add(this.userBoxF6);
+			this.tabPage8.Controls.Add(this.buttonF6);
+			this.tabPage8.Controls.Add(this.buttonClearF6);
+			this.tabPage8.Controls.Add(this.labelF7);
+			this.tabPage8.Controls.Add(this.userBoxF7);
+			this.tabPage8.Controls.Add(this.buttonF7);
+			this.tabPage8.Controls.Add(this.buttonClearF7);
+			this.tabPage8.Controls.Add(this.labelF8);
+			this.tabPage8.Controls.Add(this.userBoxF8);
+			this.tabPage8.Controls.Add(this.buttonF8);
+			this.tabPage8.Controls.Add(this.buttonClearF8);
+			this.tabPage8.Controls.Add(this.labelF9);
+			this.tabPage8.Controls.Add(this.userBoxF9);
+			this.tabPage8.Controls.Add(this.buttonF9);
+			this.tabPage8.Controls.Add(this.buttonClearF9);
+			this.tabPage8.Controls.Add(this.labelF10);
+			this.tabPage8.Controls.Add(this.userBoxF10);
+			this.tabPage8.Controls.Add(this.buttonF10);
+			this.tabPage8.Controls.Add(this.buttonClearF10);
+			this.tabPage8.Controls.Add(this.labelF11);
+			this.tabPage8.Controls.Add(this.userBoxF11);
+			this.tabPage8.Controls.Add(this.buttonF11);
+			this.tabPage8.Controls.Add(this.buttonClearF11);
+			this.tabPage8.Controls.Add(this.labelF12);
+			this.tabPage8.Controls.Add(this.userBoxF12);
+			this.tabPage8.Controls.Add(this.buttonF15);
+			this.tabPage8.Controls.Add(this.buttonClearF12);
+			this.tabPage8.Controls.Add(this.buttonClearAllHot);
+			this.tabPage8.AutoScroll = true;
+			this.tabPage8.Name = "tabPage8";
+			this.tabPage8.Text = "Hot Keys";
 			// 
 			// labelF12
 			// 
-			this.labelF12.Name = "labelF12";
-			this.labelF12.Text = "F12";
+			this.labelF12.Location = new System.Drawing.Point(12, 370);
 			this.labelF12.AutoSize = true;
+			this.labelF12.Text = "F12";
+			this.labelF12.Name = "labelF12";
 			// 
 			// userBoxF12
 			// 
+			this.userBoxF12.Location = new System.Drawing.Point(60, 366);
+			this.userBoxF12.Size = new System.Drawing.Size(460, 22);
 			this.userBoxF12.Name = "userBoxF12";
 			// 
 			// buttonF15
 			// 
+			this.buttonF15.Location = new System.Drawing.Point(530, 364);
+			this.buttonF15.Size = new System.Drawing.Size(90, 26);
+			this.buttonF15.Text = "Select...";
 			this.buttonF15.Name = "buttonF15";
-			this.buttonF15.Text = "F15";
 			// 
 			// labelF11
 			// 
-			this.labelF11.Name = "labelF11";
-			this.labelF11.Text = "F11";
+			this.labelF11.Location = new System.Drawing.Point(12, 338);
 			this.labelF11.AutoSize = true;
+			this.labelF11.Text = "F11";
+			this.labelF11.Name = "labelF11";
 			// 
 			// userBoxF11
 			// 
+			this.userBoxF11.Location = new System.Drawing.Point(60, 334);
+			this.userBoxF11.Size = new System.Drawing.Size(460, 22);
 			this.userBoxF11.Name = "userBoxF11";
 			// 
 			// buttonF11
 			// 
+			this.buttonF11.Location = new System.Drawing.Point(530, 332);
+			this.buttonF11.Size = new System.Drawing.Size(90, 26);
+			this.buttonF11.Text = "Select...";
 			this.buttonF11.Name = "buttonF11";
-			this.buttonF11.Text = "F11";
 			// 
 			// labelF10
 			// 
-			this.labelF10.Name = "labelF10";
-			this.labelF10.Text = "F10";
+			this.labelF10.Location = new System.Drawing.Point(12, 306);
 			this.labelF10.AutoSize = true;
+			this.labelF10.Text = "F10";
+			this.labelF10.Name = "labelF10";
 			// 
 			// userBoxF10
 			// 
+			this.userBoxF10.Location = new System.Drawing.Point(60, 302);
+			this.userBoxF10.Size = new System.Drawing.Size(460, 22);
 			this.userBoxF10.Name = "userBoxF10";
 			// 
 			// buttonF10
 			// 
+			this.buttonF10.Location = new System.Drawing.Point(530, 300);
+			this.buttonF10.Size = new System.Drawing.Size(90, 26);
+			this.buttonF10.Text = "Select...";
 			this.buttonF10.Name = "buttonF10";
-			this.buttonF10.Text = "F10";
 			// 
 			// labelF9
 			// 
-			this.labelF9.Name = "labelF9";
-			this.labelF9.Text = "F9";
+			this.labelF9.Location = new System.Drawing.Point(12, 274);
 			this.labelF9.AutoSize = true;
+			this.labelF9.Text = "F9";
+			this.labelF9.Name = "labelF9";
 			// 
 			// userBoxF9
 			// 
+			this.userBoxF9.Location = new System.Drawing.Point(60, 270);
+			this.userBoxF9.Size = new System.Drawing.Size(460, 22);
 			this.userBoxF9.Name = "userBoxF9";
 			// 
 			// buttonF9
 			// 
+			this.buttonF9.Location = new System.Drawing.Point(530, 268);
+			this.buttonF9.Size = new System.Drawing.Size(90, 26);
+			this.buttonF9.Text = "Select...";
 			this.buttonF9.Name = "buttonF9";
-			this.buttonF9.Text = "F9";
 			// 
 			// labelF8
 			// 
-			this.labelF8.Name = "labelF8";
-			this.labelF8.Text = "F8";
+			this.labelF8.Location = new System.Drawing.Point(12, 242);
 			this.labelF8.AutoSize = true;
+			this.labelF8.Text = "F8";
+			this.labelF8.Name = "labelF8";
 			// 
 			// userBoxF8
 			// 
+			this.userBoxF8.Location = new System.Drawing.Point(60, 238);
+			this.userBoxF8.Size = new System.Drawing.Size(460, 22);
 			this.userBoxF8.Name = "userBoxF8";
 			// 
 			// buttonF8
 			// 
+			this.buttonF8.Location = new System.Drawing.Point(530, 236);
+			this.buttonF8.Size = new System.Drawing.Size(90, 26);
+			this.buttonF8.Text = "Select...";
 			this.buttonF8.Name = "buttonF8";
-			this.buttonF8.Text = "F8";
 			// 
 			// labelF7
 			// 
-			this.labelF7.Name = "labelF7";
-			this.labelF7.Text = "F7";
+			this.labelF7.Location = new System.Drawing.Point(12, 210);
 			this.labelF7.AutoSize = true;
+			this.labelF7.Text = "F7";
+			this.labelF7.Name = "labelF7";
 			// 
 			// userBoxF7
 			// 
+			this.userBoxF7.Location = new System.Drawing.Point(60, 206);
+			this.userBoxF7.Size = new System.Drawing.Size(460, 22);
 			this.userBoxF7.Name = "userBoxF7";
 			// 
 			// buttonF7
 			// 
+			this.buttonF7.Location = new System.Drawing.Point(530, 204);
+			this.buttonF7.Size = new System.Drawing.Size(90, 26);
+			this.buttonF7.Text = "Select...";
 			this.buttonF7.Name = "buttonF7";
-			this.buttonF7.Text = "F7";
 			// 
 			// labelF6
 			// 
-			this.labelF6.Name = "labelF6";
-			this.labelF6.Text = "F6";
+			this.labelF6.Location = new System.Drawing.Point(12, 178);
 			this.labelF6.AutoSize = true;
+			this.labelF6.Text = "F6";
+			this.labelF6.Name = "labelF6";
 			// 
 			// userBoxF6
 			// 
+			this.userBoxF6.Location = new System.Drawing.Point(60, 174);
+			this.userBoxF6.Size = new System.Drawing.Size(460, 22);
 			this.userBoxF6.Name = "userBoxF6";
 			// 
 			// buttonF6
 			// 
+			this.buttonF6.Location = new System.Drawing.Point(530, 172);
+			this.buttonF6.Size = new System.Drawing.Size(90, 26);
+			this.buttonF6.Text = "Select...";
 			this.buttonF6.Name = "buttonF6";
-			this.buttonF6.Text = "F6";
 			// 
 			// labelF5
 			// 
-			this.labelF5.Name = "labelF5";
-			this.labelF5.Text = "F5";
+			this.labelF5.Location = new System.Drawing.Point(12, 146);
 			this.labelF5.AutoSize = true;
+			this.labelF5.Text = "F5";
+			this.labelF5.Name = "labelF5";
 			// 
 			// userBoxF5
 			// 
+			this.userBoxF5.Location = new System.Drawing.Point(60, 142);
+			this.userBoxF5.Size = new System.Drawing.Size(460, 22);
 			this.userBoxF5.Name = "userBoxF5";
 			// 
 			// buttonF5
 			// 
+			this.buttonF5.Location = new System.Drawing.Point(530, 140);
+			this.buttonF5.Size = new System.Drawing.Size(90, 26);
+			this.buttonF5.Text = "Select...";
 			this.buttonF5.Name = "buttonF5";
-			this.buttonF5.Text = "F5";
 			// 
 			// labelF4
 			// 
-			this.labelF4.Name = "labelF4";
-			this.labelF4.Text = "F4";
+			this.labelF4.Location = new System.Drawing.Point(12, 114);
 			this.labelF4.AutoSize = true;
+			this.labelF4.Text = "F4";
+			this.labelF4.Name = "labelF4";
 			// 
 			// userBoxF4
 			// 
+			this.userBoxF4.Location = new System.Drawing.Point(60, 110);
+			this.userBoxF4.Size = new System.Drawing.Size(460, 22);
 			this.userBoxF4.Name = "userBoxF4";
 			// 
 			// buttonF4
 			// 
+			this.buttonF4.Location = new System.Drawing.Point(530, 108);
+			this.buttonF4.Size = new System.Drawing.Size(90, 26);
+			this.buttonF4.Text = "Select...";
 			this.buttonF4.Name = "buttonF4";
-			this.buttonF4.Text = "F4";
 			// 
 			// labelF3
 			// 
-			this.labelF3.Name = "labelF3";
-			this.labelF3.Text = "F3";
+			this.labelF3.Location = new System.Drawing.Point(12, 82);
 			this.labelF3.AutoSize = true;
+			this.labelF3.Text = "F3";
+			this.labelF3.Name = "labelF3";
 			// 
 			// userBoxF3
 			// 
+			this.userBoxF3.Location = new System.Drawing.Point(60, 78);
+			this.userBoxF3.Size = new System.Drawing.Size(460, 22);
 			this.userBoxF3.Name = "userBoxF3";
 			// 
 			// buttonF3
 			// 
+			this.buttonF3.Location = new System.Drawing.Point(530, 76);
+			this.buttonF3.Size = new System.Drawing.Size(90, 26);
+			this.buttonF3.Text = "Select...";
 			this.buttonF3.Name = "buttonF3";
-			this.buttonF3.Text = "F3";
 			// 
 			// labelF2
 			// 
-			this.labelF2.Name = "labelF2";
-			this.labelF2.Text = "F2";
+			this.labelF2.Location = new System.Drawing.Point(12, 50);
 			this.labelF2.AutoSize = true;
+			this.labelF2.Text = "F2";
+			this.labelF2.Name = "labelF2";
 			// 
 			// userBoxF2
 			// 
+			this.userBoxF2.Location = new System.Drawing.Point(60, 46);
+			this.userBoxF2.Size = new System.Drawing.Size(460, 22);
 			this.userBoxF2.Name = "userBoxF2";
 			// 
 			// buttonF2
 			// 
+			this.buttonF2.Location = new System.Drawing.Point(530, 44);
+			this.buttonF2.Size = new System.Drawing.Size(90, 26);
+			this.buttonF2.Text = "Select...";
 			this.buttonF2.Name = "buttonF2";
-			this.buttonF2.Text = "F2";
 			// 
 			// labelF1
 			// 
-			this.labelF1.Name = "labelF1";
-			this.labelF1.Text = "F1";
+			this.labelF1.Location = new System.Drawing.Point(12, 18);
 			this.labelF1.AutoSize = true;
+			this.labelF1.Text = "F1";
+			this.labelF1.Name = "labelF1";
 			// 
 			// userBoxF1
 			// 
+			this.userBoxF1.Location = new System.Drawing.Point(60, 14);
+			this.userBoxF1.Size = new System.Drawing.Size(460, 22);
 			this.userBoxF1.Name = "userBoxF1";
 			// 
 			// buttonF1
 			// 
+			this.buttonF1.Location = new System.Drawing.Point(530, 12);
+			this.buttonF1.Size = new System.Drawing.Size(90, 26);
+			this.buttonF1.Text = "Select...";
 			this.buttonF1.Name = "buttonF1";
-			this.buttonF1.Text = "F1";
 			// 
 			// buttonClearF12
 			// 
+			this.buttonClearF12.Location = new System.Drawing.Point(630, 364);
+			this.buttonClearF12.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearF12.Text = "Clear";
 			this.buttonClearF12.Name = "buttonClearF12";
-			this.buttonClearF12.Text = "Clear F12";
 			// 
 			// buttonClearF11
 			// 
+			this.buttonClearF11.Location = new System.Drawing.Point(630, 332);
+			this.buttonClearF11.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearF11.Text = "Clear";
 			this.buttonClearF11.Name = "buttonClearF11";
-			this.buttonClearF11.Text = "Clear F11";
 			// 
 			// buttonClearF10
 			// 
+			this.buttonClearF10.Location = new System.Drawing.Point(630, 300);
+			this.buttonClearF10.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearF10.Text = "Clear";
 			this.buttonClearF10.Name = "buttonClearF10";
-			this.buttonClearF10.Text = "Clear F10";
 			// 
 			// buttonClearF9
 			// 
+			this.buttonClearF9.Location = new System.Drawing.Point(630, 268);
+			this.buttonClearF9.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearF9.Text = "Clear";
 			this.buttonClearF9.Name = "buttonClearF9";
-			this.buttonClearF9.Text = "Clear F9";
 			// 
 			// buttonClearF8
 			// 
+			this.buttonClearF8.Location = new System.Drawing.Point(630, 236);
+			this.buttonClearF8.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearF8.Text = "Clear";
 			this.buttonClearF8.Name = "buttonClearF8";
-			this.buttonClearF8.Text = "Clear F8";
 			// 
 			// buttonClearF7
 			// 
+			this.buttonClearF7.Location = new System.Drawing.Point(630, 204);
+			this.buttonClearF7.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearF7.Text = "Clear";
 			this.buttonClearF7.Name = "buttonClearF7";
-			this.buttonClearF7.Text = "Clear F7";
 			// 
 			// buttonClearF6
 			// 
+			this.buttonClearF6.Location = new System.Drawing.Point(630, 172);
+			this.buttonClearF6.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearF6.Text = "Clear";
 			this.buttonClearF6.Name = "buttonClearF6";
-			this.buttonClearF6.Text = "Clear F6";
 			// 
 			// buttonClearF5
 			// 
+			this.buttonClearF5.Location = new System.Drawing.Point(630, 140);
+			this.buttonClearF5.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearF5.Text = "Clear";
 			this.buttonClearF5.Name = "buttonClearF5";
-			this.buttonClearF5.Text = "Clear F5";
 			// 
 			// buttonClearF4
 			// 
+			this.buttonClearF4.Location = new System.Drawing.Point(630, 108);
+			this.buttonClearF4.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearF4.Text = "Clear";
 			this.buttonClearF4.Name = "buttonClearF4";
-			this.buttonClearF4.Text = "Clear F4";
 			// 
 			// buttonClearF3
 			// 
+			this.buttonClearF3.Location = new System.Drawing.Point(630, 76);
+			this.buttonClearF3.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearF3.Text = "Clear";
 			this.buttonClearF3.Name = "buttonClearF3";
-			this.buttonClearF3.Text = "Clear F3";
 			// 
 			// buttonClearF2
 			// 
+			this.buttonClearF2.Location = new System.Drawing.Point(630, 44);
+			this.buttonClearF2.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearF2.Text = "Clear";
 			this.buttonClearF2.Name = "buttonClearF2";
-			this.buttonClearF2.Text = "Clear F2";
 			// 
 			// buttonClearF1
 			// 
+			this.buttonClearF1.Location = new System.Drawing.Point(630, 12);
+			this.buttonClearF1.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearF1.Text = "Clear";
 			this.buttonClearF1.Name = "buttonClearF1";
-			this.buttonClearF1.Text = "Clear F1";
 			// 
 			// buttonClearAllHot
 			// 
+			this.buttonClearAllHot.Location = new System.Drawing.Point(630, 398);
+			this.buttonClearAllHot.Size = new System.Drawing.Size(70, 26);
+			this.buttonClearAllHot.Text = "Clear all";
 			this.buttonClearAllHot.Name = "buttonClearAllHot";
-			this.buttonClearAllHot.Text = "Clear All Hot";
 			// 
 			// fontHeadertextBox
 			// 
+			this.fontHeadertextBox.Location = new System.Drawing.Point(450, 56);
+			this.fontHeadertextBox.Size = new System.Drawing.Size(160, 22);
 			this.fontHeadertextBox.Name = "fontHeadertextBox";
 			// 
 			// HFCustomradioButton
 			// 
-			this.HFCustomradioButton.Name = "HFCustomradioButton";
-			this.HFCustomradioButton.Text = "HFCustom";
+			this.HFCustomradioButton.Location = new System.Drawing.Point(120, 22);
 			this.HFCustomradioButton.AutoSize = true;
+			this.HFCustomradioButton.Text = "Custom";
+			this.HFCustomradioButton.Name = "HFCustomradioButton";
 			// 
 			// HFStandardradioButton
 			// 
-			this.HFStandardradioButton.Name = "HFStandardradioButton";
-			this.HFStandardradioButton.Text = "HFStandard";
+			this.HFStandardradioButton.Location = new System.Drawing.Point(10, 22);
 			this.HFStandardradioButton.AutoSize = true;
+			this.HFStandardradioButton.Text = "Standard";
+			this.HFStandardradioButton.Name = "HFStandardradioButton";
 			this.tChartFI.Series.Add(this.points1);
 			this.tChartFI.Tools.Add(this.colorBand1);
 			this.tChartFI.Tools.Add(this.colorBand2);
@@ -1995,14 +2148,18 @@ namespace DorteRo.commonGUI
 			// 
 			// Options
 			// 
+			this.AcceptButton = this.okUltraButton;
+			this.CancelButton = this.cancelultraButton;
 			this.ClientSize = new System.Drawing.Size(760, 560);
 			this.Controls.Add(this.optionsTabControl);
+			this.Controls.Add(this.actionPanel);
 			this.KeyPreview = true;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "Options";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Options";
+			this.actionPanel.ResumeLayout(false);
 			this.optionsTabControl.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}
