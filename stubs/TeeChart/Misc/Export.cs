@@ -23,7 +23,7 @@ namespace Steema.TeeChart.Export
 			int w = Width > 0 ? Width : chart.Width, h = Height > 0 ? Height : chart.Height;
 			return chart.Bitmap(w > 0 ? w : 400, h > 0 ? h : 250);
 		}
-		public void Save(string fileName) { using (Bitmap b = Render()) b.Save(fileName, format); }
+		public void Save(string fileName) { using (FileStream stream = new FileStream(fileName, FileMode.Create)) Save(stream); }
 		public void Save(Stream stream) { using (Bitmap b = Render()) b.Save(stream, format); }
 		public void CopyToClipboard() { using (Bitmap b = Render()) System.Windows.Forms.Clipboard.SetImage(b); }
 		public Image Image { get { return Render(); } }
