@@ -565,6 +565,19 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
+		/// <summary>Removes the tool; from the manager's tools, the tool of its key, also off every toolbar and menu showing it.</summary>
+		public new void Remove(ToolBase item)
+		{
+			ToolBase root = IsRoot && item != null ? Find(item.Key) : null;
+			if (root == null) { base.Remove(item); return; }
+			foreach (UltraToolbar toolbar in OwnerManager.Toolbars)
+				toolbar.Tools.items.FindAll(t => t.Key == root.Key).ForEach(toolbar.Tools.Remove);
+			foreach (ToolBase menu in items.ToArray())
+				if (menu is PopupMenuTool popup && menu != root)
+					popup.Tools.items.FindAll(t => t.Key == root.Key).ForEach(popup.Tools.Remove);
+			base.Remove(root);
+		}
+
 		protected override void OnAdded(ToolBase item) { item.ParentCollection = this; }
 		protected override void OnRemoved(ToolBase item) { if (item.ParentCollection == this) item.ParentCollection = null; }
 		protected override void OnChanged() { Manager?.Rebuild(); }
