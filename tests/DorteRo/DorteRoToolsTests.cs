@@ -193,5 +193,170 @@ namespace Tests.DorteRo
                 server.Stop();
             }
         }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        // Ticker look-up of the ticker list manager: typed text brings the first ticker from it
+        // onward to the top and makes it the active row.
+        [Fact]
+        public void TickerLookUpMakesTheFirstTickerFromTheTypedTextActive()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            main.RefreshUniverseData();
+            TickerListManager manager = new TickerListManager();
+            try
+            {
+                manager.parent = main;
+                manager.InitSearchByFullUniverseList();
+                manager.Show();
+                Field<TextBox>(manager, "SearchTextBox").Text = "CN";
+                Infragistics.Win.UltraWinGrid.UltraGrid grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(manager, "ultraGridFull");
+                Assert.Equal("CNDR", grid.ActiveRow.Cells["Ticker"].Value);
+            }
+            finally
+            {
+                manager.Dispose();
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // A peer group saved for the ticker (as the peer group manager saves it) is what the Peer
+        // Panel lists.
+        [Fact]
+        public void PeerPanelListsTheSavedPeerGroupOfTheTicker()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            try
+            {
+                CommonFunctions.SavePeerGroupForTicker("ALPH", new StringCollection { "ALPH", "CNDR", "DLTA" });
+                main.executeManager.globalContext.ticker = "ALPH";
+                ActionDescription peerPanel = main.executeManager.GetActionByKey(KeyOfHolder(main, "PeerPanel"));
+                main.executeManager.DisplayContextByKey(peerPanel.executeElementInd, true);
+                PeerPanelHolder holder = (PeerPanelHolder)main.holdersPadPanel.Controls[peerPanel.mainGUID];
+                Assert.Equal("ALPH", holder.context.ticker);
+                ListBox peers = Field<ListBox>(holder, "listBoxPeers");
+                Assert.Equal(new string[] { "ALPH", "CNDR", "DLTA" }, new string[] { ((string)peers.Items[0]).Split(' ')[0], ((string)peers.Items[1]).Split(' ')[0], ((string)peers.Items[2]).Split(' ')[0] });
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // The Tools menu holds the Composites menu with the composite manager and the composites
+        // list.
+        [Fact]
+        public void ToolsMenuReachesTheCompositeTools()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            try
+            {
+                PopupMenuTool tools = (PopupMenuTool)main.mainUltraToolbarsManager.Tools["Tools"];
+                PopupMenuTool composites = (PopupMenuTool)tools.Tools["Composites"];
+                Assert.True(composites.Tools.Exists("CreateEditComposite"));
+                Assert.True(composites.Tools.Exists("CompositesManagemant"));
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // The Options dialog: the sharing folder is on the Sharing page; a typed folder is saved by
+        // Ok, which closes the dialog with OK.
+        [Fact]
+        public void OptionsOkSavesATypedSharingFolder()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            Options options = new Options();
+            System.Configuration.ApplicationSettingsBase settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            object before = settings["DirectotyOfSharingArea"];
+            object home = settings["HomePageMainGUID"];
+            try
+            {
+                ActionDescription peerPanel = main.executeManager.GetActionByKey(KeyOfHolder(main, "PeerPanel"));
+                main.executeManager.DisplayContextByKey(peerPanel.executeElementInd, true);
+                settings["HomePageMainGUID"] = peerPanel.mainGUID;
+                foreach (string ini in new string[] { "TSE40.INI", "ZXLINK.INI", "RA40.INI", "pa32.ini", "ICA32.INI", "RESWIZ.INI", "EZDBMS.INI" })
+                {
+                    File.WriteAllText(Path.Combine(ConstantsHolder.userCommandDir, ini), "");
+                }
+                options.parent = main;
+                options.Show();
+                Application.DoEvents();
+                TextBox folder = Field<TextBox>(options, "textBoxSharingAreaDir");
+                Assert.Equal("Sharing", folder.Parent.Text);
+                string shared = Path.Combine(ConstantsHolder.userRootDir, "Shared");
+                Directory.CreateDirectory(shared);
+                folder.Text = shared;
+                Field<Button>(options, "okUltraButton").PerformClick();
+                Assert.Equal(DialogResult.OK, options.DialogResult);
+                Assert.Equal(shared, settings["DirectotyOfSharingArea"]);
+            }
+            finally
+            {
+                settings["DirectotyOfSharingArea"] = before;
+                settings["HomePageMainGUID"] = home;
+                settings.Save();
+                options.Dispose();
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // A chart asked for by an external request is written as a PNG into the output request
+        // folder of the user root.
+        [Fact]
+        public void ChartOfAnExternalRequestIsWrittenIntoTheOutRequestFolder()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            try
+            {
+                ActionDescription peerPanel = main.executeManager.GetActionByKey(KeyOfHolder(main, "PeerPanel"));
+                main.executeManager.DisplayContextByKey(peerPanel.executeElementInd, true);
+                BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[peerPanel.mainGUID];
+                Directory.CreateDirectory(Path.Combine(ConstantsHolder.userRootDir, "OutRequest"));
+                System.Xml.XmlDocument description = new System.Xml.XmlDocument();
+                description.LoadXml("<OutRequest><Width>400</Width><Height>300</Height></OutRequest>");
+                holder.DoExportChartToFile(peerPanel, "request", new Steema.TeeChart.TChart(), description);
+                Assert.True(File.Exists(Path.Combine(ConstantsHolder.userRootDir, "OutRequest", "request.png")));
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // Rebuilding the navigation keeps one tool per entry on the navigation toolbar.
+        [Fact]
+        public void NavigationRebuildKeepsTheNavigationToolbarTheSame()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            try
+            {
+                int count = main.mainUltraToolbarsManager.Toolbars["CommonToolbar"].Tools.Count;
+                main.InitNavigation(null);
+                Assert.Equal(count, main.mainUltraToolbarsManager.Toolbars["CommonToolbar"].Tools.Count);
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
     }
 }
