@@ -171,8 +171,10 @@ namespace DorteRo.commonGUI
 			}
 			if (fromPackage && reportPackageManager != null)
 			{
-				StringCollection tickers = reportPackageManager.externalTickersList ?? new StringCollection();
-				StringCollection reports = reportPackageManager.externalReportList ?? new StringCollection();
+				StringCollection tickers = new StringCollection();
+				StringCollection reports = new StringCollection();
+				reportPackageManager.GetCompaundTickersList(tickers);
+				reportPackageManager.GetCompaundReportsList(reports);
 				progressBar.Maximum = Math.Max(1, tickers.Count * reports.Count * 4);
 				foreach (string report in reports)
 				{
