@@ -90,6 +90,18 @@ namespace SolbeTix.Controls
             {
                 result.reportSettings = settings;
             }
+            // The run's TimeInformation takes the frequency and dates picked in the attribution or
+            // diversification editor.
+            ZBaseWrapper.CommonParts.HistoryTime.AccountHistory history = GetActiveEditor() == createEditDiversification ? createEditDiversification.AccountHistory
+                : GetActiveEditor() == createEditRAReport ? createEditRAReport.AccountHistory : null;
+            System.Collections.Specialized.StringCollection dates = null;
+            string frequency = "", subFrequency = "", reportDate = "", startDate = "";
+            if (history != null && history.GetSettings(ref dates, ref frequency, ref subFrequency, ref reportDate, ref startDate, false) && frequency.Length > 0)
+            {
+                Properties.Settings.Default["AttributionFrequency"] = frequency;
+                Properties.Settings.Default["AttributionReportDate"] = reportDate;
+                Properties.Settings.Default["AttributionStartDate"] = startDate;
+            }
             return result;
         }
 
@@ -163,12 +175,35 @@ namespace SolbeTix.Controls
         private void ShowActiveEditor()
         {
             CreateEditBaseReport active = GetActiveEditor();
+            if (active == createEditDiversification)
+            {
+                InitAccountHistory(createEditDiversification.AccountHistory, createEditDiversification.Freq);
+            }
+            else if (active == createEditRAReport)
+            {
+                InitAccountHistory(createEditRAReport.AccountHistory, createEditRAReport.Freq);
+            }
             foreach (CreateEditBaseReport editor in new CreateEditBaseReport[] { createEditSnapShotReport, createEditCrossSectionalReport,
                 createEditStyleAnalysisReport, createEditRAReport, createEditDiversification })
             {
                 editor.Visible = editor == active;
             }
             active.BringToFront();
+        }
+
+        /// <summary>
+        /// The attribution and diversification editors pick their dates among the snapshot dates
+        /// of the selected account (newest first), from its oldest to its newest snapshot, at the
+        /// report's frequency (else the settings' one).
+        /// </summary>
+        private void InitAccountHistory(ZBaseWrapper.CommonParts.HistoryTime.AccountHistory history, string frequency)
+        {
+            System.Collections.Specialized.StringCollection dates = CommonFunctions.GetFullTimeHistoryOfSelectedAccounts();
+            if (dates.Count == 0)
+            {
+                return;
+            }
+            history.Init(dates, frequency.Length > 0 ? frequency : Properties.Settings.Default.AttributionFrequency, "USER DEFINED", dates[0], dates[dates.Count - 1]);
         }
     }
 }
