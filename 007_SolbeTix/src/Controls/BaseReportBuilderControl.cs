@@ -92,8 +92,7 @@ namespace SolbeTix.Controls
             }
             // The run's TimeInformation takes the frequency and dates picked in the attribution or
             // diversification editor.
-            ZBaseWrapper.CommonParts.HistoryTime.AccountHistory history = GetActiveEditor() == createEditDiversification ? createEditDiversification.AccountHistory
-                : GetActiveEditor() == createEditRAReport ? createEditRAReport.AccountHistory : null;
+            ZBaseWrapper.CommonParts.HistoryTime.AccountHistory history = ActiveAccountHistory();
             System.Collections.Specialized.StringCollection dates = null;
             string frequency = "", subFrequency = "", reportDate = "", startDate = "";
             if (history != null && history.GetSettings(ref dates, ref frequency, ref subFrequency, ref reportDate, ref startDate, false) && frequency.Length > 0)
@@ -175,14 +174,7 @@ namespace SolbeTix.Controls
         private void ShowActiveEditor()
         {
             CreateEditBaseReport active = GetActiveEditor();
-            if (active == createEditDiversification)
-            {
-                InitAccountHistory(createEditDiversification.AccountHistory, createEditDiversification.Freq);
-            }
-            else if (active == createEditRAReport)
-            {
-                InitAccountHistory(createEditRAReport.AccountHistory, createEditRAReport.Freq);
-            }
+            InitAccountHistory();
             foreach (CreateEditBaseReport editor in new CreateEditBaseReport[] { createEditSnapShotReport, createEditCrossSectionalReport,
                 createEditStyleAnalysisReport, createEditRAReport, createEditDiversification })
             {
@@ -196,14 +188,23 @@ namespace SolbeTix.Controls
         /// of the selected account (newest first), from its oldest to its newest snapshot, at the
         /// report's frequency (else the settings' one).
         /// </summary>
-        private void InitAccountHistory(ZBaseWrapper.CommonParts.HistoryTime.AccountHistory history, string frequency)
+        public void InitAccountHistory()
         {
+            ZBaseWrapper.CommonParts.HistoryTime.AccountHistory history = ActiveAccountHistory();
             System.Collections.Specialized.StringCollection dates = CommonFunctions.GetFullTimeHistoryOfSelectedAccounts();
-            if (dates.Count == 0)
+            if (history == null || dates.Count == 0)
             {
                 return;
             }
+            string frequency = GetActiveEditor() == createEditRAReport ? createEditRAReport.Freq : createEditDiversification.Freq;
             history.Init(dates, frequency.Length > 0 ? frequency : Properties.Settings.Default.AttributionFrequency, "USER DEFINED", dates[0], dates[dates.Count - 1]);
+        }
+
+        private ZBaseWrapper.CommonParts.HistoryTime.AccountHistory ActiveAccountHistory()
+        {
+            CreateEditBaseReport active = GetActiveEditor();
+            return active == createEditDiversification ? createEditDiversification.AccountHistory
+                : active == createEditRAReport ? createEditRAReport.AccountHistory : null;
         }
     }
 }

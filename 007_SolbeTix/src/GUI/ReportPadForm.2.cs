@@ -125,6 +125,7 @@ namespace SolbeTix.GUI
             {
                 this.benchmarkConstrainControl.InitTimePeriod(listOfDates, model);
             }
+            this.reportUnitControl.baseReportBuilderControl.InitAccountHistory();
             if (run)
             {
                 RunCurrentReport();
