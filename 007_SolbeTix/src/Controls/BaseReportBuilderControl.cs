@@ -191,8 +191,12 @@ namespace SolbeTix.Controls
         public void InitAccountHistory()
         {
             ZBaseWrapper.CommonParts.HistoryTime.AccountHistory history = ActiveAccountHistory();
+            if (history == null || CommonFunctions.mainPortLib == null)
+            {
+                return;
+            }
             System.Collections.Specialized.StringCollection dates = CommonFunctions.GetFullTimeHistoryOfSelectedAccounts();
-            if (history == null || dates.Count == 0)
+            if (dates.Count == 0)
             {
                 return;
             }

@@ -1,0 +1,133 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using SolbeTix.GUI;
+using Xunit;
+
+namespace Tests.SolbeTix
+{
+    // Jobs of the portfolio monitor run as its users run them: the program started as DorteRo starts it
+    // in a scratch install tree, or its dialogs shown as its main window shows them.
+    public class SolbeTixJobsTests
+    {
+        static string MakeInstallTree()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "solbetix_jobs_" + Guid.NewGuid().ToString("N"));
+            foreach (string name in new[] { "SolbeTix", "Temp", "BELRIVEX_UserData", "BELRIVEX_DorveraData", "DorveraPitchBooks", "LocalPitchBooks", "PSImport", "Inputs", "home",
+                "shared/SharedPortfolioMonitorData", "shared/PSImport", "shared/Ports" })
+            {
+                Directory.CreateDirectory(Path.Combine(root, name));
+            }
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
+                File.Copy(file, Path.Combine(root, "SolbeTix", Path.GetFileName(file)), true);
+            }
+            return root;
+        }
+
+        // The program's settings and FileSend.ini point at the data server stand-in on 127.0.0.1:8089;
+        // the scratch copies point at one started on a free port.
+        static global::DataServer.Server StartDataServer(string root)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            foreach (string name in new[] { "SolbeTix.exe.config", "FileSend.ini" })
+            {
+                string path = Path.Combine(root, "SolbeTix", name);
+                File.WriteAllText(path, File.ReadAllText(path).Replace("127.0.0.1:8089", "127.0.0.1:" + port));
+            }
+            global::DataServer.Server server = new global::DataServer.Server(Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "state"), "demo", "demo", null, null);
+            server.Start(port);
+            return server;
+        }
+
+        static void Run(string root, string task)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "SolbeTix.exe 12345 demo demo \"" + Path.Combine(root, "shared") + "\" false single false \"" + task + "\" 2026-01-01");
+            psi.WorkingDirectory = Path.Combine(root, "SolbeTix");
+            psi.UseShellExecute = false;
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["HOME"] = Path.Combine(root, "home");
+            using (Process process = Process.Start(psi))
+            {
+                Assert.True(process.WaitForExit(90000));
+            }
+        }
+
+        [Fact]
+        public void UploadOfTheSharedAccountsHandsTheirZipToFileSend()
+        {
+            string root = MakeInstallTree();
+            string file = Path.Combine(root, "shared", "PSImport", "acc.csv");
+            File.WriteAllText(file, "DateOfSnapShot,GroupName,SubGroupName,PortfolioCode,Ticker,SecurityName,Shares,Price\n" +
+                "2026-11-30,HOUSE,SMITH,ACC1,ALPH,ALPHA INSTRUMENTS,100,40\n");
+            // Only stocks of the universe DorteRo writes before it starts the monitor are uploaded.
+            System.Data.DataSet universes = new System.Data.DataSet("MainDataSet");
+            System.Data.DataTable full = universes.Tables.Add("FullTickerList");
+            full.Columns.Add("Ticker");
+            full.Columns.Add("Company");
+            full.Rows.Add("ALPH", "ALPHA INSTRUMENTS");
+            universes.WriteXml(Path.Combine(root, "Temp", "ZRS51UniversesPS.xml"), System.Data.XmlWriteMode.WriteSchema);
+            // The sign-in rights of the data server make demo an administrator of the shared library.
+            global::DataServer.Server server = StartDataServer(root);
+            try
+            {
+                Run(root, "import;shared;" + file);
+                Run(root, "upload;shared;x");
+
+                // FileSend is started without waiting; it logs the zip it sent and the server's answer.
+                string log = Path.Combine(root, "SolbeTix", "FileSend.log");
+                DateTime until = DateTime.Now.AddSeconds(30);
+                while (DateTime.Now < until && !File.Exists(log))
+                {
+                    Thread.Sleep(500);
+                }
+                Assert.True(File.Exists(log), "FileSend was not started");
+                Assert.Contains(".PS -> http://127.0.0.1:", File.ReadAllText(log));
+                Assert.Contains("answer: OK", File.ReadAllText(log));
+                Assert.Contains("ACC1", File.ReadAllText(Path.Combine(root, "shared", "Ports", "BELRIVEX_Upload_Accounts.txt")));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void ReportsLibraryClosedAfterItWasShownLeavesTheMainWindowEnabled()
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    using (ReportLibrary library = new ReportLibrary())
+                    using (Form host = new Form())
+                    {
+                        host.Show();
+                        System.Windows.Forms.Timer close = new System.Windows.Forms.Timer();
+                        close.Interval = 500;
+                        close.Tick += (sender, e) => { close.Stop(); library.Close(); };
+                        close.Start();
+                        library.ShowDialog(host);
+                        Application.DoEvents();
+                        Assert.True(host.Enabled);
+                        Assert.False(library.IsDisposed);
+                    }
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the library did not close (a MessageBox is probably open)");
+            Assert.Null(failure);
+        }
+    }
+}
