@@ -42,7 +42,7 @@ namespace Tests.SolbeTix
                 string path = Path.Combine(root, "SolbeTix", name);
                 File.WriteAllText(path, File.ReadAllText(path).Replace("127.0.0.1:8089", "127.0.0.1:" + port));
             }
-            global::DataServer.Server server = new global::DataServer.Server(Tests.DataServer.DataServerTests.DataDir(), Path.Combine(root, "state"), "demo", "demo", null, null);
+            global::DataServer.Server server = new global::DataServer.Server(Tests.DataServer.StandIn.DataDir(), Path.Combine(root, "state"), "demo", "demo", null, null);
             server.Start(port);
             return server;
         }
