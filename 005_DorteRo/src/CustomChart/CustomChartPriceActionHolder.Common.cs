@@ -296,7 +296,8 @@ namespace DorteRo.CustomChart
 		}
 
 		/// <summary>
-		/// A new category was chosen: the name box is emptied for the next pick.
+		/// A new category was chosen: the name box is emptied for the next pick and the kind of
+		/// series to add follows the category.
 		/// </summary>
 		private void categoryRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
@@ -304,6 +305,13 @@ namespace DorteRo.CustomChart
 			if (button == null || !button.Checked)
 				return;
 			TimeSeriesNameTextBox.Text = string.Empty;
+			// The category says what the name box holds, as AddOrUpdate and the requests read it.
+			if (button == tickerRadioButton) internalState = ContextBase.InternalState.stockTicker;
+			else if (button == EtfTickerRadioButton) internalState = ContextBase.InternalState.tickerETF;
+			else if (button == MFTickerRadioButton) internalState = ContextBase.InternalState.tickerMF;
+			else if (button == aggregateRadioButton) internalState = ContextBase.InternalState.industry;
+			else if (button == indicesRadioButton) internalState = ContextBase.InternalState.indices;
+			else if (button == economicsOvrRadioButton) internalState = ContextBase.InternalState.economic;
 		}
 
 		/// <summary>

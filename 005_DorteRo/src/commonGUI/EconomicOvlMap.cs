@@ -422,7 +422,7 @@ namespace DorteRo.commonGUI
 					// nodeKey is the node the row came from, which may be a descendant of the
 					// clicked node.
 					nodeKey = node;
-					key = (string)row["ZacksTicker"];
+					key = (string)row["DorveraTicker"];
 					buttonGo.Enabled = true;
 				}
 			}
@@ -551,9 +551,9 @@ namespace DorteRo.commonGUI
 			}
 			if (element != null)
 			{
-				// Only the tree's top-level nodes are searched, by ZacksTicker as the node key. If
+				// Only the tree's top-level nodes are searched, by DorveraTicker as the node key. If
 				// no node matches, the group is still activated but nothing is selected.
-				int indexNode = element.Nodes.IndexOf(Convert.ToString(rowsFind[index]["ZacksTicker"]));
+				int indexNode = element.Nodes.IndexOf(Convert.ToString(rowsFind[index]["DorveraTicker"]));
 				if (indexNode != -1)
 				{
 					element.SelectedNodes.Clear();
