@@ -103,6 +103,9 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			this.topChart.Series.Add(this.line3);
 			this.topChart.Series.Add(this.line4);
 			this.topChart.Tools.Add(this.cursorTool1);
+			// The price lines read on the right axis, under the "Price $" caption (AxesLabelsAbsolute).
+			this.line7.VertAxis = this.line8.VertAxis = this.line9.VertAxis = Steema.TeeChart.Styles.VerticalAxis.Right;
+			this.pageNumber2.Position = Steema.TeeChart.Tools.AnnotationPositions.RightTop;
 			this.topChart.Series.Add(this.line7);
 			this.topChart.Series.Add(this.line8);
 			this.topChart.Series.Add(this.line9);
