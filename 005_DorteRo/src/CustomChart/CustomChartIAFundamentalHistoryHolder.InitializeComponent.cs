@@ -1565,6 +1565,7 @@ namespace DorteRo.CustomChart
 			this.panelAddLine.VisibleChanged += this.panelAddLine_VisibleChanged;
 			this.buttonClose.Click += this.buttonClose_Click;
 			this.choiseCategoryButton.Click += this.choiseCategoryButton_Click;
+			this.addButton.Click += this.addButton_Click;
 			this.displayIntervalChangeToolStripMenuItem.Click += this.displayIntervalChangeToolStripMenuItem_Click;
 			this.choiseTimeSeriesButton.Click += this.choiseTimeSeriesButton_Click;
 			this.choiseRelativeButton.Click += this.choiseRelativeButton_Click;

@@ -1525,5 +1525,330 @@ namespace DorteRo.CustomChart
             }
         }
 
+			// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.Joined.cs, .Input.cs):
+		// the Add button of the add-line panel.
+
+		private int indexOfUpdated = -1;
+		private bool chartChanged;
+
+		private void addButton_Click(object sender, EventArgs e)
+		{
+			this.AddOrUpdate();
+		}
+
+		private void AddOrUpdate()
+		{
+			this.mainHasTechnical = false;
+			bool flag = false;
+			this.itIsUpdateTime = false;
+			// An update needs both the update state and a chart series that still exists for the
+			// selected key. Otherwise the series is added as new and indexOfUpdated is -1.
+			if (this.chartState == ChartState.tsUpdate && this.dictOfMainSeriesSelected.ContainsKey(this.selectedMainKey))
+			{
+				this.indexOfUpdated = this.topChart.Series.IndexOf(this.dictOfMainSeriesSelected[selectedMainKey]);
+				this.itIsUpdateTime = true;
+				flag = true;
+				if (string.CompareOrdinal(this.selectedMainKey, this.currentTechnicalMainKey) == 0)
+				{
+					this.mainHasTechnical = true;
+				}
+			}
+			else
+			{
+				this.indexOfUpdated = -1;
+			}
+			// The color is reset before validation, so a failed validation still leaves it empty.
+			this.configContext.seriesColor = Color.Empty;
+			if (this.ValidateFillContextInput())
+			{
+				this.configContext.compareCode = "NONE";
+				this.configContext.mfTimeSeriesCode = string.Empty;
+				this.configContext.currentGroupID = string.Copy(CommonFunctions.GetGuidName());
+				switch (this.internalState)
+				{
+				case ContextBase.InternalState.stockTicker:
+					this.configContext.ticker = this.nameOfDisplayTextBox.Text;
+					this.saveLastUsedTickers.ticker = this.configContext.ticker;
+					break;
+				case ContextBase.InternalState.tickerETF:
+					this.configContext.ticker = this.nameOfDisplayTextBox.Text;
+					this.saveLastUsedTickers.mainETFTicker = this.configContext.ticker;
+					break;
+				case ContextBase.InternalState.tickerMF:
+					this.configContext.ticker = this.nameOfDisplayTextBox.Text;
+					this.configContext.mainMFTicker = this.configContext.ticker;
+					this.saveLastUsedTickers.mainMFTicker = this.configContext.ticker;
+					break;
+				case ContextBase.InternalState.indices:
+					this.configContext.ticker = string.Empty;
+					break;
+				case ContextBase.InternalState.industry:
+					this.configContext.ticker = string.Empty;
+					break;
+				case ContextBase.InternalState.economic:
+					this.saveLastUsedTickers.economicMainTicker = this.configContext.economicMainTicker;
+					this.configContext.ticker = string.Empty;
+					break;
+				}
+				this.needDPforTchIndAndOvr = false;
+				this.configContext.viewVolume = false;
+				this.configContext.compareCode = "NONE";
+				this.configContext.compareTicker = "";
+				// Price overlays for stocks and ETFs are compared against the fixed ticker "SP5M"
+				// with compare code "TKR". Every other case keeps "NONE".
+				if ((this.tickerRadioButton.Checked || this.EtfTickerRadioButton.Checked) && (this.ovrPriceRadioButton.Checked || this.ovrPriceRadioButtonAndVolume.Checked))
+				{
+					this.needDPforTchIndAndOvr = true;
+					this.configContext.compareCode = "TKR";
+					this.configContext.compareTicker = "SP5M";
+					this.configContext.viewVolume = this.ovrPriceRadioButtonAndVolume.Checked;
+					if (this.comboBoxPriceAs.Enabled)
+					{
+						int selectedIndex = this.comboBoxPriceAs.SelectedIndex;
+						switch (selectedIndex)
+						{
+						case 0:
+							this.priceTypeState = ContextBase.PricePresentAs.prcCandlesticks;
+							break;
+						case 1:
+							this.priceTypeState = ContextBase.PricePresentAs.prcOHLCBars;
+							break;
+						case 2:
+							this.priceTypeState = ContextBase.PricePresentAs.prcLine;
+							break;
+						}
+					}
+					else
+					{
+						// When the price-style combo is disabled, the technical link is dropped
+						// and the style falls back to prcOther.
+						this.mainHasTechnical = false;
+						this.priceTypeState = ContextBase.PricePresentAs.prcOther;
+					}
+				}
+				else
+				{
+					this.priceTypeState = ContextBase.PricePresentAs.prcOther;
+				}
+				int selectedIndex2 = this.comboBoxDisplay.SelectedIndex;
+				switch (selectedIndex2)
+				{
+				// For mutual funds, both display choices 0 and 1 depend only on the time-series
+				// code: "MF0" gives performance, and any other code gives value.
+				case 0:
+					if (this.internalState != ContextBase.InternalState.tickerMF)
+					{
+						this.displayLineAs = ContextBase.DisplayAs.performance;
+					}
+					else
+					{
+						string text = this.configContext.mfTimeSeriesCode;
+						if (string.CompareOrdinal(text, "MF0") == 0)
+						{
+							this.displayLineAs = ContextBase.DisplayAs.performance;
+						}
+						else
+						{
+							this.displayLineAs = ContextBase.DisplayAs.value;
+						}
+					}
+					break;
+				case 1:
+				{
+					if (this.internalState != ContextBase.InternalState.tickerMF)
+					{
+						this.displayLineAs = ContextBase.DisplayAs.value;
+					}
+					string text2 = this.configContext.mfTimeSeriesCode;
+					if (string.CompareOrdinal(text2, "MF0") == 0)
+					{
+						this.displayLineAs = ContextBase.DisplayAs.performance;
+					}
+					else
+					{
+						this.displayLineAs = ContextBase.DisplayAs.value;
+					}
+					break;
+				}
+				case 2:
+					this.displayLineAs = ContextBase.DisplayAs.prcChangeP2P;
+					break;
+				// These combo positions map differently from RestoreSelectedSettings, where index
+				// 3 is prcChangeP2PminYear and 4 is changeP2P. The two mappings must be kept in
+				// mind together when editing either side.
+				case 3:
+					this.displayLineAs = ContextBase.DisplayAs.changeP2P;
+					break;
+				case 4:
+					this.displayLineAs = ContextBase.DisplayAs.prcChangeP2PminYear;
+					break;
+				case 5:
+					this.displayLineAs = ContextBase.DisplayAs.changeP2PminYear;
+					break;
+				default:
+					this.displayLineAs = ContextBase.DisplayAs.performance;
+					break;
+				}
+				this.configContext.HistoryPeriod = this.context.HistoryPeriod;
+				this.configContext.internalState = this.internalState;
+				this.configContext.displayAs = this.displayLineAs;
+				this.configContext.pricePresentAs = this.priceTypeState;
+				if (this.InitStateByAction(this.localAction, out ActionDescription cloneAction, out Series series))
+				{
+					// Only a price overlay that had technicals keeps them. The key now points at
+					// the new series, and the interval menu and price combo are resynced to it.
+					if (this.needDPforTchIndAndOvr && this.mainHasTechnical)
+					{
+						this.currentTechnicalMainKey = this.currentNewMainKey;
+						for (int num = 0; num < this.displayIntervalChangeToolStripMenuItem.DropDownItems.Count; num++)
+						{
+							if (this.currentNewMainKey == (string)this.displayIntervalChangeToolStripMenuItem.DropDownItems[num].Tag)
+							{
+								this.currentTechnicalTitle = this.displayIntervalChangeToolStripMenuItem.DropDownItems[num].Text;
+								this.comboBoxPriceSeries.SelectedIndex = num;
+							}
+						}
+					}
+					else if (string.CompareOrdinal(this.selectedMainKey, this.currentTechnicalMainKey) == 0)
+					{
+						this.currentTechnicalMainKey = null;
+						this.currentTechnicalTitle = null;
+						this.ClearTechnical();
+					}
+					// In update mode the old series is removed before DoDisplay draws its
+					// replacement. Clearing by the derived key handles the case where the series
+					// is no longer on the chart.
+					if (flag)
+					{
+						if (this.dictOfMainSeriesSelected.ContainsKey(this.selectedMainKey))
+						{
+							this.ClearSelected(true);
+						}
+						else
+						{
+							ActionDescription actionDescription = this.dictOfMainActionDescription[this.selectedMainKey];
+							string usedKey = this.selectedMainKey.Replace("Main", actionDescription.initStateKey);
+							this.ClearByKeys(usedKey);
+						}
+						this.addButton.Text = "Add";
+						this.chartState = ChartState.tsNormal;
+					}
+					this.DoDisplay();
+					this.SaveSettingsAfterAddOrUpdate();
+					this.chartChanged = true;
+				}
+				this.autoColorRadioButton.Checked = true;
+				// The working context is cleared after every attempt, successful or not.
+				this.ClearContext(this.configContext);
+			}
+		}
+
+        private void ClearByKeys(string managerKey)
+        {
+            dictOfMainActionDescription.Remove(selectedMainKey);
+            if (dictOfMainContextBase.ContainsKey(managerKey))
+            {
+                if (dictOfMainContextBase[managerKey].viewVolume)
+                {
+                    ClearVolume();
+                }
+                dictOfMainContextBase.Remove(managerKey);
+            }
+            if (dictOfRequestManagers.ContainsKey(managerKey))
+            {
+                dictOfRequestManagers.Remove(managerKey);
+            }
+            if (dictOfMainRelativeActionDescription.ContainsKey(selectedMainKey))
+            {
+                dictOfMainRelativeActionDescription.Remove(selectedMainKey);
+            }
+            if (dictOfMainRelativeContextBase.ContainsKey(managerKey))
+            {
+                dictOfMainRelativeContextBase.Remove(managerKey);
+            }
+            if (dictOfRelativeRequestManagers.ContainsKey(managerKey))
+            {
+                dictOfRelativeRequestManagers.Remove(managerKey);
+            }
+            if (dictOfRequestManagersDPforTchIndAndOvr.ContainsKey(managerKey))
+            {
+                dictOfRequestManagersDPforTchIndAndOvr.Remove(managerKey);
+            }
+            if (dictOfRequestManagersForPMI_WeeklyPriceForTchInd.ContainsKey(managerKey))
+            {
+                dictOfRequestManagersForPMI_WeeklyPriceForTchInd.Remove(managerKey);
+            }
+            if (dictOfMainConsensusSeries.ContainsKey(selectedMainConsencusKey))
+            {
+                dictOfMainConsensusSeries[selectedMainConsencusKey].Clear();
+                topChart.Series.Remove(dictOfMainConsensusSeries[selectedMainConsencusKey]);
+                dictOfMainConsensusSeries.Remove(selectedMainConsencusKey);
+            }
+            if (dictOfMainSeries.ContainsKey(selectedMainKey))
+            {
+                dictOfMainSeries[selectedMainKey].Clear();
+                topChart.Series.Remove(dictOfMainSeries[selectedMainKey]);
+                dictOfMainSeries.Remove(selectedMainKey);
+                for (int i = 0; i < displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
+                {
+                    if (string.CompareOrdinal((string)displayIntervalChangeToolStripMenuItem.DropDownItems[i].Tag, selectedMainKey) == 0)
+                    {
+                        if (itIsUpdateTime && tsExist)
+                        {
+                            displayIntervalChangeToolStripMenuItem.DropDownItems[i].Tag = currentNewMainKey;
+                            if (string.CompareOrdinal(selectedMainKey, currentIntervalMainKey) == 0)
+                            {
+                                currentIntervalMainKey = currentNewMainKey;
+                            }
+                            if (string.CompareOrdinal(selectedMainKey, currentTechnicalMainKey) == 0)
+                            {
+                                currentTechnicalMainKey = currentNewMainKey;
+                                currentTechnicalTitle = displayIntervalChangeToolStripMenuItem.DropDownItems[i].Text;
+                            }
+                        }
+                        else
+                        {
+                            displayIntervalChangeToolStripMenuItem.DropDownItems.RemoveAt(i);
+                            comboBoxPriceSeries.Items.RemoveAt(i);
+                        }
+                    }
+                }
+                if (string.CompareOrdinal(selectedMainKey, currentIntervalMainKey) == 0)
+                {
+                    currentIntervalMainKey = null;
+                    ClearIntervalChange();
+                }
+                if (string.CompareOrdinal(selectedMainKey, currentTechnicalMainKey) == 0)
+                {
+                    currentTechnicalMainKey = null;
+                    currentTechnicalTitle = null;
+                    ClearTechnical();
+                }
+                if (displayIntervalChangeToolStripMenuItem.DropDownItems.Count == 0)
+                {
+                    displayIntervalChangeToolStripMenuItem.Enabled = false;
+                    currentIntervalMainKey = null;
+                    ClearIntervalChange();
+                }
+            }
+        }
+
+		/// <summary>
+		/// A series can be added only when a name for the chosen kind of series was picked.
+		/// </summary>
+		private bool ValidateFillContextInput()
+		{
+			switch (configContext.internalState)
+			{
+				case ContextBase.InternalState.economic:
+					return !string.IsNullOrEmpty(configContext.economicMainTicker);
+				case ContextBase.InternalState.tickerMF:
+					return !string.IsNullOrEmpty(configContext.mainMFTicker);
+				case ContextBase.InternalState.tickerETF:
+					return !string.IsNullOrEmpty(configContext.mainETFTicker);
+				default:
+					return !string.IsNullOrEmpty(configContext.ticker);
+			}
+		}
 	}
 }
