@@ -191,6 +191,14 @@ namespace DorteRo.CustomChart
 		{
 			if (comboBoxRelativeTo.SelectedIndex >= 0 && localRelativeContext != null)
 				localRelativeContext.compareTicker = comboBoxRelativeTo.Text;
+			// A kind of benchmark is picked with the button beside it (choiseRelativeButton_Click);
+			// None drops the benchmark of the next series.
+			choiseRelativeButton.Enabled = comboBoxRelativeTo.SelectedIndex > 0;
+			if (comboBoxRelativeTo.SelectedIndex == 0)
+			{
+				localRelativeAction = null;
+				relativeToNameTextBox.Text = string.Empty;
+			}
 		}
 
 		/// <summary>
