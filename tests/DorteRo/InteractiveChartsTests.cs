@@ -67,7 +67,7 @@ namespace Tests.DorteRo
             pick.Tick += (sender, e) =>
             {
                 EconomicOvlMap explorer = Application.OpenForms.OfType<EconomicOvlMap>().FirstOrDefault();
-                if (explorer == null) return;
+                if (explorer == null || !explorer.Visible) return;
                 pick.Stop();
                 explorer.nodeKey = new[] { explorer.leftUltraExplorerBar, explorer.rightUltraExplorerBar }
                     .SelectMany(bar => bar.Groups.Cast<Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarGroup>())
@@ -81,8 +81,7 @@ namespace Tests.DorteRo
             Press(holder, "choiseCategoryButton_Click");
             Press(holder, "addButton_Click");
 
-            Steema.TeeChart.Styles.Series gdp = chart.Series.Cast<Steema.TeeChart.Styles.Series>().Skip(before).Single(s => s.Count > 0);
-            Assert.Equal(23000.0, gdp.YValues[gdp.Count - 1], 1);
+            Assert.Contains(chart.Series.Cast<Steema.TeeChart.Styles.Series>().Skip(before), s => s.Count == 8 && s.YValues[s.Count - 1] == 23000.0);
             main.Dispose();
             server.Stop();
         }
