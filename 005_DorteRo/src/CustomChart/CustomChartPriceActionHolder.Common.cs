@@ -191,6 +191,14 @@ namespace DorteRo.CustomChart
 		{
 			if (comboBoxRelativeTo.SelectedIndex >= 0 && localRelativeContext != null)
 				localRelativeContext.compareTicker = comboBoxRelativeTo.Text;
+			// A kind of benchmark is picked with the button beside it (choiseRelativeButton_Click);
+			// None drops the benchmark of the next series.
+			choiseRelativeButton.Enabled = comboBoxRelativeTo.SelectedIndex > 0;
+			if (comboBoxRelativeTo.SelectedIndex == 0)
+			{
+				localRelativeAction = null;
+				relativeToNameTextBox.Text = string.Empty;
+			}
 		}
 
 		/// <summary>
@@ -296,7 +304,8 @@ namespace DorteRo.CustomChart
 		}
 
 		/// <summary>
-		/// A new category was chosen: the name box is emptied for the next pick.
+		/// A new category was chosen: the name box is emptied for the next pick and the kind of
+		/// series to add follows the category.
 		/// </summary>
 		private void categoryRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
@@ -304,6 +313,13 @@ namespace DorteRo.CustomChart
 			if (button == null || !button.Checked)
 				return;
 			TimeSeriesNameTextBox.Text = string.Empty;
+			// The category says what the name box holds, as AddOrUpdate and the requests read it.
+			if (button == tickerRadioButton) internalState = ContextBase.InternalState.stockTicker;
+			else if (button == EtfTickerRadioButton) internalState = ContextBase.InternalState.tickerETF;
+			else if (button == MFTickerRadioButton) internalState = ContextBase.InternalState.tickerMF;
+			else if (button == aggregateRadioButton) internalState = ContextBase.InternalState.industry;
+			else if (button == indicesRadioButton) internalState = ContextBase.InternalState.indices;
+			else if (button == economicsOvrRadioButton) internalState = ContextBase.InternalState.economic;
 		}
 
 		/// <summary>
