@@ -50,6 +50,11 @@ namespace Tests.DorteRo
             server = new global::DataServer.Server(global::Tests.DataServer.StandIn.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
             server.Start(port);
             CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
+            // The signed-in user the requests carry (what the sign-in leaves in the settings).
+            System.Configuration.ApplicationSettingsBase signIn = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            signIn["UserName"] = "demo";
+            signIn["Password"] = "demo";
             MainForm main = new MainForm(null);
             CommonFunctions.main = main;
             ConstantsHolder.mainForm = main;
