@@ -22,12 +22,9 @@ namespace FarPoint.Win.Spread.CellType
 		public virtual void Dispose() { }
 
 		public Picture BackgroundImage { get; set; }
-		public object Tag { get; set; }
 		public bool ReadOnly { get; set; }
 		public bool Static { get; set; }
 		public string NullDisplay { get; set; }
-		public string ErrorMessage { get; set; }
-		public string UserDefinedErrorText { get; set; }
 
 		/// <summary>Text shown for a value.</summary>
 		public virtual string Format(object value)
@@ -56,27 +53,6 @@ namespace FarPoint.Win.Spread.CellType
 
 		/// <summary>True when the cell type breaks long text into lines.</summary>
 		internal virtual bool WrapsText => false;
-
-		public virtual Control GetEditorControl(Control parent, Appearance appearance, float zoomFactor)
-		{
-			return null;
-		}
-
-		public virtual object GetEditorValue()
-		{
-			return null;
-		}
-
-		public virtual void SetEditorValue(object value)
-		{
-		}
-
-		public virtual Size GetPreferredSize(Graphics g, Size size, Appearance appearance, object value, float zoomFactor)
-		{
-			Font font = appearance != null && appearance.Font != null ? appearance.Font : Control.DefaultFont;
-			Size s = TextRenderer.MeasureText(Format(value), font);
-			return new Size(s.Width + 4, s.Height + 2);
-		}
 
 		public virtual object Clone()
 		{
@@ -155,14 +131,8 @@ namespace FarPoint.Win.Spread.CellType
 		public bool WordWrap { get; set; }
 		internal override bool WrapsText => WordWrap || Multiline;
 		public FarPoint.Win.SuperEdit.AcceptsArrowKeys AcceptsArrowKeys { get; set; }
-		public bool AcceptsTab { get; set; }
-		public char PasswordChar { get; set; }
 		public CharacterCasing CharacterCasing { get; set; }
-		public CharacterSet CharacterSet { get; set; }
-		public bool AutoSelect { get; set; }
 		public ScrollBars ScrollBars { get; set; }
-		public ContextMenuStrip ContextMenuStrip { get; set; }
-		public bool ShrinkToFit { get; set; }
 		public bool SpinButton { get; set; }
 	}
 
@@ -171,7 +141,6 @@ namespace FarPoint.Win.Spread.CellType
 	{
 		public TextCellType() { }
 		public TextCellType(TextCellType source) { CopyFrom(source); }
-		public bool AllowSpin { get; set; }
 	}
 
 	/// <summary>Shows numbers as numbers and anything else as text.</summary>
@@ -182,7 +151,6 @@ namespace FarPoint.Win.Spread.CellType
 		public string FormatString { get; set; }
 		public NumberFormatInfo NumberFormat { get; set; }
 		public DateTimeFormatInfo DateTimeFormat { get; set; }
-		public bool AllowWrappedText { get; set; }
 
 		public override string Format(object value)
 		{
@@ -234,12 +202,10 @@ namespace FarPoint.Win.Spread.CellType
 		public string Separator { get; set; }
 		public bool ShowSeparator { get; set; }
 		public bool FixedPoint { get; set; }
-		public bool LeadingZero { get; set; }
 		public bool NegativeRed { get; set; }
 		public NegativeFormat NegativeFormat { get; set; }
 		public double MaximumValue { get; set; }
 		public double MinimumValue { get; set; }
-		public bool OverflowCharacterEnabled { get; set; }
 
 		internal virtual string NumberPattern
 		{
@@ -347,8 +313,6 @@ namespace FarPoint.Win.Spread.CellType
 		public DateTimeCellType(DateTimeCellType source) : this() { CopyFrom(source); }
 		public DateTimeFormat DateTimeFormat { get; set; }
 		public string UserDefinedFormat { get; set; }
-		public DateTime DateDefault { get; set; }
-		public bool DropDownButton { get; set; }
 
 		public override string Format(object value)
 		{
@@ -397,11 +361,7 @@ namespace FarPoint.Win.Spread.CellType
 		public Color DarkColor { get; set; }
 		public Color LightColor { get; set; }
 		public Image Picture { get; set; }
-		public Image PictureDown { get; set; }
-		public bool TwoState { get; set; }
-		public bool WordWrap { get; set; }
 		public int ShadowSize { get; set; }
-		public ButtonDrawModes ButtonDrawMode { get; set; }
 
 		public override void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
 		{
@@ -428,15 +388,8 @@ namespace FarPoint.Win.Spread.CellType
 		public string[] Items { get; set; }
 		public string[] ItemData { get; set; }
 		public bool Editable { get; set; }
-		public int MaxDrop { get; set; }
-		public int MaxLength { get; set; }
-		public int ListWidth { get; set; }
-		public FarPoint.Win.SuperEdit.AcceptsArrowKeys AcceptsArrowKeys { get; set; }
-		public bool AutoSearch { get; set; }
 		public ButtonAlign ButtonAlign { get; set; }
 		public EditorValue EditorValue { get; set; }
-		public CharacterCasing CharacterCasing { get; set; }
-		public ImageList ImageList { get; set; }
 
 		public override string Format(object value)
 		{
@@ -474,8 +427,6 @@ namespace FarPoint.Win.Spread.CellType
 		public string Caption { get; set; }
 		public string TextTrue { get; set; }
 		public string TextFalse { get; set; }
-		public bool ThreeState { get; set; }
-		public ContentAlignment CheckAlign { get; set; }
 
 		public override void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
 		{
@@ -501,7 +452,6 @@ namespace FarPoint.Win.Spread.CellType
 	{
 		public MultiOptionCellType() { Items = new string[0]; }
 		public string[] Items { get; set; }
-		public Orientation Orientation { get; set; }
 
 		public override string Format(object value)
 		{

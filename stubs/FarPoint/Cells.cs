@@ -38,9 +38,6 @@ namespace FarPoint.Win.Spread
 
 		public Row Row { get { return new Row(area, row, row); } }
 		public Column Column { get { return new Column(area, column, column); } }
-		public int Row2 { get { return row2; } }
-		public int Column2 { get { return column2; } }
-		public SheetView Sheet { get { return area.sheet; } }
 
 		public object Value
 		{
@@ -84,7 +81,6 @@ namespace FarPoint.Win.Spread
 			get { CellData d = Read; return d == null ? null : d.note; }
 			set { Write(d => d.note = value); }
 		}
-		public NoteStyle NoteStyle { get { return Extra<NoteStyle>("NoteStyle"); } set { SetExtra("NoteStyle", value); } }
 		public NoteIndicatorPosition NoteIndicatorPosition { get { return Extra<NoteIndicatorPosition>("NoteIndicatorPosition"); } set { SetExtra("NoteIndicatorPosition", value); } }
 		public object Tag
 		{
@@ -101,8 +97,6 @@ namespace FarPoint.Win.Spread
 			get { CellData d = Read; return d == null ? null : d.cellType; }
 			set { Write(d => d.cellType = value); }
 		}
-		public ICellType Renderer { get { return CellType; } set { CellType = value; } }
-		public ICellType Editor { get { return CellType; } set { } }
 		public IBorder Border
 		{
 			get { CellData d = Read; return d == null ? null : d.border; }
@@ -139,21 +133,6 @@ namespace FarPoint.Win.Spread
 			get { ICellType t; IBorder b; bool locked; area.Resolve(row, column, out t, out b, out locked); return locked; }
 			set { Write(d => d.locked = value); }
 		}
-		public bool CanFocus
-		{
-			get { CellData d = Read; return d == null || d.canFocus != false; }
-			set { Write(d => d.canFocus = value); }
-		}
-		public bool Resizable
-		{
-			get { CellData d = Read; return d == null || d.resizable != false; }
-			set { Write(d => d.resizable = value); }
-		}
-		public string StyleName
-		{
-			get { CellData d = Read; return d == null ? null : d.styleName; }
-			set { Write(d => d.styleName = value); }
-		}
 		public int RowSpan
 		{
 			get { CellData d = Read; return d == null ? 1 : d.rowSpan; }
@@ -168,18 +147,12 @@ namespace FarPoint.Win.Spread
 		public string ParseFormatString { get { return Extra<string>("ParseFormatString"); } set { SetExtra("ParseFormatString", value); } }
 		public int TextIndent { get { return Extra<int>("TextIndent"); } set { SetExtra("TextIndent", value); } }
 		public VisualStyles VisualStyles { get { return Extra<VisualStyles>("VisualStyles"); } set { SetExtra("VisualStyles", value); } }
-		public bool Hidden { get { return Extra<bool>("Hidden"); } set { SetExtra("Hidden", value); } }
-		public int Indent { get { return Extra<int>("Indent"); } set { SetExtra("Indent", value); } }
-		public bool Visible { get { return true; } }
 	}
 
 	/// <summary>Space kept between a cell's edges and its text.</summary>
 	public class CellPadding
 	{
 		public int Left { get; set; }
-		public int Top { get; set; }
-		public int Right { get; set; }
-		public int Bottom { get; set; }
 	}
 
 	public enum NoteStyle { Hidden, PopupNote, StickyNote, PopupStickyNote }
@@ -211,11 +184,6 @@ namespace FarPoint.Win.Spread
 		}
 		public bool Visible { get { return Read.visible; } set { Write(d => d.visible = value); } }
 		public bool Resizable { get { return Read.resizable; } set { Write(d => d.resizable = value); } }
-		public string Label
-		{
-			get { return Read.label; }
-			set { Write(d => d.label = value); }
-		}
 		public Color BackColor { get { return Read.backColor; } set { Write(d => d.backColor = value); } }
 		public Color ForeColor { get { return Read.foreColor; } set { Write(d => d.foreColor = value); } }
 		public Font Font { get { return Read.font; } set { Write(d => d.font = value); } }
@@ -225,17 +193,12 @@ namespace FarPoint.Win.Spread
 		public bool CanFocus { get { return Read.canFocus ?? true; } set { Write(d => d.canFocus = value); } }
 		public ICellType CellType { get { return Read.cellType; } set { Write(d => d.cellType = value); } }
 		public IBorder Border { get { return Read.border; } set { Write(d => d.border = value); } }
-		public string StyleName { get { return Read.styleName; } set { Write(d => d.styleName = value); } }
 		public object Tag { get { return Read.tag; } set { Write(d => d.tag = value); } }
-		public string Note { get { return Read.note; } set { Write(d => d.note = value); } }
-		public bool MergePolicy { get { return Extra<bool>("MergePolicy"); } set { SetExtra("MergePolicy", value); } }
-		public bool Expanded { get { return Extra<bool>("Expanded"); } set { SetExtra("Expanded", value); } }
 		public VisualStyles VisualStyles { get { return Extra<VisualStyles>("VisualStyles"); } set { SetExtra("VisualStyles", value); } }
 		public Color NoteIndicatorColor { get { return Extra<Color>("NoteIndicatorColor"); } set { SetExtra("NoteIndicatorColor", value); } }
 		public bool TabStop { get { return Extra<bool>("TabStop"); } set { SetExtra("TabStop", value); } }
 		public void Remove() { if (index >= 0) area.sheet.RemoveRowsFrom(area, index, index2 - index + 1); }
 
-		public SizeF GetPreferredSize() { return new SizeF(0, GetPreferredHeight()); }
 		public float GetPreferredHeight() { return Math.Max(area.defaultRow.size, Control_DefaultHeight); }
 		private const float Control_DefaultHeight = 20;
 	}
@@ -302,13 +265,8 @@ namespace FarPoint.Win.Spread
 		public IBorder Border { get { return Read.border; } set { Write(d => d.border = value); } }
 		public string StyleName { get { return Read.styleName; } set { Write(d => d.styleName = value); } }
 		public object Tag { get { return Read.tag; } set { Write(d => d.tag = value); } }
-		public string Note { get { return Read.note; } set { Write(d => d.note = value); } }
-		public string DataField { get { return Read.dataField; } set { Write(d => d.dataField = value); } }
 		public Model.SortIndicator SortIndicator { get { return Read.sortIndicator; } set { Write(d => d.sortIndicator = value); } }
-		public bool AllowAutoSort { get { return Read.allowAutoSort; } set { Write(d => d.allowAutoSort = value); } }
-		public bool AllowAutoFilter { get { return Read.allowAutoFilter; } set { Write(d => d.allowAutoFilter = value); } }
 		public bool ShowSortIndicator { get { return Extra<bool>("ShowSortIndicator"); } set { SetExtra("ShowSortIndicator", value); } }
-		public bool MergePolicy { get { return Extra<bool>("MergePolicy"); } set { SetExtra("MergePolicy", value); } }
 		public VisualStyles VisualStyles { get { return Extra<VisualStyles>("VisualStyles"); } set { SetExtra("VisualStyles", value); } }
 		public Color NoteIndicatorColor { get { return Extra<Color>("NoteIndicatorColor"); } set { SetExtra("NoteIndicatorColor", value); } }
 		public bool TabStop { get { return Extra<bool>("TabStop"); } set { SetExtra("TabStop", value); } }
@@ -343,18 +301,7 @@ namespace FarPoint.Win.Spread
 
 		public Cell this[int row, int column] { get { return new Cell(area, row, column, row, column); } }
 		public Cell this[int row, int column, int row2, int column2] { get { return new Cell(area, row, column, row2, column2); } }
-		public Cell this[string tag]
-		{
-			get
-			{
-				foreach (KeyValuePair<Point, CellData> kv in area.AllCells())
-					if (kv.Value.tag != null && kv.Value.tag.Equals(tag))
-						return new Cell(area, kv.Key.Y, kv.Key.X, kv.Key.Y, kv.Key.X);
-				return null;
-			}
-		}
 		public Cell Get(int row, int column) { return this[row, column]; }
-		public Cell Get(int row, int column, int row2, int column2) { return this[row, column, row2, column2]; }
 	}
 
 	/// <summary>The rows of a sheet area.</summary>
@@ -366,12 +313,10 @@ namespace FarPoint.Win.Spread
 		public Row this[int index] { get { return new Row(area, index, index); } }
 		public Row this[int index, int index2] { get { return new Row(area, index, index2); } }
 		public Row Get(int index) { return this[index]; }
-		public Row Get(int index, int index2) { return this[index, index2]; }
 		public Row Default { get { return new Row(area, -1, -1); } }
 		public int Count { get { return area.RowCount; } set { area.RowCount = value; } }
 		public void Add(int index, int count) { area.sheet.AddRowsTo(area, index, count); }
 		public void Remove(int index, int count) { area.sheet.RemoveRowsFrom(area, index, count); }
-		public void Clear() { area.sheet.RemoveRowsFrom(area, 0, area.RowCount); }
 		public IEnumerator GetEnumerator()
 		{
 			for (int i = 0; i < area.RowCount; i++)
@@ -386,19 +331,7 @@ namespace FarPoint.Win.Spread
 		internal Columns(SheetArea area) { this.area = area; }
 
 		public Column this[int index] { get { return new Column(area, index, index); } }
-		public Column this[int index, int index2] { get { return new Column(area, index, index2); } }
-		public Column this[string label]
-		{
-			get
-			{
-				for (int i = 0; i < area.ColumnCount; i++)
-					if (this[i].Label == label || area.Column(i, false)?.dataField == label)
-						return this[i];
-				return null;
-			}
-		}
 		public Column Get(int index) { return this[index]; }
-		public Column Get(int index, int index2) { return this[index, index2]; }
 		public Column Default { get { return new Column(area, -1, -1); } }
 		public int Count { get { return area.ColumnCount; } set { area.ColumnCount = value; } }
 		public void Add(int index, int count) { area.sheet.AddColumnsTo(area, index, count); }

@@ -12,10 +12,7 @@ namespace FarPoint.Win.Spread
 	{
 		private readonly FpSpread owner;
 		internal SpreadView(FpSpread owner) { this.owner = owner; }
-		public FpSpread Owner { get { return owner; } }
 		public SheetViewCollection Sheets { get { return owner.Sheets; } }
-		public SheetView GetSheetView() { return owner.ActiveSheet; }
-		public int ActiveSheetIndex { get { return owner.ActiveSheetIndex; } }
 		public bool EditMode { get { return owner.EditMode; } set { owner.EditMode = value; } }
 	}
 
@@ -57,7 +54,6 @@ namespace FarPoint.Win.Spread
 		public int Column { get; private set; }
 		public int NewRow { get; private set; }
 		public int NewColumn { get; private set; }
-		public bool Cancel { get; set; }
 	}
 	public delegate void LeaveCellEventHandler(object sender, LeaveCellEventArgs e);
 
@@ -102,24 +98,18 @@ namespace FarPoint.Win.Spread
 
 	public class ColumnWidthChangedEventArgs : EventArgs
 	{
-		public ColumnWidthChangedEventArgs(ColumnWidthChangeExtents[] columnList) { ColumnList = new List<ColumnWidthChangeExtents>(columnList); }
 		public List<ColumnWidthChangeExtents> ColumnList { get; private set; }
 	}
 	public delegate void ColumnWidthChangedEventHandler(object sender, ColumnWidthChangedEventArgs e);
 
 	public class ColumnWidthChangingEventArgs : EventArgs
 	{
-		public ColumnWidthChangingEventArgs(ColumnWidthChangeExtents[] columnList) { ColumnList = new List<ColumnWidthChangeExtents>(columnList); }
-		public List<ColumnWidthChangeExtents> ColumnList { get; private set; }
-		public bool Cancel { get; set; }
 	}
 	public delegate void ColumnWidthChangingEventHandler(object sender, ColumnWidthChangingEventArgs e);
 
 	public class ColumnWidthChangeExtents
 	{
-		public ColumnWidthChangeExtents(int firstColumn, int lastColumn) { FirstColumn = firstColumn; LastColumn = lastColumn; }
 		public int FirstColumn { get; private set; }
-		public int LastColumn { get; private set; }
 	}
 
 	public class TopChangeEventArgs : EventArgs
@@ -127,7 +117,6 @@ namespace FarPoint.Win.Spread
 		public TopChangeEventArgs(int oldTop, int newTop) { OldTop = oldTop; NewTop = newTop; }
 		public int OldTop { get; private set; }
 		public int NewTop { get; private set; }
-		public int RowViewportIndex { get; set; }
 	}
 	public delegate void TopChangeEventHandler(object sender, TopChangeEventArgs e);
 
@@ -136,7 +125,6 @@ namespace FarPoint.Win.Spread
 		public LeftChangeEventArgs(int oldLeft, int newLeft) { OldLeft = oldLeft; NewLeft = newLeft; }
 		public int OldLeft { get; private set; }
 		public int NewLeft { get; private set; }
-		public int ColumnViewportIndex { get; set; }
 	}
 	public delegate void LeftChangeEventHandler(object sender, LeftChangeEventArgs e);
 
@@ -153,27 +141,17 @@ namespace FarPoint.Win.Spread
 		public bool RowHeader { get; private set; }
 		public string TipText { get; set; }
 		public bool ShowTip { get; set; }
-		public int TipWidth { get; set; }
-		public bool WrapText { get; set; }
 	}
 	public delegate void TextTipFetchEventHandler(object sender, TextTipFetchEventArgs e);
 
 	public class RangeGroupStateChangedEventArgs : EventArgs
 	{
-		public RangeGroupStateChangedEventArgs(SpreadView view, int index, bool isRowGroup, RangeGroupInfo info)
-		{
-			View = view; Index = index; IsRowGroup = isRowGroup; RangeGroupInfo = info;
-		}
-		public SpreadView View { get; private set; }
-		public int Index { get; private set; }
-		public bool IsRowGroup { get; private set; }
 		public RangeGroupInfo RangeGroupInfo { get; private set; }
 	}
 	public delegate void RangeGroupStateChangedEventHandler(object sender, RangeGroupStateChangedEventArgs e);
 
 	public class DragMoveEventArgs : EventArgs
 	{
-		public DragMoveEventArgs(int index) { Index = index; }
 		public int Index { get; private set; }
 		public bool Cancel { get; set; }
 	}
@@ -181,7 +159,6 @@ namespace FarPoint.Win.Spread
 
 	public class DragMoveCompletedEventArgs : EventArgs
 	{
-		public DragMoveCompletedEventArgs(int fromIndex, int toIndex) { FromIndex = fromIndex; ToIndex = toIndex; }
 		public int FromIndex { get; private set; }
 		public int ToIndex { get; private set; }
 	}
@@ -189,32 +166,18 @@ namespace FarPoint.Win.Spread
 
 	public class DragDropBlockCompletedEventArgs : EventArgs
 	{
-		public DragDropBlockCompletedEventArgs(int rowStart, int columnStart, int rowEnd, int columnEnd)
-		{
-			RowStart = rowStart; ColumnStart = columnStart; RowEnd = rowEnd; ColumnEnd = columnEnd;
-		}
-		public int RowStart { get; private set; }
-		public int ColumnStart { get; private set; }
-		public int RowEnd { get; private set; }
 		public int ColumnEnd { get; private set; }
 	}
 	public delegate void DragDropBlockCompletedEventHandler(object sender, DragDropBlockCompletedEventArgs e);
 
 	public class AutoSortingColumnEventArgs : EventArgs
 	{
-		public AutoSortingColumnEventArgs(int column, bool ascending) { Column = column; Ascending = ascending; }
-		public int Column { get; private set; }
-		public bool Ascending { get; set; }
-		public bool Cancel { get; set; }
-		public bool ShowSortIndicator { get; set; }
 	}
 	public delegate void AutoSortingColumnEventHandler(object sender, AutoSortingColumnEventArgs e);
 
 	/// <summary>A click on an extra button of a spread scroll bar.</summary>
 	public class FpScrollBarButtonClickEventArgs : EventArgs
 	{
-		public FpScrollBarButtonClickEventArgs(FpScrollBarButton button) { Button = button; }
-		public FpScrollBarButton Button { get; private set; }
 	}
 	public delegate void FpScrollBarButtonClickEventHandler(object sender, FpScrollBarButtonClickEventArgs e);
 
@@ -225,7 +188,6 @@ namespace FarPoint.Win.Spread
 		public string Name { get; set; }
 		public bool Visible { get; set; }
 		public ChangeType ChangeType { get; set; }
-		public object Tag { get; set; }
 	}
 
 	public class FpScrollBarButtonCollection : List<FpScrollBarButton>

@@ -16,15 +16,11 @@ namespace FarPoint.Win.Spread
 		public TabStrip() { DefaultSheetTab = new SheetTab(); ActiveSheetTab = new SheetTab(); }
 		public SheetTab DefaultSheetTab { get; set; }
 		public SheetTab ActiveSheetTab { get; set; }
-		public Color BackColor { get; set; }
-		public bool Editable { get; set; }
 	}
 
 	public class SheetTab
 	{
 		public Font Font { get; set; }
-		public Color BackColor { get; set; }
-		public Color ForeColor { get; set; }
 		public int Size { get; set; }
 	}
 
@@ -68,8 +64,6 @@ namespace FarPoint.Win.Spread
 			VerticalScrollBar = new SpreadScrollBar(vScroll);
 		}
 
-		public FpSpread(LegacyBehaviors behaviors) : this() { }
-
 		private readonly SpreadView view;
 
 		// Sheets
@@ -93,13 +87,10 @@ namespace FarPoint.Win.Spread
 			get { return activeSheetIndex; }
 			set
 			{
-				bool changed = activeSheetIndex != value;
 				activeSheetIndex = value;
 				topRow = leftColumn = 0;
 				layout = null;
 				Invalidate();
-				if (changed && ActiveSheetChanged != null)
-					ActiveSheetChanged(this, EventArgs.Empty);
 			}
 		}
 
@@ -129,35 +120,27 @@ namespace FarPoint.Win.Spread
 		public bool AllowDragDrop { get; set; }
 		public bool AllowColumnMove { get; set; }
 		public bool AllowRowMove { get; set; }
-		public bool AllowSheetMove { get; set; }
 		public bool AutoClipboard { get; set; }
 		internal bool ShowActiveCellFrame { get { return Focused; } }
 		public bool RetainSelectionBlock { get; set; }
 		public bool EditModePermanent { get; set; }
-		public bool EditModeReplace { get; set; }
 		public bool EnableCrossSheetReference { get; set; }
 		public bool ScrollBarShowMax { get; set; }
 		public bool ScrollBarMaxAlign { get; set; }
 		public bool MoveActiveOnFocus { get; set; }
-		public bool ProcessTabKey { get; set; }
 		public ScrollBarTrackPolicy ScrollBarTrackPolicy { get; set; }
 		public ScrollTipPolicy ScrollTipPolicy { get; set; }
 		public ButtonDrawModes ButtonDrawMode { get; set; }
 		public TipAppearance TextTipAppearance { get; set; }
 		public TextTipPolicy TextTipPolicy { get; set; }
-		public int TextTipDelay { get; set; }
 		public IFocusIndicatorRenderer FocusRenderer { get; set; }
-		public IScrollBarRenderer HorizontalScrollBarRenderer { get; set; }
-		public IScrollBarRenderer VerticalScrollBarRenderer { get; set; }
 		public FpScrollBarButtonCollection ScrollBarButtons { get; private set; }
 		public SpreadScrollBar HorizontalScrollBar { get; private set; }
 		public SpreadScrollBar VerticalScrollBar { get; private set; }
 		public VisualStyles VisualStyles { get; set; }
 		public float ZoomFactor { get; set; }
 		public string About { get; set; }
-		public Color GrayAreaBackColor { get; set; }
 		public int HorizontalScrollBarSmallChange { get; set; }
-		public int VerticalScrollBarSmallChange { get; set; }
 		public SpreadSkin Skin { get; set; }
 		public bool CellNoteIndicatorVisible { get; set; }
 		public ClipboardOptions ClipboardOptions { get; set; }
@@ -204,8 +187,6 @@ namespace FarPoint.Win.Spread
 			}
 		}
 
-		public PrintInfo GetPrintInfo(int sheetIndex) { return Sheets[sheetIndex].PrintInfo; }
-
 		// Events
 
 		public event CellClickEventHandler CellClick;
@@ -213,15 +194,11 @@ namespace FarPoint.Win.Spread
 		public event EnterCellEventHandler EnterCell;
 		public event LeaveCellEventHandler LeaveCell;
 		public event SelectionChangedEventHandler SelectionChanged;
-		public event EditorNotifyEventHandler ButtonClicked;
 #pragma warning disable CS0067 // Raised by user actions this stand-in does not offer (column resizing, outline buttons).
 		public event EditorNotifyEventHandler EditChange;
 		public event EventHandler EditModeOn;
-		public event EventHandler EditModeOff;
 		public event EditorNotifyEventHandler ComboSelChange;
 		public event EditorNotifyEventHandler ComboCloseUp;
-		public event SheetViewEventHandler CellChanged;
-		public event SheetViewEventHandler RowChanged;
 		public event ChangeEventHandler Change;
 		public event ColumnWidthChangedEventHandler ColumnWidthChanged;
 		public event ColumnWidthChangingEventHandler ColumnWidthChanging;
@@ -229,8 +206,6 @@ namespace FarPoint.Win.Spread
 		public event LeftChangeEventHandler LeftChange;
 		public event TextTipFetchEventHandler TextTipFetch;
 		public event RangeGroupStateChangedEventHandler RangeGroupStateChanged;
-		public event FpScrollBarButtonClickEventHandler ButtonClick;
-		public event EventHandler ActiveSheetChanged;
 		public event DragMoveEventHandler ColumnDragMove;
 		public event DragMoveCompletedEventHandler ColumnDragMoveCompleted;
 		public event DragDropBlockCompletedEventHandler DragDropBlockCompleted;
@@ -251,21 +226,11 @@ namespace FarPoint.Win.Spread
 
 		public void SetViewportTopRow(int rowViewportIndex, int row) { SetTopRow(row); }
 		public void SetViewportTopRow(int sheetIndex, int rowViewportIndex, int row) { SetTopRow(row); }
-		public void SetViewportLeftColumn(int columnViewportIndex, int column) { SetLeftColumn(column); }
 		public void SetViewportLeftColumn(int sheetIndex, int columnViewportIndex, int column) { SetLeftColumn(column); }
-		public int GetViewportTopRow(int rowViewportIndex) { return topRow; }
 		public int GetViewportLeftColumn(int columnViewportIndex) { return leftColumn; }
-		public int GetViewportBottomRow(int rowViewportIndex) { return layout == null ? topRow : layout.LastRow; }
 		public int GetViewportRightColumn(int columnViewportIndex) { return layout == null ? leftColumn : layout.LastColumn; }
-		public void SetActiveViewport(int rowViewportIndex, int columnViewportIndex) { }
 		public void SetActiveViewport(int sheetIndex, int rowViewportIndex, int columnViewportIndex) { }
-		public void ShowRow(int rowViewportIndex, int row, VerticalPosition position) { SetTopRow(row); }
 		public void ShowColumn(int columnViewportIndex, int column, HorizontalPosition position) { SetLeftColumn(column); }
-		public void ShowCell(int rowViewportIndex, int columnViewportIndex, int row, int column, VerticalPosition vertical, HorizontalPosition horizontal)
-		{
-			SetTopRow(row);
-			SetLeftColumn(column);
-		}
 		public void ShowActiveCell(VerticalPosition vertical, HorizontalPosition horizontal)
 		{
 			SheetView s = ActiveSheet;
@@ -359,7 +324,6 @@ namespace FarPoint.Win.Spread
 		}
 
 		public void CancelCellEditing() { EndEdit(false); }
-		public void StopCellEditing() { EndEdit(true); }
 
 		// Editing: a text box (or an FpCombo for combo box cells) over the cell.
 
@@ -469,15 +433,11 @@ namespace FarPoint.Win.Spread
 						cell.Text = text;
 					if (Change != null)
 						Change(this, new ChangeEventArgs(view, editRow, editColumn));
-					if (CellChanged != null)
-						CellChanged(this, new SheetViewEventArgs(sheet, editRow, editColumn));
 					sheet.RaiseCellChanged(editRow, editColumn);
 				}
 				editor = null;
 				Controls.Remove(ed);
 				ed.Dispose();
-				if (EditModeOff != null)
-					EditModeOff(this, EventArgs.Empty);
 				Focus();
 			}
 			finally
@@ -652,14 +612,10 @@ namespace FarPoint.Win.Spread
 			}
 			ICellType type; IBorder border; bool locked;
 			sheet.data.Resolve(hit.Row, hit.Column, out type, out border, out locked);
-			if (type is ButtonCellType && e.Button == MouseButtons.Left && ButtonClicked != null)
-				ButtonClicked(this, new EditorNotifyEventArgs(view, null, hit.Row, hit.Column));
 			if (type is CheckBoxCellType && e.Button == MouseButtons.Left && !locked && sheet.OperationMode != OperationMode.ReadOnly)
 			{
 				object v = sheet.Cells[hit.Row, hit.Column].Value;
 				sheet.Cells[hit.Row, hit.Column].Value = !(v is bool && (bool)v);
-				if (ButtonClicked != null)
-					ButtonClicked(this, new EditorNotifyEventArgs(view, null, hit.Row, hit.Column));
 				if (Change != null)
 					Change(this, new ChangeEventArgs(view, hit.Row, hit.Column));
 			}
@@ -773,7 +729,6 @@ namespace FarPoint.Win.Spread
 	public static class DefaultSpreadSkins
 	{
 		public static readonly SpreadSkin Classic = new SpreadSkin { Name = "Classic" };
-		public static readonly SpreadSkin Default = new SpreadSkin { Name = "Default" };
 	}
 
 	public enum TextTipPolicy { Off, Fixed, Floating, FixedFocusOnly }
@@ -789,9 +744,6 @@ namespace FarPoint.Win.Spread
 		public int TabIndex { get { return bar.TabIndex; } set { bar.TabIndex = value; } }
 		public ContextMenu ContextMenu { get { return bar.ContextMenu ?? (bar.ContextMenu = new ContextMenu()); } set { bar.ContextMenu = value; } }
 		public FpScrollBarButtonCollection Buttons { get; set; } = new FpScrollBarButtonCollection();
-		public int Left { get { return bar.Left; } set { bar.Left = value; } }
-		public int Width { get { return bar.Width; } set { bar.Width = value; } }
-		public int Height { get { return bar.Height; } set { bar.Height = value; } }
 		public bool Visible { get { return bar.Visible; } }
 		public IScrollBarRenderer Renderer { get; set; }
 		/// <summary>The scroll bar's own Scroll event (NewValue is the first row or column shown).</summary>

@@ -27,11 +27,6 @@ namespace FarPoint.Win.Spread.Model
 		public int RowCount { get; private set; }
 		public int ColumnCount { get; private set; }
 
-		public bool Contains(int row, int column)
-		{
-			return (Row == -1 || (row >= Row && row < Row + RowCount)) && (Column == -1 || (column >= Column && column < Column + ColumnCount));
-		}
-
 		public override string ToString() { return Row + "," + Column + "," + RowCount + "," + ColumnCount; }
 	}
 
@@ -67,22 +62,8 @@ namespace FarPoint.Win.Spread.Model
 			AnchorColumn = LeadColumn = column;
 		}
 
-		public void SetSelection(int row, int column, int rowCount, int columnCount)
-		{
-			ranges.Clear();
-			AddSelection(row, column, rowCount, columnCount);
-		}
-
-		public void RemoveSelection(int row, int column, int rowCount, int columnCount)
-		{
-			ranges.RemoveAll(r => r.Row == row && r.Column == column && r.RowCount == rowCount && r.ColumnCount == columnCount);
-		}
-
 		public void ClearSelection() { ranges.Clear(); }
 		public CellRange[] GetSelections() { return ranges.ToArray(); }
-		public bool IsSelected(int row, int column) { return ranges.Exists(r => r.Contains(row, column)); }
-		public bool IsAnyCellInRowSelected(int row) { return ranges.Exists(r => r.Row == -1 || (row >= r.Row && row < r.Row + r.RowCount)); }
-		public bool IsEmpty() { return ranges.Count == 0; }
 	}
 
 	public interface ISheetDataModel
@@ -106,14 +87,6 @@ namespace FarPoint.Win.Spread.Model
 		public void SetValue(int row, int column, object value) { sheet.Cells[row, column].Value = value; }
 		public object GetTag(int row, int column) { return sheet.Cells[row, column].Tag; }
 		public void SetTag(int row, int column, object tag) { sheet.Cells[row, column].Tag = tag; }
-		public string GetFormula(int row, int column) { return sheet.Cells[row, column].Formula; }
-		public void SetFormula(int row, int column, string formula) { sheet.Cells[row, column].Formula = formula; }
-		public string GetNote(int row, int column) { return sheet.Cells[row, column].Note; }
-		public void SetNote(int row, int column, string note) { sheet.Cells[row, column].Note = note; }
-		public void AddRows(int row, int count) { sheet.AddRows(row, count); }
-		public void RemoveRows(int row, int count) { sheet.RemoveRows(row, count); }
-		public void AddColumns(int column, int count) { sheet.AddColumns(column, count); }
-		public void RemoveColumns(int column, int count) { sheet.RemoveColumns(column, count); }
 	}
 }
 

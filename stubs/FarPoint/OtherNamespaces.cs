@@ -8,11 +8,6 @@ namespace FarPoint.CalcEngine
 	{
 		public static readonly CalcError Name = new CalcError("#NAME?");
 		public static readonly CalcError NotAvailable = new CalcError("#N/A");
-		public static readonly CalcError DivideByZero = new CalcError("#DIV/0!");
-		public static readonly CalcError Value = new CalcError("#VALUE!");
-		public static readonly CalcError Reference = new CalcError("#REF!");
-		public static readonly CalcError Number = new CalcError("#NUM!");
-		public static readonly CalcError Null = new CalcError("#NULL!");
 
 		private readonly string text;
 		private CalcError(string text) { this.text = text; }

@@ -220,26 +220,6 @@ namespace FarPoint.Win.Spread
 		{
 			return (s ?? string.Empty).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
 		}
-
-		/// <summary>Writes a sheet's texts to a delimited text file.</summary>
-		public bool SaveTextFile(int sheetIndex, string fileName, bool unformatted, bool includeHeaders, string rowDelimiter, string columnDelimiter, string cellDelimiter)
-		{
-			SheetView sheet = Sheets[sheetIndex];
-			StringBuilder sb = new StringBuilder();
-			for (int r = 0; r < sheet.RowCount; r++)
-			{
-				for (int c = 0; c < sheet.ColumnCount; c++)
-				{
-					if (c > 0)
-						sb.Append(columnDelimiter ?? "\t");
-					string t = unformatted ? Convert.ToString(sheet.Cells[r, c].Value, CultureInfo.CurrentCulture) : sheet.Cells[r, c].Text;
-					sb.Append(cellDelimiter).Append(t).Append(cellDelimiter);
-				}
-				sb.Append(rowDelimiter ?? "\r\n");
-			}
-			File.WriteAllText(fileName, sb.ToString());
-			return true;
-		}
 	}
 
 	/// <summary>Writes a sheet as a plain PDF: the cell texts laid out in their columns, page after page.</summary>

@@ -13,7 +13,6 @@ namespace FarPoint.Win.Spread
 		internal string formula;
 		internal int rowSpan = 1;
 		internal int columnSpan = 1;
-		internal bool? resizable;
 		internal string textTip;
 
 		internal CellData Copy()
@@ -32,12 +31,7 @@ namespace FarPoint.Win.Spread
 		internal bool resizable = true;
 		internal string label;
 		internal string dataField;
-		internal bool mergePolicy;
 		internal Model.SortIndicator sortIndicator;
-		internal bool allowAutoSort;
-		internal bool allowAutoFilter;
-		internal bool? locked2;
-		internal bool imeMode;
 
 		internal LineData Copy()
 		{

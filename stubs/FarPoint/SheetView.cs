@@ -36,10 +36,8 @@ namespace FarPoint.Win.Spread
 		public HeaderAutoText AutoText { get; set; }
 		public int AutoTextIndex { get; set; }
 		public NamedStyle DefaultStyle { get; set; }
-		public string DefaultStyleName { get { return DefaultStyle.Name; } set { } }
 		public GridLine HorizontalGridLine { get; set; }
 		public GridLine VerticalGridLine { get; set; }
-		public int AutoSortIndex { get; set; }
 		public AlternatingRows AlternatingRows { get; private set; } = new AlternatingRows();
 		public VisualStyles VisualStyles { get; set; }
 	}
@@ -48,20 +46,17 @@ namespace FarPoint.Win.Spread
 	{
 		internal ColumnHeaderArea(SheetArea area) : base(area) { AutoText = HeaderAutoText.Letters; }
 		public int RowCount { get { return area.RowCount; } set { area.RowCount = value; } }
-		public float Height { get { return new Rows(area).Default.Height; } set { new Rows(area).Default.Height = value; } }
 	}
 
 	public class RowHeaderArea : HeaderBase
 	{
 		internal RowHeaderArea(SheetArea area) : base(area) { AutoText = HeaderAutoText.Numbers; }
 		public int ColumnCount { get { return area.ColumnCount; } set { area.ColumnCount = value; } }
-		public float Width { get { return new Columns(area).Default.Width; } set { new Columns(area).Default.Width = value; } }
 	}
 
 	public class ColumnFooterArea : HeaderBase
 	{
 		internal ColumnFooterArea(SheetArea area) : base(area) { Visible = false; AutoText = HeaderAutoText.Blank; }
-		public int RowCount { get { return area.RowCount; } set { area.RowCount = value; } }
 	}
 
 	public class SheetCornerArea : HeaderBase
@@ -84,7 +79,6 @@ namespace FarPoint.Win.Spread
 		public CellVerticalAlignment VerticalAlignment { get; set; }
 		public CellHorizontalAlignment HorizontalAlign { get { return HorizontalAlignment; } set { HorizontalAlignment = value; } }
 		public CellVerticalAlignment VerticalAlign { get { return VerticalAlignment; } set { VerticalAlignment = value; } }
-		public IBorder Border { get; set; }
 	}
 
 	/// <summary>Rows painted alternately with other styles.</summary>
@@ -253,9 +247,6 @@ namespace FarPoint.Win.Spread
 		public Color GrayAreaBackColor { get; set; }
 		public Color SelectionBackColor { get; set; }
 		public Color SelectionForeColor { get; set; }
-		public Color LockBackColor { get; set; }
-		public Color LockForeColor { get; set; }
-		public Color NoteIndicatorColor { get; set; }
 		public SelectionStyles SelectionStyle { get; set; }
 		public SelectionPolicy SelectionPolicy { get { return Models.Selection.SelectionPolicy; } set { Models.Selection.SelectionPolicy = value; } }
 		public SelectionUnit SelectionUnit { get { return Models.Selection.SelectionUnit; } set { Models.Selection.SelectionUnit = value; } }
@@ -267,28 +258,16 @@ namespace FarPoint.Win.Spread
 		public bool AutoGenerateColumns { get; set; }
 		public bool DataAutoCellTypes { get; set; }
 		public bool DataAutoSizeColumns { get; set; }
-		public bool DataAutoHeadings { get; set; }
 		public bool DataAllowAddNew { get; set; }
 		public bool AllowNoteEdit { get; set; }
 		public bool RestrictRows { get; set; }
-		public bool RestrictColumns { get; set; }
 		public bool Iteration { get; set; }
 		public int MaximumIterations { get; set; }
 		public int FrozenRowCount { get; set; }
 		public int FrozenColumnCount { get; set; }
-		public int FrozenTrailingRowCount { get; set; }
 		public bool AutoSortFrozenRows { get; set; }
 		public bool AutoSortTrailingFrozenRows { get; set; }
 		public VisualStyles VisualStyles { get; set; }
-		public object Tag { get; set; }
-		public object DataSource { get; set; }
-		public string DataMember { get; set; }
-		public NamedStyle Renderer { get; set; }
-		public ICellType CellType { get { return DefaultStyle.CellType; } set { DefaultStyle.CellType = value; } }
-		public bool Locked { get { return DefaultStyle.Locked; } set { DefaultStyle.Locked = value; } }
-		public Font Font { get { return DefaultStyle.Font; } set { DefaultStyle.Font = value; } }
-		public CellVerticalAlignment VerticalAlignment { get { return DefaultStyle.VerticalAlignment; } set { DefaultStyle.VerticalAlignment = value; } }
-		public CellHorizontalAlignment HorizontalAlignment { get { return DefaultStyle.HorizontalAlignment; } set { DefaultStyle.HorizontalAlignment = value; } }
 
 		// Active cell and selections
 
@@ -306,7 +285,6 @@ namespace FarPoint.Win.Spread
 
 		public Cell ActiveCell { get { return RowCount == 0 || ColumnCount == 0 ? null : Cells[activeRow, activeColumn]; } }
 		public Row ActiveRow { get { return RowCount == 0 ? null : Rows[activeRow]; } }
-		public Column ActiveColumn { get { return ColumnCount == 0 ? null : Columns[activeColumn]; } }
 
 		public void SetActiveCell(int row, int column) { SetActiveCell(row, column, true); }
 
@@ -332,8 +310,6 @@ namespace FarPoint.Win.Spread
 		public int GetColumnWidth(int column) { return (int)data.ColumnWidth(column); }
 		public bool GetRowVisible(int row) { return Rows[row].Visible; }
 		public bool GetColumnVisible(int column) { return Columns[column].Visible; }
-		public void SetRowVisible(int row, bool visible) { Rows[row].Visible = visible; }
-		public void SetColumnVisible(int column, bool visible) { Columns[column].Visible = visible; }
 
 		/// <summary>Moves a row to another place, shifting the rows between.</summary>
 		public void MoveRow(int from, int to, bool moveStyles)
@@ -370,8 +346,6 @@ namespace FarPoint.Win.Spread
 			try { System.Windows.Forms.Clipboard.SetText(string.IsNullOrEmpty(text) ? " " : text); }
 			catch (Exception) { }
 		}
-
-		public void ClipboardCopy() { ClipboardCopy(new CellRange(0, 0, RowCount, ColumnCount), ClipboardCopyOptions.All); }
 
 		public void SetActiveCell(int row, int column, bool clearSelection)
 		{
@@ -414,21 +388,7 @@ namespace FarPoint.Win.Spread
 		// Values
 
 		public object GetValue(int row, int column) { return Cells[row, column].Value; }
-		public void SetValue(int row, int column, object value) { Cells[row, column].Value = value; }
 		public string GetText(int row, int column) { return Cells[row, column].Text; }
-		public void SetText(int row, int column, string text) { Cells[row, column].Text = text; }
-		public string GetFormula(int row, int column) { return Cells[row, column].Formula; }
-		public void SetFormula(int row, int column, string formula) { Cells[row, column].Formula = formula; }
-		public object GetTag(int row, int column) { return Cells[row, column].Tag; }
-		public void SetTag(int row, int column, object tag) { Cells[row, column].Tag = tag; }
-		public string GetNote(int row, int column) { return Cells[row, column].Note; }
-		public void SetNote(int row, int column, string note) { Cells[row, column].Note = note; }
-
-		/// <summary>Writes tab-separated text into the cells from (row, column) on.</summary>
-		public void SetClip(int row, int column, int rowCount, int columnCount, string value)
-		{
-			WriteClip(row, column, rowCount, columnCount, value, true);
-		}
 
 		public void SetClipValue(int row, int column, int rowCount, int columnCount, string value)
 		{
@@ -473,8 +433,6 @@ namespace FarPoint.Win.Spread
 			return sb.ToString();
 		}
 
-		public string GetClipValue(int row, int column, int rowCount, int columnCount) { return GetClip(row, column, rowCount, columnCount); }
-
 		public void ClearRange(int row, int column, int rowCount, int columnCount, bool dataOnly)
 		{
 			data.ClearCells(row < 0 ? 0 : row, column < 0 ? 0 : column, row < 0 ? RowCount : rowCount, column < 0 ? ColumnCount : columnCount, dataOnly);
@@ -483,41 +441,11 @@ namespace FarPoint.Win.Spread
 
 		// Spans
 
-		public void AddSpanCell(int row, int column, int rowCount, int columnCount)
-		{
-			CellData d = data.Cell(row, column, true);
-			d.rowSpan = Math.Max(1, rowCount);
-			d.columnSpan = Math.Max(1, columnCount);
-			Changed();
-		}
-
-		public void RemoveSpanCell(int row, int column)
-		{
-			CellData d = data.Cell(row, column, false);
-			if (d != null)
-			{
-				d.rowSpan = 1;
-				d.columnSpan = 1;
-			}
-			Changed();
-		}
-
-		public CellRange GetSpanCell(int row, int column)
-		{
-			int r, c;
-			if (!data.FindSpanAnchor(row, column, out r, out c))
-				return null;
-			CellData d = data.Cell(r, c, false);
-			return new CellRange(r, c, d.rowSpan, d.columnSpan);
-		}
-
 		// Rows and columns
 
 		public void AddRows(int row, int count) { AddRowsTo(data, row, count); }
 		public void RemoveRows(int row, int count) { RemoveRowsFrom(data, row, count); }
 		public void AddColumns(int column, int count) { AddColumnsTo(data, column, count); }
-		public void RemoveColumns(int column, int count) { RemoveColumnsFrom(data, column, count); }
-		public void AddUnboundRows(int row, int count) { AddRows(row, count); }
 
 		internal void AddRowsTo(SheetArea area, int row, int count)
 		{
@@ -664,12 +592,6 @@ namespace FarPoint.Win.Spread
 			Changed();
 		}
 
-		public void RemoveRangeGroup(int index, int count, bool isRowGroup)
-		{
-			(isRowGroup ? rowGroups : columnGroups).RemoveAll(g => g.Start == index && g.End == index + count - 1);
-			Changed();
-		}
-
 		public void ExpandRangeGroup(int index, bool isRowGroup, bool expand)
 		{
 			foreach (RangeGroupInfo g in (isRowGroup ? rowGroups : columnGroups))
@@ -709,7 +631,6 @@ namespace FarPoint.Win.Spread
 		// Calculation
 
 		public void Recalculate() { Changed(); }
-		public void RecalculateAll() { Changed(); }
 
 		// ISupportInitialize, ICloneable
 
@@ -803,13 +724,6 @@ namespace FarPoint.Win.Spread
 			foreach (SheetView s in items)
 				Add(s);
 		}
-		public void Insert(int index, SheetView sheet)
-		{
-			TakeStyles(sheet);
-			sheet.Parent = owner;
-			sheets.Insert(index, sheet);
-			owner.SheetChanged(sheet);
-		}
 		/// <summary>A sheet that comes from another spread (or none) brings the named styles it can use.</summary>
 		private void TakeStyles(SheetView sheet)
 		{
@@ -831,7 +745,6 @@ namespace FarPoint.Win.Spread
 		public void RemoveAt(int index) { sheets.RemoveAt(index); owner.SheetChanged(null); }
 		public void Clear() { sheets.Clear(); owner.SheetChanged(null); }
 		public int IndexOf(SheetView sheet) { return sheets.IndexOf(sheet); }
-		public bool Contains(SheetView sheet) { return sheets.Contains(sheet); }
 		public SheetView Find(string name) { return this[name]; }
 		public IEnumerator GetEnumerator() { return sheets.GetEnumerator(); }
 	}
@@ -853,7 +766,6 @@ namespace FarPoint.Win.Spread
 		public int Start { get; private set; }
 		public int End { get; private set; }
 		public bool Expanded { get; internal set; }
-		public bool Collapsed { get { return !Expanded; } }
 		public bool IsRowGroup { get; private set; }
 	}
 }

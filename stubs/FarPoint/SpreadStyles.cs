@@ -18,8 +18,6 @@ namespace FarPoint.Win.Spread
 		public Color ForeColor { get; set; }
 		public Color SelectionBackColor { get; set; }
 		public Color SelectionForeColor { get; set; }
-		public Color LockBackColor { get; set; }
-		public Color LockForeColor { get; set; }
 		public Font Font { get; set; }
 		public CellHorizontalAlignment HorizontalAlignment { get; set; }
 		public CellVerticalAlignment VerticalAlignment { get; set; }
@@ -76,14 +74,12 @@ namespace FarPoint.Win.Spread
 		public NamedStyle() : this(null) { }
 		public NamedStyle(string name) { Name = name; }
 		public NamedStyle(string name, string parent) { Name = name; Parent = parent; }
-		public NamedStyle(string name, string parent, Color foreColor, Color backColor) : this(name, parent) { ForeColor = foreColor; BackColor = backColor; }
 
 		public string Name { get; set; }
 		public string Parent { get; set; }
 		public Color BackColor { get { return backColor; } set { backColor = value; } }
 		public Color ForeColor { get { return foreColor; } set { foreColor = value; } }
 		public Color NoteIndicatorColor { get; set; }
-		public Size NoteIndicatorSize { get; set; }
 		public Font Font { get { return font; } set { font = value; } }
 		public CellHorizontalAlignment HorizontalAlignment { get { return horizontalAlignment; } set { horizontalAlignment = value; } }
 		public CellVerticalAlignment VerticalAlignment { get { return verticalAlignment; } set { verticalAlignment = value; } }
@@ -94,7 +90,6 @@ namespace FarPoint.Win.Spread
 		public ICellType Renderer { get; set; }
 		public ICellType Editor { get; set; }
 		public ICellType Formatter { get; set; }
-		public object Tag { get { return tag; } set { tag = value; } }
 		public bool TabStop { get; set; }
 		public VisualStyles VisualStyles { get; set; }
 
@@ -115,10 +110,6 @@ namespace FarPoint.Win.Spread
 	{
 		private readonly List<NamedStyle> items = new List<NamedStyle>();
 
-		public int Count { get { return items.Count; } }
-		public NamedStyle this[int index] { get { return items[index]; } }
-		public NamedStyle this[string name] { get { return Find(name); } }
-
 		public int Add(NamedStyle style)
 		{
 			NamedStyle old = Find(style.Name);
@@ -132,8 +123,6 @@ namespace FarPoint.Win.Spread
 			foreach (NamedStyle s in styles)
 				Add(s);
 		}
-		public void Remove(NamedStyle style) { items.Remove(style); }
-		public void Clear() { items.Clear(); }
 		public NamedStyle Find(string name)
 		{
 			if (name == null)
@@ -172,7 +161,6 @@ namespace FarPoint.Win.Spread
 	public class TipAppearance
 	{
 		public TipAppearance() { BackColor = SystemColors.Info; ForeColor = SystemColors.InfoText; Font = System.Windows.Forms.Control.DefaultFont; }
-		public TipAppearance(Color backColor, Color foreColor, Font font) { BackColor = backColor; ForeColor = foreColor; Font = font; }
 
 		public Color BackColor { get; set; }
 		public Color ForeColor { get; set; }
@@ -208,8 +196,6 @@ namespace FarPoint.Win.Spread
 		public Color SelectedBackgroundColor { get; set; }
 		public Color SelectedGridLineColor { get; set; }
 		public Color SelectedActiveBackgroundColor { get; set; }
-		public Color NormalBackgroundColor { get; set; }
-		public Color NormalGridLineColor { get; set; }
 	}
 
 	public interface IScrollBarRenderer
@@ -219,17 +205,6 @@ namespace FarPoint.Win.Spread
 	public class DefaultScrollBarRenderer : IScrollBarRenderer
 	{
 		public DefaultScrollBarRenderer() { }
-		public DefaultScrollBarRenderer(Color arrowColor, Color arrowHoveredColor, Color arrowSelectedColor, Color buttonBackColor, Color buttonBorderColor,
-			Color buttonHoveredBackColor, Color buttonHoveredBorderColor, Color buttonSelectedBackColor, Color buttonSelectedBorderColor, Color trackBarBackColor,
-			Color trackBarSelectedBackColor)
-		{
-			ArrowColor = arrowColor;
-			ButtonBackColor = buttonBackColor;
-			TrackBarBackColor = trackBarBackColor;
-		}
-		public Color ArrowColor { get; set; }
-		public Color ButtonBackColor { get; set; }
-		public Color TrackBarBackColor { get; set; }
 	}
 
 	/// <summary>Page margins of a print, in hundredths of an inch.</summary>
@@ -255,8 +230,6 @@ namespace FarPoint.Win.Spread
 	{
 		public NoPrinterPrintInfo() { PaperSize = new System.Drawing.Printing.PaperSize("Letter", 850, 1100); }
 		public System.Drawing.Printing.PaperSize PaperSize { get; set; }
-		public System.Drawing.Printing.PaperSource PaperSource { get; set; }
-		public System.Drawing.Printing.PrinterResolution PrinterResolution { get; set; }
 		public bool SupportColor { get; set; }
 		public float HardMarginX { get; set; }
 		public float HardMarginY { get; set; }
@@ -290,9 +263,7 @@ namespace FarPoint.Win.Spread
 		}
 
 		public string JobName { get; set; }
-		public string Header { get; set; }
 		public string Footer { get; set; }
-		public string AbortMessage { get; set; }
 		public string PdfFileName { get; set; }
 		public bool PrintToPdf { get; set; }
 		public bool Preview { get; set; }
@@ -301,13 +272,7 @@ namespace FarPoint.Win.Spread
 		public bool ShowGrid { get; set; }
 		public bool ShowBorder { get; set; }
 		public bool ShowShadows { get; set; }
-		public bool ShowTitle { get; set; }
-		public bool ShowSubtitle { get; set; }
 		public bool UseMax { get; set; }
-		public bool UseSmartPrint { get; set; }
-		public bool BestFitCols { get; set; }
-		public bool BestFitRows { get; set; }
-		public bool Centering { get; set; }
 		public int RepeatColEnd { get; set; }
 		public int RepeatColStart { get; set; }
 		public int RepeatRowStart { get; set; }
@@ -315,26 +280,20 @@ namespace FarPoint.Win.Spread
 		public float ZoomFactor { get; set; }
 		public PrintHeader ShowColumnHeader { get; set; }
 		public PrintHeader ShowRowHeader { get; set; }
-		public PrintHeader ShowColumnFooter { get; set; }
 		public PrintMargin Margin { get; set; }
 		public NoPrinterPrintInfo NoPrinterSetting { get; set; }
 		public PrintOrientation Orientation { get; set; }
 		public PrintPageOrder PageOrder { get; set; }
 		public PrintType PrintType { get; set; }
-		public int PageStart { get; set; }
-		public int PageEnd { get; set; }
 		public int ColStart { get; set; }
 		public int ColEnd { get; set; }
 		public int RowStart { get; set; }
 		public int RowEnd { get; set; }
-		public int FirstPageNumber { get; set; }
-		public string Printer { get; set; }
 		public bool ShowRowHeaders { get { return ShowRowHeader != PrintHeader.Hide && ShowRowHeader != PrintHeader.Never; } set { ShowRowHeader = value ? PrintHeader.Show : PrintHeader.Hide; } }
 		public bool ShowColumnHeaders { get { return ShowColumnHeader != PrintHeader.Hide && ShowColumnHeader != PrintHeader.Never; } set { ShowColumnHeader = value ? PrintHeader.Show : PrintHeader.Hide; } }
 		public bool PrintShapes { get; set; }
 		public PdfWriteMode PdfWriteMode { get; set; }
 		public Color[] Colors { get; set; }
 		public System.Drawing.Printing.PaperSize PaperSize { get; set; }
-		public System.Drawing.Printing.PaperSource PaperSource { get; set; }
 	}
 }

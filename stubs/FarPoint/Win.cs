@@ -35,7 +35,6 @@ namespace FarPoint.Win
 		public ComplexBorderSide(ComplexBorderSideStyle style) : this(style, Color.Black) { }
 		public ComplexBorderSide(Color color) : this(ComplexBorderSideStyle.ThinLine, color) { }
 		public ComplexBorderSide(Color color, int width) : this(ComplexBorderSideStyle.ThinLine, color) { Width = width; }
-		public ComplexBorderSide(bool visible) : this(ComplexBorderSideStyle.ThinLine, Color.Black) { Visible = visible; }
 		public ComplexBorderSide(ComplexBorderSideStyle style, Color color)
 		{
 			Style = style;
@@ -43,7 +42,6 @@ namespace FarPoint.Win
 			Width = 1;
 			Visible = true;
 		}
-		public ComplexBorderSide(ComplexBorderSideStyle style, Color color, int width) : this(style, color) { Width = width; }
 		public ComplexBorderSide(bool visible, Color color, int width, DashStyle dashStyle, float[] dashPattern, float[] compoundArray)
 			: this(ComplexBorderSideStyle.ThinLine, color)
 		{
@@ -117,19 +115,11 @@ namespace FarPoint.Win
 			Right = right;
 			Bottom = bottom;
 		}
-		public ComplexBorder(ComplexBorderSide left, ComplexBorderSide top, ComplexBorderSide right, ComplexBorderSide bottom, ComplexBorderSide diagonalUp, ComplexBorderSide diagonalDown)
-			: this(left, top, right, bottom)
-		{
-			DiagonalUp = diagonalUp;
-			DiagonalDown = diagonalDown;
-		}
 
 		public ComplexBorderSide Left { get; set; }
 		public ComplexBorderSide Top { get; set; }
 		public ComplexBorderSide Right { get; set; }
 		public ComplexBorderSide Bottom { get; set; }
-		public ComplexBorderSide DiagonalUp { get; set; }
-		public ComplexBorderSide DiagonalDown { get; set; }
 
 		public void Paint(Graphics g, Rectangle r)
 		{
@@ -235,8 +225,6 @@ namespace FarPoint.Win
 	[Serializable]
 	public class Picture
 	{
-		public Picture() { }
-		public Picture(Image image) : this(image, RenderStyle.Normal) { }
 		public Picture(Image image, RenderStyle style) : this(image, style, Color.Empty, 0, HorizontalAlignment.Center, VerticalAlignment.Center) { }
 		public Picture(Image image, RenderStyle style, Color transparencyColor, int transparencyTolerance, HorizontalAlignment alignHorz, VerticalAlignment alignVert)
 		{

@@ -47,7 +47,6 @@ namespace Steema.TeeChart
 			Add(item);
 			return item;
 		}
-		public AxisLabelItem Add(double value) { return Add(value, ""); }
 	}
 
 	public class AxisLabels : TextShape
@@ -62,7 +61,6 @@ namespace Steema.TeeChart
 		public AxisLabelsItems Items { get; } = new AxisLabelsItems();
 		public bool OnAxis { get; set; } = true;
 		public bool MultiLine { get; set; }
-		public bool Exponent { get; set; }
 		public TextShape TextShape { get { return this; } }
 	}
 
@@ -87,7 +85,6 @@ namespace Steema.TeeChart
 		internal int iStart, iEnd, otherStart, otherEnd;
 
 		public Axis() { }
-		public Axis(Chart chart) { this.chart = chart; }
 		public Axis(System.ComponentModel.IContainer container) { }
 		public Axis(bool horizontal, bool otherSide, Chart chart) { Horizontal = horizontal; OtherSide = otherSide; this.chart = chart; }
 
@@ -117,7 +114,6 @@ namespace Steema.TeeChart
 		public TicksPen MinorTicks { get; } = new TicksPen();
 		public AxisLabels Labels { get; } = new AxisLabels();
 		public AxisTitle Title { get; } = new AxisTitle();
-		public object Tag { get; set; }
 
 		public event GetAxisDrawLabelEventHandler GetAxisDrawLabel;
 
@@ -154,7 +150,6 @@ namespace Steema.TeeChart
 		public int IEndPos { get { chart?.EnsureLayout(); return iEnd; } }
 		public int IAxisSize { get { chart?.EnsureLayout(); return iEnd - iStart; } }
 		public int Position { get { chart?.EnsureLayout(); return OtherSide ? otherEnd : otherStart; } }
-		public int Size { get { return IAxisSize; } }
 		/// <summary>The strip the axis occupies (line plus labels).</summary>
 		public Rectangle AxisRect()
 		{
@@ -367,7 +362,6 @@ namespace Steema.TeeChart
 			base.Add(axis);
 			chart.dirty = true;
 		}
-		public Axis Add() { Axis axis = new Axis(chart); Add(axis); return axis; }
 	}
 
 	public class Axes
@@ -392,7 +386,6 @@ namespace Steema.TeeChart
 		public Axis DepthTop { get; }
 		public CustomAxes Custom { get; }
 		public bool Visible { get; set; } = true;
-		public bool DrawBehind { get; set; } = true;
 		public int Count { get { return 6 + Custom.Count; } }
 		public Axis this[int index]
 		{

@@ -380,8 +380,6 @@ namespace Steema.TeeChart
 			if (Parent != null) dirty = true;
 			return bitmap;
 		}
-		public void Draw() { Parent?.Refresh(); }
-		public void Repaint() { Invalidate(); }
 		public Series ActiveSeriesLegend(int index)
 		{
 			List<Tuple<string, Color, Series, int>> items = LegendItems();
@@ -394,27 +392,5 @@ namespace Steema.TeeChart
 	{
 		readonly Chart chart;
 		internal Printer(Chart chart) { this.chart = chart; }
-		public bool Landscape { get; set; }
-		public int MarginLeft { get; set; }
-		public int MarginTop { get; set; }
-		public int MarginRight { get; set; }
-		public int MarginBottom { get; set; }
-		public System.Drawing.Printing.PrintDocument PrintDocument()
-		{
-			System.Drawing.Printing.PrintDocument doc = new System.Drawing.Printing.PrintDocument();
-			doc.DefaultPageSettings.Landscape = Landscape;
-			doc.PrintPage += (s, e) =>
-			{
-				Rectangle r = e.MarginBounds;
-				chart.Draw(e.Graphics, r);
-				chart.dirty = true;
-			};
-			return doc;
-		}
-		public void Print() { PrintDocument().Print(); }
-		public void Preview()
-		{
-			using (PrintPreviewDialog dialog = new PrintPreviewDialog { Document = PrintDocument() }) dialog.ShowDialog();
-		}
 	}
 }

@@ -107,14 +107,12 @@ namespace Steema.TeeChart
 		public double MarginTop { get; set; } = 4;
 		public double MarginBottom { get; set; } = 4;
 		public PanelMarginUnits MarginUnits { get; set; }
-		public Image Image { get; set; }
 	}
 
 	public class Wall : Shape
 	{
 		public Wall() { Brush.Color = Color.White; }
 		public int Size { get; set; }
-		public bool AutoHide { get; set; }
 		public bool ApplyDark { get; set; }
 	}
 
@@ -125,7 +123,6 @@ namespace Steema.TeeChart
 		public Wall Left { get; } = new Wall();
 		public Wall Right { get; } = new Wall();
 		public bool Visible { get; set; } = true;
-		public bool View3D { get; set; }
 	}
 
 	public class Aspect
@@ -136,7 +133,6 @@ namespace Steema.TeeChart
 		public int Elevation { get; set; }
 		public int Rotation { get; set; }
 		public int Perspective { get; set; }
-		public int Zoom { get; set; } = 100;
 		public bool Orthogonal { get; set; } = true;
 		public int HorizOffset { get; set; }
 		public System.Drawing.Drawing2D.SmoothingMode SmoothingMode { get; set; }
@@ -154,9 +150,7 @@ namespace Steema.TeeChart
 		public ZoomDirections Direction { get; set; } = ZoomDirections.Both;
 		public MouseButtons MouseButton { get; set; } = MouseButtons.Left;
 		public ChartPen Pen { get; } = new ChartPen();
-		public ChartBrush Brush { get; } = new ChartBrush { Visible = false };
 		public int MinPixels { get; set; } = 16;
-		public bool History { get; set; }
 	}
 
 	public class Scroll
@@ -171,11 +165,9 @@ namespace Steema.TeeChart
 		public bool AutoScale { get; set; }
 		public int MaxPointsPerPage { get; set; }
 		public int Current { get; set; } = 1;
-		public int Count { get { return 1; } }
 		public int FirstValueIndex() { return 0; }
 		public void Invalidate() { chart?.Invalidate(); }
 		public void Next() { }
-		public void Previous() { }
 	}
 
 	public class SeriesCollection : List<Series>
@@ -200,7 +192,6 @@ namespace Steema.TeeChart
 				chart.Invalidate();
 			}
 		}
-		public new void RemoveAt(int index) { Remove(this[index]); }
 		public new void Clear()
 		{
 			foreach (Series s in ToArray()) Remove(s);
@@ -209,11 +200,6 @@ namespace Steema.TeeChart
 		{
 			if (!base.Remove(series)) return;
 			Insert(Math.Max(0, Math.Min(index, Count)), series);
-			chart.Invalidate();
-		}
-		public void Exchange(int a, int b)
-		{
-			Series t = this[a]; this[a] = this[b]; this[b] = t;
 			chart.Invalidate();
 		}
 	}

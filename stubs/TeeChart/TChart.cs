@@ -33,7 +33,6 @@ namespace Steema.TeeChart
 		public ToolsCollection Tools { get { return Chart.Tools; } }
 		public Legend Legend { get { return Chart.Legend; } }
 		public Title Header { get { return Chart.Header; } }
-		public Title Title { get { return Chart.Header; } }
 		public Title SubHeader { get { return Chart.SubHeader; } }
 		public Title Footer { get { return Chart.Footer; } }
 		public Title SubFooter { get { return Chart.SubFooter; } }
@@ -44,7 +43,6 @@ namespace Steema.TeeChart
 		public Scroll Panning { get { return Chart.Panning; } }
 		public Page Page { get { return Chart.Page; } }
 		public Export.Exporter Export { get { return Chart.Export; } }
-		public Printer Printer { get { return Chart.Printer; } }
 		public Graphics3D Graphics3D { get { return Chart.Graphics3D; } }
 		public bool AutoRepaint { get { return Chart.AutoRepaint; } set { Chart.AutoRepaint = value; } }
 		public new Color BackColor { get { return Panel.Brush.Color; } set { Panel.Brush.Color = value; base.BackColor = value; Invalidate(); } }
@@ -171,9 +169,6 @@ namespace Steema.TeeChart
 		}
 
 		public Bitmap Bitmap { get { return Chart.Bitmap(); } }
-		public void Draw(Graphics graphics, Rectangle bounds) { Chart.Draw(graphics, bounds); Chart.dirty = true; }
 		public void ShowEditor() { }
-		public void ClearChart() { Series.Clear(); Tools.Clear(); Invalidate(); }
-		public Series this[int index] { get { return Series[index]; } }
 	}
 }

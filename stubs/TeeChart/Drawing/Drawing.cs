@@ -72,9 +72,6 @@ namespace Steema.TeeChart.Drawing
 	{
 		public bool Visible { get; set; }
 		public ChartBrush Brush { get; } = new ChartBrush();
-		public Color Color { get { return Brush.Color; } set { Brush.Color = value; } }
-		public int Width { get; set; }
-		public int Height { get; set; }
 		public bool Smooth { get; set; }
 		public int SmoothBlur { get; set; }
 	}
@@ -116,7 +113,6 @@ namespace Steema.TeeChart.Drawing
 	{
 		public BevelStyles Inner { get; set; }
 		public BevelStyles Outer { get; set; }
-		public int Width { get; set; }
 		public Color ColorOne { get; set; }
 		public Color ColorTwo { get; set; }
 		public string StringColorOne { get; set; }
@@ -131,10 +127,8 @@ namespace Steema.TeeChart.Drawing
 		public ChartPen Pen { get; } = new ChartPen();
 		public ChartFont Font { get; } = new ChartFont();
 		public Shadow Shadow { get; } = new Shadow();
-		public Gradient Gradient { get { return Brush.Gradient; } }
 		public Color Color { get { return Brush.Color; } set { Brush.Color = value; } }
 		public bool Transparent { get; set; }
-		public int Transparency { get; set; }
 		public bool Visible { get; set; } = true;
 		public bool CustomPosition { get; set; }
 		public int Left { get; set; }
@@ -158,7 +152,6 @@ namespace Steema.TeeChart.Drawing
 			set { Lines = string.IsNullOrEmpty(value) ? new string[0] : value.Replace("\r\n", "\n").Split('\n'); }
 		}
 		public StringAlignment TextAlign { get; set; } = StringAlignment.Center;
-		public TextShapeStyle Style { get; set; }
 	}
 
 	/// <summary>Paints on the chart's GDI+ surface with the current Pen, Brush and Font.</summary>
@@ -249,7 +242,6 @@ namespace Steema.TeeChart.Drawing
 		{
 			using (Font f = font.DrawingFont) return Surface.MeasureString(text ?? "", f);
 		}
-		public void ClipRectangle(Rectangle r) { Surface.SetClip(r); }
 		public void ClipRectangle(int left, int top, int right, int bottom) { Surface.SetClip(new Rectangle(left, top, right - left, bottom - top)); }
 		public void ClearClipRegions() { Surface.ResetClip(); }
 	}

@@ -7,8 +7,6 @@ namespace Steema.TeeChart.Functions
 {
 	public abstract class Function
 	{
-		public Series Series { get; set; }
-		public double Period { get; set; }
 		/// <summary>Fills target from source.</summary>
 		public abstract void Calculate(Series source, Series target);
 	}
@@ -17,7 +15,6 @@ namespace Steema.TeeChart.Functions
 	public class TrendFunction : Function
 	{
 		public TrendFunction() { }
-		public TrendFunction(Chart chart) { }
 		protected virtual double Transform(double y) { return y; }
 		protected virtual double Untransform(double y) { return y; }
 		public bool CalculateTrend(out double a, out double b, Series source, int first, int last)

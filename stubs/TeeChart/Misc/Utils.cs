@@ -9,7 +9,6 @@ namespace Steema.TeeChart
 		public static double DateTime(System.DateTime value) { return value.ToOADate(); }
 		public static System.DateTime DateTime(double value) { return System.DateTime.FromOADate(value); }
 		public static string DateTimeToStr(double value) { return System.DateTime.FromOADate(value).ToString(); }
-		public static int Round(double value) { return (int)Math.Round(value); }
 		public static int Round(float value) { return (int)Math.Round(value); }
 
 		/// <summary>Length of a date step in days.</summary>

@@ -14,7 +14,6 @@ namespace Steema.TeeChart.Styles
 	public class CustomBar : Series
 	{
 		public CustomBar() { }
-		public CustomBar(Chart chart) : base(chart) { }
 		public BarStyles BarStyle { get; set; }
 		public int BarWidthPercent { get; set; } = 70;
 		public MultiBars MultiBar { get; set; } = MultiBars.Side;
@@ -120,36 +119,22 @@ namespace Steema.TeeChart.Styles
 	public class Bar : CustomBar
 	{
 		public Bar() { }
-		public Bar(Chart chart) : base(chart) { }
 	}
 
 	/// <summary>Horizontal bars: the value is on the horizontal axis, the position on the vertical one.</summary>
 	public class HorizBar : CustomBar
 	{
 		public HorizBar() { XValues.Order = ValueListOrder.None; YValues.Order = ValueListOrder.Ascending; }
-		public HorizBar(Chart chart) : base(chart) { XValues.Order = ValueListOrder.None; YValues.Order = ValueListOrder.Ascending; }
 		protected override bool Horizontal { get { return true; } }
-		public new int Add(double value, string text, Color color) { return base.Add(value, Count, text, color); }
-		public new int Add(double value, string text) { return base.Add(value, Count, text, Color.Empty); }
-		public new int Add(double value) { return base.Add(value, Count, "", Color.Empty); }
 	}
 
 	/// <summary>Bars drawn from an offset value (the bar bottom) to the value.</summary>
 	public class Bar3D : Bar
 	{
 		public Bar3D() { OffsetValues = new ValueList(this, "Offset"); }
-		public Bar3D(Chart chart) : base(chart) { OffsetValues = new ValueList(this, "Offset"); }
 		public ValueList OffsetValues { get; private set; }
 		protected override ValueList[] ValueLists() { return new[] { XValues, YValues, OffsetValues }; }
 		protected override void AddExtra(int index) { if (OffsetValues.Count < Count) OffsetValues.values.Insert(index, 0); }
 		protected override double BottomValue(int i, Axis valueAxis) { return i < OffsetValues.Count ? OffsetValues[i] : base.BottomValue(i, valueAxis); }
-		public int Add(double x, double y, double offset, string text, Color color)
-		{
-			int i = Add(x, y, text, color);
-			OffsetValues[i] = offset;
-			return i;
-		}
-		public int Add(double x, double y, double offset) { return Add(x, y, offset, "", Color.Empty); }
-		public int Add(double x, double y, double offset, Color color) { return Add(x, y, offset, "", color); }
 	}
 }

@@ -12,7 +12,6 @@ namespace Steema.TeeChart.Styles
 	public class OHLC : Custom
 	{
 		public OHLC() { InitLists(); }
-		public OHLC(Chart chart) : base(chart) { InitLists(); }
 		void InitLists()
 		{
 			YValues.Name = "Close";
@@ -45,7 +44,6 @@ namespace Steema.TeeChart.Styles
 			return i;
 		}
 		public int Add(DateTime x, double open, double high, double low, double close) { return Add(x.ToOADate(), open, high, low, close); }
-		public int Add(double open, double high, double low, double close) { return Add(Count, open, high, low, close); }
 
 		public override double MinYValue() { return Math.Min(LowValues.Minimum, YValues.Minimum); }
 		public override double MaxYValue() { return Math.Max(HighValues.Maximum, YValues.Maximum); }
@@ -77,7 +75,6 @@ namespace Steema.TeeChart.Styles
 	public class Candle : OHLC
 	{
 		public Candle() { }
-		public Candle(Chart chart) : base(chart) { }
 		public CandleStyles Style { get; set; } = CandleStyles.CandleStick;
 		public int CandleWidth { get; set; } = 4;
 		public ChartPen HighLowPen { get; } = new ChartPen { Color = Color.Empty };

@@ -12,7 +12,6 @@ namespace Steema.TeeChart.Styles
 	public class SeriesPointer
 	{
 		public SeriesPointer() { }
-		public SeriesPointer(Chart chart, Series series) { }
 		public PointerStyles Style { get; set; } = PointerStyles.Rectangle;
 		public int HorizSize { get; set; } = 4;
 		public int VertSize { get; set; } = 4;
@@ -20,11 +19,9 @@ namespace Steema.TeeChart.Styles
 		public ChartBrush Brush { get; } = new ChartBrush { Color = Color.Empty };
 		public ChartPen Pen { get; } = new ChartPen();
 		public Gradient Gradient { get { return Brush.Gradient; } }
-		public Color Color { get { return Brush.Color; } set { Brush.Color = value; } }
 		public bool Draw3D { get; set; }
 		public bool Dark3D { get; set; }
 		public bool InflateMargins { get; set; } = true;
-		public int Transparency { get; set; }
 
 		internal void Draw(Graphics3D g, int x, int y, Color color)
 		{
@@ -67,7 +64,6 @@ namespace Steema.TeeChart.Styles
 	public class BaseLine : Series
 	{
 		public BaseLine() { }
-		public BaseLine(Chart chart) : base(chart) { }
 		public ChartPen LinePen { get; } = new ChartPen { Color = Color.Empty };
 	}
 
@@ -75,7 +71,6 @@ namespace Steema.TeeChart.Styles
 	public class CustomPoint : BaseLine
 	{
 		public CustomPoint() { }
-		public CustomPoint(Chart chart) : base(chart) { }
 		public SeriesPointer Pointer { get; } = new SeriesPointer();
 		public TreatNullsStyle TreatNulls { get; set; }
 
@@ -107,7 +102,6 @@ namespace Steema.TeeChart.Styles
 	public class Custom : CustomPoint
 	{
 		public Custom() { DrawLines = true; }
-		public Custom(Chart chart) : base(chart) { DrawLines = true; }
 		public bool ClickableLine { get; set; } = true;
 		public bool ColorEachLine { get; set; } = true;
 		public bool Stairs { get; set; }
@@ -117,13 +111,11 @@ namespace Steema.TeeChart.Styles
 	public class Line : Custom
 	{
 		public Line() { }
-		public Line(Chart chart) : base(chart) { }
 	}
 
 	public class FastLine : BaseLine
 	{
 		public FastLine() { }
-		public FastLine(Chart chart) : base(chart) { }
 		public TreatNullsStyle TreatNulls { get; set; }
 
 		protected override void Draw(Graphics3D g)
@@ -138,13 +130,11 @@ namespace Steema.TeeChart.Styles
 	public class Points : CustomPoint
 	{
 		public Points() { Pointer.Visible = true; }
-		public Points(Chart chart) : base(chart) { Pointer.Visible = true; }
 	}
 
 	public class HorizLine : Custom
 	{
 		public HorizLine() { }
-		public HorizLine(Chart chart) : base(chart) { }
 	}
 
 	public enum MultiAreas { None, Stacked, Stacked100 }
@@ -153,7 +143,6 @@ namespace Steema.TeeChart.Styles
 	{
 		public MultiAreas MultiArea { get; set; }
 		public Area() { }
-		public Area(Chart chart) : base(chart) { }
 		public ChartPen AreaLines { get; } = new ChartPen();
 		public ChartBrush AreaBrush { get { return Brush; } }
 		public bool UseOrigin { get; set; }
@@ -178,7 +167,6 @@ namespace Steema.TeeChart.Styles
 	public class Bubble : CustomPoint
 	{
 		public Bubble() { Pointer.Visible = true; Pointer.Style = PointerStyles.Circle; RadiusValues = new ValueList(this, "Radius"); }
-		public Bubble(Chart chart) : base(chart) { Pointer.Visible = true; Pointer.Style = PointerStyles.Circle; RadiusValues = new ValueList(this, "Radius"); }
 		public ValueList RadiusValues { get; private set; }
 		protected override ValueList[] ValueLists() { return new[] { XValues, YValues, RadiusValues }; }
 		protected override void AddExtra(int index) { if (RadiusValues.Count < Count) RadiusValues.values.Insert(index, Pointer.HorizSize); }
@@ -188,15 +176,12 @@ namespace Steema.TeeChart.Styles
 			RadiusValues[i] = radius;
 			return i;
 		}
-		public int Add(double x, double y, double radius) { return Add(x, y, radius, "", Color.Empty); }
-		public int Add(double x, double y, double radius, Color color) { return Add(x, y, radius, "", color); }
 	}
 
 	/// <summary>Vertical lines from the origin (or the axis bottom) to each value.</summary>
 	public class Volume : Custom
 	{
 		public Volume() { }
-		public Volume(Chart chart) : base(chart) { }
 		public bool UseOrigin { get; set; }
 		public double Origin { get; set; }
 

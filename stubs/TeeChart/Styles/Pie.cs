@@ -28,7 +28,6 @@ namespace Steema.TeeChart.Styles
 		static readonly Color[] palette = { Color.SteelBlue, Color.Orange, Color.ForestGreen, Color.Firebrick, Color.MediumPurple, Color.Sienna, Color.HotPink, Color.Gray, Color.Olive, Color.DarkCyan };
 
 		public Pie() { ColorEach = true; }
-		public Pie(Chart chart) : base(chart) { ColorEach = true; }
 		public ValueList PieValues { get { return YValues; } }
 		public int BevelPercent { get; set; }
 		public bool Circled { get; set; }

@@ -20,7 +20,6 @@ namespace Steema.TeeChart.Styles
 		public MarksStyles Style { get; set; }
 		public TextShape Symbol { get; } = new TextShape();
 		public bool Clip { get; set; }
-		public int Angle { get; set; }
 		public Callout Callout { get; } = new Callout();
 		public int DrawEvery { get; set; } = 1;
 		public bool MultiLine { get; set; }
@@ -33,7 +32,6 @@ namespace Steema.TeeChart.Styles
 		Color color = Color.Empty;
 
 		protected Series() { Init(); }
-		protected Series(Chart chart) { Init(); Chart = chart; }
 
 		void Init()
 		{
@@ -173,14 +171,9 @@ namespace Steema.TeeChart.Styles
 		public int Add(double x, double y, Color color) { return Add(x, y, "", color); }
 		public int Add(double x, double y, string text) { return Add(x, y, text, Color.Empty); }
 		public int Add(DateTime x, double y) { return Add(x.ToOADate(), y, "", Color.Empty); }
-		public int Add(DateTime x, double y, Color color) { return Add(x.ToOADate(), y, "", color); }
 		public int Add(DateTime x, double y, string text) { return Add(x.ToOADate(), y, text, Color.Empty); }
-		public int Add(DateTime x, double y, string text, Color color) { return Add(x.ToOADate(), y, text, color); }
-		public int Add(double y) { return Add(Count, y, "", Color.Empty); }
 		public int Add(double y, string text) { return Add(Count, y, text, Color.Empty); }
 		public int Add(double y, string text, Color color) { return Add(Count, y, text, color); }
-		public int Add(double y, Color color) { return Add(Count, y, "", color); }
-		public int Add() { return -1; }
 		/// <summary>A point at the next X; a null value is added as a null (not painted) point.</summary>
 		public int Add(double? y, string text, Color color)
 		{
@@ -189,8 +182,6 @@ namespace Steema.TeeChart.Styles
 			return i;
 		}
 		public int Add(double? y, string text) { return Add(y, text, Color.Empty); }
-		public void Add(double[] x, double[] y) { for (int i = 0; i < x.Length && i < y.Length; i++) Add(x[i], y[i]); }
-		public void Add(double[] y) { foreach (double v in y) Add(v); }
 
 		public virtual void Clear()
 		{
@@ -200,16 +191,6 @@ namespace Steema.TeeChart.Styles
 			nulls.Clear();
 			Invalidate();
 		}
-		public virtual void Delete(int index)
-		{
-			if (index < 0 || index >= Count) return;
-			foreach (ValueList list in ValueLists()) if (index < list.Count) list.values.RemoveAt(index);
-			if (index < Labels.Count) Labels.RemoveAt(index);
-			if (index < Colors.Count) Colors.RemoveAt(index);
-			if (index < nulls.Count) nulls.RemoveAt(index);
-			Invalidate();
-		}
-		public void Delete(int start, int quantity) { for (int i = 0; i < quantity; i++) Delete(start); }
 		protected virtual ValueList[] ValueLists() { return new[] { XValues, YValues }; }
 
 		public Color ValueColor(int index)
@@ -234,7 +215,6 @@ namespace Steema.TeeChart.Styles
 		// ---- positions ----
 		public int CalcXPos(int index) { Axis a = GetHorizAxis; return a == null ? 0 : a.CalcPosValue(XValues[index]); }
 		public int CalcYPos(int index) { Axis a = GetVertAxis; return a == null ? 0 : a.CalcPosValue(YValues[index]); }
-		public int CalcXPosValue(double value) { Axis a = GetHorizAxis; return a == null ? 0 : a.CalcPosValue(value); }
 		public int CalcYPosValue(double value) { Axis a = GetVertAxis; return a == null ? 0 : a.CalcPosValue(value); }
 		public double XScreenToValue(int x) { Axis a = GetHorizAxis; return a == null ? 0 : a.CalcPosPoint(x); }
 
@@ -245,10 +225,8 @@ namespace Steema.TeeChart.Styles
 				if (Math.Abs(CalcXPos(i) - x) <= 4 && Math.Abs(CalcYPos(i) - y) <= 4) return i;
 			return -1;
 		}
-		public int Clicked(Point p) { return Clicked(p.X, p.Y); }
 
 		public void Invalidate() { chart?.Invalidate(); }
-		public void Repaint() { chart?.Invalidate(); }
 		public void BeginUpdate() { }
 		public void EndUpdate() { Invalidate(); }
 
@@ -328,7 +306,6 @@ namespace Steema.TeeChart.Styles
 		public int XPosition { get; set; }
 		public int YPosition { get; set; }
 		public int ZPosition { get; set; }
-		public ChartPen Arrow { get; } = new ChartPen();
 	}
 
 	public class Border : ChartPen { }

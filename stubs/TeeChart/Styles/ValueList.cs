@@ -12,7 +12,6 @@ namespace Steema.TeeChart.Styles
 	{
 		internal readonly List<double> values = new List<double>();
 
-		public ValueList() { }
 		public ValueList(Series series, string name) { Series = series; Name = name; DataMember = name; }
 
 		public Series Series { get; internal set; }

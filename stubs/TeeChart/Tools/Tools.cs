@@ -34,7 +34,6 @@ namespace Steema.TeeChart.Tools
 		internal void SetChart(Chart value) { chart = value; }
 		public bool Active { get; set; } = true;
 		public object Tag { get; set; }
-		public string Description { get { return GetType().Name; } }
 		protected void Repaint() { chart?.Invalidate(); }
 
 		internal virtual void Paint(Graphics3D g) { }
@@ -81,7 +80,6 @@ namespace Steema.TeeChart.Tools
 		bool dragging;
 
 		public CursorTool() { }
-		public CursorTool(Chart chart) : base(chart) { }
 		public CursorToolStyles Style { get; set; } = CursorToolStyles.Both;
 		public bool FollowMouse { get; set; }
 		public bool Snap { get; set; }
@@ -155,12 +153,10 @@ namespace Steema.TeeChart.Tools
 		bool dragging;
 		double value;
 		public ColorLine() { }
-		public ColorLine(Chart chart) : base(chart) { }
 		public double Value { get { return value; } set { this.value = value; Repaint(); } }
 		public bool AllowDrag { get; set; } = true;
 		public bool DragRepaint { get; set; }
 		public bool Draw3D { get; set; }
-		public bool DrawBehind { get; set; }
 		public event EventHandler DragLine;
 		public event ColorLineToolOnDragEventHandler EndDragLine;
 
@@ -206,7 +202,6 @@ namespace Steema.TeeChart.Tools
 	public class ColorBand : Tool
 	{
 		public ColorBand() { }
-		public ColorBand(Chart chart) : base(chart) { }
 		public Axis Axis { get; set; }
 		public double Start { get; set; }
 		public double End { get; set; }
@@ -215,7 +210,6 @@ namespace Steema.TeeChart.Tools
 		public ChartPen Pen { get; } = new ChartPen { Visible = false };
 		public int Transparency { get; set; }
 		public bool DrawBehind { get; set; } = true;
-		public bool AllowDrag { get; set; }
 
 		internal override void Paint(Graphics3D g)
 		{
@@ -236,7 +230,6 @@ namespace Steema.TeeChart.Tools
 	public class Annotation : Tool
 	{
 		public Annotation() { }
-		public Annotation(Chart chart) : base(chart) { }
 		public TextShape Shape { get; } = new TextShape { Brush = { Color = Color.LightYellow } };
 		public Styles.Callout Callout { get; } = new Styles.Callout();
 		public string Text { get { return Shape.Text; } set { Shape.Text = value; Repaint(); } }
@@ -250,7 +243,6 @@ namespace Steema.TeeChart.Tools
 		public AnnotationPositions Position { get; set; }
 		public StringAlignment TextAlign { get { return Shape.TextAlign; } set { Shape.TextAlign = value; } }
 		public Rectangle Bounds { get; private set; }
-		public bool Clicked(int x, int y) { return Bounds.Contains(x, y); }
 
 		internal override void Paint(Graphics3D g)
 		{
@@ -328,18 +320,11 @@ namespace Steema.TeeChart.Tools
 	{
 		public string Format { get; set; } = "Page {0} of {1}";
 		public PageNumber() { }
-		public PageNumber(Chart chart) : base(chart) { }
 	}
 
 	/// <summary>Arrow at the end of an axis.</summary>
 	public class AxisArrow : Tool
 	{
-		public AxisArrow() { }
-		public AxisArrow(Chart chart) : base(chart) { }
-		public Axis Axis { get; set; }
-		public int Length { get; set; } = 16;
-		public ChartPen Pen { get; } = new ChartPen();
-		public ChartBrush Brush { get; } = new ChartBrush();
 	}
 
 	/// <summary>Statistics of a series (shown as text).</summary>
@@ -368,7 +353,6 @@ namespace Steema.TeeChart.Tools
 		public bool AllowResize { get; set; } = true;
 		public PositionUnits PositionUnits { get; set; }
 		public RectangleTool() { }
-		public RectangleTool(Chart chart) : base(chart) { }
 	}
 
 	/// <summary>Base of the tools that work on one series.</summary>
@@ -383,7 +367,6 @@ namespace Steema.TeeChart.Tools
 	public class ToolAxis : Tool
 	{
 		public ToolAxis() { }
-		public ToolAxis(Chart chart) : base(chart) { }
 		public Axis Axis { get; set; }
 		public ChartPen Pen { get; } = new ChartPen();
 	}
