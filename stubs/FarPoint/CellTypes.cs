@@ -12,7 +12,6 @@ namespace FarPoint.Win.Spread.CellType
 	}
 
 	public enum NegativeFormat { Parentheses, LeadingMinusSign, TrailingMinusSign }
-	public enum CharacterSet { Ascii, AlphaNumeric, Alpha, Numeric }
 	public enum DateTimeFormat { ShortDate, LongDate, ShortDateWithTime, TimeOnly, UserDefined, ElapsedTime }
 
 	/// <summary>Base of every cell type: writes a value as text and paints it.</summary>

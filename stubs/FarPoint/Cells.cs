@@ -155,7 +155,6 @@ namespace FarPoint.Win.Spread
 		public int Left { get; set; }
 	}
 
-	public enum NoteStyle { Hidden, PopupNote, StickyNote, PopupStickyNote }
 	public enum NoteIndicatorPosition { TopRight, TopLeft, BottomRight, BottomLeft }
 
 	/// <summary>A row (or block of rows) of a sheet area; index -1 is the default row.</summary>

@@ -732,7 +732,6 @@ namespace FarPoint.Win.Spread
 	}
 
 	public enum TextTipPolicy { Off, Fixed, Floating, FixedFocusOnly }
-	public enum LegacyBehaviors { None, All }
 
 	/// <summary>A spread's scroll bar as the code positions it.</summary>
 	public class SpreadScrollBar

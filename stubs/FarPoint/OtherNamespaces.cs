@@ -19,8 +19,6 @@ namespace FarPoint.Excel
 {
 	[System.Flags]
 	public enum ExcelSaveFlags { NoFlagsSet = 0, SaveCustomRowHeaders = 1, SaveCustomColumnHeaders = 2, SaveBothCustomRowAndColumnHeaders = 3, DataOnly = 4, NoFormulas = 8 }
-	[System.Flags]
-	public enum ExcelOpenFlags { NoFlagsSet = 0, DataOnly = 1 }
 }
 
 namespace FarPoint.Win.Spread.UndoRedo { internal sealed class NamespaceMarker { } }

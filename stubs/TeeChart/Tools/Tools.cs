@@ -322,11 +322,6 @@ namespace Steema.TeeChart.Tools
 		public PageNumber() { }
 	}
 
-	/// <summary>Arrow at the end of an axis.</summary>
-	public class AxisArrow : Tool
-	{
-	}
-
 	/// <summary>Statistics of a series (shown as text).</summary>
 	public class SeriesStats : ToolSeries
 	{
