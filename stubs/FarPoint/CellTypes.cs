@@ -12,7 +12,7 @@ namespace FarPoint.Win.Spread.CellType
 	}
 
 	public enum NegativeFormat { Parentheses, LeadingMinusSign, TrailingMinusSign }
-	public enum DateTimeFormat { ShortDate, LongDate, ShortDateWithTime, TimeOnly, UserDefined, ElapsedTime }
+	public enum DateTimeFormat { ShortDate, LongDate, ShortDateWithTime, TimeOnly, UserDefined }
 
 	/// <summary>Base of every cell type: writes a value as text and paints it.</summary>
 	[Serializable]

@@ -155,7 +155,7 @@ namespace FarPoint.Win.Spread
 		public int Left { get; set; }
 	}
 
-	public enum NoteIndicatorPosition { TopRight, TopLeft, BottomRight, BottomLeft }
+	public enum NoteIndicatorPosition { TopRight, TopLeft }
 
 	/// <summary>A row (or block of rows) of a sheet area; index -1 is the default row.</summary>
 	public class Row

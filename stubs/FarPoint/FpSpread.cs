@@ -731,7 +731,7 @@ namespace FarPoint.Win.Spread
 		public static readonly SpreadSkin Classic = new SpreadSkin { Name = "Classic" };
 	}
 
-	public enum TextTipPolicy { Off, Fixed, Floating, FixedFocusOnly }
+	public enum TextTipPolicy { Off, Fixed, Floating }
 
 	/// <summary>A spread's scroll bar as the code positions it.</summary>
 	public class SpreadScrollBar

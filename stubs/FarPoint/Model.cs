@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace FarPoint.Win.Spread.Model
 {
 	public enum SelectionPolicy { Single, Range, MultiRange }
-	public enum SelectionUnit { Cell, Row, Column }
+	public enum SelectionUnit { Cell, Row }
 	public enum ReferenceStyle { A1, R1C1 }
 	public enum SortIndicator { None, Ascending, Descending }
 

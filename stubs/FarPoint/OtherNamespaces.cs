@@ -18,7 +18,7 @@ namespace FarPoint.CalcEngine
 namespace FarPoint.Excel
 {
 	[System.Flags]
-	public enum ExcelSaveFlags { NoFlagsSet = 0, SaveCustomRowHeaders = 1, SaveCustomColumnHeaders = 2, SaveBothCustomRowAndColumnHeaders = 3, DataOnly = 4, NoFormulas = 8 }
+	public enum ExcelSaveFlags { NoFlagsSet = 0, SaveCustomColumnHeaders = 2, DataOnly = 4 }
 }
 
 namespace FarPoint.Win.Spread.UndoRedo { internal sealed class NamespaceMarker { } }

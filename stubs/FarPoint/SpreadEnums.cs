@@ -8,8 +8,8 @@ namespace FarPoint.Win.Spread
 	public enum ScrollBarPolicy { AsNeeded, Always, Never }
 	public enum SplitBoxPolicy { AsNeeded, Always, Never, Auto, Single }
 	public enum OperationMode { Normal, ReadOnly, RowMode, SingleSelect, MultiSelect, ExtendedSelect }
-	public enum CursorType { Normal, Mouse, ColumnHeader, RowHeader, Corner, Locked, LockedText }
-	public enum SelectionBlockOptions { None = 0, Cells = 1, Rows = 2, Columns = 4, Sheet = 8 }
+	public enum CursorType { Normal, Mouse }
+	public enum SelectionBlockOptions { None = 0, Cells = 1, Rows = 2, Columns = 4 }
 	public enum HorizontalPosition { Left, Center, Right, Nearest }
 	public enum VerticalPosition { Top, Center, Bottom, Nearest }
 	public enum BorderCollapse { Default, Collapse, Separate, Square }
@@ -19,15 +19,15 @@ namespace FarPoint.Win.Spread
 	public enum PrintHeader { Show, Hide, AllPages, Always, Never }
 	public enum PrintOrientation { Auto, Portrait, Landscape }
 	public enum PrintPageOrder { Auto, DownThenOver, OverThenDown, ByColumn }
-	public enum PrintType { All, CellRange, CurrentPage, PageRange }
+	public enum PrintType { All, CellRange, CurrentPage }
 	public enum ScrollBarTrackPolicy { Off, Horizontal, Vertical, Both }
 	public enum ScrollTipPolicy { Off, Horizontal, Vertical, Both, Always }
 	public enum ScrollBarButtons { None = 0, LeftOfHorizontal = 1, ShowSmallIncrement = 2, ShowLargeIncrement = 4 }
 	[System.Flags]
-	public enum SearchFoundFlags { None = 0, CellText = 1, CellNote = 2, CellTag = 4, ColumnHeaderText = 8, RowHeaderText = 16 }
-	public enum PdfWriteMode { PdfWriteSpeed, PdfWriteSize }
-	public enum ClipboardOptions { NoHeaders, AllHeaders, ColumnHeaders, RowHeaders }
-	public enum ClipboardCopyOptions { All, AsString, AsStringSkipHidden, Data, Formatting, Formulas }
-	public enum ChangeType { SmallDecrement, SmallIncrement, LargeDecrement, LargeIncrement, ThumbTrack, First, Last }
-	public enum ButtonDrawModes { Always = 0, CurrentCell = 1, CurrentRow = 2, CurrentColumn = 4, PaintButton = 8 }
+	public enum SearchFoundFlags { None = 0, CellText = 1 }
+	public enum PdfWriteMode { PdfWriteSpeed }
+	public enum ClipboardOptions { NoHeaders, AllHeaders }
+	public enum ClipboardCopyOptions { All }
+	public enum ChangeType { SmallDecrement, SmallIncrement, LargeDecrement, LargeIncrement, ThumbTrack }
+	public enum ButtonDrawModes { Always = 0, CurrentCell = 1, PaintButton = 8 }
 }

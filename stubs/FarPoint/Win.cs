@@ -266,5 +266,5 @@ namespace FarPoint.Win
 
 namespace FarPoint.Win.SuperEdit
 {
-	public enum AcceptsArrowKeys { Disable, AllArrows, Left, Right, LeftRight, UpDown }
+	public enum AcceptsArrowKeys { Disable }
 }

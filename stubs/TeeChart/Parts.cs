@@ -9,12 +9,12 @@ using Steema.TeeChart.Styles;
 
 namespace Steema.TeeChart
 {
-	public enum LegendStyles { Auto, Series, Values, LastValues, Palette }
+	public enum LegendStyles { Auto, Series, Values }
 	public enum LegendAlignments { Left, Right, Top, Bottom }
-	public enum LegendTextStyles { Plain, LeftValue, RightValue, LeftPercent, RightPercent, XValue, Value, Percent, XAndValue, XAndPercent }
+	public enum LegendTextStyles { Plain, LeftValue, RightValue, LeftPercent, RightPercent, XValue, Value }
 	public enum LegendSymbolSize { Percentage, Pixels }
 	public enum ScrollModes { None, Horizontal, Vertical, Both }
-	public enum ZoomDirections { Horizontal, Vertical, Both, None }
+	public enum ZoomDirections { Horizontal, Vertical, Both }
 	public enum PanelMarginUnits { Percent, Pixels }
 	public enum DateTimeSteps
 	{

@@ -7,7 +7,7 @@ using System.Drawing.Drawing2D;
 namespace Steema.TeeChart.Drawing
 {
 	public enum BevelStyles { None, Lowered, Raised, Flat }
-	public enum EdgeStyles { None, Curved, Flat }
+	public enum EdgeStyles { None, Curved }
 	public enum TextShapeStyle { Rectangle, RoundRectangle }
 
 	public struct PointDouble

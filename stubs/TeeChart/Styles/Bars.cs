@@ -7,9 +7,9 @@ using Steema.TeeChart.Drawing;
 
 namespace Steema.TeeChart.Styles
 {
-	public enum MultiBars { None, Side, Stacked, Stacked100, SideAll, SelfStack }
+	public enum MultiBars { None, Side, Stacked, Stacked100, SideAll }
 	public enum MarksLocation { End, Center, Start, CenterTop }
-	public enum BarStyles { Rectangle, Pyramid, InvPyramid, Cylinder, Ellipse, Arrow, RectGradient, Cone, RoundRectangle }
+	public enum BarStyles { Rectangle, Pyramid, InvPyramid, Cylinder, Ellipse, Arrow, RectGradient }
 
 	public class CustomBar : Series
 	{

@@ -6,8 +6,8 @@ using Steema.TeeChart.Drawing;
 
 namespace Steema.TeeChart.Styles
 {
-	public enum MultiPies { Automatic, Horizontal, Vertical, Disabled }
-	public enum PieOtherStyles { None, BelowPercent, BelowValue }
+	public enum MultiPies { Automatic }
+	public enum PieOtherStyles { None }
 
 	public class PieOtherSlice
 	{

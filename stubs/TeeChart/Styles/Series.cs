@@ -292,8 +292,8 @@ namespace Steema.TeeChart.Styles
 
 namespace Steema.TeeChart.Styles
 {
-	public enum ArrowHeadStyles { None, Line, Solid }
-	public enum ArrowHeadDirection { FromPoint, ToPoint, Up, Down, Left, Right }
+	public enum ArrowHeadStyles { None }
+	public enum ArrowHeadDirection { FromPoint, ToPoint, Up, Down }
 
 	/// <summary>A pointer line from a mark or annotation to its point.</summary>
 	public class Callout : SeriesPointer

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Steema.TeeChart.Styles
 {
-	public enum ValueListOrder { None, Ascending, Descending }
+	public enum ValueListOrder { None, Ascending }
 
 	public class ValueList
 	{

@@ -12,7 +12,7 @@ namespace Steema.TeeChart.Tools
 {
 	public enum CursorToolStyles { Horizontal, Vertical, Both }
 	public enum SnapStyle { None, Horizontal, Vertical, NearestPoint }
-	public enum MarksTipMouseAction { Move, Click }
+	public enum MarksTipMouseAction { Move }
 	public enum AnnotationPositions { LeftTop, LeftBottom, RightTop, RightBottom }
 
 	public abstract class Tool : Component
