@@ -8,11 +8,6 @@ namespace FarPoint.CalcEngine
 	{
 		public static readonly CalcError Name = new CalcError("#NAME?");
 		public static readonly CalcError NotAvailable = new CalcError("#N/A");
-		public static readonly CalcError DivideByZero = new CalcError("#DIV/0!");
-		public static readonly CalcError Value = new CalcError("#VALUE!");
-		public static readonly CalcError Reference = new CalcError("#REF!");
-		public static readonly CalcError Number = new CalcError("#NUM!");
-		public static readonly CalcError Null = new CalcError("#NULL!");
 
 		private readonly string text;
 		private CalcError(string text) { this.text = text; }
@@ -23,9 +18,7 @@ namespace FarPoint.CalcEngine
 namespace FarPoint.Excel
 {
 	[System.Flags]
-	public enum ExcelSaveFlags { NoFlagsSet = 0, SaveCustomRowHeaders = 1, SaveCustomColumnHeaders = 2, SaveBothCustomRowAndColumnHeaders = 3, DataOnly = 4, NoFormulas = 8 }
-	[System.Flags]
-	public enum ExcelOpenFlags { NoFlagsSet = 0, DataOnly = 1 }
+	public enum ExcelSaveFlags { NoFlagsSet = 0, SaveCustomColumnHeaders = 2, DataOnly = 4 }
 }
 
 namespace FarPoint.Win.Spread.UndoRedo { internal sealed class NamespaceMarker { } }

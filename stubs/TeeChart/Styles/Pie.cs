@@ -6,8 +6,8 @@ using Steema.TeeChart.Drawing;
 
 namespace Steema.TeeChart.Styles
 {
-	public enum MultiPies { Automatic, Horizontal, Vertical, Disabled }
-	public enum PieOtherStyles { None, BelowPercent, BelowValue }
+	public enum MultiPies { Automatic }
+	public enum PieOtherStyles { None }
 
 	public class PieOtherSlice
 	{
@@ -28,7 +28,6 @@ namespace Steema.TeeChart.Styles
 		static readonly Color[] palette = { Color.SteelBlue, Color.Orange, Color.ForestGreen, Color.Firebrick, Color.MediumPurple, Color.Sienna, Color.HotPink, Color.Gray, Color.Olive, Color.DarkCyan };
 
 		public Pie() { ColorEach = true; }
-		public Pie(Chart chart) : base(chart) { ColorEach = true; }
 		public ValueList PieValues { get { return YValues; } }
 		public int BevelPercent { get; set; }
 		public bool Circled { get; set; }

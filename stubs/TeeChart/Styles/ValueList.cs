@@ -6,13 +6,12 @@ using System.Linq;
 
 namespace Steema.TeeChart.Styles
 {
-	public enum ValueListOrder { None, Ascending, Descending }
+	public enum ValueListOrder { None, Ascending }
 
 	public class ValueList
 	{
 		internal readonly List<double> values = new List<double>();
 
-		public ValueList() { }
 		public ValueList(Series series, string name) { Series = series; Name = name; DataMember = name; }
 
 		public Series Series { get; internal set; }
