@@ -416,7 +416,7 @@ namespace DataServer
 
 		/// <summary>
 		/// Keys are joined by spaces. Reply: "Done " then "key,value,date,value,date...|" for each
-		/// key in order, newest point first, dates MM/dd/yyyy, all on one line.
+		/// key in order, newest point first, dates MM/dd/yy, all on one line.
 		/// </summary>
 		public string TimeSeries(string request)
 		{
@@ -426,7 +426,7 @@ namespace DataServer
 				reply.Append(key);
 				foreach (Point p in SeriesForKey(key))
 				{
-					reply.Append(',').Append(p.Value).Append(',').Append(p.Date.ToString("MM/dd/yyyy", MarketData.Invariant));
+					reply.Append(',').Append(p.Value).Append(',').Append(p.Date.ToString("MM/dd/yy", MarketData.Invariant));
 				}
 				reply.Append('|');
 			}

@@ -97,7 +97,7 @@ namespace Tests.DataServer
 				{
 					Assert.Equal(double.Parse(dividends[n][3], Invariant), double.Parse((string)values[n]["value"], Invariant), 6);
 					Assert.Equal(DateTime.ParseExact(dividends[n][2], "yyyy-MM-dd", Invariant),
-						DateTime.ParseExact((string)dates[n]["value"], "MM/dd/yyyy", Invariant));
+						DateTime.ParseExact((string)dates[n]["value"], "MM/dd/yy", Invariant));
 				}
 			}
 			finally

@@ -169,6 +169,17 @@ namespace Tests.DorteRo
             Assert.True(numbers >= 8, keyOfHolder + ": " + numbers);
         }
 
+        // Price Impact $: the close after the 01/30/2026 report less the close before it (41.15 - 41.85).
+        [Fact]
+        public void ConsolidatedSurpriseShowsThePriceImpactOfAReport()
+        {
+            FpSpread spread = Find<FpSpread>(Open("ConsolidatedSurprise"), "fpSpread1");
+            string impacts = "";
+            for (int column = 1; column < spread.Sheets[0].ColumnCount; column++)
+                impacts += Cell(spread, 7, column) + " ";
+            Assert.Contains("-0.70", impacts);
+        }
+
         // Estimate revisions: the consensus history of the fiscal year is drawn.
         [Fact]
         public void EstimateRevisionsDrawTheConsensusHistory()
