@@ -123,6 +123,16 @@ namespace Tests.DorteRo
             Assert.Equal("10.8", Cell(grid, 8, 1));
         }
 
+        // Financial Statements > Income Statement: the line titles stand in column 0, where the
+        // view's pointer and click handlers read them (a null title there stopped the start).
+        [Fact]
+        public void IncomeStatementPutsItsLineTitlesWhereItsHandlersReadThem()
+        {
+            FpSpread grid = Find<FpSpread>(Open("IncomeStatementTableHolder"), "fpSpread1");
+            Pump(() => grid.Sheets[0].RowCount > 3);
+            Assert.Equal("Sales", Cell(grid, 3, 0));
+        }
+
         // Quote > Company Header: the company, its last trade and its market value (53.26 x 120 shares).
         [Fact]
         public void CompanyHeaderShowsTheLastTrade()

@@ -85,7 +85,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 
         /// <summary>
         /// Lays the grid out for the lines of the chosen period type (annual or quarterly) and fills it:
-        /// titles in column 1, period dates in row 0 over the value columns, the kind of the
+        /// titles in column 0, period dates in row 0 over the value columns, the kind of the
         /// companion figure over the other column, then the values and the calculated figures.
         /// </summary>
         private void FillSpread()
@@ -138,7 +138,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             int k = 0;
             foreach (StatmentLineDataContainer line in data.Values)
             {
-                fpSpread1.Sheets[0].Cells[3 + k, 1].Value = line.title;
+                fpSpread1.Sheets[0].Cells[3 + k, 0].Value = line.title;
                 k++;
             }
 

@@ -290,7 +290,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 
         /// <summary>
         /// Lays the grid out for the lines of the chosen period type and writes them: titles in
-        /// column 1, period dates in row 0, each period in two columns from column 3 (the value,
+        /// column 0, period dates in row 0, each period in two columns from column 3 (the value,
         /// then an empty companion column), newest first when dates descend.
         /// </summary>
         private void FillSpread()
@@ -331,7 +331,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             int k = 0;
             foreach (StatmentLineDataContainer line in data.Values)
             {
-                fpSpread1.Sheets[0].Cells[3 + k, 1].Value = line.title;
+                fpSpread1.Sheets[0].Cells[3 + k, 0].Value = line.title;
                 int count = line.responseValue == null ? 0 : Math.Min(line.responseValue.Length, periods);
                 for (int n = 0; n < count; n++)
                 {
