@@ -123,6 +123,16 @@ namespace Tests.DorteRo
             Assert.Equal("10.8", Cell(grid, 8, 1));
         }
 
+        // Financial Statements > Income Statement: the line titles stand in column 0, where the
+        // view's pointer and click handlers read them (a null title there stopped the start).
+        [Fact]
+        public void IncomeStatementPutsItsLineTitlesWhereItsHandlersReadThem()
+        {
+            FpSpread grid = Find<FpSpread>(Open("IncomeStatementTableHolder"), "fpSpread1");
+            Pump(() => grid.Sheets[0].RowCount > 3);
+            Assert.Equal("Sales", Cell(grid, 3, 0));
+        }
+
         // Quote > Company Header: the company, its last trade and its market value (53.26 x 120 shares).
         [Fact]
         public void CompanyHeaderShowsTheLastTrade()
@@ -167,6 +177,17 @@ namespace Tests.DorteRo
                 }
             }
             Assert.True(numbers >= 8, keyOfHolder + ": " + numbers);
+        }
+
+        // Price Impact $: the close after the 01/30/2026 report less the close before it (41.15 - 41.85).
+        [Fact]
+        public void ConsolidatedSurpriseShowsThePriceImpactOfAReport()
+        {
+            FpSpread spread = Find<FpSpread>(Open("ConsolidatedSurprise"), "fpSpread1");
+            string impacts = "";
+            for (int column = 1; column < spread.Sheets[0].ColumnCount; column++)
+                impacts += Cell(spread, 7, column) + " ";
+            Assert.Contains("-0.70", impacts);
         }
 
         // Estimate revisions: the consensus history of the fiscal year is drawn.
