@@ -222,7 +222,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
         private bool needConsensusLineLine3;
         private bool needConsensusLineLine4;
         private int numberOfClickedPanel;
-        private DorteRo.PriceActions.OverlaysWrapper overlaysWrapper;
+        private DorteRo.PriceActions.OverlaysWrapper overlaysWrapper = new DorteRo.PriceActions.OverlaysWrapper();
         private System.Windows.Forms.Panel panel1;
         private bool panel1_afterScaleClick;
         private DorteRo.BaseControls.BaseHolderControl.TypeOfScale panel1_typeOfScaleDelayed;
