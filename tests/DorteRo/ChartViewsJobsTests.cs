@@ -103,5 +103,23 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // Charting > Relative Fundamentals > ROE PE: the two-metric chart asks for the ticker's ROE and
+        // P/E and draws them, relative to the industry.
+        [Fact]
+        public void RoePeTwoMetricChartDrawsItsSeries()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOfHolder(main, "RelativeTwoMeticsFundamentalHistoryROE_PE");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+
+            main.executeManager.DisplayContextByKey(key, true);
+
+            TChart chart = Field<TChart>(main.holdersPadPanel.Controls[ad.mainGUID], "topChart");
+            Assert.Contains(chart.Series.Cast<Steema.TeeChart.Styles.Series>(), s => s.Active && s.Count >= 4);
+            main.Dispose();
+            server.Stop();
+        }
     }
 }

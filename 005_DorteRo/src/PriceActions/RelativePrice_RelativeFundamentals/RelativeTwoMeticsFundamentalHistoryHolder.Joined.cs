@@ -161,5 +161,109 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			}
 		}
 
+
+		// Joined from RelativeFundamentalHistoryHolder (RelativeFundamentalHistoryHolder.2.cs): the holder's
+		// InitState, Display, RefreshByContext and DoDisplay, which ask for the two metrics and draw them.
+		public override void InitState(ActionDescription ad)
+		{
+			this.line1.Clear();
+			this.line2.Clear();
+			this.line3.Clear();
+			this.line4.Clear();
+			this.line7.Clear();
+			this.line8.Clear();
+			this.line9.Clear();
+			if (ad.mainChartScale == "LOG")
+			{
+				SetScale(topChart, TypeOfScale.isLogarithmicE, true, true, false, false, 1);
+				this.scaleToolStripMenuItem.Text = "Linear Scale";
+			}
+			viaInit = true;
+			keyFirstPart = ad.initStateKey;
+			InitRequests(keyFirstPart);
+			topChart.Header.Lines[0] = ad.title;
+			CorrectButtonsCaptionsOnToolBar();
+			InitTitles();
+		}
+
+		public override void Display(ActionDescription ad)
+		{
+			action = ad;
+			SetHistoryInterval(true);
+			DoDisplay();
+		}
+
+		public override void SetHistoryInterval(bool setBaseDate)
+		{
+			if (whoI == whoIam.independetHolder)
+			{
+				return;
+			}
+			frequency = CommonFunctions.GetFrequencyByInterval(this.context.HistoryPeriod);
+			this.context.HistoryFrequency = this.frequency;
+			CommonFunctions.SetTimeIncrement(topChart, frequency);
+			baseDate = CommonFunctions.GetHistoryBaseDate(historyToolStripMenuItem, context);
+		}
+
+		public override void RefreshByContext(bool putToHistory)
+		{
+			StepPerformance step = null;
+			if (putToHistory)
+			{
+				mainForm.executeManager.AddHistory(action, context);
+				StatisticsManager.SetActionPrformance(mainForm.navigationManagerForStockTickers.GetFullReadableTitlePath(action));
+				step = StatisticsManager.currentAction.AddStep("Refresh By Context");
+			}
+			lansaroDrawings.ClearDrawings();
+			this.InitRequests(action.initStateKey);
+			DoDisplay();
+			if (whoI != whoIam.partOfCustomView && whoI != whoIam.partOfCustomViewOnDesignTime)
+			{
+				RestorePresentation(string.Empty, true, null, true);
+			}
+			if (putToHistory)
+			{
+				step.FinishStep();
+				StatisticsManager.currentAction.FinishAction();
+			}
+		}
+
+		public override void DoDisplay()
+		{
+			if (lansaroDrawings.contextMenuStrip == null)
+			{
+				lansaroDrawings.InitContextMenu(this.contextMenuStripChart);
+			}
+			// The end date is today unless the history period names a second, custom date.
+			endDate = System.DateTime.Today;
+			customEndDate = false;
+			string[] dates = context.HistoryPeriod.Split(new char[] { ';' });
+			if (dates.Length > 1 && CommonFunctions.ValidateDate(dates[1]))
+			{
+				endDate = Convert.ToDateTime(dates[1]);
+				customEndDate = true;
+			}
+			topChart.SuspendLayout();
+			CorrectButtonsCaptionsOnToolBar();
+			this.BringToFront();
+			this.Cursor = Cursors.WaitCursor;
+			if (requestManager.TS_RequestToWebServer(context.ticker, "TKR", context.compareCode, context.compareTicker, action.initStateKey, frequency, frequency, frequency))
+			{
+				bool isLogarithmic = GetScale() == TypeOfScale.isLogarithmicE;
+				if (isLogarithmic)
+					SetScale(this.topChart, TypeOfScale.isLinear, true, true, false, false, 1);
+				FillDataByKeys();
+				FillStatistics();
+				if (isLogarithmic)
+					SetScale(this.topChart, TypeOfScale.isLogarithmicE, true, true, false, false, 1);
+				CorrectTopAndBottomScalingAndSetResizeAndBeforePaintEvents(this.topChart, frequency);
+				CommonFunctions.SetRecessionShading(topChart);
+				CommonFunctions.AdjustedTimeIncrement(topChart);
+			}
+			this.Cursor = Cursors.Default;
+			topChart.ResumeLayout();
+			topChart.Select();
+			lansaroDrawings.RefreshAllDrawings();
+		}
 	}
 }
