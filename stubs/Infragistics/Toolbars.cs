@@ -127,8 +127,16 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public bool VisibleResolved => SharedProps.Visible && InstanceProps.Visible;
 
-		/// <summary>Where the tool's item is on screen, in the coordinates of its toolbar.</summary>
-		public Rectangle Bounds => ToolbarsManager?.ItemOf(this)?.Bounds ?? Rectangle.Empty;
+		/// <summary>Where the tool's item is, in screen coordinates (its callers place menus by it and convert it with PointToClient).</summary>
+		public Rectangle Bounds
+		{
+			get
+			{
+				ToolStripItem item = ToolbarsManager?.ItemOf(this);
+				if (item == null) return Rectangle.Empty;
+				return item.Owner != null ? item.Owner.RectangleToScreen(item.Bounds) : item.Bounds;
+			}
+		}
 
 		/// <summary>The WinForms item showing this tool on a toolbar (true) or in a menu (false).</summary>
 		internal abstract ToolStripItem CreateItem(bool onToolbar);

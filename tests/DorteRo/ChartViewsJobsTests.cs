@@ -121,5 +121,27 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // Key Metrics > PE Actual: the chart's 3 months history item sets the period and redraws the
+        // valuation series from three months back.
+        [Fact]
+        public void KeyMetricsThreeMonthsHistory()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOf(main, "PEActual");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+
+            Field<ToolStripMenuItem>(holder, "months3ToolStripMenuItem").PerformClick();
+
+            Assert.Equal("month3", holder.context.HistoryPeriod);
+            Steema.TeeChart.Styles.Series pe = Field<Steema.TeeChart.Styles.Series>(holder, "line1");
+            Assert.True(pe.Count > 20, "points: " + pe.Count);
+            Assert.InRange(Steema.TeeChart.Utils.DateTime(pe.XValues[0]), DateTime.Today.AddMonths(-3).AddDays(-7), DateTime.Today);
+            main.Dispose();
+            server.Stop();
+        }
     }
 }

@@ -26,6 +26,9 @@ namespace DorteRo.PriceActions.ValuationHistory
             this.dailyToolStripMenuItem.Click += new EventHandler(this.dailyToolStripMenuItem_Clicked);
             this.weellyToolStripMenuItem.Click += new EventHandler(this.weellyToolStripMenuItem_Clicked);
             this.monthlyToolStripMenuItem.Click += new EventHandler(this.monthlyToolStripMenuItem_Clicked);
+            this.month1ToolStripMenuItem.Click += new EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.months3ToolStripMenuItem.Click += new EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.months6ToolStripMenuItem.Click += new EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
             this.year1ToolStripMenuItem.Click += new EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
             this.years2ToolStripMenuItem.Click += new EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
             this.years3ToolStripMenuItem.Click += new EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
