@@ -143,5 +143,31 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // Charting > Fundamental History > Return on Equity TTM, then BRVX in the context bar and Go:
+        // the view reused for the same kind of action asks for BRVX and draws its ROE.
+        [Fact]
+        public void FundamentalHistoryFollowsTheTickerOfTheContextBar()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOfHolder(main, "FundamentalHistoryReturnonEquityTTM");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            var contextBar = (global::DorteRo.KeyStats.KeyStatsCommon.KeyStatsContextControl)main.executeManager.GetContextControl();
+
+            // The folder the program's start makes, where the reused view saves its layout.
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "ViewsSavedLayout"));
+            contextBar.tickerCBListControl.Ticker = "BRVX";
+            contextBar.GO();
+
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+            Assert.Equal("BRVX", holder.context.ticker);
+            TChart chart = Field<TChart>(holder, "topChart");
+            // BRVX's ROE of 09/30/2026 is 40.74 (ALPH's is 39.32).
+            Assert.Contains(chart.Series.Cast<Steema.TeeChart.Styles.Series>(), s => s.Active && s.Count > 0 && Math.Abs(s.YValues[s.Count - 1] - 40.74) < 0.01);
+            main.Dispose();
+            server.Stop();
+        }
     }
 }

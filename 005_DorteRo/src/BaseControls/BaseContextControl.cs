@@ -181,6 +181,12 @@ namespace DorteRo.BaseControls
 			if (context != null)
 			{
 				context.CopyTo(main.executeManager.globalContext);
+				// A view of the same kind is reused for the action (ExecuteManager.CheckCurrentType)
+				// and then shows its own context, so it takes the new one here.
+				if (holder != null && holder.context != null)
+				{
+					context.CopyTo(holder.context);
+				}
 			}
 			if (holder != null && holder.action != null)
 			{
