@@ -169,5 +169,28 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // A fund's ticker in the context bar and Go: the program switches to funds and opens their
+        // home page, the MF Center, for the fund.
+        [Fact]
+        public void FundTickerOpensTheMutualFundCenter()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            ((System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("DorteRo.Properties.Settings")
+                .GetProperty("Default").GetValue(null, null))["MFHomePageMainGUID"] = "Name9ba44cdb8554fd52e0fd2a4af5e62720";
+            main.executeManager.DisplayContextByKey(ChartViewsTests.KeyOf(main, "PricePerformance"), true);
+            var contextBar = (global::DorteRo.KeyStats.KeyStatsCommon.KeyStatsContextControl)main.executeManager.GetContextControl();
+
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "ViewsSavedLayout"));
+            contextBar.tickerCBListControl.Ticker = "MFAAX";
+            contextBar.GO();
+
+            Assert.Equal(MainForm.NavigationMode.MFTickers, main.navigationMode);
+            Assert.IsType<global::DorteRo.MFKeyCenter.MFKeyCenterHolderControl>(contextBar.holder);
+            Assert.Equal("MFAAX", contextBar.holder.context.mainMFTicker);
+            main.Dispose();
+            server.Stop();
+        }
     }
 }

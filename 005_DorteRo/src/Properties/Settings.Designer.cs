@@ -663,7 +663,7 @@ namespace DorteRo.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Namee2297d5dc69f4d7daa6fbabc4719b667")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Name9ba44cdb8554fd52e0fd2a4af5e62720")]
         public string MFHomePageMainGUID {
             get {
                 return ((string)(this["MFHomePageMainGUID"]));

@@ -280,6 +280,19 @@ namespace DorteRo.KeyStats.KeyStatsCommon
                     }
                 }
                 RefreshByContext();
+                // A mutual fund switches the program to funds and opens their home page, as a
+                // fund picked from a list does (SurpriseActivity.DoLocalRequest).
+                MainForm main = CommonFunctions.main;
+                if (main != null && CommonFunctions.GetMFName(context.ticker) != string.Empty && Properties.Settings.Default.AllowMF)
+                {
+                    context.mainMFTicker = context.ticker;
+                    context.CopyTo(main.executeManager.globalContext);
+                    main.navigationMode = MainForm.NavigationMode.MFTickers;
+                    Properties.Settings.Default.MainFormNavigationMode = MainForm.NavigationMode.MFTickers.ToString();
+                    main.InitNavigation(null);
+                    main.DisplayContextByGuid(Properties.Settings.Default.MFHomePageMainGUID);
+                    return;
+                }
             }
             base.GO();
         }
