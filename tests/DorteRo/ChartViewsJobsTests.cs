@@ -103,5 +103,94 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // Charting > Relative Fundamentals > ROE PE: the two-metric chart asks for the ticker's ROE and
+        // P/E and draws them, relative to the industry.
+        [Fact]
+        public void RoePeTwoMetricChartDrawsItsSeries()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOfHolder(main, "RelativeTwoMeticsFundamentalHistoryROE_PE");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+
+            main.executeManager.DisplayContextByKey(key, true);
+
+            TChart chart = Field<TChart>(main.holdersPadPanel.Controls[ad.mainGUID], "topChart");
+            Assert.Contains(chart.Series.Cast<Steema.TeeChart.Styles.Series>(), s => s.Active && s.Count >= 4);
+            main.Dispose();
+            server.Stop();
+        }
+
+        // Key Metrics > PE Actual: the chart's 3 months history item sets the period and redraws the
+        // valuation series from three months back.
+        [Fact]
+        public void KeyMetricsThreeMonthsHistory()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOf(main, "PEActual");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+
+            Field<ToolStripMenuItem>(holder, "months3ToolStripMenuItem").PerformClick();
+
+            Assert.Equal("month3", holder.context.HistoryPeriod);
+            Steema.TeeChart.Styles.Series pe = Field<Steema.TeeChart.Styles.Series>(holder, "line1");
+            Assert.True(pe.Count > 20, "points: " + pe.Count);
+            Assert.InRange(Steema.TeeChart.Utils.DateTime(pe.XValues[0]), DateTime.Today.AddMonths(-3).AddDays(-7), DateTime.Today);
+            main.Dispose();
+            server.Stop();
+        }
+
+        // Charting > Fundamental History > Return on Equity TTM, then BRVX in the context bar and Go:
+        // the view reused for the same kind of action asks for BRVX and draws its ROE.
+        [Fact]
+        public void FundamentalHistoryFollowsTheTickerOfTheContextBar()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOfHolder(main, "FundamentalHistoryReturnonEquityTTM");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            var contextBar = (global::DorteRo.KeyStats.KeyStatsCommon.KeyStatsContextControl)main.executeManager.GetContextControl();
+
+            // The folder the program's start makes, where the reused view saves its layout.
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "ViewsSavedLayout"));
+            contextBar.tickerCBListControl.Ticker = "BRVX";
+            contextBar.GO();
+
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+            Assert.Equal("BRVX", holder.context.ticker);
+            TChart chart = Field<TChart>(holder, "topChart");
+            // BRVX's ROE of 09/30/2026 is 40.74 (ALPH's is 39.32).
+            Assert.Contains(chart.Series.Cast<Steema.TeeChart.Styles.Series>(), s => s.Active && s.Count > 0 && Math.Abs(s.YValues[s.Count - 1] - 40.74) < 0.01);
+            main.Dispose();
+            server.Stop();
+        }
+
+        // A fund's ticker in the context bar and Go: the program switches to funds and opens their
+        // home page, the MF Center, for the fund.
+        [Fact]
+        public void FundTickerOpensTheMutualFundCenter()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            ((System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("DorteRo.Properties.Settings")
+                .GetProperty("Default").GetValue(null, null))["MFHomePageMainGUID"] = "Name9ba44cdb8554fd52e0fd2a4af5e62720";
+            main.executeManager.DisplayContextByKey(ChartViewsTests.KeyOf(main, "PricePerformance"), true);
+            var contextBar = (global::DorteRo.KeyStats.KeyStatsCommon.KeyStatsContextControl)main.executeManager.GetContextControl();
+
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "ViewsSavedLayout"));
+            contextBar.tickerCBListControl.Ticker = "MFAAX";
+            contextBar.GO();
+
+            Assert.Equal(MainForm.NavigationMode.MFTickers, main.navigationMode);
+            Assert.IsType<global::DorteRo.MFKeyCenter.MFKeyCenterHolderControl>(contextBar.holder);
+            Assert.Equal("MFAAX", contextBar.holder.context.mainMFTicker);
+            main.Dispose();
+            server.Stop();
+        }
     }
 }
