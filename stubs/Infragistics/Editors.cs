@@ -20,26 +20,16 @@ namespace Infragistics.Win.UltraWinEditors
 		public UltraWinMaskedEdit.MaskMode MaskDisplayMode { get; set; }
 		public UltraWinMaskedEdit.MaskMode MaskDataMode { get; set; }
 		public string Format { get; set; }
-		public Appearance Appearance { get; set; } = new Appearance();
-		public UIElementBorderStyle BorderStyle { get; set; }
-		public bool ReadOnly { get; set; }
 	}
 
 	public class DefaultEditorOwner : EmbeddableEditorOwnerBase
 	{
-		public DefaultEditorOwner() : this(new DefaultEditorOwnerSettings()) { }
 		public DefaultEditorOwner(DefaultEditorOwnerSettings settings) { Settings = settings ?? new DefaultEditorOwnerSettings(); }
 		public DefaultEditorOwnerSettings Settings { get; }
 	}
 
 	public class EditorButton
 	{
-		public EditorButton() { }
-		public EditorButton(string key) { Key = key; }
-		public string Key { get; set; }
-		public string Text { get; set; }
-		public Appearance Appearance { get; set; } = new Appearance();
-		public object Tag { get; set; }
 	}
 
 	/// <summary>A row of radio buttons, one per item; a click checks the item and raises ValueChanged.</summary>
@@ -58,18 +48,6 @@ namespace Infragistics.Win.UltraWinEditors
 
 		public ValueListItemsCollection Items => list.ValueListItems;
 		public UIElementBorderStyle BorderStyle { get; set; }
-		public Appearance Appearance { get; set; } = new Appearance();
-		public Appearance ItemAppearance { get; set; } = new Appearance();
-		public Appearance CheckedAppearance { get; set; } = new Appearance();
-		public int ItemSpacingHorizontal { get; set; }
-		public int ItemSpacingVertical { get; set; }
-		public int ItemOrigin { get; set; }
-		public int VerticalSpacing { get; set; }
-		public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
-		public bool UseOsThemes { get; set; }
-		public DefaultableBoolean UseAppStyling { get; set; }
-		public bool UseFlatMode { get; set; }
-		public Type ItemType { get; set; }
 
 		public event EventHandler ValueChanged;
 
@@ -89,17 +67,6 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			get => checkedIndex >= 0 && checkedIndex < Items.Count ? Items[checkedIndex] : null;
 			set => CheckedIndex = value == null ? -1 : Items.IndexOf(value);
-		}
-
-		public object Value
-		{
-			get => CheckedItem?.DataValue;
-			set
-			{
-				for (int i = 0; i < Items.Count; i++)
-					if (Equals(Items[i].DataValue, value)) { CheckedIndex = i; return; }
-				CheckedIndex = -1;
-			}
 		}
 
 		public override string Text
@@ -142,65 +109,13 @@ namespace Infragistics.Win.UltraWinEditors
 	}
 
 	/// <summary>A text box.</summary>
-	public class UltraTextEditor : TextBox, ISupportInitialize
+	public class UltraTextEditor : TextBox
 	{
-		public Appearance Appearance { get; set; } = new Appearance();
-		public UIElementBorderStyle BorderStyle2 { get; set; }
-		public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
-		public object Value { get => Text; set => Text = value?.ToString() ?? string.Empty; }
-		public bool AlwaysInEditMode { get; set; }
-		public void BeginInit() { }
-		public void EndInit() { }
 	}
 
-	/// <summary>A combo box over a value list.</summary>
-	public class UltraComboEditor : ComboBox, ISupportInitialize
+	/// <summary>A combo box.</summary>
+	public class UltraComboEditor : ComboBox
 	{
-		private readonly ValueList list = new ValueList();
-
-		public UltraComboEditor()
-		{
-			list.Changed += (sender, e) => RefillItems();
-		}
-
-		public new ValueListItemsCollection Items => list.ValueListItems;
-		public Appearance Appearance { get; set; } = new Appearance();
-		public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
-		public ValueList ValueList => list;
-
-		public new ValueListItem SelectedItem
-		{
-			get => SelectedIndex >= 0 && SelectedIndex < list.ValueListItems.Count ? list.ValueListItems[SelectedIndex] : null;
-			set => SelectedIndex = value == null ? -1 : list.ValueListItems.IndexOf(value);
-		}
-
-		public object Value
-		{
-			get => SelectedItem?.DataValue ?? Text;
-			set
-			{
-				for (int i = 0; i < list.ValueListItems.Count; i++)
-					if (Equals(list.ValueListItems[i].DataValue, value)) { SelectedIndex = i; return; }
-				Text = value?.ToString() ?? string.Empty;
-			}
-		}
-
-		public event EventHandler ValueChanged;
-
-		protected override void OnSelectedIndexChanged(EventArgs e)
-		{
-			base.OnSelectedIndexChanged(e);
-			ValueChanged?.Invoke(this, e);
-		}
-
-		private void RefillItems()
-		{
-			base.Items.Clear();
-			foreach (ValueListItem item in list.ValueListItems) base.Items.Add(item.DisplayText);
-		}
-
-		public void BeginInit() { }
-		public void EndInit() { RefillItems(); }
 	}
 
 	public class MidpointSettings
@@ -212,18 +127,12 @@ namespace Infragistics.Win.UltraWinEditors
 	public class TrackBarButtonSettings
 	{
 		public int ButtonSpacing { get; set; }
-		public DefaultableBoolean ShowMinButton { get; set; }
-		public DefaultableBoolean ShowMaxButton { get; set; }
-		public DefaultableBoolean ShowIncrementButtons { get; set; }
-		public Appearance Appearance { get; set; } = new Appearance();
 	}
 
 	public class TickmarkSettings
 	{
 		public int TrackOffset { get; set; }
 		public TickmarkLocation Location { get; set; }
-		public int NumberOfTickmarks { get; set; }
-		public int TickmarkSize { get; set; }
 	}
 
 	/// <summary>A track bar.</summary>
@@ -241,14 +150,7 @@ namespace Infragistics.Win.UltraWinEditors
 		public TickmarkSettings TickmarkSettingsMinor { get; } = new TickmarkSettings();
 		public TrackClickAction TrackClickAction { get; set; }
 		public TrackBarButtonSettings ButtonSettings { get; } = new TrackBarButtonSettings();
-		public event UIElementEventHandler MouseEnterElement;
 		public event UIElementEventHandler MouseLeaveElement;
-
-		protected override void OnMouseEnter(EventArgs e)
-		{
-			base.OnMouseEnter(e);
-			MouseEnterElement?.Invoke(this, new UIElementEventArgs(new UIElement(this, null)));
-		}
 
 		protected override void OnMouseLeave(EventArgs e)
 		{
@@ -263,21 +165,6 @@ namespace Infragistics.Win.UltraWinEditors
 namespace Infragistics.Win.UltraWinMaskedEdit
 {
 	public enum MaskMode { Raw, IncludeLiterals, IncludePromptChars, IncludeBoth, IncludeLiteralsWithPadding }
-
-	/// <summary>A masked text box.</summary>
-	public class UltraMaskedEdit : TextBox
-	{
-		public string InputMask { get; set; }
-		public MaskMode DisplayMode { get; set; }
-		public MaskMode DataMode { get; set; }
-		public MaskMode ClipMode { get; set; }
-		public Appearance Appearance { get; set; } = new Appearance();
-		public object Value { get => Text; set => Text = value?.ToString() ?? string.Empty; }
-		public char PromptChar { get; set; } = '_';
-		public EditAs EditAs { get; set; }
-	}
-
-	public enum EditAs { Automatic, Currency, Date, Double, Integer, String, Time, UseSpecifiedMask }
 }
 
 namespace Infragistics.Win.Misc
@@ -286,60 +173,16 @@ namespace Infragistics.Win.Misc
 	public class UltraButton : Button
 	{
 		public new Appearance Appearance { get; set; } = new Appearance();
-		public Appearance HotTrackAppearance { get; set; } = new Appearance();
-		public Appearance PressedAppearance { get; set; } = new Appearance();
-		public UIElementButtonStyle ButtonStyle { get; set; }
-		public bool ShowFocusRect { get; set; } = true;
-		public bool ShowOutline { get; set; } = true;
-		public bool UseOsThemes { get; set; }
-		public DefaultableBoolean UseAppStyling { get; set; }
-		public bool UseHotTracking { get; set; }
-		public bool WrapText { get; set; }
-		public Size ImageSize { get; set; }
-	}
-
-	/// <summary>A label.</summary>
-	public class UltraLabel : Label
-	{
-		public Appearance Appearance { get; set; } = new Appearance();
-		public UIElementBorderStyle BorderStyleInner { get; set; }
-		public UIElementBorderStyle BorderStyleOuter { get; set; }
-		public bool WrapText { get; set; }
-	}
-
-	/// <summary>A panel whose children go in ClientArea.</summary>
-	public class UltraPanel : Panel
-	{
-		public Appearance Appearance { get; set; } = new Appearance();
-		public Panel ClientArea => this;
 	}
 
 	/// <summary>A group box.</summary>
 	public class UltraGroupBox : GroupBox
 	{
-		public Appearance Appearance { get; set; } = new Appearance();
-		public Appearance ContentAreaAppearance { get; set; } = new Appearance();
-		public Appearance HeaderAppearance { get; set; } = new Appearance();
-		public UIElementBorderStyle BorderStyle { get; set; }
 	}
 
-	/// <summary>A button that opens the colour dialog and keeps the chosen colour.</summary>
+	/// <summary>A colour picker button.</summary>
 	public class UltraColorPickerButton : Button
 	{
-		public Color Color { get; set; } = Color.Black;
-		public new Appearance Appearance { get; set; } = new Appearance();
-		public event EventHandler ColorChanged;
-
-		protected override void OnClick(EventArgs e)
-		{
-			base.OnClick(e);
-			using (ColorDialog dialog = new ColorDialog { Color = Color })
-				if (dialog.ShowDialog(FindForm()) == DialogResult.OK)
-				{
-					Color = dialog.Color;
-					ColorChanged?.Invoke(this, EventArgs.Empty);
-				}
-		}
 	}
 }
 
@@ -349,10 +192,5 @@ namespace Infragistics.Win.UltraWinScrollBar
 	{
 		public Appearance Appearance { get; set; } = new Appearance();
 		public Appearance ThumbAppearance { get; set; } = new Appearance();
-		public Appearance TrackAppearance { get; set; } = new Appearance();
-		public Appearance ButtonAppearance { get; set; } = new Appearance();
-		public ScrollBarViewStyle ViewStyle { get; set; }
 	}
-
-	public enum ScrollBarViewStyle { Default, Standard, Office2007, Office2010 }
 }

@@ -33,11 +33,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public Appearance Appearance { get; set; } = new Appearance();
 		public Appearance ActiveAppearance { get; set; } = new Appearance();
 		public Appearance CheckedAppearance { get; set; } = new Appearance();
-		public Appearance HotTrackAppearance { get; set; } = new Appearance();
 		public Appearance HeaderAppearance { get; set; } = new Appearance();
-		public Appearance HeaderHotTrackAppearance { get; set; } = new Appearance();
-		public Appearance ItemAreaAppearance { get; set; } = new Appearance();
-		public Appearance EditAppearance { get; set; } = new Appearance();
 		public Appearance SelectedHeaderAppearance { get; set; } = new Appearance();
 		public Appearance ScrollButtonAppearance { get; set; } = new Appearance();
 	}
@@ -49,7 +45,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public DefaultableBoolean AllowItemDrop { get; set; }
 		public DefaultableBoolean AllowItemUncheck { get; set; }
 		public DefaultableBoolean ShowExpansionIndicator { get; set; }
-		public DefaultableBoolean Enabled { get; set; }
 		public UIElementBorderStyle BorderStyleItemArea { get; set; }
 		public UIElementButtonStyle HeaderButtonStyle { get; set; }
 		public Margins ItemAreaInnerMargins { get; } = new Margins();
@@ -58,10 +53,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public ExplorerBarAppearances AppearancesLarge { get; } = new ExplorerBarAppearances();
 		public GroupStyle Style { get; set; }
 		public int ContainerHeight { get; set; } = -1;
-		public int MaxItemAreaHeight { get; set; }
-		public DefaultableBoolean ShowToolTips { get; set; }
-		public DefaultableBoolean UseMnemonics { get; set; }
-		public string NavigationPaneImage { get; set; }
 		public DefaultableBoolean HeaderVisible { get; set; }
 		public DefaultableBoolean HotTracking { get; set; }
 		public DefaultableBoolean NavigationAllowHide { get; set; }
@@ -71,30 +62,20 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	public class ItemSettings
 	{
 		public DefaultableBoolean AllowEdit { get; set; }
-		public DefaultableBoolean AllowDragCopy { get; set; }
-		public DefaultableBoolean AllowDragMove { get; set; }
 		public DefaultableBoolean ReserveImageSpace { get; set; }
 		public DefaultableBoolean UseDefaultImage { get; set; }
-		public DefaultableBoolean ShowToolTips { get; set; }
-		public DefaultableBoolean Enabled { get; set; }
 		public int Height { get; set; } = -1;
 		public int Indent { get; set; }
-		public int MaxLines { get; set; }
 		public ItemStyle Style { get; set; }
 		public UIElementBorderStyle HotTrackBorderStyle { get; set; }
-		public UIElementBorderStyle BorderStyle { get; set; }
 		public ExplorerBarAppearances AppearancesSmall { get; } = new ExplorerBarAppearances();
 		public ExplorerBarAppearances AppearancesLarge { get; } = new ExplorerBarAppearances();
-		public DefaultableBoolean HotTracking { get; set; }
-		public DefaultableBoolean UseMnemonics { get; set; }
 	}
 
 	/// <summary>An item of a group.</summary>
 	public class UltraExplorerBarItem : IStandInKeyed
 	{
 		public UltraExplorerBarItem() { }
-		public UltraExplorerBarItem(string key) { Key = key; }
-		public UltraExplorerBarItem(string key, string text) { Key = key; Text = text; }
 
 		public string Key { get; set; }
 		private string text;
@@ -102,11 +83,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public object Tag { get; set; }
 		public string ToolTipText { get; set; }
 		public ItemSettings Settings { get; } = new ItemSettings();
-		public ExplorerBarAppearances Appearances => Settings.AppearancesSmall;
 		public UltraExplorerBarGroup Group { get; internal set; }
-		public UltraExplorerBar ExplorerBar => Group?.ExplorerBar;
 		internal UltraExplorerBar Bar => Group?.ExplorerBar;
-		public int Index => Group == null ? -1 : Group.Items.IndexOf(this);
 		private bool visible = true;
 		public bool Visible { get => visible; set { visible = value; Bar?.Rebuild(); } }
 
@@ -145,15 +123,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		private readonly UltraExplorerBarGroup group;
 		internal UltraExplorerBarItemsCollection(UltraExplorerBarGroup group) { this.group = group; }
 
-		public UltraExplorerBarItem Add(string key) => Add(key, key);
-
-		public UltraExplorerBarItem Add(string key, string text)
-		{
-			UltraExplorerBarItem item = new UltraExplorerBarItem(key, text);
-			Add(item);
-			return item;
-		}
-
 		public new UltraExplorerBarItemEnumerator GetEnumerator() => new UltraExplorerBarItemEnumerator(this);
 
 		/// <summary>Walks the items in order.</summary>
@@ -177,17 +146,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	{
 		public UltraExplorerBarGroup() { Items = new UltraExplorerBarItemsCollection(this); }
 		public UltraExplorerBarGroup(string key) : this() { Key = key; }
-		public UltraExplorerBarGroup(string key, string text) : this() { Key = key; Text = text; }
 
 		public string Key { get; set; }
 		private string text;
 		public string Text { get => text ?? Key ?? string.Empty; set { text = value; ExplorerBar?.Rebuild(); } }
 		public object Tag { get; set; }
-		public string ToolTipText { get; set; }
 		public UltraExplorerBarItemsCollection Items { get; }
 		public GroupSettings Settings { get; } = new GroupSettings();
 		public UltraExplorerBar ExplorerBar { get; internal set; }
-		public int Index => ExplorerBar == null ? -1 : ExplorerBar.Groups.IndexOf(this);
 
 		private UltraExplorerBarContainerControl container;
 
@@ -263,31 +229,10 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		private readonly UltraExplorerBar bar;
 		internal UltraExplorerBarGroupsCollection(UltraExplorerBar bar) { this.bar = bar; }
 
-		public UltraExplorerBarGroup Add(string key) => Add(key, key);
-
-		public UltraExplorerBarGroup Add(string key, string text)
-		{
-			UltraExplorerBarGroup group = new UltraExplorerBarGroup(key, text);
-			Add(group);
-			return group;
-		}
-
-		public UltraExplorerBarGroup Add()
-		{
-			UltraExplorerBarGroup group = new UltraExplorerBarGroup();
-			Add(group);
-			return group;
-		}
-
 		/// <summary>Collapses every group.</summary>
 		public void CollapseAll()
 		{
 			foreach (UltraExplorerBarGroup group in All) group.Expanded = false;
-		}
-
-		public void ExpandAll()
-		{
-			foreach (UltraExplorerBarGroup group in All) group.Expanded = true;
 		}
 
 		public new UltraExplorerBarGroupEnumerator GetEnumerator() => new UltraExplorerBarGroupEnumerator(this);
@@ -331,12 +276,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public UltraExplorerBarItem Item { get; }
 	}
 
-	public class CancelableItemEventArgs : CancelEventArgs
-	{
-		public CancelableItemEventArgs(UltraExplorerBarItem item) { Item = item; }
-		public UltraExplorerBarItem Item { get; }
-	}
-
 	public class GroupEventArgs : EventArgs
 	{
 		public GroupEventArgs(UltraExplorerBarGroup group) { Group = group; }
@@ -349,20 +288,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public UltraExplorerBarGroup Group { get; }
 	}
 
-	public delegate void ItemClickEventHandler(object sender, ItemEventArgs e);
 	public delegate void ItemDoubleClickEventHandler(object sender, ItemEventArgs e);
 	public delegate void ActiveItemChangedEventHandler(object sender, ItemEventArgs e);
 	public delegate void ItemCheckStateChangedEventHandler(object sender, ItemEventArgs e);
-	public delegate void ActiveItemChangingEventHandler(object sender, CancelableItemEventArgs e);
 	public delegate void GroupClickEventHandler(object sender, GroupEventArgs e);
 	public delegate void ActiveGroupChangedEventHandler(object sender, GroupEventArgs e);
-	public delegate void SelectedGroupChangedEventHandler(object sender, GroupEventArgs e);
-	public delegate void GroupCollapsedEventHandler(object sender, GroupEventArgs e);
-	public delegate void GroupExpandedEventHandler(object sender, GroupEventArgs e);
 	public delegate void GroupCollapsingEventHandler(object sender, CancelableGroupEventArgs e);
-	public delegate void GroupExpandingEventHandler(object sender, CancelableGroupEventArgs e);
-	public delegate void ActiveGroupChangingEventHandler(object sender, CancelableGroupEventArgs e);
-	public delegate void SelectedGroupChangingEventHandler(object sender, CancelableGroupEventArgs e);
 
 	/// <summary>The explorer bar.</summary>
 	public class UltraExplorerBar : Panel, ISupportInitialize
@@ -378,7 +309,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public UltraExplorerBarStyle Style { get; set; }
 		public UltraExplorerBarViewStyle ViewStyle { get; set; }
 		public AnimationSpeed AnimationSpeed { get; set; }
-		public bool AnimationEnabled { get; set; }
 		public Appearance Appearance { get; set; } = new Appearance();
 		public int ColumnSpacing { get; set; }
 		public int GroupSpacing { get; set; }
@@ -387,7 +317,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public Margins Margins { get; } = new Margins();
 		public bool NavigationAllowGroupReorder { get; set; }
 		public NavigationPaneExpandedState NavigationPaneExpandedState { get; set; }
-		public int NavigationMaxGroupHeaders { get; set; } = -1;
 		public string SettingsKey { get; set; }
 		public bool ShowDefaultContextMenu { get; set; }
 		public StateButtonCheckStyle StateButtonCheckStyle { get; set; }
@@ -395,27 +324,17 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public DefaultableBoolean UseLargeGroupHeaderImages { get; set; }
 		public UltraWinScrollBar.ScrollBarLook ScrollBarLook { get; set; } = new UltraWinScrollBar.ScrollBarLook();
 		public ScrollbarStyle Scrollbars { get; set; }
-		public ImageList ImageListSmall { get; set; }
-		public ImageList ImageListLarge { get; set; }
 		public bool ShowGroupHeaders { get; set; } = true;
 		public DefaultableBoolean UseOsThemes { get; set; }
 		public bool UseLargeNavigationOverflowButtonImages { get; set; }
 		public bool NavigationOverflowButtonAreaVisible { get; set; } = true;
 
-		public event ItemClickEventHandler ItemClick;
 		public event ItemDoubleClickEventHandler ItemDoubleClick;
 		public event ActiveItemChangedEventHandler ActiveItemChanged;
-		public event ActiveItemChangingEventHandler ActiveItemChanging;
 		public event ItemCheckStateChangedEventHandler ItemCheckStateChanged;
 		public event GroupClickEventHandler GroupClick;
 		public event ActiveGroupChangedEventHandler ActiveGroupChanged;
-		public event ActiveGroupChangingEventHandler ActiveGroupChanging;
-		public event SelectedGroupChangedEventHandler SelectedGroupChanged;
-		public event SelectedGroupChangingEventHandler SelectedGroupChanging;
 		public event GroupCollapsingEventHandler GroupCollapsing;
-		public event GroupExpandingEventHandler GroupExpanding;
-		public event GroupCollapsedEventHandler GroupCollapsed;
-		public event GroupExpandedEventHandler GroupExpanded;
 
 		private int suspend;
 		private bool dirty;
@@ -432,9 +351,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			set
 			{
 				if (activeItem == value) return;
-				CancelableItemEventArgs changing = new CancelableItemEventArgs(value);
-				ActiveItemChanging?.Invoke(this, changing);
-				if (changing.Cancel) return;
 				activeItem = value;
 				ShowStates();
 				ActiveItemChanged?.Invoke(this, new ItemEventArgs(value));
@@ -447,9 +363,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			set
 			{
 				if (activeGroup == value) return;
-				CancelableGroupEventArgs changing = new CancelableGroupEventArgs(value);
-				ActiveGroupChanging?.Invoke(this, changing);
-				if (changing.Cancel) return;
 				activeGroup = value;
 				if (IsPaneStyle && value != null) SelectedGroup = value;
 				ActiveGroupChanged?.Invoke(this, new GroupEventArgs(value));
@@ -468,12 +381,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			set
 			{
 				if (SelectedGroupField == value) return;
-				CancelableGroupEventArgs changing = new CancelableGroupEventArgs(value);
-				SelectedGroupChanging?.Invoke(this, changing);
-				if (changing.Cancel) return;
 				SelectedGroupField = value;
 				Rebuild();
-				SelectedGroupChanged?.Invoke(this, new GroupEventArgs(value));
 			}
 		}
 
@@ -515,15 +424,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		internal bool RaiseExpansion(UltraExplorerBarGroup group, bool expanding)
 		{
 			CancelableGroupEventArgs e = new CancelableGroupEventArgs(group);
-			if (expanding) GroupExpanding?.Invoke(this, e); else GroupCollapsing?.Invoke(this, e);
-			if (e.Cancel) return false;
-			BeginInvokeSafe(() => { if (expanding) GroupExpanded?.Invoke(this, new GroupEventArgs(group)); else GroupCollapsed?.Invoke(this, new GroupEventArgs(group)); });
-			return true;
-		}
-
-		private void BeginInvokeSafe(Action action)
-		{
-			if (IsHandleCreated) BeginInvoke(action); else action();
+			if (!expanding) GroupCollapsing?.Invoke(this, e);
+			return !e.Cancel;
 		}
 
 		internal void RaiseItemCheckStateChanged(UltraExplorerBarItem item) => ItemCheckStateChanged?.Invoke(this, new ItemEventArgs(item));
@@ -544,7 +446,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				if (!exclusive) item.Checked = !item.Checked;
 				else if (!item.Checked) item.Checked = true;
 			}
-			ItemClick?.Invoke(this, new ItemEventArgs(item));
 		}
 
 		private void OnGroupHeaderClicked(UltraExplorerBarGroup group)

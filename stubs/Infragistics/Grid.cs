@@ -1,6 +1,6 @@
 // Stand-in for Infragistics.Win.UltraWinGrid (not available here): only the members this suite calls.
 // UltraGrid shows its DataSource in a WinForms DataGridView; rows and cells read back the bound values, and
-// clicks, double-clicks, selection and edits raise the grid's events (CellClick, DoubleClickRow, AfterSelectChange...).
+// clicks, double-clicks, selection and edits raise the grid's events (DoubleClickRow, AfterSelectChange, CellChange...).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,7 +15,6 @@ namespace Infragistics.Win.UltraWinGrid
 {
 	public enum AutoFitStyle { None, ResizeAllColumns, ExtendLastColumn }
 	public enum ViewStyle { SingleBand, MultiBand }
-	public enum ViewStyleBand { Vertical, Horizontal, OutlookGroupBy, Card }
 	public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
 	public enum ScrollStyle { Default, Deferred, Immediate }
 	public enum AllowColMoving { Default, NotAllowed, WithinBand, WithinGroup }
@@ -41,8 +40,6 @@ namespace Infragistics.Win.UltraWinGrid
 	[Flags] public enum SummaryDisplayAreas { None = 0, Top = 1, TopFixed = 2, Bottom = 4, BottomFixed = 8, InGroupByRows = 16, GroupByRowsFooter = 32, RootRowsFootersOnly = 64, HideDataRowFooters = 128, Default = 256 }
 	public enum FilterComparisionOperator { BeginsWith, Equals, NotEquals, LessThan, LessThanOrEqualTo, GreaterThan, GreaterThanOrEqualTo, Like, NotLike, Match, DoesNotMatch, StartsWith, DoesNotStartWith, EndsWith, DoesNotEndWith, Contains, DoesNotContain, Custom }
 	public enum FilterLogicalOperator { And, Or }
-	public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
-	public enum SelectType { Default, None, Single, Extended, SingleAutoDrag, ExtendedAutoDrag }
 	public enum UltraGridAction { NextCell, PrevCell, ToggleRowExpansion, AppendRow, SummaryRow, FirstRowInGrid, LastRowInGrid, NextRow, PrevRow, ExitEditMode, EnterEditMode, CommitRow, UndoRow, DeleteRows, ActivateCell, ToggleCellSel }
 
 	/// <summary>Behaviour settings of the grid or of a band: plain values kept as set; the grid reads the ones it can show.</summary>
@@ -69,32 +66,11 @@ namespace Infragistics.Win.UltraWinGrid
 		public int MaxSelectedRows { get; set; }
 		public int ActiveCellBorderThickness { get; set; }
 		public DefaultableBoolean SummaryFooterCaptionVisible { get; set; }
-		public SelectType SelectTypeRow { get; set; }
-		public SelectType SelectTypeCell { get; set; }
-		public SelectType SelectTypeCol { get; set; }
-		public int DefaultRowHeight { get; set; }
-		public int DefaultColWidth { get; set; }
 		public Appearance HeaderAppearance { get; set; } = new Appearance();
 		public Appearance RowSelectorAppearance { get; set; } = new Appearance();
 		public Appearance RowSelectorHeaderAppearance { get; set; } = new Appearance();
-		public Appearance RowAppearance { get; set; } = new Appearance();
-		public Appearance RowAlternateAppearance { get; set; } = new Appearance();
-		public Appearance CellAppearance { get; set; } = new Appearance();
 		public Appearance ActiveRowAppearance { get; set; } = new Appearance();
-		public Appearance ActiveCellAppearance { get; set; } = new Appearance();
 		public Appearance SelectedRowAppearance { get; set; } = new Appearance();
-		public Appearance SelectedCellAppearance { get; set; } = new Appearance();
-		public Appearance CardAreaAppearance { get; set; } = new Appearance();
-		public Appearance GroupByRowAppearance { get; set; } = new Appearance();
-		public Appearance SummaryValueAppearance { get; set; } = new Appearance();
-		public Appearance SummaryFooterAppearance { get; set; } = new Appearance();
-		public Appearance FilterRowAppearance { get; set; } = new Appearance();
-		public UIElementBorderStyle BorderStyleCell { get; set; }
-		public UIElementBorderStyle BorderStyleRow { get; set; }
-		public UIElementBorderStyle BorderStyleHeader { get; set; }
-		public DefaultableBoolean RowSelectors { get; set; }
-		public DefaultableBoolean ColumnAutoSizeMode { get; set; }
-		public DefaultableBoolean WrapHeaderText { get; set; }
 	}
 
 	public class ColumnHeader
@@ -106,8 +82,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public string Caption { get => caption ?? Column?.Key; set { caption = value; Column?.Push(); } }
 		public int VisiblePosition { get => visiblePosition; set { visiblePosition = value; Column?.Push(); } }
 		public Appearance Appearance { get; set; } = new Appearance();
-		public string ToolTipText { get; set; }
-		public bool Fixed { get; set; }
 	}
 
 	public class BandHeader
@@ -120,16 +94,12 @@ namespace Infragistics.Win.UltraWinGrid
 	public class CardSettings
 	{
 		public CardScrollbars CardScrollbars { get; set; }
-		public int MaxCardAreaCols { get; set; }
-		public int MaxCardAreaRows { get; set; }
 	}
 
 	/// <summary>A column of a band, shown as a DataGridView column of the same key.</summary>
 	public class UltraGridColumn : IStandInKeyed
 	{
 		public UltraGridColumn(string key) : this(key, -1, null, 0, false, false) { }
-		public UltraGridColumn(string key, int index) : this(key, index, null, 0, false, false) { }
-		public UltraGridColumn(string key, int index, bool hidden) : this(key, index, null, 0, hidden, false) { }
 		public UltraGridColumn(string key, int index, object valueList, int sortedIndex, SortIndicator sortIndicator, bool hidden)
 			: this(key, index, valueList, sortedIndex, hidden, false) { this.sortIndicator = sortIndicator; }
 		private UltraGridColumn(string key, int index, object valueList, int sortedIndex, bool hidden, bool unused)
@@ -147,9 +117,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridBand Band { get; internal set; }
 		public int Index => View?.Index ?? (Band == null ? -1 : Band.Columns.IndexOf(this));
 		public string Format { get => format; set { format = value; Push(); } }
-		public IFormatProvider FormatInfo { get; set; }
 		public int MinWidth { get; set; }
-		public int MaxWidth { get; set; }
 		public CellClickAction CellClickAction { get; set; }
 		public AllowRowSummaries AllowRowSummaries { get; set; }
 		public CellDisplayStyle CellDisplayStyle { get; set; }
@@ -158,13 +126,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public ColumnStyle Style { get; set; }
 		public UltraWinMaskedEdit.MaskMode MaskDisplayMode { get; set; }
 		public UltraWinMaskedEdit.MaskMode MaskDataMode { get; set; }
-		public string MaskInput { get; set; }
 		public ButtonDisplayStyle ButtonDisplayStyle { get; set; }
-		public Activation CellActivation { get; set; }
-		public Type DataType => View?.ValueType ?? typeof(object);
-		public object Tag { get; set; }
-		public bool IsBound => View != null && !string.IsNullOrEmpty(View.DataPropertyName);
-		public HAlign CellHAlign { get; set; }
 		public EmbeddableEditorBase Editor { get; set; }
 
 		private bool hidden;
@@ -216,18 +178,6 @@ namespace Infragistics.Win.UltraWinGrid
 		private readonly UltraGridBand band;
 		internal ColumnsCollection(UltraGridBand band) { this.band = band; }
 
-		public UltraGridColumn Add(string key) => Add(key, key);
-
-		public UltraGridColumn Add(string key, string caption)
-		{
-			UltraGridColumn column = new UltraGridColumn(key);
-			column.Header.Caption = caption;
-			Add(column);
-			return column;
-		}
-
-		public bool Exists(UltraGridColumn column) => Contains(column);
-
 		/// <summary>Adds the designer's columns (written as an object array).</summary>
 		public void AddRange(object[] columns)
 		{
@@ -250,7 +200,6 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>A filter on one column: a comparison with a value.</summary>
 	public class FilterCondition
 	{
-		public FilterCondition() { }
 		public FilterCondition(FilterComparisionOperator comparisionOperator, object compareValue) { ComparisionOperator = comparisionOperator; CompareValue = compareValue; }
 		public FilterCondition(UltraGridColumn column, FilterComparisionOperator comparisionOperator, object compareValue) : this(comparisionOperator, compareValue) { Column = column; }
 
@@ -295,7 +244,6 @@ namespace Infragistics.Win.UltraWinGrid
 		internal FilterConditionsCollection(ColumnFilter filter) { this.filter = filter; }
 
 		public int Count => conditions.Count;
-		public FilterCondition this[int index] => conditions[index];
 
 		public int Add(FilterCondition condition)
 		{
@@ -303,13 +251,6 @@ namespace Infragistics.Win.UltraWinGrid
 			conditions.Add(condition);
 			filter.Band?.Grid?.ApplyFilters();
 			return conditions.Count - 1;
-		}
-
-		public FilterCondition Add(FilterComparisionOperator comparisionOperator, object compareValue)
-		{
-			FilterCondition condition = new FilterCondition(filter.Column, comparisionOperator, compareValue);
-			Add(condition);
-			return condition;
 		}
 
 		public void Clear()
@@ -363,10 +304,6 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		public ColumnFilter this[int index] => this[band.Columns[index]];
-
-		public int Count => filters.Count;
-
 		public void ClearAllFilters()
 		{
 			filters.Clear();
@@ -395,30 +332,15 @@ namespace Infragistics.Win.UltraWinGrid
 		internal string SourceColumnKey;
 		public UltraGridColumn SourceColumn { get; set; }
 		public SummaryPosition SummaryPosition { get; set; }
-		public string DisplayFormat { get; set; }
 		public DefaultableBoolean ShowCalculatingText { get; set; }
 		public Appearance Appearance { get; set; } = new Appearance();
 		public Appearance GroupBySummaryValueAppearance { get; set; } = new Appearance();
 		public SummaryDisplayAreas SummaryDisplayArea { get; set; }
-		public object Tag { get; set; }
 		internal string ColumnKey => SourceColumn?.Key ?? SourceColumnKey ?? Key;
 	}
 
 	public class SummarySettingsCollection : StandInKeyedList<SummarySettings>
 	{
-		public SummarySettings Add(SummaryType type, UltraGridColumn column)
-		{
-			SummarySettings settings = new SummarySettings { Key = column.Key, SummaryType = type, SourceColumn = column };
-			Add(settings);
-			return settings;
-		}
-
-		public SummarySettings Add(string key, SummaryType type, UltraGridColumn column)
-		{
-			SummarySettings settings = new SummarySettings { Key = key, SummaryType = type, SourceColumn = column };
-			Add(settings);
-			return settings;
-		}
 	}
 
 	public class SummaryValue
@@ -442,15 +364,6 @@ namespace Infragistics.Win.UltraWinGrid
 				return new SummaryValue(settings, rows.Compute(settings));
 			}
 		}
-
-		public SummaryValue this[int index]
-		{
-			get
-			{
-				SummarySettings settings = rows.Grid.DisplayLayout.Bands[0].Summaries[index];
-				return new SummaryValue(settings, rows.Compute(settings));
-			}
-		}
 	}
 
 	/// <summary>A band: the columns, filters and summaries of one level of the data.</summary>
@@ -471,18 +384,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public BandHeader Header { get; } = new BandHeader();
 		public CardSettings CardSettings { get; } = new CardSettings();
 		public UltraGrid Grid { get; internal set; }
-		public UltraGridLayout Layout => Grid?.DisplayLayout;
-		public int Index => Grid == null ? 0 : Grid.DisplayLayout.Bands.IndexOf(this);
-		public bool Hidden { get; set; }
-		public bool ColHeadersVisible { get; set; } = true;
 		public bool HeaderVisible { get; set; }
-		public string Tag { get; set; }
-		public UltraGridBand ParentBand => null;
-
-		public void SortedColumnsClear()
-		{
-			foreach (UltraGridColumn column in Columns) column.SortIndicator = SortIndicator.None;
-		}
 	}
 
 	public class BandsCollection : StandInKeyedList<UltraGridBand>
@@ -528,8 +430,6 @@ namespace Infragistics.Win.UltraWinGrid
 				try { grid.View.FirstDisplayedScrollingRowIndex = value.View.Index; } catch (InvalidOperationException) { }
 			}
 		}
-
-		public void ScrollRowIntoView(UltraGridRow row) => FirstRow = row;
 	}
 
 	/// <summary>The layout of the grid: bands, override settings and look.</summary>
@@ -549,34 +449,19 @@ namespace Infragistics.Win.UltraWinGrid
 		public BandsSerializer BandsSerializer { get; }
 		public UltraGridOverride Override { get; } = new UltraGridOverride();
 		public Appearance Appearance { get; set; } = new Appearance();
-		public Appearance CaptionAppearance { get; set; } = new Appearance();
-		public Appearance GroupByBox { get; set; } = new Appearance();
-		public ValueListsCollection ValueLists { get; } = new ValueListsCollection();
 		public ViewStyle ViewStyle { get; set; }
-		public ViewStyleBand ViewStyleBand { get; set; }
 		public UIElementBorderStyle BorderStyle { get; set; }
-		public UIElementBorderStyle BorderStyleCaption { get; set; }
 		public ScrollBounds ScrollBounds { get; set; }
 		public ScrollStyle ScrollStyle { get; set; }
 		public int MaxRowScrollRegions { get; set; }
 		public int MaxColScrollRegions { get; set; }
 		public int SelectionOverlayBorderThickness { get; set; }
 		public Color SelectionOverlayColor { get; set; }
-		public Color SelectionOverlayBorderColor { get; set; }
-		public int InterBandSpacing { get; set; }
-		public bool TabNavigation { get; set; }
-		public ScrollBars Scrollbars { get; set; }
 		public RowsCollection Rows => Grid.Rows;
 		public DefaultableBoolean CaptionVisible { get; set; }
 
 		private AutoFitStyle autoFitStyle;
 		public AutoFitStyle AutoFitStyle { get => autoFitStyle; set { autoFitStyle = value; Grid.ShowLayout(); } }
-
-		public bool AutoFitColumns
-		{
-			get => autoFitStyle == AutoFitStyle.ResizeAllColumns;
-			set => AutoFitStyle = value ? AutoFitStyle.ResizeAllColumns : AutoFitStyle.None;
-		}
 	}
 
 	/// <summary>A cell: the value of one column in one row.</summary>
@@ -586,14 +471,6 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public UltraGridRow Row { get; }
 		public UltraGridColumn Column { get; }
-		public Appearance Appearance { get; set; } = new Appearance();
-		public Appearance SelectedAppearance { get; set; } = new Appearance();
-		public Appearance ActiveAppearance { get; set; } = new Appearance();
-		public Activation Activation { get; set; }
-		public object Tag { get; set; }
-		public string ToolTipText { get; set; }
-		public ColumnStyle Style { get; set; }
-		public int Index => Column.Index;
 
 		internal DataGridViewCell View => Row.View != null && Column.View != null ? Row.View.Cells[Column.View.Index] : null;
 
@@ -623,9 +500,7 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		public object OriginalValue => Value;
 		public bool DataChanged { get; internal set; }
-		public bool IsInEditMode => View != null && View.IsInEditMode;
 
 		private ValueList valueList;
 		public ValueList ValueList
@@ -642,14 +517,6 @@ namespace Infragistics.Win.UltraWinGrid
 			set { editor = value; Row.Grid?.ShowCellList(this); }
 		}
 
-		public EmbeddableEditorBase EditorResolved => Editor;
-
-		public bool Selected
-		{
-			get => View != null && View.Selected;
-			set { if (View != null) View.Selected = value; }
-		}
-
 		public bool Activate()
 		{
 			UltraGrid grid = Row.Grid;
@@ -657,8 +524,6 @@ namespace Infragistics.Win.UltraWinGrid
 			grid.ActiveCell = this;
 			return true;
 		}
-
-		public void Refresh() => Row.Grid?.View.InvalidateCell(View);
 	}
 
 	public class CellsCollection
@@ -687,14 +552,6 @@ namespace Infragistics.Win.UltraWinGrid
 				if (column.View != null && column.View.Index == index) return column;
 			return band.Columns[index];
 		}
-
-		public int Count => row.Band.Columns.Count;
-		public bool Exists(string key) => row.Band.Columns.Exists(key);
-
-		public IEnumerator GetEnumerator()
-		{
-			foreach (UltraGridColumn column in row.Band.Columns) yield return this[column];
-		}
 	}
 
 	/// <summary>A row: one record of the data source, shown as a DataGridView row.</summary>
@@ -712,24 +569,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public CellsCollection Cells { get; }
 		public UltraGridBand Band => Grid.BandZero;
 		public Appearance Appearance { get; set; } = new Appearance();
-		public Appearance CellAppearance { get; set; } = new Appearance();
-		public Appearance RowSelectorAppearance { get; set; } = new Appearance();
-		public Activation Activation { get; set; }
-		public object Tag { get; set; }
-		public string Description { get; set; }
 		public int Index => View.Index;
-		public int VisibleIndex { get { int count = 0; for (int i = 0; i < View.Index; i++) if (Grid.View.Rows[i].Visible) count++; return count; } }
-		public int ListIndex => View.Index;
-		public object ListObject => View.DataBoundItem;
-		public bool IsDataRow => true;
-		public bool IsGroupByRow => false;
-		public bool IsAddRow => View.IsNewRow;
-		public bool IsFilteredOut => !View.Visible;
-		public bool HasChild() => false;
-		public bool HasChild(bool excludeHidden) => false;
-		public UltraGridRow ParentRow => null;
-		public UltraGridChildBands ChildBands { get; } = new UltraGridChildBands();
-		public int Height { get => View.Height; set => View.Height = value; }
 
 		public bool Hidden
 		{
@@ -743,44 +583,12 @@ namespace Infragistics.Win.UltraWinGrid
 			set { View.Selected = value; }
 		}
 
-		public bool Activated => Grid.ActiveRow == this;
-
-		public bool Activate()
-		{
-			Grid.ActiveRow = this;
-			return Grid.ActiveRow == this;
-		}
-
-		public object GetCellValue(UltraGridColumn column) => Cells[column].Value;
-		public string GetCellText(UltraGridColumn column) => Cells[column].Text;
-
-		public bool Delete() => Delete(true);
-
 		public bool Delete(bool displayPrompt)
 		{
 			if (View.IsNewRow) return false;
 			Grid.View.Rows.Remove(View);
 			return true;
 		}
-
-		public bool Update()
-		{
-			Grid.View.EndEdit();
-			return true;
-		}
-
-		public void Refresh() => Grid.View.InvalidateRow(View.Index);
-		public void Refresh(RefreshRow action) => Refresh();
-
-		/// <summary>The child rows (a single-band grid has none).</summary>
-		public RowsCollection GetChildRows() => null;
-	}
-
-	public enum RefreshRow { RefreshDisplay, FireInitializeRow, ReloadData }
-
-	public class UltraGridChildBands
-	{
-		public int Count => 0;
 	}
 
 	/// <summary>The rows of the grid, in the order shown.</summary>
@@ -790,32 +598,8 @@ namespace Infragistics.Win.UltraWinGrid
 		internal RowsCollection(UltraGrid grid) { Grid = grid; SummaryValues = new SummaryValuesCollection(this); }
 
 		public int Count => Grid.View.Rows.Count - (Grid.View.AllowUserToAddRows ? 1 : 0);
-		public int VisibleRowCount => Grid.View.Rows.GetRowCount(DataGridViewElementStates.Visible);
 		public UltraGridRow this[int index] => Grid.RowOf(Grid.View.Rows[index]);
 		public SummaryValuesCollection SummaryValues { get; }
-		public UltraGridBand Band => Grid.BandZero;
-
-		public UltraGridRow GetRowWithListIndex(int listIndex) => listIndex >= 0 && listIndex < Count ? this[listIndex] : null;
-
-		public IEnumerable<UltraGridRow> GetFilteredInNonGroupByRows()
-		{
-			foreach (UltraGridRow row in this) if (!row.Hidden) yield return row;
-		}
-
-		public UltraGridRow[] All
-		{
-			get
-			{
-				List<UltraGridRow> list = new List<UltraGridRow>(this);
-				return list.ToArray();
-			}
-		}
-
-		public void Refresh(RefreshRow action)
-		{
-			if (action == RefreshRow.FireInitializeRow) Grid.FireInitializeRows(true);
-			Grid.View.Invalidate();
-		}
 
 		internal object Compute(SummarySettings settings)
 		{
@@ -869,10 +653,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public int Count => grid.View.SelectedRows.Count;
 		public UltraGridRow this[int index] => Current[index];
 		public void Clear() { grid.View.ClearSelection(); }
-		public void Add(UltraGridRow row) { row.View.Selected = true; }
 		public void AddRange(UltraGridRow[] rows) { foreach (UltraGridRow row in rows) if (row != null) row.View.Selected = true; }
-		public void Remove(UltraGridRow row) { row.View.Selected = false; }
-		public bool Contains(UltraGridRow row) => row.View.Selected;
 		public UltraGridRow[] All => Current.ToArray();
 		public IEnumerator<UltraGridRow> GetEnumerator() => Current.GetEnumerator();
 		IEnumerator IEnumerable.GetEnumerator() => Current.GetEnumerator();
@@ -891,9 +672,6 @@ namespace Infragistics.Win.UltraWinGrid
 				return list;
 			}
 		}
-		public int Count => grid.View.SelectedCells.Count;
-		public UltraGridCell this[int index] => Current[index];
-		public void Clear() => grid.View.ClearSelection();
 		public IEnumerator<UltraGridCell> GetEnumerator() => Current.GetEnumerator();
 		IEnumerator IEnumerable.GetEnumerator() => Current.GetEnumerator();
 	}
@@ -936,22 +714,10 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridRow Row { get; }
 	}
 
-	public class CancelableRowEventArgs : CancelEventArgs
-	{
-		public CancelableRowEventArgs(UltraGridRow row) { Row = row; }
-		public UltraGridRow Row { get; }
-	}
-
 	public class DoubleClickRowEventArgs : EventArgs
 	{
 		public DoubleClickRowEventArgs(UltraGridRow row) { Row = row; }
 		public UltraGridRow Row { get; }
-	}
-
-	public class DoubleClickCellEventArgs : EventArgs
-	{
-		public DoubleClickCellEventArgs(UltraGridCell cell) { Cell = cell; }
-		public UltraGridCell Cell { get; }
 	}
 
 	public class AfterSelectChangeEventArgs : EventArgs
@@ -962,8 +728,6 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public class BeforeSummaryDialogEventArgs : CancelEventArgs
 	{
-		public BeforeSummaryDialogEventArgs(UltraGridColumn column) { Column = column; }
-		public UltraGridColumn Column { get; }
 	}
 
 	public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
@@ -971,9 +735,7 @@ namespace Infragistics.Win.UltraWinGrid
 	public delegate void CellEventHandler(object sender, CellEventArgs e);
 	public delegate void CancelableCellEventHandler(object sender, CancelableCellEventArgs e);
 	public delegate void RowEventHandler(object sender, RowEventArgs e);
-	public delegate void CancelableRowEventHandler(object sender, CancelableRowEventArgs e);
 	public delegate void DoubleClickRowEventHandler(object sender, DoubleClickRowEventArgs e);
-	public delegate void DoubleClickCellEventHandler(object sender, DoubleClickCellEventArgs e);
 	public delegate void AfterSelectChangeEventHandler(object sender, AfterSelectChangeEventArgs e);
 	public delegate void BeforeSummaryDialogEventHandler(object sender, BeforeSummaryDialogEventArgs e);
 
@@ -1012,18 +774,10 @@ namespace Infragistics.Win.UltraWinGrid
 			Controls.Add(View);
 			View.DataBindingComplete += (sender, e) => OnBound();
 			View.RowsAdded += (sender, e) => { if (layoutDone && !raising) FireInitializeRows(false, e.RowIndex, e.RowCount); };
-			View.CellClick += (sender, e) =>
-			{
-				UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
-				if (cell != null) { CellClick?.Invoke(this, new CellEventArgs(cell)); ClickCell?.Invoke(this, new CellEventArgs(cell)); }
-			};
 			View.CellDoubleClick += (sender, e) =>
 			{
 				if (e.RowIndex < 0) return;
-				UltraGridRow row = RowOf(View.Rows[e.RowIndex]);
-				UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
-				if (cell != null) DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(cell));
-				DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(row));
+				DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(RowOf(View.Rows[e.RowIndex])));
 			};
 			View.RowHeaderMouseDoubleClick += (sender, e) =>
 			{
@@ -1043,7 +797,6 @@ namespace Infragistics.Win.UltraWinGrid
 				cell.DataChanged = true;
 				if (View.CurrentCell == View.Rows[e.RowIndex].Cells[e.ColumnIndex] && changeRaisedFor != View.CurrentCell) RaiseCellChange(cell);
 				changeRaisedFor = null;
-				AfterCellUpdate?.Invoke(this, new CellEventArgs(cell));
 			};
 			View.CurrentCellDirtyStateChanged += (sender, e) =>
 			{
@@ -1060,7 +813,6 @@ namespace Infragistics.Win.UltraWinGrid
 				BeforeEnterEditMode?.Invoke(this, args);
 				e.Cancel = args.Cancel;
 			};
-			View.CellEndEdit += (sender, e) => AfterExitEditMode?.Invoke(this, EventArgs.Empty);
 			View.DataError += (sender, e) => { e.ThrowException = false; };
 			View.MouseDown += (sender, e) => OnMouseDown(e);
 			View.MouseUp += (sender, e) => OnMouseUp(e);
@@ -1088,10 +840,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public ScrollRegion ActiveRowScrollRegion { get; }
 		public UpdateMode UpdateMode { get; set; }
 		public bool ExitEditModeOnLeave { get; set; } = true;
-		public string SyncWithCurrencyManager { get; set; }
-		public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
-		public bool UseAppStyling { get; set; }
-		public bool UseOsThemes { get; set; }
 
 		public override ContextMenuStrip ContextMenuStrip { get => base.ContextMenuStrip; set { base.ContextMenuStrip = value; View.ContextMenuStrip = value; } }
 		public override Font Font { get => base.Font; set { base.Font = value; View.Font = value; } }
@@ -1100,11 +848,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public event InitializeLayoutEventHandler InitializeLayout;
 		public event InitializeRowEventHandler InitializeRow;
 		public event CellEventHandler CellChange;
-		public event CellEventHandler CellClick;
-		public event CellEventHandler ClickCell;
-		public event CellEventHandler AfterCellUpdate;
 		public event DoubleClickRowEventHandler DoubleClickRow;
-		public event DoubleClickCellEventHandler DoubleClickCell;
 		public event AfterSelectChangeEventHandler AfterSelectChange;
 		public event CancelableCellEventHandler BeforeCellActivate;
 		public event RowEventHandler BeforeRowActivate;
@@ -1112,7 +856,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public event EventHandler AfterCellActivate;
 		public event BeforeSummaryDialogEventHandler BeforeSummaryDialog;
 		public event CancelEventHandler BeforeEnterEditMode;
-		public event EventHandler AfterExitEditMode;
 
 		internal UltraGridBand BandZero
 		{
@@ -1133,13 +876,6 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			get => dataMember;
 			set { dataMember = value ?? string.Empty; Bind(); }
-		}
-
-		public void SetDataBinding(object source, string member)
-		{
-			dataSource = source;
-			dataMember = member ?? string.Empty;
-			Bind();
 		}
 
 		private bool bindPending;
@@ -1595,19 +1331,6 @@ namespace Infragistics.Win.UltraWinGrid
 			if (View.IsCurrentCellInEditMode) View.CommitEdit(DataGridViewDataErrorContexts.Commit);
 			else View.EndEdit();
 			Manager()?.EndCurrentEdit();
-		}
-
-		public void Refresh(bool reloadData)
-		{
-			if (reloadData) Bind();
-			else View.Refresh();
-		}
-
-		internal bool RaiseBeforeSummaryDialog(UltraGridColumn column)
-		{
-			BeforeSummaryDialogEventArgs e = new BeforeSummaryDialogEventArgs(column);
-			BeforeSummaryDialog?.Invoke(this, e);
-			return !e.Cancel;
 		}
 	}
 

@@ -52,15 +52,11 @@ namespace Infragistics.Shared
 
 		public bool Contains(T item) => items.Contains(item);
 
-		public bool Contains(string key) => Find(key) != null;
-
 		public int IndexOf(T item) => items.IndexOf(item);
 
 		public int IndexOf(string key) => items.IndexOf(Find(key));
 
 		public T GetItem(int index) => items[index];
-
-		public T GetItem(string key) => this[key];
 
 		public virtual int Add(T item)
 		{
@@ -94,13 +90,6 @@ namespace Infragistics.Shared
 				OnRemoved(item);
 				OnChanged();
 			}
-		}
-
-		public void Remove(string key)
-		{
-			T item = Find(key);
-			if (item != null)
-				Remove(item);
 		}
 
 		public void RemoveAt(int index) => Remove(items[index]);

@@ -17,8 +17,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 	public class MarqueeInfo
 	{
 		public Direction MarqueeDirection { get; set; }
-		public int Delay { get; set; }
-		public bool Start { get; set; }
 	}
 
 	/// <summary>Progress of a progress-bar panel; the value shows on the panel's progress bar.</summary>
@@ -33,9 +31,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 		public int Minimum { get => minimum; set { minimum = value; Owner?.ShowProgress(); } }
 		public int Maximum { get => maximum; set { maximum = value; Owner?.ShowProgress(); } }
 		public bool ShowLabel { get; set; } = true;
-		public string Label { get; set; }
-		public Appearance Appearance { get; set; } = new Appearance();
-		public Appearance FillAppearance { get; set; } = new Appearance();
 	}
 
 	/// <summary>One panel of the status bar: text, a hosted control, a progress bar or the date.</summary>
@@ -64,10 +59,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 		public Appearance Appearance { get; set; } = new Appearance();
 		public MarqueeInfo MarqueeInfo { get; } = new MarqueeInfo();
 		public ProgressBarInfo ProgressBarInfo { get; }
-		public string ToolTipText { get; set; }
-		public object Tag { get; set; }
-		public bool Enabled { get; set; } = true;
-		public UIElementBorderStyle BorderStyle { get; set; }
 
 		internal void ShowProgress()
 		{
@@ -109,13 +100,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 		private readonly UltraStatusBar bar;
 		internal StatusPanelsCollection(UltraStatusBar bar) { this.bar = bar; }
 
-		public UltraStatusPanel Add(string key)
-		{
-			UltraStatusPanel panel = new UltraStatusPanel { Key = key };
-			Add(panel);
-			return panel;
-		}
-
 		protected override void OnAdded(UltraStatusPanel item) { item.Bar = bar; }
 		protected override void OnChanged() { bar.Rebuild(); }
 	}
@@ -135,13 +119,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 		public StatusPanelsCollection Panels { get; }
 		public ViewStyle ViewStyle { get; set; }
 		public Appearance Appearance { get; set; } = new Appearance();
-		public Appearance PanelAppearance { get; set; } = new Appearance();
-		public UIElementBorderStyle BorderStylePanel { get; set; }
-		public UIElementBorderStyle BorderStyle2 { get; set; }
-		public bool SizeGripVisible { get; set; }
-		public bool WrapText { get; set; }
-		public ImageList ImageList { get; set; }
-		public bool UseAppStyling { get; set; }
 
 		public void BeginInit() { initializing = true; }
 		public void EndInit() { initializing = false; Rebuild(); }
@@ -189,7 +166,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 namespace Infragistics.Win.UltraWinTabs
 {
 	public enum TabStyle { Default, Flat, PropertyPage, Office2003, VisualStudio, VisualStudio2005, OfficeXPSidebar, Excel, Wizard, StateButtons, Office2007Ribbon, Office2007, Office2010, Office2013 }
-	public enum TabOrientation { Default, TopLeft, TopRight, BottomLeft, BottomRight, LeftTop, LeftBottom, RightTop, RightBottom }
 }
 
 namespace Infragistics.Win.UltraWinTabControl
@@ -198,22 +174,14 @@ namespace Infragistics.Win.UltraWinTabControl
 	public class UltraTab : IStandInKeyed
 	{
 		public UltraTab() { }
-		public UltraTab(string key, string text) { Key = key; Text = text; }
 		public string Key { get; set; }
 		public string Text { get; set; }
 		public string ToolTipText { get; set; }
-		public object Tag { get; set; }
-		public bool Visible { get; set; } = true;
-		public bool Enabled { get; set; } = true;
-		public Appearance Appearance { get; set; } = new Appearance();
-		public UltraTabPageControl TabPage { get; set; }
-		public int Index { get; internal set; }
 	}
 
 	/// <summary>The page of a tab.</summary>
 	public class UltraTabPageControl : Panel
 	{
-		public UltraTab Tab { get; set; }
 	}
 }
 
@@ -244,17 +212,12 @@ namespace Infragistics.Win.UltraWinDock
 		public DefaultableBoolean AllowPin { get; set; }
 		public DefaultableBoolean AllowResize { get; set; }
 		public DefaultableBoolean CanDisplayAsMdiChild { get; set; }
-		public DefaultableBoolean ShowCaption { get; set; }
 		public PaneDoubleClickAction DoubleClickAction { get; set; }
-		public CaptionStyle CaptionStyle { get; set; }
 		public Appearance Appearance { get; set; } = new Appearance();
 		public Appearance PaneAppearance { get; set; } = new Appearance();
 		public Appearance ActiveCaptionAppearance { get; set; } = new Appearance();
 		public Appearance CaptionAppearance { get; set; } = new Appearance();
 		public Appearance ActiveSlidingGroupAppearance { get; set; } = new Appearance();
-		public Appearance SlidingGroupAppearance { get; set; } = new Appearance();
-		public Appearance TabAppearance { get; set; } = new Appearance();
-		public Appearance ActiveTabAppearance { get; set; } = new Appearance();
 	}
 
 	/// <summary>A pane of the dock manager: a group of panes (DockAreaPane) or one control (DockableControlPane).</summary>
@@ -264,10 +227,8 @@ namespace Infragistics.Win.UltraWinDock
 		public string Text { get; set; }
 		public string TextTab { get; set; }
 		public string ToolTipTab { get; set; }
-		public string ToolTipCaption { get; set; }
 		public Size Size { get; set; }
 		public PaneSettings Settings { get; } = new PaneSettings();
-		public object Tag { get; set; }
 		public Guid Id { get; protected set; }
 		public UltraDockManager Manager { get; internal set; }
 		public DockAreaPane Parent { get; internal set; }
@@ -295,31 +256,23 @@ namespace Infragistics.Win.UltraWinDock
 		public ChildPaneStyle ChildPaneStyle { get; set; }
 		public DockablePanesCollection Panes { get; }
 		public Size UnfilledSize { get; set; }
-		public Point FloatingLocation { get; set; }
 	}
 
 	public class DockableControlPane : DockablePaneBase
 	{
-		public DockableControlPane() { }
-		public DockableControlPane(Control control) { Control = control; }
-		public DockableControlPane(string key, string text, Control control) { Key = key; Text = text; Control = control; }
 		public DockableControlPane(Guid id, Guid floatingParentId, int floatingIndex, Guid dockedParentId, int dockedIndex) { Id = id; }
 
 		public Control Control { get; set; }
 		public Size FlyoutSize { get; set; }
 		public Size MaximumSize { get; set; }
-		public Size MinimumSize { get; set; }
 		public Rectangle OriginalControlBounds { get; set; }
 		private bool pinned = true;
 		public bool Pinned { get => pinned; set { pinned = value; Manager?.ShowPanes(); } }
-		public bool IsFlyoutPaneDisplayed => Manager?.IsShown(this) ?? false;
 
 		public override void Activate() { Manager?.ShowPane(this, true); }
 
 		/// <summary>Unpins the pane: its window then shows and hides from the button in the unpinned tab area.</summary>
 		public void Unpin() { Pinned = false; }
-
-		public void Pin() { Pinned = true; }
 
 		/// <summary>Closes the pane and hides its window.</summary>
 		public void Close(bool force) { Close(); }
@@ -349,18 +302,13 @@ namespace Infragistics.Win.UltraWinDock
 
 	public class ControlPaneEventArgs : EventArgs
 	{
-		public ControlPaneEventArgs(DockableControlPane pane) { Pane = pane; }
-		public DockableControlPane Pane { get; }
 	}
 
 	public class PaneButtonEventArgs : CancelEventArgs
 	{
-		public PaneButtonEventArgs(DockableControlPane pane, PaneButton button) { Pane = pane; Button = button; }
-		public DockableControlPane Pane { get; }
 		public PaneButton Button { get; }
 	}
 
-	public delegate void ControlPaneEventHandler(object sender, ControlPaneEventArgs e);
 	public delegate void PaneButtonEventHandler(object sender, PaneButtonEventArgs e);
 
 	/// <summary>Keeps the panes of a form. A pinned pane's window is docked in the docking area of its side; an
@@ -386,26 +334,16 @@ namespace Infragistics.Win.UltraWinDock
 		public UltraWinTabs.TabStyle UnpinnedTabStyle { get; set; }
 		public WindowStyle WindowStyle { get; set; }
 		public AnimationSpeed AnimationSpeed { get; set; }
-		public bool AnimationEnabled { get; set; }
 		public CaptionButtonAlignment CaptionButtonAlignment { get; set; }
 		public UIElementButtonStyle CaptionButtonStyle { get; set; }
 		public CaptionStyle CaptionStyle { get; set; }
 		public PaneSettings DefaultPaneSettings { get; } = new PaneSettings();
-		public PaneSettings DefaultGroupSettings { get; } = new PaneSettings();
-		public bool DragWindowStyle { get; set; }
-		public string SettingsKey { get; set; }
-		public bool SaveSettings { get; set; }
-		public ImageList ImageList { get; set; }
 		private bool visible = true;
 		/// <summary>When false, no pane of the manager is shown.</summary>
 		public bool Visible { get => visible; set { visible = value; ShowPanes(); } }
 
-		public event UIElementEventHandler MouseEnterElement;
 		public event UIElementEventHandler MouseLeaveElement;
-		public event ControlPaneEventHandler PaneDisplayed;
-		public event ControlPaneEventHandler PaneHidden;
 		public event PaneButtonEventHandler AfterPaneButtonClick;
-		public event PaneButtonEventHandler BeforePaneButtonClick;
 
 		internal readonly List<UnpinnedTabArea> TabAreas = new List<UnpinnedTabArea>();
 		internal readonly List<WindowDockingArea> WindowAreas = new List<WindowDockingArea>();
@@ -557,8 +495,8 @@ namespace Infragistics.Win.UltraWinDock
 				// The flown out pane lies over the content until the mouse leaves it.
 				if (show) { holder.BringToFront(); WatchFlyout(pane, holder); }
 			}
-			if (show) { shown.Add(pane); PaneDisplayed?.Invoke(this, new ControlPaneEventArgs(pane)); }
-			else { shown.Remove(pane); PaneHidden?.Invoke(this, new ControlPaneEventArgs(pane)); }
+			if (show) shown.Add(pane);
+			else shown.Remove(pane);
 		}
 
 		private Timer flyoutTimer;
@@ -580,14 +518,6 @@ namespace Infragistics.Win.UltraWinDock
 				ShowPane(pane, false);
 			};
 			flyoutTimer.Start();
-		}
-
-		/// <summary>The pane that holds the control, or null.</summary>
-		public DockableControlPane PaneFromControl(Control control)
-		{
-			foreach (DockableControlPane pane in AllControlPanes())
-				if (pane.Control == control) return pane;
-			return null;
 		}
 	}
 

@@ -16,7 +16,6 @@ namespace Infragistics.Win.UltraWinToolbars
 	public enum StateButtonMenuDisplayStyle { Default, LeadingImage, DisplayToolImage, DisplayCheckmark }
 	public enum PopupStyle { Default, Menu, Toolbar, ToolbarOrMenu, Gallery }
 	public enum DropDownArrowStyle { Default, Standard, Segmented, Embedded, HotTracking, None }
-	public enum ToolbarStyle { Default, Office2000, OfficeXP, Office2003, VisualStudio2005, Office2007, WindowsVista }
 
 	/// <summary>Appearance of a tool in its normal, menu and other states.</summary>
 	public class ToolAppearances
@@ -24,8 +23,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public Appearance Appearance { get; set; } = new Appearance();
 		public Appearance AppearanceOnMenu { get; set; } = new Appearance();
 		public Appearance AppearanceOnToolbar { get; set; } = new Appearance();
-		public Appearance HotTrackAppearance { get; set; } = new Appearance();
-		public Appearance PressedAppearance { get; set; } = new Appearance();
 	}
 
 	/// <summary>What the shared and the instance properties of a tool have in common.</summary>
@@ -35,8 +32,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public ToolAppearances AppearancesLarge { get; set; } = new ToolAppearances();
 		public ToolDisplayStyle DisplayStyle { get; set; }
 		public int Width { get; set; }
-		public int MinWidth { get; set; }
-		public bool Spring { get; set; }
 	}
 
 	/// <summary>Properties one tool shares with every instance of the same key.</summary>
@@ -56,14 +51,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public bool Visible { get => visible; set { visible = value; Changed(); } }
 		public bool AllowMultipleInstances { get; set; } = true;
 		public bool ShowInCustomizer { get; set; } = true;
-		public string Category { get; set; }
-		public string DescriptionOnMenu { get; set; }
-		public Shortcut Shortcut { get; set; }
 		public object Tag { get; set; }
-		public Cursor Cursor { get; set; }
-
-		/// <summary>Shows a change on the items the manager made for this tool.</summary>
-		public void Refresh() => Changed();
 
 		private void Changed() => Owner?.ToolbarsManager?.RefreshItems();
 	}
@@ -670,18 +658,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		public DefaultableBoolean AllowHiding { get; set; }
 		public DefaultableBoolean FillEntireRow { get; set; }
 		public DefaultableBoolean ShowToolTips { get; set; }
-		public DefaultableBoolean UseLargeImages { get; set; }
 		public int ToolSpacing { get; set; }
 		public Appearance Appearance { get; set; } = new Appearance();
 		public Appearance ToolAppearance { get; set; } = new Appearance();
-		public Appearance DockAreaAppearance { get; set; } = new Appearance();
 		public TextPlacement CaptionPlacement { get; set; }
 		public ToolDisplayStyle ToolDisplayStyle { get; set; }
-		public UIElementBorderStyle BorderStyle { get; set; }
-		public UIElementBorderStyle BorderStyleDocked { get; set; }
-		public UIElementBorderStyle BorderStyleFloating { get; set; }
-		public DefaultableBoolean GrabHandleStyle { get; set; }
-		public DefaultableBoolean ShowCaption { get; set; }
 	}
 
 	public abstract class UltraToolbarBase : IStandInKeyed
@@ -690,7 +671,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public abstract ToolsCollection Tools { get; }
 		public string Key { get; set; }
 		public string Text { get; set; }
-		public object Tag { get; set; }
 	}
 
 	/// <summary>A toolbar: shown as one ToolStrip in the dock area of its DockedPosition.</summary>
@@ -711,7 +691,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public bool ShowInToolbarList { get; set; } = true;
 		public Point FloatingLocation { get; set; }
 		public Size FloatingSize { get; set; }
-		public bool IsStockToolbar { get; set; }
 
 		private bool visible = true;
 		public bool Visible { get => visible; set { visible = value; Manager?.Rebuild(); } }
@@ -773,8 +752,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 	public class GalleryToolItemEventArgs : EventArgs
 	{
-		public GalleryToolItemEventArgs(ToolBase tool) { Tool = tool; }
-		public ToolBase Tool { get; }
 	}
 
 	public delegate void ToolClickEventHandler(object sender, ToolClickEventArgs e);
@@ -859,7 +836,6 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>The component that owns the tools and toolbars of a form or control.</summary>
 	public class UltraToolbarsManager : Component, ISupportInitialize
 	{
-		public UltraToolbarsManager() { Init(); }
 		public UltraToolbarsManager(IContainer container) { container?.Add(this); Init(); }
 
 		private void Init()
@@ -883,22 +859,12 @@ namespace Infragistics.Win.UltraWinToolbars
 		public bool UseLargeImagesOnMenu { get; set; }
 		public RuntimeCustomizationOptions RuntimeCustomizationOptions { get; set; }
 		public Appearance Appearance { get; set; } = new Appearance();
-		public Appearance MenuAppearance { get; set; } = new Appearance();
 		public ToolbarSettings ToolbarSettings { get; } = new ToolbarSettings();
 		public int ShowFullMenusDelay { get; set; }
 		public bool ShowFontNamesInFont { get; set; }
 		public bool ShowToolTips { get; set; } = true;
 		public bool ShowQuickCustomizeButton { get; set; }
 		public bool ShowShortcutsInToolTips { get; set; }
-		public bool ShowFullMenus { get; set; } = true;
-		public bool AlwaysShowMenusExpanded { get; set; } = true;
-		public ToolbarStyle Style { get; set; }
-		public bool MenuSettingsForceSerialization { get; set; }
-		public object Tag { get; set; }
-		public string SettingsKey { get; set; }
-		public bool SaveSettings { get; set; }
-		public bool LockToolbars { get; set; }
-		public bool MdiMergeable { get; set; }
 
 		private bool visible = true;
 		/// <summary>Hides or shows all toolbars.</summary>
@@ -916,7 +882,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public event ToolDropdownEventHandler ToolDropdown;
 		public event UIElementEventHandler MouseEnterElement;
 		public event UIElementEventHandler MouseLeaveElement;
-		public event GalleryToolItemEventHandler GalleryToolItemClick;
 		public event GalleryToolItemEventHandler GalleryToolActiveItemChange;
 		public event ToolDropdownEventHandler AfterToolDropdown;
 		public event ToolEventHandler AfterToolDeactivate;

@@ -1,5 +1,5 @@
 // Stand-in for Infragistics.Win.UltraWinTree (not available here): only the members this suite calls.
-// UltraTree shows its nodes in a WinForms TreeView; selection, expansion and mouse actions raise the tree's events.
+// UltraTree shows its nodes in a WinForms TreeView; selection and mouse actions raise the tree's events.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -13,26 +13,14 @@ namespace Infragistics.Win.UltraWinTree
 	public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
 	public enum ShowExpansionIndicator { Default, Always, CheckOnExpand, CheckOnDisplay, Never }
 	public enum NodeStyle { Default, OutlookExpress, Standard, CheckBox, CheckBoxTriState, OptionButton, Synchronized }
-	public enum SelectType { Default, None, Single, SingleAutoDrag, Extended, ExtendedAutoDrag }
-	public enum ViewStyle { Default, Standard, Grid, FreeForm, OutlookExpress }
 
 	/// <summary>Display settings of a node or of the whole tree: plain values kept as set.</summary>
 	public class Override
 	{
 		public Appearance NodeAppearance { get; set; } = new Appearance();
-		public Appearance ActiveNodeAppearance { get; set; } = new Appearance();
 		public Appearance SelectedNodeAppearance { get; set; } = new Appearance();
-		public Appearance HotTrackingNodeAppearance { get; set; } = new Appearance();
-		public Appearance ExpandedNodeAppearance { get; set; } = new Appearance();
 		public ShowExpansionIndicator ShowExpansionIndicator { get; set; }
 		public NodeStyle NodeStyle { get; set; }
-		public SelectType SelectionType { get; set; }
-		public DefaultableBoolean HotTracking { get; set; }
-		public DefaultableBoolean ShowEditorButtons { get; set; }
-		public DefaultableBoolean LabelEdit { get; set; }
-		public int ItemHeight { get; set; }
-		public UIElementBorderStyle BorderStyleNode { get; set; }
-		public DefaultableBoolean Sort { get; set; }
 	}
 
 	/// <summary>A node of the tree, shown as a TreeNode of the tree's TreeView.</summary>
@@ -40,8 +28,6 @@ namespace Infragistics.Win.UltraWinTree
 	{
 		internal readonly TreeNode View;
 
-		public UltraTreeNode() : this(null, null) { }
-		public UltraTreeNode(string key) : this(key, key) { }
 		public UltraTreeNode(string key, string text)
 		{
 			View = new TreeNode(text ?? string.Empty) { Tag = this };
@@ -57,13 +43,7 @@ namespace Infragistics.Win.UltraWinTree
 		public UltraTreeNode Parent { get; internal set; }
 		internal TreeNodesCollection ParentCollection;
 		public UltraTree Control => ParentCollection?.Tree ?? Parent?.Control;
-		public int Index => ParentCollection == null ? -1 : ParentCollection.IndexOf(this);
-		public int Level => Parent == null ? 0 : Parent.Level + 1;
 		public bool HasNodes => Nodes.Count > 0;
-		public string FullPath => Parent == null ? Text : Parent.FullPath + "\\" + Text;
-		public bool Visible { get; set; } = true;
-		public bool Enabled { get; set; } = true;
-		public object DataKey { get; set; }
 
 		public bool Expanded
 		{
@@ -89,35 +69,7 @@ namespace Infragistics.Win.UltraWinTree
 			set => View.Checked = value == CheckState.Checked;
 		}
 
-		public bool Checked { get => View.Checked; set => View.Checked = value; }
-
-		public UltraTreeNode NextSibling
-		{
-			get
-			{
-				if (ParentCollection == null) return null;
-				int index = ParentCollection.IndexOf(this);
-				return index >= 0 && index + 1 < ParentCollection.Count ? ParentCollection[index + 1] : null;
-			}
-		}
-
-		public UltraTreeNode PrevSibling
-		{
-			get
-			{
-				if (ParentCollection == null) return null;
-				int index = ParentCollection.IndexOf(this);
-				return index > 0 ? ParentCollection[index - 1] : null;
-			}
-		}
-
-		public UltraTreeNode FirstNode => Nodes.Count > 0 ? Nodes[0] : null;
-		public UltraTreeNode LastNode => Nodes.Count > 0 ? Nodes[Nodes.Count - 1] : null;
-
 		public void BringIntoView() => View.EnsureVisible();
-		public void ExpandAll() => View.ExpandAll();
-		public void CollapseAll() => View.Collapse(false);
-		public void Remove() => ParentCollection?.Remove(this);
 
 		internal void ApplyLook()
 		{
@@ -144,23 +96,6 @@ namespace Infragistics.Win.UltraWinTree
 		internal TreeNodesCollection(UltraTreeNode parent, UltraTree tree) { this.parent = parent; Tree = tree; }
 
 		private TreeNodeCollection ViewNodes => parent != null ? parent.View.Nodes : Tree.View.Nodes;
-
-		public UltraTreeNode Add() => Add(null, string.Empty);
-		public UltraTreeNode Add(string key) => Add(key, key);
-
-		public UltraTreeNode Add(string key, string text)
-		{
-			UltraTreeNode node = new UltraTreeNode(key, text);
-			Add(node);
-			return node;
-		}
-
-		public UltraTreeNode Insert(int index, string key, string text)
-		{
-			UltraTreeNode node = new UltraTreeNode(key, text);
-			Insert(index, node);
-			return node;
-		}
 
 		protected override void OnAdded(UltraTreeNode item)
 		{
@@ -196,28 +131,7 @@ namespace Infragistics.Win.UltraWinTree
 		public SelectedNodesCollection NewSelections { get; }
 	}
 
-	public class BeforeSelectEventArgs : CancelEventArgs
-	{
-		public BeforeSelectEventArgs(SelectedNodesCollection newSelections) { NewSelections = newSelections; }
-		public SelectedNodesCollection NewSelections { get; }
-	}
-
-	public class NodeEventArgs : EventArgs
-	{
-		public NodeEventArgs(UltraTreeNode node) { TreeNode = node; }
-		public UltraTreeNode TreeNode { get; }
-	}
-
-	public class CancelableNodeEventArgs : CancelEventArgs
-	{
-		public CancelableNodeEventArgs(UltraTreeNode node) { TreeNode = node; }
-		public UltraTreeNode TreeNode { get; }
-	}
-
 	public delegate void AfterNodeSelectEventHandler(object sender, SelectEventArgs e);
-	public delegate void BeforeNodeSelectEventHandler(object sender, BeforeSelectEventArgs e);
-	public delegate void AfterNodeChangedEventHandler(object sender, NodeEventArgs e);
-	public delegate void BeforeNodeChangedEventHandler(object sender, CancelableNodeEventArgs e);
 
 	/// <summary>The tree control.</summary>
 	public class UltraTree : UserControl, ISupportInitialize
@@ -234,16 +148,6 @@ namespace Infragistics.Win.UltraWinTree
 				if (selecting || !(e.Node?.Tag is UltraTreeNode node)) return;
 				SelectNode(node);
 			};
-			View.AfterExpand += (sender, e) => { if (e.Node?.Tag is UltraTreeNode node) AfterExpand?.Invoke(this, new NodeEventArgs(node)); };
-			View.AfterCollapse += (sender, e) => { if (e.Node?.Tag is UltraTreeNode node) AfterCollapse?.Invoke(this, new NodeEventArgs(node)); };
-			View.BeforeExpand += (sender, e) =>
-			{
-				if (!(e.Node?.Tag is UltraTreeNode node)) return;
-				CancelableNodeEventArgs args = new CancelableNodeEventArgs(node);
-				BeforeExpand?.Invoke(this, args);
-				e.Cancel = args.Cancel;
-			};
-			View.AfterCheck += (sender, e) => { if (e.Node?.Tag is UltraTreeNode node) AfterCheck?.Invoke(this, new NodeEventArgs(node)); };
 			View.MouseDown += (sender, e) =>
 			{
 				TreeNode hit = View.GetNodeAt(e.Location);
@@ -267,19 +171,10 @@ namespace Infragistics.Win.UltraWinTree
 		public SelectedNodesCollection SelectedNodes { get; } = new SelectedNodesCollection();
 		public Override Override { get; } = new Override();
 		public ScrollBounds ScrollBounds { get; set; }
-		public ImageList ImageList { get => View.ImageList; set => View.ImageList = value; }
-		public Appearance Appearance { get; set; } = new Appearance();
-		public UIElementBorderStyle BorderStyle2 { get; set; }
-		public ViewStyle ViewStyle { get; set; }
-		public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
 		public bool ShowRootLines { get => View.ShowRootLines; set => View.ShowRootLines = value; }
 		public bool ShowLines { get => View.ShowLines; set => View.ShowLines = value; }
 		public bool HideSelection { get => View.HideSelection; set => View.HideSelection = value; }
 		public bool FullRowSelect { get => View.FullRowSelect; set => View.FullRowSelect = value; }
-		public int Indent { get => View.Indent; set => View.Indent = Math.Max(0, value); }
-		public bool HotTracking { get => View.HotTracking; set => View.HotTracking = value; }
-		public string SettingsKey { get; set; }
-		public object NodeConnectorColor { get; set; }
 		public Image ExpansionIndicatorImageExpanded { get; set; }
 		public Image ExpansionIndicatorImageCollapsed { get; set; }
 
@@ -292,28 +187,14 @@ namespace Infragistics.Win.UltraWinTree
 				selecting = true;
 				View.SelectedNode = value.View;
 				selecting = false;
-				AfterActivate?.Invoke(this, new NodeEventArgs(value));
 			}
 		}
 
-		public UltraTreeNode TopNode => View.TopNode?.Tag as UltraTreeNode;
-
 		public event AfterNodeSelectEventHandler AfterSelect;
-		public event BeforeNodeSelectEventHandler BeforeSelect;
-		public event AfterNodeChangedEventHandler AfterActivate;
-		public event AfterNodeChangedEventHandler AfterExpand;
-		public event AfterNodeChangedEventHandler AfterCollapse;
-		public event AfterNodeChangedEventHandler AfterCheck;
-		public event BeforeNodeChangedEventHandler BeforeExpand;
 
-		/// <summary>Makes the node the only selected and the active node, raising BeforeSelect/AfterSelect.</summary>
+		/// <summary>Makes the node the only selected and the active node, raising AfterSelect.</summary>
 		internal void SelectNode(UltraTreeNode node)
 		{
-			SelectedNodesCollection wanted = new SelectedNodesCollection();
-			wanted.Add(node);
-			BeforeSelectEventArgs before = new BeforeSelectEventArgs(wanted);
-			BeforeSelect?.Invoke(this, before);
-			if (before.Cancel) return;
 			SelectedNodes.Clear();
 			SelectedNodes.Add(node);
 			if (View.SelectedNode != node.View)
@@ -322,13 +203,11 @@ namespace Infragistics.Win.UltraWinTree
 				View.SelectedNode = node.View;
 				selecting = false;
 			}
-			AfterActivate?.Invoke(this, new NodeEventArgs(node));
 			AfterSelect?.Invoke(this, new SelectEventArgs(SelectedNodes));
 		}
 
 		public void ExpandAll() => View.ExpandAll();
 		public void ExpandAll(ExpandAllType type) => View.ExpandAll();
-		public void CollapseAll() => View.CollapseAll();
 
 		public UltraTreeNode GetNodeFromPoint(Point point) => View.GetNodeAt(point)?.Tag as UltraTreeNode;
 		public UltraTreeNode GetNodeFromPoint(int x, int y) => GetNodeFromPoint(new Point(x, y));
@@ -347,8 +226,6 @@ namespace Infragistics.Win.UltraWinTree
 			return null;
 		}
 
-		public void BeginUpdate() => View.BeginUpdate();
-		public void EndUpdate() => View.EndUpdate();
 		public void BeginInit() { }
 		public void EndInit()
 		{

@@ -19,7 +19,6 @@ namespace Infragistics.Win
 	public enum ShowInkButton { Default, Always, Never, WhenInkAvailable }
 	public enum UIElementBorderStyle { Default, None, Solid, Inset, Raised, InsetSoft, RaisedSoft, Dotted, Dashed, Etched, Rounded1, Rounded4, TwoColor, WindowsVista }
 	public enum UIElementButtonStyle { Default, Button, Button3D, Flat, FlatBorderless, Borderless, PopupBorderless, PopupSoft, WindowsXPButton, WindowsVistaButton, Office2003ToolbarButton, Office2007RibbonButton, VistaTaskWatermarkButton, ScenicRibbonButton }
-	public enum EmbeddableElementDisplayStyle { Default, Standard, Office2000, OfficeXP, Office2003, VisualStudio2005, Office2007, WindowsVista, Office2010, Office2013 }
 
 	/// <summary>Font settings of an appearance: plain values kept as set.</summary>
 	public class FontData
@@ -27,7 +26,6 @@ namespace Infragistics.Win
 		public DefaultableBoolean Bold { get; set; }
 		public DefaultableBoolean Italic { get; set; }
 		public DefaultableBoolean Underline { get; set; }
-		public DefaultableBoolean Strikeout { get; set; }
 		public string Name { get; set; }
 		public float SizeInPoints { get; set; }
 
@@ -64,26 +62,18 @@ namespace Infragistics.Win
 	public class Appearance
 	{
 		public Appearance() { }
-		public Appearance(string key) { Key = key; }
 
-		public string Key { get; set; }
 		public Color BackColor { get; set; } = Color.Empty;
 		public Color BackColor2 { get; set; } = Color.Empty;
 		public Color BackColorDisabled { get; set; } = Color.Empty;
 		public Color BackColorDisabled2 { get; set; } = Color.Empty;
 		public Color ForeColor { get; set; } = Color.Empty;
-		public Color ForeColorDisabled { get; set; } = Color.Empty;
 		public Color BorderColor { get; set; } = Color.Empty;
-		public Color BorderColor2 { get; set; } = Color.Empty;
 		public Color BorderColor3DBase { get; set; } = Color.Empty;
 		public GradientStyle BackGradientStyle { get; set; }
 		public GradientAlignment BackGradientAlignment { get; set; }
 		public BackHatchStyle BackHatchStyle { get; set; }
 		public Alpha BackColorAlpha { get; set; }
-		public Alpha ImageAlpha { get; set; }
-		public Alpha ForegroundAlpha { get; set; }
-		public Alpha BorderAlpha { get; set; }
-		public int AlphaLevel { get; set; }
 		/// <summary>An Image, or an int index into the owner's image list.</summary>
 		public object Image { get; set; }
 		public Image ImageBackground { get; set; }
@@ -92,8 +82,6 @@ namespace Infragistics.Win
 		public HAlign TextHAlign { get; set; }
 		public VAlign TextVAlign { get; set; }
 		public FontData FontData { get; } = new FontData();
-		public Cursor Cursor { get; set; }
-		public object Tag { get; set; }
 
 		public string TextHAlignAsString
 		{
@@ -130,22 +118,10 @@ namespace Infragistics.Win
 		}
 	}
 
-	/// <summary>A named set of appearances.</summary>
-	public class AppearancesCollection : StandInKeyedList<Appearance>
-	{
-		public Appearance Add(string key)
-		{
-			Appearance appearance = new Appearance(key);
-			base.Add(appearance);
-			return appearance;
-		}
-	}
-
 	/// <summary>An entry of a value list: a data value shown with a display text.</summary>
 	public class ValueListItem
 	{
 		public ValueListItem() { }
-		public ValueListItem(object dataValue) { DataValue = dataValue; }
 		public ValueListItem(object dataValue, string displayText) { DataValue = dataValue; DisplayText = displayText; }
 
 		public object DataValue { get; set; }
@@ -156,8 +132,6 @@ namespace Infragistics.Win
 			set => displayText = value;
 		}
 		public object Tag { get; set; }
-		public Appearance Appearance { get; set; } = new Appearance();
-		public int Index => ValueList == null ? -1 : ValueList.ValueListItems.IndexOf(this);
 		public ValueList ValueList { get; internal set; }
 
 		public override string ToString() => DisplayText;
@@ -167,14 +141,6 @@ namespace Infragistics.Win
 	{
 		private readonly ValueList owner;
 		internal ValueListItemsCollection(ValueList owner) { this.owner = owner; }
-
-		public ValueListItem Add(ValueListItem item)
-		{
-			base.Add(item);
-			return item;
-		}
-
-		public ValueListItem Add(object dataValue) => dataValue is ValueListItem item ? Add(item) : Add(dataValue, dataValue?.ToString());
 
 		public ValueListItem Add(object dataValue, string displayText)
 		{
@@ -187,9 +153,6 @@ namespace Infragistics.Win
 		protected override void OnChanged() { owner.RaiseChanged(); }
 	}
 
-	public enum ValueListDisplayStyle { Default, DisplayText, DataValue, Picture, DisplayTextAndPicture }
-	public enum ValueListSortStyle { None, Ascending, Descending }
-
 	/// <summary>A list of value/text pairs used by drop-down cells and editors.</summary>
 	public class ValueList : IStandInKeyed
 	{
@@ -198,13 +161,6 @@ namespace Infragistics.Win
 
 		public string Key { get; set; }
 		public ValueListItemsCollection ValueListItems { get; }
-		public ValueListDisplayStyle DisplayStyle { get; set; }
-		public ValueListSortStyle SortStyle { get; set; }
-		public Appearance Appearance { get; set; } = new Appearance();
-		public int MaxDropDownItems { get; set; } = 8;
-		public object Tag { get; set; }
-		public int SelectedIndex { get; set; } = -1;
-		public ValueListItem SelectedItem => SelectedIndex >= 0 && SelectedIndex < ValueListItems.Count ? ValueListItems[SelectedIndex] : null;
 
 		internal event EventHandler Changed;
 		internal void RaiseChanged() => Changed?.Invoke(this, EventArgs.Empty);
@@ -220,15 +176,6 @@ namespace Infragistics.Win
 			return -1;
 		}
 
-		/// <summary>The index of the first item whose display text starts with the text, or -1.</summary>
-		public int FindString(string text)
-		{
-			for (int i = 0; i < ValueListItems.Count; i++)
-				if (ValueListItems[i].DisplayText.StartsWith(text ?? string.Empty, StringComparison.OrdinalIgnoreCase))
-					return i;
-			return -1;
-		}
-
 		/// <summary>The display text of the item whose data value equals the value.</summary>
 		public string GetText(object dataValue)
 		{
@@ -239,29 +186,12 @@ namespace Infragistics.Win
 		}
 	}
 
-	public class ValueListsCollection : StandInKeyedList<ValueList>
-	{
-		public ValueList Add(string key)
-		{
-			ValueList list = new ValueList { Key = key };
-			Add(list);
-			return list;
-		}
-	}
-
 	/// <summary>A drawn element under the mouse; the stand-in knows only its control.</summary>
 	public class UIElement
 	{
 		public UIElement(Control control, object context) { Control = control; Context = context; }
 		public Control Control { get; }
 		public object Context { get; }
-		public Rectangle Rect => Control == null ? Rectangle.Empty : Control.ClientRectangle;
-
-		public object GetContext(Type type)
-		{
-			if (Context != null && type.IsInstanceOfType(Context)) return Context;
-			return null;
-		}
 	}
 
 	public class UIElementEventArgs : EventArgs
@@ -278,9 +208,6 @@ namespace Infragistics.Win
 		protected EmbeddableEditorBase() { }
 		protected EmbeddableEditorBase(EmbeddableEditorOwnerBase owner) { Owner = owner; }
 		public EmbeddableEditorOwnerBase Owner { get; }
-		public object Value { get; set; }
-		public bool IsInEditMode { get; internal set; }
-		public object Tag { get; set; }
 
 		/// <summary>The value list the owner gives, if any.</summary>
 		internal virtual ValueList ValueListOf => (Owner as UltraWinEditors.DefaultEditorOwner)?.Settings?.ValueList;
@@ -292,33 +219,23 @@ namespace Infragistics.Win
 
 	public class EditorWithText : EmbeddableEditorBase
 	{
-		public EditorWithText() { }
 		public EditorWithText(EmbeddableEditorOwnerBase owner) : base(owner) { }
 	}
 
 	public class EditorWithCombo : EditorWithText
 	{
-		public EditorWithCombo() { }
 		public EditorWithCombo(EmbeddableEditorOwnerBase owner) : base(owner) { }
 		public ValueList ValueList => ValueListOf;
-		public object SelectedItem { get; set; }
-		public int SelectedIndex { get; set; } = -1;
-		public bool DropDown() => true;
-		public void CloseUp() { }
 	}
 
 	public class EditorWithMask : EditorWithText
 	{
-		public EditorWithMask() { }
 		public EditorWithMask(EmbeddableEditorOwnerBase owner) : base(owner) { }
 	}
 
 	public class CheckEditor : EmbeddableEditorBase
 	{
-		public CheckEditor() { }
 		public CheckEditor(EmbeddableEditorOwnerBase owner) : base(owner) { }
-		public CheckState CheckState { get; set; }
-		public bool Checked { get => CheckState == CheckState.Checked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
 	}
 
 	internal static class StandInConvert
