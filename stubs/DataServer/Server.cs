@@ -193,21 +193,16 @@ namespace DataServer
 				return Services.News(realName, form);
 			if (lowerPath.Contains("/quotes/") || name.StartsWith("snapquote"))
 				return Services.Quote(form);
-			if (name == "cacherequest.asp")
-				return new Reply(200, "OK");
 			if (name == "zrs_rpt_info.asp")
-				return new Reply(200, "000\r\n");
+				return Services.ReportsInfo(form);
 			if (lowerPath.StartsWith("/themes/"))
 				return Services.Themes();
-			if (lowerPath.StartsWith("/models/"))
-				return new Reply(200, "");
 			if (name == "detailedstandardized.asp" || name == "detailedstandardizedestimate.asp")
 				return Services.DetailedStatement(name == "detailedstandardizedestimate.asp", form);
 			if (lowerPath == "/account/login")
 				return Services.SignIn(method, form);
-			if (lowerPath.StartsWith("/pages/") || lowerPath.StartsWith("/help/") || lowerPath.StartsWith("/reports/")
-				|| lowerPath.StartsWith("/filings/") || lowerPath.StartsWith("/funds/") || lowerPath.StartsWith("/financials/") || lowerPath.StartsWith("/account/"))
-				return new Reply(200, "<html><body><p>Stand-in page " + System.Net.WebUtility.HtmlEncode(path) + ": the provider's pages are not available here.</p></body></html>");
+			if (lowerPath.StartsWith("/funds/"))
+				return Services.Fund(realName, form);
 			return new Reply(404, "ERROR: not found " + path);
 		}
 

@@ -125,6 +125,18 @@ namespace DataServer
 			return new Reply(200, xml.ToString());
 		}
 
+		/// <summary>
+		/// ResDigest/zrs_rpt_info.asp?user=..&amp;pwd=..&amp;t=..: one line of three flags (digest report, independent research
+		/// report, quantitative snapshot), 1 where t is a stock of the data set and the user's rights grant the report
+		/// (Digest, DorveraIndependentResearch; the data set has no snapshots). A wrong user gets no report.
+		/// </summary>
+		public Reply ReportsInfo(Dictionary<string, string> form)
+		{
+			bool stock = CheckUser(Field(form, "user"), Field(form, "pwd")) && data.Attribute(Field(form, "t"), "Type") == "STOCK";
+			Func<string, string> flag = name => stock && data.Rights.Any(r => r.Key == name && r.Value == "1") ? "1" : "0";
+			return new Reply(200, flag("Digest") + flag("DorveraIndependentResearch") + "0\r\n");
+		}
+
 		/// <summary>users/ListOfUsers.asp and ListOfTrialUsers.asp: "Users/Password" elements, the one account as administrator.
 		/// The element text is the bare user code and the name is in the FirstName/LastName attributes (SolbeTix's admin
 		/// database keeps the bare code and drops every user whose code is not an element text).</summary>
@@ -376,6 +388,20 @@ namespace DataServer
 				html.AppendFormat("<p>{0} {1}: {2}</p>\r\n", n["Date"], n["Ticker"], System.Net.WebUtility.HtmlEncode(n["Headline"]));
 			html.Append("</body></html>\r\n");
 			return new Reply(200, html.ToString());
+		}
+
+		/// <summary>
+		/// funds/FundDescription.asp?t=.. : the fund's name and family from companies.csv; funds/FundHoldings.asp?t=.. : its
+		/// holdings, one tab-separated line each (none in the data set). Not found for a ticker that is not a fund.
+		/// </summary>
+		public Reply Fund(string name, Dictionary<string, string> form)
+		{
+			string ticker = Field(form, "t");
+			if (data.Attribute(ticker, "Type") != "MF")
+				return new Reply(404, "ERROR: not a fund " + ticker);
+			if (name.Equals("FundHoldings.asp", StringComparison.OrdinalIgnoreCase))
+				return new Reply(200, "");
+			return new Reply(200, data.Attribute(ticker, "CompanyL") + ", a fund of the " + data.Attribute(ticker, "Family") + " family.");
 		}
 
 		/// <summary>
