@@ -714,6 +714,30 @@ namespace DataServer
 			return Resample(daily, frequency);
 		}
 
+		/// <summary>
+		/// A user composite (members "ticker;weight;shares|...") as a security of its own whose daily prices
+		/// on the members' common days are the members' prices weighted by the factors f: the given weights
+		/// or shares, the shares outstanding for market value (W), else 1 (equal); the median for M.
+		/// </summary>
+		public void AddComposite(string ticker, string name, string method, string members)
+		{
+			List<string[]> parts = members.Split('|').Select(m => m.Split(';')).Where(m => m.Length == 3 && Prices.ContainsKey(m[0])).ToList();
+			List<double> f = parts.Select(m => m[1].Length > 0 ? Number(m[1]) : m[2].Length > 0 ? Number(m[2])
+				: method == "W" ? Number(FieldSeries(m[0], "SharesOutstanding", ' ').Select(p => p.Value).FirstOrDefault()) : 1).ToList();
+			List<PriceRow> rows = new List<PriceRow>();
+			foreach (DateTime day in parts.Count == 0 ? new DateTime[0] : Prices[parts[0][0]].Select(p => p.Date).ToArray())
+			{
+				List<PriceRow> d = parts.Select(m => Prices[m[0]].FirstOrDefault(p => p.Date == day)).ToList();
+				if (d.Contains(null))
+					continue;
+				Func<Func<PriceRow, double>, double> mix = v => method == "M" ? d.Select(v).OrderBy(x => x).ElementAt(d.Count / 2) / 2 + d.Select(v).OrderBy(x => x).ElementAt((d.Count - 1) / 2) / 2
+					: d.Select((p, i) => v(p) * f[i]).Sum() / f.Sum();
+				rows.Add(new PriceRow { Date = day, Open = mix(p => p.Open), High = mix(p => p.High), Low = mix(p => p.Low), Close = mix(p => p.Close), Volume = d.Sum(p => p.Volume) });
+			}
+			Securities[ticker] = new Dictionary<string, string> { { "Ticker", ticker }, { "Company", name }, { "Type", "COMPOSITE" } };
+			Prices[ticker] = rows;
+		}
+
 		/// <summary>Whether the ticker belonged to the index on the day (members.csv, From and To inclusive, To empty: still a member).</summary>
 		public bool IsMember(string index, string ticker, DateTime day)
 		{

@@ -28,6 +28,7 @@ namespace DataServer
 			this.password = password;
 			this.releaseAssembly = string.IsNullOrEmpty(releaseAssembly) ? "DorteRo, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null" : releaseAssembly;
 			Directory.CreateDirectory(stateDir);
+			PriceComposites(LoadComposites());
 		}
 
 		#region Sign-in
@@ -226,6 +227,14 @@ namespace DataServer
 		void SaveComposites(List<string[]> composites)
 		{
 			File.WriteAllLines(Path.Combine(stateDir, "composites.txt"), composites.Select(c => string.Join("\t", c)));
+			PriceComposites(composites);
+		}
+
+		/// <summary>Each composite's prices under its standard ticker "id.CC" plus the method letter (W when none), which the views request.</summary>
+		void PriceComposites(List<string[]> composites)
+		{
+			foreach (string[] c in composites)
+				data.AddComposite(c[0] + ".CC" + (c[2].Length == 1 ? c[2] : "W"), c[4], c[2], c[5]);
 		}
 
 		static string Field(Dictionary<string, string> form, string name)

@@ -129,6 +129,11 @@ namespace DorteRo.commonGUI
 						CompositesManagement compositesManagement = new CompositesManagement();
 						compositesManagement.parent = this;
 						compositesManagement.ShowDialog();
+						if (compositesManagement.tickerForSet != null && bc != null)
+						{
+							bc.SetTicker(compositesManagement.tickerForSet);
+							bc.GO();
+						}
 						compositesManagement.Dispose();
 					}
 					break;
