@@ -41,6 +41,7 @@ namespace Tests.DorteRo
             try
             {
                 CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
+                CommonFunctions.countOfExcNT3 = 0;
                 urls["CompositesHost"] = "http://127.0.0.1:" + port + "/composites";
                 urls["URL_Data"] = "http://127.0.0.1:" + port;
                 main = new MainForm(null);

@@ -9,11 +9,14 @@ namespace DorteRo.CustomChart
 	public partial class CustomChartPriceActionHolder
 	{
 		/// <summary>
-		/// Shows the chart of the navigation item: the first display adds the ticker's price line.
+		/// Shows the chart of the navigation item for the context, as RefreshByContext does: the
+		/// ticker's price line and the checked plots of the context bar's compare vs. ticker.
 		/// </summary>
 		public override void Display(ActionDescription ad)
 		{
 			action = ad;
+			PrepereCompareOptions();
+			itIsFirstTime = true;
 			DoDisplay();
 		}
 

@@ -23,6 +23,11 @@ namespace DorteRo.KeyStats.KeyStatsCommon
         public KeyStatsCommonHeader HeaderCtl;
         public ChartBookNavigationControl chartBookNavigationControl;
         private System.Windows.Forms.Label labelTicker;
+        private System.Windows.Forms.Label labelCompare;
+        /// <summary>
+        /// The "Compare vs." ticker (a stock or a composite) the views compare the ticker with.
+        /// </summary>
+        public System.Windows.Forms.TextBox compareTextBox;
         private System.Windows.Forms.ToolTip toolTip1;
 
         /// <summary>
@@ -75,6 +80,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
             {
                 tickerCBListControl.SetList(context.tickersList, false);
                 tickerCBListControl.Ticker = context.ticker;
+                compareTextBox.Text = context.compareCode == "TKR" ? context.compareTicker : string.Empty;
             }
             finally
             {
@@ -280,6 +286,16 @@ namespace DorteRo.KeyStats.KeyStatsCommon
                         context.tickersList.Add(ticker);
                     }
                 }
+                string compare = compareTextBox.Text.Trim().ToUpper();
+                if (compare.Length == 0 || CommonFunctions.GetCompanyName(compare, false).Length > 0 || CommonFunctions.GetCompositeNameByTicker(compare).Length > 0)
+                {
+                    context.compareCode = compare.Length == 0 ? "NONE" : "TKR";
+                    context.compareTicker = compare;
+                }
+                else if (compare != context.compareTicker)
+                {
+                    MessageBox.Show(Constants.ConstantsHolder.wrongCompareTicker, "Compare vs.", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
                 RefreshByContext();
             }
             base.GO();
@@ -288,6 +304,14 @@ namespace DorteRo.KeyStats.KeyStatsCommon
         public void goUltraButton_Click(object sender, EventArgs e)
         {
             GO();
+        }
+
+        private void compareTextBox_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                GO();
+            }
         }
 
         private void tickerCBListControl_TickerSelected(object sender, EventArgs e)
@@ -314,6 +338,8 @@ namespace DorteRo.KeyStats.KeyStatsCommon
             this.labelTicker = new System.Windows.Forms.Label();
             this.tickerCBListControl = new DorteRo.BaseControls.TickerComboBoxListControl();
             this.goUltraButton = new System.Windows.Forms.Button();
+            this.labelCompare = new System.Windows.Forms.Label();
+            this.compareTextBox = new System.Windows.Forms.TextBox();
             this.HeaderCtl = new DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonHeader();
             this.chartBookNavigationControl = new DorteRo.BaseControls.ChartBookNavigationControl();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
@@ -348,6 +374,23 @@ namespace DorteRo.KeyStats.KeyStatsCommon
             this.toolTip1.SetToolTip(this.goUltraButton, "Show the current view for the ticker");
             this.goUltraButton.Click += new System.EventHandler(this.goUltraButton_Click);
             // 
+            // labelCompare
+            // 
+            this.labelCompare.AutoSize = true;
+            this.labelCompare.Location = new System.Drawing.Point(220, 8);
+            this.labelCompare.Name = "labelCompare";
+            this.labelCompare.Text = "Compare vs.:";
+            // 
+            // compareTextBox
+            // 
+            this.compareTextBox.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this.compareTextBox.Location = new System.Drawing.Point(296, 4);
+            this.compareTextBox.Name = "compareTextBox";
+            this.compareTextBox.Size = new System.Drawing.Size(80, 22);
+            this.compareTextBox.TabIndex = 5;
+            this.toolTip1.SetToolTip(this.compareTextBox, "A stock or composite ticker to compare with (Enter or Go)");
+            this.compareTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.compareTextBox_KeyDown);
+            // 
             // HeaderCtl
             // 
             this.HeaderCtl.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
@@ -370,6 +413,8 @@ namespace DorteRo.KeyStats.KeyStatsCommon
             this.Controls.Add(this.labelTicker);
             this.Controls.Add(this.tickerCBListControl);
             this.Controls.Add(this.goUltraButton);
+            this.Controls.Add(this.labelCompare);
+            this.Controls.Add(this.compareTextBox);
             this.Controls.Add(this.HeaderCtl);
             this.Controls.Add(this.chartBookNavigationControl);
             this.Name = "KeyStatsContextControl";
