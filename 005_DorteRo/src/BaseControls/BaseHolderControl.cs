@@ -5951,5 +5951,40 @@ namespace DorteRo.BaseControls
         }
         #endregion
 
+        protected string[] GetCommaDelimiterFields(string NFMData)
+        {
+            string[] fields = null;
+            try
+            {
+                // The single line is wrapped in a stream so TextFieldParser can handle quoted
+                // fields that contain commas. If there is more than one record, only the last one
+                // is returned.
+                var stream = new MemoryStream();
+                var sWriter = new StreamWriter(stream);
+                sWriter.Write(NFMData);
+                sWriter.Flush();
+                sWriter.BaseStream.Seek(0, SeekOrigin.Begin);
+                TextReader tReader = new System.IO.StreamReader(sWriter.BaseStream);
+                using (var reader = new Microsoft.VisualBasic.FileIO.TextFieldParser(tReader))
+                {
+                    // Define how the fields are separated
+                    reader.TrimWhiteSpace = true;
+                    reader.Delimiters = new[] { "," };
+                    reader.HasFieldsEnclosedInQuotes = true;
+                    while (!reader.EndOfData)
+                    {
+                        fields = reader.ReadFields();
+                    }
+                }
+                // Null means the line could not be parsed. Callers skip those lines through their
+                // null check.
+                return fields;
+            }
+            catch (Exception)
+            {
+            }
+            return null;
+        }
+
     }
 }

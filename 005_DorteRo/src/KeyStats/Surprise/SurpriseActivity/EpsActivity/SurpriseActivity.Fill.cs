@@ -94,39 +94,6 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 		}
 
 		/// <summary>
-		/// Splits one record at its commas; a field in double quotes may hold commas, and the
-		/// quotes are dropped. "a,\"b,c\",d" gives a, b,c and d.
-		/// </summary>
-		private string[] GetCommaDelimiterFields(string record)
-		{
-			List<string> fields = new List<string>();
-			if (record == null)
-			{
-				return fields.ToArray();
-			}
-			StringBuilder field = new StringBuilder();
-			bool quoted = false;
-			foreach (char c in record)
-			{
-				if (c == '"')
-				{
-					quoted = !quoted;
-				}
-				else if (c == ',' && !quoted)
-				{
-					fields.Add(field.ToString());
-					field.Length = 0;
-				}
-				else
-				{
-					field.Append(c);
-				}
-			}
-			fields.Add(field.ToString());
-			return fields.ToArray();
-		}
-
-		/// <summary>
 		/// Companies announced to report after today, by date (yyyyMMdd): the surprise activity
 		/// page of the day asked with date=future answers one record a company, led by its day.
 		/// After a failed request the page is not asked again.
