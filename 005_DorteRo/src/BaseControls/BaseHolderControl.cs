@@ -5986,5 +5986,53 @@ namespace DorteRo.BaseControls
             return null;
         }
 
+        /// <summary>
+        /// Unknown type codes, including raw index keys passed by AddIndicesTS, fall to the
+        /// "Indices:" label.
+        /// </summary>
+        protected void SetLabelType(Label labelType, string selectedType)
+        {
+            switch (selectedType)
+            {
+                case "GSECT":
+                    labelType.Text = "G Sector:";
+                    break;
+                case "SECT":
+                    labelType.Text = "Sector:";
+                    break;
+                case "MIND":
+                    labelType.Text = "Industry:";
+                    break;
+                case "XIND":
+                    labelType.Text = "SubIndustry:";
+                    break;
+                case "ETFTKR":
+                    labelType.Text = "ETF Ticker:";
+                    break;
+                case "MFTKR":
+                    labelType.Text = "MF Ticker:";
+                    break;
+                case "TKR":
+                    labelType.Text = "Ticker:";
+                    break;
+                case "Economic":
+                    labelType.Text = "Economic:";
+                    break;
+                case "Composite":
+                    labelType.Text = "Composite:";
+                    break;
+                default:
+                    labelType.Text = "Indices:";
+                    break;
+            }
+        }
+
+        protected void SetMainCompareNameAndCode(TextBox industryName, string selectedName)
+        {
+
+            industryName.Text = selectedName;
+
+        }
+
     }
 }

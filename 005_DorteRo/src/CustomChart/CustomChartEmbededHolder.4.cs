@@ -409,7 +409,7 @@ namespace DorteRo.CustomChart
 									curRelTitle = this.relativeToNameTextBox.Text;
 								}
 
-								CorrectNameForSeries(cloneActioRelative, cntxtClone, curRelTitle);
+								CustomChartPriceActionHolder.CorrectNameForSeries(cloneActioRelative, cntxtClone, curRelTitle, localAction, displayLineAs, ovrPriceRadioButton, ovrPriceRadioButtonAndVolume, pricePlusDivRadioButton);
 								
 								// Each case yields "<main> relative to <compared>" plus a suffix.
 								// In the first group of cases, Replace first removes the suffix

@@ -219,7 +219,7 @@ namespace DorteRo.CustomChart
                         // CorrectNameForSeries does not run.
                         if (!itIsLoadTime)
                         {
-                            CorrectNameForSeries(cloneActtion, createdContext, localMainKey);
+                            CustomChartPriceActionHolder.CorrectNameForSeries(cloneActtion, createdContext, localMainKey, localAction, displayLineAs, ovrPriceRadioButton, ovrPriceRadioButtonAndVolume, pricePlusDivRadioButton);
                         }
                         dictOfMainActionDescription.Add(newMainKey, cloneActtion);
                         newCandle.Title = cloneActtion.title;
@@ -258,7 +258,7 @@ namespace DorteRo.CustomChart
                         ActionDescription cloneActtion = localAction.Clone();
                         if (!itIsLoadTime)
                         {
-                            CorrectNameForSeries(cloneActtion, createdContext, localMainKey);                         
+                            CustomChartPriceActionHolder.CorrectNameForSeries(cloneActtion, createdContext, localMainKey, localAction, displayLineAs, ovrPriceRadioButton, ovrPriceRadioButtonAndVolume, pricePlusDivRadioButton);                         
                             cloneActionOut = cloneActtion;
                         }
                         dictOfMainActionDescription.Add(newMainKey, cloneActtion);
@@ -443,233 +443,6 @@ namespace DorteRo.CustomChart
                 newLine.LinePen.Style = System.Drawing.Drawing2D.DashStyle.Dash;
             }
             return newLine;
-        }
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.12.cs)
-
-        /// <summary>
-        /// Sets the title of the cloned action from the display mode, the price option and the kind
-        /// of ticker. It also removes "Performance" from localAction.title itself, which changes
-        /// every later clone of that action.
-        /// </summary>
-        private void CorrectNameForSeries(ActionDescription cloneActtion, ContextBase createdContext, String name)
-        {
-            bool tickerNameNeeded = createdContext.internalState == ContextBase.InternalState.stockTicker || createdContext.internalState == ContextBase.InternalState.tickerETF;
-            bool mutualFundTickerNeeded = createdContext.internalState == ContextBase.InternalState.tickerMF;            
-            localAction.title = localAction.title.Replace("Performance", "");
-            String priceTitle;
-            // When the price option and ticker kind match, the price word ("Price" or "Dividend
-            // Adjusted Price") is used. Otherwise the title of the action is used.
-            String priceForSeries = localAction.title;
-            if (createdContext.itIsPricePlusDividend)
-            {
-                priceTitle = "Dividend Adjusted Price";
-            }
-            else
-            {
-                priceTitle = "Price";
-            }
-            String growth;
-            if (createdContext.itIsPricePlusDividend)
-            {
-                growth = "{0} {1} ( Total Return )";
-            }
-            else
-            {
-                growth = "{0} {1} ( Growth )";
-            }
-            switch (this.displayLineAs)
-            {
-                case ContextBase.DisplayAs.performance:
-                    // Growth titles use the full ticker name. If the lookup does not already
-                    // contain "(name)", the ticker is added in brackets. Example: "name
-                    // (AAA.NYSE)" with name "AAA" gives "name (AAA.NYSE) (AAA)".
-                    String tickerWithName = CommonFunctions.GetTickerName(name);
-                    //for match "name (AAA.NYSE)" with "name (AAA)"
-                    if (!tickerWithName.Contains("(" + name + ")"))
-                    {
-                        tickerWithName = String.Format("{0} ({1})", CommonFunctions.GetTickerName(name), name);
-                    }
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format(growth, tickerWithName, priceTitle);
-                    }
-                    else
-                    {
-                        // This branch always says Growth, even for a dividend-adjusted series,
-                        // because it does not use the growth format.
-                        cloneActtion.title = String.Format("{0} {1} ( Growth )", tickerWithName, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.value:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        // The trailing space in these formats is part of the title. AddPriceChoise
-                        // trims only the part before "Price", so titles that differ only by this
-                        // space give the same menu name.
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.prcChangeP2P:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 3-Mo % Change )", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 3-Mo % Change )", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.prcChangeP2PminYear:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 1-Yr % Change )", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 1-Yr % Change )", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.changeP2P:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 3-Mo Difference )", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 3-Mo Difference )", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.changeP2PminYear:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 1-Yr Difference )", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 1-Yr Difference )", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.absExcess3MoPrc:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( Excess 3-Mo % Change )", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( Excess 3-Mo % Change )", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.absExcess1YrPrcChange:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( Excess 1-Yr % Change )", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} (Excess 1-Yr % Change )", name, priceForSeries);
-                    }
-                    break;
-                // None of the relative modes add a suffix. They differ only in name and price
-                // word.
-                case ContextBase.DisplayAs.relativeRatio:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relativeDifference:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relativePerformance:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1}", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relative3MoPrcChange:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relative3MoDiff:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relativeExcess3MoPrc:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relative1YrPrcChange:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relative1YrDiff:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relativeExcess1YrPrcChange:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1}", name, priceForSeries);
-                    }
-                    break;
-                // Moving average leaves the cloned title as it was copied from localAction.
-                case ContextBase.DisplayAs.movingAverage:
-                    break;
-            }            
         }
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
@@ -1061,17 +834,6 @@ namespace DorteRo.CustomChart
                 currentXvalue = double.NaN;
                 currentVvalue = double.NaN;
             }
-        }
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-
-
-        private void SetMainCompareNameAndCode(TextBox industryName, string selectedName)
-        {
-
-            industryName.Text = selectedName;
-
         }
 
 		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
@@ -2521,48 +2283,5 @@ namespace DorteRo.CustomChart
                 chartWasChanged = false;
             }
         }
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-        /// <summary>
-        /// Unknown type codes, including raw index keys passed by AddIndicesTS, fall to the
-        /// "Indices:" label.
-        /// </summary>
-        private void SetLabelType(Label labelType, string selectedType)
-        {
-            switch (selectedType)
-            {
-                case "GSECT":
-                    labelType.Text = "G Sector:";
-                    break;
-                case "SECT":
-                    labelType.Text = "Sector:";
-                    break;
-                case "MIND":
-                    labelType.Text = "Industry:";
-                    break;
-                case "XIND":
-                    labelType.Text = "SubIndustry:";
-                    break;
-                case "ETFTKR":
-                    labelType.Text = "ETF Ticker:";
-                    break;
-                case "MFTKR":
-                    labelType.Text = "MF Ticker:";
-                    break;
-                case "TKR":
-                    labelType.Text = "Ticker:";
-                    break;
-                case "Economic":
-                    labelType.Text = "Economic:";
-                    break;
-                case "Composite":
-                    labelType.Text = "Composite:";
-                    break;
-                default:
-                    labelType.Text = "Indices:";
-                    break;
-            }
-        }
-
 	}
 }

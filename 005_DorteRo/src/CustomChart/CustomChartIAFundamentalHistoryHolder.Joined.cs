@@ -1292,60 +1292,6 @@ namespace DorteRo.CustomChart
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 
         /// <summary>
-        /// Unknown type codes, including raw index keys passed by AddIndicesTS, fall to the
-        /// "Indices:" label.
-        /// </summary>
-        private void SetLabelType(Label labelType, string selectedType)
-        {
-            switch (selectedType)
-            {
-                case "GSECT":
-                    labelType.Text = "G Sector:";
-                    break;
-                case "SECT":
-                    labelType.Text = "Sector:";
-                    break;
-                case "MIND":
-                    labelType.Text = "Industry:";
-                    break;
-                case "XIND":
-                    labelType.Text = "SubIndustry:";
-                    break;
-                case "ETFTKR":
-                    labelType.Text = "ETF Ticker:";
-                    break;
-                case "MFTKR":
-                    labelType.Text = "MF Ticker:";
-                    break;
-                case "TKR":
-                    labelType.Text = "Ticker:";
-                    break;
-                case "Economic":
-                    labelType.Text = "Economic:";
-                    break;
-                case "Composite":
-                    labelType.Text = "Composite:";
-                    break;
-                default:
-                    labelType.Text = "Indices:";
-                    break;
-            }
-        }
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-
-
-        private void SetMainCompareNameAndCode(TextBox industryName, string selectedName)
-        {
-
-            industryName.Text = selectedName;
-
-        }
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-        /// <summary>
         /// Opens the series selection dialog built from the action's navigation path. The tree is
         /// changed before Init so the added nodes show up in the dialog.
         /// </summary>

@@ -175,7 +175,7 @@ namespace DorteRo.CustomChart
                         // CorrectNameForSeries does not run.
                         if (!itIsLoadTime)
                         {
-                            CorrectNameForSeries(cloneActtion, createdContext, localMainKey);
+                            CorrectNameForSeries(cloneActtion, createdContext, localMainKey, localAction, displayLineAs, ovrPriceRadioButton, ovrPriceRadioButtonAndVolume, pricePlusDivRadioButton);
                         }
                         dictOfMainActionDescription.Add(newMainKey, cloneActtion);
                         newCandle.Title = cloneActtion.title;
@@ -214,7 +214,7 @@ namespace DorteRo.CustomChart
                         ActionDescription cloneActtion = localAction.Clone();
                         if (!itIsLoadTime)
                         {
-                            CorrectNameForSeries(cloneActtion, createdContext, localMainKey);                         
+                            CorrectNameForSeries(cloneActtion, createdContext, localMainKey, localAction, displayLineAs, ovrPriceRadioButton, ovrPriceRadioButtonAndVolume, pricePlusDivRadioButton);                         
                             cloneActionOut = cloneActtion;
                         }
                         dictOfMainActionDescription.Add(newMainKey, cloneActtion);
@@ -479,7 +479,8 @@ namespace DorteRo.CustomChart
         /// of ticker. It also removes "Performance" from localAction.title itself, which changes
         /// every later clone of that action.
         /// </summary>
-        private void CorrectNameForSeries(ActionDescription cloneActtion, ContextBase createdContext, String name)
+        internal static void CorrectNameForSeries(ActionDescription cloneActtion, ContextBase createdContext, String name, ActionDescription localAction,
+            ContextBase.DisplayAs displayLineAs, RadioButton ovrPriceRadioButton, RadioButton ovrPriceRadioButtonAndVolume, RadioButton pricePlusDivRadioButton)
         {
             bool tickerNameNeeded = createdContext.internalState == ContextBase.InternalState.stockTicker || createdContext.internalState == ContextBase.InternalState.tickerETF;
             bool mutualFundTickerNeeded = createdContext.internalState == ContextBase.InternalState.tickerMF;            
@@ -505,7 +506,7 @@ namespace DorteRo.CustomChart
             {
                 growth = "{0} {1} ( Growth )";
             }
-            switch (this.displayLineAs)
+            switch (displayLineAs)
             {
                 case ContextBase.DisplayAs.performance:
                     // Growth titles use the full ticker name. If the lookup does not already

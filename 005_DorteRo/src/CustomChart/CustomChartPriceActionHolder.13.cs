@@ -832,56 +832,6 @@ namespace DorteRo.CustomChart
         }
 
         /// <summary>
-        /// Unknown type codes, including raw index keys passed by AddIndicesTS, fall to the
-        /// "Indices:" label.
-        /// </summary>
-        private void SetLabelType(Label labelType, string selectedType)
-        {
-            switch (selectedType)
-            {
-                case "GSECT":
-                    labelType.Text = "G Sector:";
-                    break;
-                case "SECT":
-                    labelType.Text = "Sector:";
-                    break;
-                case "MIND":
-                    labelType.Text = "Industry:";
-                    break;
-                case "XIND":
-                    labelType.Text = "SubIndustry:";
-                    break;
-                case "ETFTKR":
-                    labelType.Text = "ETF Ticker:";
-                    break;
-                case "MFTKR":
-                    labelType.Text = "MF Ticker:";
-                    break;
-                case "TKR":
-                    labelType.Text = "Ticker:";
-                    break;
-                case "Economic":
-                    labelType.Text = "Economic:";
-                    break;
-                case "Composite":
-                    labelType.Text = "Composite:";
-                    break;
-                default:
-                    labelType.Text = "Indices:";
-                    break;
-            }
-        }
-
-
-
-        private void SetMainCompareNameAndCode(TextBox industryName, string selectedName)
-        {
-
-            industryName.Text = selectedName;
-
-        }
-
-        /// <summary>
         /// Sends the category click to the picker for the checked source type. Add is enabled even
         /// if the dialog is cancelled.
         /// </summary>

@@ -518,7 +518,7 @@ namespace DorteRo.CustomChart
 								ttl = relativeToNameTextBox.Text;
 							}
 
-							CorrectNameForSeries(cloneAction, localCloneContextBase,	ttl );	
+							CorrectNameForSeries(cloneAction, localCloneContextBase,	ttl, localAction, displayLineAs, ovrPriceRadioButton, ovrPriceRadioButtonAndVolume, pricePlusDivRadioButton);	
 
 							if( cloneActionMain != null && seriesMain != null )
 							{

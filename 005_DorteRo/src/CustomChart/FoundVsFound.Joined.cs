@@ -156,12 +156,6 @@ namespace DorteRo.CustomChart
 			labelType.Text = "Indices:";
 		}
 
-		// Joined from MFMainChartHolder
-		private void SetMainCompareNameAndCode(TextBox industryName, string selectedName)
-		{
-			industryName.Text = selectedName;
-		}
-
 		// Joined from CustomChartEmbededHolder
 
         private void displayShortContMenu(BaseHolderControl.ShortMenu shortMenu, Steema.TeeChart.TChart chart, Infragistics.Win.UltraWinToolbars.ToolBase tool)
