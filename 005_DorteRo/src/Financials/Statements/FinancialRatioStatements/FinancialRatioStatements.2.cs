@@ -363,7 +363,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
                 this.Cursor = Cursors.Default;
                 fpSpread1.Bounds = oldBoundsForTable;
                 fpSpreadTitle.Bounds = oldBoundsForTitle;
-                SetRowsAndColsSize(true);
+                FinancialStatements.FinancialStatements.SetRowsAndColsSize(fpSpread1, true);
                 fpSpreadTitle_Resize(null, null);
                 placeTitle = Rectangle.Empty;
                 placeBody = Rectangle.Empty;
@@ -448,7 +448,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
 
                 fpSpreadTitle_Resize(null, null);
 
-                SetRowsAndColsSize(true);
+                FinancialStatements.FinancialStatements.SetRowsAndColsSize(fpSpread1, true);
 
                 fpSpreadTitle.SetPrintInfo(pi, 0);
                 fpSpread1.SetPrintInfo(pi, 0);
@@ -898,7 +898,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
                     quoterAndDate[0] = string.Empty;
                     quoterAndDate[1] = string.Empty;
 
-                    GetFiscalQuoterAndDate(ref quoterAndDate, date, lastFiscalMonth, lastFiscalYearDate);
+                    FinancialStatements.FinancialStatements.GetFiscalQuoterAndDate(ref quoterAndDate, date, lastFiscalMonth, lastFiscalYearDate);
 
                     if (quoterAndDate[0] == string.Empty || quoterAndDate[1] == string.Empty)
                     {

@@ -381,7 +381,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 				Cursor = Cursors.Default;
 				fpSpread1.Bounds  = origSpread;
 				fpSpreadTitle.Bounds = origSpreadT;
-				SetRowsAndColsSize(true);
+				SetRowsAndColsSize(fpSpread1, true);
 				fpSpreadTitle_Resize(null, null);
 				placeTitle = Rectangle.Empty;
 				placeBody  = Rectangle.Empty;
@@ -467,7 +467,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 				fpSpread1.Bounds  = placeBody;
 
 				fpSpreadTitle_Resize(null, null);
-				SetRowsAndColsSize(true);
+				SetRowsAndColsSize(fpSpread1, true);
 
 				fpSpreadTitle.SetPrintInfo(pi, 0);
 				fpSpread1.SetPrintInfo(pi, 0);

@@ -31,7 +31,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
         /// Returns early when the sheet has only its three header rows. This also keeps the per-row
         /// height division below from dividing by zero.
         /// </summary>
-        private void SetRowsAndColsSize(bool resumeLayout)
+        internal static void SetRowsAndColsSize(FpSpread fpSpread1, bool resumeLayout)
         {
             if (fpSpread1.Sheets[0].RowCount == 3)
             {
@@ -173,7 +173,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
         /// quoterDate needs at least two slots. The date must fall on a month end to match a
         /// quarter end, and lastFiscalMonth must be 1 to 12.
         /// </summary>
-        public void GetFiscalQuoterAndDate(ref string[] quoterDate, string date, int lastFiscalMonth, DateTime LastComplitedFiscalYearDate)
+        public static void GetFiscalQuoterAndDate(ref string[] quoterDate, string date, int lastFiscalMonth, DateTime LastComplitedFiscalYearDate)
         {
             int lastComplitedFiscalYearYear = LastComplitedFiscalYearDate.Year;
             DateTime dateTime = System.Convert.ToDateTime(date);
@@ -728,7 +728,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
         /// </summary>
         private void fpSpread1_Resize(object sender, EventArgs e)
         {
-            SetRowsAndColsSize(true);
+            SetRowsAndColsSize(fpSpread1, true);
             if (fpSpread1.Sheets[0].Columns.Count > 3)
             {
                 fpSpread1.Sheets[0].SetActiveCell(3, 3, true);

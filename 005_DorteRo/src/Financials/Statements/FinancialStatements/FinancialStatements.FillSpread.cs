@@ -144,7 +144,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 
             FillRows();
             FillCalculation();
-            SetRowsAndColsSize(true);
+            SetRowsAndColsSize(fpSpread1, true);
             fpSpread1.ResumeLayout(true);
         }
     }

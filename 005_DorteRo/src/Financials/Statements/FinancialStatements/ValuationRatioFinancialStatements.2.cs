@@ -352,7 +352,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 				this.Cursor = Cursors.Default;
 				this.fpSpread1.Bounds = prevBounds;
 				this.fpSpreadTitle.Bounds = prevBoundsTitle;
-				SetRowsAndColsSize(true);
+				FinancialStatements.SetRowsAndColsSize(fpSpread1, true);
 				fpSpreadTitle_Resize(null, null);
 				this.placeTitle = new Rectangle();
 				this.placeBody = new Rectangle();
@@ -433,7 +433,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 				this.fpSpreadTitle.Height = placeTitle.Height;
 				this.fpSpread1.Bounds = placeBody;
 				this.fpSpreadTitle_Resize(null, null);
-				SetRowsAndColsSize(true);
+				FinancialStatements.SetRowsAndColsSize(fpSpread1, true);
 				this.fpSpreadTitle.SetPrintInfo(this.pi, 0);
 				this.fpSpread1.SetPrintInfo(this.pi, 0);
 				// The page count is taken only after the spreads are resized to the page and given

@@ -511,7 +511,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 
         private void fpSpread1_Resize(object sender, EventArgs e)
         {
-            SetRowsAndColsSize(true);
+            FinancialStatements.SetRowsAndColsSize(fpSpread1, true);
 
             // After resizing, the sheet scrolls to the first data cell at row 3, column 3, but
             // only when data columns exist.
