@@ -574,7 +574,7 @@ namespace DorteRo.CustomChart
             {
                 // The dialog opens only for valuation or fundamental; the price views need no
                 // series picked here.
-                ShowMore(act, addEPS10);
+                CustomChartPriceActionHolder.ShowMore(mainForm, act, addEPS10, ref localAction, comboBoxDisplay, TimeSeriesNameTextBox);
                 this.choiseCategoryButton.Enabled = true;
             }
 
@@ -1111,84 +1111,6 @@ namespace DorteRo.CustomChart
                     }
                 }
             }            
-        }
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-        /// <summary>
-        /// Opens the series selection dialog built from the action's navigation path. The tree is
-        /// changed before Init so the added nodes show up in the dialog.
-        /// </summary>
-        private void ShowMore(ActionDescription act, bool addEPS10)
-        {
-            LansaroLocalMap locMap = null;
-            locMap = new LansaroLocalMap();
-
-            // включать здесь чудо-вставку консенсус-break
-            //заменить act на self в соотв. со значением консенсус-break
-            ActionDescription self = null;
-            // Only the first 7 characters of the path are used to pick the navigation branch, so
-            // the path must be at least 7 long or Substring throws.
-            mainForm.navigationManagerForStockTickers.CreateLocalNavigationByPath(locMap.leftUltraExplorerBar, act.path.Substring(0, 7), true, false, true); // Содержимое навигационного леера 3-го уровня в левый леер без тегов, также с очисткой леера
-            if (addEPS10)
-            {
-                UltraTreeNode uNode = mainForm.navigationManagerForStockTickers.CreateNodeByGuid("Named29560f908ea4de9e9cfce2e6a7fa48");
-                if (uNode != null)
-                {
-                    UltraTreeNode addToNode = null;
-                    // The tree is taken as the first control of the first left group; if it is not
-                    // an UltraTree, the added nodes are silently skipped.
-                    UltraTree uTree = (locMap.leftUltraExplorerBar.Groups[0].Container.Controls[0]) as UltraTree;
-
-                    if (uTree != null)
-                    {
-                        // The EPS node goes first under the last root node; with no root nodes the
-                        // index is -1 and this throws.
-                        addToNode = uTree.Nodes[uTree.Nodes.Count - 1];
-                        addToNode.Nodes.Insert(0, uNode);
-                    }
-                }
-            }
-            else
-            {
-                self = mainForm.executeManager.GetActionByGUID("Name82bdd8c7eca14a4f9dbd75dc76116947").Clone();
-                ActionDescription consensusBreak = mainForm.executeManager.GetActionByGUID("Namec02c13a80e9940339609a60f33be76a2").Clone();
-
-                UltraTreeNode uNodeCB = mainForm.navigationManagerForStockTickers.CreateNodeByGuid("Name82bdd8c7eca14a4f9dbd75dc76116947");
-                UltraTreeNode uNodeConsB = mainForm.navigationManagerForStockTickers.CreateNodeByGuid("Namec02c13a80e9940339609a60f33be76a2");
-
-                if (uNodeCB != null && uNodeConsB != null)
-                {
-                    UltraTree uTree = (locMap.leftUltraExplorerBar.Groups[0].Container.Controls[0]) as UltraTree;
-                    if (uTree != null)
-                    {
-                        // Inserting the consensus node and then the other node at 0 leaves the
-                        // other node first and consensus second.
-                        uTree.Nodes.Insert(0, uNodeConsB);
-                        uTree.Nodes.Insert(0, uNodeCB);
-                    }
-
-                }
-            }
-
-            locMap.Init();
-            // "000" is the starting key used when no preset action is chosen, which is the EPS
-            // path.
-            locMap.currentKey = (self != null) ? self.executeElementInd : "000";
-            if (locMap.ShowDialog() == DialogResult.OK)
-            {
-                this.localAction = mainForm.executeManager.GetActionByKey(locMap.key).Clone();
-                // An EPS pick forces display index 1 so it opens in the view that goes with EPS.
-                if (localAction.initStateKey == "EPS10") comboBoxDisplay.SelectedIndex = 1; // при выборе EPS выбирается такой вид отображения Displayed As как Change P/E  - 10/08/2014
-                TimeSeriesNameTextBox.Text = localAction.title;
-                
-            }
-            // The dialog is disposed whether or not OK was pressed.
-            locMap.Dispose();
-            locMap = null;
-            
-
-
         }
 
 		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)

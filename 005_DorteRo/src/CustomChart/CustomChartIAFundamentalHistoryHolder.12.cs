@@ -764,7 +764,7 @@ namespace DorteRo.CustomChart
             if (action == null || this.ovrPriceRadioButton.Checked || this.ovrPriceRadioButtonAndVolume.Checked || this.pricePlusDivRadioButton.Checked)
                 return;
 
-            ShowMore(action, isFundamental);
+            CustomChartPriceActionHolder.ShowMore(mainForm, action, isFundamental, ref localAction, comboBoxDisplay, TimeSeriesNameTextBox);
             // The category button becomes usable only after a series has been chosen through the
             // picker.
             this.choiseCategoryButton.Enabled = true;

@@ -745,7 +745,7 @@ namespace DorteRo.CustomChart
             {
                 // The dialog opens only for valuation or fundamental; the price views need no
                 // series picked here.
-                ShowMore(act, addEPS10);
+                ShowMore(mainForm, act, addEPS10, ref localAction, comboBoxDisplay, TimeSeriesNameTextBox);
                 this.choiseCategoryButton.Enabled = true;
             }
 
@@ -759,7 +759,7 @@ namespace DorteRo.CustomChart
         /// Opens the series selection dialog built from the action's navigation path. The tree is
         /// changed before Init so the added nodes show up in the dialog.
         /// </summary>
-        private void ShowMore(ActionDescription act, bool addEPS10)
+        internal static void ShowMore(MainForm mainForm, ActionDescription act, bool addEPS10, ref ActionDescription localAction, ComboBox comboBoxDisplay, TextBox TimeSeriesNameTextBox)
         {
             LansaroLocalMap locMap = null;
             locMap = new LansaroLocalMap();
@@ -817,7 +817,7 @@ namespace DorteRo.CustomChart
             locMap.currentKey = (self != null) ? self.executeElementInd : "000";
             if (locMap.ShowDialog() == DialogResult.OK)
             {
-                this.localAction = mainForm.executeManager.GetActionByKey(locMap.key).Clone();
+                localAction = mainForm.executeManager.GetActionByKey(locMap.key).Clone();
                 // An EPS pick forces display index 1 so it opens in the view that goes with EPS.
                 if (localAction.initStateKey == "EPS10") comboBoxDisplay.SelectedIndex = 1; // при выборе EPS выбирается такой вид отображения Displayed As как Change P/E  - 10/08/2014
                 TimeSeriesNameTextBox.Text = localAction.title;
