@@ -5951,5 +5951,88 @@ namespace DorteRo.BaseControls
         }
         #endregion
 
+        protected string[] GetCommaDelimiterFields(string NFMData)
+        {
+            string[] fields = null;
+            try
+            {
+                // The single line is wrapped in a stream so TextFieldParser can handle quoted
+                // fields that contain commas. If there is more than one record, only the last one
+                // is returned.
+                var stream = new MemoryStream();
+                var sWriter = new StreamWriter(stream);
+                sWriter.Write(NFMData);
+                sWriter.Flush();
+                sWriter.BaseStream.Seek(0, SeekOrigin.Begin);
+                TextReader tReader = new System.IO.StreamReader(sWriter.BaseStream);
+                using (var reader = new Microsoft.VisualBasic.FileIO.TextFieldParser(tReader))
+                {
+                    // Define how the fields are separated
+                    reader.TrimWhiteSpace = true;
+                    reader.Delimiters = new[] { "," };
+                    reader.HasFieldsEnclosedInQuotes = true;
+                    while (!reader.EndOfData)
+                    {
+                        fields = reader.ReadFields();
+                    }
+                }
+                // Null means the line could not be parsed. Callers skip those lines through their
+                // null check.
+                return fields;
+            }
+            catch (Exception)
+            {
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Unknown type codes, including raw index keys passed by AddIndicesTS, fall to the
+        /// "Indices:" label.
+        /// </summary>
+        protected void SetLabelType(Label labelType, string selectedType)
+        {
+            switch (selectedType)
+            {
+                case "GSECT":
+                    labelType.Text = "G Sector:";
+                    break;
+                case "SECT":
+                    labelType.Text = "Sector:";
+                    break;
+                case "MIND":
+                    labelType.Text = "Industry:";
+                    break;
+                case "XIND":
+                    labelType.Text = "SubIndustry:";
+                    break;
+                case "ETFTKR":
+                    labelType.Text = "ETF Ticker:";
+                    break;
+                case "MFTKR":
+                    labelType.Text = "MF Ticker:";
+                    break;
+                case "TKR":
+                    labelType.Text = "Ticker:";
+                    break;
+                case "Economic":
+                    labelType.Text = "Economic:";
+                    break;
+                case "Composite":
+                    labelType.Text = "Composite:";
+                    break;
+                default:
+                    labelType.Text = "Indices:";
+                    break;
+            }
+        }
+
+        protected void SetMainCompareNameAndCode(TextBox industryName, string selectedName)
+        {
+
+            industryName.Text = selectedName;
+
+        }
+
     }
 }

@@ -219,7 +219,7 @@ namespace DorteRo.CustomChart
                         // CorrectNameForSeries does not run.
                         if (!itIsLoadTime)
                         {
-                            CorrectNameForSeries(cloneActtion, createdContext, localMainKey);
+                            CustomChartPriceActionHolder.CorrectNameForSeries(cloneActtion, createdContext, localMainKey, localAction, displayLineAs, ovrPriceRadioButton, ovrPriceRadioButtonAndVolume, pricePlusDivRadioButton);
                         }
                         dictOfMainActionDescription.Add(newMainKey, cloneActtion);
                         newCandle.Title = cloneActtion.title;
@@ -258,7 +258,7 @@ namespace DorteRo.CustomChart
                         ActionDescription cloneActtion = localAction.Clone();
                         if (!itIsLoadTime)
                         {
-                            CorrectNameForSeries(cloneActtion, createdContext, localMainKey);                         
+                            CustomChartPriceActionHolder.CorrectNameForSeries(cloneActtion, createdContext, localMainKey, localAction, displayLineAs, ovrPriceRadioButton, ovrPriceRadioButtonAndVolume, pricePlusDivRadioButton);                         
                             cloneActionOut = cloneActtion;
                         }
                         dictOfMainActionDescription.Add(newMainKey, cloneActtion);
@@ -445,233 +445,6 @@ namespace DorteRo.CustomChart
             return newLine;
         }
 
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.12.cs)
-
-        /// <summary>
-        /// Sets the title of the cloned action from the display mode, the price option and the kind
-        /// of ticker. It also removes "Performance" from localAction.title itself, which changes
-        /// every later clone of that action.
-        /// </summary>
-        private void CorrectNameForSeries(ActionDescription cloneActtion, ContextBase createdContext, String name)
-        {
-            bool tickerNameNeeded = createdContext.internalState == ContextBase.InternalState.stockTicker || createdContext.internalState == ContextBase.InternalState.tickerETF;
-            bool mutualFundTickerNeeded = createdContext.internalState == ContextBase.InternalState.tickerMF;            
-            localAction.title = localAction.title.Replace("Performance", "");
-            String priceTitle;
-            // When the price option and ticker kind match, the price word ("Price" or "Dividend
-            // Adjusted Price") is used. Otherwise the title of the action is used.
-            String priceForSeries = localAction.title;
-            if (createdContext.itIsPricePlusDividend)
-            {
-                priceTitle = "Dividend Adjusted Price";
-            }
-            else
-            {
-                priceTitle = "Price";
-            }
-            String growth;
-            if (createdContext.itIsPricePlusDividend)
-            {
-                growth = "{0} {1} ( Total Return )";
-            }
-            else
-            {
-                growth = "{0} {1} ( Growth )";
-            }
-            switch (this.displayLineAs)
-            {
-                case ContextBase.DisplayAs.performance:
-                    // Growth titles use the full ticker name. If the lookup does not already
-                    // contain "(name)", the ticker is added in brackets. Example: "name
-                    // (AAA.NYSE)" with name "AAA" gives "name (AAA.NYSE) (AAA)".
-                    String tickerWithName = CommonFunctions.GetTickerName(name);
-                    //for match "name (AAA.NYSE)" with "name (AAA)"
-                    if (!tickerWithName.Contains("(" + name + ")"))
-                    {
-                        tickerWithName = String.Format("{0} ({1})", CommonFunctions.GetTickerName(name), name);
-                    }
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format(growth, tickerWithName, priceTitle);
-                    }
-                    else
-                    {
-                        // This branch always says Growth, even for a dividend-adjusted series,
-                        // because it does not use the growth format.
-                        cloneActtion.title = String.Format("{0} {1} ( Growth )", tickerWithName, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.value:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        // The trailing space in these formats is part of the title. AddPriceChoise
-                        // trims only the part before "Price", so titles that differ only by this
-                        // space give the same menu name.
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.prcChangeP2P:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 3-Mo % Change )", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 3-Mo % Change )", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.prcChangeP2PminYear:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 1-Yr % Change )", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 1-Yr % Change )", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.changeP2P:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 3-Mo Difference )", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 3-Mo Difference )", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.changeP2PminYear:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 1-Yr Difference )", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( 1-Yr Difference )", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.absExcess3MoPrc:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( Excess 3-Mo % Change )", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( Excess 3-Mo % Change )", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.absExcess1YrPrcChange:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ( Excess 1-Yr % Change )", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} (Excess 1-Yr % Change )", name, priceForSeries);
-                    }
-                    break;
-                // None of the relative modes add a suffix. They differ only in name and price
-                // word.
-                case ContextBase.DisplayAs.relativeRatio:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relativeDifference:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relativePerformance:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1}", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relative3MoPrcChange:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relative3MoDiff:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relativeExcess3MoPrc:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relative1YrPrcChange:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relative1YrDiff:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceForSeries);
-                    }
-                    break;
-                case ContextBase.DisplayAs.relativeExcess1YrPrcChange:
-                    if ((ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked ) && (tickerNameNeeded || mutualFundTickerNeeded))
-                    {
-                        cloneActtion.title = String.Format("{0} {1} ", name, priceTitle);
-                    }
-                    else
-                    {
-                        cloneActtion.title = String.Format("{0} {1}", name, priceForSeries);
-                    }
-                    break;
-                // Moving average leaves the cloned title as it was copied from localAction.
-                case ContextBase.DisplayAs.movingAverage:
-                    break;
-            }            
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
         private void colorLineLeft_DragLine(object sender, EventArgs e)
@@ -801,7 +574,7 @@ namespace DorteRo.CustomChart
             {
                 // The dialog opens only for valuation or fundamental; the price views need no
                 // series picked here.
-                ShowMore(act, addEPS10);
+                CustomChartPriceActionHolder.ShowMore(mainForm, act, addEPS10, ref localAction, comboBoxDisplay, TimeSeriesNameTextBox);
                 this.choiseCategoryButton.Enabled = true;
             }
 
@@ -1061,17 +834,6 @@ namespace DorteRo.CustomChart
                 currentXvalue = double.NaN;
                 currentVvalue = double.NaN;
             }
-        }
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-
-
-        private void SetMainCompareNameAndCode(TextBox industryName, string selectedName)
-        {
-
-            industryName.Text = selectedName;
-
         }
 
 		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
@@ -1349,84 +1111,6 @@ namespace DorteRo.CustomChart
                     }
                 }
             }            
-        }
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-        /// <summary>
-        /// Opens the series selection dialog built from the action's navigation path. The tree is
-        /// changed before Init so the added nodes show up in the dialog.
-        /// </summary>
-        private void ShowMore(ActionDescription act, bool addEPS10)
-        {
-            LansaroLocalMap locMap = null;
-            locMap = new LansaroLocalMap();
-
-            // включать здесь чудо-вставку консенсус-break
-            //заменить act на self в соотв. со значением консенсус-break
-            ActionDescription self = null;
-            // Only the first 7 characters of the path are used to pick the navigation branch, so
-            // the path must be at least 7 long or Substring throws.
-            mainForm.navigationManagerForStockTickers.CreateLocalNavigationByPath(locMap.leftUltraExplorerBar, act.path.Substring(0, 7), true, false, true); // Содержимое навигационного леера 3-го уровня в левый леер без тегов, также с очисткой леера
-            if (addEPS10)
-            {
-                UltraTreeNode uNode = mainForm.navigationManagerForStockTickers.CreateNodeByGuid("Named29560f908ea4de9e9cfce2e6a7fa48");
-                if (uNode != null)
-                {
-                    UltraTreeNode addToNode = null;
-                    // The tree is taken as the first control of the first left group; if it is not
-                    // an UltraTree, the added nodes are silently skipped.
-                    UltraTree uTree = (locMap.leftUltraExplorerBar.Groups[0].Container.Controls[0]) as UltraTree;
-
-                    if (uTree != null)
-                    {
-                        // The EPS node goes first under the last root node; with no root nodes the
-                        // index is -1 and this throws.
-                        addToNode = uTree.Nodes[uTree.Nodes.Count - 1];
-                        addToNode.Nodes.Insert(0, uNode);
-                    }
-                }
-            }
-            else
-            {
-                self = mainForm.executeManager.GetActionByGUID("Name82bdd8c7eca14a4f9dbd75dc76116947").Clone();
-                ActionDescription consensusBreak = mainForm.executeManager.GetActionByGUID("Namec02c13a80e9940339609a60f33be76a2").Clone();
-
-                UltraTreeNode uNodeCB = mainForm.navigationManagerForStockTickers.CreateNodeByGuid("Name82bdd8c7eca14a4f9dbd75dc76116947");
-                UltraTreeNode uNodeConsB = mainForm.navigationManagerForStockTickers.CreateNodeByGuid("Namec02c13a80e9940339609a60f33be76a2");
-
-                if (uNodeCB != null && uNodeConsB != null)
-                {
-                    UltraTree uTree = (locMap.leftUltraExplorerBar.Groups[0].Container.Controls[0]) as UltraTree;
-                    if (uTree != null)
-                    {
-                        // Inserting the consensus node and then the other node at 0 leaves the
-                        // other node first and consensus second.
-                        uTree.Nodes.Insert(0, uNodeConsB);
-                        uTree.Nodes.Insert(0, uNodeCB);
-                    }
-
-                }
-            }
-
-            locMap.Init();
-            // "000" is the starting key used when no preset action is chosen, which is the EPS
-            // path.
-            locMap.currentKey = (self != null) ? self.executeElementInd : "000";
-            if (locMap.ShowDialog() == DialogResult.OK)
-            {
-                this.localAction = mainForm.executeManager.GetActionByKey(locMap.key).Clone();
-                // An EPS pick forces display index 1 so it opens in the view that goes with EPS.
-                if (localAction.initStateKey == "EPS10") comboBoxDisplay.SelectedIndex = 1; // при выборе EPS выбирается такой вид отображения Displayed As как Change P/E  - 10/08/2014
-                TimeSeriesNameTextBox.Text = localAction.title;
-                
-            }
-            // The dialog is disposed whether or not OK was pressed.
-            locMap.Dispose();
-            locMap = null;
-            
-
-
         }
 
 		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
@@ -2521,48 +2205,5 @@ namespace DorteRo.CustomChart
                 chartWasChanged = false;
             }
         }
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-        /// <summary>
-        /// Unknown type codes, including raw index keys passed by AddIndicesTS, fall to the
-        /// "Indices:" label.
-        /// </summary>
-        private void SetLabelType(Label labelType, string selectedType)
-        {
-            switch (selectedType)
-            {
-                case "GSECT":
-                    labelType.Text = "G Sector:";
-                    break;
-                case "SECT":
-                    labelType.Text = "Sector:";
-                    break;
-                case "MIND":
-                    labelType.Text = "Industry:";
-                    break;
-                case "XIND":
-                    labelType.Text = "SubIndustry:";
-                    break;
-                case "ETFTKR":
-                    labelType.Text = "ETF Ticker:";
-                    break;
-                case "MFTKR":
-                    labelType.Text = "MF Ticker:";
-                    break;
-                case "TKR":
-                    labelType.Text = "Ticker:";
-                    break;
-                case "Economic":
-                    labelType.Text = "Economic:";
-                    break;
-                case "Composite":
-                    labelType.Text = "Composite:";
-                    break;
-                default:
-                    labelType.Text = "Indices:";
-                    break;
-            }
-        }
-
 	}
 }
