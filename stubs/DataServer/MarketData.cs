@@ -258,7 +258,12 @@ namespace DataServer
 				case "MonthlyReturn":
 					return Returns(TotalReturn(ticker, prices, 'M'));
 				case "DailyReturn":
-					return Returns(TotalReturn(ticker, prices, 'D'));
+				{
+					// The daily holding-period return at a date runs to the next trading day, as the reports'
+					// own ETF return (i6[DATE+1D] over i6[DATE]) reads it; they ask it at each period's day before.
+					List<Point> daily = TotalReturn(ticker, prices, 'D');
+					return Returns(daily).Select((p, i) => new Point(daily[i + 1].Date, p.Value)).ToList();
+				}
 				case "PriceDate":
 					if (prices != null && prices.Count > 0)
 						result.Add(new Point(prices[0].Date, prices[0].Date.ToString("MM/dd/yyyy", Invariant)));

@@ -700,7 +700,23 @@ namespace SolbeTix.GUI
 							mixDataBuild.Append("<AccountsInformation><Account>");
 							mixDataBuild.Append(benchmarkBalance);
 							mixDataBuild.Append(contextNonEncod);
-							mixDataBuild.Append("</Account></AccountsInformation>");
+							mixDataBuild.Append("</Account>");
+							// Attribution and diversification read one Account per snapshot date: the
+							// account's other snapshots in the period follow the selected one.
+							if (!isCompaund && acoode != null && (this.benchmarkConstrainControl.currentReportIsAttribution || this.benchmarkConstrainControl.currentReportIsDiversification))
+							{
+								foreach (string date in CommonFunctions.GetFullTimeHistoryOfSelectedAccounts())
+								{
+									if (date != dos && string.Compare(date, Properties.Settings.Default.AttributionStartDate) >= 0 && string.Compare(date, Properties.Settings.Default.AttributionReportDate) <= 0)
+									{
+										mixDataBuild.Append("<Account>" + benchmarkBalance);
+										mixDataBuild.Append(CommonFunctions.mainPortLib.GetAccountContextAndInformation(CommonFunctions.mainPortLib.activeDatabaseType, date,
+											this.portfoliosNavigationControl.selectedGrName, this.portfoliosNavigationControl.selectedSubGrName, this.portfoliosNavigationControl.selectedPortfolioCode));
+										mixDataBuild.Append("</Account>");
+									}
+								}
+							}
+							mixDataBuild.Append("</AccountsInformation>");
 							mixDataBuild.Append("<BenchmarksInformation><Benchmark>");
 
 							// For a CUSTOM benchmark the account-as-benchmark data is fetched
