@@ -1376,8 +1376,14 @@ namespace PMReports
                         save_port = (PortfolioDataOneDayRA)PeriodPortfolios.GetByIndex(0);
                     // Dates before the first snapshot have no snapshot to copy and stay empty.
                     // Weekend gaps are never filled for daily data.
+                    // A date of the frequency copies the newest snapshot on or before it, also one
+                    // that falls between two dates (10/30 for the month end 10/31).
+                    SortedList snapShots = (SortedList)PeriodPortfolios.Clone();
                     for (dtPeriod = ReqDateStart; dtPeriod <= ReqDateEnd; dtPeriod = AddFreq(dtPeriod))
                     {
+                        foreach (DictionaryEntry snap in snapShots)
+                            if ((DateTime)snap.Key <= dtPeriod.Date)
+                                save_port = (PortfolioDataOneDayRA)snap.Value;
                         if (PeriodPortfolios.ContainsKey(dtPeriod.Date))
                             save_port = (PortfolioDataOneDayRA)PeriodPortfolios[dtPeriod.Date];
                         else if (IsSkipDate(dtPeriod))
