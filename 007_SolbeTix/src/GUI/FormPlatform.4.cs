@@ -671,6 +671,8 @@ namespace SolbeTix.GUI
 
         private void toolStripDropDownTools_DropDownOpening(object sender, EventArgs e)
         {
+            // Custom Variables shows when the program is started with custom variables.
+            customVariablesToolStripMenuItem.Visible = ConstantsHolder.useCustomVars;
             customVariablesToolStripMenuItem.Enabled = ConstantsHolder.useCustomVars && File.Exists(ConstantsHolder.pathToCustomVar);
         }
 
