@@ -1,0 +1,95 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using DorteRo;
+using DorteRo.Constants;
+using DorteRo.commonGUI;
+using DorteRo.BaseControls;
+using DorteRo.commonManagement;
+using FarPoint.Win.Spread;
+using Xunit;
+
+namespace Tests.DorteRo
+{
+    // Views opened from the navigation in a main window that asks the data-server stand-in (ALPH):
+    // Valuation Ratios in annual mode, the surprise tables' newest quarter.
+    public class ViewsLeftoversTests : IDisposable
+    {
+        readonly global::DataServer.Server server;
+        readonly MainForm main;
+
+        public ViewsLeftoversTests()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "leftovers_" + Guid.NewGuid().ToString("N"));
+            ConstantsHolder.rootDir = root;
+            ConstantsHolder.userRootDir = root;
+            ConstantsHolder.commandDir = AppDomain.CurrentDomain.BaseDirectory;
+            ConstantsHolder.userCommandDir = root;
+            foreach (string dir in new[] { "Temp", "CustomViews", "ViewsSavedLayout" })
+                Directory.CreateDirectory(Path.Combine(root, dir));
+            File.WriteAllText(Path.Combine(root, "Temp", "List_Of_User_Rights_To_ZRS51_And_Elements.rsp"),
+                "<ZRSServices><Authorized>1</Authorized></ZRSServices>");
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new global::DataServer.Server(global::Tests.DataServer.StandIn.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            server.Start(port);
+            CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            settings["UserName"] = "demo";
+            settings["Password"] = "demo";
+            main = new MainForm(null);
+            CommonFunctions.main = main;
+            ConstantsHolder.mainForm = main;
+            main.InitNavigation(null);
+            main.executeManager.globalContext.ticker = "ALPH";
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+            server.Stop();
+        }
+
+        Control Open(string keyOfHolder)
+        {
+            ActionDescription action = main.executeManager.clickActionsContaner.Values.Cast<ActionDescription>().First(a => a.keyOfHolder == keyOfHolder);
+            main.executeManager.DisplayContextByKey(action.executeElementInd, true);
+            Application.DoEvents();
+            return main.holdersPadPanel.Controls[action.mainGUID];
+        }
+
+        static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        static string Cell(FpSpread spread, int row, int column)
+        {
+            return spread.Sheets[0].Cells[row, column].Text;
+        }
+
+        // Annual mode shows the fiscal years: the data set's prices start in 12/2025, so one year,
+        // with the year-end price 41.07, annual EPS 5.46, book value 12.70 and dividends 4 x 0.33.
+        [Fact]
+        public void ValuationRatiosAnnualShowsFiscalYears()
+        {
+            FpSpread spread = (FpSpread)Open("ValuationRatiosTableHolder").Controls.Find("fpSpread1", true)[0];
+            Pump(() => Cell(spread, 4, 3) == "5.46");
+            Assert.Equal("12/2025", Cell(spread, 0, 3));
+            Assert.Equal(5, spread.Sheets[0].ColumnCount);
+            Assert.Equal(new[] { "41.07", "5.46", "12.70", "1.32" }, Enumerable.Range(3, 4).Select(r => Cell(spread, r, 3)).ToArray());
+        }
+    }
+}
