@@ -64,7 +64,7 @@ namespace DataServer
 			return fields.TryGetValue(name, out value) ? value.Trim() : "";
 		}
 
-		/// <summary>One header line: the value of item (or calc) for ticker at date; format 1 = whole number, 2 = decimals, 3 = text/date.</summary>
+		/// <summary>One header line: the value of item (or calc) for ticker at date, or its date (MM/dd/yy as in the time series, which the surprise views compare it with); format 1 = whole number, 2 = decimals, 3 = text/date.</summary>
 		string HeaderValue(Dictionary<string, string> fields, out string format)
 		{
 			format = "3";
@@ -91,7 +91,7 @@ namespace DataServer
 				if (p == null)
 					return "N/A";
 				if (wantDate)
-					return p.Date.ToString("MM/dd/yyyy", MarketData.Invariant);
+					return p.Date.ToString("MM/dd/yy", MarketData.Invariant);
 				return Formatted(p.Value, out format);
 			}
 
@@ -100,7 +100,7 @@ namespace DataServer
 			if (double.IsNaN(number))
 				return "N/A";
 			if (wantDate)
-				return when.ToString("MM/dd/yyyy", MarketData.Invariant);
+				return when.ToString("MM/dd/yy", MarketData.Invariant);
 			return Formatted(MarketData.FormatNumber(number), out format);
 		}
 

@@ -91,5 +91,16 @@ namespace Tests.DorteRo
             Assert.Equal(5, spread.Sheets[0].ColumnCount);
             Assert.Equal(new[] { "41.07", "5.46", "12.70", "1.32" }, Enumerable.Range(3, 4).Select(r => Cell(spread, r, 3)).ToArray());
         }
+            // The surprise table's newest quarter comes once: the newest report's date (a header item's
+        // date) matches the history's newest date, so the view puts no second Sep 2026 column in front.
+        [Fact]
+        public void ConsolidatedSurpriseShowsEachQuarterOnce()
+        {
+            FpSpread spread = (FpSpread)Open("ConsolidatedSurprise").Controls.Find("fpSpread1", true)[0];
+            Pump(() => Cell(spread, 3, 8) != "");
+            Assert.Equal(new[] { "Mar2025", "Jun2025", "Sep2025", "Dec2025", "Mar2026", "Jun2026", "Sep2026" },
+                Enumerable.Range(2, 7).Select(c => Cell(spread, 0, c) + Cell(spread, 1, c)).ToArray());
+            Assert.Equal(new[] { "1.10", "1.43" }, new[] { Cell(spread, 3, 2), Cell(spread, 3, 8) });
+        }
     }
 }
