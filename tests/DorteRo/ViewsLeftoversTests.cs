@@ -102,5 +102,28 @@ namespace Tests.DorteRo
                 Enumerable.Range(2, 7).Select(c => Cell(spread, 0, c) + Cell(spread, 1, c)).ToArray());
             Assert.Equal(new[] { "1.10", "1.43" }, new[] { Cell(spread, 3, 2), Cell(spread, 3, 8) });
         }
+    
+        // Interactive > Price Performance Overlays: Raw Value relative to BRVX (picked as the ticker
+        // picker does) adds ALPH's price less BRVX's, 53.26 - 32.12 = 21.14 on 12/11/2026.
+        [Fact]
+        public void PriceOverlaysDrawALineRelativeToThePickedTicker()
+        {
+            Control view = Open("TechnicalLevelHolderPricePerformanceOverlays");
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<string, object> field = name => view.GetType().GetField(name, flags).GetValue(view);
+            Steema.TeeChart.TChart chart = (Steema.TeeChart.TChart)field("topChart");
+            Pump(() => chart.Series.Count >= 2);
+            int before = chart.Series.Count;
+            ComboBox display = (ComboBox)field("comboBoxDisplay");
+            display.SelectedIndex = 1;
+            ((ComboBox)field("comboBoxRelativeTo")).SelectedIndex = 1;
+            Assert.Equal("Relative Difference", display.Text);
+            ((Control)field("relativeToNameTextBox")).Text = "BRVX";
+            view.GetType().GetField("localRelativeAction", flags).SetValue(view, main.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone());
+            view.GetType().GetMethod("addButton_Click", flags).Invoke(view, new object[] { null, EventArgs.Empty });
+            Pump(() => chart.Series.Count > before && chart.Series[before].Count > 0);
+            Steema.TeeChart.Styles.Series added = chart.Series[before];
+            Assert.Equal(21.14, added.YValues[added.Count - 1], 2);
+        }
     }
 }

@@ -202,6 +202,27 @@ namespace DorteRo.CustomChart
 				localRelativeAction = null;
 				relativeToNameTextBox.Text = string.Empty;
 			}
+			// The display list turns to the relative transformations while a kind of benchmark is chosen.
+			if ((comboBoxDisplay.DataSource == dataTransfRelativeTable) != (comboBoxRelativeTo.SelectedIndex > 0))
+				ConvertPresentationToRelative(comboBoxDisplay, comboBoxRelativeTo.SelectedIndex > 0, configContext, dataTransfAbsoluteTable, dataTransfRelativeTable);
+		}
+
+		/// <summary>
+		/// After the series is set up (AddOrUpdate), its benchmark picked with Relative To: the relative
+		/// context takes the kind, the picked ticker and the series' group id, under which the view
+		/// looks the relative line up, and the relative requests are set up.
+		/// </summary>
+		private void InitRelativeLine(ActionDescription cloneAction, Steema.TeeChart.Styles.Series series)
+		{
+			ContextBase.InternalState[] kinds = { ContextBase.InternalState.unknown, ContextBase.InternalState.stockTicker, ContextBase.InternalState.tickerMF,
+				ContextBase.InternalState.tickerETF, ContextBase.InternalState.industry, ContextBase.InternalState.indices, ContextBase.InternalState.economic };
+			configRelativeContext.internalState = kinds[comboBoxRelativeTo.SelectedIndex];
+			if (comboBoxRelativeTo.SelectedIndex <= 3)
+				configRelativeContext.ticker = relativeToNameTextBox.Text;
+			configRelativeContext.currentGroupID = configContext.currentGroupID;
+			configRelativeContext.HistoryPeriod = configContext.HistoryPeriod;
+			configRelativeContext.displayAs = configContext.displayAs;
+			InitStateByRelativeAction(localRelativeAction, cloneAction, series);
 		}
 
 		/// <summary>

@@ -58,6 +58,8 @@ namespace DorteRo.CustomChart
 			this.comboBoxDisplay.DataSource = this.dataTransfAbsoluteTable;
 			this.comboBoxDisplay.DisplayMember = "Name";
 			this.comboBoxDisplay.ValueMember = "ID";
+			this.dataTransfRelativeTable = new DataTable();
+			this.CompliteRelativeTable(this.dataTransfRelativeTable);
 
 			this.SetThemesAndColorPalette();
 			indexOfColor = -1;

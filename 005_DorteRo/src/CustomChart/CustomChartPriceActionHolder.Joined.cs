@@ -1335,12 +1335,16 @@ namespace DorteRo.CustomChart
 					this.displayLineAs = ContextBase.DisplayAs.performance;
 					break;
 				}
+				if (this.comboBoxDisplay.DataSource == this.dataTransfRelativeTable)
+					this.displayLineAs = (ContextBase.DisplayAs)(int)this.comboBoxDisplay.SelectedValue;
 				this.configContext.HistoryPeriod = this.context.HistoryPeriod;
 				this.configContext.internalState = this.internalState;
 				this.configContext.displayAs = this.displayLineAs;
 				this.configContext.pricePresentAs = this.priceTypeState;
 				if (this.InitStateByAction(this.localAction, out ActionDescription cloneAction, out Series series))
 				{
+					if (this.comboBoxRelativeTo.SelectedIndex > 0 && this.localRelativeAction != null)
+						this.InitRelativeLine(cloneAction, series);
 					// Only a price overlay that had technicals keeps them. The key now points at
 					// the new series, and the interval menu and price combo are resynced to it.
 					if (this.needDPforTchIndAndOvr && this.mainHasTechnical)

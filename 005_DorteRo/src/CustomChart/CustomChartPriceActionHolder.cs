@@ -75,6 +75,26 @@ namespace DorteRo.CustomChart {
             dataTransfAbsolute_PseudoRelativeTable.Rows.Add( new object[] { 17, 7, "Relative Excess 1-Yr % Change" } );
         }
 
+        /// <summary>
+        /// The display list while a benchmark is chosen (ConvertPresentationToRelative selects its rows by
+        /// ID): the relative transformations, IDs 7 to 15 and 19, as in the other custom charts.
+        /// </summary>
+        void CompliteRelativeTable( DataTable dataTransfRelativeTable ) {
+            dataTransfRelativeTable.Columns.Add( "ID", typeof(int) );
+            dataTransfRelativeTable.Columns.Add( "Index", typeof(int) );
+            dataTransfRelativeTable.Columns.Add( "Name", typeof( string ) );
+            dataTransfRelativeTable.Rows.Add( new object[] { 7, 0, "Relative Ratio" } );
+            dataTransfRelativeTable.Rows.Add( new object[] { 8, 1, "Relative Difference" } );
+            dataTransfRelativeTable.Rows.Add( new object[] { 19, 2, "Relative % Difference" } );
+            dataTransfRelativeTable.Rows.Add( new object[] { 9, 3, "Relative Performance" } );
+            dataTransfRelativeTable.Rows.Add( new object[] { 10, 4, "Relative 3-Mo % Change" } );
+            dataTransfRelativeTable.Rows.Add( new object[] { 11, 5, "Relative 3-Mo Diff" } );
+            dataTransfRelativeTable.Rows.Add( new object[] { 12, 6, "Relative Excess 3-Mo % Change" } );
+            dataTransfRelativeTable.Rows.Add( new object[] { 14, 7, "Relative 1-Yr Diff" } );
+            dataTransfRelativeTable.Rows.Add( new object[] { 13, 8, "Relative 1-Yr % Change" } );
+            dataTransfRelativeTable.Rows.Add( new object[] { 15, 9, "Relative Excess 1-Yr % Change" } );
+        }
+
         private void FillColorsList() {
             // A new dictionary is built on each call, replacing any earlier colour set.
             collorsList = new Dictionary<string, Color>();
