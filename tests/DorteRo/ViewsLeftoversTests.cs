@@ -1,0 +1,129 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using DorteRo;
+using DorteRo.Constants;
+using DorteRo.commonGUI;
+using DorteRo.BaseControls;
+using DorteRo.commonManagement;
+using FarPoint.Win.Spread;
+using Xunit;
+
+namespace Tests.DorteRo
+{
+    // Views opened from the navigation in a main window that asks the data-server stand-in (ALPH):
+    // Valuation Ratios in annual mode, the surprise tables' newest quarter.
+    public class ViewsLeftoversTests : IDisposable
+    {
+        readonly global::DataServer.Server server;
+        readonly MainForm main;
+
+        public ViewsLeftoversTests()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "leftovers_" + Guid.NewGuid().ToString("N"));
+            ConstantsHolder.rootDir = root;
+            ConstantsHolder.userRootDir = root;
+            ConstantsHolder.commandDir = AppDomain.CurrentDomain.BaseDirectory;
+            ConstantsHolder.userCommandDir = root;
+            foreach (string dir in new[] { "Temp", "CustomViews", "ViewsSavedLayout" })
+                Directory.CreateDirectory(Path.Combine(root, dir));
+            File.WriteAllText(Path.Combine(root, "Temp", "List_Of_User_Rights_To_ZRS51_And_Elements.rsp"),
+                "<ZRSServices><Authorized>1</Authorized></ZRSServices>");
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new global::DataServer.Server(global::Tests.DataServer.StandIn.DataDir(), Path.Combine(root, "DataServerState"), "demo", "demo", null, null);
+            server.Start(port);
+            CommonFunctions.URLDATA = "http://127.0.0.1:" + port + "/";
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            settings["UserName"] = "demo";
+            settings["Password"] = "demo";
+            main = new MainForm(null);
+            CommonFunctions.main = main;
+            ConstantsHolder.mainForm = main;
+            main.InitNavigation(null);
+            main.executeManager.globalContext.ticker = "ALPH";
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+            server.Stop();
+        }
+
+        Control Open(string keyOfHolder)
+        {
+            ActionDescription action = main.executeManager.clickActionsContaner.Values.Cast<ActionDescription>().First(a => a.keyOfHolder == keyOfHolder);
+            main.executeManager.DisplayContextByKey(action.executeElementInd, true);
+            Application.DoEvents();
+            return main.holdersPadPanel.Controls[action.mainGUID];
+        }
+
+        static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        static string Cell(FpSpread spread, int row, int column)
+        {
+            return spread.Sheets[0].Cells[row, column].Text;
+        }
+
+        // Annual mode shows the fiscal years: the data set's prices start in 12/2025, so one year,
+        // with the year-end price 41.07, annual EPS 5.46, book value 12.70 and dividends 4 x 0.33.
+        [Fact]
+        public void ValuationRatiosAnnualShowsFiscalYears()
+        {
+            FpSpread spread = (FpSpread)Open("ValuationRatiosTableHolder").Controls.Find("fpSpread1", true)[0];
+            Pump(() => Cell(spread, 4, 3) == "5.46");
+            Assert.Equal("12/2025", Cell(spread, 0, 3));
+            Assert.Equal(5, spread.Sheets[0].ColumnCount);
+            Assert.Equal(new[] { "41.07", "5.46", "12.70", "1.32" }, Enumerable.Range(3, 4).Select(r => Cell(spread, r, 3)).ToArray());
+        }
+            // The surprise table's newest quarter comes once: the newest report's date (a header item's
+        // date) matches the history's newest date, so the view puts no second Sep 2026 column in front.
+        [Fact]
+        public void ConsolidatedSurpriseShowsEachQuarterOnce()
+        {
+            FpSpread spread = (FpSpread)Open("ConsolidatedSurprise").Controls.Find("fpSpread1", true)[0];
+            Pump(() => Cell(spread, 3, 8) != "");
+            Assert.Equal(new[] { "Mar2025", "Jun2025", "Sep2025", "Dec2025", "Mar2026", "Jun2026", "Sep2026" },
+                Enumerable.Range(2, 7).Select(c => Cell(spread, 0, c) + Cell(spread, 1, c)).ToArray());
+            Assert.Equal(new[] { "1.10", "1.43" }, new[] { Cell(spread, 3, 2), Cell(spread, 3, 8) });
+        }
+    
+        // Interactive > Price Performance Overlays: Raw Value relative to BRVX (picked as the ticker
+        // picker does) adds ALPH's price less BRVX's, 53.26 - 32.12 = 21.14 on 12/11/2026.
+        [Fact]
+        public void PriceOverlaysDrawALineRelativeToThePickedTicker()
+        {
+            Control view = Open("TechnicalLevelHolderPricePerformanceOverlays");
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<string, object> field = name => view.GetType().GetField(name, flags).GetValue(view);
+            Steema.TeeChart.TChart chart = (Steema.TeeChart.TChart)field("topChart");
+            Pump(() => chart.Series.Count >= 2);
+            int before = chart.Series.Count;
+            ComboBox display = (ComboBox)field("comboBoxDisplay");
+            display.SelectedIndex = 1;
+            ((ComboBox)field("comboBoxRelativeTo")).SelectedIndex = 1;
+            Assert.Equal("Relative Difference", display.Text);
+            ((Control)field("relativeToNameTextBox")).Text = "BRVX";
+            view.GetType().GetField("localRelativeAction", flags).SetValue(view, main.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone());
+            view.GetType().GetMethod("addButton_Click", flags).Invoke(view, new object[] { null, EventArgs.Empty });
+            Pump(() => chart.Series.Count > before && chart.Series[before].Count > 0);
+            Steema.TeeChart.Styles.Series added = chart.Series[before];
+            Assert.Equal(21.14, added.YValues[added.Count - 1], 2);
+        }
+    }
+}
