@@ -416,7 +416,7 @@ namespace DataServer
 
 		/// <summary>
 		/// Keys are joined by spaces. Reply: "Done " then "key,value,date,value,date...|" for each
-		/// key in order, newest point first, dates MM/dd/yy, all on one line.
+		/// key in order, newest point first, dates MM/dd/yy, all on one line; N/A values at the market's dates for an unknown ticker.
 		/// </summary>
 		public string TimeSeries(string request)
 		{
@@ -424,9 +424,19 @@ namespace DataServer
 			foreach (string key in request.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
 			{
 				reply.Append(key);
-				foreach (Point p in SeriesForKey(key))
+				List<Point> points = SeriesForKey(key);
+				foreach (Point p in points)
 				{
 					reply.Append(',').Append(p.Value).Append(',').Append(p.Date.ToString("MM/dd/yy", MarketData.Invariant));
+				}
+				// An unknown ticker's series is N/A at the market's dates (the programs read its newest value as "N/A"
+				// and the two newest dates of a price series).
+				string[] parts = key.Split('_');
+				if (points.Count == 0 && parts.Length > 2 && "OAT POT PHT PLT VAT TAT".Contains(parts[0].ToUpperInvariant()) && !parts[1].EndsWith("+") && !data.IsKnown(parts[1]))
+				{
+					List<Point> dates = parts[0].ToUpperInvariant() == "TAT" ? Periodic(parts[2], TickerSeries("SPAL", "Close", 'D')) : TickerSeries("SPAL", "Close", parts[parts.Length - 1][0]);
+					foreach (Point p in dates)
+						reply.Append(",N/A,").Append(p.Date.ToString("MM/dd/yy", MarketData.Invariant));
 				}
 				reply.Append('|');
 			}
