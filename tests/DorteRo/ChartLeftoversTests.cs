@@ -28,5 +28,27 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // Four Lines > Panel One = Company opens the local map of the Charting series: its tree is
+        // shown filled, and the node chosen gives the navigation element the view reads.
+        [Fact]
+        public void SeriesMapShowsTheChartingTree()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            ActionDescription price = main.executeManager.GetActionByGUID("Named295603908ea4de9b9cfce26e6a7fa45");
+            ZrsLocalMap map = new ZrsLocalMap();
+            main.navigationManagerForStockTickers.CreateLocalNavigationByPath(map.leftUltraExplorerBar, price.path.Substring(0, 3), true, false, true);
+            map.Init();
+            map.Show();
+
+            var tree = (Infragistics.Win.UltraWinTree.UltraTree)map.leftUltraExplorerBar.Groups[0].Container.Controls[0];
+            Assert.True(tree.Visible && tree.Height > 200, "tree " + tree.Height);
+            map.nodeKey = tree.Nodes[0].Nodes[0];
+            Assert.Equal(tree.Nodes[0].Nodes[0].Text, map.element.displayName);
+            map.Dispose();
+            main.Dispose();
+            server.Stop();
+        }
     }
 }

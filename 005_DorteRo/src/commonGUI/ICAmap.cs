@@ -135,11 +135,13 @@ namespace DorteRo.commonGUI
 			// 
 			this.leftUltraExplorerBar.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.leftUltraExplorerBar.Name = "leftUltraExplorerBar";
+			this.leftUltraExplorerBar.Style = Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarStyle.OutlookNavigationPane;
 			// 
 			// rightUltraExplorerBar
 			// 
 			this.rightUltraExplorerBar.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.rightUltraExplorerBar.Name = "rightUltraExplorerBar";
+			this.rightUltraExplorerBar.Style = Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarStyle.OutlookNavigationPane;
 			// 
 			// panelButtons
 			// 

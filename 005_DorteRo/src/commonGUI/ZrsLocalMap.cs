@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 
 using DorteRo.InternalTools.Navigation;
 
@@ -20,36 +19,15 @@ namespace DorteRo.commonGUI
 		}
 
 		/// <summary>
-		/// The navigation element of the chosen node (its Tag is the navigation row), or null when
-		/// nothing was chosen.
+		/// The navigation element of the chosen node (the Tag the navigation gives each node), or
+		/// null when nothing was chosen.
 		/// </summary>
 		public NavigationElement element
 		{
 			get
 			{
-				DataRow row = nodeKey == null ? null : nodeKey.Tag as DataRow;
-				if (row == null)
-				{
-					return null;
-				}
-				NavigationElement result = new NavigationElement();
-				result.ind = ReadColumn(row, "ind", result.ind);
-				result.displayName = ReadColumn(row, "displayName", result.displayName);
-				result.keyOfHolder = ReadColumn(row, "keyOfHolder", result.keyOfHolder);
-				result.initStateKey = ReadColumn(row, "initStateKey", result.initStateKey);
-				result.mainGUID = ReadColumn(row, "mainGUID", result.mainGUID);
-				result.groupName = ReadColumn(row, "groupName", result.groupName);
-				return result;
+				return nodeKey == null ? null : nodeKey.Tag as NavigationElement;
 			}
-		}
-
-		private static string ReadColumn(DataRow row, string column, string defaultValue)
-		{
-			if (!row.Table.Columns.Contains(column) || row[column] == DBNull.Value)
-			{
-				return defaultValue;
-			}
-			return row[column].ToString();
 		}
 	}
 
