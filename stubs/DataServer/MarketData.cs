@@ -189,12 +189,13 @@ namespace DataServer
 			return ticker != null && Securities.ContainsKey(Alias(ticker));
 		}
 
-		/// <summary>The programs' other names of the S&amp;P 500 (SPX, SP5M market-weighted, SP5E equal-weighted) are the SPAL index here.</summary>
+		/// <summary>The programs' other names of the S&amp;P 500 (SPX, SP500 of the monthly index database, SP5M market-weighted, SP5E equal-weighted) are the SPAL index here.</summary>
 		public static string Alias(string ticker)
 		{
 			switch (ticker.ToUpperInvariant())
 			{
 				case "SPX":
+				case "SP500":
 				case "SP5M":
 				case "SP5E":
 					return "SPAL";

@@ -18,7 +18,7 @@ namespace Tests.DataServer
 	[Collection("PMReports")]
 	public class ReportRoundTripTests
 	{
-		static int FreePort()
+		internal static int FreePort()
 		{
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
@@ -31,7 +31,7 @@ namespace Tests.DataServer
 		/// Runs the action on its own STA thread; a failing report run shows a MessageBox and would wait
 		/// for ever, so the test fails after the timeout instead.
 		/// </summary>
-		static void RunWithTimeout(Action action, int seconds)
+		internal static void RunWithTimeout(Action action, int seconds)
 		{
 			Exception failure = null;
 			Thread thread = new Thread(() =>

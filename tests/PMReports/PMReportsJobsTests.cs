@@ -50,5 +50,50 @@ namespace Tests.PMReports
 			Assert.True(portfolio.PortfolioDescription(doc.DocumentElement, false));
 			Assert.Equal(new[] { "BRVX" }, ((PortfolioDataBase)portfolio.PeriodPortfolios[new DateTime(2026, 10, 31)]).AllTickers().Cast<string>());
 		}
+
+		// Performance measurement of an account's monthly returns against the S&P 500 (the benchmark the
+		// editor sets: ticker SP500 of database "indexes", item 6): the server's monthly returns of the
+		// index compound to its close 11/30/2026 over 12/31/2025 in prices.csv.
+		[Fact]
+		public void PerformanceMeasurementGetsTheSP500MonthlyReturns()
+		{
+			CommonFunctions.PATH_TO_STAGING = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+			CommonFunctions.GetCommandDir();
+			string temp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "perfmeas_" + Guid.NewGuid().ToString("N"));
+			System.IO.Directory.CreateDirectory(temp);
+			global::DataServer.Server server = new global::DataServer.Server(Tests.DataServer.StandIn.DataDir(), System.IO.Path.Combine(temp, "state"), "demo", "demo", null, null);
+			int port = Tests.DataServer.ReportRoundTripTests.FreePort();
+			server.Start(port);
+			BaseReport.TempDir = temp;
+			System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZRS51UniversesPS.xml"), System.IO.Path.Combine(BaseReport.TempDir, "ZRS51UniversesPS.xml"), true);
+			BaseReport.UserName = "demo";
+			BaseReport.UserPassword = "demo";
+			BaseReport.URL = "http://127.0.0.1:" + port + "/isapi/ReportServer.dll";
+			try
+			{
+				PortfolioPerf account = new PortfolioPerf("Acme Client", "Acme Growth", "ACC3", "J Smith");
+				for (int m = 1; m <= 11; m++)
+					account.AddPerf(CommonFunctions.LastDateOfMonth(new DateTime(2026, m, 1)), "1");
+				PortfolioPerf sp500 = new PortfolioPerf("SP500", "indexes", "S&P 500", 6);
+				DateTime start = new DateTime(2025, 12, 31), end = new DateTime(2026, 11, 30);
+				Tests.DataServer.ReportRoundTripTests.RunWithTimeout(() =>
+				{
+					using (Form host = new Form())
+					{
+						PerfMeasReport report = new PerfMeasReport();
+						host.Controls.Add(report);
+						host.Show();
+						PerfMeasReport.Portfolios = new System.Collections.ArrayList { account, sp500 };
+						PerfMeasReport.SetDates(start, end);
+						Assert.True(report.RunReportString("<Report><ReportDescription/></Report>"));
+					}
+				}, 60);
+				Assert.Equal((3754.68 / 4369.19 - 1) * 100, sp500.GetHistoricCumPerf(start, end) * 100, 1);
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
 	}
 }
