@@ -156,15 +156,22 @@ namespace DorteRo.MFKeyCenter
 			this.fpSpreadClassFemilyInfo.Sheets.Add(this.fpSpreadClassFemilyInfo_Sheet1);
 			// The pad of tabs fills the holder: main chart, holdings, analytics and fund vs fund.
 			this.tabControlPad.Dock = System.Windows.Forms.DockStyle.Fill;
+			// Pages (before the pad lays them out) and pad are large enough for the splitter distances
+			// Display sets (265, 567, 241 and 215 from the far edges).
+			this.tabControlPad.MinimumSize = new System.Drawing.Size(640, 320);
 			this.Controls.Add(this.tabControlPad);
 			this.tabPageMain.Text = "Main";
 			this.tabControlPad.TabPages.Add(this.tabPageMain);
+			this.tabPageMain.Size = new System.Drawing.Size(1200, 900);
 			this.tabPageHoldings.Text = "Holdings";
 			this.tabControlPad.TabPages.Add(this.tabPageHoldings);
+			this.tabPageHoldings.Size = new System.Drawing.Size(1200, 900);
 			this.tabPageAnalytics.Text = "Analytics";
 			this.tabControlPad.TabPages.Add(this.tabPageAnalytics);
+			this.tabPageAnalytics.Size = new System.Drawing.Size(1200, 900);
 			this.tabPageFundVsFund.Text = "Fund vs Fund";
 			this.tabControlPad.TabPages.Add(this.tabPageFundVsFund);
+			this.tabPageFundVsFund.Size = new System.Drawing.Size(1200, 900);
 			this.splitContainerVert.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tabPageMain.Controls.Add(this.splitContainerVert);
 			this.splitContainerHoriz.Orientation = System.Windows.Forms.Orientation.Horizontal;
