@@ -193,9 +193,9 @@ namespace DorteRo.MFKeyCenter
 			this.panelRight.Controls.Add(this.panelSeparator);
 			this.panelPadForRecantAndOper.SetBounds(0, 73, 261, 620);
 			this.panelRight.Controls.Add(this.panelPadForRecantAndOper);
-			this.labelReturns.SetBounds(0, 0, 240, 16);
+			this.labelReturns.SetBounds(0, 0, 200, 16);
 			this.panelPadForRecantAndOper.Controls.Add(this.labelReturns);
-			this.MFFpSpreadRightRecent.SetBounds(0, 16, 240, 200);
+			this.MFFpSpreadRightRecent.SetBounds(0, 16, 200, 200);
 			this.panelPadForRecantAndOper.Controls.Add(this.MFFpSpreadRightRecent);
 			this.MFFpSpreadTop.SetBounds(0, 220, 261, 180);
 			this.MFFpSpreadTop.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
@@ -254,8 +254,8 @@ namespace DorteRo.MFKeyCenter
 			this.panelFvFTablePad.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.splitContainerFundVrFund.Panel2.Controls.Add(this.panelFvFTablePad);
 			this.panelSpreadFFPad.AutoScroll = true;
-			this.panelSpreadFFPad.SetBounds(5, 0, 600, 110);
-			this.panelSpreadFFPad.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.panelSpreadFFPad.Height = 110;
+			this.panelSpreadFFPad.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelFvFTablePad.Controls.Add(this.panelSpreadFFPad);
 			this.fpSpreadFundVsFundReturns.SetBounds(0, 0, 600, 105);
 			this.panelSpreadFFPad.Controls.Add(this.fpSpreadFundVsFundReturns);
@@ -265,8 +265,8 @@ namespace DorteRo.MFKeyCenter
 			this.fpSpreadFundVsFundRecentReturns.Visible = false;
 			this.fpSpreadFundVsFundRecentReturns.SetBounds(0, 16, 400, 90);
 			this.panelSpreadFFPad.Controls.Add(this.fpSpreadFundVsFundRecentReturns);
-			this.tabControlOverview.SetBounds(5, 110, 600, 130);
-			this.tabControlOverview.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.tabControlOverview.Height = 125;
+			this.tabControlOverview.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.panelFvFTablePad.Controls.Add(this.tabControlOverview);
 			this.tabPageFundObjectives.Text = "Fund Objectives";
 			this.tabControlOverview.TabPages.Add(this.tabPageFundObjectives);
