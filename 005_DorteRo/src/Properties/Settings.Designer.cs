@@ -1515,7 +1515,7 @@ namespace DorteRo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("MIND")]
+        [global::System.Configuration.DefaultSettingValueAttribute("TKR")]
         public string typeOfMainIndustry {
             get {
                 return ((string)(this["typeOfMainIndustry"]));
