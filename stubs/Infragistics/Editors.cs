@@ -152,6 +152,8 @@ namespace Infragistics.Win.UltraWinEditors
 		public TrackBarButtonSettings ButtonSettings { get; } = new TrackBarButtonSettings();
 		public event UIElementEventHandler MouseLeaveElement;
 
+		public UltraTrackBar() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
+
 		protected override void OnMouseLeave(EventArgs e)
 		{
 			base.OnMouseLeave(e);
