@@ -25,6 +25,7 @@ using FarPoint.Win.Spread.CellType;
 using DorteRo.Constants;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
+using commonFunct = DorteRo.commonManagement.CommonFunctions;
 using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.CustomViewParts.DorveraValuationModel;
 
@@ -5950,6 +5951,110 @@ namespace DorteRo.BaseControls
             return tmp;
         }
         #endregion
+
+        /// <summary>
+        /// For the interval-change table of the price holders. Clears cached interval responses for the ticker ("tkrFakeCell") and comparison
+        /// ("cmpFakeCell") keys, then fetches the response rows. Only the close series is cleared
+        /// for the ticker key; open, high, low and volume are cleared for the comparison key only.
+        /// </summary>
+        protected void PrepareClearIntervalPriceData(KeyStatsCommonRequest requestIntervalChangeManager, DateTime baseDate, string keyFirstPart,
+            out DataRow[] reqValueClose, out DataRow[] reqDateClose, out DataRow[] reqPriceOpenValue, out DataRow[] reqPriceHighValue,
+            out DataRow[] reqPriceLowValue, out DataRow[] reqVolumeValue, out DataRow[] reqValueCloseSP500, out DataRow[] reqDateValueCloseSP500)
+        {
+            DateTime dt1 = System.DateTime.Now;
+
+            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceCloseInterval", @"tkrFakeCell");
+            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceCloseInterval", @"cmpFakeCell");
+
+            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceOpenInterval", @"cmpFakeCell");
+            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceHighInterval", @"cmpFakeCell");
+            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceLowInterval", @"cmpFakeCell");
+            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"VolumeInterval", @"cmpFakeCell");
+
+            try
+            {
+                // The magnified date window is also cleared when zoom is not frozen or when the
+                // whole region is selected. Magnify dates are converted from chart doubles with
+                // the TeeChart utility.
+                if (magnifyState != Magnify.Freeze ||
+                    currentRegion == ClickedRegion.all)
+                {
+                    DateTime x0 = Steema.TeeChart.Utils.DateTime(magnifyBeginDate);
+                    DateTime x1 = Steema.TeeChart.Utils.DateTime(magnifyEndDate);
+
+                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceCloseInterval", @"tkrFakeCell");
+                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceCloseInterval", @"cmpFakeCell");
+
+                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceOpenInterval", @"cmpFakeCell");
+                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceHighInterval", @"cmpFakeCell");
+                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceLowInterval", @"cmpFakeCell");
+                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"VolumeInterval", @"cmpFakeCell");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+
+            // Open, high, low and volume responses are read from the ticker key. For the
+            // comparison key, only close values and dates are read.
+            reqValueClose = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceCloseInterval", null, @"tkrFakeCell", @"V");
+            reqDateClose = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceCloseInterval", null, @"tkrFakeCell", @"D");
+
+            reqPriceOpenValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceOpenInterval", null, @"tkrFakeCell", @"V");
+            reqPriceHighValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceHighInterval", null, @"tkrFakeCell", @"V");
+            reqPriceLowValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceLowInterval", null, @"tkrFakeCell", @"V");
+            reqVolumeValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"VolumeInterval", null, @"tkrFakeCell", @"V");
+
+            reqValueCloseSP500 = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceCloseInterval", null, @"cmpFakeCell", @"V");
+            reqDateValueCloseSP500 = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceCloseInterval", null, @"cmpFakeCell", @"D");
+
+            // Zero values in every fetched series are replaced with "N/A" in place. Any failure is
+            // shown in a message box rather than stopping the refresh.
+            try
+            {
+                ClearIntervalData(reqValueClose);
+                ClearIntervalData(reqValueCloseSP500);
+                ClearIntervalData(reqPriceOpenValue);
+                ClearIntervalData(reqPriceHighValue);
+                ClearIntervalData(reqPriceLowValue);
+                ClearIntervalData(reqVolumeValue);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+
+            DateTime dt2 = System.DateTime.Now;
+
+            TimeSpan iDiff = dt2 - dt1;
+        }
+
+        /// <summary>
+        /// Walks the rows from last to first. Each "value" that passes ValidateValue and converts
+        /// to exactly 0 becomes "N/A". The cast to string throws if the column holds a non-string
+        /// value. An empty array is left untouched.
+        /// </summary>
+        private void ClearIntervalData(DataRow[] value)
+        {
+            int i = 0;
+            if (value.Length > 0)
+            {
+                i = value.Length - 1;
+                // вместо нуля - ставим N/A.
+                while (i >= 0)
+                {
+                    if (commonFunct.ValidateValue((string)value[i][@"value"]))
+                    {
+                        if (Convert.ToDouble(value[i][@"value"]) == 0)
+                        {
+                            value[i][@"value"] = @"N/A";
+                        }
+                    }
+                    i--;
+                }
+            }
+        }
 
         protected string[] GetCommaDelimiterFields(string NFMData)
         {

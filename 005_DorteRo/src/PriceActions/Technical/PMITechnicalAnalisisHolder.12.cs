@@ -406,7 +406,8 @@ namespace DorteRo.PriceActions.Technical
             double maxXValue = 0;
             double middleXValue = 0;
 
-            this.PrepareClearIntervalPriceData();
+            this.PrepareClearIntervalPriceData(requestIntervalChangeManager, baseDate, keyFirstPart, out reqValueClose, out reqDateClose,
+                out reqPriceOpenValue, out reqPriceHighValue, out reqPriceLowValue, out reqVolumeValue, out reqValueCloseSP500, out reqDateValueCloseSP500);
 
             //if the method is called because of some changes in the data set provider 
             // we do not have to change the value of markers
@@ -446,107 +447,6 @@ namespace DorteRo.PriceActions.Technical
             this.FillIntervalChangeTable();
         }
 
-        /// <summary>
-        /// Clears cached interval responses for the ticker ("tkrFakeCell") and comparison
-        /// ("cmpFakeCell") keys, then fetches the response rows. Only the close series is cleared
-        /// for the ticker key; open, high, low and volume are cleared for the comparison key only.
-        /// </summary>
-        private void PrepareClearIntervalPriceData()
-        {
-            DateTime dt1 = System.DateTime.Now;
-
-            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceCloseInterval", @"tkrFakeCell");
-            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceCloseInterval", @"cmpFakeCell");
-
-            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceOpenInterval", @"cmpFakeCell");
-            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceHighInterval", @"cmpFakeCell");
-            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"PriceLowInterval", @"cmpFakeCell");
-            requestIntervalChangeManager.ClearDataByBaseDate(baseDate, keyFirstPart + @"IntervalChange", @"VolumeInterval", @"cmpFakeCell");
-
-            try
-            {
-                // The magnified date window is also cleared when zoom is not frozen or when the
-                // whole region is selected. Magnify dates are converted from chart doubles with
-                // the TeeChart utility.
-                if (magnifyState != Magnify.Freeze ||
-                    currentRegion == ClickedRegion.all)
-                {
-                    DateTime x0 = Steema.TeeChart.Utils.DateTime(magnifyBeginDate);
-                    DateTime x1 = Steema.TeeChart.Utils.DateTime(magnifyEndDate);
-
-                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceCloseInterval", @"tkrFakeCell");
-                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceCloseInterval", @"cmpFakeCell");
-
-                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceOpenInterval", @"cmpFakeCell");
-                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceHighInterval", @"cmpFakeCell");
-                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"PriceLowInterval", @"cmpFakeCell");
-                    requestIntervalChangeManager.ClearDataByMinMaxDate(x0, x1, keyFirstPart + @"IntervalChange", @"VolumeInterval", @"cmpFakeCell");
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.ToString());
-            }
-
-            // Open, high, low and volume responses are read from the ticker key. For the
-            // comparison key, only close values and dates are read.
-            reqValueClose = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceCloseInterval", null, @"tkrFakeCell", @"V");
-            reqDateClose = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceCloseInterval", null, @"tkrFakeCell", @"D");
-
-            reqPriceOpenValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceOpenInterval", null, @"tkrFakeCell", @"V");
-            reqPriceHighValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceHighInterval", null, @"tkrFakeCell", @"V");
-            reqPriceLowValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceLowInterval", null, @"tkrFakeCell", @"V");
-            reqVolumeValue = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"VolumeInterval", null, @"tkrFakeCell", @"V");
-
-            reqValueCloseSP500 = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceCloseInterval", null, @"cmpFakeCell", @"V");
-            reqDateValueCloseSP500 = requestIntervalChangeManager.GetResponseByKey(keyFirstPart + @"IntervalChange", @"PriceCloseInterval", null, @"cmpFakeCell", @"D");
-
-            // Zero values in every fetched series are replaced with "N/A" in place. Any failure is
-            // shown in a message box rather than stopping the refresh.
-            try
-            {
-                ClearIntervalData(reqValueClose);
-                ClearIntervalData(reqValueCloseSP500);
-                ClearIntervalData(reqPriceOpenValue);
-                ClearIntervalData(reqPriceHighValue);
-                ClearIntervalData(reqPriceLowValue);
-                ClearIntervalData(reqVolumeValue);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.ToString());
-            }
-
-            DateTime dt2 = System.DateTime.Now;
-
-            TimeSpan iDiff = dt2 - dt1;
-        }
-
-        /// <summary>
-        /// Walks the rows from last to first. Each "value" that passes ValidateValue and converts
-        /// to exactly 0 becomes "N/A". The cast to string throws if the column holds a non-string
-        /// value. An empty array is left untouched.
-        /// </summary>
-        void ClearIntervalData(DataRow[] value)
-        {
-            int i = 0;
-            if (value.Length > 0)
-            {
-                i = value.Length - 1;
-                // вместо нуля - ставим N/A.
-                while (i >= 0)
-                {
-                    if (commonFunct.ValidateValue((string)value[i][@"value"]))
-                    {
-                        if (Convert.ToDouble(value[i][@"value"]) == 0)
-                        {
-                            value[i][@"value"] = @"N/A";
-                        }
-                    }
-                    i--;
-                }
-            }
-        }
         /// <summary>
         /// Keeps the right interval cursor after the left one and at least one axis increment above
         /// the axis minimum. If it is dragged onto or past the left cursor, the left cursor moves

@@ -298,7 +298,41 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             // Set during the build so the history, period and common-size handlers do nothing
             // until loading ends.
             notChangePiriods = true;
-            string localRawTSRequest = null;
+            bool itHasCommonSize;
+            XmlDocument xmlDocument = LoadStatementDescription(initStateKey, itIsADR, dataContainer, ref calculateChangeAsDiff, out itHasCommonSize);
+
+            panelCalc.Visible = true;
+            // When the statement has no common-size view, its option is hidden and the none option
+            // moves into its slot. A checked common-size option is switched to change, so a hidden
+            // mode is never left selected.
+            if (!itHasCommonSize)
+            {
+                rbCommonSize.Visible = false;
+                rbNoneChange.Top = rbCommonSize.Top;
+                if (rbCommonSize.Checked)
+                {
+                    rbCommonSize.Checked = false;
+                    rbChange.Checked = true;
+                }
+            }
+            else
+            {
+                rbCommonSize.Enabled = true;
+                rbCommonSize.Visible = true;
+                rbNoneChange.Top = rbAscendingDates.Top;
+            }
+
+            string localRawTSRequest = CollectStatementLines(xmlDocument, initStateKey, itIsADR, rbAnnual.Checked, dataContainer, context, overlaysWrapper);
+            notChangePiriods = false;
+            return localRawTSRequest;
+        }
+
+        /// <summary>
+        /// Loads the description of the statement (the ADR_ version for ADR stocks) and reads its
+        /// name and subtitles into dataContainer. FinancialRatioStatements reads its statements here too.
+        /// </summary>
+        internal static XmlDocument LoadStatementDescription(string initStateKey, bool itIsADR, StatmentDocumentDataContainer dataContainer, ref bool calculateChangeAsDiff, out bool itHasCommonSize)
+        {
             Stream fileStream = null;
             Assembly currentExecutedAssembly = System.Reflection.Assembly.GetExecutingAssembly();
             // Unknown keys fall back to the income statement. ADR stocks read the ADR_ version of
@@ -393,7 +427,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             }
 
             bool itHasChange = false;
-            bool itHasCommonSize = false;
+            itHasCommonSize = false;
 
             node = xmlDocument.SelectSingleNode("Statement/Calculation/Change");
             if (node != null)
@@ -406,27 +440,17 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                 itHasCommonSize = node.InnerText == "1";
             }
 
-            panelCalc.Visible = true;
-            // When the statement has no common-size view, its option is hidden and the none option
-            // moves into its slot. A checked common-size option is switched to change, so a hidden
-            // mode is never left selected.
-            if (!itHasCommonSize)
-            {
-                rbCommonSize.Visible = false;
-                rbNoneChange.Top = rbCommonSize.Top;
-                if (rbCommonSize.Checked)
-                {
-                    rbCommonSize.Checked = false;
-                    rbChange.Checked = true;
-                }
-            }
-            else
-            {
-                rbCommonSize.Enabled = true;
-                rbCommonSize.Visible = true;
-                rbNoneChange.Top = rbAscendingDates.Top;
-            }
+            return xmlDocument;
+        }
 
+        /// <summary>
+        /// Fills dataContainer with one Q and one A line entry per Line of the description and
+        /// collects their raw time-series requests (annual: the period type chosen). Returns the
+        /// collected request, or null when the description has no lines.
+        /// </summary>
+        internal static string CollectStatementLines(XmlDocument xmlDocument, string initStateKey, bool itIsADR, bool annual, StatmentDocumentDataContainer dataContainer, ContextBase context, DorteRo.PriceActions.OverlaysWrapper overlaysWrapper)
+        {
+            string localRawTSRequest = null;
             // Works on a clone with compareCode "NONE", so the shared context is not altered by
             // these requests.
             ContextBase updateContextOption = context.Clone();
@@ -477,7 +501,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                         //national options
                         if (!itIsADR)
                         {
-                            if (rbAnnual.Checked)
+                            if (annual)
                             {
                                 statementLineQDB = statementLine.SelectSingleNode("ContextA/DB");
                                 statementLineQItem = statementLine.SelectSingleNode("ContextA/Item");
@@ -599,7 +623,6 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 
                 localRawTSRequest = overlaysWrapper.GetCollectRawTSRequest();
             }
-            notChangePiriods = false;
             return localRawTSRequest;
         }
 

@@ -176,81 +176,9 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             FillSpread();
         }
 
-        /// <summary>
-        /// Lays the grid out for the lines of the chosen period type and writes them: titles in
-        /// column 0, period dates in row 0, each period in two columns from column 3 (the value,
-        /// then an empty companion column), newest first when dates descend.
-        /// </summary>
         private void FillSpread()
         {
-            ClearSpread();
-            if (dataContainer == null)
-            {
-                return;
-            }
-            SortedDictionary<int, StatmentLineDataContainer> data = rbAnnual.Checked ? dataContainer.dataA : dataContainer.dataQ;
-            StatmentLineDataContainer longest = null;
-            foreach (StatmentLineDataContainer line in data.Values)
-            {
-                if (line.responseDate != null && (longest == null || line.responseDate.Length > longest.responseDate.Length))
-                {
-                    longest = line;
-                }
-            }
-            if (longest == null)
-            {
-                return;
-            }
-            int periods = longest.responseDate.Length;
-            fpSpread1.SuspendLayout();
-            // The period headers are written before the line rows are added: a resize of the
-            // grid sizes the columns by their header text once there are line rows.
-            fpSpread1.Sheets[0].ColumnCount = 3 + periods * 2;
-            fpSpread1.Sheets[0].Cells[0, 1].Value = dataContainer.name;
-            for (int n = 0; n < periods; n++)
-            {
-                int slot = rbDescendingDate.Checked ? n : periods - 1 - n;
-                fpSpread1.Sheets[0].Cells[0, 3 + slot * 2].Value = FormatPeriodDate(longest.responseDate[n]["value"]);
-                fpSpread1.Sheets[0].Cells[0, 3 + slot * 2 + 1].Value = "     ";
-                fpSpread1.Sheets[0].Columns[3 + slot * 2].Width = 70;
-                fpSpread1.Sheets[0].Columns[3 + slot * 2 + 1].Width = 0;
-            }
-            fpSpread1.Sheets[0].RowCount = 3 + data.Count;
-            int k = 0;
-            foreach (StatmentLineDataContainer line in data.Values)
-            {
-                fpSpread1.Sheets[0].Cells[3 + k, 0].Value = line.title;
-                int count = line.responseValue == null ? 0 : Math.Min(line.responseValue.Length, periods);
-                for (int n = 0; n < count; n++)
-                {
-                    int slot = rbDescendingDate.Checked ? n : periods - 1 - n;
-                    string value = line.responseValue[n]["value"] == DBNull.Value ? "N/A" : (string)line.responseValue[n]["value"];
-                    double number;
-                    if (double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number))
-                    {
-                        value = number.ToString(line.format == "1" ? "#,##0" : "#,##0.00", System.Globalization.CultureInfo.InvariantCulture);
-                    }
-                    else
-                    {
-                        value = "N/A";
-                    }
-                    fpSpread1.Sheets[0].Cells[3 + k, 3 + slot * 2].Value = value;
-                    fpSpread1.Sheets[0].Cells[3 + k, 3 + slot * 2].HorizontalAlignment = FarPoint.Win.Spread.CellHorizontalAlignment.Right;
-                }
-                k++;
-            }
-            fpSpread1.ResumeLayout(true);
-        }
-
-        private static string FormatPeriodDate(object value)
-        {
-            string date = value == null || value == DBNull.Value ? string.Empty : value.ToString();
-            DateTime parsed;
-            if (DateTime.TryParse(date, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out parsed))
-            {
-                return parsed.ToString("MM/yyyy");
-            }
-            return date;
+            FinancialRatioStatements.FinancialRatioStatements.FillStatementSpread(fpSpread1, dataContainer, rbAnnual.Checked, rbDescendingDate.Checked, 0);
         }
 
         /// <summary>
