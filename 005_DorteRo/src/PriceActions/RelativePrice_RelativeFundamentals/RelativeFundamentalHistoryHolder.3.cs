@@ -29,15 +29,27 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		/// </summary>
 		private void HideDisplayLabelOnAxes()
 		{
+			HideDisplayLabelOnAxes(viaInit, topChart, pageNumber1, pageNumber2,
+				line9.Active == false && line7.Active == false && line8.Active == false,
+				line1.Active == false && line2.Active == false && line3.Active == false && line4.Active == false && line10.Active == false,
+				whoI == whoIam.partOfReport);
+		}
+
+		/// <summary>
+		/// The same for a holder whose right-axis lines (rightLinesInactive) or left-axis lines
+		/// (leftLinesInactive) are all inactive; the two-metric holder draws its captions here too.
+		/// </summary>
+		internal static void HideDisplayLabelOnAxes(bool viaInit, TChart topChart, PageNumber pageNumber1, PageNumber pageNumber2, bool rightLinesInactive, bool leftLinesInactive, bool partOfReport)
+		{
 			if(!viaInit)
 			{
-				if((line9.Active == false && line7.Active == false && line8.Active == false) ||
+				if(rightLinesInactive ||
 				   topChart.Axes.Right.Visible == false)
 				{
 					pageNumber2.Text = "";
 				}
 
-				if((line1.Active == false && line2.Active == false && line3.Active == false && line4.Active == false && line10.Active == false)||
+				if(leftLinesInactive ||
 				   topChart.Axes.Left.Visible == false)
 				{
 					pageNumber1.Text = "";
@@ -48,7 +60,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 					topChart.Axes.Right.Labels.Font.Brush.Color = Settings.Default.relMericColor;
 					pageNumber2.Shape.Font.Brush.Color = Settings.Default.relMericColor;
 					
-					if(whoI == whoIam.partOfReport && Settings.Default.CurrentBasePalette != "lightDefault")
+					if(partOfReport && Settings.Default.CurrentBasePalette != "lightDefault")
 					{
 						topChart.Axes.Right.Labels.Font.Brush.Color = CommonFunctions.commonReportPalete.relMericColor;
 						pageNumber2.Shape.Font.Brush.Color = CommonFunctions.commonReportPalete.relMericColor;
@@ -61,7 +73,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 					topChart.Axes.Left.Labels.Font.Brush.Color = Settings.Default.relPriceColor;
 					pageNumber1.Shape.Font.Brush.Color = Settings.Default.relPriceColor;
 
-					if(whoI == whoIam.partOfReport && Settings.Default.CurrentBasePalette != "lightDefault")
+					if(partOfReport && Settings.Default.CurrentBasePalette != "lightDefault")
 					{
 						topChart.Axes.Left.Labels.Font.Brush.Color = CommonFunctions.commonReportPalete.relPriceColor;
 						pageNumber1.Shape.Font.Brush.Color = CommonFunctions.commonReportPalete.relPriceColor;
@@ -76,7 +88,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 					pageNumber1.Shape.Font.Brush.Color = Settings.Default.relMericColor;
 					pageNumber2.Shape.Font.Brush.Color = Settings.Default.relPriceColor;
 
-					if(whoI == whoIam.partOfReport && Settings.Default.CurrentBasePalette != "lightDefault")
+					if(partOfReport && Settings.Default.CurrentBasePalette != "lightDefault")
 					{
 						topChart.Axes.Right.Labels.Font.Brush.Color = CommonFunctions.commonReportPalete.relPriceColor;
 						topChart.Axes.Left.Labels.Font.Brush.Color = CommonFunctions.commonReportPalete.relMericColor;

@@ -87,80 +87,14 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                 requestManager.CollectRawTSRequestFromXML(request);
             }
         }
-		// Joined from RelativeFundamentalHistoryHolder (RelativeFundamentalHistoryHolder.3.cs)
-		/// <summary>
-		/// Only when not initialising, the axis captions of a group whose series are all inactive,
-		/// or whose axis is hidden, are blanked. If only one caption remains, it is copied to both
-		/// axes and that side's colour is applied. Report mode with a non-default palette takes its
-		/// colours from the report palette.
-		/// </summary>
+		// The captions are set by RelativeFundamentalHistoryHolder's HideDisplayLabelOnAxes.
 		private void HideDisplayLabelOnAxes()
 		{
-			if(!viaInit)
-			{
-				if((line9.Active == false && line7.Active == false && line8.Active == false) ||
-				   topChart.Axes.Right.Visible == false)
-				{
-					pageNumber2.Text = "";
-				}
-
-				if((line1.Active == false && line2.Active == false && line3.Active == false && line4.Active == false && line10.Active == false)||
-				   topChart.Axes.Left.Visible == false)
-				{
-					pageNumber1.Text = "";
-				}
-			
-				if(pageNumber2.Text == "" && pageNumber1.Text != "")
-				{
-					topChart.Axes.Right.Labels.Font.Brush.Color = Settings.Default.relMericColor;
-					pageNumber2.Shape.Font.Brush.Color = Settings.Default.relMericColor;
-					
-					if(whoI == whoIam.partOfReport && Settings.Default.CurrentBasePalette != "lightDefault")
-					{
-						topChart.Axes.Right.Labels.Font.Brush.Color = CommonFunctions.commonReportPalete.relMericColor;
-						pageNumber2.Shape.Font.Brush.Color = CommonFunctions.commonReportPalete.relMericColor;
-					}
-					
-					pageNumber2.Text = pageNumber1.Text;
-				}
-				else if(pageNumber2.Text != "" && pageNumber1.Text == "")
-				{
-					topChart.Axes.Left.Labels.Font.Brush.Color = Settings.Default.relPriceColor;
-					pageNumber1.Shape.Font.Brush.Color = Settings.Default.relPriceColor;
-
-					if(whoI == whoIam.partOfReport && Settings.Default.CurrentBasePalette != "lightDefault")
-					{
-						topChart.Axes.Left.Labels.Font.Brush.Color = CommonFunctions.commonReportPalete.relPriceColor;
-						pageNumber1.Shape.Font.Brush.Color = CommonFunctions.commonReportPalete.relPriceColor;
-					}
-					
-					pageNumber1.Text = pageNumber2.Text;
-				}
-				else
-				{
-					topChart.Axes.Right.Labels.Font.Brush.Color = Settings.Default.relPriceColor;
-					topChart.Axes.Left.Labels.Font.Brush.Color = Settings.Default.relMericColor;
-					pageNumber1.Shape.Font.Brush.Color = Settings.Default.relMericColor;
-					pageNumber2.Shape.Font.Brush.Color = Settings.Default.relPriceColor;
-
-					if(whoI == whoIam.partOfReport && Settings.Default.CurrentBasePalette != "lightDefault")
-					{
-						topChart.Axes.Right.Labels.Font.Brush.Color = CommonFunctions.commonReportPalete.relPriceColor;
-						topChart.Axes.Left.Labels.Font.Brush.Color = CommonFunctions.commonReportPalete.relMericColor;
-						pageNumber1.Shape.Font.Brush.Color = CommonFunctions.commonReportPalete.relMericColor;
-						pageNumber2.Shape.Font.Brush.Color = CommonFunctions.commonReportPalete.relPriceColor;
-					}
-				}
-			}
-			
-			// A hidden header always clears both captions, even during initialisation.
-			if(!topChart.Header.Visible)
-			{
-				pageNumber2.Text = "";
-				pageNumber1.Text = "";
-			}
+			RelativeFundamentalHistoryHolder.HideDisplayLabelOnAxes(viaInit, topChart, pageNumber1, pageNumber2,
+				line9.Active == false && line7.Active == false && line8.Active == false,
+				line1.Active == false && line2.Active == false && line3.Active == false && line4.Active == false && line10.Active == false,
+				whoI == whoIam.partOfReport);
 		}
-
 
 		// Joined from RelativeFundamentalHistoryHolder (RelativeFundamentalHistoryHolder.2.cs): the holder's
 		// InitState, Display, RefreshByContext and DoDisplay, which ask for the two metrics and draw them.

@@ -561,60 +561,70 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
 
             if (toolStripMenuItem != null)
             {
-                for (int i = 0; i < toolStripMenuItem.Owner.Items.Count; i++)
-                {
-                    ((ToolStripMenuItem) toolStripMenuItem.Owner.Items[i]).Checked = false;
-                }
-
-                toolStripMenuItem.Checked = true;
-
-                string interval = "max";
-                int fiscalEnd = 0;
-                int quoterModification = rbAnnual.Checked ? 1 : 2;
-                switch ((string) toolStripMenuItem.Tag)
-                {
-                    case "year1":                    
-                            fiscalEnd = fiscalYearsEnd[2]/2 - quoterModification;
-                            interval = "1 Year";
-                        break;
-                    case "year2":                    
-                            fiscalEnd = fiscalYearsEnd[3]/2 - quoterModification;
-                            interval = "2 Years";           
-                        break;
-                    case "year3":                    
-                        fiscalEnd = fiscalYearsEnd[4]/2 - quoterModification;
-                        interval = "3 Years";
-                        break;
-                    case "year5":                    
-                            fiscalEnd = fiscalYearsEnd[6]/2 - quoterModification;
-                        
-                            interval = "5 Years";
-                        break;
-                    case "year10":                    
-                            fiscalEnd = fiscalYearsEnd[11]/2 - quoterModification;
-                            interval = "10 Years";
-                        break;
-                    case "year15":                    
-                            fiscalEnd = fiscalYearsEnd[16]/2 - quoterModification;                            
-                            interval = "15 Years";
-                        break;
-                    case "year20":                    
-                            fiscalEnd = fiscalYearsEnd[21]/2 - quoterModification;                            
-                            interval = "20 Years";
-                        break;
-                    case "year25":
-                            fiscalEnd = fiscalYearsEnd[26]/2 - quoterModification;
-                            interval = "25 Years";
-                        break;                
-                    case "max":                    
-                        fiscalEnd = 0;                        
-                        interval = "max";
-                        break;
-                }
-
+                string interval = CheckHistoryItem(toolStripMenuItem, fiscalYearsEnd, rbAnnual.Checked);
                 CommonFunctions.SetTimeIncrement(topChart, frequency);
                 InitHistoryForChart(interval);
             }
+        }
+
+        /// <summary>
+        /// Checks the picked history item alone and returns its interval ("1 Year" .. "max"). The
+        /// valuation ratios take their history here too.
+        /// </summary>
+        internal static string CheckHistoryItem(ToolStripMenuItem toolStripMenuItem, System.Collections.Generic.Dictionary<int, int> fiscalYearsEnd, bool annual)
+        {
+            for (int i = 0; i < toolStripMenuItem.Owner.Items.Count; i++)
+            {
+                ((ToolStripMenuItem) toolStripMenuItem.Owner.Items[i]).Checked = false;
+            }
+
+            toolStripMenuItem.Checked = true;
+
+            string interval = "max";
+            int fiscalEnd = 0;
+            int quoterModification = annual ? 1 : 2;
+            switch ((string) toolStripMenuItem.Tag)
+            {
+                case "year1":                    
+                        fiscalEnd = fiscalYearsEnd[2]/2 - quoterModification;
+                        interval = "1 Year";
+                    break;
+                case "year2":                    
+                        fiscalEnd = fiscalYearsEnd[3]/2 - quoterModification;
+                        interval = "2 Years";           
+                    break;
+                case "year3":                    
+                    fiscalEnd = fiscalYearsEnd[4]/2 - quoterModification;
+                    interval = "3 Years";
+                    break;
+                case "year5":                    
+                        fiscalEnd = fiscalYearsEnd[6]/2 - quoterModification;
+                    
+                        interval = "5 Years";
+                    break;
+                case "year10":                    
+                        fiscalEnd = fiscalYearsEnd[11]/2 - quoterModification;
+                        interval = "10 Years";
+                    break;
+                case "year15":                    
+                        fiscalEnd = fiscalYearsEnd[16]/2 - quoterModification;                            
+                        interval = "15 Years";
+                    break;
+                case "year20":                    
+                        fiscalEnd = fiscalYearsEnd[21]/2 - quoterModification;                            
+                        interval = "20 Years";
+                    break;
+                case "year25":
+                        fiscalEnd = fiscalYearsEnd[26]/2 - quoterModification;
+                        interval = "25 Years";
+                    break;                
+                case "max":                    
+                    fiscalEnd = 0;                        
+                    interval = "max";
+                    break;
+            }
+
+            return interval;
         }
 
         #endregion //toolstrip1 setHistoryBaseDateToolStripMenuItem 
@@ -739,7 +749,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
         /// Corrects the font.
         /// </summary>
         /// <param name="button">The button.</param>
-        private void CorrectFont(Button button)
+        private static void CorrectFont(Button button)
         {
             if (button.FlatStyle == FlatStyle.Standard)
             {
@@ -754,7 +764,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
         /// <summary>
         /// Sets the font.
         /// </summary>
-        private void SetFont()
+        private static void SetFont(Button buttonIncome, Button buttonBalance, Button buttonCach, Button buttonFinancial, Button buttonValuation, Button buttonEPSReconciliation)
         {
             #region font settings
             CorrectFont(buttonIncome);
@@ -769,6 +779,14 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
 
         private void InitTabsView(string initStateKey)
         {
+            InitTabsView(initStateKey, buttonIncome, buttonBalance, buttonCach, buttonFinancial, buttonValuation, buttonEPSReconciliation);
+        }
+
+        /// <summary>
+        /// Marks the tab of the statement shown; the valuation ratios lay their tabs out here too.
+        /// </summary>
+        internal static void InitTabsView(string initStateKey, Button buttonIncome, Button buttonBalance, Button buttonCach, Button buttonFinancial, Button buttonValuation, Button buttonEPSReconciliation)
+        {
             if (initStateKey == "FinancialRatiosTable")
             {
                 buttonIncome.FlatStyle = FlatStyle.Standard;
@@ -779,7 +797,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
                 buttonEPSReconciliation.FlatStyle = FlatStyle.Standard;
             }
 
-            SetFont();
+            SetFont(buttonIncome, buttonBalance, buttonCach, buttonFinancial, buttonValuation, buttonEPSReconciliation);
         }
         #endregion //tabs
 

@@ -19,17 +19,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
     {
         private void InitTabsView(string initStateKey)
         {
-            if (initStateKey == "FinancialRatiosTable")
-            {
-                buttonIncome.FlatStyle = FlatStyle.Standard;
-                buttonBalance.FlatStyle = FlatStyle.Standard;
-                buttonCach.FlatStyle = FlatStyle.Standard;
-                buttonFinancial.FlatStyle = FlatStyle.Flat;
-                buttonValuation.FlatStyle = FlatStyle.Standard;
-                buttonEPSReconciliation.FlatStyle = FlatStyle.Standard;
-            }
-
-            SetFont();
+            FinancialRatioStatements.FinancialRatioStatements.InitTabsView(initStateKey, buttonIncome, buttonBalance, buttonCach, buttonFinancial, buttonValuation, buttonEPSReconciliation);
         }
 
         private void barToolStripMenuItem_Click(object sender, EventArgs e)
@@ -87,57 +77,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 
             if (toolStripMenuItem != null)
             {
-                for (int i = 0; i < toolStripMenuItem.Owner.Items.Count; i++)
-                {
-                    ((ToolStripMenuItem) toolStripMenuItem.Owner.Items[i]).Checked = false;
-                }
-
-                toolStripMenuItem.Checked = true;
-
-                string interval = "max";
-                int fiscalEnd = 0;
-                int quoterModification = rbAnnual.Checked ? 1 : 2;
-                switch ((string) toolStripMenuItem.Tag)
-                {
-                    case "year1":                    
-                            fiscalEnd = fiscalYearsEnd[2]/2 - quoterModification;
-                            interval = "1 Year";
-                        break;
-                    case "year2":                    
-                            fiscalEnd = fiscalYearsEnd[3]/2 - quoterModification;
-                            interval = "2 Years";           
-                        break;
-                    case "year3":                    
-                        fiscalEnd = fiscalYearsEnd[4]/2 - quoterModification;
-                        interval = "3 Years";
-                        break;
-                    case "year5":                    
-                            fiscalEnd = fiscalYearsEnd[6]/2 - quoterModification;
-                        
-                            interval = "5 Years";
-                        break;
-                    case "year10":                    
-                            fiscalEnd = fiscalYearsEnd[11]/2 - quoterModification;
-                            interval = "10 Years";
-                        break;
-                    case "year15":                    
-                            fiscalEnd = fiscalYearsEnd[16]/2 - quoterModification;                            
-                            interval = "15 Years";
-                        break;
-                    case "year20":                    
-                            fiscalEnd = fiscalYearsEnd[21]/2 - quoterModification;                            
-                            interval = "20 Years";
-                        break;
-                    case "year25":
-                            fiscalEnd = fiscalYearsEnd[26]/2 - quoterModification;
-                            interval = "25 Years";
-                        break;                
-                    case "max":                    
-                        fiscalEnd = 0;                        
-                        interval = "max";
-                        break;
-                }
-
+                string interval = FinancialRatioStatements.FinancialRatioStatements.CheckHistoryItem(toolStripMenuItem, fiscalYearsEnd, rbAnnual.Checked);
                 CommonFunctions.SetTimeIncrement(topChart, frequency);
                 InitHistoryForChart(interval);
             }
@@ -190,30 +130,6 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             StatmentLineDataContainer line = rbAnnual.Checked ? dataContainer.dataA[index] : dataContainer.dataQ[index];
             arrDate = line.responseDate;
             arrValue = line.responseValue;
-        }
-
-        private void SetFont()
-        {
-            #region font settings
-            CorrectFont(buttonIncome);
-            CorrectFont(buttonBalance);
-            CorrectFont(buttonCach);
-            CorrectFont(buttonFinancial);
-            CorrectFont(buttonValuation);
-            CorrectFont(buttonEPSReconciliation);
-            #endregion //font settings
-        }
-
-        private void CorrectFont(Button button)
-        {
-            if (button.FlatStyle == FlatStyle.Standard)
-            {
-                button.Font =   new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            }
-            else
-            {
-                button.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            }
         }
     }
 }
