@@ -64,44 +64,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
 
         private void panelManagement_Resize(object sender, EventArgs e)
         {
-            // At 1050 pixels or narrower, the title pad and the manage box keep fixed positions
-            // (644 and 648). When wider, the box is pinned to the right edge and the pad
-            // stretches.
-            if (panelManagement.Width <= 1050)
-            {
-                panelTitlePad.Anchor = AnchorStyles.Left;
-                groupBoxManage.Anchor = AnchorStyles.Left;
-                groupBoxManage.Left = 648;
-                if (groupBoxManage.Visible)
-                {
-                    panelTitlePad.Width = 644;
-                }
-                else
-                {
-                    if (panelManagement.Width <= 644)
-                    {
-                        panelTitlePad.Width = 644;
-                    }
-                    else
-                    {
-                        panelTitlePad.Width = panelManagement.Width;
-                    }
-                }
-            }
-            else
-            {
-                groupBoxManage.Left = panelManagement.Width - groupBoxManage.Width - 4;
-                groupBoxManage.Anchor = AnchorStyles.Right;
-                if (groupBoxManage.Visible)
-                {
-                    panelTitlePad.Width = groupBoxManage.Left - 2;
-                }
-                else
-                {
-                    panelTitlePad.Width = panelManagement.Width;
-                }
-                panelTitlePad.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            }
+            FinancialStatements.FinancialStatements.ResizeManagement(panelManagement, panelTitlePad, groupBoxManage);
         }
 
         /// <summary>

@@ -801,6 +801,15 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 
         private void panelManagement_Resize(object sender, EventArgs e)
         {
+            ResizeManagement(panelManagement, panelTitlePad, groupBoxManage);
+        }
+
+        /// <summary>
+        /// Places the title pad and the manage box in the management panel; the financial ratios
+        /// lay out their panel here too.
+        /// </summary>
+        internal static void ResizeManagement(Panel panelManagement, Panel panelTitlePad, GroupBox groupBoxManage)
+        {
             // At 1050 pixels or narrower, the title pad and the manage box keep fixed positions
             // (644 and 648). When wider, the box is pinned to the right edge and the pad
             // stretches.
