@@ -10,7 +10,7 @@ namespace DorteRo.CustomChart
     using DorteRo.BaseControls;
     using DorteRo.commonManagement;
 
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Builds aligned date, close, high and low arrays from two row sets, then plots the

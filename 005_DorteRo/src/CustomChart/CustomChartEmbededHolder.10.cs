@@ -13,7 +13,7 @@ using DorteRo.CustomChart;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
         #region Private Functions
 

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseHolderControl
+    public partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
         // Stochastic Fast
         private void DisplayStochasticFast(Steema.TeeChart.Styles.Line lineFastK,

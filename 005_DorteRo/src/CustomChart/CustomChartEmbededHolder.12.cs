@@ -11,7 +11,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartEmbededHolder : BaseHolderControl
+	public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
 	{
 		#region Overlays
 

@@ -28,7 +28,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
         #region *** enums ***
         public enum TypeOfSeries

@@ -1,6 +1,6 @@
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseHolderControl
+    public partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
         void InitializeComponent()
         {

@@ -24,7 +24,7 @@ using Infragistics.Win.UltraWinToolbars;
 
 namespace DorteRo.CustomChart
 {
-  public partial class CustomChartEmbededHolder : BaseHolderControl
+  public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
   {
 
     // =============================================================

@@ -10,7 +10,7 @@ using Infragistics.Win.UltraWinTabs;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartEmbededHolder : BaseControls.BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseControls.BaseCustomChartHolderControl
     {
         private void InitializeComponentPart2()
         {

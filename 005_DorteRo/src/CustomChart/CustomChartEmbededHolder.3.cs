@@ -12,7 +12,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseHolderControl
+	public partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
 	{
 		/// <summary>
 		/// Builds the tearsheet as two series added in order. The first is a price series with

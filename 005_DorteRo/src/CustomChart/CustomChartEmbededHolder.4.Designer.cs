@@ -18,7 +18,7 @@ namespace DorteRo.CustomChart
 {
     // CustomChartEmbededHolder Class
 
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
 
     {
 

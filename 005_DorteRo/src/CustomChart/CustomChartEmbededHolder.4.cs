@@ -17,7 +17,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartEmbededHolder : BaseHolderControl
+	public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
 	{
         private void ClearSeriesFromDictionary(Dictionary<string, Steema.TeeChart.Styles.Series> dictionary)
         {

@@ -29,7 +29,7 @@ namespace DorteRo.CustomChart
 	using FarPoint.Win.Spread.Model;
 	#endregion Using Directives
 	using System.Windows.Forms;
-	public partial class CustomChartEmbededHolder : BaseHolderControl
+	public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
 	{
 private void InitializeComponentPart5()
 		{

@@ -22,7 +22,7 @@ namespace DorteRo.CustomChart
     /// <summary>
     /// CustomChartEmbededHolder - Anotated.
     /// </summary>
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// For relative charts where we need to compare two sets of data, this function scales 

@@ -8,7 +8,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
         private void ClearByKeys(string managerKey)
         {

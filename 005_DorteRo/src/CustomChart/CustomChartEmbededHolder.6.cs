@@ -17,7 +17,7 @@ namespace DorteRo.CustomChart
 
 	#endregion Using Directives
 
-	public partial class CustomChartEmbededHolder : BaseHolderControl
+	public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
 	{
 		#region Methods
 

@@ -7,7 +7,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
         private string GetPeriodToolTip()
         {

@@ -19,7 +19,7 @@ using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartEmbededHolder : BaseHolderControl
+	public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
 	{
 		private void ClearOverlaysAndIndicatorsByMainPrice (bool clearVolume, bool clearTecnicals)
 		{

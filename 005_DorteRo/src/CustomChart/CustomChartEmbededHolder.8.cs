@@ -13,7 +13,7 @@ using Infragistics.Win.Misc;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartEmbededHolder : BaseHolderControl
+	public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
 	{
 		#region style
 		/// <summary>

@@ -22,7 +22,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseHolderControl
+	public partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
 	{
         private void PrepareVolumeData(string keyMain)
         {

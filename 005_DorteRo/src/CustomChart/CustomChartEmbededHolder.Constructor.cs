@@ -6,7 +6,7 @@ using DorteRo.Constants;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Builds the controls of the tearsheet chart and connects the frequency, history and

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace DorteRo.CustomChart
 {
-    partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseHolderControl
+    partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
         private void CompliteAbsPseudoRelativeTable(System.Data.DataTable dataTransfAbsolute_PseudoRelativeTable)
         {

@@ -14,9 +14,8 @@ namespace DorteRo.CustomChart
     /// Fields of the holder that its pieces use: the designer controls created in InitializeComponent
     /// and the state the drawing code keeps between calls.
     /// </summary>
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
-        public Steema.TeeChart.TChart topChart;
         private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.NumericUpDown secondIndPrm1;
@@ -24,7 +23,6 @@ namespace DorteRo.CustomChart
         private Steema.TeeChart.Styles.Line line9;
         private System.Windows.Forms.NumericUpDown firstIndPrm1;
         private ContextBase localContext = new ContextBase();
-        private Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
         private Steema.TeeChart.Styles.Line mainLine;
         private System.Windows.Forms.NumericUpDown firstIndPrm2;
         private System.Windows.Forms.NumericUpDown secondIndPrm2;
@@ -42,7 +40,6 @@ namespace DorteRo.CustomChart
         private ContextBase localRelativeContext;
         private System.Windows.Forms.NumericUpDown secondOvrPrm1;
         private System.Windows.Forms.NumericUpDown firstOvrPrm1;
-        private Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainSeries = new Dictionary<string, Steema.TeeChart.Styles.Series>();
         private Steema.TeeChart.Styles.Volume volume1;
         private Steema.TeeChart.Styles.Line line1;
         private Steema.TeeChart.Styles.Line line4;
@@ -86,13 +83,11 @@ namespace DorteRo.CustomChart
         private Steema.TeeChart.Axis axis5;
         private Steema.TeeChart.Styles.Line line8;
         private System.Windows.Forms.Panel panelTechical;
-        private Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainConsensusSeries = new Dictionary<string, Steema.TeeChart.Styles.Series>();
         public DorteRo.BaseControls.SeriesStatistics seriesStatistics;
         private Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr = new Dictionary<string, KeyStatsCommonRequest>();
         private System.Windows.Forms.ToolStripMenuItem invertRightToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem invertLeftToolStripMenuItem;
         private System.Windows.Forms.ComboBox comboBoxPriceSeries;
-        private Dictionary<string, ContextBase> dictOfMainContextBase = new Dictionary<string, ContextBase>();
         private string keyFirstPart;
         private Dictionary<string, KeyStatsCommonRequest> dictOfRelativeRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
         private DataRow[] reqValueClose;
@@ -104,7 +99,6 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.GroupBox categoryGroupBox;
         private List<System.Drawing.Color> collorsList;
         private System.Windows.Forms.ToolStripMenuItem displayIntervalChangeToolStripMenuItem;
-        private System.Windows.Forms.RadioButton tickerRadioButton;
         private Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersForPMI_WeeklyPriceForTchInd = new Dictionary<string, KeyStatsCommonRequest>();
         private ZBaseWrapper.CommonParts.ZRSTextBox.UserBox relativeToNameTextBox;
         private DataRow[] reqDateClose;
@@ -142,7 +136,6 @@ namespace DorteRo.CustomChart
         private ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBox;
         private System.Windows.Forms.GroupBox groupBoxPriceAs;
         private System.Windows.Forms.RadioButton ovrPriceRadioButton;
-        private System.Windows.Forms.RadioButton economicsOvrRadioButton;
         private System.Windows.Forms.RadioButton radioButtonBothAxis;
         private System.Windows.Forms.RadioButton radioButtonLeftAxis;
         private System.Windows.Forms.GroupBox groupBox1;
@@ -157,7 +150,6 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.Button ClearSelectedButton;
         private System.Windows.Forms.Button buttonDeleteSelectedFromTech;
         private ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox TimeSeriesNameTextBox;
-        private System.Windows.Forms.RadioButton EtfTickerRadioButton;
         private bool itIsReturnsPerformance;
         private System.Windows.Forms.RadioButton displayAsPerformanceRadioButton;
         private System.Windows.Forms.RadioButton fundamentalRadioButton;
@@ -167,13 +159,11 @@ namespace DorteRo.CustomChart
         private Steema.TeeChart.Tools.CursorTool cursorTool1;
         private Steema.TeeChart.Tools.ColorLine colorLineHoriz;
         private System.Windows.Forms.Button buttonClose;
-        private string selectedMainKey;
         private System.Windows.Forms.RadioButton ovrPriceRadioButtonAndVolume;
         private System.Windows.Forms.RadioButton autoColorRadioButton;
         private System.Windows.Forms.Label labelPage;
         public ContextBase configRelativeContext = new ContextBase();
         private DataRow[] reqDateValueCloseSP500;
-        private Dictionary<string, ActionDescription> dictOfMainActionDescription = new Dictionary<string, ActionDescription>();
         private string currentTechnicalMainKey;
         private string currentTechnicalTitle;
         private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
@@ -183,10 +173,7 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.RadioButton valuationRadioButton;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.RadioButton indicesRadioButton;
-        private System.Windows.Forms.RadioButton MFTickerRadioButton;
         private System.Windows.Forms.Label forLabel;
-        private System.Windows.Forms.RadioButton aggregateRadioButton;
         private System.Windows.Forms.Panel BaseHolderControl_Fill_Panel;
         private System.Windows.Forms.ToolTip toolTipRelative;
         private string currentIntervalMainKey;
@@ -266,7 +253,6 @@ namespace DorteRo.CustomChart
         private string currentNewMainKey;
         private bool intervalChangeIsDisplayed;
         private bool mouseSet;
-        private ActionDescription localAction;
         private Rectangle cursorRectPrev = Rectangle.Empty;
         private Rectangle cursorRectNext = Rectangle.Empty;
         private bool needDPforTchIndAndOvr;
@@ -274,11 +260,8 @@ namespace DorteRo.CustomChart
         private DataRow[] reqVolumeDate;
         private bool itIsPartOfNavigation = false;
         private bool openEconomic = false;
-        private ContextBase.InternalState internalState = ContextBase.InternalState.stockTicker;
         private System.Windows.Forms.ColorDialog colorDialog;
         private bool autoSaveChartDefinitiondAfterCorrectProblem;
-        private Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainSeriesSelected = new Dictionary<string, Steema.TeeChart.Styles.Series>();
-        private Dictionary<string, PriceInfo> dictOfPriceInfoForMore = new Dictionary<string, PriceInfo>();
         private bool itIsUpdateTime;
         private bool tsExist;
         private ContextBase saveLastUsedTickers = new ContextBase();
@@ -300,8 +283,6 @@ namespace DorteRo.CustomChart
         private ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBoxOuter;
         private System.Drawing.Point locationOfMouseInChart;
         private DorteRo.MFKeyCenter.MFKeyCenterHolderControl.MFCenterStatus mfStatus;
-        private Steema.TeeChart.Styles.Series selectedMainLine;
-        private Steema.TeeChart.Styles.Series selectedMainConsensusLine;
         private bool mainHasTechnical;
         private bool restoreTime = false;
         private System.Data.DataTable dataTransfAbsoluteTable;

@@ -8,7 +8,7 @@ using DorteRo;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Both option panels start hidden with zero height, bottom-anchored; the loading box also

@@ -17,7 +17,7 @@ using FarPoint.Win.Spread;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Lets the user choose a new base date, limited to minDate..maxDate. Only the date part is

@@ -11,7 +11,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Undoes CalculateCommonDeltaAndShiftAllUp by subtracting the same commonDeltaPanelOne

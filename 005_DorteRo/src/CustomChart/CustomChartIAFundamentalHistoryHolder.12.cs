@@ -16,7 +16,7 @@ using Steema.TeeChart;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Builds the legend title of the cloned action from the series name, the display mode in

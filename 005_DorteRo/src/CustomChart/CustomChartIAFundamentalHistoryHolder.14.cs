@@ -18,7 +18,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Peak momentum indicator. It builds weekly returns, smooths them over pmi_greater_day

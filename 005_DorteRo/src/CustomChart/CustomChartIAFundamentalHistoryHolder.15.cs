@@ -11,7 +11,7 @@ using DorteRo.BaseControls;
 
 
 namespace DorteRo.CustomChart {
-	public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl {        
+	public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl {        
 		private void firstOverlayCB_SelectedIndexChanged(object sender, System.EventArgs e) {
 			//First overlay----------------------------------------------
 			System.Int32 firstOverlayIndex = firstOverlayCB.SelectedIndex;

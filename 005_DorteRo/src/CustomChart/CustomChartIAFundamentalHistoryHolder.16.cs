@@ -16,7 +16,7 @@ namespace DorteRo.CustomChart
     /// Provides a UI and charting view of historical fundamental data for an individually analyzed company,
     /// including support for multiple chart presentations (value, performance, mixed) and relative-to comparisons.
     /// </summary>
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Manages the conversion of the selected 'comparisonMode' from absolute to relative (and vice versa)

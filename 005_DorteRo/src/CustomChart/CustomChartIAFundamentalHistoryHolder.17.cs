@@ -22,7 +22,7 @@ using ZBaseWrapper;
 #nullable disable
 namespace DorteRo.CustomChart
 {
-  public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+  public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
   {
     /// <summary>
     /// Draws a value label beside the last point of each active main line, stacked from top to

@@ -11,7 +11,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         private void CompliteAbsPseudoRelativeTable(DataTable dataTransfAbsolute_PseudoRelativeTable)
         {

@@ -36,7 +36,7 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         public override void SetThemesAndColorPalette()
         {

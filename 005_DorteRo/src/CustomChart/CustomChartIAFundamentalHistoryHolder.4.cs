@@ -16,7 +16,7 @@ namespace DorteRo.CustomChart
     /// <summary>
     /// Summary description for CustomChartIAFundamentalHistoryHolder.
     /// </summary>
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         #region Private Methods
 

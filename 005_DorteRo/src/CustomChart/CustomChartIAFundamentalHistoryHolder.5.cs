@@ -15,7 +15,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartIAFundamentalHistoryHolder : DorteRo.BaseControls.BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
         #region CorrectChartPresentation
 

@@ -15,7 +15,7 @@ using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.CustomChart;
 
 namespace DorteRo.CustomChart {
-	public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl {
+	public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl {
 
 		private void ClearVolume()
 		{

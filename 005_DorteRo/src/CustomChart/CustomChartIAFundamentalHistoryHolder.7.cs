@@ -21,7 +21,7 @@ namespace DorteRo.CustomChart
     /// <summary>
     /// Summary description for CustomChartIAFundamentalHistoryHolder.
     /// </summary>
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         #region i n i t    f u n c t i o n s
 

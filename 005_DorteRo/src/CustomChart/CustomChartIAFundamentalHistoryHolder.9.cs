@@ -21,7 +21,7 @@ using Infragistics.Win.UltraWinTabControl;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+	public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
 		{
 
 #region Series values manipulations

@@ -14,7 +14,7 @@ namespace DorteRo.CustomChart
 	/// Fields of the holder that its pieces use: the designer controls created in InitializeComponent
 	/// and the state the drawing code keeps between calls.
 	/// </summary>
-	public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+	public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
 	{
 		private DorteRo.MFKeyCenter.MFKeyCenterHolderControl.MFCenterStatus mfStatus;
 		private string defaultIndexResourceName;

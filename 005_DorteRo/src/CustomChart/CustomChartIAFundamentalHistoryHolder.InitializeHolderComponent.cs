@@ -5,7 +5,7 @@ using System.Xml;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartIAFundamentalHistoryHolder : DorteRo.BaseControls.BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
         /// <summary>
         /// All three parameter boxes are hidden and reset to 0..365 with whole-number steps first,

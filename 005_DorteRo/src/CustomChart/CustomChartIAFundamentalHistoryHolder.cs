@@ -27,7 +27,7 @@ namespace DorteRo.CustomChart
 	/// <summary>
 	/// Summary description for CustomChartIAFundamentalHistoryHolder.
 	/// </summary>
-	public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+	public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
 	{
 
 		#region props
@@ -35,7 +35,6 @@ namespace DorteRo.CustomChart
 		private const string consensusName = "Consensus";
 		#region service variables
 		private System.Windows.Forms.Panel topPanel;
-		private Steema.TeeChart.TChart topChart;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Panel BaseHolderControl_Fill_Panel;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager;
@@ -89,11 +88,7 @@ namespace DorteRo.CustomChart
 		private ChartPresentation chartPresentation;
 		private ContextBase.DisplayAs displayLineAs;
 		#region data storing variables
-		private ContextBase.InternalState internalState = ContextBase.InternalState.stockTicker;
-		private string selectedMainKey;
 		private string selectedMainConsencusKey;
-		private Series selectedMainLine;
-		private Series selectedMainConsensusLine;
 		private CustomChartIAFundamentalHistoryHolder.ChartState chartState;
 		private ContextBase.PricePresentAs priceTypeState;
 		public bool needDPforTchIndAndOvr;
@@ -101,27 +96,16 @@ namespace DorteRo.CustomChart
 		#endregion
 		ContextBase saveLastUsedTickers = new ContextBase();
 		#region main series dictionaries
-		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
 		public Dictionary<string, KeyStatsCommonRequest> dictOfRelativeRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
 		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr = new Dictionary<string, KeyStatsCommonRequest>();
 		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersForPMI_WeeklyPriceForTchInd = new Dictionary<string, KeyStatsCommonRequest>();
-		public Dictionary<string, ActionDescription> dictOfMainActionDescription = new Dictionary<string, ActionDescription>();
 		public Dictionary<string, ActionDescription> dictOfMainRelativeActionDescription = new Dictionary<string, ActionDescription>();
-		public Dictionary<string, ContextBase> dictOfMainContextBase = new Dictionary<string, ContextBase>();
 		public Dictionary<string, ContextBase> dictOfMainRelativeContextBase = new Dictionary<string, ContextBase>();
-		public Dictionary<string, Series> dictOfMainSeries = new Dictionary<string, Series>();
-		public Dictionary<string, Series> dictOfMainConsensusSeries = new Dictionary<string, Series>();
-		public Dictionary<string, Series> dictOfMainSeriesSelected = new Dictionary<string, Series>();
-		public Dictionary<string, PriceInfo> dictOfPriceInfoForMore = new Dictionary<string, PriceInfo>();
 		#endregion
 		private DataSet seriesDescription = new DataSet();
 		#region Add line panel
 		private System.Windows.Forms.Panel panelAddLine;
 		private System.Windows.Forms.GroupBox categoryGroupBox;
-		private System.Windows.Forms.RadioButton economicsOvrRadioButton;
-		private System.Windows.Forms.RadioButton indicesRadioButton;
-		private System.Windows.Forms.RadioButton aggregateRadioButton;
-		private System.Windows.Forms.RadioButton tickerRadioButton;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
 		private System.Windows.Forms.Button addButton;
 		public ZBaseWrapper.CommonParts.ZRSTextBox.UserBox TimeSeriesNameTextBox;
@@ -140,8 +124,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Button choiseCategoryButton;
 		private System.Windows.Forms.Label forLabel;
 		private System.Windows.Forms.Button clearAllButton;
-		private System.Windows.Forms.RadioButton EtfTickerRadioButton;
-		private System.Windows.Forms.RadioButton MFTickerRadioButton;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Button ClearSelectedButton;
 		#endregion
@@ -303,7 +285,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Tools.ColorLine colorLineCursor;
 		private Line line15;
 		private string externalInputPath;
-		private ActionDescription localAction;
 		private ActionDescription localRelativeAction;
 		private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem headerToolStripMenuItem;

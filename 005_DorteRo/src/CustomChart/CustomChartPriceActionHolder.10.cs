@@ -13,7 +13,7 @@ using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartPriceActionHolder: BaseHolderControl
+	public partial class CustomChartPriceActionHolder: BaseCustomChartHolderControl
 	{
 
 /// <summary>

@@ -7,7 +7,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Returns early when this holder started the cursor update, so the sync broadcast to other

@@ -14,7 +14,7 @@ using Steema.TeeChart.Styles;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
 
         /// <summary>

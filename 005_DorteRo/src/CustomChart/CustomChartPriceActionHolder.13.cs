@@ -39,7 +39,7 @@ using System.Diagnostics.Eventing.Reader;
 #endregion
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : DorteRo.BaseControls.BaseHolderControl
+    public partial class CustomChartPriceActionHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
 
         private void AddCompositesTS()

@@ -14,7 +14,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Rebuilds legend titles. Main series get their base names back. The first indicator pane

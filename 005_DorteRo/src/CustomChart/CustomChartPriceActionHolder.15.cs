@@ -17,7 +17,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartPriceActionHolder : BaseHolderControl
+	public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
 	{
         private void FillIntervalChangeTable()
         {

@@ -10,7 +10,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Computes TRIX from the main line's Y values and plots it against the main line's X

@@ -23,7 +23,7 @@ namespace DorteRo.CustomChart
 	/// <summary>
 	/// DorteRo. CustomChart. CustomChartPriceActionHolder.
 	/// </summary>
-	public partial class CustomChartPriceActionHolder : BaseHolderControl
+	public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
 	{
 		/// <summary>
 		/// DisplayWilliamsR.

@@ -6,7 +6,7 @@ namespace DorteRo.CustomChart
 	using DorteRo.commonManagement;
 	using DorteRo.KeyStats.KeyStatsCommon;
 
-	public partial class CustomChartPriceActionHolder : BaseHolderControl
+	public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
 	{
 		private void firstOverlayCB_SelectedIndexChanged(object sender, EventArgs e)
 		{

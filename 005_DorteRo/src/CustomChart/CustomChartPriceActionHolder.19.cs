@@ -23,7 +23,7 @@ using System.Drawing.Printing;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
         #region Events for techIndicators
         private void secondIndCB_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -10,7 +10,7 @@ using System.ComponentModel;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartPriceActionHolder:DorteRo.BaseControls.BaseHolderControl
+	public partial class CustomChartPriceActionHolder:DorteRo.BaseControls.BaseCustomChartHolderControl
 	{
         private void InitializeComponentPart5()
 

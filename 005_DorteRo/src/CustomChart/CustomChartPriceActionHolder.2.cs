@@ -6,7 +6,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartPriceActionHolder : BaseHolderControl
+	public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
 	{
 		/// <summary>
 		/// Builds the holder's controls; setup continues in InitializeComponentPart2 through Part5,

@@ -31,7 +31,7 @@ namespace DorteRo.CustomChart
 	/// <summary>
 	/// Summary description for CustomChartPriceActionHolder.
 	/// </summary>
-	public partial class CustomChartPriceActionHolder : BaseHolderControl
+	public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
 	{
 		#region Declaration
 		/// <summary>

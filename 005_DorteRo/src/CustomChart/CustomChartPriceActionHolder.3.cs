@@ -33,7 +33,7 @@ namespace DorteRo.CustomChart
 
     using Microsoft.Web.WebView2.Core;
 
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// bar7 and bar8 share stack group 3 and axes axis5/axis3, so they stack together. The

@@ -26,7 +26,7 @@ using FarPoint.Win;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
         #region Override
         /// <summary>

@@ -22,7 +22,7 @@ namespace DorteRo.CustomChart
     /// <summary>
     /// Summary description for CustomChartPriceActionHolder.
     /// </summary>
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
         #region UpdateSplitersLayout
         public override void UpdateSplitersLayout(string parentGUID, bool holderIsMainContainer)

@@ -19,7 +19,7 @@ using Infragistics.Win.UltraWinTree;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
         // correct axises with items[hide show 
         private int CorrectAxisesBySettings(int h, int delta, int end)

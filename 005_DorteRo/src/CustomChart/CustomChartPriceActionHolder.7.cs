@@ -14,7 +14,7 @@ using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartPriceActionHolder : BaseHolderControl
+	public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
 	{		
 		/// <summary>
 		/// The request managers, contexts and keys are cleared before the axes are reset. The clear

@@ -21,7 +21,7 @@ using Steema.TeeChart.Tools;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
         private void FillActualData(string cellName, Dictionary<string, Series> dictionary)
         {

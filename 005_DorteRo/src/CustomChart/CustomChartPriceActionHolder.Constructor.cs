@@ -9,7 +9,7 @@ using DorteRo.Constants;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartPriceActionHolder : BaseHolderControl
+	public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
 	{
 		/// <summary>
 		/// Builds the controls, reads the series descriptions and prepares the display-as lists,

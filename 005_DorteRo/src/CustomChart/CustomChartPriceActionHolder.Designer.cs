@@ -6,7 +6,7 @@ using Steema.TeeChart.Editors;
 
 namespace DorteRo.CustomChart
 {		
-	public partial class CustomChartPriceActionHolder : global::DorteRo.BaseControls.BaseHolderControl
+	public partial class CustomChartPriceActionHolder : global::DorteRo.BaseControls.BaseCustomChartHolderControl
 	{
 		private void InitializeComponentPart3()
 		{

@@ -5,7 +5,7 @@ using Steema.TeeChart.Styles;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartPriceActionHolder : BaseHolderControl
+	public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
 	{
 		/// <summary>
 		/// Prepares the holder as one chart of the drill-down dialog: the ticker of the calling

@@ -14,9 +14,8 @@ namespace DorteRo.CustomChart
 	/// Fields of the holder that its pieces use: the designer controls created in InitializeComponent
 	/// and the state the drawing code keeps between calls.
 	/// </summary>
-	public partial class CustomChartPriceActionHolder : BaseHolderControl
+	public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
 	{
-		private Steema.TeeChart.TChart topChart;
 		private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
 		private System.Windows.Forms.ToolTip toolTip1;
 		private System.Windows.Forms.NumericUpDown secondIndPrm1;
@@ -25,7 +24,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Styles.Line line9;
 		private ContextBase localContext = new ContextBase();
 		private Steema.TeeChart.Styles.Line mainLine;
-		private Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
 		private System.Windows.Forms.NumericUpDown firstIndPrm2;
 		private System.Windows.Forms.NumericUpDown secondIndPrm2;
 		private FarPoint.Win.Spread.FpSpread fpSpread1;
@@ -37,7 +35,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.NumericUpDown secondOvrPrm1;
 		public KeyStatsCommonRequest.Frequency frequency = KeyStatsCommonRequest.Frequency.monthly;
 		private System.Windows.Forms.NumericUpDown firstOvrPrm1;
-		public Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainSeries = new Dictionary<string, Steema.TeeChart.Styles.Series>();
 		private Panel panelPriceAction;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager;
 		private Steema.TeeChart.Styles.Line line5;
@@ -90,7 +87,6 @@ namespace DorteRo.CustomChart
 		private TextBox textBoxAddTickers;
 		private Steema.TeeChart.Styles.Line line8;
 		private DateTimePicker dateTimePickerFree;
-		private Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainConsensusSeries = new Dictionary<string, Steema.TeeChart.Styles.Series>();
 		private System.Windows.Forms.Splitter splitterStatistic;
 		private SeriesStatistics seriesStatistics;
 		private ActionDescription localRelativeAction;
@@ -102,7 +98,6 @@ namespace DorteRo.CustomChart
 		private DataRow[] reqValueClose;
 		private System.Windows.Forms.ComboBox firstOverlayCB;
 		private System.Windows.Forms.ComboBox secondOverlayCB;
-		private System.Windows.Forms.RadioButton tickerRadioButton;
 		private ContextBase.IndicatorType firstIndState;
 		private ContextBase.IndicatorType secondIndState;
 		private Steema.TeeChart.Tools.ColorLine colorLineRight;
@@ -117,20 +112,16 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Button clearAllButton;
 		private DataRow[] reqDateClose;
 		private System.Windows.Forms.Label labelTitle;
-		private ActionDescription localAction;
 		private System.Windows.Forms.GroupBox groupBoxOverlays;
 		private System.Windows.Forms.GroupBox groupBoxInd;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
-		private Dictionary<string, ContextBase> dictOfMainContextBase = new Dictionary<string, ContextBase>();
 		private System.Windows.Forms.Button ClearAllButtonFromTech;
 		private Steema.TeeChart.Styles.Line line4;
 		private CheckBox checkBoxPriceCompare;
 		private Button buttonClearAdd;
 		private Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersForPMI_WeeklyPriceForTchInd = new Dictionary<string, KeyStatsCommonRequest>();
-		private System.Windows.Forms.RadioButton EtfTickerRadioButton;
 		private System.Windows.Forms.RadioButton radioButtonRightAxis;
 		private CheckBox checkBoxGSCompare;
-		public Dictionary<string, ActionDescription> dictOfMainActionDescription = new Dictionary<string, ActionDescription>();
 		private string currentTechnicalTitle;
 		private System.Windows.Forms.Button ClearSelectedButton;
 		private Steema.TeeChart.Styles.Line line3;
@@ -161,11 +152,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.RadioButton fundamentalRadioButton;
 		private System.Windows.Forms.RadioButton valuationRadioButton;
 		private System.Windows.Forms.Button choiseTimeSeriesButton;
-		private System.Windows.Forms.RadioButton economicsOvrRadioButton;
-		private System.Windows.Forms.RadioButton indicesRadioButton;
-		private System.Windows.Forms.RadioButton MFTickerRadioButton;
-		private System.Windows.Forms.RadioButton aggregateRadioButton;
-		private Steema.TeeChart.Styles.Series selectedMainLine;
 		private System.Windows.Forms.Button buttonHideFromTechPanel;
 		private System.Windows.Forms.Button buttonBack;
 		private DataRow[] reqValueCloseSP500;
@@ -178,7 +164,6 @@ namespace DorteRo.CustomChart
 		private string keyRelativeFirstPart;
 		private System.Windows.Forms.Button addButton;
 		private System.Windows.Forms.Panel panelAct;
-		private Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainSeriesSelected = new Dictionary<string, Steema.TeeChart.Styles.Series>();
 		private DataRow[] reqPriceOpenValue;
 		private DataRow[] reqPriceHighValue;
 		private DataRow[] reqPriceLowValue;
@@ -187,7 +172,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.RadioButton displayAsPerformanceRadioButton;
 		private System.Windows.Forms.RadioButton autoColorRadioButton;
 		private ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox TimeSeriesNameTextBox;
-		private string selectedMainKey;
 		private System.Windows.Forms.Button buttonClose;
 		private Button buttonCloseCompare;
 		private Steema.TeeChart.Axis axis1;
@@ -262,7 +246,6 @@ namespace DorteRo.CustomChart
 		private DataRow[] reqDailyVolumeDate;
 		private System.Windows.Forms.ToolStripMenuItem scaleToolStripMenuItem;
 		private System.Windows.Forms.ContextMenuStrip contextMenuStripChart;
-		private Steema.TeeChart.Styles.Series selectedMainConsensusLine;
 		private string externalInputPath;
 		private DataSet seriesDescription = new DataSet();
 		private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestRelativeManager = new DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest();
@@ -314,7 +297,6 @@ namespace DorteRo.CustomChart
 		private Label labelPC;
 		private bool restoreTime = false;
 		private bool restoreRelative = false;
-		private Dictionary<string, PriceInfo> dictOfPriceInfoForMore = new Dictionary<string, PriceInfo>();
 		private System.Drawing.Point locationOfMouseInChart;
 		private string currentNewMainKey;
 		private int indexOfColor = -1;
@@ -336,7 +318,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripMenuItem headerToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem legendToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem bottomLegend90ToolStripMenuItem;
-		private ContextBase.InternalState internalState = ContextBase.InternalState.stockTicker;
 		private DorteRo.MFKeyCenter.MFKeyCenterHolderControl.MFCenterStatus mfStatus;
 		private ContextBase saveLastUsedTickers = new ContextBase();
 		private bool mainHasTechnical;

@@ -15,7 +15,7 @@ using DorteRo.commonManagement;
 using System.IO.Compression;
 
 namespace DorteRo.CustomChart {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl {
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl {
 
         /// <summary>
         /// ID is the transformation code and Index is the list position, so IDs are not contiguous.

@@ -20,7 +20,7 @@ using Steema.TeeChart.Functions;
 
 namespace DorteRo.CustomChart
 {
-	public partial class FoundVsFound : DorteRo.BaseControls.BaseHolderControl
+	public partial class FoundVsFound : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
 		#region Chart form
 		public override void ExportChartToFile(ActionDescription ad, XmlDocument description)

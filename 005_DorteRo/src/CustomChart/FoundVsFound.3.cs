@@ -27,7 +27,7 @@ using Series = Steema.TeeChart.Styles.Series;
 
 namespace DorteRo.CustomChart
 {
-    public partial class FoundVsFound : BaseHolderControl
+    public partial class FoundVsFound : BaseCustomChartHolderControl
     {
         /// <summary>
         /// По результатам анализа наборов запрошенных наборов данных определяет 

@@ -22,7 +22,7 @@ using Infragistics.Win.UltraWinTree;
 
 namespace DorteRo.CustomChart
 {
-    public partial class FoundVsFound : BaseHolderControl
+    public partial class FoundVsFound : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Creates or replaces the chart series for one row, keyed by the row's identityKey plus

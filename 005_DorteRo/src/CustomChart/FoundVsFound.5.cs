@@ -23,7 +23,7 @@ using Infragistics.Win.UltraWinTree;
 
 namespace DorteRo.CustomChart
 {
-    public partial class FoundVsFound : BaseHolderControl
+    public partial class FoundVsFound : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Selects the main series of the first context whose ticker differs from the current main

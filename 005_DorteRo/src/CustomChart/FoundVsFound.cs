@@ -28,7 +28,7 @@ using Path = System.IO.Path;
 
 namespace DorteRo.CustomChart
 {
-    public partial class FoundVsFound : BaseHolderControl
+    public partial class FoundVsFound : BaseCustomChartHolderControl
     {
         public event ChartWasChangedEventHandler ChartWasChanged;
 
@@ -252,7 +252,6 @@ namespace DorteRo.CustomChart
         #region Component Designer generated code
 
         private Panel topPanel;
-        private TChart topChart;
         private IContainer components;
         public KeyStatsCommonRequest requestManager;
         private string keyFirstPart;
@@ -292,32 +291,17 @@ namespace DorteRo.CustomChart
         private ToolStripMenuItem customToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem scaleToolStripMenuItem;
-        private ContextBase.InternalState internalState;
         private ChartPresentation chartPresentation;
         private ContextBase.DisplayAs displayLineAs;
-        private string selectedMainKey;
         private string selectedMainConsencusKey;
-        private Series selectedMainLine;
-        private Series selectedMainConsensusLine;
         private ContextBase saveLastUsedTickers;
         private ChartState chartState;
         private ContextBase.PricePresentAs priceTypeState;
-        public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagers;
         public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr;
         public bool needDPforTchIndAndOvr;
         public string currentNewMainKey;
-        public Dictionary<string, ActionDescription> dictOfMainActionDescription;
-        public Dictionary<string, ContextBase> dictOfMainContextBase;
-        public Dictionary<string, Series> dictOfMainSeries;
-        public Dictionary<string, Series> dictOfMainConsensusSeries;
-        public Dictionary<string, Series> dictOfMainSeriesSelected;
-        public Dictionary<string, PriceInfo> dictOfPriceInfoForMore;
         private Panel panelAddLine;
         private GroupBox categoryGroupBox;
-        private RadioButton economicsOvrRadioButton;
-        private RadioButton indicesRadioButton;
-        private RadioButton aggregateRadioButton;
-        private RadioButton tickerRadioButton;
         private GroupBox timeSeriesGroupBox;
         private Button addButton;
         public TextBox TimeSeriesNameTextBox;
@@ -336,8 +320,6 @@ namespace DorteRo.CustomChart
         private Button choiseCategoryButton;
         private Label forLabel;
         private Button clearAllButton;
-        private RadioButton EtfTickerRadioButton;
-        private RadioButton MFTickerRadioButton;
         private Label label1;
         private Button ClearSelectedButton;
         private DataSet seriesDescription;
@@ -401,7 +383,6 @@ namespace DorteRo.CustomChart
         private string externalInputPath;
         private ContextBase localContext;
         private ContextBase configContext;
-        private ActionDescription localAction;
         private ComboBox comboBoxMFTimeSeries;
         public TextBox nameOfDisplayTextBoxOuter;
         private Button choiseCategoryButtonOuter;

@@ -22,7 +22,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {		
-	public partial class MFMainChartHolder : BaseHolderControl
+	public partial class MFMainChartHolder : BaseCustomChartHolderControl
 	{		
         #region ============ MODULE LEVEL PROCEDURES ============
 

@@ -11,7 +11,7 @@ using Infragistics.Win.UltraWinExplorerBar;
 
 namespace DorteRo.CustomChart
 {
-    public partial class MFMainChartHolder : BaseHolderControl
+    public partial class MFMainChartHolder : BaseCustomChartHolderControl
     {
 
         #region Methods

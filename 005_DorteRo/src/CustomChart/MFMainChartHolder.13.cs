@@ -19,7 +19,7 @@ using System.Data;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : DorteRo.BaseControls.BaseHolderControl
+	public partial class MFMainChartHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
         /// <summary>
         /// Picking from the category list adds the chosen item immediately, and the Add button is

@@ -27,7 +27,7 @@ using DorteRo.Properties;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : BaseHolderControl
+	public partial class MFMainChartHolder : BaseCustomChartHolderControl
 	{
 		#region DisplayPart
 

@@ -14,7 +14,7 @@ using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : BaseHolderControl
+	public partial class MFMainChartHolder : BaseCustomChartHolderControl
 	{
 		/// <summary>
 		/// Performance and percentage-change modes count as percent-style; value and

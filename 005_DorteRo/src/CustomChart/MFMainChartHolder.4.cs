@@ -18,7 +18,7 @@ using Steema.TeeChart.Functions;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : BaseControls.BaseHolderControl
+	public partial class MFMainChartHolder : BaseControls.BaseCustomChartHolderControl
 	{
 		/// <summary>
 		/// Rebuilds the main series for the current group from cached request responses, then

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using DorteRo.BaseControls;
 namespace DorteRo.CustomChart
 {
-    public partial class MFMainChartHolder : BaseHolderControl
+    public partial class MFMainChartHolder : BaseCustomChartHolderControl
     {
         #region UI Event Handlers
         /// <summary>

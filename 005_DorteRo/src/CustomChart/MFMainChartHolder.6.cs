@@ -15,7 +15,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : BaseHolderControl
+	public partial class MFMainChartHolder : BaseCustomChartHolderControl
     {
 
         #region Hide Methodes

@@ -24,7 +24,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : DorteRo.BaseControls.BaseHolderControl
+	public partial class MFMainChartHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
 	{
 		private void RestoreSelectedSettings()
 		{

@@ -16,7 +16,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-    public partial class MFMainChartHolder : BaseHolderControl
+    public partial class MFMainChartHolder : BaseCustomChartHolderControl
     {
 
         /// <summary>

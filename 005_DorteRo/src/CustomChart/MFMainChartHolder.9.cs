@@ -10,7 +10,7 @@ namespace DorteRo.CustomChart
     /// <summary>
     /// Summary description for MFMainChartHolder.
     /// </summary>
-    public partial class MFMainChartHolder : DorteRo.BaseControls.BaseHolderControl
+    public partial class MFMainChartHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
 
         #region Class Functions

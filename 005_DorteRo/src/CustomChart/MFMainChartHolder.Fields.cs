@@ -14,7 +14,7 @@ namespace DorteRo.CustomChart
 	/// Fields of the holder that its pieces use: the designer controls created in InitializeComponent
 	/// and the state the drawing code keeps between calls.
 	/// </summary>
-	public partial class MFMainChartHolder : BaseHolderControl
+	public partial class MFMainChartHolder : BaseCustomChartHolderControl
 	{
 		private Dictionary<string, ActionDescription> dictOfMainRelativeActionDescription = new Dictionary<string, ActionDescription>();
 		private Dictionary<string, ContextBase> dictOfMainRelativeContextBase = new Dictionary<string, ContextBase>();

@@ -27,10 +27,9 @@ using DorteRo.MFKeyCenter;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : BaseHolderControl
+	public partial class MFMainChartHolder : BaseCustomChartHolderControl
 	{
 		private System.Windows.Forms.Panel topPanel;
-		private Steema.TeeChart.TChart topChart;
 		private System.ComponentModel.IContainer components;
 		private string keyFirstPart;
 		private const string consensusName = "Consensus";
@@ -60,20 +59,13 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripMenuItem scaleToolStripMenuItem;
 		private MFMainChartHolder.ChartPresentation chartPresentation;
 		private ContextBase.DisplayAs displayLineAs;
-		private string selectedMainKey;
 		private string selectedMainConsencusKey;
-		private Steema.TeeChart.Styles.Series selectedMainLine;
-		private Steema.TeeChart.Styles.Series selectedMainConsensusLine;
 		private MFMainChartHolder.ChartState chartState;
 		private ContextBase.PricePresentAs priceTypeState;
 		public bool needDPforTchIndAndOvr;
 		public string currentNewMainKey;
 		private System.Windows.Forms.Panel panelAddLine;
 		private System.Windows.Forms.GroupBox categoryGroupBox;
-		private System.Windows.Forms.RadioButton economicsOvrRadioButton;
-		private System.Windows.Forms.RadioButton indicesRadioButton;
-		private System.Windows.Forms.RadioButton aggregateRadioButton;
-		private System.Windows.Forms.RadioButton tickerRadioButton;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
 		private System.Windows.Forms.Button addButton;
 		public ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox TimeSeriesNameTextBox;
@@ -92,8 +84,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Button choiseCategoryButton;
 		private System.Windows.Forms.Label forLabel;
 		private System.Windows.Forms.Button clearAllButton;
-		private System.Windows.Forms.RadioButton EtfTickerRadioButton;
-		private System.Windows.Forms.RadioButton MFTickerRadioButton;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Button ClearSelectedButton;
 		private List<Color> collorsList;
@@ -218,7 +208,6 @@ namespace DorteRo.CustomChart
 		private bool itIsReturnsPerformance;
 		private System.Windows.Forms.RadioButton ovrPriceRadioButtonAndVolume;
 		private string externalInputPath;
-		private ActionDescription localAction;
 		private System.Windows.Forms.ComboBox comboBoxMFTimeSeries;
 		public ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBoxOuter;
 		private System.Windows.Forms.Button choiseCategoryButtonOuter;
@@ -261,20 +250,12 @@ namespace DorteRo.CustomChart
 		/// This is taken from the global setting once, when the control is created.
 		/// </summary>
 		private bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
-		private ContextBase.InternalState internalState = ContextBase.InternalState.stockTicker;
 		private ContextBase saveLastUsedTickers = new ContextBase();
 		/// <summary>
 		/// The dictionaries below are keyed by the series key string, and they are public, so code
 		/// outside this control can change them.
 		/// </summary>
-		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
 		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr = new Dictionary<string, KeyStatsCommonRequest>();
-		public Dictionary<string, ActionDescription> dictOfMainActionDescription = new Dictionary<string, ActionDescription>();
-		public Dictionary<string, ContextBase> dictOfMainContextBase = new Dictionary<string, ContextBase>();
-		public Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainSeries = new Dictionary<string, Steema.TeeChart.Styles.Series>();
-		public Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainConsensusSeries = new Dictionary<string, Steema.TeeChart.Styles.Series>();
-		public Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainSeriesSelected = new Dictionary<string, Steema.TeeChart.Styles.Series>();
-		public Dictionary<string, PriceInfo> dictOfPriceInfoForMore = new Dictionary<string, PriceInfo>();
 		private DataSet seriesDescription = new DataSet();
 		/// <summary>
 		/// -1 means no automatic colour has been handed out yet.

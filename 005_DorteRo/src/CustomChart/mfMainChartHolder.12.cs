@@ -9,7 +9,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-    public partial class MFMainChartHolder : BaseHolderControl
+    public partial class MFMainChartHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// This rebuilds the indicator tooltips for both slots from the current combo box

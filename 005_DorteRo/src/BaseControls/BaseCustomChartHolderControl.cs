@@ -1,17 +1,49 @@
 using System;
+using System.Collections.Generic;
+
+using Steema.TeeChart.Styles;
+
+using DorteRo.CustomChart;
 using DorteRo.KeyStats.KeyStatsCommon;
 
-namespace DorteRo.CustomChart
+namespace DorteRo.BaseControls
 {
     /// <summary>
-    /// Plain handlers and helpers of the holder that its designer code and pieces call.
+    /// Base of the interactive chart holders (custom, embedded, industry analysis, fund and
+    /// fund-vs-fund charts): the series the user adds, keyed by series key, and the members
+    /// that all of them use to select, clear and restore those series.
     /// </summary>
-    public partial class FoundVsFound
+    public class BaseCustomChartHolderControl : BaseHolderControl
     {
+        /// <summary>
+        /// The chart and the series the user added with their requests, contexts and actions, keyed by series key.
+        /// </summary>
+        protected internal Steema.TeeChart.TChart topChart;
+        public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
+        public Dictionary<string, ActionDescription> dictOfMainActionDescription = new Dictionary<string, ActionDescription>();
+        public Dictionary<string, ContextBase> dictOfMainContextBase = new Dictionary<string, ContextBase>();
+        public Dictionary<string, Series> dictOfMainSeries = new Dictionary<string, Series>();
+        public Dictionary<string, Series> dictOfMainConsensusSeries = new Dictionary<string, Series>();
+        public Dictionary<string, Series> dictOfMainSeriesSelected = new Dictionary<string, Series>();
+        public Dictionary<string, PriceInfo> dictOfPriceInfoForMore = new Dictionary<string, PriceInfo>();
+        protected string selectedMainKey;
+        protected Series selectedMainLine;
+        protected Series selectedMainConsensusLine;
+        protected ActionDescription localAction;
+        protected ContextBase.InternalState internalState = ContextBase.InternalState.stockTicker;
+
+        // Category buttons of the add-line panel.
+        protected System.Windows.Forms.RadioButton tickerRadioButton;
+        protected System.Windows.Forms.RadioButton indicesRadioButton;
+        protected System.Windows.Forms.RadioButton EtfTickerRadioButton;
+        protected System.Windows.Forms.RadioButton MFTickerRadioButton;
+        protected System.Windows.Forms.RadioButton economicsOvrRadioButton;
+        protected System.Windows.Forms.RadioButton aggregateRadioButton;
+
         /// <summary>
         /// Shows a hand cursor over a series the user can select.
         /// </summary>
-        private void series_MouseEnter(object sender, EventArgs e)
+        protected void series_MouseEnter(object sender, EventArgs e)
         {
             topChart.Cursor = System.Windows.Forms.Cursors.Hand;
         }
@@ -19,7 +51,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Restores the default cursor when the mouse leaves a series.
         /// </summary>
-        private void series_MouseLeave(object sender, EventArgs e)
+        protected void series_MouseLeave(object sender, EventArgs e)
         {
             topChart.Cursor = System.Windows.Forms.Cursors.Default;
         }
@@ -27,7 +59,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Resets a context to the values of a new one.
         /// </summary>
-        private void ClearContext(ContextBase contextToClear)
+        protected void ClearContext(ContextBase contextToClear)
         {
             if (contextToClear == null)
                 return;
@@ -42,7 +74,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Removes every series.
         /// </summary>
-        private void clearAllButton_Click(object sender, EventArgs e)
+        protected void clearAllButton_Click(object sender, EventArgs e)
         {
             ClearAll(true);
         }
@@ -50,7 +82,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Removes the selected series.
         /// </summary>
-        private void ClearSelectedButton_Click(object sender, EventArgs e)
+        protected void ClearSelectedButton_Click(object sender, EventArgs e)
         {
             ClearSelected(true);
         }
@@ -58,7 +90,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Points the action at the price performance group that fits the kind of series.
         /// </summary>
-        private void CorrectActionInitKeyForPerformance()
+        protected void CorrectActionInitKeyForPerformance()
         {
             if (localAction == null)
                 return;
@@ -137,7 +169,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Makes the given series (a main line or its consensus line) the selected one.
         /// </summary>
-        private void FindSeries(Steema.TeeChart.Styles.Series series)
+        protected void FindSeries(Steema.TeeChart.Styles.Series series)
         {
             string foundKey = null;
             foreach (System.Collections.Generic.KeyValuePair<string, Steema.TeeChart.Styles.Series> pair in dictOfMainSeries)
@@ -155,7 +187,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Sets the kind of series to add from the checked category button.
         /// </summary>
-        private void InitControlsByCategory()
+        protected void InitControlsByCategory()
         {
             if (tickerRadioButton.Checked)
                 internalState = ContextBase.InternalState.stockTicker;
