@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 
 using Steema.TeeChart.Styles;
 
@@ -39,6 +40,34 @@ namespace DorteRo.BaseControls
         protected System.Windows.Forms.RadioButton MFTickerRadioButton;
         protected System.Windows.Forms.RadioButton economicsOvrRadioButton;
         protected System.Windows.Forms.RadioButton aggregateRadioButton;
+
+        // Keys and requests of the series being added, updated, compared or drawn with technicals.
+        public Dictionary<string, KeyStatsCommonRequest> dictOfRelativeRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
+        public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr = new Dictionary<string, KeyStatsCommonRequest>();
+        public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersForPMI_WeeklyPriceForTchInd = new Dictionary<string, KeyStatsCommonRequest>();
+        public Dictionary<string, ActionDescription> dictOfMainRelativeActionDescription = new Dictionary<string, ActionDescription>();
+        public Dictionary<string, ContextBase> dictOfMainRelativeContextBase = new Dictionary<string, ContextBase>();
+        public string currentNewMainKey;
+        protected string selectedMainConsencusKey;
+        protected string currentIntervalMainKey;
+        protected string currentTechnicalMainKey;
+        protected string currentTechnicalTitle;
+        protected bool itIsUpdateTime;
+        protected bool tsExist;
+
+        // Overlays and indicators of the technicals panel.
+        protected ContextBase.OverlayType firstOverlayState;
+        protected ContextBase.OverlayType secondOverlayState;
+        protected ContextBase.IndicatorType firstIndState;
+        protected ContextBase.IndicatorType secondIndState;
+        protected System.Windows.Forms.ComboBox firstOverlayCB;
+        protected System.Windows.Forms.ComboBox secondOverlayCB;
+        protected System.Windows.Forms.ComboBox firstIndCB;
+        protected System.Windows.Forms.ComboBox secondIndCB;
+        protected System.Windows.Forms.ComboBox comboBoxPriceSeries;
+        protected System.Windows.Forms.CheckBox volumeCheckBox;
+        protected System.Windows.Forms.Button updateButton;
+        protected System.Windows.Forms.ToolStripMenuItem displayIntervalChangeToolStripMenuItem;
 
         /// <summary>
         /// Shows a hand cursor over a series the user can select.
@@ -201,6 +230,286 @@ namespace DorteRo.BaseControls
                 internalState = ContextBase.InternalState.economic;
             if (aggregateRadioButton.Checked)
                 internalState = ContextBase.InternalState.industry;
+        }
+
+        /// <summary>
+        /// Removes the interval-change cursors and table, the technicals and the volume panel;
+        /// the holders that draw them override these.
+        /// </summary>
+        protected virtual void ClearIntervalChange() { }
+        protected virtual void ClearTechnical() { }
+        protected virtual void ClearVolume() { }
+
+        protected void ClearByKeys(string managerKey)
+        {
+            dictOfMainActionDescription.Remove(selectedMainKey);
+            if (dictOfMainContextBase.ContainsKey(managerKey))
+            {
+                if (dictOfMainContextBase[managerKey].viewVolume)
+                {
+                    ClearVolume();
+                }
+                dictOfMainContextBase.Remove(managerKey);
+            }
+            if (dictOfRequestManagers.ContainsKey(managerKey))
+            {
+                dictOfRequestManagers.Remove(managerKey);
+            }
+            if (dictOfMainRelativeActionDescription.ContainsKey(selectedMainKey))
+            {
+                dictOfMainRelativeActionDescription.Remove(selectedMainKey);
+            }
+            if (dictOfMainRelativeContextBase.ContainsKey(managerKey))
+            {
+                dictOfMainRelativeContextBase.Remove(managerKey);
+            }
+            if (dictOfRelativeRequestManagers.ContainsKey(managerKey))
+            {
+                dictOfRelativeRequestManagers.Remove(managerKey);
+            }
+            if (dictOfRequestManagersDPforTchIndAndOvr.ContainsKey(managerKey))
+            {
+                dictOfRequestManagersDPforTchIndAndOvr.Remove(managerKey);
+            }
+            if (dictOfRequestManagersForPMI_WeeklyPriceForTchInd.ContainsKey(managerKey))
+            {
+                dictOfRequestManagersForPMI_WeeklyPriceForTchInd.Remove(managerKey);
+            }
+            if (dictOfMainConsensusSeries.ContainsKey(selectedMainConsencusKey))
+            {
+                dictOfMainConsensusSeries[selectedMainConsencusKey].Clear();
+                topChart.Series.Remove(dictOfMainConsensusSeries[selectedMainConsencusKey]);
+                dictOfMainConsensusSeries.Remove(selectedMainConsencusKey);
+            }
+            if (dictOfMainSeries.ContainsKey(selectedMainKey))
+            {
+                dictOfMainSeries[selectedMainKey].Clear();
+                topChart.Series.Remove(dictOfMainSeries[selectedMainKey]);
+                dictOfMainSeries.Remove(selectedMainKey);
+                for (int i = 0; i < displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
+                {
+                    if (string.CompareOrdinal((string)displayIntervalChangeToolStripMenuItem.DropDownItems[i].Tag, selectedMainKey) == 0)
+                    {
+                        if (itIsUpdateTime && tsExist)
+                        {
+                            displayIntervalChangeToolStripMenuItem.DropDownItems[i].Tag = currentNewMainKey;
+                            if (string.CompareOrdinal(selectedMainKey, currentIntervalMainKey) == 0)
+                            {
+                                currentIntervalMainKey = currentNewMainKey;
+                            }
+                            if (string.CompareOrdinal(selectedMainKey, currentTechnicalMainKey) == 0)
+                            {
+                                currentTechnicalMainKey = currentNewMainKey;
+                                currentTechnicalTitle = displayIntervalChangeToolStripMenuItem.DropDownItems[i].Text;
+                            }
+                        }
+                        else
+                        {
+                            displayIntervalChangeToolStripMenuItem.DropDownItems.RemoveAt(i);
+                            comboBoxPriceSeries.Items.RemoveAt(i);
+                        }
+                    }
+                }
+                if (string.CompareOrdinal(selectedMainKey, currentIntervalMainKey) == 0)
+                {
+                    currentIntervalMainKey = null;
+                    ClearIntervalChange();
+                }
+                if (string.CompareOrdinal(selectedMainKey, currentTechnicalMainKey) == 0)
+                {
+                    currentTechnicalMainKey = null;
+                    currentTechnicalTitle = null;
+                    ClearTechnical();
+                }
+                if (displayIntervalChangeToolStripMenuItem.DropDownItems.Count == 0)
+                {
+                    displayIntervalChangeToolStripMenuItem.Enabled = false;
+                    currentIntervalMainKey = null;
+                    ClearIntervalChange();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The selected combo index is also used as an index into
+        /// displayIntervalChangeToolStripMenuItem.DropDownItems. The two lists must therefore stay
+        /// in the same order and length.
+        /// </summary>
+        protected void SetParamsAndUpdateTech()
+        {
+            try
+            {
+                if (comboBoxPriceSeries.Items.Count > 0 && comboBoxPriceSeries.SelectedIndex >= 0
+                     && comboBoxPriceSeries.SelectedIndex < comboBoxPriceSeries.Items.Count)
+                {
+                    Cursor = Cursors.WaitCursor;
+
+                    string currentMainitemTag = (string)displayIntervalChangeToolStripMenuItem.DropDownItems[comboBoxPriceSeries.SelectedIndex].Tag;
+
+                    currentTechnicalMainKey = currentMainitemTag;
+                    currentTechnicalTitle = (displayIntervalChangeToolStripMenuItem.DropDownItems[comboBoxPriceSeries.SelectedIndex].Text);
+
+                    // The case numbers follow the item order in the combo box. An index of -1 or
+                    // any value out of range falls to default and means no overlay. The second
+                    // overlay and both indicator switches use the same rule.
+                    switch (firstOverlayCB.SelectedIndex)
+                    {
+                        default:
+                        case 0:
+                            firstOverlayState = ContextBase.OverlayType.ovNone;
+                            break;
+                        case 1:
+                            firstOverlayState = ContextBase.OverlayType.ovSMA;
+                            break;
+                        case 2:
+                            firstOverlayState = ContextBase.OverlayType.ovEMA;
+                            break;
+                        case 3:
+                            firstOverlayState = ContextBase.OverlayType.ovBollingerBand;
+                            break;
+                        case 4:
+                            firstOverlayState = ContextBase.OverlayType.ovLinRegr;
+                            break;
+                        case 5:
+                            firstOverlayState = ContextBase.OverlayType.ovHTTrendLine;
+                            break;
+                        case 6:
+                            firstOverlayState = ContextBase.OverlayType.ovSAR;
+                            break;
+                    }
+
+                    switch (secondOverlayCB.SelectedIndex)
+                    {
+                        default:
+                        case 0:
+                            secondOverlayState = ContextBase.OverlayType.ovNone;
+                            break;
+                        case 1:
+                            secondOverlayState = ContextBase.OverlayType.ovSMA;
+                            break;
+                        case 2:
+                            secondOverlayState = ContextBase.OverlayType.ovEMA;
+                            break;
+                        case 3:
+                            secondOverlayState = ContextBase.OverlayType.ovBollingerBand;
+                            break;
+                        case 4:
+                            secondOverlayState = ContextBase.OverlayType.ovLinRegr;
+                            break;
+                        case 5:
+                            secondOverlayState = ContextBase.OverlayType.ovHTTrendLine;
+                            break;
+                        case 6:
+                            secondOverlayState = ContextBase.OverlayType.ovSAR;
+                            break;
+                    }
+
+                    // Indicator combo order, from 1 to 12: RSI, MACD, PPO, CCI, ROC, ULTOSC, TRIX,
+                    // STOCHF, AROON, AROONOSC, WilliamsR, PMI.
+                    switch (firstIndCB.SelectedIndex)
+                    {
+                        default:
+                        case 0:
+                            firstIndState = ContextBase.IndicatorType.indNone;
+                            break;
+                        case 1:
+                            firstIndState = ContextBase.IndicatorType.indRSI;
+                            break;
+                        case 2:
+                            firstIndState = ContextBase.IndicatorType.indMACD;
+                            break;
+                        case 3:
+                            firstIndState = ContextBase.IndicatorType.indPPO;
+                            break;
+                        case 4:
+                            firstIndState = ContextBase.IndicatorType.indCCI;
+                            break;
+                        case 5:
+                            firstIndState = ContextBase.IndicatorType.indROC;
+                            break;
+                        case 6:
+                            firstIndState = ContextBase.IndicatorType.indULTOSC;
+                            break;
+                        case 7:
+                            firstIndState = ContextBase.IndicatorType.indTRIX;
+                            break;
+                        case 8:
+                            firstIndState = ContextBase.IndicatorType.indSTOCHF;
+                            break;
+                        case 9:
+                            firstIndState = ContextBase.IndicatorType.indAROON;
+                            break;
+                        case 10:
+                            firstIndState = ContextBase.IndicatorType.indAROONOSC;
+                            break;
+                        case 11:
+                            firstIndState = ContextBase.IndicatorType.indWilliamsR;
+                            break;
+                        case 12:
+                            firstIndState = ContextBase.IndicatorType.indPMI;
+                            break;
+                    }
+
+                    switch (secondIndCB.SelectedIndex)
+                    {
+                        default:
+                        case 0:
+                            secondIndState = ContextBase.IndicatorType.indNone;
+                            break;
+                        case 1:
+                            secondIndState = ContextBase.IndicatorType.indRSI;
+                            break;
+                        case 2:
+                            secondIndState = ContextBase.IndicatorType.indMACD;
+                            break;
+                        case 3:
+                            secondIndState = ContextBase.IndicatorType.indPPO;
+                            break;
+                        case 4:
+                            secondIndState = ContextBase.IndicatorType.indCCI;
+                            break;
+                        case 5:
+                            secondIndState = ContextBase.IndicatorType.indROC;
+                            break;
+                        case 6:
+                            secondIndState = ContextBase.IndicatorType.indULTOSC;
+                            break;
+                        case 7:
+                            secondIndState = ContextBase.IndicatorType.indTRIX;
+                            break;
+                        case 8:
+                            secondIndState = ContextBase.IndicatorType.indSTOCHF;
+                            break;
+                        case 9:
+                            secondIndState = ContextBase.IndicatorType.indAROON;
+                            break;
+                        case 10:
+                            secondIndState = ContextBase.IndicatorType.indAROONOSC;
+                            break;
+                        case 11:
+                            secondIndState = ContextBase.IndicatorType.indWilliamsR;
+                            break;
+                        case 12:
+                            secondIndState = ContextBase.IndicatorType.indPMI;
+                            break;
+                    }
+
+                    // The button text is only ever set to "Update Tech" here. It is never set back
+                    // when everything is cleared.
+                    if (firstOverlayState != ContextBase.OverlayType.ovNone || secondOverlayState != ContextBase.OverlayType.ovNone || firstIndState != ContextBase.IndicatorType.indNone
+                        || secondIndState != ContextBase.IndicatorType.indNone || volumeCheckBox.Checked)
+                    {
+                        updateButton.Text = "Update Tech";
+                    }
+                }
+
+
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
+
         }
     }
 }

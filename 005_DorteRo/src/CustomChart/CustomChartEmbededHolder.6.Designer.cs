@@ -10,96 +10,6 @@ namespace DorteRo.CustomChart
 {
     public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
-        private void ClearByKeys(string managerKey)
-        {
-            dictOfMainActionDescription.Remove(selectedMainKey);
-            if (dictOfMainContextBase.ContainsKey(managerKey))
-            {
-                if (dictOfMainContextBase[managerKey].viewVolume)
-                {
-                    ClearVolume();
-                }
-                dictOfMainContextBase.Remove(managerKey);
-            }
-            if (dictOfRequestManagers.ContainsKey(managerKey))
-            {
-                dictOfRequestManagers.Remove(managerKey);
-            }
-            if (dictOfMainRelativeActionDescription.ContainsKey(selectedMainKey))
-            {
-                dictOfMainRelativeActionDescription.Remove(selectedMainKey);
-            }
-            if (dictOfMainRelativeContextBase.ContainsKey(managerKey))
-            {
-                dictOfMainRelativeContextBase.Remove(managerKey);
-            }
-            if (dictOfRelativeRequestManagers.ContainsKey(managerKey))
-            {
-                dictOfRelativeRequestManagers.Remove(managerKey);
-            }
-            if (dictOfRequestManagersDPforTchIndAndOvr.ContainsKey(managerKey))
-            {
-                dictOfRequestManagersDPforTchIndAndOvr.Remove(managerKey);
-            }
-            if (dictOfRequestManagersForPMI_WeeklyPriceForTchInd.ContainsKey(managerKey))
-            {
-                dictOfRequestManagersForPMI_WeeklyPriceForTchInd.Remove(managerKey);
-            }
-            if (dictOfMainConsensusSeries.ContainsKey(selectedMainConsencusKey))
-            {
-                dictOfMainConsensusSeries[selectedMainConsencusKey].Clear();
-                topChart.Series.Remove(dictOfMainConsensusSeries[selectedMainConsencusKey]);
-                dictOfMainConsensusSeries.Remove(selectedMainConsencusKey);
-            }
-            if (dictOfMainSeries.ContainsKey(selectedMainKey))
-            {
-                dictOfMainSeries[selectedMainKey].Clear();
-                topChart.Series.Remove(dictOfMainSeries[selectedMainKey]);
-                dictOfMainSeries.Remove(selectedMainKey);
-                for (int i = 0; i < displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
-                {
-                    if (string.CompareOrdinal((string)displayIntervalChangeToolStripMenuItem.DropDownItems[i].Tag, selectedMainKey) == 0)
-                    {
-                        if (itIsUpdateTime && tsExist)
-                        {
-                            displayIntervalChangeToolStripMenuItem.DropDownItems[i].Tag = currentNewMainKey;
-                            if (string.CompareOrdinal(selectedMainKey, currentIntervalMainKey) == 0)
-                            {
-                                currentIntervalMainKey = currentNewMainKey;
-                            }
-                            if (string.CompareOrdinal(selectedMainKey, currentTechnicalMainKey) == 0)
-                            {
-                                currentTechnicalMainKey = currentNewMainKey;
-                                currentTechnicalTitle = displayIntervalChangeToolStripMenuItem.DropDownItems[i].Text;
-                            }
-                        }
-                        else
-                        {
-                            displayIntervalChangeToolStripMenuItem.DropDownItems.RemoveAt(i);
-                            comboBoxPriceSeries.Items.RemoveAt(i);
-                        }
-                    }
-                }
-                if (string.CompareOrdinal(selectedMainKey, currentIntervalMainKey) == 0)
-                {
-                    currentIntervalMainKey = null;
-                    ClearIntervalChange();
-                }
-                if (string.CompareOrdinal(selectedMainKey, currentTechnicalMainKey) == 0)
-                {
-                    currentTechnicalMainKey = null;
-                    currentTechnicalTitle = null;
-                    ClearTechnical();
-                }
-                if (displayIntervalChangeToolStripMenuItem.DropDownItems.Count == 0)
-                {
-                    displayIntervalChangeToolStripMenuItem.Enabled = false;
-                    currentIntervalMainKey = null;
-                    ClearIntervalChange();
-                }
-            }
-        }
-
         private void displayAsPerformanceRadioButton_Click(object sender, EventArgs e)
         {
             displayLineAs = ContextBase.DisplayAs.performance;
@@ -370,7 +280,7 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void ClearIntervalChange()
+        protected override void ClearIntervalChange()
         {
             intervalChangeIsDisplayed = false;
             colorLineRight.Active = false;

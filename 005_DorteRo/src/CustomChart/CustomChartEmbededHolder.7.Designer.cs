@@ -509,7 +509,7 @@ namespace DorteRo.CustomChart
             ClearAll(true);
         }
 
-        private void ClearTechnical()
+        protected override void ClearTechnical()
         {
             currentTechnicalMainKey = null;
             currentTechnicalTitle = null;

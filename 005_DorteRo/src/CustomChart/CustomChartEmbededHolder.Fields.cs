@@ -58,16 +58,12 @@ namespace DorteRo.CustomChart
         private Steema.TeeChart.Styles.Line line15;
         private Steema.TeeChart.Styles.Line line11;
         private System.Windows.Forms.NumericUpDown firstOvrPrm2;
-        private System.Windows.Forms.ComboBox firstIndCB;
         private DateTime baseDate = DateTime.Now;
-        private ContextBase.IndicatorType firstIndState;
         private Steema.TeeChart.Styles.Bar bar3;
         private Steema.TeeChart.Styles.Bar bar4;
-        private ContextBase.IndicatorType secondIndState;
         private Steema.TeeChart.Styles.Bar bar6;
         private Steema.TeeChart.Styles.Bar bar5;
         private Steema.TeeChart.Styles.Bar bar7;
-        private System.Windows.Forms.ComboBox secondIndCB;
         private Steema.TeeChart.Styles.Line line14;
         private Steema.TeeChart.Styles.Bar bar2;
         private Steema.TeeChart.Styles.Bar bar1;
@@ -84,22 +80,15 @@ namespace DorteRo.CustomChart
         private Steema.TeeChart.Styles.Line line8;
         private System.Windows.Forms.Panel panelTechical;
         public DorteRo.BaseControls.SeriesStatistics seriesStatistics;
-        private Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr = new Dictionary<string, KeyStatsCommonRequest>();
         private System.Windows.Forms.ToolStripMenuItem invertRightToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem invertLeftToolStripMenuItem;
-        private System.Windows.Forms.ComboBox comboBoxPriceSeries;
         private string keyFirstPart;
-        private Dictionary<string, KeyStatsCommonRequest> dictOfRelativeRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
         private DataRow[] reqValueClose;
-        private System.Windows.Forms.ComboBox firstOverlayCB;
-        private System.Windows.Forms.ComboBox secondOverlayCB;
         private ContextBase.DisplayAs displayLineAs;
         private System.Windows.Forms.Panel topPanel;
         private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
         private System.Windows.Forms.GroupBox categoryGroupBox;
         private List<System.Drawing.Color> collorsList;
-        private System.Windows.Forms.ToolStripMenuItem displayIntervalChangeToolStripMenuItem;
-        private Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersForPMI_WeeklyPriceForTchInd = new Dictionary<string, KeyStatsCommonRequest>();
         private ZBaseWrapper.CommonParts.ZRSTextBox.UserBox relativeToNameTextBox;
         private DataRow[] reqDateClose;
         private System.Windows.Forms.Label labelTitle;
@@ -107,8 +96,6 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.GroupBox groupBoxInd;
         private System.Windows.Forms.Panel panelChartPad;
         private System.Windows.Forms.GroupBox timeSeriesGroupBox;
-        private ContextBase.OverlayType firstOverlayState;
-        private ContextBase.OverlayType secondOverlayState;
         private System.Windows.Forms.ComboBox comboBoxDisplay;
         private System.Windows.Forms.ContextMenuStrip contextMenuStripChart;
         private System.Windows.Forms.Button buttonSaveFormAddPanel;
@@ -118,7 +105,6 @@ namespace DorteRo.CustomChart
         private Steema.TeeChart.Tools.ColorLine colorLineLeft;
         private Steema.TeeChart.Tools.ColorLine colorLineRight;
         private System.Windows.Forms.GroupBox groupBoxPriceSeries;
-        private System.Windows.Forms.Button updateButton;
         private bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
         private System.Windows.Forms.Button buttonMore;
         private System.Windows.Forms.Button buttonHideOptionsFromAddPanel;
@@ -164,10 +150,7 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.Label labelPage;
         public ContextBase configRelativeContext = new ContextBase();
         private DataRow[] reqDateValueCloseSP500;
-        private string currentTechnicalMainKey;
-        private string currentTechnicalTitle;
         private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
-        private System.Windows.Forms.CheckBox volumeCheckBox;
         private System.Windows.Forms.RadioButton pricePlusDivRadioButton;
         private System.Windows.Forms.Label colorLabel;
         private System.Windows.Forms.Label label1;
@@ -176,7 +159,6 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.Label forLabel;
         private System.Windows.Forms.Panel BaseHolderControl_Fill_Panel;
         private System.Windows.Forms.ToolTip toolTipRelative;
-        private string currentIntervalMainKey;
         private Steema.TeeChart.Tools.ColorLine colorLineCursor;
         private DataRow[] reqVolumeValue;
         private System.Windows.Forms.ToolTip toolTipCategory;
@@ -191,7 +173,6 @@ namespace DorteRo.CustomChart
         private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Right;
         private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Top;
         private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Bottom;
-        private Dictionary<string, ContextBase> dictOfMainRelativeContextBase = new Dictionary<string, ContextBase>();
         private CustomOverlaysWrapper overlaysWrapper = new CustomOverlaysWrapper();
         private System.Windows.Forms.ToolStripMenuItem historyToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem scaleToolStripMenuItem;
@@ -204,7 +185,6 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.ToolStripMenuItem displayDataToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem defaultToolStripMenuItem;
         private System.Windows.Forms.ProgressBar progressBar;
-        private Dictionary<string, ActionDescription> dictOfMainRelativeActionDescription = new Dictionary<string, ActionDescription>();
         private DataRow[] reqDailyPriceHighValue;
         private DataRow[] reqDailyPriceLowValue;
         private System.Windows.Forms.ToolStripMenuItem years30ToolStripMenuItem;
@@ -241,7 +221,6 @@ namespace DorteRo.CustomChart
         private bool chartWasChanged = false;
         private DataRow[] reqDailyPriceOpenValue;
         private DataRow[] reqDailyPriceHighDate;
-        private string selectedMainConsencusKey;
         private Point cursorPositionStart = new Point(0, 0);
         private Point dragPositionStart = new Point(0, 0);
         private Point cursorPositionEnd = new Point(0, 0);
@@ -250,7 +229,6 @@ namespace DorteRo.CustomChart
         private bool eventIsAdded;
         private bool itIsLoadTime = true;
         private DateTime maxDate = DateTime.Now;
-        private string currentNewMainKey;
         private bool intervalChangeIsDisplayed;
         private bool mouseSet;
         private Rectangle cursorRectPrev = Rectangle.Empty;
@@ -262,8 +240,6 @@ namespace DorteRo.CustomChart
         private bool openEconomic = false;
         private System.Windows.Forms.ColorDialog colorDialog;
         private bool autoSaveChartDefinitiondAfterCorrectProblem;
-        private bool itIsUpdateTime;
-        private bool tsExist;
         private ContextBase saveLastUsedTickers = new ContextBase();
         private ContextBase.PricePresentAs priceTypeState;
         private string nameForCustomView;

@@ -803,7 +803,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Empties and hides the volume series and its axis, and resets that axis range to 0–0.
         /// </summary>
-        private void ClearVolume()
+        protected override void ClearVolume()
         {
             this.volume1.Clear();
             this.volume1.Active = false;

@@ -17,7 +17,7 @@ using DorteRo.CustomChart;
 namespace DorteRo.CustomChart {
 	public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl {
 
-		private void ClearVolume()
+		protected override void ClearVolume()
 		{
 			//clear volume
 			volume1.Clear();

@@ -188,7 +188,7 @@ namespace DorteRo.CustomChart
         /// Clearing the title and key makes the next save write a blank title; setting each combo
         /// to 0 fires their handlers and returns all parameters to their defaults.
         /// </summary>
-        private void ClearTechnical()
+        protected override void ClearTechnical()
         {
             this.currentTechnicalMainKey = null;
             this.currentTechnicalTitle = null;

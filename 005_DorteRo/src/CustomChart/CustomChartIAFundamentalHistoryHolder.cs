@@ -88,19 +88,12 @@ namespace DorteRo.CustomChart
 		private ChartPresentation chartPresentation;
 		private ContextBase.DisplayAs displayLineAs;
 		#region data storing variables
-		private string selectedMainConsencusKey;
 		private CustomChartIAFundamentalHistoryHolder.ChartState chartState;
 		private ContextBase.PricePresentAs priceTypeState;
 		public bool needDPforTchIndAndOvr;
-		public string currentNewMainKey;
 		#endregion
 		ContextBase saveLastUsedTickers = new ContextBase();
 		#region main series dictionaries
-		public Dictionary<string, KeyStatsCommonRequest> dictOfRelativeRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
-		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr = new Dictionary<string, KeyStatsCommonRequest>();
-		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersForPMI_WeeklyPriceForTchInd = new Dictionary<string, KeyStatsCommonRequest>();
-		public Dictionary<string, ActionDescription> dictOfMainRelativeActionDescription = new Dictionary<string, ActionDescription>();
-		public Dictionary<string, ContextBase> dictOfMainRelativeContextBase = new Dictionary<string, ContextBase>();
 		#endregion
 		private DataSet seriesDescription = new DataSet();
 		#region Add line panel
@@ -169,9 +162,7 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Axis axis1;
 		private Steema.TeeChart.Axis axis2;
 		private Steema.TeeChart.Axis axis3;
-		private bool itIsUpdateTime = false;
 		private bool itIsFromButtonAddUpdateTime = false;
-		private bool tsExist = false;
 		private Point cursorPositionStart = new Point(0, 0);
 		private Point cursorPositionEnd = new Point(0, 0);
 		private Rectangle cursorRectNext = Rectangle.Empty;
@@ -213,25 +204,17 @@ namespace DorteRo.CustomChart
 		ContextBase configRelativeContext = new ContextBase();
 		#endregion
 		#region Aliases
-		private string currentIntervalMainKey;
-		private string currentTechnicalMainKey;
-		private string currentTechnicalTitle;
 
 
 
 		#endregion
 		#region
-		private ContextBase.OverlayType firstOverlayState = ContextBase.OverlayType.none;
-		private ContextBase.OverlayType secondOverlayState = ContextBase.OverlayType.none;
 		#endregion
 		#region
-		private ContextBase.IndicatorType firstIndState = ContextBase.IndicatorType.none;
-		private ContextBase.IndicatorType secondIndState = ContextBase.IndicatorType.none;
 
 		#endregion
 		#region Show components dragable panels
 		private bool intervalChangeIsDisplayed = false;
-		private System.Windows.Forms.ToolStripMenuItem displayIntervalChangeToolStripMenuItem;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 		private bool dragingPanel = false;
 		#endregion
@@ -245,12 +228,8 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.NumericUpDown firstIndPrm3;
 		private System.Windows.Forms.NumericUpDown firstIndPrm2;
 		private System.Windows.Forms.NumericUpDown firstIndPrm1;
-		private System.Windows.Forms.ComboBox secondIndCB;
-		private System.Windows.Forms.ComboBox firstIndCB;
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.GroupBox groupBoxDisplay;
-		private System.Windows.Forms.CheckBox volumeCheckBox;
-		private System.Windows.Forms.Button updateButton;
 		private System.Windows.Forms.GroupBox groupBoxOverlays;
 		private System.Windows.Forms.NumericUpDown secondOvrPrm3;
 		private System.Windows.Forms.NumericUpDown secondOvrPrm2;
@@ -258,11 +237,8 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.NumericUpDown firstOvrPrm3;
 		private System.Windows.Forms.NumericUpDown firstOvrPrm2;
 		private System.Windows.Forms.NumericUpDown firstOvrPrm1;
-		private System.Windows.Forms.ComboBox secondOverlayCB;
-		private System.Windows.Forms.ComboBox firstOverlayCB;
 		private System.Windows.Forms.Button buttonMore;
 		private System.Windows.Forms.GroupBox groupBoxPriceSeries;
-		private System.Windows.Forms.ComboBox comboBoxPriceSeries;
 		private System.Windows.Forms.ToolTip toolTip1;
 		private Steema.TeeChart.Axis axis4;
 		#endregion

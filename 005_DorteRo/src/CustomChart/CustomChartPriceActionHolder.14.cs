@@ -167,7 +167,7 @@ namespace DorteRo.CustomChart
         /// Hides the interval panel and markers and drops every response array. A later open must
         /// call PrepareIntervalPriceData again.
         /// </summary>
-        private void ClearIntervalChange()
+        protected override void ClearIntervalChange()
         {
             intervalChangeIsDisplayed = false;
 

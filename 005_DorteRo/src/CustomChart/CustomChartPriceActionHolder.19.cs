@@ -215,7 +215,7 @@ namespace DorteRo.CustomChart
             ClearAll(true);
         }
 
-        private void ClearTechnical()
+        protected override void ClearTechnical()
         {
             // Clearing the key and title marks the next action as adding a new set; the button
             // text below says Add to match.

@@ -90,7 +90,7 @@ namespace DorteRo.CustomChart
 			InitTitles();			
 		}
 
-		private void ClearVolume()
+		protected override void ClearVolume()
 		{
 
 			volume1.Clear();

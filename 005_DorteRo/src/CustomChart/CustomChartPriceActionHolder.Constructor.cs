@@ -17,6 +17,7 @@ namespace DorteRo.CustomChart
 		/// </summary>
 		public CustomChartPriceActionHolder()
 		{
+			selectedMainConsencusKey = string.Empty;
 			InitializeComponent();
 
 			// The option panels sit at the foot of topPanel under the chart pad, which takes the

@@ -51,8 +51,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Axis axis3;
 		private Steema.TeeChart.Styles.Bar3D bar3D1;
 		private Steema.TeeChart.Styles.Bar3D bar3D2;
-		private System.Windows.Forms.ComboBox firstIndCB;
-		private System.Windows.Forms.ComboBox secondIndCB;
 		private System.Windows.Forms.ComboBox comboBoxDisplay;
 		private Steema.TeeChart.Styles.Points points3;
 		private Steema.TeeChart.Styles.Points points4;
@@ -93,22 +91,15 @@ namespace DorteRo.CustomChart
 		private ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBox;
 		private string keyFirstPart;
 		private System.Windows.Forms.Panel panelChartPad;
-		private Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr = new Dictionary<string, KeyStatsCommonRequest>();
 		private System.Windows.Forms.Panel topPanel;
 		private DataRow[] reqValueClose;
-		private System.Windows.Forms.ComboBox firstOverlayCB;
-		private System.Windows.Forms.ComboBox secondOverlayCB;
-		private ContextBase.IndicatorType firstIndState;
-		private ContextBase.IndicatorType secondIndState;
 		private Steema.TeeChart.Tools.ColorLine colorLineRight;
 		private Steema.TeeChart.Tools.ColorLine colorLineLeft;
 		private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
 		private Panel panelSlider;
-		private Dictionary<string, KeyStatsCommonRequest> dictOfRelativeRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
 		private ContextBase configContext = new ContextBase();
 		private System.Windows.Forms.GroupBox categoryGroupBox;
 		private System.Windows.Forms.ComboBox comboBoxRelativeTo;
-		private System.Windows.Forms.ComboBox comboBoxPriceSeries;
 		private System.Windows.Forms.Button clearAllButton;
 		private DataRow[] reqDateClose;
 		private System.Windows.Forms.Label labelTitle;
@@ -119,14 +110,11 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Styles.Line line4;
 		private CheckBox checkBoxPriceCompare;
 		private Button buttonClearAdd;
-		private Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersForPMI_WeeklyPriceForTchInd = new Dictionary<string, KeyStatsCommonRequest>();
 		private System.Windows.Forms.RadioButton radioButtonRightAxis;
 		private CheckBox checkBoxGSCompare;
-		private string currentTechnicalTitle;
 		private System.Windows.Forms.Button ClearSelectedButton;
 		private Steema.TeeChart.Styles.Line line3;
 		private System.Windows.Forms.GroupBox groupBoxPriceSeries;
-		private System.Windows.Forms.Button updateButton;
 		private Steema.TeeChart.Styles.Line line1;
 		private System.Windows.Forms.Label forLabel;
 		private System.Windows.Forms.GroupBox groupBox2;
@@ -185,13 +173,10 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Panel BaseHolderControl_Fill_Panel;
 		private CheckBox checkBoxPriceMain;
 		private DataRow[] reqVolumeValue;
-		private System.Windows.Forms.CheckBox volumeCheckBox;
 		private CheckBox checkBoxZSICompare;
 		private CheckBox checkBoxZICompare;
 		private CheckBox checkBoxZSCompare;
 		private Steema.TeeChart.Tools.CursorTool cursorTool1;
-		private ContextBase.OverlayType firstOverlayState;
-		private ContextBase.OverlayType secondOverlayState;
 		private Steema.TeeChart.Tools.ColorLine colorLineVziro;
 		private Label label11;
 		private Label label7;
@@ -202,7 +187,6 @@ namespace DorteRo.CustomChart
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Top;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Bottom;
 		private CheckBox checkBoxTotalReturn;
-		private Dictionary<string, ContextBase> dictOfMainRelativeContextBase = new Dictionary<string, ContextBase>();
 		private CustomOverlaysWrapper overlaysWrapper = new CustomOverlaysWrapper();
 		private Steema.TeeChart.Tools.ColorLine colorLineCursor;
 		private System.Windows.Forms.SaveFileDialog saveFileDialog;
@@ -214,9 +198,7 @@ namespace DorteRo.CustomChart
 		private Button buttonCancel;
 		private Button buttonOK;
 		private System.Windows.Forms.Label label3;
-		private Dictionary<string, ActionDescription> dictOfMainRelativeActionDescription = new Dictionary<string, ActionDescription>();
 		private KeyStatsCommonRequest requestManager = new KeyStatsCommonRequest();
-		private System.Windows.Forms.ToolStripMenuItem displayIntervalChangeToolStripMenuItem;
 		private DataRow[] reqDailyPriceCloseDate;
 		private DataRow[] reqDailyPriceCloseValue;
 		private CheckBox checkBoxPeerCompare;
@@ -229,7 +211,6 @@ namespace DorteRo.CustomChart
 		private bool customEndDate;
 		private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
 		private Label label9;
-		private string currentTechnicalMainKey;
 		private DataRow[] reqWeeklyPriceCloseDate;
 		private bool dragingPanel;
 		private bool chartWasChanged = false;
@@ -239,7 +220,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
-		private string currentIntervalMainKey;
 		private DataRow[] reqWeeklyPriceCloseValue;
 		private bool intervalChangeIsDisplayed;
 		private DataTable tblIntervalRelative;
@@ -256,7 +236,6 @@ namespace DorteRo.CustomChart
 		private DataRow[] reqDailyVolumeValue;
 		private double currentXvalue = double.NaN;
 		private double currentVvalue = double.NaN;
-		private bool tsExist;
 		private bool panelPriceCompareIsDisplayed = false;
 		private bool eventIsAdded;
 		private ChartPresentation chartPresentation;
@@ -298,7 +277,6 @@ namespace DorteRo.CustomChart
 		private bool restoreTime = false;
 		private bool restoreRelative = false;
 		private System.Drawing.Point locationOfMouseInChart;
-		private string currentNewMainKey;
 		private int indexOfColor = -1;
 		private bool itIsFromButtonAddUpdateTime = false;
 		private System.Windows.Forms.ToolStripMenuItem defaultToolStripMenuItem;
@@ -321,7 +299,6 @@ namespace DorteRo.CustomChart
 		private DorteRo.MFKeyCenter.MFKeyCenterHolderControl.MFCenterStatus mfStatus;
 		private ContextBase saveLastUsedTickers = new ContextBase();
 		private bool mainHasTechnical;
-		private bool itIsUpdateTime;
 		private int indexOfUpdated = -1;
 		private System.Windows.Forms.ComboBox comboBoxMFTimeSeries;
 		private bool chartChanged;
@@ -338,6 +315,5 @@ namespace DorteRo.CustomChart
 		private bool mouseDown;
 		private bool noConsensus;
 		private bool onlyAddNoDisplay;
-		private string selectedMainConsencusKey = string.Empty;
 	}
 }

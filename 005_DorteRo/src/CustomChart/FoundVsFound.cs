@@ -293,13 +293,10 @@ namespace DorteRo.CustomChart
         private ToolStripMenuItem scaleToolStripMenuItem;
         private ChartPresentation chartPresentation;
         private ContextBase.DisplayAs displayLineAs;
-        private string selectedMainConsencusKey;
         private ContextBase saveLastUsedTickers;
         private ChartState chartState;
         private ContextBase.PricePresentAs priceTypeState;
-        public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr;
         public bool needDPforTchIndAndOvr;
-        public string currentNewMainKey;
         private Panel panelAddLine;
         private GroupBox categoryGroupBox;
         private GroupBox timeSeriesGroupBox;
@@ -340,7 +337,6 @@ namespace DorteRo.CustomChart
         private Axis axis3;
         private bool itIsLoadTime;
         private bool chartChanged;
-        private ContextBase.IndicatorType firstIndState;
         private Line line1;
         private Line line2;
         private Line line3;
@@ -362,7 +358,6 @@ namespace DorteRo.CustomChart
         private Bar3D bar3D2;
         private ToolTip toolTip1;
         private Axis axis4;
-        private ContextBase.IndicatorType secondIndState;
         private Rectangle cursorRectNext;
         private ColorLine colorLineLeft;
         private ColorLine colorLineRight;

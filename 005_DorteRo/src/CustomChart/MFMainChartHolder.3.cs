@@ -415,7 +415,7 @@ namespace DorteRo.CustomChart
 				catch (Exception) { }
 			}
 		}
-		private void ClearVolume()
+		protected override void ClearVolume()
 		{
 			volume1.Clear();
 			volume1.Active = false;

@@ -216,7 +216,7 @@ namespace DorteRo.CustomChart
         /// This resets all interval-change state. The markers and panel are hidden, and every
         /// cached response array is dropped so stale data is not reused.
         /// </summary>
-        private void ClearIntervalChange() {
+        protected override void ClearIntervalChange() {
 
             this.intervalChangeIsDisplayed = false;
             this.colorLineRight.Active = false;

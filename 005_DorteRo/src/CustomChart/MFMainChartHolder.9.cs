@@ -337,7 +337,7 @@ namespace DorteRo.CustomChart
             CorrectIndicatorsToolTips();
         }
 
-        private void SetParamsAndUpdateTech()
+        private new void SetParamsAndUpdateTech()
         {
             try
             {

@@ -16,10 +16,6 @@ namespace DorteRo.CustomChart
 	/// </summary>
 	public partial class MFMainChartHolder : BaseCustomChartHolderControl
 	{
-		private Dictionary<string, ActionDescription> dictOfMainRelativeActionDescription = new Dictionary<string, ActionDescription>();
-		private Dictionary<string, ContextBase> dictOfMainRelativeContextBase = new Dictionary<string, ContextBase>();
-		private Dictionary<string, KeyStatsCommonRequest> dictOfRelativeRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
-		private Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersForPMI_WeeklyPriceForTchInd = new Dictionary<string, KeyStatsCommonRequest>();
 		private Steema.TeeChart.Tools.ColorLine colorLineHoriz;
 		private bool chartWasChanged = false;
 	}

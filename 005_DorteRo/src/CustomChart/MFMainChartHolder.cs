@@ -59,11 +59,9 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripMenuItem scaleToolStripMenuItem;
 		private MFMainChartHolder.ChartPresentation chartPresentation;
 		private ContextBase.DisplayAs displayLineAs;
-		private string selectedMainConsencusKey;
 		private MFMainChartHolder.ChartState chartState;
 		private ContextBase.PricePresentAs priceTypeState;
 		public bool needDPforTchIndAndOvr;
-		public string currentNewMainKey;
 		private System.Windows.Forms.Panel panelAddLine;
 		private System.Windows.Forms.GroupBox categoryGroupBox;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
@@ -100,8 +98,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Axis axis1;
 		private Steema.TeeChart.Axis axis2;
 		private Steema.TeeChart.Axis axis3;
-		private bool itIsUpdateTime;
-		private bool tsExist;
 		private bool mainHasTechnical;
 		private bool chartChanged;
 		private bool autoSaveChartDefinitiondAfterCorrectProblem;
@@ -128,7 +124,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Button buttonClose;
 		private FarPoint.Win.Spread.FpSpread fpSpread1;
 		private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
-		private System.Windows.Forms.ToolStripMenuItem displayIntervalChangeToolStripMenuItem;
 		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 		private System.Windows.Forms.Panel panelTechical;
@@ -140,12 +135,8 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.NumericUpDown firstIndPrm3;
 		private System.Windows.Forms.NumericUpDown firstIndPrm2;
 		private System.Windows.Forms.NumericUpDown firstIndPrm1;
-		private System.Windows.Forms.ComboBox secondIndCB;
-		private System.Windows.Forms.ComboBox firstIndCB;
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.GroupBox groupBoxDisplay;
-		private System.Windows.Forms.CheckBox volumeCheckBox;
-		private System.Windows.Forms.Button updateButton;
 		private System.Windows.Forms.GroupBox groupBoxOverlays;
 		private System.Windows.Forms.NumericUpDown secondOvrPrm3;
 		private System.Windows.Forms.NumericUpDown secondOvrPrm2;
@@ -153,17 +144,8 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.NumericUpDown firstOvrPrm3;
 		private System.Windows.Forms.NumericUpDown firstOvrPrm2;
 		private System.Windows.Forms.NumericUpDown firstOvrPrm1;
-		private System.Windows.Forms.ComboBox secondOverlayCB;
-		private System.Windows.Forms.ComboBox firstOverlayCB;
 		private System.Windows.Forms.Button buttonMore;
 		private System.Windows.Forms.GroupBox groupBoxPriceSeries;
-		private System.Windows.Forms.ComboBox comboBoxPriceSeries;
-		private string currentIntervalMainKey;
-		private string currentTechnicalMainKey;
-		private string currentTechnicalTitle;
-		private ContextBase.OverlayType firstOverlayState;
-		private ContextBase.OverlayType secondOverlayState;
-		private ContextBase.IndicatorType firstIndState;
 		private Steema.TeeChart.Styles.Series mainBaseSeries;
 		private Steema.TeeChart.Styles.Line mainLine;
 		private Steema.TeeChart.Styles.Line line1;
@@ -189,7 +171,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Axis axis4;
 		private System.Windows.Forms.Button ClearAllButtonFromTech;
 		private System.Windows.Forms.Button buttonDeleteSelectedFromTech;
-		private ContextBase.IndicatorType secondIndState;
 		private Steema.TeeChart.Tools.ColorLine colorLineLeft;
 		private Steema.TeeChart.Tools.ColorLine colorLineRight;
 		private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
@@ -255,7 +236,6 @@ namespace DorteRo.CustomChart
 		/// The dictionaries below are keyed by the series key string, and they are public, so code
 		/// outside this control can change them.
 		/// </summary>
-		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr = new Dictionary<string, KeyStatsCommonRequest>();
 		private DataSet seriesDescription = new DataSet();
 		/// <summary>
 		/// -1 means no automatic colour has been handed out yet.

@@ -602,7 +602,7 @@ namespace DorteRo.CustomChart
         /// line15, and returns every overlay and indicator combo to index 0. It also turns volume
         /// off, relabels the update button as Add, and disables the clear button.
         /// </summary>
-        private void ClearTechnical()
+        protected override void ClearTechnical()
         {
             currentTechnicalMainKey = null;
             currentTechnicalTitle = null;
