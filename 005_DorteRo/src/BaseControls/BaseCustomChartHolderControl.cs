@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 
 using Steema.TeeChart.Styles;
 
+using DorteRo.commonManagement;
 using DorteRo.CustomChart;
 using DorteRo.KeyStats.KeyStatsCommon;
 
@@ -16,6 +19,14 @@ namespace DorteRo.BaseControls
     /// </summary>
     public class BaseCustomChartHolderControl : BaseHolderControl
     {
+        public enum ChartState
+        {
+            tsNormal,
+            tsUpdate,
+            ColorBlind,
+            standard
+        }
+
         /// <summary>
         /// The chart and the series the user added with their requests, contexts and actions, keyed by series key.
         /// </summary>
@@ -68,6 +79,36 @@ namespace DorteRo.BaseControls
         protected System.Windows.Forms.CheckBox volumeCheckBox;
         protected System.Windows.Forms.Button updateButton;
         protected System.Windows.Forms.ToolStripMenuItem displayIntervalChangeToolStripMenuItem;
+
+        // The add-line panel: what the next series is, how it is shown and what it is relative to.
+        protected ChartState chartState;
+        protected ContextBase configContext = new ContextBase();
+        protected internal ContextBase configRelativeContext = new ContextBase();
+        protected ActionDescription localRelativeAction;
+        protected internal KeyStatsCommonRequest requestManager = new KeyStatsCommonRequest();
+        protected bool restoreRelative = false;
+        protected bool restoreTime = false;
+        protected System.Data.DataTable dataTransfAbsoluteTable;
+        protected System.Data.DataTable dataTransfRelativeTable;
+        protected internal ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBox;
+        protected internal ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox TimeSeriesNameTextBox;
+        protected internal ZBaseWrapper.CommonParts.ZRSTextBox.UserBox relativeToNameTextBox;
+        protected System.Windows.Forms.ComboBox comboBoxDisplay;
+        protected System.Windows.Forms.ComboBox comboBoxPriceAs;
+        protected System.Windows.Forms.ComboBox comboBoxRelativeTo;
+        protected System.Windows.Forms.GroupBox groupBoxPriceAs;
+        protected System.Windows.Forms.CheckBox checkBoxAutoScale;
+        protected System.Windows.Forms.RadioButton ovrPriceRadioButton;
+        protected System.Windows.Forms.RadioButton ovrPriceRadioButtonAndVolume;
+        protected System.Windows.Forms.RadioButton pricePlusDivRadioButton;
+        protected System.Windows.Forms.RadioButton valuationRadioButton;
+        protected System.Windows.Forms.RadioButton fundamentalRadioButton;
+        protected System.Windows.Forms.RadioButton radioButtonLeftAxis;
+        protected System.Windows.Forms.RadioButton radioButtonRightAxis;
+        protected System.Windows.Forms.RadioButton radioButtonBothAxis;
+        protected System.Windows.Forms.Button addButton;
+        protected System.Windows.Forms.Button ClearSelectedButton;
+        protected System.Windows.Forms.Button buttonDeleteSelectedFromTech;
 
         /// <summary>
         /// Shows a hand cursor over a series the user can select.
@@ -511,5 +552,622 @@ namespace DorteRo.BaseControls
             }
 
         }
+
+        /// <summary>
+        /// Toggles a series in or out of the selection, using width as the marker: width 5 means
+        /// selected. Lines go between 2 and 5, candles between 3 and 5. Selecting a series drops
+        /// every earlier one, so at most one series is selected after this runs.
+        /// </summary>
+        protected void AddRemoveSeriesAsSelected(Series s, string selectedKey)
+        {
+            // Добавить/удалить серию в качестве выбранной
+            // !Если внутрь серии - добавить/удалить через key
+            if (s != null)
+            {
+                // FindSeries and FindSeriesByKey set selectedMainLine, selectedMainKey and
+                // selectedMainConsensusLine, which everything below reads.
+                FindSeries(s);
+            }
+            else if (selectedKey != null)
+            {
+                FindSeriesByKey(selectedKey);
+            }
+            else
+            {
+                // With neither a series nor a key, nothing changes, and the button states below
+                // are not refreshed either.
+                return;
+            }
+
+            // These defaults hold only if selectedMainLine is neither Line nor Candle; then
+            // seriesNewWidth stays 2 and the series counts as deselected.
+            int seriesNewWidth = 2;
+            int pointerNewWidth = 1;
+
+            // Если определен вложенный ряд
+            if (selectedMainLine != null)
+            {
+                if (selectedMainLine is Line)
+                {
+                    // Width 5 is read as "currently selected", so clicking it again switches it
+                    // back to the normal width of 2.
+                    if ((selectedMainLine as Line).LinePen.Width == 5)
+                    {
+                        seriesNewWidth = 2;
+                    }
+                    else
+                    {
+                        seriesNewWidth = 5;
+                    }
+                    (selectedMainLine as Line).LinePen.Width = seriesNewWidth;
+                }
+                else if (selectedMainLine is Candle)
+                {
+                    if ((selectedMainLine as Candle).CandleWidth == 5)
+                    {
+                        // A candle at rest is 3 wide, not 2, and its bar pointer pen goes back to
+                        // 1.
+                        seriesNewWidth = 3;
+                        pointerNewWidth = 1;
+                    }
+                    else
+                    {
+                        seriesNewWidth = 5;
+                        pointerNewWidth = 2;
+                    }
+                    (selectedMainLine as Candle).CandleWidth = seriesNewWidth;
+                    // The pointer pen is changed only for the CandleBar style; other candle styles
+                    // keep their pen width.
+                    if ((selectedMainLine as Candle).Style == CandleStyles.CandleBar)
+                    {
+                        (selectedMainLine as Candle).Pointer.Pen.Width = pointerNewWidth;
+                    }
+                }
+
+                // A width of 5 means this click selected the series.
+                if (seriesNewWidth == 5)
+                {
+                    // Если теперь (уже после изменения) толщина прекрасно выделяемой линии равна 5 (максимально), то убрать выделение (уменьшить толщину до 2) сразу со всех остальных линий, которые были выделены до этого
+                    foreach (KeyValuePair<string, Series> item in dictOfMainSeriesSelected)
+                    {
+                        // The earlier selected series are reset to their rest widths, and the one
+                        // just selected is reset too; its width-5 highlight holds only if it was
+                        // not already in the dictionary.
+                        if (item.Value is Line)
+                        {
+                            (item.Value as Line).LinePen.Width = 2;
+                        }
+                        else if (item.Value is Candle)
+                        {
+                            (item.Value as Candle).CandleWidth = 3;
+                        }
+                    }
+                    // Clear before Add, so the dictionary ends with the one new series and Add
+                    // never throws on a key that already exists.
+                    dictOfMainSeriesSelected.Clear();
+                    // после чего очистить список редактируемых линий, после чего добавить в этот список выбранную основную линию
+                    dictOfMainSeriesSelected.Add(selectedMainKey, selectedMainLine);
+                }
+                else
+                {
+                    // В противном случае удаление выбранной линии из списка выделенных
+                    dictOfMainSeriesSelected.Remove(selectedMainKey);
+
+                    // Nulling both fields after removal keeps a later update from acting on a
+                    // series that has been deselected.
+                    selectedMainLine = null;
+                    selectedMainKey = null;
+                }
+            }
+
+            // Проверить, нужно ли подсветить вложенную консенсусную строку
+            if (selectedMainConsensusLine != null &&
+                selectedMainConsensusLine is Line &&
+                selectedMainConsensusLine is Line)
+            {
+                // The consensus line is toggled on its own width, so it can end up out of step
+                // with its main line if the two started at different widths.
+                if ((selectedMainConsensusLine as Line).LinePen.Width == 5)
+                {
+                    seriesNewWidth = 2;
+                }
+                else
+                {
+                    seriesNewWidth = 5;
+                }
+                (selectedMainConsensusLine as Line).LinePen.Width = seriesNewWidth;
+            }
+
+            // В любом случае включить или отключить кнопки контроля сериалов !OnOff
+            ClearSelectedButton.Enabled = (dictOfMainSeriesSelected.Count > 0) ? true : false;
+            // The delete and clear buttons are only enabled while something is selected.
+            this.buttonDeleteSelectedFromTech.Enabled = (dictOfMainSeriesSelected.Count > 0) ? true : false;
+            // The grey text is set by hand along with Enabled so the disabled button reads the
+            // same as other disabled controls.
+            ClearSelectedButton.ForeColor = (ClearSelectedButton.Enabled == false) ? Color.Gray : Color.Black;
+        }
+
+        /// <summary>
+        /// Fills the panel from the saved action and context of the selected main series, and from
+        /// its relative series if there is one. restoreTime is true for the whole run so
+        /// control-change handlers can tell a restore from a user edit; finally resets it even if
+        /// an exception is thrown.
+        /// </summary>
+        protected void RestoreSelectedSettings(VerticalAxis vertAxis)
+        {
+            // Восстановить для интерфейса параметры сохраненного в kit-файле действия ActionDescription и его контекста ContextBase
+            try
+            {
+                this.restoreTime = true;
+                string actKey = null;
+
+                // selectedMainKey must be set before this is called; a null key makes ContainsKey
+                // throw ArgumentNullException, and finally still clears restoreTime.
+                actKey = selectedMainKey;
+
+                // Если есть отображаемое действие
+                if (dictOfMainActionDescription.ContainsKey(actKey))
+                {
+                    // Клонировать его описание
+                    ActionDescription actDescr = dictOfMainActionDescription[actKey].Clone();
+                    // и клонировать исполняемое описание внутри исполняющего менеджера, которое соответствует  (из контекста)
+                    ActionDescription actExecutable = mainForm.executeManager.GetActionByKey(actDescr.executeElementInd);
+                    // The title comes from the live executable action, not the saved copy, so the
+                    // name shown follows the current action list.
+                    actDescr.title = String.Copy(actExecutable.title);
+
+                    // Определить ключ контекста - также, как и при сохранении в TS_Workshop.AddTimeSeries
+                    string ctxKey = actKey.Replace("Main", actDescr.initStateKey);
+                    // И получить его как контекст для основной линии
+                    if (dictOfMainContextBase.ContainsKey(ctxKey))
+                    {
+                        // The context key is the series key with "Main" replaced by the action's
+                        // initStateKey, for example "Main3" with "EPS10" gives "EPS103".
+                        ContextBase ctxBase = dictOfMainContextBase[ctxKey];
+                        // Разбор состояния
+
+                        switch (ctxBase.internalState)
+                        {
+                            case ContextBase.InternalState.stockTicker:
+                                // Действие с stockTicker might be either EPS or Dividends
+                                nameOfDisplayTextBox.Text = ctxBase.ticker;
+                                tickerRadioButton.Checked = true;
+                                break;
+
+                            case ContextBase.InternalState.tickerETF:
+                                // Действие с tickerETF
+                                EtfTickerRadioButton.Checked = true;
+                                nameOfDisplayTextBox.Text = ctxBase.ticker;
+                                break;
+
+                            case ContextBase.InternalState.tickerMF:
+                                // Действие с tickerMF
+                                MFTickerRadioButton.Checked = true;
+                                nameOfDisplayTextBox.Text = ctxBase.ticker;
+                                break;
+
+                            case ContextBase.InternalState.indices:
+                                // Действие с Indexes
+                                indicesRadioButton.Checked = true;
+                                nameOfDisplayTextBox.Text = ctxBase.ticker;
+                                break;
+
+
+                            case ContextBase.InternalState.industry:
+                                // Действие с Industry
+                                aggregateRadioButton.Checked = true;
+                                // Industry leaves the name box alone here; the name is looked up
+                                // from the industry code further down.
+                                break;
+
+                            case ContextBase.InternalState.economic:
+                                // Действие с economic
+                                economicsOvrRadioButton.Checked = true;
+                                nameOfDisplayTextBox.Text = ctxBase.economicMainTicker;
+                                break;
+
+                        }
+
+
+
+                        // The saved price format is used only for stock and ETF tickers, and only
+                        // when one was saved.
+                        if ((tickerRadioButton.Checked || EtfTickerRadioButton.Checked) && ctxBase.pricePresentAs != ContextBase.PricePresentAs.prcUnknown)
+                        {
+                            //Цена тикера в виде графика или свечей или бара
+                            comboBoxDisplay.SelectedIndex = 1;
+                            switch (ctxBase.pricePresentAs)
+                            {
+                                case ContextBase.PricePresentAs.prcCandlesticks:
+                                    comboBoxPriceAs.SelectedIndex = 0;
+                                    break;
+                                case ContextBase.PricePresentAs.prcOHLCBars:
+                                    comboBoxPriceAs.SelectedIndex = 1;
+                                    break;
+                                case ContextBase.PricePresentAs.prcLine:
+                                    comboBoxPriceAs.SelectedIndex = 2;
+                                    break;
+                            }
+
+                            ovrPriceRadioButton.Checked = !ctxBase.itIsPricePlusDividend;
+                            pricePlusDivRadioButton.Checked = ctxBase.itIsPricePlusDividend;
+                            // Volume can only go with the plain price view; price plus dividend
+                            // always clears it.
+                            ovrPriceRadioButtonAndVolume.Checked = !ctxBase.itIsPricePlusDividend ? ctxBase.viewVolume : false;
+
+                            groupBoxPriceAs.Enabled = ctxBase.itIsPricePlusDividend ? false : true;
+                            if (groupBoxPriceAs.Enabled == false)
+                            {
+                                // Price plus dividend can only be drawn as a line, which is index
+                                // 2, so the format box is locked there.
+                                comboBoxPriceAs.SelectedIndex = 2;
+                            }
+                        }
+                        else
+                        {
+                            //Цена тикера в виде графика или изменение года на год
+                            groupBoxPriceAs.Enabled = false;
+                            // A context key containing "Performance" means price performance; any
+                            // other key is treated as a valuation or fundamental series.
+                            ovrPriceRadioButton.Checked = actDescr.initStateKey.Contains("Performance");
+                            if (!ovrPriceRadioButton.Checked)
+                            {
+                                // The holder key decides which of the two radio buttons applies;
+                                // anything without "Valuation" falls to fundamental.
+                                if (actExecutable.keyOfHolder.Contains("Valuation"))
+                                {
+                                    valuationRadioButton.Checked = true;
+                                }
+                                else
+                                {
+                                    fundamentalRadioButton.Checked = true;
+                                }
+                                // Это предсказание
+                                TimeSeriesNameTextBox.Text = actExecutable.title;
+                            }
+                            else if (tickerRadioButton.Checked || EtfTickerRadioButton.Checked)
+                            {
+                                // Включить цену и том
+                                ovrPriceRadioButtonAndVolume.Checked = ctxBase.viewVolume;
+                            }
+
+                            // Mutual funds are always shown as price plus dividend, whatever the
+                            // saved flag says.
+                            if (MFTickerRadioButton.Checked)
+                            {
+                                pricePlusDivRadioButton.Checked = true;
+                                ovrPriceRadioButton.Checked = false;
+                            }
+
+                            if (aggregateRadioButton.Checked)
+                            {
+                                // Восстановить имя индустрии в текстбоксе
+                                string selectedName = null;
+                                switch (ctxBase.typeOfMainIndustry)
+                                {
+                                    case "SECT":
+                                        selectedName = CommonFunctions.GetXSectorName(ctxBase.mainIndustryAnalysisCode);
+                                        break;
+
+                                    case "XIND":
+                                        selectedName = CommonFunctions.GetXIndustryName(ctxBase.mainIndustryAnalysisCode);
+                                        break;
+
+                                    case "MIND":
+                                        selectedName = CommonFunctions.GetMIndustryName(ctxBase.mainIndustryAnalysisCode);
+                                        break;
+                                }
+                                // Unknown industry types leave the name box unchanged rather than
+                                // blank.
+                                if (selectedName != null)
+                                {
+                                    nameOfDisplayTextBox.Text = selectedName;
+                                }
+                            }
+
+                            if (indicesRadioButton.Checked)
+                            {
+                                // Похоже, что тип и ключ будут установлены с начальным контекстом, однако имя не устанавливается
+                                this.nameOfDisplayTextBox.Text = this.requestManager.GetIndexName(ctxBase.mainIndustryAnalysisCode);
+                            }
+
+                            if (economicsOvrRadioButton.Checked)
+                            {
+                                // Восстановить имя экономического индикатора
+                                DataRow[] rows = mainForm.EconomicOvl.Select("DorveraTicker='" + (ctxBase.economicMainTicker ?? "").Replace("'", "''") + "'", "Category ASC, DorveraTicker ASC");
+                                if (rows.Length != 0)
+                                {
+                                    this.nameOfDisplayTextBox.Text = (string)rows[0]["DisplayName"];
+                                }
+                            }
+                        }
+
+                        if (dictOfMainRelativeActionDescription.ContainsKey(actKey))
+                        {
+                            // The display list is swapped between the absolute and relative tables
+                            // before an index is chosen, because the same index means different
+                            // items in each.
+                            AssighntTableToPresentation(comboBoxDisplay, true, dataTransfAbsoluteTable, dataTransfRelativeTable);
+                        }
+                        else
+                        {
+                            AssighntTableToPresentation(comboBoxDisplay, false, dataTransfAbsoluteTable, dataTransfRelativeTable);
+                        }
+
+
+                        // Absolute and relative values share index numbers; each is correct only
+                        // for the table loaded just above.
+                        switch (ctxBase.displayAs)
+                        {
+                            // Абсолютные
+                            case ContextBase.DisplayAs.performance:
+                                comboBoxDisplay.SelectedIndex = 0;
+                                break;
+                            case ContextBase.DisplayAs.value:
+                                comboBoxDisplay.SelectedIndex = 1;
+                                break;
+                            case ContextBase.DisplayAs.changeP2P:
+                                comboBoxDisplay.SelectedIndex = 2;
+                                break;
+                            case ContextBase.DisplayAs.prcChangeP2P:
+                                comboBoxDisplay.SelectedIndex = 3;
+                                break;
+                            case ContextBase.DisplayAs.absExcess3MoPrc:
+                                comboBoxDisplay.SelectedIndex = 4;
+                                break;
+                            case ContextBase.DisplayAs.changeP2PminYear:
+                                comboBoxDisplay.SelectedIndex = 5;
+                                break;
+                            case ContextBase.DisplayAs.prcChangeP2PminYear:
+                                comboBoxDisplay.SelectedIndex = 6;
+                                break;
+                            case ContextBase.DisplayAs.absExcess1YrPrcChange:
+                                comboBoxDisplay.SelectedIndex = 7;
+                                break;
+
+
+                            // Относительные
+                            case ContextBase.DisplayAs.relativeRatio:
+                                comboBoxDisplay.SelectedIndex = 0;
+                                break;
+                            case ContextBase.DisplayAs.relativeDifference:
+                                comboBoxDisplay.SelectedIndex = 1;
+                                break;
+                            case ContextBase.DisplayAs.relativePerformance:
+                                comboBoxDisplay.SelectedIndex = 2;
+                                break;
+                            case ContextBase.DisplayAs.relative3MoPrcChange:
+                                comboBoxDisplay.SelectedIndex = 3;
+                                break;
+                            case ContextBase.DisplayAs.relative3MoDiff:
+                                comboBoxDisplay.SelectedIndex = 4;
+                                break;
+                            case ContextBase.DisplayAs.relativeExcess3MoPrc:
+                                comboBoxDisplay.SelectedIndex = 5;
+                                break;
+                            case ContextBase.DisplayAs.relative1YrPrcChange:
+                                comboBoxDisplay.SelectedIndex = 6;
+                                break;
+                            case ContextBase.DisplayAs.relative1YrDiff:
+                                comboBoxDisplay.SelectedIndex = 7;
+                                break;
+                            case ContextBase.DisplayAs.relativeExcess1YrPrcChange:
+                                comboBoxDisplay.SelectedIndex = 8;
+                                break;
+                            default:
+                                // Any value not listed falls back to the first item so the combo
+                                // never keeps an index from the previous series.
+                                comboBoxDisplay.SelectedIndex = 0;
+                                break;
+                        }
+
+
+
+                        // Отобразить вертикальную ось для выделенной линии
+                        if(!checkBoxAutoScale.Checked)
+                        {
+                            // Axis radio buttons are only shown for manual scaling; with auto
+                            // scale the axis choice is left as it is.
+                            switch (vertAxis)
+                            {
+                                case VerticalAxis.Both:
+                                    radioButtonBothAxis.Checked = true;
+                                    break;
+
+                                case VerticalAxis.Left:
+                                    radioButtonLeftAxis.Checked = true;
+                                    break;
+
+                                case VerticalAxis.Right:
+                                    radioButtonRightAxis.Checked = true;
+                                    break;
+                            }
+                        }
+                        
+
+                      // Copies are kept so edits in the panel do not change the saved descriptions
+                      // until Update is applied.
+                      localAction = actDescr.Clone();
+                        configContext = ctxBase.Clone();
+
+
+                        // Попытки восстановить для интерфейса параметры действия контекста ActionDescription и его ContextBase для второго relative...
+                        actKey = selectedMainKey;
+                        if (dictOfMainRelativeActionDescription.ContainsKey(actKey))
+                        {
+                            // Если есть отображаемое действие
+
+                            ActionDescription actRelativeDescr = dictOfMainRelativeActionDescription[actKey];
+
+                            ActionDescription actRelativeExecutable = mainForm.executeManager.GetActionByKey(actRelativeDescr.executeElementInd);
+                            // This writes the live title into the stored relative description
+                            // itself, since it is not cloned first.
+                            actRelativeDescr.title = String.Copy(actRelativeExecutable.title);
+
+                            // Определить ключ контекста - также, как и при сохранении в TS_Workshop.AddTimeSeries
+                            string ctxRelativeKey = actKey.Replace("Main", actRelativeDescr.initStateKey);
+
+                            // И получить его как контекст для второй линии
+                            if (dictOfMainRelativeContextBase.ContainsKey(ctxRelativeKey))
+                            {
+                                ContextBase ctxRelativeBase = dictOfMainRelativeContextBase[ctxRelativeKey];
+
+                                this.localRelativeAction = actRelativeDescr.Clone();
+                                this.configRelativeContext = ctxRelativeBase.Clone();
+                                // restoreRelative is set only while the comparison combo is
+                                // filled, so its change handler can skip resetting the context.
+                                this.restoreRelative = true;
+
+                                //Тип отноительного сопоставления
+                                switch (this.configRelativeContext.internalState)
+                                {
+                                    case ContextBase.InternalState.stockTicker:
+
+                                        // Действие с stockTicker
+                                        this.comboBoxRelativeTo.SelectedIndex = 1;
+                                        this.relativeToNameTextBox.Text = this.configRelativeContext.ticker;
+
+                                        break;
+
+                                    case ContextBase.InternalState.tickerMF:
+                                        // Действие с tickerMF
+                                        this.comboBoxRelativeTo.SelectedIndex = 2;
+                                        this.relativeToNameTextBox.Text = this.configRelativeContext.ticker;
+                                        break;
+
+                                    case ContextBase.InternalState.tickerETF:
+                                        // Действие с tickerETF
+                                        this.comboBoxRelativeTo.SelectedIndex = 3;
+                                        this.relativeToNameTextBox.Text = this.configRelativeContext.ticker;
+                                        break;
+
+                                    case ContextBase.InternalState.industry:
+                                        // Действие с Industry
+                                        this.comboBoxRelativeTo.SelectedIndex = 4;
+
+                                        string selectedName = null;
+                                        switch (configRelativeContext.typeOfMainIndustry)
+                                        {
+                                            case "SECT":
+                                                selectedName = CommonFunctions.GetXSectorName(configRelativeContext.mainIndustryAnalysisCode);
+                                                break;
+
+                                            case "XIND":
+                                                selectedName = CommonFunctions.GetXIndustryName(configRelativeContext.mainIndustryAnalysisCode);
+                                                break;
+
+                                            case "MIND":
+                                                selectedName = CommonFunctions.GetMIndustryName(configRelativeContext.mainIndustryAnalysisCode);
+                                                break;
+                                        }
+                                        if (selectedName != null)
+                                        {
+                                            this.relativeToNameTextBox.Text = selectedName;
+                                        }
+
+                                        break;
+
+                                    case ContextBase.InternalState.indices:
+                                        // Действие с Index
+                                        this.comboBoxRelativeTo.SelectedIndex = 5;
+                                        this.relativeToNameTextBox.Text = this.requestManager.GetIndexName(configRelativeContext.mainIndustryAnalysisCode);
+
+                                        break;
+
+                                    case ContextBase.InternalState.economic:
+                                        // Действие с economic
+                                        this.comboBoxRelativeTo.SelectedIndex = 6;
+                                        DataRow[] rows = mainForm.EconomicOvl.Select("DorveraTicker='" + (configRelativeContext.economicMainTicker ?? "").Replace("'", "''") + "'", "Category ASC, DorveraTicker ASC");
+                                        if (rows.Length != 0)
+                                        {
+                                            this.relativeToNameTextBox.Text = (string)rows[0]["DisplayName"];
+                                        }
+
+                                        break;
+                                }
+                                // Cleared at once so later user changes in the comparison combo
+                                // are handled as normal edits.
+                                this.restoreRelative = false;
+                            }
+                        }
+
+                        else
+                        {
+                            // Если нет относительного, то вернуться в комбо-ящик и установить пустой элемент (первый)
+                            this.comboBoxRelativeTo.SelectedIndex = 0;
+                            // И установить в понимание выбранного в комбо-ящике, что выбран первый элемент (откат)
+                            this.localRelativeAction = null;
+                        }
+                    }
+
+
+                    // Изменить режим кнопки и установить его состояние в понимание выбранного контекста, что идет восстановление выбранных параметров, что идет обновление графика
+                    this.addButton.Text = "Update";
+                    // Update mode is set only when a saved description exists for the key;
+                    // otherwise the button keeps its current text.
+                    this.chartState = ChartState.tsUpdate;
+
+                }
+            }
+            finally
+            {
+                this.restoreTime = false;
+            }
+        }
+
+		// Joined from FourLineChartEx
+		/// <summary>
+		/// Binds the absolute or relative table to a display combo and widens its drop-down to fit
+		/// the longest entry. Both tables need a "Name" column with string values and an "ID"
+		/// column.
+		/// </summary>
+		protected void AssighntTableToPresentation(ComboBox comboBoxDisplay, bool relative, System.Data.DataTable absTable, System.Data.DataTable relTable)
+		{
+			if (relative)
+			{
+				comboBoxDisplay.DataSource = relTable;
+			}
+			else
+			{
+				comboBoxDisplay.DataSource = absTable;
+			}
+			comboBoxDisplay.DisplayMember = "Name";
+			comboBoxDisplay.ValueMember = "ID";
+
+			// The width never shrinks below the current DropDownWidth.
+			float maxWidth = comboBoxDisplay.DropDownWidth;
+			System.Drawing.Graphics myGraphics = null;
+			try
+			{
+				myGraphics = this.CreateGraphics();
+				for (int i = 0; i < comboBoxDisplay.Items.Count; i++)
+				{
+					string str = (string)((System.Data.DataRowView)(comboBoxDisplay.Items[i]))["Name"];
+					maxWidth = System.Math.Max(maxWidth, myGraphics.MeasureString(str, comboBoxDisplay.Font).Width);
+				}
+			}
+			finally
+			{
+				// The Graphics object is disposed even if measuring throws, for example on a Name
+				// value that is not a string.
+				if (myGraphics != null)
+				{
+					myGraphics.Dispose();
+				}
+			}
+			// A 30 pixel margin is added, so a longest text of 180.4 gives a width of 210.
+			maxWidth = maxWidth + 30;
+			comboBoxDisplay.DropDownWidth = (int)maxWidth;
+		}
+
+		/// <summary>
+		/// Makes the series stored under the key the selected one.
+		/// </summary>
+		protected void FindSeriesByKey(string key)
+		{
+			selectedMainKey = key;
+			selectedMainLine = key != null && dictOfMainSeries.ContainsKey(key) ? dictOfMainSeries[key] : null;
+			selectedMainConsensusLine = key != null && dictOfMainConsensusSeries.ContainsKey(key) ? dictOfMainConsensusSeries[key] : null;
+		}
     }
 }

@@ -36,12 +36,6 @@ namespace DorteRo.CustomChart
             tsMain,
             tsMainConsensus
         }
-        public enum ChartState
-        {
-            tsNormal,
-            tsUpdate,
-            ColorBlind
-        }
         private enum ChartPresentation
         {
             onlyPerformance,

@@ -435,7 +435,7 @@ namespace DorteRo.CustomChart
         /// switches the Add button to Update. Nothing happens if selectedMainKey has no stored
         /// action.
         /// </summary>
-        private void RestoreSelectedSettings(VerticalAxis vertAxis)
+        private new void RestoreSelectedSettings(VerticalAxis vertAxis)
         {
             try
             {

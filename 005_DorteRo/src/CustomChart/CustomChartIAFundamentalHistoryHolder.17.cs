@@ -172,13 +172,6 @@ namespace DorteRo.CustomChart
       this.chartWasChanged = true;
     }
 
-    public enum ChartState
-    {
-      tsNormal,
-      tsUpdate,
-      standard,
-    }
-
     public enum TypeOfSeries
     {
       tsMain,

@@ -47,7 +47,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem displayDataToolStripMenuItem;
-		private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestManager = new DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest();
 		private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestRelativeManager = new DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest();
 		private bool customEndDate;
 		private Rectangle rectSpreadsDefault = Rectangle.Empty;
@@ -88,7 +87,6 @@ namespace DorteRo.CustomChart
 		private ChartPresentation chartPresentation;
 		private ContextBase.DisplayAs displayLineAs;
 		#region data storing variables
-		private CustomChartIAFundamentalHistoryHolder.ChartState chartState;
 		private ContextBase.PricePresentAs priceTypeState;
 		public bool needDPforTchIndAndOvr;
 		#endregion
@@ -100,12 +98,7 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Panel panelAddLine;
 		private System.Windows.Forms.GroupBox categoryGroupBox;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
-		private System.Windows.Forms.Button addButton;
-		public ZBaseWrapper.CommonParts.ZRSTextBox.UserBox TimeSeriesNameTextBox;
 		private System.Windows.Forms.Button choiseTimeSeriesButton;
-		private System.Windows.Forms.RadioButton valuationRadioButton;
-		private System.Windows.Forms.RadioButton fundamentalRadioButton;
-		private System.Windows.Forms.RadioButton ovrPriceRadioButton;
 		private System.Windows.Forms.GroupBox colorGroupBox;
 		private System.Windows.Forms.RadioButton customColorRadioButton;
 		private System.Windows.Forms.RadioButton autoColorRadioButton;
@@ -113,12 +106,10 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Label colorLabel;
 		private System.Drawing.Color customColor;
 		private System.Windows.Forms.ColorDialog colorDialog;
-		public ZBaseWrapper.CommonParts.ZRSTextBox.UserBox nameOfDisplayTextBox;
 		private System.Windows.Forms.Button choiseCategoryButton;
 		private System.Windows.Forms.Label forLabel;
 		private System.Windows.Forms.Button clearAllButton;
 		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Button ClearSelectedButton;
 		#endregion
 		#region Overlays & Indicators, Colors & other property
 		#region Indicators
@@ -149,7 +140,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.GroupBox displayAsGroupBox;
 		private System.Windows.Forms.RadioButton displayAsValueRadioButton;
 		private System.Windows.Forms.RadioButton displayAsPerformanceRadioButton;
-		private System.Windows.Forms.ComboBox comboBoxDisplay;
 		private System.Windows.Forms.ToolTip toolTipDisplay;
 		Point dragPositionStart = new Point(0, 0);
 		private Bar3D bar3D1;
@@ -157,8 +147,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolTip toolTipCategory;
 		private System.Windows.Forms.ToolTip toolTipTimeSeries;
 		#endregion
-		private System.Windows.Forms.GroupBox groupBoxPriceAs;
-		private System.Windows.Forms.ComboBox comboBoxPriceAs;
 		private Steema.TeeChart.Axis axis1;
 		private Steema.TeeChart.Axis axis2;
 		private Steema.TeeChart.Axis axis3;
@@ -198,10 +186,8 @@ namespace DorteRo.CustomChart
 		private DataRow[] reqWeeklyPriceCloseValue;
 		private DataRow[] reqWeeklyPriceCloseDate;
 		private ContextBase localContext = new ContextBase();
-		private ContextBase configContext = new ContextBase();
 		#region Relative presentation
 		ContextBase localRelativeContext = new ContextBase();
-		ContextBase configRelativeContext = new ContextBase();
 		#endregion
 		#region Aliases
 
@@ -244,7 +230,6 @@ namespace DorteRo.CustomChart
 		#endregion
 		private bool itIsReturnsPerformance = false;
 		private System.Windows.Forms.Button ClearAllButtonFromTech;
-		private System.Windows.Forms.Button buttonDeleteSelectedFromTech;
 		private Steema.TeeChart.Tools.ColorLine colorLineLeft;
 		private Steema.TeeChart.Tools.ColorLine colorLineRight;
 		private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
@@ -261,7 +246,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Tools.ColorLine colorLineCursor;
 		private Line line15;
 		private string externalInputPath;
-		private ActionDescription localRelativeAction;
 		private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem headerToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem legendToolStripMenuItem;
@@ -271,7 +255,6 @@ namespace DorteRo.CustomChart
 		#endregion
 
 		#region Price Key Presentation
-		private System.Windows.Forms.RadioButton ovrPriceRadioButtonAndVolume;
 
 		#endregion
 		#region state variables
@@ -287,9 +270,7 @@ namespace DorteRo.CustomChart
 		private Bar bar8;
 		private Steema.TeeChart.Axis axis5;
 		private System.Windows.Forms.GroupBox groupBox1;
-		private System.Windows.Forms.ComboBox comboBoxRelativeTo;
 		private System.Windows.Forms.Button choiseRelativeButton;
-		public ZBaseWrapper.CommonParts.ZRSTextBox.UserBox relativeToNameTextBox;
 		private System.Windows.Forms.ToolTip toolTipRelative;
 		private bool itIsTimeForPanelsHide = false;
 		private System.Windows.Forms.Panel panelChartPad;
@@ -304,14 +285,8 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripMenuItem invertLeftToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem invertRightToolStripMenuItem;
 		private System.Windows.Forms.GroupBox groupBox2;
-		private System.Windows.Forms.RadioButton radioButtonBothAxis;
-		private System.Windows.Forms.RadioButton radioButtonRightAxis;
-		private System.Windows.Forms.RadioButton radioButtonLeftAxis;
-		private System.Windows.Forms.CheckBox checkBoxAutoScale;
 		private System.Xml.XmlNode chartReportDescription;
 		private System.Data.DataTable dataTransfForCompanyAbsoluteTable;
-		private System.Data.DataTable dataTransfAbsoluteTable;
-		private System.Windows.Forms.RadioButton pricePlusDivRadioButton;
 		private Steema.TeeChart.Tools.ColorLine colorLineHoriz;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.GroupBox groupBox3;
@@ -321,7 +296,6 @@ namespace DorteRo.CustomChart
 		public System.Windows.Forms.Label label3;
 		public System.Windows.Forms.ProgressBar progressBar;
 		private System.Windows.Forms.Label labelPage;
-		private DataTable dataTransfRelativeTable;
 		#endregion
 		System.Drawing.Point locationOfMouseInChart;
 		#region IntevalChange as utility in the topChart
@@ -342,10 +316,8 @@ namespace DorteRo.CustomChart
 		private bool itIsPartOfNavigation = false;
 		#endregion
 		#region relative restore
-		private bool restoreRelative = false;
 		#endregion
 		#region time restore
-		private bool restoreTime = false;
 		#endregion
 
 		private string nameForCustomView;

@@ -38,13 +38,6 @@ namespace DorteRo.CustomChart
 		/// <c>ChartState</c> enum for two manage states: normal and udatable
 		/// </summary>
 		/// 
-		public enum ChartState
-		{
-			tsNormal = 0,
-			tsUpdate,
-			ColorBlind,
-		}
-
 		/// <summary>
 		/// <c>TypeOfSeries</c> enum for two types mean and median etc
 		/// </summary>

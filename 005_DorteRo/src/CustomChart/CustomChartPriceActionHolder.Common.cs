@@ -174,16 +174,6 @@ namespace DorteRo.CustomChart
 		}
 
 		/// <summary>
-		/// Makes the series stored under the key the selected one.
-		/// </summary>
-		private void FindSeriesByKey(string key)
-		{
-			selectedMainKey = key;
-			selectedMainLine = key != null && dictOfMainSeries.ContainsKey(key) ? dictOfMainSeries[key] : null;
-			selectedMainConsensusLine = key != null && dictOfMainConsensusSeries.ContainsKey(key) ? dictOfMainConsensusSeries[key] : null;
-		}
-
-		/// <summary>
 		/// A new category was chosen: the name box is emptied for the next pick and the kind of
 		/// series to add follows the category.
 		/// </summary>

@@ -253,7 +253,6 @@ namespace DorteRo.CustomChart
 
         private Panel topPanel;
         private IContainer components;
-        public KeyStatsCommonRequest requestManager;
         private string keyFirstPart;
         /// <summary>
         /// The fixed name used for consensus series.
@@ -294,18 +293,13 @@ namespace DorteRo.CustomChart
         private ChartPresentation chartPresentation;
         private ContextBase.DisplayAs displayLineAs;
         private ContextBase saveLastUsedTickers;
-        private ChartState chartState;
         private ContextBase.PricePresentAs priceTypeState;
         public bool needDPforTchIndAndOvr;
         private Panel panelAddLine;
         private GroupBox categoryGroupBox;
         private GroupBox timeSeriesGroupBox;
-        private Button addButton;
-        public TextBox TimeSeriesNameTextBox;
+        public new TextBox TimeSeriesNameTextBox;
         private Button choiseTimeSeriesButton;
-        private RadioButton valuationRadioButton;
-        private RadioButton fundamentalRadioButton;
-        private RadioButton ovrPriceRadioButton;
         private GroupBox colorGroupBox;
         private RadioButton customColorRadioButton;
         private RadioButton autoColorRadioButton;
@@ -313,25 +307,21 @@ namespace DorteRo.CustomChart
         private Label colorLabel;
         private Color customColor;
         private ColorDialog colorDialog;
-        public TextBox nameOfDisplayTextBox;
+        public new TextBox nameOfDisplayTextBox;
         private Button choiseCategoryButton;
         private Label forLabel;
         private Button clearAllButton;
         private Label label1;
-        private Button ClearSelectedButton;
         private DataSet seriesDescription;
         private List<Color> collorsList;
         private int indexOfColor;
         private GroupBox displayAsGroupBox;
         private RadioButton displayAsValueRadioButton;
         private RadioButton displayAsPerformanceRadioButton;
-        private ComboBox comboBoxDisplay;
         private ToolTip toolTipDisplay;
         private ToolTip toolTipCategory;
         private ToolTip toolTipTimeSeries;
         private bool fromLeft;
-        private GroupBox groupBoxPriceAs;
-        private ComboBox comboBoxPriceAs;
         private Axis axis1;
         private Axis axis2;
         private Axis axis3;
@@ -374,10 +364,8 @@ namespace DorteRo.CustomChart
         private double currentXvalue;
         private bool itIsReturnsPerformance;
         private Color lastSelectedColor;
-        private RadioButton ovrPriceRadioButtonAndVolume;
         private string externalInputPath;
         private ContextBase localContext;
-        private ContextBase configContext;
         private ComboBox comboBoxMFTimeSeries;
         public TextBox nameOfDisplayTextBoxOuter;
         private Button choiseCategoryButtonOuter;

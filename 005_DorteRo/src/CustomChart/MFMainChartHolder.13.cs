@@ -516,12 +516,6 @@ namespace DorteRo.CustomChart
 			mixPerformanceAndValue
 		};
 
-		public enum ChartState
-		{
-			tsNormal,
-			tsUpdate
-		};
-
 		public delegate void ChartWasChangedEventHandler(object sender, EventArgs e);
 
         public enum TypeOfSeries

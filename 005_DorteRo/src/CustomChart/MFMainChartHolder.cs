@@ -59,18 +59,12 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripMenuItem scaleToolStripMenuItem;
 		private MFMainChartHolder.ChartPresentation chartPresentation;
 		private ContextBase.DisplayAs displayLineAs;
-		private MFMainChartHolder.ChartState chartState;
 		private ContextBase.PricePresentAs priceTypeState;
 		public bool needDPforTchIndAndOvr;
 		private System.Windows.Forms.Panel panelAddLine;
 		private System.Windows.Forms.GroupBox categoryGroupBox;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
-		private System.Windows.Forms.Button addButton;
-		public ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox TimeSeriesNameTextBox;
 		private System.Windows.Forms.Button choiseTimeSeriesButton;
-		private System.Windows.Forms.RadioButton valuationRadioButton;
-		private System.Windows.Forms.RadioButton fundamentalRadioButton;
-		private System.Windows.Forms.RadioButton ovrPriceRadioButton;
 		private System.Windows.Forms.GroupBox colorGroupBox;
 		private System.Windows.Forms.RadioButton customColorRadioButton;
 		private System.Windows.Forms.RadioButton autoColorRadioButton;
@@ -78,23 +72,18 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Label colorLabel;
 		private System.Drawing.Color customColor;
 		private System.Windows.Forms.ColorDialog colorDialog;
-		public ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBox;
 		private System.Windows.Forms.Button choiseCategoryButton;
 		private System.Windows.Forms.Label forLabel;
 		private System.Windows.Forms.Button clearAllButton;
 		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Button ClearSelectedButton;
 		private List<Color> collorsList;
 		private System.Windows.Forms.GroupBox displayAsGroupBox;
 		private System.Windows.Forms.RadioButton displayAsValueRadioButton;
 		private System.Windows.Forms.RadioButton displayAsPerformanceRadioButton;
-		private System.Windows.Forms.ComboBox comboBoxDisplay;
 		private System.Windows.Forms.ToolTip toolTipDisplay;
 		private System.Windows.Forms.ToolTip toolTipCategory;
 		private System.Windows.Forms.ToolTip toolTipTimeSeries;
 		private bool fromLeft;
-		private System.Windows.Forms.GroupBox groupBoxPriceAs;
-		private System.Windows.Forms.ComboBox comboBoxPriceAs;
 		private Steema.TeeChart.Axis axis1;
 		private Steema.TeeChart.Axis axis2;
 		private Steema.TeeChart.Axis axis3;
@@ -170,7 +159,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolTip toolTip1;
 		private Steema.TeeChart.Axis axis4;
 		private System.Windows.Forms.Button ClearAllButtonFromTech;
-		private System.Windows.Forms.Button buttonDeleteSelectedFromTech;
 		private Steema.TeeChart.Tools.ColorLine colorLineLeft;
 		private Steema.TeeChart.Tools.ColorLine colorLineRight;
 		private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
@@ -187,7 +175,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Tools.ColorLine colorLineCursor;
 		private Steema.TeeChart.Styles.Line line15;
 		private bool itIsReturnsPerformance;
-		private System.Windows.Forms.RadioButton ovrPriceRadioButtonAndVolume;
 		private string externalInputPath;
 		private System.Windows.Forms.ComboBox comboBoxMFTimeSeries;
 		public ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBoxOuter;
@@ -205,7 +192,6 @@ namespace DorteRo.CustomChart
 		public MFKeyCenterHolderControl.MFCenterStatus mfStatus;
 		private bool clearAllIndexes;
 		public event MFMainChartHolder.ChartWasChangedEventHandler ChartWasChanged;
-		public KeyStatsCommonRequest requestManager = new KeyStatsCommonRequest();
 		/// <summary>
 		/// Empty until a default rectangle is stored.
 		/// </summary>
@@ -253,7 +239,6 @@ namespace DorteRo.CustomChart
 		private double currentXvalue = double.NaN;
 		private Color lastSelectedColor = Color.White;
 		private ContextBase localContext = new ContextBase();
-		private ContextBase configContext = new ContextBase();
 		private int indexOfUpdated = -1;
 		/// <summary>
 		/// This array has a fixed size of ten slots, so any index outside 0..9 throws.
