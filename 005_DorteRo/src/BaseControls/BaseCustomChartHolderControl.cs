@@ -6,6 +6,8 @@ using System.Windows.Forms;
 
 using Steema.TeeChart.Styles;
 
+using FarPoint.Win.Spread;
+
 using DorteRo.commonManagement;
 using DorteRo.CustomChart;
 using DorteRo.KeyStats.KeyStatsCommon;
@@ -17,7 +19,7 @@ namespace DorteRo.BaseControls
     /// fund-vs-fund charts): the series the user adds, keyed by series key, and the members
     /// that all of them use to select, clear and restore those series.
     /// </summary>
-    public class BaseCustomChartHolderControl : BaseHolderControl
+    public abstract class BaseCustomChartHolderControl : BaseHolderControl
     {
         public enum ChartState
         {
@@ -109,6 +111,47 @@ namespace DorteRo.BaseControls
         protected System.Windows.Forms.Button addButton;
         protected System.Windows.Forms.Button ClearSelectedButton;
         protected System.Windows.Forms.Button buttonDeleteSelectedFromTech;
+
+        // Dates, frequency and price data of the main series, and the interval-change panel.
+        protected internal DateTime baseDate = DateTime.Now;
+        protected DateTime endDate = DateTime.Today;
+        protected internal KeyStatsCommonRequest.Frequency frequency = KeyStatsCommonRequest.Frequency.monthly;
+        protected bool intervalChangeIsDisplayed;
+        protected Steema.TeeChart.Tools.ColorLine colorLineLeft;
+        protected Steema.TeeChart.Tools.ColorLine colorLineRight;
+        protected System.Windows.Forms.NumericUpDown firstIndPrm1;
+        protected System.Windows.Forms.NumericUpDown firstIndPrm2;
+        protected System.Windows.Forms.NumericUpDown firstIndPrm3;
+        protected System.Windows.Forms.NumericUpDown secondIndPrm1;
+        protected System.Windows.Forms.NumericUpDown secondIndPrm2;
+        protected System.Windows.Forms.NumericUpDown secondIndPrm3;
+        protected FarPoint.Win.Spread.FpSpread fpSpread1;
+        protected System.Windows.Forms.Label labelTitle;
+        protected Steema.TeeChart.Styles.Line line9;
+        protected Steema.TeeChart.Styles.Line line10;
+        protected Steema.TeeChart.Styles.Line line12;
+        protected Steema.TeeChart.Styles.Line line13;
+        protected System.Windows.Forms.Panel panelIntervalChange;
+        protected DataTable tblIntervalRelative;
+        protected DataRow[] reqDateClose;
+        protected DataRow[] reqValueClose;
+        protected DataRow[] reqPriceOpenValue;
+        protected DataRow[] reqPriceHighValue;
+        protected DataRow[] reqPriceLowValue;
+        protected DataRow[] reqVolumeDate;
+        protected DataRow[] reqVolumeValue;
+        protected DataRow[] reqValueCloseSP500;
+        protected DataRow[] reqDateValueCloseSP500;
+        protected DataRow[] reqDailyPriceCloseDate;
+        protected DataRow[] reqDailyPriceCloseValue;
+        protected DataRow[] reqDailyPriceHighDate;
+        protected DataRow[] reqDailyPriceHighValue;
+        protected DataRow[] reqDailyPriceLowValue;
+        protected DataRow[] reqDailyPriceOpenValue;
+        protected DataRow[] reqDailyVolumeDate;
+        protected DataRow[] reqDailyVolumeValue;
+        protected DataRow[] reqWeeklyPriceCloseDate;
+        protected DataRow[] reqWeeklyPriceCloseValue;
 
         /// <summary>
         /// Shows a hand cursor over a series the user can select.
@@ -274,10 +317,8 @@ namespace DorteRo.BaseControls
         }
 
         /// <summary>
-        /// Removes the interval-change cursors and table, the technicals and the volume panel;
-        /// the holders that draw them override these.
+        /// Removes the technicals and the volume panel; the holders that draw them override these.
         /// </summary>
-        protected virtual void ClearIntervalChange() { }
         protected virtual void ClearTechnical() { }
         protected virtual void ClearVolume() { }
 
@@ -1169,5 +1210,713 @@ namespace DorteRo.BaseControls
 			selectedMainLine = key != null && dictOfMainSeries.ContainsKey(key) ? dictOfMainSeries[key] : null;
 			selectedMainConsensusLine = key != null && dictOfMainConsensusSeries.ContainsKey(key) ? dictOfMainConsensusSeries[key] : null;
 		}
+
+        /// <summary>
+        /// Name of the group of a main series key.
+        /// </summary>
+        protected abstract string GetBaseName(string mainKey);
+
+        /// <summary>
+        /// Hides the interval panel and markers and drops every response array. A later open must
+        /// call PrepareIntervalPriceData again.
+        /// </summary>
+        protected virtual void ClearIntervalChange()
+        {
+            intervalChangeIsDisplayed = false;
+
+            colorLineRight.Active = false;
+            colorLineLeft.Active = false;
+            topChart.Cursor = Cursors.Default;
+
+            panelIntervalChange.Visible = false;
+            panelIntervalChange.SendToBack();
+
+            reqDateClose = null;
+            reqValueClose = null;
+            reqPriceOpenValue = null;
+            reqPriceHighValue = null;
+            reqPriceLowValue = null;
+            reqDateValueCloseSP500 = null;
+            reqValueCloseSP500 = null;
+            reqVolumeValue = null;
+            reqVolumeDate = null;
+        }
+
+        protected virtual void ClearCheckedMarks()
+        {
+        }
+
+        protected void InitIntervalChangeView(object sender, EventArgs e)
+        {
+            try
+            {
+                for (int i = 0; i < displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
+                {
+                    ((ToolStripMenuItem)displayIntervalChangeToolStripMenuItem.DropDownItems[i]).Checked = false;
+                }
+                string keyMain = null;
+                ToolStripMenuItem toolMenu = sender as ToolStripMenuItem;
+                // This runs either from a menu item carrying a series key in Tag, or as a refresh
+                // of the interval already shown through currentIntervalMainKey. With neither,
+                // nothing changes apart from the unchecked menu items.
+                if ((toolMenu != null && toolMenu.Tag != null) || currentIntervalMainKey != null)
+                {
+                    this.Cursor = Cursors.WaitCursor;
+                    if (toolMenu != null && toolMenu.Tag != null)
+                    {
+                        ClearCheckedMarks();
+                        toolMenu.Checked = true;
+                        keyMain = (string)toolMenu.Tag;
+                        currentIntervalMainKey = keyMain;
+                    }
+                    else
+                    {
+                        keyMain = currentIntervalMainKey;
+                    }
+
+                    // The markers are placed only when the key exists. The code below still
+                    // indexes dictOfMainSeries with keyMain, so keyMain has to be a key of that
+                    // dictionary.
+                    if (dictOfMainSeries.ContainsKey(keyMain))
+                    {
+                        // The right marker sits at the last X value of the series. The left marker
+                        // sits at the midpoint of the X range. For example, if MinX is 10 and MaxX
+                        // is 30, the left marker goes at 20. The initial interval is therefore the
+                        // later half of the data.
+                        double colorValue = dictOfMainSeries[keyMain].MaxXValue();
+                        colorLineRight.Value = colorValue;
+                        colorValue = dictOfMainSeries[keyMain].MinXValue() + (dictOfMainSeries[keyMain].MaxXValue() - dictOfMainSeries[keyMain].MinXValue()) / 2;
+                        colorLineLeft.Value = colorValue;
+                    }
+                    colorLineRight.Active = true;
+                    colorLineLeft.Active = true;
+                    // The panel is centred horizontally and sits on the bottom edge of the chart.
+                    this.panelIntervalChange.Left = topChart.Width / 2 - panelIntervalChange.Width / 2;
+                    this.panelIntervalChange.Top = topChart.Height - this.panelIntervalChange.Height;
+
+                    PrepareIntervalPriceData(keyMain);
+
+                    string addText = null;
+                    // The label shows the part of the series title before "Price". For example,
+                    // "XYZ Price" shows "XYZ ". If the title has no "Price", the label is cleared.
+                    int index = dictOfMainSeries[keyMain].Title.IndexOf("Price");
+                    if (index != -1)
+                    {
+                        addText = dictOfMainSeries[keyMain].Title.Substring(0, index);
+                        labelTitle.Text = addText;
+                    }
+                    else
+                    {
+                        labelTitle.Text = "";
+                    }
+
+                    panelIntervalChange.BringToFront();
+                    this.panelIntervalChange.Visible = true;
+                    FillIntervalChangeTable();
+                    // The flag is set only after the panel is shown and filled.
+                    intervalChangeIsDisplayed = true;
+                }
+            }
+            finally
+            {
+                // The wait cursor is reset even when preparation throws.
+                this.Cursor = Cursors.Default;
+            }
+        }
+
+        protected void FillIntervalChangeTable()
+        {
+            if (!panelIntervalChange.Visible)
+                return; //Table fill only if he's visible
+
+            double valueRight = colorLineRight.Value;
+            double valueLeft = colorLineLeft.Value;
+
+            string dateCloseIntervalStart = null; //dates
+            string dateCloseIntervalEnd = null;
+
+            //end value (for intervals try to find the closest data)         
+            int rowIndexEnd = CommonFunctions.GetIndexForChangeInterval(valueLeft, reqDateClose, reqValueClose, true);
+            // The left marker line drives row 2 and the right marker line drives row 1. The final
+            // flag differs between the two lookups, so each end of the interval resolves to its
+            // nearest data point in its own way.
+            int rowIndexStart = CommonFunctions.GetIndexForChangeInterval(valueRight, reqDateClose, reqValueClose, false);
+
+            // The S&P 500 series has its own date array, so its indices are looked up separately.
+            // They can differ from the company's indices for the same marker positions.
+            int rowIndexSP500End = CommonFunctions.GetIndexForChangeInterval(valueLeft, reqDateValueCloseSP500, reqValueCloseSP500, true);
+            int rowIndexSP500Start = CommonFunctions.GetIndexForChangeInterval(valueRight, reqDateValueCloseSP500, reqValueCloseSP500, false);
+
+            // Layout stays suspended while about twenty cells are written, and ResumeLayout below
+            // redraws the sheet once.
+            fpSpread1.SuspendLayout();
+
+            //endValue
+
+            //end date
+            if (reqDateClose.Length != 0 && reqDateClose.Length > rowIndexEnd)
+            {
+                // Row 2 of the sheet shows the row picked by the left marker line, so this "start"
+                // string comes from rowIndexEnd; the names follow the code, not the row they fill.
+                dateCloseIntervalStart = ((string)reqDateClose[rowIndexEnd]["value"]);
+                // Dates are shown as, for example, "Mar 05,2024", with no space after the comma.
+                fpSpread1.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(dateCloseIntervalStart).ToString("MMM dd,yyyy");
+            }
+            else
+                fpSpread1.Sheets[0].Cells[2, 0].Value = "";
+
+            //new volume
+            if (frequency == DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.daily && reqVolumeValue.Length != 0 && reqVolumeValue.Length > rowIndexEnd && CommonFunctions.ValidateValue((string)reqVolumeValue[rowIndexEnd]["value"]))
+                fpSpread1.Sheets[0].Cells[2, 1].Value = (Convert.ToDouble((string)reqVolumeValue[rowIndexEnd]["value"]) * 100).ToString("#,###");
+            else
+                fpSpread1.Sheets[0].Cells[2, 1].Value = "";
+
+            //new Open
+            if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > rowIndexEnd && CommonFunctions.ValidateValue((string)reqPriceOpenValue[rowIndexEnd]["value"]))
+                fpSpread1.Sheets[0].Cells[2, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[rowIndexEnd]["value"])).ToString("#.00");
+            else
+                fpSpread1.Sheets[0].Cells[2, 2].Value = "";
+
+            //new High
+            if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > rowIndexEnd && CommonFunctions.ValidateValue((string)reqPriceHighValue[rowIndexEnd]["value"]))
+                fpSpread1.Sheets[0].Cells[2, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[rowIndexEnd]["value"])).ToString("#.00");
+            else
+                fpSpread1.Sheets[0].Cells[2, 3].Value = "";
+
+            //new low
+            if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > rowIndexEnd && CommonFunctions.ValidateValue((string)reqPriceLowValue[rowIndexEnd]["value"]))
+                fpSpread1.Sheets[0].Cells[2, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[rowIndexEnd]["value"])).ToString("#.00");
+            else
+                fpSpread1.Sheets[0].Cells[2, 4].Value = "";
+
+            //new close
+            if (reqValueClose.Length != 0 && reqValueClose.Length > rowIndexEnd && CommonFunctions.ValidateValue((string)reqValueClose[rowIndexEnd]["value"]))
+                fpSpread1.Sheets[0].Cells[2, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[rowIndexEnd]["value"])).ToString("#.00");
+            else
+                fpSpread1.Sheets[0].Cells[2, 5].Value = "";
+
+            //Start Value
+
+            // cental companys date
+            if (reqDateClose.Length != 0 && reqDateClose.Length > rowIndexStart)
+            {
+                dateCloseIntervalEnd = ((string)reqDateClose[rowIndexStart]["value"]);
+                // Row 1 is the start row and takes the row picked by the right marker line. The
+                // string is stored in dateCloseIntervalEnd as named.
+                fpSpread1.Sheets[0].Cells[1, 0].Value = Convert.ToDateTime(dateCloseIntervalEnd).ToString("MMM dd,yyyy");
+            }
+            else
+            {
+                // A missing date blanks the cell so a value from an earlier fill does not stay on
+                // screen.
+                fpSpread1.Sheets[0].Cells[1, 0].Value = "";
+            }
+
+            //start volume
+            if (frequency == DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.daily && reqVolumeValue.Length != 0 && reqVolumeValue.Length > rowIndexStart && CommonFunctions.ValidateValue((string)reqVolumeValue[rowIndexStart]["value"]))
+                fpSpread1.Sheets[0].Cells[1, 1].Value = (Convert.ToDouble((string)reqVolumeValue[rowIndexStart]["value"]) * 100).ToString("#,###");
+            else
+                fpSpread1.Sheets[0].Cells[1, 1].Value = "";
+
+            //start Open
+            if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > rowIndexStart && CommonFunctions.ValidateValue((string)reqPriceOpenValue[rowIndexStart]["value"]))
+                fpSpread1.Sheets[0].Cells[1, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[rowIndexStart]["value"])).ToString("#.00");
+            else
+                fpSpread1.Sheets[0].Cells[1, 2].Value = "";
+
+            //start High
+            if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > rowIndexStart && CommonFunctions.ValidateValue((string)reqPriceHighValue[rowIndexStart]["value"]))
+                fpSpread1.Sheets[0].Cells[1, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[rowIndexStart]["value"])).ToString("#.00");
+            else
+                fpSpread1.Sheets[0].Cells[1, 3].Value = "";
+
+            //start low
+            if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > rowIndexStart && CommonFunctions.ValidateValue((string)reqPriceLowValue[rowIndexStart]["value"]))
+                fpSpread1.Sheets[0].Cells[1, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[rowIndexStart]["value"])).ToString("#.00");
+            else
+                fpSpread1.Sheets[0].Cells[1, 4].Value = "";
+
+            //start close
+            if (reqValueClose.Length != 0 && reqValueClose.Length > rowIndexStart && CommonFunctions.ValidateValue((string)reqValueClose[rowIndexStart]["value"]))
+                fpSpread1.Sheets[0].Cells[1, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[rowIndexStart]["value"])).ToString("#.00");
+            else
+                fpSpread1.Sheets[0].Cells[1, 5].Value = "";
+
+            // The -1 values are placeholders until a close is parsed. The percent values start at
+            // 0, so a side that cannot be computed feeds 0, not NaN, into the difference row.
+            double endPriceClose = -1;
+            double startPriceClose = -1;
+            double endPriceSP500Close = -1;
+            double startPriceSP500Close = -1;
+            double changeInPercents = 0;
+            double changeInPercentsSP500 = 0;
+
+            // These span both the company and S&P 500 index pairs. They are used only in the S&P
+            // 500 bounds check below, so that row is filled only when every one of the four
+            // indices lies inside the S&P 500 close array.
+            int minIndexPrice = Math.Min(rowIndexEnd, rowIndexSP500End);
+            int maxIndexPrice = Math.Max(rowIndexStart, rowIndexSP500Start);
+
+            //Properties for Value Change&% and % change Diff row
+            //calculation company value change and % change if it is possible
+            if (reqValueClose.Length != 0 && CommonFunctions.ValidateValue((string)reqValueClose[rowIndexEnd]["value"]) && CommonFunctions.ValidateValue((string)reqValueClose[rowIndexStart]["value"]))
+            {
+                endPriceClose = Convert.ToDouble((string)reqValueClose[rowIndexEnd]["value"]);
+                startPriceClose = Convert.ToDouble((string)reqValueClose[rowIndexStart]["value"]);
+
+                //Change$ changeend-changestart < zero negative, red (high), > zero positive green (low)
+                changeInPercents = CommonFunctions.CalculationOfRelativeGrowthInPercentage(startPriceClose, endPriceClose);
+                // "#0.00" keeps a leading zero, so 0.5 shows as "0.50". The price cells use
+                // "#.00", which would show ".50".
+                fpSpread1.Sheets[0].Cells[3, 1].Value = changeInPercents.ToString("#0.00");
+
+                // Gain is dark green, loss is red, and exactly zero is black. ForeColor is set on
+                // every fill because the cell keeps its color from the previous fill.
+                if (changeInPercents > 0)
+                    fpSpread1.Sheets[0].Cells[3, 1].ForeColor = Color.DarkGreen;
+                else if (changeInPercents < 0)
+                    fpSpread1.Sheets[0].Cells[3, 1].ForeColor = Color.Red;
+                else
+                    fpSpread1.Sheets[0].Cells[3, 1].ForeColor = Color.Black;
+            }
+            else
+                fpSpread1.Sheets[0].Cells[3, 1].Value = "";
+
+            //SP 500 values change&% change
+            if (reqValueCloseSP500.Length != 0 && minIndexPrice >= 0 && maxIndexPrice < reqValueCloseSP500.Length && CommonFunctions.ValidateValue((string)reqValueCloseSP500[rowIndexSP500End]["value"]) && CommonFunctions.ValidateValue((string)reqValueCloseSP500[rowIndexSP500Start]["value"]))
+            {
+                endPriceSP500Close = Convert.ToDouble((string)reqValueCloseSP500[rowIndexSP500End]["value"]);
+                startPriceSP500Close = Convert.ToDouble((string)reqValueCloseSP500[rowIndexSP500Start]["value"]);
+
+                //Change$ changeend-changestart < zero negative, red (high), > zero positive green (low)
+                changeInPercentsSP500 = CommonFunctions.CalculationOfRelativeGrowthInPercentage(startPriceSP500Close, endPriceSP500Close);
+                // The S&P 500 percent change goes in column 3, beside the company's change in
+                // column 1, so both are read on the same row.
+                fpSpread1.Sheets[0].Cells[3, 3].Value = changeInPercentsSP500.ToString("#0.00");
+
+                if (changeInPercentsSP500 > 0)
+                    fpSpread1.Sheets[0].Cells[3, 3].ForeColor = Color.DarkGreen;
+                else if (changeInPercentsSP500 < 0)
+                    fpSpread1.Sheets[0].Cells[3, 3].ForeColor = Color.Red;
+                else
+                    fpSpread1.Sheets[0].Cells[3, 3].ForeColor = Color.Black;
+            }
+            else
+                fpSpread1.Sheets[0].Cells[3, 3].Value = "";
+
+            //% change Diff (change company - change SP 500) < zero negative, red (high), > zero positive green (low)
+            if ((!double.IsNaN(changeInPercents)) && (!double.IsNaN(changeInPercentsSP500)))
+            {
+                // Worked example: a company change of 5.20 and an S&P 500 change of 3.10 give
+                // 2.10, shown in green.
+                double perChanceDiff = changeInPercents - changeInPercentsSP500;
+                fpSpread1.Sheets[0].Cells[3, 5].Value = perChanceDiff.ToString("#0.00");
+
+                if (perChanceDiff > 0)
+                    fpSpread1.Sheets[0].Cells[3, 5].ForeColor = Color.DarkGreen;
+                else if (perChanceDiff < 0)
+                    fpSpread1.Sheets[0].Cells[3, 5].ForeColor = Color.Red;
+                else
+                    fpSpread1.Sheets[0].Cells[3, 5].ForeColor = Color.Black;
+            }
+            else
+                fpSpread1.Sheets[0].Cells[3, 5].Value = "";
+
+            // Resume with true forces the deferred layout to run now, before the selection
+            // settings are applied.
+            fpSpread1.ResumeLayout(true);
+            // The table is display only: one whole row is selected at a time and no cell can be
+            // edited.
+            fpSpread1.Sheets[0].SelectionPolicy = FarPoint.Win.Spread.Model.SelectionPolicy.Single;
+            fpSpread1.Sheets[0].SelectionUnit = FarPoint.Win.Spread.Model.SelectionUnit.Row;
+            fpSpread1.Sheets[0].OperationMode = OperationMode.ReadOnly;
+        }
+
+        protected void PrepareIntervalPriceData(string keyMain)
+        {
+            ActionDescription ads = dictOfMainActionDescription[keyMain];
+            string keyReq = ads.initStateKey;
+            // The request-manager key is initStateKey plus keyMain with "Main" removed. For
+            // example, keyMain "CloseMain" with initStateKey "Q" gives "QClose". The "Main" suffix
+            // is added back only for non-Compare series whose manager exists under that longer
+            // key.
+            string key = keyReq + keyMain.Replace("Main", "");
+            if ((keyMain.IndexOf("Compare") == -1) && (dictOfRequestManagers.ContainsKey(key + "Main")))
+            {
+                key += "Main";
+            }
+
+            // Stored responses are trimmed by baseDate before they are read back. The ticker and
+            // benchmark ("cmpFakeCell") close series are both trimmed. Open, high, low and volume
+            // are trimmed only on the benchmark cell, while they are read from the ticker cell
+            // below.
+            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, keyMain, keyMain, "tkrFakeCell");
+            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, keyMain, keyMain, "cmpFakeCell");
+            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "PriceOpen", "PriceOpen", "cmpFakeCell");
+            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "PriceHigh", "PriceHigh", "cmpFakeCell");
+            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "PriceLow", "PriceLow", "cmpFakeCell");
+            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "Volume", "Volume", "cmpFakeCell");
+
+            // "D" returns the date rows and "V" returns the value rows of the same response,
+            // matched by index.
+            reqDateClose = dictOfRequestManagers[key].GetResponseByKey(keyMain, keyMain, null, "tkrFakeCell", "D");
+            reqValueClose = dictOfRequestManagers[key].GetResponseByKey(keyMain, keyMain, null, "tkrFakeCell", "V");
+            reqPriceOpenValue = dictOfRequestManagers[key].GetResponseByKey("PriceOpen", "PriceOpen", null, "tkrFakeCell", "V");
+            reqPriceHighValue = dictOfRequestManagers[key].GetResponseByKey("PriceHigh", "PriceHigh", null, "tkrFakeCell", "V");
+            reqPriceLowValue = dictOfRequestManagers[key].GetResponseByKey("PriceLow", "PriceLow", null, "tkrFakeCell", "V");
+            reqDateValueCloseSP500 = dictOfRequestManagers[key].GetResponseByKey(keyMain, keyMain, null, "cmpFakeCell", "D");
+            reqValueCloseSP500 = dictOfRequestManagers[key].GetResponseByKey(keyMain, keyMain, null, "cmpFakeCell", "V");
+
+            reqVolumeValue = dictOfRequestManagers[key].GetResponseByKey("Volume", "Volume", null, "tkrFakeCell", "V");
+            reqVolumeDate = dictOfRequestManagers[key].GetResponseByKey("Volume", "Volume", null, "tkrFakeCell", "D");
+
+            try
+            {
+
+                int findIndexStartOfReqDatex = 0, findIndexStartOfReqDateSp500 = 0;
+                int findIndexEndOfReqDatex = 0, findIndexEndOfReqDateSp500 = 0;
+
+
+                // This is reset first, so a failed or empty preparation never leaves an older
+                // interval's table behind.
+                tblIntervalRelative = null;
+
+                if ((reqDateClose != null) && (reqDateClose.Length != 0) && (reqValueClose.Length != 0) && (reqDateValueCloseSP500 != null)
+                    && (reqDateValueCloseSP500.Length != 0))
+                {
+                    CommonFunctions.GetStartPeriods(reqDateClose, reqDateValueCloseSP500, ref findIndexStartOfReqDatex, ref findIndexStartOfReqDateSp500);
+                    CommonFunctions.GetEndPeriods(reqDateClose, reqDateValueCloseSP500, ref findIndexEndOfReqDatex, ref findIndexEndOfReqDateSp500);
+
+                    if (reqDateClose.Length != 0)
+                    {
+                        // The table is cloned from the date rows' table, so it has the same
+                        // columns, including "value" and "dateOfValue", and no rows.
+                        tblIntervalRelative = reqDateClose[0].Table.Clone();
+                    }
+                }
+                {
+                    // A null table means a date or benchmark list was empty or missing. In that
+                    // case the table stays null, and FillIntervalChangeTable receives no rows.
+                    if (tblIntervalRelative == null)
+                        return;
+
+
+                    int iterNum = reqDateClose.Length;
+                    string valueC, valueClosespal;
+
+                    string dateLine;
+                    int iOfArrCloses = findIndexStartOfReqDatex;
+                    for (int i = 0; i < iterNum; i++)
+                    {
+
+
+                        // Only rows that fall within the shared start and end index range from
+                        // GetStartPeriods and GetEndPeriods, and that have a close row, are
+                        // considered.
+                        if ((i >= findIndexStartOfReqDateSp500) && (i <= findIndexEndOfReqDateSp500) && (reqValueClose[i] != null))
+                        {
+                            dateLine = (string)reqDateClose[i]["value"];
+                            // The first lookup searches the benchmark from the start index. Each
+                            // later lookup resumes just after the previous match, which relies on
+                            // both date lists being in the same ascending order. Once a lookup
+                            // returns -1, iOfArrCloses stays -1 and no further rows are added.
+                            if (iOfArrCloses == findIndexStartOfReqDatex)
+                                iOfArrCloses = CommonFunctions.GetIndexForCalculateRelativeFast(dateLine, reqDateValueCloseSP500, findIndexStartOfReqDatex);
+                            else
+                                if (iOfArrCloses != -1)
+                                iOfArrCloses = CommonFunctions.GetIndexForCalculateRelativeFast(dateLine, reqDateValueCloseSP500, iOfArrCloses + 1);
+                            if (iOfArrCloses != -1)
+                            {
+                                // The row starts as "N/A" and is added before the calculation. If
+                                // CalculateRelativeValue cannot produce a number, the date still
+                                // shows with "N/A".
+                                DataRow newRow = tblIntervalRelative.NewRow();
+                                newRow["value"] = "N/A";
+                                newRow["dateOfValue"] = dateLine;
+                                tblIntervalRelative.Rows.Add(newRow);
+
+                                valueC = (string)reqValueClose[i]["value"];
+                                // iOfArrCloses indexes the benchmark arrays. Benchmark dates and
+                                // values must stay aligned by position.
+                                valueClosespal = (string)reqValueCloseSP500[iOfArrCloses]["value"];
+                                CommonFunctions.CalculateRelativeValue(valueClosespal, valueC, newRow, null);
+                            }
+
+                        }
+
+                    }
+                }
+            }
+            catch (Exception err)
+            {
+                // Any error during the relative calculation is shown to the user rather than
+                // thrown. Rows added before the error stay in the table.
+                MessageBox.Show(err.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Loads daily open, high, low and close, plus weekly close, for indicators and overlays.
+        /// Each value series is gap-filled by ClearPriceData. If the manager for a key is missing,
+        /// the matching fields are set to null and callers must handle that.
+        /// </summary>
+        protected void PreparePriceDataForTecnicalIndicatorsAndOverlays(string keyMain)
+        {
+            ActionDescription ads = dictOfMainActionDescription[keyMain];
+            string keyReq = ads.initStateKey;
+            string key = keyReq + keyMain.Replace("Main", "");
+            if (dictOfRequestManagersDPforTchIndAndOvr.ContainsKey(key))
+            {
+                reqDailyPriceCloseDate = dictOfRequestManagersDPforTchIndAndOvr[key].GetResponseByKey(keyMain, keyMain, null, "tkrFakeCell", "D");
+                reqDailyPriceCloseValue = dictOfRequestManagersDPforTchIndAndOvr[key].GetResponseByKey(keyMain, keyMain, null, "tkrFakeCell", "V");
+                reqDailyPriceOpenValue = dictOfRequestManagersDPforTchIndAndOvr[key].GetResponseByKey("PriceOpen", "PriceOpen", null, "tkrFakeCell", "V");
+                reqDailyPriceHighDate = dictOfRequestManagersDPforTchIndAndOvr[key].GetResponseByKey("PriceHigh", "PriceHigh", null, "tkrFakeCell", "D");
+                reqDailyPriceHighValue = dictOfRequestManagersDPforTchIndAndOvr[key].GetResponseByKey("PriceHigh", "PriceHigh", null, "tkrFakeCell", "V");
+                reqDailyPriceLowValue = dictOfRequestManagersDPforTchIndAndOvr[key].GetResponseByKey("PriceLow", "PriceLow", null, "tkrFakeCell", "V");
+
+                ClearPriceData(reqDailyPriceCloseValue, true);
+                ClearPriceData(reqDailyPriceOpenValue, true);
+                ClearPriceData(reqDailyPriceHighValue, true);
+                ClearPriceData(reqDailyPriceLowValue, true);
+            }
+            else
+            {
+                reqDailyPriceCloseValue = null;
+                reqDailyPriceCloseDate = null;
+                reqDailyPriceOpenValue = null;
+                reqDailyPriceHighValue = null;
+                reqDailyPriceLowValue = null;
+            }
+
+            if (dictOfRequestManagersForPMI_WeeklyPriceForTchInd.ContainsKey(key))
+            {
+                // Weekly data is trimmed to the range from baseDate to endDate before it is read.
+                dictOfRequestManagersForPMI_WeeklyPriceForTchInd[key].ClearDataByMinMaxDate(baseDate, endDate, keyMain, keyMain, "tkrFakeCell");
+                reqWeeklyPriceCloseDate = dictOfRequestManagersForPMI_WeeklyPriceForTchInd[key].GetResponseByKey(keyMain, keyMain, null, "tkrFakeCell", "D");
+                reqWeeklyPriceCloseValue = dictOfRequestManagersForPMI_WeeklyPriceForTchInd[key].GetResponseByKey(keyMain, keyMain, null, "tkrFakeCell", "V");
+                ClearPriceData(reqWeeklyPriceCloseValue, true);
+            }
+            else
+            {
+                reqWeeklyPriceCloseValue = null;
+                reqWeeklyPriceCloseDate = null;
+            }
+
+        }
+
+        /// <summary>
+        /// Volume is trimmed to the range from baseDate to endDate but is not gap-filled, so zero
+        /// volume stays as it is.
+        /// </summary>
+        protected void PrepareVolumeData(string keyMain)
+        {
+            ActionDescription ads = dictOfMainActionDescription[keyMain];
+            string keyReq = ads.initStateKey;
+            string key = keyReq + keyMain.Replace("Main", "");
+            if (dictOfRequestManagersDPforTchIndAndOvr.ContainsKey(key))
+            {
+                dictOfRequestManagersDPforTchIndAndOvr[key].ClearDataByMinMaxDate(baseDate, endDate, "Volume", "Volume", "tkrFakeCell");
+                reqDailyVolumeValue = dictOfRequestManagersDPforTchIndAndOvr[key].GetResponseByKey("Volume", "Volume", null, "tkrFakeCell", "V");
+                reqDailyVolumeDate = dictOfRequestManagersDPforTchIndAndOvr[key].GetResponseByKey("Volume", "Volume", null, "tkrFakeCell", "D");
+            }
+            else
+            {
+                reqDailyVolumeValue = null;
+                reqDailyVolumeDate = null;
+            }
+
+        }
+
+        /// <summary>
+        /// Fills or marks gaps in a price series in place. It walks from the last row back to the
+        /// first, so a value copied into row i+1 is already in place when row i reads it. One good
+        /// value can therefore carry backward across a run of gaps. An empty array is left as it
+        /// is.
+        /// </summary>
+        protected void ClearPriceData(DataRow[] value, bool fill)
+        {
+            int i = 0;
+            if (value.Length != 0)
+            {
+                i = value.Length - 1;
+                while (i >= 0)
+                {
+                    // Rows that pass validation are only touched when they are zero. Rows that
+                    // fail validation are only touched when fill is set; otherwise they keep their
+                    // original text.
+                    if (CommonFunctions.ValidateValue((string)value[i]["value"]))
+                    {
+                        // A zero price is taken as missing. With fill on, it takes the next row's
+                        // value, but only if that row is valid and i is below Length - 2. For
+                        // example, with 5 rows, rows 0 to 2 can be filled and rows 3 and 4 cannot.
+                        if ((Convert.ToDouble(value[i]["value"]) == 0) && (fill != false) && (i < (value.Length - 2)) && (CommonFunctions.ValidateValue((string)value[i + 1]["value"])))
+                        {
+                            value[i]["value"] = value[i + 1]["value"];
+                        }
+                        else
+                            if (Convert.ToDouble(value[i]["value"]) == 0)
+                            value[i]["value"] = "N/A";
+                    }
+                    else
+                        if (fill)
+                    {
+                        // The same rule applies here: only rows below Length - 2 are filled, and
+                        // only from a valid next row.
+                        if ((i < (value.Length - 2)) && (CommonFunctions.ValidateValue((string)value[i + 1]["value"])))
+                        {
+                            value[i]["value"] = value[i + 1]["value"];
+                        }
+                    }
+                    i--;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds legend titles. Main series get their base names back. The first indicator pane
+        /// (line9, with line10 as its second line) and the second pane (line12, with line13) are
+        /// titled from the selected indicator and its parameters, truncated to int.
+        /// </summary>
+        protected void RestoreSeriesTitles()
+        {
+            foreach (KeyValuePair<string, Series> kvp in dictOfMainSeries)
+            {
+                // GetBaseName works from the dictionary key, not the current title, so calling
+                // this more than once gives the same result.
+                string addB = GetBaseName(kvp.Key);
+                kvp.Value.Title = addB;
+            }
+            int index = -1;
+            if (line9.Active)
+            {
+                switch (firstIndState)
+                {
+                    case ContextBase.IndicatorType.indNone:
+                        break;
+                    case ContextBase.IndicatorType.indRSI:
+                        line9.Title = String.Format("RSI {0}", (int)firstIndPrm1.Value);
+                        break;
+
+                    case ContextBase.IndicatorType.indMACD:
+                        line9.Title = String.Format("MACD {0},{1}, {2}", (int)firstIndPrm1.Value, (int)firstIndPrm2.Value, (int)firstIndPrm3.Value);
+                        // The second line is titled only when it is active, for indicators that
+                        // draw two lines.
+                        if (line10.Active)
+                        {
+                            line10.Title = "MACD Signal";
+                        }
+                        break;
+
+                    case ContextBase.IndicatorType.indPPO:
+                        line9.Title = String.Format("PPO {0},{1},{2}", (int)firstIndPrm1.Value, (int)firstIndPrm2.Value, (int)firstIndPrm3.Value);
+                        break;
+
+                    case ContextBase.IndicatorType.indCCI:
+                        line9.Title = String.Format("CCI {0}", (int)firstIndPrm1.Value);
+                        break;
+
+                    case ContextBase.IndicatorType.indROC:
+                        line9.Title = String.Format("ROC {0}", (int)firstIndPrm1.Value);
+                        break;
+
+                    case ContextBase.IndicatorType.indULTOSC:
+                        line9.Title = String.Format("ULTOSC {0},{1},{2}", (int)firstIndPrm1.Value, (int)firstIndPrm2.Value, (int)firstIndPrm3.Value);
+                        break;
+
+                    case ContextBase.IndicatorType.indTRIX:
+                        line9.Title = String.Format("TRIX {0}", (int)firstIndPrm1.Value);
+                        break;
+
+                    case ContextBase.IndicatorType.indSTOCHF:
+                        line9.Title = String.Format("Fast-K {0}", (int)firstIndPrm1.Value);
+                        if (line10.Active)
+                        {
+                            line10.Title = String.Format("Fast-D {0}", (int)firstIndPrm2.Value);
+                        }
+                        break;
+                    case ContextBase.IndicatorType.indAROON:
+                        line9.Title = String.Format("AROON Down {0}", (int)firstIndPrm1.Value);
+                        if (line10.Active)
+                        {
+                            line10.Title = String.Format("AROON Up {0}", (int)firstIndPrm2.Value);
+                        }
+                        break;
+                    case ContextBase.IndicatorType.indAROONOSC:
+                        line9.Title = String.Format("AROONOSC {0}", (int)firstIndPrm1.Value);
+                        break;
+                    case ContextBase.IndicatorType.indWilliamsR:
+                        line9.Title = String.Format("Williams %R {0}", (int)firstIndPrm1.Value);
+                        break;
+
+                    case ContextBase.IndicatorType.indPMI:
+                        line9.Title = String.Format("PMI {0} : {1}", (int)firstIndPrm1.Value, (int)firstIndPrm2.Value);
+                        break;
+                }
+            }
+            if (line12.Active)
+            {
+                switch (secondIndState)
+                {
+                    case ContextBase.IndicatorType.indNone:
+                        break;
+                    case ContextBase.IndicatorType.indRSI:
+                        line12.Title = String.Format("RSI {0}", (int)secondIndPrm1.Value, line12.ValueMarkText(index));
+                        break;
+
+                    case ContextBase.IndicatorType.indMACD:
+                        line12.Title = String.Format("MACD {0},{1},{2}", (int)secondIndPrm1.Value, (int)secondIndPrm2.Value, (int)secondIndPrm3.Value);
+                        if (line13.Active)
+                        {
+                            line13.Title = "MACD Signal";
+                        }
+                        break;
+
+                    case ContextBase.IndicatorType.indPPO:
+                        line12.Title = String.Format("PPO {0},{1},{2}", (int)secondIndPrm1.Value, (int)secondIndPrm2.Value, (int)secondIndPrm3.Value);
+                        break;
+
+                    case ContextBase.IndicatorType.indCCI:
+                        line12.Title = String.Format("CCI {0}", (int)secondIndPrm1.Value);
+                        break;
+                    case ContextBase.IndicatorType.indROC:
+                        line12.Title = String.Format("ROC {0}", (int)secondIndPrm1.Value);
+                        break;
+
+                    case ContextBase.IndicatorType.indULTOSC:
+                        line12.Title = String.Format("ULTOSC {0},{1},{2}", (int)secondIndPrm1.Value, (int)secondIndPrm2.Value, (int)secondIndPrm3.Value);
+                        break;
+
+                    case ContextBase.IndicatorType.indTRIX:
+                        line12.Title = String.Format("TRIX {0}", (int)secondIndPrm1.Value);
+                        break;
+
+                    case ContextBase.IndicatorType.indSTOCHF:
+                        line12.Title = String.Format("Fast-K {0}", (int)secondIndPrm1.Value);
+                        if (line13.Active)
+                        {
+                            line13.Title = String.Format("Fast-D {0}", (int)secondIndPrm2.Value);
+                        }
+                        break;
+                    case ContextBase.IndicatorType.indAROON:
+                        line12.Title = String.Format("AROON Down{0}", (int)secondIndPrm1.Value);
+                        if (line13.Active)
+                        {
+                            line13.Title = String.Format("AROON Up {0}", (int)secondIndPrm2.Value);
+                        }
+                        break;
+                    case ContextBase.IndicatorType.indAROONOSC:
+                        line12.Title = String.Format("AROONOSC {0}", (int)secondIndPrm1.Value);
+                        break;
+                    case ContextBase.IndicatorType.indWilliamsR:
+                        line12.Title = String.Format("Williams %R {0}", (int)secondIndPrm1.Value);
+                        break;
+
+
+                    case ContextBase.IndicatorType.indPMI:
+                        line12.Title = String.Format("PMI {0} : {1}", (int)secondIndPrm1.Value, (int)secondIndPrm2.Value);
+                        break;
+                }
+            }
+        }
     }
 }

@@ -457,7 +457,7 @@ namespace DorteRo.CustomChart
         /// </summary>
         /// <param name="mainKey">string</param>
         /// <returns>string</returns>
-        private string GetBaseName(string mainKey)
+        protected override string GetBaseName(string mainKey)
         {
             // Unknown keys give an empty string rather than an exception.
             if (dictOfMainActionDescription.ContainsKey(mainKey))

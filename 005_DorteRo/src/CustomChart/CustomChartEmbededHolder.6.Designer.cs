@@ -157,7 +157,7 @@ namespace DorteRo.CustomChart
             InitIntervalChangeView(sender, e);
         }
 
-        private void RestoreSeriesTitles()
+        private new void RestoreSeriesTitles()
         {
             foreach (KeyValuePair<string, Steema.TeeChart.Styles.Series> pair in dictOfMainSeries)
             {
@@ -299,7 +299,7 @@ namespace DorteRo.CustomChart
             reqVolumeDate = null;
         }
 
-        private void InitIntervalChangeView(object sender, EventArgs e)
+        private new void InitIntervalChangeView(object sender, EventArgs e)
         {
             try
             {
@@ -448,7 +448,7 @@ namespace DorteRo.CustomChart
             ClearIntervalChange();
         }
 
-        private void ClearCheckedMarks()
+        protected override void ClearCheckedMarks()
         {
             for (int i = 0; i < displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
             {
@@ -465,7 +465,7 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void PrepareIntervalPriceData(string keyMain)
+        private new void PrepareIntervalPriceData(string keyMain)
         {
             ActionDescription actDescr = dictOfMainActionDescription[keyMain];
             string managerKey = actDescr.initStateKey;
@@ -542,7 +542,7 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void PreparePriceDataForTecnicalIndicatorsAndOverlays(string keyMain)
+        private new void PreparePriceDataForTecnicalIndicatorsAndOverlays(string keyMain)
         {
             ActionDescription actDescr = dictOfMainActionDescription[keyMain];
             string managerKey = actDescr.initStateKey;

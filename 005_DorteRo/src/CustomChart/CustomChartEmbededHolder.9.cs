@@ -24,7 +24,7 @@ namespace DorteRo.CustomChart
 {
 	public partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
 	{
-        private void PrepareVolumeData(string keyMain)
+        private new void PrepareVolumeData(string keyMain)
         {
             DateTime tBeg = DateTime.Now;
             var baseDescr= dictOfMainActionDescription[keyMain];
@@ -51,7 +51,7 @@ namespace DorteRo.CustomChart
         /// after it. With fill false, zeros become "N/A" and invalid values are left as they are.
         /// An empty array is returned untouched.
         /// </summary>
-        private void ClearPriceData(DataRow[] value, bool fill)
+        private new void ClearPriceData(DataRow[] value, bool fill)
         {
             int i = 0;
             if (value.Length != 0)
@@ -89,7 +89,7 @@ namespace DorteRo.CustomChart
         /// percentage change for the stock, for the S&amp;P 500 and for tblIntervalRelative.
         /// Nothing happens while the interval panel is hidden.
         /// </summary>
-        private void FillIntervalChangeTable()
+        private new void FillIntervalChangeTable()
         {
             if (panelIntervalChange.Visible == false)
                 return;

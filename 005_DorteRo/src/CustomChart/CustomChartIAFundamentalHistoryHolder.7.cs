@@ -149,7 +149,7 @@ namespace DorteRo.CustomChart
         /// </summary>
         /// <param name="mainKey"></param>
         /// <returns></returns>
-        private string GetBaseName(string mainKey)
+        protected override string GetBaseName(string mainKey)
         {
             // An unknown key returns an empty string instead of throwing.
             if (dictOfMainActionDescription.ContainsKey(mainKey))

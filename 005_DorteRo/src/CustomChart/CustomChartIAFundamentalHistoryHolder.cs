@@ -58,14 +58,11 @@ namespace DorteRo.CustomChart
 		#endregion // service variables
 		#region new params
 		private CursorTool cursorTool1;
-		private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency frequency = DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.monthly;
 		/// <summary>
 		/// baseDate is replaced in the constructor. minDate and maxDate start with the time of day
 		/// from DateTime.Now, while endDate is midnight today. On the same day they therefore
 		/// compare later than endDate.
 		/// </summary>
-		private DateTime baseDate = DateTime.Now;
-		private DateTime endDate = System.DateTime.Today;
 		private DateTime minDate = DateTime.Now;
 		private DateTime maxDate = DateTime.Now;
 		private System.Windows.Forms.ToolStripMenuItem historyToolStripMenuItem;
@@ -127,11 +124,7 @@ namespace DorteRo.CustomChart
 		private Line line6;
 		private Line line7;
 		private Line line8;
-		private Line line9;
-		private Line line10;
 		private Line line11;
-		private Line line12;
-		private Line line13;
 		private Line line14;
 		private Volume volume1;
 		private Points points1;
@@ -164,27 +157,7 @@ namespace DorteRo.CustomChart
 		/// </summary>
 		private double currentXvalue = double.NaN;
 		private double currentVvalue = double.NaN;
-		private System.Data.DataRow[] reqValueClose;
-		private System.Data.DataRow[] reqDateClose;
-		private System.Data.DataRow[] reqPriceOpenValue;
-		private System.Data.DataRow[] reqPriceHighValue;
-		private System.Data.DataRow[] reqPriceLowValue;
-		private System.Data.DataRow[] reqVolumeValue;
-		private System.Data.DataRow[] reqVolumeDate;
-		private System.Data.DataRow[] reqValueCloseSP500;
-		private System.Data.DataRow[] reqDateValueCloseSP500;
 		private Color lastSelectedColor = Color.White;
-		private DataTable tblIntervalRelative;
-		private DataRow[] reqDailyPriceCloseValue;
-		private DataRow[] reqDailyPriceCloseDate;
-		private DataRow[] reqDailyPriceOpenValue;
-		private DataRow[] reqDailyPriceHighValue;
-		private DataRow[] reqDailyPriceHighDate;
-		private DataRow[] reqDailyPriceLowValue;
-		private DataRow[] reqDailyVolumeValue;
-		private DataRow[] reqDailyVolumeDate;
-		private DataRow[] reqWeeklyPriceCloseValue;
-		private DataRow[] reqWeeklyPriceCloseDate;
 		private ContextBase localContext = new ContextBase();
 		#region Relative presentation
 		ContextBase localRelativeContext = new ContextBase();
@@ -200,7 +173,6 @@ namespace DorteRo.CustomChart
 
 		#endregion
 		#region Show components dragable panels
-		private bool intervalChangeIsDisplayed = false;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 		private bool dragingPanel = false;
 		#endregion
@@ -208,12 +180,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Panel panelTechical;
 		private System.Windows.Forms.Button buttonBack;
 		private System.Windows.Forms.GroupBox groupBoxInd;
-		private System.Windows.Forms.NumericUpDown secondIndPrm3;
-		private System.Windows.Forms.NumericUpDown secondIndPrm2;
-		private System.Windows.Forms.NumericUpDown secondIndPrm1;
-		private System.Windows.Forms.NumericUpDown firstIndPrm3;
-		private System.Windows.Forms.NumericUpDown firstIndPrm2;
-		private System.Windows.Forms.NumericUpDown firstIndPrm1;
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.GroupBox groupBoxDisplay;
 		private System.Windows.Forms.GroupBox groupBoxOverlays;
@@ -230,8 +196,6 @@ namespace DorteRo.CustomChart
 		#endregion
 		private bool itIsReturnsPerformance = false;
 		private System.Windows.Forms.Button ClearAllButtonFromTech;
-		private Steema.TeeChart.Tools.ColorLine colorLineLeft;
-		private Steema.TeeChart.Tools.ColorLine colorLineRight;
 		private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
 		private System.Windows.Forms.Panel panel4;
 		private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
@@ -299,8 +263,6 @@ namespace DorteRo.CustomChart
 		#endregion
 		System.Drawing.Point locationOfMouseInChart;
 		#region IntevalChange as utility in the topChart
-		private System.Windows.Forms.Panel panelIntervalChange;
-		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.Button buttonClose;
 		#endregion
 
@@ -308,7 +270,6 @@ namespace DorteRo.CustomChart
 		#endregion
 		#region delete
 
-		private FarPoint.Win.Spread.FpSpread fpSpread1;
 		private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
 		#endregion
 

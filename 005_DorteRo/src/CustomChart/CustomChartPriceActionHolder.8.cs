@@ -156,7 +156,7 @@ namespace DorteRo.CustomChart
         /// </summary>
         /// <param name="mainKey">The main series code, for ex. Main1</param>
         /// <returns></returns>
-        private String GetBaseName(String mainKey)
+        protected override String GetBaseName(String mainKey)
         {
             // Returns an empty string when the key has no description.
             if (dictOfMainActionDescription.ContainsKey(mainKey))

@@ -18,22 +18,10 @@ namespace DorteRo.CustomChart
 	{
 		private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
 		private System.Windows.Forms.ToolTip toolTip1;
-		private System.Windows.Forms.NumericUpDown secondIndPrm1;
-		private System.Windows.Forms.NumericUpDown firstIndPrm1;
-		private Steema.TeeChart.Styles.Line line12;
-		private Steema.TeeChart.Styles.Line line9;
 		private ContextBase localContext = new ContextBase();
 		private Steema.TeeChart.Styles.Line mainLine;
-		private System.Windows.Forms.NumericUpDown firstIndPrm2;
-		private System.Windows.Forms.NumericUpDown secondIndPrm2;
-		private FarPoint.Win.Spread.FpSpread fpSpread1;
-		private Steema.TeeChart.Styles.Line line13;
-		private Steema.TeeChart.Styles.Line line10;
-		private System.Windows.Forms.NumericUpDown firstIndPrm3;
-		private System.Windows.Forms.NumericUpDown secondIndPrm3;
 		private ContextBase localRelativeContext = new ContextBase();
 		private System.Windows.Forms.NumericUpDown secondOvrPrm1;
-		public KeyStatsCommonRequest.Frequency frequency = KeyStatsCommonRequest.Frequency.monthly;
 		private System.Windows.Forms.NumericUpDown firstOvrPrm1;
 		private Panel panelPriceAction;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager;
@@ -46,7 +34,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Styles.Points points1;
 		private Steema.TeeChart.Styles.Line line6;
 		private Steema.TeeChart.Styles.Points points2;
-		private System.Windows.Forms.Panel panelIntervalChange;
 		private Infragistics.Win.UltraWinEditors.UltraTrackBar trackBarShift;
 		private Steema.TeeChart.Axis axis3;
 		private Steema.TeeChart.Styles.Bar3D bar3D1;
@@ -69,8 +56,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Styles.Bar bar2;
 		private Steema.TeeChart.Styles.Bar bar8;
 		private System.Windows.Forms.ImageList imageListTools;
-		public DateTime baseDate = DateTime.Now;
-		private DateTime endDate = DateTime.Today;
 		private Dictionary<string, Color> collorsList = new Dictionary<string, Color>();
 		private System.Windows.Forms.Panel panelTechical;
 		private TextBox textBoxAddTickers;
@@ -81,15 +66,10 @@ namespace DorteRo.CustomChart
 		private string keyFirstPart;
 		private System.Windows.Forms.Panel panelChartPad;
 		private System.Windows.Forms.Panel topPanel;
-		private DataRow[] reqValueClose;
-		private Steema.TeeChart.Tools.ColorLine colorLineRight;
-		private Steema.TeeChart.Tools.ColorLine colorLineLeft;
 		private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
 		private Panel panelSlider;
 		private System.Windows.Forms.GroupBox categoryGroupBox;
 		private System.Windows.Forms.Button clearAllButton;
-		private DataRow[] reqDateClose;
-		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.GroupBox groupBoxOverlays;
 		private System.Windows.Forms.GroupBox groupBoxInd;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
@@ -121,7 +101,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Button choiseTimeSeriesButton;
 		private System.Windows.Forms.Button buttonHideFromTechPanel;
 		private System.Windows.Forms.Button buttonBack;
-		private DataRow[] reqValueCloseSP500;
 		private Steema.TeeChart.Axis axis5;
 		private Steema.TeeChart.Tools.ColorLine colorLineHoriz;
 		private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
@@ -129,9 +108,6 @@ namespace DorteRo.CustomChart
 		private CheckBox checkBoxDividendCompare;
 		private string keyRelativeFirstPart;
 		private System.Windows.Forms.Panel panelAct;
-		private DataRow[] reqPriceOpenValue;
-		private DataRow[] reqPriceHighValue;
-		private DataRow[] reqPriceLowValue;
 		private bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
 		private Steema.TeeChart.Axis axis4;
 		private System.Windows.Forms.RadioButton displayAsPerformanceRadioButton;
@@ -139,7 +115,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Button buttonClose;
 		private Button buttonCloseCompare;
 		private Steema.TeeChart.Axis axis1;
-		private DataRow[] reqDateValueCloseSP500;
 		private System.Windows.Forms.RadioButton customColorRadioButton;
 		private Button buttonApplyAddTickers;
 		private Label label6;
@@ -148,7 +123,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolTip toolTipRelative;
 		private System.Windows.Forms.Panel BaseHolderControl_Fill_Panel;
 		private CheckBox checkBoxPriceMain;
-		private DataRow[] reqVolumeValue;
 		private CheckBox checkBoxZSICompare;
 		private CheckBox checkBoxZICompare;
 		private CheckBox checkBoxZSCompare;
@@ -174,19 +148,14 @@ namespace DorteRo.CustomChart
 		private Button buttonCancel;
 		private Button buttonOK;
 		private System.Windows.Forms.Label label3;
-		private DataRow[] reqDailyPriceCloseDate;
-		private DataRow[] reqDailyPriceCloseValue;
 		private CheckBox checkBoxPeerCompare;
 		private CheckBox checkBoxCFCompare;
 		private Label label8;
-		private DataRow[] reqDailyPriceHighValue;
-		private DataRow[] reqDailyPriceLowValue;
 		private CheckBox checkBoxEarningsCompare;
 		private CheckBox checkBoxRevenueCompare;
 		private bool customEndDate;
 		private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
 		private Label label9;
-		private DataRow[] reqWeeklyPriceCloseDate;
 		private bool dragingPanel;
 		private bool chartWasChanged = false;
 		private Steema.TeeChart.Styles.Series mainBaseSeries;
@@ -195,10 +164,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
-		private DataRow[] reqWeeklyPriceCloseValue;
-		private bool intervalChangeIsDisplayed;
-		private DataTable tblIntervalRelative;
-		private DataRow[] reqDailyVolumeDate;
 		private System.Windows.Forms.ToolStripMenuItem scaleToolStripMenuItem;
 		private System.Windows.Forms.ContextMenuStrip contextMenuStripChart;
 		private string externalInputPath;
@@ -207,8 +172,6 @@ namespace DorteRo.CustomChart
 		private Point cursorPositionStart = new Point(0, 0);
 		private Point dragPositionStart = new Point(0, 0);
 		private Point cursorPositionEnd = new Point(0, 0);
-		private DataRow[] reqDailyPriceOpenValue;
-		private DataRow[] reqDailyVolumeValue;
 		private double currentXvalue = double.NaN;
 		private double currentVvalue = double.NaN;
 		private bool panelPriceCompareIsDisplayed = false;
@@ -234,8 +197,6 @@ namespace DorteRo.CustomChart
 		private CheckBox checkBoxRevenue;
 		private System.Windows.Forms.ToolStripMenuItem historyToolStripMenuItem;
 		private bool needDPforTchIndAndOvr;
-		private DataRow[] reqVolumeDate;
-		private DataRow[] reqDailyPriceHighDate;
 		private bool itIsTimeForPanelsHide;
 		private ContextBase.DisplayAs displayLineAs;
 		private System.Drawing.Color customColor;

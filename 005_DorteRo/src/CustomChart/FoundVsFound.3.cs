@@ -772,7 +772,7 @@ namespace DorteRo.CustomChart
         /// </summary>
         /// <param name="mainKey"></param>
         /// <returns>The title of context of state</returns>
-        private string GetBaseName(string mainKey)
+        protected override string GetBaseName(string mainKey)
         {
             if (dictOfMainActionDescription.ContainsKey(mainKey))
             {

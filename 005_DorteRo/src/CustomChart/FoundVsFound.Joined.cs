@@ -198,7 +198,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Gives each fund line its base name back as title.
         /// </summary>
-        private void RestoreSeriesTitles()
+        private new void RestoreSeriesTitles()
         {
             foreach (KeyValuePair<string, Series> kvSeries in dictOfMainSeries)
                 kvSeries.Value.Title = GetBaseName(kvSeries.Key);

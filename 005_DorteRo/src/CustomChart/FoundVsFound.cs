@@ -271,9 +271,6 @@ namespace DorteRo.CustomChart
         private ToolStripMenuItem monthlyToolStripMenuItem;
         private ToolStripMenuItem displayDataToolStripMenuItem;
         private CustomOverlaysWrapper overlaysWrapper;
-        private KeyStatsCommonRequest.Frequency frequency;
-        private DateTime baseDate;
-        private DateTime endDate;
         private bool customEndDate;
         private DateTime minDate;
         private DateTime maxDate;
@@ -335,11 +332,7 @@ namespace DorteRo.CustomChart
         private Line line6;
         private Line line7;
         private Line line8;
-        private Line line9;
-        private Line line10;
         private Line line11;
-        private Line line12;
-        private Line line13;
         private Line line14;
         private Volume volume1;
         private Points points1;
@@ -349,8 +342,6 @@ namespace DorteRo.CustomChart
         private ToolTip toolTip1;
         private Axis axis4;
         private Rectangle cursorRectNext;
-        private ColorLine colorLineLeft;
-        private ColorLine colorLineRight;
         private Panel panelManageSetIndicatorsAndOverlays;
         private Panel panel4;
         private Button buttonHideOptionsFromAddPanel;

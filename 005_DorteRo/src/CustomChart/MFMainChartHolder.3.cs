@@ -793,7 +793,7 @@ namespace DorteRo.CustomChart
 		/// <summary>
 		/// Returns an empty string when the key has no action description.
 		/// </summary>
-		private string GetBaseName(string mainKey)
+		protected override string GetBaseName(string mainKey)
 		{
 			if (dictOfMainActionDescription.ContainsKey(mainKey))
 			{

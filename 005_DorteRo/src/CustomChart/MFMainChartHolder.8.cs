@@ -24,7 +24,7 @@ namespace DorteRo.CustomChart
         /// built from their type and integer parameters. Companion lines line10 and line13 are
         /// renamed only when they are active.
         /// </summary>
-        private void RestoreSeriesTitles() {
+        private new void RestoreSeriesTitles() {
 
 
             const ContextBase.IndicatorType typeNone = ContextBase.IndicatorType.indNone;
@@ -242,7 +242,7 @@ namespace DorteRo.CustomChart
         /// With no tagged item, the remembered currentIntervalMainKey is reused. If neither exists,
         /// nothing happens.
         /// </summary>
-        private void InitIntervalChangeView(object sender, System.EventArgs e) {
+        private new void InitIntervalChangeView(object sender, System.EventArgs e) {
             try {
 
                 string keyMain = null;
@@ -396,7 +396,7 @@ namespace DorteRo.CustomChart
             this.ClearIntervalChange();
         }
 
-        private void ClearCheckedMarks() {
+        protected override void ClearCheckedMarks() {
 
             for (int i = 0; i < this.displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++) {
                 ToolStripMenuItem tsMenuItem = (ToolStripMenuItem)this.displayIntervalChangeToolStripMenuItem.DropDownItems[i];
@@ -413,7 +413,7 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void PrepareIntervalPriceData(string keyMain) {
+        private new void PrepareIntervalPriceData(string keyMain) {
 
             DateTime d0 = DateTime.Now;
 
@@ -585,7 +585,7 @@ namespace DorteRo.CustomChart
         /// managers. All are set to null when no manager exists for this key, so callers must
         /// handle null.
         /// </summary>
-        private void PreparePriceDataForTecnicalIndicatorsAndOverlays(string keyMain) {
+        private new void PreparePriceDataForTecnicalIndicatorsAndOverlays(string keyMain) {
             DateTime d0 = DateTime.Now;
 
             ActionDescription actionDescr = this.dictOfMainActionDescription[keyMain];
@@ -614,7 +614,7 @@ namespace DorteRo.CustomChart
         /// As with the price data, both volume arrays become null when there is no manager for this
         /// key.
         /// </summary>
-        private void PrepareVolumeData(string keyMain) {
+        private new void PrepareVolumeData(string keyMain) {
             DateTime d0 = DateTime.Now;
 
             ActionDescription actionDescr = this.dictOfMainActionDescription[keyMain];

@@ -90,40 +90,13 @@ namespace DorteRo.CustomChart
 		private bool mainHasTechnical;
 		private bool chartChanged;
 		private bool autoSaveChartDefinitiondAfterCorrectProblem;
-		private DataRow[] reqValueClose;
-		private DataRow[] reqDateClose;
-		private DataRow[] reqPriceOpenValue;
-		private DataRow[] reqPriceHighValue;
-		private DataRow[] reqPriceLowValue;
-		private DataRow[] reqVolumeValue;
-		private DataRow[] reqVolumeDate;
-		private DataRow[] reqValueCloseSP500;
-		private DataRow[] reqDateValueCloseSP500;
-		private DataTable tblIntervalRelative;
-		private DataRow[] reqDailyPriceCloseValue;
-		private DataRow[] reqDailyPriceCloseDate;
-		private DataRow[] reqDailyPriceOpenValue;
-		private DataRow[] reqDailyPriceHighValue;
-		private DataRow[] reqDailyPriceLowValue;
-		private DataRow[] reqDailyVolumeValue;
-		private DataRow[] reqDailyVolumeDate;
-		private bool intervalChangeIsDisplayed;
 		private bool dragingPanel;
-		private System.Windows.Forms.Panel panelIntervalChange;
 		private System.Windows.Forms.Button buttonClose;
-		private FarPoint.Win.Spread.FpSpread fpSpread1;
 		private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
-		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 		private System.Windows.Forms.Panel panelTechical;
 		private System.Windows.Forms.Button buttonBack;
 		private System.Windows.Forms.GroupBox groupBoxInd;
-		private System.Windows.Forms.NumericUpDown secondIndPrm3;
-		private System.Windows.Forms.NumericUpDown secondIndPrm2;
-		private System.Windows.Forms.NumericUpDown secondIndPrm1;
-		private System.Windows.Forms.NumericUpDown firstIndPrm3;
-		private System.Windows.Forms.NumericUpDown firstIndPrm2;
-		private System.Windows.Forms.NumericUpDown firstIndPrm1;
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.GroupBox groupBoxDisplay;
 		private System.Windows.Forms.GroupBox groupBoxOverlays;
@@ -145,11 +118,7 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Styles.Line line6;
 		private Steema.TeeChart.Styles.Line line7;
 		private Steema.TeeChart.Styles.Line line8;
-		private Steema.TeeChart.Styles.Line line9;
-		private Steema.TeeChart.Styles.Line line10;
 		private Steema.TeeChart.Styles.Line line11;
-		private Steema.TeeChart.Styles.Line line12;
-		private Steema.TeeChart.Styles.Line line13;
 		private Steema.TeeChart.Styles.Line line14;
 		private Steema.TeeChart.Styles.Volume volume1;
 		private Steema.TeeChart.Styles.Points points1;
@@ -159,8 +128,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolTip toolTip1;
 		private Steema.TeeChart.Axis axis4;
 		private System.Windows.Forms.Button ClearAllButtonFromTech;
-		private Steema.TeeChart.Tools.ColorLine colorLineLeft;
-		private Steema.TeeChart.Tools.ColorLine colorLineRight;
 		private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
 		private System.Windows.Forms.Panel panel4;
 		private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
@@ -201,16 +168,13 @@ namespace DorteRo.CustomChart
 		/// The constructor reads this value to pick the base date and the chart's time increment,
 		/// so it must be set before the constructor body runs.
 		/// </summary>
-		private KeyStatsCommonRequest.Frequency frequency = KeyStatsCommonRequest.Frequency.monthly;
 		/// <summary>
 		/// This value is only a placeholder. The constructor replaces it with the standard monthly
 		/// base date.
 		/// </summary>
-		private DateTime baseDate = DateTime.Now;
 		/// <summary>
 		/// Today rather than Now, so the end date carries no time of day.
 		/// </summary>
-		private DateTime endDate = DateTime.Today;
 		private DateTime minDate = DateTime.Now;
 		private DateTime maxDate = DateTime.Now;
 		/// <summary>
