@@ -8,6 +8,7 @@ using Steema.TeeChart.Styles;
 
 using FarPoint.Win.Spread;
 
+using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.CustomChart;
 using DorteRo.KeyStats.KeyStatsCommon;
@@ -111,6 +112,17 @@ namespace DorteRo.BaseControls
         protected System.Windows.Forms.Button addButton;
         protected System.Windows.Forms.Button ClearSelectedButton;
         protected System.Windows.Forms.Button buttonDeleteSelectedFromTech;
+
+        // Panels of the view, its context menu and statistics table.
+        protected ContextBase localContext = new ContextBase();
+        protected internal SeriesStatistics seriesStatistics;
+        protected System.Drawing.Point locationOfMouseInChart;
+        protected System.Windows.Forms.ContextMenuStrip contextMenuStripChart;
+        protected System.Windows.Forms.Label forLabel;
+        protected System.Windows.Forms.Panel panelAddLine;
+        protected System.Windows.Forms.Panel panelChartPad;
+        protected System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
+        protected System.Windows.Forms.Panel topPanel;
 
         // Dates, frequency and price data of the main series, and the interval-change panel.
         protected internal DateTime baseDate = DateTime.Now;
@@ -1917,6 +1929,295 @@ namespace DorteRo.BaseControls
                         break;
                 }
             }
+        }
+
+		/// <summary>
+		/// Describes the shown ticker, compare ticker and frequency as an XML element, read back by RestoreInternalState.
+		/// </summary>
+		protected string GetDescriptionOfInternalState(bool forReport)
+		{
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			System.Xml.XmlElement root = doc.CreateElement("InternalState");
+			root.SetAttribute("ticker", localContext.ticker);
+			root.SetAttribute("compareTicker", localContext.compareTicker);
+			root.SetAttribute("compareCode", localContext.compareCode);
+			root.SetAttribute("frequency", frequency.ToString());
+			doc.AppendChild(root);
+			return doc.OuterXml;
+		}
+
+		/// <summary>
+		/// Reads back what GetDescriptionOfInternalState wrote.
+		/// </summary>
+		protected void RestoreInternalState(System.Xml.XmlNode node)
+		{
+			System.Xml.XmlElement root = node as System.Xml.XmlElement;
+			if (node is System.Xml.XmlDocument)
+				root = ((System.Xml.XmlDocument)node).DocumentElement;
+			if (root == null || root.Name != "InternalState")
+				return;
+			if (root.HasAttribute("ticker"))
+				localContext.ticker = root.GetAttribute("ticker");
+			if (root.HasAttribute("compareTicker"))
+				localContext.compareTicker = root.GetAttribute("compareTicker");
+			if (root.HasAttribute("compareCode"))
+				localContext.compareCode = root.GetAttribute("compareCode");
+			if (root.HasAttribute("frequency"))
+				frequency = (KeyStatsCommonRequest.Frequency)Enum.Parse(typeof(KeyStatsCommonRequest.Frequency), root.GetAttribute("frequency"));
+		}
+
+		/// <summary>
+		/// Reads back what GetDescriptionOfInternalState wrote; the flag is not needed for that.
+		/// </summary>
+		protected void RestoreInternalState(System.Xml.XmlNode node, bool fromReport)
+		{
+			RestoreInternalState(node);
+		}
+
+		/// <summary>
+		/// Refills the statistics grid with one row per main line on the chart, between StartEdit
+		/// and EndEdit. It is skipped in a report when statistics printing is turned off.
+		/// </summary>
+		public void FillStatistics()
+		{
+			if (whoI == whoIam.partOfReport && !DorteRo.Properties.Settings.Default.PrintStatistic)
+				return;
+			seriesStatistics.StartEdit();
+			foreach (System.Collections.Generic.KeyValuePair<string, KeyStatsCommonRequest> kvp in dictOfRequestManagers)
+			{
+				ContextBase mainContext = dictOfMainContextBase[kvp.Key];
+				string mainKey = "Main" + mainContext.currentGroupID;
+				// Only a shown line gets a row; candles and bars of a price series have none.
+				if (dictOfMainSeries.ContainsKey(mainKey) && dictOfMainSeries[mainKey] is Steema.TeeChart.Styles.Line && dictOfMainSeries[mainKey].Active)
+				{
+					seriesStatistics.FillStatisticsInfoToSpread(topChart, dictOfMainSeries[mainKey], false,
+						mainContext.displayAs == ContextBase.DisplayAs.performance, mainContext, locationOfMouseInChart);
+				}
+			}
+			seriesStatistics.EndEdit();
+		}
+
+        protected void ChoiseTicker()
+        {
+            // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
+            TickerListLookUp chMap = new TickerListLookUp();
+            chMap.typeOfList = CommonFunctions.TypeOfUniverseList.individualCompanies;
+            chMap.parent = (CommonFunctions.main as MainForm);
+
+            this.Cursor = Cursors.WaitCursor;
+            chMap.InitSearchByFullUniverseList();
+            this.Cursor = Cursors.Default;
+
+            if (chMap.ShowDialog() == DialogResult.OK)
+            {
+                // The ticker dialog can hand off to the industry explorer, and then the name comes
+                // from the aggregate it picks instead.
+                if (chMap.startAggExplorer == true)
+                {
+                    IndustryExplorer indExp = new IndustryExplorer();
+                    indExp.mainForm = (CommonFunctions.main as MainForm);
+                    if (indExp.ShowDialog() == DialogResult.OK)
+                    {
+                        this.nameOfDisplayTextBox.Text = indExp.selectedAggTicker;
+                    }
+
+                }
+                else
+                {
+                    this.nameOfDisplayTextBox.Text = chMap.tickerToSet;
+                }
+            }
+        }
+
+        protected void ChoiseETF()
+        {
+            // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
+            ETFExplorer etfMap = new ETFExplorer();
+            CommonFunctions.main.navigationManagerForStockTickers.CreateETFSideNavigation(etfMap.leftUltraExplorerBar, etfMap.rightUltraExplorerBar);
+            etfMap.Init();
+            if (etfMap.ShowDialog() == DialogResult.OK)
+            {
+                nameOfDisplayTextBox.Text = etfMap.key;
+            }
+        }
+
+        protected void ChoiseMF()
+        {
+            // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
+            TickerListLookUpMF chMap = new TickerListLookUpMF();
+            chMap.typeOfList = CommonFunctions.TypeOfUniverseList.mutualFunds;
+            chMap.parent = (MainForm)CommonFunctions.main;
+
+            // The wait cursor covers loading the full fund list, which can be slow; an exception
+            // there leaves the wait cursor showing.
+            this.Cursor = Cursors.WaitCursor;
+            chMap.InitSearchByFullUniverseList();
+            this.Cursor = Cursors.Default;
+
+            if (chMap.ShowDialog() == DialogResult.OK)
+            {
+                this.nameOfDisplayTextBox.Text = chMap.tickerToSet;
+            }
+        }
+
+        /// <summary>
+        /// Sends the category click to the picker for the checked source type. Add is enabled even
+        /// if the dialog is cancelled.
+        /// </summary>
+        protected void choiseCategoryButton_Click(object sender, EventArgs e)
+        {
+            if (economicsOvrRadioButton.Checked)
+            {
+                AddEconomicTS();
+            }
+            else if (indicesRadioButton.Checked)
+            {
+                AddIndicesTS();
+            }
+            else if (aggregateRadioButton.Checked)
+            {
+                AddAgregateTS();
+            }
+            else if (tickerRadioButton.Checked)
+            {
+                ChoiseTicker();
+            }
+            else if (EtfTickerRadioButton.Checked)
+            {
+                ChoiseETF();
+            }
+            else if (MFTickerRadioButton.Checked)
+            {
+                ChoiseMF();
+            }
+
+            this.addButton.Enabled = true;
+        }
+
+        /// <summary>
+        /// Opens the industry picker. Only on OK does it replace localAction and store the chosen
+        /// aggregate type and code in configContext. The dialog is always disposed.
+        /// </summary>
+        protected virtual void AddAgregateTS()
+        {
+            IndustryExplorer comparer = new IndustryExplorer();
+            comparer.asCompare = false;
+            comparer.mainForm = this.mainForm;
+            if (comparer.ShowDialog() == DialogResult.OK)
+            {
+                // The action is cloned so that later title edits do not change the shared action
+                // held by executeManager.
+                localAction = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone();
+                configContext.typeOfMainIndustry = comparer.selectedType;
+                configContext.mainIndustryAnalysisCode = comparer.selectedAggTicker;
+                SetLabelType(this.forLabel, comparer.selectedType);
+                SetMainCompareNameAndCode(this.nameOfDisplayTextBox, comparer.selectedName);
+            }
+            comparer.Dispose();            
+            comparer = null;
+        }
+
+        /// <summary>
+        /// Opens the economic indicator picker. On OK it stores the chosen key and name and picks
+        /// the action's initial state from the first Frequency code.
+        /// </summary>
+        protected virtual void AddEconomicTS()
+        {
+            EconomicOvlMap economicOvlMap = new EconomicOvlMap();
+            // The side navigation has to be built before Init and ShowDialog so the explorer bars
+            // are filled when the dialog opens.
+            mainForm.navigationManagerForStockTickers.CreateEconomicOvlSideNavigation(economicOvlMap.leftUltraExplorerBar, economicOvlMap.rightUltraExplorerBar);
+            economicOvlMap.Init();
+            if (economicOvlMap.ShowDialog() == DialogResult.OK)
+            {
+                configContext.economicMainTicker = economicOvlMap.key;
+                this.SetLabelType(this.forLabel, "Economic");
+                // This expects nodeKey.Tag to be a DataRow. Any other Tag makes row null, and the
+                // next line then throws.
+                DataRow row = economicOvlMap.nodeKey.Tag as DataRow;
+                SetMainCompareNameAndCode(this.nameOfDisplayTextBox, (String)row["DisplayName"]);
+                localAction = this.mainForm.executeManager.GetActionByGUID("Namef35b01def5d5405e93d3665598b7c05b").Clone();
+                // Quotes are removed and only the first comma-separated code is used. Example:
+                // "\"Q,SA\"" gives "Q". W, M, Q and A are mapped, and any other code falls back to
+                // monthly.
+                String seriesFrequency = ((String)row["Frequency"]).Replace("\"", "");
+                String[] criteries = seriesFrequency.Split(',');
+                switch (criteries[0].Trim())
+                {
+                    case "W":
+                        localAction.initStateKey = "economicWeeklyPricePerformance";
+                        break;
+                    case "M":
+                        localAction.initStateKey = "economicMonthlyPricePerformance";
+                        break;
+                    case "Q":
+                        localAction.initStateKey = "economicQtrPricePerformance";
+                        break;
+                    case "A":
+                        localAction.initStateKey = "economicAnualPricePerformance";
+                        break;
+                    default:
+                        localAction.initStateKey = "economicMonthlyPricePerformance";
+                        break;
+                }                
+            }
+            economicOvlMap.Dispose();
+            economicOvlMap = null;
+        }       
+
+        protected virtual void AddIndicesTS()
+        {
+            IndexesMap indMap = new IndexesMap();
+            mainForm.navigationManagerForStockTickers.CreateIndexesSideNavigation(indMap.leftUltraExplorerBar, indMap.rightUltraExplorerBar);
+            indMap.Init();
+            if (indMap.ShowDialog() == DialogResult.OK)
+            {
+                this.localAction = mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone();// Действие с ComparativeStock
+                configContext.typeOfMainIndustry = indMap.key;
+                configContext.mainIndustryAnalysisCode = indMap.key;
+                SetLabelType(this.forLabel, configContext.typeOfMainIndustry);
+                SetMainCompareNameAndCode(this.nameOfDisplayTextBox, requestManager.GetIndexName(indMap.key));
+            }
+            indMap.Dispose();
+            indMap = null;
+
+        }
+
+        protected void panelAddLine_VisibleChanged(object sender, EventArgs e)
+        {
+            if (panelAddLine.Visible)
+            {
+                // The chart pad takes whatever height is left by the panel now showing. Example:
+                // top panel 600 and add panel 150 gives a chart pad of 450.
+                panelChartPad.Height = topPanel.Height - panelAddLine.Height;
+            }
+            else
+            {
+                panelChartPad.Height = topPanel.Height - panelManageSetIndicatorsAndOverlays.Height;
+            }
+        }
+
+		/// <summary>
+		/// A series can be added only when a name for the chosen kind of series was picked.
+		/// </summary>
+		protected bool ValidateFillContextInput()
+		{
+			switch (configContext.internalState)
+			{
+				case ContextBase.InternalState.economic:
+					return !string.IsNullOrEmpty(configContext.economicMainTicker);
+				case ContextBase.InternalState.tickerMF:
+					return !string.IsNullOrEmpty(configContext.mainMFTicker);
+				case ContextBase.InternalState.tickerETF:
+					return !string.IsNullOrEmpty(configContext.mainETFTicker);
+				default:
+					return !string.IsNullOrEmpty(configContext.ticker);
+			}
+		}
+
+        protected void displayShortContMenu(BaseHolderControl.ShortMenu shortMenu, Steema.TeeChart.TChart chart, Infragistics.Win.UltraWinToolbars.ToolBase tool)
+        {
+            CommonFunctions.CalculateShortContMenuPosAndShow(contextMenuStripChart, shortMenu, chart, tool, this);
         }
     }
 }

@@ -133,11 +133,6 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void displayShortContMenu(BaseHolderControl.ShortMenu shortMenu, Steema.TeeChart.TChart chart, Infragistics.Win.UltraWinToolbars.ToolBase tool)
-        {
-            CommonFunctions.CalculateShortContMenuPosAndShow(contextMenuStripChart, shortMenu, chart, tool, this);
-        }
-
         private void displayIntervalChangeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (!colorLineRight.Active && !colorLineLeft.Active)

@@ -18,7 +18,6 @@ namespace DorteRo.CustomChart
     {
         private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
         private System.Windows.Forms.ToolTip toolTip1;
-        private ContextBase localContext = new ContextBase();
         private Steema.TeeChart.Styles.Line mainLine;
         private Steema.TeeChart.Axis axis2;
         private Steema.TeeChart.Axis axis3;
@@ -54,7 +53,6 @@ namespace DorteRo.CustomChart
         private Steema.TeeChart.Styles.Bar bar1;
         private Steema.TeeChart.Styles.Bar bar8;
         private Steema.TeeChart.Axis axis4;
-        private System.Windows.Forms.Panel panelAddLine;
         private System.Windows.Forms.ImageList imageListTools;
         private System.Windows.Forms.NumericUpDown firstOvrPrm3;
         private Steema.TeeChart.Axis axis1;
@@ -63,20 +61,15 @@ namespace DorteRo.CustomChart
         private Steema.TeeChart.Axis axis5;
         private Steema.TeeChart.Styles.Line line8;
         private System.Windows.Forms.Panel panelTechical;
-        public DorteRo.BaseControls.SeriesStatistics seriesStatistics;
         private System.Windows.Forms.ToolStripMenuItem invertRightToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem invertLeftToolStripMenuItem;
         private string keyFirstPart;
         private ContextBase.DisplayAs displayLineAs;
-        private System.Windows.Forms.Panel topPanel;
-        private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
         private System.Windows.Forms.GroupBox categoryGroupBox;
         private List<System.Drawing.Color> collorsList;
         private System.Windows.Forms.GroupBox groupBoxOverlays;
         private System.Windows.Forms.GroupBox groupBoxInd;
-        private System.Windows.Forms.Panel panelChartPad;
         private System.Windows.Forms.GroupBox timeSeriesGroupBox;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStripChart;
         private System.Windows.Forms.Button buttonSaveFormAddPanel;
         private System.Windows.Forms.Button buttonSaveFromTechPanel;
         private System.Windows.Forms.Button ClearAllButtonFromTech;
@@ -111,7 +104,6 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.Label colorLabel;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label forLabel;
         private System.Windows.Forms.Panel BaseHolderControl_Fill_Panel;
         private System.Windows.Forms.ToolTip toolTipRelative;
         private Steema.TeeChart.Tools.ColorLine colorLineCursor;
@@ -194,7 +186,6 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.RadioButton EtfTickerRadioButtonOuter;
         private System.Windows.Forms.RadioButton indicesRadioButtonOuter;
         private ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBoxOuter;
-        private System.Drawing.Point locationOfMouseInChart;
         private DorteRo.MFKeyCenter.MFKeyCenterHolderControl.MFCenterStatus mfStatus;
         private bool mainHasTechnical;
         private int indexOfUpdated = -1;

@@ -681,40 +681,6 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 
-        /// <summary>
-        /// Sends the category click to the picker for the checked source type. Add is enabled even
-        /// if the dialog is cancelled.
-        /// </summary>
-        private void choiseCategoryButton_Click(object sender, EventArgs e)
-        {
-            if (economicsOvrRadioButton.Checked)
-            {
-                AddEconomicTS();
-            }
-            else if (indicesRadioButton.Checked)
-            {
-                AddIndicesTS();
-            }
-            else if (aggregateRadioButton.Checked)
-            {
-                AddAgregateTS();
-            }
-            else if (tickerRadioButton.Checked)
-            {
-                ChoiseTicker();
-            }
-            else if (EtfTickerRadioButton.Checked)
-            {
-                ChoiseETF();
-            }
-            else if (MFTickerRadioButton.Checked)
-            {
-                ChoiseMF();
-            }
-
-            this.addButton.Enabled = true;
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 
         private void topChart_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
@@ -979,20 +945,6 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
-        private void panelAddLine_VisibleChanged(object sender, EventArgs e)
-        {
-            if (panelAddLine.Visible)
-            {
-                // The chart pad takes whatever height is left by the panel now showing. Example:
-                // top panel 600 and add panel 150 gives a chart pad of 450.
-                panelChartPad.Height = topPanel.Height - panelAddLine.Height;
-            }
-            else
-            {
-                panelChartPad.Height = topPanel.Height - panelManageSetIndicatorsAndOverlays.Height;
-            }
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
 
@@ -1132,166 +1084,13 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.12.cs)
 
-        /// <summary>
-        /// Opens the economic indicator picker. On OK it stores the chosen key and name and picks
-        /// the action's initial state from the first Frequency code.
-        /// </summary>
-        private void AddEconomicTS()
-        {
-            EconomicOvlMap economicOvlMap = new EconomicOvlMap();
-            // The side navigation has to be built before Init and ShowDialog so the explorer bars
-            // are filled when the dialog opens.
-            mainForm.navigationManagerForStockTickers.CreateEconomicOvlSideNavigation(economicOvlMap.leftUltraExplorerBar, economicOvlMap.rightUltraExplorerBar);
-            economicOvlMap.Init();
-            if (economicOvlMap.ShowDialog() == DialogResult.OK)
-            {
-                configContext.economicMainTicker = economicOvlMap.key;
-                this.SetLabelType(this.forLabel, "Economic");
-                // This expects nodeKey.Tag to be a DataRow. Any other Tag makes row null, and the
-                // next line then throws.
-                DataRow row = economicOvlMap.nodeKey.Tag as DataRow;
-                SetMainCompareNameAndCode(this.nameOfDisplayTextBox, (String)row["DisplayName"]);
-                localAction = this.mainForm.executeManager.GetActionByGUID("Namef35b01def5d5405e93d3665598b7c05b").Clone();
-                // Quotes are removed and only the first comma-separated code is used. Example:
-                // "\"Q,SA\"" gives "Q". W, M, Q and A are mapped, and any other code falls back to
-                // monthly.
-                String seriesFrequency = ((String)row["Frequency"]).Replace("\"", "");
-                String[] criteries = seriesFrequency.Split(',');
-                switch (criteries[0].Trim())
-                {
-                    case "W":
-                        localAction.initStateKey = "economicWeeklyPricePerformance";
-                        break;
-                    case "M":
-                        localAction.initStateKey = "economicMonthlyPricePerformance";
-                        break;
-                    case "Q":
-                        localAction.initStateKey = "economicQtrPricePerformance";
-                        break;
-                    case "A":
-                        localAction.initStateKey = "economicAnualPricePerformance";
-                        break;
-                    default:
-                        localAction.initStateKey = "economicMonthlyPricePerformance";
-                        break;
-                }                
-            }
-            economicOvlMap.Dispose();
-            economicOvlMap = null;
-        }
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-        private void AddIndicesTS()
-        {
-            IndexesMap indMap = new IndexesMap();
-            mainForm.navigationManagerForStockTickers.CreateIndexesSideNavigation(indMap.leftUltraExplorerBar, indMap.rightUltraExplorerBar);
-            indMap.Init();
-            if (indMap.ShowDialog() == DialogResult.OK)
-            {
-                this.localAction = mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone();// Действие с ComparativeStock
-                configContext.typeOfMainIndustry = indMap.key;
-                configContext.mainIndustryAnalysisCode = indMap.key;
-                SetLabelType(this.forLabel, configContext.typeOfMainIndustry);
-                SetMainCompareNameAndCode(this.nameOfDisplayTextBox, requestManager.GetIndexName(indMap.key));
-            }
-            indMap.Dispose();
-            indMap = null;
-
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.12.cs)
 
-        /// <summary>
-        /// Opens the industry picker. Only on OK does it replace localAction and store the chosen
-        /// aggregate type and code in configContext. The dialog is always disposed.
-        /// </summary>
-        private void AddAgregateTS()
-        {
-            IndustryExplorer comparer = new IndustryExplorer();
-            comparer.asCompare = false;
-            comparer.mainForm = this.mainForm;
-            if (comparer.ShowDialog() == DialogResult.OK)
-            {
-                // The action is cloned so that later title edits do not change the shared action
-                // held by executeManager.
-                localAction = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone();
-                configContext.typeOfMainIndustry = comparer.selectedType;
-                configContext.mainIndustryAnalysisCode = comparer.selectedAggTicker;
-                SetLabelType(this.forLabel, comparer.selectedType);
-                SetMainCompareNameAndCode(this.nameOfDisplayTextBox, comparer.selectedName);
-            }
-            comparer.Dispose();            
-            comparer = null;
-        }
+		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 
-        private void ChoiseTicker()
-        {
-            // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
-            TickerListLookUp chMap = new TickerListLookUp();
-            chMap.typeOfList = CommonFunctions.TypeOfUniverseList.individualCompanies;
-            chMap.parent = (CommonFunctions.main as MainForm);
-
-            this.Cursor = Cursors.WaitCursor;
-            chMap.InitSearchByFullUniverseList();
-            this.Cursor = Cursors.Default;
-
-            if (chMap.ShowDialog() == DialogResult.OK)
-            {
-                // The ticker dialog can hand off to the industry explorer, and then the name comes
-                // from the aggregate it picks instead.
-                if (chMap.startAggExplorer == true)
-                {
-                    IndustryExplorer indExp = new IndustryExplorer();
-                    indExp.mainForm = (CommonFunctions.main as MainForm);
-                    if (indExp.ShowDialog() == DialogResult.OK)
-                    {
-                        this.nameOfDisplayTextBox.Text = indExp.selectedAggTicker;
-                    }
-
-                }
-                else
-                {
-                    this.nameOfDisplayTextBox.Text = chMap.tickerToSet;
-                }
-            }
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-        private void ChoiseETF()
-        {
-            // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
-            ETFExplorer etfMap = new ETFExplorer();
-            CommonFunctions.main.navigationManagerForStockTickers.CreateETFSideNavigation(etfMap.leftUltraExplorerBar, etfMap.rightUltraExplorerBar);
-            etfMap.Init();
-            if (etfMap.ShowDialog() == DialogResult.OK)
-            {
-                nameOfDisplayTextBox.Text = etfMap.key;
-            }
-        }
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-        private void ChoiseMF()
-        {
-            // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
-            TickerListLookUpMF chMap = new TickerListLookUpMF();
-            chMap.typeOfList = CommonFunctions.TypeOfUniverseList.mutualFunds;
-            chMap.parent = (MainForm)CommonFunctions.main;
-
-            // The wait cursor covers loading the full fund list, which can be slow; an exception
-            // there leaves the wait cursor showing.
-            this.Cursor = Cursors.WaitCursor;
-            chMap.InitSearchByFullUniverseList();
-            this.Cursor = Cursors.Default;
-
-            if (chMap.ShowDialog() == DialogResult.OK)
-            {
-                this.nameOfDisplayTextBox.Text = chMap.tickerToSet;
-            }
-        }
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 

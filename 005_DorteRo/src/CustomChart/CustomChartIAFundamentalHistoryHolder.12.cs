@@ -213,7 +213,7 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void AddAgregateTS()
+        protected override void AddAgregateTS()
         {
             IndustryExplorer selector = new IndustryExplorer();
             selector.asCompare = false;
@@ -234,7 +234,7 @@ namespace DorteRo.CustomChart
             selector = null;
         }
 
-        private void AddEconomicTS()
+        protected override void AddEconomicTS()
         {
             EconomicOvlMap selector = new EconomicOvlMap();
             mainForm.navigationManagerForStockTickers.CreateEconomicOvlSideNavigation(selector.leftUltraExplorerBar, selector.rightUltraExplorerBar);
@@ -303,7 +303,7 @@ namespace DorteRo.CustomChart
             selector = null;
         }
 
-        private void AddIndicesTS()
+        protected override void AddIndicesTS()
         {
             IndexesMap selector = new IndexesMap();
             mainForm.navigationManagerForStockTickers.CreateIndexesSideNavigation(selector.leftUltraExplorerBar, selector.rightUltraExplorerBar);

@@ -199,20 +199,6 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
-        private void panelAddLine_VisibleChanged(object sender, EventArgs e)
-        {
-            if (panelAddLine.Visible)
-            {
-                // The chart pad takes whatever height is left by the panel now showing. Example:
-                // top panel 600 and add panel 150 gives a chart pad of 450.
-                panelChartPad.Height = topPanel.Height - panelAddLine.Height;
-            }
-            else
-            {
-                panelChartPad.Height = topPanel.Height - panelManageSetIndicatorsAndOverlays.Height;
-            }
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.14.cs)
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.14.cs)
@@ -343,46 +329,7 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 
-        /// <summary>
-        /// Sends the category click to the picker for the checked source type. Add is enabled even
-        /// if the dialog is cancelled.
-        /// </summary>
-        private void choiseCategoryButton_Click(object sender, EventArgs e)
-        {
-            if (economicsOvrRadioButton.Checked)
-            {
-                AddEconomicTS();
-            }
-            else if (indicesRadioButton.Checked)
-            {
-                AddIndicesTS();
-            }
-            else if (aggregateRadioButton.Checked)
-            {
-                AddAgregateTS();
-            }
-            else if (tickerRadioButton.Checked)
-            {
-                ChoiseTicker();
-            }
-            else if (EtfTickerRadioButton.Checked)
-            {
-                ChoiseETF();
-            }
-            else if (MFTickerRadioButton.Checked)
-            {
-                ChoiseMF();
-            }
-
-            this.addButton.Enabled = true;
-        }
-
 		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
-        private void displayShortContMenu(BaseHolderControl.ShortMenu shortMenu, Steema.TeeChart.TChart chart, Infragistics.Win.UltraWinToolbars.ToolBase tool)
-        {
-            CommonFunctions.CalculateShortContMenuPosAndShow(contextMenuStripChart, shortMenu, chart, tool, this);
-        }
 
 		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
 
@@ -439,72 +386,9 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 
-        private void ChoiseTicker()
-        {
-            // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
-            TickerListLookUp chMap = new TickerListLookUp();
-            chMap.typeOfList = CommonFunctions.TypeOfUniverseList.individualCompanies;
-            chMap.parent = (CommonFunctions.main as MainForm);
-
-            this.Cursor = Cursors.WaitCursor;
-            chMap.InitSearchByFullUniverseList();
-            this.Cursor = Cursors.Default;
-
-            if (chMap.ShowDialog() == DialogResult.OK)
-            {
-                // The ticker dialog can hand off to the industry explorer, and then the name comes
-                // from the aggregate it picks instead.
-                if (chMap.startAggExplorer == true)
-                {
-                    IndustryExplorer indExp = new IndustryExplorer();
-                    indExp.mainForm = (CommonFunctions.main as MainForm);
-                    if (indExp.ShowDialog() == DialogResult.OK)
-                    {
-                        this.nameOfDisplayTextBox.Text = indExp.selectedAggTicker;
-                    }
-
-                }
-                else
-                {
-                    this.nameOfDisplayTextBox.Text = chMap.tickerToSet;
-                }
-            }
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 
-        private void ChoiseETF()
-        {
-            // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
-            ETFExplorer etfMap = new ETFExplorer();
-            CommonFunctions.main.navigationManagerForStockTickers.CreateETFSideNavigation(etfMap.leftUltraExplorerBar, etfMap.rightUltraExplorerBar);
-            etfMap.Init();
-            if (etfMap.ShowDialog() == DialogResult.OK)
-            {
-                nameOfDisplayTextBox.Text = etfMap.key;
-            }
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-        private void ChoiseMF()
-        {
-            // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
-            TickerListLookUpMF chMap = new TickerListLookUpMF();
-            chMap.typeOfList = CommonFunctions.TypeOfUniverseList.mutualFunds;
-            chMap.parent = (MainForm)CommonFunctions.main;
-
-            // The wait cursor covers loading the full fund list, which can be slow; an exception
-            // there leaves the wait cursor showing.
-            this.Cursor = Cursors.WaitCursor;
-            chMap.InitSearchByFullUniverseList();
-            this.Cursor = Cursors.Default;
-
-            if (chMap.ShowDialog() == DialogResult.OK)
-            {
-                this.nameOfDisplayTextBox.Text = chMap.tickerToSet;
-            }
-        }
 
 			// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.Joined.cs, .Input.cs):
 		// the Add button of the add-line panel.
@@ -724,22 +608,5 @@ namespace DorteRo.CustomChart
 			}
 		}
 
-		/// <summary>
-		/// A series can be added only when a name for the chosen kind of series was picked.
-		/// </summary>
-		private bool ValidateFillContextInput()
-		{
-			switch (configContext.internalState)
-			{
-				case ContextBase.InternalState.economic:
-					return !string.IsNullOrEmpty(configContext.economicMainTicker);
-				case ContextBase.InternalState.tickerMF:
-					return !string.IsNullOrEmpty(configContext.mainMFTicker);
-				case ContextBase.InternalState.tickerETF:
-					return !string.IsNullOrEmpty(configContext.mainETFTicker);
-				default:
-					return !string.IsNullOrEmpty(configContext.ticker);
-			}
-		}
 	}
 }

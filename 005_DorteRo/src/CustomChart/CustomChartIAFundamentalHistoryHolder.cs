@@ -34,7 +34,6 @@ namespace DorteRo.CustomChart
 
 		private const string consensusName = "Consensus";
 		#region service variables
-		private System.Windows.Forms.Panel topPanel;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Panel BaseHolderControl_Fill_Panel;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager;
@@ -43,7 +42,6 @@ namespace DorteRo.CustomChart
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Top;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Bottom;
 		private System.Windows.Forms.ImageList imageListTools;
-		private System.Windows.Forms.ContextMenuStrip contextMenuStripChart;
 		private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem displayDataToolStripMenuItem;
@@ -92,7 +90,6 @@ namespace DorteRo.CustomChart
 		#endregion
 		private DataSet seriesDescription = new DataSet();
 		#region Add line panel
-		private System.Windows.Forms.Panel panelAddLine;
 		private System.Windows.Forms.GroupBox categoryGroupBox;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
 		private System.Windows.Forms.Button choiseTimeSeriesButton;
@@ -104,7 +101,6 @@ namespace DorteRo.CustomChart
 		private System.Drawing.Color customColor;
 		private System.Windows.Forms.ColorDialog colorDialog;
 		private System.Windows.Forms.Button choiseCategoryButton;
-		private System.Windows.Forms.Label forLabel;
 		private System.Windows.Forms.Button clearAllButton;
 		private System.Windows.Forms.Label label1;
 		#endregion
@@ -158,7 +154,6 @@ namespace DorteRo.CustomChart
 		private double currentXvalue = double.NaN;
 		private double currentVvalue = double.NaN;
 		private Color lastSelectedColor = Color.White;
-		private ContextBase localContext = new ContextBase();
 		#region Relative presentation
 		ContextBase localRelativeContext = new ContextBase();
 		#endregion
@@ -196,7 +191,6 @@ namespace DorteRo.CustomChart
 		#endregion
 		private bool itIsReturnsPerformance = false;
 		private System.Windows.Forms.Button ClearAllButtonFromTech;
-		private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
 		private System.Windows.Forms.Panel panel4;
 		private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
 		private System.Windows.Forms.Button buttonHideOptionsFromAddPanel;
@@ -237,9 +231,7 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Button choiseRelativeButton;
 		private System.Windows.Forms.ToolTip toolTipRelative;
 		private bool itIsTimeForPanelsHide = false;
-		private System.Windows.Forms.Panel panelChartPad;
 		private System.Windows.Forms.Splitter splitterStatistic;
-		private SeriesStatistics seriesStatistics;
 		private System.Windows.Forms.ToolStripMenuItem years20ToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem years25ToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem years30ToolStripMenuItem;
@@ -261,7 +253,6 @@ namespace DorteRo.CustomChart
 		public System.Windows.Forms.ProgressBar progressBar;
 		private System.Windows.Forms.Label labelPage;
 		#endregion
-		System.Drawing.Point locationOfMouseInChart;
 		#region IntevalChange as utility in the topChart
 		private System.Windows.Forms.Button buttonClose;
 		#endregion

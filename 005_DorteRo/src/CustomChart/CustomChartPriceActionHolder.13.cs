@@ -60,24 +60,6 @@ namespace DorteRo.CustomChart
 
 
         }
-        private void AddIndicesTS()
-        {
-            IndexesMap indMap = new IndexesMap();
-            mainForm.navigationManagerForStockTickers.CreateIndexesSideNavigation(indMap.leftUltraExplorerBar, indMap.rightUltraExplorerBar);
-            indMap.Init();
-            if (indMap.ShowDialog() == DialogResult.OK)
-            {
-                this.localAction = mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone();// Действие с ComparativeStock
-                configContext.typeOfMainIndustry = indMap.key;
-                configContext.mainIndustryAnalysisCode = indMap.key;
-                SetLabelType(this.forLabel, configContext.typeOfMainIndustry);
-                SetMainCompareNameAndCode(this.nameOfDisplayTextBox, requestManager.GetIndexName(indMap.key));
-            }
-            indMap.Dispose();
-            indMap = null;
-
-        }
-
         private void topChart_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
         {
             // Проверка на правую кнопку мыши
@@ -269,101 +251,5 @@ namespace DorteRo.CustomChart
 
         }
 
-        /// <summary>
-        /// Sends the category click to the picker for the checked source type. Add is enabled even
-        /// if the dialog is cancelled.
-        /// </summary>
-        private void choiseCategoryButton_Click(object sender, EventArgs e)
-        {
-            if (economicsOvrRadioButton.Checked)
-            {
-                AddEconomicTS();
-            }
-            else if (indicesRadioButton.Checked)
-            {
-                AddIndicesTS();
-            }
-            else if (aggregateRadioButton.Checked)
-            {
-                AddAgregateTS();
-            }
-            else if (tickerRadioButton.Checked)
-            {
-                ChoiseTicker();
-            }
-            else if (EtfTickerRadioButton.Checked)
-            {
-                ChoiseETF();
-            }
-            else if (MFTickerRadioButton.Checked)
-            {
-                ChoiseMF();
-            }
-
-            this.addButton.Enabled = true;
-        }
-
-        private void ChoiseMF()
-        {
-            // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
-            TickerListLookUpMF chMap = new TickerListLookUpMF();
-            chMap.typeOfList = CommonFunctions.TypeOfUniverseList.mutualFunds;
-            chMap.parent = (MainForm)CommonFunctions.main;
-
-            // The wait cursor covers loading the full fund list, which can be slow; an exception
-            // there leaves the wait cursor showing.
-            this.Cursor = Cursors.WaitCursor;
-            chMap.InitSearchByFullUniverseList();
-            this.Cursor = Cursors.Default;
-
-            if (chMap.ShowDialog() == DialogResult.OK)
-            {
-                this.nameOfDisplayTextBox.Text = chMap.tickerToSet;
-            }
-        }
-
-        private void ChoiseETF()
-        {
-            // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
-            ETFExplorer etfMap = new ETFExplorer();
-            CommonFunctions.main.navigationManagerForStockTickers.CreateETFSideNavigation(etfMap.leftUltraExplorerBar, etfMap.rightUltraExplorerBar);
-            etfMap.Init();
-            if (etfMap.ShowDialog() == DialogResult.OK)
-            {
-                nameOfDisplayTextBox.Text = etfMap.key;
-            }
-        }
-
-        private void ChoiseTicker()
-        {
-            // Если опция включена у выбранной кнопки, отобразить соответствующий диалог выбора
-            TickerListLookUp chMap = new TickerListLookUp();
-            chMap.typeOfList = CommonFunctions.TypeOfUniverseList.individualCompanies;
-            chMap.parent = (CommonFunctions.main as MainForm);
-
-            this.Cursor = Cursors.WaitCursor;
-            chMap.InitSearchByFullUniverseList();
-            this.Cursor = Cursors.Default;
-
-            if (chMap.ShowDialog() == DialogResult.OK)
-            {
-                // The ticker dialog can hand off to the industry explorer, and then the name comes
-                // from the aggregate it picks instead.
-                if (chMap.startAggExplorer == true)
-                {
-                    IndustryExplorer indExp = new IndustryExplorer();
-                    indExp.mainForm = (CommonFunctions.main as MainForm);
-                    if (indExp.ShowDialog() == DialogResult.OK)
-                    {
-                        this.nameOfDisplayTextBox.Text = indExp.selectedAggTicker;
-                    }
-
-                }
-                else
-                {
-                    this.nameOfDisplayTextBox.Text = chMap.tickerToSet;
-                }
-            }
-        }
     }
 }

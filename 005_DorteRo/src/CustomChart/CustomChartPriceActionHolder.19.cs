@@ -715,20 +715,6 @@ namespace DorteRo.CustomChart
             HidePanels();
         }
 
-        private void panelAddLine_VisibleChanged(object sender, EventArgs e)
-        {
-            if (panelAddLine.Visible)
-            {
-                // The chart pad takes whatever height is left by the panel now showing. Example:
-                // top panel 600 and add panel 150 gives a chart pad of 450.
-                panelChartPad.Height = topPanel.Height - panelAddLine.Height;
-            }
-            else
-            {
-                panelChartPad.Height = topPanel.Height - panelManageSetIndicatorsAndOverlays.Height;
-            }
-        }
-
         private void toolTip1_Popup(object sender, System.Windows.Forms.PopupEventArgs e)
         {
             // Popup fires before every display, so the back colour is applied each time the

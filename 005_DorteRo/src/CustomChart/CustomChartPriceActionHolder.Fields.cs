@@ -18,7 +18,6 @@ namespace DorteRo.CustomChart
 	{
 		private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
 		private System.Windows.Forms.ToolTip toolTip1;
-		private ContextBase localContext = new ContextBase();
 		private Steema.TeeChart.Styles.Line mainLine;
 		private ContextBase localRelativeContext = new ContextBase();
 		private System.Windows.Forms.NumericUpDown secondOvrPrm1;
@@ -45,7 +44,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Styles.Line line2;
 		private Steema.TeeChart.Styles.Line line11;
 		private Steema.TeeChart.Styles.Line line15;
-		private System.Windows.Forms.Panel panelAddLine;
 		private Steema.TeeChart.Styles.Line line14;
 		private Steema.TeeChart.Styles.Bar bar3;
 		private Steema.TeeChart.Styles.Bar bar4;
@@ -62,11 +60,7 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Styles.Line line8;
 		private DateTimePicker dateTimePickerFree;
 		private System.Windows.Forms.Splitter splitterStatistic;
-		private SeriesStatistics seriesStatistics;
 		private string keyFirstPart;
-		private System.Windows.Forms.Panel panelChartPad;
-		private System.Windows.Forms.Panel topPanel;
-		private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
 		private Panel panelSlider;
 		private System.Windows.Forms.GroupBox categoryGroupBox;
 		private System.Windows.Forms.Button clearAllButton;
@@ -81,7 +75,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Styles.Line line3;
 		private System.Windows.Forms.GroupBox groupBoxPriceSeries;
 		private Steema.TeeChart.Styles.Line line1;
-		private System.Windows.Forms.Label forLabel;
 		private System.Windows.Forms.GroupBox groupBox2;
 		private System.Windows.Forms.Button buttonOpenFormAddPanel;
 		private System.Windows.Forms.Button buttonSaveFormAddPanel;
@@ -165,7 +158,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
 		private System.Windows.Forms.ToolStripMenuItem scaleToolStripMenuItem;
-		private System.Windows.Forms.ContextMenuStrip contextMenuStripChart;
 		private string externalInputPath;
 		private DataSet seriesDescription = new DataSet();
 		private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestRelativeManager = new DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest();
@@ -209,7 +201,6 @@ namespace DorteRo.CustomChart
 		private CheckBox checkBoxPeer;
 		private Label labelTrendLines;
 		private Label labelPC;
-		private System.Drawing.Point locationOfMouseInChart;
 		private int indexOfColor = -1;
 		private bool itIsFromButtonAddUpdateTime = false;
 		private System.Windows.Forms.ToolStripMenuItem defaultToolStripMenuItem;

@@ -190,11 +190,6 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
 
-        private void displayShortContMenu(BaseHolderControl.ShortMenu shortMenu, Steema.TeeChart.TChart chart, Infragistics.Win.UltraWinToolbars.ToolBase tool)
-        {
-            CommonFunctions.CalculateShortContMenuPosAndShow(contextMenuStripChart, shortMenu, chart, tool, this);
-        }
-
 		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
 
         private void comboBoxDisplay_SelectedValueChanged(object sender, EventArgs e)

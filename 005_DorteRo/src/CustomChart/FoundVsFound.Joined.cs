@@ -158,11 +158,6 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartEmbededHolder
 
-        private void displayShortContMenu(BaseHolderControl.ShortMenu shortMenu, Steema.TeeChart.TChart chart, Infragistics.Win.UltraWinToolbars.ToolBase tool)
-        {
-            CommonFunctions.CalculateShortContMenuPosAndShow(contextMenuStripChart, shortMenu, chart, tool, this);
-        }
-
         /// <summary>
         /// The fund-vs-fund view keeps no chart settings file of its own: the funds come from the
         /// mutual-fund center each time it is opened.

@@ -251,7 +251,6 @@ namespace DorteRo.CustomChart
 
         #region Component Designer generated code
 
-        private Panel topPanel;
         private IContainer components;
         private string keyFirstPart;
         /// <summary>
@@ -266,7 +265,6 @@ namespace DorteRo.CustomChart
         private UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Top;
         private UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Bottom;
         private ImageList imageListTools;
-        private ContextMenuStrip contextMenuStripChart;
         private ToolStripMenuItem frequencyToolStripMenuItem;
         private ToolStripMenuItem monthlyToolStripMenuItem;
         private ToolStripMenuItem displayDataToolStripMenuItem;
@@ -292,7 +290,6 @@ namespace DorteRo.CustomChart
         private ContextBase saveLastUsedTickers;
         private ContextBase.PricePresentAs priceTypeState;
         public bool needDPforTchIndAndOvr;
-        private Panel panelAddLine;
         private GroupBox categoryGroupBox;
         private GroupBox timeSeriesGroupBox;
         public new TextBox TimeSeriesNameTextBox;
@@ -306,7 +303,6 @@ namespace DorteRo.CustomChart
         private ColorDialog colorDialog;
         public new TextBox nameOfDisplayTextBox;
         private Button choiseCategoryButton;
-        private Label forLabel;
         private Button clearAllButton;
         private Label label1;
         private DataSet seriesDescription;
@@ -342,7 +338,6 @@ namespace DorteRo.CustomChart
         private ToolTip toolTip1;
         private Axis axis4;
         private Rectangle cursorRectNext;
-        private Panel panelManageSetIndicatorsAndOverlays;
         private Panel panel4;
         private Button buttonHideOptionsFromAddPanel;
         private Button buttonSaveFormAddPanel;
@@ -356,7 +351,6 @@ namespace DorteRo.CustomChart
         private bool itIsReturnsPerformance;
         private Color lastSelectedColor;
         private string externalInputPath;
-        private ContextBase localContext;
         private ComboBox comboBoxMFTimeSeries;
         public TextBox nameOfDisplayTextBoxOuter;
         private Button choiseCategoryButtonOuter;

@@ -515,7 +515,7 @@ namespace DorteRo.CustomChart
         /// Opens the industry picker. Only on OK are the action, industry type and code, and the
         /// label set. Returns true only then.
         /// </summary>
-        private bool AddAgregateTS()
+        private new bool AddAgregateTS()
         {
             bool ret = false;
             DorteRo.commonGUI.IndustryExplorer map = new DorteRo.commonGUI.IndustryExplorer();
@@ -541,7 +541,7 @@ namespace DorteRo.CustomChart
         /// Opens the economic series picker. On OK it stores the key and name and picks the
         /// action's state from the series frequency.
         /// </summary>
-        private bool AddEconomicTS()
+        private new bool AddEconomicTS()
         {
             bool ret = false;
 

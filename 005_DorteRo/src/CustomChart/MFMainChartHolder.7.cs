@@ -262,7 +262,7 @@ namespace DorteRo.CustomChart
 		{
 			industryName.Text = selectedName;
 		}
-		private void choiseCategoryButton_Click(object sender, EventArgs e)
+		private new void choiseCategoryButton_Click(object sender, EventArgs e)
 		{
 			this.SelectCategory();
 		}
@@ -335,7 +335,7 @@ namespace DorteRo.CustomChart
 			}
 			return result;
 		}
-		private bool ChoiseTicker()
+		private new bool ChoiseTicker()
 		{
 			bool result = false;
 			TickerListLookUp tickerListLookUp = new TickerListLookUp();

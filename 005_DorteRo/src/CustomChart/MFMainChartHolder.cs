@@ -29,7 +29,6 @@ namespace DorteRo.CustomChart
 {
 	public partial class MFMainChartHolder : BaseCustomChartHolderControl
 	{
-		private System.Windows.Forms.Panel topPanel;
 		private System.ComponentModel.IContainer components;
 		private string keyFirstPart;
 		private const string consensusName = "Consensus";
@@ -40,7 +39,6 @@ namespace DorteRo.CustomChart
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Top;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Bottom;
 		private System.Windows.Forms.ImageList imageListTools;
-		private System.Windows.Forms.ContextMenuStrip contextMenuStripChart;
 		private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem displayDataToolStripMenuItem;
@@ -61,7 +59,6 @@ namespace DorteRo.CustomChart
 		private ContextBase.DisplayAs displayLineAs;
 		private ContextBase.PricePresentAs priceTypeState;
 		public bool needDPforTchIndAndOvr;
-		private System.Windows.Forms.Panel panelAddLine;
 		private System.Windows.Forms.GroupBox categoryGroupBox;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
 		private System.Windows.Forms.Button choiseTimeSeriesButton;
@@ -73,7 +70,6 @@ namespace DorteRo.CustomChart
 		private System.Drawing.Color customColor;
 		private System.Windows.Forms.ColorDialog colorDialog;
 		private System.Windows.Forms.Button choiseCategoryButton;
-		private System.Windows.Forms.Label forLabel;
 		private System.Windows.Forms.Button clearAllButton;
 		private System.Windows.Forms.Label label1;
 		private List<Color> collorsList;
@@ -128,7 +124,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolTip toolTip1;
 		private Steema.TeeChart.Axis axis4;
 		private System.Windows.Forms.Button ClearAllButtonFromTech;
-		private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
 		private System.Windows.Forms.Panel panel4;
 		private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
 		private System.Windows.Forms.Button buttonHideOptionsFromAddPanel;
@@ -202,7 +197,6 @@ namespace DorteRo.CustomChart
 		/// </summary>
 		private double currentXvalue = double.NaN;
 		private Color lastSelectedColor = Color.White;
-		private ContextBase localContext = new ContextBase();
 		private int indexOfUpdated = -1;
 		/// <summary>
 		/// This array has a fixed size of ten slots, so any index outside 0..9 throws.

@@ -1,9 +1,0 @@
-using System;
-using System.Windows.Forms;
-
-namespace DorteRo.CustomChart
-{
-    public partial class CustomChartEmbededHolder
-    {
-    }
-}
