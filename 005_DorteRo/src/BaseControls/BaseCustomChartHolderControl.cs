@@ -1,17 +1,23 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Data;
 using System.Drawing;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 
 using Steema.TeeChart.Styles;
 
 using FarPoint.Win.Spread;
 
+using DorteRo.Constants;
 using DorteRo.commonGUI;
 using DorteRo.commonManagement;
 using DorteRo.CustomChart;
 using DorteRo.KeyStats.KeyStatsCommon;
+using DorteRo.MFKeyCenter;
 
 namespace DorteRo.BaseControls
 {
@@ -123,6 +129,15 @@ namespace DorteRo.BaseControls
         protected System.Windows.Forms.Panel panelChartPad;
         protected System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
         protected System.Windows.Forms.Panel topPanel;
+        protected internal DorteRo.MFKeyCenter.MFKeyCenterHolderControl.MFCenterStatus mfStatus;
+        protected bool itIsTimeForPanelsHide;
+        protected System.Windows.Forms.Panel panelTechical;
+        protected System.Windows.Forms.NumericUpDown firstOvrPrm1;
+        protected System.Windows.Forms.NumericUpDown firstOvrPrm2;
+        protected System.Windows.Forms.NumericUpDown firstOvrPrm3;
+        protected System.Windows.Forms.NumericUpDown secondOvrPrm1;
+        protected System.Windows.Forms.NumericUpDown secondOvrPrm2;
+        protected System.Windows.Forms.NumericUpDown secondOvrPrm3;
 
         // Dates, frequency and price data of the main series, and the interval-change panel.
         protected internal DateTime baseDate = DateTime.Now;
@@ -2218,6 +2233,314 @@ namespace DorteRo.BaseControls
         protected void displayShortContMenu(BaseHolderControl.ShortMenu shortMenu, Steema.TeeChart.TChart chart, Infragistics.Win.UltraWinToolbars.ToolBase tool)
         {
             CommonFunctions.CalculateShortContMenuPosAndShow(contextMenuStripChart, shortMenu, chart, tool, this);
+        }
+
+		public void SaveCurrentChartsSetings(string path_In)
+		{
+			// Nothing is saved while the key center is in its details state.
+			if (this.mfStatus != MFKeyCenterHolderControl.MFCenterStatus.mfcDetails)
+			{
+				try
+				{
+					string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+					string filename = path_In;
+					if (filename == null || filename.Trim().Length == 0)
+					{
+						filename = text;
+					}
+					else if (string.CompareOrdinal(filename, text) != 0)
+					{
+						try
+						{
+							if (File.Exists(text))
+							{
+								File.Delete(text);
+							}
+						}
+						catch (Exception)
+						{
+						}
+					}
+					IGenericFormatter genericFormatter = null;
+					MemoryStream memoryStream = new MemoryStream();
+					genericFormatter = new GenericBinaryFormatter();
+					// The dictionary goes through a binary serialize/deserialize pass to get a
+					// detached copy. The placeholder rewriting below then changes only the copy
+					// and never the live contexts on the chart.
+					genericFormatter.Serialize<Dictionary<string, ContextBase>>(memoryStream, this.dictOfMainContextBase);
+					memoryStream.Seek(0L, SeekOrigin.Begin);
+					Dictionary<string, ContextBase> dictionary = genericFormatter.Deserialize<Dictionary<string, ContextBase>>(memoryStream);
+					StringBuilder stringBuilder = new StringBuilder();
+					StringCollection stringCollection = new StringCollection();
+					stringBuilder.Append("<rootContext>");
+					foreach (KeyValuePair<string, ContextBase> keyValuePair in dictionary)
+					{
+						// A context whose fund ticker matches the panel's current fund is saved
+						// under the placeholder "MFMainTicker", so the file can be reused for
+						// another fund. These entries are inserted at the front, so they come
+						// first in the file.
+						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
+						{
+							keyValuePair.Value.mainMFTicker = "MFMainTicker";
+							keyValuePair.Value.ticker = "MFMainTicker";
+							stringCollection.Insert(0, string.Format("<Context><Key>{0}</Key><Value>{1}</Value></Context>", keyValuePair.Key, keyValuePair.Value.AsString()));
+						}
+						else
+						{
+							stringCollection.Add(string.Format("<Context><Key>{0}</Key><Value>{1}</Value></Context>", keyValuePair.Key, keyValuePair.Value.AsString()));
+						}
+					}
+					for (int num = 0; num < stringCollection.Count; num++)
+					{
+						stringBuilder.Append(stringCollection[num]);
+					}
+					stringBuilder.Append("</rootContext>");
+					genericFormatter = new GenericBinaryFormatter();
+					memoryStream = new MemoryStream();
+					genericFormatter.Serialize<Dictionary<string, ActionDescription>>(memoryStream, this.dictOfMainActionDescription);
+					memoryStream.Seek(0L, SeekOrigin.Begin);
+					Dictionary<string, ActionDescription> dictionary2 = genericFormatter.Deserialize<Dictionary<string, ActionDescription>>(memoryStream);
+					StringBuilder stringBuilder2 = new StringBuilder();
+					StringCollection stringCollection2 = new StringCollection();
+					stringBuilder2.Append("<rootAction>");
+					foreach (KeyValuePair<string, ActionDescription> keyValuePair2 in dictionary2)
+					{
+						// Titles that contain the current fund ticker followed by a space get the
+						// same placeholder swap. Like the contexts, they are moved to the front of
+						// the action list.
+						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair2.Value.title.IndexOf(this.context.mainMFTicker + " ") != -1)
+						{
+							keyValuePair2.Value.title = keyValuePair2.Value.title.Replace(this.context.mainMFTicker + " ", "MFMainTicker ");
+							stringCollection2.Insert(0, string.Format("<Action><Key>{0}</Key><Value>{1}</Value></Action>", keyValuePair2.Key, keyValuePair2.Value.AsString()));
+						}
+						else
+						{
+							stringCollection2.Add(string.Format("<Action><Key>{0}</Key><Value>{1}</Value></Action>", keyValuePair2.Key, keyValuePair2.Value.AsString()));
+						}
+					}
+					for (int num2 = 0; num2 < stringCollection2.Count; num2++)
+					{
+						stringBuilder2.Append(stringCollection2[num2]);
+					}
+					stringBuilder2.Append("</rootAction>");
+					genericFormatter = null;
+					memoryStream = null;
+					StringBuilder stringBuilder3 = this.CreateTechOvrAndIndDescription();
+					// Every "&" in the assembled XML is written as the literal word "ampersand" so
+					// that LoadXml accepts unescaped titles and tickers. A reader of these files
+					// has to reverse this, and any value that already contains "ampersand" cannot
+					// be told apart after the round trip.
+					string s = string.Format("<root>{0}{1}{2}</root>", stringBuilder2.ToString(), stringBuilder.ToString(), stringBuilder3.ToString()).Replace("&", "ampersand");
+					XmlDocument xmlDocument = new XmlDocument();
+					xmlDocument.LoadXml(s);
+					Stream stream = null;
+					// FileMode.Create truncates any existing file. Because the XML was parsed
+					// above, an exception there happens before the target file is touched.
+					FileStream fileStream = new FileStream(filename, FileMode.Create, FileAccess.ReadWrite);
+					stream = fileStream;
+					using (fileStream)
+					{
+						xmlDocument.Save(stream);
+					}
+					// The stored path points to the file just written only if every step
+					// succeeded. The outer catch swallows all errors, so a failed save leaves the
+					// previous path in settings.
+					if (!DorteRo.Properties.Settings.Default.TEnvironment)
+					{
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = filename;
+					}
+					else
+					{
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = filename;
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
+		}
+
+        /// <summary>
+        /// Saves the chart definition to the settings path (a path that may hold {0} for the user
+        /// folder); the panel of the view is not part of the file.
+        /// </summary>
+        public void SaveCurrentChartsSetings(string path_In, System.Windows.Forms.Panel panel)
+        {
+            SaveCurrentChartsSetings(path_In == null ? null : string.Format(path_In, ConstantsHolder.userRootDir));
+        }
+
+		protected void SaveSettingsAfterAddOrUpdate()
+		{
+			string a = null;
+			if (!DorteRo.Properties.Settings.Default.TEnvironment)
+			{
+				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
+			}
+			else
+			{
+				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
+			}
+			// Auto-save after add/update writes only to the scratch file. If no path is stored
+			// yet, the scratch path is recorded first. A user-named chart is left unsaved until
+			// the user confirms in CheckIfItWasChanged.
+			if (a != null && (a.Length == 0 || string.CompareOrdinal(a, "T__T") == 0))
+			{
+				// A null file name skips this whole block, because
+				// Path.GetFileNameWithoutExtension returns null only for a null path.
+				if (a.Length == 0)
+				{
+					string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+					if (!DorteRo.Properties.Settings.Default.TEnvironment)
+					{
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = text;
+					}
+					else
+					{
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = text;
+					}
+				}
+				if (!DorteRo.Properties.Settings.Default.TEnvironment)
+				{
+					this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
+					return;
+				}
+				this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
+			}
+		}
+
+        protected virtual StringBuilder CreateTechOvrAndIndDescription()
+        {
+            StringBuilder sMainDescript = new StringBuilder();
+            // The format argument has no placeholder and is ignored; only the root tag is written.
+            sMainDescript.AppendFormat("<rootOvrAndInd>", 1);
+
+            sMainDescript.AppendFormat("<holderVersion>{0}</holderVersion>", holderVersion);
+
+            sMainDescript.AppendFormat("<display ");
+            // A null title is written as a single space. The restore trims it to empty and reads
+            // it back as null.
+            if (currentTechnicalTitle != null)
+            {
+                // substitute main ticker of saved tecnical indicators as MainTicker  
+                if (currentTechnicalTitle.IndexOf(context.ticker) != -1)
+                {
+                    sMainDescript.AppendFormat("currentTechnicalTitle=\"{0}\" ", currentTechnicalTitle.Replace(context.ticker, "MainTicker").Trim());
+                }
+                else
+                {
+                    sMainDescript.AppendFormat("currentTechnicalTitle=\"{0}\" ", currentTechnicalTitle);
+                }
+            }
+            else
+            {
+                sMainDescript.AppendFormat("currentTechnicalTitle=\"{0}\" ", " ");
+            }
+            sMainDescript.Append("/> ");
+
+
+            sMainDescript.Append("<overlayFirst ");
+            // Each block stores the combo index and every parameter's range, step and value. The
+            // restore reads all of these attribute names without null checks, so renaming one here
+            // breaks restoring for older and newer strings alike.
+            sMainDescript.AppendFormat("SelectedIndex=\"{0}\" ", firstOverlayCB.SelectedIndex);
+            sMainDescript.AppendFormat("firstOvrPrm1DecimalPlaces=\"{0}\" ", firstOvrPrm1.DecimalPlaces);
+            sMainDescript.AppendFormat("firstOvrPrm1Maximum=\"{0}\" ", firstOvrPrm1.Maximum);
+            sMainDescript.AppendFormat("firstOvrPrm1Minimum=\"{0}\" ", firstOvrPrm1.Minimum);
+            sMainDescript.AppendFormat("firstOvrPrm1Increment=\"{0}\" ", firstOvrPrm1.Increment);
+            sMainDescript.AppendFormat("firstOvrPrm1Value=\"{0}\" ", firstOvrPrm1.Value);
+
+            sMainDescript.AppendFormat("firstOvrPrm2DecimalPlaces=\"{0}\" ", firstOvrPrm2.DecimalPlaces);
+            sMainDescript.AppendFormat("firstOvrPrm2Maximum=\"{0}\" ", firstOvrPrm2.Maximum);
+            sMainDescript.AppendFormat("firstOvrPrm2Minimum=\"{0}\" ", firstOvrPrm2.Minimum);
+            sMainDescript.AppendFormat("firstOvrPrm2Increment=\"{0}\" ", firstOvrPrm2.Increment);
+            sMainDescript.AppendFormat("firstOvrPrm2Value=\"{0}\" ", firstOvrPrm2.Value);
+
+            sMainDescript.AppendFormat("firstOvrPrm3DecimalPlaces=\"{0}\" ", firstOvrPrm3.DecimalPlaces);
+            sMainDescript.AppendFormat("firstOvrPrm3Maximum=\"{0}\" ", firstOvrPrm3.Maximum);
+            sMainDescript.AppendFormat("firstOvrPrm3Minimum=\"{0}\" ", firstOvrPrm3.Minimum);
+            sMainDescript.AppendFormat("firstOvrPrm3Increment=\"{0}\" ", firstOvrPrm3.Increment);
+            sMainDescript.AppendFormat("firstOvrPrm3Value=\"{0}\" ", firstOvrPrm3.Value);
+            sMainDescript.Append("/> ");
+
+            sMainDescript.Append("<overlaySecond ");
+            sMainDescript.AppendFormat("SelectedIndex=\"{0}\" ", secondOverlayCB.SelectedIndex);
+            sMainDescript.AppendFormat("secondOvrPrm1DecimalPlaces=\"{0}\" ", secondOvrPrm1.DecimalPlaces);
+            sMainDescript.AppendFormat("secondOvrPrm1Maximum=\"{0}\" ", secondOvrPrm1.Maximum);
+            sMainDescript.AppendFormat("secondOvrPrm1Minimum=\"{0}\" ", secondOvrPrm1.Minimum);
+            sMainDescript.AppendFormat("secondOvrPrm1Increment=\"{0}\" ", secondOvrPrm1.Increment);
+            sMainDescript.AppendFormat("secondOvrPrm1Value=\"{0}\" ", secondOvrPrm1.Value);
+
+            sMainDescript.AppendFormat("secondOvrPrm2DecimalPlaces=\"{0}\" ", secondOvrPrm2.DecimalPlaces);
+            sMainDescript.AppendFormat("secondOvrPrm2Maximum=\"{0}\" ", secondOvrPrm2.Maximum);
+            sMainDescript.AppendFormat("secondOvrPrm2Minimum=\"{0}\" ", secondOvrPrm2.Minimum);
+            sMainDescript.AppendFormat("secondOvrPrm2Increment=\"{0}\" ", secondOvrPrm2.Increment);
+            sMainDescript.AppendFormat("secondOvrPrm2Value=\"{0}\" ", secondOvrPrm2.Value);
+
+            sMainDescript.AppendFormat("secondOvrPrm3DecimalPlaces=\"{0}\" ", secondOvrPrm3.DecimalPlaces);
+            sMainDescript.AppendFormat("secondOvrPrm3Maximum=\"{0}\" ", secondOvrPrm3.Maximum);
+            sMainDescript.AppendFormat("secondOvrPrm3Minimum=\"{0}\" ", secondOvrPrm3.Minimum);
+            sMainDescript.AppendFormat("secondOvrPrm3Increment=\"{0}\" ", secondOvrPrm3.Increment);
+            sMainDescript.AppendFormat("secondOvrPrm3Value=\"{0}\" ", secondOvrPrm3.Value);
+            sMainDescript.Append("/> ");
+
+            sMainDescript.Append("<indicatorFirst ");
+            sMainDescript.AppendFormat("SelectedIndex=\"{0}\" ", firstIndCB.SelectedIndex);
+            sMainDescript.AppendFormat("firstIndPrm1DecimalPlaces=\"{0}\" ", firstIndPrm1.DecimalPlaces);
+            sMainDescript.AppendFormat("firstIndPrm1Maximum=\"{0}\" ", firstIndPrm1.Maximum);
+            sMainDescript.AppendFormat("firstIndPrm1Minimum=\"{0}\" ", firstIndPrm1.Minimum);
+            sMainDescript.AppendFormat("firstIndPrm1Increment=\"{0}\" ", firstIndPrm1.Increment);
+            sMainDescript.AppendFormat("firstIndPrm1Value=\"{0}\" ", firstIndPrm1.Value);
+
+            sMainDescript.AppendFormat("firstIndPrm2DecimalPlaces=\"{0}\" ", firstIndPrm2.DecimalPlaces);
+            sMainDescript.AppendFormat("firstIndPrm2Maximum=\"{0}\" ", firstIndPrm2.Maximum);
+            sMainDescript.AppendFormat("firstIndPrm2Minimum=\"{0}\" ", firstIndPrm2.Minimum);
+            sMainDescript.AppendFormat("firstIndPrm2Increment=\"{0}\" ", firstIndPrm2.Increment);
+            sMainDescript.AppendFormat("firstIndPrm2Value=\"{0}\" ", firstIndPrm2.Value);
+
+            sMainDescript.AppendFormat("firstIndPrm3DecimalPlaces=\"{0}\" ", firstIndPrm3.DecimalPlaces);
+            sMainDescript.AppendFormat("firstIndPrm3Maximum=\"{0}\" ", firstIndPrm3.Maximum);
+            sMainDescript.AppendFormat("firstIndPrm3Minimum=\"{0}\" ", firstIndPrm3.Minimum);
+            sMainDescript.AppendFormat("firstIndPrm3Increment=\"{0}\" ", firstIndPrm3.Increment);
+            sMainDescript.AppendFormat("firstIndPrm3Value=\"{0}\" ", firstIndPrm3.Value);
+            sMainDescript.Append("/> ");
+
+            sMainDescript.Append("<indicatorSecond ");
+            sMainDescript.AppendFormat("SelectedIndex=\"{0}\" ", secondIndCB.SelectedIndex);
+            sMainDescript.AppendFormat("secondIndPrm1DecimalPlaces=\"{0}\" ", secondIndPrm1.DecimalPlaces);
+            sMainDescript.AppendFormat("secondIndPrm1Maximum=\"{0}\" ", secondIndPrm1.Maximum);
+            sMainDescript.AppendFormat("secondIndPrm1Minimum=\"{0}\" ", secondIndPrm1.Minimum);
+            sMainDescript.AppendFormat("secondIndPrm1Increment=\"{0}\" ", secondIndPrm1.Increment);
+            sMainDescript.AppendFormat("secondIndPrm1Value=\"{0}\" ", secondIndPrm1.Value);
+
+            sMainDescript.AppendFormat("secondIndPrm2DecimalPlaces=\"{0}\" ", secondIndPrm2.DecimalPlaces);
+            sMainDescript.AppendFormat("secondIndPrm2Maximum=\"{0}\" ", secondIndPrm2.Maximum);
+            sMainDescript.AppendFormat("secondIndPrm2Minimum=\"{0}\" ", secondIndPrm2.Minimum);
+            sMainDescript.AppendFormat("secondIndPrm2Increment=\"{0}\" ", secondIndPrm2.Increment);
+            sMainDescript.AppendFormat("secondIndPrm2Value=\"{0}\" ", secondIndPrm2.Value);
+
+            sMainDescript.AppendFormat("secondIndPrm3DecimalPlaces=\"{0}\" ", secondIndPrm3.DecimalPlaces);
+            sMainDescript.AppendFormat("secondIndPrm3Maximum=\"{0}\" ", secondIndPrm3.Maximum);
+            sMainDescript.AppendFormat("secondIndPrm3Minimum=\"{0}\" ", secondIndPrm3.Minimum);
+            sMainDescript.AppendFormat("secondIndPrm3Increment=\"{0}\" ", secondIndPrm3.Increment);
+            sMainDescript.AppendFormat("secondIndPrm3Value=\"{0}\" ", secondIndPrm3.Value);
+            sMainDescript.Append("/> ");
+
+
+            // The result must parse as one XML element; SetRestoringTechOvrAndIndSettings loads it
+            // with LoadXml.
+            sMainDescript.Append("</rootOvrAndInd> ");
+
+            return sMainDescript;
+        }
+
+        protected void HidePanels()
+        {
+            // The flag is raised only while the panels are hidden, so VisibleChanged handlers can
+            // tell a programmatic hide from other visibility changes.
+            itIsTimeForPanelsHide = true;
+            panelTechical.Visible = false;
+            panelAddLine.Visible = false;
+            itIsTimeForPanelsHide = false;
         }
     }
 }

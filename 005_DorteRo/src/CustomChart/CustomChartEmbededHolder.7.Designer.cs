@@ -525,7 +525,7 @@ namespace DorteRo.CustomChart
             this.ClearAllButtonFromTech.Enabled = false;
         }
         #region  technicalOverlayAndIndicators string description
-        private System.Text.StringBuilder CreateTechOvrAndIndDescription()
+        protected override System.Text.StringBuilder CreateTechOvrAndIndDescription()
         {
             System.Text.StringBuilder TechOvrAndIndDescription = new System.Text.StringBuilder();
             TechOvrAndIndDescription.AppendFormat("<rootOvrAndInd>", 1);

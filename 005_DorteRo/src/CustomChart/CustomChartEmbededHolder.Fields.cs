@@ -25,8 +25,6 @@ namespace DorteRo.CustomChart
         private Steema.TeeChart.Styles.Line line5;
         private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager;
         private ContextBase localRelativeContext;
-        private System.Windows.Forms.NumericUpDown secondOvrPrm1;
-        private System.Windows.Forms.NumericUpDown firstOvrPrm1;
         private Steema.TeeChart.Styles.Volume volume1;
         private Steema.TeeChart.Styles.Line line1;
         private Steema.TeeChart.Styles.Line line4;
@@ -37,12 +35,10 @@ namespace DorteRo.CustomChart
         private Steema.TeeChart.Styles.Points points2;
         private Steema.TeeChart.Styles.Bar3D bar3D1;
         private Steema.TeeChart.Styles.Bar3D bar3D2;
-        private System.Windows.Forms.NumericUpDown secondOvrPrm2;
         private Steema.TeeChart.Styles.Points points3;
         private Steema.TeeChart.Styles.Points points4;
         private Steema.TeeChart.Styles.Line line15;
         private Steema.TeeChart.Styles.Line line11;
-        private System.Windows.Forms.NumericUpDown firstOvrPrm2;
         private Steema.TeeChart.Styles.Bar bar3;
         private Steema.TeeChart.Styles.Bar bar4;
         private Steema.TeeChart.Styles.Bar bar6;
@@ -54,13 +50,10 @@ namespace DorteRo.CustomChart
         private Steema.TeeChart.Styles.Bar bar8;
         private Steema.TeeChart.Axis axis4;
         private System.Windows.Forms.ImageList imageListTools;
-        private System.Windows.Forms.NumericUpDown firstOvrPrm3;
         private Steema.TeeChart.Axis axis1;
-        private System.Windows.Forms.NumericUpDown secondOvrPrm3;
         public System.Windows.Forms.Splitter splitterStatistic;
         private Steema.TeeChart.Axis axis5;
         private Steema.TeeChart.Styles.Line line8;
-        private System.Windows.Forms.Panel panelTechical;
         private System.Windows.Forms.ToolStripMenuItem invertRightToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem invertLeftToolStripMenuItem;
         private string keyFirstPart;
@@ -181,12 +174,10 @@ namespace DorteRo.CustomChart
         private double currentVvalue = double.NaN;
         private string currentTextTickerForAddSeries = string.Empty;
         private System.Drawing.Color customColor;
-        private bool itIsTimeForPanelsHide;
         private string defaultIndexResourceName;
         private System.Windows.Forms.RadioButton EtfTickerRadioButtonOuter;
         private System.Windows.Forms.RadioButton indicesRadioButtonOuter;
         private ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBoxOuter;
-        private DorteRo.MFKeyCenter.MFKeyCenterHolderControl.MFCenterStatus mfStatus;
         private bool mainHasTechnical;
         private int indexOfUpdated = -1;
         private System.Windows.Forms.ComboBox comboBoxMFTimeSeries;

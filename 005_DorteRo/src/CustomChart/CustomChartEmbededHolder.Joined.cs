@@ -503,46 +503,6 @@ namespace DorteRo.CustomChart
                 (panelManageSetIndicatorsAndOverlays.Width - buttonSetIndicatorsAndOverlays.Width) / 2;
         }
 
-		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
-		private void SaveSettingsAfterAddOrUpdate()
-		{
-			string a = null;
-			if (!DorteRo.Properties.Settings.Default.TEnvironment)
-			{
-				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
-			}
-			else
-			{
-				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
-			}
-			// Auto-save after add/update writes only to the scratch file. If no path is stored
-			// yet, the scratch path is recorded first. A user-named chart is left unsaved until
-			// the user confirms in CheckIfItWasChanged.
-			if (a != null && (a.Length == 0 || string.CompareOrdinal(a, "T__T") == 0))
-			{
-				// A null file name skips this whole block, because
-				// Path.GetFileNameWithoutExtension returns null only for a null path.
-				if (a.Length == 0)
-				{
-					string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
-					if (!DorteRo.Properties.Settings.Default.TEnvironment)
-					{
-						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = text;
-					}
-					else
-					{
-						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = text;
-					}
-				}
-				if (!DorteRo.Properties.Settings.Default.TEnvironment)
-				{
-					this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
-					return;
-				}
-				this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
-			}
-		}
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 
 
@@ -584,16 +544,6 @@ namespace DorteRo.CustomChart
         }
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-        private void HidePanels()
-        {
-            // The flag is raised only while the panels are hidden, so VisibleChanged handlers can
-            // tell a programmatic hide from other visibility changes.
-            itIsTimeForPanelsHide = true;
-            panelTechical.Visible = false;
-            panelAddLine.Visible = false;
-            itIsTimeForPanelsHide = false;
-        }
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
@@ -806,132 +756,6 @@ namespace DorteRo.CustomChart
 		private void addButton_Click(object sender, EventArgs e)
 		{
 			this.AddOrUpdate();
-		}
-
-		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
-		public void SaveCurrentChartsSetings(string path_In)
-		{
-			// Nothing is saved while the key center is in its details state.
-			if (this.mfStatus != MFKeyCenterHolderControl.MFCenterStatus.mfcDetails)
-			{
-				try
-				{
-					string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
-					string filename = path_In;
-					if (filename == null || filename.Trim().Length == 0)
-					{
-						filename = text;
-					}
-					else if (string.CompareOrdinal(filename, text) != 0)
-					{
-						try
-						{
-							if (File.Exists(text))
-							{
-								File.Delete(text);
-							}
-						}
-						catch (Exception)
-						{
-						}
-					}
-					IGenericFormatter genericFormatter = null;
-					MemoryStream memoryStream = new MemoryStream();
-					genericFormatter = new GenericBinaryFormatter();
-					// The dictionary goes through a binary serialize/deserialize pass to get a
-					// detached copy. The placeholder rewriting below then changes only the copy
-					// and never the live contexts on the chart.
-					genericFormatter.Serialize<Dictionary<string, ContextBase>>(memoryStream, this.dictOfMainContextBase);
-					memoryStream.Seek(0L, SeekOrigin.Begin);
-					Dictionary<string, ContextBase> dictionary = genericFormatter.Deserialize<Dictionary<string, ContextBase>>(memoryStream);
-					StringBuilder stringBuilder = new StringBuilder();
-					StringCollection stringCollection = new StringCollection();
-					stringBuilder.Append("<rootContext>");
-					foreach (KeyValuePair<string, ContextBase> keyValuePair in dictionary)
-					{
-						// A context whose fund ticker matches the panel's current fund is saved
-						// under the placeholder "MFMainTicker", so the file can be reused for
-						// another fund. These entries are inserted at the front, so they come
-						// first in the file.
-						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
-						{
-							keyValuePair.Value.mainMFTicker = "MFMainTicker";
-							keyValuePair.Value.ticker = "MFMainTicker";
-							stringCollection.Insert(0, string.Format("<Context><Key>{0}</Key><Value>{1}</Value></Context>", keyValuePair.Key, keyValuePair.Value.AsString()));
-						}
-						else
-						{
-							stringCollection.Add(string.Format("<Context><Key>{0}</Key><Value>{1}</Value></Context>", keyValuePair.Key, keyValuePair.Value.AsString()));
-						}
-					}
-					for (int num = 0; num < stringCollection.Count; num++)
-					{
-						stringBuilder.Append(stringCollection[num]);
-					}
-					stringBuilder.Append("</rootContext>");
-					genericFormatter = new GenericBinaryFormatter();
-					memoryStream = new MemoryStream();
-					genericFormatter.Serialize<Dictionary<string, ActionDescription>>(memoryStream, this.dictOfMainActionDescription);
-					memoryStream.Seek(0L, SeekOrigin.Begin);
-					Dictionary<string, ActionDescription> dictionary2 = genericFormatter.Deserialize<Dictionary<string, ActionDescription>>(memoryStream);
-					StringBuilder stringBuilder2 = new StringBuilder();
-					StringCollection stringCollection2 = new StringCollection();
-					stringBuilder2.Append("<rootAction>");
-					foreach (KeyValuePair<string, ActionDescription> keyValuePair2 in dictionary2)
-					{
-						// Titles that contain the current fund ticker followed by a space get the
-						// same placeholder swap. Like the contexts, they are moved to the front of
-						// the action list.
-						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair2.Value.title.IndexOf(this.context.mainMFTicker + " ") != -1)
-						{
-							keyValuePair2.Value.title = keyValuePair2.Value.title.Replace(this.context.mainMFTicker + " ", "MFMainTicker ");
-							stringCollection2.Insert(0, string.Format("<Action><Key>{0}</Key><Value>{1}</Value></Action>", keyValuePair2.Key, keyValuePair2.Value.AsString()));
-						}
-						else
-						{
-							stringCollection2.Add(string.Format("<Action><Key>{0}</Key><Value>{1}</Value></Action>", keyValuePair2.Key, keyValuePair2.Value.AsString()));
-						}
-					}
-					for (int num2 = 0; num2 < stringCollection2.Count; num2++)
-					{
-						stringBuilder2.Append(stringCollection2[num2]);
-					}
-					stringBuilder2.Append("</rootAction>");
-					genericFormatter = null;
-					memoryStream = null;
-					StringBuilder stringBuilder3 = this.CreateTechOvrAndIndDescription();
-					// Every "&" in the assembled XML is written as the literal word "ampersand" so
-					// that LoadXml accepts unescaped titles and tickers. A reader of these files
-					// has to reverse this, and any value that already contains "ampersand" cannot
-					// be told apart after the round trip.
-					string s = string.Format("<root>{0}{1}{2}</root>", stringBuilder2.ToString(), stringBuilder.ToString(), stringBuilder3.ToString()).Replace("&", "ampersand");
-					XmlDocument xmlDocument = new XmlDocument();
-					xmlDocument.LoadXml(s);
-					Stream stream = null;
-					// FileMode.Create truncates any existing file. Because the XML was parsed
-					// above, an exception there happens before the target file is touched.
-					FileStream fileStream = new FileStream(filename, FileMode.Create, FileAccess.ReadWrite);
-					stream = fileStream;
-					using (fileStream)
-					{
-						xmlDocument.Save(stream);
-					}
-					// The stored path points to the file just written only if every step
-					// succeeded. The outer catch swallows all errors, so a failed save leaves the
-					// previous path in settings.
-					if (!DorteRo.Properties.Settings.Default.TEnvironment)
-					{
-						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = filename;
-					}
-					else
-					{
-						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = filename;
-					}
-				}
-				catch (Exception)
-				{
-				}
-			}
 		}
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)

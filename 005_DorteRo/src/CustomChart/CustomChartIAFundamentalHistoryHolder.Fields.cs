@@ -16,7 +16,6 @@ namespace DorteRo.CustomChart
 	/// </summary>
 	public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
 	{
-		private DorteRo.MFKeyCenter.MFKeyCenterHolderControl.MFCenterStatus mfStatus;
 		private string defaultIndexResourceName;
 		private System.Windows.Forms.RadioButton EtfTickerRadioButtonOuter;
 		private System.Windows.Forms.RadioButton indicesRadioButtonOuter;

@@ -205,7 +205,7 @@ namespace DorteRo.CustomChart
             ClearAllButtonFromTech.Enabled = false;
         }
 
-        private StringBuilder CreateTechOvrAndIndDescription()
+        protected override StringBuilder CreateTechOvrAndIndDescription()
         {
             StringBuilder wr = new StringBuilder();
             // The argument to AppendFormat is unused because the format has no placeholder.
@@ -733,7 +733,7 @@ namespace DorteRo.CustomChart
         /// The flag is raised only while the panels are being hidden so visibility handlers can
         /// tell this deliberate hide apart from other visibility changes.
         /// </summary>
-        private void HidePanels()
+        private new void HidePanels()
         {
             this.itIsTimeForPanelsHide = true;
             panelTechical.Visible = false;

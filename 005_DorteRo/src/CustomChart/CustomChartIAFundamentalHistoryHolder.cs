@@ -172,18 +172,11 @@ namespace DorteRo.CustomChart
 		private bool dragingPanel = false;
 		#endregion
 		#region Technical Panels
-		private System.Windows.Forms.Panel panelTechical;
 		private System.Windows.Forms.Button buttonBack;
 		private System.Windows.Forms.GroupBox groupBoxInd;
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.GroupBox groupBoxDisplay;
 		private System.Windows.Forms.GroupBox groupBoxOverlays;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm3;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm2;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm1;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm3;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm2;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm1;
 		private System.Windows.Forms.Button buttonMore;
 		private System.Windows.Forms.GroupBox groupBoxPriceSeries;
 		private System.Windows.Forms.ToolTip toolTip1;
@@ -230,7 +223,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.Button choiseRelativeButton;
 		private System.Windows.Forms.ToolTip toolTipRelative;
-		private bool itIsTimeForPanelsHide = false;
 		private System.Windows.Forms.Splitter splitterStatistic;
 		private System.Windows.Forms.ToolStripMenuItem years20ToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem years25ToolStripMenuItem;

@@ -20,15 +20,11 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolTip toolTip1;
 		private Steema.TeeChart.Styles.Line mainLine;
 		private ContextBase localRelativeContext = new ContextBase();
-		private System.Windows.Forms.NumericUpDown secondOvrPrm1;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm1;
 		private Panel panelPriceAction;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager;
 		private Steema.TeeChart.Styles.Line line5;
 		private Steema.TeeChart.Styles.Volume volume1;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm2;
 		private Steema.TeeChart.Styles.Line line7;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm2;
 		private Steema.TeeChart.Axis axis2;
 		private Steema.TeeChart.Styles.Points points1;
 		private Steema.TeeChart.Styles.Line line6;
@@ -39,8 +35,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Styles.Bar3D bar3D2;
 		private Steema.TeeChart.Styles.Points points3;
 		private Steema.TeeChart.Styles.Points points4;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm3;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm3;
 		private Steema.TeeChart.Styles.Line line2;
 		private Steema.TeeChart.Styles.Line line11;
 		private Steema.TeeChart.Styles.Line line15;
@@ -55,7 +49,6 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Styles.Bar bar8;
 		private System.Windows.Forms.ImageList imageListTools;
 		private Dictionary<string, Color> collorsList = new Dictionary<string, Color>();
-		private System.Windows.Forms.Panel panelTechical;
 		private TextBox textBoxAddTickers;
 		private Steema.TeeChart.Styles.Line line8;
 		private DateTimePicker dateTimePickerFree;
@@ -189,7 +182,6 @@ namespace DorteRo.CustomChart
 		private CheckBox checkBoxRevenue;
 		private System.Windows.Forms.ToolStripMenuItem historyToolStripMenuItem;
 		private bool needDPforTchIndAndOvr;
-		private bool itIsTimeForPanelsHide;
 		private ContextBase.DisplayAs displayLineAs;
 		private System.Drawing.Color customColor;
 		private DateTime minDate = DateTime.Now;
@@ -220,7 +212,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripMenuItem headerToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem legendToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem bottomLegend90ToolStripMenuItem;
-		private DorteRo.MFKeyCenter.MFKeyCenterHolderControl.MFCenterStatus mfStatus;
 		private ContextBase saveLastUsedTickers = new ContextBase();
 		private bool mainHasTechnical;
 		private int indexOfUpdated = -1;

@@ -162,7 +162,7 @@ namespace DorteRo.CustomChart
         /// The fund-vs-fund view keeps no chart settings file of its own: the funds come from the
         /// mutual-fund center each time it is opened.
         /// </summary>
-        private void SaveCurrentChartsSetings(string path)
+        private new void SaveCurrentChartsSetings(string path)
         {
         }
 
@@ -185,7 +185,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Hides the panel used to add a fund line.
         /// </summary>
-        private void HidePanels()
+        private new void HidePanels()
         {
             panelAddLine.Visible = false;
         }

@@ -358,7 +358,6 @@ namespace DorteRo.CustomChart
         private RadioButton indicesRadioButtonOuter;
         private RadioButton EtfTickerRadioButtonOuter;
         private Button addButtonOuter;
-        private bool itIsTimeForPanelsHide;
         private Button ClearSelectedButtonOuter;
         private int indexOfUpdated;
         private Button buttonDefaultOuter;
@@ -398,7 +397,6 @@ namespace DorteRo.CustomChart
         private Button buttonRecentReturn;
         private PictureBox pictureBox1;
         private string sd9;
-        public MFKeyCenterHolderControl.MFCenterStatus mfStatus;
         private Button buttonOverview;
         private Panel panel1;
         private RadioButton radioButtonOverview;

@@ -603,7 +603,7 @@ namespace DorteRo.CustomChart
 			}
 			this.chartChanged = false;
 		}
-		private void SaveSettingsAfterAddOrUpdate()
+		private new void SaveSettingsAfterAddOrUpdate()
 		{
 			string a = null;
 			if (!DorteRo.Properties.Settings.Default.TEnvironment)
@@ -641,7 +641,7 @@ namespace DorteRo.CustomChart
 				this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE);
 			}
 		}
-		public void SaveCurrentChartsSetings(string path_In)
+		public new void SaveCurrentChartsSetings(string path_In)
 		{
 			// Nothing is saved while the key center is in its details state.
 			if (this.mfStatus != MFKeyCenterHolderControl.MFCenterStatus.mfcDetails)

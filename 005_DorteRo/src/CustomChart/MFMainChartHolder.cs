@@ -90,18 +90,11 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Button buttonClose;
 		private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-		private System.Windows.Forms.Panel panelTechical;
 		private System.Windows.Forms.Button buttonBack;
 		private System.Windows.Forms.GroupBox groupBoxInd;
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.GroupBox groupBoxDisplay;
 		private System.Windows.Forms.GroupBox groupBoxOverlays;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm3;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm2;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm1;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm3;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm2;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm1;
 		private System.Windows.Forms.Button buttonMore;
 		private System.Windows.Forms.GroupBox groupBoxPriceSeries;
 		private Steema.TeeChart.Styles.Series mainBaseSeries;
@@ -145,13 +138,11 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.RadioButton indicesRadioButtonOuter;
 		private System.Windows.Forms.RadioButton EtfTickerRadioButtonOuter;
 		private System.Windows.Forms.Button addButtonOuter;
-		private bool itIsTimeForPanelsHide;
 		private System.Windows.Forms.Button ClearSelectedButtonOuter;
 		private System.Windows.Forms.Button buttonDefaultOuter;
 		public string defaultIndexResourceName;
 		public string indexName;
 		public bool indexExist;
-		public MFKeyCenterHolderControl.MFCenterStatus mfStatus;
 		private bool clearAllIndexes;
 		public event MFMainChartHolder.ChartWasChangedEventHandler ChartWasChanged;
 		/// <summary>
