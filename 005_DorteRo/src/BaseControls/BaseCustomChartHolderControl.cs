@@ -139,6 +139,29 @@ namespace DorteRo.BaseControls
         protected System.Windows.Forms.NumericUpDown secondOvrPrm2;
         protected System.Windows.Forms.NumericUpDown secondOvrPrm3;
 
+        // Cursor, colour lines, tool tips and display state of the chart.
+        protected bool baseLineExist;
+        protected string baseLineMainKey;
+        protected System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
+        protected System.Windows.Forms.Button choiseTimeSeriesButton;
+        protected Steema.TeeChart.Tools.ColorLine colorLineCursor;
+        protected Steema.TeeChart.Tools.ColorLine colorLineHoriz;
+        protected double currentVvalue = double.NaN;
+        protected double currentXvalue = double.NaN;
+        protected Steema.TeeChart.Tools.CursorTool cursorTool1;
+        protected System.Windows.Forms.RadioButton displayAsPerformanceRadioButton;
+        protected System.Windows.Forms.ToolStripMenuItem displayDataToolStripMenuItem;
+        protected ContextBase.DisplayAs displayLineAs;
+        protected ContextBase.PricePresentAs priceTypeState;
+        protected System.Windows.Forms.ToolTip toolTip1;
+        protected System.Windows.Forms.ToolTip toolTipCategory;
+        protected System.Windows.Forms.ToolTip toolTipDisplay;
+        protected System.Windows.Forms.ToolTip toolTipTimeSeries;
+        protected Color lastSelectedColor = Color.White;
+        protected bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
+        protected ContextBase localRelativeContext = new ContextBase();
+        protected ContextBase saveLastUsedTickers = new ContextBase();
+
         // Dates, frequency and price data of the main series, and the interval-change panel.
         protected internal DateTime baseDate = DateTime.Now;
         protected DateTime endDate = DateTime.Today;
@@ -1244,6 +1267,16 @@ namespace DorteRo.BaseControls
         protected abstract string GetBaseName(string mainKey);
 
         /// <summary>
+        /// Shows the values of the series at the given date.
+        /// </summary>
+        protected abstract void DisplayData(double XValue);
+
+        /// <summary>
+        /// Sets the chart header and the series titles.
+        /// </summary>
+        protected abstract void InitTitles();
+
+        /// <summary>
         /// Hides the interval panel and markers and drops every response array. A later open must
         /// call PrepareIntervalPriceData again.
         /// </summary>
@@ -1273,7 +1306,7 @@ namespace DorteRo.BaseControls
         {
         }
 
-        protected void InitIntervalChangeView(object sender, EventArgs e)
+        protected virtual void InitIntervalChangeView(object sender, EventArgs e)
         {
             try
             {
@@ -1351,7 +1384,7 @@ namespace DorteRo.BaseControls
             }
         }
 
-        protected void FillIntervalChangeTable()
+        protected virtual void FillIntervalChangeTable()
         {
             if (!panelIntervalChange.Visible)
                 return; //Table fill only if he's visible
@@ -1804,7 +1837,7 @@ namespace DorteRo.BaseControls
         /// (line9, with line10 as its second line) and the second pane (line12, with line13) are
         /// titled from the selected indicator and its parameters, truncated to int.
         /// </summary>
-        protected void RestoreSeriesTitles()
+        protected virtual void RestoreSeriesTitles()
         {
             foreach (KeyValuePair<string, Series> kvp in dictOfMainSeries)
             {
@@ -2533,7 +2566,7 @@ namespace DorteRo.BaseControls
             return sMainDescript;
         }
 
-        protected void HidePanels()
+        protected virtual void HidePanels()
         {
             // The flag is raised only while the panels are hidden, so VisibleChanged handlers can
             // tell a programmatic hide from other visibility changes.
@@ -2541,6 +2574,473 @@ namespace DorteRo.BaseControls
             panelTechical.Visible = false;
             panelAddLine.Visible = false;
             itIsTimeForPanelsHide = false;
+        }
+
+        protected void colorLineLeft_DragLine(object sender, EventArgs e)
+        {
+            if (intervalChangeIsDisplayed)
+            {
+                // This mirrors the right-line rule: the left line stays one increment below the
+                // axis maximum, and it pushes the right line one increment to its right when they
+                // meet or cross.
+                if (colorLineLeft.Value < topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment
+                    && colorLineLeft.Value >= colorLineRight.Value)
+                {
+                    colorLineRight.Value = colorLineLeft.Value + topChart.Axes.Bottom.Increment;
+                }
+                else if (colorLineLeft.Value > topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment)
+                {
+                    colorLineLeft.Value = topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment;
+                }
+                FillIntervalChangeTable();
+            }
+        }
+
+        protected void colorLineRight_DragLine(object sender, EventArgs e)
+        {
+            if (intervalChangeIsDisplayed)
+            {
+                // The right line must stay at least one increment above the axis minimum and
+                // strictly to the right of the left line. When it is dragged onto or past the left
+                // line, the left line is pushed one increment below it. Example: minimum 0,
+                // increment 1, right dragged to 5 with left at 6 gives left 4.
+                if (colorLineRight.Value > topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment
+                    && colorLineRight.Value <= colorLineLeft.Value)
+                {
+                    colorLineLeft.Value = colorLineRight.Value - topChart.Axes.Bottom.Increment;
+                }
+                else if (colorLineRight.Value < (topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment))
+                {
+                    // Dragging the right line too close to the minimum snaps it back to minimum
+                    // plus one increment.
+                    colorLineRight.Value = topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment;
+                }
+                // The table is refilled after every drag step, so it always shows the interval
+                // after the correction.
+                FillIntervalChangeTable();
+            }
+        }
+
+        protected void panelManageSetIndicatorsAndOverlays_Resize(object sender, EventArgs e)
+        {
+            // Integer division centres the button; an odd leftover pixel goes to the right side.
+            buttonSetIndicatorsAndOverlays.Left =
+                (panelManageSetIndicatorsAndOverlays.Width - buttonSetIndicatorsAndOverlays.Width) / 2;
+        }
+
+        protected void buttonSetIndicatorsAndOverlays_Click(object sender, EventArgs e)
+        {
+            panelAddLine.BringToFront();
+            panelAddLine.Visible = true;
+            panelTechical.Visible = true;
+        }
+
+        protected void topChart_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
+        {
+            // Проверка на правую кнопку мыши
+            if (e.Button == MouseButtons.Right)
+            {
+                // Если щелчок правой кнопкой мыши, прекратите выбирать эту серию
+                return;
+            }
+
+            // Добавить/удалить серию в качестве выбранной
+            AddRemoveSeriesAsSelected(s, null);
+
+            // Exactly one selected series switches the panel into edit mode for it; zero or
+            // several selected series fall back to adding a new series.
+            if (dictOfMainSeriesSelected.Count == 1)
+            {
+                // Если выбранная серия одна, в качестве основной серии, подготовить и отобразить ее настройки
+                baseLineExist = true;
+                // Only a placeholder; the loop below never assigns it, so it stays unused.
+                Line lineOfselectedMainLine = new Line();
+                // Custom stays in place if the dictionary yields no item, and then no axis radio
+                // button is checked in RestoreSelectedSettings.
+                VerticalAxis selectedMainVerticalAxys = VerticalAxis.Custom;
+
+                // The dictionary holds one entry here, so the loop runs once and sets
+                // selectedMainKey, which RestoreSelectedSettings reads as its lookup key.
+                foreach (KeyValuePair<string, Series> item in dictOfMainSeriesSelected)
+                {
+                    selectedMainKey = item.Key;
+                    baseLineMainKey = item.Key;
+                    selectedMainVerticalAxys = item.Value.VertAxis;
+
+                    if (item.Value is Line)
+                    {
+                        lastSelectedColor = (item.Value as Line).Brush.Color;
+                    }
+                    else
+                    {
+                        // Series that are not Line, such as Candle, carry no single brush colour,
+                        // so a fixed yellow stands in as the remembered colour.
+                        lastSelectedColor = Color.FromArgb(236, 236, 0);
+                    }
+
+
+                }
+
+                // The axis is passed in because the radio buttons are set from the series itself,
+                // not from the saved context.
+                this.RestoreSelectedSettings(selectedMainVerticalAxys);
+            }
+            else
+            {
+                // В противном случае сбросить подготовку к исполнению
+                baseLineExist = false;
+                // Clearing the key keeps a later update from writing into a series that is no
+                // longer the only one selected.
+                baseLineMainKey = null;
+                this.addButton.Text = "Add";
+
+                chartState = ChartState.tsNormal;
+                if (checkBoxAutoScale.Checked)
+                {
+                    // With auto scale on, the interactive choices are rebuilt so the panel does
+                    // not keep the values of the series that was deselected.
+                    InitInteractiveChoises();
+                }
+            }
+
+            // Redraw in both branches so the width changes made by AddRemoveSeriesAsSelected show
+            // at once.
+            DoDisplay();
+        }
+
+        protected void topChart_MouseMove(object sender, MouseEventArgs e)
+        {
+            locationOfMouseInChart = e.Location;
+
+            // These two values are computed but not read in this handler.
+            int leftInPixel = topChart.Axes.Left.IEndPos - topChart.Axes.Left.IAxisSize;
+            int botomInPixel = topChart.Axes.Bottom.Position;
+
+            // Only positions between the left and right axes give chart values. Outside that band
+            // both current values become NaN, so readers can tell the mouse is off the plot.
+            if (e.X > topChart.Axes.Left.Position && e.X < topChart.Axes.Right.Position)
+            {
+                //horizontal line based on main y axis
+                currentXvalue = topChart.Axes.Bottom.CalcPosPoint(e.X);
+                // A left axis whose minimum and maximum are both 0 has no series, so the
+                // horizontal line and the Y value switch to the right axis.
+                if (topChart.Axes.Left.Maximum == 0 && topChart.Axes.Left.Minimum == 0)
+                {
+                    colorLineHoriz.Axis = topChart.Axes.Right;
+                    currentVvalue = topChart.Axes.Right.CalcPosPoint(e.Y);
+                }
+                else
+                {
+                    colorLineHoriz.Axis = topChart.Axes.Left;
+                    currentVvalue = topChart.Axes.Left.CalcPosPoint(e.Y);
+                }
+
+                // The cursor lines follow the mouse only while data display is on; the values
+                // above are still updated when it is off.
+                if (dataIsDisplayed)
+                {
+                    colorLineCursor.Value = currentXvalue;
+                    colorLineHoriz.Value = currentVvalue;
+                    DisplayData(currentXvalue);
+                    return;
+                }
+            }
+            else
+            {
+                currentXvalue = double.NaN;
+                currentVvalue = double.NaN;
+            }
+        }
+
+        protected void toolTip1_Popup(object sender, System.Windows.Forms.PopupEventArgs e)
+        {
+            // Popup fires before every display, so the back colour is applied each time the
+            // tooltip appears.
+            toolTip1.BackColor = SystemColors.InfoText;
+        }
+
+        protected void buttonHideOptionsFromAddPanel_Click(object sender, EventArgs e)
+        {
+            HidePanels();
+        }
+
+        protected void buttonHideFromTechPanel_Click(object sender, EventArgs e)
+        {
+            HidePanels();
+        }
+
+        protected void buttonDeleteSelectedFromTech_Click(object sender, System.EventArgs e)
+        {
+            ClearSelected(false);
+        }
+
+        /// <summary>
+        /// Adds one entry per distinct series name to the interval menu and the price combo box.
+        /// The name is the title up to the first "Price", ignoring case. Example: "AAA Dividend
+        /// Adjusted Price" gives "AAA Dividend Adjusted".
+        /// </summary>
+        protected void AddPriceChoise(String key, ActionDescription cloneActtion, ContextBase createdContext)
+        {
+            tsExist = false;
+            String tsName = null;
+            // When a relative action is set, no choices are added.
+            if (this.localRelativeAction == null)
+            {
+                int index = cloneActtion.title.IndexOf("Price", StringComparison.OrdinalIgnoreCase);
+                // A title without "Price" adds nothing, so titles built from non-price actions
+                // never show up as choices.
+                if (index != -1)
+                {
+                    tsName = cloneActtion.title.Substring(0, index).Trim();
+                    for (int i = 0; i < this.displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
+                    {
+                        // Names are compared ordinally. An existing name only re-enables the menu,
+                        // and its Tag keeps pointing at the first key that added it.
+                        if (String.CompareOrdinal(this.displayIntervalChangeToolStripMenuItem.DropDownItems[i].Text, tsName) == 0)
+                        {
+                            tsExist = true;
+                            this.displayIntervalChangeToolStripMenuItem.Enabled = true;
+                            break;
+                        }
+                    }
+                    if (!tsExist)
+                    {
+                        ToolStripMenuItem fieldPickToolStripMenuItem = new ToolStripMenuItem();
+                        fieldPickToolStripMenuItem.Text = tsName;
+                        // The Tag holds the series key, so the click handler can find the series
+                        // this menu item belongs to.
+                        fieldPickToolStripMenuItem.Tag = String.Copy(key);
+                        fieldPickToolStripMenuItem.Click += new EventHandler(this.displayIntervalChangeToolStripMenuItem_Click);
+                        this.displayIntervalChangeToolStripMenuItem.Enabled = true;
+                        this.displayIntervalChangeToolStripMenuItem.DropDownItems.Add(fieldPickToolStripMenuItem);
+                        // The combo box gets the same text in the same order as the menu, so the
+                        // two lists stay matched only while both are changed through this method.
+                        this.comboBoxPriceSeries.Items.Add(fieldPickToolStripMenuItem.Text);
+                    }
+                }
+            }            
+        }
+
+		protected void ChoiseRelativeMF()
+		{
+			TickerListLookUpMF tickerListForm = new TickerListLookUpMF();
+			tickerListForm.typeOfList = CommonFunctions.TypeOfUniverseList.mutualFunds;
+			tickerListForm.parent = CommonFunctions.main;
+			this.Cursor = Cursors.WaitCursor;
+			tickerListForm.InitSearchByFullUniverseList();
+			this.Cursor = Cursors.Default;
+			if(tickerListForm.ShowDialog() == DialogResult.OK)
+			{
+				// Each benchmark picker sets compareCode and clones a fresh action from the
+				// execute manager. Cloning lets initStateKey be changed without altering the
+				// shared action. Only the ticker picker uses "TKR"; every other benchmark kind
+				// uses "NONE".
+				configRelativeContext.compareCode = "NONE";
+				relativeToNameTextBox.Text =  tickerListForm.tickerToSet;
+				ActionDescription action = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b");
+				localRelativeAction = action.Clone();
+				localRelativeAction.initStateKey = "MFPricePerformanceDailyMFPricePerformanceMonthly";
+
+			}
+		}
+
+		protected void ChoiseRelativeETF()
+		{
+			ETFExplorer etfExplorer = new ETFExplorer();
+			CommonFunctions.main.navigationManagerForStockTickers.CreateETFSideNavigation(etfExplorer.leftUltraExplorerBar, etfExplorer.rightUltraExplorerBar); 
+			etfExplorer.Init();
+			if(etfExplorer.ShowDialog() == DialogResult.OK)
+			{
+				relativeToNameTextBox.Text = etfExplorer.key;
+				configRelativeContext.compareCode = "NONE";
+				ActionDescription action = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b");
+				localRelativeAction = action.Clone();
+				localRelativeAction.initStateKey = "EtfPricePerformance";
+
+			}
+		}
+
+        protected void comboBoxDisplay_SelectedValueChanged(object sender, EventArgs e)
+        {
+            groupBoxPriceAs.Enabled = false;
+            toolTipDisplay.SetToolTip(comboBoxDisplay, comboBoxDisplay.Text);
+            if (comboBoxRelativeTo.SelectedIndex != 1)
+            {
+                switch (comboBoxDisplay.SelectedIndex)
+                {
+                    case 0:
+                        displayLineAs = ContextBase.DisplayAs.performance;
+                        break;
+                    case 1:
+                        displayLineAs = ContextBase.DisplayAs.value;
+                        if ((tickerRadioButton.Checked || EtfTickerRadioButton.Checked)
+                            && (ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked))
+                        {
+                            groupBoxPriceAs.Enabled = true;
+                            comboBoxPriceAs.SelectedIndex = 2;
+                        }
+                        break;
+                    case 2:
+                        displayLineAs = ContextBase.DisplayAs.changeP2P;
+                        break;
+                    case 3:
+                        displayLineAs = ContextBase.DisplayAs.prcChangeP2P;
+                        break;
+                    case 4:
+                        displayLineAs = ContextBase.DisplayAs.absExcess3MoPrc;
+                        break;
+                    case 5:
+                        displayLineAs = ContextBase.DisplayAs.changeP2PminYear;
+                        break;
+                    case 6:
+                        displayLineAs = ContextBase.DisplayAs.prcChangeP2PminYear;
+                        break;
+                    case 7:
+                        displayLineAs = ContextBase.DisplayAs.absExcess1YrPrcChange;
+                        break;
+                    default:
+                        displayLineAs = ContextBase.DisplayAs.performance;
+                        break;
+                }
+                return;
+            }
+            switch (comboBoxDisplay.SelectedIndex)
+            {
+                case 0:
+                    displayLineAs = ContextBase.DisplayAs.relativeRatio;
+                    break;
+                case 1:
+                    displayLineAs = ContextBase.DisplayAs.relativeDifference;
+                    comboBoxPriceAs.SelectedIndex = 2;
+                    break;
+                case 2:
+                    displayLineAs = ContextBase.DisplayAs.relativePerformance;
+                    break;
+                case 3:
+                    displayLineAs = ContextBase.DisplayAs.relative3MoPrcChange;
+                    break;
+                case 4:
+                    displayLineAs = ContextBase.DisplayAs.relative3MoDiff;
+                    break;
+                case 5:
+                    displayLineAs = ContextBase.DisplayAs.relativeExcess3MoPrc;
+                    break;
+                case 6:
+                    displayLineAs = ContextBase.DisplayAs.relative1YrPrcChange;
+                    break;
+                case 7:
+                    displayLineAs = ContextBase.DisplayAs.relative1YrDiff;
+                    break;
+                case 8:
+                    displayLineAs = ContextBase.DisplayAs.relativeExcess1YrPrcChange;
+                    break;
+                default:
+                    displayLineAs = ContextBase.DisplayAs.relativeRatio;
+                    break;
+            }
+        }
+
+        protected void displayAsValueRadioButton_Click(object sender, EventArgs e)
+        {
+            displayLineAs = ContextBase.DisplayAs.value;
+        }
+
+        protected void displayAsPerformanceRadioButton_Click(object sender, EventArgs e)
+        {
+            displayLineAs = ContextBase.DisplayAs.performance;
+        }
+
+        protected void TimeSeriesNameTextBox_TextChanged(object sender, EventArgs e)
+        {
+            toolTipTimeSeries.SetToolTip(TimeSeriesNameTextBox, TimeSeriesNameTextBox.Text);
+        }
+
+        protected void nameOfDisplayTextBox_TextChanged_1(object sender, EventArgs e)
+        {
+            toolTipCategory.SetToolTip(nameOfDisplayTextBox, nameOfDisplayTextBox.Text);
+        }
+
+    //---------------------------------------------------------------------------------
+    public void InitInteractiveChoises()
+    {
+      // The current context is copied into saveLastUsedTickers before the controls are reset to
+      // the default price-line view.
+      context.CopyTo(this.saveLastUsedTickers);
+
+      // Checking auto-scale clears all three axis radio buttons, and the auto-scale box is set
+      // again afterwards.
+      if( this.checkBoxAutoScale.Checked )
+      {
+        this.radioButtonBothAxis.Checked = false;
+        this.radioButtonLeftAxis.Checked = false;
+        this.radioButtonRightAxis.Checked = false;
+        this.checkBoxAutoScale.Checked = true;
+      }
+      if( mainForm.navigationMode == MainForm.NavigationMode.ETFTickers )
+      {
+        this.EtfTickerRadioButton.Checked = true;
+        this.nameOfDisplayTextBox.Text = context.mainETFTicker;
+        this.CorrectActionInitKeyForPerformance();
+        this.internalState = ContextBase.InternalState.tickerETF;
+      }
+      else
+      {
+        this.nameOfDisplayTextBox.Text = context.ticker;
+        this.CorrectActionInitKeyForPerformance();
+        this.internalState = ContextBase.InternalState.stockTicker;
+        this.tickerRadioButton.Checked = true;
+      }
+      this.ovrPriceRadioButton.Checked = true;
+      TSRadioButtonsChanged(this.ovrPriceRadioButton);
+
+      this.displayAsPerformanceRadioButton.Checked = true;
+      // Index 1 of the display combo and index 2 of the price combo are tied to the item order in
+      // the combo boxes.
+      this.comboBoxDisplay.SelectedIndex = 1; // As Performance
+      this.displayLineAs = ContextBase.DisplayAs.value;
+
+      this.comboBoxPriceAs.SelectedIndex = 2; // Line
+
+      this.groupBoxPriceAs.Enabled = true;
+      this.priceTypeState = ContextBase.PricePresentAs.prcLine;
+
+      localRelativeAction = null;
+      localRelativeContext = null;
+      this.comboBoxRelativeTo.SelectedIndex = 0;
+      this.relativeToNameTextBox.Text = string.Empty;
+      this.relativeToNameTextBox.ReadOnly = true;
+      this.relativeToNameTextBox.BackColor = System.Drawing.Color.LemonChiffon;
+    }
+
+        /// <summary>
+        /// Checks the given price-series button and carries the chosen kind of price series (with
+        /// volume, price plus dividends) into the context of the next series.
+        /// </summary>
+        protected void TSRadioButtonsChanged(System.Windows.Forms.RadioButton checkedButton)
+        {
+            if (checkedButton != null)
+                checkedButton.Checked = true;
+            configContext.itIsPricePlusDividend = pricePlusDivRadioButton.Checked;
+            configContext.viewVolume = ovrPriceRadioButtonAndVolume.Checked;
+        }
+
+        protected void displayIntervalChangeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (!colorLineRight.Active && !colorLineLeft.Active)
+            {
+                ClearIntervalChange();
+            }
+            if (dataIsDisplayed)
+            {
+                displayDataToolStripMenuItem.Text = "Display Data";
+                dataIsDisplayed = false;
+                colorLineCursor.Active = dataIsDisplayed;
+                colorLineHoriz.Active = dataIsDisplayed;
+                cursorTool1.Active = dataIsDisplayed;
+                InitTitles();
+                RestoreSeriesTitles();
+            }
+            InitIntervalChangeView(sender, e);
         }
     }
 }

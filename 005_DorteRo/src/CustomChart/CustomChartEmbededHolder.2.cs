@@ -956,57 +956,5 @@ namespace DorteRo.CustomChart
     }
 
     //---------------------------------------------------------------------------------
-    public void InitInteractiveChoises()
-    {
-      // The current context is copied into saveLastUsedTickers before the controls are reset to
-      // the default price-line view.
-      context.CopyTo(this.saveLastUsedTickers);
-
-      // Checking auto-scale clears all three axis radio buttons, and the auto-scale box is set
-      // again afterwards.
-      if( this.checkBoxAutoScale.Checked )
-      {
-        this.radioButtonBothAxis.Checked = false;
-        this.radioButtonLeftAxis.Checked = false;
-        this.radioButtonRightAxis.Checked = false;
-        this.checkBoxAutoScale.Checked = true;
-      }
-      if( mainForm.navigationMode == MainForm.NavigationMode.ETFTickers )
-      {
-        this.EtfTickerRadioButton.Checked = true;
-        this.nameOfDisplayTextBox.Text = context.mainETFTicker;
-        this.CorrectActionInitKeyForPerformance();
-        this.internalState = ContextBase.InternalState.tickerETF;
-      }
-      else
-      {
-        this.nameOfDisplayTextBox.Text = context.ticker;
-        this.CorrectActionInitKeyForPerformance();
-        this.internalState = ContextBase.InternalState.stockTicker;
-        this.tickerRadioButton.Checked = true;
-      }
-      this.ovrPriceRadioButton.Checked = true;
-      TSRadioButtonsChanged(this.ovrPriceRadioButton);
-
-      this.displayAsPerformanceRadioButton.Checked = true;
-      // Index 1 of the display combo and index 2 of the price combo are tied to the item order in
-      // the combo boxes.
-      this.comboBoxDisplay.SelectedIndex = 1; // As Performance
-      this.displayLineAs = ContextBase.DisplayAs.value;
-
-      this.comboBoxPriceAs.SelectedIndex = 2; // Line
-
-      this.groupBoxPriceAs.Enabled = true;
-      this.priceTypeState = ContextBase.PricePresentAs.prcLine;
-
-      localRelativeAction = null;
-      localRelativeContext = null;
-      this.comboBoxRelativeTo.SelectedIndex = 0;
-      this.relativeToNameTextBox.Text = string.Empty;
-      this.relativeToNameTextBox.ReadOnly = true;
-      this.relativeToNameTextBox.BackColor = System.Drawing.Color.LemonChiffon;
-    }
-
-    //---------------------------------------------------------------------------------
   }
 }

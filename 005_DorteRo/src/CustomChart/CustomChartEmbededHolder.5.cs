@@ -472,7 +472,7 @@ namespace DorteRo.CustomChart
         /// Custom chart embeded holder doesn't need as much Title support as it moves from one context to 
         /// another without much meta data.
         /// </summary>
-        private void InitTitles()
+        protected override void InitTitles()
         {
             DateTime dtBaseDate = baseDate;
 

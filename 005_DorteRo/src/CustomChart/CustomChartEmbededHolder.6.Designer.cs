@@ -10,16 +10,6 @@ namespace DorteRo.CustomChart
 {
     public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
-        private void displayAsPerformanceRadioButton_Click(object sender, EventArgs e)
-        {
-            displayLineAs = ContextBase.DisplayAs.performance;
-        }
-
-        private void displayAsValueRadioButton_Click(object sender, EventArgs e)
-        {
-            displayLineAs = ContextBase.DisplayAs.value;
-        }
-
         private void timeSeriesRadioButton_Click(object sender, EventArgs e)
         {
             RadioButton radioButton = sender as RadioButton;
@@ -33,96 +23,6 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void nameOfDisplayTextBox_TextChanged_1(object sender, EventArgs e)
-        {
-            toolTipCategory.SetToolTip(nameOfDisplayTextBox, nameOfDisplayTextBox.Text);
-        }
-
-        private void TimeSeriesNameTextBox_TextChanged(object sender, EventArgs e)
-        {
-            toolTipTimeSeries.SetToolTip(TimeSeriesNameTextBox, TimeSeriesNameTextBox.Text);
-        }
-
-        private void comboBoxDisplay_SelectedValueChanged(object sender, EventArgs e)
-        {
-            groupBoxPriceAs.Enabled = false;
-            toolTipDisplay.SetToolTip(comboBoxDisplay, comboBoxDisplay.Text);
-            if (comboBoxRelativeTo.SelectedIndex != 1)
-            {
-                switch (comboBoxDisplay.SelectedIndex)
-                {
-                    case 0:
-                        displayLineAs = ContextBase.DisplayAs.performance;
-                        break;
-                    case 1:
-                        displayLineAs = ContextBase.DisplayAs.value;
-                        if ((tickerRadioButton.Checked || EtfTickerRadioButton.Checked)
-                            && (ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked))
-                        {
-                            groupBoxPriceAs.Enabled = true;
-                            comboBoxPriceAs.SelectedIndex = 2;
-                        }
-                        break;
-                    case 2:
-                        displayLineAs = ContextBase.DisplayAs.changeP2P;
-                        break;
-                    case 3:
-                        displayLineAs = ContextBase.DisplayAs.prcChangeP2P;
-                        break;
-                    case 4:
-                        displayLineAs = ContextBase.DisplayAs.absExcess3MoPrc;
-                        break;
-                    case 5:
-                        displayLineAs = ContextBase.DisplayAs.changeP2PminYear;
-                        break;
-                    case 6:
-                        displayLineAs = ContextBase.DisplayAs.prcChangeP2PminYear;
-                        break;
-                    case 7:
-                        displayLineAs = ContextBase.DisplayAs.absExcess1YrPrcChange;
-                        break;
-                    default:
-                        displayLineAs = ContextBase.DisplayAs.performance;
-                        break;
-                }
-                return;
-            }
-            switch (comboBoxDisplay.SelectedIndex)
-            {
-                case 0:
-                    displayLineAs = ContextBase.DisplayAs.relativeRatio;
-                    break;
-                case 1:
-                    displayLineAs = ContextBase.DisplayAs.relativeDifference;
-                    comboBoxPriceAs.SelectedIndex = 2;
-                    break;
-                case 2:
-                    displayLineAs = ContextBase.DisplayAs.relativePerformance;
-                    break;
-                case 3:
-                    displayLineAs = ContextBase.DisplayAs.relative3MoPrcChange;
-                    break;
-                case 4:
-                    displayLineAs = ContextBase.DisplayAs.relative3MoDiff;
-                    break;
-                case 5:
-                    displayLineAs = ContextBase.DisplayAs.relativeExcess3MoPrc;
-                    break;
-                case 6:
-                    displayLineAs = ContextBase.DisplayAs.relative1YrPrcChange;
-                    break;
-                case 7:
-                    displayLineAs = ContextBase.DisplayAs.relative1YrDiff;
-                    break;
-                case 8:
-                    displayLineAs = ContextBase.DisplayAs.relativeExcess1YrPrcChange;
-                    break;
-                default:
-                    displayLineAs = ContextBase.DisplayAs.relativeRatio;
-                    break;
-            }
-        }
-
         private void topChart_MouseDown(object sender, MouseEventArgs e)
         {
             contextMenuStripChart.Opacity = 100d;
@@ -133,26 +33,7 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void displayIntervalChangeToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            if (!colorLineRight.Active && !colorLineLeft.Active)
-            {
-                ClearIntervalChange();
-            }
-            if (dataIsDisplayed)
-            {
-                displayDataToolStripMenuItem.Text = "Display Data";
-                dataIsDisplayed = false;
-                colorLineCursor.Active = dataIsDisplayed;
-                colorLineHoriz.Active = dataIsDisplayed;
-                cursorTool1.Active = dataIsDisplayed;
-                InitTitles();
-                RestoreSeriesTitles();
-            }
-            InitIntervalChangeView(sender, e);
-        }
-
-        private new void RestoreSeriesTitles()
+        protected override void RestoreSeriesTitles()
         {
             foreach (KeyValuePair<string, Steema.TeeChart.Styles.Series> pair in dictOfMainSeries)
             {
@@ -294,7 +175,7 @@ namespace DorteRo.CustomChart
             reqVolumeDate = null;
         }
 
-        private new void InitIntervalChangeView(object sender, EventArgs e)
+        protected override void InitIntervalChangeView(object sender, EventArgs e)
         {
             try
             {

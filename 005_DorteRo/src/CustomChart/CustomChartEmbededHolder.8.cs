@@ -20,7 +20,7 @@ namespace DorteRo.CustomChart
 		/// Rewrites legend titles so each series shows its value and date at the chart position
 		/// XValue. Series whose date is not found keep their previous title.
 		/// </summary>
-		private void DisplayData(double XValue)
+		protected override void DisplayData(double XValue)
 		{
 			int index;
 			foreach (KeyValuePair<string, Series> item in dictOfMainSeries)

@@ -89,7 +89,7 @@ namespace DorteRo.CustomChart
         /// percentage change for the stock, for the S&amp;P 500 and for tblIntervalRelative.
         /// Nothing happens while the interval panel is hidden.
         /// </summary>
-        private new void FillIntervalChangeTable()
+        protected override void FillIntervalChangeTable()
         {
             if (panelIntervalChange.Visible == false)
                 return;

@@ -14,6 +14,7 @@ namespace DorteRo.CustomChart
         /// </summary>
         public CustomChartEmbededHolder()
         {
+            localRelativeContext = null;
             InitializeComponent();
 
             baseDate = ConstantsHolder.standardMonthlyBaseDate;

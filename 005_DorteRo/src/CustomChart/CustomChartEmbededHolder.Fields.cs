@@ -17,14 +17,12 @@ namespace DorteRo.CustomChart
     public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
         private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
-        private System.Windows.Forms.ToolTip toolTip1;
         private Steema.TeeChart.Styles.Line mainLine;
         private Steema.TeeChart.Axis axis2;
         private Steema.TeeChart.Axis axis3;
         private Steema.TeeChart.Styles.Line line2;
         private Steema.TeeChart.Styles.Line line5;
         private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager;
-        private ContextBase localRelativeContext;
         private Steema.TeeChart.Styles.Volume volume1;
         private Steema.TeeChart.Styles.Line line1;
         private Steema.TeeChart.Styles.Line line4;
@@ -57,7 +55,6 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.ToolStripMenuItem invertRightToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem invertLeftToolStripMenuItem;
         private string keyFirstPart;
-        private ContextBase.DisplayAs displayLineAs;
         private System.Windows.Forms.GroupBox categoryGroupBox;
         private List<System.Drawing.Color> collorsList;
         private System.Windows.Forms.GroupBox groupBoxOverlays;
@@ -67,12 +64,10 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.Button buttonSaveFromTechPanel;
         private System.Windows.Forms.Button ClearAllButtonFromTech;
         private System.Windows.Forms.GroupBox groupBoxPriceSeries;
-        private bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
         private System.Windows.Forms.Button buttonMore;
         private System.Windows.Forms.Button buttonHideOptionsFromAddPanel;
         private System.Windows.Forms.Button buttonHideFromTechPanel;
         private System.Windows.Forms.GroupBox groupBox3;
-        private System.Windows.Forms.Button choiseTimeSeriesButton;
         private System.Windows.Forms.Button buttonBack;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.Button buttonOpenFormAddPanel;
@@ -87,22 +82,14 @@ namespace DorteRo.CustomChart
         private string keyRelativeFirstPart;
         private System.Windows.Forms.Button clearAllButton;
         private bool itIsReturnsPerformance;
-        private System.Windows.Forms.RadioButton displayAsPerformanceRadioButton;
-        private Steema.TeeChart.Tools.CursorTool cursorTool1;
-        private Steema.TeeChart.Tools.ColorLine colorLineHoriz;
         private System.Windows.Forms.Button buttonClose;
         private System.Windows.Forms.RadioButton autoColorRadioButton;
         private System.Windows.Forms.Label labelPage;
-        private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
         private System.Windows.Forms.Label colorLabel;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Panel BaseHolderControl_Fill_Panel;
         private System.Windows.Forms.ToolTip toolTipRelative;
-        private Steema.TeeChart.Tools.ColorLine colorLineCursor;
-        private System.Windows.Forms.ToolTip toolTipCategory;
-        private System.Windows.Forms.ToolTip toolTipTimeSeries;
-        private System.Windows.Forms.ToolTip toolTipDisplay;
         private bool customEndDate;
         private System.Windows.Forms.RadioButton displayAsValueRadioButton;
         private System.Windows.Forms.RadioButton customColorRadioButton;
@@ -116,7 +103,6 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.ToolStripMenuItem scaleToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem headerToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem legendToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem displayDataToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem defaultToolStripMenuItem;
         private System.Windows.Forms.ProgressBar progressBar;
         private System.Windows.Forms.ToolStripMenuItem years30ToolStripMenuItem;
@@ -163,15 +149,10 @@ namespace DorteRo.CustomChart
         private bool openEconomic = false;
         private System.Windows.Forms.ColorDialog colorDialog;
         private bool autoSaveChartDefinitiondAfterCorrectProblem;
-        private ContextBase saveLastUsedTickers = new ContextBase();
-        private ContextBase.PricePresentAs priceTypeState;
         private string nameForCustomView;
         private bool ShowEstimates;
         private int indexOfColor = -1;
         private bool itIsFromButtonAddUpdateTime = false;
-        private Color lastSelectedColor = Color.White;
-        private double currentXvalue = double.NaN;
-        private double currentVvalue = double.NaN;
         private string currentTextTickerForAddSeries = string.Empty;
         private System.Drawing.Color customColor;
         private string defaultIndexResourceName;
@@ -188,8 +169,6 @@ namespace DorteRo.CustomChart
         private string titleTearshetEPS = "Price, Volume and EPS";
         private string titleTearshetEPS10 = "Price, Volume and EPS * 10";
         private bool onlyAddNoDisplay;
-        private bool baseLineExist;
-        private string baseLineMainKey;
         private string indetificator = Guid.NewGuid().ToString("N");
     }
 }

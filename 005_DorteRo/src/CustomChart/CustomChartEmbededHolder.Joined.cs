@@ -447,61 +447,9 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
-        private void colorLineLeft_DragLine(object sender, EventArgs e)
-        {
-            if (intervalChangeIsDisplayed)
-            {
-                // This mirrors the right-line rule: the left line stays one increment below the
-                // axis maximum, and it pushes the right line one increment to its right when they
-                // meet or cross.
-                if (colorLineLeft.Value < topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment
-                    && colorLineLeft.Value >= colorLineRight.Value)
-                {
-                    colorLineRight.Value = colorLineLeft.Value + topChart.Axes.Bottom.Increment;
-                }
-                else if (colorLineLeft.Value > topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment)
-                {
-                    colorLineLeft.Value = topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment;
-                }
-                FillIntervalChangeTable();
-            }
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
-        private void colorLineRight_DragLine(object sender, EventArgs e)
-        {
-            if (intervalChangeIsDisplayed)
-            {
-                // The right line must stay at least one increment above the axis minimum and
-                // strictly to the right of the left line. When it is dragged onto or past the left
-                // line, the left line is pushed one increment below it. Example: minimum 0,
-                // increment 1, right dragged to 5 with left at 6 gives left 4.
-                if (colorLineRight.Value > topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment
-                    && colorLineRight.Value <= colorLineLeft.Value)
-                {
-                    colorLineLeft.Value = colorLineRight.Value - topChart.Axes.Bottom.Increment;
-                }
-                else if (colorLineRight.Value < (topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment))
-                {
-                    // Dragging the right line too close to the minimum snaps it back to minimum
-                    // plus one increment.
-                    colorLineRight.Value = topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment;
-                }
-                // The table is refilled after every drag step, so it always shows the interval
-                // after the correction.
-                FillIntervalChangeTable();
-            }
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-        private void panelManageSetIndicatorsAndOverlays_Resize(object sender, EventArgs e)
-        {
-            // Integer division centres the button; an odd leftover pixel goes to the right side.
-            buttonSetIndicatorsAndOverlays.Left =
-                (panelManageSetIndicatorsAndOverlays.Width - buttonSetIndicatorsAndOverlays.Width) / 2;
-        }
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 
@@ -546,13 +494,6 @@ namespace DorteRo.CustomChart
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-        private void buttonSetIndicatorsAndOverlays_Click(object sender, EventArgs e)
-        {
-            panelAddLine.BringToFront();
-            panelAddLine.Visible = true;
-            panelTechical.Visible = true;
-        }
 
 		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
 		public void LoadCurrentChartsSetings(string path_In)
@@ -633,124 +574,7 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 
-        private void topChart_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
-        {
-            // Проверка на правую кнопку мыши
-            if (e.Button == MouseButtons.Right)
-            {
-                // Если щелчок правой кнопкой мыши, прекратите выбирать эту серию
-                return;
-            }
-
-            // Добавить/удалить серию в качестве выбранной
-            AddRemoveSeriesAsSelected(s, null);
-
-            // Exactly one selected series switches the panel into edit mode for it; zero or
-            // several selected series fall back to adding a new series.
-            if (dictOfMainSeriesSelected.Count == 1)
-            {
-                // Если выбранная серия одна, в качестве основной серии, подготовить и отобразить ее настройки
-                baseLineExist = true;
-                // Only a placeholder; the loop below never assigns it, so it stays unused.
-                Line lineOfselectedMainLine = new Line();
-                // Custom stays in place if the dictionary yields no item, and then no axis radio
-                // button is checked in RestoreSelectedSettings.
-                VerticalAxis selectedMainVerticalAxys = VerticalAxis.Custom;
-
-                // The dictionary holds one entry here, so the loop runs once and sets
-                // selectedMainKey, which RestoreSelectedSettings reads as its lookup key.
-                foreach (KeyValuePair<string, Series> item in dictOfMainSeriesSelected)
-                {
-                    selectedMainKey = item.Key;
-                    baseLineMainKey = item.Key;
-                    selectedMainVerticalAxys = item.Value.VertAxis;
-
-                    if (item.Value is Line)
-                    {
-                        lastSelectedColor = (item.Value as Line).Brush.Color;
-                    }
-                    else
-                    {
-                        // Series that are not Line, such as Candle, carry no single brush colour,
-                        // so a fixed yellow stands in as the remembered colour.
-                        lastSelectedColor = Color.FromArgb(236, 236, 0);
-                    }
-
-
-                }
-
-                // The axis is passed in because the radio buttons are set from the series itself,
-                // not from the saved context.
-                this.RestoreSelectedSettings(selectedMainVerticalAxys);
-            }
-            else
-            {
-                // В противном случае сбросить подготовку к исполнению
-                baseLineExist = false;
-                // Clearing the key keeps a later update from writing into a series that is no
-                // longer the only one selected.
-                baseLineMainKey = null;
-                this.addButton.Text = "Add";
-
-                chartState = ChartState.tsNormal;
-                if (checkBoxAutoScale.Checked)
-                {
-                    // With auto scale on, the interactive choices are rebuilt so the panel does
-                    // not keep the values of the series that was deselected.
-                    InitInteractiveChoises();
-                }
-            }
-
-            // Redraw in both branches so the width changes made by AddRemoveSeriesAsSelected show
-            // at once.
-            DoDisplay();
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-        private void topChart_MouseMove(object sender, MouseEventArgs e)
-        {
-            locationOfMouseInChart = e.Location;
-
-            // These two values are computed but not read in this handler.
-            int leftInPixel = topChart.Axes.Left.IEndPos - topChart.Axes.Left.IAxisSize;
-            int botomInPixel = topChart.Axes.Bottom.Position;
-
-            // Only positions between the left and right axes give chart values. Outside that band
-            // both current values become NaN, so readers can tell the mouse is off the plot.
-            if (e.X > topChart.Axes.Left.Position && e.X < topChart.Axes.Right.Position)
-            {
-                //horizontal line based on main y axis
-                currentXvalue = topChart.Axes.Bottom.CalcPosPoint(e.X);
-                // A left axis whose minimum and maximum are both 0 has no series, so the
-                // horizontal line and the Y value switch to the right axis.
-                if (topChart.Axes.Left.Maximum == 0 && topChart.Axes.Left.Minimum == 0)
-                {
-                    colorLineHoriz.Axis = topChart.Axes.Right;
-                    currentVvalue = topChart.Axes.Right.CalcPosPoint(e.Y);
-                }
-                else
-                {
-                    colorLineHoriz.Axis = topChart.Axes.Left;
-                    currentVvalue = topChart.Axes.Left.CalcPosPoint(e.Y);
-                }
-
-                // The cursor lines follow the mouse only while data display is on; the values
-                // above are still updated when it is off.
-                if (dataIsDisplayed)
-                {
-                    colorLineCursor.Value = currentXvalue;
-                    colorLineHoriz.Value = currentVvalue;
-                    DisplayData(currentXvalue);
-                    return;
-                }
-            }
-            else
-            {
-                currentXvalue = double.NaN;
-                currentVvalue = double.NaN;
-            }
-        }
 
 		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
 		private void addButton_Click(object sender, EventArgs e)
@@ -760,22 +584,10 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
-        private void toolTip1_Popup(object sender, System.Windows.Forms.PopupEventArgs e)
-        {
-            // Popup fires before every display, so the back colour is applied each time the
-            // tooltip appears.
-            toolTip1.BackColor = SystemColors.InfoText;
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
-
-        private void buttonHideOptionsFromAddPanel_Click(object sender, EventArgs e)
-        {
-            HidePanels();
-        }
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.20.cs)
 
@@ -829,65 +641,9 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
-        private void buttonHideFromTechPanel_Click(object sender, EventArgs e)
-        {
-            HidePanels();
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
-        private void buttonDeleteSelectedFromTech_Click(object sender, System.EventArgs e)
-        {
-            ClearSelected(false);
-        }
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.12.cs)
-
-        /// <summary>
-        /// Adds one entry per distinct series name to the interval menu and the price combo box.
-        /// The name is the title up to the first "Price", ignoring case. Example: "AAA Dividend
-        /// Adjusted Price" gives "AAA Dividend Adjusted".
-        /// </summary>
-        private void AddPriceChoise(String key, ActionDescription cloneActtion, ContextBase createdContext)
-        {
-            tsExist = false;
-            String tsName = null;
-            // When a relative action is set, no choices are added.
-            if (this.localRelativeAction == null)
-            {
-                int index = cloneActtion.title.IndexOf("Price", StringComparison.OrdinalIgnoreCase);
-                // A title without "Price" adds nothing, so titles built from non-price actions
-                // never show up as choices.
-                if (index != -1)
-                {
-                    tsName = cloneActtion.title.Substring(0, index).Trim();
-                    for (int i = 0; i < this.displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
-                    {
-                        // Names are compared ordinally. An existing name only re-enables the menu,
-                        // and its Tag keeps pointing at the first key that added it.
-                        if (String.CompareOrdinal(this.displayIntervalChangeToolStripMenuItem.DropDownItems[i].Text, tsName) == 0)
-                        {
-                            tsExist = true;
-                            this.displayIntervalChangeToolStripMenuItem.Enabled = true;
-                            break;
-                        }
-                    }
-                    if (!tsExist)
-                    {
-                        ToolStripMenuItem fieldPickToolStripMenuItem = new ToolStripMenuItem();
-                        fieldPickToolStripMenuItem.Text = tsName;
-                        // The Tag holds the series key, so the click handler can find the series
-                        // this menu item belongs to.
-                        fieldPickToolStripMenuItem.Tag = String.Copy(key);
-                        fieldPickToolStripMenuItem.Click += new EventHandler(this.displayIntervalChangeToolStripMenuItem_Click);
-                        this.displayIntervalChangeToolStripMenuItem.Enabled = true;
-                        this.displayIntervalChangeToolStripMenuItem.DropDownItems.Add(fieldPickToolStripMenuItem);
-                        // The combo box gets the same text in the same order as the menu, so the
-                        // two lists stay matched only while both are changed through this method.
-                        this.comboBoxPriceSeries.Items.Add(fieldPickToolStripMenuItem.Text);
-                    }
-                }
-            }            
-        }
 
 		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
 		private void RestoreDefaultIndexToFund()
@@ -1168,46 +924,7 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.20.cs)
 
-		private void ChoiseRelativeMF()
-		{
-			TickerListLookUpMF tickerListForm = new TickerListLookUpMF();
-			tickerListForm.typeOfList = CommonFunctions.TypeOfUniverseList.mutualFunds;
-			tickerListForm.parent = CommonFunctions.main;
-			this.Cursor = Cursors.WaitCursor;
-			tickerListForm.InitSearchByFullUniverseList();
-			this.Cursor = Cursors.Default;
-			if(tickerListForm.ShowDialog() == DialogResult.OK)
-			{
-				// Each benchmark picker sets compareCode and clones a fresh action from the
-				// execute manager. Cloning lets initStateKey be changed without altering the
-				// shared action. Only the ticker picker uses "TKR"; every other benchmark kind
-				// uses "NONE".
-				configRelativeContext.compareCode = "NONE";
-				relativeToNameTextBox.Text =  tickerListForm.tickerToSet;
-				ActionDescription action = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b");
-				localRelativeAction = action.Clone();
-				localRelativeAction.initStateKey = "MFPricePerformanceDailyMFPricePerformanceMonthly";
-
-			}
-		}
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.20.cs)
-
-		private void ChoiseRelativeETF()
-		{
-			ETFExplorer etfExplorer = new ETFExplorer();
-			CommonFunctions.main.navigationManagerForStockTickers.CreateETFSideNavigation(etfExplorer.leftUltraExplorerBar, etfExplorer.rightUltraExplorerBar); 
-			etfExplorer.Init();
-			if(etfExplorer.ShowDialog() == DialogResult.OK)
-			{
-				relativeToNameTextBox.Text = etfExplorer.key;
-				configRelativeContext.compareCode = "NONE";
-				ActionDescription action = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b");
-				localRelativeAction = action.Clone();
-				localRelativeAction.initStateKey = "EtfPricePerformance";
-
-			}
-		}
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.20.cs)
 

@@ -399,7 +399,7 @@ namespace DorteRo.CustomChart
         /// at the point nearest XValue. Each series is searched separately, because series may have
         /// different X points.
         /// </summary>
-        private void DisplayData(double XValue)
+        protected override void DisplayData(double XValue)
         {
             int indxSeries_;
 

@@ -550,7 +550,7 @@ namespace DorteRo.CustomChart
         /// Adds a price series entry to the interval menu and the price combo box, once per display
         /// name. tsExist tells the caller whether the entry was already there.
         /// </summary>
-        private void AddPriceChoise(string key, ActionDescription cloneActtion, ContextBase createdContext)
+        private new void AddPriceChoise(string key, ActionDescription cloneActtion, ContextBase createdContext)
         {
             tsExist = false;
             string displayName = null;

@@ -325,7 +325,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Right clicks are ignored so the context menu does not change the selection.
         /// </summary>
-        private void topChart_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
+        private new void topChart_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
                 return;

@@ -221,7 +221,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Choises the relative M f
         /// </summary>
-        private void ChoiseRelativeMF()
+        private new void ChoiseRelativeMF()
         {
 
             TickerListLookUpMF tickerListLookUpMF = new TickerListLookUpMF();
@@ -253,7 +253,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Choises the relative e t f
         /// </summary>
-        private void ChoiseRelativeETF()
+        private new void ChoiseRelativeETF()
         {
 
             ETFExplorer etfExplorer = new ETFExplorer();

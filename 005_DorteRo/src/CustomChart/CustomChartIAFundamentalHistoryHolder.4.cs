@@ -23,7 +23,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Impliments InitInteractiveChoises method
         /// </summary>
-        public void InitInteractiveChoises()
+        public new void InitInteractiveChoises()
         {
             // The current context is copied before any controls change, keeping the tickers in use
             // before initialization.

@@ -161,7 +161,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// init titles
         /// </summary>
-        private void InitTitles()
+        protected override void InitTitles()
         {
 
             string actionName = null;

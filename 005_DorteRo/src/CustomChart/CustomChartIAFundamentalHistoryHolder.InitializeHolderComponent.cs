@@ -733,7 +733,7 @@ namespace DorteRo.CustomChart
         /// The flag is raised only while the panels are being hidden so visibility handlers can
         /// tell this deliberate hide apart from other visibility changes.
         /// </summary>
-        private new void HidePanels()
+        protected override void HidePanels()
         {
             this.itIsTimeForPanelsHide = true;
             panelTechical.Visible = false;

@@ -167,25 +167,6 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
 
-        private void displayIntervalChangeToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            if (!colorLineRight.Active && !colorLineLeft.Active)
-            {
-                ClearIntervalChange();
-            }
-            if (dataIsDisplayed)
-            {
-                displayDataToolStripMenuItem.Text = "Display Data";
-                dataIsDisplayed = false;
-                colorLineCursor.Active = dataIsDisplayed;
-                colorLineHoriz.Active = dataIsDisplayed;
-                cursorTool1.Active = dataIsDisplayed;
-                InitTitles();
-                RestoreSeriesTitles();
-            }
-            InitIntervalChangeView(sender, e);
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.14.cs)
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.14.cs)

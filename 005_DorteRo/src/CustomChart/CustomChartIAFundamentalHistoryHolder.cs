@@ -44,7 +44,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ImageList imageListTools;
 		private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem displayDataToolStripMenuItem;
 		private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestRelativeManager = new DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest();
 		private bool customEndDate;
 		private Rectangle rectSpreadsDefault = Rectangle.Empty;
@@ -55,7 +54,6 @@ namespace DorteRo.CustomChart
 		#endregion	// data services
 		#endregion // service variables
 		#region new params
-		private CursorTool cursorTool1;
 		/// <summary>
 		/// baseDate is replaced in the constructor. minDate and maxDate start with the time of day
 		/// from DateTime.Now, while endDate is midnight today. On the same day they therefore
@@ -78,21 +76,16 @@ namespace DorteRo.CustomChart
 		/// The global setting is copied once, when the control is created. Later changes to the
 		/// setting reach this chart only if the field is assigned again.
 		/// </summary>
-		private bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
 		private ChartPresentation chartPresentation;
-		private ContextBase.DisplayAs displayLineAs;
 		#region data storing variables
-		private ContextBase.PricePresentAs priceTypeState;
 		public bool needDPforTchIndAndOvr;
 		#endregion
-		ContextBase saveLastUsedTickers = new ContextBase();
 		#region main series dictionaries
 		#endregion
 		private DataSet seriesDescription = new DataSet();
 		#region Add line panel
 		private System.Windows.Forms.GroupBox categoryGroupBox;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
-		private System.Windows.Forms.Button choiseTimeSeriesButton;
 		private System.Windows.Forms.GroupBox colorGroupBox;
 		private System.Windows.Forms.RadioButton customColorRadioButton;
 		private System.Windows.Forms.RadioButton autoColorRadioButton;
@@ -128,13 +121,9 @@ namespace DorteRo.CustomChart
 		private bool itIsLoadTime = true;
 		private System.Windows.Forms.GroupBox displayAsGroupBox;
 		private System.Windows.Forms.RadioButton displayAsValueRadioButton;
-		private System.Windows.Forms.RadioButton displayAsPerformanceRadioButton;
-		private System.Windows.Forms.ToolTip toolTipDisplay;
 		Point dragPositionStart = new Point(0, 0);
 		private Bar3D bar3D1;
 		private Bar3D bar3D2;
-		private System.Windows.Forms.ToolTip toolTipCategory;
-		private System.Windows.Forms.ToolTip toolTipTimeSeries;
 		#endregion
 		private Steema.TeeChart.Axis axis1;
 		private Steema.TeeChart.Axis axis2;
@@ -151,11 +140,7 @@ namespace DorteRo.CustomChart
 		/// NaN marks "no value yet". NaN compares unequal to everything, itself included, so tests
 		/// for this state need double.IsNaN.
 		/// </summary>
-		private double currentXvalue = double.NaN;
-		private double currentVvalue = double.NaN;
-		private Color lastSelectedColor = Color.White;
 		#region Relative presentation
-		ContextBase localRelativeContext = new ContextBase();
 		#endregion
 		#region Aliases
 
@@ -179,13 +164,11 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.GroupBox groupBoxOverlays;
 		private System.Windows.Forms.Button buttonMore;
 		private System.Windows.Forms.GroupBox groupBoxPriceSeries;
-		private System.Windows.Forms.ToolTip toolTip1;
 		private Steema.TeeChart.Axis axis4;
 		#endregion
 		private bool itIsReturnsPerformance = false;
 		private System.Windows.Forms.Button ClearAllButtonFromTech;
 		private System.Windows.Forms.Panel panel4;
-		private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
 		private System.Windows.Forms.Button buttonHideOptionsFromAddPanel;
 		private System.Windows.Forms.Button buttonHideFromTechPanel;
 		private System.Windows.Forms.Button buttonSaveFormAddPanel;
@@ -194,7 +177,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Button buttonOpenFormAddPanel;
 		private System.Windows.Forms.Button buttonOpenFromTechPanel;
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
-		private Steema.TeeChart.Tools.ColorLine colorLineCursor;
 		private Line line15;
 		private string externalInputPath;
 		private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
@@ -235,7 +217,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.GroupBox groupBox2;
 		private System.Xml.XmlNode chartReportDescription;
 		private System.Data.DataTable dataTransfForCompanyAbsoluteTable;
-		private Steema.TeeChart.Tools.ColorLine colorLineHoriz;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.GroupBox groupBox3;
 		#endregion

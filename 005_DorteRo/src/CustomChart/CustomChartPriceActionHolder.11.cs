@@ -122,7 +122,7 @@ namespace DorteRo.CustomChart
         /// shows them. Each series is looked up on its own X values because series can start on
         /// different days.
         /// </summary>
-        private void DisplayData(double XValue)
+        protected override void DisplayData(double XValue)
         {
             int index;
             foreach (var pairMain in dictOfMainSeries)

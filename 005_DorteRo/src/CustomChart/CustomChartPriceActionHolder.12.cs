@@ -428,53 +428,6 @@ namespace DorteRo.CustomChart
         }
 
         /// <summary>
-        /// Adds one entry per distinct series name to the interval menu and the price combo box.
-        /// The name is the title up to the first "Price", ignoring case. Example: "AAA Dividend
-        /// Adjusted Price" gives "AAA Dividend Adjusted".
-        /// </summary>
-        private void AddPriceChoise(String key, ActionDescription cloneActtion, ContextBase createdContext)
-        {
-            tsExist = false;
-            String tsName = null;
-            // When a relative action is set, no choices are added.
-            if (this.localRelativeAction == null)
-            {
-                int index = cloneActtion.title.IndexOf("Price", StringComparison.OrdinalIgnoreCase);
-                // A title without "Price" adds nothing, so titles built from non-price actions
-                // never show up as choices.
-                if (index != -1)
-                {
-                    tsName = cloneActtion.title.Substring(0, index).Trim();
-                    for (int i = 0; i < this.displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
-                    {
-                        // Names are compared ordinally. An existing name only re-enables the menu,
-                        // and its Tag keeps pointing at the first key that added it.
-                        if (String.CompareOrdinal(this.displayIntervalChangeToolStripMenuItem.DropDownItems[i].Text, tsName) == 0)
-                        {
-                            tsExist = true;
-                            this.displayIntervalChangeToolStripMenuItem.Enabled = true;
-                            break;
-                        }
-                    }
-                    if (!tsExist)
-                    {
-                        ToolStripMenuItem fieldPickToolStripMenuItem = new ToolStripMenuItem();
-                        fieldPickToolStripMenuItem.Text = tsName;
-                        // The Tag holds the series key, so the click handler can find the series
-                        // this menu item belongs to.
-                        fieldPickToolStripMenuItem.Tag = String.Copy(key);
-                        fieldPickToolStripMenuItem.Click += new EventHandler(this.displayIntervalChangeToolStripMenuItem_Click);
-                        this.displayIntervalChangeToolStripMenuItem.Enabled = true;
-                        this.displayIntervalChangeToolStripMenuItem.DropDownItems.Add(fieldPickToolStripMenuItem);
-                        // The combo box gets the same text in the same order as the menu, so the
-                        // two lists stay matched only while both are changed through this method.
-                        this.comboBoxPriceSeries.Items.Add(fieldPickToolStripMenuItem.Text);
-                    }
-                }
-            }            
-        }
-
-        /// <summary>
         /// Sets the title of the cloned action from the display mode, the price option and the kind
         /// of ticker. It also removes "Performance" from localAction.title itself, which changes
         /// every later clone of that action.

@@ -451,141 +451,22 @@ namespace DorteRo.CustomChart
         #endregion data saving
 
         #region Main menu Button events
-        private void buttonDeleteSelectedFromTech_Click(object sender, System.EventArgs e)
-        {
-            ClearSelected(false);
-        }
         #endregion Main menu Button events
 
         #region Mouse events
-        private void topChart_MouseMove(object sender, MouseEventArgs e)
-        {
-            locationOfMouseInChart = e.Location;
-
-            // These two values are computed but not read in this handler.
-            int leftInPixel = topChart.Axes.Left.IEndPos - topChart.Axes.Left.IAxisSize;
-            int botomInPixel = topChart.Axes.Bottom.Position;
-
-            // Only positions between the left and right axes give chart values. Outside that band
-            // both current values become NaN, so readers can tell the mouse is off the plot.
-            if (e.X > topChart.Axes.Left.Position && e.X < topChart.Axes.Right.Position)
-            {
-                //horizontal line based on main y axis
-                currentXvalue = topChart.Axes.Bottom.CalcPosPoint(e.X);
-                // A left axis whose minimum and maximum are both 0 has no series, so the
-                // horizontal line and the Y value switch to the right axis.
-                if (topChart.Axes.Left.Maximum == 0 && topChart.Axes.Left.Minimum == 0)
-                {
-                    colorLineHoriz.Axis = topChart.Axes.Right;
-                    currentVvalue = topChart.Axes.Right.CalcPosPoint(e.Y);
-                }
-                else
-                {
-                    colorLineHoriz.Axis = topChart.Axes.Left;
-                    currentVvalue = topChart.Axes.Left.CalcPosPoint(e.Y);
-                }
-
-                // The cursor lines follow the mouse only while data display is on; the values
-                // above are still updated when it is off.
-                if (dataIsDisplayed)
-                {
-                    colorLineCursor.Value = currentXvalue;
-                    colorLineHoriz.Value = currentVvalue;
-                    DisplayData(currentXvalue);
-                    return;
-                }
-            }
-            else
-            {
-                currentXvalue = double.NaN;
-                currentVvalue = double.NaN;
-            }
-        }
         #endregion Mouse events
 
         #region Drag events
-        private void colorLineRight_DragLine(object sender, EventArgs e)
-        {
-            if (intervalChangeIsDisplayed)
-            {
-                // The right line must stay at least one increment above the axis minimum and
-                // strictly to the right of the left line. When it is dragged onto or past the left
-                // line, the left line is pushed one increment below it. Example: minimum 0,
-                // increment 1, right dragged to 5 with left at 6 gives left 4.
-                if (colorLineRight.Value > topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment
-                    && colorLineRight.Value <= colorLineLeft.Value)
-                {
-                    colorLineLeft.Value = colorLineRight.Value - topChart.Axes.Bottom.Increment;
-                }
-                else if (colorLineRight.Value < (topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment))
-                {
-                    // Dragging the right line too close to the minimum snaps it back to minimum
-                    // plus one increment.
-                    colorLineRight.Value = topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment;
-                }
-                // The table is refilled after every drag step, so it always shows the interval
-                // after the correction.
-                FillIntervalChangeTable();
-            }
-        }
-
-        private void colorLineLeft_DragLine(object sender, EventArgs e)
-        {
-            if (intervalChangeIsDisplayed)
-            {
-                // This mirrors the right-line rule: the left line stays one increment below the
-                // axis maximum, and it pushes the right line one increment to its right when they
-                // meet or cross.
-                if (colorLineLeft.Value < topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment
-                    && colorLineLeft.Value >= colorLineRight.Value)
-                {
-                    colorLineRight.Value = colorLineLeft.Value + topChart.Axes.Bottom.Increment;
-                }
-                else if (colorLineLeft.Value > topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment)
-                {
-                    colorLineLeft.Value = topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment;
-                }
-                FillIntervalChangeTable();
-            }
-        }
         #endregion Drag events
 
         #region Resize events
-        private void panelManageSetIndicatorsAndOverlays_Resize(object sender, EventArgs e)
-        {
-            // Integer division centres the button; an odd leftover pixel goes to the right side.
-            buttonSetIndicatorsAndOverlays.Left =
-                (panelManageSetIndicatorsAndOverlays.Width - buttonSetIndicatorsAndOverlays.Width) / 2;
-        }
         #endregion Resize events
 
         #region Tech. Overlays and Indicators
-        private void buttonSetIndicatorsAndOverlays_Click(object sender, EventArgs e)
-        {
-            panelAddLine.BringToFront();
-            panelAddLine.Visible = true;
-            panelTechical.Visible = true;
-        }
         #endregion Tech. Overlays and Indicators
 
         #region Panels control events
 
-        private void buttonHideOptionsFromAddPanel_Click(object sender, EventArgs e)
-        {
-            HidePanels();
-        }
-
-        private void buttonHideFromTechPanel_Click(object sender, EventArgs e)
-        {
-            HidePanels();
-        }
-
-        private void toolTip1_Popup(object sender, System.Windows.Forms.PopupEventArgs e)
-        {
-            // Popup fires before every display, so the back colour is applied each time the
-            // tooltip appears.
-            toolTip1.BackColor = SystemColors.InfoText;
-        }
         #endregion Panels control events
 
         #region Add/Or change studies

@@ -236,45 +236,6 @@ namespace DorteRo.CustomChart
 			}
 		}
 
-		private void ChoiseRelativeMF()
-		{
-			TickerListLookUpMF tickerListForm = new TickerListLookUpMF();
-			tickerListForm.typeOfList = CommonFunctions.TypeOfUniverseList.mutualFunds;
-			tickerListForm.parent = CommonFunctions.main;
-			this.Cursor = Cursors.WaitCursor;
-			tickerListForm.InitSearchByFullUniverseList();
-			this.Cursor = Cursors.Default;
-			if(tickerListForm.ShowDialog() == DialogResult.OK)
-			{
-				// Each benchmark picker sets compareCode and clones a fresh action from the
-				// execute manager. Cloning lets initStateKey be changed without altering the
-				// shared action. Only the ticker picker uses "TKR"; every other benchmark kind
-				// uses "NONE".
-				configRelativeContext.compareCode = "NONE";
-				relativeToNameTextBox.Text =  tickerListForm.tickerToSet;
-				ActionDescription action = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b");
-				localRelativeAction = action.Clone();
-				localRelativeAction.initStateKey = "MFPricePerformanceDailyMFPricePerformanceMonthly";
-
-			}
-		}
-
-		private void ChoiseRelativeETF()
-		{
-			ETFExplorer etfExplorer = new ETFExplorer();
-			CommonFunctions.main.navigationManagerForStockTickers.CreateETFSideNavigation(etfExplorer.leftUltraExplorerBar, etfExplorer.rightUltraExplorerBar); 
-			etfExplorer.Init();
-			if(etfExplorer.ShowDialog() == DialogResult.OK)
-			{
-				relativeToNameTextBox.Text = etfExplorer.key;
-				configRelativeContext.compareCode = "NONE";
-				ActionDescription action = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b");
-				localRelativeAction = action.Clone();
-				localRelativeAction.initStateKey = "EtfPricePerformance";
-
-			}
-		}
-
 		private void ChoiseRelativeTicker()
 		{
 			TickerListLookUp tickerListForm = new TickerListLookUp();			

@@ -170,7 +170,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Initalize titles/captions by the baseDate date and available base lines information
         /// </summary>
-        private void InitTitles()
+        protected override void InitTitles()
         {
 
             // When the chart has points, the header date is the first plotted date on the bottom

@@ -17,9 +17,7 @@ namespace DorteRo.CustomChart
 	public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
 	{
 		private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
-		private System.Windows.Forms.ToolTip toolTip1;
 		private Steema.TeeChart.Styles.Line mainLine;
-		private ContextBase localRelativeContext = new ContextBase();
 		private Panel panelPriceAction;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager;
 		private Steema.TeeChart.Styles.Line line5;
@@ -84,19 +82,14 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.GroupBox colorGroupBox;
 		private System.Windows.Forms.Button choiseRelativeButton;
 		private System.Windows.Forms.Panel panelColor;
-		private System.Windows.Forms.Button choiseTimeSeriesButton;
 		private System.Windows.Forms.Button buttonHideFromTechPanel;
 		private System.Windows.Forms.Button buttonBack;
 		private Steema.TeeChart.Axis axis5;
-		private Steema.TeeChart.Tools.ColorLine colorLineHoriz;
-		private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
 		private bool itIsReturnsPerformance;
 		private CheckBox checkBoxDividendCompare;
 		private string keyRelativeFirstPart;
 		private System.Windows.Forms.Panel panelAct;
-		private bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
 		private Steema.TeeChart.Axis axis4;
-		private System.Windows.Forms.RadioButton displayAsPerformanceRadioButton;
 		private System.Windows.Forms.RadioButton autoColorRadioButton;
 		private System.Windows.Forms.Button buttonClose;
 		private Button buttonCloseCompare;
@@ -112,24 +105,19 @@ namespace DorteRo.CustomChart
 		private CheckBox checkBoxZSICompare;
 		private CheckBox checkBoxZICompare;
 		private CheckBox checkBoxZSCompare;
-		private Steema.TeeChart.Tools.CursorTool cursorTool1;
 		private Steema.TeeChart.Tools.ColorLine colorLineVziro;
 		private Label label11;
 		private Label label7;
 		private System.Windows.Forms.RadioButton displayAsValueRadioButton;
-		private System.Windows.Forms.ToolTip toolTipDisplay;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Left;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Right;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Top;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Bottom;
 		private CheckBox checkBoxTotalReturn;
 		private CustomOverlaysWrapper overlaysWrapper = new CustomOverlaysWrapper();
-		private Steema.TeeChart.Tools.ColorLine colorLineCursor;
 		private System.Windows.Forms.SaveFileDialog saveFileDialog;
 		private Steema.TeeChart.Tools.ColorLine colorLineHziro;
 		private Label label10;
-		private System.Windows.Forms.ToolTip toolTipCategory;
-		private System.Windows.Forms.ToolTip toolTipTimeSeries;
 		private Button buttonDefault;
 		private Button buttonCancel;
 		private Button buttonOK;
@@ -145,7 +133,6 @@ namespace DorteRo.CustomChart
 		private bool dragingPanel;
 		private bool chartWasChanged = false;
 		private Steema.TeeChart.Styles.Series mainBaseSeries;
-		private Color lastSelectedColor = Color.White;
 		private System.Windows.Forms.Panel panel4;
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
@@ -157,8 +144,6 @@ namespace DorteRo.CustomChart
 		private Point cursorPositionStart = new Point(0, 0);
 		private Point dragPositionStart = new Point(0, 0);
 		private Point cursorPositionEnd = new Point(0, 0);
-		private double currentXvalue = double.NaN;
-		private double currentVvalue = double.NaN;
 		private bool panelPriceCompareIsDisplayed = false;
 		private bool eventIsAdded;
 		private ChartPresentation chartPresentation;
@@ -166,9 +151,7 @@ namespace DorteRo.CustomChart
 		private bool itIsLoadTime = true;
 		private bool autoSaveChartDefinitiondAfterCorrectProblem;
 		private string currentTextTickerForAddSeries = string.Empty;
-		private ContextBase.PricePresentAs priceTypeState;
 		private DateTime maxDate = DateTime.Now;
-		private System.Windows.Forms.ToolStripMenuItem displayDataToolStripMenuItem;
 		private Rectangle cursorRectPrev = Rectangle.Empty;
 		private Rectangle cursorRectNext = Rectangle.Empty;
 		private bool itIsFirstTime = true;
@@ -182,7 +165,6 @@ namespace DorteRo.CustomChart
 		private CheckBox checkBoxRevenue;
 		private System.Windows.Forms.ToolStripMenuItem historyToolStripMenuItem;
 		private bool needDPforTchIndAndOvr;
-		private ContextBase.DisplayAs displayLineAs;
 		private System.Drawing.Color customColor;
 		private DateTime minDate = DateTime.Now;
 		private System.Windows.Forms.ColorDialog colorDialog;
@@ -212,7 +194,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripMenuItem headerToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem legendToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem bottomLegend90ToolStripMenuItem;
-		private ContextBase saveLastUsedTickers = new ContextBase();
 		private bool mainHasTechnical;
 		private int indexOfUpdated = -1;
 		private System.Windows.Forms.ComboBox comboBoxMFTimeSeries;
@@ -222,8 +203,6 @@ namespace DorteRo.CustomChart
 		private double start;
 		private System.Data.DataRow[] D;
 		private System.Data.DataRow[] V;
-		private string baseLineMainKey;
-		private bool baseLineExist;
 		private bool trackBarShiftChange;
 		private bool fromInitBarShiftChange;
 		private bool fromDateTimePickerFree;

@@ -43,122 +43,13 @@ namespace DorteRo.CustomChart
 	{
 		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
 
-        private void displayIntervalChangeToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            if (!colorLineRight.Active && !colorLineLeft.Active)
-            {
-                ClearIntervalChange();
-            }
-            if (dataIsDisplayed)
-            {
-                displayDataToolStripMenuItem.Text = "Display Data";
-                dataIsDisplayed = false;
-                colorLineCursor.Active = dataIsDisplayed;
-                colorLineHoriz.Active = dataIsDisplayed;
-                cursorTool1.Active = dataIsDisplayed;
-                InitTitles();
-                RestoreSeriesTitles();
-            }
-            InitIntervalChangeView(sender, e);
-        }
+		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
 
 		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
 
 		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
 
-        private void comboBoxDisplay_SelectedValueChanged(object sender, EventArgs e)
-        {
-            groupBoxPriceAs.Enabled = false;
-            toolTipDisplay.SetToolTip(comboBoxDisplay, comboBoxDisplay.Text);
-            if (comboBoxRelativeTo.SelectedIndex != 1)
-            {
-                switch (comboBoxDisplay.SelectedIndex)
-                {
-                    case 0:
-                        displayLineAs = ContextBase.DisplayAs.performance;
-                        break;
-                    case 1:
-                        displayLineAs = ContextBase.DisplayAs.value;
-                        if ((tickerRadioButton.Checked || EtfTickerRadioButton.Checked)
-                            && (ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked))
-                        {
-                            groupBoxPriceAs.Enabled = true;
-                            comboBoxPriceAs.SelectedIndex = 2;
-                        }
-                        break;
-                    case 2:
-                        displayLineAs = ContextBase.DisplayAs.changeP2P;
-                        break;
-                    case 3:
-                        displayLineAs = ContextBase.DisplayAs.prcChangeP2P;
-                        break;
-                    case 4:
-                        displayLineAs = ContextBase.DisplayAs.absExcess3MoPrc;
-                        break;
-                    case 5:
-                        displayLineAs = ContextBase.DisplayAs.changeP2PminYear;
-                        break;
-                    case 6:
-                        displayLineAs = ContextBase.DisplayAs.prcChangeP2PminYear;
-                        break;
-                    case 7:
-                        displayLineAs = ContextBase.DisplayAs.absExcess1YrPrcChange;
-                        break;
-                    default:
-                        displayLineAs = ContextBase.DisplayAs.performance;
-                        break;
-                }
-                return;
-            }
-            switch (comboBoxDisplay.SelectedIndex)
-            {
-                case 0:
-                    displayLineAs = ContextBase.DisplayAs.relativeRatio;
-                    break;
-                case 1:
-                    displayLineAs = ContextBase.DisplayAs.relativeDifference;
-                    comboBoxPriceAs.SelectedIndex = 2;
-                    break;
-                case 2:
-                    displayLineAs = ContextBase.DisplayAs.relativePerformance;
-                    break;
-                case 3:
-                    displayLineAs = ContextBase.DisplayAs.relative3MoPrcChange;
-                    break;
-                case 4:
-                    displayLineAs = ContextBase.DisplayAs.relative3MoDiff;
-                    break;
-                case 5:
-                    displayLineAs = ContextBase.DisplayAs.relativeExcess3MoPrc;
-                    break;
-                case 6:
-                    displayLineAs = ContextBase.DisplayAs.relative1YrPrcChange;
-                    break;
-                case 7:
-                    displayLineAs = ContextBase.DisplayAs.relative1YrDiff;
-                    break;
-                case 8:
-                    displayLineAs = ContextBase.DisplayAs.relativeExcess1YrPrcChange;
-                    break;
-                default:
-                    displayLineAs = ContextBase.DisplayAs.relativeRatio;
-                    break;
-            }
-        }
-
 		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
-        private void displayAsValueRadioButton_Click(object sender, EventArgs e)
-        {
-            displayLineAs = ContextBase.DisplayAs.value;
-        }
-
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
-        private void displayAsPerformanceRadioButton_Click(object sender, EventArgs e)
-        {
-            displayLineAs = ContextBase.DisplayAs.performance;
-        }
 
 		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
 		private void addButton_Click(object sender, EventArgs e)
@@ -183,71 +74,9 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
 
-        private void TimeSeriesNameTextBox_TextChanged(object sender, EventArgs e)
-        {
-            toolTipTimeSeries.SetToolTip(TimeSeriesNameTextBox, TimeSeriesNameTextBox.Text);
-        }
-
 		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.2.cs)
 
-    //---------------------------------------------------------------------------------
-    public void InitInteractiveChoises()
-    {
-      // The current context is copied into saveLastUsedTickers before the controls are reset to
-      // the default price-line view.
-      context.CopyTo(this.saveLastUsedTickers);
-
-      // Checking auto-scale clears all three axis radio buttons, and the auto-scale box is set
-      // again afterwards.
-      if( this.checkBoxAutoScale.Checked )
-      {
-        this.radioButtonBothAxis.Checked = false;
-        this.radioButtonLeftAxis.Checked = false;
-        this.radioButtonRightAxis.Checked = false;
-        this.checkBoxAutoScale.Checked = true;
-      }
-      if( mainForm.navigationMode == MainForm.NavigationMode.ETFTickers )
-      {
-        this.EtfTickerRadioButton.Checked = true;
-        this.nameOfDisplayTextBox.Text = context.mainETFTicker;
-        this.CorrectActionInitKeyForPerformance();
-        this.internalState = ContextBase.InternalState.tickerETF;
-      }
-      else
-      {
-        this.nameOfDisplayTextBox.Text = context.ticker;
-        this.CorrectActionInitKeyForPerformance();
-        this.internalState = ContextBase.InternalState.stockTicker;
-        this.tickerRadioButton.Checked = true;
-      }
-      this.ovrPriceRadioButton.Checked = true;
-      TSRadioButtonsChanged(this.ovrPriceRadioButton);
-
-      this.displayAsPerformanceRadioButton.Checked = true;
-      // Index 1 of the display combo and index 2 of the price combo are tied to the item order in
-      // the combo boxes.
-      this.comboBoxDisplay.SelectedIndex = 1; // As Performance
-      this.displayLineAs = ContextBase.DisplayAs.value;
-
-      this.comboBoxPriceAs.SelectedIndex = 2; // Line
-
-      this.groupBoxPriceAs.Enabled = true;
-      this.priceTypeState = ContextBase.PricePresentAs.prcLine;
-
-      localRelativeAction = null;
-      localRelativeContext = null;
-      this.comboBoxRelativeTo.SelectedIndex = 0;
-      this.relativeToNameTextBox.Text = string.Empty;
-      this.relativeToNameTextBox.ReadOnly = true;
-      this.relativeToNameTextBox.BackColor = System.Drawing.Color.LemonChiffon;
-    }
-
 		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
-        private void nameOfDisplayTextBox_TextChanged_1(object sender, EventArgs e)
-        {
-            toolTipCategory.SetToolTip(nameOfDisplayTextBox, nameOfDisplayTextBox.Text);
-        }
 
 		// The price-action check boxes InitializeComponent leaves after checkBoxDividendCompare
 		// (named, as the colour list keys them by Name), then the line series as in

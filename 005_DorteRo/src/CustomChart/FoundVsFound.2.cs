@@ -328,7 +328,7 @@ namespace DorteRo.CustomChart
 
                 baseDate = DorteRo.commonManagement.CommonFunctions.GetHistoryBaseDate(this.historyToolStripMenuItem, context);
         }
-        private void InitInteractiveChoises()
+        private new void InitInteractiveChoises()
         {
             this.nameOfDisplayTextBox.Text = context.mainMFTicker;
             context.CopyTo(saveLastUsedTickers);

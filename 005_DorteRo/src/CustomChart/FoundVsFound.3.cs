@@ -782,7 +782,7 @@ namespace DorteRo.CustomChart
             return string.Empty;
         }
 
-        private void InitTitles()
+        protected override void InitTitles()
         {
 
             string fileName=null;

@@ -561,7 +561,7 @@ namespace DorteRo.CustomChart
         /// A left click toggles the clicked series. Exactly one selection enters update mode with
         /// that series' settings; any other count returns the panel to add mode.
         /// </summary>
-        private void topChart_ClickSeries(object sender, Steema.TeeChart.Styles.Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
+        private new void topChart_ClickSeries(object sender, Steema.TeeChart.Styles.Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
         {
             // Right clicks are ignored so they do not change the selection.
             if (e.Button == System.Windows.Forms.MouseButtons.Right) return;

@@ -539,7 +539,7 @@ namespace DorteRo.CustomChart
                 DisplayData(e.XValue);
             }
         }
-        private void DisplayData(double XValue)
+        protected override void DisplayData(double XValue)
         {
             foreach (KeyValuePair<string, Steema.TeeChart.Styles.Series> item in dictOfMainSeries)
             {

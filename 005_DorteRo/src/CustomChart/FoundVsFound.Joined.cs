@@ -185,7 +185,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Hides the panel used to add a fund line.
         /// </summary>
-        private new void HidePanels()
+        protected override void HidePanels()
         {
             panelAddLine.Visible = false;
         }
@@ -193,7 +193,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Gives each fund line its base name back as title.
         /// </summary>
-        private new void RestoreSeriesTitles()
+        protected override void RestoreSeriesTitles()
         {
             foreach (KeyValuePair<string, Series> kvSeries in dictOfMainSeries)
                 kvSeries.Value.Title = GetBaseName(kvSeries.Key);

@@ -332,7 +332,7 @@ namespace DorteRo.CustomChart
 			baseDate = CommonFunctions.GetHistoryBaseDate(historyToolStripMenuItem, context);
 		}
 
-		private void InitInteractiveChoises()
+		private new void InitInteractiveChoises()
 		{
 			nameOfDisplayTextBox.Text = context.mainMFTicker;
 

@@ -805,7 +805,7 @@ namespace DorteRo.CustomChart
 		/// An unsaved chart, the restore file "MFT__T" or the default settings show only the start
 		/// date. A named setting shows its file name, plus the date when series exist.
 		/// </summary>
-		private void InitTitles()
+		protected override void InitTitles()
 		{
 			string settingName = null;
 			if (!Properties.Settings.Default.TEnvironment)

@@ -150,7 +150,7 @@ namespace DorteRo.CustomChart
         /// and date at the point nearest XValue. Each line looks up its own index, because series
         /// may have different X positions.
         /// </summary>
-        private void DisplayData(double XValue)
+        protected override void DisplayData(double XValue)
         {
             foreach (KeyValuePair<string, Series> pair in this.dictOfMainSeries)
             {

@@ -365,7 +365,7 @@ namespace DorteRo.CustomChart
         /// Price" gives "ABC". Titles without "Price", or contexts with no price presentation, add
         /// nothing.
         /// </summary>
-        private void AddPriceChoise(string key,ActionDescription cloneActtion, ContextBase createdContext)
+        private new void AddPriceChoise(string key,ActionDescription cloneActtion, ContextBase createdContext)
         {
             // tsExist is a field. After the call it tells whether the entry was already in the
             // menu.
@@ -635,7 +635,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Right clicks are ignored so the context menu does not toggle the selection.
         /// </summary>
-        private void topChart_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
+        private new void topChart_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
         {
             if(e.Button== MouseButtons.Right)
             {

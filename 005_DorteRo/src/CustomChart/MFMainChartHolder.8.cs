@@ -24,7 +24,7 @@ namespace DorteRo.CustomChart
         /// built from their type and integer parameters. Companion lines line10 and line13 are
         /// renamed only when they are active.
         /// </summary>
-        private new void RestoreSeriesTitles() {
+        protected override void RestoreSeriesTitles() {
 
 
             const ContextBase.IndicatorType typeNone = ContextBase.IndicatorType.indNone;
@@ -242,7 +242,7 @@ namespace DorteRo.CustomChart
         /// With no tagged item, the remembered currentIntervalMainKey is reused. If neither exists,
         /// nothing happens.
         /// </summary>
-        private new void InitIntervalChangeView(object sender, System.EventArgs e) {
+        protected override void InitIntervalChangeView(object sender, System.EventArgs e) {
             try {
 
                 string keyMain = null;

@@ -22,7 +22,7 @@ namespace DorteRo.CustomChart
         /// series. Nothing is done while the panel is hidden, so the table can be stale until it is
         /// shown and this runs again.
         /// </summary>
-        private new void FillIntervalChangeTable()
+        protected override void FillIntervalChangeTable()
         {
             if (!panelIntervalChange.Visible)
             {

@@ -16,7 +16,6 @@ namespace DorteRo.CustomChart
 	/// </summary>
 	public partial class MFMainChartHolder : BaseCustomChartHolderControl
 	{
-		private Steema.TeeChart.Tools.ColorLine colorLineHoriz;
 		private bool chartWasChanged = false;
 	}
 }

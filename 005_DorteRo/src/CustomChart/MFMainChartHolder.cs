@@ -41,9 +41,7 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ImageList imageListTools;
 		private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem displayDataToolStripMenuItem;
 		private bool customEndDate;
-		private Steema.TeeChart.Tools.CursorTool cursorTool1;
 		private System.Windows.Forms.ToolStripMenuItem historyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem defaultToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem year1ToolStripMenuItem;
@@ -56,12 +54,9 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 		private System.Windows.Forms.ToolStripMenuItem scaleToolStripMenuItem;
 		private MFMainChartHolder.ChartPresentation chartPresentation;
-		private ContextBase.DisplayAs displayLineAs;
-		private ContextBase.PricePresentAs priceTypeState;
 		public bool needDPforTchIndAndOvr;
 		private System.Windows.Forms.GroupBox categoryGroupBox;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
-		private System.Windows.Forms.Button choiseTimeSeriesButton;
 		private System.Windows.Forms.GroupBox colorGroupBox;
 		private System.Windows.Forms.RadioButton customColorRadioButton;
 		private System.Windows.Forms.RadioButton autoColorRadioButton;
@@ -75,10 +70,6 @@ namespace DorteRo.CustomChart
 		private List<Color> collorsList;
 		private System.Windows.Forms.GroupBox displayAsGroupBox;
 		private System.Windows.Forms.RadioButton displayAsValueRadioButton;
-		private System.Windows.Forms.RadioButton displayAsPerformanceRadioButton;
-		private System.Windows.Forms.ToolTip toolTipDisplay;
-		private System.Windows.Forms.ToolTip toolTipCategory;
-		private System.Windows.Forms.ToolTip toolTipTimeSeries;
 		private bool fromLeft;
 		private Steema.TeeChart.Axis axis1;
 		private Steema.TeeChart.Axis axis2;
@@ -114,11 +105,9 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Styles.Points points2;
 		private Steema.TeeChart.Styles.Bar3D bar3D1;
 		private Steema.TeeChart.Styles.Bar3D bar3D2;
-		private System.Windows.Forms.ToolTip toolTip1;
 		private Steema.TeeChart.Axis axis4;
 		private System.Windows.Forms.Button ClearAllButtonFromTech;
 		private System.Windows.Forms.Panel panel4;
-		private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
 		private System.Windows.Forms.Button buttonHideOptionsFromAddPanel;
 		private System.Windows.Forms.Button buttonHideFromTechPanel;
 		private System.Windows.Forms.Button buttonSaveFormAddPanel;
@@ -127,7 +116,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Button buttonOpenFormAddPanel;
 		private System.Windows.Forms.Button buttonOpenFromTechPanel;
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
-		private Steema.TeeChart.Tools.ColorLine colorLineCursor;
 		private Steema.TeeChart.Styles.Line line15;
 		private bool itIsReturnsPerformance;
 		private string externalInputPath;
@@ -166,8 +154,6 @@ namespace DorteRo.CustomChart
 		/// <summary>
 		/// This is taken from the global setting once, when the control is created.
 		/// </summary>
-		private bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
-		private ContextBase saveLastUsedTickers = new ContextBase();
 		/// <summary>
 		/// The dictionaries below are keyed by the series key string, and they are public, so code
 		/// outside this control can change them.
@@ -186,8 +172,6 @@ namespace DorteRo.CustomChart
 		/// <summary>
 		/// NaN means there is no current cursor x position.
 		/// </summary>
-		private double currentXvalue = double.NaN;
-		private Color lastSelectedColor = Color.White;
 		private int indexOfUpdated = -1;
 		/// <summary>
 		/// This array has a fixed size of ten slots, so any index outside 0..9 throws.
