@@ -161,6 +161,8 @@ namespace DorteRo.BaseControls
         protected bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
         protected ContextBase localRelativeContext = new ContextBase();
         protected ContextBase saveLastUsedTickers = new ContextBase();
+        protected bool chartWasChanged = false;
+        protected System.Windows.Forms.SaveFileDialog saveFileDialog;
 
         // Dates, frequency and price data of the main series, and the interval-change panel.
         protected internal DateTime baseDate = DateTime.Now;
@@ -1206,60 +1208,60 @@ namespace DorteRo.BaseControls
             }
         }
 
-		// Joined from FourLineChartEx
-		/// <summary>
-		/// Binds the absolute or relative table to a display combo and widens its drop-down to fit
-		/// the longest entry. Both tables need a "Name" column with string values and an "ID"
-		/// column.
-		/// </summary>
-		protected void AssighntTableToPresentation(ComboBox comboBoxDisplay, bool relative, System.Data.DataTable absTable, System.Data.DataTable relTable)
-		{
-			if (relative)
-			{
-				comboBoxDisplay.DataSource = relTable;
-			}
-			else
-			{
-				comboBoxDisplay.DataSource = absTable;
-			}
-			comboBoxDisplay.DisplayMember = "Name";
-			comboBoxDisplay.ValueMember = "ID";
+        // Joined from FourLineChartEx
+        /// <summary>
+        /// Binds the absolute or relative table to a display combo and widens its drop-down to fit
+        /// the longest entry. Both tables need a "Name" column with string values and an "ID"
+        /// column.
+        /// </summary>
+        protected void AssighntTableToPresentation(ComboBox comboBoxDisplay, bool relative, System.Data.DataTable absTable, System.Data.DataTable relTable)
+        {
+            if (relative)
+            {
+                comboBoxDisplay.DataSource = relTable;
+            }
+            else
+            {
+                comboBoxDisplay.DataSource = absTable;
+            }
+            comboBoxDisplay.DisplayMember = "Name";
+            comboBoxDisplay.ValueMember = "ID";
 
-			// The width never shrinks below the current DropDownWidth.
-			float maxWidth = comboBoxDisplay.DropDownWidth;
-			System.Drawing.Graphics myGraphics = null;
-			try
-			{
-				myGraphics = this.CreateGraphics();
-				for (int i = 0; i < comboBoxDisplay.Items.Count; i++)
-				{
-					string str = (string)((System.Data.DataRowView)(comboBoxDisplay.Items[i]))["Name"];
-					maxWidth = System.Math.Max(maxWidth, myGraphics.MeasureString(str, comboBoxDisplay.Font).Width);
-				}
-			}
-			finally
-			{
-				// The Graphics object is disposed even if measuring throws, for example on a Name
-				// value that is not a string.
-				if (myGraphics != null)
-				{
-					myGraphics.Dispose();
-				}
-			}
-			// A 30 pixel margin is added, so a longest text of 180.4 gives a width of 210.
-			maxWidth = maxWidth + 30;
-			comboBoxDisplay.DropDownWidth = (int)maxWidth;
-		}
+            // The width never shrinks below the current DropDownWidth.
+            float maxWidth = comboBoxDisplay.DropDownWidth;
+            System.Drawing.Graphics myGraphics = null;
+            try
+            {
+                myGraphics = this.CreateGraphics();
+                for (int i = 0; i < comboBoxDisplay.Items.Count; i++)
+                {
+                    string str = (string)((System.Data.DataRowView)(comboBoxDisplay.Items[i]))["Name"];
+                    maxWidth = System.Math.Max(maxWidth, myGraphics.MeasureString(str, comboBoxDisplay.Font).Width);
+                }
+            }
+            finally
+            {
+                // The Graphics object is disposed even if measuring throws, for example on a Name
+                // value that is not a string.
+                if (myGraphics != null)
+                {
+                    myGraphics.Dispose();
+                }
+            }
+            // A 30 pixel margin is added, so a longest text of 180.4 gives a width of 210.
+            maxWidth = maxWidth + 30;
+            comboBoxDisplay.DropDownWidth = (int)maxWidth;
+        }
 
-		/// <summary>
-		/// Makes the series stored under the key the selected one.
-		/// </summary>
-		protected void FindSeriesByKey(string key)
-		{
-			selectedMainKey = key;
-			selectedMainLine = key != null && dictOfMainSeries.ContainsKey(key) ? dictOfMainSeries[key] : null;
-			selectedMainConsensusLine = key != null && dictOfMainConsensusSeries.ContainsKey(key) ? dictOfMainConsensusSeries[key] : null;
-		}
+        /// <summary>
+        /// Makes the series stored under the key the selected one.
+        /// </summary>
+        protected void FindSeriesByKey(string key)
+        {
+            selectedMainKey = key;
+            selectedMainLine = key != null && dictOfMainSeries.ContainsKey(key) ? dictOfMainSeries[key] : null;
+            selectedMainConsensusLine = key != null && dictOfMainConsensusSeries.ContainsKey(key) ? dictOfMainConsensusSeries[key] : null;
+        }
 
         /// <summary>
         /// Name of the group of a main series key.
@@ -1979,71 +1981,71 @@ namespace DorteRo.BaseControls
             }
         }
 
-		/// <summary>
-		/// Describes the shown ticker, compare ticker and frequency as an XML element, read back by RestoreInternalState.
-		/// </summary>
-		protected string GetDescriptionOfInternalState(bool forReport)
-		{
-			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-			System.Xml.XmlElement root = doc.CreateElement("InternalState");
-			root.SetAttribute("ticker", localContext.ticker);
-			root.SetAttribute("compareTicker", localContext.compareTicker);
-			root.SetAttribute("compareCode", localContext.compareCode);
-			root.SetAttribute("frequency", frequency.ToString());
-			doc.AppendChild(root);
-			return doc.OuterXml;
-		}
+        /// <summary>
+        /// Describes the shown ticker, compare ticker and frequency as an XML element, read back by RestoreInternalState.
+        /// </summary>
+        protected string GetDescriptionOfInternalState(bool forReport)
+        {
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            System.Xml.XmlElement root = doc.CreateElement("InternalState");
+            root.SetAttribute("ticker", localContext.ticker);
+            root.SetAttribute("compareTicker", localContext.compareTicker);
+            root.SetAttribute("compareCode", localContext.compareCode);
+            root.SetAttribute("frequency", frequency.ToString());
+            doc.AppendChild(root);
+            return doc.OuterXml;
+        }
 
-		/// <summary>
-		/// Reads back what GetDescriptionOfInternalState wrote.
-		/// </summary>
-		protected void RestoreInternalState(System.Xml.XmlNode node)
-		{
-			System.Xml.XmlElement root = node as System.Xml.XmlElement;
-			if (node is System.Xml.XmlDocument)
-				root = ((System.Xml.XmlDocument)node).DocumentElement;
-			if (root == null || root.Name != "InternalState")
-				return;
-			if (root.HasAttribute("ticker"))
-				localContext.ticker = root.GetAttribute("ticker");
-			if (root.HasAttribute("compareTicker"))
-				localContext.compareTicker = root.GetAttribute("compareTicker");
-			if (root.HasAttribute("compareCode"))
-				localContext.compareCode = root.GetAttribute("compareCode");
-			if (root.HasAttribute("frequency"))
-				frequency = (KeyStatsCommonRequest.Frequency)Enum.Parse(typeof(KeyStatsCommonRequest.Frequency), root.GetAttribute("frequency"));
-		}
+        /// <summary>
+        /// Reads back what GetDescriptionOfInternalState wrote.
+        /// </summary>
+        protected void RestoreInternalState(System.Xml.XmlNode node)
+        {
+            System.Xml.XmlElement root = node as System.Xml.XmlElement;
+            if (node is System.Xml.XmlDocument)
+                root = ((System.Xml.XmlDocument)node).DocumentElement;
+            if (root == null || root.Name != "InternalState")
+                return;
+            if (root.HasAttribute("ticker"))
+                localContext.ticker = root.GetAttribute("ticker");
+            if (root.HasAttribute("compareTicker"))
+                localContext.compareTicker = root.GetAttribute("compareTicker");
+            if (root.HasAttribute("compareCode"))
+                localContext.compareCode = root.GetAttribute("compareCode");
+            if (root.HasAttribute("frequency"))
+                frequency = (KeyStatsCommonRequest.Frequency)Enum.Parse(typeof(KeyStatsCommonRequest.Frequency), root.GetAttribute("frequency"));
+        }
 
-		/// <summary>
-		/// Reads back what GetDescriptionOfInternalState wrote; the flag is not needed for that.
-		/// </summary>
-		protected void RestoreInternalState(System.Xml.XmlNode node, bool fromReport)
-		{
-			RestoreInternalState(node);
-		}
+        /// <summary>
+        /// Reads back what GetDescriptionOfInternalState wrote; the flag is not needed for that.
+        /// </summary>
+        protected void RestoreInternalState(System.Xml.XmlNode node, bool fromReport)
+        {
+            RestoreInternalState(node);
+        }
 
-		/// <summary>
-		/// Refills the statistics grid with one row per main line on the chart, between StartEdit
-		/// and EndEdit. It is skipped in a report when statistics printing is turned off.
-		/// </summary>
-		public void FillStatistics()
-		{
-			if (whoI == whoIam.partOfReport && !DorteRo.Properties.Settings.Default.PrintStatistic)
-				return;
-			seriesStatistics.StartEdit();
-			foreach (System.Collections.Generic.KeyValuePair<string, KeyStatsCommonRequest> kvp in dictOfRequestManagers)
-			{
-				ContextBase mainContext = dictOfMainContextBase[kvp.Key];
-				string mainKey = "Main" + mainContext.currentGroupID;
-				// Only a shown line gets a row; candles and bars of a price series have none.
-				if (dictOfMainSeries.ContainsKey(mainKey) && dictOfMainSeries[mainKey] is Steema.TeeChart.Styles.Line && dictOfMainSeries[mainKey].Active)
-				{
-					seriesStatistics.FillStatisticsInfoToSpread(topChart, dictOfMainSeries[mainKey], false,
-						mainContext.displayAs == ContextBase.DisplayAs.performance, mainContext, locationOfMouseInChart);
-				}
-			}
-			seriesStatistics.EndEdit();
-		}
+        /// <summary>
+        /// Refills the statistics grid with one row per main line on the chart, between StartEdit
+        /// and EndEdit. It is skipped in a report when statistics printing is turned off.
+        /// </summary>
+        public void FillStatistics()
+        {
+            if (whoI == whoIam.partOfReport && !DorteRo.Properties.Settings.Default.PrintStatistic)
+                return;
+            seriesStatistics.StartEdit();
+            foreach (System.Collections.Generic.KeyValuePair<string, KeyStatsCommonRequest> kvp in dictOfRequestManagers)
+            {
+                ContextBase mainContext = dictOfMainContextBase[kvp.Key];
+                string mainKey = "Main" + mainContext.currentGroupID;
+                // Only a shown line gets a row; candles and bars of a price series have none.
+                if (dictOfMainSeries.ContainsKey(mainKey) && dictOfMainSeries[mainKey] is Steema.TeeChart.Styles.Line && dictOfMainSeries[mainKey].Active)
+                {
+                    seriesStatistics.FillStatisticsInfoToSpread(topChart, dictOfMainSeries[mainKey], false,
+                        mainContext.displayAs == ContextBase.DisplayAs.performance, mainContext, locationOfMouseInChart);
+                }
+            }
+            seriesStatistics.EndEdit();
+        }
 
         protected void ChoiseTicker()
         {
@@ -2245,153 +2247,153 @@ namespace DorteRo.BaseControls
             }
         }
 
-		/// <summary>
-		/// A series can be added only when a name for the chosen kind of series was picked.
-		/// </summary>
-		protected bool ValidateFillContextInput()
-		{
-			switch (configContext.internalState)
-			{
-				case ContextBase.InternalState.economic:
-					return !string.IsNullOrEmpty(configContext.economicMainTicker);
-				case ContextBase.InternalState.tickerMF:
-					return !string.IsNullOrEmpty(configContext.mainMFTicker);
-				case ContextBase.InternalState.tickerETF:
-					return !string.IsNullOrEmpty(configContext.mainETFTicker);
-				default:
-					return !string.IsNullOrEmpty(configContext.ticker);
-			}
-		}
+        /// <summary>
+        /// A series can be added only when a name for the chosen kind of series was picked.
+        /// </summary>
+        protected bool ValidateFillContextInput()
+        {
+            switch (configContext.internalState)
+            {
+                case ContextBase.InternalState.economic:
+                    return !string.IsNullOrEmpty(configContext.economicMainTicker);
+                case ContextBase.InternalState.tickerMF:
+                    return !string.IsNullOrEmpty(configContext.mainMFTicker);
+                case ContextBase.InternalState.tickerETF:
+                    return !string.IsNullOrEmpty(configContext.mainETFTicker);
+                default:
+                    return !string.IsNullOrEmpty(configContext.ticker);
+            }
+        }
 
         protected void displayShortContMenu(BaseHolderControl.ShortMenu shortMenu, Steema.TeeChart.TChart chart, Infragistics.Win.UltraWinToolbars.ToolBase tool)
         {
             CommonFunctions.CalculateShortContMenuPosAndShow(contextMenuStripChart, shortMenu, chart, tool, this);
         }
 
-		public void SaveCurrentChartsSetings(string path_In)
-		{
-			// Nothing is saved while the key center is in its details state.
-			if (this.mfStatus != MFKeyCenterHolderControl.MFCenterStatus.mfcDetails)
-			{
-				try
-				{
-					string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
-					string filename = path_In;
-					if (filename == null || filename.Trim().Length == 0)
-					{
-						filename = text;
-					}
-					else if (string.CompareOrdinal(filename, text) != 0)
-					{
-						try
-						{
-							if (File.Exists(text))
-							{
-								File.Delete(text);
-							}
-						}
-						catch (Exception)
-						{
-						}
-					}
-					IGenericFormatter genericFormatter = null;
-					MemoryStream memoryStream = new MemoryStream();
-					genericFormatter = new GenericBinaryFormatter();
-					// The dictionary goes through a binary serialize/deserialize pass to get a
-					// detached copy. The placeholder rewriting below then changes only the copy
-					// and never the live contexts on the chart.
-					genericFormatter.Serialize<Dictionary<string, ContextBase>>(memoryStream, this.dictOfMainContextBase);
-					memoryStream.Seek(0L, SeekOrigin.Begin);
-					Dictionary<string, ContextBase> dictionary = genericFormatter.Deserialize<Dictionary<string, ContextBase>>(memoryStream);
-					StringBuilder stringBuilder = new StringBuilder();
-					StringCollection stringCollection = new StringCollection();
-					stringBuilder.Append("<rootContext>");
-					foreach (KeyValuePair<string, ContextBase> keyValuePair in dictionary)
-					{
-						// A context whose fund ticker matches the panel's current fund is saved
-						// under the placeholder "MFMainTicker", so the file can be reused for
-						// another fund. These entries are inserted at the front, so they come
-						// first in the file.
-						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
-						{
-							keyValuePair.Value.mainMFTicker = "MFMainTicker";
-							keyValuePair.Value.ticker = "MFMainTicker";
-							stringCollection.Insert(0, string.Format("<Context><Key>{0}</Key><Value>{1}</Value></Context>", keyValuePair.Key, keyValuePair.Value.AsString()));
-						}
-						else
-						{
-							stringCollection.Add(string.Format("<Context><Key>{0}</Key><Value>{1}</Value></Context>", keyValuePair.Key, keyValuePair.Value.AsString()));
-						}
-					}
-					for (int num = 0; num < stringCollection.Count; num++)
-					{
-						stringBuilder.Append(stringCollection[num]);
-					}
-					stringBuilder.Append("</rootContext>");
-					genericFormatter = new GenericBinaryFormatter();
-					memoryStream = new MemoryStream();
-					genericFormatter.Serialize<Dictionary<string, ActionDescription>>(memoryStream, this.dictOfMainActionDescription);
-					memoryStream.Seek(0L, SeekOrigin.Begin);
-					Dictionary<string, ActionDescription> dictionary2 = genericFormatter.Deserialize<Dictionary<string, ActionDescription>>(memoryStream);
-					StringBuilder stringBuilder2 = new StringBuilder();
-					StringCollection stringCollection2 = new StringCollection();
-					stringBuilder2.Append("<rootAction>");
-					foreach (KeyValuePair<string, ActionDescription> keyValuePair2 in dictionary2)
-					{
-						// Titles that contain the current fund ticker followed by a space get the
-						// same placeholder swap. Like the contexts, they are moved to the front of
-						// the action list.
-						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair2.Value.title.IndexOf(this.context.mainMFTicker + " ") != -1)
-						{
-							keyValuePair2.Value.title = keyValuePair2.Value.title.Replace(this.context.mainMFTicker + " ", "MFMainTicker ");
-							stringCollection2.Insert(0, string.Format("<Action><Key>{0}</Key><Value>{1}</Value></Action>", keyValuePair2.Key, keyValuePair2.Value.AsString()));
-						}
-						else
-						{
-							stringCollection2.Add(string.Format("<Action><Key>{0}</Key><Value>{1}</Value></Action>", keyValuePair2.Key, keyValuePair2.Value.AsString()));
-						}
-					}
-					for (int num2 = 0; num2 < stringCollection2.Count; num2++)
-					{
-						stringBuilder2.Append(stringCollection2[num2]);
-					}
-					stringBuilder2.Append("</rootAction>");
-					genericFormatter = null;
-					memoryStream = null;
-					StringBuilder stringBuilder3 = this.CreateTechOvrAndIndDescription();
-					// Every "&" in the assembled XML is written as the literal word "ampersand" so
-					// that LoadXml accepts unescaped titles and tickers. A reader of these files
-					// has to reverse this, and any value that already contains "ampersand" cannot
-					// be told apart after the round trip.
-					string s = string.Format("<root>{0}{1}{2}</root>", stringBuilder2.ToString(), stringBuilder.ToString(), stringBuilder3.ToString()).Replace("&", "ampersand");
-					XmlDocument xmlDocument = new XmlDocument();
-					xmlDocument.LoadXml(s);
-					Stream stream = null;
-					// FileMode.Create truncates any existing file. Because the XML was parsed
-					// above, an exception there happens before the target file is touched.
-					FileStream fileStream = new FileStream(filename, FileMode.Create, FileAccess.ReadWrite);
-					stream = fileStream;
-					using (fileStream)
-					{
-						xmlDocument.Save(stream);
-					}
-					// The stored path points to the file just written only if every step
-					// succeeded. The outer catch swallows all errors, so a failed save leaves the
-					// previous path in settings.
-					if (!DorteRo.Properties.Settings.Default.TEnvironment)
-					{
-						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = filename;
-					}
-					else
-					{
-						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = filename;
-					}
-				}
-				catch (Exception)
-				{
-				}
-			}
-		}
+        public virtual void SaveCurrentChartsSetings(string path_In)
+        {
+            // Nothing is saved while the key center is in its details state.
+            if (this.mfStatus != MFKeyCenterHolderControl.MFCenterStatus.mfcDetails)
+            {
+                try
+                {
+                    string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+                    string filename = path_In;
+                    if (filename == null || filename.Trim().Length == 0)
+                    {
+                        filename = text;
+                    }
+                    else if (string.CompareOrdinal(filename, text) != 0)
+                    {
+                        try
+                        {
+                            if (File.Exists(text))
+                            {
+                                File.Delete(text);
+                            }
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
+                    IGenericFormatter genericFormatter = null;
+                    MemoryStream memoryStream = new MemoryStream();
+                    genericFormatter = new GenericBinaryFormatter();
+                    // The dictionary goes through a binary serialize/deserialize pass to get a
+                    // detached copy. The placeholder rewriting below then changes only the copy
+                    // and never the live contexts on the chart.
+                    genericFormatter.Serialize<Dictionary<string, ContextBase>>(memoryStream, this.dictOfMainContextBase);
+                    memoryStream.Seek(0L, SeekOrigin.Begin);
+                    Dictionary<string, ContextBase> dictionary = genericFormatter.Deserialize<Dictionary<string, ContextBase>>(memoryStream);
+                    StringBuilder stringBuilder = new StringBuilder();
+                    StringCollection stringCollection = new StringCollection();
+                    stringBuilder.Append("<rootContext>");
+                    foreach (KeyValuePair<string, ContextBase> keyValuePair in dictionary)
+                    {
+                        // A context whose fund ticker matches the panel's current fund is saved
+                        // under the placeholder "MFMainTicker", so the file can be reused for
+                        // another fund. These entries are inserted at the front, so they come
+                        // first in the file.
+                        if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
+                        {
+                            keyValuePair.Value.mainMFTicker = "MFMainTicker";
+                            keyValuePair.Value.ticker = "MFMainTicker";
+                            stringCollection.Insert(0, string.Format("<Context><Key>{0}</Key><Value>{1}</Value></Context>", keyValuePair.Key, keyValuePair.Value.AsString()));
+                        }
+                        else
+                        {
+                            stringCollection.Add(string.Format("<Context><Key>{0}</Key><Value>{1}</Value></Context>", keyValuePair.Key, keyValuePair.Value.AsString()));
+                        }
+                    }
+                    for (int num = 0; num < stringCollection.Count; num++)
+                    {
+                        stringBuilder.Append(stringCollection[num]);
+                    }
+                    stringBuilder.Append("</rootContext>");
+                    genericFormatter = new GenericBinaryFormatter();
+                    memoryStream = new MemoryStream();
+                    genericFormatter.Serialize<Dictionary<string, ActionDescription>>(memoryStream, this.dictOfMainActionDescription);
+                    memoryStream.Seek(0L, SeekOrigin.Begin);
+                    Dictionary<string, ActionDescription> dictionary2 = genericFormatter.Deserialize<Dictionary<string, ActionDescription>>(memoryStream);
+                    StringBuilder stringBuilder2 = new StringBuilder();
+                    StringCollection stringCollection2 = new StringCollection();
+                    stringBuilder2.Append("<rootAction>");
+                    foreach (KeyValuePair<string, ActionDescription> keyValuePair2 in dictionary2)
+                    {
+                        // Titles that contain the current fund ticker followed by a space get the
+                        // same placeholder swap. Like the contexts, they are moved to the front of
+                        // the action list.
+                        if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair2.Value.title.IndexOf(this.context.mainMFTicker + " ") != -1)
+                        {
+                            keyValuePair2.Value.title = keyValuePair2.Value.title.Replace(this.context.mainMFTicker + " ", "MFMainTicker ");
+                            stringCollection2.Insert(0, string.Format("<Action><Key>{0}</Key><Value>{1}</Value></Action>", keyValuePair2.Key, keyValuePair2.Value.AsString()));
+                        }
+                        else
+                        {
+                            stringCollection2.Add(string.Format("<Action><Key>{0}</Key><Value>{1}</Value></Action>", keyValuePair2.Key, keyValuePair2.Value.AsString()));
+                        }
+                    }
+                    for (int num2 = 0; num2 < stringCollection2.Count; num2++)
+                    {
+                        stringBuilder2.Append(stringCollection2[num2]);
+                    }
+                    stringBuilder2.Append("</rootAction>");
+                    genericFormatter = null;
+                    memoryStream = null;
+                    StringBuilder stringBuilder3 = this.CreateTechOvrAndIndDescription();
+                    // Every "&" in the assembled XML is written as the literal word "ampersand" so
+                    // that LoadXml accepts unescaped titles and tickers. A reader of these files
+                    // has to reverse this, and any value that already contains "ampersand" cannot
+                    // be told apart after the round trip.
+                    string s = string.Format("<root>{0}{1}{2}</root>", stringBuilder2.ToString(), stringBuilder.ToString(), stringBuilder3.ToString()).Replace("&", "ampersand");
+                    XmlDocument xmlDocument = new XmlDocument();
+                    xmlDocument.LoadXml(s);
+                    Stream stream = null;
+                    // FileMode.Create truncates any existing file. Because the XML was parsed
+                    // above, an exception there happens before the target file is touched.
+                    FileStream fileStream = new FileStream(filename, FileMode.Create, FileAccess.ReadWrite);
+                    stream = fileStream;
+                    using (fileStream)
+                    {
+                        xmlDocument.Save(stream);
+                    }
+                    // The stored path points to the file just written only if every step
+                    // succeeded. The outer catch swallows all errors, so a failed save leaves the
+                    // previous path in settings.
+                    if (!DorteRo.Properties.Settings.Default.TEnvironment)
+                    {
+                        DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = filename;
+                    }
+                    else
+                    {
+                        DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = filename;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
 
         /// <summary>
         /// Saves the chart definition to the settings path (a path that may hold {0} for the user
@@ -2402,44 +2404,44 @@ namespace DorteRo.BaseControls
             SaveCurrentChartsSetings(path_In == null ? null : string.Format(path_In, ConstantsHolder.userRootDir));
         }
 
-		protected void SaveSettingsAfterAddOrUpdate()
-		{
-			string a = null;
-			if (!DorteRo.Properties.Settings.Default.TEnvironment)
-			{
-				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
-			}
-			else
-			{
-				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
-			}
-			// Auto-save after add/update writes only to the scratch file. If no path is stored
-			// yet, the scratch path is recorded first. A user-named chart is left unsaved until
-			// the user confirms in CheckIfItWasChanged.
-			if (a != null && (a.Length == 0 || string.CompareOrdinal(a, "T__T") == 0))
-			{
-				// A null file name skips this whole block, because
-				// Path.GetFileNameWithoutExtension returns null only for a null path.
-				if (a.Length == 0)
-				{
-					string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
-					if (!DorteRo.Properties.Settings.Default.TEnvironment)
-					{
-						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = text;
-					}
-					else
-					{
-						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = text;
-					}
-				}
-				if (!DorteRo.Properties.Settings.Default.TEnvironment)
-				{
-					this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
-					return;
-				}
-				this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
-			}
-		}
+        protected void SaveSettingsAfterAddOrUpdate()
+        {
+            string a = null;
+            if (!DorteRo.Properties.Settings.Default.TEnvironment)
+            {
+                a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
+            }
+            else
+            {
+                a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
+            }
+            // Auto-save after add/update writes only to the scratch file. If no path is stored
+            // yet, the scratch path is recorded first. A user-named chart is left unsaved until
+            // the user confirms in CheckIfItWasChanged.
+            if (a != null && (a.Length == 0 || string.CompareOrdinal(a, "T__T") == 0))
+            {
+                // A null file name skips this whole block, because
+                // Path.GetFileNameWithoutExtension returns null only for a null path.
+                if (a.Length == 0)
+                {
+                    string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+                    if (!DorteRo.Properties.Settings.Default.TEnvironment)
+                    {
+                        DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = text;
+                    }
+                    else
+                    {
+                        DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = text;
+                    }
+                }
+                if (!DorteRo.Properties.Settings.Default.TEnvironment)
+                {
+                    this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
+                    return;
+                }
+                this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
+            }
+        }
 
         protected virtual StringBuilder CreateTechOvrAndIndDescription()
         {
@@ -2821,44 +2823,44 @@ namespace DorteRo.BaseControls
             }            
         }
 
-		protected void ChoiseRelativeMF()
-		{
-			TickerListLookUpMF tickerListForm = new TickerListLookUpMF();
-			tickerListForm.typeOfList = CommonFunctions.TypeOfUniverseList.mutualFunds;
-			tickerListForm.parent = CommonFunctions.main;
-			this.Cursor = Cursors.WaitCursor;
-			tickerListForm.InitSearchByFullUniverseList();
-			this.Cursor = Cursors.Default;
-			if(tickerListForm.ShowDialog() == DialogResult.OK)
-			{
-				// Each benchmark picker sets compareCode and clones a fresh action from the
-				// execute manager. Cloning lets initStateKey be changed without altering the
-				// shared action. Only the ticker picker uses "TKR"; every other benchmark kind
-				// uses "NONE".
-				configRelativeContext.compareCode = "NONE";
-				relativeToNameTextBox.Text =  tickerListForm.tickerToSet;
-				ActionDescription action = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b");
-				localRelativeAction = action.Clone();
-				localRelativeAction.initStateKey = "MFPricePerformanceDailyMFPricePerformanceMonthly";
+        protected void ChoiseRelativeMF()
+        {
+            TickerListLookUpMF tickerListForm = new TickerListLookUpMF();
+            tickerListForm.typeOfList = CommonFunctions.TypeOfUniverseList.mutualFunds;
+            tickerListForm.parent = CommonFunctions.main;
+            this.Cursor = Cursors.WaitCursor;
+            tickerListForm.InitSearchByFullUniverseList();
+            this.Cursor = Cursors.Default;
+            if(tickerListForm.ShowDialog() == DialogResult.OK)
+            {
+                // Each benchmark picker sets compareCode and clones a fresh action from the
+                // execute manager. Cloning lets initStateKey be changed without altering the
+                // shared action. Only the ticker picker uses "TKR"; every other benchmark kind
+                // uses "NONE".
+                configRelativeContext.compareCode = "NONE";
+                relativeToNameTextBox.Text =  tickerListForm.tickerToSet;
+                ActionDescription action = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b");
+                localRelativeAction = action.Clone();
+                localRelativeAction.initStateKey = "MFPricePerformanceDailyMFPricePerformanceMonthly";
 
-			}
-		}
+            }
+        }
 
-		protected void ChoiseRelativeETF()
-		{
-			ETFExplorer etfExplorer = new ETFExplorer();
-			CommonFunctions.main.navigationManagerForStockTickers.CreateETFSideNavigation(etfExplorer.leftUltraExplorerBar, etfExplorer.rightUltraExplorerBar); 
-			etfExplorer.Init();
-			if(etfExplorer.ShowDialog() == DialogResult.OK)
-			{
-				relativeToNameTextBox.Text = etfExplorer.key;
-				configRelativeContext.compareCode = "NONE";
-				ActionDescription action = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b");
-				localRelativeAction = action.Clone();
-				localRelativeAction.initStateKey = "EtfPricePerformance";
+        protected void ChoiseRelativeETF()
+        {
+            ETFExplorer etfExplorer = new ETFExplorer();
+            CommonFunctions.main.navigationManagerForStockTickers.CreateETFSideNavigation(etfExplorer.leftUltraExplorerBar, etfExplorer.rightUltraExplorerBar); 
+            etfExplorer.Init();
+            if(etfExplorer.ShowDialog() == DialogResult.OK)
+            {
+                relativeToNameTextBox.Text = etfExplorer.key;
+                configRelativeContext.compareCode = "NONE";
+                ActionDescription action = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b");
+                localRelativeAction = action.Clone();
+                localRelativeAction.initStateKey = "EtfPricePerformance";
 
-			}
-		}
+            }
+        }
 
         protected void comboBoxDisplay_SelectedValueChanged(object sender, EventArgs e)
         {
@@ -3041,6 +3043,40 @@ namespace DorteRo.BaseControls
                 RestoreSeriesTitles();
             }
             InitIntervalChangeView(sender, e);
+        }
+
+        protected void SaveChartSettingsAs()
+        {
+            // Files default to the Inputs folder of the shared area when one is configured, and to
+            // the Inputs folder of the user root otherwise.
+            if (DorteRo.Properties.Settings.Default.DirectotyOfSharingArea.Length > 0)
+            {
+                saveFileDialog.InitialDirectory = String.Format("{0}\\Inputs", DorteRo.Properties.Settings.Default.DirectotyOfSharingArea);
+            }
+            else
+            {
+                saveFileDialog.InitialDirectory = DorteRo.Constants.ConstantsHolder.userRootDir + "\\Inputs";
+            }
+
+            // Nothing is saved or changed when the dialog is cancelled.
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                this.SaveCurrentChartsSetings(saveFileDialog.FileName);
+                this.InitTitles();
+                topChart.Refresh();
+                // The changed flag is cleared only after a save into the chosen file.
+                chartWasChanged = false;
+            }
+        }
+
+        protected void buttonSaveFormAddPanel_Click(object sender, EventArgs e)
+        {
+            SaveChartSettingsAs();
+        }
+
+        protected void buttonSaveFromTechPanel_Click(object sender, EventArgs e)
+        {
+            SaveChartSettingsAs();
         }
     }
 }

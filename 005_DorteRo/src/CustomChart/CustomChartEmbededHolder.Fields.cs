@@ -128,10 +128,8 @@ namespace DorteRo.CustomChart
         private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private System.Windows.Forms.SaveFileDialog saveFileDialog;
         private DataSet seriesDescription = new DataSet();
         private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestRelativeManager = new DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest();
-        private bool chartWasChanged = false;
         private Point cursorPositionStart = new Point(0, 0);
         private Point dragPositionStart = new Point(0, 0);
         private Point cursorPositionEnd = new Point(0, 0);

@@ -134,7 +134,6 @@ namespace DorteRo.CustomChart
 		private Rectangle cursorRectNext = Rectangle.Empty;
 		private Rectangle cursorRectPrev = Rectangle.Empty;
 		private bool mainHasTechnical = false;
-		private bool chartWasChanged = false;
 		private bool autoSaveChartDefinitiondAfterCorrectProblem;
 		/// <summary>
 		/// NaN marks "no value yet". NaN compares unequal to everything, itself included, so tests
@@ -173,7 +172,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Button buttonHideFromTechPanel;
 		private System.Windows.Forms.Button buttonSaveFormAddPanel;
 		private System.Windows.Forms.Button buttonSaveFromTechPanel;
-		private System.Windows.Forms.SaveFileDialog saveFileDialog;
 		private System.Windows.Forms.Button buttonOpenFormAddPanel;
 		private System.Windows.Forms.Button buttonOpenFromTechPanel;
 		private System.Windows.Forms.OpenFileDialog openFileDialog;

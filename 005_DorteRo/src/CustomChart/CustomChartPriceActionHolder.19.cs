@@ -470,39 +470,6 @@ namespace DorteRo.CustomChart
         #endregion Panels control events
 
         #region Add/Or change studies
-        private void buttonSaveFromTechPanel_Click(object sender, EventArgs e)
-        {
-            SaveChartSettingsAs();
-        }
-
-        private void buttonSaveFormAddPanel_Click(object sender, EventArgs e)
-        {
-            SaveChartSettingsAs();
-        }
-
-        private void SaveChartSettingsAs()
-        {
-            // Files default to the Inputs folder of the shared area when one is configured, and to
-            // the Inputs folder of the user root otherwise.
-            if (DorteRo.Properties.Settings.Default.DirectotyOfSharingArea.Length > 0)
-            {
-                saveFileDialog.InitialDirectory = String.Format("{0}\\Inputs", DorteRo.Properties.Settings.Default.DirectotyOfSharingArea);
-            }
-            else
-            {
-                saveFileDialog.InitialDirectory = DorteRo.Constants.ConstantsHolder.userRootDir + "\\Inputs";
-            }
-
-            // Nothing is saved or changed when the dialog is cancelled.
-            if (saveFileDialog.ShowDialog() == DialogResult.OK)
-            {
-                this.SaveCurrentChartsSetings(saveFileDialog.FileName);
-                this.InitTitles();
-                topChart.Refresh();
-                // The changed flag is cleared only after a save into the chosen file.
-                chartWasChanged = false;
-            }
-        }
         #endregion Add/Or change studies
     }
 }

@@ -115,7 +115,6 @@ namespace DorteRo.CustomChart
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Bottom;
 		private CheckBox checkBoxTotalReturn;
 		private CustomOverlaysWrapper overlaysWrapper = new CustomOverlaysWrapper();
-		private System.Windows.Forms.SaveFileDialog saveFileDialog;
 		private Steema.TeeChart.Tools.ColorLine colorLineHziro;
 		private Label label10;
 		private Button buttonDefault;
@@ -131,7 +130,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
 		private Label label9;
 		private bool dragingPanel;
-		private bool chartWasChanged = false;
 		private Steema.TeeChart.Styles.Series mainBaseSeries;
 		private System.Windows.Forms.Panel panel4;
 		private System.Windows.Forms.Panel panel2;

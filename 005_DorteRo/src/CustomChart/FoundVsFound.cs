@@ -329,7 +329,6 @@ namespace DorteRo.CustomChart
         private Panel panel4;
         private Button buttonHideOptionsFromAddPanel;
         private Button buttonSaveFormAddPanel;
-        private SaveFileDialog saveFileDialog;
         private Button buttonOpenFormAddPanel;
         private OpenFileDialog openFileDialog;
         private Rectangle cursorRectPrev;

@@ -641,7 +641,7 @@ namespace DorteRo.CustomChart
 				this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE);
 			}
 		}
-		public new void SaveCurrentChartsSetings(string path_In)
+		public override void SaveCurrentChartsSetings(string path_In)
 		{
 			// Nothing is saved while the key center is in its details state.
 			if (this.mfStatus != MFKeyCenterHolderControl.MFCenterStatus.mfcDetails)

@@ -16,6 +16,5 @@ namespace DorteRo.CustomChart
 	/// </summary>
 	public partial class MFMainChartHolder : BaseCustomChartHolderControl
 	{
-		private bool chartWasChanged = false;
 	}
 }

@@ -53,30 +53,6 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
-        private void SaveChartSettingsAs()
-        {
-            // Files default to the Inputs folder of the shared area when one is configured, and to
-            // the Inputs folder of the user root otherwise.
-            if (DorteRo.Properties.Settings.Default.DirectotyOfSharingArea.Length > 0)
-            {
-                saveFileDialog.InitialDirectory = String.Format("{0}\\Inputs", DorteRo.Properties.Settings.Default.DirectotyOfSharingArea);
-            }
-            else
-            {
-                saveFileDialog.InitialDirectory = DorteRo.Constants.ConstantsHolder.userRootDir + "\\Inputs";
-            }
-
-            // Nothing is saved or changed when the dialog is cancelled.
-            if (saveFileDialog.ShowDialog() == DialogResult.OK)
-            {
-                this.SaveCurrentChartsSetings(saveFileDialog.FileName);
-                this.InitTitles();
-                topChart.Refresh();
-                // The changed flag is cleared only after a save into the chosen file.
-                chartWasChanged = false;
-            }
-        }
-
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
 	}

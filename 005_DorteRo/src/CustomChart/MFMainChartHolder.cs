@@ -112,7 +112,6 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Button buttonHideFromTechPanel;
 		private System.Windows.Forms.Button buttonSaveFormAddPanel;
 		private System.Windows.Forms.Button buttonSaveFromTechPanel;
-		private System.Windows.Forms.SaveFileDialog saveFileDialog;
 		private System.Windows.Forms.Button buttonOpenFormAddPanel;
 		private System.Windows.Forms.Button buttonOpenFromTechPanel;
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
