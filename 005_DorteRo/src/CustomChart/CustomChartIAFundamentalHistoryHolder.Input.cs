@@ -1,8 +1,0 @@
-using System;
-
-namespace DorteRo.CustomChart
-{
-	public partial class CustomChartIAFundamentalHistoryHolder
-	{
-	}
-}
