@@ -28,19 +28,13 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
         #region *** enums ***
         public enum TypeOfSeries
         {
             tsMain,
             tsMainConsensus
-        }
-        public enum ChartState
-        {
-            tsNormal,
-            tsUpdate,
-            ColorBlind
         }
         private enum ChartPresentation
         {

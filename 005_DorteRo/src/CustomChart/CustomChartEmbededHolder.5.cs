@@ -22,7 +22,7 @@ namespace DorteRo.CustomChart
     /// <summary>
     /// CustomChartEmbededHolder - Anotated.
     /// </summary>
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// For relative charts where we need to compare two sets of data, this function scales 
@@ -457,7 +457,7 @@ namespace DorteRo.CustomChart
         /// </summary>
         /// <param name="mainKey">string</param>
         /// <returns>string</returns>
-        private string GetBaseName(string mainKey)
+        protected override string GetBaseName(string mainKey)
         {
             // Unknown keys give an empty string rather than an exception.
             if (dictOfMainActionDescription.ContainsKey(mainKey))
@@ -472,7 +472,7 @@ namespace DorteRo.CustomChart
         /// Custom chart embeded holder doesn't need as much Title support as it moves from one context to 
         /// another without much meta data.
         /// </summary>
-        private void InitTitles()
+        protected override void InitTitles()
         {
             DateTime dtBaseDate = baseDate;
 

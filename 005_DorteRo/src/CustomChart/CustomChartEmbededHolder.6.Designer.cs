@@ -8,108 +8,8 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
-        private void ClearByKeys(string managerKey)
-        {
-            dictOfMainActionDescription.Remove(selectedMainKey);
-            if (dictOfMainContextBase.ContainsKey(managerKey))
-            {
-                if (dictOfMainContextBase[managerKey].viewVolume)
-                {
-                    ClearVolume();
-                }
-                dictOfMainContextBase.Remove(managerKey);
-            }
-            if (dictOfRequestManagers.ContainsKey(managerKey))
-            {
-                dictOfRequestManagers.Remove(managerKey);
-            }
-            if (dictOfMainRelativeActionDescription.ContainsKey(selectedMainKey))
-            {
-                dictOfMainRelativeActionDescription.Remove(selectedMainKey);
-            }
-            if (dictOfMainRelativeContextBase.ContainsKey(managerKey))
-            {
-                dictOfMainRelativeContextBase.Remove(managerKey);
-            }
-            if (dictOfRelativeRequestManagers.ContainsKey(managerKey))
-            {
-                dictOfRelativeRequestManagers.Remove(managerKey);
-            }
-            if (dictOfRequestManagersDPforTchIndAndOvr.ContainsKey(managerKey))
-            {
-                dictOfRequestManagersDPforTchIndAndOvr.Remove(managerKey);
-            }
-            if (dictOfRequestManagersForPMI_WeeklyPriceForTchInd.ContainsKey(managerKey))
-            {
-                dictOfRequestManagersForPMI_WeeklyPriceForTchInd.Remove(managerKey);
-            }
-            if (dictOfMainConsensusSeries.ContainsKey(selectedMainConsencusKey))
-            {
-                dictOfMainConsensusSeries[selectedMainConsencusKey].Clear();
-                topChart.Series.Remove(dictOfMainConsensusSeries[selectedMainConsencusKey]);
-                dictOfMainConsensusSeries.Remove(selectedMainConsencusKey);
-            }
-            if (dictOfMainSeries.ContainsKey(selectedMainKey))
-            {
-                dictOfMainSeries[selectedMainKey].Clear();
-                topChart.Series.Remove(dictOfMainSeries[selectedMainKey]);
-                dictOfMainSeries.Remove(selectedMainKey);
-                for (int i = 0; i < displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
-                {
-                    if (string.CompareOrdinal((string)displayIntervalChangeToolStripMenuItem.DropDownItems[i].Tag, selectedMainKey) == 0)
-                    {
-                        if (itIsUpdateTime && tsExist)
-                        {
-                            displayIntervalChangeToolStripMenuItem.DropDownItems[i].Tag = currentNewMainKey;
-                            if (string.CompareOrdinal(selectedMainKey, currentIntervalMainKey) == 0)
-                            {
-                                currentIntervalMainKey = currentNewMainKey;
-                            }
-                            if (string.CompareOrdinal(selectedMainKey, currentTechnicalMainKey) == 0)
-                            {
-                                currentTechnicalMainKey = currentNewMainKey;
-                                currentTechnicalTitle = displayIntervalChangeToolStripMenuItem.DropDownItems[i].Text;
-                            }
-                        }
-                        else
-                        {
-                            displayIntervalChangeToolStripMenuItem.DropDownItems.RemoveAt(i);
-                            comboBoxPriceSeries.Items.RemoveAt(i);
-                        }
-                    }
-                }
-                if (string.CompareOrdinal(selectedMainKey, currentIntervalMainKey) == 0)
-                {
-                    currentIntervalMainKey = null;
-                    ClearIntervalChange();
-                }
-                if (string.CompareOrdinal(selectedMainKey, currentTechnicalMainKey) == 0)
-                {
-                    currentTechnicalMainKey = null;
-                    currentTechnicalTitle = null;
-                    ClearTechnical();
-                }
-                if (displayIntervalChangeToolStripMenuItem.DropDownItems.Count == 0)
-                {
-                    displayIntervalChangeToolStripMenuItem.Enabled = false;
-                    currentIntervalMainKey = null;
-                    ClearIntervalChange();
-                }
-            }
-        }
-
-        private void displayAsPerformanceRadioButton_Click(object sender, EventArgs e)
-        {
-            displayLineAs = ContextBase.DisplayAs.performance;
-        }
-
-        private void displayAsValueRadioButton_Click(object sender, EventArgs e)
-        {
-            displayLineAs = ContextBase.DisplayAs.value;
-        }
-
         private void timeSeriesRadioButton_Click(object sender, EventArgs e)
         {
             RadioButton radioButton = sender as RadioButton;
@@ -123,96 +23,6 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void nameOfDisplayTextBox_TextChanged_1(object sender, EventArgs e)
-        {
-            toolTipCategory.SetToolTip(nameOfDisplayTextBox, nameOfDisplayTextBox.Text);
-        }
-
-        private void TimeSeriesNameTextBox_TextChanged(object sender, EventArgs e)
-        {
-            toolTipTimeSeries.SetToolTip(TimeSeriesNameTextBox, TimeSeriesNameTextBox.Text);
-        }
-
-        private void comboBoxDisplay_SelectedValueChanged(object sender, EventArgs e)
-        {
-            groupBoxPriceAs.Enabled = false;
-            toolTipDisplay.SetToolTip(comboBoxDisplay, comboBoxDisplay.Text);
-            if (comboBoxRelativeTo.SelectedIndex != 1)
-            {
-                switch (comboBoxDisplay.SelectedIndex)
-                {
-                    case 0:
-                        displayLineAs = ContextBase.DisplayAs.performance;
-                        break;
-                    case 1:
-                        displayLineAs = ContextBase.DisplayAs.value;
-                        if ((tickerRadioButton.Checked || EtfTickerRadioButton.Checked)
-                            && (ovrPriceRadioButton.Checked || ovrPriceRadioButtonAndVolume.Checked || pricePlusDivRadioButton.Checked))
-                        {
-                            groupBoxPriceAs.Enabled = true;
-                            comboBoxPriceAs.SelectedIndex = 2;
-                        }
-                        break;
-                    case 2:
-                        displayLineAs = ContextBase.DisplayAs.changeP2P;
-                        break;
-                    case 3:
-                        displayLineAs = ContextBase.DisplayAs.prcChangeP2P;
-                        break;
-                    case 4:
-                        displayLineAs = ContextBase.DisplayAs.absExcess3MoPrc;
-                        break;
-                    case 5:
-                        displayLineAs = ContextBase.DisplayAs.changeP2PminYear;
-                        break;
-                    case 6:
-                        displayLineAs = ContextBase.DisplayAs.prcChangeP2PminYear;
-                        break;
-                    case 7:
-                        displayLineAs = ContextBase.DisplayAs.absExcess1YrPrcChange;
-                        break;
-                    default:
-                        displayLineAs = ContextBase.DisplayAs.performance;
-                        break;
-                }
-                return;
-            }
-            switch (comboBoxDisplay.SelectedIndex)
-            {
-                case 0:
-                    displayLineAs = ContextBase.DisplayAs.relativeRatio;
-                    break;
-                case 1:
-                    displayLineAs = ContextBase.DisplayAs.relativeDifference;
-                    comboBoxPriceAs.SelectedIndex = 2;
-                    break;
-                case 2:
-                    displayLineAs = ContextBase.DisplayAs.relativePerformance;
-                    break;
-                case 3:
-                    displayLineAs = ContextBase.DisplayAs.relative3MoPrcChange;
-                    break;
-                case 4:
-                    displayLineAs = ContextBase.DisplayAs.relative3MoDiff;
-                    break;
-                case 5:
-                    displayLineAs = ContextBase.DisplayAs.relativeExcess3MoPrc;
-                    break;
-                case 6:
-                    displayLineAs = ContextBase.DisplayAs.relative1YrPrcChange;
-                    break;
-                case 7:
-                    displayLineAs = ContextBase.DisplayAs.relative1YrDiff;
-                    break;
-                case 8:
-                    displayLineAs = ContextBase.DisplayAs.relativeExcess1YrPrcChange;
-                    break;
-                default:
-                    displayLineAs = ContextBase.DisplayAs.relativeRatio;
-                    break;
-            }
-        }
-
         private void topChart_MouseDown(object sender, MouseEventArgs e)
         {
             contextMenuStripChart.Opacity = 100d;
@@ -223,31 +33,7 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void displayShortContMenu(BaseHolderControl.ShortMenu shortMenu, Steema.TeeChart.TChart chart, Infragistics.Win.UltraWinToolbars.ToolBase tool)
-        {
-            CommonFunctions.CalculateShortContMenuPosAndShow(contextMenuStripChart, shortMenu, chart, tool, this);
-        }
-
-        private void displayIntervalChangeToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            if (!colorLineRight.Active && !colorLineLeft.Active)
-            {
-                ClearIntervalChange();
-            }
-            if (dataIsDisplayed)
-            {
-                displayDataToolStripMenuItem.Text = "Display Data";
-                dataIsDisplayed = false;
-                colorLineCursor.Active = dataIsDisplayed;
-                colorLineHoriz.Active = dataIsDisplayed;
-                cursorTool1.Active = dataIsDisplayed;
-                InitTitles();
-                RestoreSeriesTitles();
-            }
-            InitIntervalChangeView(sender, e);
-        }
-
-        private void RestoreSeriesTitles()
+        protected override void RestoreSeriesTitles()
         {
             foreach (KeyValuePair<string, Steema.TeeChart.Styles.Series> pair in dictOfMainSeries)
             {
@@ -370,7 +156,7 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void ClearIntervalChange()
+        protected override void ClearIntervalChange()
         {
             intervalChangeIsDisplayed = false;
             colorLineRight.Active = false;
@@ -389,7 +175,7 @@ namespace DorteRo.CustomChart
             reqVolumeDate = null;
         }
 
-        private void InitIntervalChangeView(object sender, EventArgs e)
+        protected override void InitIntervalChangeView(object sender, EventArgs e)
         {
             try
             {
@@ -538,7 +324,7 @@ namespace DorteRo.CustomChart
             ClearIntervalChange();
         }
 
-        private void ClearCheckedMarks()
+        protected override void ClearCheckedMarks()
         {
             for (int i = 0; i < displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
             {
@@ -555,7 +341,7 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void PrepareIntervalPriceData(string keyMain)
+        private new void PrepareIntervalPriceData(string keyMain)
         {
             ActionDescription actDescr = dictOfMainActionDescription[keyMain];
             string managerKey = actDescr.initStateKey;
@@ -632,7 +418,7 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void PreparePriceDataForTecnicalIndicatorsAndOverlays(string keyMain)
+        private new void PreparePriceDataForTecnicalIndicatorsAndOverlays(string keyMain)
         {
             ActionDescription actDescr = dictOfMainActionDescription[keyMain];
             string managerKey = actDescr.initStateKey;

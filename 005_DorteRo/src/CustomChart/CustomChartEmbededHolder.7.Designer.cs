@@ -7,7 +7,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartEmbededHolder : BaseHolderControl
+    public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
     {
         private string GetPeriodToolTip()
         {
@@ -509,7 +509,7 @@ namespace DorteRo.CustomChart
             ClearAll(true);
         }
 
-        private void ClearTechnical()
+        protected override void ClearTechnical()
         {
             currentTechnicalMainKey = null;
             currentTechnicalTitle = null;
@@ -525,7 +525,7 @@ namespace DorteRo.CustomChart
             this.ClearAllButtonFromTech.Enabled = false;
         }
         #region  technicalOverlayAndIndicators string description
-        private System.Text.StringBuilder CreateTechOvrAndIndDescription()
+        protected override System.Text.StringBuilder CreateTechOvrAndIndDescription()
         {
             System.Text.StringBuilder TechOvrAndIndDescription = new System.Text.StringBuilder();
             TechOvrAndIndDescription.AppendFormat("<rootOvrAndInd>", 1);

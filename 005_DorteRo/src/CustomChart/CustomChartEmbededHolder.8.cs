@@ -13,14 +13,14 @@ using Infragistics.Win.Misc;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartEmbededHolder : BaseHolderControl
+	public partial class CustomChartEmbededHolder : BaseCustomChartHolderControl
 	{
 		#region style
 		/// <summary>
 		/// Rewrites legend titles so each series shows its value and date at the chart position
 		/// XValue. Series whose date is not found keep their previous title.
 		/// </summary>
-		private void DisplayData(double XValue)
+		protected override void DisplayData(double XValue)
 		{
 			int index;
 			foreach (KeyValuePair<string, Series> item in dictOfMainSeries)

@@ -22,9 +22,9 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseHolderControl
+	public partial class CustomChartEmbededHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
 	{
-        private void PrepareVolumeData(string keyMain)
+        private new void PrepareVolumeData(string keyMain)
         {
             DateTime tBeg = DateTime.Now;
             var baseDescr= dictOfMainActionDescription[keyMain];
@@ -51,7 +51,7 @@ namespace DorteRo.CustomChart
         /// after it. With fill false, zeros become "N/A" and invalid values are left as they are.
         /// An empty array is returned untouched.
         /// </summary>
-        private void ClearPriceData(DataRow[] value, bool fill)
+        private new void ClearPriceData(DataRow[] value, bool fill)
         {
             int i = 0;
             if (value.Length != 0)
@@ -89,7 +89,7 @@ namespace DorteRo.CustomChart
         /// percentage change for the stock, for the S&amp;P 500 and for tblIntervalRelative.
         /// Nothing happens while the interval panel is hidden.
         /// </summary>
-        private void FillIntervalChangeTable()
+        protected override void FillIntervalChangeTable()
         {
             if (panelIntervalChange.Visible == false)
                 return;
@@ -312,188 +312,6 @@ namespace DorteRo.CustomChart
             chartWasChanged = true;
 
             CorrectIndicatorsToolTips();
-        }
-
-        /// <summary>
-        /// The selected combo index is also used as an index into
-        /// displayIntervalChangeToolStripMenuItem.DropDownItems. The two lists must therefore stay
-        /// in the same order and length.
-        /// </summary>
-        private void SetParamsAndUpdateTech()
-        {
-            try
-            {
-                if (comboBoxPriceSeries.Items.Count > 0 && comboBoxPriceSeries.SelectedIndex >= 0
-                     && comboBoxPriceSeries.SelectedIndex < comboBoxPriceSeries.Items.Count)
-                {
-                    Cursor = Cursors.WaitCursor;
-
-                    string currentMainitemTag = (string)displayIntervalChangeToolStripMenuItem.DropDownItems[comboBoxPriceSeries.SelectedIndex].Tag;
-
-                    currentTechnicalMainKey = currentMainitemTag;
-                    currentTechnicalTitle = (displayIntervalChangeToolStripMenuItem.DropDownItems[comboBoxPriceSeries.SelectedIndex].Text);
-
-                    // The case numbers follow the item order in the combo box. An index of -1 or
-                    // any value out of range falls to default and means no overlay. The second
-                    // overlay and both indicator switches use the same rule.
-                    switch (firstOverlayCB.SelectedIndex)
-                    {
-                        default:
-                        case 0:
-                            firstOverlayState = ContextBase.OverlayType.ovNone;
-                            break;
-                        case 1:
-                            firstOverlayState = ContextBase.OverlayType.ovSMA;
-                            break;
-                        case 2:
-                            firstOverlayState = ContextBase.OverlayType.ovEMA;
-                            break;
-                        case 3:
-                            firstOverlayState = ContextBase.OverlayType.ovBollingerBand;
-                            break;
-                        case 4:
-                            firstOverlayState = ContextBase.OverlayType.ovLinRegr;
-                            break;
-                        case 5:
-                            firstOverlayState = ContextBase.OverlayType.ovHTTrendLine;
-                            break;
-                        case 6:
-                            firstOverlayState = ContextBase.OverlayType.ovSAR;
-                            break;
-                    }
-
-                    switch (secondOverlayCB.SelectedIndex)
-                    {
-                        default:
-                        case 0:
-                            secondOverlayState = ContextBase.OverlayType.ovNone;
-                            break;
-                        case 1:
-                            secondOverlayState = ContextBase.OverlayType.ovSMA;
-                            break;
-                        case 2:
-                            secondOverlayState = ContextBase.OverlayType.ovEMA;
-                            break;
-                        case 3:
-                            secondOverlayState = ContextBase.OverlayType.ovBollingerBand;
-                            break;
-                        case 4:
-                            secondOverlayState = ContextBase.OverlayType.ovLinRegr;
-                            break;
-                        case 5:
-                            secondOverlayState = ContextBase.OverlayType.ovHTTrendLine;
-                            break;
-                        case 6:
-                            secondOverlayState = ContextBase.OverlayType.ovSAR;
-                            break;
-                    }
-
-                    // Indicator combo order, from 1 to 12: RSI, MACD, PPO, CCI, ROC, ULTOSC, TRIX,
-                    // STOCHF, AROON, AROONOSC, WilliamsR, PMI.
-                    switch (firstIndCB.SelectedIndex)
-                    {
-                        default:
-                        case 0:
-                            firstIndState = ContextBase.IndicatorType.indNone;
-                            break;
-                        case 1:
-                            firstIndState = ContextBase.IndicatorType.indRSI;
-                            break;
-                        case 2:
-                            firstIndState = ContextBase.IndicatorType.indMACD;
-                            break;
-                        case 3:
-                            firstIndState = ContextBase.IndicatorType.indPPO;
-                            break;
-                        case 4:
-                            firstIndState = ContextBase.IndicatorType.indCCI;
-                            break;
-                        case 5:
-                            firstIndState = ContextBase.IndicatorType.indROC;
-                            break;
-                        case 6:
-                            firstIndState = ContextBase.IndicatorType.indULTOSC;
-                            break;
-                        case 7:
-                            firstIndState = ContextBase.IndicatorType.indTRIX;
-                            break;
-                        case 8:
-                            firstIndState = ContextBase.IndicatorType.indSTOCHF;
-                            break;
-                        case 9:
-                            firstIndState = ContextBase.IndicatorType.indAROON;
-                            break;
-                        case 10:
-                            firstIndState = ContextBase.IndicatorType.indAROONOSC;
-                            break;
-                        case 11:
-                            firstIndState = ContextBase.IndicatorType.indWilliamsR;
-                            break;
-                        case 12:
-                            firstIndState = ContextBase.IndicatorType.indPMI;
-                            break;
-                    }
-
-                    switch (secondIndCB.SelectedIndex)
-                    {
-                        default:
-                        case 0:
-                            secondIndState = ContextBase.IndicatorType.indNone;
-                            break;
-                        case 1:
-                            secondIndState = ContextBase.IndicatorType.indRSI;
-                            break;
-                        case 2:
-                            secondIndState = ContextBase.IndicatorType.indMACD;
-                            break;
-                        case 3:
-                            secondIndState = ContextBase.IndicatorType.indPPO;
-                            break;
-                        case 4:
-                            secondIndState = ContextBase.IndicatorType.indCCI;
-                            break;
-                        case 5:
-                            secondIndState = ContextBase.IndicatorType.indROC;
-                            break;
-                        case 6:
-                            secondIndState = ContextBase.IndicatorType.indULTOSC;
-                            break;
-                        case 7:
-                            secondIndState = ContextBase.IndicatorType.indTRIX;
-                            break;
-                        case 8:
-                            secondIndState = ContextBase.IndicatorType.indSTOCHF;
-                            break;
-                        case 9:
-                            secondIndState = ContextBase.IndicatorType.indAROON;
-                            break;
-                        case 10:
-                            secondIndState = ContextBase.IndicatorType.indAROONOSC;
-                            break;
-                        case 11:
-                            secondIndState = ContextBase.IndicatorType.indWilliamsR;
-                            break;
-                        case 12:
-                            secondIndState = ContextBase.IndicatorType.indPMI;
-                            break;
-                    }
-
-                    // The button text is only ever set to "Update Tech" here. It is never set back
-                    // when everything is cleared.
-                    if (firstOverlayState != ContextBase.OverlayType.ovNone || secondOverlayState != ContextBase.OverlayType.ovNone || firstIndState != ContextBase.IndicatorType.indNone
-                        || secondIndState != ContextBase.IndicatorType.indNone || volumeCheckBox.Checked)
-                    {
-                        updateButton.Text = "Update Tech";
-                    }
-                }
-
-
-            }
-            finally
-            {
-                Cursor = Cursors.Default;
-            }
-
         }
 
       

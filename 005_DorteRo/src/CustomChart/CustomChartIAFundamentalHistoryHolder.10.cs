@@ -17,7 +17,7 @@ using FarPoint.Win.Spread;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Lets the user choose a new base date, limited to minDate..maxDate. Only the date part is
@@ -399,7 +399,7 @@ namespace DorteRo.CustomChart
         /// at the point nearest XValue. Each series is searched separately, because series may have
         /// different X points.
         /// </summary>
-        private void DisplayData(double XValue)
+        protected override void DisplayData(double XValue)
         {
             int indxSeries_;
 

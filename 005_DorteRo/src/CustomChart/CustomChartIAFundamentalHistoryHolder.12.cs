@@ -16,7 +16,7 @@ using Steema.TeeChart;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Builds the legend title of the cloned action from the series name, the display mode in
@@ -213,7 +213,7 @@ namespace DorteRo.CustomChart
             }
         }
 
-        private void AddAgregateTS()
+        protected override void AddAgregateTS()
         {
             IndustryExplorer selector = new IndustryExplorer();
             selector.asCompare = false;
@@ -234,7 +234,7 @@ namespace DorteRo.CustomChart
             selector = null;
         }
 
-        private void AddEconomicTS()
+        protected override void AddEconomicTS()
         {
             EconomicOvlMap selector = new EconomicOvlMap();
             mainForm.navigationManagerForStockTickers.CreateEconomicOvlSideNavigation(selector.leftUltraExplorerBar, selector.rightUltraExplorerBar);
@@ -303,7 +303,7 @@ namespace DorteRo.CustomChart
             selector = null;
         }
 
-        private void AddIndicesTS()
+        protected override void AddIndicesTS()
         {
             IndexesMap selector = new IndexesMap();
             mainForm.navigationManagerForStockTickers.CreateIndexesSideNavigation(selector.leftUltraExplorerBar, selector.rightUltraExplorerBar);
@@ -325,7 +325,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Right clicks are ignored so the context menu does not change the selection.
         /// </summary>
-        private void topChart_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
+        private new void topChart_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
                 return;
@@ -435,7 +435,7 @@ namespace DorteRo.CustomChart
         /// switches the Add button to Update. Nothing happens if selectedMainKey has no stored
         /// action.
         /// </summary>
-        private void RestoreSelectedSettings(VerticalAxis vertAxis)
+        private new void RestoreSelectedSettings(VerticalAxis vertAxis)
         {
             try
             {

@@ -22,7 +22,7 @@ using ZBaseWrapper;
 #nullable disable
 namespace DorteRo.CustomChart
 {
-  public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+  public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
   {
     /// <summary>
     /// Draws a value label beside the last point of each active main line, stacked from top to
@@ -170,13 +170,6 @@ namespace DorteRo.CustomChart
       // The settings are saved and the chart is marked changed even when the text is unchanged.
       this.SaveSettingsAfterAddOrUpdate();
       this.chartWasChanged = true;
-    }
-
-    public enum ChartState
-    {
-      tsNormal,
-      tsUpdate,
-      standard,
     }
 
     public enum TypeOfSeries

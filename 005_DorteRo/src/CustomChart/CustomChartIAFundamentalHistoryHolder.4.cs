@@ -16,14 +16,14 @@ namespace DorteRo.CustomChart
     /// <summary>
     /// Summary description for CustomChartIAFundamentalHistoryHolder.
     /// </summary>
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         #region Private Methods
 
         /// <summary>
         /// Impliments InitInteractiveChoises method
         /// </summary>
-        public void InitInteractiveChoises()
+        public new void InitInteractiveChoises()
         {
             // The current context is copied before any controls change, keeping the tickers in use
             // before initialization.

@@ -15,9 +15,9 @@ using DorteRo.KeyStats.KeyStatsCommon;
 using DorteRo.CustomChart;
 
 namespace DorteRo.CustomChart {
-	public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl {
+	public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl {
 
-		private void ClearVolume()
+		protected override void ClearVolume()
 		{
 			//clear volume
 			volume1.Clear();

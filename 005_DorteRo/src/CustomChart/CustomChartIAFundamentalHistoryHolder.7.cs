@@ -21,7 +21,7 @@ namespace DorteRo.CustomChart
     /// <summary>
     /// Summary description for CustomChartIAFundamentalHistoryHolder.
     /// </summary>
-    public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
     {
         #region i n i t    f u n c t i o n s
 
@@ -149,7 +149,7 @@ namespace DorteRo.CustomChart
         /// </summary>
         /// <param name="mainKey"></param>
         /// <returns></returns>
-        private string GetBaseName(string mainKey)
+        protected override string GetBaseName(string mainKey)
         {
             // An unknown key returns an empty string instead of throwing.
             if (dictOfMainActionDescription.ContainsKey(mainKey))
@@ -161,7 +161,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// init titles
         /// </summary>
-        private void InitTitles()
+        protected override void InitTitles()
         {
 
             string actionName = null;

@@ -5,7 +5,7 @@ using System.Xml;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartIAFundamentalHistoryHolder : DorteRo.BaseControls.BaseHolderControl
+    public partial class CustomChartIAFundamentalHistoryHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
         /// <summary>
         /// All three parameter boxes are hidden and reset to 0..365 with whole-number steps first,
@@ -188,7 +188,7 @@ namespace DorteRo.CustomChart
         /// Clearing the title and key makes the next save write a blank title; setting each combo
         /// to 0 fires their handlers and returns all parameters to their defaults.
         /// </summary>
-        private void ClearTechnical()
+        protected override void ClearTechnical()
         {
             this.currentTechnicalMainKey = null;
             this.currentTechnicalTitle = null;
@@ -205,7 +205,7 @@ namespace DorteRo.CustomChart
             ClearAllButtonFromTech.Enabled = false;
         }
 
-        private StringBuilder CreateTechOvrAndIndDescription()
+        protected override StringBuilder CreateTechOvrAndIndDescription()
         {
             StringBuilder wr = new StringBuilder();
             // The argument to AppendFormat is unused because the format has no placeholder.
@@ -733,7 +733,7 @@ namespace DorteRo.CustomChart
         /// The flag is raised only while the panels are being hidden so visibility handlers can
         /// tell this deliberate hide apart from other visibility changes.
         /// </summary>
-        private void HidePanels()
+        protected override void HidePanels()
         {
             this.itIsTimeForPanelsHide = true;
             panelTechical.Visible = false;

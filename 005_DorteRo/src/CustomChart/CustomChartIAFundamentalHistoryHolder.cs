@@ -27,15 +27,13 @@ namespace DorteRo.CustomChart
 	/// <summary>
 	/// Summary description for CustomChartIAFundamentalHistoryHolder.
 	/// </summary>
-	public partial class CustomChartIAFundamentalHistoryHolder : BaseHolderControl
+	public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
 	{
 
 		#region props
 
 		private const string consensusName = "Consensus";
 		#region service variables
-		private System.Windows.Forms.Panel topPanel;
-		private Steema.TeeChart.TChart topChart;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Panel BaseHolderControl_Fill_Panel;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager;
@@ -44,11 +42,8 @@ namespace DorteRo.CustomChart
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Top;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Bottom;
 		private System.Windows.Forms.ImageList imageListTools;
-		private System.Windows.Forms.ContextMenuStrip contextMenuStripChart;
 		private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem displayDataToolStripMenuItem;
-		private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestManager = new DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest();
 		private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestRelativeManager = new DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest();
 		private bool customEndDate;
 		private Rectangle rectSpreadsDefault = Rectangle.Empty;
@@ -59,15 +54,11 @@ namespace DorteRo.CustomChart
 		#endregion	// data services
 		#endregion // service variables
 		#region new params
-		private CursorTool cursorTool1;
-		private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency frequency = DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.monthly;
 		/// <summary>
 		/// baseDate is replaced in the constructor. minDate and maxDate start with the time of day
 		/// from DateTime.Now, while endDate is midnight today. On the same day they therefore
 		/// compare later than endDate.
 		/// </summary>
-		private DateTime baseDate = DateTime.Now;
-		private DateTime endDate = System.DateTime.Today;
 		private DateTime minDate = DateTime.Now;
 		private DateTime maxDate = DateTime.Now;
 		private System.Windows.Forms.ToolStripMenuItem historyToolStripMenuItem;
@@ -85,50 +76,16 @@ namespace DorteRo.CustomChart
 		/// The global setting is copied once, when the control is created. Later changes to the
 		/// setting reach this chart only if the field is assigned again.
 		/// </summary>
-		private bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
 		private ChartPresentation chartPresentation;
-		private ContextBase.DisplayAs displayLineAs;
 		#region data storing variables
-		private ContextBase.InternalState internalState = ContextBase.InternalState.stockTicker;
-		private string selectedMainKey;
-		private string selectedMainConsencusKey;
-		private Series selectedMainLine;
-		private Series selectedMainConsensusLine;
-		private CustomChartIAFundamentalHistoryHolder.ChartState chartState;
-		private ContextBase.PricePresentAs priceTypeState;
 		public bool needDPforTchIndAndOvr;
-		public string currentNewMainKey;
 		#endregion
-		ContextBase saveLastUsedTickers = new ContextBase();
 		#region main series dictionaries
-		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
-		public Dictionary<string, KeyStatsCommonRequest> dictOfRelativeRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
-		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr = new Dictionary<string, KeyStatsCommonRequest>();
-		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersForPMI_WeeklyPriceForTchInd = new Dictionary<string, KeyStatsCommonRequest>();
-		public Dictionary<string, ActionDescription> dictOfMainActionDescription = new Dictionary<string, ActionDescription>();
-		public Dictionary<string, ActionDescription> dictOfMainRelativeActionDescription = new Dictionary<string, ActionDescription>();
-		public Dictionary<string, ContextBase> dictOfMainContextBase = new Dictionary<string, ContextBase>();
-		public Dictionary<string, ContextBase> dictOfMainRelativeContextBase = new Dictionary<string, ContextBase>();
-		public Dictionary<string, Series> dictOfMainSeries = new Dictionary<string, Series>();
-		public Dictionary<string, Series> dictOfMainConsensusSeries = new Dictionary<string, Series>();
-		public Dictionary<string, Series> dictOfMainSeriesSelected = new Dictionary<string, Series>();
-		public Dictionary<string, PriceInfo> dictOfPriceInfoForMore = new Dictionary<string, PriceInfo>();
 		#endregion
 		private DataSet seriesDescription = new DataSet();
 		#region Add line panel
-		private System.Windows.Forms.Panel panelAddLine;
 		private System.Windows.Forms.GroupBox categoryGroupBox;
-		private System.Windows.Forms.RadioButton economicsOvrRadioButton;
-		private System.Windows.Forms.RadioButton indicesRadioButton;
-		private System.Windows.Forms.RadioButton aggregateRadioButton;
-		private System.Windows.Forms.RadioButton tickerRadioButton;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
-		private System.Windows.Forms.Button addButton;
-		public ZBaseWrapper.CommonParts.ZRSTextBox.UserBox TimeSeriesNameTextBox;
-		private System.Windows.Forms.Button choiseTimeSeriesButton;
-		private System.Windows.Forms.RadioButton valuationRadioButton;
-		private System.Windows.Forms.RadioButton fundamentalRadioButton;
-		private System.Windows.Forms.RadioButton ovrPriceRadioButton;
 		private System.Windows.Forms.GroupBox colorGroupBox;
 		private System.Windows.Forms.RadioButton customColorRadioButton;
 		private System.Windows.Forms.RadioButton autoColorRadioButton;
@@ -136,14 +93,9 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Label colorLabel;
 		private System.Drawing.Color customColor;
 		private System.Windows.Forms.ColorDialog colorDialog;
-		public ZBaseWrapper.CommonParts.ZRSTextBox.UserBox nameOfDisplayTextBox;
 		private System.Windows.Forms.Button choiseCategoryButton;
-		private System.Windows.Forms.Label forLabel;
 		private System.Windows.Forms.Button clearAllButton;
-		private System.Windows.Forms.RadioButton EtfTickerRadioButton;
-		private System.Windows.Forms.RadioButton MFTickerRadioButton;
 		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Button ClearSelectedButton;
 		#endregion
 		#region Overlays & Indicators, Colors & other property
 		#region Indicators
@@ -161,11 +113,7 @@ namespace DorteRo.CustomChart
 		private Line line6;
 		private Line line7;
 		private Line line8;
-		private Line line9;
-		private Line line10;
 		private Line line11;
-		private Line line12;
-		private Line line13;
 		private Line line14;
 		private Volume volume1;
 		private Points points1;
@@ -173,138 +121,62 @@ namespace DorteRo.CustomChart
 		private bool itIsLoadTime = true;
 		private System.Windows.Forms.GroupBox displayAsGroupBox;
 		private System.Windows.Forms.RadioButton displayAsValueRadioButton;
-		private System.Windows.Forms.RadioButton displayAsPerformanceRadioButton;
-		private System.Windows.Forms.ComboBox comboBoxDisplay;
-		private System.Windows.Forms.ToolTip toolTipDisplay;
 		Point dragPositionStart = new Point(0, 0);
 		private Bar3D bar3D1;
 		private Bar3D bar3D2;
-		private System.Windows.Forms.ToolTip toolTipCategory;
-		private System.Windows.Forms.ToolTip toolTipTimeSeries;
 		#endregion
-		private System.Windows.Forms.GroupBox groupBoxPriceAs;
-		private System.Windows.Forms.ComboBox comboBoxPriceAs;
 		private Steema.TeeChart.Axis axis1;
 		private Steema.TeeChart.Axis axis2;
 		private Steema.TeeChart.Axis axis3;
-		private bool itIsUpdateTime = false;
 		private bool itIsFromButtonAddUpdateTime = false;
-		private bool tsExist = false;
 		private Point cursorPositionStart = new Point(0, 0);
 		private Point cursorPositionEnd = new Point(0, 0);
 		private Rectangle cursorRectNext = Rectangle.Empty;
 		private Rectangle cursorRectPrev = Rectangle.Empty;
 		private bool mainHasTechnical = false;
-		private bool chartWasChanged = false;
 		private bool autoSaveChartDefinitiondAfterCorrectProblem;
 		/// <summary>
 		/// NaN marks "no value yet". NaN compares unequal to everything, itself included, so tests
 		/// for this state need double.IsNaN.
 		/// </summary>
-		private double currentXvalue = double.NaN;
-		private double currentVvalue = double.NaN;
-		private System.Data.DataRow[] reqValueClose;
-		private System.Data.DataRow[] reqDateClose;
-		private System.Data.DataRow[] reqPriceOpenValue;
-		private System.Data.DataRow[] reqPriceHighValue;
-		private System.Data.DataRow[] reqPriceLowValue;
-		private System.Data.DataRow[] reqVolumeValue;
-		private System.Data.DataRow[] reqVolumeDate;
-		private System.Data.DataRow[] reqValueCloseSP500;
-		private System.Data.DataRow[] reqDateValueCloseSP500;
-		private Color lastSelectedColor = Color.White;
-		private DataTable tblIntervalRelative;
-		private DataRow[] reqDailyPriceCloseValue;
-		private DataRow[] reqDailyPriceCloseDate;
-		private DataRow[] reqDailyPriceOpenValue;
-		private DataRow[] reqDailyPriceHighValue;
-		private DataRow[] reqDailyPriceHighDate;
-		private DataRow[] reqDailyPriceLowValue;
-		private DataRow[] reqDailyVolumeValue;
-		private DataRow[] reqDailyVolumeDate;
-		private DataRow[] reqWeeklyPriceCloseValue;
-		private DataRow[] reqWeeklyPriceCloseDate;
-		private ContextBase localContext = new ContextBase();
-		private ContextBase configContext = new ContextBase();
 		#region Relative presentation
-		ContextBase localRelativeContext = new ContextBase();
-		ContextBase configRelativeContext = new ContextBase();
 		#endregion
 		#region Aliases
-		private string currentIntervalMainKey;
-		private string currentTechnicalMainKey;
-		private string currentTechnicalTitle;
 
 
 
 		#endregion
 		#region
-		private ContextBase.OverlayType firstOverlayState = ContextBase.OverlayType.none;
-		private ContextBase.OverlayType secondOverlayState = ContextBase.OverlayType.none;
 		#endregion
 		#region
-		private ContextBase.IndicatorType firstIndState = ContextBase.IndicatorType.none;
-		private ContextBase.IndicatorType secondIndState = ContextBase.IndicatorType.none;
 
 		#endregion
 		#region Show components dragable panels
-		private bool intervalChangeIsDisplayed = false;
-		private System.Windows.Forms.ToolStripMenuItem displayIntervalChangeToolStripMenuItem;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 		private bool dragingPanel = false;
 		#endregion
 		#region Technical Panels
-		private System.Windows.Forms.Panel panelTechical;
 		private System.Windows.Forms.Button buttonBack;
 		private System.Windows.Forms.GroupBox groupBoxInd;
-		private System.Windows.Forms.NumericUpDown secondIndPrm3;
-		private System.Windows.Forms.NumericUpDown secondIndPrm2;
-		private System.Windows.Forms.NumericUpDown secondIndPrm1;
-		private System.Windows.Forms.NumericUpDown firstIndPrm3;
-		private System.Windows.Forms.NumericUpDown firstIndPrm2;
-		private System.Windows.Forms.NumericUpDown firstIndPrm1;
-		private System.Windows.Forms.ComboBox secondIndCB;
-		private System.Windows.Forms.ComboBox firstIndCB;
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.GroupBox groupBoxDisplay;
-		private System.Windows.Forms.CheckBox volumeCheckBox;
-		private System.Windows.Forms.Button updateButton;
 		private System.Windows.Forms.GroupBox groupBoxOverlays;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm3;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm2;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm1;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm3;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm2;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm1;
-		private System.Windows.Forms.ComboBox secondOverlayCB;
-		private System.Windows.Forms.ComboBox firstOverlayCB;
 		private System.Windows.Forms.Button buttonMore;
 		private System.Windows.Forms.GroupBox groupBoxPriceSeries;
-		private System.Windows.Forms.ComboBox comboBoxPriceSeries;
-		private System.Windows.Forms.ToolTip toolTip1;
 		private Steema.TeeChart.Axis axis4;
 		#endregion
 		private bool itIsReturnsPerformance = false;
 		private System.Windows.Forms.Button ClearAllButtonFromTech;
-		private System.Windows.Forms.Button buttonDeleteSelectedFromTech;
-		private Steema.TeeChart.Tools.ColorLine colorLineLeft;
-		private Steema.TeeChart.Tools.ColorLine colorLineRight;
-		private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
 		private System.Windows.Forms.Panel panel4;
-		private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
 		private System.Windows.Forms.Button buttonHideOptionsFromAddPanel;
 		private System.Windows.Forms.Button buttonHideFromTechPanel;
 		private System.Windows.Forms.Button buttonSaveFormAddPanel;
 		private System.Windows.Forms.Button buttonSaveFromTechPanel;
-		private System.Windows.Forms.SaveFileDialog saveFileDialog;
 		private System.Windows.Forms.Button buttonOpenFormAddPanel;
 		private System.Windows.Forms.Button buttonOpenFromTechPanel;
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
-		private Steema.TeeChart.Tools.ColorLine colorLineCursor;
 		private Line line15;
 		private string externalInputPath;
-		private ActionDescription localAction;
-		private ActionDescription localRelativeAction;
 		private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem headerToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem legendToolStripMenuItem;
@@ -314,7 +186,6 @@ namespace DorteRo.CustomChart
 		#endregion
 
 		#region Price Key Presentation
-		private System.Windows.Forms.RadioButton ovrPriceRadioButtonAndVolume;
 
 		#endregion
 		#region state variables
@@ -330,14 +201,9 @@ namespace DorteRo.CustomChart
 		private Bar bar8;
 		private Steema.TeeChart.Axis axis5;
 		private System.Windows.Forms.GroupBox groupBox1;
-		private System.Windows.Forms.ComboBox comboBoxRelativeTo;
 		private System.Windows.Forms.Button choiseRelativeButton;
-		public ZBaseWrapper.CommonParts.ZRSTextBox.UserBox relativeToNameTextBox;
 		private System.Windows.Forms.ToolTip toolTipRelative;
-		private bool itIsTimeForPanelsHide = false;
-		private System.Windows.Forms.Panel panelChartPad;
 		private System.Windows.Forms.Splitter splitterStatistic;
-		private SeriesStatistics seriesStatistics;
 		private System.Windows.Forms.ToolStripMenuItem years20ToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem years25ToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem years30ToolStripMenuItem;
@@ -347,15 +213,8 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripMenuItem invertLeftToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem invertRightToolStripMenuItem;
 		private System.Windows.Forms.GroupBox groupBox2;
-		private System.Windows.Forms.RadioButton radioButtonBothAxis;
-		private System.Windows.Forms.RadioButton radioButtonRightAxis;
-		private System.Windows.Forms.RadioButton radioButtonLeftAxis;
-		private System.Windows.Forms.CheckBox checkBoxAutoScale;
 		private System.Xml.XmlNode chartReportDescription;
 		private System.Data.DataTable dataTransfForCompanyAbsoluteTable;
-		private System.Data.DataTable dataTransfAbsoluteTable;
-		private System.Windows.Forms.RadioButton pricePlusDivRadioButton;
-		private Steema.TeeChart.Tools.ColorLine colorLineHoriz;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.GroupBox groupBox3;
 		#endregion
@@ -364,12 +223,8 @@ namespace DorteRo.CustomChart
 		public System.Windows.Forms.Label label3;
 		public System.Windows.Forms.ProgressBar progressBar;
 		private System.Windows.Forms.Label labelPage;
-		private DataTable dataTransfRelativeTable;
 		#endregion
-		System.Drawing.Point locationOfMouseInChart;
 		#region IntevalChange as utility in the topChart
-		private System.Windows.Forms.Panel panelIntervalChange;
-		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.Button buttonClose;
 		#endregion
 
@@ -377,7 +232,6 @@ namespace DorteRo.CustomChart
 		#endregion
 		#region delete
 
-		private FarPoint.Win.Spread.FpSpread fpSpread1;
 		private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
 		#endregion
 
@@ -385,10 +239,8 @@ namespace DorteRo.CustomChart
 		private bool itIsPartOfNavigation = false;
 		#endregion
 		#region relative restore
-		private bool restoreRelative = false;
 		#endregion
 		#region time restore
-		private bool restoreTime = false;
 		#endregion
 
 		private string nameForCustomView;

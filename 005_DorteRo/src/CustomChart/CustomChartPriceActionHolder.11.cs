@@ -7,7 +7,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Returns early when this holder started the cursor update, so the sync broadcast to other
@@ -122,7 +122,7 @@ namespace DorteRo.CustomChart
         /// shows them. Each series is looked up on its own X values because series can start on
         /// different days.
         /// </summary>
-        private void DisplayData(double XValue)
+        protected override void DisplayData(double XValue)
         {
             int index;
             foreach (var pairMain in dictOfMainSeries)

@@ -14,7 +14,7 @@ using Steema.TeeChart.Styles;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
 
         /// <summary>
@@ -428,53 +428,6 @@ namespace DorteRo.CustomChart
         }
 
         /// <summary>
-        /// Adds one entry per distinct series name to the interval menu and the price combo box.
-        /// The name is the title up to the first "Price", ignoring case. Example: "AAA Dividend
-        /// Adjusted Price" gives "AAA Dividend Adjusted".
-        /// </summary>
-        private void AddPriceChoise(String key, ActionDescription cloneActtion, ContextBase createdContext)
-        {
-            tsExist = false;
-            String tsName = null;
-            // When a relative action is set, no choices are added.
-            if (this.localRelativeAction == null)
-            {
-                int index = cloneActtion.title.IndexOf("Price", StringComparison.OrdinalIgnoreCase);
-                // A title without "Price" adds nothing, so titles built from non-price actions
-                // never show up as choices.
-                if (index != -1)
-                {
-                    tsName = cloneActtion.title.Substring(0, index).Trim();
-                    for (int i = 0; i < this.displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
-                    {
-                        // Names are compared ordinally. An existing name only re-enables the menu,
-                        // and its Tag keeps pointing at the first key that added it.
-                        if (String.CompareOrdinal(this.displayIntervalChangeToolStripMenuItem.DropDownItems[i].Text, tsName) == 0)
-                        {
-                            tsExist = true;
-                            this.displayIntervalChangeToolStripMenuItem.Enabled = true;
-                            break;
-                        }
-                    }
-                    if (!tsExist)
-                    {
-                        ToolStripMenuItem fieldPickToolStripMenuItem = new ToolStripMenuItem();
-                        fieldPickToolStripMenuItem.Text = tsName;
-                        // The Tag holds the series key, so the click handler can find the series
-                        // this menu item belongs to.
-                        fieldPickToolStripMenuItem.Tag = String.Copy(key);
-                        fieldPickToolStripMenuItem.Click += new EventHandler(this.displayIntervalChangeToolStripMenuItem_Click);
-                        this.displayIntervalChangeToolStripMenuItem.Enabled = true;
-                        this.displayIntervalChangeToolStripMenuItem.DropDownItems.Add(fieldPickToolStripMenuItem);
-                        // The combo box gets the same text in the same order as the menu, so the
-                        // two lists stay matched only while both are changed through this method.
-                        this.comboBoxPriceSeries.Items.Add(fieldPickToolStripMenuItem.Text);
-                    }
-                }
-            }            
-        }
-
-        /// <summary>
         /// Sets the title of the cloned action from the display mode, the price option and the kind
         /// of ticker. It also removes "Performance" from localAction.title itself, which changes
         /// every later clone of that action.
@@ -700,75 +653,5 @@ namespace DorteRo.CustomChart
             }            
         }
 
-        /// <summary>
-        /// Opens the industry picker. Only on OK does it replace localAction and store the chosen
-        /// aggregate type and code in configContext. The dialog is always disposed.
-        /// </summary>
-        private void AddAgregateTS()
-        {
-            IndustryExplorer comparer = new IndustryExplorer();
-            comparer.asCompare = false;
-            comparer.mainForm = this.mainForm;
-            if (comparer.ShowDialog() == DialogResult.OK)
-            {
-                // The action is cloned so that later title edits do not change the shared action
-                // held by executeManager.
-                localAction = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone();
-                configContext.typeOfMainIndustry = comparer.selectedType;
-                configContext.mainIndustryAnalysisCode = comparer.selectedAggTicker;
-                SetLabelType(this.forLabel, comparer.selectedType);
-                SetMainCompareNameAndCode(this.nameOfDisplayTextBox, comparer.selectedName);
-            }
-            comparer.Dispose();            
-            comparer = null;
-        }
-
-        /// <summary>
-        /// Opens the economic indicator picker. On OK it stores the chosen key and name and picks
-        /// the action's initial state from the first Frequency code.
-        /// </summary>
-        private void AddEconomicTS()
-        {
-            EconomicOvlMap economicOvlMap = new EconomicOvlMap();
-            // The side navigation has to be built before Init and ShowDialog so the explorer bars
-            // are filled when the dialog opens.
-            mainForm.navigationManagerForStockTickers.CreateEconomicOvlSideNavigation(economicOvlMap.leftUltraExplorerBar, economicOvlMap.rightUltraExplorerBar);
-            economicOvlMap.Init();
-            if (economicOvlMap.ShowDialog() == DialogResult.OK)
-            {
-                configContext.economicMainTicker = economicOvlMap.key;
-                this.SetLabelType(this.forLabel, "Economic");
-                // This expects nodeKey.Tag to be a DataRow. Any other Tag makes row null, and the
-                // next line then throws.
-                DataRow row = economicOvlMap.nodeKey.Tag as DataRow;
-                SetMainCompareNameAndCode(this.nameOfDisplayTextBox, (String)row["DisplayName"]);
-                localAction = this.mainForm.executeManager.GetActionByGUID("Namef35b01def5d5405e93d3665598b7c05b").Clone();
-                // Quotes are removed and only the first comma-separated code is used. Example:
-                // "\"Q,SA\"" gives "Q". W, M, Q and A are mapped, and any other code falls back to
-                // monthly.
-                String seriesFrequency = ((String)row["Frequency"]).Replace("\"", "");
-                String[] criteries = seriesFrequency.Split(',');
-                switch (criteries[0].Trim())
-                {
-                    case "W":
-                        localAction.initStateKey = "economicWeeklyPricePerformance";
-                        break;
-                    case "M":
-                        localAction.initStateKey = "economicMonthlyPricePerformance";
-                        break;
-                    case "Q":
-                        localAction.initStateKey = "economicQtrPricePerformance";
-                        break;
-                    case "A":
-                        localAction.initStateKey = "economicAnualPricePerformance";
-                        break;
-                    default:
-                        localAction.initStateKey = "economicMonthlyPricePerformance";
-                        break;
-                }                
-            }
-            economicOvlMap.Dispose();
-            economicOvlMap = null;
-        }       
     }
 }

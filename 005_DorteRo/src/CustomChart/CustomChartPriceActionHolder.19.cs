@@ -23,7 +23,7 @@ using System.Drawing.Printing;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
         #region Events for techIndicators
         private void secondIndCB_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -215,7 +215,7 @@ namespace DorteRo.CustomChart
             ClearAll(true);
         }
 
-        private void ClearTechnical()
+        protected override void ClearTechnical()
         {
             // Clearing the key and title marks the next action as adding a new set; the button
             // text below says Add to match.
@@ -238,131 +238,6 @@ namespace DorteRo.CustomChart
 
             updateButton.Text = "Add";
             ClearAllButtonFromTech.Enabled = false;
-        }
-
-        private StringBuilder CreateTechOvrAndIndDescription()
-        {
-            StringBuilder sMainDescript = new StringBuilder();
-            // The format argument has no placeholder and is ignored; only the root tag is written.
-            sMainDescript.AppendFormat("<rootOvrAndInd>", 1);
-
-            sMainDescript.AppendFormat("<holderVersion>{0}</holderVersion>", holderVersion);
-
-            sMainDescript.AppendFormat("<display ");
-            // A null title is written as a single space. The restore trims it to empty and reads
-            // it back as null.
-            if (currentTechnicalTitle != null)
-            {
-                // substitute main ticker of saved tecnical indicators as MainTicker  
-                if (currentTechnicalTitle.IndexOf(context.ticker) != -1)
-                {
-                    sMainDescript.AppendFormat("currentTechnicalTitle=\"{0}\" ", currentTechnicalTitle.Replace(context.ticker, "MainTicker").Trim());
-                }
-                else
-                {
-                    sMainDescript.AppendFormat("currentTechnicalTitle=\"{0}\" ", currentTechnicalTitle);
-                }
-            }
-            else
-            {
-                sMainDescript.AppendFormat("currentTechnicalTitle=\"{0}\" ", " ");
-            }
-            sMainDescript.Append("/> ");
-
-
-            sMainDescript.Append("<overlayFirst ");
-            // Each block stores the combo index and every parameter's range, step and value. The
-            // restore reads all of these attribute names without null checks, so renaming one here
-            // breaks restoring for older and newer strings alike.
-            sMainDescript.AppendFormat("SelectedIndex=\"{0}\" ", firstOverlayCB.SelectedIndex);
-            sMainDescript.AppendFormat("firstOvrPrm1DecimalPlaces=\"{0}\" ", firstOvrPrm1.DecimalPlaces);
-            sMainDescript.AppendFormat("firstOvrPrm1Maximum=\"{0}\" ", firstOvrPrm1.Maximum);
-            sMainDescript.AppendFormat("firstOvrPrm1Minimum=\"{0}\" ", firstOvrPrm1.Minimum);
-            sMainDescript.AppendFormat("firstOvrPrm1Increment=\"{0}\" ", firstOvrPrm1.Increment);
-            sMainDescript.AppendFormat("firstOvrPrm1Value=\"{0}\" ", firstOvrPrm1.Value);
-
-            sMainDescript.AppendFormat("firstOvrPrm2DecimalPlaces=\"{0}\" ", firstOvrPrm2.DecimalPlaces);
-            sMainDescript.AppendFormat("firstOvrPrm2Maximum=\"{0}\" ", firstOvrPrm2.Maximum);
-            sMainDescript.AppendFormat("firstOvrPrm2Minimum=\"{0}\" ", firstOvrPrm2.Minimum);
-            sMainDescript.AppendFormat("firstOvrPrm2Increment=\"{0}\" ", firstOvrPrm2.Increment);
-            sMainDescript.AppendFormat("firstOvrPrm2Value=\"{0}\" ", firstOvrPrm2.Value);
-
-            sMainDescript.AppendFormat("firstOvrPrm3DecimalPlaces=\"{0}\" ", firstOvrPrm3.DecimalPlaces);
-            sMainDescript.AppendFormat("firstOvrPrm3Maximum=\"{0}\" ", firstOvrPrm3.Maximum);
-            sMainDescript.AppendFormat("firstOvrPrm3Minimum=\"{0}\" ", firstOvrPrm3.Minimum);
-            sMainDescript.AppendFormat("firstOvrPrm3Increment=\"{0}\" ", firstOvrPrm3.Increment);
-            sMainDescript.AppendFormat("firstOvrPrm3Value=\"{0}\" ", firstOvrPrm3.Value);
-            sMainDescript.Append("/> ");
-
-            sMainDescript.Append("<overlaySecond ");
-            sMainDescript.AppendFormat("SelectedIndex=\"{0}\" ", secondOverlayCB.SelectedIndex);
-            sMainDescript.AppendFormat("secondOvrPrm1DecimalPlaces=\"{0}\" ", secondOvrPrm1.DecimalPlaces);
-            sMainDescript.AppendFormat("secondOvrPrm1Maximum=\"{0}\" ", secondOvrPrm1.Maximum);
-            sMainDescript.AppendFormat("secondOvrPrm1Minimum=\"{0}\" ", secondOvrPrm1.Minimum);
-            sMainDescript.AppendFormat("secondOvrPrm1Increment=\"{0}\" ", secondOvrPrm1.Increment);
-            sMainDescript.AppendFormat("secondOvrPrm1Value=\"{0}\" ", secondOvrPrm1.Value);
-
-            sMainDescript.AppendFormat("secondOvrPrm2DecimalPlaces=\"{0}\" ", secondOvrPrm2.DecimalPlaces);
-            sMainDescript.AppendFormat("secondOvrPrm2Maximum=\"{0}\" ", secondOvrPrm2.Maximum);
-            sMainDescript.AppendFormat("secondOvrPrm2Minimum=\"{0}\" ", secondOvrPrm2.Minimum);
-            sMainDescript.AppendFormat("secondOvrPrm2Increment=\"{0}\" ", secondOvrPrm2.Increment);
-            sMainDescript.AppendFormat("secondOvrPrm2Value=\"{0}\" ", secondOvrPrm2.Value);
-
-            sMainDescript.AppendFormat("secondOvrPrm3DecimalPlaces=\"{0}\" ", secondOvrPrm3.DecimalPlaces);
-            sMainDescript.AppendFormat("secondOvrPrm3Maximum=\"{0}\" ", secondOvrPrm3.Maximum);
-            sMainDescript.AppendFormat("secondOvrPrm3Minimum=\"{0}\" ", secondOvrPrm3.Minimum);
-            sMainDescript.AppendFormat("secondOvrPrm3Increment=\"{0}\" ", secondOvrPrm3.Increment);
-            sMainDescript.AppendFormat("secondOvrPrm3Value=\"{0}\" ", secondOvrPrm3.Value);
-            sMainDescript.Append("/> ");
-
-            sMainDescript.Append("<indicatorFirst ");
-            sMainDescript.AppendFormat("SelectedIndex=\"{0}\" ", firstIndCB.SelectedIndex);
-            sMainDescript.AppendFormat("firstIndPrm1DecimalPlaces=\"{0}\" ", firstIndPrm1.DecimalPlaces);
-            sMainDescript.AppendFormat("firstIndPrm1Maximum=\"{0}\" ", firstIndPrm1.Maximum);
-            sMainDescript.AppendFormat("firstIndPrm1Minimum=\"{0}\" ", firstIndPrm1.Minimum);
-            sMainDescript.AppendFormat("firstIndPrm1Increment=\"{0}\" ", firstIndPrm1.Increment);
-            sMainDescript.AppendFormat("firstIndPrm1Value=\"{0}\" ", firstIndPrm1.Value);
-
-            sMainDescript.AppendFormat("firstIndPrm2DecimalPlaces=\"{0}\" ", firstIndPrm2.DecimalPlaces);
-            sMainDescript.AppendFormat("firstIndPrm2Maximum=\"{0}\" ", firstIndPrm2.Maximum);
-            sMainDescript.AppendFormat("firstIndPrm2Minimum=\"{0}\" ", firstIndPrm2.Minimum);
-            sMainDescript.AppendFormat("firstIndPrm2Increment=\"{0}\" ", firstIndPrm2.Increment);
-            sMainDescript.AppendFormat("firstIndPrm2Value=\"{0}\" ", firstIndPrm2.Value);
-
-            sMainDescript.AppendFormat("firstIndPrm3DecimalPlaces=\"{0}\" ", firstIndPrm3.DecimalPlaces);
-            sMainDescript.AppendFormat("firstIndPrm3Maximum=\"{0}\" ", firstIndPrm3.Maximum);
-            sMainDescript.AppendFormat("firstIndPrm3Minimum=\"{0}\" ", firstIndPrm3.Minimum);
-            sMainDescript.AppendFormat("firstIndPrm3Increment=\"{0}\" ", firstIndPrm3.Increment);
-            sMainDescript.AppendFormat("firstIndPrm3Value=\"{0}\" ", firstIndPrm3.Value);
-            sMainDescript.Append("/> ");
-
-            sMainDescript.Append("<indicatorSecond ");
-            sMainDescript.AppendFormat("SelectedIndex=\"{0}\" ", secondIndCB.SelectedIndex);
-            sMainDescript.AppendFormat("secondIndPrm1DecimalPlaces=\"{0}\" ", secondIndPrm1.DecimalPlaces);
-            sMainDescript.AppendFormat("secondIndPrm1Maximum=\"{0}\" ", secondIndPrm1.Maximum);
-            sMainDescript.AppendFormat("secondIndPrm1Minimum=\"{0}\" ", secondIndPrm1.Minimum);
-            sMainDescript.AppendFormat("secondIndPrm1Increment=\"{0}\" ", secondIndPrm1.Increment);
-            sMainDescript.AppendFormat("secondIndPrm1Value=\"{0}\" ", secondIndPrm1.Value);
-
-            sMainDescript.AppendFormat("secondIndPrm2DecimalPlaces=\"{0}\" ", secondIndPrm2.DecimalPlaces);
-            sMainDescript.AppendFormat("secondIndPrm2Maximum=\"{0}\" ", secondIndPrm2.Maximum);
-            sMainDescript.AppendFormat("secondIndPrm2Minimum=\"{0}\" ", secondIndPrm2.Minimum);
-            sMainDescript.AppendFormat("secondIndPrm2Increment=\"{0}\" ", secondIndPrm2.Increment);
-            sMainDescript.AppendFormat("secondIndPrm2Value=\"{0}\" ", secondIndPrm2.Value);
-
-            sMainDescript.AppendFormat("secondIndPrm3DecimalPlaces=\"{0}\" ", secondIndPrm3.DecimalPlaces);
-            sMainDescript.AppendFormat("secondIndPrm3Maximum=\"{0}\" ", secondIndPrm3.Maximum);
-            sMainDescript.AppendFormat("secondIndPrm3Minimum=\"{0}\" ", secondIndPrm3.Minimum);
-            sMainDescript.AppendFormat("secondIndPrm3Increment=\"{0}\" ", secondIndPrm3.Increment);
-            sMainDescript.AppendFormat("secondIndPrm3Value=\"{0}\" ", secondIndPrm3.Value);
-            sMainDescript.Append("/> ");
-
-
-            // The result must parse as one XML element; SetRestoringTechOvrAndIndSettings loads it
-            // with LoadXml.
-            sMainDescript.Append("</rootOvrAndInd> ");
-
-            return sMainDescript;
         }
 
         private void SetRestoringTechOvrAndIndSettings(string description)
@@ -576,201 +451,25 @@ namespace DorteRo.CustomChart
         #endregion data saving
 
         #region Main menu Button events
-        private void buttonDeleteSelectedFromTech_Click(object sender, System.EventArgs e)
-        {
-            ClearSelected(false);
-        }
         #endregion Main menu Button events
 
         #region Mouse events
-        private void topChart_MouseMove(object sender, MouseEventArgs e)
-        {
-            locationOfMouseInChart = e.Location;
-
-            // These two values are computed but not read in this handler.
-            int leftInPixel = topChart.Axes.Left.IEndPos - topChart.Axes.Left.IAxisSize;
-            int botomInPixel = topChart.Axes.Bottom.Position;
-
-            // Only positions between the left and right axes give chart values. Outside that band
-            // both current values become NaN, so readers can tell the mouse is off the plot.
-            if (e.X > topChart.Axes.Left.Position && e.X < topChart.Axes.Right.Position)
-            {
-                //horizontal line based on main y axis
-                currentXvalue = topChart.Axes.Bottom.CalcPosPoint(e.X);
-                // A left axis whose minimum and maximum are both 0 has no series, so the
-                // horizontal line and the Y value switch to the right axis.
-                if (topChart.Axes.Left.Maximum == 0 && topChart.Axes.Left.Minimum == 0)
-                {
-                    colorLineHoriz.Axis = topChart.Axes.Right;
-                    currentVvalue = topChart.Axes.Right.CalcPosPoint(e.Y);
-                }
-                else
-                {
-                    colorLineHoriz.Axis = topChart.Axes.Left;
-                    currentVvalue = topChart.Axes.Left.CalcPosPoint(e.Y);
-                }
-
-                // The cursor lines follow the mouse only while data display is on; the values
-                // above are still updated when it is off.
-                if (dataIsDisplayed)
-                {
-                    colorLineCursor.Value = currentXvalue;
-                    colorLineHoriz.Value = currentVvalue;
-                    DisplayData(currentXvalue);
-                    return;
-                }
-            }
-            else
-            {
-                currentXvalue = double.NaN;
-                currentVvalue = double.NaN;
-            }
-        }
         #endregion Mouse events
 
         #region Drag events
-        private void colorLineRight_DragLine(object sender, EventArgs e)
-        {
-            if (intervalChangeIsDisplayed)
-            {
-                // The right line must stay at least one increment above the axis minimum and
-                // strictly to the right of the left line. When it is dragged onto or past the left
-                // line, the left line is pushed one increment below it. Example: minimum 0,
-                // increment 1, right dragged to 5 with left at 6 gives left 4.
-                if (colorLineRight.Value > topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment
-                    && colorLineRight.Value <= colorLineLeft.Value)
-                {
-                    colorLineLeft.Value = colorLineRight.Value - topChart.Axes.Bottom.Increment;
-                }
-                else if (colorLineRight.Value < (topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment))
-                {
-                    // Dragging the right line too close to the minimum snaps it back to minimum
-                    // plus one increment.
-                    colorLineRight.Value = topChart.Axes.Bottom.Minimum + topChart.Axes.Bottom.Increment;
-                }
-                // The table is refilled after every drag step, so it always shows the interval
-                // after the correction.
-                FillIntervalChangeTable();
-            }
-        }
-
-        private void colorLineLeft_DragLine(object sender, EventArgs e)
-        {
-            if (intervalChangeIsDisplayed)
-            {
-                // This mirrors the right-line rule: the left line stays one increment below the
-                // axis maximum, and it pushes the right line one increment to its right when they
-                // meet or cross.
-                if (colorLineLeft.Value < topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment
-                    && colorLineLeft.Value >= colorLineRight.Value)
-                {
-                    colorLineRight.Value = colorLineLeft.Value + topChart.Axes.Bottom.Increment;
-                }
-                else if (colorLineLeft.Value > topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment)
-                {
-                    colorLineLeft.Value = topChart.Axes.Bottom.Maximum - topChart.Axes.Bottom.Increment;
-                }
-                FillIntervalChangeTable();
-            }
-        }
         #endregion Drag events
 
         #region Resize events
-        private void panelManageSetIndicatorsAndOverlays_Resize(object sender, EventArgs e)
-        {
-            // Integer division centres the button; an odd leftover pixel goes to the right side.
-            buttonSetIndicatorsAndOverlays.Left =
-                (panelManageSetIndicatorsAndOverlays.Width - buttonSetIndicatorsAndOverlays.Width) / 2;
-        }
         #endregion Resize events
 
         #region Tech. Overlays and Indicators
-        private void buttonSetIndicatorsAndOverlays_Click(object sender, EventArgs e)
-        {
-            panelAddLine.BringToFront();
-            panelAddLine.Visible = true;
-            panelTechical.Visible = true;
-        }
         #endregion Tech. Overlays and Indicators
 
         #region Panels control events
 
-        private void buttonHideOptionsFromAddPanel_Click(object sender, EventArgs e)
-        {
-            HidePanels();
-        }
-
-        private void HidePanels()
-        {
-            // The flag is raised only while the panels are hidden, so VisibleChanged handlers can
-            // tell a programmatic hide from other visibility changes.
-            itIsTimeForPanelsHide = true;
-            panelTechical.Visible = false;
-            panelAddLine.Visible = false;
-            itIsTimeForPanelsHide = false;
-        }
-
-        private void buttonHideFromTechPanel_Click(object sender, EventArgs e)
-        {
-            HidePanels();
-        }
-
-        private void panelAddLine_VisibleChanged(object sender, EventArgs e)
-        {
-            if (panelAddLine.Visible)
-            {
-                // The chart pad takes whatever height is left by the panel now showing. Example:
-                // top panel 600 and add panel 150 gives a chart pad of 450.
-                panelChartPad.Height = topPanel.Height - panelAddLine.Height;
-            }
-            else
-            {
-                panelChartPad.Height = topPanel.Height - panelManageSetIndicatorsAndOverlays.Height;
-            }
-        }
-
-        private void toolTip1_Popup(object sender, System.Windows.Forms.PopupEventArgs e)
-        {
-            // Popup fires before every display, so the back colour is applied each time the
-            // tooltip appears.
-            toolTip1.BackColor = SystemColors.InfoText;
-        }
         #endregion Panels control events
 
         #region Add/Or change studies
-        private void buttonSaveFromTechPanel_Click(object sender, EventArgs e)
-        {
-            SaveChartSettingsAs();
-        }
-
-        private void buttonSaveFormAddPanel_Click(object sender, EventArgs e)
-        {
-            SaveChartSettingsAs();
-        }
-
-        private void SaveChartSettingsAs()
-        {
-            // Files default to the Inputs folder of the shared area when one is configured, and to
-            // the Inputs folder of the user root otherwise.
-            if (DorteRo.Properties.Settings.Default.DirectotyOfSharingArea.Length > 0)
-            {
-                saveFileDialog.InitialDirectory = String.Format("{0}\\Inputs", DorteRo.Properties.Settings.Default.DirectotyOfSharingArea);
-            }
-            else
-            {
-                saveFileDialog.InitialDirectory = DorteRo.Constants.ConstantsHolder.userRootDir + "\\Inputs";
-            }
-
-            // Nothing is saved or changed when the dialog is cancelled.
-            if (saveFileDialog.ShowDialog() == DialogResult.OK)
-            {
-                this.SaveCurrentChartsSetings(saveFileDialog.FileName);
-                this.InitTitles();
-                topChart.Refresh();
-                // The changed flag is cleared only after a save into the chosen file.
-                chartWasChanged = false;
-            }
-        }
         #endregion Add/Or change studies
     }
 }

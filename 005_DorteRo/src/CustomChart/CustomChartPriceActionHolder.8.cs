@@ -21,7 +21,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-    public partial class CustomChartPriceActionHolder : BaseHolderControl
+    public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Initialize the min and max dates from the top series
@@ -156,7 +156,7 @@ namespace DorteRo.CustomChart
         /// </summary>
         /// <param name="mainKey">The main series code, for ex. Main1</param>
         /// <returns></returns>
-        private String GetBaseName(String mainKey)
+        protected override String GetBaseName(String mainKey)
         {
             // Returns an empty string when the key has no description.
             if (dictOfMainActionDescription.ContainsKey(mainKey))
@@ -170,7 +170,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Initalize titles/captions by the baseDate date and available base lines information
         /// </summary>
-        private void InitTitles()
+        protected override void InitTitles()
         {
 
             // When the chart has points, the header date is the first plotted date on the bottom

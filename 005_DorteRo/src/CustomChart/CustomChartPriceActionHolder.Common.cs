@@ -21,122 +21,11 @@ namespace DorteRo.CustomChart
 		}
 
 		/// <summary>
-		/// Shows a hand cursor over a series the user can select.
-		/// </summary>
-		private void series_MouseEnter(object sender, EventArgs e)
-		{
-			topChart.Cursor = System.Windows.Forms.Cursors.Hand;
-		}
-
-		/// <summary>
-		/// Restores the default cursor when the mouse leaves a series.
-		/// </summary>
-		private void series_MouseLeave(object sender, EventArgs e)
-		{
-			topChart.Cursor = System.Windows.Forms.Cursors.Default;
-		}
-
-		/// <summary>
 		/// Clicking a category button acts like checking it.
 		/// </summary>
 		private void categoryRadioButton_Click(object sender, EventArgs e)
 		{
 			categoryRadioButton_CheckedChanged(sender, e);
-		}
-
-		/// <summary>
-		/// Resets a context to the values of a new one.
-		/// </summary>
-		private void ClearContext(ContextBase contextToClear)
-		{
-			if (contextToClear == null)
-				return;
-			ContextBase empty = new ContextBase();
-			contextToClear.ticker = empty.ticker;
-			contextToClear.compareCode = empty.compareCode;
-			contextToClear.compareTicker = empty.compareTicker;
-			contextToClear.internalState = empty.internalState;
-			contextToClear.seriesColor = empty.seriesColor;
-		}
-
-		/// <summary>
-		/// Removes every series.
-		/// </summary>
-		private void clearAllButton_Click(object sender, EventArgs e)
-		{
-			ClearAll(true);
-		}
-
-		/// <summary>
-		/// Removes the selected series.
-		/// </summary>
-		private void ClearSelectedButton_Click(object sender, EventArgs e)
-		{
-			ClearSelected(true);
-		}
-
-		/// <summary>
-		/// Points the action at the price performance group that fits the kind of series.
-		/// </summary>
-		private void CorrectActionInitKeyForPerformance()
-		{
-			if (localAction == null)
-				return;
-			switch (internalState)
-			{
-				case ContextBase.InternalState.tickerMF:
-					localAction.initStateKey = "MFPricePerformanceDaily";
-					break;
-				case ContextBase.InternalState.tickerETF:
-					localAction.initStateKey = "EtfPricePerformance";
-					break;
-				default:
-					localAction.initStateKey = "PricePerformance";
-					break;
-			}
-		}
-
-		/// <summary>
-		/// Describes the shown ticker, compare ticker and frequency as an XML element, read back by RestoreInternalState.
-		/// </summary>
-		private string GetDescriptionOfInternalState(bool forReport)
-		{
-			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-			System.Xml.XmlElement root = doc.CreateElement("InternalState");
-			root.SetAttribute("ticker", localContext.ticker);
-			root.SetAttribute("compareTicker", localContext.compareTicker);
-			root.SetAttribute("compareCode", localContext.compareCode);
-			root.SetAttribute("frequency", frequency.ToString());
-			doc.AppendChild(root);
-			return doc.OuterXml;
-		}
-
-		/// <summary>
-		/// Reads back what GetDescriptionOfInternalState wrote.
-		/// </summary>
-		private void RestoreInternalState(System.Xml.XmlNode node)
-		{
-			System.Xml.XmlElement root = node as System.Xml.XmlElement;
-			if (node is System.Xml.XmlDocument)
-				root = ((System.Xml.XmlDocument)node).DocumentElement;
-			if (root == null || root.Name != "InternalState")
-				return;
-			if (root.HasAttribute("ticker"))
-				localContext.ticker = root.GetAttribute("ticker");
-			if (root.HasAttribute("compareTicker"))
-				localContext.compareTicker = root.GetAttribute("compareTicker");
-			if (root.HasAttribute("compareCode"))
-				localContext.compareCode = root.GetAttribute("compareCode");
-			if (root.HasAttribute("frequency"))
-				frequency = (KeyStatsCommonRequest.Frequency)Enum.Parse(typeof(KeyStatsCommonRequest.Frequency), root.GetAttribute("frequency"));
-		}
-
-		/// <summary>
-		/// Reads back what GetDescriptionOfInternalState wrote; the flag is not needed for that.
-		/// </summary>
-		private void RestoreInternalState(System.Xml.XmlNode node, bool fromReport)
-		{
-			RestoreInternalState(node);
 		}
 
 		/// <summary>
@@ -242,92 +131,6 @@ namespace DorteRo.CustomChart
 		}
 
 		/// <summary>
-		/// Removes every series the user added and forgets their requests and contexts.
-		/// </summary>
-		public void ClearAll(bool withRefresh)
-		{
-			foreach (Steema.TeeChart.Styles.Series series in dictOfMainSeries.Values)
-				topChart.Series.Remove(series);
-			dictOfMainSeries.Clear();
-			foreach (Steema.TeeChart.Styles.Series series in dictOfMainConsensusSeries.Values)
-				topChart.Series.Remove(series);
-			dictOfMainConsensusSeries.Clear();
-			foreach (Steema.TeeChart.Styles.Series series in dictOfMainSeriesSelected.Values)
-				topChart.Series.Remove(series);
-			dictOfMainSeriesSelected.Clear();
-			dictOfRequestManagers.Clear();
-			dictOfMainContextBase.Clear();
-			dictOfMainActionDescription.Clear();
-			dictOfPriceInfoForMore.Clear();
-			selectedMainLine = null;
-			selectedMainConsensusLine = null;
-			selectedMainKey = null;
-			if (withRefresh)
-				topChart.Invalidate();
-		}
-
-		/// <summary>
-		/// Removes the selected series and what belongs to it.
-		/// </summary>
-		public void ClearSelected(bool withRefresh)
-		{
-			if (string.IsNullOrEmpty(selectedMainKey))
-				return;
-			if (dictOfMainSeries.ContainsKey(selectedMainKey))
-			{
-				topChart.Series.Remove(dictOfMainSeries[selectedMainKey]);
-				dictOfMainSeries.Remove(selectedMainKey);
-			}
-			if (dictOfMainConsensusSeries.ContainsKey(selectedMainKey))
-			{
-				topChart.Series.Remove(dictOfMainConsensusSeries[selectedMainKey]);
-				dictOfMainConsensusSeries.Remove(selectedMainKey);
-			}
-			if (dictOfMainSeriesSelected.ContainsKey(selectedMainKey))
-			{
-				topChart.Series.Remove(dictOfMainSeriesSelected[selectedMainKey]);
-				dictOfMainSeriesSelected.Remove(selectedMainKey);
-			}
-			dictOfRequestManagers.Remove(selectedMainKey);
-			dictOfMainContextBase.Remove(selectedMainKey);
-			dictOfMainActionDescription.Remove(selectedMainKey);
-			dictOfPriceInfoForMore.Remove(selectedMainKey);
-			selectedMainLine = null;
-			selectedMainConsensusLine = null;
-			selectedMainKey = null;
-			if (withRefresh)
-				topChart.Invalidate();
-		}
-
-		/// <summary>
-		/// Makes the series stored under the key the selected one.
-		/// </summary>
-		private void FindSeriesByKey(string key)
-		{
-			selectedMainKey = key;
-			selectedMainLine = key != null && dictOfMainSeries.ContainsKey(key) ? dictOfMainSeries[key] : null;
-			selectedMainConsensusLine = key != null && dictOfMainConsensusSeries.ContainsKey(key) ? dictOfMainConsensusSeries[key] : null;
-		}
-
-		/// <summary>
-		/// Makes the given series (a main line or its consensus line) the selected one.
-		/// </summary>
-		private void FindSeries(Steema.TeeChart.Styles.Series series)
-		{
-			string foundKey = null;
-			foreach (System.Collections.Generic.KeyValuePair<string, Steema.TeeChart.Styles.Series> pair in dictOfMainSeries)
-				if (pair.Value == series)
-					foundKey = pair.Key;
-			if (foundKey == null)
-				foreach (System.Collections.Generic.KeyValuePair<string, Steema.TeeChart.Styles.Series> pair in dictOfMainConsensusSeries)
-					if (pair.Value == series)
-						foundKey = pair.Key;
-			selectedMainKey = foundKey;
-			selectedMainLine = foundKey != null && dictOfMainSeries.ContainsKey(foundKey) ? dictOfMainSeries[foundKey] : null;
-			selectedMainConsensusLine = foundKey != null && dictOfMainConsensusSeries.ContainsKey(foundKey) ? dictOfMainConsensusSeries[foundKey] : null;
-		}
-
-		/// <summary>
 		/// A new category was chosen: the name box is emptied for the next pick and the kind of
 		/// series to add follows the category.
 		/// </summary>
@@ -391,29 +194,6 @@ namespace DorteRo.CustomChart
 				return;
 			colorLabel.Enabled = true;
 			panelColor.Enabled = colorLabel.Enabled;
-		}
-
-		/// <summary>
-		/// Refills the statistics grid with one row per main line on the chart, between StartEdit
-		/// and EndEdit. It is skipped in a report when statistics printing is turned off.
-		/// </summary>
-		public void FillStatistics()
-		{
-			if (whoI == whoIam.partOfReport && !DorteRo.Properties.Settings.Default.PrintStatistic)
-				return;
-			seriesStatistics.StartEdit();
-			foreach (System.Collections.Generic.KeyValuePair<string, KeyStatsCommonRequest> kvp in dictOfRequestManagers)
-			{
-				ContextBase mainContext = dictOfMainContextBase[kvp.Key];
-				string mainKey = "Main" + mainContext.currentGroupID;
-				// Only a shown line gets a row; candles and bars of a price series have none.
-				if (dictOfMainSeries.ContainsKey(mainKey) && dictOfMainSeries[mainKey] is Steema.TeeChart.Styles.Line && dictOfMainSeries[mainKey].Active)
-				{
-					seriesStatistics.FillStatisticsInfoToSpread(topChart, dictOfMainSeries[mainKey], false,
-						mainContext.displayAs == ContextBase.DisplayAs.performance, mainContext, locationOfMouseInChart);
-				}
-			}
-			seriesStatistics.EndEdit();
 		}
 
 		/// <summary>

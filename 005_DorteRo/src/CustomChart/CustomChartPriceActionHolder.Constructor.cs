@@ -9,7 +9,7 @@ using DorteRo.Constants;
 
 namespace DorteRo.CustomChart
 {
-	public partial class CustomChartPriceActionHolder : BaseHolderControl
+	public partial class CustomChartPriceActionHolder : BaseCustomChartHolderControl
 	{
 		/// <summary>
 		/// Builds the controls, reads the series descriptions and prepares the display-as lists,
@@ -17,6 +17,7 @@ namespace DorteRo.CustomChart
 		/// </summary>
 		public CustomChartPriceActionHolder()
 		{
+			selectedMainConsencusKey = string.Empty;
 			InitializeComponent();
 
 			// The option panels sit at the foot of topPanel under the chart pad, which takes the

@@ -20,7 +20,7 @@ using Steema.TeeChart.Functions;
 
 namespace DorteRo.CustomChart
 {
-	public partial class FoundVsFound : DorteRo.BaseControls.BaseHolderControl
+	public partial class FoundVsFound : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
 		#region Chart form
 		public override void ExportChartToFile(ActionDescription ad, XmlDocument description)
@@ -328,7 +328,7 @@ namespace DorteRo.CustomChart
 
                 baseDate = DorteRo.commonManagement.CommonFunctions.GetHistoryBaseDate(this.historyToolStripMenuItem, context);
         }
-        private void InitInteractiveChoises()
+        private new void InitInteractiveChoises()
         {
             this.nameOfDisplayTextBox.Text = context.mainMFTicker;
             context.CopyTo(saveLastUsedTickers);

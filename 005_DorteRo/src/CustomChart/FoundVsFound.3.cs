@@ -27,7 +27,7 @@ using Series = Steema.TeeChart.Styles.Series;
 
 namespace DorteRo.CustomChart
 {
-    public partial class FoundVsFound : BaseHolderControl
+    public partial class FoundVsFound : BaseCustomChartHolderControl
     {
         /// <summary>
         /// По результатам анализа наборов запрошенных наборов данных определяет 
@@ -772,7 +772,7 @@ namespace DorteRo.CustomChart
         /// </summary>
         /// <param name="mainKey"></param>
         /// <returns>The title of context of state</returns>
-        private string GetBaseName(string mainKey)
+        protected override string GetBaseName(string mainKey)
         {
             if (dictOfMainActionDescription.ContainsKey(mainKey))
             {
@@ -782,7 +782,7 @@ namespace DorteRo.CustomChart
             return string.Empty;
         }
 
-        private void InitTitles()
+        protected override void InitTitles()
         {
 
             string fileName=null;

@@ -22,7 +22,7 @@ using Infragistics.Win.UltraWinTree;
 
 namespace DorteRo.CustomChart
 {
-    public partial class FoundVsFound : BaseHolderControl
+    public partial class FoundVsFound : BaseCustomChartHolderControl
     {
         /// <summary>
         /// Creates or replaces the chart series for one row, keyed by the row's identityKey plus
@@ -561,7 +561,7 @@ namespace DorteRo.CustomChart
         /// A left click toggles the clicked series. Exactly one selection enters update mode with
         /// that series' settings; any other count returns the panel to add mode.
         /// </summary>
-        private void topChart_ClickSeries(object sender, Steema.TeeChart.Styles.Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
+        private new void topChart_ClickSeries(object sender, Steema.TeeChart.Styles.Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
         {
             // Right clicks are ignored so they do not change the selection.
             if (e.Button == System.Windows.Forms.MouseButtons.Right) return;

@@ -158,16 +158,11 @@ namespace DorteRo.CustomChart
 
 		// Joined from CustomChartEmbededHolder
 
-        private void displayShortContMenu(BaseHolderControl.ShortMenu shortMenu, Steema.TeeChart.TChart chart, Infragistics.Win.UltraWinToolbars.ToolBase tool)
-        {
-            CommonFunctions.CalculateShortContMenuPosAndShow(contextMenuStripChart, shortMenu, chart, tool, this);
-        }
-
         /// <summary>
         /// The fund-vs-fund view keeps no chart settings file of its own: the funds come from the
         /// mutual-fund center each time it is opened.
         /// </summary>
-        private void SaveCurrentChartsSetings(string path)
+        private new void SaveCurrentChartsSetings(string path)
         {
         }
 
@@ -190,7 +185,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Hides the panel used to add a fund line.
         /// </summary>
-        private void HidePanels()
+        protected override void HidePanels()
         {
             panelAddLine.Visible = false;
         }
@@ -198,7 +193,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Gives each fund line its base name back as title.
         /// </summary>
-        private void RestoreSeriesTitles()
+        protected override void RestoreSeriesTitles()
         {
             foreach (KeyValuePair<string, Series> kvSeries in dictOfMainSeries)
                 kvSeries.Value.Title = GetBaseName(kvSeries.Key);

@@ -28,7 +28,7 @@ using Path = System.IO.Path;
 
 namespace DorteRo.CustomChart
 {
-    public partial class FoundVsFound : BaseHolderControl
+    public partial class FoundVsFound : BaseCustomChartHolderControl
     {
         public event ChartWasChangedEventHandler ChartWasChanged;
 
@@ -251,10 +251,7 @@ namespace DorteRo.CustomChart
 
         #region Component Designer generated code
 
-        private Panel topPanel;
-        private TChart topChart;
         private IContainer components;
-        public KeyStatsCommonRequest requestManager;
         private string keyFirstPart;
         /// <summary>
         /// The fixed name used for consensus series.
@@ -268,19 +265,12 @@ namespace DorteRo.CustomChart
         private UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Top;
         private UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Bottom;
         private ImageList imageListTools;
-        private ContextMenuStrip contextMenuStripChart;
         private ToolStripMenuItem frequencyToolStripMenuItem;
         private ToolStripMenuItem monthlyToolStripMenuItem;
-        private ToolStripMenuItem displayDataToolStripMenuItem;
         private CustomOverlaysWrapper overlaysWrapper;
-        private KeyStatsCommonRequest.Frequency frequency;
-        private DateTime baseDate;
-        private DateTime endDate;
         private bool customEndDate;
         private DateTime minDate;
         private DateTime maxDate;
-        private CursorTool cursorTool1;
-        private bool dataIsDisplayed;
         private ToolStripMenuItem historyToolStripMenuItem;
         private ToolStripMenuItem defaultToolStripMenuItem;
         private ToolStripMenuItem year1ToolStripMenuItem;
@@ -292,39 +282,11 @@ namespace DorteRo.CustomChart
         private ToolStripMenuItem customToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem scaleToolStripMenuItem;
-        private ContextBase.InternalState internalState;
         private ChartPresentation chartPresentation;
-        private ContextBase.DisplayAs displayLineAs;
-        private string selectedMainKey;
-        private string selectedMainConsencusKey;
-        private Series selectedMainLine;
-        private Series selectedMainConsensusLine;
-        private ContextBase saveLastUsedTickers;
-        private ChartState chartState;
-        private ContextBase.PricePresentAs priceTypeState;
-        public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagers;
-        public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr;
         public bool needDPforTchIndAndOvr;
-        public string currentNewMainKey;
-        public Dictionary<string, ActionDescription> dictOfMainActionDescription;
-        public Dictionary<string, ContextBase> dictOfMainContextBase;
-        public Dictionary<string, Series> dictOfMainSeries;
-        public Dictionary<string, Series> dictOfMainConsensusSeries;
-        public Dictionary<string, Series> dictOfMainSeriesSelected;
-        public Dictionary<string, PriceInfo> dictOfPriceInfoForMore;
-        private Panel panelAddLine;
         private GroupBox categoryGroupBox;
-        private RadioButton economicsOvrRadioButton;
-        private RadioButton indicesRadioButton;
-        private RadioButton aggregateRadioButton;
-        private RadioButton tickerRadioButton;
         private GroupBox timeSeriesGroupBox;
-        private Button addButton;
-        public TextBox TimeSeriesNameTextBox;
-        private Button choiseTimeSeriesButton;
-        private RadioButton valuationRadioButton;
-        private RadioButton fundamentalRadioButton;
-        private RadioButton ovrPriceRadioButton;
+        public new TextBox TimeSeriesNameTextBox;
         private GroupBox colorGroupBox;
         private RadioButton customColorRadioButton;
         private RadioButton autoColorRadioButton;
@@ -332,33 +294,21 @@ namespace DorteRo.CustomChart
         private Label colorLabel;
         private Color customColor;
         private ColorDialog colorDialog;
-        public TextBox nameOfDisplayTextBox;
+        public new TextBox nameOfDisplayTextBox;
         private Button choiseCategoryButton;
-        private Label forLabel;
         private Button clearAllButton;
-        private RadioButton EtfTickerRadioButton;
-        private RadioButton MFTickerRadioButton;
         private Label label1;
-        private Button ClearSelectedButton;
         private DataSet seriesDescription;
         private List<Color> collorsList;
         private int indexOfColor;
         private GroupBox displayAsGroupBox;
         private RadioButton displayAsValueRadioButton;
-        private RadioButton displayAsPerformanceRadioButton;
-        private ComboBox comboBoxDisplay;
-        private ToolTip toolTipDisplay;
-        private ToolTip toolTipCategory;
-        private ToolTip toolTipTimeSeries;
         private bool fromLeft;
-        private GroupBox groupBoxPriceAs;
-        private ComboBox comboBoxPriceAs;
         private Axis axis1;
         private Axis axis2;
         private Axis axis3;
         private bool itIsLoadTime;
         private bool chartChanged;
-        private ContextBase.IndicatorType firstIndState;
         private Line line1;
         private Line line2;
         private Line line3;
@@ -367,41 +317,24 @@ namespace DorteRo.CustomChart
         private Line line6;
         private Line line7;
         private Line line8;
-        private Line line9;
-        private Line line10;
         private Line line11;
-        private Line line12;
-        private Line line13;
         private Line line14;
         private Volume volume1;
         private Points points1;
         private Points points2;
         private Bar3D bar3D1;
         private Bar3D bar3D2;
-        private ToolTip toolTip1;
         private Axis axis4;
-        private ContextBase.IndicatorType secondIndState;
         private Rectangle cursorRectNext;
-        private ColorLine colorLineLeft;
-        private ColorLine colorLineRight;
-        private Panel panelManageSetIndicatorsAndOverlays;
         private Panel panel4;
         private Button buttonHideOptionsFromAddPanel;
         private Button buttonSaveFormAddPanel;
-        private SaveFileDialog saveFileDialog;
         private Button buttonOpenFormAddPanel;
         private OpenFileDialog openFileDialog;
         private Rectangle cursorRectPrev;
-        private ColorLine colorLineCursor;
         private Line line15;
-        private double currentXvalue;
         private bool itIsReturnsPerformance;
-        private Color lastSelectedColor;
-        private RadioButton ovrPriceRadioButtonAndVolume;
         private string externalInputPath;
-        private ContextBase localContext;
-        private ContextBase configContext;
-        private ActionDescription localAction;
         private ComboBox comboBoxMFTimeSeries;
         public TextBox nameOfDisplayTextBoxOuter;
         private Button choiseCategoryButtonOuter;
@@ -409,7 +342,6 @@ namespace DorteRo.CustomChart
         private RadioButton indicesRadioButtonOuter;
         private RadioButton EtfTickerRadioButtonOuter;
         private Button addButtonOuter;
-        private bool itIsTimeForPanelsHide;
         private Button ClearSelectedButtonOuter;
         private int indexOfUpdated;
         private Button buttonDefaultOuter;
@@ -449,7 +381,6 @@ namespace DorteRo.CustomChart
         private Button buttonRecentReturn;
         private PictureBox pictureBox1;
         private string sd9;
-        public MFKeyCenterHolderControl.MFCenterStatus mfStatus;
         private Button buttonOverview;
         private Panel panel1;
         private RadioButton radioButtonOverview;

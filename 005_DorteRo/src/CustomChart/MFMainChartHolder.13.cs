@@ -19,7 +19,7 @@ using System.Data;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : DorteRo.BaseControls.BaseHolderControl
+	public partial class MFMainChartHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
         /// <summary>
         /// Picking from the category list adds the chosen item immediately, and the Add button is
@@ -514,12 +514,6 @@ namespace DorteRo.CustomChart
 			onlyPerformance, 
 			onlyValue,
 			mixPerformanceAndValue
-		};
-
-		public enum ChartState
-		{
-			tsNormal,
-			tsUpdate
 		};
 
 		public delegate void ChartWasChangedEventHandler(object sender, EventArgs e);

@@ -27,7 +27,7 @@ using DorteRo.Properties;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : BaseHolderControl
+	public partial class MFMainChartHolder : BaseCustomChartHolderControl
 	{
 		#region DisplayPart
 
@@ -332,7 +332,7 @@ namespace DorteRo.CustomChart
 			baseDate = CommonFunctions.GetHistoryBaseDate(historyToolStripMenuItem, context);
 		}
 
-		private void InitInteractiveChoises()
+		private new void InitInteractiveChoises()
 		{
 			nameOfDisplayTextBox.Text = context.mainMFTicker;
 

@@ -14,7 +14,7 @@ using DorteRo.KeyStats.KeyStatsCommon;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : BaseHolderControl
+	public partial class MFMainChartHolder : BaseCustomChartHolderControl
 	{
 		/// <summary>
 		/// Performance and percentage-change modes count as percent-style; value and
@@ -415,7 +415,7 @@ namespace DorteRo.CustomChart
 				catch (Exception) { }
 			}
 		}
-		private void ClearVolume()
+		protected override void ClearVolume()
 		{
 			volume1.Clear();
 			volume1.Active = false;
@@ -793,7 +793,7 @@ namespace DorteRo.CustomChart
 		/// <summary>
 		/// Returns an empty string when the key has no action description.
 		/// </summary>
-		private string GetBaseName(string mainKey)
+		protected override string GetBaseName(string mainKey)
 		{
 			if (dictOfMainActionDescription.ContainsKey(mainKey))
 			{
@@ -805,7 +805,7 @@ namespace DorteRo.CustomChart
 		/// An unsaved chart, the restore file "MFT__T" or the default settings show only the start
 		/// date. A named setting shows its file name, plus the date when series exist.
 		/// </summary>
-		private void InitTitles()
+		protected override void InitTitles()
 		{
 			string settingName = null;
 			if (!Properties.Settings.Default.TEnvironment)

@@ -15,7 +15,7 @@ using DorteRo.BaseControls;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : BaseHolderControl
+	public partial class MFMainChartHolder : BaseCustomChartHolderControl
     {
 
         #region Hide Methodes
@@ -365,7 +365,7 @@ namespace DorteRo.CustomChart
         /// Price" gives "ABC". Titles without "Price", or contexts with no price presentation, add
         /// nothing.
         /// </summary>
-        private void AddPriceChoise(string key,ActionDescription cloneActtion, ContextBase createdContext)
+        private new void AddPriceChoise(string key,ActionDescription cloneActtion, ContextBase createdContext)
         {
             // tsExist is a field. After the call it tells whether the entry was already in the
             // menu.
@@ -515,7 +515,7 @@ namespace DorteRo.CustomChart
         /// Opens the industry picker. Only on OK are the action, industry type and code, and the
         /// label set. Returns true only then.
         /// </summary>
-        private bool AddAgregateTS()
+        private new bool AddAgregateTS()
         {
             bool ret = false;
             DorteRo.commonGUI.IndustryExplorer map = new DorteRo.commonGUI.IndustryExplorer();
@@ -541,7 +541,7 @@ namespace DorteRo.CustomChart
         /// Opens the economic series picker. On OK it stores the key and name and picks the
         /// action's state from the series frequency.
         /// </summary>
-        private bool AddEconomicTS()
+        private new bool AddEconomicTS()
         {
             bool ret = false;
 
@@ -635,7 +635,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Right clicks are ignored so the context menu does not toggle the selection.
         /// </summary>
-        private void topChart_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
+        private new void topChart_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
         {
             if(e.Button== MouseButtons.Right)
             {

@@ -24,7 +24,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : DorteRo.BaseControls.BaseHolderControl
+	public partial class MFMainChartHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
 	{
 		private void RestoreSelectedSettings()
 		{
@@ -262,7 +262,7 @@ namespace DorteRo.CustomChart
 		{
 			industryName.Text = selectedName;
 		}
-		private void choiseCategoryButton_Click(object sender, EventArgs e)
+		private new void choiseCategoryButton_Click(object sender, EventArgs e)
 		{
 			this.SelectCategory();
 		}
@@ -335,7 +335,7 @@ namespace DorteRo.CustomChart
 			}
 			return result;
 		}
-		private bool ChoiseTicker()
+		private new bool ChoiseTicker()
 		{
 			bool result = false;
 			TickerListLookUp tickerListLookUp = new TickerListLookUp();
@@ -603,7 +603,7 @@ namespace DorteRo.CustomChart
 			}
 			this.chartChanged = false;
 		}
-		private void SaveSettingsAfterAddOrUpdate()
+		private new void SaveSettingsAfterAddOrUpdate()
 		{
 			string a = null;
 			if (!DorteRo.Properties.Settings.Default.TEnvironment)
@@ -641,7 +641,7 @@ namespace DorteRo.CustomChart
 				this.SaveCurrentChartsSetings(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE);
 			}
 		}
-		public void SaveCurrentChartsSetings(string path_In)
+		public override void SaveCurrentChartsSetings(string path_In)
 		{
 			// Nothing is saved while the key center is in its details state.
 			if (this.mfStatus != MFKeyCenterHolderControl.MFCenterStatus.mfcDetails)

@@ -10,7 +10,7 @@ namespace DorteRo.CustomChart
     /// <summary>
     /// Summary description for MFMainChartHolder.
     /// </summary>
-    public partial class MFMainChartHolder : DorteRo.BaseControls.BaseHolderControl
+    public partial class MFMainChartHolder : DorteRo.BaseControls.BaseCustomChartHolderControl
     {
 
         #region Class Functions
@@ -22,7 +22,7 @@ namespace DorteRo.CustomChart
         /// series. Nothing is done while the panel is hidden, so the table can be stale until it is
         /// shown and this runs again.
         /// </summary>
-        private void FillIntervalChangeTable()
+        protected override void FillIntervalChangeTable()
         {
             if (!panelIntervalChange.Visible)
             {
@@ -337,7 +337,7 @@ namespace DorteRo.CustomChart
             CorrectIndicatorsToolTips();
         }
 
-        private void SetParamsAndUpdateTech()
+        private new void SetParamsAndUpdateTech()
         {
             try
             {

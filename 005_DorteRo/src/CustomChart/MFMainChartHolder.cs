@@ -27,10 +27,8 @@ using DorteRo.MFKeyCenter;
 
 namespace DorteRo.CustomChart
 {
-	public partial class MFMainChartHolder : BaseHolderControl
+	public partial class MFMainChartHolder : BaseCustomChartHolderControl
 	{
-		private System.Windows.Forms.Panel topPanel;
-		private Steema.TeeChart.TChart topChart;
 		private System.ComponentModel.IContainer components;
 		private string keyFirstPart;
 		private const string consensusName = "Consensus";
@@ -41,12 +39,9 @@ namespace DorteRo.CustomChart
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Top;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _BaseHolderControl_Toolbars_Dock_Area_Bottom;
 		private System.Windows.Forms.ImageList imageListTools;
-		private System.Windows.Forms.ContextMenuStrip contextMenuStripChart;
 		private System.Windows.Forms.ToolStripMenuItem frequencyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem displayDataToolStripMenuItem;
 		private bool customEndDate;
-		private Steema.TeeChart.Tools.CursorTool cursorTool1;
 		private System.Windows.Forms.ToolStripMenuItem historyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem defaultToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem year1ToolStripMenuItem;
@@ -59,28 +54,9 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 		private System.Windows.Forms.ToolStripMenuItem scaleToolStripMenuItem;
 		private MFMainChartHolder.ChartPresentation chartPresentation;
-		private ContextBase.DisplayAs displayLineAs;
-		private string selectedMainKey;
-		private string selectedMainConsencusKey;
-		private Steema.TeeChart.Styles.Series selectedMainLine;
-		private Steema.TeeChart.Styles.Series selectedMainConsensusLine;
-		private MFMainChartHolder.ChartState chartState;
-		private ContextBase.PricePresentAs priceTypeState;
 		public bool needDPforTchIndAndOvr;
-		public string currentNewMainKey;
-		private System.Windows.Forms.Panel panelAddLine;
 		private System.Windows.Forms.GroupBox categoryGroupBox;
-		private System.Windows.Forms.RadioButton economicsOvrRadioButton;
-		private System.Windows.Forms.RadioButton indicesRadioButton;
-		private System.Windows.Forms.RadioButton aggregateRadioButton;
-		private System.Windows.Forms.RadioButton tickerRadioButton;
 		private System.Windows.Forms.GroupBox timeSeriesGroupBox;
-		private System.Windows.Forms.Button addButton;
-		public ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox TimeSeriesNameTextBox;
-		private System.Windows.Forms.Button choiseTimeSeriesButton;
-		private System.Windows.Forms.RadioButton valuationRadioButton;
-		private System.Windows.Forms.RadioButton fundamentalRadioButton;
-		private System.Windows.Forms.RadioButton ovrPriceRadioButton;
 		private System.Windows.Forms.GroupBox colorGroupBox;
 		private System.Windows.Forms.RadioButton customColorRadioButton;
 		private System.Windows.Forms.RadioButton autoColorRadioButton;
@@ -88,92 +64,30 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.Label colorLabel;
 		private System.Drawing.Color customColor;
 		private System.Windows.Forms.ColorDialog colorDialog;
-		public ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBox;
 		private System.Windows.Forms.Button choiseCategoryButton;
-		private System.Windows.Forms.Label forLabel;
 		private System.Windows.Forms.Button clearAllButton;
-		private System.Windows.Forms.RadioButton EtfTickerRadioButton;
-		private System.Windows.Forms.RadioButton MFTickerRadioButton;
 		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Button ClearSelectedButton;
 		private List<Color> collorsList;
 		private System.Windows.Forms.GroupBox displayAsGroupBox;
 		private System.Windows.Forms.RadioButton displayAsValueRadioButton;
-		private System.Windows.Forms.RadioButton displayAsPerformanceRadioButton;
-		private System.Windows.Forms.ComboBox comboBoxDisplay;
-		private System.Windows.Forms.ToolTip toolTipDisplay;
-		private System.Windows.Forms.ToolTip toolTipCategory;
-		private System.Windows.Forms.ToolTip toolTipTimeSeries;
 		private bool fromLeft;
-		private System.Windows.Forms.GroupBox groupBoxPriceAs;
-		private System.Windows.Forms.ComboBox comboBoxPriceAs;
 		private Steema.TeeChart.Axis axis1;
 		private Steema.TeeChart.Axis axis2;
 		private Steema.TeeChart.Axis axis3;
-		private bool itIsUpdateTime;
-		private bool tsExist;
 		private bool mainHasTechnical;
 		private bool chartChanged;
 		private bool autoSaveChartDefinitiondAfterCorrectProblem;
-		private DataRow[] reqValueClose;
-		private DataRow[] reqDateClose;
-		private DataRow[] reqPriceOpenValue;
-		private DataRow[] reqPriceHighValue;
-		private DataRow[] reqPriceLowValue;
-		private DataRow[] reqVolumeValue;
-		private DataRow[] reqVolumeDate;
-		private DataRow[] reqValueCloseSP500;
-		private DataRow[] reqDateValueCloseSP500;
-		private DataTable tblIntervalRelative;
-		private DataRow[] reqDailyPriceCloseValue;
-		private DataRow[] reqDailyPriceCloseDate;
-		private DataRow[] reqDailyPriceOpenValue;
-		private DataRow[] reqDailyPriceHighValue;
-		private DataRow[] reqDailyPriceLowValue;
-		private DataRow[] reqDailyVolumeValue;
-		private DataRow[] reqDailyVolumeDate;
-		private bool intervalChangeIsDisplayed;
 		private bool dragingPanel;
-		private System.Windows.Forms.Panel panelIntervalChange;
 		private System.Windows.Forms.Button buttonClose;
-		private FarPoint.Win.Spread.FpSpread fpSpread1;
 		private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
-		private System.Windows.Forms.ToolStripMenuItem displayIntervalChangeToolStripMenuItem;
-		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-		private System.Windows.Forms.Panel panelTechical;
 		private System.Windows.Forms.Button buttonBack;
 		private System.Windows.Forms.GroupBox groupBoxInd;
-		private System.Windows.Forms.NumericUpDown secondIndPrm3;
-		private System.Windows.Forms.NumericUpDown secondIndPrm2;
-		private System.Windows.Forms.NumericUpDown secondIndPrm1;
-		private System.Windows.Forms.NumericUpDown firstIndPrm3;
-		private System.Windows.Forms.NumericUpDown firstIndPrm2;
-		private System.Windows.Forms.NumericUpDown firstIndPrm1;
-		private System.Windows.Forms.ComboBox secondIndCB;
-		private System.Windows.Forms.ComboBox firstIndCB;
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.GroupBox groupBoxDisplay;
-		private System.Windows.Forms.CheckBox volumeCheckBox;
-		private System.Windows.Forms.Button updateButton;
 		private System.Windows.Forms.GroupBox groupBoxOverlays;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm3;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm2;
-		private System.Windows.Forms.NumericUpDown secondOvrPrm1;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm3;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm2;
-		private System.Windows.Forms.NumericUpDown firstOvrPrm1;
-		private System.Windows.Forms.ComboBox secondOverlayCB;
-		private System.Windows.Forms.ComboBox firstOverlayCB;
 		private System.Windows.Forms.Button buttonMore;
 		private System.Windows.Forms.GroupBox groupBoxPriceSeries;
-		private System.Windows.Forms.ComboBox comboBoxPriceSeries;
-		private string currentIntervalMainKey;
-		private string currentTechnicalMainKey;
-		private string currentTechnicalTitle;
-		private ContextBase.OverlayType firstOverlayState;
-		private ContextBase.OverlayType secondOverlayState;
-		private ContextBase.IndicatorType firstIndState;
 		private Steema.TeeChart.Styles.Series mainBaseSeries;
 		private Steema.TeeChart.Styles.Line mainLine;
 		private Steema.TeeChart.Styles.Line line1;
@@ -184,41 +98,26 @@ namespace DorteRo.CustomChart
 		private Steema.TeeChart.Styles.Line line6;
 		private Steema.TeeChart.Styles.Line line7;
 		private Steema.TeeChart.Styles.Line line8;
-		private Steema.TeeChart.Styles.Line line9;
-		private Steema.TeeChart.Styles.Line line10;
 		private Steema.TeeChart.Styles.Line line11;
-		private Steema.TeeChart.Styles.Line line12;
-		private Steema.TeeChart.Styles.Line line13;
 		private Steema.TeeChart.Styles.Line line14;
 		private Steema.TeeChart.Styles.Volume volume1;
 		private Steema.TeeChart.Styles.Points points1;
 		private Steema.TeeChart.Styles.Points points2;
 		private Steema.TeeChart.Styles.Bar3D bar3D1;
 		private Steema.TeeChart.Styles.Bar3D bar3D2;
-		private System.Windows.Forms.ToolTip toolTip1;
 		private Steema.TeeChart.Axis axis4;
 		private System.Windows.Forms.Button ClearAllButtonFromTech;
-		private System.Windows.Forms.Button buttonDeleteSelectedFromTech;
-		private ContextBase.IndicatorType secondIndState;
-		private Steema.TeeChart.Tools.ColorLine colorLineLeft;
-		private Steema.TeeChart.Tools.ColorLine colorLineRight;
-		private System.Windows.Forms.Panel panelManageSetIndicatorsAndOverlays;
 		private System.Windows.Forms.Panel panel4;
-		private System.Windows.Forms.Button buttonSetIndicatorsAndOverlays;
 		private System.Windows.Forms.Button buttonHideOptionsFromAddPanel;
 		private System.Windows.Forms.Button buttonHideFromTechPanel;
 		private System.Windows.Forms.Button buttonSaveFormAddPanel;
 		private System.Windows.Forms.Button buttonSaveFromTechPanel;
-		private System.Windows.Forms.SaveFileDialog saveFileDialog;
 		private System.Windows.Forms.Button buttonOpenFormAddPanel;
 		private System.Windows.Forms.Button buttonOpenFromTechPanel;
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
-		private Steema.TeeChart.Tools.ColorLine colorLineCursor;
 		private Steema.TeeChart.Styles.Line line15;
 		private bool itIsReturnsPerformance;
-		private System.Windows.Forms.RadioButton ovrPriceRadioButtonAndVolume;
 		private string externalInputPath;
-		private ActionDescription localAction;
 		private System.Windows.Forms.ComboBox comboBoxMFTimeSeries;
 		public ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBoxOuter;
 		private System.Windows.Forms.Button choiseCategoryButtonOuter;
@@ -226,16 +125,13 @@ namespace DorteRo.CustomChart
 		private System.Windows.Forms.RadioButton indicesRadioButtonOuter;
 		private System.Windows.Forms.RadioButton EtfTickerRadioButtonOuter;
 		private System.Windows.Forms.Button addButtonOuter;
-		private bool itIsTimeForPanelsHide;
 		private System.Windows.Forms.Button ClearSelectedButtonOuter;
 		private System.Windows.Forms.Button buttonDefaultOuter;
 		public string defaultIndexResourceName;
 		public string indexName;
 		public bool indexExist;
-		public MFKeyCenterHolderControl.MFCenterStatus mfStatus;
 		private bool clearAllIndexes;
 		public event MFMainChartHolder.ChartWasChangedEventHandler ChartWasChanged;
-		public KeyStatsCommonRequest requestManager = new KeyStatsCommonRequest();
 		/// <summary>
 		/// Empty until a default rectangle is stored.
 		/// </summary>
@@ -245,36 +141,22 @@ namespace DorteRo.CustomChart
 		/// The constructor reads this value to pick the base date and the chart's time increment,
 		/// so it must be set before the constructor body runs.
 		/// </summary>
-		private KeyStatsCommonRequest.Frequency frequency = KeyStatsCommonRequest.Frequency.monthly;
 		/// <summary>
 		/// This value is only a placeholder. The constructor replaces it with the standard monthly
 		/// base date.
 		/// </summary>
-		private DateTime baseDate = DateTime.Now;
 		/// <summary>
 		/// Today rather than Now, so the end date carries no time of day.
 		/// </summary>
-		private DateTime endDate = DateTime.Today;
 		private DateTime minDate = DateTime.Now;
 		private DateTime maxDate = DateTime.Now;
 		/// <summary>
 		/// This is taken from the global setting once, when the control is created.
 		/// </summary>
-		private bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
-		private ContextBase.InternalState internalState = ContextBase.InternalState.stockTicker;
-		private ContextBase saveLastUsedTickers = new ContextBase();
 		/// <summary>
 		/// The dictionaries below are keyed by the series key string, and they are public, so code
 		/// outside this control can change them.
 		/// </summary>
-		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
-		public Dictionary<string, KeyStatsCommonRequest> dictOfRequestManagersDPforTchIndAndOvr = new Dictionary<string, KeyStatsCommonRequest>();
-		public Dictionary<string, ActionDescription> dictOfMainActionDescription = new Dictionary<string, ActionDescription>();
-		public Dictionary<string, ContextBase> dictOfMainContextBase = new Dictionary<string, ContextBase>();
-		public Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainSeries = new Dictionary<string, Steema.TeeChart.Styles.Series>();
-		public Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainConsensusSeries = new Dictionary<string, Steema.TeeChart.Styles.Series>();
-		public Dictionary<string, Steema.TeeChart.Styles.Series> dictOfMainSeriesSelected = new Dictionary<string, Steema.TeeChart.Styles.Series>();
-		public Dictionary<string, PriceInfo> dictOfPriceInfoForMore = new Dictionary<string, PriceInfo>();
 		private DataSet seriesDescription = new DataSet();
 		/// <summary>
 		/// -1 means no automatic colour has been handed out yet.
@@ -289,10 +171,6 @@ namespace DorteRo.CustomChart
 		/// <summary>
 		/// NaN means there is no current cursor x position.
 		/// </summary>
-		private double currentXvalue = double.NaN;
-		private Color lastSelectedColor = Color.White;
-		private ContextBase localContext = new ContextBase();
-		private ContextBase configContext = new ContextBase();
 		private int indexOfUpdated = -1;
 		/// <summary>
 		/// This array has a fixed size of ten slots, so any index outside 0..9 throws.
