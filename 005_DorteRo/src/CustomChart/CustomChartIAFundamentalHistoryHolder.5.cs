@@ -760,6 +760,9 @@ namespace DorteRo.CustomChart
         public override void InitState(ActionDescription ad)
         {
             ClearIntervalChange();
+            // A company's price line (Add with Price) is asked with the price performance action,
+            // as the index and industry lines are.
+            localAction = mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone();
             InitInteractiveChoises();
         }
 

@@ -1566,6 +1566,16 @@ namespace DorteRo.CustomChart
 			this.buttonClose.Click += this.buttonClose_Click;
 			this.choiseCategoryButton.Click += this.choiseCategoryButton_Click;
 			this.addButton.Click += this.addButton_Click;
+			this.clearAllButton.Click += this.clearAllButton_Click;
+			this.ClearSelectedButton.Click += this.ClearSelectedButton_Click;
+			this.buttonMore.Click += this.buttonMore_Click;
+			this.buttonBack.Click += this.buttonBack_Click;
+			this.updateButton.Click += this.updateButton_Click;
+			this.buttonHideFromTechPanel.Click += this.buttonHideFromTechPanel_Click;
+			this.buttonOpenFormAddPanel.Click += this.buttonOpenFormAddPanel_Click;
+			this.buttonOpenFromTechPanel.Click += this.buttonOpenFormAddPanel_Click;
+			this.buttonSaveFormAddPanel.Click += this.buttonSaveFormAddPanel_Click;
+			this.buttonSaveFromTechPanel.Click += this.buttonSaveFormAddPanel_Click;
 			this.displayIntervalChangeToolStripMenuItem.Click += this.displayIntervalChangeToolStripMenuItem_Click;
 			this.choiseTimeSeriesButton.Click += this.choiseTimeSeriesButton_Click;
 			this.choiseRelativeButton.Click += this.choiseRelativeButton_Click;

@@ -400,9 +400,9 @@ namespace DorteRo.CustomChart
 					{
 						// A context whose fund ticker matches the panel's current fund is saved
 						// under the placeholder "MFMainTicker", so the file can be reused for
-						// another fund. These entries are inserted at the front, so they come
-						// first in the file.
-						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
+						// another fund (a company or index line keeps its own ticker). These entries
+						// are inserted at the front, so they come first in the file.
+						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair.Value.internalState == ContextBase.InternalState.tickerMF && keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
 						{
 							keyValuePair.Value.mainMFTicker = "MFMainTicker";
 							keyValuePair.Value.ticker = "MFMainTicker";
@@ -1562,6 +1562,8 @@ namespace DorteRo.CustomChart
 				this.configContext.internalState = this.internalState;
 				this.configContext.displayAs = this.displayLineAs;
 				this.configContext.pricePresentAs = this.priceTypeState;
+				// The new line's title starts with the text of the name box.
+				this.currentTextTickerForAddSeries = this.nameOfDisplayTextBox.Text;
 				if (this.InitStateByAction(this.localAction, out ActionDescription cloneAction, out Series series))
 				{
 					// Only a price overlay that had technicals keeps them. The key now points at
@@ -1711,12 +1713,71 @@ namespace DorteRo.CustomChart
 			{
 				case ContextBase.InternalState.economic:
 					return !string.IsNullOrEmpty(configContext.economicMainTicker);
-				case ContextBase.InternalState.tickerMF:
-					return !string.IsNullOrEmpty(configContext.mainMFTicker);
-				case ContextBase.InternalState.tickerETF:
-					return !string.IsNullOrEmpty(configContext.mainETFTicker);
 				default:
-					return !string.IsNullOrEmpty(configContext.ticker);
+					// The name box holds the ticker (or the picked name) that fills the context.
+					return !string.IsNullOrEmpty(nameOfDisplayTextBox.Text);
+			}
+		}
+
+		// Joined from CustomChartPriceActionHolder and CustomChartEmbededHolder: the buttons of the
+		// add-line and technical panels.
+
+		private void clearAllButton_Click(object sender, EventArgs e)
+		{
+			ClearAll(true);
+		}
+
+		private void ClearSelectedButton_Click(object sender, EventArgs e)
+		{
+			ClearSelected(true);
+		}
+
+		private void buttonMore_Click(object sender, EventArgs e)
+		{
+			if (comboBoxPriceSeries.Items.Count > 0)
+				if (comboBoxPriceSeries.SelectedIndex == -1 || comboBoxPriceSeries.SelectedIndex >= comboBoxPriceSeries.Items.Count)
+					comboBoxPriceSeries.SelectedIndex = 0;
+			groupBoxPriceSeries.Enabled = comboBoxPriceSeries.Items.Count > 0;
+			groupBoxOverlays.Enabled = groupBoxPriceSeries.Enabled;
+			groupBoxInd.Enabled = groupBoxPriceSeries.Enabled;
+			groupBoxDisplay.Enabled = groupBoxPriceSeries.Enabled;
+			updateButton.Enabled = groupBoxPriceSeries.Enabled;
+			panelTechical.BringToFront();
+		}
+
+		private void buttonBack_Click(object sender, EventArgs e) => panelAddLine.BringToFront();
+
+		private void updateButton_Click(object sender, EventArgs e)
+		{
+			DoDisplay();
+			SaveSettingsAfterAddOrUpdate();
+			CorrectIndicatorsToolTips();
+		}
+
+		private void buttonHideFromTechPanel_Click(object sender, EventArgs e)
+		{
+			HidePanels();
+		}
+
+		private void buttonOpenFormAddPanel_Click(object sender, EventArgs e)
+		{
+			if (openFileDialog.ShowDialog() == DialogResult.OK)
+			{
+				ClearAll(false);
+				LoadCurrentChartsSetings(openFileDialog.FileName);
+				DoDisplay();
+			}
+		}
+
+		private void buttonSaveFormAddPanel_Click(object sender, EventArgs e)
+		{
+			saveFileDialog.InitialDirectory = DorteRo.Properties.Settings.Default.DirectotyOfSharingArea.Length > 0 ?
+				String.Format("{0}\\Inputs", DorteRo.Properties.Settings.Default.DirectotyOfSharingArea) : ConstantsHolder.userRootDir + "\\Inputs";
+			if (saveFileDialog.ShowDialog() == DialogResult.OK)
+			{
+				SaveCurrentChartsSetings(saveFileDialog.FileName);
+				InitTitles();
+				topChart.Refresh();
 			}
 		}
 	}
