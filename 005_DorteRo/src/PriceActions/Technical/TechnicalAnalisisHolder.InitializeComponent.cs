@@ -197,6 +197,11 @@ namespace DorteRo.PriceActions.Technical
 			this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.topChart.Tools.Add(this.cursorToolIntervalRight);
 			this.topChart.Tools.Add(this.cursorToolIntervalLeft);
+			// line22 (EPS surprise), line23 (sales surprise) and line24 (splits, dividends, insider trades) carry
+			// the events that topChart_AfterDraw marks on the price; the lines themselves are not drawn.
+			this.line22.LinePen.Visible = false;
+			this.line23.LinePen.Visible = false;
+			this.line24.LinePen.Visible = false;
 			this.topChart.Series.Add(this.line22);
 			this.topChart.Series.Add(this.line23);
 			this.topChart.Series.Add(this.line24);
