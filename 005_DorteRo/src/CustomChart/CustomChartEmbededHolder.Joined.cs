@@ -2020,6 +2020,8 @@ namespace DorteRo.CustomChart
 				this.configContext.internalState = this.internalState;
 				this.configContext.displayAs = this.displayLineAs;
 				this.configContext.pricePresentAs = this.priceTypeState;
+				// The new line's title starts with the text of the name box.
+				this.currentTextTickerForAddSeries = this.nameOfDisplayTextBox.Text;
 				if (this.InitStateByAction(this.localAction, out ActionDescription cloneAction, out Steema.TeeChart.Styles.Series series))
 				{
 					// Only a price overlay that had technicals keeps them. The key now points at

@@ -440,6 +440,7 @@ namespace DorteRo.CustomChart
 			internalState = DorteRo.commonManagement.CommonFunctions.GetEtfName(ticker) != string.Empty ? ContextBase.InternalState.tickerETF : ContextBase.InternalState.stockTicker;
 			configContext = context.Clone();
 			configContext.ticker = ticker;
+			currentTextTickerForAddSeries = ticker;
 			configContext.compareCode = "NONE";
 			// Each line has its own group, as a line added with the Add button has.
 			configContext.currentGroupID = DorteRo.commonManagement.CommonFunctions.GetGuidName();
@@ -496,6 +497,8 @@ namespace DorteRo.CustomChart
 		private void RestoreSeriesAndTech(System.Xml.XmlNodeList actions, System.Xml.XmlNodeList contexts, System.Xml.XmlNode techOvrAndInd)
 		{
 			string mainTicker = string.IsNullOrEmpty(context.mainMFTicker) ? context.ticker : context.mainMFTicker;
+			// The saved lines keep their saved titles while they load.
+			itIsLoadTime = true;
 			for (int i = 0; i < actions.Count && i < contexts.Count; i++)
 			{
 				ActionDescription savedAction = ActionDescription.FromString(actions[i].SelectSingleNode("Value").InnerXml.Replace("ampersand", "&"));
@@ -511,6 +514,7 @@ namespace DorteRo.CustomChart
 				localAction = savedAction;
 				InitStateByAction(savedAction, out ActionDescription cloneAction, out Steema.TeeChart.Styles.Series series);
 			}
+			itIsLoadTime = false;
 			if (techOvrAndInd != null)
 				SetRestoringTechOvrAndIndSettings(techOvrAndInd.OuterXml);
 		}

@@ -278,7 +278,7 @@ namespace DorteRo.CustomChart
 		private bool eventIsAdded;
 		private ChartPresentation chartPresentation;
 		private CheckBox checkBoxZI;
-		private bool itIsLoadTime = true;
+		private bool itIsLoadTime;
 		private bool autoSaveChartDefinitiondAfterCorrectProblem;
 		private string currentTextTickerForAddSeries = string.Empty;
 		private ContextBase.PricePresentAs priceTypeState;

@@ -84,9 +84,9 @@ namespace DorteRo.CustomChart
 					{
 						// A context whose fund ticker matches the panel's current fund is saved
 						// under the placeholder "MFMainTicker", so the file can be reused for
-						// another fund. These entries are inserted at the front, so they come
-						// first in the file.
-						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
+						// another fund (a company or index line keeps its own ticker). These entries
+						// are inserted at the front, so they come first in the file.
+						if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair.Value.internalState == ContextBase.InternalState.tickerMF && keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
 						{
 							keyValuePair.Value.mainMFTicker = "MFMainTicker";
 							keyValuePair.Value.ticker = "MFMainTicker";
@@ -1341,6 +1341,8 @@ namespace DorteRo.CustomChart
 				this.configContext.internalState = this.internalState;
 				this.configContext.displayAs = this.displayLineAs;
 				this.configContext.pricePresentAs = this.priceTypeState;
+				// The new line's title starts with the text of the name box.
+				this.currentTextTickerForAddSeries = this.nameOfDisplayTextBox.Text;
 				if (this.InitStateByAction(this.localAction, out ActionDescription cloneAction, out Series series))
 				{
 					if (this.comboBoxRelativeTo.SelectedIndex > 0 && this.localRelativeAction != null)
