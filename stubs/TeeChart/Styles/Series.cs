@@ -63,7 +63,8 @@ namespace Steema.TeeChart.Styles
 		public Color Color
 		{
 			get { return color; }
-			set { color = value; Brush.Color = value; }
+			// A line series is drawn in its colour: setting the colour recolours its line pen too.
+			set { color = value; Brush.Color = value; if (this is BaseLine line) line.LinePen.Color = value; }
 		}
 		public bool ColorEach { get; set; }
 		public bool Active { get; set; } = true;
