@@ -99,6 +99,8 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             this.topChart.Series.Add(this.line3);
             this.topChart.Series.Add(this.line4);
             this.topChart.Tools.Add(this.cursorTool1);
+            // The company's P/E line would take the palette's white (fifth series): it is drawn in the colour of the relative P/E line.
+            this.line7.Color = System.Drawing.Color.Fuchsia;
             this.topChart.Series.Add(this.line7);
             this.topChart.Series.Add(this.line8);
             this.topChart.Series.Add(this.line9);
