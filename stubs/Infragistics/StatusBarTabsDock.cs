@@ -553,6 +553,8 @@ namespace Infragistics.Win.UltraWinDock
 	/// <summary>Holds the windows of unpinned panes.</summary>
 	public class AutoHideControl : Panel
 	{
+		// The area shows only while an unpinned pane flies out of it (ShowPane).
+		public AutoHideControl() { Visible = false; }
 		private UltraDockManager owner;
 		public UltraDockManager Owner
 		{
