@@ -72,7 +72,7 @@ namespace Steema.TeeChart
 		void AssignColors()
 		{
 			for (int i = 0; i < Series.Count; i++)
-				if (Series[i].Color.IsEmpty) Series[i].Color = SeriesColor(i);
+				if (Series[i].Color.IsEmpty) Series[i].AutoColor(SeriesColor(i));
 		}
 
 		internal void EnsureLayout()

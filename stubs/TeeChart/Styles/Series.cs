@@ -66,6 +66,8 @@ namespace Steema.TeeChart.Styles
 			// A line series is drawn in its colour: setting the colour recolours its line pen too.
 			set { color = value; Brush.Color = value; if (this is BaseLine line) line.LinePen.Color = value; }
 		}
+		/// <summary>The palette's colour for a series left without one; a pen the designer set stays.</summary>
+		internal void AutoColor(Color value) { color = value; Brush.Color = value; }
 		public bool ColorEach { get; set; }
 		public bool Active { get; set; } = true;
 		public bool Visible { get { return Active; } set { Active = value; } }
