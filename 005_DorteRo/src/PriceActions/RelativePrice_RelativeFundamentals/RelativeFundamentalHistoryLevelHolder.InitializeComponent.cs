@@ -85,6 +85,9 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			holderToolbar.Tools.AddTool("ShowEst");
 			holderToolbar.Tools.AddTool("3");
 			holderToolbar.Tools.AddTool("Data");
+			// The Q and Y buttons keep their state in their image index (14: quarterly off, 15: annual off).
+			holderToolbar.Tools["Q"].SharedProps.AppearancesSmall.Appearance.Image = 14;
+			holderToolbar.Tools["Y"].SharedProps.AppearancesSmall.Appearance.Image = 15;
 			this._BaseHolderControl_Toolbars_Dock_Area_Left.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Left;
 			this._BaseHolderControl_Toolbars_Dock_Area_Left.Dock = System.Windows.Forms.DockStyle.Left;
 			this._BaseHolderControl_Toolbars_Dock_Area_Left.ToolbarsManager = this.ToolbarsManager;
