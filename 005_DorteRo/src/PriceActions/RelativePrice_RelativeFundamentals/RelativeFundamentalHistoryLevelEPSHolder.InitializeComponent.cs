@@ -88,6 +88,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             holderToolbar.Tools.AddTool("Data");
             holderToolbar.Tools.AddTool("Lagging");
             holderToolbar.Tools["Q"].SharedProps.AppearancesSmall.Appearance.Image = 14;
+            holderToolbar.Tools["Y"].SharedProps.AppearancesSmall.Appearance.Image = 15;
             this._BaseHolderControl_Toolbars_Dock_Area_Left.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Left;
             this._BaseHolderControl_Toolbars_Dock_Area_Left.Dock = System.Windows.Forms.DockStyle.Left;
             this._BaseHolderControl_Toolbars_Dock_Area_Left.ToolbarsManager = this.ToolbarsManager;
