@@ -46,6 +46,9 @@ namespace DorteRo.CustomChart
 			comboBoxDisplay.SelectedIndex = 1;
 			comboBoxPriceAs.SelectedIndex = 1;
 			nameOfDisplayTextBox.Text = this.context.ticker;
+			// The price line is asked with the price performance action, as the fundamental line
+			// below is asked with its own.
+			localAction = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone();
 
 			// addButton_Click reads the current control state. Every setting above has to be in
 			// place before this call, and again before the second call.

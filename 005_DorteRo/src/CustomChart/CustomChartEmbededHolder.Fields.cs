@@ -261,7 +261,7 @@ namespace DorteRo.CustomChart
         private System.Xml.XmlNode chartReportDescription;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private bool eventIsAdded;
-        private bool itIsLoadTime = true;
+        private bool itIsLoadTime;
         private DateTime maxDate = DateTime.Now;
         private string currentNewMainKey;
         private bool intervalChangeIsDisplayed;
