@@ -179,6 +179,9 @@ namespace Steema.TeeChart
 			if (series == null || Contains(series)) return series;
 			base.Add(series);
 			series.SetChart(chart);
+			// A series added without a colour takes the palette's at once, as the control does, so code that
+			// reads its colour before the first paint (axis label colours) gets it.
+			if (series.Color.IsEmpty) series.AutoColor(chart.SeriesColor(Count - 1));
 			chart.dirty = true;
 			chart.Invalidate();
 			return series;
