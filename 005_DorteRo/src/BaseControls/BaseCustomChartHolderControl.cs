@@ -2250,7 +2250,7 @@ namespace DorteRo.BaseControls
         /// <summary>
         /// A series can be added only when a name for the chosen kind of series was picked.
         /// </summary>
-        protected bool ValidateFillContextInput()
+        protected virtual bool ValidateFillContextInput()
         {
             switch (configContext.internalState)
             {
@@ -2312,9 +2312,9 @@ namespace DorteRo.BaseControls
                     {
                         // A context whose fund ticker matches the panel's current fund is saved
                         // under the placeholder "MFMainTicker", so the file can be reused for
-                        // another fund. These entries are inserted at the front, so they come
-                        // first in the file.
-                        if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
+                        // another fund (a company or index line keeps its own ticker). These entries
+                        // are inserted at the front, so they come first in the file.
+                        if (!string.IsNullOrEmpty(this.context.mainMFTicker) && keyValuePair.Value.internalState == ContextBase.InternalState.tickerMF && keyValuePair.Value.mainMFTicker == this.context.mainMFTicker)
                         {
                             keyValuePair.Value.mainMFTicker = "MFMainTicker";
                             keyValuePair.Value.ticker = "MFMainTicker";

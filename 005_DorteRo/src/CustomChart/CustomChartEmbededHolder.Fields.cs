@@ -136,7 +136,7 @@ namespace DorteRo.CustomChart
         private System.Xml.XmlNode chartReportDescription;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private bool eventIsAdded;
-        private bool itIsLoadTime = true;
+        private bool itIsLoadTime;
         private DateTime maxDate = DateTime.Now;
         private bool mouseSet;
         private Rectangle cursorRectPrev = Rectangle.Empty;

@@ -373,6 +373,8 @@ namespace DorteRo.CustomChart
 				this.configContext.internalState = this.internalState;
 				this.configContext.displayAs = this.displayLineAs;
 				this.configContext.pricePresentAs = this.priceTypeState;
+				// The new line's title starts with the text of the name box.
+				this.currentTextTickerForAddSeries = this.nameOfDisplayTextBox.Text;
 				if (this.InitStateByAction(this.localAction, out ActionDescription cloneAction, out Series series))
 				{
 					// Only a price overlay that had technicals keeps them. The key now points at
@@ -423,5 +425,54 @@ namespace DorteRo.CustomChart
 			}
 		}
 
+		/// <summary>
+		/// A series can be added only when a name for the chosen kind of series was picked.
+		/// </summary>
+		protected override bool ValidateFillContextInput()
+		{
+			switch (configContext.internalState)
+			{
+				case ContextBase.InternalState.economic:
+					return !string.IsNullOrEmpty(configContext.economicMainTicker);
+				default:
+					// The name box holds the ticker (or the picked name) that fills the context.
+					return !string.IsNullOrEmpty(nameOfDisplayTextBox.Text);
+			}
+		}
+
+		// Joined from CustomChartPriceActionHolder and CustomChartEmbededHolder: the buttons of the
+		// add-line and technical panels.
+
+		private void buttonMore_Click(object sender, EventArgs e)
+		{
+			if (comboBoxPriceSeries.Items.Count > 0)
+				if (comboBoxPriceSeries.SelectedIndex == -1 || comboBoxPriceSeries.SelectedIndex >= comboBoxPriceSeries.Items.Count)
+					comboBoxPriceSeries.SelectedIndex = 0;
+			groupBoxPriceSeries.Enabled = comboBoxPriceSeries.Items.Count > 0;
+			groupBoxOverlays.Enabled = groupBoxPriceSeries.Enabled;
+			groupBoxInd.Enabled = groupBoxPriceSeries.Enabled;
+			groupBoxDisplay.Enabled = groupBoxPriceSeries.Enabled;
+			updateButton.Enabled = groupBoxPriceSeries.Enabled;
+			panelTechical.BringToFront();
+		}
+
+		private void buttonBack_Click(object sender, EventArgs e) => panelAddLine.BringToFront();
+
+		private void updateButton_Click(object sender, EventArgs e)
+		{
+			DoDisplay();
+			SaveSettingsAfterAddOrUpdate();
+			CorrectIndicatorsToolTips();
+		}
+
+		private void buttonOpenFormAddPanel_Click(object sender, EventArgs e)
+		{
+			if (openFileDialog.ShowDialog() == DialogResult.OK)
+			{
+				ClearAll(false);
+				LoadCurrentChartsSetings(openFileDialog.FileName);
+				DoDisplay();
+			}
+		}
 	}
 }
