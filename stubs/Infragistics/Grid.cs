@@ -652,7 +652,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public int Count => grid.View.SelectedRows.Count;
 		public UltraGridRow this[int index] => Current[index];
-		public void Clear() { grid.View.ClearSelection(); }
+		/// <summary>Clearing the selection in code raises no AfterSelectChange, as in the control (a click's change does).</summary>
+		public void Clear() { grid.ClearSelectionInCode(); }
 		public void AddRange(UltraGridRow[] rows) { foreach (UltraGridRow row in rows) if (row != null) row.View.Selected = true; }
 		public UltraGridRow[] All => Current.ToArray();
 		public IEnumerator<UltraGridRow> GetEnumerator() => Current.GetEnumerator();
@@ -1038,6 +1039,13 @@ namespace Infragistics.Win.UltraWinGrid
 			FireInitializeRows(false);
 			ApplyFilters();
 			ShowValueLists();
+		}
+
+		internal void ClearSelectionInCode()
+		{
+			raising = true;
+			try { View.ClearSelection(); }
+			finally { raising = false; }
 		}
 
 		internal void FireInitializeRows(bool reInitialize) => FireInitializeRows(reInitialize, 0, View.Rows.Count);

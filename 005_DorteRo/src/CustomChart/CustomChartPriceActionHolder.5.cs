@@ -155,9 +155,12 @@ namespace DorteRo.CustomChart
                     {
                         keyStatsCommonRequestRelative = null;
 
-                        if (dictOfRelativeRequestManagers.ContainsKey(kvpKeyStatsCommonRequest.Key))
+                        // A benchmark stands under its own key and the line's group id (InitRelativeRequestManagers).
+                        string relativeKey = dictOfMainRelativeActionDescription.TryGetValue("Main" + dictOfMainContextBase[kvpKeyStatsCommonRequest.Key].currentGroupID, out ActionDescription relativeAd)
+                            ? relativeAd.initStateKey + dictOfMainContextBase[kvpKeyStatsCommonRequest.Key].currentGroupID : kvpKeyStatsCommonRequest.Key;
+                        if (dictOfRelativeRequestManagers.ContainsKey(relativeKey))
                         {
-                            keyStatsCommonRequestRelative = dictOfRelativeRequestManagers[kvpKeyStatsCommonRequest.Key];
+                            keyStatsCommonRequestRelative = dictOfRelativeRequestManagers[relativeKey];
                         }
 
                         resualt = false;
@@ -182,7 +185,7 @@ namespace DorteRo.CustomChart
 
                         if (keyStatsCommonRequestRelative != null)
                         {
-                            localRelativeContext = dictOfMainRelativeContextBase[kvpKeyStatsCommonRequest.Key];
+                            localRelativeContext = dictOfMainRelativeContextBase[relativeKey];
                             localRelativeContext.HistoryFrequency = context.HistoryFrequency;
                             localRelativeContext.HistoryPeriod = context.HistoryPeriod;
 
@@ -535,9 +538,12 @@ namespace DorteRo.CustomChart
                         {
                             keyStatsCommonRequestRelative = null;
 
-                            if (dictOfRelativeRequestManagers.ContainsKey(kvpKeyStatsCommonRequest.Key))
+                            // A benchmark stands under its own key and the line's group id (InitRelativeRequestManagers).
+                            string relativeKey = dictOfMainRelativeActionDescription.TryGetValue("Main" + dictOfMainContextBase[kvpKeyStatsCommonRequest.Key].currentGroupID, out ActionDescription relativeAd)
+                                ? relativeAd.initStateKey + dictOfMainContextBase[kvpKeyStatsCommonRequest.Key].currentGroupID : kvpKeyStatsCommonRequest.Key;
+                            if (dictOfRelativeRequestManagers.ContainsKey(relativeKey))
                             {
-                                keyStatsCommonRequestRelative = dictOfRelativeRequestManagers[kvpKeyStatsCommonRequest.Key];
+                                keyStatsCommonRequestRelative = dictOfRelativeRequestManagers[relativeKey];
                             }
 
                             itIsReturnsPerformance = false;
@@ -565,7 +571,7 @@ namespace DorteRo.CustomChart
 
                             if (keyStatsCommonRequestRelative != null)
                             {
-                                localRelativeContext = dictOfMainRelativeContextBase[kvpKeyStatsCommonRequest.Key];
+                                localRelativeContext = dictOfMainRelativeContextBase[relativeKey];
                                 localRelativeContext.HistoryFrequency = context.HistoryFrequency;
                                 localRelativeContext.HistoryPeriod = context.HistoryPeriod;
 
