@@ -141,6 +141,10 @@ namespace DorteRo.MFKeyCenter
 			this.fpSpreadComposition.Sheets.Add(this.fpSpreadComposition_Sheet1);
 			this.fpSpreadHoldings.Sheets.Add(this.fpSpreadHoldings_Sheet1);
 			this.MFFpSpreadBottom.Sheets.Add(this.MFFpSpreadBottom_Sheet1);
+			this.MFFpSpreadBottom.Sheets[0].Cells[0, 0].Value = "Manager Years";
+			this.MFFpSpreadBottom.Sheets[0].Cells[1, 0].Value = "Morningstar Years";
+			this.MFFpSpreadBottom.Sheets[0].Cells[5, 0].Value = "  Fund Return (%)";
+			this.MFFpSpreadBottom.Sheets[0].Cells[6, 0].Value = "  Fund Ret. – Index Ret.(%)";
 			this.MFFpSpreadRightRecent.Sheets.Add(this.MFFpSpreadRightRecent_Sheet1);
 			this.fpSpreadFundVsFundReturns.Sheets.Add(this.fpSpreadFundVsFundReturns_Sheet1);
 			this.fpSpreadFundVsFundRecentReturns.Sheets.Add(this.fpSpreadFundVsFundRecentReturns_Sheet1);
