@@ -125,5 +125,28 @@ namespace Tests.DorteRo
             Steema.TeeChart.Styles.Series added = chart.Series[before];
             Assert.Equal(21.14, added.YValues[added.Count - 1], 2);
         }
+
+        // The same relative to an ETF (picked as the ETF explorer does: the benchmark's own key
+        // EtfPricePerformance): ALPH less ETFA, 53.26 - 60.56 = -7.30 on 12/11/2026.
+        [Fact]
+        public void PriceOverlaysDrawALineRelativeToThePickedETF()
+        {
+            Control view = Open("TechnicalLevelHolderPricePerformanceOverlays");
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<string, object> field = name => view.GetType().GetField(name, flags).GetValue(view);
+            Steema.TeeChart.TChart chart = (Steema.TeeChart.TChart)field("topChart");
+            Pump(() => chart.Series.Count >= 2);
+            int before = chart.Series.Count;
+            ((ComboBox)field("comboBoxDisplay")).SelectedIndex = 1;
+            ((ComboBox)field("comboBoxRelativeTo")).SelectedIndex = 3;
+            ((Control)field("relativeToNameTextBox")).Text = "ETFA";
+            ActionDescription relative = main.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone();
+            relative.initStateKey = "EtfPricePerformance";
+            view.GetType().GetField("localRelativeAction", flags).SetValue(view, relative);
+            view.GetType().GetMethod("addButton_Click", flags).Invoke(view, new object[] { null, EventArgs.Empty });
+            Pump(() => chart.Series.Count > before && chart.Series[before].Count > 0);
+            Steema.TeeChart.Styles.Series added = chart.Series[before];
+            Assert.Equal(-7.30, added.YValues[added.Count - 1], 2);
+        }
     }
 }
