@@ -764,20 +764,21 @@ namespace DorteRo.Constants
         public const string TS_VolumeRequestByCompany = "VAT_{0}_{1}";
 
         #region history periods, cells and keys named by the views
-        // The history period codes kept in ContextBase.HistoryPeriod (see GetFrequencyByInterval).
-        public const string month1 = "MONTH1";
-        public const string month3 = "MONTH3";
-        public const string month6 = "MONTH6";
-        public const string year1 = "YEAR1";
-        public const string year2 = "YEAR2";
-        public const string year3 = "YEAR3";
-        public const string year5 = "YEAR5";
-        public const string year10 = "YEAR10";
-        public const string year15 = "YEAR15";
-        public const string year20 = "YEAR20";
-        public const string year25 = "YEAR25";
-        public const string year30 = "YEAR30";
-        public const string max = "MAX";
+        // The history period codes kept in ContextBase.HistoryPeriod (see GetFrequencyByInterval), as the
+        // period menu items carry them in their Tag (GetHistoryBaseDate reads these).
+        public const string month1 = "month1";
+        public const string month3 = "month3";
+        public const string month6 = "month6";
+        public const string year1 = "year1";
+        public const string year2 = "year2";
+        public const string year3 = "year3";
+        public const string year5 = "year5";
+        public const string year10 = "year10";
+        public const string year15 = "year15";
+        public const string year20 = "year20";
+        public const string year25 = "year25";
+        public const string year30 = "year30";
+        public const string max = "max";
         /// <summary>
         /// The end mark of a custom period that runs to the newest data ("start;endDate").
         /// </summary>
