@@ -388,6 +388,57 @@ namespace DorteRo.CustomChart
             this.topChart.Header.Lines = new string[] { "", "" };
             this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
+            // contextMenuStripChart: the menu the History, Data, Scale and Delta tools open, the history
+            // periods in their submenu with the tags setHistoryBaseDateToolStripMenuItem_Clicked reads
+            // (as CustomChartEmbededHolder lays it out)
+            // 
+            this.defaultToolStripMenuItem.Text = "Default";
+            this.defaultToolStripMenuItem.Tag = "def";
+            this.defaultToolStripMenuItem.Click += new System.EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.year1ToolStripMenuItem.Text = "1 year";
+            this.year1ToolStripMenuItem.Tag = "year1";
+            this.year1ToolStripMenuItem.Click += new System.EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.years2ToolStripMenuItem.Text = "2 years";
+            this.years2ToolStripMenuItem.Tag = "year2";
+            this.years2ToolStripMenuItem.Click += new System.EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.years3ToolStripMenuItem.Text = "3 years";
+            this.years3ToolStripMenuItem.Tag = "year3";
+            this.years3ToolStripMenuItem.Click += new System.EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.years5ToolStripMenuItem.Text = "5 years";
+            this.years5ToolStripMenuItem.Tag = "year5";
+            this.years5ToolStripMenuItem.Click += new System.EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.years10ToolStripMenuItem.Text = "10 years";
+            this.years10ToolStripMenuItem.Tag = "year10";
+            this.years10ToolStripMenuItem.Click += new System.EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.years15ToolStripMenuItem.Text = "15 years";
+            this.years15ToolStripMenuItem.Tag = "year15";
+            this.years15ToolStripMenuItem.Click += new System.EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.years20ToolStripMenuItem.Text = "20 years";
+            this.years20ToolStripMenuItem.Tag = "year20";
+            this.years20ToolStripMenuItem.Click += new System.EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.years25ToolStripMenuItem.Text = "25 years";
+            this.years25ToolStripMenuItem.Tag = "year25";
+            this.years25ToolStripMenuItem.Click += new System.EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.years30ToolStripMenuItem.Text = "30 years";
+            this.years30ToolStripMenuItem.Tag = "year30";
+            this.years30ToolStripMenuItem.Click += new System.EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.maxToolStripMenuItem.Text = "Max";
+            this.maxToolStripMenuItem.Tag = "max";
+            this.maxToolStripMenuItem.Click += new System.EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.customToolStripMenuItem.Text = "Custom...";
+            this.customToolStripMenuItem.Tag = "custom";
+            this.customToolStripMenuItem.Click += new System.EventHandler(this.setHistoryBaseDateToolStripMenuItem_Clicked);
+            this.defaultToolStripMenuItem.Checked = true;
+            this.historyToolStripMenuItem.Text = "History";
+            this.historyToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.defaultToolStripMenuItem, this.year1ToolStripMenuItem, this.years2ToolStripMenuItem, this.years3ToolStripMenuItem, this.years5ToolStripMenuItem, this.years10ToolStripMenuItem, this.years15ToolStripMenuItem, this.years20ToolStripMenuItem, this.years25ToolStripMenuItem, this.years30ToolStripMenuItem, this.maxToolStripMenuItem, this.customToolStripMenuItem });
+            this.displayDataToolStripMenuItem.Text = "Display Data";
+            this.displayDataToolStripMenuItem.Click += new System.EventHandler(this.displayDataToolStripMenuItem_Clicked);
+            this.scaleToolStripMenuItem.Text = "Log Scale";
+            this.displayIntervalChangeToolStripMenuItem.Text = "View Interval Change For...";
+            this.displayIntervalChangeToolStripMenuItem.Enabled = false;
+            this.contextMenuStripChart.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.historyToolStripMenuItem, this.displayDataToolStripMenuItem, this.toolStripSeparator1, this.scaleToolStripMenuItem, this.displayIntervalChangeToolStripMenuItem, this.frequencyToolStripMenuItem });
+            this.topChart.ContextMenuStrip = this.contextMenuStripChart;
+            // 
             // checkBoxCFCompare
             // 
             this.checkBoxCFCompare.AutoSize = true;
