@@ -522,6 +522,8 @@ namespace DorteRo.PriceActions.Technical
 			this.contextMenuStripChart.Opening += this.contextMenuStripChart_Opening;
 			this.ToolbarsManager.MouseLeaveElement += this.ToolbarsManager_MouseLeaveElement;
 			this.contextMenuStripChart.Closed += this.contextMenuStripChart_Closed;
+			this.buttonClose.Click += this.buttonClose_Click;
+			this.displayIntervalChangeToolStripMenuItem.Click += this.displayIntervalChangeToolStripMenuItem_Click;
 			this.topChart.AfterDraw += this.topChart_AfterDraw;
 			this.firstOverlayCB.SelectedIndexChanged += this.firstOverlayCB_SelectedIndexChanged;
 			this.secondOverlayCB.SelectedIndexChanged += this.secondOverlayCB_SelectedIndexChanged;

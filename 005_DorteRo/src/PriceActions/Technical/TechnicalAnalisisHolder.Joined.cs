@@ -100,6 +100,30 @@ namespace DorteRo.PriceActions.Technical
 
 		// Joined from PMITechnicalAnalisisHolder
 
+        /// <summary>
+        /// Showing the interval view turns off the data display and its cursor, and freezes zoom so
+        /// the cursors work against a fixed axis.
+        /// </summary>
+        private void displayIntervalChangeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            intervalChangeView = true;
+            if (dataIsDisplayed)
+            {
+                this.displayDataToolStripMenuItem.Text = @"Display Data";
+                this.dataIsDisplayed = false;
+                cursorTool1.Active = dataIsDisplayed;
+                InitTitles();
+            }
+
+            if (magnifyState != Magnify.Freeze)
+            {
+                SetZoomDirection(Magnify.Freeze,topChart);
+            }
+            InitIntervalChangeView(sender, e);
+        }
+
+		// Joined from PMITechnicalAnalisisHolder
+
         private void buttonClose_Click(object sender, EventArgs e)
         {
             ClearIntervalChange();
