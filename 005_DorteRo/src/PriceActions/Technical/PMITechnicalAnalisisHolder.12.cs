@@ -370,6 +370,13 @@ namespace DorteRo.PriceActions.Technical
 
             if (magnifyState != Magnify.Freeze)
             {
+                // Unzoomed, the frozen range is the whole history, as CalculateCurrentRegion takes
+                // it, so the zoom trim keeps the chart.
+                if (magnifyEndDate == 0)
+                {
+                    magnifyBeginDate = Utils.DateTime(DorteRo.Constants.ConstantsHolder.standardMinimumDate);
+                    magnifyEndDate = Utils.DateTime(DateTime.Now);
+                }
                 SetZoomDirection(Magnify.Freeze,topChart);
             }
             InitIntervalChangeView(sender, e);
