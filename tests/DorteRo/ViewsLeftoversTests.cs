@@ -148,5 +148,20 @@ namespace Tests.DorteRo
             Steema.TeeChart.Styles.Series added = chart.Series[before];
             Assert.Equal(-7.30, added.YValues[added.Count - 1], 2);
         }
+
+        // Technical Analysis: View Interval Change ... keeps the price line and puts the interval's
+        // right cursor on the last day of the data set, 12/11/2026.
+        [Fact]
+        public void TechnicalAnalysisOpensTheIntervalChange()
+        {
+            Control view = Open("TechnicalAnalisisHolder");
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<string, object> field = name => view.GetType().GetField(name, flags).GetValue(view);
+            Steema.TeeChart.Styles.Series price = (Steema.TeeChart.Styles.Series)field("line1");
+            Pump(() => price.Count > 0);
+            ((ToolStripMenuItem)field("displayIntervalChangeToolStripMenuItem")).PerformClick();
+            Assert.True(price.Count > 0);
+            Assert.Equal(new DateTime(2026, 12, 11), DateTime.FromOADate(((Steema.TeeChart.Tools.CursorTool)field("cursorToolIntervalRight")).XValue));
+        }
     }
 }
