@@ -101,6 +101,37 @@ namespace DorteRo.PriceActions.Technical
 
 		// Joined from PMITechnicalAnalisisHolder
 
+        /// <summary>
+        /// Showing the interval view turns off the data display and its cursor, and freezes zoom so
+        /// the cursors work against a fixed axis.
+        /// </summary>
+        private void displayIntervalChangeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            intervalChangeView = true;
+            if (dataIsDisplayed)
+            {
+                this.displayDataToolStripMenuItem.Text = @"Display Data";
+                this.dataIsDisplayed = false;
+                cursorTool1.Active = dataIsDisplayed;
+                InitTitles();
+            }
+
+            if (magnifyState != Magnify.Freeze)
+            {
+                // Unzoomed, the frozen range is the whole history, as CalculateCurrentRegion takes
+                // it, so the zoom trim keeps the chart.
+                if (magnifyEndDate == 0)
+                {
+                    magnifyBeginDate = Utils.DateTime(DorteRo.Constants.ConstantsHolder.standardMinimumDate);
+                    magnifyEndDate = Utils.DateTime(DateTime.Now);
+                }
+                SetZoomDirection(Magnify.Freeze,topChart);
+            }
+            InitIntervalChangeView(sender, e);
+        }
+
+		// Joined from PMITechnicalAnalisisHolder
+
         private void buttonClose_Click(object sender, EventArgs e)
         {
             ClearIntervalChange();
