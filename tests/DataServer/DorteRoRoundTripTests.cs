@@ -49,6 +49,7 @@ namespace Tests.DataServer
 				.GetProperty("Default", BindingFlags.Public | BindingFlags.Static).GetValue(null, null);
 			settings["UserName"] = "demo";
 			settings["Password"] = "demo";
+			settings["MainFormNavigationMode"] = "StockTickers";
 
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();

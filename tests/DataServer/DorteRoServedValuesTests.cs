@@ -50,6 +50,7 @@ namespace Tests.DataServer
 			ApplicationSettingsBase settings = Settings("DorteRo.Properties.Settings");
 			settings["UserName"] = "demo";
 			settings["Password"] = "demo";
+			settings["MainFormNavigationMode"] = "StockTickers";
 			// The program's URL settings name the stand-in on its usual port: here on the test's
 			// port, also after the program reloads them.
 			urls = Settings("DorteRo.SettingsURLs");

@@ -29,6 +29,7 @@ namespace Tests.DorteRo
             ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
             settings["UserName"] = "demo";
             settings["Password"] = "demo";
+            settings["MainFormNavigationMode"] = "StockTickers";
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;

@@ -139,6 +139,7 @@ namespace Tests.DorteRo
                 .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
             signIn["UserName"] = "demo";
             signIn["Password"] = "demo";
+            signIn["MainFormNavigationMode"] = "StockTickers";
             MainForm main = new MainForm(null);
             CommonFunctions.main = main;
             ConstantsHolder.mainForm = main;

@@ -46,6 +46,7 @@ namespace Tests.DorteRo
                 .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
             settings["UserName"] = "demo";
             settings["Password"] = "demo";
+            settings["MainFormNavigationMode"] = "StockTickers";
             // The surprise pages are asked at their own settings' addresses.
             ApplicationSettingsBase urls = (ApplicationSettingsBase)typeof(MainForm).Assembly
                 .GetType("DorteRo.SettingsURLs").GetProperty("Default").GetValue(null, null);

@@ -44,6 +44,7 @@ namespace Tests.DorteRo
                 .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
             settings["UserName"] = "demo";
             settings["Password"] = "demo";
+            settings["MainFormNavigationMode"] = "StockTickers";
             main = new MainForm(null);
             CommonFunctions.main = main;
             ConstantsHolder.mainForm = main;
