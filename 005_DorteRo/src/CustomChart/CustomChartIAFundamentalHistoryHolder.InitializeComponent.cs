@@ -1553,6 +1553,7 @@ namespace DorteRo.CustomChart
 			this.secondIndCB.SelectedIndexChanged += this.secondIndCB_SelectedIndexChanged;
 			this.buttonDeleteSelectedFromTech.Click += this.buttonDeleteSelectedFromTech_Click;
 			this.topChart.MouseMove += this.topChart_MouseMove;
+			this.topChart.ClickSeries += this.topChart_ClickSeries;
 			this.colorLineRight.DragLine += this.colorLineRight_DragLine;
 			this.colorLineLeft.DragLine += this.colorLineLeft_DragLine;
 			this.panelManageSetIndicatorsAndOverlays.Resize += this.panelManageSetIndicatorsAndOverlays_Resize;

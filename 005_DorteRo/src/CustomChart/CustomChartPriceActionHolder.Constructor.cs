@@ -46,6 +46,7 @@ namespace DorteRo.CustomChart
 
 			this.scaleToolStripMenuItem.Click += new EventHandler(this.scaleToolStripMenuItem_Click);
 			this.topChart.MouseMove += new System.Windows.Forms.MouseEventHandler(this.topChart_MouseMove);
+			this.topChart.ClickSeries += new Steema.TeeChart.TChart.SeriesEventHandler(this.topChart_ClickSeries);
 			this.contextMenuStripChart.Closed += new System.Windows.Forms.ToolStripDropDownClosedEventHandler(this.contextMenuStripChart_Closed);
 
 			Assembly assembly = Assembly.GetExecutingAssembly();
