@@ -402,7 +402,7 @@ namespace DorteRo.CustomChart
             }
             else
             {
-                if (chartState == CustomChartIAFundamentalHistoryHolder.ChartState.standard)
+                if (chartState != CustomChartIAFundamentalHistoryHolder.ChartState.ColorBlind)
                 {
                     if (createdContext.seriesColor == Color.Empty)
                     {
@@ -472,7 +472,7 @@ namespace DorteRo.CustomChart
                 }
                 else
                 {
-                    // Outside the standard state, the last colour the user picked is applied and
+                    // In the colour-blind state, the last colour the user picked is applied and
                     // stored in the context.
                     lineSeries.Brush.Color = lastSelectedColor;
                     createdContext.seriesColor = lastSelectedColor;
