@@ -164,5 +164,16 @@ namespace Tests.DorteRo
             Assert.True(price.Count > 0);
             Assert.Equal(new DateTime(2026, 12, 11), DateTime.FromOADate(((Steema.TeeChart.Tools.CursorTool)field("cursorToolIntervalRight")).XValue));
         }
+
+        // Industry Analysis > Technical Analisis: a period of the chart menu's History submenu
+        // (3 years) becomes the view's history period instead of ending DorteRo on a separator.
+        [Fact]
+        public void IndustryAnalysisChartTakesAHistoryPeriodFromItsMenu()
+        {
+            Control view = Open("IATechnicalAnalisisHolder");
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            ((ToolStripMenuItem)view.GetType().GetField("years3ToolStripMenuItem", flags).GetValue(view)).PerformClick();
+            Assert.Equal("year3", ((BaseHolderControl)view).context.HistoryPeriod);
+        }
     }
 }
