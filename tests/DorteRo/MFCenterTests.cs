@@ -15,7 +15,7 @@ namespace Tests.DorteRo
         }
 
         // MFAAX in the context bar and Go: MF Center fills the holder with its tab pad, fund vs fund is one of its
-        // pages, and the fund's manager years (7 in values.csv) fill the bottom table.
+        // pages that draws the fund, and the fund's manager years (7 in values.csv) fill the bottom table.
         [Fact]
         public void FundTickerShowsTheCenterAndItsFigures()
         {
@@ -26,6 +26,8 @@ namespace Tests.DorteRo
             main.executeManager.DisplayContextByKey(ChartViewsTests.KeyOf(main, "PricePerformance"), true);
             var contextBar = (global::DorteRo.KeyStats.KeyStatsCommon.KeyStatsContextControl)main.executeManager.GetContextControl();
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "ViewsSavedLayout"));
+            System.IO.File.Copy(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "005_DorteRo", "src", "commonManagement", "InstallTree", "Inputs", "DefaultMFMainChart.temp"),
+                System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "Inputs", "DefaultMFMainChart.temp"));
             contextBar.tickerCBListControl.Ticker = "MFAAX";
             contextBar.GO();
 
@@ -36,6 +38,11 @@ namespace Tests.DorteRo
             pad.SelectedTab = holder.tabPageFundVsFund;
             Control fundVsFund = Field<Control>(holder, "fundVsFund");
             Assert.True(holder.tabPageFundVsFund.Contains(fundVsFund));
+            // Fund vs fund draws the fund from the default fund layout: its last price (27.30 on 12/11/2026) and
+            // 2025's year-end price (20.43) in its annual table, as in prices.csv.
+            var fundLine = ((global::DorteRo.BaseControls.BaseCustomChartHolderControl)fundVsFund).dictOfMainSeries.Values.Single();
+            Assert.Equal(27.30, fundLine.YValues.Last, 2);
+            Assert.Equal("20.43", Field<FarPoint.Win.Spread.FpSpread>(fundVsFund, "spreadReturns").Sheets[0].Cells[3, 5].Text);
             var bottom = Field<FarPoint.Win.Spread.FpSpread>(holder, "MFFpSpreadBottom");
             Assert.Equal("7.00", bottom.Sheets[0].Cells[0, 1].Text);
             main.Dispose();

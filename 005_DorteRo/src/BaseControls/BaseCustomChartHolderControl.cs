@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -60,6 +61,11 @@ namespace DorteRo.BaseControls
         protected System.Windows.Forms.RadioButton MFTickerRadioButton;
         protected System.Windows.Forms.RadioButton economicsOvrRadioButton;
         protected System.Windows.Forms.RadioButton aggregateRadioButton;
+        // The add-line strip beside the fund charts and the default index drawn with a fund.
+        protected System.Windows.Forms.RadioButton EtfTickerRadioButtonOuter;
+        protected System.Windows.Forms.RadioButton indicesRadioButtonOuter;
+        public System.Windows.Forms.TextBox nameOfDisplayTextBoxOuter;
+        public string defaultIndexResourceName;
 
         // Keys and requests of the series being added, updated, compared or drawn with technicals.
         public Dictionary<string, KeyStatsCommonRequest> dictOfRelativeRequestManagers = new Dictionary<string, KeyStatsCommonRequest>();
@@ -1269,6 +1275,16 @@ namespace DorteRo.BaseControls
         protected abstract string GetBaseName(string mainKey);
 
         /// <summary>
+        /// Empties the chart of its series and requests (and forgets the settings path when asked).
+        /// </summary>
+        protected abstract void ClearChart(bool clearLastSettingPath);
+
+        /// <summary>
+        /// Adds the series of a saved action to the chart (the fund charts'; the others take more).
+        /// </summary>
+        public virtual bool InitStateByAction(ActionDescription ad) { return false; }
+
+        /// <summary>
         /// Shows the values of the series at the given date.
         /// </summary>
         protected abstract void DisplayData(double XValue);
@@ -2393,6 +2409,130 @@ namespace DorteRo.BaseControls
                 {
                 }
             }
+        }
+
+        /// <summary>
+        /// Loads a saved fund chart (null: the scratch file MFT__T.temp, first filled from the
+        /// default fund layout DefaultMFMainChartNamePath); the fund and fund-vs-fund charts use it.
+        /// </summary>
+        public virtual void LoadCurrentChartsSetings(string path_In)
+        {
+            try
+            {
+                bool restoreRecentFile = false;
+                string text = path_In;
+                if (text == null || text.Trim().Length == 0)
+                {
+                    restoreRecentFile = true;
+                    text = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+                }
+                else if (Path.GetFileNameWithoutExtension(text) == "MFT__T")
+                {
+                    restoreRecentFile = true;
+                }
+                Stream stream = null;
+                XmlDocument xmlDocument = new XmlDocument();
+                // A missing file, an empty path or an "MFT__T" name all fall back to the scratch
+                // file. It is first overwritten with the default layout, and the chart is cleared
+                // before the copy. If the copy fails, the exception is swallowed and whatever
+                // scratch file already exists is used.
+                if (!File.Exists(text) || restoreRecentFile)
+                {
+                    text = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+                    try
+                    {
+                        this.ClearChart(false);
+                        // DefaultMFMainChartNamePath is a format string, and its {0} is filled
+                        // with the user root directory.
+                        File.Copy(string.Format(DorteRo.Properties.Settings.Default.DefaultMFMainChartNamePath, DorteRo.Constants.ConstantsHolder.userRootDir), text, true);
+                        restoreRecentFile = true;
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                if (File.Exists(text))
+                {
+                    if (!DorteRo.Properties.Settings.Default.TEnvironment)
+                    {
+                        DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath = text;
+                    }
+                    else
+                    {
+                        DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE = text;
+                    }
+                    FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.ReadWrite);
+                    stream = fileStream;
+                    using (fileStream)
+                    {
+                        xmlDocument.Load(stream);
+                    }
+                    XmlNodeList xmlNodeList = xmlDocument.SelectNodes("root/rootAction/Action");
+                    XmlNodeList xmlNodeList2 = xmlDocument.SelectNodes("root/rootContext/Context");
+                    XmlNode techOvrAndInd = xmlDocument.SelectSingleNode("root/rootOvrAndInd");
+                    // Actions and contexts are restored only when their counts match. A file with
+                    // a mismatch is loaded but silently ignored, and the chart keeps its previous
+                    // state.
+                    if (xmlNodeList.Count == xmlNodeList2.Count)
+                    {
+                        this.RestoreSeriesAndTech(xmlNodeList, xmlNodeList2, techOvrAndInd);
+                        // The default index series from the embedded resource is added only when
+                        // the layout came from the scratch or default file, not from a user-named
+                        // chart file.
+                        if (restoreRecentFile && this.defaultIndexResourceName != null)
+                        {
+                            this.RestoreDefaultIndexToFund();
+                        }
+                        this.EtfTickerRadioButtonOuter.Checked = false;
+                        this.indicesRadioButtonOuter.Checked = false;
+                        this.nameOfDisplayTextBoxOuter.Text = string.Empty;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        private void RestoreDefaultIndexToFund()
+        {
+            if (this.defaultIndexResourceName != null)
+            {
+                XmlNodeList Actions = null;
+                XmlNodeList Contexts = null;
+                Assembly executingAssembly = Assembly.GetExecutingAssembly();
+                Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(this.defaultIndexResourceName);
+                XmlDocument xmlDocument = new XmlDocument();
+                xmlDocument.Load(manifestResourceStream);
+                Actions = xmlDocument.SelectNodes("root/rootAction/Action");
+                Contexts = xmlDocument.SelectNodes("root/rootContext/Context");
+                this.RestoreSeriesAndTech(Actions, Contexts, null);
+            }
+        }
+
+        /// <summary>
+        /// Adds again the series of a saved chart definition: each saved action is drawn with the
+        /// saved context of the same position. The save wrote every "&" as "ampersand" and the
+        /// current fund ticker as "MFMainTicker"; both are turned back here.
+        /// </summary>
+        private void RestoreSeriesAndTech(System.Xml.XmlNodeList actions, System.Xml.XmlNodeList contexts, System.Xml.XmlNode techOvrAndInd)
+        {
+            string mainTicker = string.IsNullOrEmpty(context.mainMFTicker) ? context.ticker : context.mainMFTicker;
+            for (int i = 0; i < actions.Count && i < contexts.Count; i++)
+            {
+                ActionDescription savedAction = ActionDescription.FromString(actions[i].SelectSingleNode("Value").InnerXml.Replace("ampersand", "&"));
+                ContextBase savedContext = ContextBase.FromString(contexts[i].SelectSingleNode("Value").InnerXml.Replace("ampersand", "&"));
+                if (savedContext.ticker == "MFMainTicker")
+                    savedContext.ticker = mainTicker;
+                if (savedContext.mainMFTicker == "MFMainTicker")
+                    savedContext.mainMFTicker = context.mainMFTicker;
+                if (savedAction.title != null)
+                    savedAction.title = savedAction.title.Replace("MFMainTicker ", mainTicker + " ");
+                savedContext.HistoryPeriod = context.HistoryPeriod;
+                configContext = savedContext;
+                localAction = savedAction;
+                InitStateByAction(savedAction);
+            }
+            // The overlays and indicators part (techOvrAndInd) is not read back by this holder.
         }
 
         /// <summary>

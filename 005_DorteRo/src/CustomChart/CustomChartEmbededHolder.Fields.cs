@@ -153,10 +153,6 @@ namespace DorteRo.CustomChart
         private bool itIsFromButtonAddUpdateTime = false;
         private string currentTextTickerForAddSeries = string.Empty;
         private System.Drawing.Color customColor;
-        private string defaultIndexResourceName;
-        private System.Windows.Forms.RadioButton EtfTickerRadioButtonOuter;
-        private System.Windows.Forms.RadioButton indicesRadioButtonOuter;
-        private ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBoxOuter;
         private bool mainHasTechnical;
         private int indexOfUpdated = -1;
         private System.Windows.Forms.ComboBox comboBoxMFTimeSeries;

@@ -496,7 +496,7 @@ namespace DorteRo.CustomChart
 		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
 		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
-		public void LoadCurrentChartsSetings(string path_In)
+		public override void LoadCurrentChartsSetings(string path_In)
 		{
 			try
 			{

@@ -719,7 +719,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Clear the chart from any request or series presented on it
         /// </summary>
-        private void ClearChart(bool clearLastSettingPath)
+        protected override void ClearChart(bool clearLastSettingPath)
         {
             // The saved settings path is cleared only for the Real instance. The TEnvironment
             // setting chooses which of the two stored paths is reset.

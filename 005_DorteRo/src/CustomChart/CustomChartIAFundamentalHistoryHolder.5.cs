@@ -840,7 +840,7 @@ namespace DorteRo.CustomChart
         /// clearLastSettingPath is true, the remembered settings path and the temp input file are
         /// also cleared.
         /// </summary>
-        private void ClearChart(bool clearLastSettingPath)
+        protected override void ClearChart(bool clearLastSettingPath)
         {
             if (clearLastSettingPath)
             {

@@ -16,9 +16,5 @@ namespace DorteRo.CustomChart
 	/// </summary>
 	public partial class CustomChartIAFundamentalHistoryHolder : BaseCustomChartHolderControl
 	{
-		private string defaultIndexResourceName;
-		private System.Windows.Forms.RadioButton EtfTickerRadioButtonOuter;
-		private System.Windows.Forms.RadioButton indicesRadioButtonOuter;
-		private ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBoxOuter;
 	}
 }

@@ -87,7 +87,7 @@ namespace DorteRo.CustomChart
         }
 
 		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
-		public void LoadCurrentChartsSetings(string path_In)
+		public override void LoadCurrentChartsSetings(string path_In)
 		{
 			try
 			{

@@ -20,7 +20,7 @@ namespace DorteRo.CustomChart
 		/// The request managers, contexts and keys are cleared before the axes are reset. The clear
 		/// buttons are disabled because no series remain, and titles are initialised last.
 		/// </summary>
-		private void ClearChart( bool clearLastSettingPath )
+		protected override void ClearChart( bool clearLastSettingPath )
 		{			
 			dictOfRequestManagers.Clear();					
 			dictOfRelativeRequestManagers.Clear();	

@@ -315,7 +315,7 @@ namespace DorteRo.CustomChart
         /// is built only in that case. A null action gives an empty key, which matches no group
         /// unless a group has an empty name.
         /// </summary>
-        public bool InitStateByAction(ActionDescription ad) // for context controler
+        public override bool InitStateByAction(ActionDescription ad) // for context controler
         {
             bool settingsCorrect = false;
 
@@ -346,7 +346,7 @@ namespace DorteRo.CustomChart
         /// <summary>
         /// Clears all 
         /// </summary>
-        private void ClearChart(bool clearLastSettingPath)
+        protected override void ClearChart(bool clearLastSettingPath)
         {
             if (clearLastSettingPath)
             {

@@ -198,6 +198,8 @@ namespace DorteRo.CustomChart
             this.topChart.Tools.Add(this.colorLineRight);
             this.topChart.Tools.Add(this.colorLineCursor);
             this.topChart.Series.Add(this.line15);
+            // The designer's indicator, volume and marker series start off: the code turns on what it draws.
+            foreach (Steema.TeeChart.Styles.Series s in this.topChart.Series) s.Active = false;
             this.frequencyToolStripMenuItem.Text = "Frequency";
             this.monthlyToolStripMenuItem.Text = "Monthly";
             this.displayDataToolStripMenuItem.Text = "Display Data";

@@ -167,13 +167,6 @@ namespace DorteRo.CustomChart
         }
 
         /// <summary>
-        /// See SaveCurrentChartsSetings: nothing is stored, so nothing is read.
-        /// </summary>
-        private void LoadCurrentChartsSetings(string path)
-        {
-        }
-
-        /// <summary>
         /// Transformation keys of the fund-vs-fund sheets are not used: values are shown as
         /// the server formatted them.
         /// </summary>

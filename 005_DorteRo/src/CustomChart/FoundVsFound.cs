@@ -336,16 +336,12 @@ namespace DorteRo.CustomChart
         private bool itIsReturnsPerformance;
         private string externalInputPath;
         private ComboBox comboBoxMFTimeSeries;
-        public TextBox nameOfDisplayTextBoxOuter;
         private Button choiseCategoryButtonOuter;
         private Label forLabelOuter;
-        private RadioButton indicesRadioButtonOuter;
-        private RadioButton EtfTickerRadioButtonOuter;
         private Button addButtonOuter;
         private Button ClearSelectedButtonOuter;
         private int indexOfUpdated;
         private Button buttonDefaultOuter;
-        public string defaultIndexResourceName;
         public double[] indexReturn;
         public string indexName;
         public bool indexExist;

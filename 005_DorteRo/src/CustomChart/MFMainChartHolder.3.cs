@@ -310,7 +310,7 @@ namespace DorteRo.CustomChart
 			}
 		}
 
-		public bool InitStateByAction(ActionDescription ad)
+		public override bool InitStateByAction(ActionDescription ad)
 		{
 			bool state = false;
 			string initKey = string.Empty;
@@ -338,7 +338,7 @@ namespace DorteRo.CustomChart
 		/// With clearLastSettingPath set, this also blanks the saved settings path for the current
 		/// environment and deletes the restore file.
 		/// </summary>
-		private void ClearChart(bool clearLastSettingPath)
+		protected override void ClearChart(bool clearLastSettingPath)
 		{
 			if (clearLastSettingPath)
 			{

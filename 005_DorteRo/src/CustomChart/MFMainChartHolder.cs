@@ -119,15 +119,11 @@ namespace DorteRo.CustomChart
 		private bool itIsReturnsPerformance;
 		private string externalInputPath;
 		private System.Windows.Forms.ComboBox comboBoxMFTimeSeries;
-		public ZBaseWrapper.CommonParts.LANSAROTextBox.UserBox nameOfDisplayTextBoxOuter;
 		private System.Windows.Forms.Button choiseCategoryButtonOuter;
 		private System.Windows.Forms.Label forLabelOuter;
-		private System.Windows.Forms.RadioButton indicesRadioButtonOuter;
-		private System.Windows.Forms.RadioButton EtfTickerRadioButtonOuter;
 		private System.Windows.Forms.Button addButtonOuter;
 		private System.Windows.Forms.Button ClearSelectedButtonOuter;
 		private System.Windows.Forms.Button buttonDefaultOuter;
-		public string defaultIndexResourceName;
 		public string indexName;
 		public bool indexExist;
 		private bool clearAllIndexes;

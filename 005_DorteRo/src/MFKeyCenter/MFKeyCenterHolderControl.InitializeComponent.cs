@@ -147,6 +147,8 @@ namespace DorteRo.MFKeyCenter
 			this.MFFpSpreadBottom.Sheets[0].Cells[6, 0].Value = "  Fund Ret. – Index Ret.(%)";
 			this.MFFpSpreadRightRecent.Sheets.Add(this.MFFpSpreadRightRecent_Sheet1);
 			this.fpSpreadFundVsFundReturns.Sheets.Add(this.fpSpreadFundVsFundReturns_Sheet1);
+			// Check box, name, ticker, rank, year to date, the ten years (columns 5-14) and the delete image.
+			this.fpSpreadFundVsFundReturns.Sheets[0].ColumnCount = 16;
 			this.fpSpreadFundVsFundRecentReturns.Sheets.Add(this.fpSpreadFundVsFundRecentReturns_Sheet1);
 			this.fpSpreadStyleAnalysisOverview.Sheets.Add(this.fpSpreadStyleAnalysisOverview_Sheet1);
 			this.fpSpreadRiskAnalysisOverview.Sheets.Add(this.fpSpreadRiskAnalysisOverview_Sheet1);
