@@ -38,7 +38,7 @@ namespace Steema.TeeChart.Styles
 		public int IndexOf(double value) { return values.IndexOf(value); }
 		public void Clear() { values.Clear(); }
 		public void RemoveAt(int index) { values.RemoveAt(index); }
-		public void RemoveRange(int index, int count) { values.RemoveRange(index, Math.Min(count, values.Count - index)); }
+		public void RemoveRange(int index, int count) { if (index < values.Count) values.RemoveRange(index, Math.Min(count, values.Count - index)); }
 		public System.DateTime AsDateTime(int index) { return System.DateTime.FromOADate(values[index]); }
 	}
 
