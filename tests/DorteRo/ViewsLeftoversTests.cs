@@ -165,6 +165,22 @@ namespace Tests.DorteRo
             Assert.Equal(new DateTime(2026, 12, 11), DateTime.FromOADate(((Steema.TeeChart.Tools.CursorTool)field("cursorToolIntervalRight")).XValue));
         }
 
+        // Interactive > Price Performance Overlays, Delete All (the button's ClearAll): no line, and no
+        // statistics row of a removed line, stays behind.
+        [Fact]
+        public void PriceOverlaysDeleteAllTakesOffTheLinesAndTheirStatistics()
+        {
+            Control view = Open("TechnicalLevelHolderPricePerformanceOverlays");
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<string, object> field = name => view.GetType().GetField(name, flags).GetValue(view);
+            Steema.TeeChart.TChart chart = (Steema.TeeChart.TChart)field("topChart");
+            FpSpread statistics = ((SeriesStatistics)field("seriesStatistics")).fpSpreadStatistics;
+            Pump(() => statistics.Sheets[0].RowCount > 2);
+            view.GetType().GetMethod("clearAllButton_Click", flags).Invoke(view, new object[] { null, EventArgs.Empty });
+            Assert.Equal(2, statistics.Sheets[0].RowCount);
+            Assert.DoesNotContain(chart.Series.Cast<Steema.TeeChart.Styles.Series>(), series => series.Active && series.Count > 0);
+        }
+
         // Industry Analysis > Technical Analisis: a period of the chart menu's History submenu
         // (3 years) becomes the view's history period instead of ending DorteRo on a separator.
         [Fact]

@@ -301,7 +301,13 @@ namespace DorteRo.BaseControls
             selectedMainConsensusLine = null;
             selectedMainKey = null;
             if (withRefresh)
+            {
+                // Delete All also takes off the technical lines and the removed lines' statistics rows.
+                ClearTechnical();
+                if (seriesStatistics != null)
+                    FillStatistics();
                 topChart.Invalidate();
+            }
         }
 
         /// <summary>
