@@ -499,8 +499,11 @@ namespace WelvaNia
 
 			if (cbRun)
 			{
-				notifyIcon.Text = "WelvaNia Utility is synchronizing  data...";
-				notifyIcon.Icon = processIcon;
+				uiContext.Post(delegate
+				{
+					notifyIcon.Text = "WelvaNia Utility is synchronizing  data...";
+					notifyIcon.Icon = processIcon;
+				}, null);
 
 				MemoryStream cachMem = new MemoryStream();
 
@@ -614,7 +617,7 @@ namespace WelvaNia
 					Thread.Sleep(timeOut * 1000);
 				}
 
-				notifyIcon.Visible = true;
+				uiContext.Post(delegate { notifyIcon.Visible = true; }, null);
 
 				foreach (KeyValuePair<string, string> ks in cache)
 				{
@@ -631,31 +634,38 @@ namespace WelvaNia
 				// Alternates the two process icons every 200 ms until all queued refreshes finish.
 				while (countStart > 0)
 				{
-					if (notifyIcon.Icon == processIcon)
+					uiContext.Post(delegate
 					{
-						notifyIcon.Icon = processIconNext;
-					}
-					else
-					{
-						notifyIcon.Icon = processIcon;
-					}
+						if (notifyIcon.Icon == processIcon)
+						{
+							notifyIcon.Icon = processIconNext;
+						}
+						else
+						{
+							notifyIcon.Icon = processIcon;
+						}
+					}, null);
 					Thread.Sleep(200);
 				}
 
 				DateTime now = DateTime.Now;
 				TimeSpan ts = now - dtmLocalKey;
 
-				notifyIcon.Text = "Data Manager Utility, Dorvera Research System";
-				if (itIsStaging)
+				uiContext.Post(delegate
 				{
-					notifyIcon.Text += " ( Staging )";
-				}
+					notifyIcon.Text = "Data Manager Utility, Dorvera Research System";
+					if (itIsStaging)
+					{
+						notifyIcon.Text += " ( Staging )";
+					}
 
-				notifyIcon.Icon = waitIcon;
+					notifyIcon.Icon = waitIcon;
+				}, null);
 			}
 
-			// Hidden whether or not the refresh ran, on the thread that shows the icon (under Mono a
-			// tray icon hidden from this thread waits for it forever); then the message loop ends.
+			// Hidden whether or not the refresh ran; like every change of the icon, on the thread that
+			// shows it (under Mono a tray icon changed from this thread races its painting or waits
+			// forever); then the message loop ends.
 			uiContext.Post(delegate { notifyIcon.Visible = false; Application.Exit(); }, null);
 		}
 

@@ -366,7 +366,7 @@ namespace DataServer
 				"YIELD=" + field("DividendYield"),
 				"DIVIDEND=" + field("Dividend"),
 				"EXCHANGE=" + (data.Attribute(ticker, "Exchange") ?? "N/A"),
-				"EARNINGS=" + field("NextReportDate"),
+				"EARNINGS=" + field("TTM(EPS)"),
 				"DATE=" + last.Date.ToString("MM/dd/yyyy", MarketData.Invariant)
 			};
 			return new Reply(200, string.Join(",", pairs));

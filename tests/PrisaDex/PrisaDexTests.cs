@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -304,6 +305,10 @@ namespace Tests.PrisaDex
 					string[] quote = form.formNew.dataManager.SnapshotDelayedQuotesDictionary["ALPH"].Split('\t');
 					Assert.Equal(server.Data.Prices["ALPH"][0].Close, double.Parse(quote[2]), 2);
 					Assert.Equal(server.Data.Prices["ALPH"][1].Close, double.Parse(quote[11]), 2);
+					// The aggregates cover their members, watched or not: ALPH and BRVX of industry 1010, CNDR of sector 12.
+					Func<string, double> change = t => (server.Data.Prices[t][0].Close / server.Data.Prices[t][1].Close - 1) * 100;
+					Assert.Equal((change("ALPH") + change("BRVX")) / 2, double.Parse(form.formNew.dataManager.SnapshotAggregateQuotesDictionary["1010MIND"]), 2);
+					Assert.Equal(change("CNDR"), double.Parse(form.formNew.dataManager.SnapshotAggregateQuotesDictionary["12XSEC"]), 2);
 				}
 			}
 			finally
@@ -327,6 +332,8 @@ namespace Tests.PrisaDex
 					form.formNew.stockSnapQuote.Update("ALPH");
 
 					Assert.Equal(server.Data.Attribute("ALPH", "Company"), form.formNew.stockSnapQuote.fpSpread1.Sheets[0].Cells[0, 0].Value);
+					// EPS: the trailing four quarters, as the P/E of the quote divides by.
+					Assert.Equal(server.Data.Series["ALPH|EPS"].GetRange(0, 4).Sum(p => double.Parse(p.Value)).ToString("#0.00"), form.formNew.stockSnapQuote.fpSpread1.Sheets[0].Cells[12, 4].Value);
 				}
 			}
 			finally

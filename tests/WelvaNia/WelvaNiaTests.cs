@@ -32,6 +32,7 @@ namespace Tests.WelvaNia
             ProcessStartInfo psi = new ProcessStartInfo(program, args);
             psi.WorkingDirectory = bin;
             psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             return Process.Start(psi);
         }
@@ -137,9 +138,15 @@ namespace Tests.WelvaNia
                 try
                 {
                     Thread.Sleep(1000);
-                    using (Process p = Start("mono", bin, "WelvaNia.exe"))
+                    // The tray paints the icon while the refresh changes it: a race, so a few runs.
+                    for (int i = 0; i < 10; i++)
                     {
-                        Assert.True(p.WaitForExit(60000));
+                        using (Process p = Start("mono", bin, "WelvaNia.exe"))
+                        {
+                            System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync();
+                            Assert.True(p.WaitForExit(60000));
+                            Assert.DoesNotContain("GDI+", output.Result);
+                        }
                     }
                 }
                 finally

@@ -477,8 +477,8 @@ namespace PrisaDex.Management
 		}
 
 		/// <summary>
-		/// Delayed quotes of every ticker in the checked watch lists, the top watch ticker and the
-		/// major market indicators. Each line: "00 TAB ticker TAB last TAB time TAB open TAB high
+		/// Delayed quotes of every ticker in the checked watch lists, the universe (the members of
+		/// the aggregates), the top watch ticker and the major market indicators. Each line: "00 TAB ticker TAB last TAB time TAB open TAB high
 		/// TAB low TAB 0 TAB volume TAB 0 TAB 0 TAB previous close"; the lines are kept in
 		/// Temp\quotes_delayed.txt.
 		/// </summary>
@@ -498,6 +498,13 @@ namespace PrisaDex.Management
 					if (!tickers.Contains(ticker))
 					{
 						tickers.Add(ticker);
+					}
+				}
+				foreach (DataRow row in main.dataTableFull.Rows)
+				{
+					if (!tickers.Contains(Convert.ToString(row[0])))
+					{
+						tickers.Add(Convert.ToString(row[0]));
 					}
 				}
 				foreach (KeyValuePair<string, string> indicator in majorMarketIndicatorsConvert)
