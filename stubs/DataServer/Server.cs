@@ -44,6 +44,7 @@ namespace DataServer
 		public readonly WebServices Services;
 		HttpListener listener;
 		Thread loop;
+		string address = "http://127.0.0.1:8089/";
 
 		/// <summary>
 		/// dataDir holds the data set (data/*.csv); stateDir receives what clients send (statistics,
@@ -66,7 +67,8 @@ namespace DataServer
 		public void Start(int port)
 		{
 			listener = new HttpListener();
-			listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
+			address = string.Format("http://127.0.0.1:{0}/", port);
+			listener.Prefixes.Add(address);
 			listener.Start();
 			loop = new Thread(Listen);
 			loop.IsBackground = true;
@@ -201,6 +203,12 @@ namespace DataServer
 				return Services.DetailedStatement(name == "detailedstandardizedestimate.asp", form);
 			if (lowerPath == "/account/login")
 				return Services.SignIn(method, form);
+			if (lowerPath == "/account/success" || lowerPath == "/account/login-failed" || lowerPath == "/account/logout")
+				return Services.SignInPage(name);
+			if (lowerPath.StartsWith("/filings/"))
+				return Services.Filing(name, address, form);
+			if (lowerPath.StartsWith("/models/"))
+				return new Reply(200, "");
 			if (lowerPath.StartsWith("/funds/"))
 				return Services.Fund(realName, form);
 			return new Reply(404, "ERROR: not found " + path);

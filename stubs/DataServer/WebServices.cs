@@ -82,6 +82,16 @@ namespace DataServer
 		}
 
 		/// <summary>
+		/// account/Success (the address the dialog reads the pair from), account/login-failed and account/logout (which
+		/// the programs visit to end the sign-in): a one-line page saying so.
+		/// </summary>
+		public Reply SignInPage(string name)
+		{
+			string text = name == "success" ? "Signed in." : name == "logout" ? "Signed out." : "Wrong user name or password.";
+			return new Reply(200, "<html><body><p>" + text + "</p></body></html>");
+		}
+
+		/// <summary>
 		/// The login_zrs51 request: first line "DONE SUCCEEDED", second the release's assembly
 		/// name, version, culture and key token, which CheckAuthAndUpdates compares with its own.
 		/// P1 carries the client's statistics and exceptions; they are recorded.
@@ -397,6 +407,19 @@ namespace DataServer
 				html.AppendFormat("<p>{0} {1}: {2}</p>\r\n", n["Date"], n["Ticker"], System.Net.WebUtility.HtmlEncode(n["Headline"]));
 			html.Append("</body></html>\r\n");
 			return new Reply(200, html.ToString());
+		}
+
+		/// <summary>
+		/// filings/Filings10KRecent.asp?t=.. and Filings10QRecent.asp?t=..: the address of the ticker's latest annual (10-K)
+		/// or quarterly (10-Q) report, named by its newest period in the data set (SalesAnnual, Sales), which the SEC views
+		/// open; empty when the data set has none.
+		/// </summary>
+		public Reply Filing(string name, string address, Dictionary<string, string> form)
+		{
+			string ticker = Field(form, "t");
+			bool annual = name.Contains("10k");
+			Point newest = data.FieldSeries(ticker, annual ? "SalesAnnual" : "Sales", ' ').FirstOrDefault();
+			return new Reply(200, newest == null ? "" : string.Format("{0}filings/{1}/{2}-{3:yyyyMMdd}.htm", address, ticker, annual ? "10-K" : "10-Q", newest.Date));
 		}
 
 		/// <summary>

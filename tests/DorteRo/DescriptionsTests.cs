@@ -114,6 +114,17 @@ namespace Tests.DorteRo
             Assert.Equal(expected, Cell(grid, row, column));
         }
 
+        // The EPS consensus tile's Q(1) row is the coming quarter's consensus: BRVX 0.61, not the
+        // reported quarter's estimate (0.59).
+        [Fact]
+        public void EPSConsensusShowsTheComingQuarter()
+        {
+            main.executeManager.globalContext.ticker = "BRVX";
+            FpSpread grid = Field<FpSpread>(Open("EPSConsensus"), "fpSpreadEPSConsensus");
+            Pump(() => Cell(grid, 1, 3) == "0.61");
+            Assert.Equal("0.61", Cell(grid, 1, 3));
+        }
+
         // The quarterly summary puts the September 2026 quarter (EPS 1.43) in the Q3 block of FY-2026.
         [Fact]
         public void QuarterlySummaryPutsEachQuarterInItsFiscalYear()

@@ -52,6 +52,7 @@ namespace Tests.DorteRo
                 .GetType("DorteRo.SettingsURLs").GetProperty("Default").GetValue(null, null);
             urls["EPSBNRISurpriseActivityUrlEx"] = CommonFunctions.URLDATA + "surprises/EPSBNRISurpriseActivity.asp?date={0}";
             urls["EPSStreetSurpriseActivityUrlEx"] = CommonFunctions.URLDATA + "surprises/EPSStreetSurpriseActivity.asp?date={0}";
+            urls["ThemesListURL"] = CommonFunctions.URLDATA + "themes/ThemesList.asp";
             // A failed surprise request in an earlier test stops all later ones (as after a start).
             CommonFunctions.countOfExcNT3 = 0;
 
@@ -90,6 +91,19 @@ namespace Tests.DorteRo
                 Assert.Contains("ALPH;", tickers);
                 Assert.Contains("BRVX;", tickers);
             }
+        }
+
+        // SEC Filings reads the filing's address (ALPH's 10-K for 2025) from the data server first;
+        // the surprise pages are still asked after it.
+        [Fact]
+        public void SecFilingsAddressLeavesTheSurprisesAsked()
+        {
+            using (BrowserHolder sec = new BrowserHolder())
+            {
+                Assert.Equal(CommonFunctions.URLDATA + "filings/ALPH/10-K-20251231.htm", typeof(BrowserHolder).GetMethod("GetDataURL", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(sec, new object[] { CommonFunctions.URLDATA + "filings/Filings10KRecent.asp?t={0}", "ALPH" }));
+            }
+            Assert.NotNull(CommonFunctions.GetEPSSurpriseByDateEx(new DateTime(2026, 10, 30), false, CommonFunctions.ViewMode.vmEps));
         }
 
         static string Tickers(global::DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity.SurpriseActivity view)
