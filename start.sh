@@ -36,7 +36,7 @@ fi
 
 program="$1"; shift
 case "$program" in
-    DorteRo) exe=DorteRo.exe ;;
+    DorteRo) exe=ZRS51.exe ;;
     WelvaNia) exe=WelvaNia.exe ;;
     SolbeTix) exe=SolbeTix.exe ;;
     MarketMonitor) exe=LANSARO51MarketMonitor.exe ;;

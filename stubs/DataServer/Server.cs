@@ -207,7 +207,7 @@ namespace DataServer
 				return Services.SignInPage(name);
 			if (lowerPath.StartsWith("/filings/"))
 				return Services.Filing(name, address, form);
-			if (lowerPath.StartsWith("/models/"))
+			if (lowerPath.StartsWith("/models/") || lowerPath.StartsWith("/nfm/"))
 				return new Reply(200, "");
 			if (lowerPath.StartsWith("/funds/"))
 				return Services.Fund(realName, form);

@@ -152,7 +152,7 @@ namespace DorteRo.commonGUI {
           StatisticsManager.SavePerformance();
           CommonFunctions.clearTempDir(CommonFunctions.WhatAndHowToClear.All);
 
-          string strPath = ConstantsHolder.commandDir + @"\ZRS51.exe";
+          string strPath = Path.Combine(ConstantsHolder.commandDir, "ZRS51.exe");
           var cpInfo = new ProcessStartInfo(strPath);
 
           var cProc = new Process();

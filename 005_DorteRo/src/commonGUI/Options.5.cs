@@ -132,7 +132,7 @@ namespace DorteRo.commonGUI
 
                     try
                     {
-						string exePath = ConstantsHolder.commandDir + @"\ZRS51.exe";
+						string exePath = Path.Combine(ConstantsHolder.commandDir, "ZRS51.exe");
 						ProcessStartInfo startInfo = new ProcessStartInfo(exePath);
 						Process process = new Process();
 
