@@ -124,15 +124,15 @@ namespace Tests.DorteRo
         }
 
         // The yield curve history draws each maturity's month ends (as fractions); on 11/30/2026 the
-        // 3-month yield is 4.80% and the 30-year one 4.48%.
+        // 3-month yield is 4.80% and the 30-year one 4.48%. The cursor on the newest date puts its
+        // reading after the title of each maturity shown (all of them on a first start).
         [Fact]
         public void TreasuryYieldCurveDrawsTheMaturities()
         {
             Steema.TeeChart.TChart history = Field<Steema.TeeChart.TChart>(Open("TreasuryYieldCurve"), "bottomChart");
-            Pump(() => history.Series.Cast<Steema.TeeChart.Styles.Series>().Any(x => x.Title == "30 YR YIELD" && x.Count > 0));
             Steema.TeeChart.Styles.Series[] lines = history.Series.Cast<Steema.TeeChart.Styles.Series>().ToArray();
-            Assert.Equal(0.0480, lines.First(x => x.Title == "3 MO YIELD").YValues.Last, 4);
-            Assert.Equal(0.0448, lines.First(x => x.Title == "30 YR YIELD").YValues.Last, 4);
+            Assert.Equal(0.0480, lines.First(x => x.Title.StartsWith("3 MO YIELD")).YValues.Last, 4);
+            Assert.Equal(0.0448, lines.First(x => x.Title.StartsWith("30 YR YIELD")).YValues.Last, 4);
         }
 
         // Surprise tables keep their figures under their captions; the EPS surprise charts plot the
