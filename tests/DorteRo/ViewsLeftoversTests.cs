@@ -48,6 +48,7 @@ namespace Tests.DorteRo
             main = new MainForm(null);
             CommonFunctions.main = main;
             ConstantsHolder.mainForm = main;
+            CommonFunctions.fstat = new FormStatus(main);
             main.InitNavigation(null);
             main.executeManager.globalContext.ticker = "ALPH";
         }
