@@ -224,6 +224,7 @@ namespace FarPoint.Win.Spread
 				{
 					data.ClearCells(0, value, Math.Max(data.rowCount, 1), data.columnCount - value, false);
 					columnHeader.ClearCells(0, value, Math.Max(columnHeader.rowCount, 1), data.columnCount - value, false);
+					foreach (int c in new List<int>(data.columns.Keys)) if (c >= value) data.columns.Remove(c);
 				}
 				data.columnCount = Math.Max(0, value);
 				Changed();
