@@ -237,8 +237,20 @@ namespace FarPoint.Win.Spread
 			if (s != null)
 			{
 				SetTopRow(s.ActiveRowIndex);
-				SetLeftColumn(s.ActiveColumnIndex);
+				// Right: the active column ends at the right edge, so the columns before it that fit stay in view.
+				int left = s.ActiveColumnIndex;
+				while (horizontal == HorizontalPosition.Right && left > s.FrozenColumnCount && ShowsWhole(s, left - 1, s.ActiveColumnIndex))
+					left--;
+				SetLeftColumn(left);
 			}
+		}
+
+		/// <summary>Whether the column is shown whole when the sheet is laid out from fromColumn.</summary>
+		private bool ShowsWhole(SheetView sheet, int fromColumn, int column)
+		{
+			Rectangle area = GridArea();
+			Band band = SheetPainter.Paint(null, area, sheet, topRow, fromColumn, false, false).Columns.Find(b => b.Index == column);
+			return band != null && band.Start + band.Size <= area.Right;
 		}
 
 		private void SetTopRow(int row)
