@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -238,6 +239,38 @@ namespace Tests.DorteRo
                 Assert.Equal("Full Universe", filter.GetItemText(filter.SelectedItem));
                 Assert.Equal("Active Ticker List", filter.GetItemText(filter.Items[1]));
             }
+        }
+
+        // Quote > Business Overview and the Tearsheet's overview box show the served business summary.
+        [Theory]
+        [InlineData("BusinessOverview", "fpSpreadBusinessOverview", 1)]
+        [InlineData("Tearsheet", "fpSpreadBottom", 2)]
+        public void BusinessOverviewShowsTheBusinessSummary(string keyOfHolder, string spreadName, int row)
+        {
+            FpSpread spread = Find<FpSpread>(Open(keyOfHolder), spreadName);
+            Pump(() => Cell(spread, row, 1).StartsWith("Alpha Instruments designs"));
+            Assert.StartsWith("Alpha Instruments designs", Cell(spread, row, 1));
+        }
+
+        // Quote > Capitalization: LT debt over equity and debt, 576 / (1584 + 720) = 25.0%.
+        [Fact]
+        public void CapitalizationShowsLongTermDebtToTotalCapitalAsARatio()
+        {
+            FpSpread spread = Find<FpSpread>(Open("Capitalization"), "fpSpreadCapitalization");
+            Pump(() => Cell(spread, 1, 3) != "");
+            Assert.Equal("25.0%", Cell(spread, 1, 3));
+        }
+
+        // Quote > Table Actual And Estimate EPS: the reported years, then F(1) 5.94 and F(2) 6.51
+        // with Q(1) 1.34 (Dec 2026) and Q(2) 1.43 (Mar 2027).
+        [Fact]
+        public void TableActualAndEstimateEpsShowsTheEstimatedYears()
+        {
+            FpSpread spread = Find<FpSpread>(Open("TableActualAndEstimateEPS"), "fpSpread1");
+            Pump(() => Cell(spread, 0, 7) != "");
+            Assert.Equal(new[] { "2023", "2024", "2025", "2026", "2027", "2028" }, new[] { 2, 3, 4, 5, 6, 7 }.Select(c => Cell(spread, 0, c)).ToArray());
+            Assert.Equal(new[] { "4.78", "5.94", "6.51" }, new[] { Cell(spread, 1, 4), Cell(spread, 1, 5), Cell(spread, 1, 6) });
+            Assert.Equal(new[] { "1.34", "1.43" }, new[] { Cell(spread, 6, 5), Cell(spread, 3, 6) });
         }
     }
 }

@@ -191,5 +191,16 @@ namespace Tests.DorteRo
             ((ToolStripMenuItem)view.GetType().GetField("years3ToolStripMenuItem", flags).GetValue(view)).PerformClick();
             Assert.Equal("year3", ((BaseHolderControl)view).context.HistoryPeriod);
         }
+
+        // Financials > Dividend Analysis: the payout ratio, 4 x 0.33 over the TTM EPS: 1.32 / 5.19
+        // = 25.4% now and 1.32 / 4.78 = 27.6% for 2025.
+        [Fact]
+        public void DividendAnalysisShowsThePayoutRatio()
+        {
+            Control view = Open("DividendAnalysisHolder");
+            FpSpread spread = (FpSpread)view.GetType().GetField("fpSpread1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
+            Pump(() => Cell(spread, 15, 4) != "");
+            Assert.Equal(new[] { "25.4%", "27.6%" }, new[] { Cell(spread, 15, 2), Cell(spread, 15, 4) });
+        }
     }
 }
