@@ -272,5 +272,17 @@ namespace Tests.DorteRo
             Assert.Equal(new[] { "4.78", "5.94", "6.51" }, new[] { Cell(spread, 1, 4), Cell(spread, 1, 5), Cell(spread, 1, 6) });
             Assert.Equal(new[] { "1.34", "1.43" }, new[] { Cell(spread, 6, 5), Cell(spread, 3, 6) });
         }
+
+        // Quote > Price Earnings And Statistic: the last price 53.26 and the EPS of the last,
+        // current and next fiscal year (5.46, 5.94, 6.51) beside their captions.
+        [Fact]
+        public void PriceEarningsAndStatisticShowsPriceAndEps()
+        {
+            Control view = Open("PriceEarningsAndStatistic");
+            FpSpread spread = (FpSpread)view.GetType().GetField("fpSpreadPriceEPS", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
+            Pump(() => Cell(spread, 3, 7) != "");
+            Assert.Equal(new[] { "53.26", "5.46", "5.94", "6.51" }, new[] { Cell(spread, 1, 2), Cell(spread, 1, 7), Cell(spread, 2, 7), Cell(spread, 3, 7) });
+            Assert.Equal("   Last Fiscal Year", Cell(spread, 1, 6));
+        }
     }
 }
