@@ -257,13 +257,13 @@ namespace DataServer
 				case "TotalReturn":
 					return TotalReturn(ticker, prices, frequency);
 				case "MonthlyReturn":
-					return Returns(TotalReturn(ticker, prices, 'M'));
+					return Returns(ticker, PriceSeries(prices, 'M', p => p.Close));
 				case "DailyReturn":
 				{
 					// The daily holding-period return at a date runs to the next trading day, as the reports'
 					// own ETF return (i6[DATE+1D] over i6[DATE]) reads it; they ask it at each period's day before.
-					List<Point> daily = TotalReturn(ticker, prices, 'D');
-					return Returns(daily).Select((p, i) => new Point(daily[i + 1].Date, p.Value)).ToList();
+					List<Point> daily = PriceSeries(prices, 'D', p => p.Close);
+					return Returns(ticker, daily).Select((p, i) => new Point(daily[i + 1].Date, p.Value)).ToList();
 				}
 				case "PriceDate":
 					if (prices != null && prices.Count > 0)
@@ -699,12 +699,17 @@ namespace DataServer
 			return Resample(daily, frequency);
 		}
 
-		/// <summary>Holding-period return in percent of each point of a total-return series over the point before it (newest first).</summary>
-		static List<Point> Returns(List<Point> totalReturn)
+		/// <summary>Holding-period return in percent of each close (newest first) over the close before it, with the dividends paid between them.</summary>
+		List<Point> Returns(string ticker, List<Point> closes)
 		{
+			List<Point> dividends;
+			Series.TryGetValue(ticker + "|Dividend", out dividends);
 			List<Point> result = new List<Point>();
-			for (int i = 0; i + 1 < totalReturn.Count; i++)
-				result.Add(new Point(totalReturn[i].Date, FormatNumber((Number(totalReturn[i].Value) / Number(totalReturn[i + 1].Value) - 1) * 100)));
+			for (int i = 0; i + 1 < closes.Count; i++)
+			{
+				double paid = dividends == null ? 0 : dividends.Where(d => d.Date <= closes[i].Date && d.Date > closes[i + 1].Date).Sum(d => Number(d.Value));
+				result.Add(new Point(closes[i].Date, FormatNumber(((Number(closes[i].Value) + paid) / Number(closes[i + 1].Value) - 1) * 100)));
+			}
 			return result;
 		}
 

@@ -162,5 +162,39 @@ namespace Tests.DataServer
 				server.Stop();
 			}
 		}
+
+		/// <summary>
+		/// The attribution's daily returns of the benchmark members (RequestRA, PortfolioDataHist), compounded
+		/// over 10/01 to 11/30/2026, are the change of the closes: ALPH and CNDR pay no dividend in between.
+		/// </summary>
+		[Fact]
+		public void AttributionDailyReturnsCompoundToTheChangeOfTheCloses()
+		{
+			string temp = Path.Combine(Path.GetTempPath(), "dataserver_returns_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(temp);
+			global::DataServer.Server server = new global::DataServer.Server(StandIn.DataDir(), Path.Combine(temp, "state"), "demo", "demo", null, null);
+			int port = FreePort();
+			server.Start(port);
+			try
+			{
+				PortfolioDataHist index = new PortfolioDataHist("SP5ETF", WEIGHT_CALC.MC);
+				index.SetDates(new DateTime(2026, 9, 30), new DateTime(2026, 11, 30), "D");
+				RequestRA request = new RequestRA("http://127.0.0.1:" + port + "/isapi/ReportServer.dll", "demo", "demo", temp);
+				bool done = false;
+				RunWithTimeout(() => done = request.GroupRequest("GSECT", "", null, index, null), 60);
+				Assert.True(done, request.ErrorMessage);
+				foreach (string ticker in new[] { "ALPH", "CNDR" })
+				{
+					double growth = 1;
+					foreach (PortfolioDataOneDayRA day in index.PeriodPortfolios.Values)
+						growth *= 1 + ((TickerDataRA)day.AllPortfolioTickers[ticker]).RAReturn / 100;
+					Assert.Equal(Close(ticker, "2026-11-30") / Close(ticker, "2026-09-30"), growth, 3);
+				}
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
 	}
 }
