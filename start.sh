@@ -23,8 +23,9 @@ cp 005_DorteRo/bin/Debug/DorveraCustomViews/MyTopView.vws "$root/DorveraCustomVi
 cp -n 005_DorteRo/bin/Debug/Inputs/userVAR.csv "$root/Inputs/"
 cp 005_DorteRo/bin/Debug/Inputs/DefaultMFMainChart.temp "$root/Inputs/"
 # The programs DorteRo starts from its folder that are not in this suite (the starter tools, the update
-# program): the recording stand-in stubs/CommonRules under each name; each start goes to <name>.log there.
-for name in Screening ModelExpress ra40 Tse40 Pa40 ZLINK UpgUtility; do
+# program, and Excel.exe, which SolbeTix's Custom Variables starts by name through the shell, found in the
+# working folder): the recording stand-in stubs/CommonRules under each name; each start goes to <name>.log there.
+for name in Screening ModelExpress ra40 Tse40 Pa40 ZLINK UpgUtility Excel; do
     cp stubs/CommonRules/bin/Debug/net48/CommonRules.exe "$bin/$name.exe"
 done
 
