@@ -439,6 +439,14 @@ namespace Infragistics.Win.UltraWinToolbars
 				button.Click += (sender, e) => OnItemClick();
 				return button;
 			}
+			// The designer names the control (ControlName); it is found in the container the toolbars dock within.
+			// The tool governs the control's visibility: a control shown while its tool is hidden is hidden again.
+			if (hosted == null && ToolbarsManager?.DockWithinContainer != null)
+			{
+				Control[] named = ToolbarsManager.DockWithinContainer.Controls.Find(ControlName ?? RootAs<ControlContainerTool>().ControlName, true);
+				if (named.Length > 0) hosted = RootAs<ControlContainerTool>().Control = named[0];
+				if (hosted != null) hosted.VisibleChanged += (sender, e) => { if (!VisibleResolved && ((Control)sender).Visible) ((Control)sender).Visible = false; };
+			}
 			if (hosted == null) return new ToolStripLabel();
 			hosted.Parent?.Controls.Remove(hosted);
 			hosted.Visible = true;

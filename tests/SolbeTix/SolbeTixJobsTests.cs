@@ -129,5 +129,75 @@ namespace Tests.SolbeTix
             Assert.True(thread.Join(60000), "the library did not close (a MessageBox is probably open)");
             Assert.Null(failure);
         }
+
+        // Import Account and New Account show the one reused library, whose Shown handler starts the job
+        // and closes it (PortfoliosLibrary_Shown); the job must start on every showing, so New Account
+        // right after an import opens its editor. Here: two imports, each offering its file dialog.
+        [Fact]
+        public void ReusedLibraryStartsItsJobOnEveryShowing()
+        {
+            Exception failure = null;
+            int dialogs = 0;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    using (PortfoliosLibrary library = new PortfoliosLibrary())
+                    {
+                        library.startImportOnShowTime = true;
+                        System.Windows.Forms.Timer close = new System.Windows.Forms.Timer();
+                        close.Interval = 1000;
+                        close.Tick += (sender, e) =>
+                        {
+                            foreach (Form form in Application.OpenForms)
+                                if (form != library && form.Visible) { dialogs++; form.Close(); return; }
+                            if (library.Visible) library.Close();
+                        };
+                        close.Start();
+                        library.ShowDialog();
+                        library.ShowDialog();
+                        close.Stop();
+                    }
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the library did not close");
+            Assert.Null(failure);
+            Assert.Equal(2, dialogs);
+        }
+
+        // Library > View Portfolio Holdings of checked accounts (PortfoliosLibrary.DoViewPortfolio) shows the
+        // aggregate without Save and Save As: saving it would store an account with no client, which the
+        // navigation can not show.
+        [Fact]
+        public void HoldingsViewOfCheckedAccountsOffersNoSave()
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    using (PortfoliosLibrary library = new PortfoliosLibrary())
+                    using (TickerListManager view = new TickerListManager(library))
+                    {
+                        view.currentDateOfSnapShot = "2026-11-30";
+                        view.State = TickerListManager.InternalState.viewEditConsolidate;
+                        view.Show();
+                        Application.DoEvents();
+                        foreach (string name in new[] { "saveButton", "buttonSaveAs" })
+                            Assert.False(((Control)typeof(TickerListManager).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view)).Visible, name);
+                    }
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the holdings view did not come up");
+            Assert.Null(failure);
+        }
     }
 }

@@ -1754,6 +1754,8 @@ namespace SolbeTix.GUI
 			// whether the user switched libraries.
 			this.showTimeTabIndex = tabControlLib.SelectedIndex;
 			this.compareTabIndexOnShowAndCloseTime = true;
+			// The library closes after Shown returns: under Mono a form closed inside Shown raises no Shown
+			// when it is shown again.
 			if (this.startNewPortfolioOnShowTime)
 			{
 				if (this.NewPortfolio())
@@ -1762,21 +1764,21 @@ namespace SolbeTix.GUI
 					// compareTabIndexOnShowAndCloseTime is cleared before Close so FormClosing
 					// does not undo the tab change.
 					this.compareTabIndexOnShowAndCloseTime = false;
-					this.Close();
+					this.BeginInvoke(new MethodInvoker(this.Close));
 				}
 				else
 				{
 					this.compareTabIndexOnShowAndCloseTime = false;
 					this.activePortfolioHierarchyPad.SinchronizeWithNavigation(this.navigationControl.selectedGrName,
 												this.navigationControl.selectedSubGrName, this.navigationControl.selectedPortfolioCode, this.navigationControl.selectedDateOfSnapShot, true);
-					this.Close();
+					this.BeginInvoke(new MethodInvoker(this.Close));
 				}
 			}
 			else if (this.startImportOnShowTime)
 			{
 				this.compareTabIndexOnShowAndCloseTime = false;
 				this.ImportList();
-				this.Close();
+				this.BeginInvoke(new MethodInvoker(this.Close));
 			}
 			else
 			{
