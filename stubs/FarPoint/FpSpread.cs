@@ -228,7 +228,11 @@ namespace FarPoint.Win.Spread
 		public void SetViewportTopRow(int sheetIndex, int rowViewportIndex, int row) { SetTopRow(row); }
 		public void SetViewportLeftColumn(int sheetIndex, int columnViewportIndex, int column) { SetLeftColumn(column); }
 		public int GetViewportLeftColumn(int columnViewportIndex) { return leftColumn; }
-		public int GetViewportRightColumn(int columnViewportIndex) { return layout == null ? leftColumn : layout.LastColumn; }
+		/// <summary>The last column shown from the left column at the control's size (also before the control is painted).</summary>
+		public int GetViewportRightColumn(int columnViewportIndex)
+		{
+			return ActiveSheet == null || Width <= 0 ? leftColumn : Math.Max(leftColumn, SheetPainter.Paint(null, GridArea(), ActiveSheet, topRow, leftColumn, false, false).LastColumn);
+		}
 		public void SetActiveViewport(int sheetIndex, int rowViewportIndex, int columnViewportIndex) { }
 		public void ShowColumn(int columnViewportIndex, int column, HorizontalPosition position) { SetLeftColumn(column); }
 		public void ShowActiveCell(VerticalPosition vertical, HorizontalPosition horizontal)
