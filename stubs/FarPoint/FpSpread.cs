@@ -52,6 +52,7 @@ namespace FarPoint.Win.Spread
 			HorizontalScrollBarHeight = SystemInformation.HorizontalScrollBarHeight;
 			TabStripRatio = 0.5;
 			ZoomFactor = 1f;
+			ScrollBarMaxAlign = true;
 			BackColor = SystemColors.Control;
 			view = new SpreadView(this);
 			vScroll.Visible = false;
@@ -244,6 +245,10 @@ namespace FarPoint.Win.Spread
 				// Right: the active column ends at the right edge, so the columns before it that fit stay in view.
 				int left = s.ActiveColumnIndex;
 				while (horizontal == HorizontalPosition.Right && left > s.FrozenColumnCount && ShowsWhole(s, left - 1, s.ActiveColumnIndex))
+					left--;
+				// The scroll bar's maximum aligns the last column with the right edge (ScrollBarMaxAlign, on by default): where the last column
+				// leaves room, the columns before the active one are shown rather than an empty area.
+				while (ScrollBarMaxAlign && left > s.FrozenColumnCount && ShowsWhole(s, left - 1, s.ColumnCount - 1))
 					left--;
 				SetLeftColumn(left);
 			}

@@ -27,7 +27,7 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
         private string SHAREST691OR203;
         private string START;
         private System.DateTime startDate;
-        private double startH = 772;
-        private double startW = 1140;
+        private double startH = 442;
+        private double startW = 1136;
     }
 }

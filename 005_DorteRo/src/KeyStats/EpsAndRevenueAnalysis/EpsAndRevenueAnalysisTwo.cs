@@ -673,10 +673,9 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 					double xSize = double.NaN;
 					string valueSize = null;
 					string valueEPS = null;
-					// The last entry is left as it is, since the loop stops at Length - 1; this
-					// loop also reads the share series at the same index, so it must be at least
+					// This loop reads the share series at the same index, so it must be at least
 					// as long as the EPS series.
-					for (int i = 0; i < compaundYearAnnualEPS.Length - 1; i++)
+					for (int i = 0; i < compaundYearAnnualEPS.Length; i++)
 					{
 						valueEPS = (string)compaundYearAnnualEPS[i]["value"];
 						valueSize = (string)compaundYearAnnualSize[i]["value"];
@@ -770,7 +769,7 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 					double x = double.NaN;
 					string value = null;
 					string valueRevenue = null;
-					for (int i = 0; i < compaundYearAnnualREV.Length - 1; i++)
+					for (int i = 0; i < compaundYearAnnualREV.Length; i++)
 					{
 						valueRevenue = (string)compaundYearAnnualREV[i]["value"];
 						value = (string)compaundYearAnnualSize[i]["value"];
