@@ -284,5 +284,44 @@ namespace Tests.DorteRo
             Assert.Equal(new[] { "53.26", "5.46", "5.94", "6.51" }, new[] { Cell(spread, 1, 2), Cell(spread, 1, 7), Cell(spread, 2, 7), Cell(spread, 3, 7) });
             Assert.Equal("   Last Fiscal Year", Cell(spread, 1, 6));
         }
+
+        // Estimates > EPS And Revenue Analysis: the 09/30/26 quarter's revenue against a year
+        // before (1066.4 / 1021.4: +4.4%), Q(1) EPS 1.34 against 1.25 (+7.2%), and the last four
+        // quarters' revenue against two years before (4309.8 / 3687.2: +16.9%).
+        [Fact]
+        public void EpsAndRevenueAnalysisShowsQuartersEstimatesAndGrowth()
+        {
+            FpSpread spread = Find<FpSpread>(Open("EpsAndRevenueAnalysis"), "fpSpread1");
+            Pump(() => Cell(spread, 21, 4) != "");
+            Assert.Equal(new[] { "09/30/26", "1,066.4", "1,021.4", "4.4" }, new[] { 0, 2, 3, 4 }.Select(c => Cell(spread, 5, c)).ToArray());
+            Assert.Equal(new[] { "12/31/26", "1.34", "1.25", "7.2" }, new[] { 0, 9, 10, 11 }.Select(c => Cell(spread, 14, c)).ToArray());
+            Assert.Equal(new[] { "Revenue", "16.9" }, new[] { Cell(spread, 21, 0), Cell(spread, 21, 4) });
+        }
+
+        // Estimates > Growth And Margin Two opens on all its years (2023-2028): FY 2026 EPS is the
+        // F(1) estimate 5.94, FY 2025 revenue per share 4049.9 / 120 shares = 33.75.
+        [Fact]
+        public void GrowthAndMarginTwoShowsEveryYear()
+        {
+            Control view = Open("GrowthAndMarginTwo");
+            FpSpread eps = Find<FpSpread>(view, "fpSpreadEPS"), revenue = Find<FpSpread>(view, "fpSpreadRevenue");
+            Pump(() => Cell(revenue, 6, 4) != "");
+            Assert.Equal(new[] { "2023", "2026", "5.94" }, new[] { Cell(eps, 1, 2), Cell(eps, 1, 5), Cell(eps, 6, 5) });
+            Assert.Equal("33.75", Cell(revenue, 6, 4));
+            Assert.Equal(2, eps.GetViewportLeftColumn(0));
+        }
+
+        // Estimated Consensus Summary: the F(1) change since 90 days ago the view computes
+        // (5.82 to 5.94: 2.06%); Two: the 09/30/26 quarter's consensus 1.34; beside their captions.
+        [Theory]
+        [InlineData("EstimatedConsensusSummary", 28, 11, "2.06", 8, "90 Days Ago")]
+        [InlineData("EstimatedConsensusSummaryTwo", 7, 3, "1.34", 2, "Consensus Estimate")]
+        public void EstimatedConsensusSummaryShowsCaptionedFigures(string keyOfHolder, int row, int column, string value, int captionColumn, string caption)
+        {
+            FpSpread spread = Find<FpSpread>(Open(keyOfHolder), "fpSpread1");
+            Pump(() => Cell(spread, row, column) != "");
+            Assert.Equal(new[] { caption, value }, new[] { Cell(spread, row, captionColumn), Cell(spread, row, column) });
+            Assert.False(spread.Sheets[0].ColumnHeader.Visible);
+        }
     }
 }

@@ -87,6 +87,7 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 			this.fpSpread1.Sheets[0].Cells.Get(24, 0).Value = "Net Margin (points)";
 			this.fpSpread1.Sheets[0].Cells.Get(25, 0).Value = "Shares";
 			this.fpSpread1.Sheets[0].Cells.Get(26, 0).Value = "Revenue per Share";
+			this.fpSpread1.Name = "fpSpread1";
 			this.rightPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.rightPanel.Controls.Add(this.fpSpread1);

@@ -128,6 +128,8 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 			this.panelButtons.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelButtons.Height = 21;
 			this.panelButtons.Visible = false;
+			this.fpSpreadEPS.Name = "fpSpreadEPS";
+			this.fpSpreadRevenue.Name = "fpSpreadRevenue";
 			this.rightPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.buttonPerShare.Click += this.buttonPerShare_Click;
 			this.buttonSize.Click += this.buttonSize_Click;
