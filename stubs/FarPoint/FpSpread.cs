@@ -52,6 +52,7 @@ namespace FarPoint.Win.Spread
 			HorizontalScrollBarHeight = SystemInformation.HorizontalScrollBarHeight;
 			TabStripRatio = 0.5;
 			ZoomFactor = 1f;
+			ScrollBarMaxAlign = true;
 			BackColor = SystemColors.Control;
 			view = new SpreadView(this);
 			vScroll.Visible = false;
@@ -228,7 +229,11 @@ namespace FarPoint.Win.Spread
 		public void SetViewportTopRow(int sheetIndex, int rowViewportIndex, int row) { SetTopRow(row); }
 		public void SetViewportLeftColumn(int sheetIndex, int columnViewportIndex, int column) { SetLeftColumn(column); }
 		public int GetViewportLeftColumn(int columnViewportIndex) { return leftColumn; }
-		public int GetViewportRightColumn(int columnViewportIndex) { return layout == null ? leftColumn : layout.LastColumn; }
+		/// <summary>The last column shown from the left column at the control's size (also before the control is painted).</summary>
+		public int GetViewportRightColumn(int columnViewportIndex)
+		{
+			return ActiveSheet == null || Width <= 0 ? leftColumn : Math.Max(leftColumn, SheetPainter.Paint(null, GridArea(), ActiveSheet, topRow, leftColumn, false, false).LastColumn);
+		}
 		public void SetActiveViewport(int sheetIndex, int rowViewportIndex, int columnViewportIndex) { }
 		public void ShowColumn(int columnViewportIndex, int column, HorizontalPosition position) { SetLeftColumn(column); }
 		public void ShowActiveCell(VerticalPosition vertical, HorizontalPosition horizontal)
@@ -240,6 +245,10 @@ namespace FarPoint.Win.Spread
 				// Right: the active column ends at the right edge, so the columns before it that fit stay in view.
 				int left = s.ActiveColumnIndex;
 				while (horizontal == HorizontalPosition.Right && left > s.FrozenColumnCount && ShowsWhole(s, left - 1, s.ActiveColumnIndex))
+					left--;
+				// The scroll bar's maximum aligns the last column with the right edge (ScrollBarMaxAlign, on by default): where the last column
+				// leaves room, the columns before the active one are shown rather than an empty area.
+				while (ScrollBarMaxAlign && left > s.FrozenColumnCount && ShowsWhole(s, left - 1, s.ColumnCount - 1))
 					left--;
 				SetLeftColumn(left);
 			}
