@@ -422,7 +422,7 @@ namespace Infragistics.Win.UltraWinGrid
 				int index = grid.View.FirstDisplayedScrollingRowIndex;
 				if (index < 0 || index >= grid.View.Rows.Count || !grid.View.Rows[index].Visible)
 					index = grid.View.Rows.GetFirstRow(DataGridViewElementStates.Visible);
-				return index >= 0 ? grid.RowOf(grid.View.Rows[index]) : null;
+				return index >= 0 && grid.View.Rows[index] != grid.unhidden ? grid.RowOf(grid.View.Rows[index]) : null;
 			}
 			set
 			{
@@ -815,6 +815,7 @@ namespace Infragistics.Win.UltraWinGrid
 				e.Cancel = args.Cancel;
 			};
 			View.DataError += (sender, e) => { e.ThrowException = false; };
+			View.RowPrePaint += (sender, e) => { if (unhidden != null && e.RowIndex == unhidden.Index) e.Handled = true; };
 			View.MouseDown += (sender, e) => OnMouseDown(e);
 			View.MouseUp += (sender, e) => OnMouseUp(e);
 			View.MouseMove += (sender, e) => OnMouseMove(e);
@@ -1191,7 +1192,9 @@ namespace Infragistics.Win.UltraWinGrid
 			if (!any && !filtered) return;
 			filtered = any;
 			CurrencyManager manager = Manager();
-			// The row at the binding position can't be hidden: the position goes to the first row that stays.
+			// The row at the binding position can't be hidden: the position goes to the first row that stays;
+			// when none stays, that row is left filtered out but unhidden, and is not painted.
+			unhidden = null;
 			if (any && manager != null)
 				foreach (DataGridViewRow row in View.Rows)
 					if (!row.IsNewRow && Passes(band, row)) { manager.Position = row.Index; break; }
@@ -1205,7 +1208,7 @@ namespace Infragistics.Win.UltraWinGrid
 					if (row.Visible != visible)
 					{
 						if (!visible && row.Selected) row.Selected = false;
-						try { row.Visible = visible; } catch (InvalidOperationException) { }
+						try { row.Visible = visible; } catch (InvalidOperationException) { unhidden = row; }
 					}
 				}
 			}
@@ -1220,6 +1223,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		private bool filtered;
+		internal DataGridViewRow unhidden;
 
 		internal void SetRowVisible(UltraGridRow row, bool visible)
 		{

@@ -326,9 +326,19 @@ namespace Infragistics.Win.UltraWinToolbars
 				if (manager == null) return;
 				BeforeToolDropdownEventArgs args = new BeforeToolDropdownEventArgs(this);
 				manager.RaiseBeforeToolDropdown(args);
-				manager.FillMenu(item.DropDownItems, (PopupMenuTool)Root);
+				// The handler may have rebuilt the menus: the manager's tool of this key has the tools now.
+				manager.FillMenu(item.DropDownItems, manager.Tools.Find(Key) as PopupMenuTool ?? this);
 				openMenu = item.DropDown;
 				manager.RaiseToolDropdown(new ToolDropdownEventArgs(this));
+			};
+			UltraToolbarsManager owner = ToolbarsManager;
+			item.DropDownClosed += (sender, e) => owner?.MenuClosed();
+			// Mono leaves a toolbar's overflow menu open when an item of a menu opened from it is clicked.
+			item.DropDownItemClicked += (sender, e) =>
+			{
+				ToolStripItem top = item;
+				while (top.OwnerItem != null) top = top.OwnerItem;
+				if (top.IsOnOverflow) top.Owner.OverflowButton.HideDropDown();
 			};
 			return item;
 		}
@@ -809,6 +819,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal void Arrange(List<ToolStrip> strips)
 		{
 			SuspendLayout();
+			List<Control> placed = new List<Control>();
+			foreach (Control control in Controls) placed.Add(control);
 			Controls.Clear();
 			bool horizontal = dockedPosition == DockedPosition.Top || dockedPosition == DockedPosition.Bottom;
 			int extent = 0;
@@ -817,13 +829,14 @@ namespace Infragistics.Win.UltraWinToolbars
 				strip.Dock = DockStyle.None;
 				strip.AutoSize = true;
 				if (!horizontal) strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
-				Size size = strip.PreferredSize;
+				// A strip shown here before keeps its size (under Mono a strip's preferred height grows from its current one).
+				Size size = placed.Contains(strip) ? strip.Size : strip.PreferredSize;
 				if (horizontal)
 				{
 					strip.Location = new Point(0, extent);
 					strip.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
 					strip.AutoSize = false;
-					strip.Size = new Size(Math.Max(Width, size.Width), size.Height);
+					strip.Size = new Size(Width, size.Height);
 					extent += size.Height;
 				}
 				else
@@ -941,10 +954,25 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				if (scheduled) return;
 				scheduled = true;
-				host.BeginInvoke((Action)(() => { if (scheduled) RebuildNow(); }));
+				host.BeginInvoke((Action)(() => { if (scheduled && !MenuOpen()) RebuildNow(); }));
 				return;
 			}
 			RebuildNow();
+		}
+
+		/// <summary>Whether a menu of the toolbars is open: a rebuild then waits until it closes, so the menu stays.</summary>
+		private bool MenuOpen()
+		{
+			foreach (ToolStripItem item in itemTools.Keys)
+				if (item is ToolStripDropDownItem dropDown && dropDown.HasDropDownItems && dropDown.DropDown.Visible) return true;
+			return false;
+		}
+
+		internal void MenuClosed()
+		{
+			if (!scheduled) return;
+			scheduled = false;
+			Rebuild();
 		}
 
 		internal ToolStrip FlushThen(UltraToolbar toolbar)
@@ -973,7 +1001,11 @@ namespace Infragistics.Win.UltraWinToolbars
 			ordered.Sort((a, b) => a.DockedRow != b.DockedRow ? a.DockedRow.CompareTo(b.DockedRow) : a.DockedColumn.CompareTo(b.DockedColumn));
 			foreach (UltraToolbar toolbar in ordered)
 			{
-				ToolStrip strip = toolbar.IsMainMenuBar ? new MenuStrip() : new ToolStrip();
+				DockedPosition position = toolbar.DockedPosition == DockedPosition.Floating ? DockedPosition.Top : toolbar.DockedPosition;
+				// A toolbar shown where it stays keeps its strip (its window) from one rebuild to the next.
+				ToolStrip strip = toolbar.Strip;
+				if (!(strip?.Parent is UltraToolbarsDockArea shown && shown.DockedPosition == position) || strip is MenuStrip != toolbar.IsMainMenuBar)
+					strip = toolbar.IsMainMenuBar ? new MenuStrip() : new ToolStrip();
 				strip.GripStyle = ToolStripGripStyle.Hidden;
 				strip.ShowItemToolTips = ShowToolTips;
 				strip.Text = toolbar.Text;
@@ -984,7 +1016,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				FillItems(strip.Items, toolbar.Tools, true);
 				toolbar.Strip = strip;
 				if (!visible || !toolbar.Visible) continue;
-				DockedPosition position = toolbar.DockedPosition == DockedPosition.Floating ? DockedPosition.Top : toolbar.DockedPosition;
 				if (!byPosition.TryGetValue(position, out List<ToolStrip> list)) byPosition[position] = list = new List<ToolStrip>();
 				list.Add(strip);
 			}
@@ -1051,6 +1082,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			foreach (KeyValuePair<ToolStripItem, ToolBase> pair in new List<KeyValuePair<ToolStripItem, ToolBase>>(itemTools))
 			{
+				// A removed tool's item stays as it is until the rebuild that a menu still open holds back.
+				if (pair.Value.ToolbarsManager != this) continue;
 				bool onToolbar = !(pair.Key.Owner is ToolStripDropDown);
 				pair.Value.UpdateItem(pair.Key, onToolbar);
 				if (!enabled) pair.Key.Enabled = false;

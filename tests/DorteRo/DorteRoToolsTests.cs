@@ -250,7 +250,8 @@ namespace Tests.DorteRo
         }
 
         // Ticker look-up of the ticker list manager: typed text brings the first ticker from it
-        // onward to the top and makes it the active row.
+        // onward to the top and makes it the active row; text that matches nothing leaves no row
+        // active, so <<Add adds nothing.
         [Fact]
         public void TickerLookUpMakesTheFirstTickerFromTheTypedTextActive()
         {
@@ -266,6 +267,11 @@ namespace Tests.DorteRo
                 Field<TextBox>(manager, "SearchTextBox").Text = "CN";
                 Infragistics.Win.UltraWinGrid.UltraGrid grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(manager, "ultraGridFull");
                 Assert.Equal("CNDR", grid.ActiveRow.Cells["Ticker"].Value);
+
+                Field<TextBox>(manager, "SearchTextBox").Text = "ZZ";
+                Assert.Null(grid.ActiveRow);
+                Field<Button>(manager, "addCurrentToNewListButton").PerformClick();
+                Assert.Equal(0, manager.dataTableNew.Rows.Count);
             }
             finally
             {
@@ -401,6 +407,107 @@ namespace Tests.DorteRo
                 int count = main.mainUltraToolbarsManager.Toolbars["CommonToolbar"].Tools.Count;
                 main.InitNavigation(null);
                 Assert.Equal(count, main.mainUltraToolbarsManager.Toolbars["CommonToolbar"].Tools.Count);
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // Tools > Peer Group > Create/Edit opens the peer group manager for the view's ticker with
+        // the universe to pick peers from.
+        [Fact]
+        public void PeerGroupFromToolsMenuOpensForTheTickerWithTheUniverse()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            main.RefreshUniverseData();
+            string mainTicker = null;
+            int universe = 0;
+            EventHandler shown = null;
+            shown = (sender, e) =>
+            {
+                Form[] open = Application.OpenForms.Cast<Form>().ToArray();
+                Form message = open.FirstOrDefault(form => form.Visible && form != main && !(form is CustomPeerGroupManager));
+                CustomPeerGroupManager peers = open.OfType<CustomPeerGroupManager>().FirstOrDefault(form => form.Visible);
+                if (message != null)
+                {
+                    // A message on the way ("Stock  is not in system").
+                    message.Close();
+                }
+                else if (peers != null)
+                {
+                    Application.Idle -= shown;
+                    mainTicker = Field<global::ZBaseWrapper.CommonParts.ZRSTextBox.UserBox>(peers, "mainTickerTextBox").Text;
+                    universe = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(peers, "ultraGridFull").Rows.Count;
+                    peers.Close();
+                }
+            };
+            try
+            {
+                main.executeManager.globalContext.ticker = "ALPH";
+                main.executeManager.DisplayContextByKey(KeyOfHolder(main, "PeerPanel"), true);
+                Application.Idle += shown;
+                Click(main, "CreateEditPeerGroup");
+                Assert.StartsWith("ALPH - ", mainTicker);
+                Assert.True(universe > 1);
+            }
+            finally
+            {
+                Application.Idle -= shown;
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // A custom view saved by the design dialog is in the Custom menu of the navigation toolbar
+        // the first time it opens.
+        [Fact]
+        public void CustomMenuListsASavedViewOnItsFirstOpening()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server, true);
+            try
+            {
+                CustomViewsDesign design = new CustomViewsDesign();
+                design.Init(null);
+                Field<TextBox>(design, "textBoxName").Text = "Second View";
+                Field<ComboBox[]>(design, "comboBoxesPart")[0].SelectedIndex = 1;
+                design.Save();
+                design.Dispose();
+                for (int i = 0; i < 50 && !Field<bool>(main, "customViewsWillBeRefreshed"); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                main.mainUltraToolbarsManager.Toolbars["CommonToolbar"].Visible = true;
+                ToolStripDropDownItem custom = ((ToolStrip)main.Controls.Find("CommonToolbar", true)[0]).Items.OfType<ToolStripDropDownItem>().First(item => item.Text == "Custom");
+                custom.ShowDropDown();
+                string[] views = custom.DropDownItems.Cast<ToolStripItem>().Select(item => item.Text).ToArray();
+                custom.HideDropDown();
+                Assert.Contains("Second View", views);
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // On a window narrower than the navigation toolbar the tools past its edge are in the
+        // toolbar's overflow menu.
+        [Fact]
+        public void NavigationToolbarToolsPastTheWindowEdgeAreInItsOverflow()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            try
+            {
+                main.Width = 800;
+                main.mainUltraToolbarsManager.Toolbars["CommonToolbar"].Visible = true;
+                ToolStrip strip = (ToolStrip)main.Controls.Find("CommonToolbar", true)[0];
+                Assert.Equal(ToolStripItemPlacement.Overflow, strip.Items.Cast<ToolStripItem>().First(item => item.Text == "Excel Link").Placement);
             }
             finally
             {

@@ -142,9 +142,10 @@ namespace DorteRo.commonGUI
 					{
 						CustomPeerGroupManager peerGroupManager = new CustomPeerGroupManager();
 						peerGroupManager.parent = this;
-						if (e.Tool.Key == "PeerGroupFromActiveTickerList" && bc != null)
+						if (bc != null)
 						{
-							peerGroupManager.FillActiveTickerList(bc.context.tickersList, bc.context.ticker, false);
+							peerGroupManager.FillActiveTickerList(e.Tool.Key == "PeerGroupFromActiveTickerList" ? bc.context.tickersList : null, bc.context.ticker, false);
+							peerGroupManager.InitSearch();
 						}
 						peerGroupManager.ShowDialog();
 						peerGroupManager.Dispose();
