@@ -213,6 +213,8 @@ namespace Tests.SolbeTix
             // read their catalogues (ZRSAPP.HPT, *.CFG) from the program folder, here the test folder.
             global::PMReports.CommonFunctions.PATH_TO_STAGING = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
             global::PMReports.CommonFunctions.GetCommandDir();
+            // No portfolio library opened yet (another class's library may be left in the static).
+            global::SolbeTix.Management.CommonFunctions.mainPortLib = null;
             Exception failure = null;
             Thread thread = new Thread(() =>
             {
