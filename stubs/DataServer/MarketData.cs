@@ -247,13 +247,13 @@ namespace DataServer
 				case "PriceClose":
 					return PriceSeries(prices, frequency, p => p.Close);
 				case "Open":
-					return PriceSeries(prices, frequency, p => p.Open);
+					return PriceSeries(prices, frequency, p => p.Open, v => v.Last());
 				case "High":
-					return PriceSeries(prices, frequency, p => p.High);
+					return PriceSeries(prices, frequency, p => p.High, Enumerable.Max);
 				case "Low":
-					return PriceSeries(prices, frequency, p => p.Low);
+					return PriceSeries(prices, frequency, p => p.Low, Enumerable.Min);
 				case "Volume":
-					return PriceSeries(prices, frequency, p => p.Volume);
+					return PriceSeries(prices, frequency, p => p.Volume, Enumerable.Sum);
 				case "TotalReturn":
 					return TotalReturn(ticker, prices, frequency);
 				case "MonthlyReturn":
@@ -708,7 +708,8 @@ namespace DataServer
 			return result;
 		}
 
-		static List<Point> PriceSeries(List<PriceRow> prices, char frequency, Func<PriceRow, double> pick)
+		/// <summary>A week's or month's bar is dated its last day; merge makes it of all its days (first open, highest high, lowest low, summed volume), else it is the last day's.</summary>
+		static List<Point> PriceSeries(List<PriceRow> prices, char frequency, Func<PriceRow, double> pick, Func<IEnumerable<double>, double> merge = null)
 		{
 			List<Point> daily = new List<Point>();
 			if (prices == null)
@@ -717,7 +718,10 @@ namespace DataServer
 			{
 				daily.Add(new Point(p.Date, FormatNumber(pick(p))));
 			}
-			return Resample(daily, frequency);
+			List<Point> bars = Resample(daily, frequency);
+			if (merge == null || bars == daily)
+				return bars;
+			return bars.Select((b, i) => new Point(b.Date, FormatNumber(merge(prices.Where(p => p.Date <= b.Date && (i + 1 == bars.Count || p.Date > bars[i + 1].Date)).Select(pick))))).ToList();
 		}
 
 		/// <summary>

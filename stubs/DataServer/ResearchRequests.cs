@@ -458,8 +458,10 @@ namespace DataServer
 						break;
 					string item = string.Join("_", parts, 2, parts.Length - 3);
 					char frequency = parts[parts.Length - 1][0];
-					// Time-series item codes have their own entries (db "OAT"); others fall back to DBCM.
-					return Numeric(TickerSeries(parts[1], data.FieldOrName("OAT", item), frequency));
+					// Time-series item codes have their own entries (db "OAT"); others fall back to DBCM. An economic
+					// series without that field is its own values (OAT 1041 of the economic overlays), as in CalcSeries.
+					List<Point> series = Numeric(TickerSeries(parts[1], data.FieldOrName("OAT", item), frequency));
+					return series.Count > 0 || data.Attribute(parts[1], "Type") != "ECON" ? series : Numeric(TickerSeries(parts[1], "Value", frequency));
 				}
 				case "POT":
 					return TickerSeries(parts[1], "Open", parts[2][0]);

@@ -652,9 +652,9 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public int Count => grid.View.SelectedRows.Count;
 		public UltraGridRow this[int index] => Current[index];
-		/// <summary>Clearing the selection in code raises no AfterSelectChange, as in the control (a click's change does).</summary>
-		public void Clear() { grid.ClearSelectionInCode(); }
-		public void AddRange(UltraGridRow[] rows) { foreach (UltraGridRow row in rows) if (row != null) row.View.Selected = true; }
+		/// <summary>Clearing or adding to the selection in code raises no AfterSelectChange, as in the control (a click's change does).</summary>
+		public void Clear() { grid.InCode(grid.View.ClearSelection); }
+		public void AddRange(UltraGridRow[] rows) { grid.InCode(() => { foreach (UltraGridRow row in rows) if (row != null) row.View.Selected = true; }); }
 		public UltraGridRow[] All => Current.ToArray();
 		public IEnumerator<UltraGridRow> GetEnumerator() => Current.GetEnumerator();
 		IEnumerator IEnumerable.GetEnumerator() => Current.GetEnumerator();
@@ -1041,10 +1041,10 @@ namespace Infragistics.Win.UltraWinGrid
 			ShowValueLists();
 		}
 
-		internal void ClearSelectionInCode()
+		internal void InCode(Action change)
 		{
 			raising = true;
-			try { View.ClearSelection(); }
+			try { change(); }
 			finally { raising = false; }
 		}
 

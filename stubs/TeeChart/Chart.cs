@@ -158,7 +158,8 @@ namespace Steema.TeeChart
 						string text = s.Title;
 						if (s.Count > 0 && (Legend.TextStyle == LegendTextStyles.Value || Legend.TextStyle == LegendTextStyles.RightValue))
 							text += " " + s.ValueMarkText(s.Count - 1);
-						items.Add(Tuple.Create(text, s.Color, s, -1));
+						// A series' colour is its brush's, which the callers often set directly (a candle's).
+						items.Add(Tuple.Create(text, s.Brush.Color, s, -1));
 					}
 			}
 			if (Legend.Inverted) items.Reverse();

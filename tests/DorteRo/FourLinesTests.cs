@@ -43,5 +43,33 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // Panel One = Economics, 10 Year Treasury Yield, as ChoiseEconomic sets the line (the economic
+        // action, monthly, the series' key as the ticker): the panel draws the yield, 4.20 on 11/30/2026.
+        [Fact]
+        public void EconomicsLineDrawsTheSeries()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            main.executeManager.globalContext.ticker = "ALPH";
+            string key = ChartViewsTests.KeyOf(main, "RevROCNetMargLTD");
+            main.executeManager.DisplayContextByKey(key, true);
+            BaseHolderControl view = (BaseHolderControl)main.holdersPadPanel.Controls[main.executeManager.GetActionByKey(key).mainGUID];
+
+            ContextBase line = view.context.Clone();
+            view.GetType().GetMethod("SetContextDisplayAsByComboBoxDisplay", Own).Invoke(view, new object[] { view.Controls.Find("comboBoxDisplay_1", true)[0], line, false });
+            line.internalState = ContextBase.InternalState.economic;
+            line.ticker = "UST10Y";
+            ActionDescription economic = main.executeManager.GetActionByGUID("Namef35b01def5d5405e93d3665598b7c05b").Clone();
+            economic.initStateKey = "economicMonthlyPricePerformance";
+            view.GetType().GetField("contextLine1", Own).SetValue(view, line);
+            view.GetType().GetField("actLine1", Own).SetValue(view, economic);
+            view.DoDisplay();
+
+            TChart chart = ChartViewsTests.Controls(view).OfType<TChart>().First();
+            Assert.Contains(chart.Series.Cast<Steema.TeeChart.Styles.Series>(), s => s.Count > 0 && Math.Abs(s.YValues[s.Count - 1] - 4.20) < 0.001);
+            main.Dispose();
+            server.Stop();
+        }
     }
 }

@@ -150,6 +150,97 @@ namespace Tests.DorteRo
             Assert.Equal(-7.30, added.YValues[added.Count - 1], 2);
         }
 
+        // The same relative to a fund (picked as the fund list does: the key of the fund's price
+        // performance): ALPH less MFAAX's month-end price, 53.26 - 27.30 = 25.96 on 12/11/2026.
+        [Fact]
+        public void PriceOverlaysDrawALineRelativeToThePickedFund()
+        {
+            Control view = Open("TechnicalLevelHolderPricePerformanceOverlays");
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<string, object> field = name => view.GetType().GetField(name, flags).GetValue(view);
+            Steema.TeeChart.TChart chart = (Steema.TeeChart.TChart)field("topChart");
+            Pump(() => chart.Series.Count >= 2);
+            int before = chart.Series.Count;
+            ((ComboBox)field("comboBoxDisplay")).SelectedIndex = 1;
+            ((ComboBox)field("comboBoxRelativeTo")).SelectedIndex = 2;
+            ((Control)field("relativeToNameTextBox")).Text = "MFAAX";
+            ActionDescription relative = main.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone();
+            relative.initStateKey = "MFPricePerformanceDailyMFPricePerformanceMonthly";
+            view.GetType().GetField("localRelativeAction", flags).SetValue(view, relative);
+            view.GetType().GetMethod("addButton_Click", flags).Invoke(view, new object[] { null, EventArgs.Empty });
+            Pump(() => chart.Series.Count > before && chart.Series[before].Count > 0);
+            Steema.TeeChart.Styles.Series added = chart.Series[before];
+            Assert.Equal(25.96, added.YValues[added.Count - 1], 2);
+        }
+
+        // Relative To ETF opens the ETF explorer on the first fund of its list (ETFA, of the Equities +
+        // Blend category) with OK enabled, and a search typed into it keeps a fund to take.
+        [Fact]
+        public void EtfExplorerOffersTheFundItSelects()
+        {
+            CommonFunctions.FillTickerCompanyData(main.dataTableETF, CommonFunctions.TypeOfUniverseList.exchangeTradedFunds, null);
+            ETFExplorer explorer = new ETFExplorer();
+            main.navigationManagerForStockTickers.CreateETFSideNavigation(explorer.leftUltraExplorerBar, explorer.rightUltraExplorerBar);
+            explorer.Init();
+            explorer.Show();
+            Application.DoEvents();
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Button ok = (Button)typeof(ETFExplorer).GetField("buttonGo", flags).GetValue(explorer);
+            Assert.True(ok.Enabled);
+            ((TextBox)typeof(ETFExplorer).GetField("SearchTextBox", flags).GetValue(explorer)).Text = "ETF";
+            Assert.True(ok.Enabled);
+            Assert.Equal("ETFA", explorer.key);
+            explorer.Close();
+        }
+
+        // Industry Analysis > Technical Analisis opens with the last interactive chart: a line the
+        // overlays drew relative to BRVX comes back with its benchmark (21.14 on 12/11/2026).
+        [Fact]
+        public void IndustryAnalysisChartReopensALineRelativeToItsBenchmark()
+        {
+            ((ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null))["LastInteractiveChartSettingsPath"] = "";
+            Directory.CreateDirectory(Path.Combine(ConstantsHolder.userRootDir, "Inputs"));
+            Control overlays = Open("TechnicalLevelHolderPricePerformanceOverlays");
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<Control, string, object> field = (view, name) => view.GetType().GetField(name, flags).GetValue(view);
+            Steema.TeeChart.TChart chart = (Steema.TeeChart.TChart)field(overlays, "topChart");
+            Pump(() => chart.Series.Count >= 2);
+            int before = chart.Series.Count;
+            ((ComboBox)field(overlays, "comboBoxDisplay")).SelectedIndex = 1;
+            ((ComboBox)field(overlays, "comboBoxRelativeTo")).SelectedIndex = 1;
+            ((Control)field(overlays, "relativeToNameTextBox")).Text = "BRVX";
+            overlays.GetType().GetField("localRelativeAction", flags).SetValue(overlays, main.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone());
+            overlays.GetType().GetMethod("addButton_Click", flags).Invoke(overlays, new object[] { null, EventArgs.Empty });
+            Pump(() => chart.Series.Count > before && chart.Series[before].Count > 0);
+
+            Steema.TeeChart.TChart industry = (Steema.TeeChart.TChart)field(Open("IATechnicalAnalisisHolder"), "topChart");
+            Func<bool> relativeLine = () => industry.Series.Cast<Steema.TeeChart.Styles.Series>().Any(s => s.Count > 0 && Math.Abs(s.YValues[s.Count - 1] - 21.14) < 0.005);
+            Pump(relativeLine);
+            Assert.True(relativeLine());
+        }
+
+        // Charting > Price Panel: a month is one bar of its days (April 2026: open 49.34, high 50.38,
+        // low 45.85, close 47.40, volume 25,500,000), an up month stands out from the light chart, and
+        // the legend names its rows.
+        [Fact]
+        public void PricePanelDrawsEachMonthAsABar()
+        {
+            CommonFunctions.CorrectCommomPaletteByPropertysOnStartAndUpgrade();
+            Control view = Open("PricePanel");
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<string, object> field = name => view.GetType().GetField(name, flags).GetValue(view);
+            Steema.TeeChart.TChart chart = (Steema.TeeChart.TChart)field("topChart");
+            Steema.TeeChart.Styles.Candle bars = (Steema.TeeChart.Styles.Candle)field("candle1");
+            Steema.TeeChart.Styles.Series volume = (Steema.TeeChart.Styles.Series)field("volume1");
+            Pump(() => bars.Count > 0 && volume.Count > 0);
+            int april = Enumerable.Range(0, bars.Count).First(i => DateTime.FromOADate(bars.XValues[i]) == new DateTime(2026, 4, 30));
+            Assert.Equal(new[] { 49.34, 50.38, 45.85, 47.40 }, new[] { bars.OpenValues[april], bars.HighValues[april], bars.LowValues[april], bars.CloseValues[april] });
+            Assert.Equal(25500000, volume.YValues[Enumerable.Range(0, volume.Count).First(i => volume.XValues[i] == bars.XValues[april])]);
+            Assert.NotEqual(chart.Panel.Color.ToArgb(), bars.UpCloseColor.ToArgb());
+            chart.Chart.Bitmap().Dispose();
+            Assert.Equal(new[] { "Beta", "Volume", "Price Monthly" }, chart.Legend.Items.Select(item => item.Text).ToArray());
+        }
+
         // Technical Analysis: View Interval Change ... keeps the price line and puts the interval's
         // right cursor on the last day of the data set, 12/11/2026.
         [Fact]

@@ -2380,6 +2380,13 @@ namespace DorteRo.BaseControls
                         stringBuilder2.Append(stringCollection2[num2]);
                     }
                     stringBuilder2.Append("</rootAction>");
+                    // A line drawn relative to a benchmark keeps the benchmark's action and context under the line's key.
+                    stringBuilder2.Append("<rootRelative>");
+                    foreach (KeyValuePair<string, ActionDescription> relative in this.dictOfMainRelativeActionDescription)
+                        foreach (ContextBase relativeContext in this.dictOfMainRelativeContextBase.Values)
+                            if ("Main" + relativeContext.currentGroupID == relative.Key)
+                                stringBuilder2.AppendFormat("<Relative><Key>{0}</Key><Value>{1}</Value><Context>{2}</Context></Relative>", relative.Key, relative.Value.AsString(), relativeContext.AsString());
+                    stringBuilder2.Append("</rootRelative>");
                     genericFormatter = null;
                     memoryStream = null;
                     StringBuilder stringBuilder3 = this.CreateTechOvrAndIndDescription();

@@ -49,6 +49,14 @@ namespace DorteRo.CustomChart
 				configContext = savedContext;
 				localAction = savedAction;
 				InitStateByAction(savedAction, out ActionDescription cloneAction, out Steema.TeeChart.Styles.Series series);
+				// A line saved relative to a benchmark gets its benchmark again.
+				System.Xml.XmlNode relative = actions[i].OwnerDocument.SelectSingleNode("root/rootRelative/Relative[Key='" + actions[i].SelectSingleNode("Key").InnerText + "']");
+				if (relative != null)
+				{
+					configRelativeContext = ContextBase.FromString(relative.SelectSingleNode("Context").InnerXml.Replace("ampersand", "&"));
+					localRelativeAction = ActionDescription.FromString(relative.SelectSingleNode("Value").InnerXml.Replace("ampersand", "&"));
+					InitStateByRelativeAction(localRelativeAction, cloneAction, series);
+				}
 			}
 			if (techOvrAndInd != null)
 				SetRestoringTechOvrAndIndSettings(techOvrAndInd.OuterXml);

@@ -237,6 +237,7 @@ namespace DorteRo.CustomChart
 			this._BaseHolderControl_Toolbars_Dock_Area_Bottom.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this._BaseHolderControl_Toolbars_Dock_Area_Bottom.ToolbarsManager = this.ToolbarsManager;
 			this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.topChart.Legend.FontSeriesColor = true;
 			this.topChart.Tools.Add(this.cursorTool1);
 			this.topChart.Series.Add(this.mainLine);
 			this.topChart.Series.Add(this.line1);

@@ -110,7 +110,8 @@ namespace DorteRo.CustomChart
 				configRelativeContext.ticker = relativeToNameTextBox.Text;
 			configRelativeContext.currentGroupID = configContext.currentGroupID;
 			configRelativeContext.HistoryPeriod = configContext.HistoryPeriod;
-			configRelativeContext.displayAs = configContext.displayAs;
+			// The benchmark is asked for its values (a fund's month-end price, MF5), which the relative line is made of.
+			configRelativeContext.displayAs = ContextBase.DisplayAs.value;
 			InitStateByRelativeAction(localRelativeAction, cloneAction, series);
 		}
 

@@ -100,6 +100,8 @@ namespace Steema.TeeChart.Styles
 				g.Line(x, CalcYPosValue(HighValues[i]), x, CalcYPosValue(LowValues[i]));
 				int yOpen = CalcYPosValue(OpenValues[i]), yClose = CalcYPos(i);
 				g.Brush = new ChartBrush { Color = c };
+				// The body's outline is the series' pen (black), the high-low line the HighLowPen.
+				g.Pen = Pen;
 				g.Rectangle(x - half, Math.Min(yOpen, yClose), x + half, Math.Max(yOpen, yClose) + 1);
 			}
 		}

@@ -122,6 +122,7 @@ namespace DorteRo.KeyStats.ReturnOnCapital
 			this.seriesStatistics.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.splitterStatistic.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.topChart.Legend.FontSeriesColor = true;
 			this.topChart.Header.Lines = new string[] { "", "" };
 			this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.fpSpread1.Sheets.Add(this.fpSpread1_Sheet1);

@@ -105,6 +105,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 			this._BaseHolderControl_Toolbars_Dock_Area_Top.Dock = System.Windows.Forms.DockStyle.Top;
 			this._BaseHolderControl_Toolbars_Dock_Area_Top.ToolbarsManager = this.ToolbarsManager;
 			this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.topChart.Legend.FontSeriesColor = true;
 			this.topChart.Series.Add(this.line1);
 			this.topChart.Series.Add(this.line2);
 			this.topChart.Series.Add(this.line3);

@@ -101,6 +101,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			this._BaseHolderControl_Toolbars_Dock_Area_Bottom.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this._BaseHolderControl_Toolbars_Dock_Area_Bottom.ToolbarsManager = this.ToolbarsManager;
 			this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.topChart.Legend.FontSeriesColor = true;
 			this.topChart.Series.Add(this.line1);
 			this.topChart.Series.Add(this.line2);
 			this.topChart.Series.Add(this.line3);

@@ -257,6 +257,10 @@ namespace DorteRo.PriceActions.Technical
             this.candle2.VertAxis = Steema.TeeChart.Styles.VerticalAxis.Right;
             this.volume1.CustomVertAxis = this.axis1;
             this.topChart.ContextMenuStrip = this.contextMenuStripChart;
+            // The palette gives the legend font the back colour: its rows are written in their series' colours.
+            this.topChart.Legend.FontSeriesColor = true;
+            // line15 is only cleared by the code, never filled: it stays off (and out of the legend).
+            this.line15.Active = false;
             this.priceTypeCB.Items.AddRange(new object[] { "Candlesticks", "OHLC", "Line"});
             this.secondOverlayCB.Items.AddRange(new object[] { "None", "Simple Mov. Avg.", "Exp. Mov. Avg.", "Bollinger Band", "Linear Regression", "Hilbert -Trendline", "Parabolic SAR"});
             this.firstOverlayCB.Items.AddRange(new object[] { "None", "Simple Mov. Avg.", "Exp. Mov. Avg.", "Bollinger Band", "Linear Regression", "Hilbert -Trendline", "Parabolic SAR"});

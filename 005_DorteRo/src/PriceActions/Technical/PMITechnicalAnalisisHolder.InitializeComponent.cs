@@ -147,6 +147,7 @@ namespace DorteRo.PriceActions.Technical
             this._BaseHolderControl_Toolbars_Dock_Area_Bottom.Dock = System.Windows.Forms.DockStyle.Bottom;
             this._BaseHolderControl_Toolbars_Dock_Area_Bottom.ToolbarsManager = this.ToolbarsManager;
             this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.topChart.Legend.FontSeriesColor = true;
             this.topChart.Tools.Add(this.cursorToolIntervalRight);
             this.topChart.Tools.Add(this.cursorToolIntervalLeft);
             this.topChart.Series.Add(this.line1);

@@ -38,6 +38,8 @@ namespace DorteRo.PriceActions.Technical
             chartRegression.Dock = DockStyle.Fill;
             chartRegression.Series.Add(pointsXY);
             chartRegression.Series.Add(lineFit);
+            // The scatter and its fit need no legend: the table beside them names the measures.
+            chartRegression.Legend.Visible = false;
             Panel2.Controls.Add(chartRegression);
         }
 

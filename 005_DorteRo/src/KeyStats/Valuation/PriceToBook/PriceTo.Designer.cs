@@ -117,6 +117,7 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 			this.bottomPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.topPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.topChart.Legend.FontSeriesColor = true;
 			this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.fpSpreadDelta.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.label1.Dock = System.Windows.Forms.DockStyle.Top;
