@@ -250,6 +250,10 @@ namespace DorteRo.PriceActions.Technical
 			this.points4.CustomVertAxis = this.axis2;
 			this.points3.CustomVertAxis = this.axis2;
 			this.line16.CustomVertAxis = this.axis2;
+			// The points that pin the rank pane's range and its zero line have no legend row.
+			this.points3.ShowInLegend = false;
+			this.points4.ShowInLegend = false;
+			this.line16.ShowInLegend = false;
 			this.line12.CustomVertAxis = this.axis3;
 			this.line13.CustomVertAxis = this.axis3;
 			this.line14.CustomVertAxis = this.axis3;

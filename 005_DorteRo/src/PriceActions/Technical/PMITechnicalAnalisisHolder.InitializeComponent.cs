@@ -265,6 +265,17 @@ namespace DorteRo.PriceActions.Technical
             this.bar7.CustomVertAxis = this.axis3;
             this.bar8.CustomVertAxis = this.axis3;
             this.points3.CustomVertAxis = this.axis3;
+            // The indicators' coloured bars and the points that pin the panes' ranges have no legend row.
+            this.bar1.ShowInLegend = false;
+            this.bar2.ShowInLegend = false;
+            this.bar3.ShowInLegend = false;
+            this.bar4.ShowInLegend = false;
+            this.bar5.ShowInLegend = false;
+            this.bar6.ShowInLegend = false;
+            this.bar7.ShowInLegend = false;
+            this.bar8.ShowInLegend = false;
+            this.points3.ShowInLegend = false;
+            this.points4.ShowInLegend = false;
             this.topChart.ContextMenuStrip = this.contextMenuStripChart;
             this.priceTypeCB.Items.AddRange(new object[] { "Candlesticks", "OHLC", "Line"});
             this.secondOverlayCB.Items.AddRange(new object[] { "None", "Simple Mov. Avg.", "Exp. Mov. Avg.", "Bollinger Band", "Linear Regression", "Hilbert -Trendline", "Parabolic SAR"});

@@ -348,6 +348,8 @@ namespace DorteRo.PriceActions.Technical
 			this.points5.VertAxis = Steema.TeeChart.Styles.VerticalAxis.Right;
 			this.points6.VertAxis = Steema.TeeChart.Styles.VerticalAxis.Right;
 			this.points7.VertAxis = Steema.TeeChart.Styles.VerticalAxis.Right;
+			// points7 only carries the event marks (FillPointsMSG): no legend row.
+			this.points7.ShowInLegend = false;
 			this.volume1.CustomVertAxis = this.axis1;
 			this.line9.CustomVertAxis = this.axis2;
 			this.line10.CustomVertAxis = this.axis2;
