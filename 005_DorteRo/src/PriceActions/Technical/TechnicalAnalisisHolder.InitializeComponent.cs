@@ -195,6 +195,7 @@ namespace DorteRo.PriceActions.Technical
 			this._BaseHolderControl_Toolbars_Dock_Area_Bottom.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this._BaseHolderControl_Toolbars_Dock_Area_Bottom.ToolbarsManager = this.ToolbarsManager;
 			this.topChart.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.topChart.Legend.FontSeriesColor = true;
 			this.topChart.Tools.Add(this.cursorToolIntervalRight);
 			this.topChart.Tools.Add(this.cursorToolIntervalLeft);
 			// line22 (EPS surprise), line23 (sales surprise) and line24 (splits, dividends, insider trades) carry
@@ -347,6 +348,8 @@ namespace DorteRo.PriceActions.Technical
 			this.points5.VertAxis = Steema.TeeChart.Styles.VerticalAxis.Right;
 			this.points6.VertAxis = Steema.TeeChart.Styles.VerticalAxis.Right;
 			this.points7.VertAxis = Steema.TeeChart.Styles.VerticalAxis.Right;
+			// points7 only carries the event marks (FillPointsMSG): no legend row.
+			this.points7.ShowInLegend = false;
 			this.volume1.CustomVertAxis = this.axis1;
 			this.line9.CustomVertAxis = this.axis2;
 			this.line10.CustomVertAxis = this.axis2;
