@@ -17,9 +17,12 @@ namespace Tests.DorteRo
 
         // Panel One = Company: the line takes the series chosen in the map (P/E TTM) and a clone of
         // the view's context, as SetLine1Category does; a new user's context asks for it by the
-        // ticker, so the panel draws ALPH's P/E (12/11/26: 53.26 / 5.19 TTM EPS = 10.262).
-        [Fact]
-        public void CompanyLineDrawsTheTickersSeries()
+        // ticker, so the panel draws ALPH's P/E (12/11/26: 53.26 / 5.19 TTM EPS = 10.262), and
+        // Relative Fundamentals' Size Revenue TTM its TTM sales (9/30/26: 1035.3+1112.5+1095.6+1066.4).
+        [Theory]
+        [InlineData("ValuationHistoryPETTM", 10.262)]
+        [InlineData("RelativeFundamentalHistoryLevelSizeRevenueTTM", 4309.8)]
+        public void CompanyLineDrawsTheTickersSeries(string holder, double last)
         {
             global::DataServer.Server server = ChartViewsTests.StartProgramTree();
             ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly
@@ -35,11 +38,11 @@ namespace Tests.DorteRo
             view.GetType().GetMethod("SetContextDisplayAsByComboBoxDisplay", Own).Invoke(view, new object[] { view.Controls.Find("comboBoxDisplay_1", true)[0], line, false });
             line.internalState = ContextBase.InternalState.stockTicker;
             view.GetType().GetField("contextLine1", Own).SetValue(view, line);
-            view.GetType().GetField("actLine1", Own).SetValue(view, main.executeManager.GetActionByKey(ChartViewsTests.KeyOf(main, "PETTM")).Clone());
+            view.GetType().GetField("actLine1", Own).SetValue(view, main.executeManager.GetActionByKey(ChartViewsTests.KeyOfHolder(main, holder)).Clone());
             view.DoDisplay();
 
             TChart chart = ChartViewsTests.Controls(view).OfType<TChart>().First();
-            Assert.Contains(chart.Series.Cast<Steema.TeeChart.Styles.Series>(), s => s.Count > 0 && Math.Abs(s.YValues[s.Count - 1] - 10.262) < 0.001);
+            Assert.Contains(chart.Series.Cast<Steema.TeeChart.Styles.Series>(), s => s.Count > 0 && Math.Abs(s.YValues[s.Count - 1] - last) < 0.001);
             main.Dispose();
             server.Stop();
         }

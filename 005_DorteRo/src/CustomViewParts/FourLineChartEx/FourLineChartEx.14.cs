@@ -367,6 +367,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                     // Two-key cases pair the reported series with its consensus series in that
                     // order, and they line up with the two names. A caller can rely on keys and
                     // names having the same length in every case of this switch.
+                    case "PriceSizeRevenueTTM":
                     case "SizeRevenueTTM":
                         keys = new string[2] { "755", "756" };
                         names = new string[] { mainName, mainName + consensusName };
@@ -379,11 +380,13 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                         names = new string[] { mainName };
                         hasConsensus = false;
                         return;
+                    case "PriceSizeEBITTTM":
                     case "SizeEBITTTM":
                         keys = new string[2] { "757", "770" };
                         names = new string[] { mainName, mainName + consensusName };
                         hasConsensus = true;
                         return;
+                    case "PriceSizeEBITDATTM":
                     case "SizeEBITDATTM":
                         keys = new string[2] { "758", "771" };
                         names = new string[] { mainName, mainName + consensusName };
@@ -399,16 +402,19 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                         names = new string[] { mainName };
                         hasConsensus = false;
                         return;
+                    case "PriceSizeCashFlow":
                     case "SizeCashFlow":
                         keys = new string[2] { "759", "772" };
                         names = new string[] { mainName, mainName + consensusName };
                         hasConsensus = true;
                         return;
+                    case "PriceSizeFreeCashFlow":
                     case "SizeFreeCashFlow ":
                         keys = new string[2] { "760", "773" };
                         names = new string[] { mainName, mainName + consensusName };
                         hasConsensus = true;
                         return;
+                    case "PriceSizeBookValueTTM":
                     case "SizeBookValueTTM":
                         keys = new string[2] { "761", "774" };
                         names = new string[] { mainName, mainName + consensusName };
@@ -419,6 +425,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                         names = new string[] { mainName, mainName + consensusName };
                         hasConsensus = true;
                         return;
+                    case "PriceSizeTotalDebtTTM":
                     case "SizeTotalDebtTTM":
                         keys = new string[2] { "762", "775" };
                         names = new string[] { mainName, mainName + consensusName };
