@@ -33,6 +33,8 @@ namespace Tests.DataServer
 		/// </summary>
 		internal static void RunWithTimeout(Action action, int seconds)
 		{
+			// As in the program, the test's thread uses WinForms first: under Mono it keeps the synchronization context of later forms.
+			new WindowsFormsSynchronizationContext();
 			Exception failure = null;
 			Thread thread = new Thread(() =>
 			{

@@ -45,6 +45,8 @@ namespace Tests.DorteRo
             settings["UserName"] = "demo";
             settings["Password"] = "demo";
             settings["MainFormNavigationMode"] = "StockTickers";
+            // A first start's history period (a view's History menu saves the one picked).
+            settings["HistoryPeriod"] = settings.Properties["HistoryPeriod"].DefaultValue;
             main = new MainForm(null);
             CommonFunctions.main = main;
             ConstantsHolder.mainForm = main;

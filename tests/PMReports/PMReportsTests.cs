@@ -171,6 +171,8 @@ namespace Tests.PMReports
 			// A failing export shows a MessageBox and would wait for ever: run it on its own thread.
 			string file = null;
 			bool exported = false;
+			// As in the program, the test's thread uses WinForms first: under Mono it keeps the synchronization context of later forms.
+			new WindowsFormsSynchronizationContext();
 			Exception failure = null;
 			Thread thread = new Thread(() =>
 			{

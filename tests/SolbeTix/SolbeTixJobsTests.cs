@@ -14,6 +14,13 @@ namespace Tests.SolbeTix
     // in a scratch install tree, or its dialogs shown as its main window shows them.
     public class SolbeTixJobsTests
     {
+        // As in the program, the test's thread uses WinForms first: under Mono it keeps the synchronization
+        // context of later forms (the dialogs' own threads below end).
+        public SolbeTixJobsTests()
+        {
+            new WindowsFormsSynchronizationContext();
+        }
+
         static string MakeInstallTree()
         {
             string root = Path.Combine(Path.GetTempPath(), "solbetix_jobs_" + Guid.NewGuid().ToString("N"));

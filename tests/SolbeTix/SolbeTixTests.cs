@@ -215,6 +215,8 @@ namespace Tests.SolbeTix
             global::PMReports.CommonFunctions.GetCommandDir();
             // No portfolio library opened yet (another class's library may be left in the static).
             global::SolbeTix.Management.CommonFunctions.mainPortLib = null;
+            // As in the program, the test's thread uses WinForms first: under Mono it keeps the synchronization context of later forms.
+            new System.Windows.Forms.WindowsFormsSynchronizationContext();
             Exception failure = null;
             Thread thread = new Thread(() =>
             {
