@@ -448,6 +448,8 @@ namespace DataServer
 					return prices.TakeWhile(p => p.Date > prices[0].Date.AddYears(-1)).Max(p => p.High);
 				case "Low52W":
 					return prices.TakeWhile(p => p.Date > prices[0].Date.AddYears(-1)).Min(p => p.Low);
+				case "AverageVolume20D":
+					return prices.Take(20).Average(p => p.Volume);
 				case "PriceChange1D":
 					return prices.Count > 1 ? (last / prices[1].Close - 1) * 100 : double.NaN;
 				case "PriceChange4W":

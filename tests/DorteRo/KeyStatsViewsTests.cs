@@ -254,13 +254,15 @@ namespace Tests.DorteRo
             Assert.StartsWith("Alpha Instruments designs", Cell(spread, row, 1));
         }
 
-        // Quote > Capitalization: LT debt over equity and debt, 576 / (1584 + 720) = 25.0%.
+        // Quote > Capitalization: LT debt over equity and debt, 576 / (1584 + 720) = 25.0%; the
+        // 20-day volume in thousands, the Tearsheet's average of ALPH's last 20 days (1,290,000).
         [Fact]
         public void CapitalizationShowsLongTermDebtToTotalCapitalAsARatio()
         {
             FpSpread spread = Find<FpSpread>(Open("Capitalization"), "fpSpreadCapitalization");
             Pump(() => Cell(spread, 1, 3) != "");
             Assert.Equal("25.0%", Cell(spread, 1, 3));
+            Assert.Equal("1,290", Cell(spread, 4, 3));
         }
 
         // Quote > Table Actual And Estimate EPS: the reported years, then F(1) 5.94 and F(2) 6.51
