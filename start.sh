@@ -28,6 +28,8 @@ cp 005_DorteRo/bin/Debug/Inputs/DefaultMFMainChart.temp "$root/Inputs/"
 for name in Screening ModelExpress ra40 Tse40 Pa40 ZLINK UpgUtility Excel; do
     cp stubs/CommonRules/bin/Debug/net48/CommonRules.exe "$bin/$name.exe"
 done
+# DorteRo's Export Data To Excel starts the same Excel as EXCEL.EXE (names are case-sensitive here); its starts go to Excel.log too.
+ln -sf Excel.exe "$bin/EXCEL.EXE"
 
 # The data server stand-in (stubs/DataServer) on 127.0.0.1:8089, which the programs' settings point at.
 if ! (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null; then

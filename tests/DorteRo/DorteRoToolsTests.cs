@@ -415,8 +415,9 @@ namespace Tests.DorteRo
             }
         }
 
-        // Tools > Peer Group > Create/Edit opens the peer group manager for the view's ticker with
-        // the universe to pick peers from.
+        // Tools > Peer Group > Create From Active Ticker List opens the peer group manager for the
+        // view's ticker with the universe to pick peers from, and its OK saves the list as the
+        // ticker's peer group.
         [Fact]
         public void PeerGroupFromToolsMenuOpensForTheTickerWithTheUniverse()
         {
@@ -425,6 +426,7 @@ namespace Tests.DorteRo
             main.RefreshUniverseData();
             string mainTicker = null;
             int universe = 0;
+            bool offered = false;
             EventHandler shown = null;
             shown = (sender, e) =>
             {
@@ -441,17 +443,22 @@ namespace Tests.DorteRo
                     Application.Idle -= shown;
                     mainTicker = Field<global::ZBaseWrapper.CommonParts.ZRSTextBox.UserBox>(peers, "mainTickerTextBox").Text;
                     universe = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(peers, "ultraGridFull").Rows.Count;
+                    offered = Field<Button>(peers, "OKbutton").Visible;
+                    Field<Button>(peers, "OKbutton").PerformClick();
                     peers.Close();
                 }
             };
             try
             {
                 main.executeManager.globalContext.ticker = "ALPH";
+                main.executeManager.globalContext.tickersList = new StringCollection { "ALPH", "BRVX", "CNDR" };
                 main.executeManager.DisplayContextByKey(KeyOfHolder(main, "PeerPanel"), true);
                 Application.Idle += shown;
-                Click(main, "CreateEditPeerGroup");
+                Click(main, "PeerGroupFromActiveTickerList");
                 Assert.StartsWith("ALPH - ", mainTicker);
                 Assert.True(universe > 1);
+                Assert.True(offered);
+                Assert.True(File.Exists(Path.Combine(ConstantsHolder.userRootDir, "CustomPeerGroup", "ALPHPeerGroup", "ALPH_BRVX_CNDR.cpg")));
             }
             finally
             {

@@ -2293,7 +2293,8 @@ namespace DorteRo.BaseControls
                 string errorInfo = "EXCEL.EXE";
 
                 ProcessStartInfo psi = null;
-                psi = new ProcessStartInfo(@errorInfo, path);
+                // Quoted, as SolbeTix starts Excel, so the path reaches it whole (Mono splits unquoted arguments like a shell, dropping the backslashes).
+                psi = new ProcessStartInfo(@errorInfo, "\"" + path + "\"");
                 System.Diagnostics.Process proc = new Process();
                 psi.Verb = "open";
                 proc.StartInfo = psi;

@@ -144,7 +144,7 @@ namespace DorteRo.commonGUI
 						peerGroupManager.parent = this;
 						if (bc != null)
 						{
-							peerGroupManager.FillActiveTickerList(e.Tool.Key == "PeerGroupFromActiveTickerList" ? bc.context.tickersList : null, bc.context.ticker, false);
+							peerGroupManager.FillActiveTickerList(e.Tool.Key == "PeerGroupFromActiveTickerList" ? bc.context.tickersList : null, bc.context.ticker, true);
 							peerGroupManager.InitSearch();
 						}
 						peerGroupManager.ShowDialog();
