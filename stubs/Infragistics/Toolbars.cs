@@ -458,6 +458,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				if (hosted != null) hosted.VisibleChanged += (sender, e) => { if (!VisibleResolved && ((Control)sender).Visible) ((Control)sender).Visible = false; };
 			}
 			if (hosted == null) return new ToolStripLabel();
+			// The control keeps the font it has in the form (it would take the strip's larger one).
+			hosted.Font = hosted.Font;
 			hosted.Parent?.Controls.Remove(hosted);
 			hosted.Visible = true;
 			int width = InstanceProps.Width > 0 ? InstanceProps.Width : SharedProps.Width;
@@ -859,6 +861,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 			if (horizontal) Height = extent; else Width = extent;
 			ResumeLayout(true);
+			// Mono counts an item's image in its width only from the second layout of its strip (the first shows it there);
+			// a strip kept at its size is not laid out by the sizing above, so its new items would keep their caption's width.
+			foreach (ToolStrip strip in strips) strip.PerformLayout();
 		}
 	}
 

@@ -461,6 +461,54 @@ namespace Tests.DorteRo
             }
         }
 
+        // The captions of the tools on a dialog's toolbar that are narrower than their image and
+        // caption need, read once the dialog is shown (then it is closed).
+        static string[] CutToolsOf<T>(Action open) where T : Form
+        {
+            string[] cut = null;
+            EventHandler shown = null;
+            shown = (sender, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
+                if (dialog == null)
+                    return;
+                Application.Idle -= shown;
+                cut = ((ToolStrip)dialog.Controls.Find("ManageToolbar", true)[0]).Items.Cast<ToolStripItem>()
+                    .Where(item => item.Available && item.Width < TextRenderer.MeasureText(item.Text, item.Font).Width
+                        + ((((item as ToolStripControlHost)?.Control as ButtonBase)?.Image ?? item.Image)?.Width ?? 0)).Select(item => item.Text).ToArray();
+                dialog.Close();
+            };
+            Application.Idle += shown;
+            try
+            {
+                open();
+            }
+            finally
+            {
+                Application.Idle -= shown;
+            }
+            return cut;
+        }
+
+        // The toolbars of Tools > Composites > Create/Edit and of the company picker show each tool
+        // whole: the image and the caption of a button, and the buttons of the dialog they host.
+        [Fact]
+        public void DialogToolbarsShowTheirToolsWhole()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            try
+            {
+                Assert.Empty(CutToolsOf<CompositeManager>(() => Click(main, "CreateEditComposite")));
+                Assert.Empty(CutToolsOf<TickerListLookUp>(() => new TickerListLookUp().ShowDialog()));
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
         // A custom view saved by the design dialog is in the Custom menu of the navigation toolbar
         // the first time it opens.
         [Fact]
