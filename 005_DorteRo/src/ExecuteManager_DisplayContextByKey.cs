@@ -443,6 +443,10 @@ namespace DorteRo
                 baseHolderControl.Display(ad);
                 // DoEvents lets the holder paint before the final presentation pass.
                 Application.DoEvents();
+                // A view chosen meanwhile (its click runs in these DoEvents) has cleared this holder
+                // and is shown in its place.
+                if (baseHolderControl.IsDisposed)
+                    return;
 
                 baseHolderControl.RestorePresentation("", true, null, true);
                 baseHolderControl.SetDisplayData(AdditionalServices.Default.GlobalDisplayData, null);

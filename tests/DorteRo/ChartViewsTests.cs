@@ -185,6 +185,28 @@ namespace Tests.DorteRo
             server.Stop();
         }
 
+        // Charting > Price Panel, and Key Metrics > Price To Book chosen while the panel loads (the
+        // load's DoEvents runs that click, as it runs a user's): Price To Book takes the panel's place,
+        // and the panel's load ends there instead of going on with the holder that was cleared.
+        [Fact]
+        public void ViewChosenWhileThePricePanelLoadsTakesItsPlace()
+        {
+            global::DataServer.Server server = StartProgramTree();
+            MainForm main = OpenProgram();
+            ActionDescription panel = main.executeManager.GetActionByKey(KeyOfHolder(main, "PricePanel"));
+            ActionDescription toBook = main.executeManager.GetActionByKey(KeyOf(main, "PriceToBook"));
+            _ = main.Handle;
+            main.BeginInvoke((Action)(() => main.executeManager.DisplayContextByKey(toBook.executeElementInd, true)));
+
+            main.executeManager.DisplayContextByKey(panel.executeElementInd, true);
+
+            Assert.IsType<ValuationHistory>(main.holdersPadPanel.Controls[toBook.mainGUID]);
+            Assert.False(main.holdersPadPanel.Controls.ContainsKey(panel.mainGUID));
+            Assert.Equal("Dorvera Research System - " + toBook.title, main.Text);
+            main.Dispose();
+            server.Stop();
+        }
+
         internal static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent)
         {
             foreach (System.Windows.Forms.Control child in parent.Controls)
