@@ -241,7 +241,8 @@ namespace PMReports
 		{
 			// Keeps the only group always expanded by cancelling the collapse and re-applying the
 			// last active palette.
-			this.SetActive(this.m_CurrentActiveItem);
+			if (this.m_CurrentActiveItem != null)
+				this.SetActive(this.m_CurrentActiveItem);
 			e.Cancel = true;	// cancel the collapse
 		}
 		private void uePalette_ActiveItemChanged(object sender, ItemEventArgs e)
