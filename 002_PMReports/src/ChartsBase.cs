@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml;
 using System.Collections;
+using System.Globalization;
 
 namespace PMReports
 {
@@ -73,7 +74,7 @@ namespace PMReports
 
         /// <summary>
         /// Returns -1 when the grouping text is empty or not a float; "3.5" parses to 3.5. Parsing
-        /// uses the current culture.
+        /// reads a dot as the decimal point first, then falls back to the current culture.
         /// </summary>
         public float PieGrSectorsGrValue
         {
@@ -82,7 +83,8 @@ namespace PMReports
                 if (m_PieGrSectorsGr == "")
                     return -1;
                 float f = 0; 
-                if (float.TryParse(m_PieGrSectorsGr, out f))
+                if (float.TryParse(m_PieGrSectorsGr, NumberStyles.Float, CultureInfo.InvariantCulture, out f)
+                    || float.TryParse(m_PieGrSectorsGr, out f))
                     return f;
                 return -1; 
             }
