@@ -445,6 +445,9 @@ namespace PMReports
             if (!this.divByType.CheckDiv())
                return false;
 
+            // The set the options control edits is kept, so the shown options are saved.
+            if (this.m_Charts == null)
+               this.m_Charts = this.chartOptions.ChartsProperties as ChartsDiv ?? new ChartsDiv();
             this.m_Charts.ClearCharts();
             if ((this.reportChartDiv.ChartTag != null) && !chkTableOnly.Checked)
             {
