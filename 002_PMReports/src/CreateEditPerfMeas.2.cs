@@ -66,7 +66,7 @@ namespace PMReports
                 // Index entries are initialised after the run dialog closes, whatever result it
                 // returned.
                 foreach (PortfolioPerf ptf in ptfList)
-			        if (ptf.IsIndex())
+			        if (ptf != null && ptf.IsIndex())
 				        ptf.InitIndex();
 
                 // Any result other than Yes or Retry ends the run and closes the host form with
