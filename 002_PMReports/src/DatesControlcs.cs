@@ -31,9 +31,9 @@ namespace PMReports
 			set
 			{
 				rbDaily.Visible=value;
-				lstDaily.Visible=value;
+				lstDaily.Visible=value && !rbMonthly.Checked;
 				rbMonthly.Visible=value;
-				lstMonthly.Visible=value;
+				lstMonthly.Visible=value && rbMonthly.Checked;
 				lblDates.Visible=!value;
 				rbDaily.Enabled=value;
 				lstDaily.Enabled=value;
@@ -59,7 +59,7 @@ namespace PMReports
 				// and "" means nothing is selected.
 				if(this.Daily && lstDaily.SelectedIndex!=-1)
 					return lstDaily.SelectedItem.ToString();
-				if(lstMonthly.Enabled && lstMonthly.SelectedIndex!=-1)
+				if(!this.Daily && lstMonthly.Enabled && lstMonthly.SelectedIndex!=-1)
 					return lstMonthly.SelectedItem.ToString();
 				return "";
 			}
