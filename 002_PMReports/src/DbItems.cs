@@ -280,6 +280,7 @@ namespace PMReports
 										}
 											
 									}
+									sDALCacheSaveAs="";
 									if(aValues.Length >13)
 									{
 										sDALCacheSaveAs = aValues[13].Trim();
@@ -315,6 +316,7 @@ namespace PMReports
 
 										}
 									}
+									sPACategoryList="";
 									if(aValues.Length >16)
 									{
 										sPACategoryList = aValues[16].Trim();
@@ -478,7 +480,7 @@ namespace PMReports
 		}
 		
 		/// <summary>
-		/// The first category's level is the top level. A category with no items gets no node, so
+		/// The first shown category's level is the top level. A category with no items gets no node, so
 		/// its children attach by level to the last shown node. A category whose level fits none of
 		/// the branches is not shown.
 		/// </summary>
@@ -508,6 +510,8 @@ namespace PMReports
 
 				itmSubLevel=new Category(aCategory);
 				itSubCategory=new CategoriesSubCategory(itmSubLevel);
+				if(itmSubLevel2==null)
+					nExpectedLevel=aCategory.Level;
 				if(aCategory.Level==nExpectedLevel)
 				{
 					itmSubLevel2=itmSubLevel;
