@@ -27,6 +27,8 @@ internal class DescendingComparer: IComparer
 			catch (Exception e)
 			{
 				CommonFunctions.ErrorDescription(e);
+				if (!(objA is double))
+					return (objB is double) ? +1 : 0; // If ascending = -1;
 				return -1; // If ascending = +1;
 			}
 		}
