@@ -118,6 +118,11 @@ namespace PMReports
 				// just added.
 				this.rbItem.Checked = true;
 
+				this.shtIntervals.RowCount = 0;
+				this.txtItem.Text = itmDiv.LongName;
+				this.txtItem.Tag = itmDiv;
+				this.cmdSet.Enabled = true;
+
 				Interval ri;
 
 				foreach (DictionaryEntry entry in rules)
@@ -1123,6 +1128,11 @@ namespace PMReports
 				// This must precede AddInterval for the same reason as in SetItem: the change
 				// handler resets the grid to zero rows.
 				this.rbItem.Checked = true;
+
+				this.shtIntervals.RowCount = 0;
+				this.txtItem.Text = itmDiv.LongName;
+				this.txtItem.Tag = itmDiv;
+				this.cmdSet.Enabled = true;
 
 				Interval ri;
 
