@@ -13,13 +13,12 @@ namespace PMReports
 	public class DivReport : BaseReport
 	{
 		/// <summary>
-		/// These flags are static, so every instance shares the values set by the most recent
-		/// InitReport call.
+		/// These flags hold the values set by this instance's most recent InitReport call.
 		/// </summary>
-		private static bool m_bChartOnly = false;
-		private static bool m_bTablesOnly = false;
-		private static bool m_bPortfolioOnly = false;
-		private static bool m_bVertTables = false;
+		private bool m_bChartOnly = false;
+		private bool m_bTablesOnly = false;
+		private bool m_bPortfolioOnly = false;
+		private bool m_bVertTables = false;
 		protected ChartsDiv m_Charts = null;
 		protected DivRules m_DivRules = null;
 		public const int MAX_DATES_PER_PAGE = 8;
