@@ -48,8 +48,8 @@ namespace PMReports
         /// GetSectors and GetSectorName switch on. Reordering or inserting entries changes those
         /// Ids. Index 6 has an empty code.
         /// </summary>
-        private static string[] GroupCodes = new string[] { "None", "XSECT", "XIND", "MIND", "RSECT", "GSECT", "", "SB", "STC", "AC", "ALLH", "ALLS", "ACGS", "ACRS", "ACXS" };
-        private static string[] GroupNames = new string[] { "None", "Economic Sectors (16) - 100% Equity", "Zacks Sub-Industries (200+)", "Zacks Industries (60)", "Russell Global Sectors (9) - 100% Equity", "Global Sectors (11) - 100% Equity", "I-Shares Sectors", "Security Blend", "Security Type Codes", "Asset Classes", "All Holdings", "All Equities", "Asset Classes with Global Sectors", "Asset Classes with Russell Sectors", "Asset Classes with Economic Sectors" };
+        private static string[] GroupCodes = new string[] { "None", "XSECT", "XIND", "MIND", "RSECT", "GSECT", "", "SB", "STC", "AC", "ALLH", "ALLS", "ACGS", "ACRS", "ACXS", "SBR", "SBX" };
+        private static string[] GroupNames = new string[] { "None", "Economic Sectors (16) - 100% Equity", "Zacks Sub-Industries (200+)", "Zacks Industries (60)", "Russell Global Sectors (9) - 100% Equity", "Global Sectors (11) - 100% Equity", "I-Shares Sectors", "Security Blend", "Security Type Codes", "Asset Classes", "All Holdings", "All Equities", "Asset Classes with Global Sectors", "Asset Classes with Russell Sectors", "Asset Classes with Economic Sectors", "Security Blend (Russell)", "Security Blend (XSECT)" };
 
 		public static readonly GroupBy GSECT = new GroupBy("GSECT");
 		public static readonly GroupBy XSECT = new GroupBy("XSECT");
