@@ -1398,14 +1398,18 @@ namespace PMReports
 				alCalendarYearEndsStarts.Clear();
 			alCalendarYearEndsStarts = new ArrayList();
 			// YTD is added only when dtEnd is in the current month or the one before it, in the
-			// current year; otherwise the partial year is left out.
-			if(DateTime.Now.Year == dtEnd.Year)
+			// current year, and is not a December month end; otherwise the partial year is left out
+			// and a December month end completes its year in the loop below.
+			if(dtEnd.Month != 12 && DateTime.Now.Year == dtEnd.Year)
 			{
 				if(DateTime.Now.Month == dtEnd.Month || DateTime.Now.Month-1 == dtEnd.Month) 
 					alCalendarYearEndsStarts.Add( new PeriodStartEnd(dtStart, dtCur, "YTD") );
 			}
-			dtCur = dtStart;
-			dtStart = CommonFunctions.LastDateOfMonth(dtStart.AddYears(-1));
+			if(dtEnd.Month != 12)
+			{
+				dtCur = dtStart;
+				dtStart = CommonFunctions.LastDateOfMonth(dtStart.AddYears(-1));
+			}
 
 			for(; dtStart >= PerfMeasReport.dtStart; 
 				dtStart = CommonFunctions.LastDateOfMonth(dtStart.AddYears(-1)))
@@ -1434,7 +1438,7 @@ namespace PMReports
 			while(dtLastDateOfQtr <= dtEnd)
 			{
 				int qtr = (int) Math.Ceiling( (double) dtLastDateOfQtr.Month / (double) 3);
-				alCalendarQtrEndsStarts.Add( new PeriodStartEnd(dtFirstDateOfQtr, dtLastDateOfQtr, qtr.ToString() + " QTR, " + dtFirstDateOfQtr.ToString("yy")  ) );
+				alCalendarQtrEndsStarts.Add( new PeriodStartEnd(dtFirstDateOfQtr, dtLastDateOfQtr, qtr.ToString() + " QTR, " + dtLastDateOfQtr.ToString("yy")  ) );
 				dtFirstDateOfQtr = dtLastDateOfQtr;
 				dtLastDateOfQtr = CommonFunctions.AddMonths(dtFirstDateOfQtr, 3);
 			}
