@@ -194,15 +194,15 @@ namespace PMReports
 		}
 		protected TickerData AddTicker( TickerData td )
 		{
-			// Keys are stored in upper case but looked up as given, so a lower-case ticker is not
-			// found as a duplicate and adding it again throws.
-			if (!this.Tickers.ContainsKey(td.Ticker))
+			// Keys are stored and looked up in upper case, so a ticker given in any case is found
+			// as a duplicate.
+			if (!this.Tickers.ContainsKey(td.Ticker.ToUpper()))
 			{
 				this.Tickers.Add(td.Ticker.ToUpper(),td);
 				return td;
 			}
 			else
-				return (TickerData)this.Tickers[td.Ticker];
+				return (TickerData)this.Tickers[td.Ticker.ToUpper()];
 		}
 
 		/// <summary>
@@ -211,7 +211,7 @@ namespace PMReports
 		/// </summary>
 		protected TickerData AddIndexTicker( TickerData td, bool bWithDorveraType, bool bWithAdvent )
 		{
-			if (!this.Tickers.ContainsKey(td.Ticker))
+			if (!this.Tickers.ContainsKey(td.Ticker.ToUpper()))
 			{
 				if (bWithDorveraType)
 				{
@@ -226,7 +226,7 @@ namespace PMReports
 				return td;
 			}
 			else
-				return (TickerData)this.Tickers[td.Ticker];
+				return (TickerData)this.Tickers[td.Ticker.ToUpper()];
 		}
 
 		public virtual bool DataForTickers(string[] responseRows, int nStartIndex, int nEndIndex, TypeDescr td, string sColumns)
