@@ -106,8 +106,8 @@ namespace PMReports
         }
 
         /// <summary>
-        /// The finalizer releases collections through ClearData(true). m_Statistic is static, so it
-        /// is shared and is cleared here as well.
+        /// The finalizer releases collections through ClearData(true). m_Statistic is static and
+        /// shared, so it is not cleared on this path.
         /// </summary>
         ~PortfolioDataHist()
         {
@@ -195,7 +195,7 @@ namespace PMReports
 
             foreach (DictionaryEntry d in PeriodPortfolios)
                 ((PortfolioDataOneDayRA)d.Value).ClearData();
-            if (m_Statistic != null)
+            if (m_Statistic != null && !bDestructor)
                 m_Statistic.ClearData();
             if (bDestructor)
             {
@@ -1022,10 +1022,10 @@ namespace PMReports
                         TkrDataArray.Add(d.Key, d.Value.ToString().Split('\t'));
                     }
                     TkrData = (string[])TkrDataArray[d.Key];
-                    // A row with fewer than three fields ends the loop, so rows after it are not
+                    // A row with fewer than three fields is skipped, and rows after it are still
                     // read.
                     if (TkrData.Length < 3)
-                        break;
+                        continue;
                     sTicker = TkrData[0].Trim().ToUpper();
                     if (AllPeriodsTickers.ContainsKey(sTicker))
                     {
@@ -1201,13 +1201,13 @@ namespace PMReports
                         if (TkrData.Length > col + nSO)
                             pr = TkrData[col + nSO];
                     if (nRO >= 0)
-                        if (TkrData.Length >= col + nRO)
+                        if (TkrData.Length > col + nRO)
                             if (dt.DayOfWeek == DayOfWeek.Sunday || dt.DayOfWeek == DayOfWeek.Saturday)
                                 s1 = "0";
                             else
                                 s1 = TkrData[col + nRO];
                     if (nDO >= 0)
-                        if (TkrData.Length >= col + nDO)
+                        if (TkrData.Length > col + nDO)
                         {
                             div = TkrData[col + nDO];
                             cur = m_DivRules.GetItervalLow(div);
@@ -1848,7 +1848,10 @@ namespace PMReports
                 // K is the log-linking factor (ln(1+R) − ln(1+B)) / (R − B), which scales summed
                 // per-period effects to the compounded active return. Example: R = 10%, B = 5%
                 // gives (0.09531 − 0.04879) / 0.05 ≈ 0.930.
-                K = (Math.Log(1 + RATotalReturn) - Math.Log(1 + bench_hist.RATotalReturn)) / (RATotalReturn - bench_hist.RATotalReturn);
+                if (RATotalReturn != bench_hist.RATotalReturn)
+                    K = (Math.Log(1 + RATotalReturn) - Math.Log(1 + bench_hist.RATotalReturn)) / (RATotalReturn - bench_hist.RATotalReturn);
+                else
+                    K = 1 / (1 + RATotalReturn);
                 GroupCalculation();
                 // The benchmark's contributions are computed only after the portfolio's, because
                 // the portfolio pass also adds benchmark ticker effects.
