@@ -75,7 +75,6 @@ namespace PMReports
 		{
 			groupCode = "";
 			requestFields = -1;
-			nodePrevPortfolioDailySnapShot = null;
 			TickerDataRA td;
 			
 			foreach (DictionaryEntry p in Tickers)
