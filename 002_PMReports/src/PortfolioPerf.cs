@@ -861,10 +861,9 @@ namespace PMReports
                         nReturnItem = Int32.Parse(nodeAttr.Value);
                     }
 
-                    // An index node is restored only when all four values are present and
-                    // ReturnItem is positive; a missing or -1 ReturnItem yields null even though
-                    // WriteXmlReport omits ReturnItem when it is -1.
-                    if (sTicker != "" && sIndexDatabase != "" && sIndexName != "" && nReturnItem > 0)
+                    // An index node is restored only when ticker, database and name are present;
+                    // a missing ReturnItem stays -1, matching WriteXmlReport omitting it when -1.
+                    if (sTicker != "" && sIndexDatabase != "" && sIndexName != "")
                     {
                         portf = new PortfolioPerf(sTicker, sIndexDatabase, sIndexName, nReturnItem);
                         return portf;
