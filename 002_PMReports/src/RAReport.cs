@@ -182,14 +182,13 @@ namespace PMReports
                 else
                     if (bCode == "CUSTOM")
                     {
-                        // A CUSTOM benchmark reads its definition from bmkRoot, so it needs the
-                        // BenchmarksInformation wrapper; when that is absent, PortfolioDescription
-                        // receives null.
+                        // A CUSTOM benchmark reads its definition from bmkRoot, or from root
+                        // when the BenchmarksInformation wrapper is absent.
                         if (aBenchmark != null)
                         {
                             m_Benchmark = new PortfolioDataHist ( PortfolioDataBase.PORTFOLIO_TYPE.TEXT, eReturnCalc, eWeightCalc );
                             ( ( PortfolioDataHist ) m_Benchmark ).SetDates ( datStart, datEnd, s );
-                            if (!m_Benchmark.PortfolioDescription(bmkRoot, true))
+                            if (!m_Benchmark.PortfolioDescription(bmkRoot != null ? bmkRoot : root, true))
                                 return false;
                         }
                     }
@@ -334,10 +333,11 @@ namespace PMReports
                 string xmlDetails = sOutputDir + @"DataExportToExcelR.xml";
 
                 // Only the STC and AC groupings are passed on to both portfolios. A null benchmark
-                // would throw here and end in the general error message.
+                // is skipped.
                 if ( m_GroupBy == GroupBy.STC || m_GroupBy == GroupBy.AC)
                 {
-                    ( ( PortfolioDataHist ) m_Benchmark ).AdventGroup = m_GroupBy;
+                    if ( m_Benchmark != null )
+                        ( ( PortfolioDataHist ) m_Benchmark ).AdventGroup = m_GroupBy;
                     ( ( PortfolioDataHist ) m_Portfolio ).AdventGroup = m_GroupBy;
                 }
                 if ( !request.GroupRequest ( groupCode, m_DivExpr, m_DivRules, ( PortfolioDataHist ) m_Portfolio,  ( ( PortfolioDataHist ) m_Benchmark ) ) )
