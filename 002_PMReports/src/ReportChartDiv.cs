@@ -435,7 +435,7 @@ namespace PMReports
 
         /// <summary>
         /// For stacked charts, pages forward from page 1 until the first shown point index plus one
-        /// reaches nBar. Pies ignore this call.
+        /// reaches nBar or paging goes no further. Pies ignore this call.
         /// </summary>
         public bool MoveLeftRight( DateTime dt, int nBar)
         {
@@ -448,7 +448,10 @@ namespace PMReports
                 Page.Current = 1;
                 while (Page.FirstValueIndex() + 1 < nBar)
                 {
+                    int nFirst = Page.FirstValueIndex();
                     Page.Next();
+                    if (Page.FirstValueIndex() == nFirst)
+                        break;
                 }
             }
             return true;
@@ -859,9 +862,11 @@ namespace PMReports
             if (Page.MaxPointsPerPage > 0)
             {
                 int nCurrent = Page.Current;
+                int nMax = Page.MaxPointsPerPage;
                 Page.MaxPointsPerPage = -1;
                 Refresh();
                 Bitmap bmp = Bitmap;
+                Page.MaxPointsPerPage = nMax;
                 Page.Current = nCurrent;
                 Page.Invalidate();
                 AutoRepaint = true;
