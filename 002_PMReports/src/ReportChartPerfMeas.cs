@@ -311,7 +311,7 @@ namespace PMReports
 				PointIndex = -1;
 				for(int s = 0; s < ((TChart)this).Series.Count; s++)
 				{
-					for(int i = 1; i < ((TChart)this).Series[s].Count; i++)
+					for(int i = 0; i < ((TChart)this).Series[s].Count; i++)
 					{
 						bMark = ((((TChart)this).Series[s].CalcXPos(i) >= (e.X - nSensitivity)) && (((TChart)this).Series[s].CalcXPos(i) <= (e.X + nSensitivity)));
 					
@@ -321,7 +321,7 @@ namespace PMReports
 							return;
 						}
 					}
-					return;
+					continue;
 				}
 			}
 			catch{}
@@ -677,9 +677,9 @@ namespace PMReports
 				fReturns[i] = fReturn;
 				fStdDevs[i++] = fStdDev;
 
-				if(fReturn < fMinReturn) 
+				if((fReturn < fMinReturn) && (fReturn != -9999))
 					fMinReturn = fReturn;
-				if(fReturn > fMaxReturn)
+				if((fReturn > fMaxReturn) && (fReturn != -9999))
 					fMaxReturn = fReturn;
 
 				if((fStdDev < fMinStdDev) && (fStdDev != -9999))
@@ -714,6 +714,8 @@ namespace PMReports
 
 		public void UpDown()
 		{
+			this.Series.Clear();
+
 			if(m_Portfolios == null)
 				return;
 
