@@ -680,7 +680,7 @@ namespace PMReports
 					for(j=nColStart; j<=nColEnd; ++j)
 					{
 						if(m_Sheet.Cells[nRow,j].RowSpan > 1)
-							sv.Cells[nDestRow+nDestRow1, nDestCol+nCol].RowSpan = m_Sheet.Cells[nRow,j].RowSpan;
+							sv.Cells[nDestRow+nDestRow1, nDestCol+j-nColStart].RowSpan = m_Sheet.Cells[nRow,j].RowSpan;
 					}
 					
 					nDestRow1++;
