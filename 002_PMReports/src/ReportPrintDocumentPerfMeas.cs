@@ -59,6 +59,7 @@ namespace PMReports
 			}
 			// m_Tables and m_Charts are indexed in parallel, so each needs at least one entry.
 			// m_CurrentTab always points to the tab after the current one.
+			m_CurrentTab = 0;
 			m_CurrentReportTable = (ReportTablePerfMeas)m_Tables[m_CurrentTab];
 			m_CurrentChart = (ReportChartPerfMeas)m_Charts[m_CurrentTab];
 			m_CurrentTab++;
