@@ -129,10 +129,10 @@ namespace PMReports
 				int nPageCount = m_ReportTable.GetOwnerPrintPageCount( e.Graphics, rectTable, 0);
 				m_ReportTable.OwnerPrintDraw( e.Graphics, rectTable, 0, 1);
 				// A second page of the table is drawn directly below the first, offset by the
-				// table's height, on the same sheet.
+				// table rectangle's height, on the same sheet.
 				if( nPageCount > 1)
 				{
-					rectTable = new Rectangle( new Point( nMarginBoundsLeft, nMarginBoundsTop + rectHearder.Height + m_ReportTable.Height), new Size( nPageWidth, rectTable.Height));
+					rectTable = new Rectangle( new Point( nMarginBoundsLeft, nMarginBoundsTop + rectHearder.Height + rectTable.Height), new Size( nPageWidth, rectTable.Height));
 					m_ReportTable.OwnerPrintDraw( e.Graphics, rectTable, 0, 2);
 				}
 			}
