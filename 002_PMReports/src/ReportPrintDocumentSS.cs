@@ -39,11 +39,19 @@ namespace PMReports
             // The footer page is printed only when DocumentFooter is not the empty string.
             m_PrintFooter = ReportTableSS.DocumentFooter != "";
             // InitPrint failing for a chart leaves it out of the layout; a right chart whose left
-            // chart is missing or fails only brings the count to 1, which lays out the left chart.
+            // chart is missing or fails takes the left slot and brings the count to 1.
             if (m_ChartLeft != null && m_ChartLeft.InitPrint())
                 m_PrintChartsNumber = 1;
             if (m_ChartRight != null && m_ChartRight.InitPrint())
+            {
+                if (m_PrintChartsNumber == 0)
+                {
+                    ReportChartSS chartTemp = m_ChartLeft;
+                    m_ChartLeft = m_ChartRight;
+                    m_ChartRight = chartTemp;
+                }
                 m_PrintChartsNumber++;
+            }
         }
 
         protected override void OnBeginPrint(PrintEventArgs ev)
