@@ -510,7 +510,7 @@ namespace PMReports
             int nRemainder = (m_Sheet.Columns.Count - 1) % 8;
 
             int i;
-            for (i = 1; i < m_Sheet.Columns.Count - 1 - nRemainder; i++)
+            for (i = 1; i < m_Sheet.Columns.Count - nRemainder; i++)
             {
                 m_Sheet.Columns[i].Width = nOne8Width + 5;
 
