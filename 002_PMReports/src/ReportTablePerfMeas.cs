@@ -616,8 +616,9 @@ namespace PMReports
                     // A period is shown only if it is year-to-date or covers 12 months of data.
                     if (pSE.IsYTD() || nCntM == 12)
                     {
-                        m_Sheet.Cells[nVP, i++].Value = ToPercent(dVal);
+                        m_Sheet.Cells[nVP, i].Value = ToPercent(dVal);
                     }
+                    i++;
                 }
                 nVP++;
             }
@@ -1186,7 +1187,7 @@ namespace PMReports
             {
                 return;
             }
-            pi.PrintType = PrintType.CurrentPage;
+            pi.PrintType = PrintType.CellRange;
             pi.ColStart = 0;
             pi.ColEnd = fpReportExt.Sheets[0].ColumnCount - 1;
             pi.RowStart = nRowStart;
