@@ -699,7 +699,7 @@ namespace PMReports {
 							fi.WriteLine(stmp);
 
 
-							int   nTypeDescrLen = m_AssetTypeDescr.Length;
+							int   nTypeDescrLen = GroupBy.DORVERA_TYPES.Length;
 
 							var allPortfolioStocksGroups = new System.Collections.SortedList[nTypeDescrLen];
 							var allPortfGroupsStat = new System.Collections.SortedList[nTypeDescrLen];
@@ -714,7 +714,7 @@ namespace PMReports {
 							string[] alBenchGrStatData = null;
 							string[] alPortfGroupsTotal = null;
 							string[] alBenchGroupsTotal = null;
-							TypeDescr tdesc = m_AssetTypeDescr[0];
+							TypeDescr tdesc = GroupBy.DORVERA_TYPES[0];
 
 							{		  // Data
 								// Disaggregation - load all
@@ -726,7 +726,7 @@ namespace PMReports {
 								allPortfGroupsTotal = m_Portfolio.GetAllGroupStatistics(tdesc.Name, "SUM");
 								// Other 	
 								for(int i = 1; i < nTypeDescrLen; i++)
-									allPortfGroupsStat[i] = m_Portfolio.GetAllGroupStatistics(m_AssetTypeDescr[i].Name, "DISAGG");
+									allPortfGroupsStat[i] = m_Portfolio.GetAllGroupStatistics(GroupBy.DORVERA_TYPES[i].Name, "DISAGG");
 
 
 								if(m_Benchmark != null) {
