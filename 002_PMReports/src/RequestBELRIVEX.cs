@@ -273,8 +273,7 @@ namespace PMReports
 				if( responseRows[ nAggrStart ].StartsWith("/AGG:") ||
 					responseRows[ nAggrStart ].StartsWith( "/SECTALLOC" ) )
 				{
-					bAgg = responseRows[ nAggrStart ].StartsWith("/AGG:");
-					bTotal = !bAgg;
+					bAgg = bTotal = false;
 					aLines = responseRows[ nAggrStart ].Split( ';' );
 					// Only header lines of the form "group;AGGTYPE=..." are used; any other shape
 					// is skipped.
@@ -300,13 +299,14 @@ namespace PMReports
 							bTopAggregates = true;
 						else
 						{
-							// A plain group code that isn't this portfolio's group is skipped. The
-							// flags from the last accepted header stay set, though, so the data
-							// lines below are still read under them.
+							// A plain group code that isn't this portfolio's group is skipped,
+							// together with its data lines.
 							if( port.GroupCode != sCode )
 								continue;
 						}
 					}
+					bAgg = responseRows[ nAggrStart ].StartsWith("/AGG:");
+					bTotal = !bAgg;
 				}
 				if( bAgg || bTotal )
 				{
@@ -363,7 +363,7 @@ namespace PMReports
 										else
 											port.AddTopAgg( sGroupResponsePref, sItemType, responseRows[ i ].Split( '\t' ) );
 									}
-									else // for 'TOP 2ETF' we take data from next Resp line !
+									else if( i + 1 < rows && !responseRows[ i + 1 ].StartsWith( "/" ) ) // for 'TOP 2ETF' we take data from next Resp line !
 										port.AddTopAgg( sGroupResponsePref, sItemType, responseRows[ i + 1 ].Split( '\t' ) );
 								}
 							}
