@@ -63,7 +63,7 @@ namespace PMReports
         {
             if (PasswordPref > 10)
                 PasswordPref = 1;
-            return "MfcISAPICommand=zrs&User=" + userName + ":" + PasswordPref++.ToString() + userBasePassword + "&Client=" + client;
+            return "MfcISAPICommand=zrs&User=" + AsyncWebRequest.URLEncode(userName) + ":" + PasswordPref++.ToString() + AsyncWebRequest.URLEncode(userBasePassword) + "&Client=" + client;
         }
 
         /// <summary>
