@@ -297,6 +297,8 @@ namespace PMReports
 
             int nPortColumns = (scReportColumnsStocks == null) ? 0 : scReportColumnsStocks.Count;
             int nRespColumns = (scReportColumnsETF == null) ? 0 : scReportColumnsETF.Count;
+            int nBenchETFCount = (scBenchReportColumnsETF == null) ? 0 : scBenchReportColumnsETF.Count;
+            int nBE = 0;
 
             int nP = 0;
             int nB = 0;
@@ -333,6 +335,11 @@ namespace PMReports
                         if (scReportColumnsETF != null && nRow > nPortColumns + nBenchCount && nRow <= nPortColumns + nBenchCount + nRespColumns)
                         {
                             sTail = scReportColumnsETF[nR++];
+                            bIsETF = true;
+                        }
+                        if (scBenchReportColumnsETF != null && nRow > nPortColumns + nBenchCount + nRespColumns && nRow <= nPortColumns + nBenchCount + nRespColumns + nBenchETFCount)
+                        {
+                            sTail = scBenchReportColumnsETF[nBE++];
                             bIsETF = true;
                         }
                         // Blocks past all holdings columns are taken as risk columns.
