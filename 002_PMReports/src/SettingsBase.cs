@@ -49,10 +49,11 @@ namespace PMReports
         {
             if (OpenFile(sAdminPath, true, bUseAdminSettings) == true)
             {
-                OpenFile(sUserPath, false, bUseAdminSettings);
+                bool b = OpenFile(sUserPath, false, bUseAdminSettings);
                 // The baseline is captured only when the admin file opened; a failed user file
                 // still leads to a baseline.
                 Save(out m_AdminString, out m_UserString, out m_UseAdminSettings);
+                return b;
             }
             return false;
 
