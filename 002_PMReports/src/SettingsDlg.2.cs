@@ -541,8 +541,9 @@ namespace PMReports
             FontStyle fsTitle;
             DefaultFonts(out fntTitle, out clrTitle, out fsTitle, true, true);
             
-            // A missing Font child leaves both chart fonts at the 8pt defaults. node must not be
-            // null.
+            // A missing node or Font child leaves both chart fonts at the 8pt defaults.
+            if (node == null)
+                return;
             XmlNode nodeFont = node.SelectSingleNode("Font");
             if (nodeFont == null)
                 return;
@@ -557,6 +558,8 @@ namespace PMReports
             FontStyle fs;
             DefaultFonts(out fnt, out clr, out fs, bHeader, false);
 
+            if (node == null)
+                return;
             XmlNode nodeFont = node.SelectSingleNode("Font");
             if (nodeFont == null)
                 return;
