@@ -668,7 +668,7 @@ namespace PMReports
             // gives 0.10.
             double dTemp = Math.Pow(cumMonPR + 1.0, 1.0 / (double)slInterseptionDates.Count) - 1.0;
 
-            double dTempBench = Math.Pow(cumRisk + 1.0, 1.0 / (double)slInterseptionDates.Count) - 1.0;
+            double dTempBench = Math.Pow(cumRisk, 1.0 / (double)slInterseptionDates.Count) - 1.0;
 
             return ((dTemp - dTempBench) / dRes) * Math.Sqrt(12.0);
         }
