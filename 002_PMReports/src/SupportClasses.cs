@@ -462,7 +462,8 @@ namespace PMReports
 				else
 				{ // portfolio Group items are not part of Snapshot report !
 					// Sources other than BELRIVEX, CCFG_DB and PORTF are not saved, and the element
-					// stays open.
+					// is closed empty.
+					writer.WriteEndElement();
 					return false;
 				}
 				writer.WriteAttributeString( "Config", ConfigFile );
