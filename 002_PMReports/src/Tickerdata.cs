@@ -521,7 +521,7 @@ namespace PMReports
             {
                 return;
             }
-            if (GroupList.ContainsKey(sGroup))
+            if (!GroupList.ContainsKey(sGroup))
             {
                 return;
             }
@@ -975,10 +975,10 @@ namespace PMReports
         private bool GetDbPV(out double pv)
         {
             pv = -9999.0;
-            float fShares;
+            double fShares;
             string sShares = SharesInInputPortfolio;
             double dPrice = DbPrice;
-            if (dPrice != -9999.0 && sShares != "" && float.TryParse(sShares, out fShares))
+            if (dPrice != -9999.0 && sShares != "" && double.TryParse(sShares, out fShares))
             {
                 pv = (double)fShares * dPrice;
                 return true;
