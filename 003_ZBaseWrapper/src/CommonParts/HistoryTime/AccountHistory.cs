@@ -569,7 +569,7 @@ namespace ZBaseWrapper.CommonParts.HistoryTime
                 }
             }
 
-            InitChartsByFrequency(attributionFrequency, attributionSubFrequency);
+            InitChartsByFrequency((string)comboBoxFrequency.SelectedItem, (string)comboBoxSubFrequency.SelectedItem);
 
             // From here on, GetSettings returns data and the combo handlers react to changes.
             initTime = false;
@@ -1566,7 +1566,7 @@ namespace ZBaseWrapper.CommonParts.HistoryTime
                     // the cursors back.
                     fromStartDateCursor = true;
                     // IndexOf needs an exact match, so cursor XValues must be line2 values; the
-                    // cursors snap to the nearest line2 point. A start value not on line2 gives -1
+                    // cursors snap to the nearest line2 point. A cursor value not on line2 gives -1
                     // and skips the reorder.
                     int indexBeggining = line2.XValues.IndexOf(cursorToolStartDate.XValue);
                     int indexEnd = line2.XValues.IndexOf(cursorToolEndDate.XValue);
@@ -1575,7 +1575,7 @@ namespace ZBaseWrapper.CommonParts.HistoryTime
                     // steps back one day instead, and a one-day line2 collapses both onto one
                     // value. Example: dragging the start to index 5 with the end at 4 moves the
                     // end to index 6.
-                    if (indexBeggining >= indexEnd && indexBeggining != -1 && indexBeggining != -1)
+                    if (indexBeggining >= indexEnd && indexBeggining != -1 && indexEnd != -1)
                     {
                         if (indexBeggining + 1 <= line2.XValues.Count - 1)
                             cursorToolEndDate.XValue = line2.XValues[indexBeggining + 1];
@@ -1636,7 +1636,7 @@ namespace ZBaseWrapper.CommonParts.HistoryTime
                     // start moves to the day before the end. With the end on the first day, the
                     // end moves to the day after the start instead, and a one-day line2 collapses
                     // both.
-                    if (indexEnd <= indexBeggining && indexBeggining != -1 && indexBeggining != -1)
+                    if (indexEnd <= indexBeggining && indexBeggining != -1 && indexEnd != -1)
                     {
 
                         if (indexEnd - 1 >= 0)
