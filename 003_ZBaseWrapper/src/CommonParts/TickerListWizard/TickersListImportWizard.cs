@@ -673,7 +673,8 @@ namespace ZBaseWrapper.CommonParts.TickerListWizard
 				{
 					// The label "#3" becomes index 2, a zero-based column of tableDataPreview.
 					numColumnWithTickers = Convert.ToInt32(this.ultraGridDataFormat.DisplayLayout.Rows[r].Cells[0].Text.Replace("#",""))-1;
-					typeOfList=0;
+					if(numColumnWithShares==-1 && numColumnWithWeight==-1)
+						typeOfList=0;
 				}
 				if(this.ultraGridDataFormat.DisplayLayout.Rows[r].Cells[1].Text =="Shares" && numColumnWithShares==-1)
 				{
