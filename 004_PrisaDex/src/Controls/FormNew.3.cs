@@ -754,6 +754,8 @@ namespace PrisaDex.Controls
         {
             StatisticsManager.SetActionPrformance("Change Agg Filter");
 
+            try
+            {
             aggFilterList = new StringCollection();
 
             string fileName = null;
@@ -875,8 +877,6 @@ namespace PrisaDex.Controls
                 }
             }
 
-            try
-            {
                 // A non-universe filter clears the main aggregate name in all five views before
                 // they are rebuilt.
                 if (filter != FormNew.Filter.universe)
