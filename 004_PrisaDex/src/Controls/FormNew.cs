@@ -340,10 +340,10 @@ namespace PrisaDex.Controls
             if (File.Exists(universesFile))
             {
                 // The set is cleared before the read, so a reload replaces the rows instead of
-                // appending to them. ReadSchema takes the schema stored in the file along with the
-                // data.
+                // appending to them. IgnoreSchema loads the data into the designer-built tables
+                // and skips the schema stored in the file.
                 dataSetTickersInfo.Clear();
-                dataSetTickersInfo.ReadXml(universesFile, XmlReadMode.ReadSchema);
+                dataSetTickersInfo.ReadXml(universesFile, XmlReadMode.IgnoreSchema);
             }
         }
 
