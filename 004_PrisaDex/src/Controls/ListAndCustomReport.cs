@@ -98,15 +98,17 @@ namespace PrisaDex.Controls
                 start.Verb = "open";
                 CustomReportProcess.StartInfo = start;
                 CustomReportProcess.Start();
-                // Waits at most ten seconds, and the results file is read next whether or not the
-                // tool has exited.
-                CustomReportProcess.WaitForExit(10000);
-                // Cleared first so entries of an earlier report do not survive the reload.
-                main.dataManager.customReportDictionary.Clear();
-                CommonFunctions.ReloadCustomReport(tempListPathResults, tempListPath, main.dataManager.customReportDictionary);
-                // The forced reload happens once, because the flag is cleared after the data has
-                // been regenerated.
-                main.foreceReloadCustomReport = false;
+                // Waits at most ten seconds, and the results file is read only when the tool has
+                // exited.
+                if (CustomReportProcess.WaitForExit(10000))
+                {
+                    // Cleared first so entries of an earlier report do not survive the reload.
+                    main.dataManager.customReportDictionary.Clear();
+                    CommonFunctions.ReloadCustomReport(tempListPathResults, tempListPath, main.dataManager.customReportDictionary);
+                    // The forced reload happens once, because the flag is cleared after the data has
+                    // been regenerated.
+                    main.foreceReloadCustomReport = false;
+                }
             }
         }
 
@@ -163,9 +165,9 @@ namespace PrisaDex.Controls
                 // ones are inserted from that index on, which is where selectedItemsIndex starts.
                 monitorWindowListAndCustom.monitorPartCustomReportExtention.fpSpread1_Sheet1.ColumnCount = ConstantsHolder.countOfColumnInMonitorPart;
                 monitorWindowListAndCustom.InitPartsView(monitorWindowListAndCustom.monitorPartCustomReportExtention);
-                this.pathToLastCustomReportDescription = Settings.Default.LastCustomReport;
                 if (LoadColumnsDefinition(columnsDescription))
                 {
+                    this.pathToLastCustomReportDescription = Settings.Default.LastCustomReport;
                     string[] columnDesription = null;
                     int selectedItemsIndex = ConstantsHolder.countOfColumnInMonitorPart;
                     Graphics g = null;
@@ -273,8 +275,8 @@ namespace PrisaDex.Controls
                         }
                     }
                     monitorWindowListAndCustom.monitorPartCustomReportExtention.fpSpread1.Sheets[0].ZoomFactor = Settings.Default.Zoom;
-                    monitorWindowListAndCustom.monitorPartCustomReportExtention.fpSpread1.ResumeLayout(true);
                 }
+                monitorWindowListAndCustom.monitorPartCustomReportExtention.fpSpread1.ResumeLayout(true);
             }
         }
 
