@@ -282,8 +282,9 @@ namespace PrisaDex.Controls
             int i = 0;
             // The response is read as comma-separated KEY=VALUE pairs. Pairs without exactly one
             // '=' are dropped, and a value containing a comma is cut at it. Any key containing
-            // NAME in any case is stored as NAME. Dictionary.Add throws on a repeated key, which
-            // Update's catch reports and counts as a failed fetch.
+            // NAME in any case is stored as NAME, and a later such key replaces an earlier one.
+            // Dictionary.Add throws on any other repeated key, which Update's catch reports and
+            // counts as a failed fetch.
             String[] items = data.Split(',');
             Dictionary<String,String> xmlDict = new Dictionary<String,String>();
             for (i = 0; i < items.Length; i++) {
@@ -292,7 +293,7 @@ namespace PrisaDex.Controls
                     if (!vals[0].Trim().ToUpper().Contains("NAME"))
                         xmlDict.Add(vals[0].Trim(), vals[1].Trim());
                     else
-                        xmlDict.Add("NAME", vals[1].Trim());
+                        xmlDict["NAME"] = vals[1].Trim();
                 }
             }
 
