@@ -39,6 +39,8 @@ namespace PrisaDex.GUI
 
     public class AsyncWebRequest {
         private static ManualResetEvent allDone = null;
+        private static readonly object sync = new object();
+        private static RequestState current = null;
         private const int BUFFER_SIZE = 1024;
         /// <summary>
         /// Holds the last complete response text, or null when the request failed, timed out or
@@ -72,10 +74,12 @@ namespace PrisaDex.GUI
                     }
                     RequestState rs = new RequestState();
                     rs.request = webreq;
+                    lock (sync) { current = rs; }
                     IAsyncResult r = (IAsyncResult)webreq.BeginGetResponse(new AsyncCallback(RespCallback), rs);
                     // Waits at most commonTimeOut for ReadCallBack to signal the end of the body.
                     // If the wait runs out, Start returns and sringContent stays null.
-                    allDone.WaitOne(ConstantsHolder.commonTimeOut);  // using this in order to minimize complecated updates
+                    if (!allDone.WaitOne(ConstantsHolder.commonTimeOut))  // using this in order to minimize complecated updates
+                        webreq.Abort();
                     // If no response has arrived yet, rs.response is still null here, so this
                     // throws and goes to the catch below.
                     rs.response.Close();
@@ -95,7 +99,14 @@ namespace PrisaDex.GUI
                     CommonFunctions.ExceptionReport(ex, "Send Request");
                 }
             }
-            finally { allDone.Close(); }
+            finally
+            {
+                lock (sync)
+                {
+                    current = null;
+                    allDone.Close();
+                }
+            }
         }
 
         private static void RespCallback(IAsyncResult asynchronousResult)    {
@@ -137,14 +148,21 @@ namespace PrisaDex.GUI
                 else
                 {
                     // A body of zero or one character is not stored, and sringContent stays null.
-                    if (rs.requestData.Length > 1)
+                    lock (sync)
                     {
-                        sringContent = ((rs.requestData.ToString()));
+                        if (rs == current && rs.requestData.Length > 1)
+                        {
+                            sringContent = ((rs.requestData.ToString()));
+                        }
                     }
                     responseStream.Close();
                     // Wakes the wait in Start only when the stream is fully read. An exception in
                     // any callback leaves Start waiting until its timeout.
-                    allDone.Set();
+                    lock (sync)
+                    {
+                        if (rs == current)
+                            allDone.Set();
+                    }
                 }
             }
             catch (Exception ex)
