@@ -258,7 +258,7 @@ namespace PrisaDex.Management
                 // The five classification columns come between Contrib and the custom columns in
                 // the table but are absent from the line. Table column i therefore reads field
                 // i-5; for example, column 16 reads field 11.
-                if (strArrayOut.Length > 12)
+                if (strArrayOut.Length > 11)
                 {
                     for (int i = ConstantsHolder.indexForCustomReport; i < TableSort.Columns.Count; i++)
                     {
