@@ -675,15 +675,15 @@ namespace PrisaDex
 			/// </summary>
 			private void OKbutton_Click(object sender, System.EventArgs e)
 			{
+					// Pending cell edits are pushed into dataTableNew before the weights are summed
+					// and AplayToContext reads it.
+					ultraGridNew.UpdateData();
 					if (rbTickersWeight.Checked
 						&& Convert.ToDouble(ultraGridNew.Rows.SummaryValues["Weight"].Value) > 100.00)
 					{
 						MessageBox.Show("Sum of weights can not be more than 100.00.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
 					}
-					// Pending cell edits are pushed into dataTableNew before AplayToContext reads
-					// it.
-					ultraGridNew.UpdateData();
 					AplayToContext();
 					DialogResult = System.Windows.Forms.DialogResult.OK;
 					Close();
@@ -788,7 +788,7 @@ namespace PrisaDex
 			{
 				enableEvent = false;
 				InitByMainTicker();
-				if (MIndustry != null)
+				if (!string.IsNullOrEmpty(MIndustry))
 					typesComboBox.SelectedIndex = 0;
 				else
 					typesComboBox.SelectedIndex = 6;
