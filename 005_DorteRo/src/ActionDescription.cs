@@ -121,28 +121,34 @@ namespace DorteRo
 		}//Clone(...)
 		
 		
+		// Only '&' and '<' are escaped: other text is written as before, so stored descriptions keep their form.
+		private static string Escape(string value)
+		{
+			return (value == null) ? null : value.Replace("&", "&amp;").Replace("<", "&lt;");
+		}
+
 		public string AsString()
 		{
 			StringBuilder retVal = new StringBuilder();
 			retVal.Append("<ActionDescription>");
-			retVal.AppendFormat("<elementInd>{0}</elementInd>", elementInd);
-			retVal.AppendFormat("<executeElementInd>{0}</executeElementInd>", executeElementInd);
-			retVal.AppendFormat("<title>{0}</title>", title.Replace("&", "ampersand"));
-			retVal.AppendFormat("<keyOfHolder>{0}</keyOfHolder>", keyOfHolder);
-			retVal.AppendFormat("<initStateKey>{0}</initStateKey>", initStateKey);
-			retVal.AppendFormat("<keyOfContextPresentation>{0}</keyOfContextPresentation>", keyOfContextPresentation);
-			retVal.AppendFormat("<internalParameter>{0}</internalParameter>", internalParameter.Replace("&", "ampersand"));
-			retVal.AppendFormat("<keyOfFormat>{0}</keyOfFormat>", keyOfFormat);
-			retVal.AppendFormat("<path>{0}</path>", path);
-			retVal.AppendFormat("<parentInd>{0}</parentInd>", parentInd);
-			retVal.AppendFormat("<groupName>{0}</groupName>", groupName);
-			retVal.AppendFormat("<hiddenElement>{0}</hiddenElement>", hiddenElement);
-			retVal.AppendFormat("<mainGUID>{0}</mainGUID>", mainGUID);
-			retVal.AppendFormat("<layoutDescription>{0}</layoutDescription>", layoutDescription.Replace("&", "ampersand"));
-			retVal.AppendFormat("<kind>{0}</kind>", kind);
-			retVal.AppendFormat("<exportToExcel>{0}</exportToExcel>", exportToExcel);
-			retVal.AppendFormat("<useInReport>{0}</useInReport>", useInReport);
-			retVal.AppendFormat("<mainChartScale>{0}</mainChartScale>", mainChartScale);
+			retVal.AppendFormat("<elementInd>{0}</elementInd>", Escape(elementInd));
+			retVal.AppendFormat("<executeElementInd>{0}</executeElementInd>", Escape(executeElementInd));
+			retVal.AppendFormat("<title>{0}</title>", Escape(title.Replace("&", "ampersand")));
+			retVal.AppendFormat("<keyOfHolder>{0}</keyOfHolder>", Escape(keyOfHolder));
+			retVal.AppendFormat("<initStateKey>{0}</initStateKey>", Escape(initStateKey));
+			retVal.AppendFormat("<keyOfContextPresentation>{0}</keyOfContextPresentation>", Escape(keyOfContextPresentation));
+			retVal.AppendFormat("<internalParameter>{0}</internalParameter>", Escape(internalParameter.Replace("&", "ampersand")));
+			retVal.AppendFormat("<keyOfFormat>{0}</keyOfFormat>", Escape(keyOfFormat));
+			retVal.AppendFormat("<path>{0}</path>", Escape(path));
+			retVal.AppendFormat("<parentInd>{0}</parentInd>", Escape(parentInd));
+			retVal.AppendFormat("<groupName>{0}</groupName>", Escape(groupName));
+			retVal.AppendFormat("<hiddenElement>{0}</hiddenElement>", Escape(hiddenElement));
+			retVal.AppendFormat("<mainGUID>{0}</mainGUID>", Escape(mainGUID));
+			retVal.AppendFormat("<layoutDescription>{0}</layoutDescription>", Escape(layoutDescription.Replace("&", "ampersand")));
+			retVal.AppendFormat("<kind>{0}</kind>", Escape(kind));
+			retVal.AppendFormat("<exportToExcel>{0}</exportToExcel>", Escape(exportToExcel));
+			retVal.AppendFormat("<useInReport>{0}</useInReport>", Escape(useInReport));
+			retVal.AppendFormat("<mainChartScale>{0}</mainChartScale>", Escape(mainChartScale));
 			retVal.AppendFormat("<mainChartMin>{0}</mainChartMin>", mainChartMin.ToString("F2"));
 			retVal.AppendFormat("<mainChartMax>{0}</mainChartMax>", mainChartMax.ToString("F2"));
 			retVal.AppendFormat("<activeForETF>{0}</activeForETF>", activeForETF.ToString());
@@ -150,7 +156,7 @@ namespace DorteRo
 			retVal.AppendFormat("<activeForComposite>{0}</activeForComposite>", activeForComposite.ToString());
 
             retVal.AppendFormat("<activeForCompany>{0}</activeForCompany>", activeForCompany.ToString());
-			retVal.AppendFormat("<useInChartBook>{0}</useInChartBook>", useInChartBook);
+			retVal.AppendFormat("<useInChartBook>{0}</useInChartBook>", Escape(useInChartBook));
 			retVal.AppendFormat("<median>{0}</median>", median.ToString());
 			retVal.AppendFormat("<mean>{0}</mean>", mean.ToString());
 			retVal.AppendFormat("<regression>{0}</regression>", regression.ToString());
