@@ -4016,7 +4016,7 @@ namespace DorteRo.BaseControls
                     {
                         dr = dataTableLimits.NewRow();
                         dr["parentMainGUID"] = string.Empty;
-                        dr["mainGUID"] = String.Copy(in_action.mainGUID);
+                        dr["mainGUID"] = String.Copy(crossRefMainGuid);
                         dr["Ticker"] = String.Copy(ticker);
                         dr["MainChartMin"] = mainChartMin;
                         dr["MainChartMax"] = mainChartMax;
@@ -4556,7 +4556,7 @@ namespace DorteRo.BaseControls
                         }
                         else
                         {
-                            items[j] = (bool)this.dataTablePresentation.Rows[i].ItemArray[j];
+                            items[j] = ((this.dataTablePresentation.Rows[i].ItemArray[j] is System.DBNull) ? false : (bool)this.dataTablePresentation.Rows[i].ItemArray[j]);
                         }
                     }
 
