@@ -1005,7 +1005,8 @@ namespace DorteRo.BaseControls
           else
           // Если страница открывается в отдельной закладке
           {
-            this.webBrowser1.Navigate(new Uri("about:blank"));
+            if (!this.webBrowser1.IsDisposed)
+              this.webBrowser1.Navigate(new Uri("about:blank"));
             openToNewWindow(notPersonUrl);
             switch (mainForm.navigationMode)
             {
