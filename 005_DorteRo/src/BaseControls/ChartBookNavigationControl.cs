@@ -606,6 +606,7 @@ namespace DorteRo.BaseControls
                         if (createdNavigation.indexOfChartBook == chartBookID && createdNavigation.indexOfSubGroup == subGroupID)
                         {
                             chartBookListIndex = i + 1;
+                            navigationList[chartBookListIndex] = newNavigation;
                             // Assigning SelectedIndex raises the book handler, which sets
                             // currentChartBookNavigation from navigationList again before
                             // InitPagesListByBook below.
