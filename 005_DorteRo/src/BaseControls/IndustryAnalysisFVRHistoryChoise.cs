@@ -74,13 +74,15 @@ namespace DorteRo.BaseControls
 			}
 			// The first SelectedIndex set moves the box off -1 and raises SelectedIndexChanged,
 			// which rewrites compareForFVR and calls parent, so parent must be assigned before
-			// Init. Any value other than "SP500MW" selects index 0.
+			// Init. Any value other than "SP500MW" or "SP5M" selects index 0.
 			switch (context.compareForFVR)
 			{
 				case  ("SP500"):
+				case  ("SP5E"):
 					compareTypeComboBox.SelectedIndex = 0;
 					break;
 				case  ("SP500MW"):
+				case  ("SP5M"):
 					compareTypeComboBox.SelectedIndex = 1;
 					break;				
 				default:
