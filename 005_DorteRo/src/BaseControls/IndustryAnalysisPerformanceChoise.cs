@@ -119,7 +119,7 @@ namespace DorteRo.BaseControls
 		{
 			DorteRo.commonGUI.IndustryExplorer mainIndExplorer = new DorteRo.commonGUI.IndustryExplorer();
 			mainIndExplorer.mainForm = mainForm;
-			mainIndExplorer.asCompare = false;
+			mainIndExplorer.asCompare = true;
 			// Cancelling leaves the compare choice untouched.
 			if(mainIndExplorer.ShowDialog() == DialogResult.OK)
 			{
@@ -184,11 +184,11 @@ namespace DorteRo.BaseControls
 			}
 			else if(this.Width >= 617 && label4.Left != 278)
 			{
-				label4.Location = new System.Drawing.Point(278,16);
-				labelCompareIndustryType.Location = new System.Drawing.Point(299,16);
-				textBoxCompareIndustryName.Location = new System.Drawing.Point(378,13);
-				buttonChoiseCompare.Location = new System.Drawing.Point(540,13);
-				goUltraButton.Location = new System.Drawing.Point(569,13);
+				label4.Location = new System.Drawing.Point(278,8);
+				labelCompareIndustryType.Location = new System.Drawing.Point(299,7);
+				textBoxCompareIndustryName.Location = new System.Drawing.Point(378,5);
+				buttonChoiseCompare.Location = new System.Drawing.Point(541,5);
+				goUltraButton.Location = new System.Drawing.Point(569,5);
 			}
 		}
 //-----------------------------------------------------------------------------
