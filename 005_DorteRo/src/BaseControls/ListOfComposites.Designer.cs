@@ -1174,8 +1174,8 @@ namespace DorteRo.BaseControls
             toolTipView.Active = false;
             // no display Composites Tickers
             if (!AdditionalServices.Default.DisplayCompositesTickers) {
+                comboBoxTypeOfSearch.Items.RemoveAt(0);
                 comboBoxTypeOfSearch.SelectedIndex = 0;
-                comboBoxTypeOfSearch.Items.RemoveAt(1);
                 fpSpread1.Sheets[0].Columns[colCompositeTicker].Visible = false;
             }
             else
@@ -1338,10 +1338,10 @@ namespace DorteRo.BaseControls
         private int GetSearchColumnIndex()
         {
             var colIndex = colCompositeName;
-            switch (comboBoxTypeOfSearch.SelectedIndex)
+            switch (comboBoxTypeOfSearch.SelectedItem as string)
             {
-                case 0: colIndex = colCompositeTicker; break;
-                case 1: colIndex = colCompositeName; break;
+                case "Ticker": colIndex = colCompositeTicker; break;
+                case "Name": colIndex = colCompositeName; break;
             }
             return colIndex;
         }
