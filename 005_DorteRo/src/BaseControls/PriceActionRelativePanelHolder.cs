@@ -555,7 +555,7 @@ namespace DorteRo.BaseControls
             {
                 // Skipped until a chart exists and while the main form is still in its first
                 // initialisation.
-                if (this.winWasCreates && (!this.mainForm.onFirstInit))
+                if (this.winWasCreates && ((this.mainForm == null) || (!this.mainForm.onFirstInit)))
                 {
                     Win32ChartWrapper.RefreshIcaWnd(handle);
                 }
