@@ -378,8 +378,8 @@ namespace DorteRo.BaseControls
 				double cumulativeReturns = CommonFunctions.CalculateCumulativeReturn(reqPandDDate, reqPandDValue, reqPDate, reqPValue, 
 																				     itIsReturnsPerformance);
 
-				double annualizedReturn = CommonFunctions.CalculateAnnualizedRate(reqPandDDate, reqPandDValue, frequency, context.HistoryPeriod,
-																				  cumulativeReturns) * 100.0;
+				double annualizedReturn = (context != null) ? CommonFunctions.CalculateAnnualizedRate(reqPandDDate, reqPandDValue, frequency, context.HistoryPeriod,
+																				  cumulativeReturns) * 100.0 : Double.NaN;
 				// A NaN result shows "N/A". Otherwise, 0.1523 becomes "15.23%".
 				if (!Double.IsNaN(cumulativeReturns))
 				{
