@@ -236,11 +236,15 @@ namespace DorteRo
             Properties.Settings.Default.ETFCompareTicker = compareETFTicker;
             Properties.Settings.Default.MFMainTicker = mainMFTicker;
             Properties.Settings.Default.ETFMainTicker = mainETFTicker;
-            // This null check only guards the first Clear; the Clear and AddRange below still
-            // expect the collection to exist.
+            // This null check clears an existing collection and creates one when it is missing,
+            // as on first run, so the Clear and AddRange below always have a collection.
             if ( Properties.Settings.Default.TickersList != null) 
             {
                 Properties.Settings.Default.TickersList.Clear();
+            }
+            else
+            {
+                Properties.Settings.Default.TickersList = new StringCollection();
             }
             string[] array_string = new string[tickersList.Count];
             tickersList.CopyTo(array_string, 0);
@@ -414,19 +418,24 @@ namespace DorteRo
             contextTo.Active = Active;
         }
 
+        private static string Escape(string value)
+        {
+            return (value == null) ? null : value.Replace("&", "&amp;").Replace("<", "&lt;");
+        }
+
         /// <summary>
         /// Writes one element per field under a ContextDescription root; FromString reads the same
-        /// element names back. Values are inserted as they are, with no XML escaping, so text
-        /// holding markup characters ends up in the output unchanged.
+        /// element names back. In the ticker, compare code and composite values ampersands and
+        /// less-than signs are XML escaped; the other values are inserted as they are.
         /// </summary>
         public string AsString()
         {
             StringBuilder t_stringBuilder = new StringBuilder();
             t_stringBuilder.Append("<ContextDescription>");
-            t_stringBuilder.AppendFormat(@"<ticker>{0}</ticker>", ticker );
-            t_stringBuilder.AppendFormat(@"<compareCode>{0}</compareCode>", compareCode);
-            t_stringBuilder.AppendFormat(@"<compareCompositeID>{0}</compareCompositeID>", compareCompositeID);
-            t_stringBuilder.AppendFormat(@"<compareCompositeName>{0}</compareCompositeName>", compareCompositeName);
+            t_stringBuilder.AppendFormat(@"<ticker>{0}</ticker>", Escape(ticker) );
+            t_stringBuilder.AppendFormat(@"<compareCode>{0}</compareCode>", Escape(compareCode));
+            t_stringBuilder.AppendFormat(@"<compareCompositeID>{0}</compareCompositeID>", Escape(compareCompositeID));
+            t_stringBuilder.AppendFormat(@"<compareCompositeName>{0}</compareCompositeName>", Escape(compareCompositeName));
             t_stringBuilder.AppendFormat(@"<compareTicker>{0}</compareTicker>", compareTicker);
             t_stringBuilder.AppendFormat(@"<compareMFTicker>{0}</compareMFTicker>", compareMFTicker);
             t_stringBuilder.AppendFormat(@"<compareETFTicker>{0}</compareETFTicker>", compareETFTicker);
@@ -529,6 +538,11 @@ namespace DorteRo
                 if (t_xmlNode != null)
                 {
                     t_contextBase.mainMFTicker = t_xmlNode.InnerText;
+                }
+                t_xmlNode = t_xmlDocument.SelectSingleNode("ContextDescription/mainETFTicker");
+                if (t_xmlNode != null)
+                {
+                    t_contextBase.mainETFTicker = t_xmlNode.InnerText;
                 }
 
                 t_xmlNode = t_xmlDocument.SelectSingleNode("ContextDescription/HistoryPeriod");
