@@ -40,7 +40,7 @@ namespace DorteRo.CustomChart
                     // date then searches the same remaining range again.
                     for (int i = reqIndex; i >= 0; i--)
                     {
-                        if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[i]["value"]), dateTime) == 0)
+                        if (CommonFunctions.ValidateDate((string)reqHighDate[i]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[i]["value"]), dateTime) == 0)
                         {
                             close = (string)reqCloseValue[index]["value"];
                             high = (string)reqHightValue[i]["value"];
@@ -76,7 +76,7 @@ namespace DorteRo.CustomChart
             int optInTimePeriod2 = isFirst ? (int)this.firstIndPrm2.Value : (int)this.secondIndPrm2.Value;
             int optInTimePeriod3 = isFirst ? (int)this.firstIndPrm3.Value : (int)this.secondIndPrm3.Value;
             int outBeginIdx = 0, outNBElement = 0;
-            double[] outReal = new double[this.line15.YValues.Count];
+            double[] outReal = new double[closeArr.Length];
             // The three periods come from the first or second set of parameter controls, depending
             // on isFirst.
             Core.RetCode retCode = Core.UltOsc(startIndex, endIndex, highArr, lowArr, closeArr, optInTimePeriod1, optInTimePeriod2, optInTimePeriod3, out outBeginIdx, out outNBElement, outReal);
@@ -284,7 +284,7 @@ namespace DorteRo.CustomChart
                     DateTime dateTime = Convert.ToDateTime(parsedate);
                     for (int i = reqIndex; i >= 0; i--)
                     {
-                        if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[i]["value"]), dateTime) == 0)
+                        if (CommonFunctions.ValidateDate((string)reqHighDate[i]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[i]["value"]), dateTime) == 0)
                         {
                             close = (string)reqCloseValue[index]["value"];
                             high = (string)reqHightValue[i]["value"];
@@ -422,7 +422,7 @@ namespace DorteRo.CustomChart
                     DateTime dateTime = Convert.ToDateTime(parsedate);
                     for (int i = reqIndex; i >= 0; i--)
                     {
-                        if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[i]["value"]), dateTime) == 0)
+                        if (CommonFunctions.ValidateDate((string)reqHighDate[i]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[i]["value"]), dateTime) == 0)
                         {
                             close = (string)reqCloseValue[index]["value"];
                             high = (string)reqHightValue[i]["value"];
@@ -504,7 +504,7 @@ namespace DorteRo.CustomChart
                     DateTime dateTime = Convert.ToDateTime(parsedate);
                     for (int i = reqIndex; i >= 0; i--)
                     {
-                        if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[i]["value"]), dateTime) == 0)
+                        if (CommonFunctions.ValidateDate((string)reqHighDate[i]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[i]["value"]), dateTime) == 0)
                         {
                             close = (string)reqCloseValue[index]["value"];
                             high = (string)reqHightValue[i]["value"];
