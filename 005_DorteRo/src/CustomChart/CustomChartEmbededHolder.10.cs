@@ -288,7 +288,7 @@ namespace DorteRo.CustomChart
                     DateTime dtValue = Convert.ToDateTime(dt1);
                     for (int h = j; h >= 0; h--)
                     {
-                        if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[h]["value"]), dtValue) == 0)
+                        if (CommonFunctions.ValidateDate((string)reqHighDate[h]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[h]["value"]), dtValue) == 0)
                         {
                             // Close is read at the reqDate index i, while high and low are read at
                             // the matched index h. reqCloseValue therefore has to line up row for
@@ -400,7 +400,7 @@ namespace DorteRo.CustomChart
                     DateTime dtValue = Convert.ToDateTime(dt1);
                     for (int h = j; h >= 0; h--)
                     {
-                        if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[h]["value"]), dtValue) == 0)
+                        if (CommonFunctions.ValidateDate((string)reqHighDate[h]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[h]["value"]), dtValue) == 0)
                         {
                             value1 = (string)reqCloseValue[i]["value"];
                             value2 = (string)reqHightValue[h]["value"];
@@ -494,7 +494,7 @@ namespace DorteRo.CustomChart
                     DateTime dtValue = Convert.ToDateTime(dt1);
                     for (int h = j; h >= 0; h--)
                     {
-                        if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[h]["value"]), dtValue) == 0)
+                        if (CommonFunctions.ValidateDate((string)reqHighDate[h]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[h]["value"]), dtValue) == 0)
                         {
                             value1 = (string)reqCloseValue[i]["value"];
                             value2 = (string)reqHightValue[h]["value"];
@@ -529,7 +529,7 @@ namespace DorteRo.CustomChart
             int outBegIdx = 0;
             int outNBElement = 0;
             // TA-Lib writes at most lastIdx - outBegIdx + 1 values into this array.
-            double[] outReal = new double[line15.YValues.Count];
+            double[] outReal = new double[arrClose.Length];
             TicTacTec.TA.Library.Core.RetCode retCode =
                  TicTacTec.TA.Library.Core.UltOsc(startIdx, lastIdx, arrHigh, arrLow, arrClose, optInTimePeriod1, optInTimePeriod2, optInTimePeriod3, out outBegIdx, out outNBElement, outReal);
             if (retCode == 0)
