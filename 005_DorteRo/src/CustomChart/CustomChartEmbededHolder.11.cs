@@ -43,7 +43,8 @@ namespace DorteRo.CustomChart
                 {
                     // Close is read at the row of reqDate (i), but high and low at the matching
                     // row of reqHighDate (j). The two sets of rows may be offset from each other.
-                    if (DateTime.Compare(Convert.ToDateTime((String)reqHighDate[j]["value"]), currentDate) == 0)
+                    if (DorteRo.commonManagement.CommonFunctions.ValidateDate((String)reqHighDate[j]["value"])
+                        && DateTime.Compare(Convert.ToDateTime((String)reqHighDate[j]["value"]), currentDate) == 0)
                     {
                         // found date for data
                         // add it to the list
@@ -229,7 +230,8 @@ namespace DorteRo.CustomChart
                 DateTime currentDate = Convert.ToDateTime(date_data);
                 for (Int32 j = startHigh; j >= 0; j--)
                 {
-                    if (DateTime.Compare(Convert.ToDateTime((String)reqHighDate[j]["value"]), currentDate) == 0)
+                    if (DorteRo.commonManagement.CommonFunctions.ValidateDate((String)reqHighDate[j]["value"])
+                        && DateTime.Compare(Convert.ToDateTime((String)reqHighDate[j]["value"]), currentDate) == 0)
                     {
                         // found date for data
                         // add it to the list
@@ -339,7 +341,8 @@ namespace DorteRo.CustomChart
                 DateTime currentDate = Convert.ToDateTime(date_data);
                 for (Int32 j = startHigh; j >= 0; j--)
                 {
-                    if (DateTime.Compare(Convert.ToDateTime((String)reqHighDate[j]["value"]), currentDate) == 0)
+                    if (DorteRo.commonManagement.CommonFunctions.ValidateDate((String)reqHighDate[j]["value"])
+                        && DateTime.Compare(Convert.ToDateTime((String)reqHighDate[j]["value"]), currentDate) == 0)
                     {
                         // found date for data
                         // add it to the list
