@@ -226,7 +226,7 @@ namespace DorteRo.CustomChart
 										// header suffixes, "D" and "_PMI_" here. Each later
 										// assignment overwrites isSucceed, so only the last
 										// request's result survives.
-										isSucceed = dictOfRequestManagersDPforTchIndAndOvr[kvp.Key].TS_RequestToWebServer(this.localContext.ticker, "TKR", this.localContext.compareCode, this.localContext.compareTicker, startHeaderKey + keyFirstPart + mainKey + "D", this.frequency, this.frequency, this.frequency);
+										isSucceed = dictOfRequestManagersDPforTchIndAndOvr[kvp.Key].TS_RequestToWebServer(this.localContext.ticker, "TKR", this.localContext.compareCode, this.localContext.compareTicker, startHeaderKey + keyFirstPart + mainKey + "D", DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.daily, DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.daily, DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.daily);
 									}
 									if (dictOfRequestManagersForPMI_WeeklyPriceForTchInd.ContainsKey(kvp.Key))
 									{
@@ -239,9 +239,8 @@ namespace DorteRo.CustomChart
 									isSucceed = kvp.Value.TS_RequestToWebServer(this.localContext.ticker, "TKR", this.localContext.compareCode, this.localContext.compareTicker, startHeaderKey + keyFirstPart + mainKey, this.frequency, this.frequency, this.frequency);
 									if (dictOfRequestManagersDPforTchIndAndOvr.ContainsKey(kvp.Key))
 									{
-										// For ETFs, the extra series are always daily ("D") and
-										// weekly ("W") whatever the chart frequency, unlike the
-										// stock branch.
+										// For ETFs, as for stocks, the extra series are always
+										// daily ("D") and weekly ("W") whatever the chart frequency.
 										isSucceed = dictOfRequestManagersDPforTchIndAndOvr[kvp.Key].TS_RequestToWebServer(this.localContext.ticker, "TKR", this.localContext.compareCode, this.localContext.compareTicker, startHeaderKey + keyFirstPart + mainKey + "D",
 											DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.daily, DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.daily, DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.daily);
 									}
@@ -402,10 +401,9 @@ namespace DorteRo.CustomChart
 														if (functionName != null && functionName.Length != 0)
 														{
 															relativeRequestManager.CollectRawTSRequestFromXML(functionName);
-															// This fallback key is built with mainKey, while the
-															// first relative request in this branch uses
-															// mainRelativeKey.
-															isSucceed = relativeRequestManager.TS_RequestToWebServerForSingleGoup(this.localRelativeContext.ticker, "TKR", startRelativeHeaderKey + keyRelativeFirstPart + mainKey, DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.monthly);
+															// This fallback key is built with mainRelativeKey, like
+															// the first relative request in this branch.
+															isSucceed = relativeRequestManager.TS_RequestToWebServerForSingleGoup(this.localRelativeContext.ticker, "TKR", startRelativeHeaderKey + keyRelativeFirstPart + mainRelativeKey, DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.monthly);
 														}
 													}
 												}
