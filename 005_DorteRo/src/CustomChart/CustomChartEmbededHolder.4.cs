@@ -165,6 +165,10 @@ namespace DorteRo.CustomChart
 				// Reflects only the last group element processed, not whether any series was
 				// created.
 				retVal = (curSeries != null);
+				if (curSeries == null)
+				{
+					continue;
+				}
 				
 				// With auto scale on, the axis comes from the group flags. If both flags are 0,
 				// the series keeps its current axis.
