@@ -698,7 +698,7 @@ namespace DorteRo.CustomChart
                     return;
                 }
 
-                FillRelativeTables(dates, value1, datesRelative, valueRelative1, tableRelative, tableRelativeDiff, start, start_compare, end_compare);
+                FillRelativeTables(dates, value1, datesRelative, valueRelative1, tableRelative, tableRelativeDiff, start_compare, start, end);
 
                 DisplayRelativeLineByContextAS(tableRelative, tableRelativeDiff, lineTopMain, localContext);
             }
