@@ -97,7 +97,6 @@ namespace DorteRo.CustomChart
                         break;
                 }
             }
-            int ind = -1;
             if (((Steema.TeeChart.Styles.Series)line12).Active)
             {
                 switch (secondIndState)
@@ -105,7 +104,7 @@ namespace DorteRo.CustomChart
                     case (ContextBase.IndicatorType.indNone):
                         break;
                     case (ContextBase.IndicatorType.indRSI):
-                        line12.Title = string.Format("RSI {0}", (int)secondIndPrm1.Value, line12.ValueMarkText(ind));
+                        line12.Title = string.Format("RSI {0}", (int)secondIndPrm1.Value);
                         break;
                     case (ContextBase.IndicatorType.indMACD):
                         line12.Title = string.Format("MACD {0},{1},{2}", (int)secondIndPrm1.Value, (int)secondIndPrm2.Value, (int)secondIndPrm3.Value);
@@ -385,6 +384,7 @@ namespace DorteRo.CustomChart
                 string valueSP500 = null;
                 string valueClose = null;
                 int indexSP500 = startIndex1;
+                int lastIndexSP500 = startIndex1 - 1;
                 string date = null;
                 for (int i = 0; i < count; i++)
                 {
@@ -395,9 +395,13 @@ namespace DorteRo.CustomChart
                         {
                             indexSP500 = CommonFunctions.GetIndexForCalculateRelativeFast(date, reqDateValueCloseSP500, startIndex1);
                         }
-                        else if (indexSP500 != -1)
+                        else
                         {
-                            indexSP500 = CommonFunctions.GetIndexForCalculateRelativeFast(date, reqDateValueCloseSP500, indexSP500 + 1);
+                            if (indexSP500 != -1)
+                            {
+                                lastIndexSP500 = indexSP500;
+                            }
+                            indexSP500 = CommonFunctions.GetIndexForCalculateRelativeFast(date, reqDateValueCloseSP500, lastIndexSP500 + 1);
                         }
                         if (indexSP500 != -1)
                         {
