@@ -145,7 +145,7 @@ namespace DorteRo.CustomChart
                 // indexes that are still to be visited.
                 for (index = serie.XValues.Count - 1; index >= 0; index--) {
                     index1 = GetIndex(mainBaseSeries.XValues, serie.XValues[index]);
-                    if (index1 == -1) {
+                    if (index1 == -1 || mainBaseSeries.XValues[index1] != serie.XValues[index]) {
                         if (deleteCounter > 0) {
                             // Y is removed together with X so both lists keep the same length and
                             // stay paired by index.
@@ -279,7 +279,8 @@ namespace DorteRo.CustomChart
 							}
 						}
 					}
-					catch (Exception) {
+					catch (Exception ex) {
+						MessageBox.Show("The view could not be saved.\n" + ex.Message, "Save View", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
 			}
