@@ -244,8 +244,8 @@ namespace DorteRo.CustomChart
                 rows = tblIntervalRelative.Select(" dateOfValue='" + rightDate.Replace("'", "''") + "'");
                 if (rows.Length != 0)
                     valueRight = (string)rows[0]["value"];
-                // If either date has no row or no valid value, cell [3, 5] keeps whatever it
-                // showed before. It is blanked only when a date or the table itself is missing.
+                // If either date has no row or no valid value, cell [3, 5] is blanked, just as
+                // it is when a date or the table itself is missing.
                 if (valueLeft != null && valueRight != null && CommonFunctions.ValidateValue(valueLeft) && CommonFunctions.ValidateValue(valueRight))
                 {
                     double growthInter = CommonFunctions.CalculationOfRelativeGrowthInPercentage(Convert.ToDouble(valueRight), Convert.ToDouble(valueLeft));
@@ -263,6 +263,8 @@ namespace DorteRo.CustomChart
                         fpSpread1.Sheets[0].Cells[3, 5].ForeColor = Color.Black;
                     }
                 }
+                else
+                    fpSpread1.Sheets[0].Cells[3, 5].Value = "";
             }
             else
                 fpSpread1.Sheets[0].Cells[3, 5].Value = "";
@@ -523,7 +525,7 @@ namespace DorteRo.CustomChart
                     DisplayBBANDS(line2, line3, line4, reqDate, true);
                     break;
                 case ContextBase.OverlayType.ovSAR:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayParabolicSAR(points1, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, true);
                     break;
                 case ContextBase.OverlayType.ovLinRegr:
@@ -552,7 +554,7 @@ namespace DorteRo.CustomChart
                     DisplayBBANDS(line5, line6, line7, reqDate, false);
                     break;
                 case ContextBase.OverlayType.ovSAR:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayParabolicSAR(points2, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, false);
                     break;
                 case ContextBase.OverlayType.ovLinRegr:
