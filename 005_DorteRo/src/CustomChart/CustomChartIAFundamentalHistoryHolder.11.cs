@@ -281,13 +281,14 @@ namespace DorteRo.CustomChart
                             candleSeries.DownCloseColor = CommonFunctions.commonPalete.taDownCloseColor;
                         }
 
-                        // Only tsMain candles are recorded in dictOfMainSeries. Other candle types
-                        // go to the chart without a dictionary entry.
+                        // A candle is recorded in the dictionary of its type, so the removal
+                        // above finds it on a later call.
                         if (type == TypeOfSeries.tsMain)
                         {
                             dictOfMainSeries.Add(key, candleSeries);
                             // If an action description is already kept for this key, it is reused.
-                            // The title and price menu entry are then not set again.
+                            // The new series then takes its title, and the price menu entry is not
+                            // added again.
                             if (!dictOfMainActionDescription.ContainsKey(key))
                             {
                                 ActionDescription cloneAction = localAction.Clone();
@@ -303,6 +304,14 @@ namespace DorteRo.CustomChart
                                 candleSeries.Title = cloneAction.title;
                                 AddPriceChoise(key, cloneAction, createdContext);
                             }
+                            else
+                            {
+                                candleSeries.Title = dictOfMainActionDescription[key].title;
+                            }
+                        }
+                        else if (type == TypeOfSeries.tsMainConsensus)
+                        {
+                            dictOfMainConsensusSeries.Add(key, candleSeries);
                         }
 
                         candleSeries.Cursor = Cursors.Hand;
@@ -353,6 +362,10 @@ namespace DorteRo.CustomChart
                                 AddPriceChoise(key, cloneAction, createdContext);
                             }
                         }
+                    }
+                    else
+                    {
+                        lineSeries.Title = dictOfMainActionDescription[key].title;
                     }
                     break;
                 case TypeOfSeries.tsMainConsensus:
