@@ -668,7 +668,8 @@ namespace DorteRo.CustomChart
                     DateTime reqDateT = Convert.ToDateTime(calendarDate);
                     for (var highIndex = j; highIndex >= 0; highIndex--)
                     {
-                        if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[highIndex]["value"]), reqDateT) == 0)
+                        if (CommonFunctions.ValidateDate((string)reqHighDate[highIndex]["value"]) &&
+                            DateTime.Compare(Convert.ToDateTime((string)reqHighDate[highIndex]["value"]), reqDateT) == 0)
                         {
                             temValue = (string)reqCloseValue[i]["value"];
                             highValue = (string)reqHightValue[highIndex]["value"];
