@@ -333,7 +333,7 @@ namespace DorteRo.CustomChart
             outRequest.AppendFormat("<subheaderVisible>{0}</subheaderVisible>", topChart.SubHeader.Visible.ToString());
             // Only the first subheader line is saved, and only while the subheader is visible.
             if (topChart.SubHeader.Visible)            
-                outRequest.AppendFormat("<subheader>{0}</subheader>", topChart.SubHeader.Lines[0]);
+                outRequest.AppendFormat("<subheader>{0}</subheader>", System.Security.SecurityElement.Escape(topChart.SubHeader.Lines[0]));
                 
 
             outRequest.AppendFormat("<legendVisible>{0}</legendVisible>", topChart.Legend.Visible.ToString());
@@ -709,11 +709,11 @@ namespace DorteRo.CustomChart
             if (exportWriterCollector == null)
             {
                 // The temporary CSV name includes the current ticks so repeated exports do not
-                // clash. Spaces are removed from the whole path.
+                // clash. Spaces are removed from the file name.
                 String filename = String.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", ConstantsHolder.userRootDir, action.initStateKey, "", "", "", DateTime.Now.Ticks.ToString());
                 System.Text.Encoding enc = new ASCIIEncoding();
                 StringBuilder sb = new StringBuilder();
-                filename = filename.Replace(" ", "");
+                filename = Path.Combine(Path.GetDirectoryName(filename), Path.GetFileName(filename).Replace(" ", ""));
 
                 // The file is opened in append mode with ASCII encoding. Characters outside ASCII
                 // are written as question marks.
