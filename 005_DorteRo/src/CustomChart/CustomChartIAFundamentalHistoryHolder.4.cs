@@ -252,7 +252,7 @@ namespace DorteRo.CustomChart
                                     result = kvp.Value.TS_RequestToWebServer(localContext.ticker, "TKR", localContext.compareCode, localContext.compareTicker, strIA + localMainActionDescription.initStateKey + localMainGUID, this.frequency, this.frequency, this.frequency);
                                     if (dictOfRequestManagersDPforTchIndAndOvr.ContainsKey(kvp.Key))
                                     {
-                                        result = dictOfRequestManagersDPforTchIndAndOvr[kvp.Key].TS_RequestToWebServer(localContext.ticker, "TKR", localContext.compareCode, localContext.compareTicker, strIA + localMainActionDescription.initStateKey + localMainGUID + "D", this.frequency, this.frequency, this.frequency);
+                                        result = dictOfRequestManagersDPforTchIndAndOvr[kvp.Key].TS_RequestToWebServer(localContext.ticker, "TKR", localContext.compareCode, localContext.compareTicker, strIA + localMainActionDescription.initStateKey + localMainGUID + "D", KeyStatsCommonRequest.Frequency.daily, KeyStatsCommonRequest.Frequency.daily, KeyStatsCommonRequest.Frequency.daily);
                                     }
                                     if (dictOfRequestManagersForPMI_WeeklyPriceForTchInd.ContainsKey(kvp.Key))
                                     {
@@ -465,7 +465,7 @@ namespace DorteRo.CustomChart
                                                         if (null != sqlSelectMFPerformanceRequest && 0 < sqlSelectMFPerformanceRequest.Length)
                                                         {
                                                             requestManagerActualForRelative.CollectRawTSRequestFromXML(sqlSelectMFPerformanceRequest);
-                                                            result = requestManagerActualForRelative.TS_RequestToWebServerForSingleGoup(localRelativeContext.ticker, "TKR", strIARelative + localRelativeActionDescription.initStateKey + localMainGUID, KeyStatsCommonRequest.Frequency.monthly);
+                                                            result = requestManagerActualForRelative.TS_RequestToWebServerForSingleGoup(localRelativeContext.ticker, "TKR", strIARelative + localRelativeActionDescription.initStateKey + localRelativeGUID, KeyStatsCommonRequest.Frequency.monthly);
                                                         }
                                                     }
                                                 }
