@@ -368,7 +368,7 @@ namespace DorteRo.CustomChart
 
                     // The first series in enumeration order is checked first. Its axis stays where
                     // it is, and only the second series is moved.
-                    if (titleLineMain.VertAxis != Steema.TeeChart.Styles.VerticalAxis.Both && lineMain.VertAxis == Steema.TeeChart.Styles.VerticalAxis.Both)
+                    if (titleLineMain != null && lineMain != null && titleLineMain.VertAxis != Steema.TeeChart.Styles.VerticalAxis.Both && lineMain.VertAxis == Steema.TeeChart.Styles.VerticalAxis.Both)
                     {
                         switch (titleLineMain.VertAxis)
                         {
@@ -389,7 +389,7 @@ namespace DorteRo.CustomChart
                                 break;
                         }
                     }
-                    else if (titleLineMain.VertAxis == Steema.TeeChart.Styles.VerticalAxis.Both && lineMain.VertAxis != Steema.TeeChart.Styles.VerticalAxis.Both)
+                    else if (titleLineMain != null && lineMain != null && titleLineMain.VertAxis == Steema.TeeChart.Styles.VerticalAxis.Both && lineMain.VertAxis != Steema.TeeChart.Styles.VerticalAxis.Both)
                     {
                         switch (lineMain.VertAxis)
                         {
@@ -595,11 +595,6 @@ namespace DorteRo.CustomChart
                 {
                     concensusLine = (Steema.TeeChart.Styles.Series)dictOfMainConsensusSeries[dictionaryKey];
                 }
-
-                // The title is computed for every series, but this method sets fixed captions and
-                // does not use it.
-                int index = lineMain.Title.IndexOf(":");
-                string title = (index == -1) ? lineMain.Title : lineMain.Title.Substring(0, index);
 
                 if (relative)
                 {
