@@ -156,6 +156,8 @@ namespace DorteRo.CustomChart {
 				// Each child row overwrites isAll, so the result reflects only the last row in the
 				// group.
 				isAll = (s != null);
+				if (s == null)
+					continue;
 
 				if (this.checkBoxAutoScale.Checked)
 				{
