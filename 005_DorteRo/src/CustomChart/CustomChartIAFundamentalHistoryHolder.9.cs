@@ -520,8 +520,8 @@ namespace DorteRo.CustomChart
 					// get the guid to re-select an item after refresh
 					string mainGUID = (string)dtSearchBy.Rows[0]["mainGUID"];
 					string fileValuesXY = customHolder.viewDescription.GetXml();
-					// Any failure while writing or refreshing is swallowed, and chartWasChanged
-					// keeps its old value in that case.
+					// Any failure while writing or refreshing is reported to the user, and
+					// chartWasChanged keeps its old value in that case.
 					try
 						{
 						// The XML is first written to a side file with "__" added to the name and
@@ -550,8 +550,16 @@ namespace DorteRo.CustomChart
 								mainForm.DisplayContextByGuid(mainGUID);
 							}
 						}
-					catch (Exception)
+					catch (Exception ex)
 						{
+						try
+							{
+							File.Delete(saveForm.fullPath + "__");
+							}
+						catch (Exception)
+							{
+							}
+						MessageBox.Show(ex.Message, "Save View", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						}
 					}
 				}
