@@ -136,7 +136,7 @@ private void ClearOverlaysAndIndicatorsByMainPrice(
 				for (index = serie.XValues.Count - 1; index >= 0; index--)
 				{
 					ind = GetIndex(mainBaseSeries.XValues, serie.XValues[index]);
-					if (ind == -1)
+					if (ind == -1 || mainBaseSeries.XValues[ind] != serie.XValues[index])
 					{
 						if (locDelete > 0)
 						{
@@ -278,8 +278,17 @@ private void ClearOverlaysAndIndicatorsByMainPrice(
 							}
 						}
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
+						try
+						{
+							if (System.IO.File.Exists(saveViewForm.fullPath + "__"))
+								System.IO.File.Delete(saveViewForm.fullPath + "__");
+						}
+						catch (Exception)
+						{
+						}
+						MessageBox.Show(ex.Message, "Save View", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
 			}
