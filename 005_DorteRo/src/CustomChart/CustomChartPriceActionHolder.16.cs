@@ -43,9 +43,9 @@ namespace DorteRo.CustomChart
             if (retCode == Core.RetCode.Success)
             {
                 int outIdx = 0;
-                // Output element outIdx is plotted at X index outBegIdx + 1 + outIdx; the outIdx
+                // Output element outIdx is plotted at X index outBegIdx + outIdx; the outIdx
                 // guard stops once every computed element has been used.
-                for (int i = (int)mainLine.XValues.Count, j = outBegIdx + 1; j < i; j++)
+                for (int i = (int)mainLine.XValues.Count, j = outBegIdx; j < i; j++)
                 {
                     if (outIdx < outNbElement)
                     {
@@ -159,8 +159,8 @@ namespace DorteRo.CustomChart
                 avgIdx = 0;
                 // IListCount is reused here as the loop bound, the number of input points.
                 IListCount = endIdx + 1;
-                // Output element avgIdx is plotted at date index outBegIdx + 1 + avgIdx.
-                for (i = outBegIdx + 1; i < IListCount; i++)
+                // Output element avgIdx is plotted at date index outBegIdx + avgIdx.
+                for (i = outBegIdx; i < IListCount; i++)
                 {
                     if (avgIdx < outNbElement)
                     {
@@ -274,9 +274,9 @@ namespace DorteRo.CustomChart
             {
                 avgIdx = 0;
                 IListCount = endIdx + 1;
-                // Output element avgIdx is plotted at date index outBegIdx + 1 + avgIdx, bounded
+                // Output element avgIdx is plotted at date index outBegIdx + avgIdx, bounded
                 // by outNbElement.
-                for (i = outBegIdx + 1; i < IListCount; i++)
+                for (i = outBegIdx; i < IListCount; i++)
                 {
                     if (avgIdx < outNbElement)
                     {
@@ -385,7 +385,7 @@ namespace DorteRo.CustomChart
             {
                 avgIdx = 0;
                 IListCount = endIdx + 1;
-                for (i = outBegIdx + 1; i < IListCount; i++)
+                for (i = outBegIdx; i < IListCount; i++)
                 {
                     if (avgIdx < outNbElement)
                     {
@@ -438,8 +438,8 @@ namespace DorteRo.CustomChart
             if (retCode == Core.RetCode.Success)
             {
                 int outIdx = 0;
-                // Output element outIdx is plotted at X index outBegIdx + 1 + outIdx.
-                for (int i = (int)mainLine.XValues.Count, j = outBegIdx + 1; j < i; j++)
+                // Output element outIdx is plotted at X index outBegIdx + outIdx.
+                for (int i = (int)mainLine.XValues.Count, j = outBegIdx; j < i; j++)
                 {
                     if (outIdx < outNbElement)
                     {
@@ -494,7 +494,7 @@ namespace DorteRo.CustomChart
             {
                 int outIdx = 0;
 
-                for (int i = (int)mainLine.XValues.Count, j = outBegIdx + 1; j < i; j++)
+                for (int i = (int)mainLine.XValues.Count, j = outBegIdx; j < i; j++)
                 {
                     if (outIdx < outNbElement)
                     {
@@ -552,7 +552,7 @@ namespace DorteRo.CustomChart
             {
                 int outIdx = 0;
 
-                for (int i = (int)mainLine.XValues.Count, j = outBegIdx + 1; j < i; j++)
+                for (int i = (int)mainLine.XValues.Count, j = outBegIdx; j < i; j++)
                 {
                     if (outIdx < outNbElement)
                     {
@@ -747,8 +747,8 @@ namespace DorteRo.CustomChart
             {
                 int outIdx = 0;
 
-                // Output element outIdx is plotted at X index outBegIdx + 1 + outIdx.
-                for (int i = (int)mainLine.XValues.Count, j = outBegIdx + 1; j < i; j++)
+                // Output element outIdx is plotted at X index outBegIdx + outIdx.
+                for (int i = (int)mainLine.XValues.Count, j = outBegIdx; j < i; j++)
                 {
                     if (outIdx < outNbElement)
                     {
@@ -813,8 +813,9 @@ namespace DorteRo.CustomChart
                     // start at j = 2. Each high row is used at most once.
                     for (int j = highLen; j >= 0; j--)
                     {
-                        // Every high date must be a parseable date; Convert.ToDateTime throws on a
-                        // bad one.
+                        // A high date that is not a valid date is skipped.
+                        if (!CommonFunctions.ValidateDate((string)reqHighDate[j]["value"]))
+                            continue;
                         DateTime dt = Convert.ToDateTime((string)reqHighDate[j]["value"]);
                         if (DateTime.Compare(dt, tempDate) == 0)
                         {
