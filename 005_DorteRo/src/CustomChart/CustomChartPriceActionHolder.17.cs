@@ -60,7 +60,7 @@ namespace DorteRo.CustomChart
 					//Synch two series.
 					for (int k = j; k >= 0; k--)
 					{
-						if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[k]["value"]), currDT)==0)
+						if (CommonFunctions.ValidateDate((string)reqHighDate[k]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[k]["value"]), currDT)==0)
 						{
 							// The close comes from the date array's row i, while the high and low
 							// come from the matched row k.
@@ -538,7 +538,7 @@ namespace DorteRo.CustomChart
 			{
 				int i = 0;
 			    int cnt = mainLine.XValues.Count;
-			    int j = retBeginIdx + 1;
+			    int j = retBeginIdx;
                 for (; j < cnt; j++)
 				{
 					if (i < retCnt)
@@ -581,7 +581,7 @@ namespace DorteRo.CustomChart
 			{
 				int i = 0;
                 int cnt = mainLine.XValues.Count;
-                int j = retBeginIdx + 1;
+                int j = retBeginIdx;
 				for (; j < cnt; j++)
 				{
 					if (i < retCnt)
@@ -629,7 +629,7 @@ namespace DorteRo.CustomChart
             {
                 int i = 0;
                 int cnt = mainLine.XValues.Count;
-                int j = retBeginIdx + 1;
+                int j = retBeginIdx;
                 for (; j < cnt; j++)
                 {
                     if (i < retCnt)
@@ -675,7 +675,7 @@ namespace DorteRo.CustomChart
 			{
 				int i = 0;
                 int cnt = mainLine.XValues.Count;
-                int j = retBeginIdx + 1;
+                int j = retBeginIdx;
 				for (; j < cnt; j++)
 				{
 					if (i < retCnt)
@@ -766,7 +766,7 @@ namespace DorteRo.CustomChart
 			if(retCode == Core.RetCode.Success)
 			{
 				l = 0;
-			    int j = retBeginIdx + 1;
+			    int j = retBeginIdx;
                 for (; j < validCnt; j++)
 				{
 					if (l < retCnt)
@@ -802,7 +802,7 @@ namespace DorteRo.CustomChart
 			{
 				int i = 0;
                 int cnt = mainLine.XValues.Count;
-                int j = retBeginIdx + 1;
+                int j = retBeginIdx;
 				for (; j < cnt; j++)
 				{
 					if (i < retCnt)
