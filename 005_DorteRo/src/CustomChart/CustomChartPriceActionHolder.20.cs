@@ -126,10 +126,10 @@ namespace DorteRo.CustomChart
 							cbBoxDisplay.SelectedIndex = (rows.Length > 0) ? (Int32)rows[0]["Index"] : (Int32)dataTransfRelativeTable.Rows[0]["Index"];
 							break;
 					}
-					// This indexes rows[0] even though the selection above allows for an empty
-					// result. The mode stored on the context comes from the row that was found,
+					// Like the selection above, this falls back to the first row of the table when
+					// the result is empty. The mode stored on the context comes from the row that was found,
 					// not from the combo box.
-					contextLine.displayAs = (ContextBase.DisplayAs)rows[0]["ID"];
+					contextLine.displayAs = (ContextBase.DisplayAs)((rows.Length > 0) ? rows[0] : dataTransfRelativeTable.Rows[0])["ID"];
 				}
 				else
 				{
