@@ -819,8 +819,8 @@ namespace DorteRo.CustomChart
                 System.Text.Encoding enc = new System.Text.ASCIIEncoding();
                 System.Text.StringBuilder strBuilder = new System.Text.StringBuilder();
 
-                // Spaces are removed from the whole path, including the user root directory.
-                fileName = fileName.Replace(" ", "");
+                // Spaces are removed from the file name part of the path only.
+                fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
 
                 // The file is opened in append mode with ASCII encoding. Characters outside ASCII
                 // are written as '?'.
@@ -974,9 +974,9 @@ namespace DorteRo.CustomChart
                             (CommonFunctions.GetCompositeNameByTicker(ticker) != string.Empty) ||
                             (CommonFunctions.GetEtfName(ticker) != string.Empty))
                         {
-                            // The check looks for the ticker followed by a comma in the text built
-                            // so far.
-                            if (saveStr.IndexOf(ticker + ",") == -1)
+                            // The check looks for the ticker as a whole comma-delimited entry in
+                            // the text built so far.
+                            if (("," + saveStr).IndexOf("," + ticker + ",") == -1)
                             {
                                 saveStr = saveStr + ticker + ",";
                                 count++;
