@@ -243,7 +243,7 @@ namespace DorteRo.CustomChart
                                     {
                                         resualt = dictOfRequestManagersDPforTchIndAndOvr[kvpKeyStatsCommonRequest.Key].TS_RequestToWebServer(localContext.ticker,
                                             "TKR", localContext.compareCode, localContext.compareTicker, chartSubkey + keyFirstPart + mainIndex + "D",
-                                            frequency, frequency, frequency);
+                                            KeyStatsCommonRequest.Frequency.daily, KeyStatsCommonRequest.Frequency.daily, KeyStatsCommonRequest.Frequency.daily);
                                     }
 
                                     if (dictOfRequestManagersForPMI_WeeklyPriceForTchInd.ContainsKey(kvpKeyStatsCommonRequest.Key))
@@ -470,7 +470,7 @@ namespace DorteRo.CustomChart
                                                         {
                                                             keyStatsCommonRequestRelative.CollectRawTSRequestFromXML(tsRequestFromXML);
                                                             resualt = keyStatsCommonRequestRelative.TS_RequestToWebServerForSingleGoup(localRelativeContext.ticker, "TKR",
-                                                                relativeChartSubKey + keyRelativeFirstPart + mainIndex, KeyStatsCommonRequest.Frequency.monthly);
+                                                                relativeChartSubKey + keyRelativeFirstPart + relativeMainIndex, KeyStatsCommonRequest.Frequency.monthly);
                                                         }
                                                     }
                                                 }
