@@ -532,7 +532,7 @@ namespace DorteRo.CustomChart
                     }
                 }
 
-                if (firstLineMain.VertAxis != VerticalAxis.Both && secondLineMain.VertAxis == VerticalAxis.Both)
+                if (firstLineMain != null && secondLineMain != null && firstLineMain.VertAxis != VerticalAxis.Both && secondLineMain.VertAxis == VerticalAxis.Both)
                 {
                     switch (firstLineMain.VertAxis)
                     {
@@ -556,7 +556,7 @@ namespace DorteRo.CustomChart
                             }
                     }
                 }
-                else if (firstLineMain.VertAxis == VerticalAxis.Both && secondLineMain.VertAxis != VerticalAxis.Both)
+                else if (firstLineMain != null && secondLineMain != null && firstLineMain.VertAxis == VerticalAxis.Both && secondLineMain.VertAxis != VerticalAxis.Both)
                 {
                     switch (secondLineMain.VertAxis)
                     {
@@ -745,15 +745,17 @@ namespace DorteRo.CustomChart
                 if (dictOfMainConsensusSeries.ContainsKey(mainConsensusKey))
                     lineConsensus = dictOfMainConsensusSeries[mainConsensusKey];
 
-                // The title is read before the null checks below, so a key with no main series is
-                // not handled here.
-                var indexOfTwoPoints = lineMain.Title.IndexOf(":");
+                // The title is read only when a main series exists.
+                string colorTitle = null;
+                if (lineMain != null)
+                {
+                    var indexOfTwoPoints = lineMain.Title.IndexOf(":");
 
-                string colorTitle;
-                if (indexOfTwoPoints == -1)
-                    colorTitle = lineMain.Title;
-                else
-                    colorTitle = lineMain.Title.Substring(0, indexOfTwoPoints);
+                    if (indexOfTwoPoints == -1)
+                        colorTitle = lineMain.Title;
+                    else
+                        colorTitle = lineMain.Title.Substring(0, indexOfTwoPoints);
+                }
 
                 if (isKeyContainsInRelativeDictionary)
                 {
