@@ -290,7 +290,15 @@ namespace DorteRo.CustomChart
 			this.requestManager.mainForm = mainForm;
 			
 			this.ClearAll(false);
-			this.SetHistoryInterval(true);
+			// An external request keeps the frequency and base date it has already computed.
+			if (externalInputPath == null)
+			{
+				this.SetHistoryInterval(true);
+			}
+			else
+			{
+				context.HistoryFrequency = frequency;
+			}
 
             // itIsLoadTime is true only while saved settings are loaded, which lets code that runs
             // during loading tell this case apart from user changes.
@@ -559,9 +567,12 @@ namespace DorteRo.CustomChart
 			DorteRo.commonManagement.CommonFunctions.SetRecessionShading(topChart);
             DorteRo.commonManagement.CommonFunctions.AdjustedTimeIncrement(this.topChart);
             this.topChart.Refresh();
-			// Settings are saved after every display, so the current lines and their active state
-			// persist.
-			SaveCurrentChartsSetings(null);
+			// Settings are saved after every interactive display, so the current lines and their
+			// active state persist.
+			if (externalInputPath == null)
+			{
+				SaveCurrentChartsSetings(null);
+			}
         }
         private void SetIfApplicableEndDate()
         {
