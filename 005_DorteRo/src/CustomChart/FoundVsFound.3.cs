@@ -211,10 +211,10 @@ namespace DorteRo.CustomChart
                 if (dictOfMainConsensusSeries.ContainsKey(consKey))
                     valueConsLine = dictOfMainConsensusSeries[consKey];
 
-                int firstMixIndex = valueMainSeries.Title.IndexOf(":");
+                int firstMixIndex = valueMainSeries == null ? -1 : valueMainSeries.Title.IndexOf(":");
                 // The axis caption is the series title up to its first colon. For example, "Fund
                 // A: NAV" gives "Fund A", and a title with no colon is used whole.
-                string seriesTitle = firstMixIndex == -1 ? valueMainSeries.Title : valueMainSeries.Title.Substring(0, firstMixIndex);
+                string seriesTitle = valueMainSeries == null ? string.Empty : (firstMixIndex == -1 ? valueMainSeries.Title : valueMainSeries.Title.Substring(0, firstMixIndex));
 
                 if (isFirstAxis)
                 {
