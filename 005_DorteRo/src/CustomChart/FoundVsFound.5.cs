@@ -243,6 +243,7 @@ namespace DorteRo.CustomChart
             if (ChartWasChanged != null)
             {
                 EventArgs args = new EventArgs();
+                ChartWasChanged(this, args);
             }
         }
         /// <summary>
