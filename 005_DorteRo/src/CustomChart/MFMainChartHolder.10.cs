@@ -49,7 +49,7 @@ namespace DorteRo.CustomChart
                     DisplayPPO(line9, reqDate, true);
                     break;
                 case IndicatorType.indCCI:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                     {
                         DisplayCCI(line9, reqDate, reqValueClose, reqHighValue, reqLowValue, true);
                     }
@@ -58,7 +58,7 @@ namespace DorteRo.CustomChart
                     DisplayROC(line9, reqDate, true);
                     break;
                 case IndicatorType.indULTOSC:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                     {
                         DisplayULTOSC(line9, reqDate, reqValueClose, reqHighValue, reqLowValue, true);
                     }
@@ -67,25 +67,25 @@ namespace DorteRo.CustomChart
                     DisplayTRIX(line9, reqDate, true);
                     break;
                 case IndicatorType.indSTOCHF:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                     {
                         DisplayStochasticFast(line9, line10, reqDate, reqValueClose, reqHighValue, reqLowValue, true);
                     }
                     break;
                 case IndicatorType.indAROON:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                     {
                         DisplayAROON(line9, line10, reqDate, reqValueClose, reqHighValue, reqLowValue, true);
                     }
                     break;
                 case IndicatorType.indAROONOSC:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                     {
                         DisplayAROONOSC(line9, reqDate, reqValueClose, reqHighValue, reqLowValue, true);
                     }
                     break;
                 case IndicatorType.indWilliamsR:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                     {
                         DisplayWilliamsR(line9, reqDate, reqValueClose, reqHighValue, reqLowValue, true);
                     }
@@ -129,7 +129,7 @@ namespace DorteRo.CustomChart
                     DisplayPPO(line12, reqDate, false);
                     break;
                 case IndicatorType.indCCI:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                     {
                         DisplayCCI(line12, reqDate, reqValueClose, reqHighValue, reqLowValue, false);
                     }
@@ -138,7 +138,7 @@ namespace DorteRo.CustomChart
                     DisplayROC(line12, reqDate, false);
                     break;
                 case IndicatorType.indULTOSC:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                     {
                         DisplayULTOSC(line12, reqDate, reqValueClose, reqHighValue, reqLowValue, false);
                     }
@@ -147,25 +147,25 @@ namespace DorteRo.CustomChart
                     DisplayTRIX(line12, reqDate, false);
                     break;
                 case IndicatorType.indSTOCHF:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                     {
                         DisplayStochasticFast(line12, line13, reqDate, reqValueClose, reqHighValue, reqLowValue, false);
                     }
                     break;
                 case IndicatorType.indAROON:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                     {
                         DisplayAROON(line12, line13, reqDate, reqValueClose, reqHighValue, reqLowValue, false);
                     }
                     break;
                 case IndicatorType.indAROONOSC:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                     {
                         DisplayAROONOSC(line12, reqDate, reqValueClose, reqHighValue, reqLowValue, false);
                     }
                     break;
                 case IndicatorType.indWilliamsR:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                     {
                         DisplayWilliamsR(line12, reqDate, reqValueClose, reqHighValue, reqLowValue, false);
                     }
@@ -219,10 +219,10 @@ namespace DorteRo.CustomChart
 			{
 				//update chart
 				int idx = 0;
-                // Result idx is plotted at mainLine X index outBegIdx + 1 + idx. For example, with
-                // outBegIdx 10, outReal[0] goes at X index 11. The loop stops at the end of the X
+                // Result idx is plotted at mainLine X index outBegIdx + idx. For example, with
+                // outBegIdx 10, outReal[0] goes at X index 10. The loop stops at the end of the X
                 // values or after outNbElement points, whichever comes first.
-                for (int i = outBegIdx + 1; i < mainLine.XValues.Count; i++)
+                for (int i = outBegIdx; i < mainLine.XValues.Count; i++)
 				{
 					if (idx < outNbElement)
 					{
@@ -326,10 +326,10 @@ namespace DorteRo.CustomChart
 			{
 				//update chart
 				int idx = 0;
-                // As in the other indicators, result idx is plotted at date index outBegIdx + 1 +
+                // As in the other indicators, result idx is plotted at date index outBegIdx +
                 // idx. Each step adds one point to both the down line and the up line, so the two
                 // always have the same count.
-                for (i = outBegIdx + 1; i < count; i++)
+                for (i = outBegIdx; i < count; i++)
 				{
 					if (idx < outNbElement)
 					{
@@ -436,9 +436,9 @@ namespace DorteRo.CustomChart
 			{
 				//update chart
 				int idx = 0;
-                // Result idx is plotted at date index outBegIdx + 1 + idx, and plotting stops
+                // Result idx is plotted at date index outBegIdx + idx, and plotting stops
                 // after outNbElement points or at count.
-                for (i = outBegIdx + 1; i < count; i++)
+                for (i = outBegIdx; i < count; i++)
 				{
 					if (idx < outNbElement)
 					{
@@ -544,9 +544,9 @@ namespace DorteRo.CustomChart
             {
                 //update chart
                 int idx = 0;
-                // Result idx is plotted at date index outBegIdx + 1 + idx, limited by outNbElement
+                // Result idx is plotted at date index outBegIdx + idx, limited by outNbElement
                 // and count.
-                for (i = outBegIdx + 1; i < count; i++)
+                for (i = outBegIdx; i < count; i++)
                 {
                     if (idx < outNbElement)
                     {
@@ -594,8 +594,8 @@ namespace DorteRo.CustomChart
             {
                 //update chart
                 int idx = 0;
-                // Result idx is plotted at mainLine X index outBegIdx + 1 + idx.
-                for (int i = outBegIdx + 1; i < mainLine.XValues.Count; i++)
+                // Result idx is plotted at mainLine X index outBegIdx + idx.
+                for (int i = outBegIdx; i < mainLine.XValues.Count; i++)
                 {
                     if (idx < outNbElement)
                     {
@@ -646,7 +646,7 @@ namespace DorteRo.CustomChart
             {
                 //update chart
                 int idx = 0;
-                for (int i = outBegIdx + 1; i < mainLine.XValues.Count; i++)
+                for (int i = outBegIdx; i < mainLine.XValues.Count; i++)
                 {
                     if (idx < outNbElement)
                     {
@@ -702,8 +702,8 @@ namespace DorteRo.CustomChart
 				int idx=0;
                 // The same idx is used for all three outputs, so the MACD value, signal value and
                 // histogram value at one X position come from the same bar. Point idx goes at X
-                // index outBegIdx + 1 + idx.
-                for (int i = outBegIdx + 1; i < mainLine.XValues.Count; i++)
+                // index outBegIdx + idx.
+                for (int i = outBegIdx; i < mainLine.XValues.Count; i++)
 				{
 					if (idx < outNbElement)
 					{
@@ -815,7 +815,7 @@ namespace DorteRo.CustomChart
 			{
 				//update chart
 				int idx = 0;
-                // Unlike the other indicators, this loop starts at outBegIdx itself, so result idx
+                // As in the other indicators, this loop starts at outBegIdx itself, so result idx
                 // is plotted at date index outBegIdx + idx.
                 for (i = outBegIdx; i < count; i++)
 				{
