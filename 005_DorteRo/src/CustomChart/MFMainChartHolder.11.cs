@@ -34,10 +34,10 @@ namespace DorteRo.CustomChart
             if (retCode == TicTacTec.TA.Library.Core.RetCode.Success)
             {
                 int j = 0;
-                // TA-Lib writes the first result at outputValues[0] for input index outbegidx, but
-                // the plot starts one point later at outbegidx + 1. Result j is therefore drawn
-                // one X position after the input bar it was computed for.
-                for (int i = outbegidx + 1; i < mainLine.XValues.Count; i++)
+                // TA-Lib writes the first result at outputValues[0] for input index outbegidx, and
+                // the plot starts at outbegidx too. Result j is therefore drawn at the X position
+                // of the input bar it was computed for.
+                for (int i = outbegidx; i < mainLine.XValues.Count; i++)
                 {
                     // Stops when the library's results run out, even if there are more X values
                     // left. The index j only walks through the outputLength valid results.
@@ -137,12 +137,11 @@ namespace DorteRo.CustomChart
                 // Only as many dates as were filled can be plotted, so the loop is bounded by
                 // endIdx + 1, not by the main line.
                 n = endIdx + 1;
-                for (i = outbegidx + 1; i < n; i++)
+                for (i = outbegidx; i < n; i++)
                 {
                     if (j < outputLength)
                     {
-                        // The CCI point is placed at the date that comes one after its input bar,
-                        // the same shift that RSI uses.
+                        // The CCI point is placed at the date of its input bar, as RSI does.
                         lineCCI.Add(seDates[i], outputValues[j]);
                         j++;
                     }
@@ -230,9 +229,8 @@ namespace DorteRo.CustomChart
             {
                 j = 0;
                 n = endIdx + 1;
-                // Bounded by the filled range, and shifted by one bar from outbegidx like the
-                // other series.
-                for (i = outbegidx + 1; i < n; i++)
+                // Bounded by the filled range, and starting at outbegidx like the other series.
+                for (i = outbegidx; i < n; i++)
                 {
                     if (j < outputLength)
                     {
@@ -268,9 +266,9 @@ namespace DorteRo.CustomChart
             if (retCode == TicTacTec.TA.Library.Core.RetCode.Success && outputLength > 0)
             {
                 int j = 0;
-                // The first output lands at X index outbegidx + 1. For example, with a period of
-                // 30, outbegidx is 29, so the first SMA point is drawn at X index 30.
-                for (int i = outbegidx + 1; i < mainLine.XValues.Count; i++)
+                // The first output lands at X index outbegidx. For example, with a period of
+                // 30, outbegidx is 29, so the first SMA point is drawn at X index 29.
+                for (int i = outbegidx; i < mainLine.XValues.Count; i++)
                 {
                     if (j < outputLength)
                     {
@@ -306,8 +304,8 @@ namespace DorteRo.CustomChart
             if (retCode == TicTacTec.TA.Library.Core.RetCode.Success)
             {
                 int j = 0;
-                // Output j is drawn at X index outbegidx + 1 + j.
-                for (int i = outbegidx + 1; i < mainLine.XValues.Count; i++)
+                // Output j is drawn at X index outbegidx + j.
+                for (int i = outbegidx; i < mainLine.XValues.Count; i++)
                 {
                     if (j < outputLength)
                     {
@@ -354,7 +352,7 @@ namespace DorteRo.CustomChart
                 int j = 0;
                 // One index j fills all three bands, so the upper, middle and lower lines stay the
                 // same length and share the same X values.
-                for (int i = outbegidx + 1; i < mainLine.XValues.Count; i++)
+                for (int i = outbegidx; i < mainLine.XValues.Count; i++)
                 {
                     if (j < outputLength)
                     {
@@ -397,7 +395,7 @@ namespace DorteRo.CustomChart
             if (retCode == TicTacTec.TA.Library.Core.RetCode.Success)
             {
                 int j = 0;
-                for (int i = outbegidx + 1; i < mainLine.XValues.Count; i++)
+                for (int i = outbegidx; i < mainLine.XValues.Count; i++)
                 {
                     if (j < outputLength)
                     {
@@ -476,8 +474,8 @@ namespace DorteRo.CustomChart
             {
                 j = 0;
                 n = endIdx + 1;
-                // Each SAR value is drawn as a point at the date one step after its input bar.
-                for (i = outbegidx + 1; i < n; i++)
+                // Each SAR value is drawn as a point at the date of its input bar.
+                for (i = outbegidx; i < n; i++)
                 {
                     if (j < outputLength)
                     {
@@ -508,7 +506,7 @@ namespace DorteRo.CustomChart
             if (retCode == TicTacTec.TA.Library.Core.RetCode.Success)
             {
                 int j = 0;
-                for (int i = outbegidx + 1; i < mainLine.XValues.Count; i++)
+                for (int i = outbegidx; i < mainLine.XValues.Count; i++)
                 {
                     if (j < outputLength)
                     {
