@@ -291,8 +291,9 @@ namespace DorteRo.CustomChart
 			ClearAll(false);
 
 
-			// Init date variables.
-			SetHistoryInterval(true);
+			// Init date variables. An external export request has already set them.
+			if (externalInputPath == null)
+				SetHistoryInterval(true);
 
 			// itIsLoadTime stays true only while the settings file is being loaded.
 			itIsLoadTime = true;
