@@ -179,8 +179,8 @@ namespace DorteRo.CustomChart
 
 				// The axis caption is the series title up to the first colon, or the whole title
 				// if there is no colon. For example, "Fund A: NAV" becomes "Fund A".
-				var classTitle = lineMain.Title.IndexOf(":");
-				var titleName = classTitle == -1 ? lineMain.Title : lineMain.Title.Substring(0, classTitle);
+				var classTitle = lineMain == null ? -1 : lineMain.Title.IndexOf(":");
+				var titleName = lineMain == null ? "" : (classTitle == -1 ? lineMain.Title : lineMain.Title.Substring(0, classTitle));
 				// The first entry enumerated goes on the left axis and every later one on the
 				// right. With two series that means one per axis.
 				if (firstSerie)
@@ -541,19 +541,19 @@ namespace DorteRo.CustomChart
 
 				// The group row's axis flags pick the axis: 1/1 puts the line on both, 1/0 on the
 				// left, 0/1 on the right. With 0/0 the axis AddSeries chose is left unchanged.
-				if ((byte)roots[0]["axcisLeft"] == 1 && (byte)roots[0]["axcisRight"] == 1)
+				if (line != null && (byte)roots[0]["axcisLeft"] == 1 && (byte)roots[0]["axcisRight"] == 1)
 				{
 					line.VertAxis = VerticalAxis.Both;
 				}
 				else
 				{
-					if ((byte)roots[0]["axcisLeft"] == 1 && (byte)roots[0]["axcisRight"] == 0)
+					if (line != null && (byte)roots[0]["axcisLeft"] == 1 && (byte)roots[0]["axcisRight"] == 0)
 					{
 						line.VertAxis = VerticalAxis.Left;
 					}
 					else
 					{
-						if ((byte)roots[0]["axcisLeft"] == 0 && (byte)roots[0]["axcisRight"] == 1)
+						if (line != null && (byte)roots[0]["axcisLeft"] == 0 && (byte)roots[0]["axcisRight"] == 1)
 						{
 							line.VertAxis = VerticalAxis.Right;
 						}
