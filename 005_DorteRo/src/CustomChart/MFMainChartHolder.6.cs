@@ -170,6 +170,10 @@ namespace DorteRo.CustomChart
                                 }
 
                             }
+                            else if (type == TypeOfSeries.tsMainConsensus)
+                            {
+                                dictOfMainConsensusSeries.Add(tag, newCandle);
+                            }
                             newCandle.Cursor = Cursors.Hand;
                             chart.Series.Add(newCandle);
                             newCandle.MouseEnter += new System.EventHandler(this.series_MouseEnter);
