@@ -510,6 +510,7 @@ namespace DorteRo.CustomChart
                 string priceCurrentCloseSP;
 
                 int worckingDaySPIndex = startSPCloseIndex;
+                int lastMatchedSPIndex = startSPCloseIndex - 1;
 
                 string dateValueOfClose = null;
                 for (int i = 0; i < tempReqDateCloseCount; i++) {
@@ -525,11 +526,12 @@ namespace DorteRo.CustomChart
                         if (worckingDaySPIndex == startSPCloseIndex) {
                             worckingDaySPIndex = CommonFunctions.GetIndexForCalculateRelativeFast(dateValueOfClose, this.reqDateValueCloseSP500, startSPCloseIndex);
                         } else {
-                            // Once a lookup returns -1, every later close date is skipped, because
-                            // no further search is made and no row is added for it.
+                            // A close date with no S&P 500 match gets no row, and the next search
+                            // starts just after the last matched S&P 500 date.
                             if (worckingDaySPIndex != -1) {
-                                worckingDaySPIndex = CommonFunctions.GetIndexForCalculateRelativeFast(dateValueOfClose, this.reqDateValueCloseSP500, worckingDaySPIndex + 1);
+                                lastMatchedSPIndex = worckingDaySPIndex;
                             }
+                            worckingDaySPIndex = CommonFunctions.GetIndexForCalculateRelativeFast(dateValueOfClose, this.reqDateValueCloseSP500, lastMatchedSPIndex + 1);
                         }
                         // The row is added as "N/A" first and then overwritten, so every matched
                         // date has a row even when either value is invalid.
