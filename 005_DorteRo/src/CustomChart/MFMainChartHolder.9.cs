@@ -263,8 +263,7 @@ namespace DorteRo.CustomChart
                     value2 = (string)reqVals[0]["value"];
                 }
                 // When either date is missing from tblIntervalRelative or holds an invalid value,
-                // cell [3,5] keeps whatever text and colour it had from the previous call; it is
-                // cleared only when a marker date itself could not be read.
+                // cell [3,5] is cleared, as it is when a marker date itself could not be read.
                 if (value1 != null &&
                     value2 != null &&
                     CommonFunctions.ValidateValue(value1) &&
@@ -287,6 +286,10 @@ namespace DorteRo.CustomChart
                         fpSpread1.Sheets[0].Cells[3, 5].ForeColor = Color.Black;
                     }
 
+                }
+                else
+                {
+                    fpSpread1.Sheets[0].Cells[3, 5].Value = "";
                 }
             }
             else
