@@ -234,7 +234,7 @@ namespace DorteRo.CustomViewParts.Beta
 
 
              // Spaces in the ticker or compare codes are stripped from the file name.
-             exportFileName = exportFileName.Replace(" ", "");
+             exportFileName = Path.Combine(Path.GetDirectoryName(exportFileName), Path.GetFileName(exportFileName).Replace(" ", ""));
              using (System.IO.StreamWriter exportWriter = new System.IO.StreamWriter(exportFileName, true, fileEncoder))
              {
                 AddDataToExcel(exportWriter);
@@ -540,17 +540,16 @@ namespace DorteRo.CustomViewParts.Beta
                    break;
                 // The value must contain a '.' with at least six digits before it, year first and
                 // then month. "201506.00" becomes "06/01/2015" and then "Jun-2015".
-                // Convert.ToDateTime uses the current culture, so the string is read in that
-                // culture's date order.
+                // Convert.ToDateTime reads it with the invariant culture, month first.
                 sdate = svalue.Substring(0, svalue.IndexOf('.'));
-                dt = Convert.ToDateTime(sdate.Substring(4,2) + "/01/" + sdate.Substring(0, 4));
+                dt = Convert.ToDateTime(sdate.Substring(4,2) + "/01/" + sdate.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                 retVal = dt.ToString("MMM-yyyy");
                 break;
              case "YYYY":
                 if (svalue.Trim().Length == 0)
                    break;
                 sdate = svalue.Substring(0, svalue.IndexOf('.'));
-                dt = Convert.ToDateTime(sdate.Substring(4,2) + "/01/" + sdate.Substring(0, 4));
+                dt = Convert.ToDateTime(sdate.Substring(4,2) + "/01/" + sdate.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                 retVal = dt.ToString("yyyy");
                 break;
              case "YYYYONLY":
@@ -683,8 +682,7 @@ namespace DorteRo.CustomViewParts.Beta
 
           for (row = 0; row < fpSpreadBeta.Sheets[0].RowCount; row++)
           {
-             // The height estimate uses startRowH per row, not row 0's actual height of 21.
-             spreadHeight += (int)startRowH;
+             spreadHeight += (int)fpSpreadBeta.Sheets[0].Rows[row].Height;
           }
 
 
