@@ -329,7 +329,7 @@ namespace DorteRo.CustomViewParts.BusinessOverview
             if (exportWriterCollector == null)
             {
                 // DateTime ticks keep repeated exports of the same ticker from colliding. Spaces
-                // are stripped from the whole path afterwards.
+                // are stripped from the file name afterwards.
                 string filePath = String.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", ConstantsHolder.userRootDir, action.initStateKey,
                                                                                                         context.ticker, context.compareCode, context.compareTicker,
                                                                                                         DateTime.Now.Ticks.ToString());
@@ -338,7 +338,7 @@ namespace DorteRo.CustomViewParts.BusinessOverview
                 Encoding encoding = new ASCIIEncoding();
                 StringBuilder csv = new StringBuilder();
 
-                filePath = filePath.Replace(" ", "");
+                filePath = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileName(filePath).Replace(" ", ""));
 
                 // The writer is closed before Excel is started so that the file is flushed and
                 // released.
@@ -685,7 +685,7 @@ namespace DorteRo.CustomViewParts.BusinessOverview
                     // For "200612.0" this builds "12/01/2006", which becomes "Dec-2006".
                     sfye = svalue.Substring(0, svalue.IndexOf('.'));
 
-                    fyedate = Convert.ToDateTime(sfye.Substring(4, 2) + "/01/" + sfye.Substring(0, 4));
+                    fyedate = Convert.ToDateTime(sfye.Substring(4, 2) + "/01/" + sfye.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
 
                     value = fyedate.ToString("MMM-yyyy");
                     break;
@@ -700,7 +700,7 @@ namespace DorteRo.CustomViewParts.BusinessOverview
 
                     // This uses the same yyyyMM parsing as FYE but keeps only the year, so
                     // "200612.0" gives "2006".
-                    fyedate = Convert.ToDateTime(sfye.Substring(4, 2) + "/01/" + sfye.Substring(0, 4));
+                    fyedate = Convert.ToDateTime(sfye.Substring(4, 2) + "/01/" + sfye.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
 
                     value = fyedate.ToString("yyyy");
                     break;
