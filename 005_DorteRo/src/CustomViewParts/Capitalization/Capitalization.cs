@@ -528,9 +528,9 @@ namespace DorteRo.CustomViewParts.Capitalization
 				System.Text.Encoding enc = new System.Text.ASCIIEncoding();
 				System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-				// Spaces are stripped from the whole path, including any that come from the ticker
+				// Spaces are stripped from the file name, including any that come from the ticker
 				// or compare fields.
-				exportFilePath = exportFilePath.Replace(" ", "");
+				exportFilePath = Path.Combine(Path.GetDirectoryName(exportFilePath), Path.GetFileName(exportFilePath).Replace(" ", ""));
 
 				// The using block closes the file before the spreadsheet application opens it.
 				using (System.IO.StreamWriter writer = new StreamWriter(exportFilePath, true, enc))
@@ -766,9 +766,9 @@ namespace DorteRo.CustomViewParts.Capitalization
 					{
 						// The text before the first '.' is read as yyyyMM. For example, "201203.0"
 						// becomes "03/01/2012" and shows "Mar-2012". The value must contain a '.'.
-						// The month/day order is parsed with the current culture.
+						// The month/day order is parsed with the invariant culture.
 						stringValue = svalue.Substring(0, svalue.IndexOf('.'));
-						d = System.Convert.ToDateTime(stringValue.Substring(4, 2) + "/01/" + stringValue.Substring(0, 4));
+						d = System.Convert.ToDateTime(stringValue.Substring(4, 2) + "/01/" + stringValue.Substring(0, 4), CultureInfo.InvariantCulture);
 						result = d.ToString("MMM-yyyy");
 					}
 					break;
@@ -776,7 +776,7 @@ namespace DorteRo.CustomViewParts.Capitalization
 					if (svalue.Trim().Length > 0)
 					{
 						stringValue = svalue.Substring(0, svalue.IndexOf('.'));
-						d = System.Convert.ToDateTime(stringValue.Substring(4, 2) + "/01/" + stringValue.Substring(0, 4));
+						d = System.Convert.ToDateTime(stringValue.Substring(4, 2) + "/01/" + stringValue.Substring(0, 4), CultureInfo.InvariantCulture);
 						result = d.ToString("yyyy");
 					}
 					break;
@@ -879,11 +879,13 @@ namespace DorteRo.CustomViewParts.Capitalization
 			bool isPercentFormat = !(format.IndexOf('%') == -1);
 			if (format.Length != 0)
 			{
-				// A non-empty format without '%' leaves the result null, and Transform then shows
-				// an empty cell.
 				if (isPercentFormat)
 				{
 					del = del / 100;
+					result = del.ToString(format);
+				}
+				else
+				{
 					result = del.ToString(format);
 				}
 			}
