@@ -691,14 +691,14 @@ namespace DorteRo.CustomViewParts.CompanyInfo
 			if (exportWriterCollector == null)  // This is outside call
 			{
 				// Building the name from DateTime.Now.Ticks gives each export its own file. Spaces
-				// are removed from the whole path afterwards.
+				// are removed from the file name afterwards.
 				string path = System.String.Format(@"{0}\Temp\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", ConstantsHolder.userRootDir, action.initStateKey, context.ticker, context.compareCode, context.compareTicker, DateTime.Now.Ticks);
 
 				// With ASCII encoding, any non-ASCII characters are written as '?'.
 				System.Text.ASCIIEncoding enc = new System.Text.ASCIIEncoding();
 				
 				System.Text.StringBuilder sb = new System.Text.StringBuilder();
-				path = path.Replace(" ", "");
+				path = Path.Combine(Path.GetDirectoryName(path), Path.GetFileName(path).Replace(" ", ""));
 
 				// The writer is closed before the file is handed on to be opened.
 				using (StreamWriter sw = new StreamWriter(path, true, enc)) 
@@ -1017,8 +1017,7 @@ namespace DorteRo.CustomViewParts.CompanyInfo
 
 			for(i=0; i < fpSpreadCompanyInfo.Sheets[0].RowCount; i++)
 			{
-				// Every row counts as startRowH here, not its own height from the designer.
-				startHeight = startHeight + (int)startRowH;
+				startHeight = startHeight + (int)fpSpreadCompanyInfo.Sheets[0].Rows[i].Height;
 			}
 
 
