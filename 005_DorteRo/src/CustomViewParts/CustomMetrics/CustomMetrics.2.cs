@@ -75,9 +75,9 @@ namespace DorteRo.CustomViewParts.CustomMetrics
                 // ASCII encoding turns any non-ASCII character in the data into '?'.
                 Encoding encoding = new ASCIIEncoding();
                 StringBuilder exportData = new StringBuilder();
-                // Spaces are removed from the whole path, including the user root directory and
-                // ticker parts.
-                fileName = fileName.Replace(" ", "");
+                // Spaces are removed from the file name part, including the ticker parts; the
+                // directory is kept as it is.
+                fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
                 using (StreamWriter sw = new StreamWriter(fileName, true, encoding))
                 {
                     AddDataToExcel(sw);
@@ -240,7 +240,10 @@ namespace DorteRo.CustomViewParts.CustomMetrics
             {
                 // When the compare code is not "PeerGroup" and no custom metric exists, the second
                 // set is built from the same default row as the first.
-                requestManagerMain.CorrectCustomMetricsRequests(customMetricsFirst[0], context, false, keysToReplace);
+                if (customMetricsFirst != null && customMetricsFirst.Length > 0)
+                {
+                    requestManagerMain.CorrectCustomMetricsRequests(customMetricsFirst[0], context, false, keysToReplace);
+                }
             }
         }
 
@@ -466,9 +469,9 @@ namespace DorteRo.CustomViewParts.CustomMetrics
                     {
                         // The value is expected as yyyyMM digits before a '.'. For example,
                         // "201312.0" becomes "12/01/2013" and then "Dec-2013"; parsing follows the
-                        // current culture. A value without '.' makes Substring throw.
+                        // invariant culture. A value without '.' makes Substring throw.
                         preProcessedValue = svalue.Substring(0, svalue.IndexOf('.'));
-                        tempDateTime = Convert.ToDateTime(preProcessedValue.Substring(4, 2) + "/" + "01/" + preProcessedValue.Substring(0, 4));
+                        tempDateTime = Convert.ToDateTime(preProcessedValue.Substring(4, 2) + "/" + "01/" + preProcessedValue.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                         finalValue = tempDateTime.ToString("MMM-yyyy");
                     }
                     break;
@@ -476,7 +479,7 @@ namespace DorteRo.CustomViewParts.CustomMetrics
                     if (svalue.Trim().Length > 0)
                     {
                         preProcessedValue = svalue.Substring(0, svalue.IndexOf('.'));
-                        tempDateTime = Convert.ToDateTime(preProcessedValue.Substring(4, 2) + "/" + "01/" + preProcessedValue.Substring(0, 4));
+                        tempDateTime = Convert.ToDateTime(preProcessedValue.Substring(4, 2) + "/" + "01/" + preProcessedValue.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                         finalValue = tempDateTime.ToString("yyyy");
                     }
                     break;
@@ -583,13 +586,16 @@ namespace DorteRo.CustomViewParts.CustomMetrics
             string frmT;
             frmT = (string)response[0]["frm"];
             bool isPercentFormat = (frmT.IndexOf('%') == -1 ? false : true);
-            // A non-empty format without '%' leaves the result null. An empty format uses "#.00",
-            // so 0.5 becomes ".50".
+            // An empty format uses "#.00", so 0.5 becomes ".50".
             if (frmT.Length > 0)
             {
                 if (isPercentFormat)
                 {
                     del = del / 100;
+                    finalValue = del.ToString(frmT);
+                }
+                else
+                {
                     finalValue = del.ToString(frmT);
                 }
             }
