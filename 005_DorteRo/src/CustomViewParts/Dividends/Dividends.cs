@@ -390,7 +390,7 @@ namespace DorteRo.CustomViewParts.Dividends
 
             // With no shared writer, the data goes to its own CSV under the user's Temp folder,
             // and Excel is opened on it. The ticks make each file name distinct. Spaces are
-            // stripped from the whole path, including the root folder. ASCII encoding writes '?'
+            // stripped from the file name; the root folder is kept. ASCII encoding writes '?'
             // for characters outside ASCII.
             if (exportWriterCollector == null)
             {
@@ -404,7 +404,7 @@ namespace DorteRo.CustomViewParts.Dividends
                 System.Text.Encoding enc = new System.Text.ASCIIEncoding();
                 System.Text.StringBuilder str = new System.Text.StringBuilder();
 
-                filePath = filePath.Replace(" ", "");
+                filePath = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileName(filePath).Replace(" ", ""));
                 using (StreamWriter exportWriter = new StreamWriter(filePath, true, enc))
                 {
                     AddDataToExcel(exportWriter);
@@ -715,10 +715,10 @@ namespace DorteRo.CustomViewParts.Dividends
                         if (svalue.Trim().Length == 0)
                             break;
                         // Expects text such as "201409.0": the part before '.' is yyyyMM. It is
-                        // rebuilt as "09/01/2014" and parsed with the current culture, so the
+                        // rebuilt as "09/01/2014" and parsed with the invariant culture, so the
                         // result is "Sep-2014". A value without '.' makes Substring throw.
                         tmpDateString = svalue.Substring(0, svalue.IndexOf('.'));
-                        date = System.Convert.ToDateTime(tmpDateString.Substring(4, 2) + "/01/" + tmpDateString.Substring(0, 4));
+                        date = System.Convert.ToDateTime(tmpDateString.Substring(4, 2) + "/01/" + tmpDateString.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                         strValue = date.ToString("MMM-yyyy");
                         break;
                     }
@@ -727,7 +727,7 @@ namespace DorteRo.CustomViewParts.Dividends
                         if (svalue.Trim().Length == 0)
                             break;
                         tmpDateString = svalue.Substring(0, svalue.IndexOf('.'));
-                        date = System.Convert.ToDateTime(tmpDateString.Substring(4, 2) + "/01/" + tmpDateString.Substring(0, 4));
+                        date = System.Convert.ToDateTime(tmpDateString.Substring(4, 2) + "/01/" + tmpDateString.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                         strValue = date.ToString("yyyy");
                         break;
                     }
@@ -907,6 +907,8 @@ namespace DorteRo.CustomViewParts.Dividends
                     del = del / 100;
                     sValue = del.ToString(format);
                 }
+                else
+                    sValue = del.ToString(format);
             }
             else
             {
@@ -918,8 +920,8 @@ namespace DorteRo.CustomViewParts.Dividends
 
         /// <summary>
         /// Fits the table to the panel. Width is the sum of the column widths plus 5, and height
-        /// uses startRowH per row. With the designer sizes that is 11+66+90+60+60+11+5 = 303 by
-        /// 3*15 = 45.
+        /// the sum of the row heights. With the designer sizes that is 11+66+90+60+60+11+5 = 303 by
+        /// 21+23+23 = 67.
         /// </summary>
         private void panelLeft_Resize(object sender, EventArgs e)
         {
@@ -937,7 +939,7 @@ namespace DorteRo.CustomViewParts.Dividends
             wIdth += 5;
 
             for (rowCounter = 0; rowCounter < fpSpreadDividends.Sheets[0].RowCount; rowCounter++)
-                hHeight += (int)startRowH;
+                hHeight += (int)fpSpreadDividends.Sheets[0].Rows[rowCounter].Height;
 
             Rectangle controlRect = fpSpreadDividends.Bounds;
             Rectangle padRect = panelLeft.ClientRectangle;
