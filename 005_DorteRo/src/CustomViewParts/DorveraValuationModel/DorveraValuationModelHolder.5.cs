@@ -110,6 +110,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel {
         }
 
         private void AxesLabelsAbsolute(){
+            pageNumber1.Text = "";
             pageNumber2.Text = "";
             topChart.Axes.Right.Labels.ValueFormat = "##0.00";
             topChart.Axes.Left.Labels.ValueFormat = "##0.00";
@@ -197,9 +198,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel {
                     Encoding enc = new ASCIIEncoding();
 
                     
-                    // Spaces are stripped from the whole path, including the user root directory,
-                    // so a root containing spaces would point at a different folder.
-                    fileName = fileName.Replace(" ", "");
+                    // Spaces are stripped from the file name only, not from the user root directory.
+                    fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
                     using (StreamWriter exportWriter = new StreamWriter(fileName, true, enc)) {
                         AddDataToExcel(exportWriter);
                     }
