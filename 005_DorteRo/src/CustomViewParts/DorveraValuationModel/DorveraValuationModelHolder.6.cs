@@ -353,8 +353,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 
                 string metEstimatekey = "METEstimate";
                 BaseContextControl contextControl = mainForm.executeManager.GetContextControl();
-                DateTime lastReportedFiscalYearDate = contextControl.LastReportedFiscalYearDate;
-                DateTime lastComplitedFiscalYearDate = contextControl.LastComplitedFiscalYearDate;
+                DateTime lastReportedFiscalYearDate = contextControl != null ? contextControl.LastReportedFiscalYearDate : DateTime.MinValue;
+                DateTime lastComplitedFiscalYearDate = contextControl != null ? contextControl.LastComplitedFiscalYearDate : DateTime.MinValue;
 
                 // When the last reported year differs from the last completed year, the
                 // not-reported key set is used. The "most accurate" estimates then shift one slot
@@ -561,7 +561,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 
                             if (CommonFunctions.ValidateDate(strTmp.Substring(4, 2) + "/01/" + strTmp.Substring(0, 4)))
                             {
-                                DateTime fye = Convert.ToDateTime(strTmp.Substring(4, 2) + "/01/" + strTmp.Substring(0, 4));
+                                DateTime fye = Convert.ToDateTime(strTmp.Substring(4, 2) + "/01/" + strTmp.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                                 endOfCurrentFY = new System.DateTime(fye.Year, fye.Month, System.DateTime.DaysInMonth(fye.Year, fye.Month));
                             }
                         }
