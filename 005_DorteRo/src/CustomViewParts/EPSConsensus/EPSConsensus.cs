@@ -527,7 +527,7 @@ namespace DorteRo.CustomViewParts.EPSConsensus
                 string path = ConstantsHolder.userRootDir + "\\Temp\\exportDataToExcel_" + this.action.initStateKey + "_" + context.ticker + "_" + context.compareCode + "_" + context.compareTicker + "_" + System.DateTime.Now.Ticks.ToString() + ".csv";
                 System.Text.Encoding unicode = new System.Text.ASCIIEncoding();
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                path = path.Replace(" ", "");
+                path = Path.Combine(Path.GetDirectoryName(path), Path.GetFileName(path).Replace(" ", ""));
                 using (System.IO.StreamWriter file = new System.IO.StreamWriter(path, true, unicode))
                 {
                     AddDataToExcel(file);
@@ -782,14 +782,14 @@ namespace DorteRo.CustomViewParts.EPSConsensus
                     if (svalue.Trim().Length == 0) break;
                     datePart = svalue.Substring(0, svalue.IndexOf('.'));
                     // The date string is built month first, "06/01/2012", and parsed with the
-                    // current culture. "FYE" then shows "Jun-2012" and "YYYY" shows "2012".
-                    dt = Convert.ToDateTime(datePart.Substring(4, 2) + "/01/" + datePart.Substring(0, 4));
+                    // invariant culture. "FYE" then shows "Jun-2012" and "YYYY" shows "2012".
+                    dt = Convert.ToDateTime(datePart.Substring(4, 2) + "/01/" + datePart.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                     result = dt.ToString("MMM-yyyy");
                     break;
                 case "YYYY":
                     if (svalue.Trim().Length == 0) break;
                     datePart = svalue.Substring(0, svalue.IndexOf('.'));
-                    dt = Convert.ToDateTime(datePart.Substring(4, 2) + "/01/" + datePart.Substring(0, 4));
+                    dt = Convert.ToDateTime(datePart.Substring(4, 2) + "/01/" + datePart.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                     result = dt.ToString("yyyy");
                     break;
                 case "YYYYONLY":
@@ -890,7 +890,10 @@ namespace DorteRo.CustomViewParts.EPSConsensus
                     del = del / 100.0;
                     result = del.ToString(format);
                 }
-
+                else
+                {
+                    result = del.ToString(format);
+                }
             }
             else
             {
@@ -902,7 +905,7 @@ namespace DorteRo.CustomViewParts.EPSConsensus
         /// <summary>
         /// This scales the table to fit the panel by zooming rather than by resizing columns. The
         /// base width is the sum of the column widths plus 5: 11+66+90+60+60+11+5 = 303. The base
-        /// height is 4 rows × startRowH = 60, not the actual row heights.
+        /// height is the sum of the 4 row heights: 21+23+23+23 = 90.
         /// </summary>
         private void panelLeft_Resize(object sender, EventArgs e)
         {
@@ -918,7 +921,7 @@ namespace DorteRo.CustomViewParts.EPSConsensus
 
             for (c = 0; c < this.fpSpreadEPSConsensus.Sheets[0].RowCount; c++)
             {
-                H += (int)startRowH;
+                H += (int)this.fpSpreadEPSConsensus.Sheets[0].Rows[c].Height;
             }
 
             Rectangle rInner = this.fpSpreadEPSConsensus.Bounds;
