@@ -383,7 +383,7 @@ namespace DorteRo.CustomViewParts.Earnings {
                 string fileResult = DorteRo.Constants.ConstantsHolder.userRootDir + @"\Temp\" + "exportDataToExcel_" + action.initStateKey + "_" + context.ticker + "_" + context.compareCode + "_" + context.compareTicker + "_" + DateTime.Now.Ticks.ToString() + @".csv";
                 System.Text.Encoding enc = new ASCIIEncoding();
                 StringBuilder sb = new StringBuilder();
-                fileResult = fileResult.Replace(" ", "");
+                fileResult = Path.Combine(Path.GetDirectoryName(fileResult), Path.GetFileName(fileResult).Replace(" ", ""));
                 using (StreamWriter exportWriter = new System.IO.StreamWriter(fileResult, true, enc)) {
                     AddDataToExcel(exportWriter);
                 }
@@ -597,7 +597,7 @@ namespace DorteRo.CustomViewParts.Earnings {
                         break;
                     }
                     sDate = svalue.Substring(0, svalue.IndexOf('.'));
-                    nowValue = Convert.ToDateTime(sDate.Substring(4, 2) + "/01/" + sDate.Substring(0, 4));
+                    nowValue = Convert.ToDateTime(sDate.Substring(4, 2) + "/01/" + sDate.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                     ret = nowValue.ToString("MMM-yyyy");
                     break;
                 case "YYYY":
@@ -605,7 +605,7 @@ namespace DorteRo.CustomViewParts.Earnings {
                         break;
                     }
                     sDate = svalue.Substring(0, svalue.IndexOf('.'));
-                    nowValue = Convert.ToDateTime(sDate.Substring(4, 2) + "/01/" + sDate.Substring(0, 4));
+                    nowValue = Convert.ToDateTime(sDate.Substring(4, 2) + "/01/" + sDate.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                     ret = nowValue.ToString("yyyy");
                     break;
                 case "YYYYONLY":
@@ -696,8 +696,8 @@ namespace DorteRo.CustomViewParts.Earnings {
             if (frm.Length != 0) {
                 if (recalculateValue) {
                     del = del / 100;
-                    resultString = del.ToString(frm);
                 }
+                resultString = del.ToString(frm);
             } else
                 resultString = del.ToString("#.00");
             return resultString;
