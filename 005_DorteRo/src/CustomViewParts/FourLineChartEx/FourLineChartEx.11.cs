@@ -148,8 +148,9 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                                 }
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            MessageBox.Show("The custom view could not be saved: " + ex.Message, "Save View", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     else
