@@ -278,7 +278,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                         }
                         else
                         {
-                            compositeId = currentContext.ticker.Substring(pos + "COMPOSIT".Length, (currentContext.ticker.Length - 1) - "COMPOSIT".Length);
+                            compositeId = currentContext.ticker.Substring(pos + "COMPOSIT".Length, (currentContext.ticker.Length - 1) - (pos + "COMPOSIT".Length));
                         }
                         CorrectActionTitle(act, "  (" + commonManagement.CommonFunctions.GetCompositeNameByID(compositeId) + ")");
                     }
