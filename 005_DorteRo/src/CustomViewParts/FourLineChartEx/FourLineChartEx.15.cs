@@ -51,18 +51,18 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                 else
                 {
                     // The description table comes from the designer in design time and from the
-                    // holder's view otherwise.
+                    // holder's view when part of a custom view.
                     if (whoI == BaseHolderControl.whoIam.partOfCustomViewOnDesignTime)
                     {
                         t = customHolder.disigner.customViewDescription.Tables["customView"];
                     }
 
-                    else
+                    else if (whoI == BaseHolderControl.whoIam.partOfCustomView)
                     {
                         t = customHolder.viewDescription.Tables["customView"];
                     }
 
-                    if (t.Rows.Count > 0)
+                    if (t != null && t.Rows.Count > 0)
                     {
                         if (!(t.Rows[0]["layoutDescription"] is DBNull) &&
                             ((string)t.Rows[0]["layoutDescription"]).Trim().Length > 0)
