@@ -180,58 +180,58 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                         //All absolute
 
                         case ContextBase.DisplayAs.value:
-                            finded = dataTransfRelativeTable1.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativeRatio).ToString());
+                            finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativeRatio).ToString());
                             // If no row has the wanted ID, the first row of the table is used
                             // instead.
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfRelativeTable1.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
                             // SelectedIndex is taken from the row's "Index" column, so that column
                             // must match the row's position in the bound list.
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfRelativeTable1.Rows[0]["Index"]; ;
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.performance:
-                            finded = dataTransfRelativeTable1.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativePerformance).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfRelativeTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfRelativeTable1.Rows[0]["Index"]; ;
+                            finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativePerformance).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.prcChangeP2P:
-                            finded = dataTransfRelativeTable1.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relative3MoPrcChange).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfRelativeTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfRelativeTable1.Rows[0]["Index"]; ;
+                            finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relative3MoPrcChange).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.changeP2P:
-                            finded = dataTransfRelativeTable1.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relative3MoDiff).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfRelativeTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfRelativeTable1.Rows[0]["Index"]; ;
+                            finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relative3MoDiff).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.prcChangeP2PminYear:
-                            finded = dataTransfRelativeTable1.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relative1YrPrcChange).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfRelativeTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfRelativeTable1.Rows[0]["Index"]; ;
+                            finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relative1YrPrcChange).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.absExcess1YrPrcChange:
-                            finded = dataTransfRelativeTable1.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativeExcess1YrPrcChange).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfRelativeTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfRelativeTable1.Rows[0]["Index"]; ;
+                            finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativeExcess1YrPrcChange).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.absExcess3MoPrc:
-                            finded = dataTransfRelativeTable1.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativeExcess3MoPrc).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfRelativeTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfRelativeTable1.Rows[0]["Index"]; ;
+                            finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativeExcess3MoPrc).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.changeP2PminYear:
-                            finded = dataTransfRelativeTable1.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relative1YrDiff).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfRelativeTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfRelativeTable1.Rows[0]["Index"]; ;
+                            finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relative1YrDiff).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         default:
-                            finded = dataTransfRelativeTable1.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativeRatio).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfRelativeTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfRelativeTable1.Rows[0]["Index"]; ;
+                            finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativeRatio).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                     }
                     // The mode stored on the line comes from the found row's ID, not from the enum
                     // used in the lookup.
-                    contextLine.displayAs = (ContextBase.DisplayAs)finded[0]["ID"];
+                    contextLine.displayAs = (ContextBase.DisplayAs)(finded.Length > 0 ? finded[0] : relTable.Rows[0])["ID"];
                     
                 }
                 else
@@ -244,57 +244,57 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                         //All relative
 
                         case ContextBase.DisplayAs.relativeRatio:
-                            finded = dataTransfAbsoluteTable1.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.value).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfAbsoluteTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfAbsoluteTable1.Rows[0]["Index"]; ;
+                            finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.value).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relativeDifference:
-                            finded = dataTransfAbsoluteTable1.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.value).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfAbsoluteTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfAbsoluteTable1.Rows[0]["Index"]; ;
+                            finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.value).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relativePerformance:
-                            finded = dataTransfAbsoluteTable1.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.performance).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfAbsoluteTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfAbsoluteTable1.Rows[0]["Index"]; ;
+                            finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.performance).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relative3MoPrcChange:
-                            finded = dataTransfAbsoluteTable1.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.prcChangeP2P).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfAbsoluteTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfAbsoluteTable1.Rows[0]["Index"]; ;
+                            finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.prcChangeP2P).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relative3MoDiff:
-                            finded = dataTransfAbsoluteTable1.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.changeP2P).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfAbsoluteTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfAbsoluteTable1.Rows[0]["Index"]; ;
+                            finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.changeP2P).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relativeExcess3MoPrc:
-                            finded = dataTransfAbsoluteTable1.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.absExcess3MoPrc).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfAbsoluteTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfAbsoluteTable1.Rows[0]["Index"]; ;
+                            finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.absExcess3MoPrc).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relative1YrPrcChange:
-                            finded = dataTransfAbsoluteTable1.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.prcChangeP2PminYear).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfAbsoluteTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfAbsoluteTable1.Rows[0]["Index"]; ;
+                            finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.prcChangeP2PminYear).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relative1YrDiff:
-                            finded = dataTransfAbsoluteTable1.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.changeP2PminYear).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfAbsoluteTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfAbsoluteTable1.Rows[0]["Index"]; ;
+                            finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.changeP2PminYear).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relativeExcess1YrPrcChange:
-                            finded = dataTransfAbsoluteTable1.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.absExcess1YrPrcChange).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfAbsoluteTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfAbsoluteTable1.Rows[0]["Index"]; ;
+                            finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.absExcess1YrPrcChange).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         default:
-                            finded = dataTransfAbsoluteTable1.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.value).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : dataTransfAbsoluteTable1.Rows[0];
-                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)dataTransfAbsoluteTable1.Rows[0]["Index"]; ;
+                            finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.value).ToString());
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                     }
-                    contextLine.displayAs = (ContextBase.DisplayAs)finded[0]["ID"];
+                    contextLine.displayAs = (ContextBase.DisplayAs)(finded.Length > 0 ? finded[0] : absTable.Rows[0])["ID"];
                 }
                 // Any conversion inside a custom view counts as a change to the chart, even if the
                 // selected mode ends up the same.
