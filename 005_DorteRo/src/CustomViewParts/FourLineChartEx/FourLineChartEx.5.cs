@@ -183,9 +183,8 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 				// ASCII encoding writes any non-ASCII character in titles or list items as '?'.
 				Encoding enc = new ASCIIEncoding();
 				StringBuilder sf = new StringBuilder();
-				// Spaces are removed from the whole path, including the user root directory, not
-				// only from the ticker and code parts.
-				fileName = fileName.Replace(" ", string.Empty);
+				// Spaces are removed from the file name only, not from the user root directory.
+				fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", string.Empty));
 				// The file is opened in append mode. The tick count in the name makes each call
 				// produce a new file.
 				using (var exportWriter = new StreamWriter(fileName, true, enc)) { 
@@ -541,10 +540,10 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 		/// </summary>
 		public override void EndEdit() {
 			this.ToolbarsManager.Visible = false;
-			// Lets the toolbar disappear before the panels are hidden.
+			// Lets the toolbar disappear before the panels are switched.
 			Application.DoEvents();
 			this.facadePanelControl.Visible = false;
-			this.panelControl.Visible = false;
+			this.panelControl.Visible = true;
 		}
 
 		//CopyToClipBoard
