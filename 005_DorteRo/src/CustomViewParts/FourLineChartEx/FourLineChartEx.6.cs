@@ -259,26 +259,26 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 			// near the end of this method; an exception in between would leave it on.
 			mainForm.executeManager.ForceRefreshCach = true;
 			// Only stock tickers and composites take their own industry type; indices use
-			// "INDEXESTKR" and every other state keeps the "TKR" default. These lines assume all
-			// four line contexts are non-null.
-			if (contextLine1.internalState == ContextBase.InternalState.stockTicker || contextLine1.internalState == ContextBase.InternalState.composites) {
+			// "INDEXESTKR" and every other state keeps the "TKR" default. A null line context
+			// also keeps the "TKR" default.
+			if (contextLine1 != null && (contextLine1.internalState == ContextBase.InternalState.stockTicker || contextLine1.internalState == ContextBase.InternalState.composites)) {
 				typeOfIndustry1 = contextLine1.typeOfMainIndustry;
-			} else if (contextLine1.internalState == ContextBase.InternalState.indices) {
+			} else if (contextLine1 != null && contextLine1.internalState == ContextBase.InternalState.indices) {
 				typeOfIndustry1 = "INDEXESTKR";
 			}
-			if (contextLine2.internalState == ContextBase.InternalState.stockTicker || contextLine2.internalState == ContextBase.InternalState.composites) {
+			if (contextLine2 != null && (contextLine2.internalState == ContextBase.InternalState.stockTicker || contextLine2.internalState == ContextBase.InternalState.composites)) {
 				typeOfIndustry2 = contextLine2.typeOfMainIndustry;
-			} else if (contextLine2.internalState == ContextBase.InternalState.indices) {
+			} else if (contextLine2 != null && contextLine2.internalState == ContextBase.InternalState.indices) {
 				typeOfIndustry2 = "INDEXESTKR";
 			}
-			if (contextLine3.internalState == ContextBase.InternalState.stockTicker || contextLine3.internalState == ContextBase.InternalState.composites) {
+			if (contextLine3 != null && (contextLine3.internalState == ContextBase.InternalState.stockTicker || contextLine3.internalState == ContextBase.InternalState.composites)) {
 				typeOfIndustry3 = contextLine3.typeOfMainIndustry;
-			} else if (contextLine3.internalState == ContextBase.InternalState.indices) {
+			} else if (contextLine3 != null && contextLine3.internalState == ContextBase.InternalState.indices) {
 				typeOfIndustry3 = "INDEXESTKR";
 			}
-			if (contextLine4.internalState == ContextBase.InternalState.stockTicker || contextLine4.internalState == ContextBase.InternalState.composites) {
+			if (contextLine4 != null && (contextLine4.internalState == ContextBase.InternalState.stockTicker || contextLine4.internalState == ContextBase.InternalState.composites)) {
 				typeOfIndustry4 = contextLine4.typeOfMainIndustry;
-			} else if (contextLine4.internalState == ContextBase.InternalState.indices) {
+			} else if (contextLine4 != null && contextLine4.internalState == ContextBase.InternalState.indices) {
 				typeOfIndustry4 = "INDEXESTKR";
 			}
 
@@ -443,12 +443,12 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 						if (startIndexOfCompositeID1 != -1) {
 							// The slice starts just past the "COMPOSIT" marker; when the ticker
 							// ends in a non-digit, the length drops one character for that suffix
-							// and also leaves out the marker's own length, which assumes the
-							// marker sits at index 0 (e.g. "COMPOSIT12X" gives "12").
+							// and also leaves out everything up to the marker's end (e.g.
+							// "COMPOSIT12X" gives "12").
 							if (Char.IsNumber(contextLine1.ticker, (contextLine1.ticker.Length - 1))) {
 								compositeID = contextLine1.ticker.Substring(startIndexOfCompositeID1 + "COMPOSIT".Length);
 							} else {
-								compositeID = contextLine1.ticker.Substring(startIndexOfCompositeID1 + "COMPOSIT".Length, contextLine1.ticker.Length - 1 - "COMPOSIT".Length);
+								compositeID = contextLine1.ticker.Substring(startIndexOfCompositeID1 + "COMPOSIT".Length, contextLine1.ticker.Length - 1 - (startIndexOfCompositeID1 + "COMPOSIT".Length));
 							}
 							nameOfCategoryTB_1.Text = CommonFunctions.GetCompositeNameByID(compositeID);
 						}
@@ -511,7 +511,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 							if (Char.IsNumber(contextLine2.ticker, (contextLine2.ticker.Length - 1))) {
 								compositeID = contextLine2.ticker.Substring(startIndexOfCompositeID + "COMPOSIT".Length);
 							} else {
-								compositeID = contextLine2.ticker.Substring(startIndexOfCompositeID + "COMPOSIT".Length, contextLine2.ticker.Length - 1 - "COMPOSIT".Length);
+								compositeID = contextLine2.ticker.Substring(startIndexOfCompositeID + "COMPOSIT".Length, contextLine2.ticker.Length - 1 - (startIndexOfCompositeID + "COMPOSIT".Length));
 							}
 							nameOfCategoryTB_2.Text = CommonFunctions.GetCompositeNameByID(compositeID);
 						}
@@ -573,7 +573,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 							if (Char.IsNumber(contextLine3.ticker, (contextLine3.ticker.Length - 1))) {
 								compositeID = contextLine3.ticker.Substring(startIndexOfCompositeID + "COMPOSIT".Length);
 							} else {
-								compositeID = contextLine3.ticker.Substring(startIndexOfCompositeID + "COMPOSIT".Length, contextLine3.ticker.Length - 1 - "COMPOSIT".Length);
+								compositeID = contextLine3.ticker.Substring(startIndexOfCompositeID + "COMPOSIT".Length, contextLine3.ticker.Length - 1 - (startIndexOfCompositeID + "COMPOSIT".Length));
 							}
 							nameOfCategoryTB_3.Text = CommonFunctions.GetCompositeNameByID(compositeID);
 						}
