@@ -33,7 +33,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
             {
                 if (companyRB_4.Checked)
                 {
-                    nameOfCategoryTB_4.Text = contextLine1.ticker;
+                    nameOfCategoryTB_4.Text = contextLine4.ticker;
                 }
                 if (mfRB_4.Checked)
                 {
@@ -92,7 +92,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                             }
                             else
                             {
-                                compositeNameId = (contextLine4.ticker.Substring(indx + "COMPOSIT".Length, (contextLine4.ticker.Length - 1 - "COMPOSIT".Length)));
+                                compositeNameId = (contextLine4.ticker.Substring(indx + "COMPOSIT".Length, (contextLine4.ticker.Length - 1 - (indx + "COMPOSIT".Length))));
                             }
                             nameOfCategoryTB_4.Text = CommonFunctions.GetCompositeNameByID(compositeNameId);
                         }
