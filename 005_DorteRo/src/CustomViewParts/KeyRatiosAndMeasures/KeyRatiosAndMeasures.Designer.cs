@@ -1241,7 +1241,7 @@ namespace DorteRo.CustomViewParts.KeyRatiosAndMeasures
                        action.initStateKey, context.ticker, context.compareCode, context.compareTicker, DateTime.Now.Ticks.ToString());
                     System.Text.Encoding encoder = new System.Text.ASCIIEncoding();
                     System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-                    exportWriterFile = exportWriterFile.Replace(" ", "");
+                    exportWriterFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(exportWriterFile), System.IO.Path.GetFileName(exportWriterFile).Replace(" ", ""));
 
                     using (System.IO.StreamWriter exportWriterSingle = new System.IO.StreamWriter(exportWriterFile, true, encoder))
                     {
@@ -1445,13 +1445,15 @@ namespace DorteRo.CustomViewParts.KeyRatiosAndMeasures
                 double max = 0;
                 double min = 0;
                 double dblTmp=0;
+                bool found = false;
                 for (i = 0; i < r1.Length; i++)
                 {
                     if (double.TryParse((string)r1[i]["value"], out dblTmp))
                     {
-                        if (dblTmp > max)
+                        if (!found || dblTmp > max)
                         {
                             max = dblTmp;
+                            found = true;
                             if (min == 0)
                                 min = max;
                         }
@@ -1465,13 +1467,15 @@ namespace DorteRo.CustomViewParts.KeyRatiosAndMeasures
                  max = 0;
                  min = 0;
                  dblTmp = 0;
+                 found = false;
                 for (i = 0; i < r2.Length; i++)
                 {
                     if (double.TryParse((string)r2[i]["value"], out dblTmp))
                     {
-                        if (dblTmp > max)
+                        if (!found || dblTmp > max)
                         {
                             max = dblTmp;
+                            found = true;
                             if (min == 0)
                                 min = max;
                         }
@@ -1610,14 +1614,14 @@ namespace DorteRo.CustomViewParts.KeyRatiosAndMeasures
                         if (svalue.Trim().Length == 0)
                             break;
                         tmp = svalue.Substring(0, svalue.IndexOf('.'));
-                        dtFormat = Convert.ToDateTime(tmp.Substring(4, 2) + "/01/" + tmp.Substring(0, 4));
+                        dtFormat = Convert.ToDateTime(tmp.Substring(4, 2) + "/01/" + tmp.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                         returnedStr = dtFormat.ToString("MMM-yyyy");
                         break;
                     case "YYYY":
                         if (svalue.Trim().Length == 0)
                             break;
                         tmp = svalue.Substring(0, svalue.IndexOf('.'));
-                        dtFormat = Convert.ToDateTime(tmp.Substring(4, 2) + "/01/" + tmp.Substring(0, 4));
+                        dtFormat = Convert.ToDateTime(tmp.Substring(4, 2) + "/01/" + tmp.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                         returnedStr = dtFormat.ToString("yyyy");
                         break;
                     case "YYYYONLY":
@@ -1744,6 +1748,8 @@ namespace DorteRo.CustomViewParts.KeyRatiosAndMeasures
                         df = df / 100;
                         returnedStr = df.ToString(frmDiff);
                     }
+                    else
+                        returnedStr = df.ToString(frmDiff);
                 }
                 else
                     returnedStr = df.ToString("#.00");
