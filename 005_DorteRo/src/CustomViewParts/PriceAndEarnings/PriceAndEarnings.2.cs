@@ -70,7 +70,7 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
                 Encoding enc = new System.Text.ASCIIEncoding();
                 StringBuilder recordOfData = new StringBuilder();
                 // Spaces from the context parts are removed so the file name has none.
-                exportfileName = exportfileName.Replace(" ", "");
+                exportfileName = Path.Combine(Path.GetDirectoryName(exportfileName), Path.GetFileName(exportfileName).Replace(" ", ""));
 
                 // Opened for append with ASCII encoding, so non-ASCII characters are written as
                 // '?'. The tick count keeps each name unique.
@@ -466,7 +466,7 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
                         // without '.' or shorter than six digits throws, and the catch reports it
                         // and returns an empty string.
                         tmp = svalue.Substring(0, svalue.IndexOf('.'));
-                        date = Convert.ToDateTime(tmp.Substring(4, 2) + "/01/" + tmp.Substring(0, 4));
+                        date = new DateTime(Convert.ToInt32(tmp.Substring(0, 4)), Convert.ToInt32(tmp.Substring(4, 2)), 1);
                         str = date.ToString("MMM-yyyy");
                         break;
                     case "YYYY":
@@ -475,7 +475,7 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
 							break;
 						}
                         tmp = svalue.Substring(0, svalue.IndexOf('.'));
-                        date = Convert.ToDateTime(tmp.Substring(4, 2) + "/01/" + tmp.Substring(0, 4));
+                        date = new DateTime(Convert.ToInt32(tmp.Substring(0, 4)), Convert.ToInt32(tmp.Substring(4, 2)), 1);
                         str = date.ToString("yyyy");
                         break;
                     case "YYYYONLY":
@@ -596,13 +596,14 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
             inPercent = (format.IndexOf('%') != -1);
             if (format.Length != 0)
             {
-                // A format without '%' leaves str null, which Transform shows as an empty cell.
                 // del is passed by ref, so the caller's diff also holds the value divided by 100.
                 if (inPercent == true)
                 {
                     del = del / 100;
                     str = del.ToString(format);
                 }
+                else
+                    str = del.ToString(format);
             }
             else
                 str = del.ToString("#.00");
