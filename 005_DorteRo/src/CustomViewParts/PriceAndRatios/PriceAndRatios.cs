@@ -567,7 +567,7 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 				// ASCII encoding turns any non-ASCII character into '?'.
 				Encoding enc = new ASCIIEncoding();
 				StringBuilder nz = new StringBuilder();
-				exportFileFullName = exportFileFullName.Replace(" ", "");
+				exportFileFullName = Path.Combine(Path.GetDirectoryName(exportFileFullName), Path.GetFileName(exportFileFullName).Replace(" ", ""));
 				using(StreamWriter exportWriter = new StreamWriter(exportFileFullName, true, enc)) {
 					AddDataToExcel(exportWriter);
 				}
@@ -859,7 +859,7 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 					String ss = svalue.Substring(0, svalue.IndexOf('.'));
 					// The value is read as yyyyMM before the first '.'. For example "200312.0"
 					// becomes 12/01/2003, which is shown as "Dec-2003".
-					dt = Convert.ToDateTime(ss.Substring(4, 2) + "/01/" + ss.Substring(0, 4));
+					dt = Convert.ToDateTime(ss.Substring(4, 2) + "/01/" + ss.Substring(0, 4), CultureInfo.InvariantCulture);
 					val = dt.ToString("MMM-yyyy");
 				break;
 				case"YYYY":
@@ -867,7 +867,7 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 						break;
 					}
 					ss = svalue.Substring(0, svalue.IndexOf('.'));
-					dt = Convert.ToDateTime(ss.Substring(4, 2) + "/01/" + ss.Substring(0, 4));
+					dt = Convert.ToDateTime(ss.Substring(4, 2) + "/01/" + ss.Substring(0, 4), CultureInfo.InvariantCulture);
 					val = dt.ToString("yyyy");
 				break;
 				case"YYYYONLY":
@@ -999,6 +999,8 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 					// Percent formats multiply by 100, so the difference is divided first.
 					del = del / 100.0;
 					val =  del.ToString(fmt);
+				} else {
+					val = del.ToString(fmt);
 				}
 			} else {
 				// With no format the difference gets two decimals. For example 1.5 gives "1.50"
