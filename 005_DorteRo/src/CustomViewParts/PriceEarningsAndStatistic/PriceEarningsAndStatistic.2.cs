@@ -69,8 +69,8 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
             // ASCIIEncoding writes any non-ASCII character as '?'.
             System.Text.Encoding enc = new System.Text.ASCIIEncoding();
             StringBuilder sb = new StringBuilder();
-            // Spaces are removed from the whole path, including the root directory part.
-            path = path.Replace(" ", "");
+            // Spaces are removed from the part of the path after the root directory.
+            path = ConstantsHolder.userRootDir + path.Substring(ConstantsHolder.userRootDir.Length).Replace(" ", "");
             // The file is opened for append and the ticks suffix keeps each export's name
             // distinct. The using block closes the file before Excel is started on it.
             using (StreamWriter sw = new StreamWriter(path, true, enc))
@@ -461,7 +461,7 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
                   break;
                }
                dateString = svalue.Substring(0, svalue.IndexOf('.'));
-               iDate = System.Convert.ToDateTime(dateString.Substring(4, 2) + "/01/" + dateString.Substring(0, 4));
+               iDate = System.Convert.ToDateTime(dateString.Substring(4, 2) + "/01/" + dateString.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                result = iDate.ToString("MMM-yyyy");
                break;
             case "YYYY":
@@ -470,7 +470,7 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
                   break;
                }
                dateString = svalue.Substring(0, svalue.IndexOf('.'));
-               iDate = System.Convert.ToDateTime(dateString.Substring(4, 2) + "/01/" + dateString.Substring(0, 4));
+               iDate = System.Convert.ToDateTime(dateString.Substring(4, 2) + "/01/" + dateString.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
                result = iDate.ToString("yyyy");
                break;
             case "YYYYONLY":
@@ -617,6 +617,10 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
             {
                // del is changed through ref, so the caller's delta also holds the divided value.
                del = del / 100.00;
+               sValue = del.ToString(format);
+            }
+            else
+            {
                sValue = del.ToString(format);
             }
          }
