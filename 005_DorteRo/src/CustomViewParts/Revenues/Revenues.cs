@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Drawing;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
+using System.Globalization;
 using Newtonsoft.Json;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
@@ -38,7 +39,7 @@ namespace DorteRo.CustomViewParts.Revenues
         int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(3);
         /// <summary>
         /// 74 is the designed control height and 15 the default row height. The resize handler
-        /// measures against both.
+        /// measures against the designed height.
         /// </summary>
         double startH = 74;
         double startRowH = 15;
@@ -418,8 +419,8 @@ namespace DorteRo.CustomViewParts.Revenues
                 // create/clear our file
                 Encoding asciiEncoding = new ASCIIEncoding();
                 StringBuilder stringBuilder = new StringBuilder();
-                // Spaces are removed from the whole path, including the root directory.
-                exportPath = exportPath.Replace(" ", "");
+                // Spaces are removed from the file name only, not from the root directory.
+                exportPath = Path.Combine(Path.GetDirectoryName(exportPath), Path.GetFileName(exportPath).Replace(" ", ""));
 
                 // The file opens in append mode with ASCII, so non-ASCII characters become '?'. It
                 // is closed before being handed on so that all data is flushed.
@@ -699,16 +700,16 @@ namespace DorteRo.CustomViewParts.Revenues
                         break;
                     // FYE and YYYY expect the text to start with yyyyMM and to contain a '.'. For
                     // example, "201906.00" becomes "06/01/2019", then "Jun-2019", or "2019" for
-                    // YYYY. The current culture parses it, so month-first order is assumed.
+                    // YYYY. The invariant culture parses it in month-first order.
                     year = svalue.Substring(0, svalue.IndexOf('.'));
-                    d = Convert.ToDateTime(year.Substring(4, 2) + "/01/" + year.Substring(0, 4));
+                    d = Convert.ToDateTime(year.Substring(4, 2) + "/01/" + year.Substring(0, 4), CultureInfo.InvariantCulture);
                     value = d.ToString("MMM-yyyy");
                     break;
                 case "YYYY":
                     if (svalue.Trim().Length == 0)
                         break;
                     year = svalue.Substring(0, svalue.IndexOf('.'));
-                    d = Convert.ToDateTime(year.Substring(4, 2) + "/01/" + year.Substring(0, 4));
+                    d = Convert.ToDateTime(year.Substring(4, 2) + "/01/" + year.Substring(0, 4), CultureInfo.InvariantCulture);
                     value = d.ToString("yyyy");
                     break;
                 case "YYYYONLY":
@@ -825,6 +826,8 @@ namespace DorteRo.CustomViewParts.Revenues
                     del = del / 100;
                     value = del.ToString(frm);
                 }
+                else
+                    value = del.ToString(frm);
             }
             else
                 value = del.ToString("#.00");
@@ -844,10 +847,10 @@ namespace DorteRo.CustomViewParts.Revenues
             }
             resCol += 5; // for the left border
 
-            // Every row counts as 15 here, so three rows give 45 whatever their real heights.
+            // Each row counts with its real height, so the three rows give 21+23+23 = 67.
             for (int i = 0; i < fpSpreadRevenues.Sheets[0].RowCount; i++)
             {
-                resRow += (int)startRowH;
+                resRow += (int)fpSpreadRevenues.Sheets[0].Rows[i].Height;
             }
 
             Rectangle spreadRectangle = this.fpSpreadRevenues.Bounds;
