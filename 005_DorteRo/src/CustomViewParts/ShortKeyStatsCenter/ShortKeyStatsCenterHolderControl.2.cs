@@ -317,7 +317,7 @@ namespace DorteRo.CustomViewParts.ShortKeyStatsCenter
 				
 				System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-				nameFileExport = nameFileExport.Replace(" ", "");
+				nameFileExport = Path.Combine(Path.GetDirectoryName(nameFileExport), Path.GetFileName(nameFileExport).Replace(" ", ""));
 
 				// The writer is closed before the file is handed on, so the whole CSV is flushed
 				// to disk first.
