@@ -629,6 +629,7 @@ namespace DorteRo {
                     break;
 
                 case ("FundamentalHistoryLevelSizeFreeCashFlow "):
+                case ("FundamentalHistoryLevelSizeFreeCashFlow"):
                     baseHld = new FundHistLevelModelRevenueHolder();
                     needAdd = true;
                     break;
