@@ -177,10 +177,10 @@ namespace DorteRo
                     equal = string.Compare(type, "PriceActions.Technical.TechnicalLevelHolder", true) == 0;
                     res = true;
                     break;
-                // This label keeps the "DorteRo." prefix, unlike most labels in the switch, which
-                // are written in the form left after the Replace above.
+                // This label, like the other labels in the switch, is written in the form left
+                // after the Replace above.
                 case "TechnicalLevelHolderPricePerformanceOverlays":
-                    equal = string.Compare(type, "DorteRo.CustomChart.CustomChartPriceActionHolder", true) == 0;
+                    equal = string.Compare(type, "CustomChart.CustomChartPriceActionHolder", true) == 0;
                     res = true;
                     break;
                 case "TechnicalAnalisisHolder":
@@ -192,13 +192,13 @@ namespace DorteRo
                     res = true;
                     break;
                 case "EPSSurpriseActivity":
-                    equal = string.Compare(type, "DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity.SurpriseActivity", true) == 0;
+                    equal = string.Compare(type, "KeyStats.Surprise.SurpriseActivity.EpsActivity.SurpriseActivity", true) == 0;
                     res = true;
                     break;
-                // This label also begins with "DorteRo.". It is compared against the name after
-                // every "DorteRo." occurrence has been removed.
+                // This label is also written without "DorteRo.". It is compared against the name
+                // after every "DorteRo." occurrence has been removed.
                 case "MacroTable":
-                    equal = string.Compare(type, "DorteRo.KeyStats.MacroTableBuilder.MacroTableBuilder", true) == 0;
+                    equal = string.Compare(type, "KeyStats.MacroTableBuilder.MacroTableBuilder", true) == 0;
                     res = true;
                     break;
                 // This long run of valuation keys all map to the single ValuationHistory holder.
@@ -443,9 +443,9 @@ namespace DorteRo
                     equal = string.Compare(type, "PriceActions.FundamentalHistory.FundHistLevelModelRevenueHolder", true) == 0;
                     res = true;
                     break;
-                // The label ends with a space. Because a string switch matches exactly, only a key
-                // that also ends with that space selects this case.
+                // The key is matched both with and without the trailing space of its older spelling.
                 case "FundamentalHistoryLevelSizeFreeCashFlow ":
+                case "FundamentalHistoryLevelSizeFreeCashFlow":
                     equal = string.Compare(type, "PriceActions.FundamentalHistory.FundHistLevelModelRevenueHolder", true) == 0;
                     res = true;
                     break;
@@ -980,13 +980,13 @@ namespace DorteRo
                     res = true;
                     break;
                 // The price panel and target price keys share one holder label, which is written
-                // with the "DorteRo." prefix.
+                // without the "DorteRo." prefix.
                 case "PricePanel":
-                    equal = string.Compare(type, "DorteRo.PriceActions.Technical.NewLegacyHolder", true) == 0;
+                    equal = string.Compare(type, "PriceActions.Technical.NewLegacyHolder", true) == 0;
                     res = true;
                     break;
                 case "TargetPriceHolder":
-                    equal = string.Compare(type, "DorteRo.PriceActions.Technical.NewLegacyHolder", true) == 0;
+                    equal = string.Compare(type, "PriceActions.Technical.NewLegacyHolder", true) == 0;
                     res = true;
                     break;
                 case "RelativePricePanel":
@@ -1038,116 +1038,116 @@ namespace DorteRo
                     equal = string.Compare(type, "BaseControls.StarterHolder", true) == 0;
                     res = true;
                     break;
-                // From here the labels for custom view parts and report elements keep the
-                // "DorteRo." prefix. Each of them names a holder type specific to a single key.
+                // From here the labels for custom view parts and report elements are written
+                // without the "DorteRo." prefix. Each of them names a holder type specific to a single key.
                 case "MFCenter":
-                    equal = string.Compare(type, "DorteRo.MFKeyCenter.MFKeyCenterHolderControl", true) == 0;
+                    equal = string.Compare(type, "MFKeyCenter.MFKeyCenterHolderControl", true) == 0;
                     res = true;
                     break;
                 case "TableActualAndEstimateEPS":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.TableActualAndEstimateEPS.TableActualAndEstimateEPS", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.TableActualAndEstimateEPS.TableActualAndEstimateEPS", true) == 0;
                     res = true;
                     break;
                 case "PriceEarningsAndStatistic":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.PriceEarningsAndStatistic.PriceEarningsAndStatistic", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.PriceEarningsAndStatistic.PriceEarningsAndStatistic", true) == 0;
                     res = true;
                     break;
                 case "PriceAndEarnings":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.PriceAndEarnings.PriceAndEarnings", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.PriceAndEarnings.PriceAndEarnings", true) == 0;
                     res = true;
                     break;
                 case "KeyStatistics":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.KeyStatistics.KeyStatistics", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.KeyStatistics.KeyStatistics", true) == 0;
                     res = true;
                     break;
                 case "FourLinesHolder":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.FourLineChartEx.FourLineChartEx", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.FourLineChartEx.FourLineChartEx", true) == 0;
                     res = true;
                     break;
                 case "CompanyHeader":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.CompanyHeader.CompanyHeader", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.CompanyHeader.CompanyHeader", true) == 0;
                     res = true;
                     break;
                 case "CompanyInfo":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.CompanyInfo.CompanyInfo", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.CompanyInfo.CompanyInfo", true) == 0;
                     res = true;
                     break;
                 case "PriceAndRatios":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.PriceAndRatios.PriceAndRatios", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.PriceAndRatios.PriceAndRatios", true) == 0;
                     res = true;
                     break;
                 case "Capitalization":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.Capitalization.Capitalization", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.Capitalization.Capitalization", true) == 0;
                     res = true;
                     break;
                 case "KeyRatiosAndMeasures":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.KeyRatiosAndMeasures.KeyRatiosAndMeasures", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.KeyRatiosAndMeasures.KeyRatiosAndMeasures", true) == 0;
                     res = true;
                     break;
                 case "EPSConsensus":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.EPSConsensus.EPSConsensus", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.EPSConsensus.EPSConsensus", true) == 0;
                     res = true;
                     break;
                 case "EPSReportDate":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.EPSReportDate.EPSReportDate", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.EPSReportDate.EPSReportDate", true) == 0;
                     res = true;
                     break;
                 case "Revenues":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.Revenues.Revenues", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.Revenues.Revenues", true) == 0;
                     res = true;
                     break;
                 case "Earnings":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.Earnings.Earnings", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.Earnings.Earnings", true) == 0;
                     res = true;
                     break;
                 case "Dividends":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.Dividends.Dividends", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.Dividends.Dividends", true) == 0;
                     res = true;
                     break;
                 case "CustomMetrics":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.CustomMetrics.CustomMetrics", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.CustomMetrics.CustomMetrics", true) == 0;
                     res = true;
                     break;
                 case "DividendAnalysisHolder":
-                    equal = string.Compare(type, "DorteRo.Financials.DividendAnalysis.DividendAnalysisHolder", true) == 0;
+                    equal = string.Compare(type, "Financials.DividendAnalysis.DividendAnalysisHolder", true) == 0;
                     res = true;
                     break;
                 case "Beta":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.Beta.Beta", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.Beta.Beta", true) == 0;
                     res = true;
                     break;
                 case "BusinessOverview":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.BusinessOverview.BusinessOverview", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.BusinessOverview.BusinessOverview", true) == 0;
                     res = true;
                     break;
                 case "ShareComments":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.ShareComments.ShareComments", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.ShareComments.ShareComments", true) == 0;
                     res = true;
                     break;
                 case "ShortTopViewCenter":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.ShortKeyStatsCenter.ShortKeyStatsCenterHolderControl", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.ShortKeyStatsCenter.ShortKeyStatsCenterHolderControl", true) == 0;
                     res = true;
                     break;
                 case "FreeText":
-                    equal = string.Compare(type, "DorteRo.ReportsElements.FreeText.FreeText", true) == 0;
+                    equal = string.Compare(type, "ReportsElements.FreeText.FreeText", true) == 0;
                     res = true;
                     break;
                 case "Footer":
-                    equal = string.Compare(type, "DorteRo.ReportsElements.Footer.Footer", true) == 0;
+                    equal = string.Compare(type, "ReportsElements.Footer.Footer", true) == 0;
                     res = true;
                     break;
                 case "Header":
-                    equal = string.Compare(type, "DorteRo.ReportsElements.Header.Header", true) == 0;
+                    equal = string.Compare(type, "ReportsElements.Header.Header", true) == 0;
                     res = true;
                     break;
                 // The model key and its Holder variant both name the same holder, so either key
                 // accepts that panel.
                 case "DorveraValuationModel":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.DorveraValuationModel.DorveraValuationModelHolder", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.DorveraValuationModel.DorveraValuationModelHolder", true) == 0;
                     res = true;
                     break;
                 case "DorveraValuationModelHolder":
-                    equal = string.Compare(type, "DorteRo.CustomViewParts.DorveraValuationModel.DorveraValuationModelHolder", true) == 0;
+                    equal = string.Compare(type, "CustomViewParts.DorveraValuationModel.DorveraValuationModelHolder", true) == 0;
                     res = true;
                     break;
                 // The income statement, balance sheet and cash flow tables share one
