@@ -409,6 +409,7 @@ namespace DorteRo
                     isHolderFinded = true;
                     break;
                 case "FundamentalHistoryLevelSizeFreeCashFlow ":
+                case "FundamentalHistoryLevelSizeFreeCashFlow":
                     nameSpace = "DorteRo.PriceActions.FundamentalHistory.FundHistLevelModelRevenueHolder";
                     isHolderFinded = true;
                     break;
