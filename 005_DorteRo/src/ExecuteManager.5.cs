@@ -72,9 +72,11 @@ namespace DorteRo
 			// cannot be navigated back to.
 			if (action.keyOfHolder.IndexOf("Starter") == -1)
 			{
-				// ArrayList.Add returns the new element's position, making the added step current;
+				// The new step is inserted right after the current one and becomes current;
 				// any forward entries stay after it.
-				currentHistoryIndex = history.Add(new commonManagement.HistoryStep(action.executeElementInd, action.title, cntx));
+				int pos = Math.Max(0, Math.Min(currentHistoryIndex + 1, history.Count));
+				history.Insert(pos, new commonManagement.HistoryStep(action.executeElementInd, action.title, cntx));
+				currentHistoryIndex = pos;
 				CorrectHistoryButtons();
 			}
 		}
@@ -83,8 +85,11 @@ namespace DorteRo
 		{
 			commonManagement.HistoryStep curres = GetCurrentStep();
 			history.Clear();
-			// Keeps only the current step; with no current step a null entry is kept at index 0.
-			currentHistoryIndex = history.Add(curres as commonManagement.HistoryStep);
+			// Keeps only the current step; with no current step the history stays empty.
+			if (curres != null)
+				currentHistoryIndex = history.Add(curres as commonManagement.HistoryStep);
+			else
+				currentHistoryIndex = -1;
 			CorrectHistoryButtons();
 		}
     }
