@@ -239,7 +239,7 @@ namespace DorteRo
 					finder = String.Format("internalParameter='{0}' ", internalParameter);
 					DataRow[] result = navigationElementsForStockTickers.Select(finder);
 					// An unknown element counts as inactive.
-					return ((result.Length != 0) && ((string)result[0]["active"] == "1"));
+					return ((result.Length != 0) && ((result[0]["active"] is System.DBNull) || ((string)result[0]["active"] == "1")));
 				}
 				return false;
 			}
@@ -247,7 +247,7 @@ namespace DorteRo
 			{
 				finder = String.Format("internalParameter='{0}' ", internalParameter);
 				DataRow[] result = navigationElementsForStockTickers.Select(finder);
-				return ((result.Length != 0) && ((string)result[0]["active"] == "1"));
+				return ((result.Length != 0) && ((result[0]["active"] is System.DBNull) || ((string)result[0]["active"] == "1")));
 			}
 		}
 		#endregion
