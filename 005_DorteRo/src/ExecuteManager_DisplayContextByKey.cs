@@ -141,10 +141,10 @@ namespace DorteRo
             }
             else
             {
-                if (globalContext.compareCode == "TKR")
+                if (baseCC.context.compareCode == "TKR")
                 {
-                    if (globalContext.compareTicker.Length == 0)
-                        globalContext.compareCode = "NONE";
+                    if (baseCC.context.compareTicker.Length == 0)
+                        baseCC.context.compareCode = "NONE";
                 }
                 newSymbol = ((KeyStats.KeyStatsCommon.KeyStatsContextControl)baseCC).tickerCBListControl.Ticker.Trim();
                 // During first init the global ticker overrides whatever the ticker box shows.
