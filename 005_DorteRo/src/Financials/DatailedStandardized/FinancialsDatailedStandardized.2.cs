@@ -275,20 +275,6 @@ namespace DorteRo.Financials.DatailedStandardized
 
             XmlNode selector = null;
 
-            selector = description.SelectSingleNode("OutRequest/history");
-            if ((selector != null) && (selector.InnerText.Trim() != String.Empty))
-            {
-                financialHistory = selector.InnerText.Trim();
-                // This resets the history to the default for the current rbAnnual state before the
-                // annual node is read below. The default therefore follows the annual mode that
-                // was in effect before the restore.
-                SetFiscalHistoryByHistoryInterval(financialHistory);
-            }
-            else
-            {
-                SetFiscalHistoryByHistoryInterval(financialHistory);
-            }
-
             selector = description.SelectSingleNode("OutRequest/annual");
             if ((selector != null) && (selector.InnerText.Trim() != String.Empty))
             {
@@ -297,6 +283,18 @@ namespace DorteRo.Financials.DatailedStandardized
                 financialAnnual = Convert.ToBoolean(selector.InnerText);
                 rbAnnual.Checked = financialAnnual;
                 rbQuarterly.Checked = !financialAnnual;
+            }
+
+            selector = description.SelectSingleNode("OutRequest/history");
+            if ((selector != null) && (selector.InnerText.Trim() != String.Empty))
+            {
+                financialHistory = selector.InnerText.Trim();
+                // This resets the history to the default for the annual mode read above.
+                SetFiscalHistoryByHistoryInterval(financialHistory);
+            }
+            else
+            {
+                SetFiscalHistoryByHistoryInterval(financialHistory);
             }
             selector = description.SelectSingleNode("OutRequest/change");
             if ((selector != null) && (selector.InnerText.Trim() != String.Empty))
@@ -543,8 +541,8 @@ namespace DorteRo.Financials.DatailedStandardized
                 SetRowsAndColsSize(true);
                 fpSpreadTitle.SetPrintInfo(pi, 0);
                 fpSpread1.SetPrintInfo(pi, 0);
-                // The page count comes from the body spread only, measured in the content area.
-                countOfPages = fpSpread1.GetOwnerPrintPageCount(ev.Graphics, placeCont, 0);
+                // The page count comes from the body spread only, measured in the body area.
+                countOfPages = fpSpread1.GetOwnerPrintPageCount(ev.Graphics, this.placeBody, 0);
 			}
             // Every page draws through PrintTo with printAll set, so the layout computed above is
             // reused.
@@ -654,6 +652,13 @@ namespace DorteRo.Financials.DatailedStandardized
                         this.placeBody.Y = this.placeTitle.Y + placeTitle.Height;
                         this.placeBody.Height = this.fpSpread1.Height;
                     }
+                    else
+                    {
+                        this.placeTitle.Height = this.fpSpreadTitle.Height;
+                        this.placeBody.Height = place.Height - this.fpSpreadTitle.Height;
+                        this.placeTitle.Y = place.Top;
+                        this.placeBody.Y = this.placeTitle.Y + this.placeTitle.Height + 1;
+                    }
                     pageNumber = 1;
 
 					// This local PrintInfo is separate from the pi field used by multi-page
@@ -710,14 +715,14 @@ namespace DorteRo.Financials.DatailedStandardized
                 if (exportWriterCollector == null)
                 {
                     // Ticks in the file name keep repeated exports apart, and the spaces are then
-                    // removed from the whole path.
+                    // removed from the file name.
                     string path = string.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", Constants.ConstantsHolder.userRootDir,
                         action.initStateKey,context.ticker, context.compareCode, context.compareTicker, DateTime.Now.Ticks.ToString());
 
                     // ASCII encoding writes any non-ASCII character as '?'.
                     Encoding objEncoding = new ASCIIEncoding();
                     StringBuilder str = new StringBuilder();
-                    path = path.Replace(" ", "");
+                    path = Path.Combine(Path.GetDirectoryName(path), Path.GetFileName(path).Replace(" ", ""));
                     using (StreamWriter exportWriter = new StreamWriter(path, true, objEncoding))
                     {
                         CollectDataToExcel(exportWriter);
@@ -758,6 +763,7 @@ namespace DorteRo.Financials.DatailedStandardized
         {
             if (topLeft)
             {
+                bool manageWasVisible = groupBoxManage.Visible;
                 groupBoxManage.Visible = false;
                 this.panelManagement_Resize(null, null);
 
@@ -773,9 +779,10 @@ namespace DorteRo.Financials.DatailedStandardized
                 CommonFunctions.CopyToClipboard(hwnd, rightPanel.Width, rightPanel.Height, true);
 
                 fpSpread1.HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.AsNeeded;
+                fpSpread1.VerticalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.AsNeeded;
                 fpSpread1.Refresh();
 
-                groupBoxManage.Visible = true;
+                groupBoxManage.Visible = manageWasVisible;
                 this.panelManagement_Resize(null, null);
                 Application.DoEvents();
             }
