@@ -319,8 +319,8 @@ namespace DorteRo.Financials.DatailedStandardized
                                 string perShareValuePrev = null;
                                 if (dataContainer.dataA[k + 1].PerShareCalculate)
                                 {
-                                    perShareValue = (string)perShareValueA[n]["value"];
-                                    perShareValuePrev = (string)perShareValueA[n-1]["value"];
+                                    perShareValue = (string)perShareValueA[n-1]["value"];
+                                    perShareValuePrev = (string)perShareValueA[n]["value"];
                                 }
                                 FillRowChangeValue(k, n, value, valuePrev, dataContainer.dataA[k + 1].responseDate.Length - 1, perShareValue, perShareValuePrev);
                             }
@@ -404,7 +404,7 @@ namespace DorteRo.Financials.DatailedStandardized
                     else
                     {
                         // For the year-ago change, the four quarters at indexes 0 to 3 have no
-                        // counterpart at n - 4, so the walk stops above index 4.
+                        // counterpart at n - 4, so the walk stops at index 4.
                         int rangStart;
                         if (!rbChangeQ4.Checked)
                             rangStart = 0;
@@ -412,10 +412,10 @@ namespace DorteRo.Financials.DatailedStandardized
                             rangStart = 4;
                         if (rbChange.Checked || rbChangeQ4.Checked || rbNoneChange.Checked)
                         {
-                            // For example, with 8 quarters and rbChangeQ4, n runs from 7 down to 5
-                            // and pairs 7 with 3, 6 with 2 and 5 with 1.
+                            // For example, with 8 quarters and rbChangeQ4, n runs from 7 down to 4
+                            // and pairs 7 with 3, 6 with 2, 5 with 1 and 4 with 0.
                             for (i = 0, j = dataContainer.dataQ[k + 1].responseDate.Length - 1, n = j;
-                                    n > rangStart;
+                                    n >= Math.Max(rangStart, 1);
                                     n--)
                             {
                                 if (!rbChangeQ4.Checked)
@@ -434,14 +434,14 @@ namespace DorteRo.Financials.DatailedStandardized
                                 {
                                     if (dataContainer.dataQ[k + 1].PerShareCalculate)
                                     {
-                                        perShareValue = (string)perShareValueQ[n]["value"];
-                                        perShareValuePrev = (string)perShareValueQ[n - 1]["value"];
+                                        perShareValue = (string)perShareValueQ[n - 1]["value"];
+                                        perShareValuePrev = (string)perShareValueQ[n]["value"];
                                     }
                                 }
                                 else if (dataContainer.dataQ[k + 1].PerShareCalculate)
                                 {
-                                    perShareValue = (string)perShareValueQ[n]["value"];
-                                    perShareValuePrev = (string)perShareValueQ[n - 4]["value"];
+                                    perShareValue = (string)perShareValueQ[n - 4]["value"];
+                                    perShareValuePrev = (string)perShareValueQ[n]["value"];
                                 }
 
                                 FillRowChangeValue(k, n, value, valuePrev, dataContainer.dataQ[k + 1].responseDate.Length - 1, perShareValue, perShareValuePrev);
@@ -553,8 +553,8 @@ namespace DorteRo.Financials.DatailedStandardized
                             string perShareValuePrev = null;
                             if (dataContainer.dataA[index].PerShareCalculate)
                             {
-                                perShareValue = (string)perShareValueA[n]["value"];
-                                perShareValuePrev = (string)perShareValueA[n - 1]["value"];
+                                perShareValue = (string)perShareValueA[n - 1]["value"];
+                                perShareValuePrev = (string)perShareValueA[n]["value"];
                             }
                             string calculateValue = "N/A";
                             calculateValue = CalculateDiff(index, k, value, valuePrev, perShareValue, perShareValuePrev);
@@ -598,11 +598,11 @@ namespace DorteRo.Financials.DatailedStandardized
                                 valuePrev = (string)dataContainer.dataQ[index].responseValue[i + 1]["value"];
                                 string perShareValue = null;
                                 string perShareValuePrev = null;
-                                // This quarterly path reads perShareValueQ for every item, even
-                                // one that is not per share. CalculateDiff then divides only when
+                                // This quarterly path reads perShareValueQ only for a per-share
+                                // item. CalculateDiff then divides only when
                                 // rbAggregate is not checked and both per-share values are above
                                 // 0.001.
-                                if (!rbChangeQ4.Checked)
+                                if (!rbChangeQ4.Checked && dataContainer.dataQ[index].PerShareCalculate)
                                 {
                                     perShareValue = (string)perShareValueQ[i]["value"];
                                     perShareValuePrev = (string)perShareValueQ[i + 1]["value"];
@@ -627,7 +627,7 @@ namespace DorteRo.Financials.DatailedStandardized
 
                                 string perShareValue = null;
                                 string perShareValuePrev = null;
-                                if (rbChangeQ4.Checked)
+                                if (rbChangeQ4.Checked && dataContainer.dataQ[index].PerShareCalculate)
                                 {
                                     perShareValue = (string)perShareValueQ[i]["value"];
                                     perShareValuePrev = (string)perShareValueQ[i + 4]["value"];
@@ -670,7 +670,7 @@ namespace DorteRo.Financials.DatailedStandardized
                         rangStart = 4;
                     if (rbChange.Checked || rbChangeQ4.Checked || rbNoneChange.Checked)
                     {
-                        for (i = 0, j = dataContainer.dataQ[index].responseDate.Length - 1, n = j; n > rangStart; n--)
+                        for (i = 0, j = dataContainer.dataQ[index].responseDate.Length - 1, n = j; n >= Math.Max(rangStart, 1); n--)
                         {
                             if (!rbChangeQ4.Checked)
                             {
@@ -684,15 +684,15 @@ namespace DorteRo.Financials.DatailedStandardized
                             }
                             string perShareValue = null;
                             string perShareValuePrev = null;
-                            if (!rbChangeQ4.Checked)
+                            if (!rbChangeQ4.Checked && dataContainer.dataQ[index].PerShareCalculate)
                             {
-                                perShareValue = (string)perShareValueQ[n]["value"];
-                                perShareValuePrev = (string)perShareValueQ[n - 1]["value"];
+                                perShareValue = (string)perShareValueQ[n - 1]["value"];
+                                perShareValuePrev = (string)perShareValueQ[n]["value"];
                             }
-                            else
+                            else if (dataContainer.dataQ[index].PerShareCalculate)
                             {
-                                perShareValue = (string)perShareValueQ[n]["value"];
-                                perShareValuePrev = (string)perShareValueQ[n - 4]["value"];
+                                perShareValue = (string)perShareValueQ[n - 4]["value"];
+                                perShareValuePrev = (string)perShareValueQ[n]["value"];
                             }
 
                             string calculateValue = "N/A";
