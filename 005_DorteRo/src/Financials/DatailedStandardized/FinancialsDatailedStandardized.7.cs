@@ -365,55 +365,55 @@ namespace DorteRo.Financials.DatailedStandardized
 				{
 					case "year1":
 						{
-							offset = (fiscalYearsEnd[2] / 2) - offsetCorrection;
+							offset = fiscalYearsEnd.Count > 2 ? fiscalYearsEnd[2] / 2 - offsetCorrection : 0;
 							resultKey = "1 Year";
 
 							break;
 						}
 					case "year2":
 						{
-							offset = (fiscalYearsEnd[3] / 2) - offsetCorrection;
+							offset = fiscalYearsEnd.Count > 3 ? fiscalYearsEnd[3] / 2 - offsetCorrection : 0;
 							resultKey = "2 Years";
 
 							break;
 						}
 					case "year3":
 						{
-							offset = (fiscalYearsEnd[4] / 2) - offsetCorrection;
+							offset = fiscalYearsEnd.Count > 4 ? fiscalYearsEnd[4] / 2 - offsetCorrection : 0;
 							resultKey = "3 Years";
 							break;
 						}
 					case "year5":
 						{
-							offset = (fiscalYearsEnd[6] / 2) - offsetCorrection;
+							offset = fiscalYearsEnd.Count > 6 ? fiscalYearsEnd[6] / 2 - offsetCorrection : 0;
 							resultKey = "5 Years";
 
 							break;
 						}
 					case "year10":
 						{
-							offset = (fiscalYearsEnd[11] / 2) - offsetCorrection;
+							offset = fiscalYearsEnd.Count > 11 ? fiscalYearsEnd[11] / 2 - offsetCorrection : 0;
 							resultKey = "10 Years";
 
 							break;
 						}
 					case "year15":
 						{
-							offset = (fiscalYearsEnd[16] / 2) - offsetCorrection;
+							offset = fiscalYearsEnd.Count > 16 ? fiscalYearsEnd[16] / 2 - offsetCorrection : 0;
 							resultKey = "15 Years";
 
 							break;
 						}
 					case "year20":
 						{
-							offset = (fiscalYearsEnd[21] / 2) - offsetCorrection;
+							offset = fiscalYearsEnd.Count > 21 ? fiscalYearsEnd[21] / 2 - offsetCorrection : 0;
 							resultKey = "20 Years";
 
 							break;
 						}
 					case "year25":
 						{
-							offset = (fiscalYearsEnd[26] / 2) - offsetCorrection;
+							offset = fiscalYearsEnd.Count > 26 ? fiscalYearsEnd[26] / 2 - offsetCorrection : 0;
 							resultKey = "25 Years";
 
 							break;
@@ -447,8 +447,8 @@ namespace DorteRo.Financials.DatailedStandardized
 
 		private void exportDataToExelToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			// Ticks make the name unique per export. Spaces are then stripped from the whole path,
-			// including the user root directory.
+			// Ticks make the name unique per export. Spaces are then stripped from the file name
+			// only, leaving the directory part as it is.
 			string exportFileName = ConstantsHolder.userRootDir + @"\Temp\exportDataToExcel" + "_" +
 				action.initStateKey + "_" +
 				context.ticker + "_" +
@@ -461,7 +461,7 @@ namespace DorteRo.Financials.DatailedStandardized
 			Encoding asciiTextEncoding = new ASCIIEncoding();
 			StringBuilder strBuilder = new StringBuilder();
 
-			exportFileName = exportFileName.Replace(" ", "");
+			exportFileName = Path.Combine(Path.GetDirectoryName(exportFileName), Path.GetFileName(exportFileName).Replace(" ", ""));
 
 			using (StreamWriter outputFile = new StreamWriter(exportFileName, true, asciiTextEncoding))
 			{
