@@ -343,10 +343,13 @@ namespace DorteRo.Financials.DividendAnalysis {
                 // Each pass places one dividend in its quarter row and year column. When the year
                 // column changes from the previous row, the previous year's totals (rows 13 to 16)
                 // are written first. The loop stops once a year falls past column 12.
-                for (divYearsCounter = 0; divYearsCounter < nn; divYearsCounter++) {
+                for (divYearsCounter = 0; divYearsCounter <= nn; divYearsCounter++) {
 
-                    DateTime dt = Convert.ToDateTime((string)dvDateDlt[divYearsCounter]["value"]);
+                    DateTime dt = Convert.ToDateTime((string)dvDateDlt[Math.Min(divYearsCounter, nn - 1)]["value"]);
                     DateTime dateEnd = CommonFunctions.GetEndOfFiscalYear(dt, lastMonth);
+                    if (divYearsCounter == nn) {
+                        dateEnd = dateEnd.AddYears(-1);
+                    }
 
                     if (dt.Month == q1) {
                         quot = 1;
@@ -492,7 +495,7 @@ namespace DorteRo.Financials.DividendAnalysis {
                             // so the "MM/dd/yy" format must match the dates stored on those rows.
                             string tempDate = x12.ToString("MM/dd/yy");
 
-                            DataRow[] rows = dvDateDlt[divYearsCounter].Table.Select(
+                            DataRow[] rows = dvDateDlt[0].Table.Select(
                                 string.Format(" grpKey='{0}' AND name='{1}' AND dateOfValue='{2}' ", action.initStateKey, "Payout", tempDate));
 
                             double temporalY = 0;
@@ -515,7 +518,7 @@ namespace DorteRo.Financials.DividendAnalysis {
                                 fpSpread1.Sheets[0].Cells[15, divQuotPrevQuotPrevDate].Value = string.Empty;
                             }
 
-                            rows = dvDateDlt[divYearsCounter].Table.Select(
+                            rows = dvDateDlt[0].Table.Select(
                                 string.Format(" grpKey='{0}' AND name='{1}' AND dateOfValue='{2}' ", action.initStateKey, "FCFPerShare", tempDate));
 
                             temporalY = 0;
@@ -547,7 +550,7 @@ namespace DorteRo.Financials.DividendAnalysis {
                                 fpSpread1.Sheets[0].Cells[16, divQuotPrevQuotPrevDate].Value = string.Empty;
                             }
 
-                            rows = dvDateDlt[divYearsCounter].Table.Select(
+                            rows = dvDateDlt[0].Table.Select(
                                 string.Format(" grpKey='{0}' AND name='{1}' AND dateOfValue='{2}' ", action.initStateKey, "DivYield", tempDate));
 
                             str1 = null;
@@ -575,7 +578,7 @@ namespace DorteRo.Financials.DividendAnalysis {
 
                     // A year older than column 12 has no place on the sheet. The break comes after
                     // the year-end block, so the last full year is still written.
-                    if (divQuotNew > 12) {
+                    if (divQuotNew > 12 || divYearsCounter == nn) {
                         break;
                     }
 
