@@ -172,9 +172,9 @@ namespace DorteRo.Financials.DividendAnalysis
                                                         );
 
                     Encoding encoding = new System.Text.ASCIIEncoding();
-                    // All spaces are removed from the path, including any in the root folder and
-                    // the ticker.
-                    exportFilePath = exportFilePath.Replace(" ", "");
+                    // Spaces are removed from the file name, including any in the ticker, but not
+                    // from the root folder.
+                    exportFilePath = Path.Combine(Path.GetDirectoryName(exportFilePath), Path.GetFileName(exportFilePath).Replace(" ", ""));
                     // The writer is disposed before Excel is called, so the file is flushed and
                     // closed when Excel opens it. Output is ASCII, so characters outside ASCII are
                     // not kept.
@@ -352,7 +352,7 @@ namespace DorteRo.Financials.DividendAnalysis
         /// <summary>
         /// Replaces the "D"/"V" rows for this name with one row per fiscal quarter. The rows are
         /// walked in the order the response holds them. A row is emitted when the next row's
-        /// quarter-end month differs from the current row's, so only runs of adjacent rows in the
+        /// quarter end differs from the current row's, or at the last row, so only runs of adjacent rows in the
         /// same quarter are merged. The date of an emitted row is the quarter end, written as
         /// MM/dd/yy. Every new row copies all of its columns from the first existing row and then
         /// overwrites only "value". If there are no date rows, nothing changes.
@@ -392,10 +392,12 @@ namespace DorteRo.Financials.DividendAnalysis
                 // arrays are expected to line up row for row.
                 for (int j = 0; j < values.Length; j++)
                 {
-                    // For the last row there is no next date, so date_2 keeps the date it got on
-                    // the previous pass.
+                    // For the last row there is no next date, so date_2 takes the row's own date
+                    // and the row is closed by the last-row check below.
                     if (j < values.Length - 1)
                         date_2 = (string)dates[j + 1]["value"];
+                    else
+                        date_2 = (string)dates[j]["value"];
 
                     if (name == "Dividend")
                     {
@@ -417,7 +419,7 @@ namespace DorteRo.Financials.DividendAnalysis
                         date_Dividend = GetEndOfQuater(date_Dividend, lastFiscalMonth);
                         date_2_D = GetEndOfQuater(date_2_D, lastFiscalMonth);
 
-                        if (date_2_D.Month != date_Dividend.Month)
+                        if (date_2_D.Month != date_Dividend.Month || date_2_D.Year != date_Dividend.Year || j == values.Length - 1)
                         {
                             row_1 = dates[0].Table.NewRow();
                             items = new object[dates[0].ItemArray.Length];
@@ -464,7 +466,7 @@ namespace DorteRo.Financials.DividendAnalysis
                         date_Dividend = GetEndOfQuater(date_Dividend, lastFiscalMonth);
                         date_2_D = GetEndOfQuater(date_2_D, lastFiscalMonth);
 
-                        if (date_2_D.Month != date_Dividend.Month)
+                        if (date_2_D.Month != date_Dividend.Month || date_2_D.Year != date_Dividend.Year || j == values.Length - 1)
                         {
                             row_1 = dates[0].Table.NewRow();
                             items = new object[dates[0].ItemArray.Length];
