@@ -196,6 +196,16 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
 
             XmlNode node = null;
 
+            node = description.SelectSingleNode("OutRequest/annual");
+            if (node != null && node.InnerText.Trim() != string.Empty)
+            {
+                // Convert.ToBoolean accepts only "True" or "False" without regard to case. Any
+                // other text throws, and no catch is present here.
+                annual = Convert.ToBoolean(node.InnerText);
+                rbAnnual.Checked = annual;
+                rbQuarterly.Checked = !annual;
+            }
+
             node = description.SelectSingleNode("OutRequest/history");
             if (node != null && node.InnerText.Trim() != string.Empty)
             {
@@ -205,16 +215,6 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
             else
             {
                 SetFiscalHistoryByHistoryInterval(history);
-            }
-
-            node = description.SelectSingleNode("OutRequest/annual");
-            if (node != null && node.InnerText.Trim() != string.Empty)
-            {
-                // Convert.ToBoolean accepts only "True" or "False" without regard to case. Any
-                // other text throws, and no catch is present here.
-                annual = Convert.ToBoolean(node.InnerText);
-                rbAnnual.Checked = annual;
-                rbQuarterly.Checked = !annual;
             }
 
             node = description.SelectSingleNode("OutRequest/change");
@@ -453,7 +453,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
                 fpSpreadTitle.SetPrintInfo(pi, 0);
                 fpSpread1.SetPrintInfo(pi, 0);
 
-                countOfPages = fpSpread1.GetOwnerPrintPageCount(ev.Graphics, place, 0);
+                countOfPages = fpSpread1.GetOwnerPrintPageCount(ev.Graphics, placeBody, 0);
             }
 
             PrintTo(ev.Graphics, place, true, false, false, false);
@@ -567,6 +567,14 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
                         placeBody.Y = placeTitle.Y + placeTitle.Height;
                         placeBody.Height = fpSpread1.Height;
                     }
+                    else
+                    {
+                        placeTitle.Height = fpSpreadTitle.Height;
+                        placeBody.Height = place.Height - fpSpreadTitle.Height;
+
+                        placeTitle.Y = place.Top;
+                        placeBody.Y = placeTitle.Y + placeTitle.Height + 1;
+                    }
 
                     pageNumber = 1;
                     // This local PrintInfo hides the field pi, so the one built in Print is not
@@ -627,7 +635,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
 
                     System.Text.Encoding encoding = new System.Text.ASCIIEncoding();
                     System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                    exportFile = exportFile.Replace(" ", "");
+                    exportFile = Path.Combine(Path.GetDirectoryName(exportFile), Path.GetFileName(exportFile).Replace(" ", ""));
 
                     // The file is closed before the spreadsheet app is opened on it, so the data
                     // has been flushed when the app reads it.
@@ -668,7 +676,8 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
 
         /// <summary>
         /// Only the top-left quadrant holds content. Scrollbars are removed so the captured image
-        /// shows no scrollbar, then only the horizontal policy is set back to AsNeeded.
+        /// shows no scrollbar, then the horizontal policy is set back to AsNeeded and the vertical
+        /// policy and the management box go back to their previous state.
         /// </summary>
         public override void CopyToClipBoard(bool topLeft, bool topRight, bool bottomLeft, bool bottomRight)
         {
@@ -676,6 +685,9 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
             {
                 return;
             }
+
+            bool manageWasVisible = groupBoxManage.Visible;
+            ScrollBarPolicy oldVerticalPolicy = fpSpread1.VerticalScrollBarPolicy;
 
             groupBoxManage.Visible = false;
             panelManagement_Resize(null, null);
@@ -690,9 +702,10 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
             CommonFunctions.CopyToClipboard(roundHandle, rightPanel.Width, rightPanel.Height, true);
 
             fpSpread1.HorizontalScrollBarPolicy = ScrollBarPolicy.AsNeeded;
+            fpSpread1.VerticalScrollBarPolicy = oldVerticalPolicy;
             fpSpread1.Refresh();
 
-            groupBoxManage.Visible = true;
+            groupBoxManage.Visible = manageWasVisible;
             panelManagement_Resize(null, null);
             Application.DoEvents();
         }
