@@ -224,6 +224,16 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 			string financialHistory         = (string)comboBoxHistory.Items[comboBoxHistory.SelectedIndex];
 
 			XmlNode node = null;
+			node = description.SelectSingleNode("OutRequest/annual");
+			if (node != null && node.InnerText.Trim() != String.Empty)
+			{
+				// Convert.ToBoolean accepts only "True" or "False" in any case, surrounded by
+				// spaces, and throws for any other non-empty text.
+				financiAlannual = Convert.ToBoolean(node.InnerText);
+				rbAnnual.Checked    =  financiAlannual;
+				rbQuarterly.Checked = !financiAlannual;
+			}
+
 			node = description.SelectSingleNode("OutRequest/history");
 			if (node != null && node.InnerText.Trim() != String.Empty)
 			{
@@ -235,16 +245,6 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 			}
 			else 
 				SetFiscalHistoryByHistoryInterval(financialHistory);
-
-			node = description.SelectSingleNode("OutRequest/annual");
-			if (node != null && node.InnerText.Trim() != String.Empty)
-			{
-				// Convert.ToBoolean accepts only "True" or "False" in any case, surrounded by
-				// spaces, and throws for any other non-empty text.
-				financiAlannual = Convert.ToBoolean(node.InnerText);
-				rbAnnual.Checked    =  financiAlannual;
-				rbQuarterly.Checked = !financiAlannual;
-			}
 			node = description.SelectSingleNode("OutRequest/change");
 			if (node != null && node.InnerText.Trim() != String.Empty)
 			{
@@ -474,7 +474,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 
 				// countOfPages is taken after the grids are resized and given the print info,
 				// because the page count depends on both.
-				countOfPages = fpSpread1.GetOwnerPrintPageCount(ev.Graphics, place, 0);
+				countOfPages = fpSpread1.GetOwnerPrintPageCount(ev.Graphics, placeBody, 0);
 			}
 			
 			PrintTo(ev.Graphics, place, true, false, false, false);
@@ -578,8 +578,8 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 						placeTitle.Width = place.Width;
 					}
 
-					// Unlike PrintPage, this has no branch for grids taller than the target.
-					// placeTitle and placeBody then keep the whole target rectangle.
+					// As in PrintPage, grids taller than the target keep the title's height and
+					// the body takes the rest.
 					if (all < place.Height)
 					{
 						delta = (place.Height - all) / 2;
@@ -588,6 +588,14 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 
 						placeBody.Y = placeTitle.Y + placeTitle.Height;
 						placeBody.Height = fpSpread1.Height;
+					}
+					else
+					{
+						placeTitle.Height = fpSpreadTitle.Height;
+						placeBody.Height = place.Height - fpSpreadTitle.Height;
+
+						placeTitle.Y = place.Top;
+						placeBody.Y = placeTitle.Y + placeTitle.Height + 1;
 					}
 
 					pageNumber = 1;
@@ -644,9 +652,9 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 					Encoding enc = new ASCIIEncoding();
 					StringBuilder sb = new StringBuilder();
 
-					// Spaces are stripped from the whole path, including the root directory,
-					// because the ticker or compare values can contain them.
-					file = file.Replace(" ", "");
+					// Spaces are stripped from the file name, because the ticker or compare
+					// values can contain them.
+					file = Path.Combine(Path.GetDirectoryName(file), Path.GetFileName(file).Replace(" ", ""));
 
 					// Opened in append mode. The ticks suffix makes each name new, so in practice
 					// each export writes a fresh file.
@@ -688,20 +696,22 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 		{
 			if (topLeft)
 			{
+				bool manageWasVisible = groupBoxManage.Visible;
 				groupBoxManage.Visible = false;
 				panelManagement_Resize(null, null);
 
 				IntPtr hw = rightPanel.Handle;
-				// Scroll bars are turned off so they are not captured in the bitmap. Only the
-				// horizontal policy is set back to AsNeeded afterwards.
+				// Scroll bars are turned off so they are not captured in the bitmap. Both are set
+				// back to AsNeeded afterwards.
 				fpSpread1.HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.Never;
 				fpSpread1.VerticalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.Never;
 				fpSpread1.Refresh();
 				Application.DoEvents();
 				DorteRo.commonManagement.CommonFunctions.CopyToClipboard(hw, (int)rightPanel.Width, (int)rightPanel.Height, true);
 				fpSpread1.HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.AsNeeded;
+				fpSpread1.VerticalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.AsNeeded;
 				fpSpread1.Refresh();
-				groupBoxManage.Visible = true;
+				groupBoxManage.Visible = manageWasVisible;
 				panelManagement_Resize(null, null);
 				Application.DoEvents();
 			}
