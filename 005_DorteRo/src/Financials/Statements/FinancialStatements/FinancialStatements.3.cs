@@ -413,16 +413,16 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                     {
                         init = 0;
 
-                        // In ascending Q4 change, j runs from Length - 1 down to 5, and each step
+                        // In ascending Q4 change, j runs from Length - 1 down to 4, and each step
                         // pairs j - 4 with j. With 12 quarters the pairs run from 7 against 11
-                        // down to 1 against 5.
+                        // down to 0 against 4.
                         if (!rbChangeQ4.Checked)
                         {
                             init = 0;
                         }
                         else
                         {
-                            init = 4;
+                            init = 3;
                         }
                         final = dataContainer.dataQ[i + 1].responseDate.Length - 1;
 
@@ -519,9 +519,9 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                                 perShareValuePrev = (string)(perShareValueA[k + 1])["value"];
                             }
                             string diff = "N/A";
-                            // Passing 0 as k means the payout rate check inside CalculateDiff
-                            // compares payoutRateRow with sheet row 3.
-                            diff = CalculateDiff(index, 0, value, valuePrev, perShareValue, perShareValuePrev);
+                            // Passing index - 1 as k means the payout rate check inside CalculateDiff
+                            // compares payoutRateRow with the item's own sheet row.
+                            diff = CalculateDiff(index, index - 1, value, valuePrev, perShareValue, perShareValuePrev);
                             row = dataContainer.dataA[index].responseValue[k].Table.NewRow();
                             rowD = dataContainer.dataA[index].responseDate[k].Table.NewRow();
                             // Each row takes the date of index k, which in descending order is the
@@ -569,7 +569,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                                 perShareValue = (string)(perShareValueA[k - 1])["value"];
                             }
                             string diff = "N/A";
-                            diff = CalculateDiff(index, 0, value, valuePrev, perShareValue, perShareValuePrev);
+                            diff = CalculateDiff(index, index - 1, value, valuePrev, perShareValue, perShareValuePrev);
                             row = dataContainer.dataA[index].responseValue[k].Table.NewRow();
                             rowD = dataContainer.dataA[index].responseDate[k].Table.NewRow();
                             // In ascending order index k holds valuePrev, so each row carries the
@@ -650,7 +650,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                             }
                             string diff = "N/A";
 
-                            diff = CalculateDiff(index, 0, value, valuePrev, perShareValue, perShareValuePrev);
+                            diff = CalculateDiff(index, index - 1, value, valuePrev, perShareValue, perShareValuePrev);
                             row = dataContainer.dataQ[index].responseValue[k].Table.NewRow();
                             rowD = dataContainer.dataQ[index].responseDate[k].Table.NewRow();
                             rowD["value"] = dataContainer.dataQ[index].responseDate[k]["value"];
@@ -689,8 +689,8 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                     }
                     else
                     {
-                        // Starting above index 4 keeps k - 4 at 1 or higher.
-                        init = 4;
+                        // Starting above index 3 keeps k - 4 at 0 or higher.
+                        init = 3;
                     }
                     final = dataContainer.dataQ[index].responseDate.Length - 1;
 
@@ -728,7 +728,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                                 }
                             }
                             string diff = "N/A";
-                            diff = CalculateDiff(index, 0, value, valuePrev, perShareValue, perShareValuePrev);
+                            diff = CalculateDiff(index, index - 1, value, valuePrev, perShareValue, perShareValuePrev);
                             row = dataContainer.dataQ[index].responseValue[k].Table.NewRow();
                             rowD = dataContainer.dataQ[index].responseDate[k].Table.NewRow();
                             rowD["value"] = dataContainer.dataQ[index].responseDate[k]["value"];
