@@ -505,8 +505,8 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                             {
                                 statementLineQDB = statementLine.SelectSingleNode("ContextA/DB");
                                 statementLineQItem = statementLine.SelectSingleNode("ContextA/Item");
-                                statementLineAFormat = statementLine.SelectSingleNode("ContextA/Format");
-                                statementLineQFormat = statementLine.SelectSingleNode("ContextA/DoTTMAverage");
+                                statementLineQFormat = statementLine.SelectSingleNode("ContextA/Format");
+                                statementLineQDoTTMAverage = statementLine.SelectSingleNode("ContextA/DoTTMAverage");
                                 statementLineQPerShareCalculate = statementLine.SelectSingleNode("ContextA/PerShareCalculate");
                                 statementLineQItIsMillions = statementLine.SelectSingleNode("ContextA/ItIsMillions");
                             }
