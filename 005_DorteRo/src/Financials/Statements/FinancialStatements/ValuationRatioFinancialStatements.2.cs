@@ -438,7 +438,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 				this.fpSpread1.SetPrintInfo(this.pi, 0);
 				// The page count is taken only after the spreads are resized to the page and given
 				// the print info, because it depends on both.
-				this.countOfPages = fpSpread1.GetOwnerPrintPageCount(ev.Graphics, place, 0);
+				this.countOfPages = fpSpread1.GetOwnerPrintPageCount(ev.Graphics, this.placeBody, 0);
 			}
 			// PrintTo reads pageNumber to choose which body page to draw, so pageNumber must not
 			// be incremented before this call.
@@ -544,6 +544,13 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 						this.placeBody.Y = this.placeTitle.Y + this.placeTitle.Height;
 						this.placeBody.Height = this.fpSpread1.Height;
 					}
+					else
+					{
+						this.placeTitle.Height = this.fpSpreadTitle.Height;
+						this.placeBody.Height = place.Height - this.fpSpreadTitle.Height;
+						this.placeTitle.Y = place.Top;
+						this.placeBody.Y = this.placeTitle.Y + this.placeTitle.Height + 1;
+					}
 					this.pageNumber = 1;
 					PrintInfo tempPrintInfo = new PrintInfo();
 					tempPrintInfo.ShowColumnHeaders = false;
@@ -604,7 +611,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 					// ASCII encoding replaces any non-ASCII character in cell text with '?'.
 					System.Text.Encoding encoding = new System.Text.ASCIIEncoding();
 					System.Text.StringBuilder text = new System.Text.StringBuilder();
-					path = path.Replace(" ", "");
+					path = Path.Combine(Path.GetDirectoryName(path), Path.GetFileName(path).Replace(" ", ""));
 
 					using (StreamWriter exportWriter = new StreamWriter(path, true, encoding))
 					{
@@ -641,6 +648,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 			{
 				// The management box and scroll bars are hidden so the screen capture of
 				// rightPanel holds only the table. The controls are shown again afterwards.
+				bool manageWasVisible = this.groupBoxManage.Visible;
 				this.groupBoxManage.Visible = false;
 				panelManagement_Resize(null, null);
 				IntPtr hdlParent = this.rightPanel.Handle;
@@ -651,8 +659,9 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 				Application.DoEvents();
 				CommonFunctions.CopyToClipboard(hdlParent, rightPanel.Width, rightPanel.Height, true);
 				this.fpSpread1.HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.AsNeeded;
+				this.fpSpread1.VerticalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.AsNeeded;
 				this.fpSpread1.Refresh();
-				this.groupBoxManage.Visible = true;
+				this.groupBoxManage.Visible = manageWasVisible;
 				panelManagement_Resize(null, null);
 				Application.DoEvents();
 			}
