@@ -409,7 +409,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                         NumberInCashForYears = 0;
                         break;
                 }
-                if (NumberInCashForYears > fiscalYearsEnd.Count)
+                if (NumberInCashForYears >= fiscalYearsEnd.Count)
                 {
                     NumberInCashForYears = 0;
                 }
@@ -797,11 +797,11 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             {
                 case "1 Year":
                     timeIntervalStart = dateEndPeriod.AddYears(0);
-                    lineTitleMargin = fiscalYearsEnd[2] / 2 - NumberInCashForYears;
+                    lineTitleMargin = fiscalYearsEnd.Count > 2 ? fiscalYearsEnd[2] / 2 - NumberInCashForYears : 0;
                     toolItemTag = "year1";
                     break;
                 case "2 Years":
-                    lineTitleMargin = fiscalYearsEnd[3] / 2 - NumberInCashForYears;
+                    lineTitleMargin = fiscalYearsEnd.Count > 3 ? fiscalYearsEnd[3] / 2 - NumberInCashForYears : 0;
                     timeIntervalStart = dateEndPeriod.AddYears(-1);
                     timeIntervalStart = timeIntervalStart.AddDays(-5);
                     toolItemTag = "year2";
@@ -809,29 +809,29 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                 case "3 Years":
                     timeIntervalStart = dateEndPeriod.AddYears(-2);
                     timeIntervalStart = timeIntervalStart.AddDays(-5);
-                    lineTitleMargin = fiscalYearsEnd[4] / 2 - NumberInCashForYears;
+                    lineTitleMargin = fiscalYearsEnd.Count > 4 ? fiscalYearsEnd[4] / 2 - NumberInCashForYears : 0;
                     toolItemTag = "year3";
                     break;
                 case "5 Years":
                     timeIntervalStart = dateEndPeriod.AddYears(-4);
                     timeIntervalStart = timeIntervalStart.AddDays(-5);
-                    lineTitleMargin = fiscalYearsEnd[6] / 2 - NumberInCashForYears;
+                    lineTitleMargin = fiscalYearsEnd.Count > 6 ? fiscalYearsEnd[6] / 2 - NumberInCashForYears : 0;
                     toolItemTag = "year5";
                     break;
                 case "10 Years":
                     timeIntervalStart = dateEndPeriod.AddYears(-9);
                     timeIntervalStart = timeIntervalStart.AddDays(-5);
-                    lineTitleMargin = fiscalYearsEnd[11] / 2 - NumberInCashForYears;
+                    lineTitleMargin = fiscalYearsEnd.Count > 11 ? fiscalYearsEnd[11] / 2 - NumberInCashForYears : 0;
                     toolItemTag = "year10";
                     break;
                 case "15 Years":
-                    lineTitleMargin = fiscalYearsEnd[16] / 2 - NumberInCashForYears;
+                    lineTitleMargin = fiscalYearsEnd.Count > 16 ? fiscalYearsEnd[16] / 2 - NumberInCashForYears : 0;
                     timeIntervalStart = dateEndPeriod.AddYears(-14);
                     timeIntervalStart = timeIntervalStart.AddDays(-5);
                     toolItemTag = "year15";
                     break;
                 case "20 Years":
-                    lineTitleMargin = fiscalYearsEnd[21] / 2 - NumberInCashForYears;
+                    lineTitleMargin = fiscalYearsEnd.Count > 21 ? fiscalYearsEnd[21] / 2 - NumberInCashForYears : 0;
                     toolItemTag = "year20";
                     timeIntervalStart = dateEndPeriod.AddYears(-19);
                     timeIntervalStart = timeIntervalStart.AddDays(-20);
@@ -839,7 +839,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                 case "25 Years":
                     timeIntervalStart = dateEndPeriod.AddYears(-24);
                     timeIntervalStart = timeIntervalStart.AddDays(-25);
-                    lineTitleMargin = fiscalYearsEnd[26] / 2 - NumberInCashForYears;
+                    lineTitleMargin = fiscalYearsEnd.Count > 26 ? fiscalYearsEnd[26] / 2 - NumberInCashForYears : 0;
                     toolItemTag = "year25";
                     break;
                 case "max":
