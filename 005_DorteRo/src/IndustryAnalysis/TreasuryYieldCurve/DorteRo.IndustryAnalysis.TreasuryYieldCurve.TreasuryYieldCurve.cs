@@ -26,44 +26,34 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
     {
         private void FillDataBase()
         {
+            String frequencyString = GetFrequencySyfics(frequency);
             dataTable3Month.Clear();
-            // BeginLoadData suspends notifications and constraints while all three frequencies
-            // load; EndLoadData on line 38 turns them back on and checks the whole batch once.
+            // BeginLoadData suspends notifications and constraints while the selected frequency
+            // loads; EndLoadData below turns them back on and checks the whole batch once.
             dataTable3Month.BeginLoadData();
-            // Daily, weekly and monthly rows for one maturity all go into the same table, one
-            // after another. Nothing here tells the frequencies apart except the order in which
-            // they were added.
-            FillDataTable(dataTable3Month, "3MOYIELD_D", "C3MOYIELD", "C3MOYIELDDATE");
-            FillDataTable(dataTable3Month, "3MOYIELD_W", "C3MOYIELD", "C3MOYIELDDATE");
-            FillDataTable(dataTable3Month, "3MOYIELD_M", "C3MOYIELD", "C3MOYIELDDATE");
+            // Only rows for the selected frequency go into each maturity table, so one table
+            // never mixes daily, weekly and monthly rows.
+            FillDataTable(dataTable3Month, "3MOYIELD" + frequencyString, "C3MOYIELD", "C3MOYIELDDATE");
             dataTable3Month.EndLoadData();
 
             dataTable1Year.Clear();
             dataTable1Year.BeginLoadData();
-            FillDataTable(dataTable1Year, "1YRYIELD_D", "C1YRYIELD", "C1YRYIELDDATE");
-            FillDataTable(dataTable1Year, "1YRYIELD_W", "C1YRYIELD", "C1YRYIELDDATE");
-            FillDataTable(dataTable1Year, "1YRYIELD_M", "C1YRYIELD", "C1YRYIELDDATE");
+            FillDataTable(dataTable1Year, "1YRYIELD" + frequencyString, "C1YRYIELD", "C1YRYIELDDATE");
             dataTable1Year.EndLoadData();
 
             dataTable5Year.Clear();
             dataTable5Year.BeginLoadData();
-            FillDataTable(dataTable5Year, "5YRYIELD_D", "C5YRYIELD", "C5YRYIELDDATE");
-            FillDataTable(dataTable5Year, "5YRYIELD_W", "C5YRYIELD", "C5YRYIELDDATE");
-            FillDataTable(dataTable5Year, "5YRYIELD_M", "C5YRYIELD", "C5YRYIELDDATE");
+            FillDataTable(dataTable5Year, "5YRYIELD" + frequencyString, "C5YRYIELD", "C5YRYIELDDATE");
             dataTable5Year.EndLoadData();
 
             dataTable10Year.Clear();
             dataTable10Year.BeginLoadData();
-            FillDataTable(dataTable10Year, "10YRYIELD_D", "C10YRYIELD", "C10YRYIELDDATE");
-            FillDataTable(dataTable10Year, "10YRYIELD_W", "C10YRYIELD", "C10YRYIELDDATE");
-            FillDataTable(dataTable10Year, "10YRYIELD_M", "C10YRYIELD", "C10YRYIELDDATE");
+            FillDataTable(dataTable10Year, "10YRYIELD" + frequencyString, "C10YRYIELD", "C10YRYIELDDATE");
             dataTable10Year.EndLoadData();
 
             dataTable30Year.Clear();
             dataTable30Year.BeginLoadData();
-            FillDataTable(dataTable30Year, "30YRYIELD_D", "C30YRYIELD", "C30YRYIELDDATE");
-            FillDataTable(dataTable30Year, "30YRYIELD_W", "C30YRYIELD", "C30YRYIELDDATE");
-            FillDataTable(dataTable30Year, "30YRYIELD_M", "C30YRYIELD", "C30YRYIELDDATE");
+            FillDataTable(dataTable30Year, "30YRYIELD" + frequencyString, "C30YRYIELD", "C30YRYIELDDATE");
             dataTable30Year.EndLoadData();
 
         }
