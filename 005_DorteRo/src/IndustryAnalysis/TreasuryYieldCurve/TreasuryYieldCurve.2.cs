@@ -367,8 +367,9 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
                         if (!Properties.Settings.Default.PrintStatistic)
                             {
                             // When both charts are printed without statistics, the bottom chart is
-                            // drawn over the whole place rectangle, not a bottom-only area.
-                            bottomChart.Chart.Draw(graphics, place);
+                            // drawn over the whole bottom panel area.
+                            Rectangle bottomLeftRectangle = new Rectangle(new Point(place.X + splitContainer1.Panel2.Left, place.Y + splitContainer1.Panel2.Top), new Size(splitContainer1.Panel2.Width, splitContainer1.Panel2.Height));
+                            bottomChart.Chart.Draw(graphics, bottomLeftRectangle);
                             }
                         else
                             {
@@ -693,12 +694,12 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
             if (exportWriterCollector == null)
                 {
                 // Each export writes a new temporary CSV file, with a tick count in the name to
-                // keep it unique. Spaces are then removed from the whole path, including the user
-                // root folder.
+                // keep it unique. Spaces are then removed from the file name only, not from the
+                // user root folder.
                 string filePath = String.Format("{0}{1}exportDataToExcel_{2}_{3}_{4}_{5}_{6}.csv", Constants.ConstantsHolder.userRootDir, @"\Temp\", this.action.initStateKey, this.context.ticker, this.context.compareCode, this.context.compareTicker, DateTime.Now.Ticks.ToString());
                 System.Text.Encoding enc = new System.Text.ASCIIEncoding();
                 System.Text.StringBuilder cellSB = new System.Text.StringBuilder();
-                filePath = filePath.Replace(" ", "");
+                filePath = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileName(filePath).Replace(" ", ""));
                 using (StreamWriter writer = new StreamWriter(filePath, true, enc))
                 {
                     AddDataToExcel(writer);
