@@ -26,10 +26,10 @@ namespace PMReports
         protected ArrayList m_AdditionalPortfolioBenchmarks;
 
 		/// <summary>
-		/// These fields are static, so every SnapShotReport instance shares them. The most recent
-		/// InitReport decides the mode for all instances.
+		/// m_bChartOnly holds this instance's mode from its most recent InitReport. The other two are
+		/// static, so every SnapShotReport instance shares them.
 		/// </summary>
-		static bool m_bChartOnly = false;
+		bool m_bChartOnly = false;
 		static bool m_bETFMFDisaggr = false;
 		static string m_TopNumb = "";
 
