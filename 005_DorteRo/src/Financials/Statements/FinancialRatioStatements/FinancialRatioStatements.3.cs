@@ -37,11 +37,11 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
             {
                 case "1 Year":
                     firstDate = lastD.AddYears(0);
-                    fiscalEnd = fiscalYearsEnd[2]/2-quoterModification;                    
+                    fiscalEnd = fiscalYearsEnd.Count > 2 ? fiscalYearsEnd[2] / 2 - quoterModification : 0;                    
                     setChecked = "year1";                 
                     break;
                 case "2 Years":                    
-                    fiscalEnd = fiscalYearsEnd[3]/2-quoterModification;                    
+                    fiscalEnd = fiscalYearsEnd.Count > 3 ? fiscalYearsEnd[3] / 2 - quoterModification : 0;                    
                     firstDate = lastD.AddYears(-1);
                     firstDate = firstDate.AddDays(-5);
                     setChecked = "year2";                 
@@ -49,29 +49,29 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
                 case "3 Years":
                     firstDate = lastD.AddYears(-2);
                     firstDate = firstDate.AddDays(-5);
-                    fiscalEnd = fiscalYearsEnd[4]/2-quoterModification;                    
+                    fiscalEnd = fiscalYearsEnd.Count > 4 ? fiscalYearsEnd[4] / 2 - quoterModification : 0;                    
                     setChecked = "year3";                  
                     break;
                 case "5 Years":
                     firstDate = lastD.AddYears(-4);
                     firstDate = firstDate.AddDays(-5);
-                    fiscalEnd = fiscalYearsEnd[6]/2 - quoterModification;                    
+                    fiscalEnd = fiscalYearsEnd.Count > 6 ? fiscalYearsEnd[6] / 2 - quoterModification : 0;                    
                     setChecked = "year5";                 
                     break;
                 case "10 Years":
                     firstDate = lastD.AddYears(-9);
                     firstDate = firstDate.AddDays(-5);
-                    fiscalEnd = fiscalYearsEnd[11]/2 - quoterModification;                    
+                    fiscalEnd = fiscalYearsEnd.Count > 11 ? fiscalYearsEnd[11] / 2 - quoterModification : 0;                    
                     setChecked = "year10";                 
                     break;
                 case "15 Years":
-                    fiscalEnd = fiscalYearsEnd[16]/2 - quoterModification;                    
+                    fiscalEnd = fiscalYearsEnd.Count > 16 ? fiscalYearsEnd[16] / 2 - quoterModification : 0;                    
                     firstDate = lastD.AddYears(-14);
                     firstDate = firstDate.AddDays(-5);                    
                     setChecked = "year15";
                     break;
                 case "20 Years":
-                    fiscalEnd = fiscalYearsEnd[21]/2 - quoterModification;                    
+                    fiscalEnd = fiscalYearsEnd.Count > 21 ? fiscalYearsEnd[21] / 2 - quoterModification : 0;                    
                     setChecked = "year20";
                     firstDate = lastD.AddYears(-19);
                     firstDate = firstDate.AddDays(-20);
@@ -79,7 +79,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
                 case "25 Years":
                     firstDate = lastD.AddYears(-24);
                     firstDate = firstDate.AddDays(-25);
-                    fiscalEnd = fiscalYearsEnd[26]/2 - quoterModification;
+                    fiscalEnd = fiscalYearsEnd.Count > 26 ? fiscalYearsEnd[26] / 2 - quoterModification : 0;
                     setChecked = "year25";
                     break;                
                 case "max":
@@ -586,36 +586,36 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
             switch ((string) toolStripMenuItem.Tag)
             {
                 case "year1":                    
-                        fiscalEnd = fiscalYearsEnd[2]/2 - quoterModification;
+                        fiscalEnd = fiscalYearsEnd.Count > 2 ? fiscalYearsEnd[2] / 2 - quoterModification : 0;
                         interval = "1 Year";
                     break;
                 case "year2":                    
-                        fiscalEnd = fiscalYearsEnd[3]/2 - quoterModification;
+                        fiscalEnd = fiscalYearsEnd.Count > 3 ? fiscalYearsEnd[3] / 2 - quoterModification : 0;
                         interval = "2 Years";           
                     break;
                 case "year3":                    
-                    fiscalEnd = fiscalYearsEnd[4]/2 - quoterModification;
+                    fiscalEnd = fiscalYearsEnd.Count > 4 ? fiscalYearsEnd[4] / 2 - quoterModification : 0;
                     interval = "3 Years";
                     break;
                 case "year5":                    
-                        fiscalEnd = fiscalYearsEnd[6]/2 - quoterModification;
+                        fiscalEnd = fiscalYearsEnd.Count > 6 ? fiscalYearsEnd[6] / 2 - quoterModification : 0;
                     
                         interval = "5 Years";
                     break;
                 case "year10":                    
-                        fiscalEnd = fiscalYearsEnd[11]/2 - quoterModification;
+                        fiscalEnd = fiscalYearsEnd.Count > 11 ? fiscalYearsEnd[11] / 2 - quoterModification : 0;
                         interval = "10 Years";
                     break;
                 case "year15":                    
-                        fiscalEnd = fiscalYearsEnd[16]/2 - quoterModification;                            
+                        fiscalEnd = fiscalYearsEnd.Count > 16 ? fiscalYearsEnd[16] / 2 - quoterModification : 0;                            
                         interval = "15 Years";
                     break;
                 case "year20":                    
-                        fiscalEnd = fiscalYearsEnd[21]/2 - quoterModification;                            
+                        fiscalEnd = fiscalYearsEnd.Count > 21 ? fiscalYearsEnd[21] / 2 - quoterModification : 0;                            
                         interval = "20 Years";
                     break;
                 case "year25":
-                        fiscalEnd = fiscalYearsEnd[26]/2 - quoterModification;
+                        fiscalEnd = fiscalYearsEnd.Count > 26 ? fiscalYearsEnd[26] / 2 - quoterModification : 0;
                         interval = "25 Years";
                     break;                
                 case "max":                    
@@ -662,7 +662,7 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
                                               context.ticker, context.compareCode, context.compareTicker, DateTime.Now.Ticks);
             System.Text.Encoding enc = new System.Text.ASCIIEncoding();
             System.Text.StringBuilder text3 = new System.Text.StringBuilder();
-            pathToFile = pathToFile.Replace(" ", "");
+            pathToFile = Path.Combine(Path.GetDirectoryName(pathToFile), Path.GetFileName(pathToFile).Replace(" ", ""));
 
             using (StreamWriter sr = new StreamWriter(pathToFile, true, enc))
             {
