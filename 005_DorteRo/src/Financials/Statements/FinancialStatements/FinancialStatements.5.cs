@@ -31,12 +31,12 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             {
                 case "1 Year":
                     tempDateFrom = lastFiscalDate.AddYears(0);
-                    moveIndex = (fiscalYearsEnd[2] / 2) - currentYear;
+                    moveIndex = fiscalYearsEnd.Count > 2 ? fiscalYearsEnd[2] / 2 - currentYear : 0;
 
                     typeOfHistory = "year1";
                     break;
                 case "2 Years":
-                    moveIndex = (fiscalYearsEnd[3] / 2) - currentYear;
+                    moveIndex = fiscalYearsEnd.Count > 3 ? fiscalYearsEnd[3] / 2 - currentYear : 0;
                     tempDateFrom = lastFiscalDate.AddYears(-1);
                     tempDateFrom = tempDateFrom.AddDays(-5);
                     typeOfHistory = "year2";
@@ -44,29 +44,29 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                 case "3 Years":
                     tempDateFrom = lastFiscalDate.AddYears(-2);
                     tempDateFrom = tempDateFrom.AddDays(-5);
-                    moveIndex = (fiscalYearsEnd[4] / 2) - currentYear;
+                    moveIndex = fiscalYearsEnd.Count > 4 ? fiscalYearsEnd[4] / 2 - currentYear : 0;
                     typeOfHistory = "year3";
                     break;
                 case "5 Years":
                     tempDateFrom = lastFiscalDate.AddYears(-4);
                     tempDateFrom = tempDateFrom.AddDays(-5);
-                    moveIndex = (fiscalYearsEnd[6] / 2) - currentYear;
+                    moveIndex = fiscalYearsEnd.Count > 6 ? fiscalYearsEnd[6] / 2 - currentYear : 0;
                     typeOfHistory = "year5";
                     break;
                 case "10 Years":
                     tempDateFrom = lastFiscalDate.AddYears(-9);
                     tempDateFrom = tempDateFrom.AddDays(-5);
-                    moveIndex = (fiscalYearsEnd[11] / 2) - currentYear;
+                    moveIndex = fiscalYearsEnd.Count > 11 ? fiscalYearsEnd[11] / 2 - currentYear : 0;
                     typeOfHistory = "year10";
                     break;
                 case "15 Years":
-                    moveIndex = (fiscalYearsEnd[16] / 2) - currentYear;
+                    moveIndex = fiscalYearsEnd.Count > 16 ? fiscalYearsEnd[16] / 2 - currentYear : 0;
                     tempDateFrom = lastFiscalDate.AddYears(-14);
                     tempDateFrom = tempDateFrom.AddDays(-5);
                     typeOfHistory = "year15";
                     break;
                 case "20 Years":
-                    moveIndex = (fiscalYearsEnd[21] / 2) - currentYear;
+                    moveIndex = fiscalYearsEnd.Count > 21 ? fiscalYearsEnd[21] / 2 - currentYear : 0;
                     typeOfHistory = "year20";
                     tempDateFrom = lastFiscalDate.AddYears(-19);
                     tempDateFrom = tempDateFrom.AddDays(-20);
@@ -74,7 +74,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                 case "25 Years":
                     tempDateFrom = lastFiscalDate.AddYears(-24);
                     tempDateFrom = tempDateFrom.AddDays(-25);
-                    moveIndex = (fiscalYearsEnd[26] / 2) - currentYear;
+                    moveIndex = fiscalYearsEnd.Count > 26 ? fiscalYearsEnd[26] / 2 - currentYear : 0;
                     typeOfHistory = "year25";
                     break;
                 case "max":
@@ -625,36 +625,36 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                 switch ((string)senderTemp.Tag)
                 {
                     case "year1":
-                        HistoryScrollMax = (fiscalYearsEnd[2] / 2) - currentYear;
+                        HistoryScrollMax = fiscalYearsEnd.Count > 2 ? fiscalYearsEnd[2] / 2 - currentYear : 0;
 
                         interval = "1 Year";
                         break;
                     case "year2":
-                        HistoryScrollMax = fiscalYearsEnd[3] / 2 - currentYear;
+                        HistoryScrollMax = fiscalYearsEnd.Count > 3 ? fiscalYearsEnd[3] / 2 - currentYear : 0;
                         interval = "2 Years";
                         break;
                     case "year3":
-                        HistoryScrollMax = (fiscalYearsEnd[4] / 2) - currentYear;
+                        HistoryScrollMax = fiscalYearsEnd.Count > 4 ? fiscalYearsEnd[4] / 2 - currentYear : 0;
                         interval = "3 Years";
                         break;
                     case "year5":
-                        HistoryScrollMax = (fiscalYearsEnd[6] / 2) - currentYear;
+                        HistoryScrollMax = fiscalYearsEnd.Count > 6 ? fiscalYearsEnd[6] / 2 - currentYear : 0;
                         interval = "5 Years";
                         break;
                     case "year10":
-                        HistoryScrollMax = fiscalYearsEnd[11] / 2 - currentYear;
+                        HistoryScrollMax = fiscalYearsEnd.Count > 11 ? fiscalYearsEnd[11] / 2 - currentYear : 0;
                         interval = "10 Years";
                         break;
                     case "year15":
-                        HistoryScrollMax = fiscalYearsEnd[16] / 2 - currentYear;
+                        HistoryScrollMax = fiscalYearsEnd.Count > 16 ? fiscalYearsEnd[16] / 2 - currentYear : 0;
                         interval = "15 Years";
                         break;
                     case "year20":
-                        HistoryScrollMax = fiscalYearsEnd[21] / 2 - currentYear;
+                        HistoryScrollMax = fiscalYearsEnd.Count > 21 ? fiscalYearsEnd[21] / 2 - currentYear : 0;
                         interval = "20 Years";
                         break;
                     case "year25":
-                        HistoryScrollMax = (fiscalYearsEnd[26] / 2) - currentYear;
+                        HistoryScrollMax = fiscalYearsEnd.Count > 26 ? fiscalYearsEnd[26] / 2 - currentYear : 0;
                         interval = "25 Years";
                         break;
                     case "max":
@@ -682,7 +682,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
         private void exportDataToExelToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The file name holds the view key, tickers and the current tick count, so repeated
-            // exports never reuse a file. Spaces are then removed from the whole path.
+            // exports never reuse a file. Spaces are then removed from the file name.
             string tempFileName = string.Format(@"{0}\Temp\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv",
                                                           ConstantsHolder.userRootDir,
                                                           this.action.initStateKey,
@@ -693,7 +693,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 
             System.Text.Encoding encoding = new System.Text.ASCIIEncoding();
             System.Text.StringBuilder stb = new System.Text.StringBuilder();
-            tempFileName = tempFileName.Replace(" ", "");
+            tempFileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(tempFileName), System.IO.Path.GetFileName(tempFileName).Replace(" ", ""));
 
             // ASCII encoding, append mode. Characters outside ASCII in titles are written as '?'.
             using (System.IO.StreamWriter sw = new System.IO.StreamWriter(tempFileName, true, encoding))
