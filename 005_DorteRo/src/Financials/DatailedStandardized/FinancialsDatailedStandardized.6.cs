@@ -1218,12 +1218,12 @@ namespace DorteRo.Financials.DatailedStandardized
                     // period falls inside the range. For example, "5 Years" starts four years plus
                     // five days before the last fiscal year end.
                     minDate = lastFinancialStatementDate.AddYears(0); //to include additional periods when building the chart in full
-                    yearsCount = (int)this.fiscalYearsEnd[2] / 2 - additionalInterval;
+                    yearsCount = this.fiscalYearsEnd.Count > 2 ? (int)this.fiscalYearsEnd[2] / 2 - additionalInterval : 0;
                     toolStripItemTag = "year1";
                     break;
 
                 case "2 Years":
-                    yearsCount = (int)this.fiscalYearsEnd[3] / 2 - additionalInterval;
+                    yearsCount = this.fiscalYearsEnd.Count > 3 ? (int)this.fiscalYearsEnd[3] / 2 - additionalInterval : 0;
                     minDate = lastFinancialStatementDate.AddYears(-1);
                     minDate = minDate.AddDays(-5); // to include additional periods when building the chart in full
                     toolStripItemTag = "year2";
@@ -1232,33 +1232,33 @@ namespace DorteRo.Financials.DatailedStandardized
                 case "3 Years":
                     minDate = lastFinancialStatementDate.AddYears(-2);
                     minDate = minDate.AddDays(-5); // to include additional periods when building the chart in full
-                    yearsCount = (int)this.fiscalYearsEnd[4] / 2 - additionalInterval;
+                    yearsCount = this.fiscalYearsEnd.Count > 4 ? (int)this.fiscalYearsEnd[4] / 2 - additionalInterval : 0;
                     toolStripItemTag = "year3";
                     break;
 
                 case "5 Years":
                     minDate = lastFinancialStatementDate.AddYears(-4);
                     minDate = minDate.AddDays(-5); // to include additional periods when building the chart in full
-                    yearsCount = (int)this.fiscalYearsEnd[6] / 2 - additionalInterval;
+                    yearsCount = this.fiscalYearsEnd.Count > 6 ? (int)this.fiscalYearsEnd[6] / 2 - additionalInterval : 0;
                     toolStripItemTag = "year5";
                     break;
 
                 case "10 Years":
                     minDate = lastFinancialStatementDate.AddYears(-9);
                     minDate = minDate.AddDays(-5); //to include additional periods when building the chart in full
-                    yearsCount = (int)this.fiscalYearsEnd[11] / 2 - additionalInterval;
+                    yearsCount = this.fiscalYearsEnd.Count > 11 ? (int)this.fiscalYearsEnd[11] / 2 - additionalInterval : 0;
                     toolStripItemTag = "year10";
                     break;
 
                 case "15 Years":
-                    yearsCount = (int)this.fiscalYearsEnd[16] / 2 - additionalInterval;
+                    yearsCount = this.fiscalYearsEnd.Count > 16 ? (int)this.fiscalYearsEnd[16] / 2 - additionalInterval : 0;
                     minDate = lastFinancialStatementDate.AddYears(-14);
                     minDate = minDate.AddDays(-5); // to include additional periods when building the chart in full
                     toolStripItemTag = "year15";
                     break;
 
                 case "20 Years":
-                    yearsCount = (int)this.fiscalYearsEnd[21] / 2 - additionalInterval;
+                    yearsCount = this.fiscalYearsEnd.Count > 21 ? (int)this.fiscalYearsEnd[21] / 2 - additionalInterval : 0;
                     toolStripItemTag = "year20";
                     minDate = lastFinancialStatementDate.AddYears(-19);
                     minDate = minDate.AddDays(-20); // to include additional periods when building the chart in full
@@ -1267,7 +1267,7 @@ namespace DorteRo.Financials.DatailedStandardized
                 case "25 Years":
                     minDate = lastFinancialStatementDate.AddYears(-24);
                     minDate = minDate.AddDays(-25); // to include additional periods when building the chart in full
-                    yearsCount = (int)this.fiscalYearsEnd[26] / 2 - additionalInterval;
+                    yearsCount = this.fiscalYearsEnd.Count > 26 ? (int)this.fiscalYearsEnd[26] / 2 - additionalInterval : 0;
                     toolStripItemTag = "year25";
                     break;
 
