@@ -940,6 +940,10 @@ namespace DorteRo.commonGUI
 
 		private void OKbutton_Click(object sender, EventArgs e)
 		{
+			// Commits any cell still in edit into dataTableNew before the weights are summed and
+			// the rows are read.
+			ultraGridNew.UpdateData();
+
 			// In weights mode, the Weight summary sum must not exceed 100; for example 60 + 50 =
 			// 110 is refused and the dialog stays open.
 			if (rbTickersWeight.Checked &&
@@ -949,9 +953,6 @@ namespace DorteRo.commonGUI
 					Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
-
-			// Commits any cell still in edit into dataTableNew before the rows are read.
-			ultraGridNew.UpdateData();
 
 			AplayToContext();
 			DialogResult = DialogResult.OK;
