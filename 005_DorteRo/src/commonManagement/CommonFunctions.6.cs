@@ -31,7 +31,7 @@ namespace DorteRo.commonManagement
             string select = String.Format("internalParameter='{0}' ", internalParameter);
             currentRows = elements.Select(select);
             if (currentRows.Length != 0)
-                itIsActive = (string)currentRows[0]["active"] == "1";
+                itIsActive = (currentRows[0]["active"] is System.DBNull) || ((string)currentRows[0]["active"] == "1");
             return itIsActive;
         }
 
