@@ -176,7 +176,7 @@ namespace DorteRo.CustomChart
 
 					for (int j = highIdx; j >= 0; j--)
 					{
-						if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[j]["value"]), tempDateTime) == 0)
+						if (CommonFunctions.ValidateDate((string)reqHighDate[j]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[j]["value"]), tempDateTime) == 0)
 						{
 							closeStr = (string)reqCloseValue[i]["value"];
 							highStr = (string)reqHightValue[j]["value"];
