@@ -545,7 +545,7 @@ namespace DorteRo.CustomChart
                     // date with no match leaves h unchanged, and that bar is skipped.
                     for (int e = h; e >= 0; e--)
                     {
-                        if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[e]["value"]), dt) == 0)
+                        if (commonManagement.CommonFunctions.ValidateDate((string)reqHighDate[e]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[e]["value"]), dt) == 0)
                         {
                             // The close is read at index i, but the high and low are read at the
                             // matched index e. This is because the close rows and the high/low
@@ -647,7 +647,7 @@ namespace DorteRo.CustomChart
                     DateTime dt = Convert.ToDateTime(dParam);
                     for (int e = h; e >= 0; e--)
                     {
-                        if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[e]["value"]), dt) == 0)
+                        if (commonManagement.CommonFunctions.ValidateDate((string)reqHighDate[e]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[e]["value"]), dt) == 0)
                         {
                             cParam = ((string)(reqCloseValue[i]["value"]));
                             hParam = ((string)(reqHightValue[e]["value"]));
