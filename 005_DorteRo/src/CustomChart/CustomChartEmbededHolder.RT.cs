@@ -353,7 +353,7 @@ namespace DorteRo.CustomChart
                     // When exactly one of the two main lines is on both axes, it is moved to the
                     // side opposite the other line. Its consensus line and its context follow the
                     // same move. If both or neither are on both axes, nothing changes.
-                    if (lineMainFirst.VertAxis != Steema.TeeChart.Styles.VerticalAxis.Both && lineMainSecond.VertAxis == Steema.TeeChart.Styles.VerticalAxis.Both)
+                    if (lineMainFirst != null && lineMainSecond != null && lineMainFirst.VertAxis != Steema.TeeChart.Styles.VerticalAxis.Both && lineMainSecond.VertAxis == Steema.TeeChart.Styles.VerticalAxis.Both)
                     {
                         switch (lineMainFirst.VertAxis)
                         {
@@ -371,7 +371,7 @@ namespace DorteRo.CustomChart
                                 break;
                         }
                     }
-                    else if (lineMainFirst.VertAxis == Steema.TeeChart.Styles.VerticalAxis.Both && lineMainSecond.VertAxis != Steema.TeeChart.Styles.VerticalAxis.Both)
+                    else if (lineMainFirst != null && lineMainSecond != null && lineMainFirst.VertAxis == Steema.TeeChart.Styles.VerticalAxis.Both && lineMainSecond.VertAxis != Steema.TeeChart.Styles.VerticalAxis.Both)
                     {
                         switch (lineMainSecond.VertAxis)
                         {
@@ -537,19 +537,6 @@ namespace DorteRo.CustomChart
                 string mainConGroupKey = "MainConsensus" + tempContext.currentGroupID;
                 if (this.dictOfMainConsensusSeries.ContainsKey(mainConGroupKey))
                     lineConcensus = this.dictOfMainConsensusSeries[mainConGroupKey];
-
-                // lineMain is dereferenced here before the null checks below, so every request
-                // must have a main series in dictOfMainSeries.
-                int ind = lineMain.Title.IndexOf(":");
-                string tempTitle;
-                if (ind == -1)
-                {
-                    tempTitle = lineMain.Title;
-                }
-                else
-                {
-                    tempTitle = lineMain.Title.Substring(0, ind);
-                }
 
                 if (isRelative)
                 {
