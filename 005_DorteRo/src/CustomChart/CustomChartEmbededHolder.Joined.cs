@@ -225,6 +225,10 @@ namespace DorteRo.CustomChart
                         newCandle.Title = cloneActtion.title;
                         AddPriceChoise(newMainKey, cloneActtion, createdContext);
                     }
+                    else
+                    {
+                        newCandle.Title = dictOfMainActionDescription[newMainKey].title;
+                    }
                 }                
                 newCandle.Cursor = Cursors.Hand;                
                 chart.Series.Add(newCandle);
@@ -270,6 +274,10 @@ namespace DorteRo.CustomChart
                                 AddPriceChoise(newMainKey, cloneActtion, createdContext);
                             }
                         }
+                    }
+                    else
+                    {
+                        newLine.Title = dictOfMainActionDescription[newMainKey].title;
                     }
                     break;
                 case TypeOfSeries.tsMainConsensus:
