@@ -94,10 +94,9 @@ namespace DorteRo.CustomChart
                             cbBoxDisplay.SelectedIndex = (rows != null && rows.Length > 0) ? (int)rows[0]["Index"] : (int)dataTransfRelativeTable.Rows[0]["Index"];
                             break;
                     }
-                    // rows is taken from the Select call alone, so if the target ID was missing it
-                    // is empty and rows[0] throws here even though the combo box fell back to the
-                    // first row.
-                    contextLine.displayAs = (ContextBase.DisplayAs)(int)rows[0]["ID"];
+                    // Like the selection above, this falls back to the first row of the table when
+                    // the target ID is missing.
+                    contextLine.displayAs = (ContextBase.DisplayAs)(int)((rows.Length > 0) ? rows[0] : dataTransfRelativeTable.Rows[0])["ID"];
                 }
                 else
                 {
