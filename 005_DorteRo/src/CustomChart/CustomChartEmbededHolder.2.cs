@@ -693,7 +693,7 @@ namespace DorteRo.CustomChart
         System.Text.Encoding koderingT = new ASCIIEncoding();
         StringBuilder str = new StringBuilder();
         if (filePath != null)
-          filePath = filePath.Replace(" ", "");
+          filePath = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileName(filePath).Replace(" ", ""));
 
         using (StreamWriter writer = new StreamWriter(filePath, true, koderingT))
         {
