@@ -257,7 +257,7 @@ namespace DorteRo.CustomChart
                 break;
                 case ContextBase.OverlayType.ovSAR:
                     //specific events, reqValueClose unused
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayParabolicSAR(points1, reqDate, reqHighValue, reqLowValue, true);
                 break;
                 case ContextBase.OverlayType.ovLinRegr:
@@ -290,7 +290,7 @@ namespace DorteRo.CustomChart
                 break;
                 case ContextBase.OverlayType.ovSAR:
                     //specific events, reqValueClose unused
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayParabolicSAR(points2, reqDate, reqHighValue, reqLowValue, false);
                 break;
                 case ContextBase.OverlayType.ovLinRegr:
@@ -336,14 +336,14 @@ namespace DorteRo.CustomChart
                 break;
                 case ContextBase.IndicatorType.indCCI:
                     //third table for visualisation without date and value close
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayCCI(line9, reqDate, reqHighDate, reqValueClose, reqHighValue, reqLowValue, true);
                 break;
                 case ContextBase.IndicatorType.indROC:
                     DisplayROC(line9, reqDate, true);
                 break;
                 case ContextBase.IndicatorType.indULTOSC:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayULTOSC(line9, reqDate, reqHighDate, reqValueClose, reqHighValue, reqLowValue, true);
                 break;
                 case ContextBase.IndicatorType.indTRIX:
@@ -351,22 +351,22 @@ namespace DorteRo.CustomChart
                 break;
                 case ContextBase.IndicatorType.indSTOCHF:
                     //third table for visualisation without date and value close
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayStochasticFast(line9, line10, reqDate, reqHighDate, reqValueClose, reqHighValue, reqLowValue, true);
                 break;
                 case ContextBase.IndicatorType.indAROON:
                     //third table for visualisation without date and value close
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayAROON(line9, line10, reqDate, reqHighDate, reqValueClose, reqHighValue, reqLowValue, true);
                 break;
                 case ContextBase.IndicatorType.indAROONOSC:
                     //third table for visualisation without date and value close
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayAROONOSC(line9, reqDate, reqHighDate, reqValueClose, reqHighValue, reqLowValue, true);
                 break;
                 case ContextBase.IndicatorType.indWilliamsR:
                     //third table for visualisation without date and value close
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayWilliamsR(line9, reqDate, reqHighDate, reqValueClose, reqHighValue, reqLowValue, true);
                 break;
                 case ContextBase.IndicatorType.indPMI:
@@ -410,14 +410,14 @@ namespace DorteRo.CustomChart
                 break;
                 case ContextBase.IndicatorType.indCCI:
                     //third table for visualisation without date and value close
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayCCI(line12, reqDate, reqHighDate, reqValueClose, reqHighValue, reqLowValue, false);
                 break;
                 case ContextBase.IndicatorType.indROC:
                     DisplayROC(line12, reqDate, false);
                 break;
                 case ContextBase.IndicatorType.indULTOSC:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayULTOSC(line12, reqDate, reqHighDate, reqValueClose, reqHighValue, reqLowValue, false);
                 break;
                 case ContextBase.IndicatorType.indTRIX:
@@ -425,22 +425,22 @@ namespace DorteRo.CustomChart
                 break;
                 case ContextBase.IndicatorType.indSTOCHF:
                     //third table for visualisation without date and value close
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayStochasticFast(line12, line13, reqDate, reqHighDate, reqValueClose, reqHighValue, reqLowValue, false);
                 break;
                 case ContextBase.IndicatorType.indAROON:
                     //third table for visualisation without date and value close
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayAROON(line12, line13, reqDate, reqHighDate, reqValueClose, reqHighValue, reqLowValue, false);
                 break;
                 case ContextBase.IndicatorType.indAROONOSC:
                     //third table for visualisation without date and value close
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayAROONOSC(line12, reqDate, reqHighDate, reqValueClose, reqHighValue, reqLowValue, false);
                 break;
                 case ContextBase.IndicatorType.indWilliamsR:
                     //third table for visualisation without date and value close
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayWilliamsR(line12, reqDate, reqHighDate, reqValueClose, reqHighValue, reqLowValue, false);
                 break;
                 case ContextBase.IndicatorType.indPMI:
