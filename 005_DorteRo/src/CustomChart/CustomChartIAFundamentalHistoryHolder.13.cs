@@ -212,7 +212,7 @@ namespace DorteRo.CustomChart
                     break;
 
                 case ContextBase.OverlayType.ovSAR:
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayParabolicSAR(points1, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, true);
                     }
@@ -248,7 +248,7 @@ namespace DorteRo.CustomChart
                     break;
 
                 case ContextBase.OverlayType.ovSAR:
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayParabolicSAR(points2, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, false);
                     }
@@ -295,7 +295,7 @@ namespace DorteRo.CustomChart
                     break;
                     
                 case ContextBase.IndicatorType.indCCI    : 
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayCCI(line9, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, true); 
                     }
@@ -305,7 +305,7 @@ namespace DorteRo.CustomChart
                     break;
                 
                 case ContextBase.IndicatorType.indULTOSC : 
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayULTOSC(line9, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, true); 
                     }
@@ -315,28 +315,28 @@ namespace DorteRo.CustomChart
                     break;
                 
                 case ContextBase.IndicatorType.indSTOCHF : 
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayStochasticFast(line9, line10, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, true);
                     }
                     break;
                 
                 case ContextBase.IndicatorType.indAROON  : 
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayAROON(line9, line10, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, true);
                     }
                     break;
                 
                 case ContextBase.IndicatorType.indAROONOSC  : 
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayAROONOSC(line9, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, true);
                     }
                     break;
                 
                 case ContextBase.IndicatorType.indWilliamsR  : 
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayWilliamsR(line9, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, true);
                     }
@@ -384,7 +384,7 @@ namespace DorteRo.CustomChart
                     break;
                     
                 case ContextBase.IndicatorType.indCCI    : 
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayCCI(line12, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, false); 
                     }
@@ -395,7 +395,7 @@ namespace DorteRo.CustomChart
                     break;
                 
                 case ContextBase.IndicatorType.indULTOSC : 
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayULTOSC(line12, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, false); 
                     }
@@ -406,28 +406,28 @@ namespace DorteRo.CustomChart
                     break;
                 
                 case ContextBase.IndicatorType.indSTOCHF : 
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayStochasticFast(line12, line13, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, false); 
                     }
                     break;
                 
                 case ContextBase.IndicatorType.indAROON  : 
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayAROON(line12, line13, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, false); 
                     }
                     break;
                 
                 case ContextBase.IndicatorType.indAROONOSC  : 
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayAROONOSC(line12, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, false); 
                     }
                     break;
                 
                 case ContextBase.IndicatorType.indWilliamsR  : 
-                    if(reqHighValue != null && reqHighValue != null)
+                    if(reqHighValue != null && reqLowValue != null)
                     {
                         DisplayWilliamsR(line12, reqDate, reqDailyPriceHighDate, reqValueClose, reqHighValue, reqLowValue, false); 
                     }
