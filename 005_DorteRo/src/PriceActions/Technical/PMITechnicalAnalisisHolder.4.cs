@@ -400,7 +400,7 @@ namespace DorteRo.PriceActions.Technical
 					DisplayBBANDS(line2, line3, line4 , reqDate , true);
 					break;
 				case ContextBase.OverlayType.ovSAR:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayParabolicSAR(points1, reqDate , reqCloseValue , reqHighValue , reqLowValue , true);
 					}
@@ -430,7 +430,7 @@ namespace DorteRo.PriceActions.Technical
 					DisplayBBANDS(line5, line6, line7 , reqDate , false);
 					break;
 				case ContextBase.OverlayType.ovSAR:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayParabolicSAR(points2, reqDate , reqCloseValue , reqHighValue , reqLowValue , false);
 					}
@@ -471,7 +471,7 @@ namespace DorteRo.PriceActions.Technical
 					DisplayPPO(line9 , reqDate , true);
 					break;
 				case ContextBase.IndicatorType.indCCI:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayCCI(line9 , reqDate , reqCloseValue, reqHighValue , reqLowValue , true);
 					}
@@ -480,7 +480,7 @@ namespace DorteRo.PriceActions.Technical
 					DisplayROC(line9 , reqDate , true);
 					break;
 				case ContextBase.IndicatorType.indULTOSC:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayULTOSC(line9 , reqDate , reqCloseValue, reqHighValue , reqLowValue , true);
 					}
@@ -489,25 +489,25 @@ namespace DorteRo.PriceActions.Technical
 					DisplayTRIX(line9, reqDate , true);
 					break;
 				case ContextBase.IndicatorType.indSTOCHF:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayStochasticFast(line9 , line10 , reqDate , reqCloseValue, reqHighValue , reqLowValue , true);
 					}								
 					break;
 				case ContextBase.IndicatorType.indAROON:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayAROON(line9 , line10 , reqDate , reqCloseValue, reqHighValue , reqLowValue , true);
 					}								
 					break;
 				case ContextBase.IndicatorType.indAROONOSC:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayAROONOSC(line9 , reqDate , reqCloseValue, reqHighValue , reqLowValue , true);
 					}
 					break;
 				case ContextBase.IndicatorType.indWilliamsR:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayWilliamsR(line9 , reqDate , reqCloseValue, reqHighValue , reqLowValue , true);
 					}
@@ -532,7 +532,7 @@ namespace DorteRo.PriceActions.Technical
 					DisplayPPO(line12 , reqDate , false);
 					break;
 				case ContextBase.IndicatorType.indCCI:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayCCI(line12 , reqDate , reqCloseValue, reqHighValue , reqLowValue , false);
 					}
@@ -541,7 +541,7 @@ namespace DorteRo.PriceActions.Technical
 					DisplayROC(line12 , reqDate , false);
 					break;
 				case ContextBase.IndicatorType.indULTOSC:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayULTOSC(line12 , reqDate , reqCloseValue, reqHighValue , reqLowValue , false);
 					}
@@ -550,25 +550,25 @@ namespace DorteRo.PriceActions.Technical
 					DisplayTRIX(line12 , reqDate , false);
 					break;
 				case ContextBase.IndicatorType.indSTOCHF:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayStochasticFast(line12 , line13 , reqDate , reqCloseValue, reqHighValue , reqLowValue , false);
 					}								
 					break;
 				case ContextBase.IndicatorType.indAROON:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayAROON(line12 , line13 , reqDate , reqCloseValue, reqHighValue , reqLowValue , false);
 					}								
 					break;
 				case ContextBase.IndicatorType.indAROONOSC:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayAROONOSC(line12 , reqDate , reqCloseValue, reqHighValue , reqLowValue , false);
 					}
 					break;
 				case ContextBase.IndicatorType.indWilliamsR:
-					if (reqHighValue != null && reqHighValue != null)
+					if (reqHighValue != null && reqLowValue != null)
 					{
 						DisplayWilliamsR(line12 , reqDate , reqCloseValue, reqHighValue , reqLowValue , false);
 					}
