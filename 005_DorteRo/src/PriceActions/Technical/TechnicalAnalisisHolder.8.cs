@@ -63,7 +63,7 @@ namespace DorteRo.PriceActions.Technical
                 case ContextBase.OverlayType.ovSAR:
                     // Parabolic SAR needs high and low rows, so it is skipped when high values are
                     // absent. In that case the overlay stays empty rather than failing.
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayParabolicSAR(points1, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, true, 1);
                     break;
 
@@ -100,7 +100,7 @@ namespace DorteRo.PriceActions.Technical
                     break;
 
                 case ContextBase.OverlayType.ovSAR:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayParabolicSAR(points5, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, true, 2);
                     break;
 
@@ -134,7 +134,7 @@ namespace DorteRo.PriceActions.Technical
                     break;
 
                 case ContextBase.OverlayType.ovSAR:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayParabolicSAR(points2, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, false, 1);
                     break;
 
@@ -168,7 +168,7 @@ namespace DorteRo.PriceActions.Technical
                     break;
 
                 case ContextBase.OverlayType.ovSAR:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayParabolicSAR(points6, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, false, 2);
                     break;
 
@@ -223,7 +223,7 @@ namespace DorteRo.PriceActions.Technical
                 case ContextBase.IndicatorType.indCCI:
                     // Indicators built from high and low prices are only run when high rows are
                     // present. Without them the panel is left unchanged for that indicator.
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayCCI(this.line9, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, true);
                     break;
 
@@ -232,7 +232,7 @@ namespace DorteRo.PriceActions.Technical
                     break;
 
                 case ContextBase.IndicatorType.indULTOSC:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayULTOSC(this.line9, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, true);
                     break;
 
@@ -241,22 +241,22 @@ namespace DorteRo.PriceActions.Technical
                     break;
 
                 case ContextBase.IndicatorType.indSTOCHF:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayStochasticFast(this.line9, this.line10, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, true);
                     break;
 
                 case ContextBase.IndicatorType.indAROON:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayAROON(this.line9, this.line10, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, true);
                     break;
 
                 case ContextBase.IndicatorType.indAROONOSC:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayAROONOSC(this.line9, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, true);
                     break;
 
                 case ContextBase.IndicatorType.indWilliamsR:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayWilliamsR(this.line9, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, true);
                     break;
 
@@ -287,7 +287,7 @@ namespace DorteRo.PriceActions.Technical
                     break;
 
                 case ContextBase.IndicatorType.indCCI:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayCCI(this.line12, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, false);
                     break;
 
@@ -296,7 +296,7 @@ namespace DorteRo.PriceActions.Technical
                     break;
 
                 case ContextBase.IndicatorType.indULTOSC:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayULTOSC(this.line12, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, false);
                     break;
 
@@ -305,22 +305,22 @@ namespace DorteRo.PriceActions.Technical
                     break;
 
                 case ContextBase.IndicatorType.indSTOCHF:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayStochasticFast(this.line12, this.line13, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, false);
                     break;
 
                 case ContextBase.IndicatorType.indAROON:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayAROON(this.line12, this.line13, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, false);
                     break;
 
                 case ContextBase.IndicatorType.indAROONOSC:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayAROONOSC(this.line12, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, false);
                     break;
 
                 case ContextBase.IndicatorType.indWilliamsR:
-                    if (reqHighValue != null && reqHighValue != null)
+                    if (reqHighValue != null && reqLowValue != null)
                         DisplayWilliamsR(this.line12, reqDate, reqHighDate, reqCloseValue, reqHighValue, reqLowValue, false);
                     break;
 
