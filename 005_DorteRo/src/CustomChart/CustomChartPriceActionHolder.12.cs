@@ -161,8 +161,8 @@ namespace DorteRo.CustomChart
                 newCandle.HighLowPen.Color = CommonFunctions.commonPalete.taHiLoColor;
                 newCandle.UpCloseColor = CommonFunctions.commonPalete.taUpCloseColor;
                 newCandle.DownCloseColor = CommonFunctions.commonPalete.taDownCloseColor;                
-                // A candle of type tsMainConsensus is never stored in dictOfMainConsensusSeries,
-                // so the removal above will not find it on a later call.
+                // A candle is stored in the dictionary of its type, so the removal above finds it
+                // on a later call.
                 if (type == TypeOfSeries.tsMain)
                 {
                     dictOfMainSeries.Add(newMainKey, newCandle);
@@ -181,7 +181,15 @@ namespace DorteRo.CustomChart
                         newCandle.Title = cloneActtion.title;
                         AddPriceChoise(newMainKey, cloneActtion, createdContext);
                     }
+                    else
+                    {
+                        newCandle.Title = dictOfMainActionDescription[newMainKey].title;
+                    }
                 }                
+                else if (type == TypeOfSeries.tsMainConsensus)
+                {
+                    dictOfMainConsensusSeries.Add(newMainKey, newCandle);
+                }
                 newCandle.Cursor = Cursors.Hand;                
                 chart.Series.Add(newCandle);
                 newCandle.MouseEnter += new EventHandler(series_MouseEnter);
@@ -226,6 +234,10 @@ namespace DorteRo.CustomChart
                                 AddPriceChoise(newMainKey, cloneActtion, createdContext);
                             }
                         }
+                    }
+                    else
+                    {
+                        newLine.Title = dictOfMainActionDescription[newMainKey].title;
                     }
                     break;
                 case TypeOfSeries.tsMainConsensus:
