@@ -155,9 +155,8 @@ namespace DorteRo.CustomChart
                         break;
                 }
 
-                // Only main series are recorded for candles. A consensus request in this branch
-                // gets a candle that is added to the chart but kept in no dictionary, so the next
-                // call cannot find it to replace it.
+                // A candle is recorded in the dictionary of its type, so the next call can find it
+                // to replace it.
                 if (type == TypeOfSeries.tsMain)
                 {
                     dictOfMainSeries.Add(currentMainKey, candlestick);
@@ -177,6 +176,10 @@ namespace DorteRo.CustomChart
                         dictOfMainActionDescription.Add(currentMainKey, actDescr);
                         candlestick.Title = actDescr.title;
                     }
+                }
+                else if (type == TypeOfSeries.tsMainConsensus)
+                {
+                    dictOfMainConsensusSeries.Add(currentMainKey, candlestick);
                 }
 
                 candlestick.Cursor = System.Windows.Forms.Cursors.Hand;
