@@ -205,8 +205,8 @@ namespace DorteRo.CustomChart
                 newCandle.HighLowPen.Color = CommonFunctions.commonPalete.taHiLoColor;
                 newCandle.UpCloseColor = CommonFunctions.commonPalete.taUpCloseColor;
                 newCandle.DownCloseColor = CommonFunctions.commonPalete.taDownCloseColor;                
-                // A candle of type tsMainConsensus is never stored in dictOfMainConsensusSeries,
-                // so the removal above will not find it on a later call.
+                // A candle is stored in the dictionary of its type, so the removal above finds it
+                // on a later call.
                 if (type == TypeOfSeries.tsMain)
                 {
                     dictOfMainSeries.Add(newMainKey, newCandle);
@@ -230,6 +230,10 @@ namespace DorteRo.CustomChart
                         newCandle.Title = dictOfMainActionDescription[newMainKey].title;
                     }
                 }                
+                else if (type == TypeOfSeries.tsMainConsensus)
+                {
+                    dictOfMainConsensusSeries.Add(newMainKey, newCandle);
+                }
                 newCandle.Cursor = Cursors.Hand;                
                 chart.Series.Add(newCandle);
                 newCandle.MouseEnter += new EventHandler(series_MouseEnter);
