@@ -261,8 +261,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
             FillSpreadPartTwo(response, fpSpread1);
             
             BaseContextControl Context = mainForm.executeManager.GetContextControl();
-            DateTime lfd = Context.LastReportedFiscalYearDate;
-            DateTime lcfd = Context.LastComplitedFiscalYearDate;
+            DateTime lfd = Context != null ? Context.LastReportedFiscalYearDate : DateTime.MinValue;
+            DateTime lcfd = Context != null ? Context.LastComplitedFiscalYearDate : DateTime.MinValue;
             // When the last reported fiscal year differs from the last completed one, the headers
             // move back one year and the second response overwrites the cells that the first pass
             // filled.
