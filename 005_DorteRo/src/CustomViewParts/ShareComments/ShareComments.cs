@@ -455,7 +455,7 @@ namespace DorteRo.CustomViewParts.ShareComments
                 Encoding encoder = new ASCIIEncoding();
                 StringBuilder line = new StringBuilder();
                 // Spaces are removed because context values such as the ticker may contain them.
-                exportFileName = exportFileName.Replace(" ", "");
+                exportFileName = Path.Combine(Path.GetDirectoryName(exportFileName), Path.GetFileName(exportFileName).Replace(" ", ""));
                 // The writer is disposed before Excel is launched, so the file is flushed and
                 // closed when Excel opens it.
                 using (StreamWriter exportWriter = new StreamWriter(exportFileName, true, encoder))
