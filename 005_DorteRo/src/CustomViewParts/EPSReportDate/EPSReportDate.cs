@@ -305,7 +305,7 @@ namespace DorteRo.CustomViewParts.EPSReportDate
                 // ASCII encoding turns any non-ASCII character into '?'.
                 Encoding ec = new ASCIIEncoding();
                 StringBuilder sb = new StringBuilder();
-                fileName = fileName.Replace(" ", "");
+                fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
                 // The using block closes the file before the export call opens it.
                 using (StreamWriter exportWriter = new StreamWriter(fileName, true, ec))
                 {                   
