@@ -290,7 +290,7 @@ namespace DorteRo.MFKeyCenter
 				// month in two. For example, "201403.0" becomes "03/01/2014" and prints as
 				// "Mar-2014".
 				svalue = svalue.Substring(0, svalue.IndexOf('.'));
-				date = Convert.ToDateTime(svalue.Substring(4, 2) + "/01/" + svalue.Substring(0, 4));
+				date = Convert.ToDateTime(svalue.Substring(4, 2) + "/01/" + svalue.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
 				result = date.ToString("MMM-yyyy");
 				break;
 			case "MY":
