@@ -921,12 +921,12 @@ namespace DorteRo.KeyStats.TearsheetHolder
 			if (exportWriterCollector == null)
 			{
 				// With no collector, the data goes to a uniquely named CSV under the user Temp
-				// folder, with spaces removed from the path, and that file is then opened.
+				// folder, with spaces removed from the file name, and that file is then opened.
 				// Otherwise rows are appended to the caller's writer.
 				string text = $"{Constants.ConstantsHolder.userRootDir}\\Temp\\exportDataToExcel_{action.initStateKey}_{context.ticker}_{context.compareCode}_{context.compareTicker}_{DateTime.Now.Ticks}.csv";
 				Encoding encoding = new ASCIIEncoding();
 				StringBuilder stringBuilder = new StringBuilder();
-				text = text.Replace(" ", "");
+				text = Path.Combine(Path.GetDirectoryName(text), Path.GetFileName(text).Replace(" ", ""));
 				using (StreamWriter exportWriter = new StreamWriter(text, append: true, encoding))
 				{
 					AddDataToExcel(exportWriter);
@@ -1405,7 +1405,7 @@ namespace DorteRo.KeyStats.TearsheetHolder
 					break;
 				}
 				text = svalue.Substring(0, svalue.IndexOf('.'));
-				now = Convert.ToDateTime(text.Substring(4, 2) + "/01/" + text.Substring(0, 4));
+				now = Convert.ToDateTime(text.Substring(4, 2) + "/01/" + text.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
 				switch (transformKey)
 				{
 				case "LastQuarterEPSDate":
