@@ -1070,7 +1070,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
                 // '?'.
                 Encoding encoding = new ASCIIEncoding();
                 StringBuilder names = new StringBuilder();
-                fileName = fileName.Replace(" ", "");
+                fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
                 using (StreamWriter exportOutput = new StreamWriter(fileName, true, encoding))
                 {
                     CollectDataToExcel(exportOutput);
@@ -2185,7 +2185,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
                     // The value must contain a '.' after its first six digits; otherwise IndexOf
                     // returns -1 and Substring throws.
                     string validDateStr = dt.Substring(0, dt.IndexOf('.'));
-                    lastBD = Convert.ToDateTime(validDateStr.Substring(4, 2) + "/01/" + validDateStr.Substring(0, 4)).ToString("MMM yyyy");
+                    lastBD = Convert.ToDateTime(validDateStr.Substring(4, 2) + "/01/" + validDateStr.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture).ToString("MMM yyyy");
                 }
                 else
                 {
