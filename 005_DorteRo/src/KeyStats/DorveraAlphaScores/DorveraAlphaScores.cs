@@ -1297,7 +1297,7 @@ namespace DorteRo.KeyStats.DorveraAlphaScores
 
                     System.Text.Encoding ascii = new System.Text.ASCIIEncoding();
                     StringBuilder sb = new StringBuilder();
-                    csvFileName = csvFileName.Replace(" ", "");                    
+                    csvFileName = Path.Combine(Path.GetDirectoryName(csvFileName), Path.GetFileName(csvFileName).Replace(" ", ""));                    
                     using (var csvStream = new StreamWriter(csvFileName, true /*append*/, ascii))                    
                     {
                         CollectDataToExcel(csvStream);
