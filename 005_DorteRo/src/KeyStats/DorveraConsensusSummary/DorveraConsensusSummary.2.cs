@@ -118,8 +118,8 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
 		}
 		/// <summary>
 		/// Without a collector, the data goes to a new timestamped CSV under the user's Temp
-		/// folder, which is then opened. Spaces are removed from the path, including any in the
-		/// root folder. Otherwise the rows are appended to the given writer.
+		/// folder, which is then opened. Spaces are removed from the file name; the folder is kept
+		/// as it is. Otherwise the rows are appended to the given writer.
 		/// </summary>
 		public override void ExportDataToExcel(StreamWriter exportWriterCollector)
 		{
@@ -133,7 +133,7 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
 
 					Encoding enc = new System.Text.ASCIIEncoding();
 					StringBuilder sb = new StringBuilder();
-					fCSVFile = fCSVFile.Replace(" ", "");
+					fCSVFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fCSVFile), System.IO.Path.GetFileName(fCSVFile).Replace(" ", ""));
 					using (StreamWriter sw = new StreamWriter(fCSVFile, true, enc))
 					{
 						CollectDataToExcel(sw);
