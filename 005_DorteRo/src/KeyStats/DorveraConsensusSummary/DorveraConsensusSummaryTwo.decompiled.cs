@@ -127,7 +127,7 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
                     string text = $"{ConstantsHolder.userRootDir}\\Temp\\exportDataToExcel_{action.initStateKey}_{context.ticker}_{context.compareCode}_{context.compareTicker}_{DateTime.Now.Ticks}.csv";
                     Encoding encoding = new ASCIIEncoding();
                     StringBuilder sb = new StringBuilder();
-                    text = text.Replace(" ", "");
+                    text = Path.Combine(Path.GetDirectoryName(text), Path.GetFileName(text).Replace(" ", ""));
                     using (StreamWriter exportWriter = new StreamWriter(text, append: true, encoding))
                     {
                         CollectDataToExcel(exportWriter);
