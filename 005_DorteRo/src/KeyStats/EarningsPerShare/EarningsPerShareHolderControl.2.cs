@@ -621,10 +621,10 @@ namespace DorteRo.KeyStats.EarningsPerShare
 
         Encoding en = new ASCIIEncoding();
 
-        // Spaces are stripped from the whole path, including the user root directory, so the
+        // Spaces are stripped from the file name, not from the user root directory, so the
         // ticker or compare fields cannot leave gaps in the file name. The tick count keeps
         // repeated exports from overwriting each other.
-        fileName = fileName.Replace(" ", "");
+        fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
         // Opened in append mode with ASCII encoding; any non-ASCII text in titles or labels is
         // written as '?'.
         using (StreamWriter swMe = new StreamWriter(fileName, true, en))
