@@ -271,8 +271,8 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis {
 					StringBuilder data = new StringBuilder();
 
 					// Spaces that come from the ticker or compare fields are stripped from the
-					// whole path, including the user root directory.
-					fileName = fileName.Replace(" ", "");
+					// file name; the user root directory is kept as it is.
+					fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
 					// The writer is closed by the using block before the file is handed on, so all
 					// data is flushed when the file opens. ASCII encoding turns any non-ASCII
 					// character into '?'.
