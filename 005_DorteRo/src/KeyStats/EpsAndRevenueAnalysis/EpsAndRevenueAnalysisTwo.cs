@@ -349,7 +349,7 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 					StringBuilder sb = new StringBuilder();
 
 
-					tempFile = tempFile.Replace(" ", "");
+					tempFile = Path.Combine(Path.GetDirectoryName(tempFile), Path.GetFileName(tempFile).Replace(" ", ""));
 					using (StreamWriter sw = new StreamWriter(tempFile, true, encoding))
 					{
 						CollectDataToExcel(sw);
