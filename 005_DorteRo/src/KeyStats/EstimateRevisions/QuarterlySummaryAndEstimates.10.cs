@@ -271,7 +271,7 @@ namespace DorteRo.KeyStats.EstimateRevisions
                     System.Text.Encoding enc = new System.Text.ASCIIEncoding();
                     System.Text.StringBuilder str = new System.Text.StringBuilder();
 
-                    exportPath = exportPath.Replace(" ", "");
+                    exportPath = Path.Combine(Path.GetDirectoryName(exportPath), Path.GetFileName(exportPath).Replace(" ", ""));
                     // The writer is opened for appending with ASCII encoding, so characters
                     // outside ASCII are written as '?'. It is closed before Excel opens the file.
                     using (StreamWriter writer = new StreamWriter(exportPath, true, enc))
