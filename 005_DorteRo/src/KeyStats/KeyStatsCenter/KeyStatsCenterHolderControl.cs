@@ -425,8 +425,8 @@ namespace DorteRo.KeyStats.KeyStatsCenter
                     System.Text.Encoding encoding = new System.Text.ASCIIEncoding();
 
                     StringBuilder sb = new StringBuilder();
-                    // All spaces are removed from the whole path, including any in userRootDir.
-                    fName = fName.Replace(" ", "");
+                    // All spaces are removed from the file name, not from userRootDir.
+                    fName = Path.Combine(Path.GetDirectoryName(fName), Path.GetFileName(fName).Replace(" ", ""));
                     // The file is opened for appending. The tick count in the name keeps each
                     // export in its own file.
                     using (StreamWriter sw = new StreamWriter(fName, true, encoding))
