@@ -150,11 +150,11 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 			if (exportWriterCollector == null)
 			{
 				// A new file name is built from the action key, the tickers and the current tick
-				// count. Spaces are removed so the path contains none.
+				// count. Spaces are removed so the file name contains none.
 				string fileName = string.Format(@"{0}\Temp\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", ConstantsHolder.userRootDir, action.initStateKey, context.ticker, context.compareCode, context.compareTicker, DateTime.Now.Ticks.ToString());
 				Encoding ascii = new ASCIIEncoding();
 
-				fileName = fileName.Replace(" ", "");
+				fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
 				// The file is opened in append mode and closed before Excel is started, so the
 				// data is flushed to disk first.
 				using(StreamWriter exportWriter = new StreamWriter(fileName, true, ascii))
