@@ -126,7 +126,8 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 			if (exportWriterCollector == null)
 			{
 				string fName = string.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}.csv",
-					ConstantsHolder.userRootDir, action.initStateKey, context.ticker, DateTime.Now.Ticks).Replace(" ", "");
+					ConstantsHolder.userRootDir, action.initStateKey, context.ticker, DateTime.Now.Ticks);
+				fName = Path.Combine(Path.GetDirectoryName(fName), Path.GetFileName(fName).Replace(" ", ""));
 				using (StreamWriter sw = new StreamWriter(fName, true, new System.Text.ASCIIEncoding()))
 				{
 					ExportTableDataToExcel(sw, title, fpSpreadGrid);
