@@ -908,11 +908,11 @@ namespace DorteRo.KeyStats.MacroTableBuilder
                 if (exportWriterCollector == null)
                 {
                     // Ticks in the name make every export a new file, and spaces are removed from
-                    // the path before the file is opened.
+                    // the file name before the file is opened.
                     string fileNameExport = String.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", DorteRo.Constants.ConstantsHolder.userRootDir, action.initStateKey, "MacroTable", "", "", DateTime.Now.Ticks.ToString());
                     Encoding enc = new ASCIIEncoding();
                     StringBuilder s = new StringBuilder();
-                    fileNameExport = fileNameExport.Replace(" ", "");
+                    fileNameExport = Path.Combine(Path.GetDirectoryName(fileNameExport), Path.GetFileName(fileNameExport).Replace(" ", ""));
                     // The writer opens in append mode with ASCII encoding and is closed before the
                     // spreadsheet program is called on the file.
                     using (StreamWriter exportWriter = new StreamWriter(fileNameExport, true, enc))
