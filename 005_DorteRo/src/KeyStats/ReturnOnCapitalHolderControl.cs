@@ -530,9 +530,8 @@ namespace DorteRo.KeyStats
 
                     // ASCII encoding writes any non-ASCII character in titles or labels as '?'.
                     Encoding encoding = new ASCIIEncoding();
-                    // Spaces are removed from the whole path, including the user root directory
-                    // part.
-                    fileName = fileName.Replace(" ", "");
+                    // Spaces are removed from the file name, not from the user root directory.
+                    fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
 
                     // The writer appends (true), and it is closed before the file is handed on for
                     // opening.
