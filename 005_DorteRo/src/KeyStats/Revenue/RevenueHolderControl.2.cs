@@ -530,9 +530,9 @@ namespace DorteRo.KeyStats.Revenue
                 // Characters outside ASCII are written as the encoder's replacement character.
                 Encoding Unicode = new ASCIIEncoding();
 
-                // Spaces are stripped from the whole path, including the user root directory. An
+                // Spaces are stripped from the file name, not from the user root directory. An
                 // empty compare code or ticker simply leaves adjacent underscores in the name.
-                filePath = filePath.Replace(" ", "");
+                filePath = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileName(filePath).Replace(" ", ""));
 
                 // The file is opened in append mode and closed before it is handed on. This way
                 // the spreadsheet program never sees a file that is still being written.
