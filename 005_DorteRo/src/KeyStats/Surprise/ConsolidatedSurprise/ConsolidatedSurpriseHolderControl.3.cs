@@ -232,12 +232,12 @@ namespace DorteRo.KeyStats.Surprise.ConsolidatedSurprise
             if (exportWriterCollector == null)
             {
                 // The ticks are added so that each export gets its own file name. Spaces are then
-                // removed from the whole path, including the user root folder.
+                // removed from the file name, not from the user root folder.
                 string fileName = string.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", new object[] { ConstantsHolder.userRootDir, action.initStateKey, context.ticker, context.compareCode, context.compareTicker, DateTime.Now.Ticks.ToString() });
 
                 Encoding coding = new ASCIIEncoding();
                 StringBuilder stb = new StringBuilder();
-                fileName = fileName.Replace(" ", "");
+                fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
                 // The file is opened in append mode and written as ASCII, so any character outside
                 // ASCII in the labels or values is replaced.
                 using (StreamWriter writer = new StreamWriter(fileName, true, (Encoding)coding))
