@@ -450,7 +450,7 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
 							DateTime.Now.Ticks.ToString());
 				// ASCII encoding turns any non-ASCII character into '?'.
 				System.Text.Encoding enc = new System.Text.ASCIIEncoding();
-				exportFile = exportFile.Replace(" ", "");
+				exportFile = Path.Combine(Path.GetDirectoryName(exportFile), Path.GetFileName(exportFile).Replace(" ", ""));
 				// The writer is opened in append mode and closed before Excel is called, so the
 				// file is flushed when it is opened.
 				using (StreamWriter exportWriter = new StreamWriter(exportFile, true, enc))
