@@ -672,8 +672,8 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
                     context.compareTicker, DateTime.Now.Ticks.ToString());
 
                 Encoding encoding = new ASCIIEncoding();
-                // Spaces are removed from the whole path, including the root directory part.
-                fileName = fileName.Replace(@" ", "");
+                // Spaces are removed from the file name; the root directory part is kept.
+                fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(@" ", ""));
                 // The writer is closed by the using block before the file is handed over, so the
                 // data is flushed first.
                 using (StreamWriter exportWriter = new StreamWriter(fileName, true, encoding))
