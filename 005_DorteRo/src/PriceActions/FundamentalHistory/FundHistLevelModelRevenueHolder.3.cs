@@ -461,7 +461,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 + "_" + context.compareCode + "_" + context.compareTicker + "_" + DateTime.Now.Ticks + ".csv";
                 System.Text.Encoding encoding = new System.Text.ASCIIEncoding();
                 System.Text.StringBuilder output = new System.Text.StringBuilder();
-                fileName = fileName.Replace(" ", "");
+                fileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fileName), System.IO.Path.GetFileName(fileName).Replace(" ", ""));
                 using (System.IO.StreamWriter exportWriter = new System.IO.StreamWriter(fileName, true, encoding))
                 {
                     AddDataToExcel(exportWriter);
