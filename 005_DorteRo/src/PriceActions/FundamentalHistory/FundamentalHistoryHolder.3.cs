@@ -399,9 +399,9 @@ namespace DorteRo.PriceActions.FundamentalHistory
 				// Despite its name this is ASCII, so characters outside ASCII are written as '?'.
 				System.Text.Encoding unicode = new System.Text.ASCIIEncoding();
 				System.Text.StringBuilder textBuffer = new System.Text.StringBuilder();
-				// Spaces are removed from the whole path, including the user root directory, so
+				// Spaces are removed from the file name (the user root directory is kept), so
 				// the file is created and opened under the same space-free name.
-				tempFile = tempFile.Replace(" ", "");
+				tempFile = Path.Combine(Path.GetDirectoryName(tempFile), Path.GetFileName(tempFile).Replace(" ", ""));
 				using (StreamWriter exportWriter = new StreamWriter(tempFile, true, unicode))
 				{
 					//--- write header lines ---
