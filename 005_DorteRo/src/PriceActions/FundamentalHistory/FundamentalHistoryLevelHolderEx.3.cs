@@ -461,7 +461,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
       {
         string fName = Constants.ConstantsHolder.userRootDir + "\\Temp" + "\\" +
           "exportDataToExcel_" + action.initStateKey + "_" + context.ticker + "_" + context.compareCode + "_" + context.compareTicker + "_" + DateTime.Now.Ticks.ToString() + ".csv";
-        fName = fName.Replace(" ", "");
+        fName = Path.Combine(Path.GetDirectoryName(fName), Path.GetFileName(fName).Replace(" ", ""));
         System.Text.Encoding enc = new System.Text.ASCIIEncoding();
         using (StreamWriter exportWriter = new StreamWriter(fName, true, enc))
         {
