@@ -115,8 +115,8 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 				string fileName = string.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv",ConstantsHolder.userRootDir,action.initStateKey,context.ticker,context.compareCode,context.compareTicker,DateTime.Now.Ticks);
 				System.Text.Encoding encoding = new System.Text.ASCIIEncoding();
 
-				// Spaces are stripped from the whole path, including the root directory part.
-				fileName = fileName.Replace(" ","");
+				// Spaces are stripped from the file name; the root directory part is kept.
+				fileName = Path.Combine(Path.GetDirectoryName(fileName),Path.GetFileName(fileName).Replace(" ",""));
 				using(StreamWriter exportWriter = new StreamWriter(fileName,true,encoding))
 				{
 					AddDataToExcel(exportWriter);
