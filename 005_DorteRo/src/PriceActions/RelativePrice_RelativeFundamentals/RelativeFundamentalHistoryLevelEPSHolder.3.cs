@@ -168,9 +168,9 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 				// outside ASCII in titles or names are written as '?'.
 				System.Text.Encoding utf8 = new System.Text.ASCIIEncoding();
 
-				// Every space is stripped from the whole path, including any spaces in
-				// userRootDir, so the file is written to the path with spaces removed.
-				resFile = resFile.Replace(" ", "");
+				// Every space is stripped from the file name; any spaces in userRootDir are
+				// kept, so the file is written to the existing folder.
+				resFile = Path.Combine(Path.GetDirectoryName(resFile), Path.GetFileName(resFile).Replace(" ", ""));
 
 				// The file is opened in append mode. The Ticks suffix keeps the name distinct on
 				// each call, so the file normally starts empty.
