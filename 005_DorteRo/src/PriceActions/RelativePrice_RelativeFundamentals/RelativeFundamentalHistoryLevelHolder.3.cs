@@ -276,9 +276,9 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                         context.compareTicker, DateTime.Now.Ticks);
                 Encoding encoding = new ASCIIEncoding();
                 StringBuilder result = new StringBuilder();
-                // Spaces are stripped from the whole path, including the user root directory, so
-                // the name passed to the spreadsheet launcher has no spaces.
-                fileName = fileName.Replace(" ", "");
+                // Spaces are stripped from the file name (the user root directory is kept), so
+                // the file name passed to the spreadsheet launcher has no spaces.
+                fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
                 // The writer opens in append mode with ASCII encoding, so any non-ASCII characters
                 // in titles are written as '?'.
                 using (StreamWriter exportWriter = new StreamWriter(fileName, true, encoding))
