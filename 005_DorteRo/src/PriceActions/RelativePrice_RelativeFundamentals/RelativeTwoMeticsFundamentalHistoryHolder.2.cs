@@ -28,11 +28,11 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             if (exportWriterCollector == null) // SINGLE EXPORT 
             {
                 // The timestamp ticks make every export file name unique; spaces are stripped from
-                // the whole path, including the user root directory.
+                // the file name; the user root directory is kept as it is.
                 string fileName = string.Format(@"{0}\Temp\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", ConstantsHolder.userRootDir, action.initStateKey, context.ticker, context.compareCode, context.compareTicker, System.DateTime.Now.Ticks);
                 // ASCII encoding turns any non-ASCII character in titles into '?'.
                 Encoding enc = new ASCIIEncoding();
-                fileName = fileName.Replace(" ", "");
+                fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
 
                 using (StreamWriter exportWriter = new StreamWriter(fileName, true, enc))
                 {
