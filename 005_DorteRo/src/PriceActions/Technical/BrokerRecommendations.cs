@@ -2003,7 +2003,7 @@ namespace DorteRo.PriceActions.Technical
 				Encoding encoding = new ASCIIEncoding();
 				StringBuilder sb = new StringBuilder();
 
-				fileName = fileName.Replace(" ", "");
+				fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
 
 				using (StreamWriter exportWriter = new StreamWriter(fileName, true, encoding))
 				{
