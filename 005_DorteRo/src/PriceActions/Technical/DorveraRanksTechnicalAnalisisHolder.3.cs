@@ -341,7 +341,7 @@ namespace DorteRo.PriceActions.Technical
                 // ASCII encoding turns non-ASCII characters in titles or names into '?' in the
                 // file.
                 Encoding encoding = new System.Text.ASCIIEncoding();
-                exportFile = exportFile.Replace(" ", "");
+                exportFile = Path.Combine(Path.GetDirectoryName(exportFile), Path.GetFileName(exportFile).Replace(" ", ""));
 
                 // The writer is closed by the using block before the file is handed on, so the
                 // data is flushed to disk first.
