@@ -34,7 +34,7 @@ namespace DorteRo.PriceActions.Technical
                 ASCIIEncoding useEncoding = new ASCIIEncoding();
 
                 //------------------------ ticker name replaced all spaces -----------------------------------
-                m_exportTempFile = m_exportTempFile.Replace(" ", "");
+                m_exportTempFile = Path.Combine(Path.GetDirectoryName(m_exportTempFile), Path.GetFileName(m_exportTempFile).Replace(" ", ""));
 
                 // The using block closes and flushes the file before CallExcelWithExportData opens
                 // it. Append mode only matters if a file with the same name already exists.
