@@ -326,7 +326,7 @@ namespace DorteRo.PriceActions.Technical
 				System.Text.Encoding unicode = new System.Text.ASCIIEncoding();
 				System.Text.StringBuilder DataStringComputed = new System.Text.StringBuilder();
 					
-				filename = filename.Replace(" ", "");
+				filename = Path.Combine(Path.GetDirectoryName(filename), Path.GetFileName(filename).Replace(" ", ""));
 
 				// The writer is closed before the spreadsheet program opens the file, so all data
 				// is flushed and the file is not locked.
