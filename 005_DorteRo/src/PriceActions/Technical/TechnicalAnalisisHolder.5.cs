@@ -649,7 +649,7 @@ namespace DorteRo.PriceActions.Technical
                 sb = new StringBuilder("");
 
                 // Spaces from the ticker or compare parts are removed from the file name.
-                exportFileName = exportFileName.Replace(" ", "");
+                exportFileName = Path.Combine(Path.GetDirectoryName(exportFileName), Path.GetFileName(exportFileName).Replace(" ", ""));
 
                 // The using block closes and flushes the file before it is handed on to be opened.
                 using (StreamWriter sw = new StreamWriter(exportFileName, true, fileEncoding))
