@@ -495,13 +495,13 @@ namespace DorteRo.PriceActions.Technical
       if (exportWriterCollector == null)
       {
         // Ticks keep repeated exports of the same ticker pair from sharing a file name. Spaces are
-        // stripped from the whole path afterwards.
+        // stripped from the file name afterwards (the folder is kept).
         string ss = string.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", Constants.ConstantsHolder.userRootDir, this.action.initStateKey, this.context.ticker, this.context.compareCode, this.context.compareTicker, DateTime.Now.Ticks.ToString());
         // ASCIIEncoding writes '?' for any character outside 7-bit ASCII, such as accented letters
         // in series titles.
         System.Text.Encoding encCyrillic = new System.Text.ASCIIEncoding();
         StringBuilder strCompany = new StringBuilder();
-        ss = ss.Replace(" ", "");
+        ss = Path.Combine(Path.GetDirectoryName(ss), Path.GetFileName(ss).Replace(" ", ""));
         // Opened in append mode. The Ticks suffix makes the file new in practice, and the using
         // block closes it before it is handed on.
         using (StreamWriter sw = new StreamWriter(ss, true, encCyrillic))
