@@ -663,7 +663,7 @@ public partial class ValuationHistory : BaseHolderControl
 
             Encoding ascii = new ASCIIEncoding();
             var sb = new StringBuilder();
-            exportFileName = exportFileName.Replace(" ", "");
+            exportFileName = Path.Combine(Path.GetDirectoryName(exportFileName), Path.GetFileName(exportFileName).Replace(" ", ""));
             // The file is closed before the spreadsheet program is started on it.
             using (var sw = new StreamWriter(exportFileName, true, ascii))
             {
