@@ -257,7 +257,7 @@ namespace DorteRo.commonGUI
                         {
                             nUrl = nameURL + abstractCollData;
                         }
-                        postDataParams = "MfcISAPICommand=zrs" + "&User=" + userName + "&Client=" + TS_client;
+                        postDataParams = "MfcISAPICommand=zrs" + "&User=" + URLEncode(userName) + "&Client=" + TS_client;
                         postDataParams = postDataParams + "&Data=" + URLEncode(collData);
                         postDataParams = postDataParams + "&P1=" + URLEncode(P1) + "&P2=" + URLEncode(P2);
                     }
