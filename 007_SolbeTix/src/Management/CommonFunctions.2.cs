@@ -2162,8 +2162,8 @@ namespace SolbeTix.Management
                 }
 
                 string studyURL = string.Format("{0}/lansaro/LansaroIsEx.dll", URLLOGIN);
-                string studyRequest = string.Format("MfcISAPICommand=lansaro&User={0}:{1}&Client=lansaro5_sys&Data=login%5Fzrs51&P1={2}&P2=", ConstantsHolder.userName,
-                                                               ConstantsHolder.password, URLEncodeStat(URLOfWebRequest));
+                string studyRequest = string.Format("MfcISAPICommand=lansaro&User={0}:{1}&Client=lansaro5_sys&Data=login%5Fzrs51&P1={2}&P2=", URLEncodeStat(ConstantsHolder.userName),
+                                                               URLEncodeStat(ConstantsHolder.password), URLEncodeStat(URLOfWebRequest));
 
                 HttpWebRequest webrequest = null;
 
