@@ -407,9 +407,8 @@ namespace DorteRo.ReportsElements.Header
 				// ASCIIEncoding writes any non-ASCII character as '?'.
 				System.Text.Encoding encoding = new System.Text.ASCIIEncoding();
 				System.Text.StringBuilder resultStr = new System.Text.StringBuilder();
-				// Spaces are removed from the whole path, including the root directory. Ticks keep
-				// each file name distinct.
-				resultPath = resultPath.Replace( " ", "" );
+				// Spaces are removed from the file name. Ticks keep each file name distinct.
+				resultPath = System.IO.Path.Combine( System.IO.Path.GetDirectoryName( resultPath ), System.IO.Path.GetFileName( resultPath ).Replace( " ", "" ) );
 				// The using block closes and flushes the file before it is handed to Excel.
 				using( System.IO.StreamWriter exportWriter = new System.IO.StreamWriter( resultPath, true, encoding ) )
 				{
