@@ -321,9 +321,9 @@ namespace DorteRo.BaseControls
             Encoding encoding;
             path = string.Format(fileNameTemplate, Constants.ConstantsHolder.userRootDir, action.initStateKey, context.ticker, context.compareCode, context.compareTicker, System.DateTime.Now.Ticks.ToString());
             encoding = System.Text.Encoding.ASCII;
-            // Spaces are stripped from the whole formatted path. For example, a ticker "AB C"
-            // appears as "ABC" in the file name.
-            path = path.Replace(" ", "");
+            // Spaces are stripped from the file name. For example, a ticker "AB C" appears as
+            // "ABC" in the file name.
+            path = Path.Combine(Path.GetDirectoryName(path), Path.GetFileName(path).Replace(" ", ""));
             // The file is opened in append mode with ASCII encoding, so characters outside ASCII
             // are written as '?'.
             using (StreamWriter exportWriter = new StreamWriter(path, true, encoding)) // true mean - append
