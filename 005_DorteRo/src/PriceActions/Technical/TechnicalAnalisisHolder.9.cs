@@ -119,7 +119,7 @@ namespace DorteRo.PriceActions.Technical
                                 // are skipped.
                                 for (int iHigh = j; iHigh >= 0; iHigh--)
                                 {
-                                    if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[iHigh]["value"]), date) == 0)
+                                    if (CommonFunctions.ValidateDate((string)reqHighDate[iHigh]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[iHigh]["value"]), date) == 0)
                                     {
                                         // The close is taken at index i of reqDate, so
                                         // reqCloseValue must be row-aligned with reqDate. High and
@@ -270,7 +270,7 @@ namespace DorteRo.PriceActions.Technical
                                 DateTime date = Convert.ToDateTime(sDate);
                                 for (int iHigh = j; iHigh >= 0; iHigh--)
                                 {
-                                    if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[iHigh]["value"]), date) == 0)
+                                    if (CommonFunctions.ValidateDate((string)reqHighDate[iHigh]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[iHigh]["value"]), date) == 0)
                                     {
                                         cloVal = (string)reqCloseValue[i]["value"];
                                         highVal = (string)reqHightValue[iHigh]["value"];
@@ -355,7 +355,7 @@ namespace DorteRo.PriceActions.Technical
                                 DateTime date = Convert.ToDateTime(sDate);
                                 for (int iHigh = j; iHigh >= 0; iHigh--)
                                 {
-                                    if (DateTime.Compare(Convert.ToDateTime((string)reqHighDate[iHigh]["value"]), date) == 0)
+                                    if (CommonFunctions.ValidateDate((string)reqHighDate[iHigh]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[iHigh]["value"]), date) == 0)
                                     {
                                         cloVal = (string)reqCloseValue[i]["value"];
                                         highVal = (string)reqHightValue[iHigh]["value"];
