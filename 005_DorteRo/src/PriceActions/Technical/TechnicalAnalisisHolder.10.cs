@@ -293,7 +293,7 @@ namespace DorteRo.PriceActions.Technical
                         // Rows with no date match are skipped silently. After a match, the search
                         // window for later dates shrinks even when the values then fail
                         // validation.
-                        if (System.DateTime.Compare(System.Convert.ToDateTime((string)reqHighDate[j1]["value"]), ReportedDate) == 0)
+                        if (CommonFunctions.ValidateDate((string)reqHighDate[j1]["value"]) && System.DateTime.Compare(System.Convert.ToDateTime((string)reqHighDate[j1]["value"]), ReportedDate) == 0)
                         {
                             gv_CloseValue = (string)reqCloseValue[i]["value"];
                             gv_HightValue = (string)reqHightValue[j1]["value"];
