@@ -115,6 +115,77 @@ namespace Tests.DorteRo
             Assert.Equal(expected, Cell(grid, row, column));
         }
 
+        // A tile's standalone export writes its CSV under a user root whose name has a space.
+        [Theory]
+        [InlineData("EPSConsensus")]
+        [InlineData("KeyRatiosAndMeasures")]
+        [InlineData("Earnings")]
+        [InlineData("Revenues")]
+        [InlineData("Dividends")]
+        [InlineData("PriceAndRatios")]
+        [InlineData("PriceAndEarnings")]
+        public void TileExportsUnderARootWithASpace(string keyOfHolder)
+        {
+            BaseHolderControl view = (BaseHolderControl)Open(keyOfHolder);
+            string temp = Path.Combine(ConstantsHolder.userRootDir, "user root", "Temp");
+            Directory.CreateDirectory(temp);
+            ConstantsHolder.userRootDir = Path.GetDirectoryName(temp);
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                // The stand-in has no Excel, so the "cannot open" box is closed.
+                closer.Tick += (s, e) => { foreach (Form form in Application.OpenForms) if (form.GetType().Name.Contains("MessageBox")) { form.Close(); break; } };
+                closer.Start();
+                view.ExportDataToExcel(null);
+            }
+            Assert.Single(Directory.GetFiles(temp, "exportDataToExcel_*.csv"));
+        }
+
+        // A fiscal year end "202606.0" (yyyyMM) shows as Jun-2026 under a day-first culture too.
+        [Theory]
+        [InlineData("EPSConsensus")]
+        [InlineData("KeyRatiosAndMeasures")]
+        [InlineData("Earnings")]
+        [InlineData("Revenues")]
+        [InlineData("Dividends")]
+        [InlineData("PriceAndRatios")]
+        [InlineData("PriceAndEarnings")]
+        public void FiscalYearEndKeepsItsMonthUnderADayFirstCulture(string keyOfHolder)
+        {
+            Control view = Open(keyOfHolder);
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+            try
+            {
+                Assert.Equal("Jun-2026", view.GetType().GetMethod("Transform", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(view, new object[] { 0, 0, "202606.0", "FYE" }));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        // A Diff whose reference row has a plain, non-percent format shows the difference in it.
+        [Theory]
+        [InlineData(typeof(global::DorteRo.CustomViewParts.EPSConsensus.EPSConsensus))]
+        [InlineData(typeof(global::DorteRo.CustomViewParts.KeyRatiosAndMeasures.KeyRatiosAndMeasures))]
+        [InlineData(typeof(global::DorteRo.CustomViewParts.Earnings.Earnings))]
+        [InlineData(typeof(global::DorteRo.CustomViewParts.Revenues.Revenues))]
+        [InlineData(typeof(global::DorteRo.CustomViewParts.Dividends.Dividends))]
+        [InlineData(typeof(global::DorteRo.CustomViewParts.PriceAndRatios.PriceAndRatios))]
+        [InlineData(typeof(global::DorteRo.CustomViewParts.PriceAndEarnings.PriceAndEarnings))]
+        [InlineData(typeof(global::DorteRo.CustomViewParts.PriceEarningsAndStatistic.PriceEarningsAndStatistic))]
+        [InlineData(typeof(global::DorteRo.CustomViewParts.Capitalization.Capitalization))]
+        [InlineData(typeof(global::DorteRo.CustomViewParts.CustomMetrics.CustomMetrics))]
+        public void DiffWithAPlainFormatIsShown(Type tile)
+        {
+            System.Data.DataTable reference = new System.Data.DataTable();
+            reference.Columns.Add("frm");
+            reference.Rows.Add("#0.00");
+            Assert.Equal("1.50", tile.GetMethod("FormatDiff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, new object[] { new[] { reference.Rows[0] }, 1.5 }));
+        }
+
         // The EPS consensus tile's Q(1) row is the coming quarter's consensus: BRVX 0.61, not the
         // reported quarter's estimate (0.59).
         [Fact]

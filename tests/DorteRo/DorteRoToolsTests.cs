@@ -132,6 +132,31 @@ namespace Tests.DorteRo
             }
         }
 
+        // A view opened after Back comes right after the view Back showed, so Back from it returns
+        // there and not to the view left with Back.
+        [Fact]
+        public void BackFromAViewOpenedAfterBackReturnsToTheViewBackShowed()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            try
+            {
+                string first = KeyOfHolder(main, "PeerPanel");
+                main.executeManager.DisplayContextByKey(first, true);
+                main.executeManager.DisplayContextByKey(KeyOfHolder(main, "FreeText"), true);
+                ClickOnNavigationToolbar(main, "Back");
+                main.executeManager.DisplayContextByKey(KeyOfHolder(main, "DuPontAnalysisTableHolder"), true);
+
+                ClickOnNavigationToolbar(main, "Back");
+                Assert.Equal(first, main.executeManager.GetCurrentStep().actionKey);
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
         // A new ticker typed in the context bar is shown in the view on screen: the Du Pont view,
         // reused for it, asks for the new ticker's figures (BRVX: net income 171, sales 2,602).
         [Fact]

@@ -86,6 +86,31 @@ namespace Tests.DorteRo
             }
         }
 
+        // A view's description copied as chart books and saved charts copy it keeps text with
+        // markup characters.
+        [Fact]
+        public void ActionDescriptionCopyKeepsMarkupCharacters()
+        {
+            ActionDescription action = new ActionDescription();
+            action.title = "P/E < 15";
+            action.groupName = "Oil & Gas";
+            ActionDescription copy = action.Clone();
+            Assert.Equal("P/E < 15", copy.title);
+            Assert.Equal("Oil & Gas", copy.groupName);
+        }
+
+        // A context written for a saved chart reads back with its composite name and ETF ticker.
+        [Fact]
+        public void ContextReadBackKeepsCompositeNameAndEtfTicker()
+        {
+            ContextBase context = new ContextBase();
+            context.compareCompositeName = "Oil & Gas";
+            context.mainETFTicker = "BRVX";
+            ContextBase back = ContextBase.FromString(context.AsString());
+            Assert.Equal("Oil & Gas", back.compareCompositeName);
+            Assert.Equal("BRVX", back.mainETFTicker);
+        }
+
         [Fact]
         public void OverlayRequestRowsReadBackWithEveryColumnSet()
         {

@@ -53,6 +53,26 @@ namespace Tests.DorteRo
             server.Stop();
         }
 
+        // A 5-bar SMA over prices 1..40 on consecutive days: each average is drawn at the bar it
+        // ends on, from the fifth bar (3) to the last one (38).
+        [Fact]
+        public void SmaOverlayIsDrawnAtTheBarItEndsOn()
+        {
+            var holder = new CustomChartPriceActionHolder();
+            var price = new Steema.TeeChart.Styles.Line();
+            for (int n = 1; n <= 40; n++) price.Add(new DateTime(2026, 1, 1).AddDays(n), n);
+            holder.GetType().GetField("mainLine", Own).SetValue(holder, price);
+            Field<NumericUpDown>(holder, "firstOvrPrm1").Value = 5;
+            var sma = new Steema.TeeChart.Styles.Line();
+
+            holder.GetType().GetMethod("DisplaySMA", Own).Invoke(holder, new object[] { sma, null, true });
+
+            Assert.Equal(36, sma.Count);
+            Assert.Equal(new[] { price.XValues[4], 3.0 }, new[] { sma.XValues[0], sma.YValues[0] });
+            Assert.Equal(new[] { price.XValues[39], 38.0 }, new[] { sma.XValues[35], sma.YValues[35] });
+            holder.Dispose();
+        }
+
         // Options > Economics > ...: the economics explorer lists the series the start reads from
         // the program folder, GDP is picked and Add draws its quarterly values from the data set.
         [Fact]

@@ -48,5 +48,25 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // The fund chart's 5-bar SMA over navs 1..40 on consecutive days: each average is drawn at
+        // the bar it ends on, from the fifth bar (3) to the last one (38).
+        [Fact]
+        public void FundChartSmaIsDrawnAtTheBarItEndsOn()
+        {
+            var chart = new global::DorteRo.CustomChart.MFMainChartHolder();
+            var nav = new Steema.TeeChart.Styles.Line();
+            for (int n = 1; n <= 40; n++) nav.Add(new System.DateTime(2026, 1, 1).AddDays(n), n);
+            typeof(global::DorteRo.CustomChart.MFMainChartHolder).GetField("mainLine", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(chart, nav);
+            Field<NumericUpDown>(chart, "firstOvrPrm1").Value = 5;
+            var sma = new Steema.TeeChart.Styles.Line();
+
+            chart.GetType().GetMethod("DisplaySMA", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(chart, new object[] { sma, null, true });
+
+            Assert.Equal(36, sma.Count);
+            Assert.Equal(new[] { nav.XValues[4], 3.0 }, new[] { sma.XValues[0], sma.YValues[0] });
+            Assert.Equal(new[] { nav.XValues[39], 38.0 }, new[] { sma.XValues[35], sma.YValues[35] });
+            chart.Dispose();
+        }
     }
 }

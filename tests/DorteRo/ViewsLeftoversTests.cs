@@ -296,5 +296,16 @@ namespace Tests.DorteRo
             Pump(() => Cell(spread, 15, 4) != "");
             Assert.Equal(new[] { "25.4%", "27.6%" }, new[] { Cell(spread, 15, 2), Cell(spread, 15, 4) });
         }
+
+        // The oldest dividend the server sends (0.33 for December 2023) is a quarter of FY-2023,
+        // and the oldest year's annual dividend is written too: 1.32 for FY-2024, 0.33 for FY-2023.
+        [Fact]
+        public void DividendAnalysisShowsTheOldestQuarterAndYear()
+        {
+            Control view = Open("DividendAnalysisHolder");
+            FpSpread spread = (FpSpread)view.GetType().GetField("fpSpread1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
+            Pump(() => Cell(spread, 15, 4) != "");
+            Assert.Equal(new[] { "0.33", "1.32", "0.33" }, new[] { Cell(spread, 11, 8), Cell(spread, 13, 6), Cell(spread, 13, 8) });
+        }
     }
 }

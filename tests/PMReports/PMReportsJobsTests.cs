@@ -30,6 +30,20 @@ namespace Tests.PMReports
 			}
 		}
 
+		// SolbeTix keeps the appearance strings the dialog saves (table ReportAppearance) and opens them again.
+		[Fact]
+		public void SettingsDialogOpensTheAppearanceItSaved()
+		{
+			CommonFunctions.PATH_TO_STAGING = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+			CommonFunctions.GetCommandDir();
+			string admin, user;
+			bool useAdmin;
+			using (SettingsDlg dlg = new SettingsDlg(Constants.SETTING_ADMINISTRATOR))
+				Assert.True(dlg.Save(out admin, out user, out useAdmin));
+			using (SettingsDlg dlg = new SettingsDlg(Constants.SETTING_ADMINISTRATOR))
+				Assert.True(dlg.OpenString(admin, user, useAdmin));
+		}
+
 		// Diversification over an account with snapshots on 09/30, 10/30 and 11/30: the month end 10/31
 		// holds the 10/30 snapshot (the newest on or before it), not a copy of the 09/30 one.
 		[Fact]
@@ -49,6 +63,49 @@ namespace Tests.PMReports
 			portfolio.SetDates(new DateTime(2026, 9, 30), new DateTime(2026, 11, 30), "M");
 			Assert.True(portfolio.PortfolioDescription(doc.DocumentElement, false));
 			Assert.Equal(new[] { "BRVX" }, ((PortfolioDataBase)portfolio.PeriodPortfolios[new DateTime(2026, 10, 31)]).AllTickers().Cast<string>());
+		}
+
+		// A diversification report by item (price, two intervals) opens in its editor with the item and
+		// its intervals, so it can be saved again.
+		[Fact]
+		public void DiversificationByItemOpensWithItsItemAndIntervals()
+		{
+			CommonFunctions.PATH_TO_STAGING = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+			CommonFunctions.GetCommandDir();
+			DivRules rules = new DivRules("Price");
+			rules.AddInterval(new Interval("Low", Interval.NEGATIVE_INFINITY, 10, "<=", "<"));
+			rules.AddInterval(new Interval("High", 10, Interval.POSITIVE_INFINITY, "<=", "<"));
+			System.Text.StringBuilder xml = new System.Text.StringBuilder();
+			using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(xml))
+			{
+				writer.WriteStartElement("DivReport");
+				writer.WriteAttributeString("Type", "Item");
+				new ItemInDb(5, ItemInDb.ITEM_SOURCE.BELRIVEX, "DbBELRIVEX.CFG").WriteXmlReport(writer);
+				rules.WriteXmlReport(writer);
+				writer.WriteEndElement();
+			}
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.LoadXml(xml.ToString());
+			using (DivBy divBy = new DivBy())
+			{
+				divBy.Init();
+				Assert.True(divBy.OpenXMLReader(doc.DocumentElement));
+				Assert.True(divBy.CheckDiv());
+			}
+		}
+
+		// A click on a date column of the diversification table pages the stacked chart to that date;
+		// with no more pages to go (eight dates or fewer) the paging ends instead of hanging.
+		[Fact]
+		public void DiversificationStackedChartPagingEndsWithoutFurtherPages()
+		{
+			ReportChartDiv chart = new ReportChartDiv();
+			ChartItem stacked = new ChartItem(new ItemCategory("Stacked"), "Stacked Bar", "Stacked Bar", (int)ChartItem.CHAR_ITEM_NUMBER.STACKED_BAR_PORT);
+			chart.ChartTag = new[] { stacked, stacked };
+			bool done = false;
+			System.Threading.Thread thread = new System.Threading.Thread(() => done = chart.MoveLeftRight(new DateTime(2026, 10, 31), 3)) { IsBackground = true };
+			thread.Start();
+			Assert.True(thread.Join(10000) && done, "the paging did not end");
 		}
 
 		// Performance measurement of an account's monthly returns against the S&P 500 (the benchmark the
@@ -94,6 +151,25 @@ namespace Tests.PMReports
 			{
 				server.Stop();
 			}
+		}
+
+		// Sortino ratio of two months (+10 %, -5 %) with no risk-free returns: the geometric mean
+		// monthly return over the downside deviation, annualised.
+		[Fact]
+		public void SortinoRatioWithoutRiskFreeReturnsUsesTheGeometricMeanReturn()
+		{
+			StatPerfMeas.InitStaticData(new DateTime(2025, 12, 31), new DateTime(2026, 2, 28));
+			StatPerfMeas bench = new StatPerfMeas(), port = new StatPerfMeas();
+			bench.AddDatePoint(new DateTime(2026, 1, 31), 0.01);
+			bench.AddDatePoint(new DateTime(2026, 2, 28), 0.01);
+			bench.SetMonthlyReturns(true);
+			bench.InitBenchmark();
+			bench.InitRisks(new System.Collections.SortedList());
+			port.AddDatePoint(new DateTime(2026, 1, 31), 0.10);
+			port.AddDatePoint(new DateTime(2026, 2, 28), -0.05);
+			port.SetMonthlyReturns(true);
+			Assert.Equal(2, port.PortCalculate());
+			Assert.Equal((Math.Sqrt(1.10 * 0.95) - 1) / Math.Sqrt(0.05 * 0.05 / 2) * Math.Sqrt(12), port.GetSortinoRatio(), 6);
 		}
 	}
 }

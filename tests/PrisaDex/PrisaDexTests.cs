@@ -228,6 +228,25 @@ namespace Tests.PrisaDex
 		}
 
 		[Fact]
+		public void TickerListEditorOfAnEmptyListSearchesTheWholeUniverse()
+		{
+			string root = NewUserArea();
+			using (MarketMonitorForm form = NewMonitor())
+			{
+				form.formNew.dataManager.itIsFirstLoadTime = false;
+				form.formNew.dataManager.AddTickersGroup(WriteList(root, "Empty"));
+				using (TickerListManager editor = new TickerListManager())
+				{
+					editor.parent = form.formNew;
+					editor.FillActiveTickerList("Empty");
+
+					DataTable search = (DataTable)typeof(TickerListManager).GetField("SearchTickerList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(editor);
+					Assert.Equal(3, search.Rows.Count);
+				}
+			}
+		}
+
+		[Fact]
 		public void FirstLoadShowsTheMajorMarketIndicatorsOfTheProgram()
 		{
 			string root = NewUserArea();
@@ -450,6 +469,62 @@ namespace Tests.PrisaDex
 			{
 				Settings("PrisaDex.Properties.Settings")["LastCustomReport"] = lastReport;
 				server.Stop();
+			}
+		}
+
+		[Fact]
+		public void CustomReportColumnShowsTheValueOfTheReport()
+		{
+			string root = NewUserArea();
+			string report = Path.Combine(root, "Names.RPD");
+			File.WriteAllText(report, "Names\r\n  NAMES\r\n  DBCM\r\n  3_#1_Company_120_0_A_0_0_0\r\n");
+			object lastReport = Settings("PrisaDex.Properties.Settings")["LastCustomReport"];
+			try
+			{
+				using (MarketMonitorForm form = NewMonitor())
+				{
+					FormNew monitor = form.formNew;
+					monitor.InitPresentation();
+					monitor.dataManager.AddTickersGroup(WriteList(root, "Watch", "ALPH"));
+					Settings("PrisaDex.Properties.Settings")["LastCustomReport"] = report;
+					monitor.listAndCustomReport.PrepareReportAndView();
+					monitor.dataManager.customReportDictionary["ALPH"] = "Alpha Instruments";
+
+					monitor.listAndCustomReport.monitorWindowListAndCustom.DoRefresh();
+
+					Assert.Equal("Alpha Instruments", monitor.listAndCustomReport.monitorWindowListAndCustom.parts[0].fpSpread1_Sheet1.Cells[1, ConstantsHolder.countOfColumnInMonitorPart].Text);
+				}
+			}
+			finally
+			{
+				Settings("PrisaDex.Properties.Settings")["LastCustomReport"] = lastReport;
+			}
+		}
+
+		[Fact]
+		public void CustomReportColumnsLoadOnceTheMissingReportIsThere()
+		{
+			string root = NewUserArea();
+			string report = Path.Combine(root, "Names.RPD");
+			object lastReport = Settings("PrisaDex.Properties.Settings")["LastCustomReport"];
+			try
+			{
+				using (MarketMonitorForm form = NewMonitor())
+				{
+					FormNew monitor = form.formNew;
+					monitor.InitPresentation();
+					Settings("PrisaDex.Properties.Settings")["LastCustomReport"] = report;
+					monitor.listAndCustomReport.PrepareReportAndView();
+					File.WriteAllText(report, "Names\r\n  NAMES\r\n  DBCM\r\n  3_#1_Company_120_0_A_0_0_0\r\n");
+
+					monitor.listAndCustomReport.PrepareReportAndView();
+
+					Assert.Contains("Company", ItemsOf(monitor.sortCheckedListBox.Items));
+				}
+			}
+			finally
+			{
+				Settings("PrisaDex.Properties.Settings")["LastCustomReport"] = lastReport;
 			}
 		}
 

@@ -52,6 +52,46 @@ namespace Tests.ZBaseWrapper
 		}
 
 		[Fact]
+		public void InitWithAnInvalidReportDateKeepsTheStartOfTheWindow()
+		{
+			StringCollection history = MonthEnds(24);
+			string startDate = history[11];
+
+			using(Form form = new Form())
+			{
+				AccountHistory accountHistory = new AccountHistory();
+				form.Controls.Add(accountHistory);
+				form.Show();
+				accountHistory.Init(history, "MONTHLY", "USER DEFINED", "", startDate);
+
+				StringCollection dates = null;
+				string frequency = null, subFrequency = null, reportDate = null, outStartDate = null;
+				Assert.True(accountHistory.GetSettings(ref dates, ref frequency, ref subFrequency, ref reportDate, ref outStartDate, false));
+				Assert.Equal(startDate, outStartDate);
+				Assert.Equal(12, dates.Count);
+			}
+		}
+
+		[Fact]
+		public void InitWithAFrequencyTheComboLacksUsesTheShownFrequency()
+		{
+			StringCollection history = MonthEnds(24);
+
+			using(Form form = new Form())
+			{
+				AccountHistory accountHistory = new AccountHistory();
+				form.Controls.Add(accountHistory);
+				form.Show();
+				accountHistory.Init(history, "", "USER DEFINED", history[2], history[11]);
+
+				StringCollection dates = null;
+				string frequency = null, subFrequency = null, reportDate = null, startDate = null;
+				Assert.True(accountHistory.GetSettings(ref dates, ref frequency, ref subFrequency, ref reportDate, ref startDate, false));
+				Assert.Equal("DAILY", frequency);
+			}
+		}
+
+		[Fact]
 		public void GetSettingsWithoutHistoryReturnsNothing()
 		{
 			using(Form form = new Form())

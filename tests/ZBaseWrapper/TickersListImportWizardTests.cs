@@ -128,5 +128,43 @@ namespace Tests.ZBaseWrapper
 				Directory.Delete(dir, true);
 			}
 		}
+
+		[Fact]
+		public void FinishSavesASharesListWhenTheSharesColumnComesFirst()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "zbw_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			try
+			{
+				string input = Path.Combine(dir, "holdings.csv");
+				File.WriteAllLines(input, new string[] { "100,ibm", "250,msft" });
+
+				using(TickersListImportWizard wizard = new TickersListImportWizard())
+				{
+					wizard.filePath = input;
+					wizard.Show();
+					Application.DoEvents();
+
+					((RadioButton)Find(wizard, "radioButtonComma")).Checked = true;
+					((Button)Find(wizard, "buttonNext")).PerformClick();
+					Application.DoEvents();
+
+					DataGridView definitions = (DataGridView)Find(wizard, "ultraGridDataFormat").Controls[0];
+					Define(definitions, 0, "Shares");
+					Define(definitions, 1, "Ticker");
+
+					Timer timer = AnswerSaveDialog(Path.Combine(dir, "imported"));
+					((Button)Find(wizard, "buttonFinish")).PerformClick();
+					timer.Dispose();
+
+					Assert.Equal(Path.Combine(dir, "imported.txs"), wizard.filePath);
+					Assert.Equal(new string[] { "IBM\t100", "MSFT\t250" }, File.ReadAllLines(wizard.filePath));
+				}
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
 	}
 }
