@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
@@ -188,7 +189,7 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
             // The look-back dates are calendar offsets, not trading days. For example, 03/31/24
             // minus one month is 02/29/24, and minus 7 days is 03/24/24. FillArrayAgo then takes
             // the latest row on or before each date.
-            DateTime currentDateTime = Convert.ToDateTime(currentDate);
+            DateTime currentDateTime = DateTime.ParseExact(currentDate, "MM/dd/yy", CultureInfo.CurrentCulture);
             string dateString = Utils.DateTime(currentDateTime.AddDays(-7)).ToString();
             FillArrayAgo(ref weekAgo, dateString);
             dateString = Utils.DateTime(currentDateTime.AddMonths(-1)).ToString();
@@ -306,8 +307,8 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
             line12.Active = AdditionalServices.Default.TreasuryYieldMonth12Ago;
             line13.Active = AdditionalServices.Default.TreasuryYieldMonth24Ago;
 
-            // This override runs after the preferences are applied. Because CheckIfItWasChanged
-            // saves line7-line13 Active, a curve hidden here for lack of data can be saved as off.
+            // This override runs after the preferences are applied. CheckIfItWasChanged saves
+            // line7-line13 Active only for curves that have points, so this does not change the preference.
             if (line7.YValues.Count == 0)
             {
                 line7.Active = false;
@@ -693,7 +694,8 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
         private void bottomChart_MouseUp(object sender, MouseEventArgs e)
         {
             mouseIsDown = false;
-            cursorTool1_Change(null, lastEvent);
+            if (lastEvent != null)
+                cursorTool1_Change(null, lastEvent);
             cursorTool1.FollowMouse = false;
             efromMove = null;
         }// bottomChart_MouseUp
@@ -701,18 +703,19 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
         #region Form_Methods
         
         /// <summary>
-        /// Persists the visibility of all twelve series to the user settings. This runs after every
+        /// Persists the visibility of the twelve series to the user settings, skipping comparison
+        /// curves that have no points. This runs after every
         /// series draw, so every redraw writes the settings again.
         /// </summary>
         public override void CheckIfItWasChanged()
         {
-            AdditionalServices.Default.TreasuryYieldCurrent = line7.Active;
-            AdditionalServices.Default.TreasuryYieldWeek1Ago = line8.Active;
-            AdditionalServices.Default.TreasuryYieldMonth1Ago = line9.Active;
-            AdditionalServices.Default.TreasuryYieldMonth3Ago = line10.Active;
-            AdditionalServices.Default.TreasuryYieldMonth6Ago = line11.Active;
-            AdditionalServices.Default.TreasuryYieldMonth12Ago= line12.Active;
-            AdditionalServices.Default.TreasuryYieldMonth24Ago = line13.Active;
+            if (line7.YValues.Count > 0) AdditionalServices.Default.TreasuryYieldCurrent = line7.Active;
+            if (line8.YValues.Count > 0) AdditionalServices.Default.TreasuryYieldWeek1Ago = line8.Active;
+            if (line9.YValues.Count > 0) AdditionalServices.Default.TreasuryYieldMonth1Ago = line9.Active;
+            if (line10.YValues.Count > 0) AdditionalServices.Default.TreasuryYieldMonth3Ago = line10.Active;
+            if (line11.YValues.Count > 0) AdditionalServices.Default.TreasuryYieldMonth6Ago = line11.Active;
+            if (line12.YValues.Count > 0) AdditionalServices.Default.TreasuryYieldMonth12Ago= line12.Active;
+            if (line13.YValues.Count > 0) AdditionalServices.Default.TreasuryYieldMonth24Ago = line13.Active;
             AdditionalServices.Default.TreasuryYieldMO3 = line1.Active;
             AdditionalServices.Default.TreasuryYieldYR1 = line2.Active;
             AdditionalServices.Default.TreasuryYieldYR5 = line3.Active;
