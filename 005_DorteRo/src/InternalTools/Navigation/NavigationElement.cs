@@ -1253,15 +1253,15 @@ namespace DorteRo.InternalTools.Navigation
 			result.AppendFormat("displayInSideNavigation=\"{0}\" ", displayInSideNavigation);
 			result.AppendFormat("hiddenElement=\"{0}\" ", hiddenElement);
 			result.AppendFormat("executeElementInd=\"{0}\" ", executeElementInd);
-			// Only '&' is escaped, here and in internalParameter. Every other value goes into the
-			// attribute as it is.
-			nodeInOutData = displayName.Replace("&", "&amp;");
+			// '&', '"' and '<' are escaped, here and in internalParameter. Every other value goes
+			// into the attribute as it is.
+			nodeInOutData = displayName.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;");
 			result.AppendFormat("displayName=\"{0}\" ", nodeInOutData);
 			result.AppendFormat("groupName=\"{0}\" ", groupName);
 			result.AppendFormat("keyOfHolder=\"{0}\" ", keyOfHolder);
 			result.AppendFormat("initStateKey=\"{0}\" ", initStateKey);
 			result.AppendFormat("keyOfContextPresentation=\"{0}\" ", keyOfContextPresentation);
-			nodeInOutData = internalParameter.Replace("&", "&amp;");
+			nodeInOutData = internalParameter.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;");
 			result.AppendFormat("internalParameter=\"{0}\" ", nodeInOutData);
 			result.AppendFormat("keyOfFormat=\"{0}\" ", keyOfFormat);
 
@@ -1449,7 +1449,7 @@ namespace DorteRo.InternalTools.Navigation
 			
 			StringBuilder result = new StringBuilder();
 			result.Append("<element ");
-			nodeInOutData = displayName.Replace("&", "&amp;");
+			nodeInOutData = displayName.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;");
 			result.AppendFormat("displayName=\"{0}\" ", nodeInOutData);
 			result.AppendFormat("mainChartMin=\"{0}\" ", mainChartMin.ToString("F2"));
 			result.AppendFormat("mainChartMax=\"{0}\" ", mainChartMax.ToString("F2"));
