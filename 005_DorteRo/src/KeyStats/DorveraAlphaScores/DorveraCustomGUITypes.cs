@@ -155,10 +155,9 @@ namespace DorteRo.KeyStats.DorveraAlphaScores
 				// width to the left of the cell.
 				if (activePt > 0)
 				{
-                    // Example: ActivePart 37 with MaxParts 40 gives 37/10+1 = 4, so the fourth of
-                    // ten segments is marked. Values are mapped by tens, so this matches the
-                    // segment count only when MaxParts is 100.
-                    activePt = (activePt / 10) + 1;
+                    // Example: ActivePart 37 with MaxParts 40 gives (36*10)/40+1 = 10, so the last
+                    // of ten segments is marked. Values are scaled by MaxParts.
+                    activePt = ((activePt - 1) * 10 / maxParts) + 1;
 				}
 				else
 				{
@@ -267,12 +266,12 @@ namespace DorteRo.KeyStats.DorveraAlphaScores
 
 			// Get the value of the cell.
 			string str = string.Empty;
-			// Unlike GradientCellType, a null value is not checked here and throws at ToString.
+			// A null value leaves the text empty.
 			if (value is string)
 			{
 				str = (string)value;
 			}
-			else
+			else if (value != null)
 			{
 				str = value.ToString();
 			}
@@ -477,12 +476,12 @@ namespace DorteRo.KeyStats.DorveraAlphaScores
 
 			// Get the value of the cell.
 			string str = string.Empty;
-			// A null value throws here after the title has already been drawn.
+			// A null value leaves the text empty.
 			if (value is string)
 			{
 				str = (string)value;
 			}
-			else
+			else if (value != null)
 			{
 				str = value.ToString();
 			}
