@@ -125,10 +125,10 @@ namespace DorteRo.KeyStats.EarningsPerShare
                                 Double gaapSum = 0;
                                 string quoter = null;
                                 int noEmptyFields = 0;
-                                // If the yearly GAAP value is "N/A", the first four quarterly GAAP
+                                // If the yearly GAAP value is "N/A", up to the first four quarterly GAAP
                                 // values are summed. The sum is written once at least one is
                                 // valid. For example, 0.50, 0.60, N/A and 0.70 give "1.80".
-                                for (intFor = 0; intFor < 4; ++intFor)
+                                for (intFor = 0; intFor < 4 && intFor < gaapActEpsValues.Length; ++intFor)
                                 {
                                     quoter = (string)gaapActEpsValues[intFor]["value"];
                                     if (commonManagement.CommonFunctions.ValidateValue(quoter) == true)
