@@ -880,13 +880,18 @@ namespace DorteRo.KeyStats.EarningsPerShare
             val12M = "N/A";
 
             // This searches from the end towards the start and stops at the first equal date;
-            // start12M is left at the matched index, or at -1 if nothing matched. Both dates must
-            // parse, or Convert.ToDateTime throws.
+            // start12M is left at the matched index, or at -1 if nothing matched. Twelve-month
+            // entries with invalid dates are skipped.
             start12M = compaundEPS12MonthDate.Length - 1;
 
             while (start12M >= 0)
             {
                 curCompaundEPS12MonthDate = (string)(compaundEPS12MonthDate[start12M]["value"]);
+                if (!CommonFunctions.ValidateDate(curCompaundEPS12MonthDate))
+                {
+                    start12M--;
+                    continue;
+                }
                 comparsionName = DateTime.Compare(Convert.ToDateTime(date),
                     Convert.ToDateTime(curCompaundEPS12MonthDate));
 
