@@ -319,6 +319,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
             if (itemForChecking != null)
             {
                 DateTime curDay = DateTime.Now;
+                string previousHistoryPeriod = context.HistoryPeriod;
                 // The menu item's Tag carries the period key. It is stored before the switch, and
                 // custom and default then overwrite it.
                 context.HistoryPeriod = (string)itemForChecking.Tag;
@@ -388,7 +389,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
                             // A custom period is stored as "from;to". When the chosen end is today
                             // or later, the end is stored as the word "endDate", so the range
                             // keeps following the current day.
-                            context.HistoryPeriod = newMinDate.ToString("MM/dd/yyyy") + ";" + ((DateTime.Compare(DateTime.Today, endDate) > 0) ? endDate.ToString("MM/dd/yyyy") : "endDate");
+                            context.HistoryPeriod = newMinDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + ((DateTime.Compare(DateTime.Today, endDate) > 0) ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
 
                             context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
 
@@ -401,6 +402,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
                         {
                             // Cancelling the dialog returns before any menu, context or chart
                             // change is made.
+                            context.HistoryPeriod = previousHistoryPeriod;
                             return;
                         }
                     default:
