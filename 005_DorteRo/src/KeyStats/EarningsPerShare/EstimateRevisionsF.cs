@@ -1405,6 +1405,8 @@ namespace DorteRo.KeyStats.EarningsPerShare
             }
             catch (Exception)
             {
+                this.Cursor = Cursors.Default;
+                topChart.ResumeLayout(true);
             }
         }
 
@@ -2084,7 +2086,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
             double step = bar1.XValues.Maximum - bar1.XValues.Minimum;
             step = step / bar1.XValues.Count;
 
-            double fm = bar1.XValues[0];
+            double fm = bar1.XValues.Count > 0 ? bar1.XValues[0] : 0;
             // Label i and point i are moved together with bar i by position. This relies on the
             // first labels having been added in the same order as the bars, which holds because
             // the fill loops walk the rows from oldest to newest. Padding labels and points were
@@ -2595,10 +2597,19 @@ namespace DorteRo.KeyStats.EarningsPerShare
                 // The holder gets the new action and runs its InitState before mainInitStateKey is
                 // read back from it, so the metric key is current before Display runs and before
                 // the buttons are restyled.
-                customHolder.action = act;
-                customHolder.InitState(act);
-                mainInitStateKey = customHolder.action.initStateKey;
-                customHolder.Display(act);
+                if (customHolder != null)
+                {
+                    customHolder.action = act;
+                    customHolder.InitState(act);
+                    mainInitStateKey = customHolder.action.initStateKey;
+                    customHolder.Display(act);
+                }
+                else
+                {
+                    mainInitStateKey = act.initStateKey;
+                    InitRequests(action.initStateKey);
+                    DoDisplay();
+                }
                 InitTabsView(action.initStateKey);
                 // The context control must be a KeyStatsContextControl; any other type makes this
                 // cast throw InvalidCastException.
