@@ -250,7 +250,7 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
             {
                 if (CommonFunctions.ValidateValue((string)compaundQValue[i]["value"]))
                 {
-                    startFirstForecastDate = (plus4) ? i + 4 : i;
+                    startFirstForecastDate = (plus4) ? Math.Min(i + 4, compaundQDate.Length - 1) : i;
                     break;
                 }
             }
@@ -272,7 +272,15 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
             for (int i = compaundQDate.Length - 1; i >= 0; i--)
             {
                 string value = (string)compaundQDate[i]["value"];
+                if (!CommonFunctions.ValidateDate(value))
+                {
+                    continue;
+                }
                 dtNow = Convert.ToDateTime(value);
+                if (DateTime.Compare(dtNow, startAnyQuoterDt) < 0)
+                {
+                    continue;
+                }
                 dtFiscalQuoterEnd_temp = CommonFunctions.GetEndOfFiscalYear(dtNow, fiscalMonth);
 
                 if (dtFiscalQuoterEnd_temp > dtLastFiscalQuoterEnd)
