@@ -280,9 +280,8 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 					part_rect = new Rectangle();
 
 					part_rect.Y = cellRect.Y + place.Y + titleRect.Height / 3;
-					// Revenue tables use the cell X alone, without adding place.X as the EPS
-					// tables do.
-					part_rect.X = cellRect.X;
+					// Revenue tables add place.X to the cell X, as the EPS tables do.
+					part_rect.X = cellRect.X + place.X;
 					part_rect.Width = cellRect.Width;
 					part_rect.Height = cellRect.Height;
 
@@ -307,7 +306,7 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 					part_rect = new Rectangle();
 
 					part_rect.Y = cellRect.Y + place.Y - titleRect.Height / 2;
-					part_rect.X = cellRect.X;
+					part_rect.X = cellRect.X + place.X;
 					part_rect.Width = cellRect.Width;
 					part_rect.Height = cellRect.Height;
 
@@ -525,9 +524,9 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 			else
 			{
 				leftColumn = fpSpreadEPS.GetViewportLeftColumn(0);
-				// setColumn is the number of visible columns; if the viewport shows a single
-				// column it becomes 0 and the division below fails.
-				setColumn = fpSpreadEPS.GetViewportRightColumn(0) - leftColumn;
+				// setColumn is the number of visible columns; it is kept at least 1 so the
+				// division below does not fail.
+				setColumn = Math.Max(1, fpSpreadEPS.GetViewportRightColumn(0) - leftColumn);
 			}
 
 			// The scroll bar counts pages of setColumn columns, excluding two fixed columns, and
@@ -831,8 +830,8 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 															, fy0EstimateRevenue, fy1EstimateRevenue, fy2EstimateRevenue, fy3EstimateRevenue);
 				ConvertToQQ4Growth(compaundYearAnnualREV);
 
-				// The growth spread uses nareCountEPS here, not nareCountRevenue.
-				FillSpread_ActualAndEstimated(compaundYearAnnualRevenue, compaundYearAnnualREV, nareCountEPS
+				// The growth spread uses nareCountRevenue, as the revenue spread does.
+				FillSpread_ActualAndEstimated(compaundYearAnnualRevenue, compaundYearAnnualREV, nareCountRevenue
 															, fpSpreadRevenueChg, "#0.00"
 															, true, dictOneD, true
 															, fy0EstimateRevenue, fy1EstimateRevenue, fy2EstimateRevenue, fy3EstimateRevenue);
