@@ -40,7 +40,7 @@ namespace DorteRo.KeyStats.EstimateRevisions
                     // month in the next two. The day is set to the last day of that month, so
                     // "201906" becomes 06/30/2019.
                     currentFyeMonth = Convert.ToDateTime(temp.Substring(4, 2) + "/" + DateTime.DaysInMonth(int.Parse(temp.Substring(0, 4)),
-                        int.Parse(temp.Substring(4, 2))).ToString() + "/" + temp.Substring(0, 4));
+                        int.Parse(temp.Substring(4, 2))).ToString() + "/" + temp.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
 
                 }
             }
@@ -59,7 +59,7 @@ namespace DorteRo.KeyStats.EstimateRevisions
                 {
                     string temp = serverValue.Substring(0, serverValue.IndexOf('.'));
                     calendarFyeMonth = Convert.ToDateTime(temp.Substring(4, 2) + "/" + DateTime.DaysInMonth(int.Parse(temp.Substring(0, 4)),
-                        int.Parse(temp.Substring(4, 2))).ToString() + "/" + temp.Substring(0, 4));
+                        int.Parse(temp.Substring(4, 2))).ToString() + "/" + temp.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
 
                 }
             }
@@ -361,7 +361,7 @@ namespace DorteRo.KeyStats.EstimateRevisions
 
             {
                 string value = (string)items[0]["value"];
-                DateTime date = Convert.ToDateTime(value.Substring(4, 2) + "/" + value.Substring(6, 2) + "/" + value.Substring(0, 4));
+                DateTime date = DateTime.ParseExact(value, "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
                 rightSubTitle = date.ToString("MMM dd, yyyy");
             }
             else
@@ -653,12 +653,12 @@ namespace DorteRo.KeyStats.EstimateRevisions
                         }
                         else
                         {
-                            fpSpread1.Sheets[0].Cells[21, kol].Value = (valueRD / 4).ToString("#,##0") + "   ";
+                            fpSpread1.Sheets[0].Cells[21, kol].Value = valueRD.ToString("#,##0") + "   ";
                         }
                     }
                     else
                     {
-                        fpSpread1.Sheets[0].Cells[21, kol].Value = (valueRD / 4).ToString("#,##0") + "   ";
+                        fpSpread1.Sheets[0].Cells[21, kol].Value = valueRD.ToString("#,##0") + "   ";
                     }
                 }
                 else
@@ -779,12 +779,12 @@ namespace DorteRo.KeyStats.EstimateRevisions
                         }
                         else
                         {
-                            fpSpread1.Sheets[0].Cells[23, kol].Value = (srValueD / 4).ToString("#,##0.00") + "   ";
+                            fpSpread1.Sheets[0].Cells[23, kol].Value = srValueD.ToString("#,##0.00") + "   ";
                         }
                     }
                     else
                     {
-                        fpSpread1.Sheets[0].Cells[23, kol].Value = (srValueD / 4).ToString("#,##0.00") + "   ";
+                        fpSpread1.Sheets[0].Cells[23, kol].Value = srValueD.ToString("#,##0.00") + "   ";
                     }
                 }
                 else
