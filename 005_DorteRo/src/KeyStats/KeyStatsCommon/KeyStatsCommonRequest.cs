@@ -335,13 +335,13 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 
         /// <summary>
         /// For a peer-group comparison, clones the matched row once for each "_"-separated ticker
-        /// in the first peer group. Each clone takes its cell from cmpCell. This reads col[0], so
-        /// the collection must not be empty.
+        /// in the first peer group. Each clone takes its cell from cmpCell. With an empty
+        /// collection (no peer group loaded) nothing is cloned.
         /// </summary>
         private static void CompliteMetricRequestForPeerGroup(bool itIsPeerGroup, StringCollection col, DataRow[] rows, DataTable elm)
         {
             DataRow r = null;
-            if (itIsPeerGroup)
+            if (itIsPeerGroup && col.Count > 0)
             {
                 string[] strs = col[0].Split('_');
                 foreach (string s in strs)
@@ -1295,7 +1295,8 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 			// Gets the rows without a consensus name, so only the actual series is removed.
 			DataRow[] deleteRows = GetResponseByKey(requestKey, name, null, cellName, type);
 			for(int i = deleteRows.Length - 1; i >= 0; i--)
-				deleteRows[i].Delete();
+				if(deleteRows[i].RowState != DataRowState.Detached)
+					deleteRows[i].Delete();
 			responseStorageDoc.Tables["elm"].AcceptChanges();
 		}
 
@@ -2026,15 +2027,15 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 				TimeSpan sSpan = csd.Subtract(fi.LastWriteTime);
 				if(!aggregareData)
 				{
-					// With "Header", the file is fetched again once its age in whole seconds (the
-					// Seconds part, 0-59) is above 5, or when the file is under 2 bytes. Because
+					// With "Header", the file is fetched again once its total age is above 5
+					// seconds, or when the file is under 2 bytes. Because
 					// of operator precedence, fi.Length < 2 forces a fetch for every key.
 					if((mainForm != null && mainForm.executeManager.ForceRefreshCach)
 						||
 						(
 							(logFileKey != "Header" && minSpan.TotalMinutes > Settings.Default.CacheTimeMinutes) 
 							||
-							(logFileKey == "Header" && sSpan.Seconds > 5 || fi.Length < 2)
+							(logFileKey == "Header" && sSpan.TotalSeconds > 5 || fi.Length < 2)
 						)
 					)
 					{
@@ -3845,8 +3846,8 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 
 					//Each line should be sperated " CATD" because after composite cashing eac line will be started this way
 					string[] split = new string[]{@"|CATD"};
-					string[] compositeLines = responseStr.Substring(5,responseStr.Length-5).Split(split, StringSplitOptions.None);
-					for(int compositeLinesIter = 1; compositeLinesIter < compositeLines.Length - 1; compositeLinesIter++)
+					string[] compositeLines = responseStr.Substring(5,responseStr.Length-5).TrimEnd('|').Split(split, StringSplitOptions.RemoveEmptyEntries);
+					for(int compositeLinesIter = 1; compositeLinesIter < compositeLines.Length; compositeLinesIter++)
 					{
 						compositeLines[compositeLinesIter] = "CATD" + compositeLines[compositeLinesIter];
 					}
@@ -3854,7 +3855,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 					string[] setOfDates = null;	//date
 					string[] setOfValues = null;	//val
 
-					for(int compositeLinesIter = 0; compositeLinesIter < compositeLines.Length - 1; compositeLinesIter++)
+					for(int compositeLinesIter = 0; compositeLinesIter < compositeLines.Length; compositeLinesIter++)
 					{
 						string[] compositeLineSplit = null;
 
