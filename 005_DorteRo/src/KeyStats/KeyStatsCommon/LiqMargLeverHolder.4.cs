@@ -489,7 +489,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon {
 
             this.ToolbarsManager.Toolbars[0].Tools["Data"].SharedProps.Visible = this.topChart.Visible;
 
-            if (this.mainForm != null)
+            if (this.mainForm != null && this.action != null)
                 {
                 this.ToolbarsManager.Toolbars[0].Tools["3"].SharedProps.ToolTipText = this.mainForm.navigationManagerForStockTickers.GetToolTipForLocalExplorer(this.action.path.Substring(0, 3));
                 }
@@ -709,7 +709,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon {
 
                 if (this.line5.Active == true)
                     {
-                    ind = CommonFunctions.NearestPoint(this.line5, e.x, e.x);    
+                    ind = CommonFunctions.NearestPoint(this.line5, e.x, e.y);    
                     if (ind > 0)
                         {
                         this.line2.Title = compareName + ": " + this.FormatValueByState(this.line5.ValueMarkText(ind)) + "  " + (Convert.ToDateTime(Utils.DateTimeToStr(this.line5.XValues[ind])).ToString("MM/dd/yy"));
@@ -727,7 +727,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon {
 
                 if (this.line6.Active == true)
                     {
-                    ind = CommonFunctions.NearestPoint(this.line6, e.x, e.x);
+                    ind = CommonFunctions.NearestPoint(this.line6, e.x, e.y);
                     if (ind > 0)
                         {
                         this.line3.Title = this.context.ticker + " relative to " + compareName + ": " + this.FormatValueByState(this.line6.ValueMarkText(ind)) + "  " + (Convert.ToDateTime(Utils.DateTimeToStr(this.line6.XValues[ind])).ToString("MM/dd/yy"));
