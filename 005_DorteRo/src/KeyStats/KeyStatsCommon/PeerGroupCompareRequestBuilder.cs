@@ -149,6 +149,15 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 
                                         }
 
+                                        // A last item of a different metric forms a group of one,
+                                        // whose median is its own value.
+                                        if (i == (j - 1) && sTickerForMedian != sTickerFromString && String.CompareOrdinal("-999900.00", tempItemValues[2]) != 0 && CommonFunctions.ValidateValue(tempItemValues[2]))
+                                        {
+                                            DataRow[] drLast = dataTableMetrics.Select(string.Format(" item='{0}' ", sTickerFromString));
+                                            if (drLast.Length > 0)
+                                                drLast[0]["value"] = Convert.ToDouble(tempItemValues[2]).ToString();
+                                        }
+
                                         // Starts the next group with the item that triggered the
                                         // change, so its value is not lost.
                                         sTickerForMedian = sTickerFromString;
