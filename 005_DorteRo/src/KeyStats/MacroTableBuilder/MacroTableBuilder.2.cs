@@ -3,6 +3,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -402,6 +403,11 @@ namespace DorteRo.KeyStats.MacroTableBuilder
         {
             selectedCategoryIndex = comboBoxAggFilter.SelectedIndex;
             XmlNodeList categorys = docStructure.SelectNodes("root/category");
+            if (selectedCategoryIndex < 0 || categorys[selectedCategoryIndex] == null)
+            {
+                selectedEconomics = new string[0];
+                return;
+            }
             selectedCategory = categorys[selectedCategoryIndex].ChildNodes[0].ChildNodes[0].Value;
             int countEconomics = categorys[selectedCategoryIndex].LastChild.ChildNodes.Count;
             XmlNodeList nodeEconomics = categorys[selectedCategoryIndex].LastChild.ChildNodes;
@@ -443,7 +449,7 @@ namespace DorteRo.KeyStats.MacroTableBuilder
 
             economicsCollection.Clear();
             // Series in the data file are separated by '|'.
-            string[] records = economicsData.Split('|');
+            string[] records = (economicsData ?? string.Empty).Split('|');
 
             for (int i = 0; i < records.Length; i++)
             {
@@ -465,7 +471,7 @@ namespace DorteRo.KeyStats.MacroTableBuilder
                             // (1.5 on 2001-01-01, 2.0 on 2002-01-01). The bound j < Length - 1
                             // stops before an unpaired trailing field, so a final value without a
                             // date is ignored.
-                            pr1.Add(Convert.ToDateTime(splitStats[j + 1]), Convert.ToDouble(splitStats[j]));
+                            pr1.Add(Convert.ToDateTime(splitStats[j + 1]), Convert.ToDouble(splitStats[j], CultureInfo.InvariantCulture));
                             j = j + 2;
                             countOfRecords++;
                         }
@@ -496,10 +502,10 @@ namespace DorteRo.KeyStats.MacroTableBuilder
                 {
                     DateTime date;
                     // Keys are expected to begin with yyyyMMdd and are rearranged to MM/dd/yyyy,
-                    // e.g. "20250314" becomes "03/14/2025"; TryParse reads it with the current
+                    // e.g. "20250314" becomes "03/14/2025"; TryParse reads it with the invariant
                     // culture, and a key that does not parse leaves maxEnabledDate unchanged.
                     string d = lastFurureDate.Substring(4, 2) + "/" + lastFurureDate.Substring(6, 2) + "/" + lastFurureDate.Substring(0, 4);
-                    if (DateTime.TryParse(d, out date))
+                    if (DateTime.TryParse(d, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
                     {
                         maxEnabledDate = date;
                     }
@@ -792,7 +798,11 @@ namespace DorteRo.KeyStats.MacroTableBuilder
                 line1.Clear();
                 // The chart is filled only from series that parsed in
                 // CollectDataDictionaryBySelectedEconomics, looked up by the ID from the cell Tag.
-                Line economic = economicsCollection[econID];
+                Line economic;
+                if (!economicsCollection.TryGetValue(econID, out economic))
+                {
+                    return collect;
+                }
                 for (int z = 0; z < economic.XValues.Count; z++)
                 {
                     line1.Add(economic.XValues[z], economic.YValues[z]);
