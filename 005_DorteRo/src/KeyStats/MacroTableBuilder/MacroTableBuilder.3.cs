@@ -231,13 +231,13 @@ namespace DorteRo.KeyStats.MacroTableBuilder
             fpSpread_MacroTable.Sheets[0].Cells.Get(3, 7).Value = Q3name;
             fpSpread_MacroTable.Sheets[0].Cells.Get(3, 8).Value = Q2name;
             fpSpread_MacroTable.Sheets[0].Cells.Get(3, 9).Value = Q1name;
-            // The year headers come from today's date, Year5 to Year2, not from the y1year..y4year
-            // values returned by Quoters. The annual values below are always the last four points
+            // The year headers come from the y4year..y1year values returned by Quoters, oldest
+            // first. The annual values below are always the last four points
             // of each annual series.
-            fpSpread_MacroTable.Sheets[0].Cells.Get(3, 10).Value = Year5.ToString();
-            fpSpread_MacroTable.Sheets[0].Cells.Get(3, 11).Value = Year4.ToString();
-            fpSpread_MacroTable.Sheets[0].Cells.Get(3, 12).Value = Year3.ToString();
-            fpSpread_MacroTable.Sheets[0].Cells.Get(3, 13).Value = Year2.ToString();
+            fpSpread_MacroTable.Sheets[0].Cells.Get(3, 10).Value = y4year.ToString();
+            fpSpread_MacroTable.Sheets[0].Cells.Get(3, 11).Value = y3year.ToString();
+            fpSpread_MacroTable.Sheets[0].Cells.Get(3, 12).Value = y2year.ToString();
+            fpSpread_MacroTable.Sheets[0].Cells.Get(3, 13).Value = y1year.ToString();
 
             //Выделение памяти под вывод необходимого для представления количества строк
             fpSpread_MacroTable.Sheets[0].RowCount = 4 + selectedEconomics.Length;
