@@ -230,7 +230,7 @@ namespace DorteRo.KeyStats.ReturnOnCapital {
 							// "01/15/2015;06/30/2020". When the chosen end is today or later, the
 							// literal "endDate" replaces the end date so the range keeps following
 							// today.
-							context.HistoryPeriod=minDate.ToString("MM/dd/yyyy")+";"+ (DateTime.Compare(DateTime.Today,endDate)>0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+							context.HistoryPeriod=minDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)+";"+ (DateTime.Compare(DateTime.Today,endDate)>0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
 							context.SaveCustomHistoryInterval=string.Copy(context.HistoryPeriod);
 							customEndDate=!context.HistoryPeriod.Contains("endDate");
 						} else 
@@ -425,7 +425,7 @@ namespace DorteRo.KeyStats.ReturnOnCapital {
 					}
 				}
 				if (line2.Active) {
-					seriesPointNo=CommonFunctions.NearestPoint(line2,e.x,e.x);
+					seriesPointNo=CommonFunctions.NearestPoint(line2,e.x,e.y);
 					if (seriesPointNo>0) {
 						line7.Title=currentAgregateName+": "+FormatValueByState(line2.ValueMarkText(seriesPointNo))+"  "+Convert.ToDateTime(Steema.TeeChart.Utils.DateTimeToStr(line2.XValues[seriesPointNo])).ToString("MM/dd/yy");
 					}
@@ -438,7 +438,7 @@ namespace DorteRo.KeyStats.ReturnOnCapital {
 				}
 			
 				if (line9.Active) {
-					seriesPointNo=CommonFunctions.NearestPoint(line9,e.x,e.x);
+					seriesPointNo=CommonFunctions.NearestPoint(line9,e.x,e.y);
 					if (seriesPointNo>0) {
 						line8.Title=context.ticker+" relative to "+currentAgregateName+": "+FormatValueByState(line9.ValueMarkText(seriesPointNo))+"  "+Convert.ToDateTime(Steema.TeeChart.Utils.DateTimeToStr(line9.XValues[seriesPointNo])).ToString("MM/dd/yy");
 					}
