@@ -133,9 +133,9 @@ namespace DorteRo.KeyStats.Revenue
             endDate = DateTime.Today;
             customEndDate = false;
             string[] arParams = context.HistoryPeriod.Split(';');
-            if (arParams.Length > 1 && CommonFunctions.ValidateDate(arParams[1]))
+            if (arParams.Length > 1 && CommonFunctions.TryParseHistoryDate(arParams[1], out DateTime savedTo))
             {
-                endDate = Convert.ToDateTime(arParams[1]);
+                endDate = savedTo;
                 customEndDate = true;
             }
         }
@@ -472,9 +472,11 @@ namespace DorteRo.KeyStats.Revenue
                 }
             }
 
-            // Runs only in the dollar state, even though the header for that state says "TTM $".
-            // The TTM values reaching the fill step below are the rewritten ones.
-            if (topState == stateOfTopChart.topDollar)
+            // Runs in the percent Q/Q-1 state, whose header says "TTM % Q/Q-1". The peer group's
+            // values come as an index based at 100, which the percent state converts itself, so
+            // they are rewritten in the dollar state instead, whose right axis shows them as a
+            // percentage. The TTM values reaching the fill step below are the rewritten ones.
+            if (cellName == "cmpFakeCell" && context.compareCode == "PeerGroup" ? topState == stateOfTopChart.topDollar : topState == stateOfTopChart.topPercent)
             {
                 ReCalculateTTM_To_TTMQQ1(cellName, RevenueTTM_Q1Date, RevenueTTM_Q1Value);
             }
@@ -610,8 +612,8 @@ namespace DorteRo.KeyStats.Revenue
             string actualDate;
             string actualValue;
             int count = compaundRevenue12MonthDate.Length;
-            // In the dollar state the last row is left out. After the rewrite above, that row
-            // always holds "N/A" once its pair had valid dates.
+            // In the dollar state the last row is left out. That row is the oldest one, which the
+            // TTM rewrite blanks with "N/A" once its pair had valid dates.
             if (topState == stateOfTopChart.topDollar) // так сделано для того чтобы для топ чарт в состоянии $ TTM (не показывать последних данных)
             {
                 count--;
