@@ -180,9 +180,10 @@ namespace DorteRo.KeyStats.Revenue
     {
       int indexOfDateInHistory = 0;
 
-      // Only the last actual value is validated, but the fill-in below reads date 0 and writes
-      // value 0. The index found becomes the end of the estimate range.
-      if (((string)RevenueQQ4ActualValue[RevenueQQ4ActualValue.Length-1]["value"]).ValidateValue() == false)
+      // Only the newest actual value (row 0, rows run newest first) is validated, and the fill-in
+      // below reads the date of that same row and writes its value. The index found becomes the
+      // end of the estimate range.
+      if (((string)RevenueQQ4ActualValue[0]["value"]).ValidateValue() == false)
       {
         indexOfDateInHistory = GetIndexOfDate((string)RevenueQQ4ActualDate[0]["value"], compaundQQ4RevenueQDate, 0);
         if (indexOfDateInHistory != -1)
@@ -330,6 +331,7 @@ namespace DorteRo.KeyStats.Revenue
       DateTime tmpDateTime2 = DateTime.Now;
       for (k = compaundRevenueQDate.Length - 1; k >= 0; k--)
       {
+        if (((string)compaundRevenueQDate[k]["value"]).ValidateDate() == false) continue;
         histDateTime = Convert.ToDateTime((string)compaundRevenueQDate[k]["value"]);
         if ((customEndDate == false && NoEstimates == false) || DateTime.Compare(endDate, histDateTime) >= 0)
         {
@@ -495,7 +497,7 @@ namespace DorteRo.KeyStats.Revenue
       while (start12M >= 0)
       {
         current12MonthDate = (string)compaundRevenue12MonthDate[start12M]["value"];
-        compareResult = DateTime.Compare(Convert.ToDateTime(date), Convert.ToDateTime(current12MonthDate));
+        compareResult = current12MonthDate.ValidateDate() ? DateTime.Compare(Convert.ToDateTime(date), Convert.ToDateTime(current12MonthDate)) : -1;
         if (compareResult == 0)
         {
           val12M = (string)compaundRevenue12MonthValue[start12M]["value"];
