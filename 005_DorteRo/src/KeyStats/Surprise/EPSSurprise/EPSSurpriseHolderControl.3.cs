@@ -91,15 +91,15 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
 
 					if( bottomLeft )
 					{
-						rect = new Rectangle( place.X, place.Y + splitContainer3.Panel1.Height + 2, splitContainer3.Panel1.Width, splitContainer3.Panel1.Height );
+						rect = new Rectangle( place.X, place.Y + splitContainer2.Panel1.Height + 2, splitContainer3.Panel1.Width, splitContainer3.Panel1.Height );
 						earningsSurpriseDollartChart.Chart.Draw( graphics, rect );
 					}
 
 					if( bottomRight )
 					{
-						// The vertical offset comes from splitContainer2 here but from
-						// splitContainer3 in the bottom-left case, so the two bottom charts start
-						// at different heights when those panels differ in size.
+						// The vertical offset comes from splitContainer2 here as in the
+						// bottom-left case, so the two bottom charts start at the same height
+						// below the top row.
 						rect = new Rectangle( place.X + splitContainer3.Panel1.Width + 2, place.Y + splitContainer2.Panel1.Height + 2, splitContainer3.Panel2.Width, splitContainer3.Panel2.Height );
 						earningsSurprisePersenttChart.Chart.Draw( graphics, rect );
 					}
@@ -619,7 +619,7 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
 							// A ReportDate value of length 8 is read as yyyyMMdd and rebuilt as
 							// MM/dd/yyyy before conversion, so "20230415" becomes 04/15/2023 and
 							// shows as "04/15".
-							DateTime dateToDisplay = Convert.ToDateTime( responseValue.Substring( 4, 2 ) + "/" + responseValue.Substring( 6, 2 ) + "/" + responseValue.Substring( 0, 4 ) );
+							DateTime dateToDisplay = Convert.ToDateTime( responseValue.Substring( 4, 2 ) + "/" + responseValue.Substring( 6, 2 ) + "/" + responseValue.Substring( 0, 4 ), System.Globalization.CultureInfo.InvariantCulture );
 							dateUsedForD = dateToDisplay;
 							responseValue = dateToDisplay.ToString( factor );
 							// The cell is forced to text so that the "MM/dd" string is not
