@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -800,6 +801,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
                 // The capture covers the whole right panel at its current size.
                 DorteRo.commonManagement.CommonFunctions.CopyToClipboard(hClipboardFrame, this.rightPanel.Width, rightPanel.Height, true);
                 sprd.HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.AsNeeded;
+                sprd.VerticalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.AsNeeded;
                 sprd.Refresh();
                 Application.DoEvents();
             }
@@ -870,7 +872,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
                 // Keys are expected as yyyyMMdd. They are rebuilt as MM/dd/yyyy before parsing, so
                 // 20240315 becomes "03/15/2024". Keys shorter than 8 characters, or keys that do
                 // not parse, leave maxEnabledDate at today.
-                if (lastDate.Length >= 8 && DateTime.TryParse(lastDate.Substring(4, 2) + "/" + lastDate.Substring(6, 2) + "/" + lastDate.Substring(0, 4), out lastFutureDate))
+                if (lastDate.Length >= 8 && DateTime.TryParse(lastDate.Substring(4, 2) + "/" + lastDate.Substring(6, 2) + "/" + lastDate.Substring(0, 4), CultureInfo.InvariantCulture, DateTimeStyles.None, out lastFutureDate))
                     maxEnabledDate = lastFutureDate;
             }
         }
