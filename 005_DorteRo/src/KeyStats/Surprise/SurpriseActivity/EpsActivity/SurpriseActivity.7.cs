@@ -407,7 +407,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 
                                 }
                                 else 
-                                  if ((!double.IsNaN(realValueF1)) && (!double.IsNaN(surpriseF1)) && (Math.Abs(realValueF1) > 0.00001))
+                                  if ((!double.IsNaN(realValueF1)) && (!double.IsNaN(surpriseF1)) && (Math.Abs(surpriseF1) > 0.00001))
                                   {
                                       // Percentage gap of the guidance midpoint over field 31,
                                       // e.g. 1.2 against 1.0 gives (1.2 - 1.0) / 1.0 * 100 = 20.
@@ -507,7 +507,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
                                     }
                                 }
                                 else
-                                    if ((!double.IsNaN(realValueF1Stand)) && (!double.IsNaN(surpriseSales)) && (Math.Abs(realValueF1Stand) > 0.00001))
+                                    if ((!double.IsNaN(realValueF1Stand)) && (!double.IsNaN(surpriseSales)) && (Math.Abs(surpriseSales) > 0.00001))
                                     {
                                         // E.g. guidance 110 against 100 gives (110 - 100) / 100 *
                                         // 100 = 10.
