@@ -183,7 +183,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity {
                         case 11:
                             // The text "999.000" marks a missing value and is never parsed, so
                             // those rows keep the sentinel.
-                            if (!arr[51].Trim().Equals("999.000")) {
+                            if (arr.Length > 51 && !arr[51].Trim().Equals("999.000")) {
                                 d = 0d;
                                 if (double.TryParse(arr[51], out d))
                                     dd = d;
@@ -548,14 +548,14 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity {
                         }
                         break;
                     case 11:
-                        if (!arr[51].Trim().Equals("999.000")) {
+                        if (arr.Length > 51 && !arr[51].Trim().Equals("999.000")) {
                             d = 0d;
                             if (double.TryParse(arr[51], out d))
                                 dd = d;
                         }
                         break;
                     case 12:
-                        if (!arr[52].Trim().Equals("999.000")) {
+                        if (arr.Length > 52 && !arr[52].Trim().Equals("999.000")) {
                             d = 0d;
                             if (double.TryParse(arr[52], out d))
                                 dd = d;
