@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
@@ -373,9 +374,9 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
                     // dateTimePickerSurprise_ValueChanged. Without it, the change would recurse
                     // into another lookup.
                     setActualData = true;
-                    // The key is rebuilt in MM/dd/yyyy order and parsed. If parsing fails, newDate
+                    // The key is parsed in its yyyyMMdd form. If parsing fails, newDate
                     // keeps the date from the lookup.
-                    if (futureDate != null && DateTime.TryParse(String.Format("{0}/{1}/{2}", futureDate.Substring(4, 2), futureDate.Substring(6, 2), futureDate.Substring(0, 4)), out var dt))
+                    if (futureDate != null && DateTime.TryParseExact(futureDate, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var dt))
                     {
                         newDate = dt;
                     }
@@ -415,7 +416,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 
                         // If the earliest matching key does not parse, the next key is tried
                         // instead, when there is one.
-                        if (!DateTime.TryParse(String.Format("{0}/{1}/{2}", futureDate.Substring(4, 2), futureDate.Substring(6, 2), futureDate.Substring(0, 4)), out var dt) && itemsList.Length > 1)
+                        if (!DateTime.TryParseExact(futureDate, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var dt) && itemsList.Length > 1)
                             futureDate = itemsList[1];
                     }
                 }
@@ -436,7 +437,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
                 try
                 {
                     setActualData = true;
-                    if (futureDate != null && DateTime.TryParse(String.Format("{0}/{1}/{2}", futureDate.Substring(4, 2), futureDate.Substring(6, 2), futureDate.Substring(0, 4)), out var dt))
+                    if (futureDate != null && DateTime.TryParseExact(futureDate, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var dt))
                     {
                         newDate = dt;
                     }
