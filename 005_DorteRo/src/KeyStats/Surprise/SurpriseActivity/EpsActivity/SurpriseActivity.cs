@@ -479,7 +479,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 	        this.comboBoxAggFilter.DropDownWidth = (int)maxWidth;
             this.comboBoxAggFilter.EndUpdate();
 
-            if (AdditionalServices.Default.SurpriseActivityFilterCode == -3)
+            if ((AdditionalServices.Default.SurpriseActivityFilterCode == -3) && (this.comboBoxAggFilter.DisplayMember == "TableFiltersEx.NameOfFilter"))
             {
                 // Index 4 is the code -3 row, which is the fifth fixed row of TableFiltersEx. The
                 // method returns here and skips the code lookup below.
