@@ -564,7 +564,7 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
                     // Values are rounded to two decimals for display only. The table columns use
                     // their own format string.
                     candleHigh.Add(currentAdjustedForViewing, Math.Round(high, 2), Math.Round(close, 2), Math.Round(high, 2), Math.Round(close, 2));
-                    candleLow.Add(currentAdjustedForViewing, Math.Round(high, 2), Math.Round(close, 2), Math.Round(high, 2), Math.Round(high, 2));
+                    candleLow.Add(currentAdjustedForViewing, Math.Round(low, 2), Math.Round(close, 2), Math.Round(low, 2), Math.Round(low, 2));
                     if (!Double.IsNaN(median))
                     {
                         medianPoints.Add(currentAdjustedForViewing, Math.Round(median, 2));
