@@ -349,8 +349,8 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
             intervalChangeView = true;
             DoDisplay();//to force the graphic to be macroed
 
-			double values = 0;
-			double valueh = 0;		
+			double values = cursorToolIntervalRight.XValue;
+			double valueh = cursorToolIntervalLeft.XValue;		
 			// On a context refresh the cursors keep their positions. On a fresh open the right
 			// cursor goes to the last x and the left cursor to the midpoint.
 			if (!itisRefreshByContext)
@@ -367,7 +367,7 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 			panelIntervalChange.BringToFront();
 			panelIntervalChange.Visible = true;
 			intervalChangeIsDisplayed = true;
-			// These writes reuse the locals, which stay 0 on a context refresh, and they come
+			// These writes reuse the locals, which keep the cursor positions on a context refresh, and they come
 			// after the flag is set so the change handlers run.
 			cursorToolIntervalRight.XValue = values;
 			cursorToolIntervalLeft.XValue = valueh;
@@ -609,9 +609,9 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 			double rightCompare = -1;
 			double percentageMain = double.NaN;
 			double percentageCompare = double.NaN;
-			// reqValueMain is dereferenced here without the null check used above, and the indexes
-			// are not bounds-checked.
-			if ((reqValueMain.Length != 0) && (CommonFunctions.ValidateValue((string)reqValueMain[leftIndMain]["value"])) && (CommonFunctions.ValidateValue((string)reqValueMain[rightIndMain]["value"])))
+			// reqValueMain is checked for null and both indexes are bounds-checked before the
+			// values are read.
+			if ((reqValueMain != null) && (reqValueMain.Length != 0) && (leftIndMain >= 0) && (rightIndMain >= 0) && (leftIndMain < reqValueMain.Length) && (rightIndMain < reqValueMain.Length) && (CommonFunctions.ValidateValue((string)reqValueMain[leftIndMain]["value"])) && (CommonFunctions.ValidateValue((string)reqValueMain[rightIndMain]["value"])))
 			{
 				leftMain = Convert.ToDouble(((string)reqValueMain[leftIndMain]["value"]));
 				rightMain = Convert.ToDouble(((string)reqValueMain[rightIndMain]["value"]));
