@@ -560,7 +560,7 @@ namespace DorteRo.MFKeyCenter
                 DataRow[] rows = requestManagerMain.GetResponseByKey("MFKeyCenterBottom", null, null, null, null);
                 FillSpread(rows, MFFpSpreadBottom, false, false);
 
-                string s = mfMainChart.indexName.Substring(0, 11).Trim();
+                string s = mfMainChart.indexName.Substring(0, Math.Min(11, mfMainChart.indexName.Length)).Trim();
                 if (s.IndexOf('(') != -1)
                 {
                     s = s.Substring(0, s.IndexOf('('));
