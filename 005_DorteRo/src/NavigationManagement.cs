@@ -872,9 +872,11 @@ namespace DorteRo
 					case 4:
 						if (nextLev3 != prevLev3)
 						{
+							bool sameLev1 = nextLev1 == prevLev1;
+							bool sameLev2 = sameLev1 && nextLev2 == prevLev2;
 							InitLevel(dr, ref prevETFCategoryFull, ref prevLev0, ref prevLev1, ref prevLev2, ref prevLev3, 
 								ref prevLevelsCount, separators);
-							if (nextLev2 == prevLev2)
+							if (sameLev2)
 							{
 								node2 = new UltraTreeNode( System.Convert.ToString( i ) + "rootTwo" , nextLev3 );
 								node2.Tag = dr;
@@ -901,7 +903,7 @@ namespace DorteRo
 							{
 								InitLevel(dr, ref prevETFCategoryFull, ref prevLev0, ref prevLev1, ref prevLev2, ref prevLev3, 
 									ref prevLevelsCount, separators);
-								if (nextLev1 == prevLev1)
+								if (sameLev1)
 								{
 									node1 = new UltraTreeNode( System.Convert.ToString( i ) + "rootOne" , nextLev2 );
 									node1.Tag = dr;
@@ -912,22 +914,31 @@ namespace DorteRo
 										tree.Nodes.Add(node0);
 									}
 									node0.Nodes.Add(node1);
+									node2 = new UltraTreeNode( System.Convert.ToString( i ) + "rootTwo" , nextLev3 );
+									node2.Tag = dr;
+									node1.Nodes.Add(node2);
 
 									// Добавим вершину последнего уровня (Двойное имя - чтобы можно было показать и ticker
 									node3 = new UltraTreeNode( System.Convert.ToString( i ) , (string)dr["Company"] + " (" + (string)dr["Ticker"] + ")" );
 									node3.Tag = dr;
-									node1.Nodes.Add(node3);
+									node2.Nodes.Add(node3);
 								}
 								else
 								{
 									node0 = new UltraTreeNode( System.Convert.ToString( i ) + "root" , nextLev1 );
 									node0.Tag = dr;
 									tree.Nodes.Add(node0);
+									node1 = new UltraTreeNode( System.Convert.ToString( i ) + "rootOne" , nextLev2 );
+									node1.Tag = dr;
+									node0.Nodes.Add(node1);
+									node2 = new UltraTreeNode( System.Convert.ToString( i ) + "rootTwo" , nextLev3 );
+									node2.Tag = dr;
+									node1.Nodes.Add(node2);
 
 									// Добавим вершину последнего уровня (Двойное имя - чтобы можно было показать и ticker
 									node3 = new UltraTreeNode( System.Convert.ToString( i ) , (string)dr["Company"] + " (" + (string)dr["Ticker"] + ")" );
 									node3.Tag = dr;
-									node0.Nodes.Add(node3);
+									node2.Nodes.Add(node3);
 
 								}
 							}
@@ -935,6 +946,24 @@ namespace DorteRo
 							// other rows is the same
 						else
 						{
+							if (node2 == null)
+							{
+								node2 = new UltraTreeNode( System.Convert.ToString( i ) + "rootTwo" , nextLev3 );
+								node2.Tag = dr;
+								if (node1 == null)
+								{
+									node1 = new UltraTreeNode( System.Convert.ToString( i ) + "rootOne" , nextLev2 );
+									node1.Tag = dr;
+									if (node0 == null)
+									{
+										node0 = new UltraTreeNode( System.Convert.ToString( i ) + "root" , nextLev1 );
+										node0.Tag = dr;
+										tree.Nodes.Add(node0);
+									}
+									node0.Nodes.Add(node1);
+								}
+								node1.Nodes.Add(node2);
+							}
 							// Добавим вершину последнего уровня (Двойное имя - чтобы можно было показать и ticker
 							node3 = new UltraTreeNode( System.Convert.ToString( i ) , (string)dr["Company"] + " (" + (string)dr["Ticker"] + ")" );
 							node3.Tag = dr;
@@ -1198,7 +1227,9 @@ namespace DorteRo
 				if (isCustomViews)
 				{
 					string folderCustomViews = string.Format("{0}\\CustomViews", DorteRo.Constants.ConstantsHolder.userRootDir);
-					string[] entriesCustomViews = System.IO.Directory.GetFiles(folderCustomViews, "*.vws", System.IO.SearchOption.AllDirectories);
+					string[] entriesCustomViews = System.IO.Directory.Exists(folderCustomViews)
+						? System.IO.Directory.GetFiles(folderCustomViews, "*.vws", System.IO.SearchOption.AllDirectories)
+						: new string[0];
 					// The Custom Views group is hidden while the user folder, including its
 					// sub-folders, holds no .vws file.
 					root.Visible = entriesCustomViews.Length != 0;
@@ -3551,7 +3582,9 @@ namespace DorteRo
 
 							string folderCustomViews = string.Format("{0}\\CustomViews", DorteRo.Constants.ConstantsHolder.userRootDir);
 							string[] entriesCustomViews = null;
-							entriesCustomViews = System.IO.Directory.GetFiles(folderCustomViews, "*.vws", SearchOption.TopDirectoryOnly);
+							entriesCustomViews = System.IO.Directory.Exists(folderCustomViews)
+								? System.IO.Directory.GetFiles(folderCustomViews, "*.vws", SearchOption.TopDirectoryOnly)
+								: new string[0];
 							// The "+2" accounts for the two fixed command entries, so this is
 							// always true and the menu is always filled.
 							mainToolBar.Tools[ind].SharedProps.Visible = (entriesCustomViews.Length + 2) > 0;
