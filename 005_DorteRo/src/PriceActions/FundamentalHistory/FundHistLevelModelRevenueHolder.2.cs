@@ -165,8 +165,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     }
                     break;
                 // hsGrowthRelative is written as LINERELATIVE, and on restore LINERELATIVE maps
-                // back to hsGrowthRelative, so hsLineRelative never comes back from a saved
-                // description.
+                // back to hsLineRelative.
                 case HolderTopState.hsGrowthRelative:
                     {
                         bView = "LINERELATIVE";
@@ -317,18 +316,18 @@ namespace DorteRo.PriceActions.FundamentalHistory
                             // decides whether it is accepted. An end date that fails validation
                             // falls back to today with customEndDate cleared.
                             string[] interval = period.Split(new char[] { ';' });
-                            if (CommonFunctions.ValidateDate(interval[0]))
+                            if (CommonFunctions.TryParseHistoryDate(interval[0], out DateTime savedFrom))
                             {
                                 context.HistoryPeriod = period.ToLower();
                                 frequencyMain = CommonFunctions.GetFrequencyByInterval(period);
-                                startDate = Convert.ToDateTime(interval[0]);
+                                startDate = savedFrom;
                                 // A custom period with no ";" leaves endDate and customEndDate
                                 // unchanged from their earlier values.
                                 if (interval.Length > 1)
                                 {
-                                    if (CommonFunctions.ValidateDate(interval[1]))
+                                    if (CommonFunctions.TryParseHistoryDate(interval[1], out DateTime savedTo))
                                     {
-                                        endDate = Convert.ToDateTime(interval[1]);
+                                        endDate = savedTo;
                                         customEndDate = true;
                                     }
                                     else
@@ -412,7 +411,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     }
                 case "LINERELATIVE":
                     {
-                        holderTopState = HolderTopState.hsGrowthRelative;
+                        holderTopState = HolderTopState.hsLineRelative;
                         absoluteGrowthButtonState = ViewButtonState.hvGrowthLine;
                         relativeTopButtonState = RelativeTopButtonState.hrvAbsolute;
                         break;
