@@ -331,9 +331,9 @@ namespace DorteRo.PriceActions.FundamentalHistory
             endDate = DateTime.Today;
             customEndDate = false;
             string[] day_i = context.HistoryPeriod.Split(';');
-            if (day_i.Length > 1 && CommonFunctions.ValidateDate(day_i[1]))
+            if (day_i.Length > 1 && CommonFunctions.TryParseHistoryDate(day_i[1], out DateTime savedTo))
             {
-                endDate = Convert.ToDateTime(day_i[1]);
+                endDate = savedTo;
                 customEndDate = true;
             }
         }
@@ -341,8 +341,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
         /// <summary>
         /// InitState clears every series and hides the spread until data arrives. ad is checked for
-        /// null while its key is read, but ad.title is read unconditionally further down, so a null
-        /// ad ends there with an exception.
+        /// null while its key and its title are read.
         /// </summary>
         public override void InitState(ActionDescription ad)
         {
@@ -378,7 +377,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
             // keyFirstPart is set to the init key before the requests are built. The later
             // response lookups and date trimming are keyed on it.
             InitRequests(myInitState);
-            topChart.Header.Lines[0] = ad.title;
+            if (ad != null)
+                topChart.Header.Lines[0] = ad.title;
             CorrectTitlesByState();
             CorrectButtonsCaptionsOnToolBar();
         }
