@@ -260,9 +260,9 @@ namespace DorteRo.PriceActions.FundamentalHistory
                             line10.Add(Convert.ToDateTime(date), Convert.ToDouble(value));
                         }
                     }
-                    // The benchmark growth estimate uses the plain baseDate and endDate window.
-                    // The ticker's window uses fiscal-year ends.
-                    CommonFunctions.DisplayGrowthLineByPeriod(line5, reqEstDate, reqEstValue, false, baseDate, endDate);
+                    // The benchmark growth estimate uses the fiscal-year window, like the
+                    // benchmark's actual growth line and the ticker's growth lines.
+                    CommonFunctions.DisplayGrowthLineByPeriod(line5, reqEstDate, reqEstValue, false, baseDateFiscalYear, endDateFiscalYearEnd);
                     break;
             }
 
@@ -503,7 +503,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
             tblRelative = null;
 
             StepPerformance sp = StatisticsManager.currentAction.AddStep("Prepare Growth Lines");
-            if ((reqDatesMain != null) && (reqDatesMain.Length > 0) && (reqValuesMain.Length > 0) && (reqDatesOther != null) && (reqDatesOther.Length > 0))
+            if ((reqDatesMain != null) && (reqDatesMain.Length > 0) && (reqValuesMain.Length > 0) && (reqDatesOther != null) && (reqDatesOther.Length > 0) && (reqValuesOther.Length > 0))
             {
                 CommonFunctions.GetStartPeriods(reqDatesMain, reqDatesOther, ref realStart, ref cmpStart);
                 // End periods are aligned by baseDate here. Each side's growth is then computed
