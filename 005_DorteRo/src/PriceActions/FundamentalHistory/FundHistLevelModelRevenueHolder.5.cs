@@ -149,10 +149,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
 				else
 					strDate = (string)reqValue[i]["dateOfValue"];
 				
-				// reqDate may be longer than reqValue, so any index beyond reqValue stops the fill
+				// reqDate may be longer than reqValue, so any index beyond reqValue is skipped
 				// and does not throw.
 				if (i >= reqValue.Length)
-					break;
+					continue;
 
 				string value = (string)reqValue[i]["value"];
 
