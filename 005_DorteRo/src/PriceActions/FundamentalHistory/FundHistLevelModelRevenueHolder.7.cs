@@ -140,6 +140,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     this.scaleToolStripMenuItem.Text = "Linear Scale";
                     break;
 
+                case "SizeFreeCashFlow":
                 case "SizeFreeCashFlow ":
                     stockOverlayNumbers = new string[] { "760", "773" };
                     overlayUniqueNames = new string[] { initStateKey, consensusName };
@@ -430,7 +431,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                             // the chosen end is today or later, the end part is the literal
                             // "endDate", e.g. "03/15/2015;endDate", so the range keeps following
                             // the current day.
-                            context.HistoryPeriod = newStartDate.ToString("MM/dd/yyyy") + ";" + (DateTime.Compare(DateTime.Today, this.endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+                            context.HistoryPeriod = newStartDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + (DateTime.Compare(DateTime.Today, this.endDate) > 0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
                             context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
                             // customEndDate is true only when a fixed end date was stored.
                             customEndDate = !context.HistoryPeriod.Contains("endDate");
