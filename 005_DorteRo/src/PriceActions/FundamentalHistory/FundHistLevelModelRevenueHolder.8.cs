@@ -653,8 +653,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     fractIntervalDelta = 0.001;
                 }
 
-                leftPoint = 0;
-                rightPoint = 0;
+                leftPoint = lineLinearRegr.YValues[1];
+                rightPoint = lineLinearRegr.YValues[0];
                 // Up and down move both ends the same way; left and right move them in opposite
                 // directions, which tilts the trend.
                 if (toUp)
