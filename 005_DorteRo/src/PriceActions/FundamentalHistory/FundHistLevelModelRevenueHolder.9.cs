@@ -212,8 +212,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
         }
 
         /// <summary>
-        /// On a context refresh (itisRefreshByContext) the cursors are not repositioned, and both
-        /// positions stay 0 when they are assigned again below. Otherwise the right cursor starts
+        /// On a context refresh (itisRefreshByContext) the cursors are not repositioned and keep
+        /// their current positions when they are assigned again below. Otherwise the right cursor starts
         /// on the last X value and the left one at the midpoint of line1's X range. Example: X from
         /// 10 to 30 puts the right cursor at 30 and the left at 20.
         /// </summary>
@@ -223,7 +223,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
             // DoDisplay runs first so that line1's X range reflects the current data before the
             // cursors are placed on it.
             this.DoDisplay();
-            double rightCursorData = 0, leftCursorData = 0;
+            double rightCursorData = cursorToolIntervalRight.XValue, leftCursorData = cursorToolIntervalLeft.XValue;
             if (!itisRefreshByContext)
             {
                 this.cursorToolIntervalRight.Active = true;
@@ -559,7 +559,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
             // The percentage change runs from the start value (dVal1) to the end value (dVal2).
             // The arguments are passed in reversed order to match the helper's parameter order.
             // dRes1 stays NaN when there is no result, which suppresses the difference row.
-            if (reqValueMain.Length != 0 && commonManagement.CommonFunctions.ValidateValue((string)reqValueMain[iRightMain]["value"]) && commonManagement.CommonFunctions.ValidateValue((string)reqValueMain[iLeftMain]["value"]))
+            if (reqValueMain != null && reqValueMain.Length != 0 && reqValueMain.Length > iRightMain && reqValueMain.Length > iLeftMain && commonManagement.CommonFunctions.ValidateValue((string)reqValueMain[iRightMain]["value"]) && commonManagement.CommonFunctions.ValidateValue((string)reqValueMain[iLeftMain]["value"]))
             {
                 dVal1 = Convert.ToDouble((string)reqValueMain[iRightMain]["value"]);
                 dVal2 = Convert.ToDouble((string)reqValueMain[iLeftMain]["value"]);
