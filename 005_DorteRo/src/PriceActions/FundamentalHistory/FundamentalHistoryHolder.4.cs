@@ -591,11 +591,11 @@ namespace DorteRo.PriceActions.FundamentalHistory
                         tblRelative.Rows.Add(rw);
 
                         yNumberMain = (string)growthTickerValues[i]["value"];
-                        yNumberComp = (string)growthCompValues[compIndex]["value"];
+                        yNumberComp = growthCompValues[compIndex] != null ? (string)growthCompValues[compIndex]["value"] : null;
 
                         if (CommonFunctions.ValidateValue(yNumberMain))
                         {
-                            if (CommonFunctions.ValidateValue(yNumberComp))
+                            if (yNumberComp != null && CommonFunctions.ValidateValue(yNumberComp))
                             {
                                 double mainValue = Convert.ToDouble(yNumberMain);
                                 double compValue = Convert.ToDouble(yNumberComp);
