@@ -143,7 +143,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 				// Value rows are indexed with the date-row index, so extra date rows beyond
 				// reqValue are ignored.
 				if (midx >= reqValue.Length)
-					break;
+					continue;
 
 				string validate = (string)reqValue[midx]["value"];
 
