@@ -169,10 +169,12 @@ namespace DorteRo.PriceActions.FundamentalHistory
 			panelIntervalChange.BringToFront();
 			panelIntervalChange.Visible = true;
 			intervalChangeIsDisplayed = true;
-			// These values are reassigned after the panel is shown. On a refresh by context, maxX
-			// and minX are still 0 here.
-			cursorToolIntervalRight.XValue = maxX;
-			cursorToolIntervalLeft.XValue = minX;
+			// These values are reassigned after the panel is shown. On a refresh by context, the
+			// cursors keep their positions.
+			if (!itisRefreshByContext) {
+				cursorToolIntervalRight.XValue = maxX;
+				cursorToolIntervalLeft.XValue = minX;
+			}
 			FillIntervalChangeTable();
 		}
 
@@ -373,7 +375,9 @@ namespace DorteRo.PriceActions.FundamentalHistory
 			// valLMain and valRMain come from the main series at the two cursor indexes; the
 			// growth percent is computed right over left. With a left value of 50 and a right
 			// value of 60 the cell reads 20.00 if the helper returns the usual percentage change.
-			if (reqValueMain.Length > 0 &&
+			if (reqValueMain != null && reqValueMain.Length > 0 &&
+				indexVarLMain >= 0 && indexVarLMain < reqValueMain.Length &&
+				indexVarRMain >= 0 && indexVarRMain < reqValueMain.Length &&
 				CommonFunctions.ValidateValue((String)reqValueMain[indexVarLMain]["value"]) &&
 				CommonFunctions.ValidateValue((String)reqValueMain[indexVarRMain]["value"])) {
 				valLMain = Convert.ToDouble((String)reqValueMain[indexVarLMain]["value"]);
