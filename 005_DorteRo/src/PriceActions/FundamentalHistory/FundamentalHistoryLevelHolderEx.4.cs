@@ -289,11 +289,11 @@ namespace DorteRo.PriceActions.FundamentalHistory
                         }
                     case "cmpFakeCell":
                         {
-                            // Benchmark estimate growth uses baseDate and endDate, while the
-                            // company uses the fiscal-year bounds, so the two growth lines can
-                            // start on different dates.
-                            CommonFunctions.DisplayGrowthLineByPeriod(line5, rowDate, rowValue, false, baseDate, endDate);
-                            CommonFunctions.DisplayGrowthLineByPeriod(line10, rowDate, rowValue, false, baseDate, endDate);
+                            // Benchmark estimate growth uses the fiscal-year bounds, matching the
+                            // benchmark's actual growth line and the company's growth lines.
+                            CommonFunctions.DisplayGrowthLineByPeriod(line5, rowDate, rowValue, false,
+                                                                            baseDateFiscalYear, endDateFiscalYearEnd);
+                            CommonFunctions.DisplayCompanyData(line10, rowDate, rowValue, false);
                             break;
                         }
                 }
