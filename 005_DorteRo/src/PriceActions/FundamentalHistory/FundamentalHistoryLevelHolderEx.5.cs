@@ -134,9 +134,9 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     dtString = (string)reqValue[i]["dateOfValue"];
 
                 // reqDate can hold more rows than reqValue; an index past the end of reqValue
-                // stops the pass.
+                // is skipped.
                 if (i >= reqValue.Length)
-                    break;
+                    continue;
                 string dtValue = (string)reqValue[i]["value"];
                 if (CommonFunctions.ValidateDate(dtString) && CommonFunctions.ValidateValue(dtValue))
                 {
