@@ -89,6 +89,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     scaleToolStripMenuItem.Text = "Linear Scale";
                     break;
 
+                case ("SizeFreeCashFlow"):
                 case ("SizeFreeCashFlow "):
                     ovlsLst = new[] {"760", "773"};
                     sidesLst = new[] {initStateKey, consensusName};
@@ -427,9 +428,9 @@ namespace DorteRo.PriceActions.FundamentalHistory
                             // "01/15/2010;06/30/2020". If the chosen end is today or later, the
                             // literal "endDate" replaces the second date, as in
                             // "01/15/2010;endDate", so the range follows the current day.
-                            context.HistoryPeriod = minDateTmp.ToString("MM/dd/yyyy") + ";" +
+                            context.HistoryPeriod = minDateTmp.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" +
                                                     (DateTime.Compare(DateTime.Today, endDate) > 0
-                                                        ? endDate.ToString("MM/dd/yyyy")
+                                                        ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)
                                                         : "endDate");
                             // saved to serialize
                             context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
