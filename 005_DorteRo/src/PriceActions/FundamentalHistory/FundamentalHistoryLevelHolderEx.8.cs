@@ -584,8 +584,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
             intervalChangeView = true;
             // Refresh chart til datetime in series appear
             DoDisplay();
-            double maxIntervalRightDate = 0;
-            double minIntervalLeftDate = 0;
+            double maxIntervalRightDate = cursorToolIntervalRight.XValue;
+            double minIntervalLeftDate = cursorToolIntervalLeft.XValue;
 
             // When refreshing by context, the cursors are not reinitialised from line1 here.
             if (!itisRefreshByContext)
