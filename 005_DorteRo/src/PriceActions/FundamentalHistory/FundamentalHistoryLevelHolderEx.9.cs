@@ -141,7 +141,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
       double Number2 = double.NaN;
       // The percentage change needs both the start and the end value to pass ValidateValue;
       // otherwise the cell is blanked and Number1 stays NaN.
-      if (this.reqValueMain.Length != 0 && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[num3]["value"]) && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[num4]["value"]))
+      if (this.reqValueMain != null && this.reqValueMain.Length != 0 && num3 >= 0 && num4 >= 0 && num3 < this.reqValueMain.Length && num4 < this.reqValueMain.Length && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[num3]["value"]) && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[num4]["value"]))
       {
         num7 = Convert.ToDouble((string)this.reqValueMain[num3]["value"]);
         num9 = Convert.ToDouble((string)this.reqValueMain[num4]["value"]);
