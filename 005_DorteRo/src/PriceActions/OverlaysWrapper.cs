@@ -189,7 +189,7 @@ namespace DorteRo.PriceActions
 							}
 							//
 							//  Set item or calc variable
-							if (configKeys[i].ToLower().IndexOf('i') == -1)
+							if (CheckForCalculatedItem(configKeys, i) == -1)
 							{
 								dataRowCompare["item"] = string.Copy(configKeys[i]);
 								dataRowCompare["calc"] = string.Empty;
