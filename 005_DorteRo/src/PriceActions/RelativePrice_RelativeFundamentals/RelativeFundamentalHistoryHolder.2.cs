@@ -207,18 +207,18 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                         string[] dates = historyStr.Split(new char[] { ';' });
                         // A custom value whose start date fails validation is treated as a bad
                         // value and replaced by the ten-year default below.
-                        if (CommonFunctions.ValidateDate(dates[0]))
+                        if (CommonFunctions.TryParseHistoryDate(dates[0], out DateTime savedFrom))
                         {
                             context.HistoryPeriod = historyStr.ToLower();
                             // The frequency is taken again from the raw string here because the
                             // custom value keeps its original case.
                             frequency = CommonFunctions.GetFrequencyByInterval(historyStr);
-                            minimalDate = Convert.ToDateTime(dates[0]);
+                            minimalDate = savedFrom;
                             if (dates.Length > 1)
                             {
-                                if (CommonFunctions.ValidateDate(dates[1]))
+                                if (CommonFunctions.TryParseHistoryDate(dates[1], out DateTime savedTo))
                                 {
-                                    endDate = Convert.ToDateTime(dates[1]);
+                                    endDate = savedTo;
                                     customEndDate = true;
                                 }
                                 else
@@ -661,9 +661,9 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             string[] dates = context.HistoryPeriod.Split(new char[] { ';' });
             if (dates.Length > 1)
             {
-                if (CommonFunctions.ValidateDate(dates[1]))
+                if (CommonFunctions.TryParseHistoryDate(dates[1], out DateTime savedTo))
                 {
-                    endDate = Convert.ToDateTime(dates[1]);
+                    endDate = savedTo;
                     customEndDate = true;
                 }
             }
@@ -699,9 +699,12 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                 keyFirstPart = initState;
             }
 			InitRequests(keyFirstPart);
-            // The action description is dereferenced here without a null check, even though
+            // The title is taken from the action description only when one is given, since
             // earlier lines allow it to be null.
-            topChart.Header.Lines[0] = ad.title;
+            if (ad != null)
+            {
+                topChart.Header.Lines[0] = ad.title;
+            }
             CorrectButtonsCaptionsOnToolBar();
 
             InitTitles();
