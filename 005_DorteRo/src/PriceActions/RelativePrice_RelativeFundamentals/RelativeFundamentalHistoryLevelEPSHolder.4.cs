@@ -410,6 +410,8 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 
                 valueInStr1 = (String)rowFirst[i]["value"];
 
+                if (rowSecond[ni] == null)
+                    continue;
                 valueInStr2 = (String)rowSecond[ni]["value"];
 
                 {
