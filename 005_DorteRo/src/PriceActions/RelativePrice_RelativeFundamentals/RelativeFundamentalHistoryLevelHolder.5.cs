@@ -429,8 +429,8 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                         min = now.AddYears(-30);
                         break;
                     case "max":
-                        // "max" widens the range but leaves context.HistoryPeriod unchanged, so
-                        // the frequency below is derived from the previous period.
+                        // "max" widens the range to the earliest allowed date.
+                        context.HistoryPeriod = (string)item.Tag;
                         min = ConstantsHolder.standardCustomMinimumDate;
                         break;
                     case "custom":
@@ -459,7 +459,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                             // "03/01/2015;06/30/2020". When the chosen end is today or later, the
                             // literal "endDate" replaces the second date, so the range stays open
                             // and follows the current day.
-                            context.HistoryPeriod = min.ToString("MM/dd/yyyy") + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+                            context.HistoryPeriod = min.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
 
                             context.SaveCustomHistoryInterval = String.Copy(context.HistoryPeriod);
 
