@@ -1297,19 +1297,19 @@ namespace DorteRo.PriceActions.Technical
 
 						// Custom text has the form "from;to". If the first part is not a valid
 						// date, the view falls back to a 10-year history.
-						if (CommonFunctions.ValidateDate(strMas[0]))
+						if (CommonFunctions.TryParseHistoryDate(strMas[0], out DateTime savedFrom))
 						{
 							context.HistoryPeriod = historyPeriod.ToLower();
 														
 							SetSetingsByIntervalFrequency(historyPeriod);
 
-							newBaseDate = Convert.ToDateTime(strMas[0]);
+							newBaseDate = savedFrom;
 
 							if (strMas.Length > 1)
 							{
-								if (CommonFunctions.ValidateDate(strMas[1]))
+								if (CommonFunctions.TryParseHistoryDate(strMas[1], out DateTime savedTo))
 								{
-									endDate = Convert.ToDateTime(strMas[1]);
+									endDate = savedTo;
 									customEndDate = true;
 								}
 								else
@@ -1916,9 +1916,9 @@ namespace DorteRo.PriceActions.Technical
 			customEndDate = false;
 
 			string[] strMas = context.HistoryPeriod.Split(';');
-			if (strMas.Length > 1 && CommonFunctions.ValidateDate(strMas[1]))
+			if (strMas.Length > 1 && CommonFunctions.TryParseHistoryDate(strMas[1], out DateTime savedTo))
 			{
-				endDate = Convert.ToDateTime(strMas[1]);
+				endDate = savedTo;
 				customEndDate = true;
 			}
 		}
@@ -2117,13 +2117,13 @@ namespace DorteRo.PriceActions.Technical
 
 			int titleLength = 0;
 
-			titleLength = line1.Title.Length;
+			titleLength = line7.Title.Length;
 
 			if (!dataIsDisplayed)
 			{
 				// The width is the title length plus a pixel allowance, which is larger when data
-				// is displayed and for tickers longer than 2 characters. For example, "Price" with
-				// a 3-character ticker and data hidden gives 5 + 60 = 65.
+				// is displayed and for tickers longer than 2 characters. For example, a 10-character
+				// title with a 3-character ticker and data hidden gives 10 + 60 = 70.
 				this.topChart.Legend.ColumnWidths[0] = titleLength + (context.ticker.Length <= 2 ? 45 : 60);
 			}
 			else
@@ -2456,15 +2456,15 @@ namespace DorteRo.PriceActions.Technical
 					break;
 			}
 
-			if (CommonFunctions.ValidateDate(strMas[0]))
+			if (CommonFunctions.TryParseHistoryDate(strMas[0], out DateTime savedFrom))
 			{
-				baseDate = Convert.ToDateTime(strMas[0]);
+				baseDate = savedFrom;
 
 				if (strMas.Length > 1)
 				{
-					if (CommonFunctions.ValidateDate(strMas[1]))
+					if (CommonFunctions.TryParseHistoryDate(strMas[1], out DateTime savedTo))
 					{
-						endDate = Convert.ToDateTime(strMas[1]);
+						endDate = savedTo;
 						customEndDate = true;
 					}
 					else
@@ -2561,7 +2561,7 @@ namespace DorteRo.PriceActions.Technical
 							// the chosen end is today or later. That marker turns customEndDate
 							// off and makes later loads end at today.
 							context.HistoryPeriod =
-								begDate.ToString("MM/dd/yyyy") + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+								begDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
 							context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
 							customEndDate = context.HistoryPeriod.Contains("endDate") ? false : true;
 
