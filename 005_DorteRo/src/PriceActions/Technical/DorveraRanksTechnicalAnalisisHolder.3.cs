@@ -291,13 +291,13 @@ namespace DorteRo.PriceActions.Technical
 
                 keyFirstPart = initStateKey;
                 InitRequests(initStateKey);
-                // The "DorveraRank" key gets a fixed header. Any other key uses ad.title, which
-                // needs ad to be non-null.
+                // The "DorveraRank" key gets a fixed header. Any other key uses ad.title when ad
+                // is given; otherwise the header is left as it is.
                 if (initStateKey == "DorveraRank")
                 {
                     topChart.Header.Lines[0] = "Dorvera Rank";
                 }
-                else
+                else if (ad != null)
                 {
                     topChart.Header.Lines[0] = ad.title;
                 }
