@@ -132,10 +132,10 @@ namespace DorteRo.PriceActions.Technical
                 quoteHigh = CommonFunctions.GetDBQUOTEPriceHigh(this);
                 quoteLow = CommonFunctions.GetDBQUOTEPriceLow(this);
 
-                // This reads index 1 as well as index 0, so it assumes at least two close rows
-                // once the length check above has passed.
+                // This reads index 1 as well as index 0; with a single close row the newest date
+                // also stands in for the previous one.
                 string dbValue = (string)reqPriceTime[0]["value"];
-                string dbPreviosValue = (string)reqPriceTime[1]["value"];
+                string dbPreviosValue = reqPriceTime.Length > 1 ? (string)reqPriceTime[1]["value"] : dbValue;
 
                 // Unless both of the two newest dates parse, validQuoteData stays false and
                 // today's quote is not appended as an extra point.
@@ -371,10 +371,9 @@ namespace DorteRo.PriceActions.Technical
                 points3.Add(line9.XValues[0], 2);
                 points3.Add(line9.XValues[line9.XValues.Count - 1], action.initStateKey == "DorveraRank" ? -2 : -3);
 
-                // The baseline takes its X values from bar2, which only DisplayDorveraRanks
-                // fills. The indexes assume bar2 has at least as many points as line9.
-                line16.Add(bar2.XValues[0], 0);
-                line16.Add(bar2.XValues[line9.XValues.Count - 1], 0);
+                // The baseline takes its X values from the first and last points of line9.
+                line16.Add(line9.XValues[0], 0);
+                line16.Add(line9.XValues[line9.XValues.Count - 1], 0);
                 line16.Active = true;
                 // The first pane is fixed to -2..2 for "DorveraRank" and -2..3 otherwise,
                 // whichever indicator is chosen.
@@ -605,7 +604,7 @@ namespace DorteRo.PriceActions.Technical
                 }
 
                 // The in-house rank in the first slot goes through DisplayDorveraRanks and fills
-                // bar2, which the baseline in correctTopView later reads. In the second slot,
+                // bar2. In the second slot,
                 // DisplayPMI is used with its own bars.
                 case ContextBase.IndicatorType.indPMI:
                 {
@@ -794,9 +793,8 @@ namespace DorteRo.PriceActions.Technical
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 dbvalue = (string)reqDate[i]["value"];
-                // Rows beyond the shorter of the high or low arrays are skipped. The close array
-                // is indexed unchecked, so it must be at least as long as the date array.
-                if ((i >= reqHightValue.Length) || (i >= reqLowValue.Length))
+                // Rows beyond the shortest of the close, high or low arrays are skipped.
+                if ((i >= reqCloseValue.Length) || (i >= reqHightValue.Length) || (i >= reqLowValue.Length))
                 {
                     continue;
                 }
@@ -822,7 +820,7 @@ namespace DorteRo.PriceActions.Technical
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 dbvalue = (string)reqDate[i]["value"];
-                if ((i >= reqHightValue.Length) || (i >= reqLowValue.Length))
+                if ((i >= reqCloseValue.Length) || (i >= reqHightValue.Length) || (i >= reqLowValue.Length))
                 {
                     continue;
                 }
