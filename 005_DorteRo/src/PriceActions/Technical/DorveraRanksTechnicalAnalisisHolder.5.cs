@@ -126,13 +126,13 @@ namespace DorteRo.PriceActions.Technical
                     // "to" falls back to today. Only the "to" part is used, measured from
                     // baseDate. An unparsable "from" resets the period to three years.
                     string[] str = context.HistoryPeriod.Split(';');
-                    if (CommonFunctions.ValidateDate(str[0]))
+                    if (CommonFunctions.TryParseHistoryDate(str[0], out DateTime savedFrom))
                     {
-                        DateTime dtFrom = Convert.ToDateTime(str[0]);
+                        DateTime dtFrom = savedFrom;
                         if (str.Length > 1)
                         {
-                            if (CommonFunctions.ValidateDate(str[1]))
-                                endDate = Convert.ToDateTime(str[1]);
+                            if (CommonFunctions.TryParseHistoryDate(str[1], out DateTime savedTo))
+                                endDate = savedTo;
                             else
                                 endDate = DateTime.Today;
                         }
@@ -200,9 +200,10 @@ namespace DorteRo.PriceActions.Technical
                         showIntra = true;
                 }
             }
-            // _LinePrices_ is created empty just above, so as shown YValues.Count is 0 and this
-            // block is skipped. The guard keeps the math below from running on five points or
-            // fewer.
+            // _LinePrices_ is filled from line15, the price series the overlays read. The guard
+            // keeps the math below from running on five points or fewer.
+            for (int ip = 0; ip < line15.XValues.Count; ip++)
+                _LinePrices_.Add(line15.XValues[ip], line15.YValues[ip]);
             if (_LinePrices_.YValues.Count > 5)//zero(0) data not good for display
             {
                 if (showIntra && DD != "0.0")
@@ -219,7 +220,7 @@ namespace DorteRo.PriceActions.Technical
                     else
                         this.secondIndPrm2.Value = _FirstPMIPeer;
                 }
-                if (_FirstPMIPer > _LinePrices_.YValues.Count)
+                if (_FirstPMIPer >= _LinePrices_.YValues.Count)
                 {
                     // Count - 2 leaves room for the seed loop's backward index. Example: 8 prices
                     // with period 11 gives a period of 6.
