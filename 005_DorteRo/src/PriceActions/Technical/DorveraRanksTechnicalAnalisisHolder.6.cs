@@ -129,10 +129,9 @@ namespace DorteRo.PriceActions.Technical
                 date = (string)reqDate[i]["value"];
 
 
-                // Dates longer than the high or low arrays are skipped instead of indexing past
-                // their end. The close array gets no such check and is assumed to be at least as
-                // long.
-                if (i >= reqHightValue.Length || i >= reqLowValue.Length)
+                // Dates longer than the close, high or low arrays are skipped instead of indexing
+                // past their end.
+                if (i >= reqCloseValue.Length || i >= reqHightValue.Length || i >= reqLowValue.Length)
                     continue;
 
                 stringCloseData = (string)reqCloseValue[i]["value"];
@@ -160,7 +159,7 @@ namespace DorteRo.PriceActions.Technical
             {
                 date = (string)reqDate[i]["value"];
 
-                if (i >= reqHightValue.Length || i >= reqLowValue.Length)
+                if (i >= reqCloseValue.Length || i >= reqHightValue.Length || i >= reqLowValue.Length)
                     continue;
 
                 stringHightData = (string)reqHightValue[i]["value"];
@@ -664,9 +663,12 @@ namespace DorteRo.PriceActions.Technical
                 line10.XValues.RemoveRange(line10.XValues.Count - i, i);
                 line11.YValues.RemoveRange(line11.XValues.Count - i, i);
                 line11.XValues.RemoveRange(line11.XValues.Count - i, i);
-                // Unlike the base-date trim, bar2 and its colors are not trimmed here.
+                // As in the base-date trim, bar2 and its colors are trimmed here too.
                 bar3D1.YValues.RemoveRange(bar3D1.XValues.Count - i, i);
                 bar3D1.XValues.RemoveRange(bar3D1.XValues.Count - i, i);
+                bar2.YValues.RemoveRange(bar2.XValues.Count - i, i);
+                bar2.XValues.RemoveRange(bar2.XValues.Count - i, i);
+                bar2.Colors.RemoveRange(bar2.Colors.Count - i, i);
             }
 
             i = 0; j = 0; d = DateTime.Now;
