@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using Steema.TeeChart.Tools;
 using DorteRo.BaseControls;
@@ -186,14 +187,14 @@ namespace DorteRo.PriceActions.Technical
 
             // Only a date in the first element gives a custom start. If it is a date with no
             // second element, endDate and customEndDate keep their earlier values.
-            if (CommonFunctions.ValidateDate(elements[0]))
+            if (CommonFunctions.TryParseHistoryDate(elements[0], out DateTime savedFrom))
             {
-                baseDate = Convert.ToDateTime(elements[0]);
+                baseDate = savedFrom;
                 if (elements.Length >1)
                 {
-                    if(CommonFunctions.ValidateDate(elements[1]))
+                    if(CommonFunctions.TryParseHistoryDate(elements[1], out DateTime savedTo))
                     {
-                        endDate = Convert.ToDateTime(elements[1]);
+                        endDate = savedTo;
                         customEndDate = true;
                     }
                     else
@@ -298,7 +299,7 @@ namespace DorteRo.PriceActions.Technical
                             // A custom period is stored as "MM/dd/yyyy;MM/dd/yyyy", e.g.
                             // "01/15/2015;06/30/2020". When the end date is today it is written as
                             // the word endDate so the range keeps ending on the current day.
-                            context.HistoryPeriod = minDate.ToString("MM/dd/yyyy") + @";" + (DateTime.Compare(System.DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+                            context.HistoryPeriod = minDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + @";" + (DateTime.Compare(System.DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) : "endDate");
                             context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
                             SetSetingsByDaysIntervalFrequency((int)falta.TotalDays);
                         }
