@@ -161,20 +161,20 @@ namespace DorteRo.PriceActions.Technical
             // NumericUpDown rejects a Value outside its current range, so Value is set only after
             // the range is back.
             this.firstOvrPrm1.DecimalPlaces = Convert.ToInt32(attributes["firstOvrPrm1DecimalPlaces"].Value);
-            this.firstOvrPrm1.Maximum = (decimal)Convert.ToInt32(attributes["firstOvrPrm1Maximum"].Value);
-            this.firstOvrPrm1.Minimum = (decimal)Convert.ToInt32(attributes["firstOvrPrm1Minimum"].Value);
-            this.firstOvrPrm1.Increment = (decimal)Convert.ToInt32(attributes["firstOvrPrm1Increment"].Value);
-            this.firstOvrPrm1.Value = (decimal)Convert.ToInt32(attributes["firstOvrPrm1Value"].Value);
+            this.firstOvrPrm1.Maximum = Convert.ToDecimal(attributes["firstOvrPrm1Maximum"].Value);
+            this.firstOvrPrm1.Minimum = Convert.ToDecimal(attributes["firstOvrPrm1Minimum"].Value);
+            this.firstOvrPrm1.Increment = Convert.ToDecimal(attributes["firstOvrPrm1Increment"].Value);
+            this.firstOvrPrm1.Value = Convert.ToDecimal(attributes["firstOvrPrm1Value"].Value);
             this.firstOvrPrm2.DecimalPlaces = Convert.ToInt32(attributes["firstOvrPrm2DecimalPlaces"].Value);
-            this.firstOvrPrm2.Maximum = (decimal)Convert.ToInt32(attributes["firstOvrPrm2Maximum"].Value);
-            this.firstOvrPrm2.Minimum = (decimal)Convert.ToInt32(attributes["firstOvrPrm2Minimum"].Value);
-            this.firstOvrPrm2.Increment = (decimal)Convert.ToInt32(attributes["firstOvrPrm2Increment"].Value);
-            this.firstOvrPrm2.Value = (decimal)Convert.ToInt32(attributes["firstOvrPrm2Value"].Value);
+            this.firstOvrPrm2.Maximum = Convert.ToDecimal(attributes["firstOvrPrm2Maximum"].Value);
+            this.firstOvrPrm2.Minimum = Convert.ToDecimal(attributes["firstOvrPrm2Minimum"].Value);
+            this.firstOvrPrm2.Increment = Convert.ToDecimal(attributes["firstOvrPrm2Increment"].Value);
+            this.firstOvrPrm2.Value = Convert.ToDecimal(attributes["firstOvrPrm2Value"].Value);
             this.firstOvrPrm3.DecimalPlaces = Convert.ToInt32(attributes["firstOvrPrm3DecimalPlaces"].Value);
-            this.firstOvrPrm3.Maximum = (decimal)Convert.ToInt32(attributes["firstOvrPrm3Maximum"].Value);
-            this.firstOvrPrm3.Minimum = (decimal)Convert.ToInt32(attributes["firstOvrPrm3Minimum"].Value);
-            this.firstOvrPrm3.Increment = (decimal)Convert.ToInt32(attributes["firstOvrPrm3Increment"].Value);
-            this.firstOvrPrm3.Value = (decimal)Convert.ToInt32(attributes["firstOvrPrm3Value"].Value);
+            this.firstOvrPrm3.Maximum = Convert.ToDecimal(attributes["firstOvrPrm3Maximum"].Value);
+            this.firstOvrPrm3.Minimum = Convert.ToDecimal(attributes["firstOvrPrm3Minimum"].Value);
+            this.firstOvrPrm3.Increment = Convert.ToDecimal(attributes["firstOvrPrm3Increment"].Value);
+            this.firstOvrPrm3.Value = Convert.ToDecimal(attributes["firstOvrPrm3Value"].Value);
             
           }
         }
@@ -188,20 +188,20 @@ namespace DorteRo.PriceActions.Technical
           {  
             this.secondOverlayCB.SelectedIndex = Convert.ToInt32(attributes["SelectedIndex"].Value); 
             this.secondOvrPrm1.DecimalPlaces = Convert.ToInt32(attributes["secondOvrPrm1DecimalPlaces"].Value);
-            this.secondOvrPrm1.Maximum = (decimal)Convert.ToInt32(attributes["secondOvrPrm1Maximum"].Value);
-            this.secondOvrPrm1.Minimum = (decimal)Convert.ToInt32(attributes["secondOvrPrm1Minimum"].Value);
-            this.secondOvrPrm1.Increment = (decimal)Convert.ToInt32(attributes["secondOvrPrm1Increment"].Value);
-            this.secondOvrPrm1.Value = (decimal)Convert.ToInt32(attributes["secondOvrPrm1Value"].Value);
+            this.secondOvrPrm1.Maximum = Convert.ToDecimal(attributes["secondOvrPrm1Maximum"].Value);
+            this.secondOvrPrm1.Minimum = Convert.ToDecimal(attributes["secondOvrPrm1Minimum"].Value);
+            this.secondOvrPrm1.Increment = Convert.ToDecimal(attributes["secondOvrPrm1Increment"].Value);
+            this.secondOvrPrm1.Value = Convert.ToDecimal(attributes["secondOvrPrm1Value"].Value);
             this.secondOvrPrm2.DecimalPlaces = Convert.ToInt32(attributes["secondOvrPrm2DecimalPlaces"].Value);
-            this.secondOvrPrm2.Maximum = (decimal)Convert.ToInt32(attributes["secondOvrPrm2Maximum"].Value);
-            this.secondOvrPrm2.Minimum = (decimal)Convert.ToInt32(attributes["secondOvrPrm2Minimum"].Value);
-            this.secondOvrPrm2.Increment = (decimal)Convert.ToInt32(attributes["secondOvrPrm2Increment"].Value);
-            this.secondOvrPrm2.Value = (decimal)Convert.ToInt32(attributes["secondOvrPrm2Value"].Value);
+            this.secondOvrPrm2.Maximum = Convert.ToDecimal(attributes["secondOvrPrm2Maximum"].Value);
+            this.secondOvrPrm2.Minimum = Convert.ToDecimal(attributes["secondOvrPrm2Minimum"].Value);
+            this.secondOvrPrm2.Increment = Convert.ToDecimal(attributes["secondOvrPrm2Increment"].Value);
+            this.secondOvrPrm2.Value = Convert.ToDecimal(attributes["secondOvrPrm2Value"].Value);
             this.secondOvrPrm3.DecimalPlaces = Convert.ToInt32(attributes["secondOvrPrm3DecimalPlaces"].Value);
-            this.secondOvrPrm3.Maximum = (decimal)Convert.ToInt32(attributes["secondOvrPrm3Maximum"].Value);
-            this.secondOvrPrm3.Minimum = (decimal)Convert.ToInt32(attributes["secondOvrPrm3Minimum"].Value);
-            this.secondOvrPrm3.Increment = (decimal)Convert.ToInt32(attributes["secondOvrPrm3Increment"].Value);
-            this.secondOvrPrm3.Value = (decimal)Convert.ToInt32(attributes["secondOvrPrm3Value"].Value);
+            this.secondOvrPrm3.Maximum = Convert.ToDecimal(attributes["secondOvrPrm3Maximum"].Value);
+            this.secondOvrPrm3.Minimum = Convert.ToDecimal(attributes["secondOvrPrm3Minimum"].Value);
+            this.secondOvrPrm3.Increment = Convert.ToDecimal(attributes["secondOvrPrm3Increment"].Value);
+            this.secondOvrPrm3.Value = Convert.ToDecimal(attributes["secondOvrPrm3Value"].Value);
           }
         }
 
@@ -214,20 +214,20 @@ namespace DorteRo.PriceActions.Technical
           {
             this.firstIndCB.SelectedIndex = Convert.ToInt32(attributes["SelectedIndex"].Value);
             this.firstIndPrm1.DecimalPlaces = Convert.ToInt32(attributes["firstIndPrm1DecimalPlaces"].Value);
-            this.firstIndPrm1.Maximum = (decimal)Convert.ToInt32(attributes["firstIndPrm1Maximum"].Value);
-            this.firstIndPrm1.Minimum = (decimal)Convert.ToInt32(attributes["firstIndPrm1Minimum"].Value);
-            this.firstIndPrm1.Increment = (decimal)Convert.ToInt32(attributes["firstIndPrm1Increment"].Value);
-            this.firstIndPrm1.Value = (decimal)Convert.ToInt32(attributes["firstIndPrm1Value"].Value);
+            this.firstIndPrm1.Maximum = Convert.ToDecimal(attributes["firstIndPrm1Maximum"].Value);
+            this.firstIndPrm1.Minimum = Convert.ToDecimal(attributes["firstIndPrm1Minimum"].Value);
+            this.firstIndPrm1.Increment = Convert.ToDecimal(attributes["firstIndPrm1Increment"].Value);
+            this.firstIndPrm1.Value = Convert.ToDecimal(attributes["firstIndPrm1Value"].Value);
             this.firstIndPrm2.DecimalPlaces = Convert.ToInt32(attributes["firstIndPrm2DecimalPlaces"].Value);
-            this.firstIndPrm2.Maximum = (decimal)Convert.ToInt32(attributes["firstIndPrm2Maximum"].Value);
-            this.firstIndPrm2.Minimum = (decimal)Convert.ToInt32(attributes["firstIndPrm2Minimum"].Value);
-            this.firstIndPrm2.Increment = (decimal)Convert.ToInt32(attributes["firstIndPrm2Increment"].Value);
-            this.firstIndPrm2.Value = (decimal)Convert.ToInt32(attributes["firstIndPrm2Value"].Value);
+            this.firstIndPrm2.Maximum = Convert.ToDecimal(attributes["firstIndPrm2Maximum"].Value);
+            this.firstIndPrm2.Minimum = Convert.ToDecimal(attributes["firstIndPrm2Minimum"].Value);
+            this.firstIndPrm2.Increment = Convert.ToDecimal(attributes["firstIndPrm2Increment"].Value);
+            this.firstIndPrm2.Value = Convert.ToDecimal(attributes["firstIndPrm2Value"].Value);
             this.firstIndPrm3.DecimalPlaces = Convert.ToInt32(attributes["firstIndPrm3DecimalPlaces"].Value);
-            this.firstIndPrm3.Maximum = (decimal)Convert.ToInt32(attributes["firstIndPrm3Maximum"].Value);
-            this.firstIndPrm3.Minimum = (decimal)Convert.ToInt32(attributes["firstIndPrm3Minimum"].Value);
-            this.firstIndPrm3.Increment = (decimal)Convert.ToInt32(attributes["firstIndPrm3Increment"].Value);
-            this.firstIndPrm3.Value = (decimal)Convert.ToInt32(attributes["firstIndPrm3Value"].Value);
+            this.firstIndPrm3.Maximum = Convert.ToDecimal(attributes["firstIndPrm3Maximum"].Value);
+            this.firstIndPrm3.Minimum = Convert.ToDecimal(attributes["firstIndPrm3Minimum"].Value);
+            this.firstIndPrm3.Increment = Convert.ToDecimal(attributes["firstIndPrm3Increment"].Value);
+            this.firstIndPrm3.Value = Convert.ToDecimal(attributes["firstIndPrm3Value"].Value);
           }
         }
 
@@ -240,20 +240,20 @@ namespace DorteRo.PriceActions.Technical
           {
             this.secondIndCB.SelectedIndex = Convert.ToInt32(attributes["SelectedIndex"].Value);
             this.secondIndPrm1.DecimalPlaces = Convert.ToInt32(attributes["secondIndPrm1DecimalPlaces"].Value);
-            this.secondIndPrm1.Maximum = (decimal)Convert.ToInt32(attributes["secondIndPrm1Maximum"].Value);
-            this.secondIndPrm1.Minimum = (decimal)Convert.ToInt32(attributes["secondIndPrm1Minimum"].Value);
-            this.secondIndPrm1.Increment = (decimal)Convert.ToInt32(attributes["secondIndPrm1Increment"].Value);
-            this.secondIndPrm1.Value = (decimal)Convert.ToInt32(attributes["secondIndPrm1Value"].Value);
+            this.secondIndPrm1.Maximum = Convert.ToDecimal(attributes["secondIndPrm1Maximum"].Value);
+            this.secondIndPrm1.Minimum = Convert.ToDecimal(attributes["secondIndPrm1Minimum"].Value);
+            this.secondIndPrm1.Increment = Convert.ToDecimal(attributes["secondIndPrm1Increment"].Value);
+            this.secondIndPrm1.Value = Convert.ToDecimal(attributes["secondIndPrm1Value"].Value);
             this.secondIndPrm2.DecimalPlaces = Convert.ToInt32(attributes["secondIndPrm2DecimalPlaces"].Value);
-            this.secondIndPrm2.Maximum = (decimal)Convert.ToInt32(attributes["secondIndPrm2Maximum"].Value);
-            this.secondIndPrm2.Minimum = (decimal)Convert.ToInt32(attributes["secondIndPrm2Minimum"].Value);
-            this.secondIndPrm2.Increment = (decimal)Convert.ToInt32(attributes["secondIndPrm2Increment"].Value);
-            this.secondIndPrm2.Value = (decimal)Convert.ToInt32(attributes["secondIndPrm2Value"].Value);
+            this.secondIndPrm2.Maximum = Convert.ToDecimal(attributes["secondIndPrm2Maximum"].Value);
+            this.secondIndPrm2.Minimum = Convert.ToDecimal(attributes["secondIndPrm2Minimum"].Value);
+            this.secondIndPrm2.Increment = Convert.ToDecimal(attributes["secondIndPrm2Increment"].Value);
+            this.secondIndPrm2.Value = Convert.ToDecimal(attributes["secondIndPrm2Value"].Value);
             this.secondIndPrm3.DecimalPlaces = Convert.ToInt32(attributes["secondIndPrm3DecimalPlaces"].Value);
-            this.secondIndPrm3.Maximum = (decimal)Convert.ToInt32(attributes["secondIndPrm3Maximum"].Value);
-            this.secondIndPrm3.Minimum = (decimal)Convert.ToInt32(attributes["secondIndPrm3Minimum"].Value);
-            this.secondIndPrm3.Increment = (decimal)Convert.ToInt32(attributes["secondIndPrm3Increment"].Value);
-            this.secondIndPrm3.Value = (decimal)Convert.ToInt32(attributes["secondIndPrm3Value"].Value);
+            this.secondIndPrm3.Maximum = Convert.ToDecimal(attributes["secondIndPrm3Maximum"].Value);
+            this.secondIndPrm3.Minimum = Convert.ToDecimal(attributes["secondIndPrm3Minimum"].Value);
+            this.secondIndPrm3.Increment = Convert.ToDecimal(attributes["secondIndPrm3Increment"].Value);
+            this.secondIndPrm3.Value = Convert.ToDecimal(attributes["secondIndPrm3Value"].Value);
           }
         }
 
