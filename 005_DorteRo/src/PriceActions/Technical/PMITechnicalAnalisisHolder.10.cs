@@ -174,24 +174,24 @@ namespace DorteRo.PriceActions.Technical
                             // Maximum and Minimum are restored before Value, so the saved value is
                             // applied within the saved range instead of being clamped to the old
                             // one.
-                            firstOvrPrm1.Maximum = Convert.ToInt32(attr["firstOvrPrm1Maximum"].Value);
-                            firstOvrPrm1.Minimum = Convert.ToInt32(attr["firstOvrPrm1Minimum"].Value);
-                            firstOvrPrm1.Increment = Convert.ToInt32(attr["firstOvrPrm1Increment"].Value);
-                            firstOvrPrm1.Value = Convert.ToInt32(attr["firstOvrPrm1Value"].Value);
+                            firstOvrPrm1.Maximum = Convert.ToDecimal(attr["firstOvrPrm1Maximum"].Value);
+                            firstOvrPrm1.Minimum = Convert.ToDecimal(attr["firstOvrPrm1Minimum"].Value);
+                            firstOvrPrm1.Increment = Convert.ToDecimal(attr["firstOvrPrm1Increment"].Value);
+                            firstOvrPrm1.Value = Convert.ToDecimal(attr["firstOvrPrm1Value"].Value);
                             // This runs between restoring the first parameter and the second one,
                             // so it sees only the first parameter's saved state.
                             if (firstOvrPrm1.Value == 50)
                                 CorrectFirstEMSByFrequency();
                             firstOvrPrm2.DecimalPlaces = Convert.ToInt32(attr["firstOvrPrm2DecimalPlaces"].Value);
-                            firstOvrPrm2.Maximum = Convert.ToInt32(attr["firstOvrPrm2Maximum"].Value);
-                            firstOvrPrm2.Minimum = Convert.ToInt32(attr["firstOvrPrm2Minimum"].Value);
-                            firstOvrPrm2.Increment = Convert.ToInt32(attr["firstOvrPrm2Increment"].Value);
-                            firstOvrPrm2.Value = Convert.ToInt32(attr["firstOvrPrm2Value"].Value);
+                            firstOvrPrm2.Maximum = Convert.ToDecimal(attr["firstOvrPrm2Maximum"].Value);
+                            firstOvrPrm2.Minimum = Convert.ToDecimal(attr["firstOvrPrm2Minimum"].Value);
+                            firstOvrPrm2.Increment = Convert.ToDecimal(attr["firstOvrPrm2Increment"].Value);
+                            firstOvrPrm2.Value = Convert.ToDecimal(attr["firstOvrPrm2Value"].Value);
                             firstOvrPrm3.DecimalPlaces = Convert.ToInt32(attr["firstOvrPrm3DecimalPlaces"].Value);
-                            firstOvrPrm3.Maximum = Convert.ToInt32(attr["firstOvrPrm3Maximum"].Value);
-                            firstOvrPrm3.Minimum = Convert.ToInt32(attr["firstOvrPrm3Minimum"].Value);
-                            firstOvrPrm3.Increment = Convert.ToInt32(attr["firstOvrPrm3Increment"].Value);
-                            firstOvrPrm3.Value = Convert.ToInt32(attr["firstOvrPrm3Value"].Value);
+                            firstOvrPrm3.Maximum = Convert.ToDecimal(attr["firstOvrPrm3Maximum"].Value);
+                            firstOvrPrm3.Minimum = Convert.ToDecimal(attr["firstOvrPrm3Minimum"].Value);
+                            firstOvrPrm3.Increment = Convert.ToDecimal(attr["firstOvrPrm3Increment"].Value);
+                            firstOvrPrm3.Value = Convert.ToDecimal(attr["firstOvrPrm3Value"].Value);
                         }
                     }
                     node = xmlDoc.SelectSingleNode("root/overlaySecond");
@@ -202,20 +202,20 @@ namespace DorteRo.PriceActions.Technical
                         {
                             secondOverlayCB.SelectedIndex = Convert.ToInt32(attr["SelectedIndex"].Value);
                             secondOvrPrm1.DecimalPlaces = Convert.ToInt32(attr["secondOvrPrm1DecimalPlaces"].Value);
-                            secondOvrPrm1.Maximum = Convert.ToInt32(attr["secondOvrPrm1Maximum"].Value);
-                            secondOvrPrm1.Minimum = Convert.ToInt32(attr["secondOvrPrm1Minimum"].Value);
-                            secondOvrPrm1.Increment = Convert.ToInt32(attr["secondOvrPrm1Increment"].Value);
-                            secondOvrPrm1.Value = Convert.ToInt32(attr["secondOvrPrm1Value"].Value);
+                            secondOvrPrm1.Maximum = Convert.ToDecimal(attr["secondOvrPrm1Maximum"].Value);
+                            secondOvrPrm1.Minimum = Convert.ToDecimal(attr["secondOvrPrm1Minimum"].Value);
+                            secondOvrPrm1.Increment = Convert.ToDecimal(attr["secondOvrPrm1Increment"].Value);
+                            secondOvrPrm1.Value = Convert.ToDecimal(attr["secondOvrPrm1Value"].Value);
                             secondOvrPrm2.DecimalPlaces = Convert.ToInt32(attr["secondOvrPrm2DecimalPlaces"].Value);
-                            secondOvrPrm2.Maximum = Convert.ToInt32(attr["secondOvrPrm2Maximum"].Value);
-                            secondOvrPrm2.Minimum = Convert.ToInt32(attr["secondOvrPrm2Minimum"].Value);
-                            secondOvrPrm2.Increment = Convert.ToInt32(attr["secondOvrPrm2Increment"].Value);
-                            secondOvrPrm2.Value = Convert.ToInt32(attr["secondOvrPrm2Value"].Value);
+                            secondOvrPrm2.Maximum = Convert.ToDecimal(attr["secondOvrPrm2Maximum"].Value);
+                            secondOvrPrm2.Minimum = Convert.ToDecimal(attr["secondOvrPrm2Minimum"].Value);
+                            secondOvrPrm2.Increment = Convert.ToDecimal(attr["secondOvrPrm2Increment"].Value);
+                            secondOvrPrm2.Value = Convert.ToDecimal(attr["secondOvrPrm2Value"].Value);
                             secondOvrPrm3.DecimalPlaces = Convert.ToInt32(attr["secondOvrPrm3DecimalPlaces"].Value);
-                            secondOvrPrm3.Maximum = Convert.ToInt32(attr["secondOvrPrm3Maximum"].Value);
-                            secondOvrPrm3.Minimum = Convert.ToInt32(attr["secondOvrPrm3Minimum"].Value);
-                            secondOvrPrm3.Increment = Convert.ToInt32(attr["secondOvrPrm3Increment"].Value);
-                            secondOvrPrm3.Value = Convert.ToInt32(attr["secondOvrPrm3Value"].Value);
+                            secondOvrPrm3.Maximum = Convert.ToDecimal(attr["secondOvrPrm3Maximum"].Value);
+                            secondOvrPrm3.Minimum = Convert.ToDecimal(attr["secondOvrPrm3Minimum"].Value);
+                            secondOvrPrm3.Increment = Convert.ToDecimal(attr["secondOvrPrm3Increment"].Value);
+                            secondOvrPrm3.Value = Convert.ToDecimal(attr["secondOvrPrm3Value"].Value);
                         }
                     }
                     // The first indicator is always forced to index 12 (indPMI) and the second to
