@@ -188,10 +188,10 @@ namespace DorteRo.PriceActions.Technical
             // it, so these must start as NaN.
             double changesPercent = double.NaN, changesPercentSP500 = double.NaN;
 
-            // This guard checks only that the close series is non-empty, not that rowNumbLeft and
-            // rowNumbRight are inside it, unlike the per-cell checks above; it relies on
-            // GetIndexForChangeInterval returning an index within reqValueClose.
-            if (reqValueClose.Length > 0 && CommonFunctions.ValidateValue(((string)reqValueClose[rowNumbLeft]["value"])) && 
+            // This guard checks that the close series is non-empty and that rowNumbLeft and
+            // rowNumbRight are inside it, like the per-cell checks above.
+            if (reqValueClose.Length > 0 && reqValueClose.Length > rowNumbLeft && reqValueClose.Length > rowNumbRight &&
+                CommonFunctions.ValidateValue(((string)reqValueClose[rowNumbLeft]["value"])) && 
                 CommonFunctions.ValidateValue(((string)reqValueClose[rowNumbRight]["value"])))
             {
                 prevClosePrice = Convert.ToDouble((string)reqValueClose[rowNumbLeft]["value"]);
