@@ -230,12 +230,12 @@ namespace DorteRo.PriceActions.Technical
 
 			InitRequests(actionInitStateKey);
 
-			// "PriceMomentumIndex" gets a fixed header; any other key uses ad.title, so a null ad
-			// with a key other than that one would fail here.
+			// "PriceMomentumIndex" gets a fixed header; any other key uses ad.title when ad is
+			// given, otherwise the header is left as it is.
 			if (actionInitStateKey == "PriceMomentumIndex") {
 				topChart.Header.Lines[0] = "PMI - Price Momentum Index";
 			}
-			else {
+			else if (ad != null) {
 				topChart.Header.Lines[0] = ad.title;
 			}
 
