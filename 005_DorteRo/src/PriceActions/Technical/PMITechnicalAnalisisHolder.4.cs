@@ -145,7 +145,7 @@ namespace DorteRo.PriceActions.Technical
 				string atcPriceDate = (string)valuesDatePriceLower[0]["value"];
 				// The latest and the previous period dates decide whether today's quote may be
 				// added as a new point.
-				string xClosePriceChart = (string)valuesDatePriceLower[1]["value"];
+				string xClosePriceChart = valuesDatePriceLower.Length > 1 ? (string)valuesDatePriceLower[1]["value"] : atcPriceDate;
                 
 				if (CommonFunctions.ValidateDate(atcPriceDate) && CommonFunctions.ValidateDate(xClosePriceChart))
 				{
@@ -641,8 +641,8 @@ namespace DorteRo.PriceActions.Technical
 
 		/// <summary>
 		/// Calculates Aroon Down and Aroon Up from high and low prices. Rows are kept only when the
-		/// date, close, high and low are all valid, and only when the high and low arrays reach
-		/// that row.
+		/// date, close, high and low are all valid, and only when the close, high and low arrays
+		/// reach that row.
 		/// </summary>
 		private void DisplayAROON(Steema.TeeChart.Styles.Line lineDOWN, Steema.TeeChart.Styles.Line lineUP, DataRow[] reqDate, DataRow[] reqCloseValue, DataRow[] reqHightValue, DataRow[] reqLowValue, bool isFirst)
 		{
@@ -655,7 +655,7 @@ namespace DorteRo.PriceActions.Technical
             for (iDateIdx = (reqDate.Length - 1); iDateIdx >= 0; iDateIdx--)
             {
                 curDate = (string) reqDate[iDateIdx]["value"];
-				if (iDateIdx < reqHightValue.Length && iDateIdx < reqLowValue.Length)
+				if (iDateIdx < reqCloseValue.Length && iDateIdx < reqHightValue.Length && iDateIdx < reqLowValue.Length)
 				{
 					curClose = (string) reqCloseValue[iDateIdx]["value"];
 					curHigh = (string) reqHightValue[iDateIdx]["value"];
@@ -681,7 +681,7 @@ namespace DorteRo.PriceActions.Technical
             for (iDateIdx = (reqDate.Length - 1); iDateIdx >= 0; iDateIdx--)
             {
 				curDate = (string) reqDate[iDateIdx]["value"];
-				if (iDateIdx < reqHightValue.Length && iDateIdx < reqLowValue.Length)
+				if (iDateIdx < reqCloseValue.Length && iDateIdx < reqHightValue.Length && iDateIdx < reqLowValue.Length)
 				{
 					curClose = (string) reqCloseValue[iDateIdx]["value"];
 					curHigh = (string) reqHightValue[iDateIdx]["value"];
@@ -772,7 +772,7 @@ namespace DorteRo.PriceActions.Technical
             for (iDateIdx = (reqDate.Length - 1); iDateIdx >= 0; iDateIdx--)
             {
                 curDate = (string) reqDate[iDateIdx]["value"];
-				if (iDateIdx < reqHightValue.Length && iDateIdx < reqLowValue.Length)
+				if (iDateIdx < reqCloseValue.Length && iDateIdx < reqHightValue.Length && iDateIdx < reqLowValue.Length)
 				{
 					curClose = (string) reqCloseValue[iDateIdx]["value"];
 					curHigh = (string) reqHightValue[iDateIdx]["value"];
@@ -796,7 +796,7 @@ namespace DorteRo.PriceActions.Technical
             for (iDateIdx = (reqDate.Length - 1); iDateIdx >= 0; iDateIdx--)
             {
 				curDate = (string) reqDate[iDateIdx]["value"];
-				if (iDateIdx < reqHightValue.Length && iDateIdx < reqLowValue.Length)
+				if (iDateIdx < reqCloseValue.Length && iDateIdx < reqHightValue.Length && iDateIdx < reqLowValue.Length)
 				{
 					curClose = (string) reqCloseValue[iDateIdx]["value"];
 					curHigh = (string) reqHightValue[iDateIdx]["value"];
