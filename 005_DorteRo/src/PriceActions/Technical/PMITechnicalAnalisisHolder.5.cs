@@ -37,10 +37,10 @@ namespace DorteRo.PriceActions.Technical
             for (index = reqDate.Length - 1; index >= 0; index--)
             {
                 reqDateStr = (string)reqDate[index]["value"];
-                // A row is used only if high and low exist at the same index. Only the high and
-                // low lengths are checked here, and the date must parse and all three values must
+                // A row is used only if close, high and low exist at the same index. All three
+                // lengths are checked here, and the date must parse and all three values must
                 // validate.
-                if (index < reqHightValue.Length && index < reqLowValue.Length)
+                if (index < reqCloseValue.Length && index < reqHightValue.Length && index < reqLowValue.Length)
                 {
                     reqCloseStr = (string)reqCloseValue[index]["value"];
                     reqHightStr = (string)reqHightValue[index]["value"];
@@ -67,7 +67,7 @@ namespace DorteRo.PriceActions.Technical
             for (index = reqDate.Length - 1; index >= 0; index--)
             {
                 reqDateStr = (string)reqDate[index]["value"];
-                if (index < reqHightValue.Length && index < reqLowValue.Length)
+                if (index < reqCloseValue.Length && index < reqHightValue.Length && index < reqLowValue.Length)
                 {
                     reqCloseStr = (string)reqCloseValue[index]["value"];
                     reqHightStr = (string)reqHightValue[index]["value"];
@@ -339,7 +339,7 @@ namespace DorteRo.PriceActions.Technical
             for (index = reqDate.Length - 1; index >= 0; index--)
             {
                 reqDateStr = (string)reqDate[index]["value"];
-                if (index < reqHightValue.Length && index < reqLowValue.Length)
+                if (index < reqCloseValue.Length && index < reqHightValue.Length && index < reqLowValue.Length)
                 {
                     reqCloseStr = (string)reqCloseValue[index]["value"];
                     reqHightStr = (string)reqHightValue[index]["value"];
@@ -363,7 +363,7 @@ namespace DorteRo.PriceActions.Technical
             for (index = reqDate.Length - 1; index >= 0; index--)
             {
                 reqDateStr = (string)reqDate[index]["value"];
-                if (index < reqHightValue.Length && index < reqLowValue.Length)
+                if (index < reqCloseValue.Length && index < reqHightValue.Length && index < reqLowValue.Length)
                 {
                     reqCloseStr = (string)reqCloseValue[index]["value"];
                     reqHightStr = (string)reqHightValue[index]["value"];
@@ -510,7 +510,7 @@ namespace DorteRo.PriceActions.Technical
             for (index = reqDate.Length - 1; index >= 0; index--)
             {
                 reqDateStr = (string)reqDate[index]["value"];
-                if (index < reqHightValue.Length && index < reqLowValue.Length)
+                if (index < reqCloseValue.Length && index < reqHightValue.Length && index < reqLowValue.Length)
                 {
                     reqCloseStr = (string)reqCloseValue[index]["value"];
                     reqHightStr = (string)reqHightValue[index]["value"];
@@ -533,7 +533,7 @@ namespace DorteRo.PriceActions.Technical
             for (index = reqDate.Length - 1; index >= 0; index--)
             {
                 reqDateStr = (string)reqDate[index]["value"];
-                if (index < reqHightValue.Length && index < reqLowValue.Length)
+                if (index < reqCloseValue.Length && index < reqHightValue.Length && index < reqLowValue.Length)
                 {
                     reqCloseStr = (string)reqCloseValue[index]["value"];
                     reqHightStr = (string)reqHightValue[index]["value"];
@@ -613,7 +613,7 @@ namespace DorteRo.PriceActions.Technical
             for (index = reqDate.Length - 1; index >= 0; index--)
             {
                 reqDateStr = (string)reqDate[index]["value"];
-                if (index < reqHightValue.Length && index < reqLowValue.Length)
+                if (index < reqCloseValue.Length && index < reqHightValue.Length && index < reqLowValue.Length)
                 {
                     reqCloseStr = (string)reqCloseValue[index]["value"];
                     reqHightStr = (string)reqHightValue[index]["value"];
@@ -636,7 +636,7 @@ namespace DorteRo.PriceActions.Technical
             for (index = reqDate.Length - 1; index >= 0; index--)
             {
                 reqDateStr = (string)reqDate[index]["value"];
-                if (index < reqHightValue.Length && index < reqLowValue.Length)
+                if (index < reqCloseValue.Length && index < reqHightValue.Length && index < reqLowValue.Length)
                 {
                     reqCloseStr = (string)reqCloseValue[index]["value"];
                     reqHightStr = (string)reqHightValue[index]["value"];
