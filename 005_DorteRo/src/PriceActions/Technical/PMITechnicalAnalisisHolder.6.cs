@@ -123,13 +123,13 @@ namespace DorteRo.PriceActions.Technical
                 // endDate becomes today. An unreadable start falls back to three years.
                 default:
                     string[] strs = context.HistoryPeriod.Split(';');
-                    if (CommonFunctions.ValidateDate(strs[0]))
+                    if (CommonFunctions.TryParseHistoryDate(strs[0], out DateTime savedFrom))
                     {
-                        DateTime baseD = Convert.ToDateTime(strs[0]);
+                        DateTime baseD = savedFrom;
                         if (strs.Length > 1)
                         {
-                            if (CommonFunctions.ValidateDate(strs[1]))
-                                endDate = Convert.ToDateTime(strs[1]);
+                            if (CommonFunctions.TryParseHistoryDate(strs[1], out DateTime savedTo))
+                                endDate = savedTo;
                             else
                                 endDate = System.DateTime.Today;
                         }
@@ -248,7 +248,7 @@ namespace DorteRo.PriceActions.Technical
                         secondIndPrm2.Value = firstIndicatorPrm2;
                     }
                 }
-                if (firstIndicatorPrm1 > lineClosePrice.YValues.Count)
+                if (firstIndicatorPrm1 >= lineClosePrice.YValues.Count)
                 {
                     // When the smoothing length is shrunk, it is set to two less than the count,
                     // leaving room for the seed sum.
@@ -606,9 +606,8 @@ namespace DorteRo.PriceActions.Technical
             for (index = startIdx; index >= 0; index--)
             {
                 reqD = (String)reqDate[index]["value"];
-                // This only checks the high and low lengths, so the close array is assumed to be
-                // at least as long as the date array.
-                if ( index < reqHightValue.Length && index < reqLowValue.Length )
+                // The close, high and low lengths are all checked before the row is read.
+                if ( index < reqCloseValue.Length && index < reqHightValue.Length && index < reqLowValue.Length )
                 {
                     reqCV = (String)reqCloseValue[index]["value"];
                     reqHV = (String)reqHightValue[index]["value"];
@@ -627,7 +626,7 @@ namespace DorteRo.PriceActions.Technical
             for (index = startIdx; index >= 0; index--)
             {
                 reqD = (String)reqDate[index]["value"];
-                if (index < reqHightValue.Length && index < reqLowValue.Length)
+                if (index < reqCloseValue.Length && index < reqHightValue.Length && index < reqLowValue.Length)
                 {
                     reqHV = (String)reqHightValue[index]["value"];
                     reqLV = (String)reqLowValue[index]["value"];
