@@ -113,6 +113,7 @@ namespace DorteRo.PriceActions.Technical
             }
             set
             {
+                stateOfForm = value;
                 // The text boxes and combo boxes share the same positions, so each state shows one
                 // pair by visibility and z-order.
                 switch (value)
