@@ -491,7 +491,8 @@ namespace DorteRo.PriceActions.Technical
         private void ToolbarsManager_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
         {
             // scaleAll is true when the chart is on either logarithmic scale.
-            bool scaleAll = (GetScale() == DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isLogarithmicE) || (GetScale() == DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isLogarithmic10);
+            DorteRo.BaseControls.BaseHolderControl.TypeOfScale currentScale = GetScale();
+            bool scaleAll = (currentScale == DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isLogarithmicE) || (currentScale == DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isLogarithmic10);
 
             switch (e.Tool.Key)
             {
@@ -530,7 +531,7 @@ namespace DorteRo.PriceActions.Technical
             // chart ends on the scale it had before the click while the scale is still applied
             // again.
             SetScale(topChart, scaleAll ? DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isNormal : DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isLogarithmicE, true, true, false, false, 1);
-            SetScale(topChart, scaleAll ? DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isLogarithmicE : DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isNormal, true, true, false, false, 1);
+            SetScale(topChart, scaleAll ? currentScale : DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isNormal, true, true, false, false, 1);
         }
         #endregion
 
@@ -577,9 +578,9 @@ namespace DorteRo.PriceActions.Technical
             // below.
             ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.AppearancesSmall.Appearance.Image = ((int)viewState == (int)viewStates.compact) ? 1 : 0;
             ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.ToolTipText = ((int)viewState == (int)viewStates.compact) ? "View full screen" : "Switch to compact mode";
-            if (mainForm != null)
+            if (mainForm != null && action != null)
             {
-                ToolbarsManager.Toolbars[0].Tools["3"].SharedProps.ToolTipText = mainForm.navigationManagerForStockTickers.GetToolTipForLocalExplorer(action.path.Substring(0, 7));
+                ToolbarsManager.Toolbars[0].Tools["3"].SharedProps.ToolTipText = mainForm.navigationManagerForStockTickers.GetToolTipForLocalExplorer(action.path.Substring(0, Math.Min(7, action.path.Length)));
             };
             // Reports hide the more button and the data menu.
             if (whoI == DorteRo.BaseControls.BaseHolderControl.whoIam.partOfReport)
@@ -812,14 +813,15 @@ namespace DorteRo.PriceActions.Technical
 
             // When the start is not a valid date, baseDate is left unchanged and endDate becomes
             // today. When only a start is given, endDate is left unchanged.
-            if (CommonFunctions.ValidateDate(parts[0]))
+            DateTime parsed;
+            if (CommonFunctions.TryParseHistoryDate(parts[0], out parsed))
             {
-                baseDate = Convert.ToDateTime(parts[0]);
+                baseDate = parsed;
                 if (parts.Length > 1)
                 {
-                    if (CommonFunctions.ValidateDate(parts[1]))
+                    if (CommonFunctions.TryParseHistoryDate(parts[1], out parsed))
                     {
-                        endDate = Convert.ToDateTime(parts[1]);
+                        endDate = parsed;
                     }
                     else
                         endDate = DateTime.Today;
