@@ -288,6 +288,7 @@ namespace DorteRo.PriceActions.Technical
 			double SP500Growth=double.NaN;
 			
 			if (reqValueClose.Length != 0 
+				&& reqValueClose.Length > indLeftClose && reqValueClose.Length > indRightClose
 				&& CommonFunctions.ValidateValue((string)reqValueClose[indLeftClose]["value"]) 
 				&& CommonFunctions.ValidateValue((string)reqValueClose[indRightClose]["value"]) 
 				)
@@ -316,7 +317,7 @@ namespace DorteRo.PriceActions.Technical
             {
 
 
-                // Unlike the stock block, this guard also checks both S&P 500 indices against the
+                // Like the stock block, this guard also checks the S&P 500 indices against the
                 // array bounds.
                 if (reqValueCloseSP500.Length != 0
                     && indSP500ClosePriceLeft >= 0
