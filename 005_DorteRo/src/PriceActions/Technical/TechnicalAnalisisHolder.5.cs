@@ -215,7 +215,7 @@ namespace DorteRo.PriceActions.Technical
                     this.context.ticker,
                     "NONE",
                     "",
-                    "DBUOTEPRICE",
+                    "DBQUOTEPRICE",
                     null
                     );
 
@@ -494,7 +494,7 @@ namespace DorteRo.PriceActions.Technical
             }
             else
             {
-                this.topChart.Header.Lines[0] = ad.title;
+                this.topChart.Header.Lines[0] = ad != null ? ad.title : string.Empty;
             }
 
             CorrectButtonsCaptionsOnToolBar();
