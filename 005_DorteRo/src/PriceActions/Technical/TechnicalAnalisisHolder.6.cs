@@ -119,7 +119,7 @@ namespace DorteRo.PriceActions.Technical
 									}
 									else
 									{
-										tempDate = tempDate.AddMonths(-3);
+										tempDate = tempDate.AddYears(-1);
 										tempDate = new DateTime(tempDate.Year, tempDate.Month, DateTime.DaysInMonth(tempDate.Year, tempDate.Month));
 										tempDate = MoveToLastWorkMonthDay(tempDate);
 										minTimeYTD = tempDate;
