@@ -532,13 +532,13 @@ namespace DorteRo.PriceActions.Technical
                                 // to today, and if only a start is given, the existing endDate is
                                 // kept.
                                 string[] dataRange = context.HistoryPeriod.Split(new char[] { ';' });
-                                if (CommonFunctions.ValidateDate(dataRange[0]))
+                                DateTime sDate, rangeEnd;
+                                if (CommonFunctions.TryParseHistoryDate(dataRange[0], out sDate))
                                 {
-                                    DateTime sDate = Convert.ToDateTime(dataRange[0]);
                                     if (dataRange.Length > 1)
                                     {
-                                        if (CommonFunctions.ValidateDate(dataRange[1]))
-                                            endDate = Convert.ToDateTime(dataRange[1]);
+                                        if (CommonFunctions.TryParseHistoryDate(dataRange[1], out rangeEnd))
+                                            endDate = rangeEnd;
                                         else
                                             endDate = System.DateTime.Today;
                                     }
@@ -607,10 +607,10 @@ namespace DorteRo.PriceActions.Technical
                                     DateTime FirstDT = Convert.ToDateTime(firstDate);
                                     DateTime SecondDT = Convert.ToDateTime(SecondDate);
                                     // If the first weekly row is not a Friday but the second is,
-                                    // the first row is a partial week. Its paired value at index 1
+                                    // the first row is a partial week. Its paired value at index 0
                                     // is set to "N/A" so it is left out of line2.
                                     if (DateTime.Compare(endDate, FirstDT) >= 0 && FirstDT.DayOfWeek != DayOfWeek.Friday && SecondDT.DayOfWeek == DayOfWeek.Friday)
-                                        weekValue[1]["value"] = "N/A";
+                                        weekValue[0]["value"] = "N/A";
                                 }
                             }
                             CommonFunctions.DisplayCompanyData(line2, weekStruct, weekValue, false);
