@@ -198,6 +198,22 @@ namespace DorteRo.commonManagement
         }
 
         /// <summary>
+        /// Reads a date of a stored "from;to" period: the MM/dd/yyyy form it is written in, else
+        /// any date the current culture reads.
+        /// </summary>
+        public static bool TryParseHistoryDate(string text, out DateTime date)
+        {
+            if (DateTime.TryParseExact(text, "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date))
+                return true;
+            if (CommonFunctions.ValidateDate(text))
+            {
+                date = Convert.ToDateTime(text);
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
         /// The saved value is either "from;to" or "from;endDate". With "endDate" only the From
         /// picker is set, and the To picker keeps its current value. An empty or whitespace value
         /// changes nothing.

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 using Infragistics.Win.UltraWinToolbars;
@@ -259,6 +260,7 @@ namespace DorteRo.PriceActions.Technical
         private void SetSetingsByIntervalFrequency(string interval)
         {
             string[] restoredHistoryInterval = interval.Split(new char[] { ';' });
+            DateTime parsedFrom, parsedTo;
             switch (CommonFunctions.GetFrequencyByInterval(interval))
             {
                 case KeyStatsCommonRequest.Frequency.daily:
@@ -278,14 +280,14 @@ namespace DorteRo.PriceActions.Technical
             // The interval string is "from;to". A valid start date sets baseDate, and a second
             // part sets the end date or falls back to today. When the start date is not valid,
             // only the end date is reset and baseDate keeps the frequency setter's value.
-            if (CommonFunctions.ValidateDate(restoredHistoryInterval[0]))
+            if (CommonFunctions.TryParseHistoryDate(restoredHistoryInterval[0], out parsedFrom))
             {
-                baseDate = Convert.ToDateTime(restoredHistoryInterval[0]);
+                baseDate = parsedFrom;
                 if (restoredHistoryInterval.Length > 1)
                 {
-                    if (CommonFunctions.ValidateDate(restoredHistoryInterval[1]))
+                    if (CommonFunctions.TryParseHistoryDate(restoredHistoryInterval[1], out parsedTo))
                     {
-                        endDate = Convert.ToDateTime(restoredHistoryInterval[1]);
+                        endDate = parsedTo;
                         customEndDate = true;
                     }
                     else
@@ -401,7 +403,7 @@ namespace DorteRo.PriceActions.Technical
                             // "01/15/2010;06/30/2015". When the chosen end is today or later, the
                             // word "endDate" is stored instead, so the period keeps following the
                             // current day.
-                            context.HistoryPeriod = currentMinimumDate.ToString("MM/dd/yyyy") + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+                            context.HistoryPeriod = currentMinimumDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) : "endDate");
                             context.SaveCustomHistoryInterval = String.Copy(context.HistoryPeriod);
                             SetSetingsByDaysIntervalFrequency((int)span.TotalDays);
                             break;
