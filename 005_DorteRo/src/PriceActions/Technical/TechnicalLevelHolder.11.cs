@@ -851,10 +851,13 @@ namespace DorteRo.PriceActions.Technical
 
             intervalChangeIsDisplayed = true;
             
-            // Cursor positions are written again after the panel is shown; when
-            // itisRefreshByContext is true both values are still 0 here.
-            cursorToolIntervalRight.XValue = dateRight;
-            cursorToolIntervalLeft.XValue = dateLeft;
+            // Cursor positions are written again after the panel is shown, unless
+            // itisRefreshByContext is true and the current positions are kept.
+            if (!itisRefreshByContext)
+            {
+                cursorToolIntervalRight.XValue = dateRight;
+                cursorToolIntervalLeft.XValue = dateLeft;
+            }
             FillIntervalChangeTable();
         }
 
