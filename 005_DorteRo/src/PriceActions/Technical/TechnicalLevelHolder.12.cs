@@ -300,9 +300,9 @@ namespace DorteRo.PriceActions.Technical
 			// both changes to be real numbers.
 			double num5 = double.NaN;
 			double num6 = double.NaN;
-			// Unlike the cell fills above, this check does not test either index against the array
-			// length before indexing.
-			if (reqValueClose.Length != 0 && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval]["value"]) && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval2]["value"]))
+			// Like the cell fills above, this check tests both indexes against the array length
+			// before indexing.
+			if (reqValueClose.Length != 0 && indexForChangeInterval >= 0 && indexForChangeInterval < reqValueClose.Length && indexForChangeInterval2 >= 0 && indexForChangeInterval2 < reqValueClose.Length && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval]["value"]) && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval2]["value"]))
 			{
 				num = Convert.ToDouble((string)reqValueClose[indexForChangeInterval]["value"]);
 				num3 = Convert.ToDouble((string)reqValueClose[indexForChangeInterval2]["value"]);
