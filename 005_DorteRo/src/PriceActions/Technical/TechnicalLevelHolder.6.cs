@@ -314,7 +314,7 @@ namespace DorteRo.PriceActions.Technical
       {
         topChart.Header.Lines[0] = "Performance since";
       }
-      else
+      else if (ad != null)
       {
         topChart.Header.Lines[0] = ad.title;
       }
@@ -571,7 +571,7 @@ namespace DorteRo.PriceActions.Technical
         }
         if (ll != null)
           ExportSeriesDataToExcel(exportWriter, ll);
-        else if (ll2 != null)
+        if (ll2 != null)
           ExportSeriesDataToExcel(exportWriter, ll2);
       }
     }
