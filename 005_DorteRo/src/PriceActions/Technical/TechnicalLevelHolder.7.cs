@@ -271,7 +271,7 @@ namespace DorteRo.PriceActions.Technical
 							}
 							else
 							{
-								today = today.AddMonths(-3);
+								today = today.AddYears(-1);
 								today = new DateTime(today.Year, today.Month, DateTime.DaysInMonth(today.Year, today.Month));
 								today = MoveToLastWorkMonthDay(today);
 								minTimeYTD = today;
