@@ -507,10 +507,9 @@ namespace DorteRo.PriceActions.Technical
                                 }
                                 else
                                 {
-                                    // In this fallback the growth line goes on the right axis,
-                                    // unlike the comparison path above, where the value line moves
-                                    // to the right axis.
-                                    line3.VertAxis = VerticalAxis.Right;
+                                    // In this fallback the value line goes on the right axis,
+                                    // like the comparison path above.
+                                    line4.VertAxis = VerticalAxis.Right;
                                     if (itIsReturnsPerformance)
                                     {
                                         CommonFunctions.DisplayReturnsGrowthLine(line3, drH, vlH, false, false);
@@ -524,7 +523,7 @@ namespace DorteRo.PriceActions.Technical
                             }
                             else
                             {
-                                line3.VertAxis = VerticalAxis.Right;
+                                line4.VertAxis = VerticalAxis.Right;
                                 if (itIsReturnsPerformance)
                                 {
                                     CommonFunctions.DisplayReturnsGrowthLine(line3, drH, vlH, false, false);
@@ -606,7 +605,7 @@ namespace DorteRo.PriceActions.Technical
             vl11 = requestManager.GetResponseByKey(keyFirstPart, sKeys, null, "tkrFakeCell", "V");
 
             // When the chosen series has no rows, the ticker falls back to the "PricePerformance"
-            // response. The comparison side does not get this fallback.
+            // response. The comparison side has its own fallback below.
             if (drH11.Length == 0)
             {
                 drH11 = requestManager.GetResponseByKey(keyFirstPart, "PricePerformance", null, "tkrFakeCell", "D");
@@ -616,12 +615,12 @@ namespace DorteRo.PriceActions.Technical
             drH22 = requestManager.GetResponseByKey(keyFirstPart, sKeys, null, "cmpFakeCell", "D");
             vl22 = requestManager.GetResponseByKey(keyFirstPart, sKeys, null, "cmpFakeCell", "V");
 
-            // This retry asks for the same keys as the first request, so it only helps if the
-            // request manager can answer differently on a second call.
+            // When the chosen series has no rows, the comparison falls back to its plain series,
+            // as correctTopView does for the same cell.
             if (drH22.Length == 0)
             {
-                drH22 = requestManager.GetResponseByKey(keyFirstPart, sKeys, null, "cmpFakeCell", "D");
-                vl22 = requestManager.GetResponseByKey(keyFirstPart, sKeys, null, "cmpFakeCell", "V");
+                drH22 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
+                vl22 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
             }
 
             DataRow[] drH3 = null;
