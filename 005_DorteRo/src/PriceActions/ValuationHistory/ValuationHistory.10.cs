@@ -99,11 +99,11 @@ namespace DorteRo.PriceActions.ValuationHistory
 			this.ToolbarsManager.Toolbars[0].Tools["ShowEst"].SharedProps.Visible = this.action != null && (this.action.initStateKey == "PricetoRevenueperShareTTM" || this.action.initStateKey == "EnterpriseValuetoSales");
 			this.ToolbarsManager.Toolbars[0].Tools["ShowEst"].SharedProps.ToolTipText = this.ShowEstimates ? "Hide Estimates" : "Show Estimates";
 
-			if (this.mainForm != null)
+			if (this.mainForm != null && this.action != null)
 			{
 				// Only the first seven characters of the action path are used for the explorer
 				// tooltip.
-				this.ToolbarsManager.Toolbars[0].Tools["3"].SharedProps.ToolTipText = this.mainForm.navigationManagerForStockTickers.GetToolTipForLocalExplorer(this.action.path.Substring(0, 7));
+				this.ToolbarsManager.Toolbars[0].Tools["3"].SharedProps.ToolTipText = this.mainForm.navigationManagerForStockTickers.GetToolTipForLocalExplorer(this.action.path.Substring(0, Math.Min(7, this.action.path.Length)));
 			}
 
 			// Report copies hide navigation, data and model controls.
@@ -637,14 +637,15 @@ namespace DorteRo.PriceActions.ValuationHistory
 			// HistoryPeriod is either a preset tag or "from;to"; only a valid first date overrides
 			// baseDate. A single date leaves endDate untouched, and a non-date value resets the
 			// end to today.
-			if (CommonFunctions.ValidateDate(parameters[0]))
+			DateTime parsed;
+			if (CommonFunctions.TryParseHistoryDate(parameters[0], out parsed))
 			{
-				this.baseDate = DateTime.Parse(parameters[0]);
+				this.baseDate = parsed;
 				if (parameters.Length > 1)
 				{
-					if (CommonFunctions.ValidateDate(parameters[1]))
+					if (CommonFunctions.TryParseHistoryDate(parameters[1], out parsed))
 					{
-						this.endDate = DateTime.Parse(parameters[1]);
+						this.endDate = parsed;
 						this.customEndDate = true;
 					}
 					else
@@ -767,11 +768,11 @@ namespace DorteRo.PriceActions.ValuationHistory
 							{
 								// Stored form is "from;to" in MM/dd/yyyy, for example
 								// "01/15/2015;06/30/2020".
-								context.HistoryPeriod = date.ToString("MM/dd/yyyy") + ";" + this.endDate.ToString("MM/dd/yyyy");
+								context.HistoryPeriod = date.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + this.endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 							}
 							else
 							{
-								context.HistoryPeriod = date.ToString("MM/dd/yyyy") + ";" + "endDate";
+								context.HistoryPeriod = date.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + "endDate";
 							}
 
 							context.SaveCustomHistoryInterval = String.Copy(context.HistoryPeriod);
