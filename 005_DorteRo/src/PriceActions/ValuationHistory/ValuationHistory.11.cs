@@ -349,8 +349,8 @@ namespace DorteRo.PriceActions.ValuationHistory
 			intervalChangeView = true;
 			DoDisplay();
 
-            double XVRight = 0;
-            double XVLeft = 0;
+            double XVRight = cursorToolIntervalRight.XValue;
+            double XVLeft = cursorToolIntervalLeft.XValue;
 			// On a refresh from context the cursors are not reset here.
 			if (!itisRefreshByContext)
 			{
@@ -708,7 +708,9 @@ namespace DorteRo.PriceActions.ValuationHistory
                 double diff = double.NaN;
                 double dif1 = double.NaN;
 
-                if (reqValueMain.Length != 0 &&
+                if (reqValueMain != null && reqValueMain.Length != 0 &&
+                    mainRightCurIndex >= 0 && mainRightCurIndex < reqValueMain.Length &&
+                    mainLeftlCurIndex >= 0 && mainLeftlCurIndex < reqValueMain.Length &&
                     CommonFunctions.ValidateValue((string)reqValueMain[mainRightCurIndex]["value"]) &&
                     CommonFunctions.ValidateValue((string)reqValueMain[mainLeftlCurIndex]["value"])) 
                 {
