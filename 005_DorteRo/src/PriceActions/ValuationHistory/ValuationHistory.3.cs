@@ -14,7 +14,7 @@ namespace DorteRo.PriceActions.ValuationHistory
 	public partial class ValuationHistory : BaseHolderControl
 	{
 		/// <summary>
-		/// candle1 is given candle3's Y and X value lists as its close and date values. Every
+		/// candle1 is given its own Y and X value lists as its close and date values. Every
 		/// series starts hidden, and chart zoom and panning are off.
 		/// </summary>
 		private   void InitializeComponentPart4(){
@@ -310,10 +310,10 @@ namespace DorteRo.PriceActions.ValuationHistory
 			this.upDownModelManageUserControl1.ModelMouseClick += new System.Windows.Forms.MouseEventHandler(this.upDownModelManageUserControl1_MouseClick);
 			((Steema.TeeChart.Styles.Custom)(this.candle1)).Brush.Color = System.Drawing.Color.FromArgb(((int)(((byte)(29)))), ((int)(((byte)(123)))), ((int)(((byte)(99)))));
 			this.candle1.CandleWidth = 30;
-			((Steema.TeeChart.Styles.OHLC)(this.candle1)).CloseValues = this.candle3.YValues;
+			((Steema.TeeChart.Styles.OHLC)(this.candle1)).CloseValues = this.candle1.YValues;
 			this.candle1.Color = System.Drawing.Color.FromArgb(((int)(((byte)(29)))), ((int)(((byte)(123)))), ((int)(((byte)(99)))));
 			this.candle1.ColorEach = false;
-			((Steema.TeeChart.Styles.OHLC)(this.candle1)).DateValues = this.candle3.XValues;
+			((Steema.TeeChart.Styles.OHLC)(this.candle1)).DateValues = this.candle1.XValues;
 			this.candle1.HighLowPen.Color = System.Drawing.Color.Black;
 			((Steema.TeeChart.Styles.BaseLine)(this.candle1)).LinePen.Color = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(74)))), ((int)(((byte)(59)))));
 			this.candle1.Marks.Arrow.Visible = false;
