@@ -394,7 +394,7 @@ namespace DorteRo.PriceActions.ValuationHistory
 			{
 				// The loop runs only between the start-alignment end and the base-date end,
 				// inclusive. Rows outside that range produce no output row.
-				if ((i >= lastPeriod) && (i <= lastPeriod2))
+				if ((i >= lastPeriod) && (i <= lastPeriod2) && (reqValue2[i] != null))
 				{
 					dateOfValue = (string)reqDate[i]["value"];
 					// comparePos still equal to its seed means the first match has not been found,
