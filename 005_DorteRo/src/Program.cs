@@ -678,7 +678,7 @@ namespace DorteRo
                     pathRoaming = pathRoaming.Substring(0, pathRoaming.LastIndexOfAny(new char[] { '\\', '/' }));
                     if (System.IO.Directory.Exists(pathRoaming) == false)
                     {
-                        System.Collections.Generic.SortedList<int, string> roamingIndxs = new System.Collections.Generic.SortedList<int, string>();
+                        System.Collections.Generic.SortedList<Version, string> roamingIndxs = new System.Collections.Generic.SortedList<Version, string>();
                         sendConfig =
                             System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
                         string pathLocal = sendConfig.FilePath;
@@ -694,8 +694,8 @@ namespace DorteRo
                             for (int i = 0; i < foundConfigs.Length; i++)
                             {
                                 pathLocal = foundConfigs[i].Substring(0, foundConfigs[i].LastIndexOfAny(new char[] { '\\', '/' }));
-                                string ver = pathLocal.Substring(pathLocal.LastIndexOf('.') + 1);
-                                int verInt = Convert.ToInt32(ver);
+                                string ver = pathLocal.Substring(pathLocal.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
+                                Version verInt = new Version(ver);
                                 roamingIndxs.Add(verInt, foundConfigs[i]);
                             }
 
@@ -839,8 +839,16 @@ namespace DorteRo
                     System.IO.File.Delete(Dorvera.Constants.ConstantsHolder.commandDir + @"\ZRS52.dll.config");
             }
 
-            System.Configuration.Configuration roamingConfig =
-                System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoaming);
+            System.Configuration.Configuration roamingConfig;
+            try
+            {
+                roamingConfig =
+                    System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoaming);
+            }
+            catch (Exception)
+            {
+                return;
+            }
             string pathRoaming = roamingConfig.FilePath;
 
             if (System.IO.File.Exists(pathRoaming) == false)
