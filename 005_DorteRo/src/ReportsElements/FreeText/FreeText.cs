@@ -6,6 +6,7 @@ using System.Xml;
 using DorteRo.BaseControls;
 using DorteRo.commonManagement;
 using System.Text;
+using System.Globalization;
 using FarPoint.Win.Spread;
 
 namespace DorteRo.ReportsElements.FreeText
@@ -417,10 +418,10 @@ namespace DorteRo.ReportsElements.FreeText
             if (qt != null && qt.InnerText.Trim() != string.Empty)
             {
                 fontSize = qt.InnerText.Trim();
-                // A size that does not parse, or parses as 0, falls back to 8.25. Both this parse
-                // and the AppendFormat that wrote the size use the current culture, so "8.25" and
-                // "8,25" only round-trip on a machine with the same separator.
-                float.TryParse(fontSize, out size);
+                // A size that does not parse, or parses as 0, falls back to 8.25. Either "." or
+                // "," is read as the decimal separator, so "8.25" and "8,25" both load on any
+                // machine.
+                float.TryParse(fontSize.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out size);
                 if (size == 0)
                 {
                     size = 8.25F;
@@ -503,11 +504,11 @@ namespace DorteRo.ReportsElements.FreeText
 
             description.Append("<OutRequest>");
             // The & swap keeps the description loadable as XML, and
-            // RestoreCurrentViewStateFromDescription reverses it. Other characters are written as
-            // they stand.
-            description.AppendFormat("<value>{0}</value>", this.fpSpreadPriceFreeText.Sheets[0].Cells[0, 0].Text.Replace("&", "ampersand"));
+            // RestoreCurrentViewStateFromDescription reverses it. Angle brackets are written as
+            // XML entities, and other characters are written as they stand.
+            description.AppendFormat("<value>{0}</value>", this.fpSpreadPriceFreeText.Sheets[0].Cells[0, 0].Text.Replace("&", "ampersand").Replace("<", "&lt;").Replace(">", "&gt;"));
             description.AppendFormat("<fontName>{0}</fontName>", this.fpSpreadPriceFreeText.Sheets[0].Cells[0, 0].Font.Name);
-            description.AppendFormat("<fontSize>{0}</fontSize>", this.fpSpreadPriceFreeText.Sheets[0].Cells[0, 0].Font.Size);
+            description.AppendFormat("<fontSize>{0}</fontSize>", this.fpSpreadPriceFreeText.Sheets[0].Cells[0, 0].Font.Size.ToString(CultureInfo.InvariantCulture));
             description.AppendFormat("<fontBold>{0}</fontBold>", this.fpSpreadPriceFreeText.Sheets[0].Cells[0, 0].Font.Bold);
             description.AppendFormat("<fontItalic>{0}</fontItalic>", this.fpSpreadPriceFreeText.Sheets[0].Cells[0, 0].Font.Italic);
             description.AppendFormat("<fontStrikeout>{0}</fontStrikeout>", this.fpSpreadPriceFreeText.Sheets[0].Cells[0, 0].Font.Strikeout);
