@@ -24,11 +24,13 @@ namespace DorteRo.commonGUI
         public WebRequest request;
         public WebResponse response;
         public Stream responseStream;
+        public Decoder decoder;
       
 
         public RequestState()
         {
             bufferRead = new byte[BUFFER_SIZE];
+            decoder = Encoding.UTF8.GetDecoder();
             requestData = new StringBuilder(5120);
             request = null;
             responseStream = null;
@@ -105,11 +107,12 @@ namespace DorteRo.commonGUI
                     // The wait is bounded by the same timeout as the request, so Start returns
                     // even if ReadCallBack never sets allDone; sringContent may then still be
                     // null.
-                    allDone.WaitOne(ConstantsHolder.commonTimeOut);
+                    bool finished = allDone.WaitOne(ConstantsHolder.commonTimeOut);
 
 
-                    // The response is closed here even if reading has not finished.
-                    if (rs.response != null)
+                    // The response is closed here only once reading has finished; otherwise the
+                    // read callback closes the stream when it completes.
+                    if (finished && rs.response != null)
                     {
                         rs.response.Close();
                     }                   
@@ -130,9 +133,12 @@ namespace DorteRo.commonGUI
             }
             finally
             {
-                // allDone is closed whenever Start leaves, so a callback that finishes after the
-                // wait has expired calls Set on a closed event and lands in its catch block.
-                allDone.Close();
+                // allDone is closed only once it has been set, so a callback that finishes after
+                // the wait has expired can still set it.
+                if (allDone.WaitOne(0))
+                {
+                    allDone.Close();
+                }
             }
 
 
@@ -165,6 +171,7 @@ namespace DorteRo.commonGUI
                 }             
                
                CommonFunctions.ExceptionReport(ex, @"Start Read Response " + intURL);
+               SetOuter();
 
             }
         }
@@ -183,14 +190,24 @@ namespace DorteRo.commonGUI
                  if (read > 0)
                 {
                     // read further and append  
-                    if (FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Value < FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Maximum - 2)
+                    // Without a window handle (main form never shown) there is no UI thread to
+                    // post to, and the bar is not on screen, so the step is left out.
+                    if (FormStatus.main.mainUltraStatusBar.IsHandleCreated)
                     {
-                        FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Value += 1;
+                        FormStatus.main.mainUltraStatusBar.BeginInvoke((Action)(() =>
+                        {
+                            if (FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Value < FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Maximum - 2)
+                            {
+                                FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Value += 1;
+                            }
+                        }));
                     }
     
-                    // Each chunk is decoded as ASCII on its own, so bytes above 127 do not come
-                    // through as the characters sent.
-                    rs.requestData.Append(Encoding.ASCII.GetString(rs.bufferRead, 0, read)); 	
+                    // Chunks are decoded as UTF-8 by one decoder, so a character split across
+                    // reads is kept whole.
+                    char[] chars = new char[rs.decoder.GetCharCount(rs.bufferRead, 0, read)];
+                    rs.decoder.GetChars(rs.bufferRead, 0, read, chars, 0);
+                    rs.requestData.Append(chars);
                     IAsyncResult result = responseStream.BeginRead(rs.bufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), rs);
                     
                 }
@@ -201,7 +218,11 @@ namespace DorteRo.commonGUI
                     if (rs.requestData.Length > 1)
                     {
                         sringContent = rs.requestData.ToString();                        
-                        FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Value = FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Maximum; 
+                        if (FormStatus.main.mainUltraStatusBar.IsHandleCreated)
+                        {
+                            FormStatus.main.mainUltraStatusBar.BeginInvoke((Action)(() =>
+                                FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Value = FormStatus.main.mainUltraStatusBar.Panels["Progress"].ProgressBarInfo.Maximum));
+                        }
                     }
 
                     
@@ -209,8 +230,7 @@ namespace DorteRo.commonGUI
                     responseStream.Close();
                     // Set the ManualResetEvent so main thread can exit
                     allDone.Set();
-                    // outer is set only on a completed read; after any failure the caller's event
-                    // is never set by this class.
+                    // outer is set on a completed read, and also after a failure in the callbacks.
                     outer.Set();
 
                 }
@@ -229,6 +249,20 @@ namespace DorteRo.commonGUI
 
              
                 CommonFunctions.ExceptionReport(ex, @"Read Response " + intURL);
+                SetOuter();
+            }
+        }
+
+        // The caller closes its event once its own wait is over; a failure reported later has
+        // no one left to wake.
+        private void SetOuter()
+        {
+            try
+            {
+                outer.Set();
+            }
+            catch (ObjectDisposedException)
+            {
             }
         }
 
