@@ -10,6 +10,7 @@ using DorteRo.Constants;
 using DorteRo.Properties;
 using System.Xml;
 using System.IO;
+using System.Security;
 
 namespace DorteRo.commonGUI
 {
@@ -742,8 +743,8 @@ namespace DorteRo.commonGUI
                     //
                     StringBuilder sb = new StringBuilder();
                     sb.Append("<ChartBook>");
-                    sb.AppendFormat("<Title>{0}</Title>", Title);
-                    sb.AppendFormat("<Description>{0}</Description>", Description);
+                    sb.AppendFormat("<Title>{0}</Title>", SecurityElement.Escape(Title));
+                    sb.AppendFormat("<Description>{0}</Description>", SecurityElement.Escape(Description));
                     sb.AppendFormat("<Orientation>{0}</Orientation>", Orientation);
                     sb.AppendFormat("<CountPerPage>{0}</CountPerPage>", CountPerPage);
                     sb.Append("<Items>");
@@ -1248,6 +1249,11 @@ namespace DorteRo.commonGUI
                                 customDoc.FirstChild.FirstChild.Attributes.GetNamedItem("mainGUID").Value =
                                     CommonFunctions.GetGuidName();
                                 //
+                                xmlCustom = customDoc.OuterXml;
+                                //
+                                File.WriteAllText(
+                                    sharedAreaDir + @"\SharedCustomViews\" + fileName + ".vws", xmlCustom);
+                                //
                                 XmlNode node = actNode.SelectSingleNode("ActionDescription/mainGUID");
                                 // The pitch book's action is pointed at the new GUID and path.
                                 // This edits the caller's document in place, and CopyChartBookTo
@@ -1259,11 +1265,6 @@ namespace DorteRo.commonGUI
                                 node = actNode.SelectSingleNode("ActionDescription/layoutDescription");
                                 node.InnerText =
                                     customDoc.FirstChild.FirstChild.Attributes.GetNamedItem("layoutDescription").Value;
-                                //
-                                xmlCustom = customDoc.OuterXml;
-                                //
-                                File.WriteAllText(
-                                    sharedAreaDir + @"\SharedCustomViews\" + fileName + ".vws", xmlCustom);
                                 //
                                 if (File.Exists(ad.layoutDescription.Replace(fileName + ".vws", "FourLines" + fileName + ".part")))
                                 {
