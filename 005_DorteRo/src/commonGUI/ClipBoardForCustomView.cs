@@ -166,6 +166,9 @@ namespace DorteRo.commonGUI {
                         splitContainerBottom.Panel2Collapsed = false;
                     }
                 }
+                if (!topLeft && !bottomLeft) {
+                    splitContainerPad.Panel1Collapsed = true;
+                }
             }             
             // A null holder leaves its pane unbound.
             if (holderTopLeft != null) {
