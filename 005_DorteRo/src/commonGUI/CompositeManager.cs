@@ -300,7 +300,6 @@ namespace DorteRo.commonGUI
 				SetToTableNewTitle();
 				dataTableNew.AcceptChanges();
 				// set title states
-				listHasBeenModified = false;
 				SetEnabledToActionButtons();
 				Cursor = Cursors.Default;
 			}
@@ -1544,7 +1543,7 @@ namespace DorteRo.commonGUI
 				{
 					tickersList = (string)rows[0]["TickersList"];
 				}
-				method = (String)rows[0]["Method"];
+				method = rows[0]["Method"] as String ?? method;
 			}
 			this.textBoxCompositeName.Text = compositeName;
 			textBoxCustomTicker.Text = customTicker;
