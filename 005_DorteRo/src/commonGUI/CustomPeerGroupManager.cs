@@ -421,17 +421,14 @@ namespace DorteRo.commonGUI
 					}
 					else
 					{
-						where.Append("'" + ((string)row.Cells[0].Text) + "'");
-						if (i < ultraGridNew.Selected.Rows.Count - 1)
+						if (where[where.Length - 1] == '\'')
 						{
 							where.Append(", ");
 						}
-						else
-						{
-							where.Append(" )");
-						}
+						where.Append("'" + ((string)row.Cells[0].Text) + "'");
 					}
 				}
+				where.Append(" )");
 				selected = dataTableNew.Select(where.ToString());
 				
 				for (int j = selected.Length - 1; j >= 0; j--)
