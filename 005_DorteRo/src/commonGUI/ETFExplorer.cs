@@ -1111,7 +1111,7 @@ namespace DorteRo.commonGUI
             // Single quotes become spaces so the text cannot end the quoted LIKE literal early.
             // For example, "O'Shea" is searched as "%O Shea%". The term may match anywhere in
             // Company.
-            string query = string.Format("Company LIKE ('%" + this.textBoxSearch.Text.Trim().Replace("'", " ") + "%') ");
+            string query = string.Format("Company LIKE ('%{0}%') ", EscapeLikeValue(this.textBoxSearch.Text.Trim().Replace("'", " ")));
 
             // The lookup runs on CommonFunctions.main.dataTableETF, not on this form's
             // dataTableETF. Matches are sorted by category, then company, so rowsFind[0] is the
@@ -1133,6 +1133,23 @@ namespace DorteRo.commonGUI
         }
 
 
+
+        private string EscapeLikeValue(string value)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (c == '*' || c == '%' || c == '[' || c == ']')
+                {
+                    sb.Append('[').Append(c).Append(']');
+                }
+                else
+                {
+                    sb.Append(c);
+                }
+            }
+            return sb.ToString();
+        }
 
         private void ClearAllSelected()
         {
