@@ -469,7 +469,7 @@ namespace DorteRo.commonGUI
 			{
 				// A quote in the search text becomes a space, so it cannot end the quoted LIKE
 				// literal. The % on each side matches the text anywhere in DisplayName.
-				string criteria = " DisplayName LIKE (\'%" + textBoxSearch.Text.Trim().Replace("'", " ") + "%\') ";
+				string criteria = " DisplayName LIKE (\'%" + EscapeLikeValue(textBoxSearch.Text.Trim().Replace("'", " ")) + "%\') ";
 				// Matches are sorted by Category, then DisplayName, so Next and Previous walk one
 				// category's matches before the next category's.
 				rowsFind = CommonFunctions.main.EconomicOvl.Select(criteria, "Category ASC, DisplayName ASC");
@@ -488,6 +488,23 @@ namespace DorteRo.commonGUI
 					buttonNext.Enabled = false;
 				}
 			}
+		}
+
+		private static string EscapeLikeValue(string value)
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder(value.Length);
+			foreach (char c in value)
+			{
+				if (c == '*' || c == '%' || c == '[' || c == ']')
+				{
+					sb.Append('[').Append(c).Append(']');
+				}
+				else
+				{
+					sb.Append(c);
+				}
+			}
+			return sb.ToString();
 		}
 
 		private void ClearAllSelected()
