@@ -362,6 +362,7 @@ namespace DorteRo.commonGUI
                     // when the setting is off.
                     memoryLog.Append(Ex.ToString());
                     forseWriteMemoryLog = true;
+                    status = -1;
                     DoClose();
                 }
             }
