@@ -121,7 +121,7 @@ namespace DorteRo.commonGUI
                                 XmlNode typeOfDrawLineNode = lansaroDrawLineItemNode.SelectSingleNode("TypeOfDrawLine");
                                 if (typeOfDrawLineNode != null && typeOfDrawLineNode.InnerText.Trim().Length > 0)
                                 {
-                                    item.typeOfDrawLine = typeOfDrawLineNode.InnerText.Trim() == "free" ? LansaroDrawLineItem.TypeOfDrawLine.free : LansaroDrawLineItem.TypeOfDrawLine.regression;
+                                    item.typeOfDrawLine = Enum.IsDefined(typeof(LansaroDrawLineItem.TypeOfDrawLine), typeOfDrawLineNode.InnerText.Trim()) ? (LansaroDrawLineItem.TypeOfDrawLine)Enum.Parse(typeof(LansaroDrawLineItem.TypeOfDrawLine), typeOfDrawLineNode.InnerText.Trim()) : LansaroDrawLineItem.TypeOfDrawLine.regression;
                                 }
 
                                 double x1 = Double.NaN;
