@@ -59,6 +59,9 @@ namespace DorteRo.commonGUI
             {
                 this.leftNavigatorUltraExplorerBar.BeginUpdate();
                 mainUltraToolbarsManager.BeginUpdate();
+                bool isLeftNavigatorUltraExplorerBarEnabled = false;
+                try
+                {
 
                 navigationManagerForStockTickers.Init("DorteRo.commonManagement.Navigation.xml");
 
@@ -68,7 +71,6 @@ namespace DorteRo.commonGUI
                 this.executeManager.ActionsContanerByGuid.Clear();
                 this.executeManager.InitByParentMode();
 
-                bool isLeftNavigatorUltraExplorerBarEnabled = false;
                 // When there is no splash screen the navigator is being rebuilt while the window
                 // is on screen. The dock manager is hidden during the rebuild, but only if the
                 // side pane was open, so a closed pane is not reopened at the end.
@@ -334,8 +336,11 @@ namespace DorteRo.commonGUI
                     MessageBox.Show(ex.Message);
                 }
 
-                // EndUpdate is only reached if nothing above throws. An exception caught by the
-                // outer catch leaves both controls in update mode.
+                }
+                finally
+                {
+                // EndUpdate is reached even if something above throws, so an exception caught by
+                // the outer catch does not leave either control in update mode.
                 this.leftNavigatorUltraExplorerBar.EndUpdate();
                 mainUltraToolbarsManager.EndUpdate();
 
@@ -345,6 +350,7 @@ namespace DorteRo.commonGUI
                     {
                         this.mainUltraDockManager.Visible = true;
                     }
+                }
                 }
 
                 this.InitSearchEngine();
@@ -516,9 +522,11 @@ namespace DorteRo.commonGUI
             // A per-user semaphore file stops a second rebuild from starting while one is running,
             // including one started by another process that uses the same shared folder. If the
             // file already exists the method returns right away, before the finally block. In that
-            // case updateCustVarStart stays true and the watcher stays disabled.
+            // case updateCustVarStart is cleared and the watcher is turned back on.
             if (File.Exists(nameOfSemafor))
             {
+                updateCustVarStart = false;
+                customVariablesWatcher.watcher.EnableRaisingEvents = true;
                 return;
             }
             File.WriteAllText(nameOfSemafor, "");
