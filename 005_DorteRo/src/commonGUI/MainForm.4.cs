@@ -169,7 +169,8 @@ namespace DorteRo.commonGUI
                                         break;
 									case "GSECT":    // Nothing to do
                                         break;
-									case "PeerGroup":   // Nothing to do
+									case "PEERGROUP":
+										compareCode = "PeerGroup";
                                         break;
                                     case "SP500":   // Nothing to do
                                         break;
@@ -249,8 +250,14 @@ namespace DorteRo.commonGUI
 								requestItemNode = requestXmlDoc.SelectSingleNode("OutRequest");
 								if(requestItemNode != null)
 								{
-									XmlNode outFileNode = requestXmlDoc.CreateNode("element", "outFile", "");
-									requestXmlDoc.DocumentElement.LastChild.InnerText = requestFileNameWithoutExtension; 
+									// A blank outFile element is filled in; a missing one is added.
+									XmlNode outFileNode = requestXmlDoc.SelectSingleNode("OutRequest/outFile");
+									if (outFileNode == null)
+									{
+										outFileNode = requestXmlDoc.CreateNode("element", "outFile", "");
+										requestXmlDoc.DocumentElement.AppendChild(outFileNode);
+									}
+									outFileNode.InnerText = requestFileNameWithoutExtension;
 									
 									ContextBase context = new ContextBase();
 									context.ticker = ticker;
