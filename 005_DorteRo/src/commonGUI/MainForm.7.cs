@@ -239,13 +239,6 @@ namespace DorteRo.commonGUI
 
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (CommonFunctions.userNeedSecureLogin)
-			{
-				LogOff();
-			}
-			
-			notifyIconZRS.Visible = false;
-
 			// When immediatelyShutDown is set, settings and session are not saved here.
 			if (! ConstantsHolder.immediatelyShutDown)
 			{
@@ -279,6 +272,17 @@ namespace DorteRo.commonGUI
 					e.Cancel = isRuningDataManager;
 					return;
 				}
+			}
+
+			if (CommonFunctions.userNeedSecureLogin)
+			{
+				LogOff();
+			}
+			
+			notifyIconZRS.Visible = false;
+
+			if (! ConstantsHolder.immediatelyShutDown)
+			{
 				FinishApp();
 			}
 		}
