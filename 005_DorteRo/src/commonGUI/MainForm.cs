@@ -378,9 +378,8 @@ namespace DorteRo.commonGUI
 			sharedCustomViewsWatcher.watcher.Deleted += new FileSystemEventHandler(OnCustomViewsDeleted);
 			sharedCustomViewsWatcher.watcher.Renamed += new RenamedEventHandler(OnCustomViewsRenamed);
 			// The shared watcher raises events only when a sharing-area directory is configured.
-			// Unlike the path checks in the file helpers, this does not test that the folder
-			// exists.
-			sharedCustomViewsWatcher.watcher.EnableRaisingEvents = Properties.Settings.Default.DirectotyOfSharingArea.Length > 0;
+			// Like the path checks in the file helpers, this also tests that the folder exists.
+			sharedCustomViewsWatcher.watcher.EnableRaisingEvents = Properties.Settings.Default.DirectotyOfSharingArea.Length > 0 && Directory.Exists(Properties.Settings.Default.DirectotyOfSharingArea);
 
 			// The request and alert watchers react to both Created and Changed, so one file write
 			// can raise more than one event.
