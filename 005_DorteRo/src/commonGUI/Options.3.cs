@@ -167,7 +167,7 @@ namespace DorteRo.commonGUI
 						break;
 					default:
 						// 8 - 10 Years
-						Properties.Settings.Default.DailyFrequencyEnd = "YEAR3";
+						Properties.Settings.Default.DailyFrequencyEnd = "YEAR10";
 						break;
 				}
 
