@@ -363,28 +363,26 @@ namespace DorteRo.commonGUI
         }
 
         /// <summary>
-        /// On OK the font is read back from Properties.Settings.Default.HeaderFont, not from
-        /// fontDialog.Font.
+        /// On OK the font is taken from fontDialog.Font.
         /// </summary>
         private void headerFontbutton_Click(object sender, EventArgs e)
         {
             fontDialog.Font = HeaderFont;
             if (fontDialog.ShowDialog() == DialogResult.OK)
             {
-                HeaderFont = Properties.Settings.Default.HeaderFont;
+                HeaderFont = fontDialog.Font;
                 fontHeadertextBox.Text = HeaderFont.ToString();
             }
         }
         /// <summary>
-        /// On OK the footer font is read back from Properties.Settings.Default.FooterFont in the
-        /// same way.
+        /// On OK the footer font is taken from fontDialog.Font in the same way.
         /// </summary>
         private void footerFontbutton_Click(object sender, EventArgs e)
         {
             fontDialog.Font = FooterFont;
             if (fontDialog.ShowDialog() == DialogResult.OK)
             {
-                FooterFont = Properties.Settings.Default.FooterFont;
+                FooterFont = fontDialog.Font;
                 fontFootertextBox.Text = FooterFont.ToString();
             }
         }
