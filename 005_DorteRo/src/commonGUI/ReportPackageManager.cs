@@ -279,10 +279,10 @@ namespace DorteRo.commonGUI
 
 		private void FillByExistingReportPackage(Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
 		{
-			// The file is looked up under the user root by caption, not through the path kept in
-			// the tool's Tag.
+			// The file is opened through the path kept in the tool's Tag, which points into the
+			// directory the menu was built from.
 			string name = e.Tool.SharedProps.Caption;
-			string path = string.Format(@"{0}\Inputs\{1}.pckg", ConstantsHolder.userRootDir, name);
+			string path = e.Tool.SharedProps.Tag as string;
 			LoadReportPackageByPath(name, path);
 
 		}
@@ -647,6 +647,8 @@ namespace DorteRo.commonGUI
 					p.Arguments = s;
 					p.Verb = "open";
 					pReport.StartInfo = p;
+					if (File.Exists(sTmpReportFile))
+						File.Delete(sTmpReportFile);
 					pReport.Start();
 					pReport.WaitForExit();
 
@@ -1170,10 +1172,14 @@ namespace DorteRo.commonGUI
 
 		private void watchListsCheckedListBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// With a single item the handler does nothing, so the preview is not refreshed here.
+			// With a single item only the arrows are reset, so the preview is not refreshed here.
 			// Callers that select the only item also call the preview themselves.
 			if (watchListsCheckedListBox.Items.Count == 1)
+			{
+				listUpButton.ImageIndex = 0;
+				listDownButton.ImageIndex = 1;
 				return;
+			}
 
 			if (watchListsCheckedListBox.SelectedIndex != -1)
 			{
@@ -1212,7 +1218,11 @@ namespace DorteRo.commonGUI
 		private void reportsCheckedListBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (reportsCheckedListBox.Items.Count == 1)
+			{
+				reportUpButton.ImageIndex = 0;
+				reportDownButton.ImageIndex = 1;
 				return;
+			}
 
 			if (reportsCheckedListBox.SelectedIndex != -1)
 			{
@@ -1311,6 +1321,7 @@ namespace DorteRo.commonGUI
 			}
 			ReportPackageDataSet.Tables.Remove(table);
 			ReportPackageDataSet.Tables.Add(tempTable);
+			WatchLists = tempTable;
 			
 			listHasBeenModified = true;
 		}
@@ -1336,6 +1347,7 @@ namespace DorteRo.commonGUI
 			}
 			ReportPackageDataSet.Tables.Remove(table);
 			ReportPackageDataSet.Tables.Add(tempTable);
+			ReportsList = tempTable;
 			
 			listHasBeenModified = true;
 		}
