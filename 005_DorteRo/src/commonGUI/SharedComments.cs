@@ -42,7 +42,7 @@ namespace DorteRo.commonGUI
                 Close();
                 return;
             }
-            hasBeenModified = false;
+            hasBeenModified = result == DialogResult.Abort;
             textBoxTicker.Focus();
         }
 
@@ -56,12 +56,22 @@ namespace DorteRo.commonGUI
                 // check Ticker on validity
                 if (ValidateTicker(ticker))
                 {
+                    string typedComment = textBoxComments.Text;
                     string clearedComment = ClearComment();     // clear comment string befor save
                     textBoxComments.Text = clearedComment;      // show it on the form
+                    hasBeenModified = true;
                     Save(ticker);                               // put it on NT3
-                    buttonSave.Enabled = false;
-                    hasBeenModified = false;
-                    messageBoxResult = DialogResult.OK;
+                    if (!hasBeenModified)
+                    {
+                        buttonSave.Enabled = false;
+                        messageBoxResult = DialogResult.OK;
+                    }
+                    else
+                    {
+                        textBoxComments.Text = typedComment;        // the typed text back, so a retry does not encode it twice
+                        MessageBox.Show("The comment could not be saved.", "Shared Comments", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        messageBoxResult = DialogResult.Abort;
+                    }
                 }
                 else // raise message
                 {
