@@ -135,7 +135,7 @@ namespace DorteRo.commonGUI {
 
 		public void InitSearchByFullUniverseList() {
 			enableEvent = false;
-			typesComboBox.SelectedIndex = 1;
+			typesComboBox.SelectedIndex = 0;
 			InitSearchByCombobox();
 
 			SelectFirstRow();
