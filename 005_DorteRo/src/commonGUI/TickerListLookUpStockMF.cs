@@ -31,6 +31,7 @@ namespace DorteRo.commonGUI
         string Sector = string.Empty;
         public string GSector = string.Empty;
         private bool itIsComposites;
+        private bool russellItemRemoved;
  
         #region Windows.Controls
 
@@ -107,11 +108,20 @@ namespace DorteRo.commonGUI
             if (!AdditionalServices.Default.DisplayCompositesTickers)
             {
                 // Index 9 is "Russell ETF Composite Proxies" in the designer item list. Every item
-                // after it moves down one index, while both switch statements match on fixed index
-                // numbers.
+                // after it moves down one index, so both switch statements map the selected index
+                // back through SelectedListIndex.
                 typesComboBox.Items.RemoveAt(9);
+                russellItemRemoved = true;
           
             }
+        }
+
+        private int SelectedListIndex()
+        {
+            int index = typesComboBox.SelectedIndex;
+            if (russellItemRemoved && index >= 9)
+                index++;
+            return index;
         }
 
         private void GetCurrent()
@@ -207,7 +217,7 @@ namespace DorteRo.commonGUI
             longName = false;
             #region Switch
 
-            switch (typesComboBox.SelectedIndex)
+            switch (SelectedListIndex())
             {
 
                 case 1: // "Full Universe List Canadian Companies" 
@@ -499,7 +509,7 @@ namespace DorteRo.commonGUI
         {
             if (enableEvent)
             {
-                switch (typesComboBox.SelectedIndex)
+                switch (SelectedListIndex())
                 {
                     case 5: // "ETF By Category"
                         
