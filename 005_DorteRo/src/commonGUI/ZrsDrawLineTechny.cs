@@ -102,9 +102,9 @@ namespace DorteRo.commonGUI
 								{
 									if(nodeParam.InnerText.Trim().Length > 0)
 									{
-										// Any text other than "free" maps to regression, so vert
-										// and horiz are never restored from the text form.
-										pShape.typeOfDrawLine = (nodeParam.InnerText.Trim() == "free" )?ZrsDrawLineItemTechny.TypeOfDrawLine.free:ZrsDrawLineItemTechny.TypeOfDrawLine.regression;
+										// Any text that is not a TypeOfDrawLine name maps to regression.
+										string typeText = nodeParam.InnerText.Trim();
+										pShape.typeOfDrawLine = Enum.IsDefined(typeof(ZrsDrawLineItemTechny.TypeOfDrawLine), typeText)?(ZrsDrawLineItemTechny.TypeOfDrawLine)Enum.Parse(typeof(ZrsDrawLineItemTechny.TypeOfDrawLine), typeText):ZrsDrawLineItemTechny.TypeOfDrawLine.regression;
 									}
 								}
 
