@@ -1311,7 +1311,7 @@ namespace DorteRo.commonGUI
                     for (length = 0; length < lineLog.XValues.Count; length++)
                     {
                         YV = lineLog.YValues[length];
-                        stdErr = YV - A - B * length;
+                        stdErr += (YV - A - B * length) * (YV - A - B * length);
                     }
                     S = Math.Pow(stdErr / lineLog.XValues.Count, 0.5);
                 }
