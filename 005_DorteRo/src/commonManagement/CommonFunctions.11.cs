@@ -723,8 +723,11 @@ namespace DorteRo.commonManagement
                             line.YValues[i] = d1;
                     }
                     // The oldest point has no earlier point to compare with, so it is removed.
-                    line.XValues.RemoveAt(0);
-                    line.YValues.RemoveAt(0);
+                    if (line.YValues.Count > 0)
+                    {
+                        line.XValues.RemoveAt(0);
+                        line.YValues.RemoveAt(0);
+                    }
                     break;
 
                 case ContextBase.DisplayAs.prcChangeP2PminYear:
@@ -739,8 +742,8 @@ namespace DorteRo.commonManagement
                         if (d1 != 999.99)
                             line.YValues[i] = d1;
                     }
-                    line.XValues.RemoveRange(0, 4);
-                    line.YValues.RemoveRange(0, 4);
+                    line.XValues.RemoveRange(0, Math.Min(4, line.XValues.Count));
+                    line.YValues.RemoveRange(0, Math.Min(4, line.YValues.Count));
                     break;
 
                 case ContextBase.DisplayAs.changeP2P:
@@ -752,8 +755,11 @@ namespace DorteRo.commonManagement
                         d1 = (valueNext1 - valueFirst1);
                         line.YValues[i] = d1;
                     }
-                    line.XValues.RemoveAt(0);
-                    line.YValues.RemoveAt(0);
+                    if (line.YValues.Count > 0)
+                    {
+                        line.XValues.RemoveAt(0);
+                        line.YValues.RemoveAt(0);
+                    }
                     break;
 
                 case ContextBase.DisplayAs.changeP2PminYear:
@@ -765,8 +771,8 @@ namespace DorteRo.commonManagement
                         d1 = (valueNext1 - valueFirst1);
                         line.YValues[i] = d1;
                     }
-                    line.XValues.RemoveRange(0, 4);
-                    line.YValues.RemoveRange(0, 4);
+                    line.XValues.RemoveRange(0, Math.Min(4, line.XValues.Count));
+                    line.YValues.RemoveRange(0, Math.Min(4, line.YValues.Count));
                     break;
 
                 // These modes keep the index line as built, starting at 100.
