@@ -512,7 +512,16 @@ namespace DorteRo.commonManagement {
                 if (foundDirs.Length > 0) {
                     List<string> foundDirsList = new List<string>();
                     foundDirsList.AddRange(foundDirs);
-                    foundDirsList.Sort();
+                    foundDirsList.Sort((a, b) => {
+                        int numA, numB;
+                        bool parsedA = int.TryParse(a.Substring(a.LastIndexOf('.') + 1), out numA);
+                        bool parsedB = int.TryParse(b.Substring(b.LastIndexOf('.') + 1), out numB);
+                        if (parsedA && parsedB)
+                            return numA.CompareTo(numB);
+                        if (parsedA != parsedB)
+                            return parsedA ? 1 : -1;
+                        return string.Compare(a, b);
+                    });
                     foundDirsList.Reverse();
                     string userConfigFileName = null;
                     for (int i = 0; i < foundDirsList.Count; i++) {
