@@ -467,6 +467,7 @@ namespace DorteRo.commonManagement
 
 					string toFileName = fileToMigration[i].Replace(fromDir, toDir);
 					string toPath = Path.GetDirectoryName(toFileName);
+					Directory.CreateDirectory(toPath);
 					if (!File.Exists(toFileName))
 					{
 						File.Copy(fileToMigration[i], toFileName, true /* overwrite */);
@@ -567,7 +568,7 @@ namespace DorteRo.commonManagement
                     XmlNode nameNode = null;
                     XmlNode valueNode = null;
 
-                    for (int i = node.ChildNodes.Count - 1; i > 0; --i)
+                    for (int i = node.ChildNodes.Count - 1; i >= 0; --i)
                     {
                         nameNode = node.ChildNodes[i].Attributes.GetNamedItem("name");
                         if (nameNode != null && node.ChildNodes[i].HasChildNodes)
