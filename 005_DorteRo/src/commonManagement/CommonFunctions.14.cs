@@ -304,11 +304,11 @@ namespace DorteRo.commonManagement
                 List<int> invisibleColumnsIndex = new List<int>();
                 // Takes the column count and subtracts the non-frozen columns that fit on the
                 // first page, so with 40 columns, 2 frozen and a first break at 12 this gives 30;
-                // it is then raised to the viewport's left column if lower.
+                // it is then lowered to the viewport's left column if higher.
                 int columnForPrint = spread.Sheets[0].ColumnCount - (arrPageBreaks[0] - spread.Sheets[0].FrozenColumnCount);
 
                 int leftViewColumn = spread.GetViewportLeftColumn(0);
-                if (columnForPrint < leftViewColumn) columnForPrint = leftViewColumn;
+                if (columnForPrint > leftViewColumn) columnForPrint = leftViewColumn;
                 for (int iCol = spread.Sheets[0].FrozenColumnCount; iCol < columnForPrint; iCol++)
                 {
                     if (spread.Sheets[0].Columns[iCol].Visible == true)
