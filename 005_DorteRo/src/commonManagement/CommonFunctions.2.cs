@@ -784,6 +784,10 @@ namespace DorteRo.commonManagement
                     else
                         if (startDate.DayOfWeek == DayOfWeek.Sunday)
                             startDate = startDate.AddDays(1);
+                        else if (!finish)
+                            startDate = startDate.AddDays(1);
+                    if (!finish && DateTime.Compare(startDate, sytemDate) > 0)
+                        break;
                 }
                 catch (Exception)
                 {
