@@ -202,11 +202,11 @@ namespace DorteRo.commonManagement
                     double val1 = Convert.ToDouble(valComp);
                     if (val1 == 0)
                     {
-                        rw["value"] = "N/A";
+                        if (rw != null) rw["value"] = "N/A";
                         return;
                     }
 
-                    rw["value"] = CorrectRelativeResult(comp / val1).ToString("#0.0000");
+                    if (rw != null) rw["value"] = CorrectRelativeResult(comp / val1).ToString("#0.0000");
                     if (rwDiff != null)
                     {
                         rwDiff["value"] = CorrectRelativeResult(comp - val1).ToString("#0.0000");
@@ -214,13 +214,13 @@ namespace DorteRo.commonManagement
                 }
                 else
                 {
-                    rw["value"] = "N/A";
+                    if (rw != null) rw["value"] = "N/A";
                     return;
                 }
             }
             else
             {
-                rw["value"] = "N/A";
+                if (rw != null) rw["value"] = "N/A";
             }
         }
 
@@ -347,6 +347,10 @@ namespace DorteRo.commonManagement
 
                     }
                 }
+            }
+            else
+            {
+                res = 1;
             }
 
             GC.KeepAlive(answer);
@@ -486,7 +490,7 @@ namespace DorteRo.commonManagement
             }
   
             // Если не прошли контроль, то используем контрольный список
-            if (!res)
+            if (!res && File.Exists(universeFilePatch))
             {
                 using (StreamWriter sw = new StreamWriter(respFileName))
                 {
