@@ -223,6 +223,7 @@ namespace DorteRo.commonManagement
             WebLogReport(null, serverResponse, "Store Macro Custom Value For U ser");
 
             serverResponse.Close();
+            isStoredOK = true;
          }
          catch (Exception ex)
          {
@@ -369,6 +370,7 @@ namespace DorteRo.commonManagement
             WebLogReport(null, serverResponse, "Store Ticker Custom Value For User");
 
             serverResponse.Close();
+            isStoredOK = true;
          }
          catch (Exception ex)
          {
