@@ -212,6 +212,8 @@ namespace DorteRo.commonManagement
                             }
                             break;
                         case TypeOfUniverseList.individualCompaniesCND:
+                            if (array.Length < 7)
+                                break;
                             DataRow currentRowCND = table.NewRow();
                             currentRowCND[0] = array[0].Trim();
                             currentRowCND[1] = array[1].Trim().ToUpper();
@@ -647,15 +649,15 @@ namespace DorteRo.commonManagement
             table.Rows.Add(currentRow);
                 
             currentRow = table.NewRow();
-            currentRow["StandardTicker"] = "SP5XEFM+";
-            currentRow["CustomTicker"] = "SP5XEFM";
+            currentRow["StandardTicker"] = "SP5XEFE+";
+            currentRow["CustomTicker"] = "SP5XEFE";
             currentRow["CompositesName"] = "S&P 500 Composite Ex-Energy & Financials Equal ETF";              
             currentRow["Code"] = "SP";
             table.Rows.Add(currentRow);
                 
             currentRow = table.NewRow();
-            currentRow["StandardTicker"] = "SP5XFM+";
-            currentRow["CustomTicker"] = "SP5XFM";
+            currentRow["StandardTicker"] = "SP5XEFM+";
+            currentRow["CustomTicker"] = "SP5XEFM";
             currentRow["CompositesName"] = "S&P 500 Composite Ex-Energy & Financials Market ETF";              
             currentRow["Code"] = "SP";
             table.Rows.Add(currentRow);
