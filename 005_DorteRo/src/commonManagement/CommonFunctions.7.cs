@@ -353,8 +353,8 @@ namespace DorteRo.commonManagement
 				{
 					Stream inStream = response.GetResponseStream();
 
-					// Content is copied only when the stream reports a length above 8 KB.
-					if (inStream.Length > 8 * 1024)
+					// Content is copied only when the response reports a length above 8 KB.
+					if (response.ContentLength > 8 * 1024)
 					{
 						const int size = 100 * 4 * 1024;
 						int outVal = 0;
@@ -415,7 +415,7 @@ namespace DorteRo.commonManagement
 				{
 					FillTickerCompanyData(main.dataTableFullCND, CommonFunctions.TypeOfUniverseList.individualCompaniesCND);
 				}
-				rows = main.dataTableFullCND.Select(" ticker = '" + ticker + "'");
+				rows = main.dataTableFullCND.Select(" ticker = '" + ticker.Replace("'", "''") + "'");
 			}
 			// Return values: -1 when the user cancels the message, 1 when the user accepts it, and
 			// 0 when the ticker is found or ticker checking is switched off.
