@@ -176,6 +176,8 @@ namespace DorteRo.commonManagement
             treeNodes.Clear();
 
             string dirPath = string.Format("{0}\\CustomPeerGroup", ConstantsHolder.userRootDir);
+            if (!Directory.Exists(dirPath))
+                return;
 
             string[] dirsPath = Directory.GetDirectories(dirPath, "*PeerGroup", SearchOption.TopDirectoryOnly);
 
@@ -237,9 +239,11 @@ namespace DorteRo.commonManagement
                 if (mainTicker != null && mainTicker.Length > 0)
                 {
                     string dirPath = string.Format("{0}\\CustomPeerGroup\\{1}PeerGroup", ConstantsHolder.userRootDir, mainTicker);
-                    // With a main ticker, only that ticker's groups are appended. Without one, the
-                    // whole tree is rebuilt.
-                    FillPeerGroupsForTicker(dirPath, tree.Nodes);
+                    // With a main ticker, the tree is refilled with only that ticker's groups.
+                    // Without one, the whole tree is rebuilt.
+                    tree.Nodes.Clear();
+                    if (Directory.Exists(dirPath))
+                        FillPeerGroupsForTicker(dirPath, tree.Nodes);
                 }
                 else
                     FullCustomPeerGroupViewsTree(tree.Nodes);
@@ -364,6 +368,9 @@ namespace DorteRo.commonManagement
                         // first element is skipped and the requested ticker is put first instead,
                         // and any later copy of the ticker is dropped. For example,
                         // "X,BBB,AAA,CCC|..." for AAA saves AAA, BBB, CCC.
+                        if (answ == null)
+                            return result;
+
                         int pos = answ.IndexOf('|');
                         if (pos != -1)
                             answ = answ.Substring(0, pos);
@@ -943,9 +950,9 @@ namespace DorteRo.commonManagement
                 // part is used as the start date, and the "Custom" item is checked.
                 string[] vals = cont.HistoryPeriod.Split(new char[] { ';' });
 
-                if (ValidateDate(vals[0]))
+                if (TryParseHistoryDate(vals[0], out DateTime savedFrom))
                 {
-                    result = Convert.ToDateTime(vals[0]);
+                    result = savedFrom;
 
                     for (int i = 0; i < historyMenuItem.DropDownItems.Count; i++)
                     {
@@ -1037,9 +1044,9 @@ namespace DorteRo.commonManagement
                     break;
 
                 default:
-                    if (ValidateDate(vals[0]))
+                    if (TryParseHistoryDate(vals[0], out DateTime savedFrom))
                     {
-                        result = Convert.ToDateTime(vals[0]);
+                        result = savedFrom;
                     }
                     else
                     {
