@@ -213,6 +213,7 @@ namespace DorteRo.commonManagement
             }
             catch (Exception in_ex)
             {
+                success = false;
                 CommonFunctions.ExceptionReport(in_ex, "try Send Consolidated Request (Do_TS_Request)");
             }
             curStep.FinishStep();
