@@ -30,9 +30,9 @@ namespace DorteRo.commonManagement
         }
         public void Add(double[] values, int Count)
         {
-            // The last of the Count values is not stored; the whole count must fit in the array
+            // All of the Count values are stored; the whole count must fit in the array
             // given to the constructor or the write goes out of range.
-            for (int i = 0; i < Count - 1; i++)
+            for (int i = 0; i < Count; i++)
             {
                 currentIndex++;
                 valArray[currentIndex] = values[i];
