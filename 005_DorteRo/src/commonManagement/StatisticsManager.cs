@@ -255,9 +255,9 @@ namespace DorteRo.commonManagement
                                 commonStatistics["ZRSUserName"] = userName;
 
                         if (!commonStatistics.ContainsKey("ZRSPassword"))
-                                commonStatistics.Add("ZRSPassword", passWord);
+                                commonStatistics.Add("ZRSPassword", string.Empty);
                         else
-                                commonStatistics["ZRSPassword"] = passWord;
+                                commonStatistics["ZRSPassword"] = string.Empty;
 
                         SetLoginTimeStamp();
 
