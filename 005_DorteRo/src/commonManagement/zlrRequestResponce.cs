@@ -22,7 +22,8 @@ namespace DorteRo.commonManagement
                     object[] objects = new object[row.ItemArray.Length];
                     for (int j = 0; j < row.ItemArray.Length; j++)
                     {
-                        objects[j] = String.Copy((string)reqResponce.Rows[i].ItemArray[j]);
+                        object value = reqResponce.Rows[i].ItemArray[j];
+                        objects[j] = value is string ? String.Copy((string)value) : value;
                     }
                     row.ItemArray = objects;
                     this.requestResponce.Rows.Add(row);
