@@ -129,7 +129,7 @@ namespace SolbeTix.Controls
                 AllGroupsAreClosed = true;
                 for (int i = 0; i < fpSpread1.Sheets[0].RowCount; i++)
                 {
-                    if ((string)(fpSpread1.Sheets[0].RowHeader.Cells[e.Row, 0].Tag) == "-")
+                    if ((string)(fpSpread1.Sheets[0].RowHeader.Cells[i, 0].Tag) == "-")
                     {
                         AllGroupsAreClosed = false;
                         break;
@@ -137,9 +137,9 @@ namespace SolbeTix.Controls
                 }
 
                 if (AllGroupsAreClosed)
-                    labelExCol.Tag = "-";
-                else
                     labelExCol.Tag = "+";
+                else
+                    labelExCol.Tag = "-";
 
                 fpSpread1.ResumeLayout(true);
                 fpSpread1.Sheets[0].OperationMode = OperationMode.RowMode;
@@ -159,8 +159,8 @@ namespace SolbeTix.Controls
                     for (int i = (e.Row + 1); i < fpSpread1.Sheets[0].RowCount; i++)
                     {
                         // A subgroup collapse or expand runs until the next row whose column 0
-                        // spans 1.
-                        if (fpSpread1.Sheets[0].Cells[i, colGroupName].ColumnSpan == ColumnPreSpanForSubGroupExpand) // if its new subGoup or Group exit
+                        // spans 1 or the group span.
+                        if (fpSpread1.Sheets[0].Cells[i, colGroupName].ColumnSpan == ColumnPreSpanForSubGroupExpand || fpSpread1.Sheets[0].Cells[i, colGroupName].ColumnSpan == ColumnSpanForGroup) // if its new subGoup or Group exit
                             break;
 
                         fpSpread1.Sheets[0].Rows[i].Visible = false;
@@ -173,7 +173,7 @@ namespace SolbeTix.Controls
                         fpSpread1.Sheets[0].Cells[e.Row, colSubGroupExpand].Tag = (object)"-";
                         for (int i = (e.Row + 1); i < fpSpread1.Sheets[0].RowCount; i++)
                         {
-                            if (fpSpread1.Sheets[0].Cells[i, colGroupName].ColumnSpan == ColumnPreSpanForSubGroupExpand) // if its new subGoup or Group exit
+                            if (fpSpread1.Sheets[0].Cells[i, colGroupName].ColumnSpan == ColumnPreSpanForSubGroupExpand || fpSpread1.Sheets[0].Cells[i, colGroupName].ColumnSpan == ColumnSpanForGroup) // if its new subGoup or Group exit
                                 break;
 
                             fpSpread1.Sheets[0].Rows[i].Visible = true;
