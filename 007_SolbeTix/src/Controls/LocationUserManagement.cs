@@ -219,9 +219,10 @@ namespace SolbeTix.Controls
                 {
                     // This selection raises listViewUsers_SelectedIndexChanged, which loads that
                     // user's groups.
-                    this.listViewUsers.Items[controlRow].Selected = true;
-                    this.listViewUsers.Items[controlRow].Focused = true;
-                    this.listViewUsers.Items[controlRow].ForeColor = Color.DarkGreen;
+                    ListViewItem controlItem = this.listViewUsers.Items[GetOnlyLansaroPassword((string)fpSpreadUsersRoles.Sheets[0].Cells[controlRow, 0].Value)];
+                    controlItem.Selected = true;
+                    controlItem.Focused = true;
+                    controlItem.ForeColor = Color.DarkGreen;
                 }
                 else
                 {
