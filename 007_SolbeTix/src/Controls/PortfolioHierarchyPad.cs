@@ -537,7 +537,7 @@ namespace SolbeTix.Controls
                             // tag lookup in CorrectGroupsCheckedStatus and keeps SortedList keys
                             // unique across different letter cases.
                             this.groupConsolidationList.Add(nameOfGroup.ToLower(),
-                                                            new GroupConsolidationStatus(false, nameGrInCommon));
+                                                            new GroupConsolidationStatus(false, nameOfGroup));
                         }
                         countRows++;
                         // Background colours alternate between two shades for each group row
@@ -727,7 +727,7 @@ namespace SolbeTix.Controls
                             if (!(this.groupConsolidationList.ContainsKey(nameOfGroup.ToLower())))
                             {
                                 this.groupConsolidationList.Add(nameOfGroup.ToLower(),
-                                                                new GroupConsolidationStatus(false, nameGrInCommon));
+                                                                new GroupConsolidationStatus(false, nameOfGroup));
                             }
                             countRows++;
                             if (Equals(colorTemp, colorOdd))
