@@ -1120,6 +1120,10 @@ namespace SolbeTix.Controls
                 gr                      = null;
 
                 string date             = comboBoxType.SelectedIndex == 1 ? parent.portfoliosLibrary.portfolioHierarchyPadUser.mainDateOfSnapShot : parent.portfoliosLibrary.portfolioHierarchyPadShared.mainDateOfSnapShot;
+                if (!CommonFunctions.ValidateDate(date))
+                {
+                    date = DateTime.Now.ToString("yyyy-MM-dd");
+                }
 
                 portNavigation          = parent.portfoliosLibrary.dataManager.GetPortfoliosNavigationNEW(grName, String.Empty, String.Empty, date, ((string)comboBoxType.SelectedItem).Substring(0, 1));
 
@@ -1296,6 +1300,7 @@ namespace SolbeTix.Controls
             {
                 // The automatic pick of the first portfolio is marked as a choice. It then runs a
                 // report only for attribution or diversification.
+                bool prevFromChoice = fromChoice;
                 try
                 {
                     fromChoice = true;
@@ -1303,7 +1308,7 @@ namespace SolbeTix.Controls
                 }
                 finally
                 {
-                    fromChoice = false;
+                    fromChoice = prevFromChoice;
                 }
                 // Arrows and tooltip are refreshed only when the subgroup holds portfolios.
                 SetAllImages(comboBoxGroupList, buttonGrUp, buttonGrDown, comboBoxSubGroupList, buttonSubUp, buttonSubDown, comboBoxPortfolio, buttonPortUp, buttonPortDown);
