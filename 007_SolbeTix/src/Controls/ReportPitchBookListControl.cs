@@ -87,6 +87,8 @@ namespace SolbeTix.Controls
         {
           string str = ReportPitchBookCBL.Text.ToUpper();
           int index = AddItem(str);
+          if (index == -1)
+            index = ReportPitchBookCBL.Items.IndexOf(str);
           if (index != -1)
             ReportPitchBookCBL.SelectedIndex = index;
         }
@@ -103,6 +105,8 @@ namespace SolbeTix.Controls
         {
           string str = value.Trim().ToUpper();
           int index = AddItem(str);
+          if (index == -1)
+            index = ReportPitchBookCBL.Items.IndexOf(str);
           if (index != -1)
             ReportPitchBookCBL.SelectedIndex = index;
         }
