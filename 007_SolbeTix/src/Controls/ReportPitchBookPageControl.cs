@@ -112,7 +112,7 @@ namespace SolbeTix.Controls
 
     /// <summary>
     /// Null or empty input is ignored. An existing item returns its index; a new one goes to the
-    /// top, shifting the others, and returns -1.
+    /// top, shifting the others, and returns 0.
     /// </summary>
     public int AddItem(string item)
     {
@@ -120,7 +120,10 @@ namespace SolbeTix.Controls
       if ((item != null) && (item.Length != 0))
       {
         if (!ReportPitchBookPageCBL.Items.Contains(item))
+        {
           ReportPitchBookPageCBL.Items.Insert(0, item);
+          returnValue = 0;
+        }
         else
           returnValue = ReportPitchBookPageCBL.Items.IndexOf(item);
       }
