@@ -570,10 +570,10 @@ namespace SolbeTix.GUI
 			bool cash = Settings.Default.ExcludeCashTickers;
 			bool custom = Settings.Default.ExcludeCustomTickers;
 			//
-			this.checkBoxExcludeCustom_PA.Checked = custom;
 			this.checkBoxExcludeETF_PA.Checked = etf_cef;
 			this.checkBoxExcludeMF_PA.Checked = mf;
 			this.checkBoxExcludeCash_PA.Checked = cash;
+			this.checkBoxExcludeCustom_PA.Checked = custom;
 		}
 		private void SaveExcludeOptions()
 		{
@@ -600,8 +600,8 @@ namespace SolbeTix.GUI
 				for (int i = 0; i < snapshotRows.Length; i++)
 				{
 					string snapShotDate = (string)snapshotRows[i]["DateOfSnapShot"];
-					// manual model dates are listed only when they are the sole snapshot
-					if (snapshotRows.Length <= 1 || !CommonFunctions.ThisIsManualModelSnapShotDate(snapShotDate))
+					// manual model dates are listed only when no other snapshot date exists
+					if (snapshotRows.Length <= 1 || !CommonFunctions.ThisIsManualModelSnapShotDate(snapShotDate) || !HasRegularSnapShotDate(snapshotRows))
 						this.portfolioHierarchyPadUser.comboBoxListOfSnapshotDates.Items.Add(CommonFunctions.ConvertManualModelSnapShotDateFromOldToNew(snapShotDate));
 				}
 				this.portfolioHierarchyPadUser.comboBoxListOfSnapshotDates.EndUpdate();
@@ -632,7 +632,7 @@ namespace SolbeTix.GUI
 					for (int i = 0; i < snapshotRows.Length; i++)
 					{
 						string snapShotDate = (string)snapshotRows[i]["DateOfSnapShot"];
-						if (snapshotRows.Length <= 1 || !CommonFunctions.ThisIsManualModelSnapShotDate(snapShotDate))
+						if (snapshotRows.Length <= 1 || !CommonFunctions.ThisIsManualModelSnapShotDate(snapShotDate) || !HasRegularSnapShotDate(snapshotRows))
 							this.portfolioHierarchyPadShared.comboBoxListOfSnapshotDates.Items.Add(CommonFunctions.ConvertManualModelSnapShotDateFromOldToNew(snapShotDate));
 					}
 					this.portfolioHierarchyPadShared.comboBoxListOfSnapshotDates.EndUpdate();
@@ -657,6 +657,16 @@ namespace SolbeTix.GUI
 				this.tabControlLib.SelectedIndex = 1;
 				InitInternalStatesAndView();
 			}
+		}
+
+		private static bool HasRegularSnapShotDate(DataRow[] rows)
+		{
+			foreach (DataRow row in rows)
+			{
+				if (!CommonFunctions.ThisIsManualModelSnapShotDate((string)row["DateOfSnapShot"]))
+					return true;
+			}
+			return false;
 		}
 
 		private void toolTip_Draw(object sender, DrawToolTipEventArgs e)
