@@ -275,9 +275,9 @@ namespace SolbeTix.GUI
 				// Dates are compared as yyyy-MM-dd strings, which order the same as the dates.
 				// Model and Manual snapshots are always admitted. GROUP BY PortfolioCode keeps one
 				// row per account, and the row count is capped by SqlSelectLimit.
-				sql = "Select Distinct DateOfSnapShot, GroupName,SubGroupName,PortfolioCode from MembershipOfPotfolio Where  " 
+				sql = "Select Distinct DateOfSnapShot, GroupName,SubGroupName,PortfolioCode from MembershipOfPotfolio Where ( " 
 					+ findString.ToString() + " (  DateOfSnapShot <= '" + DateTime.Today.ToString("yyyy-MM-dd") + "'" + "  OR " +
-					" DateOfSnapShot = 'Model' OR DateOfSnapShot = 'Manual' " + filter + ")" + " GROUP BY PortfolioCode " + " LIMIT " +  Settings.Default.SqlSelectLimit.ToString() + " ";
+					" DateOfSnapShot = 'Model' OR DateOfSnapShot = 'Manual' " + "))" + filter + " GROUP BY PortfolioCode " + " LIMIT " +  Settings.Default.SqlSelectLimit.ToString() + " ";
 
 				accounts = CommonFunctions.mainPortLib.dataManager.GetElements(dataType, sql, ds.Tables["MembershipOfPotfolio"]);
 
@@ -1174,7 +1174,7 @@ namespace SolbeTix.GUI
 						// Ticker is saved first so it can be put back when the corrected type
 						// comes out as Cash.
 						string oldName = (string)rows[row]["Ticker"];
-						string oldType = (string)rows[row]["TickerType"];
+						string oldType = ticker;
 
 						// for old data type
 						rows[row]["TickerType"] = PortfoliosDatabaseManager.TryCorrectOldCustomTicker(rows, row, oldType, CommonFunctions.mainPortLib.dataTableMF, 
