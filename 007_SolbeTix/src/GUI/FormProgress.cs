@@ -207,9 +207,10 @@ namespace SolbeTix.GUI
                         TimeSpan snapShotDateEnd = DateTime.Now - monsterImportDateStart;
                         CommonFunctions.TraceReport(false, isDebegMode, dontTouch, "Time: " + snapShotDateEnd.Seconds.ToString(), "Import Monster List");
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-
+                        result = false;
+                        CommonFunctions.ExceptionReport(ConstantsHolder.paramsToPortfolioMonitor == String.Empty, ConstantsHolder.paramsToPortfolioMonitor != String.Empty, ex, label2.Text);
                     }
 
                 }
