@@ -29,7 +29,7 @@ namespace SolbeTix.GUI
 
         private void FormProgressUpload_Shown(object sender, EventArgs e)
         {
-            if (watch != null && !watch.HasExited)
+            if (watch != null)
 			{
                 IncriseProgress();
 				Close();
