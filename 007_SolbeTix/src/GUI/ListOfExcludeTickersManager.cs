@@ -193,8 +193,8 @@ namespace SolbeTix.GUI
 
 		/// <summary>
 		/// Rewrites ListOfExcludeTickers.txt with one ZrsTicker per line. A null table writes
-		/// nothing. If the write throws, no message appears and listHasBeenModified stays set, so
-		/// closing asks again.
+		/// nothing. If the write throws, an error message appears and listHasBeenModified stays set,
+		/// so closing asks again.
 		/// </summary>
 		public void SaveListOfExcludeTickers(DataTable sourseTable)
 		{
@@ -220,8 +220,10 @@ namespace SolbeTix.GUI
 				messageWindow.labelMessage.Text = "List Of Exclude Tickers has been successfully saved.";
 				messageWindow.ShowDialog();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show("List Of Exclude Tickers could not be saved: " + ex.Message, "Portfolio Monitor",
+								MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
