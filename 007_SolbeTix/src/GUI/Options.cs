@@ -46,9 +46,11 @@ namespace SolbeTix.GUI
 
             checkBoxRAA.Visible = it_is_admin;     checkBoxRAU.Visible = true;
 
-            // InitOptions runs before this block, so these Visible values replace any that it set
-            // on checkBoxPLS and checkBoxPLU for single database mode.
-            checkBoxPLS.Visible = it_is_admin;     checkBoxPLU.Visible = true;
+            // InitOptions runs before this block, so these Visible values keep hidden the
+            // checkBoxPLS or checkBoxPLU row that it hid for single database mode.
+            bool single_db = ConstantsHolder.portfolioDatabaseModeIsSingle;
+            bool has_shared = ConstantsHolder.SharedPortfolioLibrary.Trim().Length > 0;
+            checkBoxPLS.Visible = it_is_admin && !(single_db && !has_shared);     checkBoxPLU.Visible = !(single_db && has_shared);
 
             checkBoxPBS.Visible = true;            checkBoxPBU.Visible = true;
 
@@ -610,8 +612,12 @@ namespace SolbeTix.GUI
 
                         // Runs whether or not the load succeeded: the active report pad's saved
                         // settings for the User library are cleared and then reloaded.
-                        CommonFunctions.mainWind.GetActiveReportPad().CleaAndSaveSettingsAfterDeletePortfolioLibrary("User");
-                        CommonFunctions.mainWind.GetActiveReportPad().RestoreSettings(false);
+                        ReportPadForm rpfUser = CommonFunctions.mainWind.GetActiveReportPad();
+                        if (rpfUser != null)
+                        {
+                            rpfUser.CleaAndSaveSettingsAfterDeletePortfolioLibrary("User");
+                            rpfUser.RestoreSettings(false);
+                        }
 
                         checkBoxPLU.Checked = false;
                     }
@@ -630,8 +636,12 @@ namespace SolbeTix.GUI
                         }
 
                         // Same clean-up as for the user library, but for the Shared library.
-                        CommonFunctions.mainWind.GetActiveReportPad().CleaAndSaveSettingsAfterDeletePortfolioLibrary("Shared");
-                        CommonFunctions.mainWind.GetActiveReportPad().RestoreSettings(false);
+                        ReportPadForm rpfShared = CommonFunctions.mainWind.GetActiveReportPad();
+                        if (rpfShared != null)
+                        {
+                            rpfShared.CleaAndSaveSettingsAfterDeletePortfolioLibrary("Shared");
+                            rpfShared.RestoreSettings(false);
+                        }
 
                         checkBoxPLS.Checked = false;
                     }
