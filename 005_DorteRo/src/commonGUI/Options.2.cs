@@ -329,6 +329,9 @@ namespace DorteRo.commonGUI
 				case "YEAR5":
 					cursorTool1.XValue = 7;
 					break;
+				case "YEAR10":
+					cursorTool1.XValue = 8;
+					break;
 				default:
 					cursorTool1.XValue = 6;
 					break;
