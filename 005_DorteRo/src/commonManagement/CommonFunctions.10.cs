@@ -50,6 +50,9 @@ namespace DorteRo.commonManagement
                 case "YEAR5":
                     dailyMaximoOfInterval = 7;
                     break;
+                case "YEAR10":
+                    dailyMaximoOfInterval = 8;
+                    break;
                 default:
                     dailyMaximoOfInterval = 6;
                     break;
@@ -126,9 +129,9 @@ namespace DorteRo.commonManagement
                     // = 3, which is rank 6. Anything older than 10 years, or text that is not a
                     // date, gets rank 9, which is always above both limits and so always gives
                     // monthly data.
-                    if (CommonFunctions.ValidateDate(words[0]))
+                    DateTime startDate;
+                    if (CommonFunctions.TryParseHistoryDate(words[0], out startDate))
                     {
-                        DateTime startDate = Convert.ToDateTime(words[0]);
                         TimeSpan TS = DateTime.Now - startDate;
                         // A start at most 365 days back counts as rank 3, the same as MONTH6, not
                         // as YEAR1.
@@ -225,12 +228,13 @@ namespace DorteRo.commonManagement
                 string[] words = contextIn.SaveCustomHistoryInterval.Split(';');
                 // The "endDate" branch does not check words[0], so the conversion below needs a
                 // valid date there.
-                if ((CommonFunctions.ValidateDate(words[0]) && CommonFunctions.ValidateDate(words[1])) || words[1] == "endDate")
+                DateTime from, to = DateTime.MinValue;
+                if ((CommonFunctions.TryParseHistoryDate(words[0], out from) && CommonFunctions.TryParseHistoryDate(words[1], out to)) || words[1] == "endDate")
                 {
-                    setDate.dateTimePickerFrom.Value = Convert.ToDateTime(words[0]);
+                    setDate.dateTimePickerFrom.Value = from;
                     if (words[1] != "endDate")
                     {
-                        setDate.dateTimePickerTo.Value = Convert.ToDateTime(words[1]);
+                        setDate.dateTimePickerTo.Value = to;
                     }
                 }
             }
