@@ -751,6 +751,8 @@ namespace PrisaDex.Management
 					}
 
 					process.StartInfo.UseShellExecute = false;
+					if (File.Exists(text2))
+						File.Delete(text2);
 					process.Start();
 					// WaitForExit blocks the calling thread until the export ends.
 					process.WaitForExit();
