@@ -476,7 +476,7 @@ namespace DorteRo.KeyStats.KeyStatsCenter
                             requestManagerCustomMetric.CorrectCustomMetricsRequests(customMetricsAlphaBeta[0], context, false, fillCompareValues);
                         }
                     }
-                    else
+                    else if (customMetrics != null && customMetrics.Length != 0)
                     {
                         requestManagerCustomMetric.CorrectCustomMetricsRequests(customMetrics[0], context, false, fillCompareValues);
                     }
