@@ -436,9 +436,8 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 
 
 
-            if (mainForm != null)
+            if (mainForm != null && action != null)
             {
-                // action is used here without a null check, unlike the ShowEst line above.
                 ToolbarsManager.Toolbars[0].Tools["3"].SharedProps.ToolTipText = mainForm.navigationManagerForStockTickers.GetToolTipForLocalExplorer(action.path.Substring(0, 3));
             }
 
@@ -611,15 +610,15 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
             }
             // When the first token is a date with no second token, endDate and customEndDate keep
             // the values set above: customEndDate is false and endDate is unchanged.
-            if (CommonFunctions.ValidateDate(tokens[0]))
+            if (CommonFunctions.TryParseHistoryDate(tokens[0], out DateTime savedFrom))
             {
-                baseDate = Convert.ToDateTime(tokens[0]);
+                baseDate = savedFrom;
 
                 if (tokens.Length > 1)
                 {
-                    if (CommonFunctions.ValidateDate(tokens[1]))
+                    if (CommonFunctions.TryParseHistoryDate(tokens[1], out DateTime savedTo))
                     {
-                        endDate = Convert.ToDateTime(tokens[1]);
+                        endDate = savedTo;
                         customEndDate = true;
                     }
                     else
@@ -731,7 +730,7 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
                             // An end date of today or later is stored as the literal "endDate", so
                             // the range keeps following the current day. Example:
                             // "01/15/2010;endDate".
-                            context.HistoryPeriod = newDate.ToString("MM/dd/yyyy") + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+                            context.HistoryPeriod = newDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
 
 
                             context.SaveCustomHistoryInterval = String.Copy(context.HistoryPeriod);
