@@ -347,7 +347,7 @@ namespace DorteRo.KeyStats.Surprise.ConsolidatedSurprise {
 					if (String.CompareOrdinal(name, "ReportDate") == 0 && String.CompareOrdinal(type, "V") == 0 && value.Length == 8) {
 						dateIsSelected = true;
 						customFormat = "MM/dd";
-						DateTime d = Convert.ToDateTime(value.Substring(4, 2) + "/" + value.Substring(6, 2) + "/" + value.Substring(0, 4));
+						DateTime d = Convert.ToDateTime(value.Substring(4, 2) + "/" + value.Substring(6, 2) + "/" + value.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
 						cellDate = d;
 						value = d.ToString(customFormat);
 						if (!(fpSpread.Sheets[0].Cells[row, cookiesNumber].CellType is TextCellType)) {
