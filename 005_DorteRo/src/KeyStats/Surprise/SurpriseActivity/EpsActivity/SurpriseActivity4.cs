@@ -342,7 +342,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
             this.fpSpreadConcolidated_Sheet1.PrintInfo.Margin.Left = 67;
             this.fpSpreadConcolidated_Sheet1.PrintInfo.Margin.Right = 67;
             this.fpSpreadConcolidated_Sheet1.PrintInfo.Margin.Top = 72;
-            noPrinterPrintInfo1.Bounds = new System.Drawing.Rectangle(0, 0, 816, 11);
+            noPrinterPrintInfo1.Bounds = new System.Drawing.Rectangle(0, 0, 816, 1056);
             noPrinterPrintInfo1.HardMarginX = 0F;
             noPrinterPrintInfo1.HardMarginY = 0F;
             noPrinterPrintInfo1.SupportColor = true;
