@@ -320,8 +320,8 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 									{
 										// The fallback gives the percent change of the midpoint
 										// over field 25. Example: midpoint 1.20 against 1.00 gives
-										// 20.0. A field 25 of 0 produces an infinite or NaN value.
-										if (Math.Abs(newSurpriseEPS_EXP_SURP_PERCENT_Q2) > 0.00001)
+										// 20.0. A field 25 of 0 leaves the cell as it was.
+										if (Math.Abs(EXP_SURP_PERCENT_Q1) > 0.00001)
 										{ newSurpriseEPS_SUE_Q2 = (newSurpriseEPS_EXP_SURP_PERCENT_Q2 - EXP_SURP_PERCENT_Q1) / Math.Abs(EXP_SURP_PERCENT_Q1) * 100;
 											fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 16].Value = FormatValue(newSurpriseEPS_SUE_Q2.ToString(), 1, 4);
 											if (newSurpriseEPS_SUE_Q2 < 0)
@@ -407,7 +407,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 										// This mirrors the field 26 fallback, with field 40 as the
 										// base. Field 40 is read after field 36 but before field
 										// 41, so both inputs are set by the time this runs.
-										if (Math.Abs(newSurpriseEPS_EXP_SURP_PERCENT_F2) > 0.00001)
+										if (Math.Abs(EXP_SURP_PERCENT_F2) > 0.00001)
 										{
 											newSurpriseEPS_SUE_F2 = (newSurpriseEPS_EXP_SURP_PERCENT_F2 - EXP_SURP_PERCENT_F2) / Math.Abs(EXP_SURP_PERCENT_F2) * 100;
 											fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 21].Value = FormatValue(newSurpriseEPS_SUE_F2.ToString(), 1, 4);
