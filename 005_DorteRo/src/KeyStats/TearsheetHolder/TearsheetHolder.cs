@@ -1161,7 +1161,11 @@ namespace DorteRo.KeyStats.TearsheetHolder
 					{
 						fpSpreadBottom.Sheets[0].Cells[i, j].Value = va;
 					}
-					else if (i == 6 && (j == 4 || j == 2 || j == 11 || j == 13 || j == 15))
+					else if (i == 5 && (j == 2 || j == 5 || j == 11 || j == 13 || j == 15))
+					{
+						fpSpreadBottom.Sheets[0].Cells[i, j].Value = va;
+					}
+					else if (i == 6 && (j == 4 || j == 2 || j == 5 || j == 6 || j == 11 || j == 13 || j == 15))
 					{
 						fpSpreadBottom.Sheets[0].Cells[i, j].Value = va;
 					}
