@@ -315,7 +315,7 @@ namespace SolbeTix.GUI
 					activePortfolioHierarchyPad.comboBoxListOfSnapshotDates.Items.Clear();
 					for (int i = 0; i < rows.Length; i++)
 					{
-						if (rows.Length <= 1 || !CommonFunctions.ThisIsManualModelSnapShotDate((string)rows[i]["DateOfSnapShot"]))
+						if (rows.Length <= 1 || !CommonFunctions.ThisIsManualModelSnapShotDate((string)rows[i]["DateOfSnapShot"]) || !HasRegularSnapShotDate(rows))
 						{
 							activePortfolioHierarchyPad.comboBoxListOfSnapshotDates.Items.Add(CommonFunctions.ConvertManualModelSnapShotDateFromOldToNew((string)rows[i]["DateOfSnapShot"]));
 						}
@@ -1671,7 +1671,7 @@ namespace SolbeTix.GUI
 						this.activePortfolioHierarchyPad.comboBoxListOfSnapshotDates.Items.Clear();
 						for (int i = 0; i < dataRows.Length; i++)
 						{
-							if (dataRows.Length <= 1 || !CommonFunctions.ThisIsManualModelSnapShotDate((string)dataRows[i]["DateOfSnapShot"]))
+							if (dataRows.Length <= 1 || !CommonFunctions.ThisIsManualModelSnapShotDate((string)dataRows[i]["DateOfSnapShot"]) || !HasRegularSnapShotDate(dataRows))
 							{
 								this.activePortfolioHierarchyPad.comboBoxListOfSnapshotDates.Items.Add(CommonFunctions.ConvertManualModelSnapShotDateFromOldToNew((string)dataRows[i]["DateOfSnapShot"]));
 							}
@@ -1921,9 +1921,9 @@ namespace SolbeTix.GUI
 					for (int i = 0; i < rows.Length; i++)
 					{
 						// Manual and model dates are hidden when other dates exist. A library
-						// whose only date is manual or model still shows that date, so the combo
+						// whose only dates are manual or model still shows them, so the combo
 						// is never left empty.
-						if (rows.Length <= 1 || !CommonFunctions.ThisIsManualModelSnapShotDate((string)rows[i]["DateOfSnapShot"]))
+						if (rows.Length <= 1 || !CommonFunctions.ThisIsManualModelSnapShotDate((string)rows[i]["DateOfSnapShot"]) || !HasRegularSnapShotDate(rows))
 						{
 							portfolioHierarchyPadShared.comboBoxListOfSnapshotDates.Items.Add(CommonFunctions.ConvertManualModelSnapShotDateFromOldToNew((string)rows[i]["DateOfSnapShot"]));
 						}
@@ -1965,7 +1965,7 @@ namespace SolbeTix.GUI
 				portfolioHierarchyPadUser.comboBoxListOfSnapshotDates.Items.Clear();
 				for (int i = 0; i < rows.Length; i++)
 				{
-					if (rows.Length <= 1 || !CommonFunctions.ThisIsManualModelSnapShotDate((string)rows[i]["DateOfSnapShot"]))
+					if (rows.Length <= 1 || !CommonFunctions.ThisIsManualModelSnapShotDate((string)rows[i]["DateOfSnapShot"]) || !HasRegularSnapShotDate(rows))
 					{
 						portfolioHierarchyPadUser.comboBoxListOfSnapshotDates.Items.Add(CommonFunctions.ConvertManualModelSnapShotDateFromOldToNew((string)rows[i]["DateOfSnapShot"]));
 					}
@@ -1990,6 +1990,16 @@ namespace SolbeTix.GUI
 			{
 				portfolioHierarchyPadUser.InitNavigation("U", this.dataSetUserPortfolioLibrary, null);
 			}
+		}
+
+		private static bool HasRegularSnapShotDate(DataRow[] rows)
+		{
+			foreach (DataRow row in rows)
+			{
+				if (!CommonFunctions.ThisIsManualModelSnapShotDate((string)row["DateOfSnapShot"]))
+					return true;
+			}
+			return false;
 		}
 
 		public void RefreshActive()
