@@ -551,14 +551,14 @@ namespace DorteRo.CustomChart
                     // Any other value is read as "begin;end". A bad or missing end falls back to
                     // today only when a second part exists, and an unreadable start gives 520.
                     String[] tmpSub = context.HistoryPeriod.Split(';');
-                    if (commonManagement.CommonFunctions.ValidateDate(tmpSub[0]))
+                    if (commonManagement.CommonFunctions.TryParseHistoryDate(tmpSub[0], out DateTime savedFrom))
                     {
-                        DateTime begDate = Convert.ToDateTime(tmpSub[0]);
+                        DateTime begDate = savedFrom;
                         if (tmpSub.Length > 1)
                         {
-                            if (commonManagement.CommonFunctions.ValidateDate(tmpSub[1]))
+                            if (commonManagement.CommonFunctions.TryParseHistoryDate(tmpSub[1], out DateTime savedTo))
                             {
-                                endDate = Convert.ToDateTime(tmpSub[1]);
+                                endDate = savedTo;
                             }
                             else
                             {
@@ -615,7 +615,7 @@ namespace DorteRo.CustomChart
                     DateTime secondDateLoc = Convert.ToDateTime(strTmpSecondLoc);
                     if (firstDateLoc.DayOfWeek != DayOfWeek.Friday && secondDateLoc.DayOfWeek == DayOfWeek.Friday)
                     {
-                        reqWeeklyPriceCloseValue[1]["value"] = "N/A";
+                        reqWeeklyPriceCloseValue[0]["value"] = "N/A";
                     }
                 }
             }
