@@ -246,13 +246,13 @@ namespace DorteRo.CustomChart
 		            // existing endDate is kept. If the first part is not a date, the window falls
 		            // back to 520 weeks.
 		            string[] arr = context.HistoryPeriod.Split(';');
-		            if (CommonFunctions.ValidateDate(arr[0]))
+		            if (CommonFunctions.TryParseHistoryDate(arr[0], out DateTime savedFrom))
 		            {
-		                DateTime tmp1 = Convert.ToDateTime(arr[0]);
+		                DateTime tmp1 = savedFrom;
 		                if (arr.Length > 1)
 		                {
-		                    if (CommonFunctions.ValidateDate(arr[1]))
-		                        endDate = Convert.ToDateTime(arr[1]);
+		                    if (CommonFunctions.TryParseHistoryDate(arr[1], out DateTime savedTo))
+		                        endDate = savedTo;
 		                    else
 		                        endDate = DateTime.Today;
 		                }
@@ -288,7 +288,7 @@ namespace DorteRo.CustomChart
 
 		   //Get data source.
 		   int i = 0;
-		   // If the first weekly date is not a Friday but the second one is, the second row's
+		   // If the first weekly date is not a Friday but the second one is, the first row's
 		   // value is replaced with "N/A" before the series is built.
 		   if (reqWeeklyPriceCloseDate.Length > 2)
 		   {
@@ -300,7 +300,7 @@ namespace DorteRo.CustomChart
                     DateTime xxxx2 = Convert.ToDateTime(dtValueCurr);
                     if ((xxxx1.DayOfWeek != DayOfWeek.Friday) && (xxxx2.DayOfWeek == DayOfWeek.Friday))
                     {
-                    	reqWeeklyPriceCloseValue[1]["value"] = "N/A";
+                    	reqWeeklyPriceCloseValue[0]["value"] = "N/A";
                     }
                 }
             }
