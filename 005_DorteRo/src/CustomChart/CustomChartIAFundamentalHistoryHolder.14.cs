@@ -150,14 +150,14 @@ namespace DorteRo.CustomChart
                     // Any other period is read as "start;end". A second part that is not a valid
                     // date makes the end today. An unreadable start falls back to 520 weeks.
                     var dates = context.HistoryPeriod.Split(';');
-                    if (CommonFunctions.ValidateDate(dates[0]))
+                    if (CommonFunctions.TryParseHistoryDate(dates[0], out DateTime savedFrom))
                     {
-                        var sDate = Convert.ToDateTime(dates[0]);
+                        var sDate = savedFrom;
                         if (dates.Length > 1)
                         {
-                            if (CommonFunctions.ValidateDate(dates[1]))
+                            if (CommonFunctions.TryParseHistoryDate(dates[1], out DateTime savedTo))
                             {
-                                endDate = Convert.ToDateTime(dates[1]);
+                                endDate = savedTo;
                             }
                             else
                             {
@@ -218,11 +218,11 @@ namespace DorteRo.CustomChart
 
                     DateTime d1 = Convert.ToDateTime(temp1);
                     DateTime d2 = Convert.ToDateTime(temp2);
-                    // When the first row is not a Friday but the second is, the second value is
+                    // When the first row is not a Friday but the second is, the first value is
                     // marked N/A. DisplayCompanyData then receives it as not a number.
                     if (d1.DayOfWeek != DayOfWeek.Friday && d2.DayOfWeek == DayOfWeek.Friday)
                     {
-                        reqWeeklyPriceCloseValue[1]["value"] = "N/A";
+                        reqWeeklyPriceCloseValue[0]["value"] = "N/A";
                     }
                 }
 
