@@ -131,7 +131,7 @@ namespace DorteRo.PriceActions.Technical
 						// "03/01/2020;06/30/2021". When the end date is today or later, "endDate"
 						// is stored instead of a date, so the range keeps following the current
 						// day.
-						context.HistoryPeriod = minTime.ToString("MM/dd/yyyy") + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+						context.HistoryPeriod = minTime.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
 						(context.SaveCustomHistoryInterval) = context.HistoryPeriod.Clone().ToString();
 						// The length of the custom range in days decides the data settings, for
 						// example 90 days for 2021-01-01 to 2021-04-01.
