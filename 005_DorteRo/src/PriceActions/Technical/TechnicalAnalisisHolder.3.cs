@@ -130,16 +130,16 @@ namespace DorteRo.PriceActions.Technical
                             // the first field is checked as a date, and Split always returns at
                             // least one element, so ctl[0] always exists.
                             string[] ctl = histPer.Split(';');
-                            if (commonManagement.CommonFunctions.ValidateDate(ctl[0]))
+                            DateTime restoredFrom;
+                            if (commonManagement.CommonFunctions.TryParseHistoryDate(ctl[0], out restoredFrom))
                             {
                                 // HistoryPeriod is only set on the default branch. The named
                                 // periods above never set it in this method.
                                 context.HistoryPeriod = histPer.ToLower();
                                 SetSetingsByIntervalFrequency(histPer);
-                                // Convert.ToDateTime parses with the current culture. The meaning
-                                // of the text therefore depends on the machine's regional
-                                // settings, provided ValidateDate accepts the same form.
-                                dtmin = Convert.ToDateTime(ctl[0]);
+                                // The stored MM/dd/yyyy form is read the same on every machine;
+                                // other text is read with the current culture.
+                                dtmin = restoredFrom;
                             }
                             else
                             {
