@@ -248,21 +248,22 @@ public partial class ValuationHistory : BaseHolderControl
                     // keeps the range open-ended from the start date.
                     var strs = historyStr.Split(';');
                     // "5.24.2019 7:00:00;5.24.2019 9:00:00"
-                    if (commonManagement.CommonFunctions.ValidateDate(strs[0]))
+                    DateTime restoredFrom, restoredTo;
+                    if (commonManagement.CommonFunctions.TryParseHistoryDate(strs[0], out restoredFrom))
                     {
                         // The stored period keeps the raw range text, lower-cased, so a later save
                         // writes the same range back.
                         context.HistoryPeriod = historyStr.ToLower();
                         SetSetingsByIntervalFrequency(historyStr);
 
-                        historyResult = Convert.ToDateTime(strs[0]);
+                        historyResult = restoredFrom;
                         // With no ';' in the string, endDate and customEndDate are left as they
                         // were.
                         if (strs.Length > 1)
                         {
-                            if (commonManagement.CommonFunctions.ValidateDate(strs[1]))
+                            if (commonManagement.CommonFunctions.TryParseHistoryDate(strs[1], out restoredTo))
                             {
-                                endDate = Convert.ToDateTime(strs[1]);
+                                endDate = restoredTo;
                                 customEndDate = true;
                             }
                             else
