@@ -518,9 +518,10 @@ namespace DorteRo.PriceActions.ValuationHistory
             string[] tok = context.HistoryPeriod.Split(new char[] { ';' });
             if (tok.Length > 1)
             {
-                if (DorteRo.commonManagement.CommonFunctions.ValidateDate(tok[1]))
+                DateTime parsedEnd;
+                if (CommonFunctions.TryParseHistoryDate(tok[1], out parsedEnd))
                 {
-                    endDate = Convert.ToDateTime(tok[1]);
+                    endDate = parsedEnd;
                     customEndDate = true;
                 }
             }
