@@ -159,15 +159,15 @@ namespace DorteRo.CustomChart
             // customEndDate cleared. With no ';' at all, endDate and customEndDate keep their
             // previous values.
             string[] parts = history.Split(';');
-            if (CommonFunctions.ValidateDate(parts[0]))
+            if (CommonFunctions.TryParseHistoryDate(parts[0], out DateTime savedFrom))
             {
               this.frequency = CommonFunctions.GetFrequencyByInterval(history);
-              tempDate = Convert.ToDateTime(parts[0]);
+              tempDate = savedFrom;
               if (parts.Length > 1)
               {
-                if (CommonFunctions.ValidateDate(parts[1]))
+                if (CommonFunctions.TryParseHistoryDate(parts[1], out DateTime savedTo))
                 {
-                  this.endDate = Convert.ToDateTime(parts[1]);
+                  this.endDate = savedTo;
                   this.customEndDate = true;
                 }
                 else
@@ -505,18 +505,18 @@ namespace DorteRo.CustomChart
             break;
           default:
             string[] parts = history.Split(';');
-            if (CommonFunctions.ValidateDate(parts[0]))
+            if (CommonFunctions.TryParseHistoryDate(parts[0], out DateTime savedFrom))
             {
               // set current history period
               this.context.HistoryPeriod = history.ToLower();
 
               this.frequency = CommonFunctions.GetFrequencyByInterval(history);
-              tempDate = Convert.ToDateTime(parts[0]);
+              tempDate = savedFrom;
               if (parts.Length > 1)
               {
-                if (CommonFunctions.ValidateDate(parts[1]))
+                if (CommonFunctions.TryParseHistoryDate(parts[1], out DateTime savedTo))
                 {
-                  this.endDate = Convert.ToDateTime(parts[1]);
+                  this.endDate = savedTo;
                   this.customEndDate = true;
                 }
                 else
@@ -937,9 +937,9 @@ namespace DorteRo.CustomChart
 
       if (parts.Length > 1)
       {
-        if (CommonFunctions.ValidateDate(parts[1]))
+        if (CommonFunctions.TryParseHistoryDate(parts[1], out DateTime savedTo))
         {
-          this.endDate = Convert.ToDateTime(parts[1]);
+          this.endDate = savedTo;
           this.customEndDate = true;
         }
         else
