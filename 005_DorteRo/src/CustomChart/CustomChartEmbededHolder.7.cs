@@ -564,7 +564,7 @@ namespace DorteRo.CustomChart
 							// Format is "MM/dd/yyyy;MM/dd/yyyy", or "MM/dd/yyyy;endDate" when the
 							// end date is today or later, which means the range follows the
 							// current day.
-							context.HistoryPeriod = standardMinimum.ToString("MM/dd/yyyy") + ";" + (DateTime.Compare(System.DateTime.Today, this.endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+							context.HistoryPeriod = standardMinimum.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + (DateTime.Compare(System.DateTime.Today, this.endDate) > 0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
 							context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
 							SetSetingsByDaysIntervalFrequency((int)span.TotalDays);
 							customEndDate = !context.HistoryPeriod.Contains("endDate");
