@@ -133,7 +133,7 @@ namespace DorteRo.CustomChart
                             // The format is "From;To", or "From;endDate" when the end is today or
                             // later. For example, "01/15/2015;endDate" means the range always runs
                             // to the current day.
-                            context.HistoryPeriod = saveBaseDate.ToString("MM/dd/yyyy") + ";" + (DateTime.Compare(DateTime.Today, this.endDate) > 0 ? this.endDate.ToString("MM/dd/yyyy") : "endDate");
+                            context.HistoryPeriod = saveBaseDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + (DateTime.Compare(DateTime.Today, this.endDate) > 0 ? this.endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
                             context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
                             SetSetingsByDaysIntervalFrequency((int)intervalOfDays.TotalDays);
 
