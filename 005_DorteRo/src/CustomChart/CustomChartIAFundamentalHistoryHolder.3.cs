@@ -166,17 +166,17 @@ namespace DorteRo.CustomChart
                             // "start;end", for example "2010-01-01;2015-06-30". The start token
                             // must validate as a date, or the view falls back to ten years.
                             String[] tokens = interval.Split(new Char[] { ';' });
-                            if (CommonFunctions.ValidateDate(tokens[0]))
+                            if (CommonFunctions.TryParseHistoryDate(tokens[0], out DateTime savedFrom))
                             {
                                 frequency = CommonFunctions.GetFrequencyByInterval(interval);
-                                date = Convert.ToDateTime(tokens[0]);
+                                date = savedFrom;
                                 // A period with only a start token leaves endDate and
                                 // customEndDate as they were. Only a second token resets them.
                                 if (tokens.Length > 1)
                                 {
-                                    if (CommonFunctions.ValidateDate(tokens[1]))
+                                    if (CommonFunctions.TryParseHistoryDate(tokens[1], out DateTime savedTo))
                                     {
-                                        endDate = Convert.ToDateTime(tokens[1]);
+                                        endDate = savedTo;
                                         customEndDate = true;
                                     }
                                     else
@@ -546,18 +546,18 @@ namespace DorteRo.CustomChart
                             break;
                         default:
                             String[] tokens = interval.Split(new Char[] { ';' });
-                            if (CommonFunctions.ValidateDate(tokens[0]))
+                            if (CommonFunctions.TryParseHistoryDate(tokens[0], out DateTime savedFrom))
                             {
                                 // In the custom-date branch the holder's context takes the
                                 // lower-cased period, so that a later save writes it back out.
                                 context.HistoryPeriod = interval.ToLower();
                                 frequency = CommonFunctions.GetFrequencyByInterval(interval);
-                                date = Convert.ToDateTime(tokens[0]);
+                                date = savedFrom;
                                 if (tokens.Length > 1)
                                 {
-                                    if (CommonFunctions.ValidateDate(tokens[1]))
+                                    if (CommonFunctions.TryParseHistoryDate(tokens[1], out DateTime savedTo))
                                     {
-                                        endDate = Convert.ToDateTime(tokens[1]);
+                                        endDate = savedTo;
                                         customEndDate = true;
                                     }
                                     else
@@ -937,9 +937,9 @@ namespace DorteRo.CustomChart
             var tokens = context.HistoryPeriod.Split(new Char[] { ';' });
             if (tokens.Length > 1)
             {
-                if (CommonFunctions.ValidateDate(tokens[1]))
+                if (CommonFunctions.TryParseHistoryDate(tokens[1], out DateTime savedTo))
                 {
-                    endDate = Convert.ToDateTime(tokens[1]);
+                    endDate = savedTo;
                     customEndDate = true;
                 }
                 else
