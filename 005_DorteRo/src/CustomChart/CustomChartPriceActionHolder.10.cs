@@ -672,8 +672,8 @@ private void ClearOverlaysAndIndicatorsByMainPrice(
 							// Dates use the MM/dd/yyyy format. An end date of today or later is
 							// stored as the word "endDate", meaning the range runs up to the
 							// current day.
-							context.HistoryPeriod = newBaseDate.ToString("MM/dd/yyyy") + ";" +
-								(DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+							context.HistoryPeriod = newBaseDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" +
+								(DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
 							context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
 							SetSetingsByDaysIntervalFrequency(period.Days);
 							customEndDate = !context.HistoryPeriod.Contains("endDate");
