@@ -186,16 +186,16 @@ namespace DorteRo.CustomChart
                         {
                             // custom history
                             string[] array = history.Split(';');
-                            if (CommonFunctions.ValidateDate(array[0]))
+                            if (CommonFunctions.TryParseHistoryDate(array[0], out DateTime savedFrom))
                             {
                                 frequency = CommonFunctions.GetFrequencyByInterval(history);
 
-                                baseDateFromHistory = Convert.ToDateTime(array[0]);
+                                baseDateFromHistory = savedFrom;
                                 if (array.Length > 1)
                                 {
-                                    if (CommonFunctions.ValidateDate(array[1]))
+                                    if (CommonFunctions.TryParseHistoryDate(array[1], out DateTime savedTo))
                                     {
-                                        endDate = Convert.ToDateTime(array[1]);
+                                        endDate = savedTo;
                                         customEndDate = true;
                                     }
                                     else
@@ -636,19 +636,19 @@ namespace DorteRo.CustomChart
                         {
                             // custom history
                             string[] array = history.Split(';');
-                            if (CommonFunctions.ValidateDate(array[0]))
+                            if (CommonFunctions.TryParseHistoryDate(array[0], out DateTime savedFrom))
                             {
                                 // A custom range is stored in the context in lower case so later
                                 // saves write the same range back.
                                 context.HistoryPeriod = history.ToLower();
                                 frequency = CommonFunctions.GetFrequencyByInterval(history);
 
-                                baseDateFromHistory = Convert.ToDateTime(array[0]);
+                                baseDateFromHistory = savedFrom;
                                 if (array.Length > 1)
                                 {
-                                    if (CommonFunctions.ValidateDate(array[1]))
+                                    if (CommonFunctions.TryParseHistoryDate(array[1], out DateTime savedTo))
                                     {
-                                        endDate = Convert.ToDateTime(array[1]);
+                                        endDate = savedTo;
                                         customEndDate = true;
                                     }
                                     else
