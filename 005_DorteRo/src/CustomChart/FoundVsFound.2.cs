@@ -120,20 +120,20 @@ namespace DorteRo.CustomChart
                             // Only the first date is checked. If it is not valid, the export falls
                             // back to ten years back. A second part that is present but not a
                             // valid date resets the end to today.
-                            if (DorteRo.commonManagement.CommonFunctions.ValidateDate(periodData[0]))
+                            if (DorteRo.commonManagement.CommonFunctions.TryParseHistoryDate(periodData[0], out DateTime savedFrom))
                             {
                                 // The custom period is stored in the context so that Display and
                                 // SetIfApplicableEndDate read the same start and end.
                                 context.HistoryPeriod = strStartDate.ToLower();
                                 frequency = DorteRo.commonManagement.CommonFunctions.GetFrequencyByInterval(strStartDate);
 
-                                holderDate = System.Convert.ToDateTime(periodData[0]);
+                                holderDate = savedFrom;
 
                                 if (periodData.Length > 1)
                                 {
-                                    if (DorteRo.commonManagement.CommonFunctions.ValidateDate(periodData[1]))
+                                    if (DorteRo.commonManagement.CommonFunctions.TryParseHistoryDate(periodData[1], out DateTime savedTo))
                                     {
-                                        endDate = System.Convert.ToDateTime(periodData[1]);
+                                        endDate = savedTo;
                                         customEndDate = true;
                                     }
                                     else
@@ -583,9 +583,9 @@ namespace DorteRo.CustomChart
             // date. Otherwise the chart ends today.
             string[] periodData = context.HistoryPeriod.Split(';');
 
-            if (periodData.Length > 1 && DorteRo.commonManagement.CommonFunctions.ValidateDate(periodData[1]))
+            if (periodData.Length > 1 && DorteRo.commonManagement.CommonFunctions.TryParseHistoryDate(periodData[1], out DateTime savedTo))
             {
-                endDate = System.Convert.ToDateTime(periodData[1]);
+                endDate = savedTo;
                 customEndDate = true;
             }
         }
