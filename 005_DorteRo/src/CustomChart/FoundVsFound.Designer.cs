@@ -371,8 +371,8 @@ namespace DorteRo.CustomChart
                             //Set alse ratio setding
                             TimeSpan differenceBetweenDate = (DateTime.Now - previousBaseDate);
                             SetSetingsByDaysIntervalFrequency((int)differenceBetweenDate.TotalDays);
-                            context.HistoryPeriod = previousBaseDate.ToString(@"MM/dd/yyyy")
-                                + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString(@"MM/dd/yyyy") : ConstantsHolder.endDate);
+                            context.HistoryPeriod = previousBaseDate.ToString(@"MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)
+                                + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString(@"MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : ConstantsHolder.endDate);
                             context.SaveCustomHistoryInterval = String.Copy(context.HistoryPeriod);
                             customEndDate = (context.HistoryPeriod.Contains(ConstantsHolder.endDate) == false);
                         }
