@@ -107,20 +107,20 @@ namespace DorteRo.CustomChart
 						// Any other value is read as "start" or "start;end". Text without a valid
 						// start date falls back to ten years of monthly data.
 						string[] words = strFdate.Split(new char[] {';'});
-						if (CommonFunctions.ValidateDate(words[0]))
+						if (CommonFunctions.TryParseHistoryDate(words[0], out DateTime savedFrom))
 						{
 							context.HistoryPeriod = strFdate.ToLower();
 
 							frequency = CommonFunctions.GetFrequencyByInterval(strFdate);
 
-							tempDateInput = Convert.ToDateTime(words[0]);
+							tempDateInput = savedFrom;
 							// When only a start date is given, endDate and customEndDate are left
 							// as they were.
 							if (words.Length > 1)
 							{
-								if (CommonFunctions.ValidateDate(words[1]))
+								if (CommonFunctions.TryParseHistoryDate(words[1], out DateTime savedTo))
 								{
-									endDate = Convert.ToDateTime(words[1]);
+									endDate = savedTo;
 									customEndDate = true;
 								}
 								else
@@ -548,9 +548,9 @@ namespace DorteRo.CustomChart
 			endDate = DateTime.Today;
 			customEndDate = false;
 			string[] words = context.HistoryPeriod.Split(new char[] {';'});
-			if ((words.Length > 1) && CommonFunctions.ValidateDate(words[1]))
+			if ((words.Length > 1) && CommonFunctions.TryParseHistoryDate(words[1], out DateTime savedTo))
 			{
-				endDate = Convert.ToDateTime(words[1]);
+				endDate = savedTo;
 				customEndDate = true;
 			}
 		}
