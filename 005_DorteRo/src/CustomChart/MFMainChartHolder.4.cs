@@ -747,7 +747,7 @@ namespace DorteRo.CustomChart
 							// A custom period is stored as "MM/dd/yyyy;MM/dd/yyyy", or
 							// "start;endDate" when the end is today or later, so an open-ended
 							// range keeps following the current day.
-							context.HistoryPeriod = correctBaseDate.ToString("MM/dd/yyyy") + ";" + ((DateTime.Compare(DateTime.Today, endDate) > 0) ? endDate.ToString("MM/dd/yyyy") : "endDate");
+							context.HistoryPeriod = correctBaseDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + ((DateTime.Compare(DateTime.Today, endDate) > 0) ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
 							context.SaveCustomHistoryInterval = String.Copy(context.HistoryPeriod);
 							customEndDate = !context.HistoryPeriod.Contains("endDate");
 						}
