@@ -682,7 +682,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			{
 				// A range or a single date in the history period is not a preset span, so it is
 				// replaced by ten years before deriving the frequency.
-				bool flag2 = context.HistoryPeriod.Contains(";") || CommonFunctions.ValidateDate(context.HistoryPeriod);
+				bool flag2 = context.HistoryPeriod.Contains(";") || CommonFunctions.TryParseHistoryDate(context.HistoryPeriod, out _);
 				if (flag2)
 				{
 					context.HistoryPeriod = "year10";
