@@ -100,7 +100,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
                             TimeSpan intervalTimeSpan = DateTime.Now - tempHistoryDate;
                             int _intervalDays = (int)(intervalTimeSpan.TotalDays);
                             SetSetingsByDaysIntervalFrequency(_intervalDays);
-                            context.HistoryPeriod = tempHistoryDate.ToString("MM/dd/yyyy");
+                            context.HistoryPeriod = tempHistoryDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else
                         {
