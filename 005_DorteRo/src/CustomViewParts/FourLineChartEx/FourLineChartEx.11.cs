@@ -673,7 +673,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                                     // end date of today or later is stored as the word endDate,
                                     // which means an open end. For example, 01/15/2020 to today
                                     // gives "01/15/2020;endDate".
-                                    context.HistoryPeriod = newBaseDate.ToString("MM/dd/yyyy") + ";" + (endDate < DateTime.Today ? endDate.ToString("MM/dd/yyyy") : "endDate");
+                                    context.HistoryPeriod = newBaseDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + (endDate < DateTime.Today ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
                                     // String.Copy gives the saved interval its own string
                                     // instance, separate from HistoryPeriod.
                                     context.SaveCustomHistoryInterval = String.Copy(context.HistoryPeriod);
