@@ -60,8 +60,8 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
             // unchanged.
             string[] strts = context1.HistoryPeriod.Split(new char[] { ';' });
             if (strts.Length > 1) {
-                if (CommonFunctions.ValidateDate(strts[1])) {
-                    endDate = Convert.ToDateTime(strts[1]);
+                if (CommonFunctions.TryParseHistoryDate(strts[1], out DateTime savedTo)) {
+                    endDate = savedTo;
                     customEndDate = true;
                 } else {
                     endDate = DateTime.Today;
