@@ -1583,10 +1583,10 @@ namespace DorteRo.CustomViewParts.TableActualAndEstimateEPS
                         }
                     default:
                         {
-                            if (CommonFunctions.ValidateDate(reqPeriodicity))
+                            if (CommonFunctions.TryParseHistoryDate(reqPeriodicity, out DateTime savedFrom))
                             {
                                 frequency = CommonFunctions.GetFrequencyByInterval(reqPeriodicity);
-                                dateFrom = Convert.ToDateTime(reqPeriodicity);
+                                dateFrom = savedFrom;
                             }
                             else
                             {
@@ -2182,8 +2182,8 @@ namespace DorteRo.CustomViewParts.TableActualAndEstimateEPS
 
         /// <summary>
         /// Only an exact date match counts. The scan starts from the oldest end. With no match,
-        /// val12M stays "N/A" and start12M ends at -1. Every 12-month date string must parse,
-        /// because Convert.ToDateTime throws otherwise.
+        /// val12M stays "N/A" and start12M ends at -1. 12-month entries with invalid dates are
+        /// skipped.
         /// </summary>
         private void Get12MonthValueAndIndex(String date, DataRow[] compaundEPS12MonthDate, DataRow[] compaundEPS12MonthValue,
             ref String val12M, ref int start12M)
@@ -2198,6 +2198,11 @@ namespace DorteRo.CustomViewParts.TableActualAndEstimateEPS
             while (start12M >= 0)
             {
                 dateFor12M = (String)compaundEPS12MonthDate[start12M]["value"];
+                if (!CommonFunctions.ValidateDate(dateFor12M))
+                {
+                    start12M--;
+                    continue;
+                }
 
                 info = DateTime.Compare(Convert.ToDateTime(date), Convert.ToDateTime(dateFor12M));
 
@@ -2312,6 +2317,7 @@ namespace DorteRo.CustomViewParts.TableActualAndEstimateEPS
 
                 // Set before the switch. Custom replaces it with the chosen date, and the default
                 // branch replaces it with YEAR10.
+                String previousHistoryPeriod = context.HistoryPeriod;
                 context.HistoryPeriod = (String)historyMenuItem.Tag;
 
                 dateFrom = ConstantsHolder.standardMinimumDate;
@@ -2393,12 +2399,13 @@ namespace DorteRo.CustomViewParts.TableActualAndEstimateEPS
                             if (setBaseDateForm.ShowDialog() == DialogResult.OK)
                             {
                                 dateFrom = setBaseDateForm.dateTimePickerFrom.Value.Date;
-                                context.HistoryPeriod = dateFrom.ToString("MM/dd/yyyy");
+                                context.HistoryPeriod = dateFrom.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             }
                             else
                             {
-                                // Cancelling Custom returns before the context is saved or the
-                                // table is redrawn.
+                                // Cancelling Custom restores the previous period and returns
+                                // before the context is saved or the table is redrawn.
+                                context.HistoryPeriod = previousHistoryPeriod;
                                 return;
                             }
 
