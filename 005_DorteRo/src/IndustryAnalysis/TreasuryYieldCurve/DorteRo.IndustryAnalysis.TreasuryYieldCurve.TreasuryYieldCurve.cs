@@ -637,7 +637,7 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
                             // example, picking a date 90 days back passes 90.
                             ts = DateTime.Now - baseN;
                             SetSetingsByDaysIntervalFrequency((int)ts.TotalDays);
-                            context.HistoryPeriod = baseN.ToString("MM/dd/yyyy");
+                            context.HistoryPeriod = baseN.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             break;
                         }
                         else
