@@ -157,11 +157,11 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
                     default:
                         // Any other value is tried as a date and used as a custom start. Text that
                         // is not a date falls back to a 10-year history.
-                        if (commonManagement.CommonFunctions.ValidateDate(frequDescr))
+                        if (commonManagement.CommonFunctions.TryParseHistoryDate(frequDescr, out DateTime savedFrom))
                             {
                             context.HistoryPeriod = frequDescr.ToLower();
                             frequency = commonManagement.CommonFunctions.GetFrequencyByInterval(frequDescr);
-                            baseDate = Convert.ToDateTime(frequDescr);
+                            baseDate = savedFrom;
                             }
                         else
                             {
