@@ -248,16 +248,16 @@ namespace DorteRo.KeyStats.EarningsPerShare
             // ten-year default below. A valid start with an invalid end resets the end to today
             // and clears customEndDate. A start alone leaves endDate and customEndDate unchanged.
             string[] tDates = historyPeriod.Split(new char[] { ';' });
-            if (CommonFunctions.ValidateDate(tDates[0]))
+            if (CommonFunctions.TryParseHistoryDate(tDates[0], out DateTime savedFrom))
             {
               context.HistoryPeriod = historyPeriod.ToLower();
               frequency = CommonFunctions.GetFrequencyByInterval(historyPeriod);
-              tmpBaseDate = Convert.ToDateTime(tDates[0]);
+              tmpBaseDate = savedFrom;
               if (tDates.Length > 1)
               {
-                if (CommonFunctions.ValidateDate(tDates[1]))
+                if (CommonFunctions.TryParseHistoryDate(tDates[1], out DateTime savedTo))
                 {
-                  endDate = Convert.ToDateTime(tDates[1]);
+                  endDate = savedTo;
                   customEndDate = true;
                 }
                 else
