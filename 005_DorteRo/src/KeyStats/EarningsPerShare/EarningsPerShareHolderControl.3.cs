@@ -291,9 +291,9 @@ namespace DorteRo.KeyStats.EarningsPerShare
             // today as the end date.
             string[] periodParts = context.HistoryPeriod.Split(new char[] { ';' });
             if (periodParts.Length > 1)
-                if (CommonFunctions.ValidateDate(periodParts[1]))
+                if (CommonFunctions.TryParseHistoryDate(periodParts[1], out DateTime savedTo))
                 {
-                    endDate = Convert.ToDateTime(periodParts[1]);
+                    endDate = savedTo;
                     customEndDate = true;
                 }
         }
