@@ -229,20 +229,20 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 							// Anything not a named period is read as "start[;end]"; if the start
 							// is not a valid date the view falls back to a ten-year history.
 							string[] buf = historyStr.Split(';');
-							if (CommonFunctions.ValidateDate(buf[0]))
+							if (CommonFunctions.TryParseHistoryDate(buf[0], out DateTime savedFrom))
 							{
 								context.HistoryPeriod = historyStr.ToLower();
 								frequency = CommonFunctions.GetFrequencyByInterval(historyStr);
-								nnDate = Convert.ToDateTime(buf[0]);
+								nnDate = savedFrom;
 								if (buf.Length > 1)
 								{
 									// A custom period "start;end" with an unparseable end falls
 									// back to today and clears the custom-end flag; a lone start
 									// leaves the end settings untouched until
 									// SetIfApplicableEndDate runs.
-									if (CommonFunctions.ValidateDate(buf[1]))
+									if (CommonFunctions.TryParseHistoryDate(buf[1], out DateTime savedTo))
 									{
-										endDate = Convert.ToDateTime(buf[1]);
+										endDate = savedTo;
 										customEndDate = true;
 									}
 									else
@@ -785,9 +785,9 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 			customEndDate = false;
 			// A history without ';' gives a single element, so no custom end date is set.
 			string[] buf = context.HistoryPeriod.Split(';');
-			if ((buf.Length > 1) && CommonFunctions.ValidateDate(buf[1]))
+			if ((buf.Length > 1) && CommonFunctions.TryParseHistoryDate(buf[1], out DateTime savedTo))
 			{
-				endDate = Convert.ToDateTime(buf[1]);
+				endDate = savedTo;
 				customEndDate = true;
 			}
 		}
