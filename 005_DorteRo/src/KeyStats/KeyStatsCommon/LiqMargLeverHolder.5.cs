@@ -128,13 +128,13 @@ namespace DorteRo.KeyStats.KeyStatsCommon
                             newHistoryBaseDate = customPeriod.dateTimePickerFrom.Value.Date;
                             endDate = customPeriod.dateTimePickerTo.Value.Date;
                             TimeSpan dateDifference = DateTime.Now - newHistoryBaseDate;
-                            context.HistoryPeriod = newHistoryBaseDate.ToString("MM/dd/yyyy");
+                            context.HistoryPeriod = newHistoryBaseDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             // The second assignment overwrites the first, so HistoryPeriod ends up
                             // as "from;to", for example "03/15/2019;06/30/2023". When the chosen
                             // end date is today or later, the literal "endDate" is stored in place
                             // of a date, so the range keeps following the current day on later
                             // loads.
-                            context.HistoryPeriod = newHistoryBaseDate.ToString("MM/dd/yyyy") + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+                            context.HistoryPeriod = newHistoryBaseDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
                             context.SaveCustomHistoryInterval = String.Copy(context.HistoryPeriod);
                             SetSetingsByDaysIntervalFrequency((int)dateDifference.TotalDays);
                             // A fixed end date is only recorded when a real date was stored after
