@@ -379,9 +379,9 @@ namespace DorteRo.KeyStats.ReturnOnCapital
             string[] historyPeriods = context.HistoryPeriod.Split(';');
             if (historyPeriods.Length > 1)
             {
-                if (CommonFunctions.ValidateDate(historyPeriods[1]))
+                if (CommonFunctions.TryParseHistoryDate(historyPeriods[1], out DateTime savedTo))
                 {
-                    endDate = Convert.ToDateTime(historyPeriods[1]);
+                    endDate = savedTo;
                     customEndDate = true;
                 }
             }
