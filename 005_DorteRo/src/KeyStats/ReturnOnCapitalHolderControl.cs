@@ -296,19 +296,19 @@ namespace DorteRo.KeyStats
 							// date falls back to ten years, and the end date is left unchanged.
 							string[] custDates = strTmpHistory.Split(';');
 
-							if (CommonFunctions.ValidateDate(custDates[0]))
+							if (CommonFunctions.TryParseHistoryDate(custDates[0], out DateTime savedFrom))
 							{
 								this.context.HistoryPeriod = strTmpHistory.ToLower();
 								this.frequency = CommonFunctions.GetFrequencyByInterval(strTmpHistory);
-								dtBaseDate = Convert.ToDateTime(custDates[0]);
+								dtBaseDate = savedFrom;
 
 								// With only a start date, endDate and customEndDate keep their
 								// previous values.
 								if (custDates.Length > 1)
 								{
-									if (CommonFunctions.ValidateDate(custDates[1]))
+									if (CommonFunctions.TryParseHistoryDate(custDates[1], out DateTime savedTo))
 									{
-										this.endDate = Convert.ToDateTime(custDates[1]);
+										this.endDate = savedTo;
 										this.customEndDate = true;
 									}
 									else
