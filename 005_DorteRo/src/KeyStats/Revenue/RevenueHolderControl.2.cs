@@ -218,19 +218,19 @@ namespace DorteRo.KeyStats.Revenue
                         // gives a start date and a fixed end date, while a single date keeps
                         // whatever end date was set before.
                         string[] dateIntervalArray = historyInterval.Split(new char[] { ';' });
-                        if (CommonFunctions.ValidateDate(dateIntervalArray[0]))
+                        if (CommonFunctions.TryParseHistoryDate(dateIntervalArray[0], out DateTime savedFrom))
                         {
                             context.HistoryPeriod = historyInterval.ToLower();
                             frequency = CommonFunctions.GetFrequencyByInterval(historyInterval);
-                            stdMinD = Convert.ToDateTime(dateIntervalArray[0]);
+                            stdMinD = savedFrom;
                             if (dateIntervalArray.Length > 1)
                             {
                                 // An end part that does not parse falls back to today and marks
                                 // the end date as not custom. This way the range keeps following
                                 // the current date.
-                                if (CommonFunctions.ValidateDate(dateIntervalArray[1]))
+                                if (CommonFunctions.TryParseHistoryDate(dateIntervalArray[1], out DateTime savedTo))
                                 {
-                                    endDate = Convert.ToDateTime(dateIntervalArray[1]);
+                                    endDate = savedTo;
                                     this.customEndDate = true;
                                 }
                                 else
