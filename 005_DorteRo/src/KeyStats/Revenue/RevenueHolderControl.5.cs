@@ -181,7 +181,7 @@ namespace DorteRo.KeyStats.Revenue {
                              dt = setBaseDateDlg.dateTimePickerFrom.Value.Date;
                              endDate = setBaseDateDlg.dateTimePickerTo.Value.Date;
                              TimeSpan timeSpans=DateTime.Now.Subtract(dt);
-                             context.HistoryPeriod = dt.ToString("MM/dd/yyyy") + ";" + ((DateTime.Compare(DateTime.Today, endDate)>0) ? endDate.ToString("MM/dd/yyyy") : ("endDate"));                             
+                             context.HistoryPeriod = dt.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + ((DateTime.Compare(DateTime.Today, endDate)>0) ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : ("endDate"));                             
                              context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
 
                              SetSetingsByDaysIntervalFrequency((int)timeSpans.TotalDays);
