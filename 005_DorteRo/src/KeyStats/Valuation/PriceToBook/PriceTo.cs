@@ -288,13 +288,13 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
                         // "2015-01-01;2020-01-01" starts at 2015-01-01. Text whose first part is
                         // not a date falls back to ten years before now.
                         string[] histo = history.Split(';');
-                        if (CommonFunctions.ValidateDate(histo[0]))
+                        if (CommonFunctions.TryParseHistoryDate(histo[0], out DateTime savedFrom))
                         {
                             context.HistoryPeriod = history.ToLower();
                             // The settings are applied again with the original casing for a custom
                             // range, after the upper-cased call made above.
                             this.SetSetingsByIntervalFrequency(history); 
-                            baseDateRestore = Convert.ToDateTime(histo[0]);
+                            baseDateRestore = savedFrom;
                         }
                         else
                         {
