@@ -293,18 +293,18 @@ namespace DorteRo.PriceActions.FundamentalHistory
                             // "2001-01-31;2010-12-31" sets both dates and marks the end as custom.
                             // If the second part is not a valid date, the end becomes today.
                             String[] inStrs = timeID.Split(';');
-                            if(CommonFunctions.ValidateDate(inStrs[0]))
+                            if(CommonFunctions.TryParseHistoryDate(inStrs[0], out DateTime savedFrom))
                             {
                                 context.HistoryPeriod = timeID.ToLower();
                                 frequency = CommonFunctions.GetFrequencyByInterval(timeID);
-                                tmpBaseDate = Convert.ToDateTime(inStrs[0]);
+                                tmpBaseDate = savedFrom;
                                 // A single date with no ';' leaves endDate and customEndDate as
                                 // they were.
                                 if(inStrs.Length > 1)
                                 {
-                                    if(CommonFunctions.ValidateDate(inStrs[1]))
+                                    if(CommonFunctions.TryParseHistoryDate(inStrs[1], out DateTime savedTo))
                                     {
-                                        endDate = Convert.ToDateTime(inStrs[1]);
+                                        endDate = savedTo;
                                         customEndDate = true;
                                     }
                                     else
