@@ -204,9 +204,9 @@ namespace DorteRo.PriceActions.FundamentalHistory
 			endDate = DateTime.Today;
 			customEndDate = false;
 			string[] fields = context.HistoryPeriod.Split(';');
-			if (fields.Length > 1 && commonManagement.CommonFunctions.ValidateDate(fields[1]))
+			if (fields.Length > 1 && commonManagement.CommonFunctions.TryParseHistoryDate(fields[1], out DateTime savedTo))
 			{
-				endDate = Convert.ToDateTime(fields[1]);
+				endDate = savedTo;
 				customEndDate = true;
 			}
 		}		
@@ -242,9 +242,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
 			keyFirstPart = initStateKey;
 			InitRequests(initStateKey);
 			SetAxesFormat(initStateKey);
-			if (leftAxesIsPercent)
+			if (ad == null) { }
+			else if (leftAxesIsPercent)
 			{
-				// This uses ad, so a percent axis requires a non-null description; both branches
+				// This uses ad, which is non-null here; both branches
 				// give the same title.
 				if (ad.title.IndexOf('%') == -1) topChart.Header.Lines[0] = ad.title;
 				else topChart.Header.Lines[0] = ad.title;
