@@ -487,7 +487,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 							tmpMinDate = setBaseDateCustom.dateTimePickerFrom.Value.Date;
 							endDate = setBaseDateCustom.dateTimePickerTo.Value.Date;
 							TimeSpan countDays = DateTime.Now - tmpMinDate;
-							context.HistoryPeriod = tmpMinDate.ToString("MM/dd/yyyy") + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+							context.HistoryPeriod = tmpMinDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
 							context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
 							customEndDate = !context.HistoryPeriod.Contains("endDate");
 							SetSetingsByDaysIntervalFrequency((int)countDays.TotalDays);
