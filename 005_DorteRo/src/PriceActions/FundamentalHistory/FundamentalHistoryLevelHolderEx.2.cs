@@ -248,7 +248,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
             string viewId = "LINEABSOLUTE";
             // Both relative states are written as LINERELATIVE, and
-            // RestoreCurrentViewStateFromDescription brings that back as hsGrowthRelative. Bar
+            // RestoreCurrentViewStateFromDescription brings that back as hsLineRelative. Bar
             // states fall back to LINEABSOLUTE, so a bar view does not survive a save and restore.
             switch (this.holderTopState)
             {
@@ -392,22 +392,22 @@ namespace DorteRo.PriceActions.FundamentalHistory
                         // A custom history reads "start;end" in YYYY-MM-DD form. When the start is
                         // not a valid date the whole value is dropped and a ten-year history is
                         // used instead.
-                        if (CommonFunctions.ValidateDate(listHistoryPeriod[0]))
+                        if (CommonFunctions.TryParseHistoryDate(listHistoryPeriod[0], out DateTime savedFrom))
                         {
                             this.context.HistoryPeriod = history.ToLower();
                             // The frequency is taken from the whole "start;end" string here,
                             // replacing the one found from the upper-cased text above.
                             this.frequencyMain = CommonFunctions.GetFrequencyByInterval(history);
-                            baseDate = Convert.ToDateTime(listHistoryPeriod[0]);
+                            baseDate = savedFrom;
 
                             // With only a start date, endDate and customEndDate keep whatever
                             // values they already had. A second part that is not a valid date
                             // resets the end to today and clears the custom flag.
                             if (listHistoryPeriod.Length > 1)
                             {
-                                if (CommonFunctions.ValidateDate(listHistoryPeriod[1]))
+                                if (CommonFunctions.TryParseHistoryDate(listHistoryPeriod[1], out DateTime savedTo))
                                 {
-                                    this.endDate = Convert.ToDateTime(listHistoryPeriod[1]);
+                                    this.endDate = savedTo;
                                     this.customEndDate = true;
                                 }
                                 else
@@ -475,8 +475,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
             }
 
             // An empty or unknown viewId leaves the top state and relative button as they were.
-            // LINERELATIVE restores to the growth-relative state, matching what
-            // CreateDescriptionOfCurrentViewState writes for that state.
+            // LINERELATIVE restores to the line-relative state, which UpdatePresentation
+            // recognises.
             switch (viewId.ToUpper())
             {
                 case "LINEABSOLUTE":
@@ -487,7 +487,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     break;
 
                 case "LINERELATIVE":
-                    this.holderTopState = HolderTopState.hsGrowthRelative;
+                    this.holderTopState = HolderTopState.hsLineRelative;
                     this.relativeTopButtonState = RelativeTopButtonState.hrvAbsolute;
                     break;
             }
