@@ -272,17 +272,16 @@ namespace DorteRo.PriceActions.FundamentalHistory
       endDate = DateTime.Today;
       customEndDate = false;
       string[] ret = context.HistoryPeriod.Split(';');
-      if (ret.Length > 1 && CommonFunctions.ValidateDate(ret[1]))
+      if (ret.Length > 1 && CommonFunctions.TryParseHistoryDate(ret[1], out DateTime savedTo))
       {
-        endDate = Convert.ToDateTime(ret[1]);
+        endDate = savedTo;
         customEndDate = true;
       }
     }
 
     /// <summary>
     /// Resets all series and hides the grid before the request is rebuilt, so stale data never
-    /// shows while a new key loads. The ad argument is also dereferenced for the title, so it has
-    /// to be non-null in practice.
+    /// shows while a new key loads. ad is checked for null while its key and its title are read.
     /// </summary>
     public override void InitState(ActionDescription ad)
     {
@@ -324,7 +323,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
       // Request string construction      
       InitRequests(initStateKey);
 
-      this.topChart.Header.Lines[0] = ad.title;
+      if (ad != null)
+        this.topChart.Header.Lines[0] = ad.title;
       this.CorrectTitlesByState();
       CorrectButtonsCaptionsOnToolBar();
     }
@@ -347,7 +347,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
             this.topChart.Axes.Left.Labels.ValueFormat = "#,##0"; break;
           case "SizeCashFlow":
             this.topChart.Axes.Left.Labels.ValueFormat = "#,##0.##"; break;
-          // This key contains a trailing space, so it matches only an identical key string.
+          // The key is matched both with and without the trailing space of its older spelling.
+          case "SizeFreeCashFlow":
           case "SizeFreeCashFlow ":
             this.topChart.Axes.Left.Labels.ValueFormat = "#,##0.##"; break;
           case "SizeFreeCashFlowAdjusted":
