@@ -647,7 +647,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 							        // or later is written as the literal "endDate", so the range
 							        // keeps following today. For example, a range that starts on
 							        // 01/15/2010 and ends today is stored as "01/15/2010;endDate".
-							        context.HistoryPeriod = baseDateTemp.ToString("MM/dd/yyyy")+";"+(System.DateTime.Compare(System.DateTime.Today, endDate)>0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+							        context.HistoryPeriod = baseDateTemp.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)+";"+(System.DateTime.Compare(System.DateTime.Today, endDate)>0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
 							        context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
 							        customEndDate = !context.HistoryPeriod.Contains("endDate");
 						            SetSetingsByDaysIntervalFrequency((int)difference.TotalDays);
