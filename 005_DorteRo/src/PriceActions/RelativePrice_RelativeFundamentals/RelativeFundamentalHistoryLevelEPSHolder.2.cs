@@ -158,16 +158,16 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                     // keep their earlier values.
                     default:
                         string[] parts = historyPeriod.Split(';');
-                        if (CommonFunctions.ValidateDate(parts[0]))
+                        if (CommonFunctions.TryParseHistoryDate(parts[0], out DateTime savedFrom))
                         {
                             context.HistoryPeriod = historyPeriod.ToLower();
                             frequencyMain = CommonFunctions.GetFrequencyByInterval(historyPeriod);
-                            IntervalBaseDate = Convert.ToDateTime(parts[0]);
+                            IntervalBaseDate = savedFrom;
                             if (parts.Length > 1)
                             {
-                                if (CommonFunctions.ValidateDate(parts[1]))
+                                if (CommonFunctions.TryParseHistoryDate(parts[1], out DateTime savedTo))
                                 {
-                                    endDate = Convert.ToDateTime(parts[1]);
+                                    endDate = savedTo;
                                     customEndDate = true;
                                 }
                                 else
@@ -647,9 +647,9 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             customEndDate = false;
             string[] parts = context.HistoryPeriod.Split(';');
             if (parts.Length > 1)
-                if (CommonFunctions.ValidateDate(parts[1]))
+                if (CommonFunctions.TryParseHistoryDate(parts[1], out DateTime savedTo))
                 {
-                    endDate = Convert.ToDateTime(parts[1]);
+                    endDate = savedTo;
                     customEndDate = true;
                 }
         }
