@@ -394,7 +394,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals {
 							// A custom period is stored as "MM/dd/yyyy;MM/dd/yyyy". When the
 							// chosen end is today or later, the literal ";endDate" replaces the
 							// second date, so the range keeps following today.
-							context.HistoryPeriod = endDateLocal.ToString("MM/dd/yyyy") + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+							context.HistoryPeriod = endDateLocal.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
 							context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
 							// customEndDate is true only when an explicit end date was stored.
 							customEndDate = !context.HistoryPeriod.Contains("endDate");
