@@ -165,16 +165,16 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                         // endDate is left as it was here; SetIfApplicableEndDate recomputes it on
                         // display.
                         string[] parts = historyInterval.Split(';');
-                        if (CommonFunctions.ValidateDate(parts[0]))
+                        if (CommonFunctions.TryParseHistoryDate(parts[0], out DateTime savedFrom))
 						{
 							context.HistoryPeriod = historyInterval.ToLower();
 							frequencyMain = CommonFunctions.GetFrequencyByInterval(historyInterval);
-                            baseDate = Convert.ToDateTime(parts[0]);
+                            baseDate = savedFrom;
                             if (parts.Length > 1)
                             {
-                                if (CommonFunctions.ValidateDate(parts[1]))
+                                if (CommonFunctions.TryParseHistoryDate(parts[1], out DateTime savedTo))
                                 {
-                                    endDate = Convert.ToDateTime(parts[1]);
+                                    endDate = savedTo;
                                     customEndDate = true;
                                 }
                                 else
@@ -668,9 +668,9 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			string[] parts = context.HistoryPeriod.Split(';');
 			if (parts.Length > 1)
 			{
-				if (CommonFunctions.ValidateDate(parts[1]))
+				if (CommonFunctions.TryParseHistoryDate(parts[1], out DateTime savedTo))
 				{
-					endDate = Convert.ToDateTime(parts[1]);
+					endDate = savedTo;
 					customEndDate = true;
 				}
 			}
