@@ -549,7 +549,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                             // A custom period is stored as "MM/dd/yyyy;MM/dd/yyyy". The end part
                             // is the literal "endDate" when the end is today or later, and then
                             // customEndDate ends up false.
-                            context.HistoryPeriod = localBaseDate.ToString("MM/dd/yyyy") + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy") : "endDate");
+                            context.HistoryPeriod = localBaseDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + (DateTime.Compare(DateTime.Today, endDate) > 0 ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
                             context.SaveCustomHistoryInterval = String.Copy(context.HistoryPeriod);
                             customEndDate = !context.HistoryPeriod.Contains("endDate");
 
