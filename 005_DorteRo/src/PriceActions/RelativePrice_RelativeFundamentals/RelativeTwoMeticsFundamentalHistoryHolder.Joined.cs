@@ -172,9 +172,9 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			endDate = System.DateTime.Today;
 			customEndDate = false;
 			string[] dates = context.HistoryPeriod.Split(new char[] { ';' });
-			if (dates.Length > 1 && CommonFunctions.ValidateDate(dates[1]))
+			if (dates.Length > 1 && CommonFunctions.TryParseHistoryDate(dates[1], out DateTime savedTo))
 			{
-				endDate = Convert.ToDateTime(dates[1]);
+				endDate = savedTo;
 				customEndDate = true;
 			}
 			topChart.SuspendLayout();
