@@ -175,11 +175,11 @@ namespace DorteRo.PriceActions.Technical
 								// the chart at that date. If that part is not a valid date, the
 								// view falls back to three years.
 								string[] parts = historyValue.Split(';');
-								if (CommonFunctions.ValidateDate(parts[0]))
+								if (CommonFunctions.TryParseHistoryDate(parts[0], out DateTime savedFrom))
 								{
 									context.HistoryPeriod = historyValue.ToLower();
 									this.SetSetingsByIntervalFrequency(historyValue);
-									baseDate = Convert.ToDateTime(parts[0]);
+									baseDate = savedFrom;
 								}
 								else
 								{
