@@ -196,14 +196,14 @@ namespace DorteRo.PriceActions.Technical
                         // example "2015-01-01;..." gives the start date "2015-01-01".
                         string[] tmpPeriod = period.Split(';');
 
-                        if (CommonFunctions.ValidateDate(tmpPeriod[0]))
+                        if (CommonFunctions.TryParseHistoryDate(tmpPeriod[0], out DateTime savedFrom))
                         {
                             // A custom range is stored lower-cased, and the original text, not the
                             // upper-cased one, is passed again to SetSetingsByIntervalFrequency,
                             // so the call above runs a second time for this case.
                             context.HistoryPeriod = period.ToLower();
                             SetSetingsByIntervalFrequency(period);
-                            minimumdate = Convert.ToDateTime(tmpPeriod[0]);
+                            minimumdate = savedFrom;
                         }
                         else
                         {
