@@ -669,15 +669,15 @@ namespace DorteRo.PriceActions.Technical
                     SetMonthlySetings();
                     break;
             }
-            if (DorteRo.commonManagement.CommonFunctions.ValidateDate(historyinterval[0]))
+            if (DorteRo.commonManagement.CommonFunctions.TryParseHistoryDate(historyinterval[0], out DateTime savedFrom))
             {
-                baseDate = Convert.ToDateTime(historyinterval[0]);
+                baseDate = savedFrom;
                 // A valid start with no end part leaves endDate unchanged, while an invalid end
                 // part resets it to today.
                 if (historyinterval.Length > 1)
-                    if (DorteRo.commonManagement.CommonFunctions.ValidateDate(historyinterval[1]))
+                    if (DorteRo.commonManagement.CommonFunctions.TryParseHistoryDate(historyinterval[1], out DateTime savedTo))
                     {
-                        endDate = Convert.ToDateTime(historyinterval[1]);
+                        endDate = savedTo;
                     }
                     else
                     {
