@@ -148,7 +148,7 @@ namespace DorteRo.PriceActions.Technical
                             // Saved as "from;to", e.g. "03/15/2020;06/30/2021". An end date of
                             // today or later is saved as the word "endDate" instead, so the chart
                             // keeps following today on later loads.
-                            context.HistoryPeriod = intervalStart.ToString("MM/dd/yyyy") + ";" + ((DateTime.Compare(System.DateTime.Today, endDate) > 0) ? endDate.ToString("MM/dd/yyyy") : "endDate");
+                            context.HistoryPeriod = intervalStart.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + ((DateTime.Compare(System.DateTime.Today, endDate) > 0) ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
                             // Kept apart from HistoryPeriod so the custom interval can be restored
                             // even after a preset is chosen.
                             context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
