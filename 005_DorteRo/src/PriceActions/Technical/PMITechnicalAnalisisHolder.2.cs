@@ -159,13 +159,13 @@ namespace DorteRo.PriceActions.Technical
                         // date. Anything unparsable falls back to three years and stores "year3"
                         // in the context.
                         string[] custom = history.Split(new char[] { ';' });
-                        if (CommonFunctions.ValidateDate(custom[0]))
+                        if (CommonFunctions.TryParseHistoryDate(custom[0], out DateTime savedFrom))
                         {
                             // The custom period is stored lower-cased, while
                             // SetSetingsByIntervalFrequency gets the text in its original case.
                             context.HistoryPeriod = history.ToLower();
                             SetSetingsByIntervalFrequency(history);
-                            dt = Convert.ToDateTime(custom[0]);
+                            dt = savedFrom;
                         }
                         else
                         {
