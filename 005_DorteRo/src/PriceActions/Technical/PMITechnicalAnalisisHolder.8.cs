@@ -69,12 +69,12 @@ namespace DorteRo.PriceActions.Technical {
 
       // This runs after the frequency setters because each of them resets baseDate to its standard
       // value. A custom start date has to overwrite that value, not be overwritten by it.
-      if (CommonFunctions.ValidateDate(parts[0]) == true) { 
-        baseDate = Convert.ToDateTime(parts[0]);
+      if (CommonFunctions.TryParseHistoryDate(parts[0], out DateTime savedFrom) == true) { 
+        baseDate = savedFrom;
         // With a single date part, endDate and customEndDate are left as they were.
         if (parts.Length > 1) {
-          if (CommonFunctions.ValidateDate(parts[1]) == true) { 
-            endDate = Convert.ToDateTime(parts[1]);
+          if (CommonFunctions.TryParseHistoryDate(parts[1], out DateTime savedTo) == true) { 
+            endDate = savedTo;
             customEndDate = true;
           } else {
             endDate = DateTime.Today;
@@ -171,7 +171,7 @@ namespace DorteRo.PriceActions.Technical {
               // "endDate" is stored so the range keeps following today. For example, 01/15/2020 to
               // today gives "01/15/2020;endDate".
               context.HistoryPeriod =
-                minDate.ToString("MM/dd/yyyy") + ";" + ((DateTime.Compare(DateTime.Today, endDate) > 0) ? endDate.ToString("MM/dd/yyyy") : "endDate");
+                minDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ";" + ((DateTime.Compare(DateTime.Today, endDate) > 0) ? endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "endDate");
               context.SaveCustomHistoryInterval = string.Copy(context.HistoryPeriod);
 
               SetSetingsByDaysIntervalFrequency((int)timeDiff.TotalDays);
