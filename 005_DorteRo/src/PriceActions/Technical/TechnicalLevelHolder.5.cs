@@ -301,11 +301,11 @@ namespace DorteRo.PriceActions.Technical
                         // A custom history is expected as dates separated by ';'. Only the first
                         // part is checked and used as the base date.
                         string[] dates = history.Split(new char[] { ';' });
-                        if (CommonFunctions.ValidateDate(dates[0]))
+                        if (CommonFunctions.TryParseHistoryDate(dates[0], out DateTime savedFrom))
                             {
                             context.HistoryPeriod = history.ToLower();
                             SetSetingsByIntervalFrequency(history);
-                            baseDate = Convert.ToDateTime(dates[0]);
+                            baseDate = savedFrom;
                             }
                         else
                             {
