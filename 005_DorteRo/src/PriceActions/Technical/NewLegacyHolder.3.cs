@@ -688,7 +688,8 @@ namespace DorteRo.PriceActions.Technical
           topChart.Header.Lines[0] = "Target Price";
           break;
         default:
-          topChart.Header.Lines[0] = ad.title;
+          if (ad != null)
+            topChart.Header.Lines[0] = ad.title;
           break;
       }
 
