@@ -92,22 +92,22 @@ namespace DorteRo.PriceActions.Technical
                             firstOvrPrm1.DecimalPlaces = System.Convert.ToInt32(attrsColl["firstOvrPrm1DecimalPlaces"].Value);
                             // The limits are set before the value. With the limits in place first,
                             // the saved value lands inside the saved range rather than the
-                            // control's previous range. Values are read as whole numbers, so
-                            // fractional steps are not kept.
-                            firstOvrPrm1.Maximum = (decimal)System.Convert.ToInt32(attrsColl["firstOvrPrm1Maximum"].Value);
-                            firstOvrPrm1.Minimum = (decimal)System.Convert.ToInt32(attrsColl["firstOvrPrm1Minimum"].Value);
-                            firstOvrPrm1.Increment = (decimal)System.Convert.ToInt32(attrsColl["firstOvrPrm1Increment"].Value);
-                            firstOvrPrm1.Value = (decimal)System.Convert.ToInt32(attrsColl["firstOvrPrm1Value"].Value);
+                            // control's previous range. Values are read as decimals, so
+                            // fractional steps are kept.
+                            firstOvrPrm1.Maximum = System.Convert.ToDecimal(attrsColl["firstOvrPrm1Maximum"].Value);
+                            firstOvrPrm1.Minimum = System.Convert.ToDecimal(attrsColl["firstOvrPrm1Minimum"].Value);
+                            firstOvrPrm1.Increment = System.Convert.ToDecimal(attrsColl["firstOvrPrm1Increment"].Value);
+                            firstOvrPrm1.Value = System.Convert.ToDecimal(attrsColl["firstOvrPrm1Value"].Value);
                             firstOvrPrm2.DecimalPlaces = System.Convert.ToInt32(attrsColl["firstOvrPrm2DecimalPlaces"].Value);
-                            firstOvrPrm2.Maximum = (decimal)System.Convert.ToInt32(attrsColl["firstOvrPrm2Maximum"].Value);
-                            firstOvrPrm2.Minimum = (decimal)System.Convert.ToInt32(attrsColl["firstOvrPrm2Minimum"].Value);
-                            firstOvrPrm2.Increment = (decimal)System.Convert.ToInt32(attrsColl["firstOvrPrm2Increment"].Value);
-                            firstOvrPrm2.Value = (decimal)System.Convert.ToInt32(attrsColl["firstOvrPrm2Value"].Value);
+                            firstOvrPrm2.Maximum = System.Convert.ToDecimal(attrsColl["firstOvrPrm2Maximum"].Value);
+                            firstOvrPrm2.Minimum = System.Convert.ToDecimal(attrsColl["firstOvrPrm2Minimum"].Value);
+                            firstOvrPrm2.Increment = System.Convert.ToDecimal(attrsColl["firstOvrPrm2Increment"].Value);
+                            firstOvrPrm2.Value = System.Convert.ToDecimal(attrsColl["firstOvrPrm2Value"].Value);
                             firstOvrPrm3.DecimalPlaces = System.Convert.ToInt32(attrsColl["firstOvrPrm3DecimalPlaces"].Value);
-                            firstOvrPrm3.Maximum = (decimal)System.Convert.ToInt32(attrsColl["firstOvrPrm3Maximum"].Value);
-                            firstOvrPrm3.Minimum = (decimal)System.Convert.ToInt32(attrsColl["firstOvrPrm3Minimum"].Value);
-                            firstOvrPrm3.Increment = (decimal)System.Convert.ToInt32(attrsColl["firstOvrPrm3Increment"].Value);
-                            firstOvrPrm3.Value = (decimal)System.Convert.ToInt32(attrsColl["firstOvrPrm3Value"].Value);
+                            firstOvrPrm3.Maximum = System.Convert.ToDecimal(attrsColl["firstOvrPrm3Maximum"].Value);
+                            firstOvrPrm3.Minimum = System.Convert.ToDecimal(attrsColl["firstOvrPrm3Minimum"].Value);
+                            firstOvrPrm3.Increment = System.Convert.ToDecimal(attrsColl["firstOvrPrm3Increment"].Value);
+                            firstOvrPrm3.Value = System.Convert.ToDecimal(attrsColl["firstOvrPrm3Value"].Value);
                         }
                     }
                     // Retrieve the overlay2 settings.
@@ -119,20 +119,20 @@ namespace DorteRo.PriceActions.Technical
                         {
                             secondOverlayCB.SelectedIndex = System.Convert.ToInt32(attrsColl["SelectedIndex"].Value);
                             secondOvrPrm1.DecimalPlaces = System.Convert.ToInt32(attrsColl["secondOvrPrm1DecimalPlaces"].Value);
-                            secondOvrPrm1.Maximum = (decimal)System.Convert.ToInt32(attrsColl["secondOvrPrm1Maximum"].Value);
-                            secondOvrPrm1.Minimum = (decimal)System.Convert.ToInt32(attrsColl["secondOvrPrm1Minimum"].Value);
-                            secondOvrPrm1.Increment = (decimal)System.Convert.ToInt32(attrsColl["secondOvrPrm1Increment"].Value);
-                            secondOvrPrm1.Value = (decimal)System.Convert.ToInt32(attrsColl["secondOvrPrm1Value"].Value);
+                            secondOvrPrm1.Maximum = System.Convert.ToDecimal(attrsColl["secondOvrPrm1Maximum"].Value);
+                            secondOvrPrm1.Minimum = System.Convert.ToDecimal(attrsColl["secondOvrPrm1Minimum"].Value);
+                            secondOvrPrm1.Increment = System.Convert.ToDecimal(attrsColl["secondOvrPrm1Increment"].Value);
+                            secondOvrPrm1.Value = System.Convert.ToDecimal(attrsColl["secondOvrPrm1Value"].Value);
                             secondOvrPrm2.DecimalPlaces = System.Convert.ToInt32(attrsColl["secondOvrPrm2DecimalPlaces"].Value);
-                            secondOvrPrm2.Maximum = (decimal)System.Convert.ToInt32(attrsColl["secondOvrPrm2Maximum"].Value);
-                            secondOvrPrm2.Minimum = (decimal)System.Convert.ToInt32(attrsColl["secondOvrPrm2Minimum"].Value);
-                            secondOvrPrm2.Increment = (decimal)System.Convert.ToInt32(attrsColl["secondOvrPrm2Increment"].Value);
-                            secondOvrPrm2.Value = (decimal)System.Convert.ToInt32(attrsColl["secondOvrPrm2Value"].Value);
+                            secondOvrPrm2.Maximum = System.Convert.ToDecimal(attrsColl["secondOvrPrm2Maximum"].Value);
+                            secondOvrPrm2.Minimum = System.Convert.ToDecimal(attrsColl["secondOvrPrm2Minimum"].Value);
+                            secondOvrPrm2.Increment = System.Convert.ToDecimal(attrsColl["secondOvrPrm2Increment"].Value);
+                            secondOvrPrm2.Value = System.Convert.ToDecimal(attrsColl["secondOvrPrm2Value"].Value);
                             secondOvrPrm3.DecimalPlaces = System.Convert.ToInt32(attrsColl["secondOvrPrm3DecimalPlaces"].Value);
-                            secondOvrPrm3.Maximum = (decimal)System.Convert.ToInt32(attrsColl["secondOvrPrm3Maximum"].Value);
-                            secondOvrPrm3.Minimum = (decimal)System.Convert.ToInt32(attrsColl["secondOvrPrm3Minimum"].Value);
-                            secondOvrPrm3.Increment = (decimal)System.Convert.ToInt32(attrsColl["secondOvrPrm3Increment"].Value);
-                            secondOvrPrm3.Value = (decimal)System.Convert.ToInt32(attrsColl["secondOvrPrm3Value"].Value);
+                            secondOvrPrm3.Maximum = System.Convert.ToDecimal(attrsColl["secondOvrPrm3Maximum"].Value);
+                            secondOvrPrm3.Minimum = System.Convert.ToDecimal(attrsColl["secondOvrPrm3Minimum"].Value);
+                            secondOvrPrm3.Increment = System.Convert.ToDecimal(attrsColl["secondOvrPrm3Increment"].Value);
+                            secondOvrPrm3.Value = System.Convert.ToDecimal(attrsColl["secondOvrPrm3Value"].Value);
                         }
                     }
                     // The indicators are not read from the state: the first is always set to PMI
