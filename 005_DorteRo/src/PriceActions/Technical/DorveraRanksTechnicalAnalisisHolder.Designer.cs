@@ -30,7 +30,7 @@ namespace DorteRo.PriceActions.Technical
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 cDate = (String)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqCloseValue.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     cCloseValue = (String)reqCloseValue[i]["value"];
                     cHightValue = (String)reqHightValue[i]["value"];
@@ -49,7 +49,7 @@ namespace DorteRo.PriceActions.Technical
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 cDate = (String)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqCloseValue.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     cCloseValue = (String)reqCloseValue[i]["value"];
                     cHightValue = (String)reqHightValue[i]["value"];
@@ -109,7 +109,7 @@ namespace DorteRo.PriceActions.Technical
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 cDate = (String)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqCloseValue.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     cCloseValue = (String)reqCloseValue[i]["value"];
                     cHightValue = (String)reqHightValue[i]["value"];
@@ -129,7 +129,7 @@ namespace DorteRo.PriceActions.Technical
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 cDate = (String)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqCloseValue.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     cCloseValue = (String)reqCloseValue[i]["value"];
                     cHightValue = (String)reqHightValue[i]["value"];
@@ -319,7 +319,7 @@ namespace DorteRo.PriceActions.Technical
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 cDate = (String)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqCloseValue.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     cCloseValue = (String)reqCloseValue[i]["value"];
                     cHightValue = (String)reqHightValue[i]["value"];
@@ -339,7 +339,7 @@ namespace DorteRo.PriceActions.Technical
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 cDate = (String)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqCloseValue.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     cCloseValue = (String)reqCloseValue[i]["value"];
                     cHightValue = (String)reqHightValue[i]["value"];
@@ -448,7 +448,7 @@ namespace DorteRo.PriceActions.Technical
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 cDate = (String)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqCloseValue.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     cCloseValue = (String)reqCloseValue[i]["value"];
                     cHightValue = (String)reqHightValue[i]["value"];
@@ -468,7 +468,7 @@ namespace DorteRo.PriceActions.Technical
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 cDate = (String)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqCloseValue.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     cCloseValue = (String)reqCloseValue[i]["value"];
                     cHightValue = (String)reqHightValue[i]["value"];
@@ -530,7 +530,7 @@ namespace DorteRo.PriceActions.Technical
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 cDate = (String)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqCloseValue.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     cCloseValue = (String)reqCloseValue[i]["value"];
                     cHightValue = (String)reqHightValue[i]["value"];
@@ -550,7 +550,7 @@ namespace DorteRo.PriceActions.Technical
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 cDate = (String)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqCloseValue.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     cCloseValue = (String)reqCloseValue[i]["value"];
                     cHightValue = (String)reqHightValue[i]["value"];
