@@ -1712,7 +1712,7 @@ namespace DorteRo.CustomViewParts.CustomMetrics
             this.fpSpreadCustomMetrics_Sheet1.PrintInfo.Margin.Left = 67;
             this.fpSpreadCustomMetrics_Sheet1.PrintInfo.Margin.Right = 67;
             this.fpSpreadCustomMetrics_Sheet1.PrintInfo.Margin.Top = 72;
-            printInfo_rows64.Bounds = new System.Drawing.Rectangle(0, 0, 816, 11);
+            printInfo_rows64.Bounds = new System.Drawing.Rectangle(0, 0, 816, 1056);
             printInfo_rows64.HardMarginX = 0F;
             printInfo_rows64.HardMarginY = 0F;
             printInfo_rows64.SupportColor = true;
