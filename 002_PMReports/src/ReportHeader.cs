@@ -1005,7 +1005,7 @@ namespace PMReports
 		    this.fpReportHeader_Sheet1.ColumnHeader.Visible = false;
 		    this.fpReportHeader_Sheet1.GrayAreaBackColor = Color.White;
 		    this.fpReportHeader_Sheet1.HorizontalGridLine = new FarPoint.Win.Spread.GridLine(FarPoint.Win.Spread.GridLineType.None);
-            noPrinterPrintInfo1.Bounds = new Rectangle(0, 0, 816, 11);
+            noPrinterPrintInfo1.Bounds = new Rectangle(0, 0, 816, 1056);
             noPrinterPrintInfo1.HardMarginX = 0;
             noPrinterPrintInfo1.HardMarginY = 0;
             noPrinterPrintInfo1.SupportColor = true;
