@@ -265,10 +265,8 @@ namespace DorteRo.CustomChart
             {
                 strDate = (String) reqDate[i]["value"];
 
-                // Rows beyond the end of the high or low arrays are skipped. reqValueClose is
-                // indexed with the same i, so it must be at least as long as the rows that reach
-                // this point.
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                // Rows beyond the end of the close, high or low arrays are skipped.
+                if (i < reqValueClose.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     strClose = (String)reqValueClose[i]["value"];
                     strHigh = (String)reqHightValue[i]["value"];
@@ -294,7 +292,7 @@ namespace DorteRo.CustomChart
             {
                 strDate = (String)reqDate[i]["value"];
 
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqValueClose.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     strHigh = (String)reqHightValue[i]["value"];
                     strLow = (String)reqLowValue[i]["value"];
@@ -380,7 +378,7 @@ namespace DorteRo.CustomChart
             {
                 strDate = (String) reqDate[i]["value"];
 
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqValueClose.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     strClose = (String)reqValueClose[i]["value"];
                     strHigh = (String)reqHightValue[i]["value"];
@@ -403,7 +401,7 @@ namespace DorteRo.CustomChart
             {
                 strDate = (String)reqDate[i]["value"];
 
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqValueClose.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     strHigh = (String)reqHightValue[i]["value"];
                     strLow = (String)reqLowValue[i]["value"];
@@ -481,7 +479,7 @@ namespace DorteRo.CustomChart
             {
                 strDate = (String) reqDate[i]["value"];
 
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqValueClose.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     strClose = (String)reqValueClose[i]["value"];
                     strHigh = (String)reqHightValue[i]["value"];
@@ -505,7 +503,7 @@ namespace DorteRo.CustomChart
             {
                 strDate = (String)reqDate[i]["value"];
 
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqValueClose.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     strClose = (String)reqValueClose[i]["value"];
                     strHigh = (String)reqHightValue[i]["value"];
@@ -755,7 +753,7 @@ namespace DorteRo.CustomChart
             {
                 strDate = (String) reqDate[i]["value"];
 
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqValueClose.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     strClose = (String)reqValueClose[i]["value"];
                     strHigh = (String)reqHightValue[i]["value"];
@@ -779,7 +777,7 @@ namespace DorteRo.CustomChart
             {
                 strDate = (String)reqDate[i]["value"];
 
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqValueClose.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     strHigh = (String)reqHightValue[i]["value"];
                     strLow = (String)reqLowValue[i]["value"];
