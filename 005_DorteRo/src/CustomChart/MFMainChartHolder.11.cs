@@ -71,10 +71,8 @@ namespace DorteRo.CustomChart
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 strDate = (string)reqDate[i]["value"];
-                // A date row is used only when the high and low arrays also have that index. The
-                // close array is indexed without such a check, so it must be at least as long as
-                // the other two.
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                // A date row is used only when the close, high and low arrays also have that index.
+                if (i < reqValueClose.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     strPrice = (string)reqValueClose[i]["value"];
                     strHigh = (string)reqHightValue[i]["value"];
@@ -99,7 +97,7 @@ namespace DorteRo.CustomChart
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 strDate = (string)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqValueClose.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     strPrice = (string)reqValueClose[i]["value"];
                     strHigh = (string)reqHightValue[i]["value"];
@@ -169,7 +167,7 @@ namespace DorteRo.CustomChart
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 strDate = (string)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqValueClose.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     strPrice = (string)reqValueClose[i]["value"];
                     strHigh = (string)reqHightValue[i]["value"];
@@ -193,7 +191,7 @@ namespace DorteRo.CustomChart
             for (i = reqDate.Length - 1; i >= 0; i--)
             {
                 strDate = (string)reqDate[i]["value"];
-                if (i < reqHightValue.Length && i < reqLowValue.Length)
+                if (i < reqValueClose.Length && i < reqHightValue.Length && i < reqLowValue.Length)
                 {
                     strPrice = (string)reqValueClose[i]["value"];
                     strHigh = (string)reqHightValue[i]["value"];
