@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using System.Dynamic;
+using System.Globalization;
 
 using Infragistics.Win.UltraWinToolbars;
 
@@ -515,9 +516,9 @@ namespace DorteRo.ReportsElements.Header
 			if ( node != null && node.InnerText.Trim() != string.Empty )
 			{
 				fontSizeStr = node.InnerText.Trim();
-				// Parses with the current culture, matching how the size is written when saving.
-				// An unparsable value or "0" falls back to 8.25.
-				Single.TryParse( fontSizeStr, out fontSize );
+				// Either "." or "," is read as the decimal separator, so a size saved on any
+				// machine loads. An unparsable value or "0" falls back to 8.25.
+				Single.TryParse( fontSizeStr.Replace( ',', '.' ), NumberStyles.Float, CultureInfo.InvariantCulture, out fontSize );
 				if ( fontSize == 0 )
 					fontSize = 8.25F;
 			}
@@ -576,12 +577,12 @@ namespace DorteRo.ReportsElements.Header
 			System.Text.StringBuilder resStr = new System.Text.StringBuilder();
 			resStr.Append( "<OutRequest>" );
 			// "&" is written as the word "ampersand" so it is not read as XML markup.
-			// RestoreCurrentViewStateFromDescription turns it back.
-			resStr.AppendFormat( "<value>{0}</value>", fpSpreadPriceHeader.Sheets[0].Cells[0,0].Text.Replace( "&", "ampersand" ) );
+			// RestoreCurrentViewStateFromDescription turns it back. Angle brackets are written as
+			// XML entities.
+			resStr.AppendFormat( "<value>{0}</value>", fpSpreadPriceHeader.Sheets[0].Cells[0,0].Text.Replace( "&", "ampersand" ).Replace( "<", "&lt;" ).Replace( ">", "&gt;" ) );
 			resStr.AppendFormat( "<fontName>{0}</fontName>", fpSpreadPriceHeader.Sheets[0].Cells[0,0].Font.Name );
-			// Formatted with the current culture, so a size saved as "9,75" on one machine may not
-			// parse on another.
-			resStr.AppendFormat( "<fontSize>{0}</fontSize>", fpSpreadPriceHeader.Sheets[0].Cells[0,0].Font.Size );
+			// Written with "." as the decimal separator, whatever the machine's culture.
+			resStr.AppendFormat( "<fontSize>{0}</fontSize>", fpSpreadPriceHeader.Sheets[0].Cells[0,0].Font.Size.ToString( CultureInfo.InvariantCulture ) );
 			resStr.AppendFormat( "<fontBold>{0}</fontBold>", fpSpreadPriceHeader.Sheets[0].Cells[0,0].Font.Bold );
 			resStr.AppendFormat( "<fontItalic>{0}</fontItalic>", fpSpreadPriceHeader.Sheets[0].Cells[0,0].Font.Italic );
 			resStr.AppendFormat( "<fontStrikeout>{0}</fontStrikeout>", fpSpreadPriceHeader.Sheets[0].Cells[0,0].Font.Strikeout );
