@@ -344,7 +344,7 @@ namespace DorteRo.MFKeyCenter
 				// Reorders "yyyy-MM-dd" parts into month/day/year. For example, "2014-03-31"
 				// becomes "03/31/2014" and prints as "Mar-2014". Input that does not split into
 				// exactly three parts gives an empty cell.
-				date = Convert.ToDateTime(parts[1] + "/" + parts[2] + "/" + parts[0]);
+				date = Convert.ToDateTime(parts[1] + "/" + parts[2] + "/" + parts[0], CultureInfo.InvariantCulture);
 				result = date.ToString("MMM-yyyy");
 				break;
 			}
