@@ -173,11 +173,11 @@ namespace SolbeTix.Management
             }
             if (commonStatistics.ContainsKey("ZRSPassword") == false)
             {
-                commonStatistics.Add("ZRSPassword", passWord);
+                commonStatistics.Add("ZRSPassword", string.Empty);
             }
             else
             {
-                commonStatistics["ZRSPassword"] = passWord;
+                commonStatistics["ZRSPassword"] = string.Empty;
             }
             SetLoginTimeStamp();
         }
