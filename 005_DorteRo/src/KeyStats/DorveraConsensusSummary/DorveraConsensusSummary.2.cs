@@ -600,8 +600,6 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
 										}
 										else if(changedAddress == "E24")
 										{
-											changedAddress = "E25";
-											CopyValueTo(changedAddress, convertedValue);
 											changedAddress = "M16";
 											CopyValueTo(changedAddress, convertedValue);
 											changedAddress = "M25";
