@@ -72,7 +72,7 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis {
 				// switched to the second value in its name, so the template asks for the series
 				// one step earlier.
 				REVEST222OR214 = "214"; REVEST230OR222 = "222"; REVEST238OR230 = "230"; REVEST240OR238 = "238";
-				EPSEST42OR39 = "334"; EPSEST46OR42 = "42"; EPSEST130OR46 = "46"; EPSEST132OR130 = "130";
+				EPSEST42OR39 = "39"; EPSEST46OR42 = "42"; EPSEST130OR46 = "46"; EPSEST132OR130 = "130";
 				SHAREST201OR200 = "200"; SHAREST202OR201 = "201"; SHAREST203OR202 = "202"; SHAREST691OR203 = "203";
 			}
 
