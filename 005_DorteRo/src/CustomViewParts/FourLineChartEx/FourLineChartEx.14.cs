@@ -409,6 +409,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                         hasConsensus = true;
                         return;
                     case "PriceSizeFreeCashFlow":
+                    case "SizeFreeCashFlow":
                     case "SizeFreeCashFlow ":
                         keys = new string[2] { "760", "773" };
                         names = new string[] { mainName, mainName + consensusName };
