@@ -109,5 +109,67 @@ namespace Tests.DataServer
 				server.Stop();
 			}
 		}
+
+		[Fact]
+		public void AReplySlowerThanTheFirstWaitIsReadWholeAsUtf8()
+		{
+			string root = Path.Combine(Path.GetTempPath(), "dortero_slowreply_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(root, "Temp"));
+			ConstantsHolder.rootDir = root;
+			ConstantsHolder.userRootDir = root;
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			HttpListener listener = new HttpListener();
+			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			listener.Start();
+			// The server sends the first part at once and the rest after the request's first wait
+			// (commonTimeOut) is over, but within the caller's second wait.
+			System.Threading.Thread server = new System.Threading.Thread(() =>
+			{
+				try
+				{
+					HttpListenerContext context = listener.GetContext();
+					new StreamReader(context.Request.InputStream).ReadToEnd();
+					context.Response.SendChunked = true;
+					byte[] first = System.Text.Encoding.UTF8.GetBytes("Caf\u00e9 ");
+					context.Response.OutputStream.Write(first, 0, first.Length);
+					context.Response.OutputStream.Flush();
+					System.Threading.Thread.Sleep(3000);
+					byte[] rest = System.Text.Encoding.UTF8.GetBytes("Z\u00fcrich");
+					context.Response.OutputStream.Write(rest, 0, rest.Length);
+					context.Response.Close();
+				}
+				catch (Exception)
+				{
+					// The client gave up on the reply.
+				}
+			});
+			server.IsBackground = true;
+			server.Start();
+			MainForm main = null;
+			int timeOut = ConstantsHolder.commonTimeOut;
+			System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+			try
+			{
+				ConstantsHolder.commonTimeOut = 2000;
+				main = new MainForm(null);
+				FormStatus.main = main;
+				// As FormStatus does: the request's own wait, then a second wait on the event.
+				AsyncWebRequest request = new AsyncWebRequest();
+				request.Start("http://127.0.0.1:" + port + "/zrs/ZrsIsEx.dll", "MfcISAPICommand=zrs", done);
+				done.WaitOne(ConstantsHolder.commonTimeOut);
+				Assert.Equal("Caf\u00e9 Z\u00fcrich", request.sringContent);
+			}
+			finally
+			{
+				ConstantsHolder.commonTimeOut = timeOut;
+				done.Close();
+				if (main != null)
+					main.Dispose();
+				listener.Close();
+			}
+		}
 	}
 }

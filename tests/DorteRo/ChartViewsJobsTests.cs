@@ -44,6 +44,58 @@ namespace Tests.DorteRo
             server.Stop();
         }
 
+        // Custom period dialog on a machine with a day-first culture: the saved "from;to" period in
+        // MM/dd/yyyy puts the same start and end dates back into the dialog's pickers.
+        [Fact]
+        public void CustomPeriodDialogRestoresTheSavedPeriodOnADayFirstCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (SetBaseDate dialog = new SetBaseDate())
+                {
+                    ContextBase context = new ContextBase();
+                    context.SaveCustomHistoryInterval = "01/15/2020;06/30/2021";
+                    global::DorteRo.commonManagement.CommonFunctions.RestoreCustomHistoryInterval(dialog, context);
+                    Assert.Equal(new DateTime(2020, 1, 15), dialog.dateTimePickerFrom.Value);
+                    Assert.Equal(new DateTime(2021, 6, 30), dialog.dateTimePickerTo.Value);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        // Charting > Technical Level Price Performance on a machine with a day-first culture: the
+        // custom period "from;to" it keeps in MM/dd/yyyy gives back the same start and end dates.
+        [Fact]
+        public void PricePerformanceReadsItsCustomPeriodOnADayFirstCulture()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOf(main, "PricePerformance");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                holder.GetType().GetMethod("SetSetingsByIntervalFrequency", Own).Invoke(holder, new object[] { "01/15/2020;06/30/2021" });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Equal(new DateTime(2020, 1, 15), Field<DateTime>(holder, "baseDate"));
+            Assert.Equal(new DateTime(2021, 6, 30), Field<DateTime>(holder, "endDate"));
+            main.Dispose();
+            server.Stop();
+        }
+
         // Charting > Technical Analisis: the chart stands in the holder's top panel above the control
         // panels and gets the panel's height less the panel shown, not a strip of one pixel.
         [Fact]
@@ -140,6 +192,26 @@ namespace Tests.DorteRo
             Steema.TeeChart.Styles.Series pe = Field<Steema.TeeChart.Styles.Series>(holder, "line1");
             Assert.True(pe.Count > 20, "points: " + pe.Count);
             Assert.InRange(Steema.TeeChart.Utils.DateTime(pe.XValues[0]), DateTime.Today.AddMonths(-3).AddDays(-7), DateTime.Today);
+            main.Dispose();
+            server.Stop();
+        }
+
+        // Charting > Relative Fundamentals > Size Revenue TTM: Max of the History menu, chosen after
+        // a short period, becomes the context's period like every other period of the menu.
+        [Fact]
+        public void RelativeLevelMaxHistoryBecomesThePeriod()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOfHolder(main, "RelativeFundamentalHistoryLevelSizeRevenueTTM");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+
+            Field<ToolStripMenuItem>(holder, "years2ToolStripMenuItem").PerformClick();
+            Field<ToolStripMenuItem>(holder, "maxToolStripMenuItem").PerformClick();
+
+            Assert.Equal("max", holder.context.HistoryPeriod);
             main.Dispose();
             server.Stop();
         }

@@ -146,6 +146,32 @@ namespace Tests.DorteRo
             server.Stop();
         }
 
+        // Charting > Technical Analysis on the base-10 log scale: a toolbar button leaves the chart
+        // on the base-10 log scale the user chose, not on the natural-log one.
+        [Fact]
+        public void TechnicalAnalysisKeepsTheBaseTenLogScaleOnAToolbarClick()
+        {
+            global::DataServer.Server server = StartProgramTree();
+            MainForm main = OpenProgram();
+            string key = KeyOf(main, "TechnicalAnalysis");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            global::DorteRo.PriceActions.Technical.TechnicalAnalisisHolder holder =
+                Assert.IsType<global::DorteRo.PriceActions.Technical.TechnicalAnalisisHolder>(main.holdersPadPanel.Controls[ad.mainGUID]);
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            Type type = holder.GetType();
+            TChart chart = (TChart)type.GetField("topChart", own).GetValue(holder);
+            holder.SetScale(chart, global::DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isLogarithmic10, true, true, false, false, 1);
+            var toolbars = (Infragistics.Win.UltraWinToolbars.UltraToolbarsManager)type.GetField("ToolbarsManager", own).GetValue(holder);
+
+            type.GetMethod("ToolbarsManager_ToolClick", own).Invoke(holder, new object[] { toolbars,
+                new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(toolbars.Tools["Zoom"], null) });
+
+            Assert.Equal(global::DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isLogarithmic10, holder.GetScale());
+            main.Dispose();
+            server.Stop();
+        }
+
         // Charting > Industry Analysis > Relative ... Size Revenue TTM: the IA item opens the
         // relative level holder, which draws the metric of the ticker against its price.
         [Fact]

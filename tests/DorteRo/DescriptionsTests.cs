@@ -206,6 +206,29 @@ namespace Tests.DorteRo
             Assert.Equal("1.43", Cell(spread, 14, 4).Trim());
         }
 
+        // A fiscal year with four actual quarterly net incomes (rows 5, 9, 13, 17) and no reported
+        // yearly figure shows their sum in the yearly net income row (21), as sales are summed.
+        [Fact]
+        public void QuarterlySummarySumsTheQuarterlyNetIncomeOfAnActualYear()
+        {
+            FpSpread spread = Find<FpSpread>(Open("QuarterlySummaryEstimates"), "fpSpread1");
+            Pump(() => Cell(spread, 21, 4) != "");
+            int years = 0;
+            for (int column = 2; column < spread.Sheets[0].ColumnCount; column += 2)
+            {
+                int[] rows = { 5, 9, 13, 17 };
+                double sum = 0, year;
+                if (!rows.All(r => double.TryParse(Cell(spread, r, column), out double value) && spread.Sheets[0].Cells[r, column].ForeColor == System.Drawing.Color.Black)
+                    || !double.TryParse(Cell(spread, 21, column), out year))
+                    continue;
+                foreach (int r in rows)
+                    sum += double.Parse(Cell(spread, r, column));
+                Assert.InRange(year, sum - 1, sum + 1);
+                years++;
+            }
+            Assert.True(years > 0);
+        }
+
         // The yield curve history draws each maturity's month ends (as fractions); on 11/30/2026 the
         // 3-month yield is 4.80% and the 30-year one 4.48%. The cursor on the newest date puts its
         // reading after the title of each maturity shown (all of them on a first start).

@@ -396,6 +396,72 @@ namespace Tests.DorteRo
             }
         }
 
+        // The Options dialog: the daily frequency put at its last step (10 Year) is saved as ten
+        // years, and a ten-year history is then asked for daily.
+        [Fact]
+        public void OptionsSavesTheLastDailyFrequencyStepAsTenYears()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            Options options = new Options();
+            System.Configuration.ApplicationSettingsBase settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            object daily = settings["DailyFrequencyEnd"];
+            object weekly = settings["WeeklyFrequencyEnd"];
+            object home = settings["HomePageMainGUID"];
+            try
+            {
+                ActionDescription peerPanel = main.executeManager.GetActionByKey(KeyOfHolder(main, "PeerPanel"));
+                main.executeManager.DisplayContextByKey(peerPanel.executeElementInd, true);
+                settings["HomePageMainGUID"] = peerPanel.mainGUID;
+                foreach (string ini in new string[] { "TSE40.INI", "ZXLINK.INI", "RA40.INI", "pa32.ini", "ICA32.INI", "RESWIZ.INI", "EZDBMS.INI" })
+                {
+                    File.WriteAllText(Path.Combine(ConstantsHolder.userCommandDir, ini), "");
+                }
+                options.parent = main;
+                options.Show();
+                Application.DoEvents();
+                Field<TabControl>(options, "optionsTabControl").SelectedIndex = 4;
+                Application.DoEvents();
+                Field<Steema.TeeChart.Tools.CursorTool>(options, "cursorTool1").XValue = 8;
+                Field<Steema.TeeChart.Tools.CursorTool>(options, "cursorTool2").XValue = 9;
+                Field<Button>(options, "okUltraButton").PerformClick();
+                Assert.Equal("YEAR10", settings["DailyFrequencyEnd"]);
+                Assert.Equal(global::DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest.Frequency.daily, CommonFunctions.GetFrequencyByInterval("YEAR10"));
+            }
+            finally
+            {
+                settings["DailyFrequencyEnd"] = daily;
+                settings["WeeklyFrequencyEnd"] = weekly;
+                settings["HomePageMainGUID"] = home;
+                settings.Save();
+                options.Dispose();
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // A request that fails before it is sent (an empty base address) is reported failed to
+        // the caller, not as an answer.
+        [Fact]
+        public void RequestToAnEmptyAddressIsReportedFailed()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            try
+            {
+                CommonFunctions.fstat.Init(string.Empty, "demo", "ica_zxl", "DBCM 3   ALPH V  Company", "", "",
+                    Path.Combine(ConstantsHolder.userRootDir, "Temp", "empty.rsp"), false, false, true);
+                CommonFunctions.fstat.StartRequest();
+                Assert.Equal(-1, CommonFunctions.fstat.status);
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
         // A chart asked for by an external request is written as a PNG into the output request
         // folder of the user root.
         [Fact]
@@ -413,6 +479,46 @@ namespace Tests.DorteRo
                 description.LoadXml("<OutRequest><Width>400</Width><Height>300</Height></OutRequest>");
                 holder.DoExportChartToFile(peerPanel, "request", new Steema.TeeChart.TChart(), description);
                 Assert.True(File.Exists(Path.Combine(ConstantsHolder.userRootDir, "OutRequest", "request.png")));
+            }
+            finally
+            {
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
+        // A chart book whose title and description hold an ampersand or angle brackets gives a
+        // description that reads back as XML with that text.
+        [Fact]
+        public void ChartBookDescriptionKeepsAnAmpersandOfItsTitle()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            try
+            {
+                ActionDescription peerPanel = main.executeManager.GetActionByKey(KeyOfHolder(main, "PeerPanel"));
+                DataSet set = new DataSet();
+                DataTable books = set.Tables.Add("ListOfChartBooks");
+                books.Columns.Add("SubIndex", typeof(long));
+                books.Columns.Add("IndexCB", typeof(long));
+                books.Columns.Add("Title");
+                books.Columns.Add("Description");
+                books.Columns.Add("Orientation");
+                books.Columns.Add("ChartPerPage", typeof(int));
+                books.Rows.Add(1L, 2L, "Q&A <Banks>", "Peers & rivals", "Portrait", 1);
+                DataTable items = set.Tables.Add("1_2");
+                foreach (string column in new[] { "Action", "Context", "View", "OutRequest" })
+                {
+                    items.Columns.Add(column);
+                }
+                items.Rows.Add(peerPanel.AsString(), main.executeManager.globalContext.AsString(), "", "");
+                string title = null;
+                string description = null;
+                ChartBooksManagement.CreateDescription(ref title, ref description, 1, 2, set, false);
+                System.Xml.XmlDocument book = new System.Xml.XmlDocument();
+                book.LoadXml(description);
+                Assert.Equal("Q&A <Banks>", book.SelectSingleNode("ChartBook/Title").InnerText);
+                Assert.Equal("Peers & rivals", book.SelectSingleNode("ChartBook/Description").InnerText);
             }
             finally
             {

@@ -165,5 +165,51 @@ namespace Tests.DorteRo
             restored.RestoreCurrentViewStateFromDescription(description);
             Assert.Equal("Q1 & Q2 Review", restored.HeaderText);
         }
+
+        // A title with angle brackets comes back from the view description.
+        [Fact]
+        public void ReportHeaderTitleWithAngleBracketsSurvivesTheViewDescription()
+        {
+            Header header = new Header();
+            header.HeaderText = "Growth <5% vs >10%";
+            XmlDocument description = new XmlDocument();
+            description.LoadXml(header.CreateDescriptionOfCurrentViewState());
+
+            Header restored = new Header();
+            restored.RestoreCurrentViewStateFromDescription(description);
+            Assert.Equal("Growth <5% vs >10%", restored.HeaderText);
+        }
+
+        // Free text with angle brackets comes back from the view description.
+        [Fact]
+        public void FreeTextWithAngleBracketsSurvivesTheViewDescription()
+        {
+            global::DorteRo.ReportsElements.FreeText.FreeText freeText = new global::DorteRo.ReportsElements.FreeText.FreeText();
+            FarPoint.Win.Spread.FpSpread spread = (FarPoint.Win.Spread.FpSpread)typeof(global::DorteRo.ReportsElements.FreeText.FreeText)
+                .GetField("fpSpreadPriceFreeText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(freeText);
+            spread.Sheets[0].Cells[0, 0].Value = "Margin <5% & rising";
+            XmlDocument description = new XmlDocument();
+            description.LoadXml(freeText.CreateDescriptionOfCurrentViewState());
+
+            global::DorteRo.ReportsElements.FreeText.FreeText restored = new global::DorteRo.ReportsElements.FreeText.FreeText();
+            restored.RestoreCurrentViewStateFromDescription(description);
+            FarPoint.Win.Spread.FpSpread restoredSpread = (FarPoint.Win.Spread.FpSpread)typeof(global::DorteRo.ReportsElements.FreeText.FreeText)
+                .GetField("fpSpreadPriceFreeText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(restored);
+            Assert.Equal("Margin <5% & rising", restoredSpread.Sheets[0].Cells[0, 0].Text);
+        }
+
+        // A free text saved where the decimal separator is a comma keeps its font size here.
+        [Fact]
+        public void FreeTextFontSizeWrittenWithACommaIsRestored()
+        {
+            XmlDocument description = new XmlDocument();
+            description.LoadXml("<OutRequest><value>Note</value><fontName>Arial</fontName><fontSize>9,75</fontSize></OutRequest>");
+
+            global::DorteRo.ReportsElements.FreeText.FreeText restored = new global::DorteRo.ReportsElements.FreeText.FreeText();
+            restored.RestoreCurrentViewStateFromDescription(description);
+            FarPoint.Win.Spread.FpSpread restoredSpread = (FarPoint.Win.Spread.FpSpread)typeof(global::DorteRo.ReportsElements.FreeText.FreeText)
+                .GetField("fpSpreadPriceFreeText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(restored);
+            Assert.Equal(9.75F, restoredSpread.Sheets[0].Cells[0, 0].Font.Size);
+        }
     }
 }

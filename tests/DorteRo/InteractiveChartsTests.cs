@@ -120,5 +120,60 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // CCI over 40 days of high and low whose close history is one day shorter: the day with no
+        // close is left out and the other 39 give 26 CCI points.
+        [Theory]
+        [InlineData(typeof(global::DorteRo.PriceActions.Technical.PMITechnicalAnalisisHolder))]
+        [InlineData(typeof(global::DorteRo.PriceActions.Technical.DorveraRanksTechnicalAnalisisHolder))]
+        public void CciSkipsADayWithoutAClose(Type holderType)
+        {
+            var holder = (Control)Activator.CreateInstance(holderType);
+            var table = new System.Data.DataTable();
+            table.Columns.Add("value", typeof(string));
+            Func<int, Func<int, string>, System.Data.DataRow[]> rows = (n, value) =>
+                Enumerable.Range(0, n).Select(i => table.Rows.Add(value(i))).ToArray();
+            System.Data.DataRow[] dates = rows(40, i => new DateTime(2026, 3, 1).AddDays(-i).ToString("yyyy-MM-dd"));
+            System.Data.DataRow[] highs = rows(40, i => (101 + (i % 7)).ToString());
+            System.Data.DataRow[] lows = rows(40, i => (99 - (i % 5)).ToString());
+            System.Data.DataRow[] closes = rows(39, i => (100 + (i % 3)).ToString());
+            var line15 = Field<Steema.TeeChart.Styles.Line>(holder, "line15");
+            for (int i = 0; i < 40; i++) line15.Add(new DateTime(2026, 1, 21).AddDays(i), 100);
+            Field<NumericUpDown>(holder, "firstIndPrm1").Value = 14;
+            var cci = new Steema.TeeChart.Styles.Line();
+
+            holderType.GetMethod("DisplayCCI", Own).Invoke(holder, new object[] { cci, dates, closes, highs, lows, true });
+
+            Assert.Equal(26, cci.Count);
+            Assert.Equal(new DateTime(2026, 3, 1).ToOADate(), cci.XValues[25]);
+            holder.Dispose();
+        }
+
+        // PMI view: an overlay parameter with one decimal place is saved as 2.5 with a step of 0.5,
+        // and the view opened again shows 2.5 with the same step.
+        [Fact]
+        public void PmiViewRestoresAFractionalOverlayParameter()
+        {
+            string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dortero_pmi_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "Inputs"));
+            global::DorteRo.Constants.ConstantsHolder.userRootDir = root;
+            var saved = new global::DorteRo.PriceActions.Technical.PMITechnicalAnalisisHolder();
+            saved.action = new ActionDescription();
+            var prm = Field<NumericUpDown>(saved, "firstOvrPrm1");
+            prm.DecimalPlaces = 1;
+            prm.Maximum = 10;
+            prm.Minimum = 0;
+            prm.Increment = 0.5m;
+            prm.Value = 2.5m;
+            saved.GetType().GetMethod("SaveToFileCurrentViewState", Own).Invoke(saved, null);
+
+            var opened = new global::DorteRo.PriceActions.Technical.PMITechnicalAnalisisHolder();
+            opened.action = new ActionDescription();
+            opened.LoadSavedViewStateFromFile();
+
+            Assert.Equal(new[] { 2.5m, 0.5m }, new[] { Field<NumericUpDown>(opened, "firstOvrPrm1").Value, Field<NumericUpDown>(opened, "firstOvrPrm1").Increment });
+            saved.Dispose();
+            opened.Dispose();
+        }
     }
 }

@@ -151,6 +151,19 @@ namespace Tests.DorteRo
             Assert.True(TableHas(view, lastQuarter), keyOfHolder);
         }
 
+        // Revenue opens in the TTM $ state: the top chart draws the trailing twelve months'
+        // revenue in dollars (four quarters of about 1,000), not its growth over the quarter before.
+        [Fact]
+        public void RevenueDollarStateDrawsTheTrailingRevenueInDollars()
+        {
+            Control view = Open("RevenueHolder");
+            Steema.TeeChart.Styles.Line line = (Steema.TeeChart.Styles.Line)view.GetType().GetField("line1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
+            Pump(() => line.Count > 0);
+            Assert.True(line.Count > 0);
+            for (int i = 0; i < line.Count; i++)
+                Assert.True(line.YValues[i] > 1000, line.YValues[i].ToString());
+        }
+
         // Return on capital opens on return on equity (the navigation row's initStateKey) and lists its history.
         [Fact]
         public void ReturnOnCapitalListsReturnOnEquity()

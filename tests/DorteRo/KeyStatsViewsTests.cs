@@ -254,6 +254,16 @@ namespace Tests.DorteRo
             Assert.StartsWith("Alpha Instruments designs", Cell(spread, row, 1));
         }
 
+        // The Tearsheet asks no value for cells L6, N6 (price to cash flow) and G7 (the current
+        // quarter's EPS change): they are cleared, not left with the layout's sample figures.
+        [Fact]
+        public void TearsheetClearsTheCellsItAsksNoValueFor()
+        {
+            FpSpread spread = Find<FpSpread>(Open("Tearsheet"), "fpSpreadBottom");
+            Pump(() => Cell(spread, 2, 1).StartsWith("Alpha Instruments designs"));
+            Assert.Equal(new[] { "", "", "" }, new[] { Cell(spread, 5, 11), Cell(spread, 5, 13), Cell(spread, 6, 6) });
+        }
+
         // Quote > Capitalization: LT debt over equity and debt, 576 / (1584 + 720) = 25.0%; the
         // 20-day volume in thousands, the Tearsheet's average of ALPH's last 20 days (1,290,000).
         [Fact]

@@ -196,6 +196,68 @@ namespace Tests.DorteRo
             explorer.Close();
         }
 
+        // A percent sign typed into the ETF Explorer's search box is looked for as itself: no fund
+        // has it in its name, so there is no match to step to.
+        [Fact]
+        public void EtfExplorerSearchTakesAPercentSign()
+        {
+            CommonFunctions.FillTickerCompanyData(main.dataTableETF, CommonFunctions.TypeOfUniverseList.exchangeTradedFunds, null);
+            ETFExplorer explorer = new ETFExplorer();
+            main.navigationManagerForStockTickers.CreateETFSideNavigation(explorer.leftUltraExplorerBar, explorer.rightUltraExplorerBar);
+            explorer.Init();
+            explorer.Show();
+            Application.DoEvents();
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            ((TextBox)typeof(ETFExplorer).GetField("textBoxSearch", flags).GetValue(explorer)).Text = "100% ETF";
+            Assert.False(((Button)typeof(ETFExplorer).GetField("buttonNext", flags).GetValue(explorer)).Enabled);
+            explorer.Close();
+        }
+
+        // Funds of four-level categories go under their own level folders in the ETF explorer,
+        // including the first fund of a group and one whose third level changes.
+        [Fact]
+        public void EtfExplorerPutsFourLevelFundsUnderTheirOwnFolders()
+        {
+            main.dataTableETF.Rows.Clear();
+            foreach (string[] fund in new[] {
+                new[] { "Equity + US + Large + Growth", "Alpha Fund", "AAA" },
+                new[] { "Equity + US + Small + Value", "Beta Fund", "BBB" },
+                new[] { "Equity + US + Small + Value", "Gamma Fund", "CCC" } })
+            {
+                System.Data.DataRow row = main.dataTableETF.NewRow();
+                row["ETFCategory"] = fund[0];
+                row["Company"] = fund[1];
+                row["Ticker"] = fund[2];
+                main.dataTableETF.Rows.Add(row);
+            }
+            ETFExplorer explorer = new ETFExplorer();
+            main.navigationManagerForStockTickers.CreateETFSideNavigation(explorer.leftUltraExplorerBar, explorer.rightUltraExplorerBar);
+            Infragistics.Win.UltraWinTree.UltraTree tree = (Infragistics.Win.UltraWinTree.UltraTree)explorer.leftUltraExplorerBar.Groups[0].Container.Controls[0];
+
+            Func<Infragistics.Win.UltraWinTree.TreeNodesCollection, string, string> pathOf = null;
+            pathOf = (nodes, text) =>
+            {
+                foreach (Infragistics.Win.UltraWinTree.UltraTreeNode node in nodes)
+                {
+                    if (node.Text == text)
+                    {
+                        string path = node.Text;
+                        for (Infragistics.Win.UltraWinTree.UltraTreeNode up = node.Parent; up != null; up = up.Parent)
+                            path = up.Text + "/" + path;
+                        return path;
+                    }
+                    string found = pathOf(node.Nodes, text);
+                    if (found != null)
+                        return found;
+                }
+                return null;
+            };
+            Assert.Equal("US/Large/Growth/Alpha Fund (AAA)", pathOf(tree.Nodes, "Alpha Fund (AAA)"));
+            Assert.Equal("US/Small/Value/Beta Fund (BBB)", pathOf(tree.Nodes, "Beta Fund (BBB)"));
+            Assert.Equal("US/Small/Value/Gamma Fund (CCC)", pathOf(tree.Nodes, "Gamma Fund (CCC)"));
+            explorer.Dispose();
+        }
+
         // Industry Analysis > Technical Analisis opens with the last interactive chart: a line the
         // overlays drew relative to BRVX comes back with its benchmark (21.14 on 12/11/2026).
         [Fact]

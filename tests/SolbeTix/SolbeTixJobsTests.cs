@@ -137,6 +137,104 @@ namespace Tests.SolbeTix
             Assert.Null(failure);
         }
 
+        // The Reports Library's list: groups (Local, Shared) hold report classes (subgroups) that hold reports.
+        static void RunOnReportList(Action<global::SolbeTix.Controls.ListOfPortfolioReports> job)
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    using (Form host = new Form())
+                    {
+                        global::SolbeTix.Controls.ListOfPortfolioReports list = new global::SolbeTix.Controls.ListOfPortfolioReports();
+                        host.Controls.Add(list);
+                        host.Show();
+                        list.fpSpread1_Sheet1.RowCount = 0;
+                        foreach (string group in new[] { "Local", "Shared" })
+                        {
+                            list.PrepareSpreadRowForGroup(System.Drawing.Color.LightSteelBlue, group);
+                            foreach (string reportClass in new[] { "Characteristic Snapshot", "Style Analysis Report" })
+                            {
+                                list.PrepareSpreadRowForSubGroup(System.Drawing.Color.Lavender, reportClass, group, Guid.NewGuid().ToString(), false);
+                                list.PrepareSpreadRowForReport(System.Drawing.Color.Lavender, false);
+                            }
+                        }
+                        job(list);
+                    }
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the report list did not come up");
+            Assert.Null(failure);
+        }
+
+        [Fact]
+        public void CollapsingTheLastReportClassOfAGroupLeavesTheNextGroupShown()
+        {
+            // Rows: 0 Local, 1-2 snapshot class and report, 3-4 style class and report, 5 Shared, 6-9 its classes.
+            RunOnReportList(list =>
+            {
+                list.fpSpread1_CellClick(list.fpSpread1, new FarPoint.Win.Spread.CellClickEventArgs(null, 3, list.colSubGroupExpand, 0, 0, MouseButtons.Left, false, false));
+                Assert.False(list.fpSpread1_Sheet1.Rows[4].Visible);
+                for (int row = 5; row < 10; row++)
+                    Assert.True(list.fpSpread1_Sheet1.Rows[row].Visible, "row " + row);
+            });
+        }
+
+        [Fact]
+        public void ExpandAllAfterEveryGroupWasCollapsedExpandsThem()
+        {
+            RunOnReportList(list =>
+            {
+                foreach (int groupRow in new[] { 0, 5 })
+                    list.fpSpread1_CellClick(list.fpSpread1, new FarPoint.Win.Spread.CellClickEventArgs(null, groupRow, 0, 0, 0, MouseButtons.Left, false, true));
+                Assert.False(list.fpSpread1_Sheet1.Rows[1].Visible);
+                // The corner "±" label.
+                list.ExpandCollapseAllGroups();
+                for (int row = 0; row < 10; row++)
+                    Assert.True(list.fpSpread1_Sheet1.Rows[row].Visible, "row " + row);
+            });
+        }
+
+        // The upload's progress dialog waits for FileSend; an upload that ended before the dialog came up
+        // must still close it.
+        [Fact]
+        public void UploadProgressClosesWhenFileSendHasAlreadyEnded()
+        {
+            Exception failure = null;
+            bool closedByItself = false;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    using (Process done = Process.Start(new ProcessStartInfo("true") { UseShellExecute = false }))
+                    using (FormProgressUpload progress = new FormProgressUpload())
+                    {
+                        done.WaitForExit();
+                        progress.watch = done;
+                        closedByItself = true;
+                        System.Windows.Forms.Timer giveUp = new System.Windows.Forms.Timer();
+                        giveUp.Interval = 10000;
+                        giveUp.Tick += (sender, e) => { giveUp.Stop(); closedByItself = false; progress.Close(); };
+                        giveUp.Start();
+                        progress.ShowDialog();
+                        giveUp.Stop();
+                    }
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the progress dialog did not close");
+            Assert.Null(failure);
+            Assert.True(closedByItself);
+        }
+
         // Import Account and New Account show the one reused library, whose Shown handler starts the job
         // and closes it (PortfoliosLibrary_Shown); the job must start on every showing, so New Account
         // right after an import opens its editor. Here: two imports, each offering its file dialog.
