@@ -204,7 +204,6 @@ namespace SolbeTix.GUI
 					if (dataManager.DoClearAllPortfolios(pathToDatabase, activeDataSet, activeDatabaseType, true))
 					{
 						Process proc = Process.GetCurrentProcess();
-						proc.Kill();
 						switch (activeDatabaseType)
 						{
 							case "U":
@@ -216,6 +215,7 @@ namespace SolbeTix.GUI
 								CommonFunctions.mainWind.GetActiveReportPad().RestoreSettings(false);
 								break;
 						}
+						proc.Kill();
 					}
 					// The date list is reset to the single "None" placeholder so index 0 is valid.
 					this.activePortfolioHierarchyPad.comboBoxListOfSnapshotDates.Items.Clear();
@@ -589,6 +589,7 @@ namespace SolbeTix.GUI
 								string tickerType = (string)rows[rowIndex]["TickerType"];
 								rows[rowIndex]["TickerType"] = PortfoliosDatabaseManager.TryCorrectOldCustomTicker(rows, rowIndex, tickerType,
 																   dataTableMF, dataTableETF, dataTableFull, dataTableCash, null);
+								sectorType = (string)rows[rowIndex]["TickerType"];
 								// When the row becomes Cash, the ticker it had before the lookup
 								// is put back.
 								if ((string)rows[rowIndex]["TickerType"] == "Cash")
@@ -2709,7 +2710,7 @@ namespace SolbeTix.GUI
 							{
 								this.Cursor = Cursors.WaitCursor;
 								if (dataManager.DeleteListOfGroup(activeDatabaseType, this.activePortfolioHierarchyPad.mainDateOfSnapShot,
-																	 ref deleteWasDoneAsAllOf_SnapShot, keyList, true))
+																	 ref deleteWasDoneAsAllOf_SnapShot, keyList, false))
 								{
 									Conformation form = new Conformation();
 									form.labelMessage.Text = "Client(s) and  account information of manager(s) have been deleted.";
@@ -2880,10 +2881,10 @@ namespace SolbeTix.GUI
 						for (int dateRowIndex = 0; dateRowIndex < rows.Length; dateRowIndex++)
 						{
 							sb.Append("<MembershipOfPotfolio>\r\n");
-							sb.AppendFormat("<DateOfSnapShot>{0}</DateOfSnapShot>\r\n", (string)rows[dateRowIndex]["DateOfSnapShot"]);
-							sb.AppendFormat("<PortfolioManager>{0}</PortfolioManager>\r\n", (string)rows[dateRowIndex]["PortfolioManager"]);
-							sb.AppendFormat("<ClientName>{0}</ClientName>\r\n", (string)rows[dateRowIndex]["ClientName"]);
-							sb.AppendFormat("<Account>{0}</Account>\r\n", (string)rows[dateRowIndex]["Account"]);
+							sb.AppendFormat("<DateOfSnapShot>{0}</DateOfSnapShot>\r\n", System.Security.SecurityElement.Escape((string)rows[dateRowIndex]["DateOfSnapShot"]));
+							sb.AppendFormat("<PortfolioManager>{0}</PortfolioManager>\r\n", System.Security.SecurityElement.Escape((string)rows[dateRowIndex]["PortfolioManager"]));
+							sb.AppendFormat("<ClientName>{0}</ClientName>\r\n", System.Security.SecurityElement.Escape((string)rows[dateRowIndex]["ClientName"]));
+							sb.AppendFormat("<Account>{0}</Account>\r\n", System.Security.SecurityElement.Escape((string)rows[dateRowIndex]["Account"]));
 							sb.Append("</MembershipOfPotfolio>\r\n");
 							sw.Write(sb.ToString());
 							sb.Length = 0;
@@ -2909,10 +2910,10 @@ namespace SolbeTix.GUI
 							for (int dateRowIndex = 0; dateRowIndex < rows.Length; dateRowIndex++)
 							{
 								sb.Append("<MembershipOfPotfolio>\r\n");
-								sb.AppendFormat("<DateOfSnapShot>{0}</DateOfSnapShot>\r\n", (string)rows[dateRowIndex]["DateOfSnapShot"]);
-								sb.AppendFormat("<PortfolioManager>{0}</PortfolioManager>\r\n", (string)rows[dateRowIndex]["PortfolioManager"]);
-								sb.AppendFormat("<ClientName>{0}</ClientName>\r\n", (string)rows[dateRowIndex]["ClientName"]);
-								sb.AppendFormat("<Account>{0}</Account>\r\n", (string)rows[dateRowIndex]["Account"]);
+								sb.AppendFormat("<DateOfSnapShot>{0}</DateOfSnapShot>\r\n", System.Security.SecurityElement.Escape((string)rows[dateRowIndex]["DateOfSnapShot"]));
+								sb.AppendFormat("<PortfolioManager>{0}</PortfolioManager>\r\n", System.Security.SecurityElement.Escape((string)rows[dateRowIndex]["PortfolioManager"]));
+								sb.AppendFormat("<ClientName>{0}</ClientName>\r\n", System.Security.SecurityElement.Escape((string)rows[dateRowIndex]["ClientName"]));
+								sb.AppendFormat("<Account>{0}</Account>\r\n", System.Security.SecurityElement.Escape((string)rows[dateRowIndex]["Account"]));
 								sb.Append("</MembershipOfPotfolio>\r\n");
 								sw.Write(sb.ToString());
 								sb.Length = 0;
