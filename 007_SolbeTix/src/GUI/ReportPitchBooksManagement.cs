@@ -652,8 +652,8 @@ namespace SolbeTix.GUI
                     StringBuilder sb = new StringBuilder();
 
                     sb.Append("<ReportPitchBook>");
-                    sb.AppendFormat("<Name>{0}</Name>", Title);
-                    sb.AppendFormat("<Description>{0}</Description>", Description);
+                    sb.AppendFormat("<Name>{0}</Name>", System.Security.SecurityElement.Escape(Title));
+                    sb.AppendFormat("<Description>{0}</Description>", System.Security.SecurityElement.Escape(Description));
 
                     sb.Append("<Items>");
                     // Example shape for two reports:
@@ -711,8 +711,8 @@ namespace SolbeTix.GUI
 
                     // "&" is written as the word "ampersand", so "P&L" becomes "PampersandL";
                     // CreateNavigationFromDescription turns it back.
-                    sb.AppendFormat("<Name>{0}</Name>", title.Replace("&", "ampersand"));
-                    sb.AppendFormat("<Description>{0}</Description>", description.Replace("&", "ampersand"));
+                    sb.AppendFormat("<Name>{0}</Name>", System.Security.SecurityElement.Escape(title.Replace("&", "ampersand")));
+                    sb.AppendFormat("<Description>{0}</Description>", System.Security.SecurityElement.Escape(description.Replace("&", "ampersand")));
 
                     sb.Append("<Items>");
                     if (cbNav.Items.Count > 0)
@@ -760,7 +760,7 @@ namespace SolbeTix.GUI
             repBookDceDoc.LoadXml(ReportPitchBookDescript);
 
             string title = null;
-            XmlNode titleNode = repBookDceDoc.SelectSingleNode("ReportPitchBook/Title");
+            XmlNode titleNode = repBookDceDoc.SelectSingleNode("ReportPitchBook/Name");
             if (titleNode != null)
             {
                 title = titleNode.InnerText.Trim();
