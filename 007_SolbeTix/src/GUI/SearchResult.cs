@@ -158,7 +158,7 @@ namespace SolbeTix.GUI
                 DataSet activeDataSet = CommonFunctions.mainPortLib.activeDataSet;
                 string groupFilterByUserRights = CommonFunctions.mainPortLib.GetGroupFilterByUserRights(dataType);
                 // A rights filter containing 'NOTHING' is discarded, the same as an empty one.
-                // Otherwise the leading AND lets it be appended inside the date condition of the
+                // Otherwise the leading AND lets it be appended after the date condition of the
                 // queries below.
                 if ((groupFilterByUserRights.Length > 0) && (groupFilterByUserRights.IndexOf("'NOTHING'") == -1))
                 {
@@ -264,7 +264,7 @@ namespace SolbeTix.GUI
                     case 1:
                         if (builder.Length > 0)
                         {
-                            builder.Replace("Key", " SubGroupName ");
+                            builder.Replace("Key", " SubGroupName ").Insert(0, " ( ").Append(" ) ");
                             // The trailing AND joins the term filter to the date condition. It is
                             // only added when terms exist, so an empty search produces "Where  (
                             // DateOfSnapShot ...".
@@ -274,7 +274,7 @@ namespace SolbeTix.GUI
                         // date order and future snapshots are excluded. Rows with the literal
                         // 'Model' or 'Manual' bypass the date test. LIMIT caps the rows at
                         // Settings.Default.SqlSelectLimit.
-                        str = "Select SubGroupName, GroupName from SubGroups Where  " + builder.ToString() + "  (  DateOfSnapShot <= '" + DateTime.Today.ToString("yyyy-MM-dd") + "' OR  DateOfSnapShot = 'Model' OR DateOfSnapShot = 'Manual' " + groupFilterByUserRights + " ) GROUP BY GroupName, SubGroupName  LIMIT " + Settings.Default.SqlSelectLimit.ToString() + " ";
+                        str = "Select SubGroupName, GroupName from SubGroups Where  " + builder.ToString() + "  (  DateOfSnapShot <= '" + DateTime.Today.ToString("yyyy-MM-dd") + "' OR  DateOfSnapShot = 'Model' OR DateOfSnapShot = 'Manual' ) " + groupFilterByUserRights + " GROUP BY GroupName, SubGroupName  LIMIT " + Settings.Default.SqlSelectLimit.ToString() + " ";
                         this.sbGr = CommonFunctions.mainPortLib.dataManager.GetElements(dataType, str, null);
                         // A null result or one without columns is treated as no match, and the
                         // grid stays empty.
@@ -303,12 +303,12 @@ namespace SolbeTix.GUI
                     case 2:
                         if (builder.Length > 0)
                         {
-                            builder.Replace("Key", " PortfolioCode ");
+                            builder.Replace("Key", " PortfolioCode ").Insert(0, " ( ").Append(" ) ");
                             builder.Append(" AND ");
                         }
                         // The same filter shape as the client search, grouped by PortfolioCode so
                         // each account appears once.
-                        str = "Select Distinct DateOfSnapShot, GroupName,SubGroupName,PortfolioCode from MembershipOfPotfolio Where  " + builder.ToString() + " (  DateOfSnapShot <= '" + DateTime.Today.ToString("yyyy-MM-dd") + "'  OR  DateOfSnapShot = 'Model' OR DateOfSnapShot = 'Manual' " + groupFilterByUserRights + ") GROUP BY PortfolioCode  LIMIT " + Settings.Default.SqlSelectLimit.ToString() + " ";
+                        str = "Select Distinct DateOfSnapShot, GroupName,SubGroupName,PortfolioCode from MembershipOfPotfolio Where  " + builder.ToString() + " (  DateOfSnapShot <= '" + DateTime.Today.ToString("yyyy-MM-dd") + "'  OR  DateOfSnapShot = 'Model' OR DateOfSnapShot = 'Manual' ) " + groupFilterByUserRights + " GROUP BY PortfolioCode  LIMIT " + Settings.Default.SqlSelectLimit.ToString() + " ";
                         this.accounts = CommonFunctions.mainPortLib.dataManager.GetElements(dataType, str, activeDataSet.Tables["MembershipOfPotfolio"]);
                         if ((this.accounts != null) && (this.accounts.Columns.Count > 0))
                         {
