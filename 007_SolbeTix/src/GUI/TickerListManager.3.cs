@@ -182,6 +182,7 @@ namespace SolbeTix.GUI {
                 }
             }
             catch (System.Exception) {
+                WarningSaveFailed();
             }
         }
 
