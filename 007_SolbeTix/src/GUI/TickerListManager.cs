@@ -482,11 +482,11 @@ namespace SolbeTix.GUI
                     && (((string)rows[i]["TickerType"]) == "Custom" || String.Compare(ticker, "CASH", true) == 0))
                 {
                     tickerType = (string)newRow["TickerType"];
-                    securityName = (string)newRow["SecurityName"];
+                    securityName = newRow["SecurityName"] as string;
 
                     newRow["TickerOriginal"] = ticker;
                     newRow["TickeTypeOriginal"] = tickerType;
-                    newRow["SecurityNameOriginal"] = securityName;
+                    newRow["SecurityNameOriginal"] = (object)securityName ?? DBNull.Value;
 
                     string oridginType = (string)newRow["TickerType"];
                     // The corrected type is looked up against the parent's MF, ETF, stock and cash
