@@ -110,11 +110,12 @@ namespace SolbeTix.Management
                                 XmlAttributeCollection xAttr = subnode.Attributes;
                                 string admin = xAttr["admin"].Value;
                                 string userPW = subnode.InnerText;
-                                // usersList keeps the raw inner text, while TryAddCorrectUser
-                                // stores the value passed through GetOnlyLansaroPassword. The
-                                // recycle filter compares stored values against this raw list, so
-                                // the two forms must match or users are removed.
-                                if (!usersList.Contains(userPW)) usersList.Add(userPW);
+                                // usersList keeps the value passed through GetOnlyLansaroPassword,
+                                // the same form TryAddCorrectUser stores. The recycle filter
+                                // compares stored values against this list, so the two forms must
+                                // match or users are removed.
+                                string normalizedPW = Controls.LocationUserManagement.GetOnlyLansaroPassword(userPW);
+                                if (!usersList.Contains(normalizedPW)) usersList.Add(normalizedPW);
                                 if (TryAddCorrectUser(UsersRoles, admin, userPW)) newUsersLoaded = true;
                             }
                             // Recycling runs after all adds so users just added are already in the
