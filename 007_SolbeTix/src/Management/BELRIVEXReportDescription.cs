@@ -1,6 +1,7 @@
 namespace SolbeTix.Management
 {
     using System;
+    using System.Security;
     using System.Text;
     using System.Xml;
     
@@ -103,8 +104,8 @@ namespace SolbeTix.Management
         }
 
         /// <summary>
-        /// Only "&amp;" is escaped. Other markup characters in the names or description would break
-        /// parsing in the string constructor, and reportSettings is inserted as raw XML.
+        /// "&amp;" is written as "ampersand" and other markup characters in the name, title and
+        /// description are XML-escaped; reportSettings is inserted as raw XML.
         /// </summary>
         public override string ToString()
         {
@@ -114,17 +115,17 @@ namespace SolbeTix.Management
             outS.AppendFormat("<reportClassGuid>{0}</reportClassGuid>", this.reportClassGuid);
             outS.AppendFormat("<reportClassName>{0}</reportClassName>", this.reportClassName);
             outS.AppendFormat("<reportGuid>{0}</reportGuid>", this.reportGuid);
-            outS.AppendFormat("<reportName>{0}</reportName>", this.reportName.Replace("&", "ampersand"));
-            outS.AppendFormat("<reportTitle>{0}</reportTitle>", this.reportTitle.Replace("&", "ampersand"));
-            outS.AppendFormat("<reportDescription>{0}</reportDescription>", this.reportDescription.Replace("&", "ampersand"));
+            outS.AppendFormat("<reportName>{0}</reportName>", SecurityElement.Escape(this.reportName.Replace("&", "ampersand")));
+            outS.AppendFormat("<reportTitle>{0}</reportTitle>", SecurityElement.Escape(this.reportTitle.Replace("&", "ampersand")));
+            outS.AppendFormat("<reportDescription>{0}</reportDescription>", SecurityElement.Escape(this.reportDescription.Replace("&", "ampersand")));
             outS.AppendFormat("<reportSettings>{0}</reportSettings>", this.reportSettings);
             outS.Append("</ReportDescription>");
             return outS.ToString();
         }
 
         /// <summary>
-        /// All fields are compared ignoring case. GetHashCode is the reference hash, so two
-        /// instances that are Equal can still hash differently in dictionaries.
+        /// All fields are compared ignoring case. GetHashCode uses the report GUID ignoring case,
+        /// so two instances that are Equal hash the same in dictionaries.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -168,7 +169,7 @@ namespace SolbeTix.Management
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(this.reportGuid ?? String.Empty);
         }
 
         /// <summary>
