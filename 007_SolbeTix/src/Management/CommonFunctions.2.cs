@@ -2414,7 +2414,7 @@ namespace SolbeTix.Management
             if (!File.Exists(lockDatabaseName))
             {
                 File.WriteAllText(lockDatabaseName, string.Format("Lock Start Time: {0}. User: {1}. ", DateTime.Now.ToString("MMMM dd, yyyy h:mm:ss tt"),
-                    ConstantsHolder.password));
+                    ConstantsHolder.userName));
             }
         }
 
