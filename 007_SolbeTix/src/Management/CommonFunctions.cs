@@ -44,9 +44,9 @@ namespace SolbeTix.Management
 
                     for (int j = 0; j < temp.ItemArray.Length; j++)
                     {
-                        // Every cell is cast to String, so a source table with any non-string,
-                        // non-null column throws here; DBNull cells fail the cast as well.
-                        arr[j] = String.Copy((String)reqResponce.Rows[i].ItemArray[j]);
+                        // String cells are copied; other values, including DBNull, are taken as they are.
+                        System.Object cell = reqResponce.Rows[i].ItemArray[j];
+                        arr[j] = (cell is String) ? String.Copy((String)cell) : cell;
                     }
 
                     temp.ItemArray = arr;
