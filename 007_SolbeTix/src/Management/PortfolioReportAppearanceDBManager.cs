@@ -591,9 +591,11 @@ namespace SolbeTix.Management
                                 sqLiteAdapter.SelectCommand = readCmd;
 
                                 SQLiteCommandBuilder builder = new SQLiteCommandBuilder(sqLiteAdapter);
-                                // Only the update command is rebuilt here. The insert and delete
-                                // commands set during DoLoad stay on the adapter.
+                                // The update, insert and delete commands are rebuilt here so they
+                                // use this connection.
                                 sqLiteAdapter.UpdateCommand = builder.GetUpdateCommand();
+                                sqLiteAdapter.InsertCommand = builder.GetInsertCommand();
+                                sqLiteAdapter.DeleteCommand = builder.GetDeleteCommand();
 
                                 sqLiteAdapter.Update(dataSet, "ReportAppearance");
                                 sQLiteTran.Commit();
