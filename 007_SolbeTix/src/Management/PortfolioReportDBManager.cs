@@ -71,9 +71,9 @@ namespace SolbeTix.Management
                     {
                         repDesc.reportTitle = String.Empty;
                     }
-                    repDesc.reportDescription = (string)foundRows[0]["ReportDescription"];
-                    repDesc.reportClassGuid = (string)foundRows[0]["ReportClassGUID"];
-                    repDesc.reportClassName = (string)foundRows[0]["ReportClassName"];
+                    repDesc.reportDescription = foundRows[0]["ReportDescription"] as string ?? String.Empty;
+                    repDesc.reportClassGuid = foundRows[0]["ReportClassGUID"] as string ?? String.Empty;
+                    repDesc.reportClassName = foundRows[0]["ReportClassName"] as string ?? String.Empty;
                     if (!(foundRows[0]["ReportSettings"] is System.DBNull))
                     {
                         repDesc.reportSettings = (string)foundRows[0]["ReportSettings"];
@@ -115,9 +115,9 @@ namespace SolbeTix.Management
                     {
                         repDesc.reportTitle = String.Empty;
                     }
-                    repDesc.reportDescription = (string)foundRows[0]["ReportDescription"];
-                    repDesc.reportClassGuid = (string)foundRows[0]["ReportClassGUID"];
-                    repDesc.reportClassName = (string)foundRows[0]["ReportClassName"];
+                    repDesc.reportDescription = foundRows[0]["ReportDescription"] as string ?? String.Empty;
+                    repDesc.reportClassGuid = foundRows[0]["ReportClassGUID"] as string ?? String.Empty;
+                    repDesc.reportClassName = foundRows[0]["ReportClassName"] as string ?? String.Empty;
                     if (!(foundRows[0]["ReportSettings"] is System.DBNull))
                     {
                         repDesc.reportSettings = (string)foundRows[0]["ReportSettings"];
