@@ -63,9 +63,9 @@ namespace SolbeTix.Management
             // Entries are sorted by portfolio code so that all holdings of one portfolio are
             // adjacent. The loop walks the array from the end, so codes are visited in descending
             // order. The "changed since previous row" checks below depend on this grouping.
-            // Snapshot date is not part of the sort key, so one code spread over several dates can
-            // toggle the "changed" test more than once.
-            var importOrdered = CommonFunctions.importList.OrderBy(pair => pair.Value.PortfolioCode);
+            // Entries of one code are further ordered by snapshot date, so each date of a code
+            // forms a single run.
+            var importOrdered = CommonFunctions.importList.OrderBy(pair => pair.Value.PortfolioCode).ThenBy(pair => pair.Value.DateOfSnapShot);
             // ToArray takes a snapshot of the list, so removing entries from importList inside the
             // loop does not disturb the iteration.
             var importPair = importOrdered.ToArray();
@@ -154,6 +154,7 @@ namespace SolbeTix.Management
                         if (string.Compare(groupName, prevGroupName, true) != 0 || string.Compare(snapShotDate, prevSnapShotDate, true) != 0)
                         {
                             prevGroupName = groupName;
+                            prevSubGroupName = null;
                             // If the group already exists, the stored row's GroupName is reused.
                             // This keeps the casing of the first occurrence rather than the casing
                             // in this record.
@@ -510,11 +511,10 @@ namespace SolbeTix.Management
                                         }
                                         row["Price"] = 1.0;
                                     }
-                                    else
+                                    else if (Math.Abs(CostBasisPerShare) >= 0.00001)
                                     {
-                                        // A per-share cost of zero here gives an infinite or NaN
-                                        // share count, because floating-point division does not
-                                        // throw.
+                                        // Shares are inferred only when the per-share cost is
+                                        // non-zero.
                                         Shares = CostBasisTotal / CostBasisPerShare;
                                         row["Shares"] = Shares;
                                     }
