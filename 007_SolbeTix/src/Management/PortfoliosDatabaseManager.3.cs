@@ -124,8 +124,8 @@ namespace SolbeTix.Management {
                     listOfUpdatedPortfolios.Add((string)ChangedRows[i]["DateOfSnapShot"] + ";" +
                                                 (string)ChangedRows[i]["PortfolioCode"]);
 
-                    groupName = (string)ChangedRows[i]["GroupName"];
-                    subGroupName = (string)ChangedRows[i]["SubGroupName"];
+                    groupName = ((string)ChangedRows[i]["GroupName"]).Replace("'", "''");
+                    subGroupName = ((string)ChangedRows[i]["SubGroupName"]).Replace("'", "''");
                     portfolioCode = (string)ChangedRows[i]["PortfolioCode"];
                     dateOfSnapShot = (string)ChangedRows[i]["DateOfSnapShot"];
 
