@@ -170,6 +170,7 @@ namespace SolbeTix.Management
                                                         // stored type throws, and the outer catch reports
                                                         // it.
                                                         string dateFromReader = (string)reader[0];
+                                                        reader.Close();
 
                                                         DateTime testDate = DateTime.Today;
 
@@ -186,8 +187,8 @@ namespace SolbeTix.Management
                                                             mainForm.dateOfLastUpload = DateTime.Today.AddDays(-1).ToString("yyy-MM-dd");
                                                         }
 
-                                                        // This insert runs while the reader is still open on
-                                                        // the same connection.
+                                                        // The reader is closed above, so this insert can run
+                                                        // on the same connection.
                                                         cmd.ExecuteNonQuery();
                                                     }
                                                 }
@@ -299,7 +300,7 @@ namespace SolbeTix.Management
                                 PortfoliosInformationAdapter, MembershipOfPotfolioAdapter, PortfolioDailySnapShotAdapter,
                                 CashAdapter, TickerCorespondenceListAdapter, NavigationAdapter, Con);
 
-                            bool loadPortfolios = false;
+                            bool loadPortfolios = true;
                             if ((SolbeTix.Constants.ConstantsHolder.portfolioDatabaseModeIsSingle && SolbeTix.Constants.ConstantsHolder.SharedPortfolioLibrary.Length > 0))
                             {
                                 if (type == "U")
@@ -334,7 +335,7 @@ namespace SolbeTix.Management
 
                             // A two-column key marks the older SubGroups layout. The table is
                             // rebuilt with DateOfSnapShot added to the key.
-                            if (dataSet.Tables["SubGroups"].PrimaryKey.Length == 2)
+                            if (loadPortfolios && dataSet.Tables["SubGroups"].PrimaryKey.Length == 2)
                             {
                                 // The dataset key is widened first, so the rows held in memory
                                 // match the new table's key.
