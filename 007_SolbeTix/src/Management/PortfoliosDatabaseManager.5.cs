@@ -127,13 +127,15 @@ namespace SolbeTix.Management
                                 }
                                 // Reaching the last allowed account ends the outer loop after this
                                 // pass. If no entry has at least two parts, this never runs and
-                                // the while loop does not stop.
+                                // the empty-batch check after this loop ends the while loop.
                                 if (i >= numberOfAccounts - 1)
                                 {
                                     goodToReadAccounts = false;
                                 }
                             }
                         }
+                        if (keyValues.Count == 0)
+                            break;
                         // Parameter names are numbered across the whole batch, dates and codes
                         // together. Two dates with two codes each give @p0 (date), @p1, @p2, @p3
                         // (date), @p4, @p5.
@@ -160,9 +162,9 @@ namespace SolbeTix.Management
                             }
                             reportConditions.AppendFormat("  ) )");
                         }
-                        // If no entry in the batch was usable, the text ends in an empty " WHERE "
-                        // and the queries below fail. That failure is reported only by the inner
-                        // catch or the outer catch.
+                        // A batch with no usable entry has already ended the loop above, so the
+                        // text always holds at least one condition. A failing query is reported
+                        // only by the inner catch or the outer catch.
                         modifiedConditions = " WHERE " + reportConditions.ToString();
 
                         // Get number of rows to read
