@@ -741,7 +741,7 @@ namespace SolbeTix.Management
                                     // reloaded before it is shown again.
                                     dataSet.Tables["PortfoliosInformation"].Clear();
 
-                                    dataSet.AcceptChanges();
+                                    dataSet.Tables["PortfoliosInformation"].AcceptChanges();
                                     CommonFunctions.ClearMemory();
                                     result = true;
                                 }
@@ -832,7 +832,7 @@ namespace SolbeTix.Management
 
                                     dataSet.Tables["MembershipOfPotfolio"].Clear();
 
-                                    dataSet.AcceptChanges();
+                                    dataSet.Tables["MembershipOfPotfolio"].AcceptChanges();
                                     CommonFunctions.ClearMemory();
                                     result = true;
                                 }
