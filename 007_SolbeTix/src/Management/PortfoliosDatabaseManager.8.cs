@@ -293,9 +293,9 @@ namespace SolbeTix.Management
                     subGroupNavigation = new SubGroupNavigationItem();
                     subGroupNavigation.markOfDB = type[0];
                     subGroupNavigation.nameOfSubGroup = subGroupName;
-                    // groupName here is the last group read by the loop above, not necessarily
-                    // navItemGrp.
-                    subGroupNavigation.nameOfGroup = groupName;
+                    // The parent group name is taken from navItemGrp, the group matching the
+                    // cached group name.
+                    subGroupNavigation.nameOfGroup = navItemGrp.nameOfGroup;
                     subGroupNavigation.Name = subGroupName;
 
                     navItemGrp.Items.Add(navItemGrp.Items.Count, subGroupNavigation);
