@@ -566,7 +566,6 @@ namespace SolbeTix.Management
                                     result = myCommand.ExecuteNonQuery();
 
                                     sqlTran.Commit();
-                                    returnValue = true;
                                 }
                             }
                             catch (Exception e)
@@ -703,7 +702,6 @@ namespace SolbeTix.Management
                                     result = myCommand.ExecuteNonQuery();
 
                                     sqlTran.Commit();
-                                    returnValue = true;
                                 }
                             }
                             catch (Exception e)
