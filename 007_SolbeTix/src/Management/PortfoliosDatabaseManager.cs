@@ -414,12 +414,12 @@ namespace SolbeTix.Management {
                 plw.Shares = lineWraper.Shares;
               }
               if( !double.IsNaN( plw.CostBasisTotal ) && !double.IsNaN( lineWraper.CostBasisTotal ) ) {
-                plw.Shares = plw.CostBasisTotal + lineWraper.CostBasisTotal;
+                plw.CostBasisTotal = plw.CostBasisTotal + lineWraper.CostBasisTotal;
               } else if( double.IsNaN( plw.CostBasisTotal ) && !double.IsNaN( lineWraper.CostBasisTotal ) ) {
                 plw.CostBasisTotal = lineWraper.CostBasisTotal;
               }
               if( !double.IsNaN( plw.CostBasisPerShare ) && !double.IsNaN( lineWraper.CostBasisPerShare ) ) {
-                plw.CostBasisPerShare = lineWraper.CostBasisTotal;
+                plw.CostBasisPerShare = lineWraper.CostBasisPerShare;
               } else if( double.IsNaN( plw.CostBasisPerShare ) && !double.IsNaN( lineWraper.CostBasisPerShare ) ) {
                 plw.CostBasisPerShare = lineWraper.CostBasisPerShare;
               }
