@@ -544,7 +544,7 @@ namespace	SolbeTix.Management
 
 										// The group and subgroup rows are deleted before portfolio
 										// codes are looked up; this is safe because membership
-										// rows are never removed in this method.
+										// rows are removed only after that lookup.
 										sqlCommand = "DELETE FROM Groups WHERE " + commonCondition1 + " GroupName = @groupName ";
 										command1.CommandText = sqlCommand;
 										long rows = command1.ExecuteNonQuery();
@@ -566,8 +566,8 @@ namespace	SolbeTix.Management
 										command1.CommandText = sqlCommand;
 										adapter1.SelectCommand = command1;
 										adapter1.Fill(dt.DataSet, dt.TableName);
-										// Membership rows for the group are never deleted here, so
-										// navigation is rebuilt still listing these portfolios.
+										// Membership rows for the group are deleted before navigation
+										// is rebuilt, so it no longer lists these portfolios.
 										DataRow[] drs = dt.Select();
 
 										long sumOfRows = 0;
@@ -620,6 +620,11 @@ namespace	SolbeTix.Management
 											rows = command1.ExecuteNonQuery();
 											snapShotAlso = (rows != 0);
 										}
+
+										sqlCommand = "DELETE FROM MembershipOfPotfolio WHERE " + commonCondition2 +
+												" GroupName = @groupName ";
+										command1.CommandText = sqlCommand;
+										rows = command1.ExecuteNonQuery();
 
 										sqlCommand = "DELETE FROM navigation ";
 										command1.CommandText = sqlCommand;
