@@ -216,6 +216,7 @@ namespace SolbeTix.Management
             // row with the same ReportBookGuid is added, Rows.Add throws on the primary key set by
             // FillSchema, and the caller reports it and returns false.
             DataRow[] rowsBook = tableBook.Select(" ReportBookGuid ='" + ReportBookGuid + "' AND GroupGuid='" + GroupGuid + "' ");
+            object[] bookValues = rowsBook.Length == 0 ? null : rowsBook[0].ItemArray;
             if (rowsBook.Length == 0)
             {
                 rowPitchBook = tableBook.NewRow();
@@ -237,6 +238,10 @@ namespace SolbeTix.Management
             // BeginLoadData suspends constraint checks until EndLoadData, so a duplicate
             // (ReportBookGuid, ReportGuid) pair among the items throws there rather than on
             // Rows.Add, and the caller reports it and returns false.
+            bool enforceConstraints = dataSet.EnforceConstraints;
+            List<DataRow> removedRows = new List<DataRow>();
+            List<object[]> removedValues = new List<object[]>();
+            List<DataRow> addedRows = new List<DataRow>();
             tableContext.BeginLoadData();
 
             // All existing items of the book are removed and rebuilt from the description, so the
@@ -244,6 +249,8 @@ namespace SolbeTix.Management
             DataRow[] rowsContext = tableContext.Select(" ReportBookGuid ='" + ReportBookGuid + "' ");
             for (int i = rowsContext.Length - 1; i >= 0; i--)
             {
+                removedRows.Add(rowsContext[i]);
+                removedValues.Add(rowsContext[i].RowState == DataRowState.Unchanged ? null : rowsContext[i].ItemArray);
                 rowsContext[i].Delete();
             }
 
@@ -312,10 +319,47 @@ namespace SolbeTix.Management
                     rowContext["ReportShareLevel"]       = reportShareLevel;
                     rowContext["ShortReportDescription"] = shortDescription;
                     tableContext.Rows.Add(rowContext);
+                    addedRows.Add(rowContext);
                 }
             }
 
-            tableContext.EndLoadData();
+            try
+            {
+                tableContext.EndLoadData();
+            }
+            catch
+            {
+                // The book and its items are put back as they were before this call.
+                if (rowPitchBook != null)
+                {
+                    tableBook.Rows.Remove(rowPitchBook);
+                }
+                else
+                {
+                    rowsBook[0].ItemArray = bookValues;
+                }
+                foreach (DataRow added in addedRows)
+                {
+                    tableContext.Rows.Remove(added);
+                }
+                for (int i = 0; i < removedRows.Count; i++)
+                {
+                    if (removedRows[i].RowState == DataRowState.Deleted)
+                    {
+                        removedRows[i].RejectChanges();
+                        if (removedValues[i] != null)
+                        {
+                            removedRows[i].ItemArray = removedValues[i];
+                        }
+                    }
+                    else
+                    {
+                        tableContext.Rows.Add(removedValues[i]);
+                    }
+                }
+                dataSet.EnforceConstraints = enforceConstraints;
+                throw;
+            }
             result = true;
 
             return result;
