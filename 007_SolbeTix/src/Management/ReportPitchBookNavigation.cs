@@ -51,11 +51,10 @@ namespace SolbeTix.Management
             }
             else
             {
-                // Items[i] looks items up by key, not by position. The loop matches only when the
-                // keys are exactly 0 to Count-1; otherwise it throws KeyNotFoundException.
+                // Items.Values[i] takes items by position, so they are compared pairwise in key order.
                 for (int i = 0; i < this.Items.Count; i++)
                 {
-                    if (this.Items[i].EqualFull(compare.Items[i]) != true)
+                    if (this.Items.Values[i].EqualFull(compare.Items.Values[i]) != true)
                     {
                         return false;
                     }
