@@ -62,7 +62,7 @@ namespace SolbeTix.Management
                     for (Int32 i = 1; i <= listPitchBooks.Count; i++)
                     {
                         ZrsChartBookNavigation navigation = listPitchBooks[i];
-                        if (navigation.Name == nameOnly && navigation.markOfDB == source)
+                        if (navigation.Name.Replace("&", "ampersand") == nameOnly && navigation.markOfDB == source)
                         {
                             nameResult = "PITCHBOOK_" + navigation.Name + ";" + navigation.markOfDB + ";" + navigation.indexOfSubGroup + ";" + navigation.indexOfChartBook;
                             break;
