@@ -1091,12 +1091,11 @@ namespace SolbeTix.Navigation
 			element.AppendFormat("hiddenElement=\"{0}\" ", this.hiddenElement);
 			element.AppendFormat("executeElementInd=\"{0}\" ", this.executeElementInd);
 			
-			// Only '&' is escaped, so that the attribute stays well formed. Quotes or '<' in the
-			// name are written out as they are.
-			tempStr = this.displayName.Replace("&", "&amp;");
+			// XML special characters are escaped, so that the attribute stays well formed.
+			tempStr = System.Security.SecurityElement.Escape(this.displayName);
 			
 			element.AppendFormat("displayName=\"{0}\" ", tempStr);
-			element.AppendFormat("groupName=\"{0}\" ", this.groupName);
+			element.AppendFormat("groupName=\"{0}\" ", System.Security.SecurityElement.Escape(this.groupName));
 			element.AppendFormat("keyOfHolder=\"{0}\" ", this.keyOfHolder);
 			element.AppendFormat("initStateKey=\"{0}\" ", this.initStateKey);
 			element.AppendFormat("keyOfContextPresentation=\"{0}\" ", this.keyOfContextPresentation);
