@@ -845,10 +845,13 @@ chartBook);
         {
           if (nextLevel > thisLevel)
           {
-            // Deeper rows attach to the last shown sibling. If the last sibling was hidden, newTop
-            // still refers to an earlier one.
-            nextNode = FillTree(newTop.Nodes, nextNode, all, customDesigner,
-                ReportDesigner, chartBook);
+            // Deeper rows attach to the last sibling when it is shown. If the last sibling was
+            // hidden, its deeper rows are skipped one at a time.
+            if (allowToShow)
+              nextNode = FillTree(newTop.Nodes, nextNode, all, customDesigner,
+                  ReportDesigner, chartBook);
+            else
+              nextNode = nextNode.NextSibling;
 
           }
           else
@@ -1001,7 +1004,7 @@ chartBook);
           {
             // Without withAllChilds, each deeper row is skipped one at a time instead of being
             // built.
-            if (withAllChilds)
+            if (withAllChilds && allowToShow)
               nextNode = FillTree(newTop.Nodes, nextNode, all, customDesigner,
                     false, false);
             else
@@ -1766,7 +1769,10 @@ chartBook);
         {
           if (childLevel > thisLevel)
           {
-            nextNode = FillTreeMap(newTop.Nodes, nextNode, all, isOptions);
+            if (allowToShow)
+              nextNode = FillTreeMap(newTop.Nodes, nextNode, all, isOptions);
+            else
+              nextNode = nextNode.NextSibling;
 
           }
           else
