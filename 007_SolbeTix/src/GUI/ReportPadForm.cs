@@ -1074,7 +1074,7 @@ namespace SolbeTix.GUI
                 string consolitatedPortfcode = Properties.Settings.Default.PortfolioLastSession;
                 // Restoring is skipped when the value has at most one character or is one of the
                 // separator-only placeholders.
-                if (consolitatedPortfcode.Length > 1 && consolitatedPortfcode != ";;;; " && consolitatedPortfcode!=";;")
+                if (consolitatedPortfcode.Length > 1 && consolitatedPortfcode != ";;;; " && consolitatedPortfcode != ";;;" && consolitatedPortfcode!=";;")
                 {
                     StringCollection restore = new StringCollection();
                     restore.Add(Properties.Settings.Default.PortfolioLastSession + ";; ");
