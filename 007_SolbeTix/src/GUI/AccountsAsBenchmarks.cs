@@ -251,21 +251,21 @@ namespace SolbeTix.GUI
 							// StringBuilder.Replace is case-sensitive, and the search words were
 							// lowercased. A typed "key" is therefore never rewritten; only the
 							// upper-case placeholder is.
-							findString.Replace("Key", " GroupName ");
+							findString.Replace("Key", " GroupName ").Insert(0, " ( ").Append(" ) ");
 							findString.Append(" AND ");
 						}
 						break;
 					case 1:
 						if(findString.Length > 0)
 						{
-							findString.Replace("Key", " SubGroupName ");
+							findString.Replace("Key", " SubGroupName ").Insert(0, " ( ").Append(" ) ");
 							findString.Append(" AND ");
 						}
 						break;
 					case 2:
 						if(findString.Length > 0)
 						{
-							findString.Replace("Key", " PortfolioCode ");
+							findString.Replace("Key", " PortfolioCode ").Insert(0, " ( ").Append(" ) ");
 							findString.Append(" AND ");
 						}
 						break;
@@ -1163,8 +1163,8 @@ namespace SolbeTix.GUI
 			string ticker, secName;
 			for ( int row = rows.Length - 1; row >= 0; row-- )
 			{
-				// The type is read once, before the custom-ticker correction. The Cash adjustment
-				// and all exclusion tests below use this original type, not the corrected one.
+				// The type is read again after the custom-ticker correction, so the Cash adjustment
+				// and all exclusion tests below use the corrected type.
 				ticker = (rows[row]["TickerType"] is DBNull) ? string.Empty : (string)rows[row]["TickerType"];
 				#region CorrectCustomType	
 				if (rows[row].RowState != DataRowState.Deleted && rows[row].RowState != DataRowState.Detached)
@@ -1179,6 +1179,7 @@ namespace SolbeTix.GUI
 						// for old data type
 						rows[row]["TickerType"] = PortfoliosDatabaseManager.TryCorrectOldCustomTicker(rows, row, oldType, CommonFunctions.mainPortLib.dataTableMF, 
 							CommonFunctions.mainPortLib.dataTableETF, CommonFunctions.mainPortLib.dataTableFull, CommonFunctions.mainPortLib.dataTableCash, null);
+						ticker = (string)rows[row]["TickerType"];
 						if ((string)rows[row]["TickerType"] == "Cash")
 						{
 							rows[row]["Ticker"] = oldName;
