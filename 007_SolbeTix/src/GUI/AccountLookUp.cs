@@ -272,8 +272,8 @@ namespace SolbeTix.GUI
 			DataRow[] rows = dataTable.Select();
 			// Rows are walked from the end of a snapshot array taken by Select(), so deleting a
 			// row does not disturb which rows are still to be visited. Type checks further down
-			// use the TickerType read here, before any correction, so a row re-typed below from
-			// "Custom" is still excluded as "Custom".
+			// use the TickerType read here, read again after a correction, so a row re-typed below
+			// from "Custom" is excluded by its new type.
 			for (int i = rows.Length - 1; i >= 0; i--)
 			{
 				string tickerType = (rows[i]["TickerType"] is DBNull) ? string.Empty : (string)rows[i]["TickerType"];
@@ -289,6 +289,7 @@ namespace SolbeTix.GUI
 						rows[i]["TickerType"] = PortfoliosDatabaseManager.TryCorrectOldCustomTicker(rows, i, tickerTypeOld, CommonFunctions.mainPortLib.dataTableMF,
 																	CommonFunctions.mainPortLib.dataTableETF, CommonFunctions.mainPortLib.dataTableFull, CommonFunctions.mainPortLib.dataTableCash,
 																	null);
+						tickerType = (string)rows[i]["TickerType"];
 						// When the row ends up typed Cash, the ticker read before the call is
 						// written back, so the correction changes only the type.
 						if ((string)rows[i]["TickerType"] == "Cash")
