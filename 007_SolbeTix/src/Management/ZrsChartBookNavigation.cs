@@ -39,7 +39,7 @@ namespace SolbeTix.Management
 
             for (Int32 i = 0; i < Items.Count; i++)
             {
-                if (Items[i].EqualFull(compare.Items[i]) == false)
+                if (Items.Values[i].EqualFull(compare.Items.Values[i]) == false)
                     return false;
             }
             return true;
