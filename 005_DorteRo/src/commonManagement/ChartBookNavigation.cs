@@ -43,11 +43,10 @@ namespace DorteRo.commonManagement
             if (this.Items.Count != compare.Items.Count)
                 return false;
 
-            // Items[i] looks items up by key, not by position. Keys must therefore run from 0 to
-            // Count-1, or a missing key throws.
+            // Items.Values[i] takes items by position, so they are compared pairwise in key order.
             for (int i = 0; i < this.Items.Count; i++)
             {
-                if (!this.Items[i].EqualFull(compare.Items[i]))
+                if (!this.Items.Values[i].EqualFull(compare.Items.Values[i]))
                     return false;
             }
 
