@@ -814,17 +814,17 @@ namespace SolbeTix.GUI
 					result.reportName = (string)foundReportRow[0]["ReportName"];
 					// ReportTitle is not among the designer columns, so it must come from the
 					// loaded data. If it is missing, the lookup throws and the catch below reports
-					// it and returns null. ReportTitle and ReportSettings may be DBNull and then
-					// become empty strings. The other columns are cast directly, so a DBNull in
-					// any of them also ends in the catch.
+					// it and returns null. ReportTitle, ReportDescription, the class columns and
+					// ReportSettings may be DBNull and then become empty strings. ReportGuid and
+					// ReportName are cast directly, so a DBNull in either also ends in the catch.
 					if( !( foundReportRow[0]["ReportTitle"] is DBNull ) )
 						result.reportTitle = (string)foundReportRow[0]["ReportTitle"];
 					else
 						result.reportTitle = string.Empty;
 
-					result.reportDescription = (string)foundReportRow[0]["ReportDescription"];
-					result.reportClassGuid = (string)foundReportRow[0]["ReportClassGUID"];
-					result.reportClassName = (string)foundReportRow[0]["ReportClassName"];
+					result.reportDescription = foundReportRow[0]["ReportDescription"] as string ?? string.Empty;
+					result.reportClassGuid = foundReportRow[0]["ReportClassGUID"] as string ?? string.Empty;
+					result.reportClassName = foundReportRow[0]["ReportClassName"] as string ?? string.Empty;
 					if( !( foundReportRow[0]["ReportSettings"] is DBNull ) )
 						result.reportSettings = (string)foundReportRow[0]["ReportSettings"];
 					else
