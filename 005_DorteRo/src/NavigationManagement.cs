@@ -1794,9 +1794,9 @@ namespace DorteRo
 				}
 				else if (level > currLevel)
 				{
-					// Deeper rows become children of the last inserted node. This requires that
-					// the preceding same-level row was inserted.
-					xn = FillTree(root.Nodes, xn, all, customDesigner, ReportDesigner, chartBook);
+					// Deeper rows become children of the last inserted node. The rows under a
+					// same-level row that was not inserted are skipped one at a time.
+					xn = ins ? FillTree(root.Nodes, xn, all, customDesigner, ReportDesigner, chartBook) : xn.NextSibling;
 				}
 				else
 				{
@@ -2022,7 +2022,7 @@ namespace DorteRo
 				{
 					// Without withAllChilds the deeper rows are skipped one at a time, so only the
 					// first level under the path is shown.
-					if (withAllChilds)
+					if (withAllChilds && ins)
 					{
 						xn = FillTree(root.Nodes, xn, all, customDesigner, false, false);
 					}
@@ -4203,7 +4203,7 @@ namespace DorteRo
                 }
                 else if (level > currLevel)
 				{
-			    	xn = FillTreeMap(root.Nodes, xn, all, isOptions);
+			    	xn = ins ? FillTreeMap(root.Nodes, xn, all, isOptions) : xn.NextSibling;
 				}
 				else
 				{
