@@ -1253,11 +1253,11 @@ namespace DorteRo.InternalTools.Navigation
 			result.AppendFormat("displayInSideNavigation=\"{0}\" ", displayInSideNavigation);
 			result.AppendFormat("hiddenElement=\"{0}\" ", hiddenElement);
 			result.AppendFormat("executeElementInd=\"{0}\" ", executeElementInd);
-			// '&', '"' and '<' are escaped, here and in internalParameter. Every other value goes
+			// '&', '"' and '<' are escaped, here, in groupName and in internalParameter. Every other value goes
 			// into the attribute as it is.
 			nodeInOutData = displayName.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;");
 			result.AppendFormat("displayName=\"{0}\" ", nodeInOutData);
-			result.AppendFormat("groupName=\"{0}\" ", groupName);
+			result.AppendFormat("groupName=\"{0}\" ", groupName.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;"));
 			result.AppendFormat("keyOfHolder=\"{0}\" ", keyOfHolder);
 			result.AppendFormat("initStateKey=\"{0}\" ", initStateKey);
 			result.AppendFormat("keyOfContextPresentation=\"{0}\" ", keyOfContextPresentation);
