@@ -14,14 +14,14 @@ export MONO_IOMAP=all
 root="$PWD/install"
 bin="$root/ZRS51"
 mkdir -p "$bin" "$root"/{Inputs,Output,PAReport,Ports,EVVAREN,Temp,BELRIVEX_UserData,BELRIVEX_DorveraData,DorveraPitchBooks,LocalPitchBooks,PSImport,ZRSReport}
-for out in 005_DorteRo/bin/Debug/net48 006_WelvaNia/bin/Debug/net48 007_SolbeTix/bin/Debug/net48 004_PrisaDex/bin/Debug/net48; do
+for out in DorteRo/bin/Debug/net48 WelvaNia/bin/Debug/net48 SolbeTix/bin/Debug/net48 PrisaDex/bin/Debug/net48; do
     [ -d "$out" ] && cp -r "$out"/. "$bin"/
 done
 # DorteRo's home page view and its user variables template.
 mkdir -p "$root/DorveraCustomViews"
-cp 005_DorteRo/bin/Debug/DorveraCustomViews/MyTopView.vws "$root/DorveraCustomViews/"
-cp -n 005_DorteRo/bin/Debug/Inputs/userVAR.csv "$root/Inputs/"
-cp 005_DorteRo/bin/Debug/Inputs/DefaultMFMainChart.temp "$root/Inputs/"
+cp DorteRo/bin/Debug/DorveraCustomViews/MyTopView.vws "$root/DorveraCustomViews/"
+cp -n DorteRo/bin/Debug/Inputs/userVAR.csv "$root/Inputs/"
+cp DorteRo/bin/Debug/Inputs/DefaultMFMainChart.temp "$root/Inputs/"
 # The programs DorteRo starts from its folder that are not in this suite (the starter tools, the update
 # program, and Excel.exe, which SolbeTix's Custom Variables starts by name through the shell, found in the
 # working folder): the recording stand-in stubs/CommonRules under each name; each start goes to <name>.log there.

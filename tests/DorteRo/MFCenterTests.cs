@@ -26,7 +26,7 @@ namespace Tests.DorteRo
             main.executeManager.DisplayContextByKey(ChartViewsTests.KeyOf(main, "PricePerformance"), true);
             var contextBar = (global::DorteRo.KeyStats.KeyStatsCommon.KeyStatsContextControl)main.executeManager.GetContextControl();
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "ViewsSavedLayout"));
-            System.IO.File.Copy(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "005_DorteRo", "src", "commonManagement", "InstallTree", "Inputs", "DefaultMFMainChart.temp"),
+            System.IO.File.Copy(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "DorteRo", "src", "commonManagement", "InstallTree", "Inputs", "DefaultMFMainChart.temp"),
                 System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "Inputs", "DefaultMFMainChart.temp"));
             contextBar.tickerCBListControl.Ticker = "MFAAX";
             contextBar.GO();

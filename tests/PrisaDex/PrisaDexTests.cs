@@ -1,4 +1,4 @@
-// Tests of the market monitor (004_PrisaDex, LANSARO51MarketMonitor.exe): one per job through the
+// Tests of the market monitor (PrisaDex, LANSARO51MarketMonitor.exe): one per job through the
 // program's own code (start arguments, top watch ticker look-up, watch lists, major market
 // indicators, monitor grid with sort and sector organisation, aggregates, timed quote refresh and
 // snap quote from the data server stand-in, custom report and its update period, options), then the
