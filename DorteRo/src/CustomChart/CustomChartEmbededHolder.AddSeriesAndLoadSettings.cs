@@ -55,11 +55,11 @@ using System.Drawing.Printing;
 namespace DorteRo.CustomChart
 {
 	/// <summary>
-	/// Members this holder calls that stand in a sibling holder of the same family; joined here.
+	/// Members this holder has in the same form as a sibling holder of the same family.
 	/// </summary>
 	public partial class CustomChartEmbededHolder
 	{
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.12.cs)
+		// As in CustomChartPriceActionHolder
 
         /// <summary>
         /// Builds one chart series for a data row and registers it under the row's identityKey plus
@@ -457,13 +457,7 @@ namespace DorteRo.CustomChart
             return newLine;
         }
 
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
+		// As in CustomChartPriceActionHolder
 
 
         private void choiseTimeSeriesButton_Click(object sender, System.EventArgs e)
@@ -503,11 +497,7 @@ namespace DorteRo.CustomChart
 
         }
 
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
+		// As in MFMainChartHolder
 		public override void LoadCurrentChartsSetings(string path_In)
 		{
 			try
@@ -582,26 +572,14 @@ namespace DorteRo.CustomChart
 			}
 		}
 
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
+		// As in MFMainChartHolder
 		private void addButton_Click(object sender, EventArgs e)
 		{
 			this.AddOrUpdate();
 		}
 
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.20.cs)
+		// As in CustomChartPriceActionHolder
 
 		/// <summary>
 		/// Dispatches on the position in comboBoxRelativeTo, so these cases must stay in the same
@@ -637,17 +615,7 @@ namespace DorteRo.CustomChart
 			}
 		}
 
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.12.cs)
-
-		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
+		// As in MFMainChartHolder
 		private void RestoreDefaultIndexToFund()
 		{
 			if (this.defaultIndexResourceName != null)
@@ -664,23 +632,9 @@ namespace DorteRo.CustomChart
 			}
 		}
 
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.12.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.12.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
 
 
-
-		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
+		// As in MFMainChartHolder
 		private void AddOrUpdate()
 		{
 			this.mainHasTechnical = false;
@@ -891,7 +845,7 @@ namespace DorteRo.CustomChart
 			}
 		}
 
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.20.cs)
+		// As in CustomChartPriceActionHolder
 
 		private void ChoiseRelativeTicker()
 		{
@@ -926,11 +880,7 @@ namespace DorteRo.CustomChart
 			}
 		}
 
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.20.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.20.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.20.cs)
+		// As in CustomChartPriceActionHolder
 
 		private void ChoiseRelativeAgregateTS() // Aggregate
 		{
@@ -961,8 +911,6 @@ namespace DorteRo.CustomChart
 			agregateExplorer.Dispose();
 			agregateExplorer = null;
 		}
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
 
 	}
 }

@@ -61,32 +61,18 @@ using Infragistics.Win.UltraWinDock;
 namespace DorteRo.CustomChart
 {
 	/// <summary>
-	/// Members this holder calls that stand in a sibling holder of the same family; joined here.
+	/// Members this holder has in the same form as a sibling holder of the same family.
 	/// </summary>
 	public partial class CustomChartIAFundamentalHistoryHolder
 	{
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.9.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.14.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.14.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.19.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.14.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.14.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.14.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.14.cs)
+		// As in CustomChartPriceActionHolder
 
         private void buttonClose_Click(object sender, EventArgs e)
         {
             ClearInterval();
         }
 
-		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
+		// As in MFMainChartHolder
 		public override void LoadCurrentChartsSetings(string path_In)
 		{
 			try
@@ -161,15 +147,7 @@ namespace DorteRo.CustomChart
 			}
 		}
 
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.14.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.14.cs)
+		// As in CustomChartPriceActionHolder
 
         /// <summary>
         /// currentIntervalMainKey is cleared here. Without that, a later call with no tagged sender
@@ -182,7 +160,7 @@ namespace DorteRo.CustomChart
             ClearIntervalChange();
         }
 
-		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
+		// As in MFMainChartHolder
 		private void RestoreDefaultIndexToFund()
 		{
 			if (this.defaultIndexResourceName != null)
@@ -199,14 +177,7 @@ namespace DorteRo.CustomChart
 			}
 		}
 
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-		// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.13.cs)
-
-			// Joined from CustomChartPriceActionHolder (CustomChartPriceActionHolder.Joined.cs, .Input.cs):
-		// the Add button of the add-line panel.
+		// As in CustomChartPriceActionHolder: the Add button of the add-line panel.
 
 		private int indexOfUpdated = -1;
 		private bool chartChanged;
@@ -440,7 +411,7 @@ namespace DorteRo.CustomChart
 			}
 		}
 
-		// Joined from CustomChartPriceActionHolder and CustomChartEmbededHolder: the buttons of the
+		// As in CustomChartPriceActionHolder and CustomChartEmbededHolder: the buttons of the
 		// add-line and technical panels.
 
 		private void buttonMore_Click(object sender, EventArgs e)

@@ -37,27 +37,17 @@ using Infragistics.Win.UltraWinTabs;
 namespace DorteRo.CustomChart
 {
 	/// <summary>
-	/// Members this holder calls that stand in a sibling holder of the same family; joined here.
+	/// Members this holder has in the same form as a sibling holder of the same family.
 	/// </summary>
 	public partial class CustomChartPriceActionHolder
 	{
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
-		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
+		// As in MFMainChartHolder
 		private void addButton_Click(object sender, EventArgs e)
 		{
 			this.AddOrUpdate();
 		}
 
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
+		// As in CustomChartEmbededHolder
 
         private void timeSeriesRadioButton_Click(object sender, EventArgs e)
         {
@@ -72,15 +62,9 @@ namespace DorteRo.CustomChart
             }
         }
 
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.2.cs)
-
-		// Joined from CustomChartEmbededHolder (CustomChartEmbededHolder.6.Designer.cs)
-
 		// The price-action check boxes InitializeComponent leaves after checkBoxDividendCompare
 		// (named, as the colour list keys them by Name), then the line series as in
-		// CustomChartEmbededHolder (CustomChartEmbededHolder.3.Designer.cs).
+		// CustomChartEmbededHolder's InitializeComponentPart2.
         private void InitializeComponentPart2()
         {
             this.topChart.Header.Lines = new string[] { "", "" };
@@ -929,7 +913,7 @@ namespace DorteRo.CustomChart
             this.bar3.Marks.Bevel.ColorTwo = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
             this.bar3.Marks.Bevel.StringColorOne = "FFFFFFFF";
         }
-		// Joined from MFMainChartHolder (MFMainChartHolder.7.cs)
+		// As in MFMainChartHolder
 		private void AddOrUpdate()
 		{
 			this.mainHasTechnical = false;

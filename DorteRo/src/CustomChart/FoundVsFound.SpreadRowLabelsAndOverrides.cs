@@ -19,12 +19,12 @@ using Steema.TeeChart.Styles;
 namespace DorteRo.CustomChart
 {
     /// <summary>
-    /// Members the fund-vs-fund chart calls that stand in the mutual-fund center and the other
-    /// custom charts of the same family; joined here.
+    /// Members the fund-vs-fund chart has in the same form as the mutual-fund center and the other
+    /// custom charts of the same family.
     /// </summary>
     public partial class FoundVsFound
     {
-		// Joined from MFKeyCenterHolderControl
+		// As in MFKeyCenterHolderControl
 
 		private void FillSpreadsRow(DataRow[] response, FpSpread spread, int rowToWrite)
 		{
@@ -122,7 +122,7 @@ namespace DorteRo.CustomChart
 			}
 		}
 
-		// Joined from MFMainChartHolder
+		// As in MFMainChartHolder
 		private void SetLabelType(Label labelType, string selectedType)
 		{
 			switch (selectedType)
@@ -156,7 +156,7 @@ namespace DorteRo.CustomChart
 			labelType.Text = "Indices:";
 		}
 
-		// Joined from CustomChartEmbededHolder
+		// As in CustomChartEmbededHolder
 
         /// <summary>
         /// The fund-vs-fund view keeps no chart settings file of its own: the funds come from the
