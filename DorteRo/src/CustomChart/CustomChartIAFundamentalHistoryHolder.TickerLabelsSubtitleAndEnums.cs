@@ -83,7 +83,7 @@ namespace DorteRo.CustomChart
       // overlap pass below depends on.
       positionList.Sort();
       double[] positions = positionList.ToArray();
-      string label = (string) null;
+      string label = null;
       for (int index = 0; index < positions.Length; ++index)
       {
         ContextBase contextBase = contextsByPosition[positions[index]];

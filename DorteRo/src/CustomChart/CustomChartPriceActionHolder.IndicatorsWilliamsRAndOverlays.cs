@@ -198,8 +198,8 @@ namespace DorteRo.CustomChart
 		   
 		   // The first parameter is the smoothing length in weeks. The second is the number of
 		   // weeks in the statistics window, which defaults to 260 (five years of 52 weeks).
-		   int PMIprmt1 = (int)11;
-		   int PMIprmt2 = (int)260;
+		   int PMIprmt1 = 11;
+		   int PMIprmt2 = 260;
 
 		    // The window tracks the history period at 52 weeks per year, and stays between 2 and
 		    // 520. For example, a "max" history starting 1,274 days ago gives 1274 / 7 = 182
@@ -207,39 +207,39 @@ namespace DorteRo.CustomChart
 		    switch (context.HistoryPeriod.ToLower())
 		    {
 		        case "year1":
-		            PMIprmt2 = (int)52;
+		            PMIprmt2 = 52;
 		            break;
 		        case "year2":
-		            PMIprmt2 = (int)104;
+		            PMIprmt2 = 104;
 		            break;
 		        case "year3":
-		            PMIprmt2 = (int)156;
+		            PMIprmt2 = 156;
 		            break;
 		        case "year5":
-		            PMIprmt2 = (int)260;
+		            PMIprmt2 = 260;
 		            break;
 		        case "year10":
 		        case "year15":
 		        case "year20":
 		        case "year25":
 		        case "year30":
-		            PMIprmt2 = (int)520;
+		            PMIprmt2 = 520;
 		            break;
 		        case "max":
 		            TimeSpan ts3 = DateTime.Now - baseDate;
 		            PMIprmt2 = (int)(ts3.Days / 7);
 		            if (PMIprmt2 < 2)
-		                PMIprmt2 = (int)2;
+		                PMIprmt2 = 2;
 		            else if (PMIprmt2 > 520)
-		                PMIprmt2 = (int)520;
+		                PMIprmt2 = 520;
 		            break;
 		        case "custom":
 		            TimeSpan ts4 = endDate - baseDate;
 		            PMIprmt2 = (int)(ts4.Days / 7);
 		            if (PMIprmt2 < 2)
-		                PMIprmt2 = (int)2;
+		                PMIprmt2 = 2;
 		            else if (PMIprmt2 > 520)
-		                PMIprmt2 = (int)520;
+		                PMIprmt2 = 520;
 		            break;
 		        default:
 		            // Any other period is read as "start;end". If there is no second part, the
@@ -258,13 +258,13 @@ namespace DorteRo.CustomChart
 		                }
 		                PMIprmt2 = (int)((endDate - baseDate).Days / 7);
 		                if (PMIprmt2 < 2)
-		                    PMIprmt2 = (int)2;
+		                    PMIprmt2 = 2;
 		                else if (PMIprmt2 > 520)
-		                    PMIprmt2 = (int)520;
+		                    PMIprmt2 = 520;
 		            }
 		            else
 		            {
-		                PMIprmt2 = (int)520;
+		                PMIprmt2 = 520;
 		            }
 		            break;
 		    }
@@ -429,7 +429,7 @@ namespace DorteRo.CustomChart
 		   // produce huge or infinite values.
 		   if (retStdDeviation >= 0.0001)
 		   {
-               double PMIValue = (double)0.0;
+               double PMIValue = 0.0;
                upCnt = myLine.XValues.Count;
 		       i = 0;
 		       for(; i < upCnt; i++)

@@ -911,7 +911,7 @@ namespace DorteRo.CustomChart
                 // The height is the zoomed header row height times (RowCount - 1), plus 5. For
                 // example, with 20-pixel rows, a zoom of 1 and 6 rows, this is 20 + 4 × 20 + 5 =
                 // 105. The splitter takes the smaller of this and the free space.
-                int hight = defoultRowsHeight + (seriesStatistics.fpSpreadStatistics.Sheets[0].RowCount - 2) * defoultRowsHeight + (int)5;
+                int hight = defoultRowsHeight + (seriesStatistics.fpSpreadStatistics.Sheets[0].RowCount - 2) * defoultRowsHeight + 5;
 
                 if (hight < freeSpace)
                 {

@@ -40,7 +40,7 @@ namespace DorteRo.CustomChart
     /// </summary>
     public string ExtractRequestAsXml()
     {
-      string str = (string) null;
+      string str = null;
       if (this.dataSetOverlays.Tables.Contains("elm"))
       {
         DataTable table = this.dataSetOverlays.Tables["elm"];
