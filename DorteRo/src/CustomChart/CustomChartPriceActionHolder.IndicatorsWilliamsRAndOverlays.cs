@@ -296,9 +296,9 @@ namespace DorteRo.CustomChart
                 string dtValueCurr = (string)reqWeeklyPriceCloseDate[1]["value"];
                 if (CommonFunctions.ValidateDate(dtValueNext) && CommonFunctions.ValidateDate(dtValueCurr))
                 {
-                    DateTime xxxx1 = Convert.ToDateTime(dtValueNext);
-                    DateTime xxxx2 = Convert.ToDateTime(dtValueCurr);
-                    if ((xxxx1.DayOfWeek != DayOfWeek.Friday) && (xxxx2.DayOfWeek == DayOfWeek.Friday))
+                    DateTime firstWeeklyDate = Convert.ToDateTime(dtValueNext);
+                    DateTime secondWeeklyDate = Convert.ToDateTime(dtValueCurr);
+                    if ((firstWeeklyDate.DayOfWeek != DayOfWeek.Friday) && (secondWeeklyDate.DayOfWeek == DayOfWeek.Friday))
                     {
                     	reqWeeklyPriceCloseValue[0]["value"] = "N/A";
                     }
