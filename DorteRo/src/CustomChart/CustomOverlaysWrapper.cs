@@ -46,7 +46,7 @@ namespace DorteRo.CustomChart
         DataTable table = this.dataSetOverlays.Tables["elm"];
         StringBuilder sb = new StringBuilder();
         StringWriter w = new StringWriter(sb);
-        table.WriteXml((TextWriter) w);
+        table.WriteXml(w);
         // Adds the namespace to every "<r>" start tag, which is the row element written for the
         // table.
         sb.Replace("<r>", "<r xmlns=\"http://tempuri.org/KeyStatsCommonHeaderRequestDescription.xsd\">");
@@ -68,22 +68,22 @@ namespace DorteRo.CustomChart
       for (int index = 0; index < configKeys.Length; ++index)
       {
         DataRow row = table.NewRow();
-        row["db"] = (object) databases[index];
-        row["item"] = (object) configKeys[index];
-        row["calc"] = (object) string.Empty;
-        row["date"] = (object) "#n";
-        row["ticker"] = (object) string.Empty;
-        row["frm"] = (object) string.Empty;
+        row["db"] = databases[index];
+        row["item"] = configKeys[index];
+        row["calc"] = string.Empty;
+        row["date"] = "#n";
+        row["ticker"] = string.Empty;
+        row["frm"] = string.Empty;
         // The name is used both as the display name and as the grouping key.
-        row["name"] = (object) string.Copy(identificationNames[index]);
-        row["tkrCell"] = (object) "tkrFakeCell";
-        row["cmpCell"] = (object) string.Empty;
-        row["trnsf"] = (object) string.Empty;
-        row["rvrs"] = (object) string.Empty;
-        row["grpKey"] = (object) string.Copy(identificationNames[index]);
-        row["value"] = (object) string.Empty;
-        row["srvFrm"] = (object) string.Empty;
-        row["dateOfValue"] = (object) string.Empty;
+        row["name"] = string.Copy(identificationNames[index]);
+        row["tkrCell"] = "tkrFakeCell";
+        row["cmpCell"] = string.Empty;
+        row["trnsf"] = string.Empty;
+        row["rvrs"] = string.Empty;
+        row["grpKey"] = string.Copy(identificationNames[index]);
+        row["value"] = string.Empty;
+        row["srvFrm"] = string.Empty;
+        row["dateOfValue"] = string.Empty;
         table.Rows.Add(row);
       }
     }
@@ -97,21 +97,21 @@ namespace DorteRo.CustomChart
       for (int index = 0; index < configKeys.Length; ++index)
       {
         DataRow row = table.NewRow();
-        row["db"] = (object) "CompareFakeDataBase";
-        row["item"] = (object) configKeys[index];
-        row["calc"] = (object) string.Empty;
-        row["date"] = (object) "#n";
-        row["ticker"] = (object) string.Empty;
-        row["frm"] = (object) string.Empty;
-        row["name"] = (object) string.Copy(identificationNames[index]);
-        row["tkrCell"] = (object) "cmpFakeCell";
-        row["cmpCell"] = (object) string.Empty;
-        row["trnsf"] = (object) string.Empty;
-        row["rvrs"] = (object) string.Empty;
-        row["grpKey"] = (object) string.Copy(identificationNames[index]);
-        row["value"] = (object) string.Empty;
-        row["srvFrm"] = (object) string.Empty;
-        row["dateOfValue"] = (object) string.Empty;
+        row["db"] = "CompareFakeDataBase";
+        row["item"] = configKeys[index];
+        row["calc"] = string.Empty;
+        row["date"] = "#n";
+        row["ticker"] = string.Empty;
+        row["frm"] = string.Empty;
+        row["name"] = string.Copy(identificationNames[index]);
+        row["tkrCell"] = "cmpFakeCell";
+        row["cmpCell"] = string.Empty;
+        row["trnsf"] = string.Empty;
+        row["rvrs"] = string.Empty;
+        row["grpKey"] = string.Copy(identificationNames[index]);
+        row["value"] = string.Empty;
+        row["srvFrm"] = string.Empty;
+        row["dateOfValue"] = string.Empty;
         table.Rows.Add(row);
       }
     }
