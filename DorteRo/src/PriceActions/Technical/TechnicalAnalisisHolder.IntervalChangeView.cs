@@ -19,11 +19,11 @@ using DorteRo.commonManagement;
 namespace DorteRo.PriceActions.Technical
 {
 	/// <summary>
-	/// Interval-change table members that stand in the price momentum holder; joined here.
+	/// Interval-change table members, as in the price momentum holder.
 	/// </summary>
 	public partial class TechnicalAnalisisHolder
 	{
-		// Joined from PMITechnicalAnalisisHolder
+		// As in PMITechnicalAnalisisHolder
 
         /// <summary>
         /// Deactivating the cursors together with the flag keeps the Change handlers from refilling
@@ -38,7 +38,7 @@ namespace DorteRo.PriceActions.Technical
 	        panelIntervalChange.SendToBack();
         }
 
-		// Joined from PMITechnicalAnalisisHolder
+		// As in PMITechnicalAnalisisHolder
 
         /// <summary>
         /// Opens the interval comparison. It redraws the chart, clears stale interval values,
@@ -99,7 +99,7 @@ namespace DorteRo.PriceActions.Technical
             this.FillIntervalChangeTable();
         }
 
-		// Joined from PMITechnicalAnalisisHolder
+		// As in PMITechnicalAnalisisHolder
 
         /// <summary>
         /// Showing the interval view turns off the data display and its cursor, and freezes zoom so
@@ -130,7 +130,7 @@ namespace DorteRo.PriceActions.Technical
             InitIntervalChangeView(sender, e);
         }
 
-		// Joined from PMITechnicalAnalisisHolder
+		// As in PMITechnicalAnalisisHolder
 
         private void buttonClose_Click(object sender, EventArgs e)
         {
