@@ -30,8 +30,8 @@ namespace DorteRo.PriceActions.Technical
       // Needs at least two points on line1, or the index below goes out of range. The first redraw
       // ran with existNewPoint off, so these last two X values come from the chart as drawn with
       // the flag cleared.
-      DateTime d1 = (DateTime)Utils.DateTime(line1.XValues[line1.XValues.Count - 1]);
-      DateTime d2 = (DateTime)Utils.DateTime(line1.XValues[line1.XValues.Count - 2]);
+      DateTime d1 = Utils.DateTime(line1.XValues[line1.XValues.Count - 1]);
+      DateTime d2 = Utils.DateTime(line1.XValues[line1.XValues.Count - 2]);
 
       // The gap between the last two points decides the first projected offset. For example, a
       // last point on day 10 and the one before on day 6 (gap 4) gives the next points at day 13

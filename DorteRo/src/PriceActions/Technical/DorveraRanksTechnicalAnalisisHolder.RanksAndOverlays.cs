@@ -324,7 +324,7 @@ namespace DorteRo.PriceActions.Technical
                         {
                             // This is a z-score against the window mean. Example: mean 0.002,
                             // sigma 0.004, value 0.010 gives 2.0.
-                            value = (_LinePMI_.YValues[ind] - (double)coAvg) / sigma;
+                            value = (_LinePMI_.YValues[ind] - coAvg) / sigma;
                             linePMI.Add(_LinePMI_.XValues[ind], value);
                             if (value >= 0)
                             {
@@ -616,7 +616,7 @@ namespace DorteRo.PriceActions.Technical
             double[] outReal = new double[line15.YValues.Count];
             // Unlike SMA, success alone gates this block. Zero output elements simply add no
             // points.
-            Core.RetCode retCode = Core.Ema(startIdx, endIdx, clonedInput, (int)optInTimePeriod, out outBegIdx, out outNBElement, outReal);
+            Core.RetCode retCode = Core.Ema(startIdx, endIdx, clonedInput, optInTimePeriod, out outBegIdx, out outNBElement, outReal);
             //outNBElement how many number of elements are returned in out real 
             //outReal contains result data
             //OutBegIdx contains first date which is correspond to result of  outReal 
@@ -661,7 +661,7 @@ namespace DorteRo.PriceActions.Technical
             double[] outRealUpperBand = new double[line15.YValues.Count];
             double[] outRealMiddleBand = new double[line15.YValues.Count];
             double[] outRealLowerBand = new double[line15.YValues.Count];
-            Core.RetCode retCode = TicTacTec.TA.Library.Core.Bbands(startIdx, endIdx, input, (int)optInTimePeriod, optInNbDevUp, optInNbDevDn, optInMAType, out outBegIdx, out outNBElement, outRealUpperBand, outRealMiddleBand, outRealLowerBand);
+            Core.RetCode retCode = TicTacTec.TA.Library.Core.Bbands(startIdx, endIdx, input, optInTimePeriod, optInNbDevUp, optInNbDevDn, optInMAType, out outBegIdx, out outNBElement, outRealUpperBand, outRealMiddleBand, outRealLowerBand);
 
             if (retCode == Core.RetCode.Success)
             {

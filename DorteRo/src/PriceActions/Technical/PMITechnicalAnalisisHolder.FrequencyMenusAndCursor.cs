@@ -299,7 +299,7 @@ namespace DorteRo.PriceActions.Technical {
       }
 
       if (!double.IsNaN(yValue)) {
-        cursorTool1.YValue = (double)yValue;
+        cursorTool1.YValue = yValue;
       }
       cursorTool1.Invalidate();
 

@@ -670,8 +670,8 @@ namespace DorteRo.PriceActions.Technical
                }
                 // NumericUpDown.Value is a decimal and is converted to double for the chart
                 // values.
-                CommonFunctions.pointValueFirst = (double)(decimal)numericUpDownTest1.Value;
-                CommonFunctions.pointValueSecond = (double)(decimal)numericUpDownTest2.Value;
+                CommonFunctions.pointValueFirst = (double)numericUpDownTest1.Value;
+                CommonFunctions.pointValueSecond = (double)numericUpDownTest2.Value;
                 CommonFunctions.countOfNewPoints = (int)numericUpDownCount.Value;
                 // Larger pointers make the projected points visible. Hiding the inputs resets them
                 // to size 1.

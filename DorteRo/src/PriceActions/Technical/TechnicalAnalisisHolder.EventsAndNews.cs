@@ -99,7 +99,7 @@ namespace DorteRo.PriceActions.Technical
         /// <summary>
         /// Data for display has been displayed.
         /// </summary>
-        private bool dataIsDisplayed = (bool)AdditionalServices.Default.GlobalDisplayData;
+        private bool dataIsDisplayed = AdditionalServices.Default.GlobalDisplayData;
         /// <summary>
         /// The dictionary of the displayed events. 
         /// </summary>
@@ -184,7 +184,7 @@ namespace DorteRo.PriceActions.Technical
 			{
 				// Prices use two decimals and no leading zero. For example, 12.5 is shown as
 				// 12.50.
-				fpSpreadDelta.Sheets[0].Cells[3, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[indLeftClose]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[3, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[indLeftClose]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -193,7 +193,7 @@ namespace DorteRo.PriceActions.Technical
 			if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > indLeftClose
 				&& CommonFunctions.ValidateValue((string)reqPriceHighValue[indLeftClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[3, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[indLeftClose]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[3, 3].Value = Convert.ToDouble((string)reqPriceHighValue[indLeftClose]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -202,7 +202,7 @@ namespace DorteRo.PriceActions.Technical
 			if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > indLeftClose
 				&& CommonFunctions.ValidateValue((string)reqPriceLowValue[indLeftClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[3, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[indLeftClose]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[3, 4].Value = Convert.ToDouble((string)reqPriceLowValue[indLeftClose]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -211,7 +211,7 @@ namespace DorteRo.PriceActions.Technical
 			if (reqValueClose.Length != 0 && reqValueClose.Length > indLeftClose
 				&& CommonFunctions.ValidateValue((string)reqValueClose[indLeftClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[3, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[indLeftClose]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[3, 5].Value = Convert.ToDouble((string)reqValueClose[indLeftClose]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -242,7 +242,7 @@ namespace DorteRo.PriceActions.Technical
 			if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > indRightClose
 				&& CommonFunctions.ValidateValue((string)reqPriceOpenValue[indRightClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[2, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[indRightClose]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[2, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[indRightClose]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -251,7 +251,7 @@ namespace DorteRo.PriceActions.Technical
 			if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > indRightClose
 				&& CommonFunctions.ValidateValue((string)reqPriceHighValue[indRightClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[2, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[indRightClose]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[2, 3].Value = Convert.ToDouble((string)reqPriceHighValue[indRightClose]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -260,7 +260,7 @@ namespace DorteRo.PriceActions.Technical
 			if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > indRightClose
 				&& CommonFunctions.ValidateValue((string)reqPriceLowValue[indRightClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[2, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[indRightClose]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[2, 4].Value = Convert.ToDouble((string)reqPriceLowValue[indRightClose]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -269,7 +269,7 @@ namespace DorteRo.PriceActions.Technical
             if (reqValueClose.Length != 0 && indRightClose < reqValueClose.Length
                 && CommonFunctions.ValidateValue((string)reqValueClose[indRightClose]["value"]))
             {
-                fpSpreadDelta.Sheets[0].Cells[2, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[indRightClose]["value"])).ToString("#.00");
+                fpSpreadDelta.Sheets[0].Cells[2, 5].Value = Convert.ToDouble((string)reqValueClose[indRightClose]["value"]).ToString("#.00");
             }
 			else
 			{
@@ -293,8 +293,8 @@ namespace DorteRo.PriceActions.Technical
 				&& CommonFunctions.ValidateValue((string)reqValueClose[indRightClose]["value"]) 
 				)
 			{
-				priceLeft = (double)Convert.ToDouble((string)reqValueClose[indLeftClose]["value"]);
-				priceRight = (double)Convert.ToDouble((string)reqValueClose[indRightClose]["value"]);
+				priceLeft = Convert.ToDouble((string)reqValueClose[indLeftClose]["value"]);
+				priceRight = Convert.ToDouble((string)reqValueClose[indRightClose]["value"]);
 				// The right (later) close is passed first and the left close second.
 				StockGrowth = CommonFunctions.CalculationOfRelativeGrowthInPercentage(priceRight, priceLeft);
 				fpSpreadDelta.Sheets[0].Cells[4, 1].Value = StockGrowth.ToString("#0.00");
@@ -326,8 +326,8 @@ namespace DorteRo.PriceActions.Technical
                     && CommonFunctions.ValidateValue((string)reqValueCloseSP500[indSP500ClosePriceRight]["value"])
                     )
                 {
-                    SP500PriceLeft = (double)Convert.ToDouble((string)reqValueCloseSP500[indSP500ClosePriceLeft]["value"]);
-                    SP500PriceRight = (double)Convert.ToDouble((string)reqValueCloseSP500[indSP500ClosePriceRight]["value"]);
+                    SP500PriceLeft = Convert.ToDouble((string)reqValueCloseSP500[indSP500ClosePriceLeft]["value"]);
+                    SP500PriceRight = Convert.ToDouble((string)reqValueCloseSP500[indSP500ClosePriceRight]["value"]);
                     SP500Growth = CommonFunctions.CalculationOfRelativeGrowthInPercentage(SP500PriceRight, SP500PriceLeft);
                     fpSpreadDelta.Sheets[0].Cells[4, 3].Value = SP500Growth.ToString("#0.00");
                     //Coloring the pos and neg values

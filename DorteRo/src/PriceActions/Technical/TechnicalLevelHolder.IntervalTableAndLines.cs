@@ -213,7 +213,7 @@ namespace DorteRo.PriceActions.Technical
 			}
 			if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqPriceOpenValue[indexForChangeInterval]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[3, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[indexForChangeInterval]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[3, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[indexForChangeInterval]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -221,7 +221,7 @@ namespace DorteRo.PriceActions.Technical
 			}
 			if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqPriceHighValue[indexForChangeInterval]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[3, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[indexForChangeInterval]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[3, 3].Value = Convert.ToDouble((string)reqPriceHighValue[indexForChangeInterval]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -229,7 +229,7 @@ namespace DorteRo.PriceActions.Technical
 			}
 			if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqPriceLowValue[indexForChangeInterval]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[3, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[indexForChangeInterval]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[3, 4].Value = Convert.ToDouble((string)reqPriceLowValue[indexForChangeInterval]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -237,7 +237,7 @@ namespace DorteRo.PriceActions.Technical
 			}
 			if (reqValueClose.Length != 0 && reqValueClose.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[3, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[indexForChangeInterval]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[3, 5].Value = Convert.ToDouble((string)reqValueClose[indexForChangeInterval]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -262,7 +262,7 @@ namespace DorteRo.PriceActions.Technical
 			}
 			if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqPriceOpenValue[indexForChangeInterval2]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[2, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[indexForChangeInterval2]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[2, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[indexForChangeInterval2]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -270,7 +270,7 @@ namespace DorteRo.PriceActions.Technical
 			}
 			if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqPriceHighValue[indexForChangeInterval2]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[2, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[indexForChangeInterval2]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[2, 3].Value = Convert.ToDouble((string)reqPriceHighValue[indexForChangeInterval2]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -278,7 +278,7 @@ namespace DorteRo.PriceActions.Technical
 			}
 			if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqPriceLowValue[indexForChangeInterval2]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[2, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[indexForChangeInterval2]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[2, 4].Value = Convert.ToDouble((string)reqPriceLowValue[indexForChangeInterval2]["value"]).ToString("#.00");
 			}
 			else
 			{
@@ -286,7 +286,7 @@ namespace DorteRo.PriceActions.Technical
 			}
 			if (reqValueClose.Length != 0 && reqValueClose.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval2]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[2, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[indexForChangeInterval2]["value"])).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[2, 5].Value = Convert.ToDouble((string)reqValueClose[indexForChangeInterval2]["value"]).ToString("#.00");
 			}
 			else
 			{
