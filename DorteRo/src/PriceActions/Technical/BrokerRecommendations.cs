@@ -2308,8 +2308,8 @@ namespace DorteRo.PriceActions.Technical
 			}
 
 			ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.Visible = whoI == whoIam.partOfCustomView || whoI == whoIam.partOfCustomViewOnDesignTime;
-			ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.AppearancesSmall.Appearance.Image = (int)viewState == 0 ? 1 : 0;
-			ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.ToolTipText = (int)viewState == 0 ? "View full screen" : "Switch to compact mode";
+			ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.AppearancesSmall.Appearance.Image = viewState == ViewState.isNormal ? 1 : 0;
+			ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.ToolTipText = viewState == ViewState.isNormal ? "View full screen" : "Switch to compact mode";
 
 			if (whoI == whoIam.partOfReport)
 			{
@@ -2352,7 +2352,7 @@ namespace DorteRo.PriceActions.Technical
 		{
 			this.Cursor = Cursors.WaitCursor;
 
-			if ((int)whoI == 0)
+			if (whoI == whoIam.regular)
 			{
 				mainForm.DisplayContext(key);
 			}
