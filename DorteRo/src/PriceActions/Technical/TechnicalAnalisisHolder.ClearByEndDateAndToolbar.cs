@@ -576,8 +576,8 @@ namespace DorteRo.PriceActions.Technical
             ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.Visible = (whoI == DorteRo.BaseControls.BaseHolderControl.whoIam.partOfCustomView) || (whoI == DorteRo.BaseControls.BaseHolderControl.whoIam.partOfCustomViewOnDesignTime);
             // Image index 1 is used in compact mode and 0 otherwise, matching the tooltip set
             // below.
-            ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.AppearancesSmall.Appearance.Image = ((int)viewState == (int)viewStates.compact) ? 1 : 0;
-            ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.ToolTipText = ((int)viewState == (int)viewStates.compact) ? "View full screen" : "Switch to compact mode";
+            ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.AppearancesSmall.Appearance.Image = (viewState == viewStates.compact) ? 1 : 0;
+            ToolbarsManager.Toolbars[0].Tools["Zoom"].SharedProps.ToolTipText = (viewState == viewStates.compact) ? "View full screen" : "Switch to compact mode";
             if (mainForm != null && action != null)
             {
                 ToolbarsManager.Toolbars[0].Tools["3"].SharedProps.ToolTipText = mainForm.navigationManagerForStockTickers.GetToolTipForLocalExplorer(action.path.Substring(0, Math.Min(7, action.path.Length)));
