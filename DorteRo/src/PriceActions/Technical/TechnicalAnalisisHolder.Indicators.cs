@@ -107,7 +107,7 @@ namespace DorteRo.PriceActions.Technical
                     List<double> close = new List<double>();
                     List<double> high = new List<double>();
                     List<double> low = new List<double>();
-                    int qwe = 0;
+                    int matchedCount = 0;
                     for (; i >= 0; i--)
                     {
                         sDate = (string)reqDate[i]["value"];
@@ -135,7 +135,7 @@ namespace DorteRo.PriceActions.Technical
                                             close.Add(Convert.ToDouble(cloVal));
                                             high.Add(Convert.ToDouble(highVal));
                                             low.Add(Convert.ToDouble(lowVal));
-                                            qwe++;
+                                            matchedCount++;
                                         }
                                         j = iHigh - 1;
                                         break;
@@ -171,10 +171,10 @@ namespace DorteRo.PriceActions.Technical
                             if (retCode == Core.RetCode.Success)
                             {
                                 j = 0;
-                                qwe = nEndIdx + 1;
+                                matchedCount = nEndIdx + 1;
                                 // The outputs start at outBegIdx in the aligned arrays, so dates
                                 // come from date1 at that offset.
-                                for (i = outBegIdx; i < qwe; i++)
+                                for (i = outBegIdx; i < matchedCount; i++)
                                 {
                                     if (j < outNBElement)
                                     {
@@ -261,7 +261,7 @@ namespace DorteRo.PriceActions.Technical
                     List<double> close = new List<double>();
                     List<double> high = new List<double>();
                     List<double> low = new List<double>();
-                    int qwe = 0;
+                    int matchedCount = 0;
                     for (; i >= 0; i--)
                     {
                         sDate = (string)reqDate[i]["value"];
@@ -281,7 +281,7 @@ namespace DorteRo.PriceActions.Technical
                                             close.Add(Convert.ToDouble(cloVal));
                                             high.Add(Convert.ToDouble(highVal));
                                             low.Add(Convert.ToDouble(lowVal));
-                                            qwe++;
+                                            matchedCount++;
                                         }
                                         j = iHigh - 1;
                                         break;
@@ -310,8 +310,8 @@ namespace DorteRo.PriceActions.Technical
                         if (retCode == Core.RetCode.Success)
                         {
                             j = 0;
-                            qwe = nEndIdx + 1;
-                            for (i = outBegIdx; i < qwe; i++)
+                            matchedCount = nEndIdx + 1;
+                            for (i = outBegIdx; i < matchedCount; i++)
                             {
                                 if (j < outNBElement)
                                 {
@@ -346,7 +346,7 @@ namespace DorteRo.PriceActions.Technical
                     List<double> close = new List<double>();
                     List<double> high = new List<double>();
                     List<double> low = new List<double>();
-                    int qwe = 0;
+                    int matchedCount = 0;
                     for (; i >= 0; i--)
                     {
                         sDate = (string)reqDate[i]["value"];
@@ -366,7 +366,7 @@ namespace DorteRo.PriceActions.Technical
                                             close.Add(Convert.ToDouble(cloVal));
                                             high.Add(Convert.ToDouble(highVal));
                                             low.Add(Convert.ToDouble(lowVal));
-                                            qwe++;
+                                            matchedCount++;
                                         }
                                         j = iHigh - 1;
                                         break;
@@ -395,8 +395,8 @@ namespace DorteRo.PriceActions.Technical
                         if (retCode == Core.RetCode.Success)
                         {
                             j = 0;
-                            qwe = nEndIdx + 1;
-                            for (i = outBegIdx; i < qwe; i++)
+                            matchedCount = nEndIdx + 1;
+                            for (i = outBegIdx; i < matchedCount; i++)
                             {
                                 if (j < outNBElement)
                                 {
