@@ -591,12 +591,12 @@ namespace DorteRo.PriceActions.Technical
 		/// </summary>
 		private void InitTitles() {
 
-			string railICKER = commonManagement.CommonFunctions.GetTickerName(context.ticker);
+			string tickerTitle = commonManagement.CommonFunctions.GetTickerName(context.ticker);
 
 			// The ticker is appended to the name only when the name does not already contain it,
 			// e.g. "Name (ABC)".
-			if (!railICKER.Contains(context.ticker)) { 
-				railICKER	= String.Format("{0} ({1})", commonManagement.CommonFunctions.GetTickerName(context.ticker), context.ticker);
+			if (!tickerTitle.Contains(context.ticker)) { 
+				tickerTitle	= String.Format("{0} ({1})", commonManagement.CommonFunctions.GetTickerName(context.ticker), context.ticker);
 			}
 
 			
@@ -633,7 +633,7 @@ namespace DorteRo.PriceActions.Technical
 			volumeCheckBox.Enabled = (topChart.Header.Lines[1].IndexOf("Indices") == -1);
 
 
-			line3.Title = railICKER;
+			line3.Title = tickerTitle;
 			line2.Title = "";
 			line1.Title = "Price " + GetFrequencyName();
 			line8.Title = "Previous Close Price";
