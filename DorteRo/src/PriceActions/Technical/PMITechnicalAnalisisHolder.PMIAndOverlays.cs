@@ -29,33 +29,33 @@ namespace DorteRo.PriceActions.Technical
             linePMI.CustomHorizAxis = axis4;
             linePMI.LinePen.Visible = false;
             linePMI.Pointer.Visible = false;
-            Color grnClr = Color.Yellow;
+            Color middleClr = Color.Yellow;
             Color redClr = Color.Red;
-            Color rzzClr = Color.Green;
+            Color greenClr = Color.Green;
             // Report output and the lightDefault palette use the same colour set, where the middle
             // bars are a blue tone rather than yellow.
             if (whoI == whoIam.partOfReport)
             {
                 UpBar.Pen.Color = redClr;
-                grnClr = Color.FromArgb(112, 112, 255);
-                midlleBarPlus.Pen.Color = grnClr;
-                midlleBarMinus.Pen.Color = grnClr;
-                buttomBar.Pen.Color = rzzClr;
+                middleClr = Color.FromArgb(112, 112, 255);
+                midlleBarPlus.Pen.Color = middleClr;
+                midlleBarMinus.Pen.Color = middleClr;
+                buttomBar.Pen.Color = greenClr;
             }
             else if (CommonFunctions.commonPalete.paletteName == "lightDefault")
             {
                 UpBar.Pen.Color = redClr;
-                grnClr = Color.FromArgb(112, 112, 255);
-                midlleBarPlus.Pen.Color = grnClr;
-                midlleBarMinus.Pen.Color = grnClr;
-                buttomBar.Pen.Color = rzzClr;
+                middleClr = Color.FromArgb(112, 112, 255);
+                midlleBarPlus.Pen.Color = middleClr;
+                midlleBarMinus.Pen.Color = middleClr;
+                buttomBar.Pen.Color = greenClr;
             }
             else
             {
                 UpBar.Pen.Color = redClr;
-                midlleBarPlus.Pen.Color = grnClr;
-                midlleBarMinus.Pen.Color = grnClr;
-                buttomBar.Pen.Color = rzzClr;
+                midlleBarPlus.Pen.Color = middleClr;
+                midlleBarMinus.Pen.Color = middleClr;
+                buttomBar.Pen.Color = greenClr;
             }
             // Series are cleared before refilling so a redraw does not append onto points from an
             // earlier call.
@@ -362,34 +362,34 @@ namespace DorteRo.PriceActions.Technical
                                 if (valPMI > koeff)
                                 {
                                     UpBar.Add(linePMIOjbShortTernMov.XValues[i], valPMI - koeff, redClr);
-                                    midlleBarPlus.Add(linePMIOjbShortTernMov.XValues[i], koeff, grnClr);
+                                    midlleBarPlus.Add(linePMIOjbShortTernMov.XValues[i], koeff, middleClr);
                                 }
                                 else if (valPMI > 0.0)
                                 {
                                     // A tiny opposite value keeps one point per date on each
                                     // stacked series, so the bars stay aligned by index.
-                                    UpBar.Add(linePMIOjbShortTernMov.XValues[i], -0.000001, grnClr);
-                                    midlleBarPlus.Add(linePMIOjbShortTernMov.XValues[i], valPMI, grnClr);
+                                    UpBar.Add(linePMIOjbShortTernMov.XValues[i], -0.000001, middleClr);
+                                    midlleBarPlus.Add(linePMIOjbShortTernMov.XValues[i], valPMI, middleClr);
                                 }
                                 else
                                 {
-                                    UpBar.Add(linePMIOjbShortTernMov.XValues[i], valPMI, grnClr);
-                                    midlleBarPlus.Add(linePMIOjbShortTernMov.XValues[i], valPMI, grnClr);
+                                    UpBar.Add(linePMIOjbShortTernMov.XValues[i], valPMI, middleClr);
+                                    midlleBarPlus.Add(linePMIOjbShortTernMov.XValues[i], valPMI, middleClr);
                                 }
                             }
                             else
                             {
                                 if (valPMI < -koeff)
                                 {
-                                    buttomBar.Add(linePMIOjbShortTernMov.XValues[i], valPMI + koeff, rzzClr);
-                                    midlleBarMinus.Add(linePMIOjbShortTernMov.XValues[i], -koeff, grnClr);
+                                    buttomBar.Add(linePMIOjbShortTernMov.XValues[i], valPMI + koeff, greenClr);
+                                    midlleBarMinus.Add(linePMIOjbShortTernMov.XValues[i], -koeff, middleClr);
                                 }
                                 else if (valPMI < 0.0)
                                 {
                                     // This tiny positive placeholder keeps the bottom series
                                     // aligned with the negative middle series.
-                                    buttomBar.Add(linePMIOjbShortTernMov.XValues[i], 0.000001, grnClr);
-                                    midlleBarMinus.Add(linePMIOjbShortTernMov.XValues[i], valPMI, grnClr);
+                                    buttomBar.Add(linePMIOjbShortTernMov.XValues[i], 0.000001, middleClr);
+                                    midlleBarMinus.Add(linePMIOjbShortTernMov.XValues[i], valPMI, middleClr);
                                 }
                             }
                         }
