@@ -271,8 +271,8 @@ namespace DorteRo.PriceActions.Technical
                     // "View" is shown only inside a report. Its first three drop-down items are
                     // assumed to be header, legend and 90° bottom labels, in that order, and are
                     // cast to ToolStripMenuItem.
-                    bool salg = whoI == whoIam.partOfReport;
-                    contextMenuStripChart.Items[i].Visible = salg ? true : false;
+                    bool isPartOfReport = whoI == whoIam.partOfReport;
+                    contextMenuStripChart.Items[i].Visible = isPartOfReport ? true : false;
 
                     if (whoI == whoIam.partOfReport)
                     {
