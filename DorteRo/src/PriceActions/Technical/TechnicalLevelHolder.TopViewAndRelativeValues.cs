@@ -660,7 +660,7 @@ namespace DorteRo.PriceActions.Technical
             int minLength = drH11.Length;
             string sV0 = null;
             string sV1 = null;
-            int nJj = startIndex;
+            int compareIndex = startIndex;
             string lookFor = null;
             for (int i = 0; i < minLength; i++)
             {
@@ -673,14 +673,14 @@ namespace DorteRo.PriceActions.Technical
                     // The first match is searched from the comparison start index. Later searches
                     // resume from the last match, so both series must be sorted by date in the
                     // same order for the forward scan to find later dates.
-                    if (nJj == startIndex) { nJj = CommonFunctions.GetIndexForCalculateRelativeFast(lookFor, drH22, startIndex); }
-                    else if (nJj != -1)
+                    if (compareIndex == startIndex) { compareIndex = CommonFunctions.GetIndexForCalculateRelativeFast(lookFor, drH22, startIndex); }
+                    else if (compareIndex != -1)
                     {
-                        // Once a lookup returns -1, nJj stays -1 and no further relative rows are
+                        // Once a lookup returns -1, compareIndex stays -1 and no further relative rows are
                         // added for the rest of the loop.
-                        nJj = CommonFunctions.GetIndexForCalculateRelativeFast(lookFor, drH22, nJj);
+                        compareIndex = CommonFunctions.GetIndexForCalculateRelativeFast(lookFor, drH22, compareIndex);
                     }
-                    if (nJj != -1)
+                    if (compareIndex != -1)
                     {
                         // The row is added as "N/A" before the values are checked, so every
                         // matched date gets a row even when either value fails validation.
@@ -690,7 +690,7 @@ namespace DorteRo.PriceActions.Technical
                         tblRelative.Rows.Add(dr1);
                         //take the values - subst and - divide
                         sV0 = (string)drH3[i]["value"];
-                        sV1 = (string)vl3[nJj]["value"];
+                        sV1 = (string)vl3[compareIndex]["value"];
                         if (CommonFunctions.ValidateValue(sV0))
                         {
                             if (CommonFunctions.ValidateValue(sV1))
