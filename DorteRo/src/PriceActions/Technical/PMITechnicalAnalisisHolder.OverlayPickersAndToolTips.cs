@@ -76,9 +76,7 @@ namespace DorteRo.PriceActions.Technical
 		/// </summary>
 		private string FormatValueByState(string value)
 		{
-			string resVal;
-			resVal = value;
-			return resVal;
+			return value;
 		}
 		/// <summary>
 		/// Rebuilds the price, overlay and indicator state from the combo-box positions. Each case

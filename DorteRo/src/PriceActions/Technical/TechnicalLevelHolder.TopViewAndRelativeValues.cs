@@ -732,8 +732,7 @@ namespace DorteRo.PriceActions.Technical
         /// </summary>
         private bool NeedRelative()
         {
-            bool bRel = holderTopState == HolderTopState.hsLineRelative;
-            return bRel;
+            return holderTopState == HolderTopState.hsLineRelative;
         }
 
 
