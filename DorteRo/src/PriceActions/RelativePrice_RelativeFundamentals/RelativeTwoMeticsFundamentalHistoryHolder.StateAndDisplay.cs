@@ -22,11 +22,12 @@ using Steema.TeeChart.Drawing;
 namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 {
 	/// <summary>
-	/// Members this holder calls that stand in a sibling holder of the same family; joined here.
+	/// Axis captions, requests, state and display of the holder, written as in its sibling
+	/// RelativeFundamentalHistoryHolder.
 	/// </summary>
 	public partial class RelativeTwoMeticsFundamentalHistoryHolder
 	{
-		// Joined from RelativeFundamentalHistoryHolder (RelativeFundamentalHistoryHolder.2.cs)
+		// As in RelativeFundamentalHistoryHolder
         private void CorrectAxesLebels()
         {
             pageNumber2.Shape.Visible = false;
@@ -69,7 +70,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             this.HideDisplayLabelOnAxes();
         }
 
-		// Joined from RelativeFundamentalHistoryHolder (RelativeFundamentalHistoryHolder.2.cs)
+		// As in RelativeFundamentalHistoryHolder
 
         private void InitRequests(string initStateKey)
         {
@@ -96,8 +97,8 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 				whoI == whoIam.partOfReport);
 		}
 
-		// Joined from RelativeFundamentalHistoryHolder (RelativeFundamentalHistoryHolder.2.cs): the holder's
-		// InitState, Display, RefreshByContext and DoDisplay, which ask for the two metrics and draw them.
+		// As in RelativeFundamentalHistoryHolder: the holder's InitState, Display, RefreshByContext
+		// and DoDisplay, which ask for the two metrics and draw them.
 		public override void InitState(ActionDescription ad)
 		{
 			this.line1.Clear();
