@@ -293,14 +293,14 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 return;
             }
 
-            string agr = null;
-            string sec = null;
-            string sic = null;
-            string ind = null;
+            string dorveraSectorIndex = null;
+            string dorveraMindIndex = null;
+            string dorveraXIndIndex = null;
+            string gSectorIndex = null;
 
             // The classification values are filled by reference and may stay null. They are passed
             // through unchanged to the statistics panel.
-            CommonFunctions.GetDorveraCalsification(this, ref agr, ref sec, ref sic, ref ind);
+            CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 
             bool isAgr = CommonFunctions.ItIsAgrCompare(context, requestManager);
 
@@ -324,7 +324,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 isAgr,
                 false,
                 context, locationOfMouseInChart,
-                context.compareCode, agr, sec, sic, ind,
+                context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex,
                  KeyStatsCommonRequest.Frequency.monthly, null,
                     null,
                     requestRowsD, requestRowsV,

@@ -496,12 +496,12 @@ namespace DorteRo.PriceActions.FundamentalHistory
             if (!line2.Active)
                 return;
 
-            string dorveraCompareCountry = null;
-            string dorveraCompareCurrency = null;
-            string dorveraCompareTicker = null;
-            string dorveraCompareExchange = null;
+            string dorveraSectorIndex = null;
+            string dorveraMindIndex = null;
+            string dorveraXIndIndex = null;
+            string gSectorIndex = null;
 
-            CommonFunctions.GetDorveraCalsification(this, ref dorveraCompareCountry, ref dorveraCompareCurrency, ref dorveraCompareTicker, ref dorveraCompareExchange);
+            CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
             // Only the comparison line passes the compare code, the classification fields and the
             // aggregate flag.
             bool itIsAgrCompare = CommonFunctions.ItIsAgrCompare(context, requestManager);
@@ -513,10 +513,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 context,
                 locationOfMouseInChart,
                 context.compareCode,
-                dorveraCompareCountry,
-                dorveraCompareCurrency,
-                dorveraCompareTicker,
-                dorveraCompareExchange,
+                dorveraSectorIndex,
+                dorveraMindIndex,
+                dorveraXIndIndex,
+                gSectorIndex,
                 KeyStatsCommonRequest.Frequency.none,
                 null,
                 null,

@@ -311,12 +311,12 @@ namespace DorteRo.PriceActions.FundamentalHistory
         {
             if (line2.Active)
             {
-                string dorveraRankNum = null;
-                string styleScoresObj = null;
-                string headlineLACaptionTermsAry = null;
-                string heatedTopicsObj = null;
+                string dorveraSectorIndex = null;
+                string dorveraMindIndex = null;
+                string dorveraXIndIndex = null;
+                string gSectorIndex = null;
 
-                CommonFunctions.GetDorveraCalsification(this, ref dorveraRankNum, ref styleScoresObj, ref headlineLACaptionTermsAry, ref heatedTopicsObj);
+                CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 
                 bool itIsAgrCompare = CommonFunctions.ItIsAgrCompare(context, requestManager);
 
@@ -326,7 +326,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 rowsTableV = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
 
                 seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, itIsAgrCompare, false, context, locationOfMouseInChart,
-                    context.compareCode, dorveraRankNum, styleScoresObj, headlineLACaptionTermsAry, heatedTopicsObj, KeyStatsCommonRequest.Frequency.monthly, null, null, rowsTableD, rowsTableV, false, null, context.compareTicker);
+                    context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, KeyStatsCommonRequest.Frequency.monthly, null, null, rowsTableD, rowsTableV, false, null, context.compareTicker);
             }
         }
 
@@ -366,12 +366,12 @@ namespace DorteRo.PriceActions.FundamentalHistory
             if (!line9.Active)
                 return;
 
-            string dorveraRankNum = null;
-            string styleScoresObj = null;
-            string headlineLACaptionTermsAry = null;
-            string heatedTopicsObj = null;
+            string dorveraSectorIndex = null;
+            string dorveraMindIndex = null;
+            string dorveraXIndIndex = null;
+            string gSectorIndex = null;
 
-            CommonFunctions.GetDorveraCalsification(this, ref dorveraRankNum, ref styleScoresObj, ref headlineLACaptionTermsAry, ref heatedTopicsObj);
+            CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 
             bool itIsAgrCompare = CommonFunctions.ItIsAgrCompare(context, requestManager);
 
@@ -386,7 +386,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
             }
 
             seriesStatistics.FillStatisticsInfoToSpread(topChart, line9, itIsAgrCompare, false, context, locationOfMouseInChart,
-                context.compareCode, dorveraRankNum, styleScoresObj, headlineLACaptionTermsAry, heatedTopicsObj, KeyStatsCommonRequest.Frequency.monthly, null, null, rowsTableD, rowsTableV, false, null, context.compareTicker);
+                context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, KeyStatsCommonRequest.Frequency.monthly, null, null, rowsTableD, rowsTableV, false, null, context.compareTicker);
         }
 
         public void FillStatistics()

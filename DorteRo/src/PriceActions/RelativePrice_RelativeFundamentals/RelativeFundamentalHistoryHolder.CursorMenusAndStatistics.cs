@@ -510,15 +510,15 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 				return;
 			// Only the comparison series carry classification scores and the comparison ticker.
 			// Base series pass nulls.
-			string valuation = null;
-			string timelinessValue = null;
-			string vgmScore = null;
-			string largeZScore = null;
-			DorteRo.commonManagement.CommonFunctions.GetDorveraCalsification(this, ref valuation, ref timelinessValue, ref vgmScore, ref largeZScore);
+			string dorveraSectorIndex = null;
+			string dorveraMindIndex = null;
+			string dorveraXIndIndex = null;
+			string gSectorIndex = null;
+			DorteRo.commonManagement.CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 			bool itIsAgrCompare = DorteRo.commonManagement.CommonFunctions.ItIsAgrCompare(this.context, this.requestManager);
 
 			seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, itIsAgrCompare, false, this.context, locationOfMouseInChart,
-				context.compareCode, valuation, timelinessValue, vgmScore, largeZScore, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
+				context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
 		}
 		private void AddLine3()
 		{
@@ -538,14 +538,14 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		{
 			if(!line8.Active)
 				return;
-			string valuation = null;
-			string timelinessValue = null;
-			string vgmScore = null;
-			string largeZScore = null;
-			DorteRo.commonManagement.CommonFunctions.GetDorveraCalsification(this, ref valuation, ref timelinessValue, ref vgmScore, ref largeZScore);
+			string dorveraSectorIndex = null;
+			string dorveraMindIndex = null;
+			string dorveraXIndIndex = null;
+			string gSectorIndex = null;
+			DorteRo.commonManagement.CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 			bool itIsAgrCompare = DorteRo.commonManagement.CommonFunctions.ItIsAgrCompare(this.context, this.requestManager);
 			seriesStatistics.FillStatisticsInfoToSpread(topChart, line8, itIsAgrCompare, false, this.context, locationOfMouseInChart,
-				context.compareCode, valuation, timelinessValue, vgmScore, largeZScore, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
+				context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
 		}
 		private void AddLine9()
 		{

@@ -472,13 +472,13 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			{
 				// These ref strings stay null unless GetDorveraCalsification fills them. They are
 				// passed on as the comparison company's classification.
-				string strEarnRevVisibility = null;
-				string positionInOurGroup = null;
-				string positionInTheMarket = null;
-				string epsRevisionTrend = null;
-				CommonFunctions.GetDorveraCalsification(this, ref strEarnRevVisibility, ref positionInOurGroup, ref positionInTheMarket, ref epsRevisionTrend);
+				string dorveraSectorIndex = null;
+				string dorveraMindIndex = null;
+				string dorveraXIndIndex = null;
+				string gSectorIndex = null;
+				CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 				bool isAgrCompareMode = CommonFunctions.ItIsAgrCompare(context, requestManager);
-				seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, isAgrCompareMode, false, context, locationOfMouseInChart, context.compareCode, strEarnRevVisibility, positionInOurGroup, positionInTheMarket, epsRevisionTrend, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
+				seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, isAgrCompareMode, false, context, locationOfMouseInChart, context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
 			}
 		}
 
@@ -502,13 +502,13 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		{
 			if (line8.Active)
 			{
-				string strEarnRevVisibility = null;
-				string positionInOurGroup = null;
-				string positionInTheMarket = null;
-				string epsRevisionTrend = null;
-				CommonFunctions.GetDorveraCalsification(this, ref strEarnRevVisibility, ref positionInOurGroup, ref positionInTheMarket, ref epsRevisionTrend);
+				string dorveraSectorIndex = null;
+				string dorveraMindIndex = null;
+				string dorveraXIndIndex = null;
+				string gSectorIndex = null;
+				CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 				bool isAgrCompareMode = CommonFunctions.ItIsAgrCompare(context, requestManager);
-				seriesStatistics.FillStatisticsInfoToSpread(topChart, line8, isAgrCompareMode, false, context, locationOfMouseInChart, context.compareCode, strEarnRevVisibility, positionInOurGroup, positionInTheMarket, epsRevisionTrend, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
+				seriesStatistics.FillStatisticsInfoToSpread(topChart, line8, isAgrCompareMode, false, context, locationOfMouseInChart, context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
 			}
 		}
 

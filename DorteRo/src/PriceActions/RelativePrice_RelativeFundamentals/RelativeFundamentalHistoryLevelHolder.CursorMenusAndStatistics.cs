@@ -401,17 +401,17 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             if (!line2.Active)
                 return;
 
-            string calculationType = null;
-            string action = null;
-            string title = null;
-            string frequency = null;
+            string dorveraSectorIndex = null;
+            string dorveraMindIndex = null;
+            string dorveraXIndIndex = null;
+            string gSectorIndex = null;
 
             // The comparison statistics need the classification values and the group flag. These
             // are fetched each time they are used, not cached.
-            CommonFunctions.GetDorveraCalsification(this, ref calculationType, ref action, ref title, ref frequency);
+            CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 
             bool group = CommonFunctions.ItIsAgrCompare(context, requestManager);
-            seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, group, false, context, locationOfMouseInChart, context.compareCode, calculationType, action, title, frequency, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
+            seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, group, false, context, locationOfMouseInChart, context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
         }
 
         void AddLine3()
@@ -435,15 +435,15 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             if (!line8.Active)
                 return;
 
-            string calculationType = null;
-            string action = null;
-            string title = null;
-            string frequency = null;
+            string dorveraSectorIndex = null;
+            string dorveraMindIndex = null;
+            string dorveraXIndIndex = null;
+            string gSectorIndex = null;
 
-            CommonFunctions.GetDorveraCalsification(this, ref calculationType, ref action, ref title, ref frequency);
+            CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 
             bool group = CommonFunctions.ItIsAgrCompare(context, requestManager);
-            seriesStatistics.FillStatisticsInfoToSpread(topChart, line8, group, false, context, locationOfMouseInChart, context.compareCode, calculationType, action, title, frequency, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
+            seriesStatistics.FillStatisticsInfoToSpread(topChart, line8, group, false, context, locationOfMouseInChart, context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
         }
 
         void AddLine9()

@@ -486,21 +486,21 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 
 		private void AddLine2()
 		{
-			// The rank values are filled by reference only for the comparison series; the ticker
+			// The classification values are filled by reference only for the comparison series; the ticker
 			// and third series pass nulls.
-			string valueDorveraRank = null;
-			string valuevalueDorveraRankSt2 = null;
-			string valueDorveraIndustryRank = null;
-			string valueDorveraSectorRank = null;
+			string dorveraSectorIndex = null;
+			string dorveraMindIndex = null;
+			string dorveraXIndIndex = null;
+			string gSectorIndex = null;
 
 			if (!line2.Active)
 				return;
 
-			CommonFunctions.GetDorveraCalsification(this, ref valueDorveraRank, ref valuevalueDorveraRankSt2, ref valueDorveraIndustryRank, ref valueDorveraSectorRank);
+			CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 
 			bool itIsCompAgrg = CommonFunctions.ItIsAgrCompare(context, this.requestManager);
 
-			seriesStatistics.FillStatisticsInfoToSpread(this.topChart, line2, itIsCompAgrg, false,  context,  locationOfMouseInChart, context.compareCode, valueDorveraRank, valuevalueDorveraRankSt2, valueDorveraIndustryRank, valueDorveraSectorRank, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
+			seriesStatistics.FillStatisticsInfoToSpread(this.topChart, line2, itIsCompAgrg, false,  context,  locationOfMouseInChart, context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
 		}
 
 		private void AddLine3()
@@ -524,19 +524,19 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 
 		private void AddLine8()
 		{
-			string valueDorveraRank = null;
-			string valuevalueDorveraRankSt2 = null;
-			string valueDorveraIndustryRank = null;
-			string valueDorveraSectorRank = null;
+			string dorveraSectorIndex = null;
+			string dorveraMindIndex = null;
+			string dorveraXIndIndex = null;
+			string gSectorIndex = null;
 
 			if (!line8.Active)
 				return;
 
-			CommonFunctions.GetDorveraCalsification(this, ref valueDorveraRank, ref valuevalueDorveraRankSt2, ref valueDorveraIndustryRank, ref valueDorveraSectorRank);
+			CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 
 			bool itIsCompAgrg = CommonFunctions.ItIsAgrCompare(context, this.requestManager);
 
-			seriesStatistics.FillStatisticsInfoToSpread(this.topChart, line8, itIsCompAgrg, false,  context,  locationOfMouseInChart, context.compareCode, valueDorveraRank, valuevalueDorveraRankSt2, valueDorveraIndustryRank, valueDorveraSectorRank, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
+			seriesStatistics.FillStatisticsInfoToSpread(this.topChart, line8, itIsCompAgrg, false,  context,  locationOfMouseInChart, context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
 		}
 
 		private void AddLine9()

@@ -533,17 +533,17 @@ namespace DorteRo.PriceActions.ValuationHistory
 		{
 			if (!line2.Active) return;
 
-			string dorveraIndustryCode = null;
-			string dorveraSectorCode = null;
-			string dorveraSectorDescr = null;
-			string dorveraIndustryDescr = null;
+			string dorveraSectorIndex = null;
+			string dorveraMindIndex = null;
+			string dorveraXIndIndex = null;
+			string gSectorIndex = null;
 
-			CommonFunctions.GetDorveraCalsification(this, ref dorveraIndustryCode, ref dorveraSectorCode, ref dorveraSectorDescr, ref dorveraIndustryDescr);
+			CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 
 			bool inAgregateOrCompare = CommonFunctions.ItIsAgrCompare(context, requestManager);
 
 			seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, inAgregateOrCompare, false, context, locationOfMouseInChart, 
-				context.compareCode, dorveraIndustryCode, dorveraSectorCode, dorveraSectorDescr, dorveraIndustryDescr, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, action, context.compareTicker);
+				context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, action, context.compareTicker);
 		}
 		
 		/// <summary>
