@@ -52,10 +52,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
 			int q3month = 9;
 			int q4month = 12;
 
-			int firstMonth = 12;
+			int lastFiscalMonth = 12;
 
 			DateTime dateOfValue = DateTime.Now;
-			CommonFunctions.CalculateFiscalQuoters(this, ref firstMonth, out col0Name, out col1Name, out col2Name, out col3Name, ref q1month, ref q2month, ref q3month, ref q4month);
+			CommonFunctions.CalculateFiscalQuoters(this, ref lastFiscalMonth, out col0Name, out col1Name, out col2Name, out col3Name, ref q1month, ref q2month, ref q3month, ref q4month);
 
 			fpSpread1.Sheets[0].OperationMode = FarPoint.Win.Spread.OperationMode.Normal;
 			fpSpread1.Sheets[0].FrozenColumnCount = 0;
@@ -73,8 +73,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
 			// The window extends one fiscal year past each end of the base/end range so that
 			// partial years at both edges still get a column.
-			DateTime firstVisible = CommonFunctions.GetEndOfFiscalYear(baseDate.AddYears(-yearShift), firstMonth);
-			DateTime lastVisible = CommonFunctions.GetEndOfFiscalYear(endDate.AddYears(yearShift), firstMonth);
+			DateTime firstVisible = CommonFunctions.GetEndOfFiscalYear(baseDate.AddYears(-yearShift), lastFiscalMonth);
+			DateTime lastVisible = CommonFunctions.GetEndOfFiscalYear(endDate.AddYears(yearShift), lastFiscalMonth);
 
 			int skip = 0;
 			// The early sentinel date makes the first in-window fiscal year always count as new.
@@ -107,7 +107,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 				if (CommonFunctions.ValidateDate(reqKey))
 					dateOfValue = Convert.ToDateTime(reqKey);
 
-				currentEndDT = CommonFunctions.GetEndOfFiscalYear(dateOfValue, firstMonth);
+				currentEndDT = CommonFunctions.GetEndOfFiscalYear(dateOfValue, lastFiscalMonth);
 
 				if ((DateTime.Compare(currentEndDT, firstVisible) >= 0 &&
 						DateTime.Compare(currentEndDT, lastVisible) <= 0) &&
@@ -153,7 +153,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 						if (CommonFunctions.ValidateDate(reqKey))
 							dateOfValue = Convert.ToDateTime(reqKey);
 
-						currentEndDT = CommonFunctions.GetEndOfFiscalYear(dateOfValue, firstMonth);
+						currentEndDT = CommonFunctions.GetEndOfFiscalYear(dateOfValue, lastFiscalMonth);
 						if ((DateTime.Compare(currentEndDT, firstVisible) >= 0 &&
 								DateTime.Compare(currentEndDT, lastVisible) <= 0))
 						{

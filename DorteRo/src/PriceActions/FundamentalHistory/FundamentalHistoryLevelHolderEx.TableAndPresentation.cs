@@ -54,19 +54,19 @@ namespace DorteRo.PriceActions.FundamentalHistory
             // column k + 2. With 100 slots, more than about 100 shown years would run past the end
             // of the array.
             double[] fYearsSum = new double[100];
-            string Q1azhd = null;
-            string Q2azhd = null;
-            string Q3azhd = null;
-            string Q4azhd = null;
+            string q1Name = null;
+            string q2Name = null;
+            string q3Name = null;
+            string q4Name = null;
 
-            int Q1azh = 3;
-            int Q2azh = 6;
-            int Q3azh = 9;
-            int Q4azh = 12;
+            int q1month = 3;
+            int q2month = 6;
+            int q3month = 9;
+            int q4month = 12;
 
             int fiscalMonthMain = 12;
             DateTime dt = DateTime.Now;
-            CommonFunctions.CalculateFiscalQuoters(this, ref fiscalMonthMain, out Q1azhd, out Q2azhd, out Q3azhd, out Q4azhd, ref Q1azh, ref Q2azh, ref Q3azh, ref Q4azh);
+            CommonFunctions.CalculateFiscalQuoters(this, ref fiscalMonthMain, out q1Name, out q2Name, out q3Name, out q4Name, ref q1month, ref q2month, ref q3month, ref q4month);
 
             fpSpread1.Sheets[0].OperationMode = FarPoint.Win.Spread.OperationMode.Normal;
             fpSpread1.Sheets[0].FrozenColumnCount = 0;
@@ -74,10 +74,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
             fpSpread1.Sheets[0].Cells[0, 0].Value = "Fiscal Year";
             fpSpread1.Sheets[0].Cells[1, 0].Value = "Yr. Avg";
             fpSpread1.Sheets[0].Cells[2, 0].Value = "Y(n)-Y(n-1)";
-            fpSpread1.Sheets[0].Cells[3, 0].Value = Q1azhd;
-            fpSpread1.Sheets[0].Cells[4, 0].Value = Q2azhd;
-            fpSpread1.Sheets[0].Cells[5, 0].Value = Q3azhd;
-            fpSpread1.Sheets[0].Cells[6, 0].Value = Q4azhd;
+            fpSpread1.Sheets[0].Cells[3, 0].Value = q1Name;
+            fpSpread1.Sheets[0].Cells[4, 0].Value = q2Name;
+            fpSpread1.Sheets[0].Cells[5, 0].Value = q3Name;
+            fpSpread1.Sheets[0].Cells[6, 0].Value = q4Name;
 
 
             // The lower bound reaches back one extra year, so that the first shown year can still
@@ -206,10 +206,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
                         // A row is placed in a quarter row (3 to 6) by matching its month against
                         // the fiscal quarter-end months; rows in other months are left out of both
                         // the table and the average.
-                        if (dt.Month == Q1azh) { index = 3; }
-                        if (dt.Month == Q2azh) { index = 4; }
-                        if (dt.Month == Q3azh) { index = 5; }
-                        if (dt.Month == Q4azh) { index = 6; }
+                        if (dt.Month == q1month) { index = 3; }
+                        if (dt.Month == q2month) { index = 4; }
+                        if (dt.Month == q3month) { index = 5; }
+                        if (dt.Month == q4month) { index = 6; }
 
                         if (index != -1)
                         {
