@@ -50,9 +50,9 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                             line8.Active = false;
                             line9.Active = false;
                             line10.Active = false;
-                            string ttttName = CommonFunctions.GetTickerName(context.ticker);
-                            if (!ttttName.Contains(context.ticker)) ttttName = String.Format("{0} ({1})", CommonFunctions.GetTickerName(context.ticker), context.ticker);
-                            this.topChart.Header.Lines[1] = ttttName;
+                            string tickerName = CommonFunctions.GetTickerName(context.ticker);
+                            if (!tickerName.Contains(context.ticker)) tickerName = String.Format("{0} ({1})", CommonFunctions.GetTickerName(context.ticker), context.ticker);
+                            this.topChart.Header.Lines[1] = tickerName;
                             return;
                         }
                         break;
