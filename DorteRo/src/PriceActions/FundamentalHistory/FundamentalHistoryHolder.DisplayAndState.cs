@@ -397,13 +397,13 @@ namespace DorteRo.PriceActions.FundamentalHistory
 				// append into an earlier file even though the writer opens in append mode.
 				string tempFile = string.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", ConstantsHolder.userRootDir,
 					action.initStateKey, context.ticker, context.compareCode, context.compareTicker, DateTime.Now.Ticks.ToString());
-				// Despite its name this is ASCII, so characters outside ASCII are written as '?'.
-				System.Text.Encoding unicode = new System.Text.ASCIIEncoding();
+				// Characters outside ASCII are written as '?'.
+				System.Text.Encoding ascii = new System.Text.ASCIIEncoding();
 				System.Text.StringBuilder textBuffer = new System.Text.StringBuilder();
 				// Spaces are removed from the file name (the user root directory is kept), so
 				// the file is created and opened under the same space-free name.
 				tempFile = Path.Combine(Path.GetDirectoryName(tempFile), Path.GetFileName(tempFile).Replace(" ", ""));
-				using (StreamWriter exportWriter = new StreamWriter(tempFile, true, unicode))
+				using (StreamWriter exportWriter = new StreamWriter(tempFile, true, ascii))
 				{
 					//--- write header lines ---
 					AddDataToExcel(exportWriter);

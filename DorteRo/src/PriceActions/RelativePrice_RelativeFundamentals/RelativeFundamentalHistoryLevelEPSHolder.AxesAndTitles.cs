@@ -164,9 +164,9 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 				string resFile = string.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv",
 					ConstantsHolder.userRootDir, action.initStateKey, context.ticker, context.compareCode, context.compareTicker, DateTime.Now.Ticks.ToString());
 
-				// The variable is named utf8, but the writer uses ASCIIEncoding, so characters
-				// outside ASCII in titles or names are written as '?'.
-				System.Text.Encoding utf8 = new System.Text.ASCIIEncoding();
+				// The writer uses ASCIIEncoding, so characters outside ASCII in titles or names
+				// are written as '?'.
+				System.Text.Encoding ascii = new System.Text.ASCIIEncoding();
 
 				// Every space is stripped from the file name; any spaces in userRootDir are
 				// kept, so the file is written to the existing folder.
@@ -174,7 +174,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 
 				// The file is opened in append mode. The Ticks suffix keeps the name distinct on
 				// each call, so the file normally starts empty.
-				using (StreamWriter frmOut = new StreamWriter(resFile, true, utf8))
+				using (StreamWriter frmOut = new StreamWriter(resFile, true, ascii))
 				{
 					AddDataToExcel(frmOut);
 
