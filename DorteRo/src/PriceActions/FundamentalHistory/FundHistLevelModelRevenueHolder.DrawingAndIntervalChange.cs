@@ -230,7 +230,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 this.cursorToolIntervalLeft.Active = true;
                 rightCursorData = line1.MaxXValue();// Current last value
                 cursorToolIntervalRight.XValue = rightCursorData;
-                leftCursorData = (double)line1.MinXValue() + ((double)(line1.MaxXValue() - line1.MinXValue()) / 2.0);
+                leftCursorData = line1.MinXValue() + ((line1.MaxXValue() - line1.MinXValue()) / 2.0);
                 cursorToolIntervalLeft.XValue = leftCursorData;
             }
 

@@ -68,8 +68,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 // consensus key.
                 if ((int)this.magnifyState != (int)Magnify.Default || currentRegion == ClickedRegion.all)
                 {
-                    DateTime beg = Utils.DateTime((double)magnifyBeginDate);
-                    DateTime end = Utils.DateTime((double)magnifyEndDate);
+                    DateTime beg = Utils.DateTime(magnifyBeginDate);
+                    DateTime end = Utils.DateTime(magnifyEndDate);
 
                     bool hasRemove1 = requestManager.ClearDataByMinMaxDate(beg, end, keyFirstPart, keyFirstPart, "tkrFakeCell");
                     bool hasRemove2 = requestManager.ClearDataByMinMaxDate(beg, end, keyFirstPart, keyFirstPart, "cmpFakeCell");

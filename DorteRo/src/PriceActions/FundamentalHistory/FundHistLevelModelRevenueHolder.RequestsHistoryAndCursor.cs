@@ -784,7 +784,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
             if (this.topChart.Header.Lines[1].IndexOf("relative to") != -1 || !isPercent)
                 return fixValue.ToString("#0.##");
 
-            return string.Format("{0}%", ((double)(fixValue * 100)).ToString("#0.##"));
+            return string.Format("{0}%", (fixValue * 100).ToString("#0.##"));
         }
 
         private string FormatValueByState(double value, bool isPercent)
@@ -797,7 +797,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
             if (this.topChart.Header.Lines[1].IndexOf("relative to") != -1 || !isPercent)
                 return fixValue.ToString("#0.##");
 
-            return string.Format("{0}%", ((double)(fixValue * 100)).ToString("#0.##"));
+            return string.Format("{0}%", (fixValue * 100).ToString("#0.##"));
         }
 
         /// <summary>

@@ -713,7 +713,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                                 {
                                     // Plain ratio of the raw values, e.g. 15 / 10 = 1.50, stored
                                     // as text with two decimals.
-                                    rw["value"] = (CommonFunctions.CorrectRelativeResult((double)(mainValue / compValue)).ToString("#0.00"));
+                                    rw["value"] = (CommonFunctions.CorrectRelativeResult(mainValue / compValue).ToString("#0.00"));
                                 }
                             }
                             else

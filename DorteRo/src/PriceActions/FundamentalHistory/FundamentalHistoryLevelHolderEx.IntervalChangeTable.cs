@@ -111,11 +111,11 @@ namespace DorteRo.PriceActions.FundamentalHistory
       if (this.reqValueMain != null)
       {
         if (this.reqValueMain.Length != 0 && this.reqValueMain.Length > num3 && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[num3]["value"]))
-          this.fpSpreadDelta.Sheets[0].Cells[3, 1].Value = (object)((double)Convert.ToDouble((string)this.reqValueMain[num3]["value"])).ToString("#.00");
+          this.fpSpreadDelta.Sheets[0].Cells[3, 1].Value = (object)Convert.ToDouble((string)this.reqValueMain[num3]["value"]).ToString("#.00");
         else
           this.fpSpreadDelta.Sheets[0].Cells[3, 1].Value = (object)"";
         if (this.reqValueMain.Length != 0 && this.reqValueMain.Length > num4 && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[num4]["value"]))
-          this.fpSpreadDelta.Sheets[0].Cells[2, 1].Value = (object)((double)Convert.ToDouble((string)this.reqValueMain[num4]["value"])).ToString("#.00");
+          this.fpSpreadDelta.Sheets[0].Cells[2, 1].Value = (object)Convert.ToDouble((string)this.reqValueMain[num4]["value"]).ToString("#.00");
         else
           this.fpSpreadDelta.Sheets[0].Cells[2, 1].Value = (object)"";
         // The ticker heading is written only when the main series exists.
@@ -124,11 +124,11 @@ namespace DorteRo.PriceActions.FundamentalHistory
       if (this.reqValueCompare != null)
       {
         if (this.reqValueCompare.Length != 0 && this.reqValueCompare.Length > num5 && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueCompare[num5]["value"]))
-          this.fpSpreadDelta.Sheets[0].Cells[3, 2].Value = (object)((double)Convert.ToDouble((string)this.reqValueCompare[num5]["value"])).ToString("#.00");
+          this.fpSpreadDelta.Sheets[0].Cells[3, 2].Value = (object)Convert.ToDouble((string)this.reqValueCompare[num5]["value"]).ToString("#.00");
         else
           this.fpSpreadDelta.Sheets[0].Cells[3, 2].Value = (object)"";
         if (this.reqValueCompare.Length != 0 && this.reqValueCompare.Length > num6 && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueCompare[num6]["value"]))
-          this.fpSpreadDelta.Sheets[0].Cells[2, 2].Value = (object)((double)Convert.ToDouble((string)this.reqValueCompare[num6]["value"])).ToString("#.00");
+          this.fpSpreadDelta.Sheets[0].Cells[2, 2].Value = (object)Convert.ToDouble((string)this.reqValueCompare[num6]["value"]).ToString("#.00");
         else
           this.fpSpreadDelta.Sheets[0].Cells[2, 2].Value = (object)"";
         this.fpSpreadDelta.Sheets[0].Cells[1, 2].Value = (object)this.context.compareTicker;

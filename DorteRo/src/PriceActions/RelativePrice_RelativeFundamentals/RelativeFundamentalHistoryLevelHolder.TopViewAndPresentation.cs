@@ -220,12 +220,12 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                     if (line4.XValues.Count > 0)
                     {
                         index1 = this.line4.XValues.Count - 1;
-                        DateTime lastTickDate = Utils.DateTime((double)this.line4.XValues[index1]);
+                        DateTime lastTickDate = Utils.DateTime(this.line4.XValues[index1]);
                         DateTime dateOfPlannedDate;
                         index2 = this.line10.XValues.Count - 1;
                         while (index2 >= 0)
                         {
-                            dateOfPlannedDate = Utils.DateTime((double)this.line10.XValues[index2]);
+                            dateOfPlannedDate = Utils.DateTime(this.line10.XValues[index2]);
                             if (DateTime.Compare(lastTickDate, dateOfPlannedDate) < 0)
                             {
                                 if ((dateOfPlannedDate - lastTickDate).TotalDays > 20)

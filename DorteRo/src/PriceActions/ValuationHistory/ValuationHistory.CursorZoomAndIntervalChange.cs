@@ -652,7 +652,7 @@ namespace DorteRo.PriceActions.ValuationHistory
                         CommonFunctions.ValidateValue((string)reqValueMain[mainRightCurIndex]["value"])) 
                     {
                         fpSpreadDelta.Sheets[0].Cells[3, 1].Value =
-                            ((double)Convert.ToDouble((string)reqValueMain[mainRightCurIndex]["value"])).ToString("#.00"); 
+                            Convert.ToDouble((string)reqValueMain[mainRightCurIndex]["value"]).ToString("#.00"); 
                     }
                     else
                     {
@@ -663,7 +663,7 @@ namespace DorteRo.PriceActions.ValuationHistory
                         CommonFunctions.ValidateValue((string)reqValueMain[mainLeftlCurIndex]["value"])) 
                     {
                         fpSpreadDelta.Sheets[0].Cells[2, 1].Value =
-                            ((double)Convert.ToDouble((string)reqValueMain[mainLeftlCurIndex]["value"])).ToString("#.00"); 
+                            Convert.ToDouble((string)reqValueMain[mainLeftlCurIndex]["value"]).ToString("#.00"); 
                     }
                     else
                     {
@@ -680,7 +680,7 @@ namespace DorteRo.PriceActions.ValuationHistory
                     CommonFunctions.ValidateValue((string)reqValueCompare[compRightCurIndex]["value"]))
                     {
                         fpSpreadDelta.Sheets[0].Cells[3, 2].Value =
-                            ((double)Convert.ToDouble((string)reqValueCompare[compRightCurIndex]["value"])).ToString("#.00"); 
+                            Convert.ToDouble((string)reqValueCompare[compRightCurIndex]["value"]).ToString("#.00"); 
                     }
                     else
                     {
@@ -691,7 +691,7 @@ namespace DorteRo.PriceActions.ValuationHistory
                     CommonFunctions.ValidateValue((string)reqValueCompare[compLeftlCurIndex]["value"]))
                     {
                         fpSpreadDelta.Sheets[0].Cells[2, 2].Value =
-                            ((double)Convert.ToDouble((string)reqValueCompare[compLeftlCurIndex]["value"])).ToString("#.00"); 
+                            Convert.ToDouble((string)reqValueCompare[compLeftlCurIndex]["value"]).ToString("#.00"); 
                     }
                     else
                     {

@@ -230,7 +230,7 @@ namespace DorteRo.PriceActions.ValuationHistory
 								}
 								else
 								{
-									newRow["value"] = ((double)(newResult / compareResult)).ToString("#0.00");
+									newRow["value"] = (newResult / compareResult).ToString("#0.00");
 								}
 							}
 							else
@@ -514,7 +514,7 @@ namespace DorteRo.PriceActions.ValuationHistory
 								}
 								else
 								{
-									newRow["value"] = ((double)(newResult / compareResult)).ToString("#0.00");
+									newRow["value"] = (newResult / compareResult).ToString("#0.00");
 								}
 							}
 							else
@@ -594,7 +594,7 @@ namespace DorteRo.PriceActions.ValuationHistory
 								}
 								else
 								{
-									newRow["value"] = ((double)(newResult / compareResult)).ToString("#0.00");
+									newRow["value"] = (newResult / compareResult).ToString("#0.00");
 								}
 							}
 							else
