@@ -387,8 +387,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 		//**********************************************************************
 		private bool NeedRelative()
 		{
-			bool rel = (holderTopState == HolderTopState.hsLineRelative || holderTopState == HolderTopState.hsGrowthRelative || holderTopState == HolderTopState.hsBarRelative);
-			return rel;
+			return (holderTopState == HolderTopState.hsLineRelative || holderTopState == HolderTopState.hsGrowthRelative || holderTopState == HolderTopState.hsBarRelative);
 		}
 		//**********************************************************************
 		/// <summary>

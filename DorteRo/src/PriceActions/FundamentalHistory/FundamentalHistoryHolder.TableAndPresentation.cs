@@ -501,9 +501,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
 		private bool NeedRelative()
 		{
-			bool needRelative = false;
-			needRelative = (holderTopState == HolderTopState.hsLineRelative) || (holderTopState == HolderTopState.hsBarRelative);
-			return needRelative;
+			return (holderTopState == HolderTopState.hsLineRelative) || (holderTopState == HolderTopState.hsBarRelative);
 		}
 
 

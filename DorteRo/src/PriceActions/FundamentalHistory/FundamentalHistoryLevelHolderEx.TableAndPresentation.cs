@@ -315,8 +315,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
         bool NeedRelative()
         {
-           bool ret = (holderTopState == HolderTopState.hsLineRelative || holderTopState == HolderTopState.hsGrowthRelative || holderTopState == HolderTopState.hsBarRelative);
-            return ret;
+            return (holderTopState == HolderTopState.hsLineRelative || holderTopState == HolderTopState.hsGrowthRelative || holderTopState == HolderTopState.hsBarRelative);
         }
 
         void SetEstimateColor(int row, int col)
