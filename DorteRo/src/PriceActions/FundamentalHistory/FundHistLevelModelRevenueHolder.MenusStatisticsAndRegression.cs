@@ -570,7 +570,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     // off, the trend is computed but always hidden.
                     if (this.holderTopState == HolderTopState.hsGrowthRelative ||
                         this.holderTopState == HolderTopState.hsLineRelative ||
-                        this.absoluteGrowthButtonState == 0)
+                        this.absoluteGrowthButtonState == ViewButtonState.hvGrowthLine)
                     {
                         lineLinearRegr.Active = false;
                     }
@@ -806,7 +806,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
             if (this.holderTopState == HolderTopState.hsGrowthRelative ||
                 this.holderTopState == HolderTopState.hsLineRelative ||
-                this.absoluteGrowthButtonState == 0)
+                this.absoluteGrowthButtonState == ViewButtonState.hvGrowthLine)
             {
                 lineLinearRegr.Active = false;
             }

@@ -352,7 +352,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
             rowsTableV = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
             // The growth line's rows are corrected against real data only when the bottom holder
             // state is nonzero and the growth button is not in its default state.
-            if (holderBottomState != 0 && absoluteGrowthButtonState != ViewButtonState.hv_default)
+            if (holderBottomState != HolderBottomState.hsAbsolute && absoluteGrowthButtonState != ViewButtonState.hv_default)
             {
                 CommonFunctions.CorrectByRealData(line6, ref rowsTableD, ref rowsTableV);
             }
@@ -380,7 +380,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
             rowsTableD = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
             rowsTableV = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
 
-            if (holderBottomState != 0 && absoluteGrowthButtonState != ViewButtonState.hv_default)
+            if (holderBottomState != HolderBottomState.hsAbsolute && absoluteGrowthButtonState != ViewButtonState.hv_default)
             {
                 CommonFunctions.CorrectByRealData(line9, ref rowsTableD, ref rowsTableV);
             }

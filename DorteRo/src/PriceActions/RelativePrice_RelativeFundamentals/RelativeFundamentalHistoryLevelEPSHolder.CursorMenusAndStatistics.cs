@@ -344,7 +344,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		{
 			try
 			{
-				if (magnifyState != 0 || currentRegion == ClickedRegion.all)
+				if (magnifyState != BaseHolderControl.Magnify.Default || currentRegion == ClickedRegion.all)
 				{
 					DateTime dateTime = Utils.DateTime(magnifyBeginDate);
 					DateTime endDate = Utils.DateTime(magnifyEndDate);
