@@ -34,7 +34,6 @@ namespace DorteRo.PriceActions.FundamentalHistory
         #region Methods
 
         #region Drawings
-        // << 29.09.2008 - 4.1.3.22.5.1.3.5.1
         private void ToolbarsManager_MouseLeaveElement(object sender, Infragistics.Win.UIElementEventArgs e)
         {
             topChart.Invalidate(true);

@@ -214,7 +214,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
       // straight to the label correction.
       if (GetScale() == TypeOfScale.isLogarithmicE)
       {
-        // Workaround for issue 07/29/2015 Problem with Price Relative for First security and Lock Security  
+        // Workaround for a problem with Price Relative for First security and Lock Security
         SetScale(topChart,
           TypeOfScale.isLinear, true, true, false, false, 1);
         SetScale(topChart,
