@@ -394,7 +394,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 			bool ret = false;
 			TickerListLookUpMF map = new TickerListLookUpMF();
 			map.typeOfList = CommonFunctions.TypeOfUniverseList.mutualFunds;
-			map.parent = ((DorteRo.commonGUI.MainForm)CommonFunctions.main);
+			map.parent = CommonFunctions.main;
 			// Loading the full mutual fund universe can take a while, so the wait cursor is shown
 			// until it is done.
 			Cursor = Cursors.WaitCursor;
@@ -413,7 +413,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 		{
 			bool ret = false;
 			ETFExplorer map = new ETFExplorer();
-			((DorteRo.commonGUI.MainForm)CommonFunctions.main).navigationManagerForStockTickers.CreateETFSideNavigation(map.leftUltraExplorerBar, map.rightUltraExplorerBar);
+			CommonFunctions.main.navigationManagerForStockTickers.CreateETFSideNavigation(map.leftUltraExplorerBar, map.rightUltraExplorerBar);
 			map.Init();
 			if (map.ShowDialog() == DialogResult.OK)
 			{

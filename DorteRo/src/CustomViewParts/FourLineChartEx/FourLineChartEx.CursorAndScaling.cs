@@ -624,7 +624,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 
                     // The context is cloned fresh from the shared context before displayAs and
                     // internalState are set, so changes to line 1 do not touch the shared context.
-                    contextLine1 = (ContextBase)context.Clone();
+                    contextLine1 = context.Clone();
                     SetContextDisplayAsByComboBoxDisplay(comboBoxDisplay_1, contextLine1, this.facadeCheckBoxRelative1.Checked);
                     contextLine1.internalState = ContextBase.InternalState.stockTicker;
 
@@ -786,7 +786,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                 {
                     // Here the context is cloned before the time series controls change, while
                     // line 1 clones it after. Both finish before displayAs is set.
-                    this.contextLine2 = (ContextBase)context.Clone(); 
+                    this.contextLine2 = context.Clone(); 
                     EnableTSByCategory(false, tsGB_2, ts_price_RB_2, tsNameTB_2, relativeGB_2, checkBoxRelative2, facadeCheckBoxRelative2);
                     
                     actLine2 = mainForm.executeManager.GetActionByKey(nodePath).Clone();

@@ -183,49 +183,49 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
                             finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativeRatio).ToString());
                             // If no row has the wanted ID, the first row of the table is used
                             // instead.
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : relTable.Rows[0];
                             // SelectedIndex is taken from the row's "Index" column, so that column
                             // must match the row's position in the bound list.
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.performance:
                             finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativePerformance).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : relTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.prcChangeP2P:
                             finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relative3MoPrcChange).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : relTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.changeP2P:
                             finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relative3MoDiff).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : relTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.prcChangeP2PminYear:
                             finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relative1YrPrcChange).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : relTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.absExcess1YrPrcChange:
                             finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativeExcess1YrPrcChange).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : relTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.absExcess3MoPrc:
                             finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativeExcess3MoPrc).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : relTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.changeP2PminYear:
                             finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relative1YrDiff).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : relTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                         default:
                             finded = relTable.Select("ID=" + ((int)ContextBase.RelativeDisplayAs.relativeRatio).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : relTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : relTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)relTable.Rows[0]["Index"]; ;
                             break;
                     }
@@ -245,52 +245,52 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 
                         case ContextBase.DisplayAs.relativeRatio:
                             finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.value).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : absTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relativeDifference:
                             finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.value).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : absTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relativePerformance:
                             finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.performance).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : absTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relative3MoPrcChange:
                             finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.prcChangeP2P).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : absTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relative3MoDiff:
                             finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.changeP2P).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : absTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relativeExcess3MoPrc:
                             finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.absExcess3MoPrc).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : absTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relative1YrPrcChange:
                             finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.prcChangeP2PminYear).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : absTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relative1YrDiff:
                             finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.changeP2PminYear).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : absTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         case ContextBase.DisplayAs.relativeExcess1YrPrcChange:
                             finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.absExcess1YrPrcChange).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : absTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                         default:
                             finded = absTable.Select("ID=" + ((int)ContextBase.AbsoluteDisplayAs.value).ToString());
-                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? (DataRow)finded[0] : absTable.Rows[0];
+                            comboBoxDisplay.SelectedItem = finded.Length > 0 ? finded[0] : absTable.Rows[0];
                             comboBoxDisplay.SelectedIndex = finded.Length > 0 ? (int)finded[0]["Index"] : (int)absTable.Rows[0]["Index"]; ;
                             break;
                     }

@@ -217,7 +217,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
           {
             // Clone throws when the list bounds fall outside the bitmap. In that case the old
             // background image is kept, because it is disposed only after a successful clone.
-            Bitmap target = (Bitmap)bitmap.Clone(cropRect, pixelFormat);
+            Bitmap target = bitmap.Clone(cropRect, pixelFormat);
             if (listBoxInfo1.BackgroundImage != null)
               listBoxInfo1.BackgroundImage.Dispose();
             listBoxInfo1.BackgroundImage = target;
@@ -255,7 +255,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
           System.Drawing.Imaging.PixelFormat pixelFormat = bitmap.PixelFormat;
           try
           {
-            Bitmap target = (Bitmap)bitmap.Clone(cropRect, pixelFormat);
+            Bitmap target = bitmap.Clone(cropRect, pixelFormat);
             if (listBoxInfo2.BackgroundImage != null)
               listBoxInfo2.BackgroundImage.Dispose();
             listBoxInfo2.BackgroundImage = target;
@@ -290,7 +290,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
           System.Drawing.Imaging.PixelFormat pixelFormat = bitmap.PixelFormat;
           try
           {
-            Bitmap target = (Bitmap)bitmap.Clone(cropRect, pixelFormat);
+            Bitmap target = bitmap.Clone(cropRect, pixelFormat);
             if (listBoxInfo3.BackgroundImage != null)
               listBoxInfo3.BackgroundImage.Dispose();
             listBoxInfo3.BackgroundImage = target;
@@ -325,7 +325,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
           System.Drawing.Imaging.PixelFormat pixelFormat = bitmap.PixelFormat;
           try
           {
-            Bitmap target = (Bitmap)bitmap.Clone(cropRect, pixelFormat);
+            Bitmap target = bitmap.Clone(cropRect, pixelFormat);
             if (listBoxInfo4.BackgroundImage != null)
               listBoxInfo4.BackgroundImage.Dispose();
             listBoxInfo4.BackgroundImage = target;

@@ -592,7 +592,7 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 			requestManagerMain = null;
 			requestManagerMain = new KeyStatsCommonRequest();
 
-			((KeyStatsCommonRequest) requestManagerMain).mainForm = mainForm;
+			requestManagerMain.mainForm = mainForm;
 
 			Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
 			// The resource name must match the default namespace and the file path of the embedded
@@ -612,8 +612,8 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 		public override void RefreshByContext(bool putToHistory) {
 			StepPerformance ss = null;
 			if(putToHistory) {	
-				((ExecuteManager) mainForm.executeManager).AddHistory(action, context);
-				StatisticsManager.SetActionPrformance(((NavigationManagement) mainForm.navigationManagerForStockTickers).GetFullReadableTitlePath(action));
+				mainForm.executeManager.AddHistory(action, context);
+				StatisticsManager.SetActionPrformance(mainForm.navigationManagerForStockTickers.GetFullReadableTitlePath(action));
 				// ss is set only when putToHistory is true. The finishing block below is therefore
 				// guarded by the same flag.
 				ss = StatisticsManager.currentAction.AddStep("Refresh By Context");
@@ -666,7 +666,7 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 			// A fresh request manager is built for every display. Cells are refilled only when the
 			// request succeeds, so a failed request leaves the previous values shown.
 			InitRequests();
-			if(((KeyStatsCommonRequest) requestManagerMain).RequestToWebServer(KeyStatsCommonRequest.DorveraLinkRequestType.zlrMix, context.ticker, "NONE", "", (string) "PriceAndRatios", null)) {
+			if(requestManagerMain.RequestToWebServer(KeyStatsCommonRequest.DorveraLinkRequestType.zlrMix, context.ticker, "NONE", "", "PriceAndRatios", null)) {
 				FillDataByKeys();
 			}
 		}
@@ -691,7 +691,7 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 			fpSpreadPriceAndRatios.Sheets[0].OperationMode = OperationMode.Normal;
 			ClearSpreads();
 			
-			DataRow[] response = requestManagerMain.GetResponseByKey((string) "PriceAndRatios", null, null, null, null);
+			DataRow[] response = requestManagerMain.GetResponseByKey("PriceAndRatios", null, null, null, null);
 			FillSpread(response, fpSpreadPriceAndRatios);
 
 			fpSpreadPriceAndRatios.Sheets[0].OperationMode = OperationMode.ReadOnly;

@@ -388,7 +388,7 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
                     // other placement the click is ignored.
                     if (whoI == whoIam.partOfCustomView && customHolder != null)
                     {
-                        ((CustomViewHolderControl)customHolder).DoZoom(this);
+                        customHolder.DoZoom(this);
                         CorrectButtonsCaptionsOnToolBar();
                         RestoreLogScale(returnToLogScale);
                     }
@@ -498,7 +498,7 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
             {
                 if (customHolder != null)
                 {
-                    ((CustomViewHolderControl)customHolder).DoLocalRequest(this, key, true, false, false, false);
+                    customHolder.DoLocalRequest(this, key, true, false, false, false);
                 }
             }
             Cursor = Cursors.Default;
