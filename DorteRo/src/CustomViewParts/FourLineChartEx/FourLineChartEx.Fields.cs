@@ -1,4 +1,4 @@
-// Constructor and field declarations of FourLineChartEx that none of its pieces declares; types taken from how the code uses them.
+// Constructor and field declarations of FourLineChartEx.
 namespace DorteRo.CustomViewParts.FourLineChartEx
 {
     public partial class FourLineChartEx
