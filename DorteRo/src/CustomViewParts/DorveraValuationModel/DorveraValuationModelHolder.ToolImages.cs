@@ -5,7 +5,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
     public partial class DorveraValuationModelHolder : BaseHolderControl
     {
         /// <summary>
-        /// Indexes of the toolbar images in imageListTools (the key names InitializeComponentPart3
+        /// Indexes of the toolbar images in imageListTools (the key names InitializeComponentPart5
         /// gives them): the frequency button shows the frequency it switches to.
         /// </summary>
         private enum ToolImageEnum
