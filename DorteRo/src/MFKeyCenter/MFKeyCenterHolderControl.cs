@@ -143,12 +143,12 @@ namespace DorteRo.MFKeyCenter {
 		/// Index 2 is SM_CXVSCROLL, the width in pixels of a vertical scroll bar. It is read once
 		/// at construction, so a later change to system metrics is not picked up.
 		/// </summary>
-		int VScrollWidth = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(2);
+		int VScrollWidth = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(ZBaseWrapper.PlatformInvokeUSER32.SM_CXVSCROLL);
 		/// <summary>
 		/// Index 3 is SM_CYHSCROLL, the height in pixels of a horizontal scroll bar. It is also
 		/// read only once.
 		/// </summary>
-		int HScrollHeight = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(3);
+		int HScrollHeight = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(ZBaseWrapper.PlatformInvokeUSER32.SM_CYHSCROLL);
 		/// <summary>
 		/// Keys are unique and kept in the order of the default string comparer. Add with a key
 		/// that is already present throws ArgumentException, while the indexer overwrites the

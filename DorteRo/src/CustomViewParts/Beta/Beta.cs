@@ -23,8 +23,8 @@ namespace DorteRo.CustomViewParts.Beta
        /// These are the Win32 system metrics for the vertical scroll bar width (2) and the
        /// horizontal scroll bar height (3).
        /// </summary>
-       private int VScrollWidth = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(2);
-       private int HScrollHeight = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(3);
+       private int VScrollWidth = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(ZBaseWrapper.PlatformInvokeUSER32.SM_CXVSCROLL);
+       private int HScrollHeight = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(ZBaseWrapper.PlatformInvokeUSER32.SM_CYHSCROLL);
        /// <summary>
        /// This matches the designed control height of 23. The resize handler measures height growth
        /// against it.

@@ -46,8 +46,8 @@ namespace DorteRo.CustomViewParts.BusinessOverview
         /// System metrics 2 and 3 give the width of a vertical scroll bar and the height of a
         /// horizontal scroll bar, in pixels.
         /// </summary>
-        int VScrollWidth = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(2);
-        int HScrollHeight = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(3);
+        int VScrollWidth = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(ZBaseWrapper.PlatformInvokeUSER32.SM_CXVSCROLL);
+        int HScrollHeight = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(ZBaseWrapper.PlatformInvokeUSER32.SM_CYHSCROLL);
 
 
         private ImageList imageListHelper;

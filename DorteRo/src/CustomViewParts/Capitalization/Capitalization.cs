@@ -28,8 +28,8 @@ namespace DorteRo.CustomViewParts.Capitalization
 		/// System metrics 2 and 3 are the vertical scroll bar width and the horizontal scroll bar
 		/// height.
 		/// </summary>
-		private int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(2);
-		private int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(3);
+		private int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CXVSCROLL);
+		private int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CYHSCROLL);
 		// Required designer variable.
 		private System.ComponentModel.IContainer components;
 		private DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest requestManagerMain;

@@ -127,8 +127,8 @@ namespace DorteRo.CustomViewParts.CompanyHeader
         private int TickUpDownOrFlat;
         private Double doubleTemp;
         private int intTemp;
-        private int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(2); //SM_CXVSCROLL);
-        private int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(3); //SM_CYHSCROLL);
+        private int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CXVSCROLL);
+        private int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CYHSCROLL);
         #endregion
 
         private String LastTrade;

@@ -25,8 +25,8 @@ namespace DorteRo.CustomViewParts.CompanyInfo
 		KeyStatsCommonRequest requestManagerMain;		
 		private System.Windows.Forms.Panel panelPad;  
 
-		int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(2);//WIN API- Vertical scroll width
-		int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(3);//WIN API- Horizontal Slide Height 
+		int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CXVSCROLL);//WIN API- Vertical scroll width
+		int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CYHSCROLL);//WIN API- Horizontal Slide Height 
 
 		//===========Export Variables  ================//
         public const char c = 'Δ';

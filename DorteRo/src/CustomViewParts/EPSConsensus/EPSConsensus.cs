@@ -38,8 +38,8 @@ namespace DorteRo.CustomViewParts.EPSConsensus
         /// <summary>
         /// These are the system vertical scrollbar width and horizontal scrollbar height.
         /// </summary>
-        private int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(2);
-        private int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(3);
+        private int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CXVSCROLL);
+        private int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CYHSCROLL);
 
         /// <summary>
         /// 92 is the designed height of the control, and 15 is the default row height.

@@ -27,8 +27,8 @@ namespace DorteRo.CustomViewParts.EPSReportDate
         private IContainer components;
 
         private KeyStatsCommonRequest requestManagerMain = null;
-        private int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(2);
-        private int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(3);
+        private int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CXVSCROLL);
+        private int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CYHSCROLL);
 
         private double startH = 50.0;
         private double startRowH = 15.0;

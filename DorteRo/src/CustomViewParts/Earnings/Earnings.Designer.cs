@@ -19,8 +19,8 @@ namespace DorteRo.CustomViewParts.Earnings {
         private System.Windows.Forms.Panel panelLeft;
         private FarPoint.Win.Spread.FpSpread fpSpreadEarnings;
         private FarPoint.Win.Spread.SheetView fpSpreadEarnings_Sheet1;
-        private int VScrollWidth = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(2);
-        private int HScrollHeight = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(3);
+        private int VScrollWidth = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(ZBaseWrapper.PlatformInvokeUSER32.SM_CXVSCROLL);
+        private int HScrollHeight = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(ZBaseWrapper.PlatformInvokeUSER32.SM_CYHSCROLL);
         double startH = 72;
         double startRowH = 15;
 

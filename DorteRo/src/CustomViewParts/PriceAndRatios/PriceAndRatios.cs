@@ -43,8 +43,8 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 		/// These are the system vertical scroll bar width and horizontal scroll bar height, in
 		/// pixels.
 		/// </summary>
-		int VScrollWidth = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(2);
-		int HScrollHeight = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(3);
+		int VScrollWidth = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(ZBaseWrapper.PlatformInvokeUSER32.SM_CXVSCROLL);
+		int HScrollHeight = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(ZBaseWrapper.PlatformInvokeUSER32.SM_CYHSCROLL);
 
 		/// <summary>
 		/// This is the reference panel height for a zoom of 1. startRowH is the per-row height used

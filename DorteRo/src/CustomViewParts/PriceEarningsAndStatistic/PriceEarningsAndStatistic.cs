@@ -18,8 +18,8 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic {
         /// (SM_CYHSCROLL = 3), read once at construction, so later system metric changes are not
         /// picked up.
         /// </summary>
-        private int VScrollWidth = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(2);
-        private int HScrollHeight = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(3);
+        private int VScrollWidth = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(ZBaseWrapper.PlatformInvokeUSER32.SM_CXVSCROLL);
+        private int HScrollHeight = ZBaseWrapper.PlatformInvokeUSER32.GetSystemMetrics(ZBaseWrapper.PlatformInvokeUSER32.SM_CYHSCROLL);
 
         /// <summary>
         /// All three start dates default to the construction date.

@@ -35,8 +35,8 @@ namespace DorteRo.CustomViewParts.Revenues
 
         #region Parameters
         //---------------------------------------------------------------------------
-        int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(2);
-        int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(3);
+        int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CXVSCROLL);
+        int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CYHSCROLL);
         /// <summary>
         /// 74 is the designed control height and 15 the default row height. The resize handler
         /// measures against the designed height.

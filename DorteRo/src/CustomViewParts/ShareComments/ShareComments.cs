@@ -47,8 +47,8 @@ namespace DorteRo.CustomViewParts.ShareComments
         private ImageList imageList1;
         private CheckBox cbViewHideTitle;
 
-        int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(2);//SM_CXVSCROLL
-        int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(3);//SM_CYHSCROLL
+        int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CXVSCROLL);
+        int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CYHSCROLL);
 
 
         public ShareComments()

@@ -30,11 +30,11 @@ namespace DorteRo.CustomViewParts.ShortKeyStatsCenter
         /// Index 2 is SM_CXVSCROLL, the system width of a vertical scroll bar in pixels. It is read
         /// once per instance, so a later system change is not seen.
         /// </summary>
-        int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(2);
+        int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CXVSCROLL);
         /// <summary>
         /// Index 3 is SM_CYHSCROLL, the height of a horizontal scroll bar.
         /// </summary>
-        int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(3);
+        int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CYHSCROLL);
         #endregion
 
         public ShortKeyStatsCenterHolderControl()

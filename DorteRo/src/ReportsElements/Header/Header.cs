@@ -72,8 +72,8 @@ namespace DorteRo.ReportsElements.Header
         /// 2 and 3 are the Win32 GetSystemMetrics indices for the vertical scroll bar width and the
         /// horizontal scroll bar height. They are read once, when the control is constructed.
         /// </summary>
-        private int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(2);
-		private int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(3);
+        private int VScrollWidth = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CXVSCROLL);
+		private int HScrollHeight = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CYHSCROLL);
         #region Component Designer generated code
 		/// <summary>
 		/// Required method for Designer support - do not modify 
