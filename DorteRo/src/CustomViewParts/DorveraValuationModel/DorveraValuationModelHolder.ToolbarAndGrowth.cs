@@ -760,8 +760,6 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
             string[] st0 = null;
             string[] sr0 = null;
 
-            string lrRequest = null;
-
             needConsensusLine = false;
             // Only this key sets up the three-series request of price, model and consensus. Any
             // other key passes null arrays and turns the consensus line off.
@@ -773,8 +771,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
                 originalLine = KeyStatsCommonRequest.OriginalLine.TTM;
             }
 
-            lrRequest = overlaysWrapper.PrepareRawTSRequest(st0, sr0, initStateKey, context, null);
-            return lrRequest;
+            return overlaysWrapper.PrepareRawTSRequest(st0, sr0, initStateKey, context, null);
         }
 
         public void setBaseDateToolStripMenuItem_Clicked(object sender, EventArgs e)
