@@ -19,7 +19,7 @@ using DorteRo.PriceActions;
 
 namespace DorteRo.Financials.Statements.FinancialRatioStatements
 {
-    // Pieces of FinancialRatioStatements that none of its files holds, written after the same members of its sibling statement views.
+    // The statement request, the clearing and filling of the spread and the float chart, as in the sibling statement views (FinancialStatements, ValuationRatioFinancialStatements).
     public partial class FinancialRatioStatements : BaseHolderControl
     {
         /// <summary>

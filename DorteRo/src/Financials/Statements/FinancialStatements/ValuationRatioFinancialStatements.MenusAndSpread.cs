@@ -14,7 +14,7 @@ using DorteRo.commonManagement;
 
 namespace DorteRo.Financials.Statements.FinancialStatements
 {
-    // Pieces of ValuationRatioFinancialStatements that none of its files holds, written after the same members of its sibling statement views.
+    // The tabs, the chart menu handlers and the clearing and filling of the spread, as in the sibling statement views (FinancialStatements, FinancialRatioStatements).
     public partial class ValuationRatioFinancialStatements : BaseHolderControl
     {
         private void InitTabsView(string initStateKey)
