@@ -1,4 +1,4 @@
-// Designer code of DividendAnalysisHolder, rebuilt from its declared fields, the handlers it defines and what its code reads (plain layout; the captions of the cells the code fills).
+// Designer code of DividendAnalysisHolder (plain layout; the captions of the cells the code fills).
 using System;
 using System.Collections.Generic;
 using System.Data;

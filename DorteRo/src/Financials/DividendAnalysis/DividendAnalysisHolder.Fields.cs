@@ -1,4 +1,4 @@
-// Field declarations of DividendAnalysisHolder that none of its pieces declares; types taken from how the code uses them.
+// Field declarations of DividendAnalysisHolder.
 namespace DorteRo.Financials.DividendAnalysis
 {
     public partial class DividendAnalysisHolder

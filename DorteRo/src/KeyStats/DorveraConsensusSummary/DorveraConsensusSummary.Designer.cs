@@ -1,4 +1,4 @@
-// Designer code of DorveraConsensusSummary, rebuilt from its declared fields, the handlers it defines and what its code reads (plain layout: the grid in the panel rightPanel_Resize sizes it in, with the captions of the cells the code fills).
+// Designer code of DorveraConsensusSummary (plain layout: the grid in the panel rightPanel_Resize sizes it in, with the captions of the cells the code fills).
 using System;
 using System.Text;
 using System.Data;

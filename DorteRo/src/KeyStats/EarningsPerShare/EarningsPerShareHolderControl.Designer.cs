@@ -1,4 +1,4 @@
-// Designer code of EarningsPerShareHolderControl, rebuilt from its declared fields, the handlers it defines and what its code reads (plain layout).
+// Designer code of EarningsPerShareHolderControl (plain layout).
 using System;
 using System.ComponentModel;
 using System.Drawing;

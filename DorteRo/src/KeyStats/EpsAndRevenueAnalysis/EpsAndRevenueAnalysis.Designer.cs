@@ -1,4 +1,4 @@
-// Designer code of EpsAndRevenueAnalysis, rebuilt from its declared fields, the handlers it defines and what its code reads (plain layout: the grid in the panel its copy to the clipboard takes, with the captions of the cells its request description fills).
+// Designer code of EpsAndRevenueAnalysis (plain layout: the grid in the panel its copy to the clipboard takes, with the captions of the cells its request description fills).
 using System;
 using System.Windows.Forms;
 using System.Data;

@@ -1,4 +1,4 @@
-// Field declarations of EpsAndRevenueAnalysis that none of its pieces declares; types taken from how the code uses them.
+// Field declarations of EpsAndRevenueAnalysis.
 namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 {
 	public partial class EpsAndRevenueAnalysis

@@ -1,4 +1,4 @@
-// Designer code of EpsAndRevenueAnalysisTwo, rebuilt from its declared fields, the handlers it defines and what its code reads (plain layout: the table, the four period grids placed over it by rightPanel_Resize and the page scroll bar in the panel it sizes them in, with the captions of the cells the code reads).
+// Designer code of EpsAndRevenueAnalysisTwo (plain layout: the table, the four period grids placed over it by rightPanel_Resize and the page scroll bar in the panel it sizes them in, with the captions of the cells the code reads).
 using Steema.TeeChart.Drawing;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Field declarations of EpsAndRevenueAnalysisTwo that none of its pieces declares; types taken from how the code uses them.
+// Field declarations of EpsAndRevenueAnalysisTwo.
 namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 {
     public partial class EpsAndRevenueAnalysisTwo

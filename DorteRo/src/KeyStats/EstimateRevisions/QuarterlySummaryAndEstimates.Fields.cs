@@ -1,4 +1,4 @@
-// Constructor and field declarations of QuarterlySummaryAndEstimates that none of its pieces declares; types taken from how the code uses them.
+// Constructor and field declarations of QuarterlySummaryAndEstimates.
 namespace DorteRo.KeyStats.EstimateRevisions
 {
     public partial class QuarterlySummaryAndEstimates

@@ -1,4 +1,4 @@
-// Designer code of KeyStatsCenterHolderControl, rebuilt from its declared fields, the handlers it defines and what its code reads (plain layout).
+// Designer code of KeyStatsCenterHolderControl (plain layout).
 using System;
 using System.Data;
 using System.Windows.Forms;

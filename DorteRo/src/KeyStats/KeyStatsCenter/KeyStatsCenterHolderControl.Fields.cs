@@ -1,4 +1,4 @@
-// Field declarations of KeyStatsCenterHolderControl that none of its pieces declares; types taken from how the code uses them.
+// Field declarations of KeyStatsCenterHolderControl.
 namespace DorteRo.KeyStats.KeyStatsCenter
 {
 	public partial class KeyStatsCenterHolderControl

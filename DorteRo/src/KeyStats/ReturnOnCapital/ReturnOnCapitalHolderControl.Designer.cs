@@ -1,4 +1,4 @@
-// Designer code of ReturnOnCapitalHolderControl, rebuilt from its declared fields, the handlers it defines and what its code reads (plain layout).
+// Designer code of ReturnOnCapitalHolderControl (plain layout).
 namespace DorteRo.KeyStats.ReturnOnCapital
 {
 	using System;

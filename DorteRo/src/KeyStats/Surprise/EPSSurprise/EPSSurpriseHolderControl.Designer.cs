@@ -1,4 +1,4 @@
-// Designer code of EPSSurpriseHolderControl, rebuilt from its declared fields, the handlers it defines and what its code reads (plain layout).
+// Designer code of EPSSurpriseHolderControl (plain layout).
 namespace DorteRo.KeyStats.Surprise.EPSSurprise
 {
 	using System;

@@ -1,4 +1,4 @@
-// Designer code of NFMSurpriseHolderControl, rebuilt from its declared fields, the handlers it defines and what its code reads (plain layout).
+// Designer code of NFMSurpriseHolderControl (plain layout).
 namespace DorteRo.KeyStats.Surprise.NFMSurprise
 {
     using System;

@@ -1,4 +1,4 @@
-// Designer code of PriceTo, rebuilt from its declared fields, the handlers it defines and what its code reads (plain layout).
+// Designer code of PriceTo (plain layout).
 using System;
 using System.Windows.Forms;
 using System.Data;

@@ -1,4 +1,4 @@
-// Field declarations of PriceTo that none of its pieces declares; types taken from how the code uses them.
+// Field declarations of PriceTo.
 namespace DorteRo.KeyStats.Valuation.PriceToBook
 {
     public partial class PriceTo

@@ -1,5 +1,5 @@
-// Designer code of SurpriseActivity: InitializeComponent (the creation of its controls, then parts 2-11) and part 3,
-// rebuilt from its declared fields and what the other parts and the code read (plain layout).
+// Designer code of SurpriseActivity: InitializeComponent (the creation of its controls, then InitializeComponentPart2 to InitializeComponentPart11)
+// and InitializeComponentPart3 (plain layout).
 namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 {
 	public partial class SurpriseActivity : DorteRo.BaseControls.BaseHolderControl
