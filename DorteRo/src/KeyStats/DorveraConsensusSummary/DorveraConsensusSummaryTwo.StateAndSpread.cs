@@ -86,27 +86,27 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
                 // Printing uses 95% of the screen zoom, without row or column headers.
                 printInfo.ZoomFactor = fpSpread1.ZoomFactor * 0.95f;
                 fpSpread1.SetPrintInfo(printInfo, 0);
-                int num = 0;
+                int offset = 0;
                 // When the spread is narrower than the page, it is centered horizontally on the
                 // page.
                 if ((float)fpSpread1.Width < (float)place.Width)
                 {
-                    num = (place.Width - fpSpread1.Width) / 2;
-                    place.X = place.Left + num;
+                    offset = (place.Width - fpSpread1.Width) / 2;
+                    place.X = place.Left + offset;
                     place.Width = fpSpread1.Width;
                 }
                 if ((float)fpSpread1.Height < (float)place.Height)
                 {
-                    num = 0;
-                    place.Y = place.Top + num;
-                    place.Height -= num;
+                    offset = 0;
+                    place.Y = place.Top + offset;
+                    place.Height -= offset;
                 }
                 if (topLeft)
                 {
                     // An extra left margin of 5 plus 2.5% of the width is added. A width of 800
                     // gives 25 pixels.
-                    double num2 = 5.0 + (double)place.Width * 0.05 / 2.0;
-                    place.X += (int)Math.Ceiling(num2);
+                    double leftMargin = 5.0 + (double)place.Width * 0.05 / 2.0;
+                    place.X += (int)Math.Ceiling(leftMargin);
                     fpSpread1.OwnerPrintDraw(graphics, place, 0, 1);
                 }
             }
@@ -124,15 +124,15 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
                 // all data is flushed.
                 if (exportWriterCollector == null)
                 {
-                    string text = $"{ConstantsHolder.userRootDir}\\Temp\\exportDataToExcel_{action.initStateKey}_{context.ticker}_{context.compareCode}_{context.compareTicker}_{DateTime.Now.Ticks}.csv";
+                    string fileName = $"{ConstantsHolder.userRootDir}\\Temp\\exportDataToExcel_{action.initStateKey}_{context.ticker}_{context.compareCode}_{context.compareTicker}_{DateTime.Now.Ticks}.csv";
                     Encoding encoding = new ASCIIEncoding();
                     StringBuilder sb = new StringBuilder();
-                    text = Path.Combine(Path.GetDirectoryName(text), Path.GetFileName(text).Replace(" ", ""));
-                    using (StreamWriter exportWriter = new StreamWriter(text, append: true, encoding))
+                    fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
+                    using (StreamWriter exportWriter = new StreamWriter(fileName, append: true, encoding))
                     {
                         CollectDataToExcel(exportWriter);
                     }
-                    CallExcelWithExportData(text);
+                    CallExcelWithExportData(fileName);
                 }
                 else
                 {
@@ -266,183 +266,183 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
         private void FillSpread(DataRow[] response)
         {
             ClearSpread();
-            double[] array = new double[5];
-            double[] array2 = new double[5];
-            double[] array3 = new double[5];
-            double[] array4 = new double[5];
-            double[] array5 = new double[5];
-            InidArray(array);
-            InidArray(array2);
-            InidArray(array3);
-            InidArray(array4);
-            InidArray(array5);
+            double[] arrEPSQ1 = new double[5];
+            double[] arrEPSQ2 = new double[5];
+            double[] arrEPSF1 = new double[5];
+            double[] arrEPSF2 = new double[5];
+            double[] arrEPSF3 = new double[5];
+            InidArray(arrEPSQ1);
+            InidArray(arrEPSQ2);
+            InidArray(arrEPSF1);
+            InidArray(arrEPSF2);
+            InidArray(arrEPSF3);
             fpSpread1.SuspendLayout();
-            int year = 12;
+            int fiscalMonth = 12;
             string fiscalMonthEnd = CommonFunctions.GetFiscalMonthEnd(this);
             if (CommonFunctions.ValidateValue(fiscalMonthEnd))
             {
-                year = Convert.ToInt32(fiscalMonthEnd.Trim());
+                fiscalMonth = Convert.ToInt32(fiscalMonthEnd.Trim());
             }
             else
             {
-                year = 12;
+                fiscalMonth = 12;
             }
             // The year 2011 only serves to build a date whose month name is printed. The fiscal
             // month end must be 1 to 12 and defaults to December.
-            fpSpread1.Sheets[0].Cells[1, 11].Value = new DateTime(2011, year, 1).ToString("MMMM");
+            fpSpread1.Sheets[0].Cells[1, 11].Value = new DateTime(2011, fiscalMonth, 1).ToString("MMMM");
             BaseContextControl contextControl = base.mainForm.executeManager.GetContextControl();
             fpSpread1.Sheets[0].Cells[2, 11].Value = contextControl.NextReportDate;
-            string value = string.Empty;
+            string tickerTitle = string.Empty;
             if (base.mainForm.navigationMode == MainForm.NavigationMode.Composites)
             {
-                value = CommonFunctions.GetFullCompositeNameByTicker(context.ticker);
+                tickerTitle = CommonFunctions.GetFullCompositeNameByTicker(context.ticker);
             }
             else
             {
-                value = CommonFunctions.GetCompanyName(context.ticker, false) + " (" + context.ticker + ")";
+                tickerTitle = CommonFunctions.GetCompanyName(context.ticker, false) + " (" + context.ticker + ")";
             }
-            fpSpread1.Sheets[0].Cells[1, 1].Value = value;
+            fpSpread1.Sheets[0].Cells[1, 1].Value = tickerTitle;
             fpSpread1.Sheets[0].Recalculate();
-            string value2 = null;
-            string text = null;
-            string text2 = null;
+            string date = null;
+            string lastUpdateTime = null;
+            string lastPrice = null;
             DataRow[] responseByKey = requestManager.GetResponseByKey("SubTitle", "LastUpdateTime", null, "tkrFakeCell", "V");
             if (responseByKey.Length != 0)
             {
-                text = (string)responseByKey[0]["value"];
+                lastUpdateTime = (string)responseByKey[0]["value"];
             }
             responseByKey = requestManager.GetResponseByKey("SubTitle", "LastTrade", null, "tkrFakeCell", "V");
             if (responseByKey.Length != 0)
             {
-                text2 = (string)responseByKey[0]["value"];
+                lastPrice = (string)responseByKey[0]["value"];
             }
             // Without a valid last trade, the header shows only today's date.
-            if (text != null && text2 != null && CommonFunctions.ValidateValue(text2))
+            if (lastUpdateTime != null && lastPrice != null && CommonFunctions.ValidateValue(lastPrice))
             {
                 // When LastUpdateTime is "N/A", only today's date and the last trade price are
                 // shown, with no time. Otherwise the time is followed by "EST".
-                value2 = ((!(text != "N/A")) ? $"{DateTime.Now.ToShortDateString()} ${double.Parse(text2).ToString("#0.00")}" : $"{DateTime.Now.ToShortDateString()} {text} EST  ${double.Parse(text2).ToString("#0.00")}");
+                date = ((!(lastUpdateTime != "N/A")) ? $"{DateTime.Now.ToShortDateString()} ${double.Parse(lastPrice).ToString("#0.00")}" : $"{DateTime.Now.ToShortDateString()} {lastUpdateTime} EST  ${double.Parse(lastPrice).ToString("#0.00")}");
             }
             else
             {
-                value2 = $"{DateTime.Now.ToShortDateString()}";
+                date = $"{DateTime.Now.ToShortDateString()}";
             }
-            fpSpread1.Sheets[0].Cells[2, 1].Value = value2;
-            string text3 = null;
-            string text4 = null;
-            string value3 = null;
-            string text5 = null;
-            int num = -1;
-            int num2 = -1;
-            string value4 = string.Empty;
-            string text6 = string.Empty;
+            fpSpread1.Sheets[0].Cells[2, 1].Value = date;
+            string myValue = null;
+            string myFormat = null;
+            string serverFormat = null;
+            string key = null;
+            int col = -1;
+            int row = -1;
+            string myAddress = string.Empty;
+            string transformKey = string.Empty;
             for (int i = 0; i < response.Length; i++)
             {
-                value4 = (string)response[i]["tkrCell"];
+                myAddress = (string)response[i]["tkrCell"];
                 // Response rows without a target cell are skipped entirely.
-                if (!(value4 == ""))
+                if (!(myAddress == ""))
                 {
-                    text3 = (string)response[i]["value"];
-                    value3 = (string)response[i]["srvFrm"];
-                    text4 = (string)response[i]["frm"];
-                    text6 = (string)response[i]["trnsf"];
-                    text5 = (string)response[i]["name"];
+                    myValue = (string)response[i]["value"];
+                    serverFormat = (string)response[i]["srvFrm"];
+                    myFormat = (string)response[i]["frm"];
+                    transformKey = (string)response[i]["trnsf"];
+                    key = (string)response[i]["name"];
                     // An empty value, or one containing "ERROR" in any case, is shown as "N/A"
                     // with no format. The N/A branch further down then writes an empty cell.
-                    if (text3.Length == 0 || text3.IndexOf("ERROR", StringComparison.OrdinalIgnoreCase) != -1)
+                    if (myValue.Length == 0 || myValue.IndexOf("ERROR", StringComparison.OrdinalIgnoreCase) != -1)
                     {
-                        text4 = "";
-                        text3 = "N/A";
+                        myFormat = "";
+                        myValue = "N/A";
                     }
-                    else if (text4 == "" || text4 == null)
+                    else if (myFormat == "" || myFormat == null)
                     {
                         // When no explicit format is given, srvFrm picks one: "1" means integer,
                         // "2" means one decimal, and "3" means raw text. Any other code leaves the
                         // format empty or null.
-                        switch (value3)
+                        switch (serverFormat)
                         {
                             case "1":
-                                text4 = "#0";
+                                myFormat = "#0";
                                 break;
                             case "2":
-                                text4 = "#0.0";
+                                myFormat = "#0.0";
                                 break;
                             case "3":
-                                text4 = "";
+                                myFormat = "";
                                 break;
                         }
                     }
-                    else if (text4 == "Aw")
+                    else if (myFormat == "Aw")
                     {
-                        text4 = "";
+                        myFormat = "";
                     }
                     double result = double.NaN;
-                    double.TryParse(text3, out result);
+                    double.TryParse(myValue, out result);
                     try
                     {
                         // A cell address is one letter followed by a 1-based row number, for
                         // example "D12". The row becomes 11 and the column becomes 3 (the letter's
                         // index), so only columns A to Z can be addressed.
-                        num2 = Convert.ToInt32(value4.Substring(1));
+                        row = Convert.ToInt32(myAddress.Substring(1));
                     }
                     catch (Exception)
                     {
                     }
-                    num2--;
+                    row--;
                     // The column letter is looked up in a fixed alphabet, so a lowercase letter
                     // gives -1.
-                    num = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(value4[0]);
-                    string value5 = "";
+                    col = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(myAddress[0]);
+                    string convertedValue = "";
                     // The "%" custom format multiplies by 100, so a server value already in
                     // percent is divided first. For example, 12.5 becomes 0.125 and is shown as
                     // "12.5%".
-                    bool num3 = string.CompareOrdinal(text4, "#0.0%") == 0;
-                    if (text3.IndexOf("N/A") == -1)
+                    bool bPercent = string.CompareOrdinal(myFormat, "#0.0%") == 0;
+                    if (myValue.IndexOf("N/A") == -1)
                     {
                         // A transform key takes precedence over any number format. Transform
                         // always returns a string, empty at worst.
-                        if (text6 != string.Empty)
+                        if (transformKey != string.Empty)
                         {
-                            value5 = Transform(num2, num, text3, text6);
-                            if (value5 != null)
+                            convertedValue = Transform(row, col, myValue, transformKey);
+                            if (convertedValue != null)
                             {
-                                fpSpread1.Sheets[0].Cells[num2, num].Value = value5;
+                                fpSpread1.Sheets[0].Cells[row, col].Value = convertedValue;
                             }
                         }
                         else
                         {
-                            if (text4.Length != 0)
+                            if (myFormat.Length != 0)
                             {
-                                if (CommonFunctions.ValidateValue(text3))
+                                if (CommonFunctions.ValidateValue(myValue))
                                 {
-                                    if (num3)
+                                    if (bPercent)
                                     {
-                                        value5 = (Convert.ToDouble(text3) / 100.0).ToString(text4);
+                                        convertedValue = (Convert.ToDouble(myValue) / 100.0).ToString(myFormat);
                                     }
                                     else
                                     {
-                                        value5 = Convert.ToDouble(text3).ToString(text4);
+                                        convertedValue = Convert.ToDouble(myValue).ToString(myFormat);
                                     }
                                 }
                                 else
                                 {
-                                    value5 = text3;
+                                    convertedValue = myValue;
                                 }
                             }
                             else
                             {
-                                value5 = text3;
+                                convertedValue = myValue;
                             }
-                            fpSpread1.Sheets[0].Cells[num2, num].Value = value5;
+                            fpSpread1.Sheets[0].Cells[row, col].Value = convertedValue;
                         }
                     }
                     else
                     {
-                        fpSpread1.Sheets[0].Cells[num2, num].Value = value5;
+                        fpSpread1.Sheets[0].Cells[row, col].Value = convertedValue;
                     }
                 }
             }
-            string text7 = null;
+            string timeOfDay = null;
             // The time-of-day key follows the same quarter condition that chose the quarter
             // request in InitRequests, so the two stay consistent.
             if (contextControl.LastComplitedQuoterEqualToLastReported)
@@ -450,7 +450,7 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
                 responseByKey = requestManager.GetResponseByKey("ConsensusSummaryTOD", "TimeOfDayReported", null, "tkrFakeCell", "V");
                 if (responseByKey.Length != 0)
                 {
-                    text7 = (string)responseByKey[0]["value"];
+                    timeOfDay = (string)responseByKey[0]["value"];
                 }
             }
             else
@@ -458,29 +458,29 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
                 responseByKey = requestManager.GetResponseByKey("ConsensusSummaryTOD", "TimeOfDayNotReported", null, "tkrFakeCell", "V");
                 if (responseByKey.Length != 0)
                 {
-                    text7 = (string)responseByKey[0]["value"];
+                    timeOfDay = (string)responseByKey[0]["value"];
                 }
             }
-            if (text7 != null)
+            if (timeOfDay != null)
             {
                 // Codes are mapped to readable text. Any unknown code shows an empty cell rather
                 // than the raw code.
-                switch (text7)
+                switch (timeOfDay)
                 {
                     case "BTO":
-                        text7 = "Before Open";
+                        timeOfDay = "Before Open";
                         break;
                     case "AMC":
-                        text7 = "After Close";
+                        timeOfDay = "After Close";
                         break;
                     case "DMT":
-                        text7 = "During Day";
+                        timeOfDay = "During Day";
                         break;
                     default:
-                        text7 = "";
+                        timeOfDay = "";
                         break;
                 }
-                fpSpread1.Sheets[0].Cells[3, 11].Value = text7;
+                fpSpread1.Sheets[0].Cells[3, 11].Value = timeOfDay;
             }
             else
             {
@@ -493,33 +493,33 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
 
         private void CopyValueTo(string address, string fvalue)
         {
-            int num = 0;
-            int num2 = 0;
+            int col = 0;
+            int row = 0;
             try
             {
-                num2 = Convert.ToInt32(address.Substring(1));
+                row = Convert.ToInt32(address.Substring(1));
             }
             catch (Exception)
             {
             }
-            num2--;
-            num = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(address[0]);
-            fpSpread1.Sheets[0].Cells[num2, num].Value = fvalue;
+            row--;
+            col = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(address[0]);
+            fpSpread1.Sheets[0].Cells[row, col].Value = fvalue;
         }
 
         private void CalculatePercentChange(double from, double to, int rowDest, int colDest)
         {
-            double num = double.NaN;
+            double percentChange = double.NaN;
             // Both values must be non-zero (beyond 0.0001) and the change is taken relative to
             // |from|. From 2 to 3 gives "50.00", and from -2 to -1 also gives "50.00". Otherwise
             // the cell is emptied.
             if (!double.IsNaN(from) && !double.IsNaN(to) && Math.Abs(from) > 0.0001 && Math.Abs(to) > 0.0001)
             {
-                num = (to - from) / Math.Abs(from) * 100.0;
+                percentChange = (to - from) / Math.Abs(from) * 100.0;
             }
-            if (!double.IsNaN(num))
+            if (!double.IsNaN(percentChange))
             {
-                fpSpread1.Sheets[0].Cells[rowDest, colDest].Value = num.ToString("#0.00");
+                fpSpread1.Sheets[0].Cells[rowDest, colDest].Value = percentChange.ToString("#0.00");
             }
             else
             {
@@ -530,13 +530,13 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
         private string Transform(int row, int col, string svalue, string transformKey)
         {
             DateTime now = DateTime.Now;
-            string text = null;
+            string formatedDate = null;
             string text2 = null;
             string text3 = null;
-            string text4 = null;
-            string text5 = null;
+            string monthText = null;
+            string yearText = null;
             int year = 0;
-            int month = 0;
+            int yearNumber = 0;
             // The template formula in the cell is cleared so the transformed value written by the
             // caller is what the cell shows after recalculation.
             fpSpread1.Sheets[0].Cells[row, col].Formula = "";
@@ -555,22 +555,22 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
                             break;
                         }
 
-                        text4 = svalue.Substring(4, 2);
-                        text5 = svalue.Substring(0, 4);
-                        int month3 = 12;
+                        monthText = svalue.Substring(4, 2);
+                        yearText = svalue.Substring(0, 4);
+                        int monthNumber = 12;
 
-                        if (!CommonFunctions.ValidateValue(text4) || !CommonFunctions.ValidateValue(text5))
+                        if (!CommonFunctions.ValidateValue(monthText) || !CommonFunctions.ValidateValue(yearText))
                         {
 
                             break;
                         }
 
-                        month3 = Convert.ToInt32(text4.Trim());
-                        // Here text5, the four leading characters, supplies the year argument of
-                        // the DateTime constructor, and text4 supplies the month.
-                        month = Convert.ToInt32(text5.Trim());
-                        DateTime dateTime = new DateTime(month, month3, 1);
-                        text = dateTime.ToString("MMM yyyy");
+                        monthNumber = Convert.ToInt32(monthText.Trim());
+                        // Here yearText, the four leading characters, supplies the year argument of
+                        // the DateTime constructor, and monthText supplies the month.
+                        yearNumber = Convert.ToInt32(yearText.Trim());
+                        DateTime dateTime = new DateTime(yearNumber, monthNumber, 1);
+                        formatedDate = dateTime.ToString("MMM yyyy");
                         break;
                     }
 
@@ -583,18 +583,18 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
                             break;
                         }
 
-                        text4 = svalue.Substring(4, 2);
-                        text5 = svalue.Substring(0, 4);
-                        int month2 = 12;
-                        if (!CommonFunctions.ValidateValue(text4) || !CommonFunctions.ValidateValue(text5))
+                        monthText = svalue.Substring(4, 2);
+                        yearText = svalue.Substring(0, 4);
+                        int monthNumber = 12;
+                        if (!CommonFunctions.ValidateValue(monthText) || !CommonFunctions.ValidateValue(yearText))
                         {
                             break;
                         }
 
-                        month2 = Convert.ToInt32(text4.Trim());
-                        month = Convert.ToInt32(text5.Trim());
-                        DateTime dateTime2 = new DateTime(month, month2, 1);
-                        text = dateTime2.ToString("MMM yyyy");
+                        monthNumber = Convert.ToInt32(monthText.Trim());
+                        yearNumber = Convert.ToInt32(yearText.Trim());
+                        DateTime dateTime2 = new DateTime(yearNumber, monthNumber, 1);
+                        formatedDate = dateTime2.ToString("MMM yyyy");
                         break;
                     }
 
@@ -610,10 +610,10 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
                         }
                         else
                         {
-                            int num2 = svalue.IndexOf('.');
-                            if (num2 != -1)
+                            int dotIndex = svalue.IndexOf('.');
+                            if (dotIndex != -1)
                             {
-                                svalue = svalue.Substring(0, num2);
+                                svalue = svalue.Substring(0, dotIndex);
                             }
 
                             if (svalue.Trim().Length == 6)
@@ -641,91 +641,91 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
 
                         }
 
-                        text = svalue;
+                        formatedDate = svalue;
                         break;
                     }
                 default:
-                    text = svalue;
+                    formatedDate = svalue;
                     break;
             }
 
-            if (text == null)
+            if (formatedDate == null)
             {
-                text = string.Empty;
+                formatedDate = string.Empty;
             }
 
-            return text;
+            return formatedDate;
         }
 
         private void rightPanel_Resize(object sender, EventArgs e)
         {
-            int num = 0;
-            int num2 = 0;
-            Rectangle bounds = fpSpread1.Bounds;
-            Rectangle bounds2 = rightPanel.Bounds;
-            double num3 = 1.0;
-            double num4 = 0.0;
-            double num5 = 0.0;
+            int newWidth = 0;
+            int newHeight = 0;
+            Rectangle spreadBounds = fpSpread1.Bounds;
+            Rectangle panelBounds = rightPanel.Bounds;
+            double zoom = 1.0;
+            double heightGrowth = 0.0;
+            double widthGrowth = 0.0;
             // The scale is based on growth relative to the initial size: 1 plus the smaller growth
             // when both grow, or the shrink when one side shrinks. For example, a 400x300 start in
             // a 600x450 panel gives 1.5. If either growth is exactly zero, the scale stays 1.
-            num4 = ((double)bounds2.Height - startH) / startH;
-            num5 = ((double)bounds2.Width - startW) / startW;
-            if (num4 > 0.0 && num5 > 0.0)
+            heightGrowth = ((double)panelBounds.Height - startH) / startH;
+            widthGrowth = ((double)panelBounds.Width - startW) / startW;
+            if (heightGrowth > 0.0 && widthGrowth > 0.0)
             {
-                num3 += Math.Min(num4, num5);
+                zoom += Math.Min(heightGrowth, widthGrowth);
             }
-            else if (num4 > 0.0 && num5 < 0.0)
+            else if (heightGrowth > 0.0 && widthGrowth < 0.0)
             {
-                num3 += num5;
+                zoom += widthGrowth;
             }
-            else if (num4 < 0.0 && num5 > 0.0)
+            else if (heightGrowth < 0.0 && widthGrowth > 0.0)
             {
-                num3 += num4;
+                zoom += heightGrowth;
             }
-            else if (num4 < 0.0 && num5 < 0.0)
+            else if (heightGrowth < 0.0 && widthGrowth < 0.0)
             {
-                num3 -= Math.Max(Math.Abs(num4), Math.Abs(num5));
+                zoom -= Math.Max(Math.Abs(heightGrowth), Math.Abs(widthGrowth));
             }
 
             // The zoom is kept between 0.1 and 3.99.
-            if (num3 > 4.0)
+            if (zoom > 4.0)
             {
-                num3 = 3.99;
+                zoom = 3.99;
             }
-            else if (num3 < 0.1)
+            else if (zoom < 0.1)
             {
-                num3 = 0.1;
+                zoom = 0.1;
             }
-            num = (int)((double)startW * num3);
-            num2 = (int)((double)startH * num3);
+            newWidth = (int)((double)startW * zoom);
+            newHeight = (int)((double)startH * zoom);
             // The spread is never made larger than the panel, even when the scaled size would
             // exceed it.
-            if ((float)bounds2.Width < (float)num)
+            if ((float)panelBounds.Width < (float)newWidth)
             {
-                bounds.Width = bounds2.Width;
+                spreadBounds.Width = panelBounds.Width;
             }
             else
             {
-                bounds.Width = num;
+                spreadBounds.Width = newWidth;
             }
-            if ((float)bounds2.Height < (float)num2)
+            if ((float)panelBounds.Height < (float)newHeight)
             {
-                bounds.Height = bounds2.Height;
+                spreadBounds.Height = panelBounds.Height;
             }
             else
             {
-                bounds.Height = num2;
+                spreadBounds.Height = newHeight;
             }
-            fpSpread1.Bounds = bounds;
+            fpSpread1.Bounds = spreadBounds;
             // User zoom is switched back off after the assignment, so only this handler changes
             // the zoom.
             fpSpread1.AllowUserZoom = true;
-            fpSpread1.ZoomFactor = (float)num3;
+            fpSpread1.ZoomFactor = (float)zoom;
             fpSpread1.AllowUserZoom = false;
             // The spread is centered in the panel after resizing.
-            fpSpread1.Left = (bounds2.Width - fpSpread1.Width) / 2;
-            fpSpread1.Top = (bounds2.Height - fpSpread1.Height) / 2;
+            fpSpread1.Left = (panelBounds.Width - fpSpread1.Width) / 2;
+            fpSpread1.Top = (panelBounds.Height - fpSpread1.Height) / 2;
         }
 
         private void DorveraConsensusSummaryTwo_Resize(object sender, EventArgs e)
@@ -742,14 +742,14 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
             }
 
             DataTable dataTable = null;
-            int num = 0;
-            int num2 = -1;
-            int num3 = e.Row + 1;
+            int i = 0;
+            int index = -1;
+            int row = e.Row + 1;
             // This is the reverse of the address parsing in FillSpread. A click at row 10, column
             // 3 produces "D11", which is then matched without regard to case against each
             // response's tkrCell.
-            char c = "ABCDEFGHIJKLMNOPQRSTUVWXYZ"[e.Column];
-            string text = $"{c}{num3}";
+            char colChar = "ABCDEFGHIJKLMNOPQRSTUVWXYZ"[e.Column];
+            string findValue = $"{colChar}{row}";
             RequestPresentation requestPresentation = new RequestPresentation();
             requestPresentation.Text = "Consensus Summary II Request Description";
             DataRow[] responseByKey = requestManager.GetResponseByKey("ConsensusSummaryTwo", null, null, null, null);
@@ -760,25 +760,25 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
                 dataTable = responseByKey[0].Table.Clone();
             }
 
-            num = 0;
-            while (num < responseByKey.Length)
+            i = 0;
+            while (i < responseByKey.Length)
             {
-                dataTable.Rows.Add(responseByKey[num].ItemArray);
-                if (string.Compare((string)responseByKey[num]["tkrCell"], text, StringComparison.OrdinalIgnoreCase) == 0)
+                dataTable.Rows.Add(responseByKey[i].ItemArray);
+                if (string.Compare((string)responseByKey[i]["tkrCell"], findValue, StringComparison.OrdinalIgnoreCase) == 0)
                 {
-                    num2 = num;
+                    index = i;
                 }
 
-                int num4 = num + 1;
-                num = num4;
+                int next = i + 1;
+                i = next;
             }
 
             if (dataTable != null && dataTable.Rows.Count != 0)
             {
                 requestPresentation.ultraGrid1.DataSource = dataTable;
-                if (num2 != -1)
+                if (index != -1)
                 {
-                    requestPresentation.ultraGrid1.ActiveRow = requestPresentation.ultraGrid1.Rows[num2];
+                    requestPresentation.ultraGrid1.ActiveRow = requestPresentation.ultraGrid1.Rows[index];
                     requestPresentation.ultraGrid1.ActiveRow.Selected = true;
                 }
 
