@@ -769,8 +769,7 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
                     index = i;
                 }
 
-                int next = i + 1;
-                i = next;
+                i++;
             }
 
             if (dataTable != null && dataTable.Rows.Count != 0)
