@@ -1220,7 +1220,7 @@ namespace DorteRo.BaseControls
             }
         }
 
-        // Joined from FourLineChartEx
+        // As in FourLineChartEx
         /// <summary>
         /// Binds the absolute or relative table to a display combo and widens its drop-down to fit
         /// the longest entry. Both tables need a "Name" column with string values and an "ID"
