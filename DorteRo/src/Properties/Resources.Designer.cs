@@ -1,7 +1,7 @@
 namespace DorteRo.Properties {
     
     
-    // The first commit has no image files: each image here is a blank (transparent) placeholder bitmap of a fixed size.
+    // No image files come with the source: each image here is a blank (transparent) placeholder bitmap of a fixed size.
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     internal class Resources {
         
