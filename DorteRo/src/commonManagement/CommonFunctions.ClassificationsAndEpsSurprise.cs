@@ -20,12 +20,12 @@ namespace DorteRo.commonManagement
         {
             string res = null;
 
-            string tt = null;
+            string gSector = null;
             if (holder.whoI == BaseHolderControl.whoIam.independetHolder)
             {
-                tt = CommonFunctions.GetGSectorByTicker(holder.context.ticker, holder.mainForm.dataTableFull);
-                if (tt != null)
-                    res = GetGSectorName(tt);
+                gSector = CommonFunctions.GetGSectorByTicker(holder.context.ticker, holder.mainForm.dataTableFull);
+                if (gSector != null)
+                    res = GetGSectorName(gSector);
                 else res = string.Empty;
             }
             else
@@ -33,8 +33,8 @@ namespace DorteRo.commonManagement
                 BaseContextControl context = holder.mainForm.executeManager.GetContextControl();
                 if (context != null)
                 {
-                    tt = context.GSector;
-                    res = GetGSectorName(tt);
+                    gSector = context.GSector;
+                    res = GetGSectorName(gSector);
                 }
                 else
                     res = string.Empty;
