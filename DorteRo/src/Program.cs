@@ -76,13 +76,11 @@ namespace DorteRo
                 {
                     System.Configuration.Configuration localConfig =
                         System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
-                    string xx = localConfig.FilePath;
-                    commonGUI.Options.ClearConfigsFiles(xx, false);
+                    commonGUI.Options.ClearConfigsFiles(localConfig.FilePath, false);
 
                     System.Configuration.Configuration roamingConfig =
                        System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoaming);
-                    string yy = roamingConfig.FilePath;
-                    commonGUI.Options.ClearConfigsFiles(yy, false);
+                    commonGUI.Options.ClearConfigsFiles(roamingConfig.FilePath, false);
                 }
 
                 Dorvera.Properties.Settings.Default.BackCompatibility = "OK";
