@@ -52,7 +52,7 @@ namespace DorteRo
             if (!ForceRefreshCach && !forceClearHolder && !parent.switchModeMain && parent.holdersPadPanel.Controls.ContainsKey(lastMainGUID))
             {
                 baseHld = (BaseHolderControl)parent.holdersPadPanel.Controls[lastMainGUID];
-                CheckCurrentType(ad, (BaseHolderControl)baseHld, ref nowItIsTheSameType);
+                CheckCurrentType(ad, baseHld, ref nowItIsTheSameType);
                 if (nowItIsTheSameType)
                 {
                     // The outgoing layout and presentation are saved before InitState and

@@ -1842,7 +1842,7 @@ namespace DorteRo.BaseControls
                             datesSb.AppendFormat("{0}{1}", dateValueList.AsDateTime(i).ToString("MM/dd/yyyy"), ',');
                             if (isPercentageScaling)
                             {
-                                dataSb.AppendFormat("{0}%{1}", ((double)(yValue * 100)).ToString("#0.00000"), ',');
+                                dataSb.AppendFormat("{0}%{1}", (yValue * 100).ToString("#0.00000"), ',');
                             }
                             else
                             {
@@ -3505,7 +3505,7 @@ namespace DorteRo.BaseControls
             // same as before the shift.
             if (prcPos != -1)
             {
-                e.Text = string.Format("{0}%", ((double)(realVal * 100)).ToString(format));
+                e.Text = string.Format("{0}%", (realVal * 100).ToString(format));
             }
             else
             {
@@ -5535,7 +5535,7 @@ namespace DorteRo.BaseControls
                         rangeEnd = new DateTime(curDTVal.Year, 12, 31);
                         // Several rows in the same year fill that year once, because the returned
                         // end is then not later.
-                        rangeStart = FillCandleAndMedian(candleHigh, candleLow, medianPoints, dtClone, (DateTime)rangeStart, (DateTime)rangeEnd, "Y");
+                        rangeStart = FillCandleAndMedian(candleHigh, candleLow, medianPoints, dtClone, rangeStart, (DateTime)rangeEnd, "Y");
                     }
                 }
             }
@@ -5607,7 +5607,7 @@ namespace DorteRo.BaseControls
                     else if (DateTime.Compare(curDTVal, endDate) <= 0)
                     {
                         rangeEnd = new DateTime(curDTVal.Year, curDTVal.Month, DateTime.DaysInMonth(curDTVal.Year, curDTVal.Month));
-                        rangeStart = FillCandleAndMedian(candleHigh, candleLow, medianPoints, dtClone, (DateTime)rangeStart, (DateTime)rangeEnd, "M");
+                        rangeStart = FillCandleAndMedian(candleHigh, candleLow, medianPoints, dtClone, rangeStart, (DateTime)rangeEnd, "M");
                     }
                 }
             }
@@ -5777,7 +5777,7 @@ namespace DorteRo.BaseControls
                     else if (curDTVal.Year <= endDate.Year)
                     {
                         rangeEnd = getEndOfQuoter(GetNumberOfQuoter(curDTVal.Month), curDTVal.Year);
-                        rangeStart = FillCandleAndMedian(candleHigh, candleLow, medianPoints, dtClone, (DateTime)rangeStart, (DateTime)rangeEnd, "Q");
+                        rangeStart = FillCandleAndMedian(candleHigh, candleLow, medianPoints, dtClone, rangeStart, (DateTime)rangeEnd, "Q");
                     }
                 }
             }
