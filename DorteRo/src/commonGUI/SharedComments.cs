@@ -91,8 +91,7 @@ namespace DorteRo.commonGUI
         {
             // replace every vertical line with VERTIKALLINE
             string cl = textBoxComments.Text.Replace("|", "VERTIKALLINE");
-            string messageStr = CommonFunctions.URLEncode(cl);
-            return messageStr;
+            return CommonFunctions.URLEncode(cl);
         }
 
         private bool ValidateTicker(string ticker)

@@ -459,15 +459,13 @@ namespace DorteRo.commonManagement
         public static bool ValidateDate(string date)
         {
             DateTime dt = DateTime.Now;
-            bool ret = DateTime.TryParse(date, out dt);
-            return ret;
+            return DateTime.TryParse(date, out dt);
         }
 
         public static bool ValidateValue(string value)
         {
             double dv = 0.0;
-            bool ret = Double.TryParse(value, out dv);
-            return ret;
+            return Double.TryParse(value, out dv);
         }
         ///<summary>
         /// Valida value and value greater then or equaled 0

@@ -556,8 +556,7 @@ namespace DorteRo.commonManagement
             DataRow[] rowsChartBooks = tableCharts.Select(string.Format(" IndexCB ={0} AND SubIndex = {1}", indexOfChartBook,indexOfSubGroup));
             if (rowsChartBooks.Length != 0)
             {
-                ChartBookNavigation chartBookNavigation = DoGetChartBookNavigation(dataSet, mark, rowsChartBooks, 0);
-                return chartBookNavigation;
+                return DoGetChartBookNavigation(dataSet, mark, rowsChartBooks, 0);
             }
             return null;
         }

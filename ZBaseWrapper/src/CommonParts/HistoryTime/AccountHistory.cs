@@ -909,8 +909,7 @@ namespace ZBaseWrapper.CommonParts.HistoryTime
             var result =  from string date in arr
                           where ValidateDate(date) && DateTime.Compare(startPeriod, Convert.ToDateTime(date)) <= 0 && DateTime.Compare(endPeriod, Convert.ToDateTime(date)) >= 0
                           select date;
-            string[] sortedArray = result.ToArray();
-            return sortedArray;
+            return result.ToArray();
         }
 
         /// <summary>
