@@ -165,7 +165,7 @@ namespace DorteRo.commonGUI
 			// The member list is filled only when the first ticker passes CheckTickerName with 0.
 			// Otherwise tickerList stays empty, and FillGridFromList only re-adds the current main
 			// ticker.
-			if (commonManagement.CommonFunctions.CheckTickerName(ref mainTicker, tickers[0], dataTableFull, MessageBoxButtons.OK) == 0)
+			if (commonManagement.CommonFunctions.CheckTickerName(ref mainTicker, tickers[0], dataTableFull, MessageBoxButtons.OK) == commonManagement.CommonFunctions.UserChoice.OK)
 			{
 				MainTicker = tickers[0];
 				for (int j = 0; j < tickers.Length; j++)
@@ -674,7 +674,7 @@ namespace DorteRo.commonGUI
 			string ticker = tickerTextBox.Text.Trim();
 			string mainTicker = null;
 			DataRow newRow = null;
-			if (commonManagement.CommonFunctions.CheckTickerName(ref mainTicker, ticker, dataTableFull, MessageBoxButtons.OK) == 0)
+			if (commonManagement.CommonFunctions.CheckTickerName(ref mainTicker, ticker, dataTableFull, MessageBoxButtons.OK) == commonManagement.CommonFunctions.UserChoice.OK)
 			{
 				DataRow[] rows = dataTableFull.Select(" ticker = '" + ticker + "'");
 				DataRow[] selected = dataTableNew.Select(" ticker = '" + ticker + "'");

@@ -393,7 +393,7 @@ namespace DorteRo.commonManagement
 		{
 			if (table == null)
 			{
-				return 0;
+				return UserChoice.OK;
 			}
 			if (table.Rows.Count == 0)
 			{
@@ -409,7 +409,7 @@ namespace DorteRo.commonManagement
 			{
 				if (main.dataTableFullCND == null)
 				{
-					return 0;
+					return UserChoice.OK;
 				}
 				if (main.dataTableFullCND.Rows.Count == 0)
 				{
@@ -424,11 +424,11 @@ namespace DorteRo.commonManagement
 				string messageText = string.Format("Stock {0} is not in system, if you believe the ticker is correct\r\nplease contact Dorvera Support (555-010-0100), or if you are\r\n          not sure of the ticker use the \"Ticker Look Up\".", ticker);
 				if (MessageBox.Show(messageText, "Dorvera Research System", button, MessageBoxIcon.Hand) == DialogResult.Cancel)
 				{
-					return -1;
+					return UserChoice.Cancel;
 				}
 				else
 				{
-					return 1;
+					return UserChoice.AcceptUnknown;
 				}
 			}
 			else
@@ -445,7 +445,7 @@ namespace DorteRo.commonManagement
 					// was found.
 					MInd = "10";
 				}
-				return 0;
+				return UserChoice.OK;
 			}
 		}
 
