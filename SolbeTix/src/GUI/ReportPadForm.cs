@@ -1281,15 +1281,15 @@ namespace SolbeTix.GUI
                             string acgname = splitAccG[0];
                             string acssnme = splitAccG[1];
                             string acsnme  = splitAccG[2];
-                            string codeAction = CommonFunctions.ThisIsManualModelSnapShotDate(splitAccG[3])?splitAccG[3]: tempLab.activePortfolioHierarchyPad.mainDateOfSnapShot;
+                            string dateOfSnapShot = CommonFunctions.ThisIsManualModelSnapShotDate(splitAccG[3])?splitAccG[3]: tempLab.activePortfolioHierarchyPad.mainDateOfSnapShot;
 
                             if (this.benchmarkConstrainControl.selectedHistoryTime != "Current")
                             {
-                                codeAction = this.benchmarkConstrainControl.selectedHistoryTime;
+                                dateOfSnapShot = this.benchmarkConstrainControl.selectedHistoryTime;
                             }
                             this.benchmarkConstrainControl.compaundBenchmarkData = tempLab.GetAccountContextAndInformation(typeTypeOfPortfolioLastSession,
                                                                                                                            tempLab.activeDataSet,
-                                                                                                                           codeAction, acgname,
+                                                                                                                           dateOfSnapShot, acgname,
                                                                                                                            acssnme, acsnme);
                             // Success needs non-null, non-empty data that is not the empty
                             // compound element. On any failure the benchmark falls back to index 0
