@@ -1699,9 +1699,9 @@ namespace SolbeTix.Management
                         transactionLog.Write("\r\nRESPONSE (.NET):     " + comment + " \r\n");
                         transactionLog.Write("Headers: \r\n");
 
-                        foreach ( string xz in webResponse.Headers.AllKeys )
+                        foreach ( string headerName in webResponse.Headers.AllKeys )
                         {
-                            transactionLog.Write(xz + ": " + webResponse.Headers[xz] + "\r\n");
+                            transactionLog.Write(headerName + ": " + webResponse.Headers[headerName] + "\r\n");
                         }
 
                         transactionLog.Write("ResponseUri: " + webResponse.ResponseUri.ToString() + "\r\n");
