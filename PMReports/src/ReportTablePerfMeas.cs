@@ -516,8 +516,8 @@ namespace PMReports
                 if (bFirst)
                 {
                     // The reference row shows an excess of 0 against itself.
-                    m_Sheet.Cells[nVP, 5].Value = (int)0;
-                    m_Sheet.Cells[nVP, 6].Value = (int)0;
+                    m_Sheet.Cells[nVP, 5].Value = 0;
+                    m_Sheet.Cells[nVP, 6].Value = 0;
                     dLRetM = dVBm;
                     dLRetPM = dVal;
                 }

@@ -80,7 +80,7 @@ namespace SolbeTix.Management
                     }
                     else
                     {
-                        repDesc.reportSettings = (string)String.Empty;
+                        repDesc.reportSettings = String.Empty;
                     }
                 }
             }
@@ -124,7 +124,7 @@ namespace SolbeTix.Management
                     }
                     else
                     {
-                        repDesc.reportSettings = (string)String.Empty;
+                        repDesc.reportSettings = String.Empty;
                     }
                 }
             }
