@@ -410,10 +410,10 @@ namespace SolbeTix.GUI
       {
         // Returning false lets every message continue through normal key handling; this override
         // only records the Ctrl state in buttonCtrlIsPressed.
-        if (m.Msg == 256 && m.WParam == (IntPtr)17)
+        if (m.Msg == ConstantsHolder.WM_KEYDOWN && m.WParam == (IntPtr)17)
           buttonCtrlIsPressed = true;
         else
-          if (m.Msg == 257 && m.WParam == (IntPtr)17)
+          if (m.Msg == ConstantsHolder.WM_KEYUP && m.WParam == (IntPtr)17)
             buttonCtrlIsPressed = false;
       }
       catch (Exception)
