@@ -276,8 +276,7 @@ namespace PMReports
 
         private string CreateRequest(string sPortfTickers, string sReportColumns)
         {
-            string req = sPortfTickers + "\t" + "/REPORT ALL ENABLERECENT\t" + sReportColumns + "/END\t/ENDQUERY\t";
-            return req;
+            return sPortfTickers + "\t" + "/REPORT ALL ENABLERECENT\t" + sReportColumns + "/END\t/ENDQUERY\t";
         }
 
         /// <summary>

@@ -1239,8 +1239,7 @@ namespace SolbeTix.Controls
 
         public bool ExistCheckedportfolio()
         {
-            bool exist = true;
-            return exist;
+            return true;
 
         }
 

@@ -1366,8 +1366,7 @@ namespace SolbeTix.GUI
                     reportDataSet = CommonFunctions.mainWind.portfolioReportLibrary.dataSetDorveraPortfolioReportLibrary;
                     break;
             }
-            BELRIVEXReportDescription result = ReportLibrary.GetReportDataDescription(lastRuningExistingReport.reportGuid, reportDataSet, lastRuningExistingReport.reportShareLevel);
-            return result;
+            return ReportLibrary.GetReportDataDescription(lastRuningExistingReport.reportGuid, reportDataSet, lastRuningExistingReport.reportShareLevel);
         }
 
         private void labelTitle_TextChanged(object sender, EventArgs e)

@@ -179,8 +179,7 @@ namespace SolbeTix.Management
         public BELRIVEXReportDescription Clone()
         {
             string temp = this.ToString();
-            BELRIVEXReportDescription result = new BELRIVEXReportDescription(temp);
-            return result;
+            return new BELRIVEXReportDescription(temp);
 
         }
     }

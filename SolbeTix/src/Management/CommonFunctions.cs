@@ -738,8 +738,7 @@ namespace SolbeTix.Management
         public static bool ValidateDate(string date)
         {
             DateTime tempDate = DateTime.Now;
-            bool retVal = DateTime.TryParse(date, out tempDate);
-            return retVal; 
+            return DateTime.TryParse(date, out tempDate);
         }
         //================================================
         /// <summary>
@@ -750,8 +749,7 @@ namespace SolbeTix.Management
         public static bool ValidateValue(string value)
         {
             double dbl = 0;
-            bool retVal = Double.TryParse(value, out dbl);
-            return retVal;
+            return Double.TryParse(value, out dbl);
         }
         //===========================================
         /// <summary>

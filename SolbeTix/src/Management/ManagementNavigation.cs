@@ -35,8 +35,7 @@ namespace SolbeTix.Management
             // Lower-casing before hashing keeps the hash in step with the case-insensitive Equals,
             // so rows that differ only in case land in the same bucket and are treated as
             // duplicates.
-            int hash = ((string)row["GroupName"]).ToLower().GetHashCode();
-            return hash;
+            return ((string)row["GroupName"]).ToLower().GetHashCode();
         }
         #endregion
     }//class CompareGroupName
@@ -68,8 +67,7 @@ namespace SolbeTix.Management
 
             // Concatenating without a separator makes "AB"+"C" and "A"+"BC" hash alike; that only
             // costs a collision, since Equals still compares each field on its own.
-            int hash = ((string)row["GroupName"] + (string)row["SubGroupName"]).ToLower().GetHashCode();
-            return hash;
+            return ((string)row["GroupName"] + (string)row["SubGroupName"]).ToLower().GetHashCode();
         }
         #endregion
     }//class CompareSubGroupName
@@ -101,8 +99,7 @@ namespace SolbeTix.Management
             if (row == null)
                 return 0;
 
-            int hash = ((string)row["GroupName"] + (string)row["SubGroupName"] + (string)row["PortfolioCode"]).ToLower().GetHashCode();
-            return hash;
+            return ((string)row["GroupName"] + (string)row["SubGroupName"] + (string)row["PortfolioCode"]).ToLower().GetHashCode();
         }
         #endregion
     }//class ComparePortfolioCode

@@ -636,8 +636,7 @@ namespace SolbeTix.Management
         public string GetPortfolioMostRecentDate(string dataType, string portfolioCode)
         {
             string commandString = "Select DateOfSnapShot from PortfoliosInformation Where PortfolioCode = '" + EscapeSqlLiteralValue(portfolioCode) + "'  ORDER BY DateOfSnapShot  DESC LIMIT 1";
-            string result = ExecuteReaderAsString(dataType, commandString);
-            return result;
+            return ExecuteReaderAsString(dataType, commandString);
         }
 
         /// <summary>
@@ -648,8 +647,7 @@ namespace SolbeTix.Management
         public string GetPortfolioMostCloseDate(string dataType, string mainDateOfSnapShot, string portfolioCode)
         {
             string commandString = "Select  DateOfSnapShot from PortfoliosInformation Where  DateOfSnapShot <= '" + EscapeSqlLiteralValue(mainDateOfSnapShot) + "' AND  ( DateOfSnapShot <> 'Model' AND DateOfSnapShot <> 'Manual' )  AND PortfolioCode = '" + EscapeSqlLiteralValue(portfolioCode) + "'  ORDER BY DateOfSnapShot DESC LIMIT 1";
-            string result = ExecuteReaderAsString(dataType, commandString);
-            return result;
+            return ExecuteReaderAsString(dataType, commandString);
         }
 
         /// <summary>

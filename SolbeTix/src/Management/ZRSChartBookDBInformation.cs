@@ -123,8 +123,7 @@ namespace SolbeTix.Management
             rowsChartBooks = tableChartBooks.Select(" IndexCB =" + indexOfChartBook + " AND SubIndex = " + indexOfSubGroup);
             if(rowsChartBooks.Length > 0)
             {
-                ZrsChartBookNavigation navigation = DoGetChartBookNavigation(dataSet, mark, rowsChartBooks, 0);
-                return navigation;
+                return DoGetChartBookNavigation(dataSet, mark, rowsChartBooks, 0);
             }            
             return null;
         }

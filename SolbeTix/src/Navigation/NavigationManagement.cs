@@ -344,8 +344,7 @@ chartBook);
         private bool CheckByNavigationMode(XmlAttributeCollection xac,
               bool customDesigner, bool ReportDesigner)
         {
-            bool retVal = true;
-            return retVal;
+            return true;
         }
 
         /// <summary>
@@ -1122,8 +1121,7 @@ chartBook);
 
     private bool CheckEnabledByNavigationMode(DataRow row)
     {
-      bool retVal = true;
-      return retVal;
+      return true;
     }
 
     #region CreateToolBarMenu
