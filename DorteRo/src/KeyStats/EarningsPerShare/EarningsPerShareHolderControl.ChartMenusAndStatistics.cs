@@ -223,16 +223,16 @@ namespace DorteRo.KeyStats.EarningsPerShare
                 dateRowsComp = requestManager.GetResponseByKey(action.initStateKey, "12monthActualEPS", null, "cmpFakeCell", "D");
                 valueRowsComp = requestManager.GetResponseByKey(action.initStateKey, "12monthActualEPS", null, "cmpFakeCell", "V");
             }
-            string sectorName = null;
-            string sectorRank = null;
-            string industryName = null;
-            string industryRank = null;
+            string dorveraSectorIndex = null;
+            string dorveraMindIndex = null;
+            string dorveraXIndIndex = null;
+            string gSectorIndex = null;
             // Fills sector and industry names and ranks, used when the comparison is a group
             // rather than a single company.
-            commonManagement.CommonFunctions.GetDorveraCalsification(this, ref sectorName, ref sectorRank, ref industryName, ref industryRank);
+            commonManagement.CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
             bool itIsAgregatedCompair = commonManagement.CommonFunctions.ItIsAgrCompare(context, requestManager);
-            seriesStatistics.FillStatisticsInfoToSpread(topChart, line3, itIsAgregatedCompair, false, context, locationOfMouseInChart, context.compareCode, sectorName,
-                                                        sectorRank, industryName, industryRank, frequency, dateRowsComp, valueRowsComp, dateRowsComp, valueRowsComp, false, null, context.compareTicker);
+            seriesStatistics.FillStatisticsInfoToSpread(topChart, line3, itIsAgregatedCompair, false, context, locationOfMouseInChart, context.compareCode, dorveraSectorIndex,
+                                                        dorveraMindIndex, dorveraXIndIndex, gSectorIndex, frequency, dateRowsComp, valueRowsComp, dateRowsComp, valueRowsComp, false, null, context.compareTicker);
         }
         private void topChart_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {

@@ -776,15 +776,15 @@ namespace DorteRo.KeyStats.KeyStatsCommon
         {
             if (!line2.Active)
                 return;
-            string dorsaVex = null;
-            string industry = null;
-            string sector = null;
-            string mostAccurateZR = null;
+            string dorveraSectorIndex = null;
+            string dorveraMindIndex = null;
+            string dorveraXIndIndex = null;
+            string gSectorIndex = null;
             // The classification values are filled by reference and passed on so that aggregate
             // comparisons such as industry or sector can be described in the statistics.
-            CommonFunctions.GetDorveraCalsification(this, ref dorsaVex, ref industry, ref sector, ref mostAccurateZR);
+            CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
             bool itIsAgrCompare = CommonFunctions.ItIsAgrCompare(context, requestManager);
-            seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, itIsAgrCompare, false, context, locationOfMouseInChart, context.compareCode, dorsaVex, industry, sector, mostAccurateZR,
+            seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, itIsAgrCompare, false, context, locationOfMouseInChart, context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex,
                                                         KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
         }
 

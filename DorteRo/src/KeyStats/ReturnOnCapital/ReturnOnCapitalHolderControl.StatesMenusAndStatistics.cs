@@ -108,19 +108,19 @@ namespace DorteRo.KeyStats.ReturnOnCapital
             if (!line7.Active)
                 return;
 
-            string zc = null;
-            string ri = null;
-            string ib = null;
-            string se = null;
+            string dorveraSectorIndex = null;
+            string dorveraMindIndex = null;
+            string dorveraXIndIndex = null;
+            string gSectorIndex = null;
             // The four classification values start as null and are filled by reference before
             // being handed to the statistics.
-            CommonFunctions.GetDorveraCalsification(this, ref zc, ref ri, ref ib, ref se);
+            CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
             bool isAGR = CommonFunctions.ItIsAgrCompare(context, requestManager);
 
             // Only the compare series passes the compare code, the classification and the AGR
             // flag.
             seriesStatistics.FillStatisticsInfoToSpread(topChart, line7, isAGR, false, context, locationOfMouseInChart, context.compareCode,
-                zc, ri, ib, se, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
+                dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, KeyStatsCommonRequest.Frequency.none, null, null, null, null, false, null, context.compareTicker);
         }
 
         private void AddLine8()

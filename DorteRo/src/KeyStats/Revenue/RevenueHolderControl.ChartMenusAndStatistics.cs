@@ -226,18 +226,18 @@ namespace DorteRo.KeyStats.Revenue
                 valueRowsComp = requestManager.GetResponseByKey(action.initStateKey, "Sales12Month", null, "cmpFakeCell", "V");
             }
 
-            string currentScale = null;
-			string scaleOf0000 = null;
-			string percentOf0000 = null;
-			string industryIs0000 = null;
+            string dorveraSectorIndex = null;
+			string dorveraMindIndex = null;
+			string dorveraXIndIndex = null;
+			string gSectorIndex = null;
 
             // The four classification values are filled by reference and handed on unchanged to
             // the statistics fill.
-            CommonFunctions.GetDorveraCalsification(this, ref currentScale, ref scaleOf0000, ref percentOf0000, ref industryIs0000);
+            CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 
             bool isAgregate = CommonFunctions.ItIsAgrCompare(context, requestManager);
 
-            seriesStatistics.FillStatisticsInfoToSpread(topChart, line3, isAgregate, false, context, locationOfMouseInChart, context.compareCode, currentScale, scaleOf0000, percentOf0000, industryIs0000, frequency, dateRowsComp, valueRowsComp, dateRowsComp, valueRowsComp, false, null, context.compareTicker);
+            seriesStatistics.FillStatisticsInfoToSpread(topChart, line3, isAgregate, false, context, locationOfMouseInChart, context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, frequency, dateRowsComp, valueRowsComp, dateRowsComp, valueRowsComp, false, null, context.compareTicker);
         }
 
         public void FillStatistics()

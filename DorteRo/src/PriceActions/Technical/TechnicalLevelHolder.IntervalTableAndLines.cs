@@ -592,12 +592,12 @@ namespace DorteRo.PriceActions.Technical
 			{
 				return;
 			}
-			string compareDorveraRankColor = null;
-			string compareValueDorveraRankColor = null;
-			string compareDorveraIndustryRankColor = null;
-			string compareValueDorveraIndustryRankColor = null;
+			string dorveraSectorIndex = null;
+			string dorveraMindIndex = null;
+			string dorveraXIndIndex = null;
+			string gSectorIndex = null;
 			// Fills the four classification strings by reference for the comparison statistics.
-			CommonFunctions.GetDorveraCalsification(this, ref compareDorveraRankColor, ref compareValueDorveraRankColor, ref compareDorveraIndustryRankColor, ref compareValueDorveraIndustryRankColor);
+			CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 			bool showAgrExploder = CommonFunctions.ItIsAgrCompare(context, requestManager);
 			DataRow[] array = null;
 			DataRow[] array2 = null;
@@ -616,7 +616,7 @@ namespace DorteRo.PriceActions.Technical
 				array2 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
 			}
 			// pricePr is true only when the comparison's plain price dates were returned.
-			seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, showAgrExploder, array3 != null, context, locationOfMouseInChart, context.compareCode, compareDorveraRankColor, compareValueDorveraRankColor, compareDorveraIndustryRankColor, compareValueDorveraIndustryRankColor, frequency, array, array2, array3, array4, itIsReturnsPerformance, null, context.compareTicker);
+			seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, showAgrExploder, array3 != null, context, locationOfMouseInChart, context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, frequency, array, array2, array3, array4, itIsReturnsPerformance, null, context.compareTicker);
 		}
 
 		private void AddLine3()

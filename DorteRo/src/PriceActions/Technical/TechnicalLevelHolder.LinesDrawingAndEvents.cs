@@ -21,17 +21,17 @@ namespace DorteRo.PriceActions.Technical
 
             bool itIsAg = CommonFunctions.ItIsAgrCompare(this.context, this.requestManager);
 
-            string inFirstClmnZCalc = null;
-            string inTopMarketGroup = null;
-            string inTopGenericGroup = null;
-            string inTopZindGroup = null;
+            string dorveraSectorIndex = null;
+            string dorveraMindIndex = null;
+            string dorveraXIndIndex = null;
+            string gSectorIndex = null;
             
             CommonFunctions.GetDorveraCalsification(
                 this,
-                ref inFirstClmnZCalc,
-                ref inTopMarketGroup,
-                ref inTopGenericGroup,
-                ref inTopZindGroup);
+                ref dorveraSectorIndex,
+                ref dorveraMindIndex,
+                ref dorveraXIndIndex,
+                ref gSectorIndex);
             
             DataRow[] cmpDataD = null;
             DataRow[] cmpDataV = null;
@@ -65,10 +65,10 @@ namespace DorteRo.PriceActions.Technical
                 this.context,
                 this.locationOfMouseInChart,
                 this.context.compareCode,
-                inFirstClmnZCalc,
-                inTopMarketGroup,
-                inTopGenericGroup,
-                inTopZindGroup,
+                dorveraSectorIndex,
+                dorveraMindIndex,
+                dorveraXIndIndex,
+                gSectorIndex,
                 this.frequency,
                 cmpDataD,
                 cmpDataV,

@@ -684,12 +684,12 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
             // The compare classification values are filled by reference before they are passed to
             // the statistics.
             bool it_is_agr_compare = CommonFunctions.ItIsAgrCompare(context, requestManager);
-            string grAsString = null;
-            string rankAsString = null;
-            string zParam1 = null;
-            string zParam2 = null;
+            string dorveraSectorIndex = null;
+            string dorveraMindIndex = null;
+            string dorveraXIndIndex = null;
+            string gSectorIndex = null;
 
-            CommonFunctions.GetDorveraCalsification(this, ref grAsString, ref rankAsString, ref zParam1, ref zParam2);
+            CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 
             seriesStatistics.FillStatisticsInfoToSpread(
                                             topChart,
@@ -698,10 +698,10 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
                                             false,
                                             context, locationOfMouseInChart,
                                             context.compareCode,
-                                             grAsString,
-                                            rankAsString,
-                                            zParam1,
-                                            zParam2,
+                                             dorveraSectorIndex,
+                                            dorveraMindIndex,
+                                            dorveraXIndIndex,
+                                            gSectorIndex,
                                             KeyStatsCommonRequest.Frequency.none,
                                             null,
                                             null,
