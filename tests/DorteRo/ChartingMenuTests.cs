@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests.DorteRo
 {
     // Chart views with the data-server stand-in behind them, through the program's own code.
-    public class ChartLeftoversTests
+    public class ChartingMenuTests
     {
         // Charting > Dorvera Rank, then the unknown ticker ZZZQ in the context bar and Go: the
         // view reads the server's N/A answer and stays open for ZZZQ.

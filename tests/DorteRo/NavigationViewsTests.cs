@@ -17,14 +17,14 @@ namespace Tests.DorteRo
 {
     // Views opened from the navigation in a main window that asks the data-server stand-in (ALPH):
     // Valuation Ratios in annual mode, the surprise tables' newest quarter.
-    public class ViewsLeftoversTests : IDisposable
+    public class NavigationViewsTests : IDisposable
     {
         readonly global::DataServer.Server server;
         readonly MainForm main;
 
-        public ViewsLeftoversTests()
+        public NavigationViewsTests()
         {
-            string root = Path.Combine(Path.GetTempPath(), "leftovers_" + Guid.NewGuid().ToString("N"));
+            string root = Path.Combine(Path.GetTempPath(), "navigation_views_" + Guid.NewGuid().ToString("N"));
             ConstantsHolder.rootDir = root;
             ConstantsHolder.userRootDir = root;
             ConstantsHolder.commandDir = AppDomain.CurrentDomain.BaseDirectory;

@@ -16,7 +16,7 @@ namespace Tests.SolbeTix
 {
     // The navigation element's saved form, the side navigation built from it, and the shared library's
     // user sync against the data server stand-in.
-    public class NavigationMendsTests
+    public class NavigationTests
     {
         static NavigationElement Element(string ind, string path, string name, bool hidden)
         {

@@ -11,7 +11,7 @@ namespace Tests.SolbeTix
 {
     // Pitch books, report descriptions and chart books as the report and pitch book libraries
     // keep them: data sets and files in a scratch folder.
-    public class PitchBooksMendsTests
+    public class PitchBooksTests
     {
         static string Scratch()
         {

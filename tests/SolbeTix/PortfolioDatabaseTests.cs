@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.SolbeTix
 {
     // The portfolio library's SQLite code, run on a scratch shared library ("S") of a few rows.
-    public class PortfolioDatabaseMendsTests
+    public class PortfolioDatabaseTests
     {
         static PortfoliosDatabaseManager MakeLibrary(out string db)
         {

@@ -9,11 +9,11 @@ namespace Tests.SolbeTix
 {
     // The portfolio library as the auto-import argument fills it: SolbeTix.exe started as DorteRo starts
     // it in a scratch install tree, then the library file read back.
-    public class PortfolioImportMendsTests
+    public class PortfolioImportTests
     {
         static string MakeInstallTree()
         {
-            string root = Path.Combine(Path.GetTempPath(), "solbetix_mends_" + Guid.NewGuid().ToString("N"));
+            string root = Path.Combine(Path.GetTempPath(), "solbetix_import_" + Guid.NewGuid().ToString("N"));
             foreach (string name in new[] { "SolbeTix", "Temp", "BELRIVEX_UserData", "BELRIVEX_DorveraData", "DorveraPitchBooks", "LocalPitchBooks", "PSImport", "Inputs", "home",
                 "shared/SharedPortfolioMonitorData", "shared/PSImport", "shared/Ports" })
             {

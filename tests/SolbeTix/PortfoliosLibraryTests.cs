@@ -11,9 +11,9 @@ using Xunit;
 namespace Tests.SolbeTix
 {
     // Jobs of the portfolio library's dialogs, run in the test process on an STA thread.
-    public class PortfoliosLibraryMendsTests
+    public class PortfoliosLibraryTests
     {
-        public PortfoliosLibraryMendsTests()
+        public PortfoliosLibraryTests()
         {
             new WindowsFormsSynchronizationContext();
         }
