@@ -859,35 +859,35 @@ namespace DorteRo.KeyStats.TearsheetHolder
 				spreadLabelsColor = CommonFunctions.commonReportPalete.spreadLabelsColor;
 				spreadBodyForeColor = CommonFunctions.commonReportPalete.spreadBodyForeColor;
 			}
-			int num = 0;
-			int num2 = 0;
+			int row = 0;
+			int col = 0;
 			// Every cell is painted with body colours first; the heading cells below are then
 			// recoloured. Reversing the order would lose the label colour.
 			fpSpreadTop.Sheets[0].GrayAreaBackColor = backColor;
-			num = 0;
-			while (num < fpSpreadTop.Sheets[0].RowCount)
+			row = 0;
+			while (row < fpSpreadTop.Sheets[0].RowCount)
 			{
-				num2 = 0;
-				while (num2 < fpSpreadTop.Sheets[0].ColumnCount)
+				col = 0;
+				while (col < fpSpreadTop.Sheets[0].ColumnCount)
 				{
-					fpSpreadTop.Sheets[0].Cells[num, num2].ForeColor = spreadBodyForeColor;
-					fpSpreadTop.Sheets[0].Cells[num, num2].BackColor = backColor;
-					num2++;
+					fpSpreadTop.Sheets[0].Cells[row, col].ForeColor = spreadBodyForeColor;
+					fpSpreadTop.Sheets[0].Cells[row, col].BackColor = backColor;
+					col++;
 				}
-				num++;
+				row++;
 			}
 			fpSpreadBottom.Sheets[0].GrayAreaBackColor = backColor;
-			num = 0;
-			while (num < fpSpreadBottom.Sheets[0].RowCount)
+			row = 0;
+			while (row < fpSpreadBottom.Sheets[0].RowCount)
 			{
-				num2 = 0;
-				while (num2 < fpSpreadBottom.Sheets[0].ColumnCount)
+				col = 0;
+				while (col < fpSpreadBottom.Sheets[0].ColumnCount)
 				{
-					fpSpreadBottom.Sheets[0].Cells[num, num2].ForeColor = spreadBodyForeColor;
-					fpSpreadBottom.Sheets[0].Cells[num, num2].BackColor = backColor;
-					num2++;
+					fpSpreadBottom.Sheets[0].Cells[row, col].ForeColor = spreadBodyForeColor;
+					fpSpreadBottom.Sheets[0].Cells[row, col].BackColor = backColor;
+					col++;
 				}
-				num++;
+				row++;
 			}
 			fpSpreadBottom.Sheets[0].Cells[1, 1].ForeColor = spreadLabelsColor;
 			fpSpreadBottom.Sheets[0].Cells[1, 4].ForeColor = spreadLabelsColor;
@@ -923,15 +923,15 @@ namespace DorteRo.KeyStats.TearsheetHolder
 				// With no collector, the data goes to a uniquely named CSV under the user Temp
 				// folder, with spaces removed from the file name, and that file is then opened.
 				// Otherwise rows are appended to the caller's writer.
-				string text = $"{Constants.ConstantsHolder.userRootDir}\\Temp\\exportDataToExcel_{action.initStateKey}_{context.ticker}_{context.compareCode}_{context.compareTicker}_{DateTime.Now.Ticks}.csv";
+				string fileName = $"{Constants.ConstantsHolder.userRootDir}\\Temp\\exportDataToExcel_{action.initStateKey}_{context.ticker}_{context.compareCode}_{context.compareTicker}_{DateTime.Now.Ticks}.csv";
 				Encoding encoding = new ASCIIEncoding();
 				StringBuilder stringBuilder = new StringBuilder();
-				text = Path.Combine(Path.GetDirectoryName(text), Path.GetFileName(text).Replace(" ", ""));
-				using (StreamWriter exportWriter = new StreamWriter(text, append: true, encoding))
+				fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
+				using (StreamWriter exportWriter = new StreamWriter(fileName, append: true, encoding))
 				{
 					AddDataToExcel(exportWriter);
 				}
-				CallExcelWithExportData(text);
+				CallExcelWithExportData(fileName);
 			}
 			else
 			{
@@ -1020,65 +1020,65 @@ namespace DorteRo.KeyStats.TearsheetHolder
 				// print size. The original bounds are restored after the try even if printing
 				// throws.
 				panelLeft.Bounds = place;
-				double num = 1.62057;
-				double num2 = (double)panelLeft.Width / (double)panelLeft.Height;
-				double num3 = panelLeft.Width;
-				double num4 = panelLeft.Height;
-				if (num2 > num)
+				double pageRatio = 1.62057;
+				double ratio = (double)panelLeft.Width / (double)panelLeft.Height;
+				double pageWidth = panelLeft.Width;
+				double pageHeight = panelLeft.Height;
+				if (ratio > pageRatio)
 				{
-					num3 = (double)panelLeft.Height * num;
-					num2 = num3 / (double)panelLeft.Height;
-					if (num2 < num)
+					pageWidth = (double)panelLeft.Height * pageRatio;
+					ratio = pageWidth / (double)panelLeft.Height;
+					if (ratio < pageRatio)
 					{
-						num4 = num3 / num;
+						pageHeight = pageWidth / pageRatio;
 					}
 				}
-				else if (num2 < num)
+				else if (ratio < pageRatio)
 				{
-					num4 = (double)panelLeft.Width / num;
-					num2 = (double)panelLeft.Width / num4;
-					if (num2 > num)
+					pageHeight = (double)panelLeft.Width / pageRatio;
+					ratio = (double)panelLeft.Width / pageHeight;
+					if (ratio > pageRatio)
 					{
-						num3 = num4 * num;
+						pageWidth = pageHeight * pageRatio;
 					}
 				}
-				Rectangle empty = Rectangle.Empty;
-				int num5 = (panelLeft.Width > (int)num3) ? ((panelLeft.Width - (int)num3) / 2) : 0;
-				int num6 = (panelLeft.Height > (int)num4) ? ((panelLeft.Height - (int)num4) / 2) : 0;
+				Rectangle rect = Rectangle.Empty;
+				int x = (panelLeft.Width > (int)pageWidth) ? ((panelLeft.Width - (int)pageWidth) / 2) : 0;
+				int y = (panelLeft.Height > (int)pageHeight) ? ((panelLeft.Height - (int)pageHeight) / 2) : 0;
 				// Same geometry as panelLeft_Resize, offset by the print rectangle's origin.
-				empty = new Rectangle(num5 + place.Left, num6 + place.Top, (int)num3, (int)(num4 * 0.1));
-				Rectangle clipRect = empty;
-				empty = new Rectangle(num5 + place.Left + 10, num6 + place.Top + panelT.Height, (int)num3, (int)(num4 * 0.489143));
-				Rectangle clipRect2 = empty;
-				empty = new Rectangle(num5 + place.Left, num6 + place.Top + panelT.Height + (int)(num4 * 0.489143), (int)num3, (int)num4 - panelT.Height - (int)(num4 * 0.489143));
-				Rectangle clipRect3 = empty;
-				FarPoint.Win.Spread.PrintInfo printInfo = new FarPoint.Win.Spread.PrintInfo();
-				printInfo.ShowColumnHeaders = false;
-				printInfo.ShowRowHeaders = false;
-				printInfo.ShowBorder = false;
+				rect = new Rectangle(x + place.Left, y + place.Top, (int)pageWidth, (int)(pageHeight * 0.1));
+				Rectangle headerClip = rect;
+				rect = new Rectangle(x + place.Left + 10, y + place.Top + panelT.Height, (int)pageWidth, (int)(pageHeight * 0.489143));
+				Rectangle chartClip = rect;
+				rect = new Rectangle(x + place.Left, y + place.Top + panelT.Height + (int)(pageHeight * 0.489143), (int)pageWidth, (int)pageHeight - panelT.Height - (int)(pageHeight * 0.489143));
+				Rectangle figuresClip = rect;
+				FarPoint.Win.Spread.PrintInfo topPrintInfo = new FarPoint.Win.Spread.PrintInfo();
+				topPrintInfo.ShowColumnHeaders = false;
+				topPrintInfo.ShowRowHeaders = false;
+				topPrintInfo.ShowBorder = false;
 				// Prints at 95% of the on-screen zoom.
-				printInfo.ZoomFactor = fpSpreadTop.ZoomFactor * 0.95f;
-				fpSpreadTop.SetPrintInfo(printInfo, 0);
-				fpSpreadTop.OwnerPrintDraw(graphics, clipRect, 0, 1);
+				topPrintInfo.ZoomFactor = fpSpreadTop.ZoomFactor * 0.95f;
+				fpSpreadTop.SetPrintInfo(topPrintInfo, 0);
+				fpSpreadTop.OwnerPrintDraw(graphics, headerClip, 0, 1);
 				bool printStatistic = DorteRo.Properties.Settings.Default.PrintStatistic;
 				try
 				{
 					// Statistics printing is switched off just for the chart and restored in
 					// finally, so the user setting survives a failed print.
 					DorteRo.Properties.Settings.Default.PrintStatistic = false;
-					customChartEmbededHolder1.PrintTo(graphics, clipRect2, topLeft: true, topRight: false, bottomLeft: false, bottomRight: false);
+					customChartEmbededHolder1.PrintTo(graphics, chartClip, topLeft: true, topRight: false, bottomLeft: false, bottomRight: false);
 				}
 				finally
 				{
 					DorteRo.Properties.Settings.Default.PrintStatistic = printStatistic;
 				}
-				FarPoint.Win.Spread.PrintInfo printInfo2 = new FarPoint.Win.Spread.PrintInfo();
-				printInfo2.ShowColumnHeaders = false;
-				printInfo2.ShowRowHeaders = false;
-				printInfo2.ShowBorder = false;
-				printInfo2.ZoomFactor = fpSpreadBottom.ZoomFactor * 0.95f;
-				fpSpreadBottom.SetPrintInfo(printInfo2, 0);
-				fpSpreadBottom.OwnerPrintDraw(graphics, clipRect3, 0, 1);
+				FarPoint.Win.Spread.PrintInfo bottomPrintInfo = new FarPoint.Win.Spread.PrintInfo();
+				bottomPrintInfo.ShowColumnHeaders = false;
+				bottomPrintInfo.ShowRowHeaders = false;
+				bottomPrintInfo.ShowBorder = false;
+				bottomPrintInfo.ZoomFactor = fpSpreadBottom.ZoomFactor * 0.95f;
+				fpSpreadBottom.SetPrintInfo(bottomPrintInfo, 0);
+				fpSpreadBottom.OwnerPrintDraw(graphics, figuresClip, 0, 1);
 			}
 			catch (Exception)
 			{
@@ -1093,11 +1093,11 @@ namespace DorteRo.KeyStats.TearsheetHolder
 
 		public override void CopyToClipBoard(bool topLeft, bool topRight, bool bottomLeft, bool bottomRight)
 		{
-			IntPtr zero = IntPtr.Zero;
+			IntPtr draw = IntPtr.Zero;
 			// Only the top-left selection copies anything; it copies the whole page.
 			if (topLeft)
 			{
-				zero = panelLeft.Handle;
+				draw = panelLeft.Handle;
 				CommonFunctions.CopyToClipboard(panelLeft.Handle, panelLeft.Width, panelLeft.Height, true);
 			}
 		}
@@ -1239,15 +1239,15 @@ namespace DorteRo.KeyStats.TearsheetHolder
 			ClearSpreads();
 			fpSpreadTop.SuspendLayout();
 			fpSpreadBottom.SuspendLayout();
-			DataRow[] responseByKey = requestManagerMain.GetResponseByKey("CompanyInfo");
-			FillSpread(responseByKey, fpSpreadTop);
-			responseByKey = requestManagerMain.GetResponseByKey("CompanyData");
-			DataRow[] responseByKey2 = requestManagerMain.GetResponseByKey("CompanyData", "BusinessOverview");
-			if (responseByKey2.Length != 0)
+			DataRow[] response = requestManagerMain.GetResponseByKey("CompanyInfo");
+			FillSpread(response, fpSpreadTop);
+			response = requestManagerMain.GetResponseByKey("CompanyData");
+			DataRow[] responseBusinessOverview = requestManagerMain.GetResponseByKey("CompanyData", "BusinessOverview");
+			if (responseBusinessOverview.Length != 0)
 			{
 				// A business overview over 700 characters uses a 9pt font, otherwise 10pt. This is
 				// set before filling so the spanning cell lays out once.
-				if (((string)responseByKey2[0]["value"]).Length > 700)
+				if (((string)responseBusinessOverview[0]["value"]).Length > 700)
 				{
 					fpSpreadBottom_Sheet1.Cells.Get(2, 1).Font = new Font("Arial", 9f);
 				}
@@ -1256,7 +1256,7 @@ namespace DorteRo.KeyStats.TearsheetHolder
 					fpSpreadBottom_Sheet1.Cells.Get(2, 1).Font = new Font("Arial", 10f);
 				}
 			}
-			FillSpread(responseByKey, fpSpreadBottom);
+			FillSpread(response, fpSpreadBottom);
 			// Cells are made read-only only after filling.
 			fpSpreadBottom.Sheets[0].OperationMode = OperationMode.ReadOnly;
 			fpSpreadBottom.ResumeLayout(performLayout: true);
@@ -1266,97 +1266,97 @@ namespace DorteRo.KeyStats.TearsheetHolder
 
 		private void FillSpread(DataRow[] response, FpSpread spread)
 		{
-			string text = null;
-			string text2 = null;
-			string text3 = null;
+			string value = null;
+			string formatstring = null;
+			string forserver = null;
 			int column = -1;
 			int row = -1;
-			string empty = string.Empty;
-			string text4 = string.Empty;
+			string tkrCell = string.Empty;
+			string ts = string.Empty;
 			for (int i = 0; i < response.Length; i++)
 			{
-				empty = (string)response[i]["tkrCell"];
-				if (!(empty == ""))
+				tkrCell = (string)response[i]["tkrCell"];
+				if (!(tkrCell == ""))
 				{
-					text = (string)response[i]["value"];
-					text3 = (string)response[i]["srvFrm"];
-					text2 = (string)response[i]["frm"];
-					text4 = (string)response[i]["trnsf"];
+					value = (string)response[i]["value"];
+					forserver = (string)response[i]["srvFrm"];
+					formatstring = (string)response[i]["frm"];
+					ts = (string)response[i]["trnsf"];
 					// An empty value, or one containing "ERROR" in any case, becomes "N/A". Any
-					// value containing "N/A" leaves text5 null, so that cell is written as null.
-					if (text.Length == 0 || text.IndexOf("ERROR", StringComparison.OrdinalIgnoreCase) != -1)
+					// value containing "N/A" leaves formatedValue null, so that cell is written as null.
+					if (value.Length == 0 || value.IndexOf("ERROR", StringComparison.OrdinalIgnoreCase) != -1)
 					{
-						text2 = "";
-						text = "N/A";
+						formatstring = "";
+						value = "N/A";
 					}
-					else if (text2 == "" || text2 == null)
+					else if (formatstring == "" || formatstring == null)
 					{
-						switch (text3)
+						switch (forserver)
 						{
 						case "1":
-							text2 = "#0";
+							formatstring = "#0";
 							break;
 						case "2":
-							text2 = "#0.0";
+							formatstring = "#0.0";
 							break;
 						case "3":
-							text2 = "";
+							formatstring = "";
 							break;
 						}
 					}
-					else if (text2 == "Aw")
+					else if (formatstring == "Aw")
 					{
-						text2 = "";
+						formatstring = "";
 					}
 					// tkrCell is a cell reference such as "B3": the digits give the 1-based row
 					// and the single leading letter gives the column. So "B3" becomes row 2,
 					// column 1. A two-letter column is not supported.
-					row = Convert.ToInt32(empty.Substring(1));
+					row = Convert.ToInt32(tkrCell.Substring(1));
 					row--;
-					column = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(empty[0]);
-					string text5 = null;
-					bool flag = text2.IndexOf('%') != -1;
-					if (text.IndexOf("N/A") == -1)
+					column = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(tkrCell[0]);
+					string formatedValue = null;
+					bool isPercent = formatstring.IndexOf('%') != -1;
+					if (value.IndexOf("N/A") == -1)
 					{
 						// A transform key takes priority over any number format.
-						if (text4 != string.Empty)
+						if (ts != string.Empty)
 						{
-							text5 = Transform(row, column, text, text4);
+							formatedValue = Transform(row, column, value, ts);
 						}
-						else if (text2.Length != 0)
+						else if (formatstring.Length != 0)
 						{
-							if (CommonFunctions.ValidateValue(text))
+							if (CommonFunctions.ValidateValue(value))
 							{
-								if (!flag)
+								if (!isPercent)
 								{
-									text5 = Convert.ToDouble(text).ToString(text2);
+									formatedValue = Convert.ToDouble(value).ToString(formatstring);
 								}
 								else
 								{
-									double num = Convert.ToDouble(text) / 100.0;
-									text5 = num.ToString(text2);
+									double fraction = Convert.ToDouble(value) / 100.0;
+									formatedValue = fraction.ToString(formatstring);
 								}
 							}
 							else
 							{
-								text5 = text;
+								formatedValue = value;
 							}
 						}
 						else
 						{
-							text5 = text;
+							formatedValue = value;
 						}
 					}
-					spread.Sheets[0].Cells[row, column].Value = text5;
+					spread.Sheets[0].Cells[row, column].Value = formatedValue;
 				}
 			}
 		}
 
 		private string Transform(int row, int col, string svalue, string transformKey)
 		{
-			DateTime now = DateTime.Now;
-			DataRow[] responseByKey;
-			string text;
+			DateTime date = DateTime.Now;
+			DataRow[] response;
+			string part;
 			switch (transformKey)
 			{
 			// The name is looked up in turn as a company, a mutual fund, an ETF, then a composite.
@@ -1379,22 +1379,22 @@ namespace DorteRo.KeyStats.TearsheetHolder
 				}
 				if (companyName.Length > 0)
 				{
-					string text2 = $"{companyName} ({svalue})";
-					return text2;
+					string nameWithTicker = $"{companyName} ({svalue})";
+					return nameWithTicker;
 				}
 				return svalue;
 			}
 			case "CityState":
 				// Reads row 0 of the BusState response without a length check, so that key must be
 				// present.
-				responseByKey = requestManagerMain.GetResponseByKey("CompanyInfo", "BusState", null, null, "V");
-				text = (string)responseByKey[0]["value"];
-				return svalue + ", " + text;
+				response = requestManagerMain.GetResponseByKey("CompanyInfo", "BusState", null, null, "V");
+				part = (string)response[0]["value"];
+				return svalue + ", " + part;
 			case "CurrentDate":
 				if (CommonFunctions.ValidateDate(svalue))
 				{
-					now = Convert.ToDateTime(svalue);
-					return now.ToString("MMM dd, yyyy");
+					date = Convert.ToDateTime(svalue);
+					return date.ToString("MMM dd, yyyy");
 				}
 				break;
 			case "LastQuarterEPSDate":
@@ -1408,22 +1408,22 @@ namespace DorteRo.KeyStats.TearsheetHolder
 				{
 					break;
 				}
-				text = svalue.Substring(0, svalue.IndexOf('.'));
-				now = Convert.ToDateTime(text.Substring(4, 2) + "/01/" + text.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
+				part = svalue.Substring(0, svalue.IndexOf('.'));
+				date = Convert.ToDateTime(part.Substring(4, 2) + "/01/" + part.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
 				switch (transformKey)
 				{
 				case "LastQuarterEPSDate":
-					return "Latest Quarter (" + now.ToString("MM/yyyy") + ")";
+					return "Latest Quarter (" + date.ToString("MM/yyyy") + ")";
 				case "CurrentQuarterDate":
-					return "Current Quarter (" + now.ToString("MM/yyyy") + ")";
+					return "Current Quarter (" + date.ToString("MM/yyyy") + ")";
 				default:
-					return "Year End (" + now.ToString("MM/yyyy") + ")";
+					return "Year End (" + date.ToString("MM/yyyy") + ")";
 				}
 			case "LastQuarterDate":
 				if (CommonFunctions.ValidateDate(svalue))
 				{
-					now = Convert.ToDateTime(svalue);
-					return "Latest Quarter (" + now.ToString("MM/yyyy") + ")";
+					date = Convert.ToDateTime(svalue);
+					return "Latest Quarter (" + date.ToString("MM/yyyy") + ")";
 				}
 				break;
 			default:
@@ -1438,41 +1438,41 @@ namespace DorteRo.KeyStats.TearsheetHolder
 			// The page keeps a fixed 1.62057 width/height ratio, the ratio of the 1418x875 design
 			// size. The largest such rectangle that fits is centred. For 2000x875, width =
 			// 875*1.62057 ≈ 1418 and x = (2000-1418)/2 = 291.
-			double num = 1.62057;
-			double num2 = (double)panelLeft.Width / (double)panelLeft.Height;
-			double num3 = panelLeft.Width;
-			double num4 = panelLeft.Height;
-			if (num2 > num)
+			double pageRatio = 1.62057;
+			double ratio = (double)panelLeft.Width / (double)panelLeft.Height;
+			double pageWidth = panelLeft.Width;
+			double pageHeight = panelLeft.Height;
+			if (ratio > pageRatio)
 			{
-				num3 = (double)panelLeft.Height * num;
-				num2 = num3 / (double)panelLeft.Height;
-				if (num2 < num)
+				pageWidth = (double)panelLeft.Height * pageRatio;
+				ratio = pageWidth / (double)panelLeft.Height;
+				if (ratio < pageRatio)
 				{
-					num4 = num3 / num;
+					pageHeight = pageWidth / pageRatio;
 				}
 			}
-			else if (num2 < num)
+			else if (ratio < pageRatio)
 			{
-				num4 = (double)panelLeft.Width / num;
-				num2 = (double)panelLeft.Width / num4;
-				if (num2 > num)
+				pageHeight = (double)panelLeft.Width / pageRatio;
+				ratio = (double)panelLeft.Width / pageHeight;
+				if (ratio > pageRatio)
 				{
-					num3 = num4 * num;
+					pageWidth = pageHeight * pageRatio;
 				}
 			}
-			Rectangle empty = Rectangle.Empty;
-			int x = (panelLeft.Width > (int)num3) ? ((panelLeft.Width - (int)num3) / 2) : 0;
-			int y = (panelLeft.Height > (int)num4) ? ((panelLeft.Height - (int)num4) / 2) : 0;
+			Rectangle rect = Rectangle.Empty;
+			int x = (panelLeft.Width > (int)pageWidth) ? ((panelLeft.Width - (int)pageWidth) / 2) : 0;
+			int y = (panelLeft.Height > (int)pageHeight) ? ((panelLeft.Height - (int)pageHeight) / 2) : 0;
 			// Vertical split: 10% for the header, 48.9143% for the chart, the rest for the
 			// figures. For a height of 875 that gives 87, 428 and 360.
-			empty = new Rectangle(x, y, (int)num3, (int)(num4 * 0.1));
-			panelT.Bounds = empty;
+			rect = new Rectangle(x, y, (int)pageWidth, (int)(pageHeight * 0.1));
+			panelT.Bounds = rect;
 			// This uses the real panelT.Height after assignment, so the chart starts exactly under
 			// the header.
-			empty = new Rectangle(x, y + panelT.Height, (int)num3, (int)(num4 * 0.489143));
-			panelM.Bounds = empty;
-			empty = new Rectangle(x, y + panelT.Height + (int)(num4 * 0.489143), (int)num3, (int)num4 - panelT.Height - (int)(num4 * 0.489143));
-			panelB.Bounds = empty;
+			rect = new Rectangle(x, y + panelT.Height, (int)pageWidth, (int)(pageHeight * 0.489143));
+			panelM.Bounds = rect;
+			rect = new Rectangle(x, y + panelT.Height + (int)(pageHeight * 0.489143), (int)pageWidth, (int)pageHeight - panelT.Height - (int)(pageHeight * 0.489143));
+			panelB.Bounds = rect;
 		}
 
 		private void fpSpreadBottom_Resize(object sender, EventArgs e)
@@ -1481,67 +1481,67 @@ namespace DorteRo.KeyStats.TearsheetHolder
 			// method.
 			fromBottom = true;
 			panelLeft.AutoScroll = false;
-			int num = 1418;
-			int num2 = 352;
+			int spreadWidth = 1418;
+			int spreadHeight = 352;
 			int num3 = 0;
 			Rectangle boundaries = fpSpreadBottom.Bounds;
 			Rectangle clientRectangle = panelB.ClientRectangle;
-			double num4 = 1.0;
-			double num5 = 0.0;
-			double num6 = 0.0;
-			// Zoom follows the 1418x352 design size. num5 and num6 are the relative height and
+			double zoomFactor = 1.0;
+			double zoomH = 0.0;
+			double zoomW = 0.0;
+			// Zoom follows the 1418x352 design size. zoomH and zoomW are the relative height and
 			// width changes. For example, 2127x528 gives 0.5 and 0.5, so the zoom is 1.5. If both
 			// shrink, by 10% and 30%, the larger shrink wins and the zoom is 0.7.
-			num5 = ((double)clientRectangle.Height - (double)num2) / (double)num2;
-			num6 = ((double)clientRectangle.Width - (double)num) / (double)num;
-			if (num5 > 0.0 && num6 > 0.0)
+			zoomH = ((double)clientRectangle.Height - (double)spreadHeight) / (double)spreadHeight;
+			zoomW = ((double)clientRectangle.Width - (double)spreadWidth) / (double)spreadWidth;
+			if (zoomH > 0.0 && zoomW > 0.0)
 			{
-				num4 += Math.Min(num5, num6);
+				zoomFactor += Math.Min(zoomH, zoomW);
 			}
-			else if (num5 > 0.0 && num6 < 0.0)
+			else if (zoomH > 0.0 && zoomW < 0.0)
 			{
-				num4 += num6;
+				zoomFactor += zoomW;
 			}
-			else if (num5 < 0.0 && num6 > 0.0)
+			else if (zoomH < 0.0 && zoomW > 0.0)
 			{
-				num4 += num5;
+				zoomFactor += zoomH;
 			}
-			else if (num5 < 0.0 && num6 < 0.0)
+			else if (zoomH < 0.0 && zoomW < 0.0)
 			{
-				num4 -= Math.Max(Math.Abs(num5), Math.Abs(num6));
+				zoomFactor -= Math.Max(Math.Abs(zoomH), Math.Abs(zoomW));
 			}
 			// The zoom is kept within 0.1 to 3.99.
-			if (num4 > 4.0)
+			if (zoomFactor > 4.0)
 			{
-				num4 = 3.99;
+				zoomFactor = 3.99;
 			}
-			else if (num4 < 0.1)
+			else if (zoomFactor < 0.1)
 			{
-				num4 = 0.1;
+				zoomFactor = 0.1;
 			}
-			num = (int)((double)num * num4);
-			num2 = (int)((double)num2 * num4);
-			if (clientRectangle.Width < num)
+			spreadWidth = (int)((double)spreadWidth * zoomFactor);
+			spreadHeight = (int)((double)spreadHeight * zoomFactor);
+			if (clientRectangle.Width < spreadWidth)
 			{
 				boundaries.Width = clientRectangle.Width;
 			}
 			else
 			{
-				boundaries.Width = num;
+				boundaries.Width = spreadWidth;
 			}
-			if (clientRectangle.Height < num2)
+			if (clientRectangle.Height < spreadHeight)
 			{
 				boundaries.Height = clientRectangle.Height;
 			}
 			else
 			{
-				boundaries.Height = num2;
+				boundaries.Height = spreadHeight;
 			}
 			fpSpreadBottom.Bounds = boundaries;
 			// User zoom is re-disabled right after the programmatic zoom, so only resizing changes
 			// it.
 			fpSpreadBottom.AllowUserZoom = true;
-			fpSpreadBottom.ZoomFactor = (float)num4;
+			fpSpreadBottom.ZoomFactor = (float)zoomFactor;
 			fpSpreadBottom.AllowUserZoom = false;
 			// A spread smaller than its panel is centred in it.
 			if (clientRectangle.Width > fpSpreadBottom.Width)
@@ -1562,62 +1562,62 @@ namespace DorteRo.KeyStats.TearsheetHolder
 				return;
 			}
 			panelLeft.AutoScroll = false;
-			int num = 1418;
-			int num2 = 88;
+			int spreadWidth = 1418;
+			int spreadHeight = 88;
 			int num3 = 0;
 			Rectangle boundaries = fpSpreadTop.Bounds;
 			Rectangle clientRectangle = panelT.ClientRectangle;
-			double num4 = 1.0;
-			double num5 = 0.0;
-			double num6 = 0.0;
+			double zoomFactor = 1.0;
+			double zoomH = 0.0;
+			double zoomW = 0.0;
 			// Same zoom rule as the bottom spread, using the 1418x88 header design size.
-			num5 = ((double)clientRectangle.Height - (double)num2) / (double)num2;
-			num6 = ((double)clientRectangle.Width - (double)num) / (double)num;
-			if (num5 > 0.0 && num6 > 0.0)
+			zoomH = ((double)clientRectangle.Height - (double)spreadHeight) / (double)spreadHeight;
+			zoomW = ((double)clientRectangle.Width - (double)spreadWidth) / (double)spreadWidth;
+			if (zoomH > 0.0 && zoomW > 0.0)
 			{
-				num4 += Math.Min(num5, num6);
+				zoomFactor += Math.Min(zoomH, zoomW);
 			}
-			else if (num5 > 0.0 && num6 < 0.0)
+			else if (zoomH > 0.0 && zoomW < 0.0)
 			{
-				num4 += num6;
+				zoomFactor += zoomW;
 			}
-			else if (num5 < 0.0 && num6 > 0.0)
+			else if (zoomH < 0.0 && zoomW > 0.0)
 			{
-				num4 += num5;
+				zoomFactor += zoomH;
 			}
-			else if (num5 < 0.0 && num6 < 0.0)
+			else if (zoomH < 0.0 && zoomW < 0.0)
 			{
-				num4 -= Math.Max(Math.Abs(num5), Math.Abs(num6));
+				zoomFactor -= Math.Max(Math.Abs(zoomH), Math.Abs(zoomW));
 			}
-			if (num4 > 4.0)
+			if (zoomFactor > 4.0)
 			{
-				num4 = 3.99;
+				zoomFactor = 3.99;
 			}
-			else if (num4 < 0.1)
+			else if (zoomFactor < 0.1)
 			{
-				num4 = 0.1;
+				zoomFactor = 0.1;
 			}
-			num = (int)((double)num * num4);
-			num2 = (int)((double)num2 * num4);
-			if (clientRectangle.Width < num)
+			spreadWidth = (int)((double)spreadWidth * zoomFactor);
+			spreadHeight = (int)((double)spreadHeight * zoomFactor);
+			if (clientRectangle.Width < spreadWidth)
 			{
 				boundaries.Width = clientRectangle.Width;
 			}
 			else
 			{
-				boundaries.Width = num;
+				boundaries.Width = spreadWidth;
 			}
-			if (clientRectangle.Height < num2)
+			if (clientRectangle.Height < spreadHeight)
 			{
 				boundaries.Height = clientRectangle.Height;
 			}
 			else
 			{
-				boundaries.Height = num2;
+				boundaries.Height = spreadHeight;
 			}
 			fpSpreadTop.Bounds = boundaries;
 			fpSpreadTop.AllowUserZoom = true;
-			fpSpreadTop.ZoomFactor = (float)num4;
+			fpSpreadTop.ZoomFactor = (float)zoomFactor;
 			fpSpreadTop.AllowUserZoom = false;
 			if (clientRectangle.Width > fpSpreadTop.Width)
 			{
@@ -1655,13 +1655,13 @@ namespace DorteRo.KeyStats.TearsheetHolder
 			}
 			else if (clientRectangle.Width < 1418 && clientRectangle.Height > 875)
 			{
-				Rectangle bounds2 = new Rectangle(0, 1, clientRectangle.Width, clientRectangle.Height - 1);
-				panelLeft.Bounds = bounds2;
+				Rectangle bounds = new Rectangle(0, 1, clientRectangle.Width, clientRectangle.Height - 1);
+				panelLeft.Bounds = bounds;
 			}
 			else if (clientRectangle.Width > 1418 && clientRectangle.Height < 875)
 			{
-				Rectangle bounds3 = new Rectangle((clientRectangle.Width - 1418) / 2, 1, 1418, clientRectangle.Height - 1);
-				panelLeft.Bounds = bounds3;
+				Rectangle bounds = new Rectangle((clientRectangle.Width - 1418) / 2, 1, 1418, clientRectangle.Height - 1);
+				panelLeft.Bounds = bounds;
 			}
 			else
 			{
