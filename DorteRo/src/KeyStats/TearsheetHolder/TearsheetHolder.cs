@@ -1483,7 +1483,6 @@ namespace DorteRo.KeyStats.TearsheetHolder
 			panelLeft.AutoScroll = false;
 			int spreadWidth = 1418;
 			int spreadHeight = 352;
-			int num3 = 0;
 			Rectangle boundaries = fpSpreadBottom.Bounds;
 			Rectangle clientRectangle = panelB.ClientRectangle;
 			double zoomFactor = 1.0;
@@ -1564,7 +1563,6 @@ namespace DorteRo.KeyStats.TearsheetHolder
 			panelLeft.AutoScroll = false;
 			int spreadWidth = 1418;
 			int spreadHeight = 88;
-			int num3 = 0;
 			Rectangle boundaries = fpSpreadTop.Bounds;
 			Rectangle clientRectangle = panelT.ClientRectangle;
 			double zoomFactor = 1.0;
