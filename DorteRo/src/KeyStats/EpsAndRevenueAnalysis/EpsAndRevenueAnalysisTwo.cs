@@ -415,7 +415,7 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 				// The buttons, scroll bar and last row are hidden only while the panel image is
 				// captured, then restored in reverse order.
 				panelButtons.Visible = false;
-				IntPtr pToHide = rightPanel.Handle;
+				IntPtr hwnd = rightPanel.Handle;
 
 				hScrollBarPageManagement.Visible = false;
 				fpSpread1.HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.Never;
@@ -424,7 +424,7 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
 				fpSpread1.Sheets[0].Rows[fpSpread1.Sheets[0].Rows.Count - 1].Visible = false;
 				fpSpread1.Refresh();
 
-				CommonFunctions.CopyToClipboard(pToHide, this.rightPanel.Width, this.rightPanel.Height, true);
+				CommonFunctions.CopyToClipboard(hwnd, this.rightPanel.Width, this.rightPanel.Height, true);
 
 				fpSpread1.HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.Never;
 				fpSpread1.VerticalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.Never;
