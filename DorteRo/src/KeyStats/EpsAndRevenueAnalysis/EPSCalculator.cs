@@ -116,10 +116,10 @@ namespace DorteRo.KeyStats.EpsAndRevenueAnalysis
             if (tmpEPSQuoterDBCMDate != null && tmpEPSQuoterDBCMDate.Length != 0 &&
                 (string)tmpEPSQuoterDBCMValue[0]["value"] != "N/A")
             {
-                string jrmDate = (string)tmpEPSQuoterDBCMDate[0]["value"];
+                string dateOfDBCMRecord = (string)tmpEPSQuoterDBCMDate[0]["value"];
                 for (var i = 0; i < dtCompundDate.Rows.Count; i++)
                 {
-                    if ((string)dtCompundDate.Rows[i]["value"] == jrmDate &&
+                    if ((string)dtCompundDate.Rows[i]["value"] == dateOfDBCMRecord &&
                         (string)dtCompundValue.Rows[i]["value"] == "N/A")
                     {
                         dtCompundValue.Rows[i]["value"] = tmpEPSQuoterDBCMValue[0]["value"];
