@@ -1069,7 +1069,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
                 // ASCIIEncoding writes any non-ASCII character, for example in a company name, as
                 // '?'.
                 Encoding encoding = new ASCIIEncoding();
-                StringBuilder names = new StringBuilder();
+                StringBuilder sb = new StringBuilder();
                 fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
                 using (StreamWriter exportOutput = new StreamWriter(fileName, true, encoding))
                 {
