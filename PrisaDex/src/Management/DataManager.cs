@@ -58,22 +58,22 @@ namespace PrisaDex.Management
 			priceDictionary.Clear();
 			priceMFDictionary.Clear();
 			priceETFDictionary.Clear();
-			string text = BuildMergeRequestForClosePriceForAllTickers();
-			if (text.Length > 0)
+			string companiesRequest = BuildMergeRequestForClosePriceForAllTickers();
+			if (companiesRequest.Length > 0)
 			{
-				CommonFunctions.LoadMarketReport("Load Close Price For Last 14 Days", text, "PriceRequestForAllTickers", priceDictionary);
+				CommonFunctions.LoadMarketReport("Load Close Price For Last 14 Days", companiesRequest, "PriceRequestForAllTickers", priceDictionary);
 			}
 
-			string text2 = BuildMergeRequestForClosePriceForAllMFTickers();
-			if (text2.Length > 0)
+			string mutualFundsRequest = BuildMergeRequestForClosePriceForAllMFTickers();
+			if (mutualFundsRequest.Length > 0)
 			{
-				CommonFunctions.LoadMarketReport("Load MF Close Price For Last 14 Days", text2, "PriceRequestForAllMFTickers", priceMFDictionary);
+				CommonFunctions.LoadMarketReport("Load MF Close Price For Last 14 Days", mutualFundsRequest, "PriceRequestForAllMFTickers", priceMFDictionary);
 			}
 
-			string text3 = BuildMergeRequestForClosePriceForETFTickers();
-			if (text3.Length > 0)
+			string etfRequest = BuildMergeRequestForClosePriceForETFTickers();
+			if (etfRequest.Length > 0)
 			{
-				CommonFunctions.LoadMarketReport("Load ETF Close Price For Last 14 Days", text3, "PriceRequestForAllETFTickers", priceETFDictionary);
+				CommonFunctions.LoadMarketReport("Load ETF Close Price For Last 14 Days", etfRequest, "PriceRequestForAllETFTickers", priceETFDictionary);
 			}
 		}
 
@@ -100,23 +100,23 @@ namespace PrisaDex.Management
 			// dictionary and skips both reads.
 			if (CommonFunctions.majorMarketIndicatorsConvert.Count == 0)
 			{
-				string text = null;
+				string line = null;
 				string path = string.Format("{0}\\LANSARO51\\MajorMarketIndicatorsConvert.txt", ConstantsHolder.rootDir);
 				if (File.Exists(path))
 				{
 					using (StreamReader streamReader = new StreamReader(path))
 					{
-						while ((text = streamReader.ReadLine()) != null)
+						while ((line = streamReader.ReadLine()) != null)
 						{
-							string[] array = text.Split('\t');
+							string[] fields = line.Split('\t');
 							// Only lines with exactly two tab-separated fields are used; the
 							// second field becomes the key, which is the ticker added to the
 							// request.
-							if (array.Length == 2)
+							if (fields.Length == 2)
 							{
 								// Dictionary.Add throws on a repeated key, so a duplicate second
 								// field in the file stops the load with an exception.
-								CommonFunctions.majorMarketIndicatorsConvert.Add(array[1], array[0]);
+								CommonFunctions.majorMarketIndicatorsConvert.Add(fields[1], fields[0]);
 							}
 						}
 					}
@@ -126,14 +126,14 @@ namespace PrisaDex.Management
 					// Falls back to the embedded copy when the file under rootDir is missing.
 					Assembly executingAssembly = Assembly.GetExecutingAssembly();
 					Stream manifestResourceStream = executingAssembly.GetManifestResourceStream("PrisaDex.Management.MajorMarketIndicatorsConvert.txt");
-					using (StreamReader streamReader2 = new StreamReader(manifestResourceStream))
+					using (StreamReader resourceReader = new StreamReader(manifestResourceStream))
 					{
-						while ((text = streamReader2.ReadLine()) != null)
+						while ((line = resourceReader.ReadLine()) != null)
 						{
-							string[] array2 = text.Split('\t');
-							if (array2.Length == 2)
+							string[] fields = line.Split('\t');
+							if (fields.Length == 2)
 							{
-								CommonFunctions.majorMarketIndicatorsConvert.Add(array2[1], array2[0]);
+								CommonFunctions.majorMarketIndicatorsConvert.Add(fields[1], fields[0]);
 							}
 						}
 					}
@@ -147,12 +147,12 @@ namespace PrisaDex.Management
 				listAllTickersByType.Add(majorMarketIndicatorsConvert.Key);
 			}
 
-			StringBuilder stringBuilder2 = new StringBuilder();
+			StringBuilder dateColumns = new StringBuilder();
 			DateTime now = DateTime.Now;
 			// The two date columns cover the picker's start day and yesterday, e.g. a 03/02/24
 			// start run on 03/10/24 yields 6_03/02/24_V and 6_03/09/24_V, each followed by a tab.
-			stringBuilder2.AppendFormat("  6_{0}_V{1}", mainform.dateTimePickerStartDay.Value.ToString("MM/dd/yy"), '\t');
-			stringBuilder2.AppendFormat("  6_{0}_V{1}", now.AddDays(-1.0).ToString("MM/dd/yy"), '\t');
+			dateColumns.AppendFormat("  6_{0}_V{1}", mainform.dateTimePickerStartDay.Value.ToString("MM/dd/yy"), '\t');
+			dateColumns.AppendFormat("  6_{0}_V{1}", now.AddDays(-1.0).ToString("MM/dd/yy"), '\t');
 			stringBuilder.Append("/TKRLIST");
 			for (int i = 0; i < listAllTickersByType.Count; i++)
 			{
@@ -165,7 +165,7 @@ namespace PrisaDex.Management
 			{
 				// Unlike the ETF and MF requests, this one carries an extra computed DBCM column
 				// after the date columns.
-				stringBuilder.Append("\t/END\t/REPORT ALL\t[COLUMNS]\tDBDP\t  1_Recent_V\t" + stringBuilder2.ToString() + "DBCM\t  [C] (i21|(i5*i20))__V\t/END");
+				stringBuilder.Append("\t/END\t/REPORT ALL\t[COLUMNS]\tDBDP\t  1_Recent_V\t" + dateColumns.ToString() + "DBCM\t  [C] (i21|(i5*i20))__V\t/END");
 			}
 
 			step.FinishStep();
@@ -188,10 +188,10 @@ namespace PrisaDex.Management
 				listAllTickersByType.Add(Settings.Default.TopWatchTicker);
 			}
 
-			StringBuilder stringBuilder2 = new StringBuilder();
+			StringBuilder dateColumns = new StringBuilder();
 			DateTime now = DateTime.Now;
-			stringBuilder2.AppendFormat("  6_{0}_V{1}", mainform.dateTimePickerStartDay.Value.ToString("MM/dd/yy"), '\t');
-			stringBuilder2.AppendFormat("  6_{0}_V{1}", now.AddDays(-1.0).ToString("MM/dd/yy"), '\t');
+			dateColumns.AppendFormat("  6_{0}_V{1}", mainform.dateTimePickerStartDay.Value.ToString("MM/dd/yy"), '\t');
+			dateColumns.AppendFormat("  6_{0}_V{1}", now.AddDays(-1.0).ToString("MM/dd/yy"), '\t');
 			stringBuilder.Append("/TKRLIST");
 			for (int i = 0; i < listAllTickersByType.Count; i++)
 			{
@@ -200,7 +200,7 @@ namespace PrisaDex.Management
 
 			if (stringBuilder.Length > 0)
 			{
-				stringBuilder.Append("\t/END\t/REPORT ALL\t[COLUMNS]\tDBDP\t  1_Recent_V\t" + stringBuilder2.ToString() + "/END");
+				stringBuilder.Append("\t/END\t/REPORT ALL\t[COLUMNS]\tDBDP\t  1_Recent_V\t" + dateColumns.ToString() + "/END");
 			}
 
 			step.FinishStep();
@@ -230,10 +230,10 @@ namespace PrisaDex.Management
 				return stringBuilder.ToString();
 			}
 
-			StringBuilder stringBuilder2 = new StringBuilder();
+			StringBuilder dateColumns = new StringBuilder();
 			DateTime now = DateTime.Now;
-			stringBuilder2.AppendFormat("  8_{0}_V{1}", mainform.dateTimePickerStartDay.Value.ToString("MM/dd/yy"), '\t');
-			stringBuilder2.AppendFormat("  8_{0}_V{1}", now.AddDays(-1.0).ToString("MM/dd/yy"), '\t');
+			dateColumns.AppendFormat("  8_{0}_V{1}", mainform.dateTimePickerStartDay.Value.ToString("MM/dd/yy"), '\t');
+			dateColumns.AppendFormat("  8_{0}_V{1}", now.AddDays(-1.0).ToString("MM/dd/yy"), '\t');
 			stringBuilder.Append("/TKRLIST");
 			for (int i = 0; i < listAllTickersByType.Count; i++)
 			{
@@ -242,7 +242,7 @@ namespace PrisaDex.Management
 
 			if (stringBuilder.Length > 0)
 			{
-				stringBuilder.Append("\t/END\t/REPORT ALL\t[COLUMNS]\tMFNAVD\t  1_Recent_V\t" + stringBuilder2.ToString() + "/END");
+				stringBuilder.Append("\t/END\t/REPORT ALL\t[COLUMNS]\tMFNAVD\t  1_Recent_V\t" + dateColumns.ToString() + "/END");
 			}
 
 			step.FinishStep();
@@ -280,32 +280,32 @@ namespace PrisaDex.Management
 		public bool Load()
 		{
 			bool result = false;
-			string text = string.Format("{0}\\MarketMonitor\\MarketMonitorWatchList.xml", ConstantsHolder.userRootDir);
-			if (File.Exists(text))
+			string path = string.Format("{0}\\MarketMonitor\\MarketMonitorWatchList.xml", ConstantsHolder.userRootDir);
+			if (File.Exists(path))
 			{
-				string text2 = null;
-				bool flag = false;
-				using (StreamReader streamReader = new StreamReader(text))
+				string fileText = null;
+				bool schemaPatched = false;
+				using (StreamReader streamReader = new StreamReader(path))
 				{
-					text2 = streamReader.ReadToEnd();
+					fileText = streamReader.ReadToEnd();
 					// Older saved files declared Volume and Weight as unsigned ints; the schema
 					// text is patched to int and double before ReadXml, and the file is rewritten
 					// so the patch happens only once.
-					if (text2.IndexOf("name=\"Volume\" type=\"xs:unsignedInt\"") != -1)
+					if (fileText.IndexOf("name=\"Volume\" type=\"xs:unsignedInt\"") != -1)
 					{
-						text2 = text2.Replace("name=\"Volume\" type=\"xs:unsignedInt\"", "name=\"Volume\" type=\"xs:int\"");
+						fileText = fileText.Replace("name=\"Volume\" type=\"xs:unsignedInt\"", "name=\"Volume\" type=\"xs:int\"");
 						// Weight is only rewritten together with Volume: a file whose Volume is
 						// already int keeps whatever Weight type it has.
-						text2 = text2.Replace("name=\"Weight\" type=\"xs:unsignedInt\"", "name=\"Weight\" type=\"xs:double\"");
-						flag = true;
+						fileText = fileText.Replace("name=\"Weight\" type=\"xs:unsignedInt\"", "name=\"Weight\" type=\"xs:double\"");
+						schemaPatched = true;
 					}
 				}
 
-				if (flag)
+				if (schemaPatched)
 				{
-					using (StreamWriter streamWriter = new StreamWriter(text))
+					using (StreamWriter streamWriter = new StreamWriter(path))
 					{
-						streamWriter.Write(text2);
+						streamWriter.Write(fileText);
 					}
 				}
 
@@ -313,7 +313,7 @@ namespace PrisaDex.Management
 				// and no stale group survives from an earlier load.
 				mainform.marketMonitorDataSet.Clear();
 				mainform.watchListsCheckedListBox.Items.Clear();
-				mainform.marketMonitorDataSet.ReadXml(text, XmlReadMode.ReadSchema);
+				mainform.marketMonitorDataSet.ReadXml(path, XmlReadMode.ReadSchema);
 				// itIsReady stays false through the restore calls below so check-state changes
 				// they cause are not treated as user edits.
 				mainform.itIsReady = false;
@@ -347,9 +347,9 @@ namespace PrisaDex.Management
 			// when its file exists or can be written from the embedded resource.
 			CheckWatchListForMajorMarketIndicators();
 			SetNewOrderOfTickersLists(mainform.watchListsCheckedListBox.Items);
-			PopupMenuTool popupMenuTool = (PopupMenuTool)mainform.ultraToolbarsManager.Toolbars[0].Tools["View"];
-			PopupMenuTool popupMenuTool2 = (PopupMenuTool)popupMenuTool.Tools["Organize"];
-			ComboBoxTool combo = (ComboBoxTool)popupMenuTool2.Tools["OrgBy"];
+			PopupMenuTool viewMenu = (PopupMenuTool)mainform.ultraToolbarsManager.Toolbars[0].Tools["View"];
+			PopupMenuTool organizeMenu = (PopupMenuTool)viewMenu.Tools["Organize"];
+			ComboBoxTool combo = (ComboBoxTool)organizeMenu.Tools["OrgBy"];
 			RestoreTypeOfOrganize(combo);
 			// Cleared only at the end; until then every Save* method and SetStatusOnGroup returns
 			// without writing, so restoring the UI cannot overwrite the file with half-restored
@@ -408,16 +408,16 @@ namespace PrisaDex.Management
 					Stream manifestResourceStream = executingAssembly.GetManifestResourceStream("PrisaDex.Management.Major Market Indicators.txt");
 					// Only one Read of up to 8192 bytes is made, so a resource longer than that,
 					// or one returned in several chunks, is written cut short.
-					int num = 8192;
-					int num2 = 0;
-					byte[] array = new byte[num];
-					num2 = manifestResourceStream.Read(array, 0, num);
-					string @string = Encoding.UTF8.GetString(array, 0, num2);
+					int bufferSize = 8192;
+					int bytesRead = 0;
+					byte[] buffer = new byte[bufferSize];
+					bytesRead = manifestResourceStream.Read(buffer, 0, bufferSize);
+					string resourceText = Encoding.UTF8.GetString(buffer, 0, bytesRead);
 					// The resource text is written to the Ports path first so AddTickersGroup can
 					// read it like any other list file.
 					using (StreamWriter streamWriter = new StreamWriter(path))
 					{
-						streamWriter.Write(@string);
+						streamWriter.Write(resourceText);
 					}
 
 					AddTickersGroup(path);
@@ -437,10 +437,10 @@ namespace PrisaDex.Management
 			if (mainform.marketMonitorDataSet.Tables.Contains(nameOfGroup))
 			{
 				DataTable dataTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-				DataRow[] array = dataTable.Select($" WatchListName='{EscapeFilterValue(nameOfGroup)}' ");
-				if (array.Length != 0)
+				DataRow[] statusRows = dataTable.Select($" WatchListName='{EscapeFilterValue(nameOfGroup)}' ");
+				if (statusRows.Length != 0)
 				{
-					dataTable.Rows.Remove(array[0]);
+					dataTable.Rows.Remove(statusRows[0]);
 				}
 
 				dataTable.AcceptChanges();
@@ -460,13 +460,13 @@ namespace PrisaDex.Management
 		{
 			mainform.itIsReady = false;
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-			DataRow[] array = dataTable.Select();
-			if (array.Length != 0)
+			DataRow[] statusRows = dataTable.Select();
+			if (statusRows.Length != 0)
 			{
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < statusRows.Length; i++)
 				{
-					mainform.marketMonitorDataSet.Tables.Remove((string)array[i]["WatchListName"]);
-					dataTable.Rows.Remove(array[i]);
+					mainform.marketMonitorDataSet.Tables.Remove((string)statusRows[i]["WatchListName"]);
+					dataTable.Rows.Remove(statusRows[i]);
 				}
 			}
 
@@ -528,31 +528,31 @@ namespace PrisaDex.Management
 		public void ValidateGroups()
 		{
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-			DataRow[] array = dataTable.Select("", "ORDER ASC");
-			if (array.Length == 0)
+			DataRow[] statusRows = dataTable.Select("", "ORDER ASC");
+			if (statusRows.Length == 0)
 			{
 				return;
 			}
 
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < statusRows.Length; i++)
 			{
-				DataTable dataTable2 = null;
-				string text = (string)array[i]["WatchListName"];
-				if (string.Compare(Path.GetFileNameWithoutExtension(Settings.Default.MajorMarketIndicators), text, true) != 0 && mainform.marketMonitorDataSet.Tables.Contains(text))
+				DataTable groupTable = null;
+				string groupName = (string)statusRows[i]["WatchListName"];
+				if (string.Compare(Path.GetFileNameWithoutExtension(Settings.Default.MajorMarketIndicators), groupName, true) != 0 && mainform.marketMonitorDataSet.Tables.Contains(groupName))
 				{
-					dataTable2 = mainform.marketMonitorDataSet.Tables[text];
+					groupTable = mainform.marketMonitorDataSet.Tables[groupName];
 					// Walks backwards so Delete followed by AcceptChanges cannot shift rows that
 					// are still to be checked.
-					for (int num = dataTable2.Rows.Count - 1; num >= 0; num--)
+					for (int rowIndex = groupTable.Rows.Count - 1; rowIndex >= 0; rowIndex--)
 					{
-						bool flag = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker((string)dataTable2.Rows[num]["Ticker"]);
-						if (!flag)
+						bool isValid = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker((string)groupTable.Rows[rowIndex]["Ticker"]);
+						if (!isValid)
 						{
-							dataTable2.Rows[num].Delete();
+							groupTable.Rows[rowIndex].Delete();
 						}
 					}
 
-					dataTable2.AcceptChanges();
+					groupTable.AcceptChanges();
 				}
 			}
 		}
@@ -565,32 +565,32 @@ namespace PrisaDex.Management
 		{
 			StringCollection stringCollection = new StringCollection();
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-			DataRow[] array = dataTable.Select("", "ORDER ASC");
-			if (array.Length != 0)
+			DataRow[] statusRows = dataTable.Select("", "ORDER ASC");
+			if (statusRows.Length != 0)
 			{
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < statusRows.Length; i++)
 				{
-					string text = null;
-					if (array[i]["FullPath"] is DBNull || ((string)array[i]["FullPath"]).Trim() == string.Empty)
+					string path = null;
+					if (statusRows[i]["FullPath"] is DBNull || ((string)statusRows[i]["FullPath"]).Trim() == string.Empty)
 					{
-						text = string.Format("{0}\\Ports", ConstantsHolder.userRootDir) + "\\" + (string)array[i]["WatchListName"] + ".txt";
+						path = string.Format("{0}\\Ports", ConstantsHolder.userRootDir) + "\\" + (string)statusRows[i]["WatchListName"] + ".txt";
 					}
 					else
 					{
-						text = ((string)array[i]["FullPath"]).Trim();
+						path = ((string)statusRows[i]["FullPath"]).Trim();
 					}
 
-					stringCollection.Add(text);
+					stringCollection.Add(path);
 				}
 			}
 
-			bool flag = mainform.IsAdventInstalled();
+			bool adventInstalled = mainform.IsAdventInstalled();
 			for (int j = 0; j < stringCollection.Count; j++)
 			{
 				ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList typeOfList = ZBaseWrapper.CommonParts.CommonFunctions.GetTypeOfList(stringCollection[j]);
 				// Portfolio-accounting files are exported only when that product is installed;
 				// otherwise they are read as plain list files.
-				if (flag)
+				if (adventInstalled)
 				{
 					if (typeOfList == ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.binaryAxysPF || typeOfList == ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.binaryAxysGRP || typeOfList == ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.binaryAxysCPG)
 					{
@@ -642,14 +642,14 @@ namespace PrisaDex.Management
 		public void AddTickersGroup(string pathOnTickersGroup)
 		{
 			DataTable dataTable = null;
-			bool flag = true;
+			bool status = true;
 			// When the file is missing, the method returns before touching any rows, so an
 			// existing table keeps its old contents.
-			bool flag2 = File.Exists(pathOnTickersGroup);
+			bool fileExists = File.Exists(pathOnTickersGroup);
 			string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(pathOnTickersGroup);
 			if (!mainform.marketMonitorDataSet.Tables.Contains(fileNameWithoutExtension))
 			{
-				if (flag2)
+				if (fileExists)
 				{
 					dataTable = mainform.TablePatternTickersGroup.Clone();
 					dataTable.TableName = fileNameWithoutExtension;
@@ -661,15 +661,15 @@ namespace PrisaDex.Management
 				dataTable = mainform.marketMonitorDataSet.Tables[fileNameWithoutExtension];
 			}
 
-			DataTable dataTable2 = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-			DataRow[] array = dataTable2.Select($" WatchListName='{EscapeFilterValue(fileNameWithoutExtension)}' ");
-			if (array.Length != 0)
+			DataTable statusTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
+			DataRow[] statusRows = statusTable.Select($" WatchListName='{EscapeFilterValue(fileNameWithoutExtension)}' ");
+			if (statusRows.Length != 0)
 			{
 				// An existing group keeps its saved check state; a new group starts checked.
-				flag = (bool)array[0]["Status"];
+				status = (bool)statusRows[0]["Status"];
 			}
 
-			if (!flag2)
+			if (!fileExists)
 			{
 				return;
 			}
@@ -691,33 +691,33 @@ namespace PrisaDex.Management
 
 			FillGroup(pathOnTickersGroup, dataTable);
 			dataTable.AcceptChanges();
-			bool flag3 = dataTable.Rows.Count > 0;
-			if (!flag3)
+			bool hasTickers = dataTable.Rows.Count > 0;
+			if (!hasTickers)
 			{
 				// A group with no valid tickers is saved unchecked.
-				flag = false;
+				status = false;
 			}
 
-			int count = dataTable2.Rows.Count;
-			if (array.Length == 0)
+			int count = statusTable.Rows.Count;
+			if (statusRows.Length == 0)
 			{
-				DataRow dataRow = dataTable2.NewRow();
+				DataRow dataRow = statusTable.NewRow();
 				dataRow["WatchListName"] = fileNameWithoutExtension;
-				// A new row uses flag3 directly, and takes its Order from the count before it is
+				// A new row uses hasTickers directly, and takes its Order from the count before it is
 				// added, so it goes last.
-				dataRow["Status"] = flag3;
+				dataRow["Status"] = hasTickers;
 				dataRow["FullPath"] = pathOnTickersGroup;
 				dataRow["Order"] = count;
-				dataTable2.Rows.Add(dataRow);
+				statusTable.Rows.Add(dataRow);
 			}
 			else
 			{
-				array[0]["WatchListName"] = fileNameWithoutExtension;
-				array[0]["Status"] = flag;
-				array[0]["FullPath"] = pathOnTickersGroup;
+				statusRows[0]["WatchListName"] = fileNameWithoutExtension;
+				statusRows[0]["Status"] = status;
+				statusRows[0]["FullPath"] = pathOnTickersGroup;
 			}
 
-			dataTable2.AcceptChanges();
+			statusTable.AcceptChanges();
 			Save();
 		}
 
@@ -731,32 +731,32 @@ namespace PrisaDex.Management
 			{
 				DateTime now = DateTime.Now;
 				// The -b argument is today's date as MMddyy, e.g. 031024.
-				string text = now.ToString("MMddyy");
-				string text2 = $"{ConstantsHolder.userRootDir}\\Temp\\zirh.csv";
+				string dateArgument = now.ToString("MMddyy");
+				string csvPath = $"{ConstantsHolder.userRootDir}\\Temp\\zirh.csv";
 				try
 				{
 					ProcessStartInfo processStartInfo = new ProcessStartInfo(sAdvDir + "rep32.exe");
 					processStartInfo.WorkingDirectory = sAdvDir;
 					Process process = new Process();
-					string text3 = string.Format("-m{0}\\zirhA.mac -u -b{1} -q -p{2} -t{3}\\Temp", ConstantsHolder.userCommandDir, text, groupPrefix + sPortfolioPath, ConstantsHolder.userRootDir);
+					string arguments = string.Format("-m{0}\\zirhA.mac -u -b{1} -q -p{2} -t{3}\\Temp", ConstantsHolder.userCommandDir, dateArgument, groupPrefix + sPortfolioPath, ConstantsHolder.userRootDir);
 					// Mono reads backslashes in the arguments as escapes, so its paths go with the system's separator.
-					processStartInfo.Arguments = text3.Replace('\\', Path.DirectorySeparatorChar);
+					processStartInfo.Arguments = arguments.Replace('\\', Path.DirectorySeparatorChar);
 					processStartInfo.Verb = "open";
 					process.StartInfo = processStartInfo;
 					// The exact command line is written to Temp\<portfolio>.txt before the run, so
 					// it can be repeated by hand.
 					using (StreamWriter streamWriter = new StreamWriter($"{ConstantsHolder.userRootDir}\\Temp\\{Path.GetFileNameWithoutExtension(sPortfolioPath)}.txt"))
 					{
-						streamWriter.WriteLine(sAdvDir + $"rep32.exe  {text3}");
+						streamWriter.WriteLine(sAdvDir + $"rep32.exe  {arguments}");
 					}
 
 					process.StartInfo.UseShellExecute = false;
-					if (File.Exists(text2))
-						File.Delete(text2);
+					if (File.Exists(csvPath))
+						File.Delete(csvPath);
 					process.Start();
 					// WaitForExit blocks the calling thread until the export ends.
 					process.WaitForExit();
-					AddAxysTickersGroup(sPortfolioPath, text2);
+					AddAxysTickersGroup(sPortfolioPath, csvPath);
 				}
 				catch (Exception ex)
 				{
@@ -776,23 +776,23 @@ namespace PrisaDex.Management
 		public void AddAxysTickersGroup(string portfolioAxysPath, string pathTempFile)
 		{
 			DataTable dataTable = null;
-			bool flag = File.Exists(portfolioAxysPath) && File.Exists(pathTempFile);
-			string text = Path.GetFileNameWithoutExtension(portfolioAxysPath) + " (Axys)";
-			if (!mainform.marketMonitorDataSet.Tables.Contains(text))
+			bool filesExist = File.Exists(portfolioAxysPath) && File.Exists(pathTempFile);
+			string groupName = Path.GetFileNameWithoutExtension(portfolioAxysPath) + " (Axys)";
+			if (!mainform.marketMonitorDataSet.Tables.Contains(groupName))
 			{
-				if (flag)
+				if (filesExist)
 				{
 					dataTable = mainform.TablePatternTickersGroup.Clone();
-					dataTable.TableName = text;
+					dataTable.TableName = groupName;
 					mainform.marketMonitorDataSet.Tables.Add(dataTable);
 				}
 			}
 			else
 			{
-				dataTable = mainform.marketMonitorDataSet.Tables[text];
+				dataTable = mainform.marketMonitorDataSet.Tables[groupName];
 			}
 
-			if (!flag)
+			if (!filesExist)
 			{
 				return;
 			}
@@ -812,29 +812,29 @@ namespace PrisaDex.Management
 
 			FillAxysGroup(pathTempFile, dataTable);
 			dataTable.AcceptChanges();
-			bool flag2 = dataTable.Rows.Count > 0;
-			DataTable dataTable2 = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-			int count = dataTable2.Rows.Count;
-			DataRow[] array = dataTable2.Select($" WatchListName='{EscapeFilterValue(text)}' ");
-			if (array.Length == 0)
+			bool hasTickers = dataTable.Rows.Count > 0;
+			DataTable statusTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
+			int count = statusTable.Rows.Count;
+			DataRow[] statusRows = statusTable.Select($" WatchListName='{EscapeFilterValue(groupName)}' ");
+			if (statusRows.Length == 0)
 			{
-				DataRow dataRow = dataTable2.NewRow();
-				dataRow["WatchListName"] = text;
-				dataRow["Status"] = flag2;
+				DataRow dataRow = statusTable.NewRow();
+				dataRow["WatchListName"] = groupName;
+				dataRow["Status"] = hasTickers;
 				// FullPath keeps the portfolio path, not the CSV, so the next refresh reruns the
 				// export.
 				dataRow["FullPath"] = portfolioAxysPath;
 				dataRow["Order"] = count;
-				dataTable2.Rows.Add(dataRow);
+				statusTable.Rows.Add(dataRow);
 			}
 			else
 			{
-				array[0]["WatchListName"] = text;
-				array[0]["Status"] = flag2;
-				array[0]["FullPath"] = portfolioAxysPath;
+				statusRows[0]["WatchListName"] = groupName;
+				statusRows[0]["Status"] = hasTickers;
+				statusRows[0]["FullPath"] = portfolioAxysPath;
 			}
 
-			dataTable2.AcceptChanges();
+			statusTable.AcceptChanges();
 			if (mainform.alertForAxysPortfolioFiles != null)
 			{
 				// The folder watcher is switched back on after loading.
@@ -851,37 +851,37 @@ namespace PrisaDex.Management
 		public void AddTickersGroupFromList(string nameOnTickersGroup, StringCollection list, bool itIsSimpleList)
 		{
 			DataTable dataTable = null;
-			string text = nameOnTickersGroup;
-			if (!mainform.marketMonitorDataSet.Tables.Contains(text))
+			string groupName = nameOnTickersGroup;
+			if (!mainform.marketMonitorDataSet.Tables.Contains(groupName))
 			{
 				dataTable = mainform.TablePatternTickersGroup.Clone();
-				dataTable.TableName = text;
+				dataTable.TableName = groupName;
 				mainform.marketMonitorDataSet.Tables.Add(dataTable);
 			}
 			else
 			{
-				dataTable = mainform.marketMonitorDataSet.Tables[text];
+				dataTable = mainform.marketMonitorDataSet.Tables[groupName];
 			}
 
 			dataTable.Clear();
 			FillGroupFromList(list, dataTable);
 			dataTable.AcceptChanges();
-			bool flag = dataTable.Rows.Count > 0;
-			DataTable dataTable2 = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-			DataRow[] array = dataTable2.Select($" WatchListName='{EscapeFilterValue(text)}' ");
-			if (array.Length == 0)
+			bool hasTickers = dataTable.Rows.Count > 0;
+			DataTable statusTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
+			DataRow[] statusRows = statusTable.Select($" WatchListName='{EscapeFilterValue(groupName)}' ");
+			if (statusRows.Length == 0)
 			{
-				DataRow dataRow = dataTable2.NewRow();
-				dataRow["WatchListName"] = text;
-				dataRow["Status"] = flag;
-				dataTable2.Rows.Add(dataRow);
+				DataRow dataRow = statusTable.NewRow();
+				dataRow["WatchListName"] = groupName;
+				dataRow["Status"] = hasTickers;
+				statusTable.Rows.Add(dataRow);
 			}
 			else
 			{
-				array[0]["Status"] = flag;
+				statusRows[0]["Status"] = hasTickers;
 			}
 
-			dataTable2.AcceptChanges();
+			statusTable.AcceptChanges();
 			Save();
 			mainform.itIsReady = false;
 			GetList(mainform.watchListsCheckedListBox);
@@ -904,75 +904,75 @@ namespace PrisaDex.Management
 				dataTable = mainform.marketMonitorDataSet.Tables[watchList.rootWatchListName];
 			}
 
-			int num = 0;
+			int rowIndex = 0;
 			StringBuilder stringBuilder = new StringBuilder();
-			bool flag = false;
-			bool flag2 = false;
+			bool hasValidTicker = false;
+			bool filterClosed = false;
 			// Tickers are joined into an IN filter without quote escaping; invalid tickers are
 			// skipped.
 			stringBuilder.Append(" Ticker IN ( ");
-			int num2 = 0;
-			while (num2 < watchList.tickersList.Count)
+			int tickerIndex = 0;
+			while (tickerIndex < watchList.tickersList.Count)
 			{
-				if (ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(watchList.tickersList[num2]))
+				if (ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(watchList.tickersList[tickerIndex]))
 				{
-					if (num2 < watchList.tickersList.Count - 1)
+					if (tickerIndex < watchList.tickersList.Count - 1)
 					{
-						flag = true;
-						stringBuilder.Append("'" + watchList.tickersList[num2] + "', ");
+						hasValidTicker = true;
+						stringBuilder.Append("'" + watchList.tickersList[tickerIndex] + "', ");
 					}
 					else
 					{
-						flag = true;
-						stringBuilder.Append("'" + watchList.tickersList[num2] + "' ) ");
-						flag2 = true;
+						hasValidTicker = true;
+						stringBuilder.Append("'" + watchList.tickersList[tickerIndex] + "' ) ");
+						filterClosed = true;
 					}
 				}
 
-				num2++;
+				tickerIndex++;
 			}
 
-			// flag2 is set only when the last ticker is valid, so an invalid last ticker gives
+			// filterClosed is set only when the last ticker is valid, so an invalid last ticker gives
 			// Other_NotFiltered and otherwise leaves a trailing ", " unclosed.
-			if (!flag2 || !flag)
+			if (!filterClosed || !hasValidTicker)
 			{
 				return ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.Other_NotFiltered;
 			}
 
-			DataRow[] array = dataTable.Select(stringBuilder.ToString());
-			int num3 = 0;
-			int num4 = 0;
-			num = 0;
-			while (num < array.Length)
+			DataRow[] rows = dataTable.Select(stringBuilder.ToString());
+			int volume = 0;
+			int weight = 0;
+			rowIndex = 0;
+			while (rowIndex < rows.Length)
 			{
-				num3 = ((!(array[num]["Volume"] is DBNull)) ? Convert.ToInt32(array[num]["Volume"]) : 0);
-				if (num3 != 0)
+				volume = ((!(rows[rowIndex]["Volume"] is DBNull)) ? Convert.ToInt32(rows[rowIndex]["Volume"]) : 0);
+				if (volume != 0)
 				{
 					break;
 				}
 
 				// Weight is a double but is read through ToInt32, which rounds, so a weight under
 				// 0.5 counts as zero.
-				num4 = ((!(array[num]["Weight"] is DBNull)) ? Convert.ToInt32(array[num]["Weight"]) : 0);
-				if (num4 != 0)
+				weight = ((!(rows[rowIndex]["Weight"] is DBNull)) ? Convert.ToInt32(rows[rowIndex]["Weight"]) : 0);
+				if (weight != 0)
 				{
 					break;
 				}
 
-				num++;
+				rowIndex++;
 			}
 
-			if (num3 == 0 && num4 == 0)
+			if (volume == 0 && weight == 0)
 			{
 				return ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.Other_Simple;
 			}
 
-			if (num3 != 0)
+			if (volume != 0)
 			{
 				return ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.Other_WithVolume;
 			}
 
-			if (num4 != 0)
+			if (weight != 0)
 			{
 				return ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.Other_WithWeight;
 			}
@@ -991,85 +991,85 @@ namespace PrisaDex.Management
 				return;
 			}
 
-			string text = null;
+			string line = null;
 			DateTime now = DateTime.Now;
 			ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList typeOfList = ZBaseWrapper.CommonParts.CommonFunctions.GetTypeOfList(pathOnTickersGroup);
-			string text2 = null;
+			string ticker = null;
 			using (StreamReader streamReader = new StreamReader(pathOnTickersGroup))
 			{
-				DataRow[] array = null;
-				while ((text = streamReader.ReadLine()) != null)
+				DataRow[] existingRows = null;
+				while ((line = streamReader.ReadLine()) != null)
 				{
 					// Upper-casing happens before the duplicate check, so "ibm" and "IBM" in one
 					// file give one row.
-					text = text.ToUpper();
-					string[] array2 = text.Split('\t');
-					if (array2.Length == 0 || array2[0].Trim().Length == 0)
+					line = line.ToUpper();
+					string[] fields = line.Split('\t');
+					if (fields.Length == 0 || fields[0].Trim().Length == 0)
 					{
 						continue;
 					}
 
-					text2 = array2[0].Trim();
-					bool flag = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(text2);
-					if (!flag)
+					ticker = fields[0].Trim();
+					bool isValid = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(ticker);
+					if (!isValid)
 					{
 						continue;
 					}
 
 					// Duplicates within the file are dropped; the first line wins.
-					array = group.Select(" Ticker='" + text2 + "' ");
-					if (array.Length != 0)
+					existingRows = group.Select(" Ticker='" + ticker + "' ");
+					if (existingRows.Length != 0)
 					{
 						continue;
 					}
 
 					DataRow dataRow = group.NewRow();
-					int result = 0;
-					double result2 = 0.0;
-					string text3 = null;
-					CommonFunctions.TypeOfUniverseList tickerType = CommonFunctions.GetTickerType(text2, CommonFunctions.main.dataTableMF, CommonFunctions.main.dataTableETF, CommonFunctions.main.dataTableFull);
+					int volume = 0;
+					double weight = 0.0;
+					string typeCode = null;
+					CommonFunctions.TypeOfUniverseList tickerType = CommonFunctions.GetTickerType(ticker, CommonFunctions.main.dataTableMF, CommonFunctions.main.dataTableETF, CommonFunctions.main.dataTableFull);
 					switch (tickerType)
 					{
 					case CommonFunctions.TypeOfUniverseList.individualCompanies:
-						text3 = "TKR";
+						typeCode = "TKR";
 						break;
 					case CommonFunctions.TypeOfUniverseList.mutualFunds:
-						text3 = "MFTKR";
+						typeCode = "MFTKR";
 						break;
 					case CommonFunctions.TypeOfUniverseList.exchangeTradedFunds:
-						text3 = "ETFTKR";
+						typeCode = "ETFTKR";
 						break;
 					default:
-						text3 = "NONE";
+						typeCode = "NONE";
 						break;
 					}
 
-					int num = array2.Length;
-					if (num == 1)
+					int fieldCount = fields.Length;
+					if (fieldCount == 1)
 					{
-						dataRow["Ticker"] = text2;
-						dataRow["Type"] = text3;
+						dataRow["Ticker"] = ticker;
+						dataRow["Type"] = typeCode;
 						dataRow["TimeShot"] = now;
 					}
 					else
 					{
-						dataRow["Ticker"] = text2;
-						dataRow["Type"] = text3;
+						dataRow["Ticker"] = ticker;
+						dataRow["Type"] = typeCode;
 						dataRow["TimeShot"] = now;
 						if (typeOfList == ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.Other_WithVolume)
 						{
-							if (int.TryParse(array2[1], out result))
+							if (int.TryParse(fields[1], out volume))
 							{
-								dataRow["Volume"] = result;
+								dataRow["Volume"] = volume;
 							}
 						}
 						else if (typeOfList == ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.Other_WithWeight)
 						{
 							// A percent sign is removed, so "12.5%" is stored as 12.5.
-							string s = array2[1].Replace("%", "").Trim();
-							if (double.TryParse(s, out result2))
+							string s = fields[1].Replace("%", "").Trim();
+							if (double.TryParse(s, out weight))
 							{
-								dataRow["Weight"] = result2;
+								dataRow["Weight"] = weight;
 							}
 						}
 					}
@@ -1090,63 +1090,63 @@ namespace PrisaDex.Management
 				return;
 			}
 
-			string text = null;
+			string line = null;
 			DateTime now = DateTime.Now;
 			try
 			{
 				using (StreamReader streamReader = new StreamReader(pathOnTickersGroup))
 				{
-					DataRow[] array = null;
-					while ((text = streamReader.ReadLine()) != null)
+					DataRow[] existingRows = null;
+					while ((line = streamReader.ReadLine()) != null)
 					{
-						int result = 0;
-						text = text.ToUpper();
-						string[] array2 = text.Split(',');
-						if (array2.Length == 0 || array2[0].Trim().Length == 0)
+						int volume = 0;
+						line = line.ToUpper();
+						string[] fields = line.Split(',');
+						if (fields.Length == 0 || fields[0].Trim().Length == 0)
 						{
 							continue;
 						}
 
-						int num = array2.Length;
-						if (num != 11 || array2[3].Trim().Length == 0 || array2[4].Trim().Length == 0)
+						int fieldCount = fields.Length;
+						if (fieldCount != 11 || fields[3].Trim().Length == 0 || fields[4].Trim().Length == 0)
 						{
 							continue;
 						}
 
-						bool flag = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(array2[2]);
-						if (!flag)
+						bool isValid = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(fields[2]);
+						if (!isValid)
 						{
 							continue;
 						}
 
-						array = group.Select(" Ticker='" + array2[2] + "' ");
-						if (array.Length == 0)
+						existingRows = group.Select(" Ticker='" + fields[2] + "' ");
+						if (existingRows.Length == 0)
 						{
-							string text2 = null;
-							CommonFunctions.TypeOfUniverseList tickerType = CommonFunctions.GetTickerType(array2[2], CommonFunctions.main.dataTableMF, CommonFunctions.main.dataTableETF, CommonFunctions.main.dataTableFull);
+							string typeCode = null;
+							CommonFunctions.TypeOfUniverseList tickerType = CommonFunctions.GetTickerType(fields[2], CommonFunctions.main.dataTableMF, CommonFunctions.main.dataTableETF, CommonFunctions.main.dataTableFull);
 							switch (tickerType)
 							{
 							case CommonFunctions.TypeOfUniverseList.individualCompanies:
-								text2 = "TKR";
+								typeCode = "TKR";
 								break;
 							case CommonFunctions.TypeOfUniverseList.mutualFunds:
-								text2 = "MFTKR";
+								typeCode = "MFTKR";
 								break;
 							case CommonFunctions.TypeOfUniverseList.exchangeTradedFunds:
-								text2 = "ETFTKR";
+								typeCode = "ETFTKR";
 								break;
 							default:
-								text2 = "NONE";
+								typeCode = "NONE";
 								break;
 							}
 
 							DataRow dataRow = group.NewRow();
-							dataRow["Ticker"] = array2[2];
-							dataRow["Type"] = text2;
+							dataRow["Ticker"] = fields[2];
+							dataRow["Type"] = typeCode;
 							dataRow["TimeShot"] = now;
-							if (int.TryParse(array2[3], out result))
+							if (int.TryParse(fields[3], out volume))
 							{
-								dataRow["Volume"] = result;
+								dataRow["Volume"] = volume;
 							}
 
 							group.Rows.Add(dataRow);
@@ -1165,22 +1165,22 @@ namespace PrisaDex.Management
 		/// </summary>
 		private static void FillGroupFromList(StringCollection list, DataTable group)
 		{
-			DataRow[] array = null;
+			DataRow[] existingRows = null;
 			DateTime now = DateTime.Now;
 			for (int i = 0; i < list.Count; i++)
 			{
-				string[] array2 = list[i].ToUpper().Split('\t');
-				bool flag = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(array2[0]);
-				if (flag)
+				string[] fields = list[i].ToUpper().Split('\t');
+				bool isValid = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(fields[0]);
+				if (isValid)
 				{
-					array = group.Select(" Ticker='" + array2[0] + "' ");
-					if (array.Length == 0)
+					existingRows = group.Select(" Ticker='" + fields[0] + "' ");
+					if (existingRows.Length == 0)
 					{
 						DataRow dataRow = group.NewRow();
-						dataRow["Ticker"] = array2[0];
-						dataRow["Type"] = array2[1];
-						dataRow["Volume"] = ((!(array2[2] == string.Empty)) ? Convert.ToInt32(array2[2]) : 0);
-						dataRow["Weight"] = ((!(array2[3] == string.Empty)) ? Convert.ToDouble(array2[3]) : 0.0);
+						dataRow["Ticker"] = fields[0];
+						dataRow["Type"] = fields[1];
+						dataRow["Volume"] = ((!(fields[2] == string.Empty)) ? Convert.ToInt32(fields[2]) : 0);
+						dataRow["Weight"] = ((!(fields[3] == string.Empty)) ? Convert.ToDouble(fields[3]) : 0.0);
 						dataRow["TimeShot"] = now;
 						group.Rows.Add(dataRow);
 					}
@@ -1195,19 +1195,19 @@ namespace PrisaDex.Management
 		public void SetNewOrderOfTickersLists(CheckedListBox.ObjectCollection items)
 		{
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-			DataTable dataTable2 = dataTable.Clone();
+			DataTable reorderedTable = dataTable.Clone();
 			for (int i = 0; i < items.Count; i++)
 			{
-				DataRow[] array = dataTable.Select($" WatchListName='{EscapeFilterValue((string)items[i])}' ");
-				if (array.Length != 0)
+				DataRow[] statusRows = dataTable.Select($" WatchListName='{EscapeFilterValue((string)items[i])}' ");
+				if (statusRows.Length != 0)
 				{
-					array[0]["Order"] = i;
-					dataTable2.ImportRow(array[0]);
+					statusRows[0]["Order"] = i;
+					reorderedTable.ImportRow(statusRows[0]);
 				}
 			}
 
 			mainform.marketMonitorDataSet.Tables.Remove(dataTable);
-			mainform.marketMonitorDataSet.Tables.Add(dataTable2);
+			mainform.marketMonitorDataSet.Tables.Add(reorderedTable);
 		}
 
 		/// <summary>
@@ -1218,36 +1218,36 @@ namespace PrisaDex.Management
 		{
 			list = new List<WatchList>();
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-			DataRow[] array = dataTable.Select(" Status='True' ", "ORDER ASC");
-			for (int i = 0; i < array.Length; i++)
+			DataRow[] statusRows = dataTable.Select(" Status='True' ", "ORDER ASC");
+			for (int i = 0; i < statusRows.Length; i++)
 			{
 				WatchList watchList = new WatchList(mainform)
 				{
 					itIsMainList = true,
 					tickersList = new StringCollection(),
-					watchListName = (string)array[i]["WatchListName"]
+					watchListName = (string)statusRows[i]["WatchListName"]
 				};
-				if (array[i]["levelOneIsExpanded"] is DBNull)
+				if (statusRows[i]["levelOneIsExpanded"] is DBNull)
 				{
 					watchList.expanded = true;
 					watchList.levelTwoExpanded = true;
 				}
 				else
 				{
-					watchList.expanded = (bool)array[i]["levelOneIsExpanded"];
-					watchList.levelTwoExpanded = (bool)array[i]["levelTwoIsExpanded"];
+					watchList.expanded = (bool)statusRows[i]["levelOneIsExpanded"];
+					watchList.levelTwoExpanded = (bool)statusRows[i]["levelTwoIsExpanded"];
 				}
 
-				DataTable dataTable2 = mainform.marketMonitorDataSet.Tables[(string)array[i]["WatchListName"]];
+				DataTable groupTable = mainform.marketMonitorDataSet.Tables[(string)statusRows[i]["WatchListName"]];
 				// A checked group with no table is left out rather than added empty.
-				if (dataTable2 != null)
+				if (groupTable != null)
 				{
-					DataRow[] array2 = dataTable2.Select();
-					for (int j = 0; j < array2.Length; j++)
+					DataRow[] tickerRows = groupTable.Select();
+					for (int j = 0; j < tickerRows.Length; j++)
 					{
-						if (!watchList.tickersList.Contains((string)array2[j]["Ticker"]))
+						if (!watchList.tickersList.Contains((string)tickerRows[j]["Ticker"]))
 						{
-							watchList.tickersList.Add(string.Copy((string)array2[j]["Ticker"]));
+							watchList.tickersList.Add(string.Copy((string)tickerRows[j]["Ticker"]));
 						}
 					}
 
@@ -1264,45 +1264,45 @@ namespace PrisaDex.Management
 		{
 			StringCollection stringCollection = new StringCollection();
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-			DataRow[] array = dataTable.Select(" Status=True ");
-			for (int i = 0; i < array.Length; i++)
+			DataRow[] statusRows = dataTable.Select(" Status=True ");
+			for (int i = 0; i < statusRows.Length; i++)
 			{
-				DataTable dataTable2 = mainform.marketMonitorDataSet.Tables[(string)array[i]["WatchListName"]];
-				if (dataTable2 == null)
+				DataTable groupTable = mainform.marketMonitorDataSet.Tables[(string)statusRows[i]["WatchListName"]];
+				if (groupTable == null)
 				{
 					continue;
 				}
 
-				DataRow[] array2 = dataTable2.Select();
-				for (int j = 0; j < array2.Length; j++)
+				DataRow[] tickerRows = groupTable.Select();
+				for (int j = 0; j < tickerRows.Length; j++)
 				{
 					switch (tickerType)
 					{
 					case CommonFunctions.TypeOfUniverseList.individualCompanies:
-						if (string.CompareOrdinal((string)array2[j]["Type"], "TKR") == 0 && !stringCollection.Contains(string.Copy((string)array2[j]["Ticker"])))
+						if (string.CompareOrdinal((string)tickerRows[j]["Type"], "TKR") == 0 && !stringCollection.Contains(string.Copy((string)tickerRows[j]["Ticker"])))
 						{
-							stringCollection.Add(string.Copy((string)array2[j]["Ticker"]));
+							stringCollection.Add(string.Copy((string)tickerRows[j]["Ticker"]));
 						}
 
 						break;
 					case CommonFunctions.TypeOfUniverseList.mutualFunds:
-						if (string.CompareOrdinal((string)array2[j]["Type"], "MFTKR") == 0 && !stringCollection.Contains(string.Copy((string)array2[j]["Ticker"])))
+						if (string.CompareOrdinal((string)tickerRows[j]["Type"], "MFTKR") == 0 && !stringCollection.Contains(string.Copy((string)tickerRows[j]["Ticker"])))
 						{
-							stringCollection.Add(string.Copy((string)array2[j]["Ticker"]));
+							stringCollection.Add(string.Copy((string)tickerRows[j]["Ticker"]));
 						}
 
 						break;
 					case CommonFunctions.TypeOfUniverseList.exchangeTradedFunds:
-						if (string.CompareOrdinal((string)array2[j]["Type"], "ETFTKR") == 0 && !stringCollection.Contains(string.Copy((string)array2[j]["Ticker"])))
+						if (string.CompareOrdinal((string)tickerRows[j]["Type"], "ETFTKR") == 0 && !stringCollection.Contains(string.Copy((string)tickerRows[j]["Ticker"])))
 						{
-							stringCollection.Add(string.Copy((string)array2[j]["Ticker"]));
+							stringCollection.Add(string.Copy((string)tickerRows[j]["Ticker"]));
 						}
 
 						break;
 					case CommonFunctions.TypeOfUniverseList.all:
-						if (!stringCollection.Contains(string.Copy((string)array2[j]["Ticker"])))
+						if (!stringCollection.Contains(string.Copy((string)tickerRows[j]["Ticker"])))
 						{
-							stringCollection.Add(string.Copy((string)array2[j]["Ticker"]));
+							stringCollection.Add(string.Copy((string)tickerRows[j]["Ticker"]));
 						}
 
 						break;
@@ -1324,20 +1324,20 @@ namespace PrisaDex.Management
 			bool itemChecked = false;
 			string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(Settings.Default.MajorMarketIndicators);
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-			DataRow[] array = dataTable.Select("WatchListName='" + EscapeFilterValue(fileNameWithoutExtension) + "' ");
-			if (array.Length != 0)
+			DataRow[] statusRows = dataTable.Select("WatchListName='" + EscapeFilterValue(fileNameWithoutExtension) + "' ");
+			if (statusRows.Length != 0)
 			{
-				itemChecked = (bool)array[0]["Status"];
-				list.Items.Add((string)array[0]["WatchListName"], itemChecked);
+				itemChecked = (bool)statusRows[0]["Status"];
+				list.Items.Add((string)statusRows[0]["WatchListName"], itemChecked);
 			}
 
-			array = dataTable.Select("", "ORDER ASC");
-			for (int i = 0; i < array.Length; i++)
+			statusRows = dataTable.Select("", "ORDER ASC");
+			for (int i = 0; i < statusRows.Length; i++)
 			{
-				if ((string)array[i]["WatchListName"] != fileNameWithoutExtension)
+				if ((string)statusRows[i]["WatchListName"] != fileNameWithoutExtension)
 				{
-					itemChecked = (bool)array[i]["Status"];
-					list.Items.Add((string)array[i]["WatchListName"], itemChecked);
+					itemChecked = (bool)statusRows[i]["Status"];
+					list.Items.Add((string)statusRows[i]["WatchListName"], itemChecked);
 				}
 			}
 		}
@@ -1352,8 +1352,8 @@ namespace PrisaDex.Management
 			}
 
 			dataTable = mainform.marketMonitorDataSet.Tables[fileNameWithoutExtension];
-			DataRow[] array = dataTable.Select(" Ticker='" + EscapeFilterValue(ticker) + "' ");
-			if (array.Length != 0)
+			DataRow[] rows = dataTable.Select(" Ticker='" + EscapeFilterValue(ticker) + "' ");
+			if (rows.Length != 0)
 			{
 				return true;
 			}
@@ -1380,10 +1380,10 @@ namespace PrisaDex.Management
 		public void RestoreStartDay()
 		{
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["StartDayInformation"];
-			DataRow[] array = dataTable.Select();
-			if (array.Length != 0)
+			DataRow[] rows = dataTable.Select();
+			if (rows.Length != 0)
 			{
-				DateTime dateTime = (DateTime)array[0]["StartDay"];
+				DateTime dateTime = (DateTime)rows[0]["StartDay"];
 				// A saved day before the picker's MinDate or after now is clamped into range,
 				// since the picker would reject it.
 				if (DateTime.Compare(dateTime, mainform.dateTimePickerStartDay.MinDate) < 0)
@@ -1396,7 +1396,7 @@ namespace PrisaDex.Management
 				}
 				else
 				{
-					mainform.dateTimePickerStartDay.Value = (DateTime)array[0]["StartDay"];
+					mainform.dateTimePickerStartDay.Value = (DateTime)rows[0]["StartDay"];
 				}
 			}
 			else
@@ -1456,11 +1456,11 @@ namespace PrisaDex.Management
 		public void UpdateLevelsState(string groupName, bool levelOneIsExpanded, bool levelTwoIsExpanded)
 		{
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-			DataRow[] array = dataTable.Select($" WatchListName='{EscapeFilterValue(groupName)}' ");
-			if (array.Length != 0)
+			DataRow[] statusRows = dataTable.Select($" WatchListName='{EscapeFilterValue(groupName)}' ");
+			if (statusRows.Length != 0)
 			{
-				array[0]["levelOneIsExpanded"] = levelOneIsExpanded;
-				array[0]["levelTwoIsExpanded"] = levelTwoIsExpanded;
+				statusRows[0]["levelOneIsExpanded"] = levelOneIsExpanded;
+				statusRows[0]["levelTwoIsExpanded"] = levelTwoIsExpanded;
 				dataTable.AcceptChanges();
 			}
 
@@ -1471,10 +1471,10 @@ namespace PrisaDex.Management
 		{
 			FormNew.ViewAs result = FormNew.ViewAs.List;
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["TypeOfView"];
-			DataRow[] array = dataTable.Select();
-			if (array.Length != 0)
+			DataRow[] rows = dataTable.Select();
+			if (rows.Length != 0)
 			{
-				buttonChain.Checked = (string)array[0]["TypeOfView"] == "Chain";
+				buttonChain.Checked = (string)rows[0]["TypeOfView"] == "Chain";
 			}
 			else
 			{
@@ -1483,9 +1483,9 @@ namespace PrisaDex.Management
 
 			buttonSeparate.Checked = !buttonChain.Checked;
 			// Older files may lack ColumnViewAs; the view then defaults to List.
-			if (array.Length != 0 && !(array[0]["ColumnViewAs"] is DBNull))
+			if (rows.Length != 0 && !(rows[0]["ColumnViewAs"] is DBNull))
 			{
-				result = (FormNew.ViewAs)Enum.Parse(typeof(FormNew.ViewAs), (string)array[0]["ColumnViewAs"]);
+				result = (FormNew.ViewAs)Enum.Parse(typeof(FormNew.ViewAs), (string)rows[0]["ColumnViewAs"]);
 			}
 			else
 			{
@@ -1502,28 +1502,28 @@ namespace PrisaDex.Management
 		public void RestoreAggregateViewOptionsAndFilter()
 		{
 			FormNew.Filter filter = FormNew.Filter.universe;
-			string text = "MInd";
+			string aggregateViewOption = "MInd";
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["TypeOfView"];
 			if (dataTable.Columns.Contains("Filter"))
 			{
-				DataRow[] array = dataTable.Select();
-				if (array.Length != 0 && !(array[0]["Filter"] is DBNull))
+				DataRow[] rows = dataTable.Select();
+				if (rows.Length != 0 && !(rows[0]["Filter"] is DBNull))
 				{
-					filter = (FormNew.Filter)Enum.Parse(typeof(FormNew.Filter), (string)array[0]["Filter"]);
+					filter = (FormNew.Filter)Enum.Parse(typeof(FormNew.Filter), (string)rows[0]["Filter"]);
 				}
 			}
 
 			if (dataTable.Columns.Contains("AggregateViewOption"))
 			{
-				DataRow[] array2 = dataTable.Select();
-				if (array2.Length != 0 && !(array2[0]["AggregateViewOption"] is DBNull))
+				DataRow[] rows = dataTable.Select();
+				if (rows.Length != 0 && !(rows[0]["AggregateViewOption"] is DBNull))
 				{
-					text = (string)array2[0]["AggregateViewOption"];
+					aggregateViewOption = (string)rows[0]["AggregateViewOption"];
 				}
 			}
 
 			mainform.filter = filter;
-			switch (text)
+			switch (aggregateViewOption)
 			{
 			case "MInd":
 				mainform.aggregateViewOptionSector.CheckedIndex = -1;
@@ -1567,13 +1567,13 @@ namespace PrisaDex.Management
 		{
 			// Filters are matched by the enum's integer code as text; an unknown code selects the
 			// first combo entry.
-			string text = ((int)mainform.filter).ToString();
-			DataRow[] array = mainform.TableFilters.Select(" Code='" + text + "' ");
-			if (array.Length != 0)
+			string filterCode = ((int)mainform.filter).ToString();
+			DataRow[] rows = mainform.TableFilters.Select(" Code='" + filterCode + "' ");
+			if (rows.Length != 0)
 			{
 				for (int i = 0; i < mainform.comboBoxAggFilter.Items.Count; i++)
 				{
-					if (text == (string)((DataRowView)mainform.comboBoxAggFilter.Items[i])["Code"])
+					if (filterCode == (string)((DataRowView)mainform.comboBoxAggFilter.Items[i])["Code"])
 					{
 						mainform.comboBoxAggFilter.SelectedIndex = i;
 						break;
@@ -1593,12 +1593,12 @@ namespace PrisaDex.Management
 		public void RestoreTypeOfOrganize(ComboBoxTool combo)
 		{
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["TypeOfView"];
-			DataRow[] array = dataTable.Select();
-			if (array.Length != 0)
+			DataRow[] rows = dataTable.Select();
+			if (rows.Length != 0)
 			{
-				if (!(array[0]["OrganizeBy"] is DBNull))
+				if (!(rows[0]["OrganizeBy"] is DBNull))
 				{
-					switch ((string)array[0]["OrganizeBy"])
+					switch ((string)rows[0]["OrganizeBy"])
 					{
 					case "None":
 						combo.SelectedIndex = 0;
@@ -1662,10 +1662,10 @@ namespace PrisaDex.Management
 		public void RestoreTypeOfSort(RadioButton buttonASC)
 		{
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["TypeOfSort"];
-			DataRow[] array = dataTable.Select();
-			if (array.Length != 0)
+			DataRow[] rows = dataTable.Select();
+			if (rows.Length != 0)
 			{
-				buttonASC.Checked = (string)array[0]["TypeOfSort"] == "ASC";
+				buttonASC.Checked = (string)rows[0]["TypeOfSort"] == "ASC";
 			}
 			else
 			{
@@ -1690,15 +1690,15 @@ namespace PrisaDex.Management
 				return;
 			}
 
-			int num = 0;
+			int sortOrder = 0;
 			for (int i = 0; i < listBox.Items.Count; i++)
 			{
 				DataRow dataRow = dataTable.NewRow();
 				// Unchecked rows get no SortOrder, which stays null.
 				if (checkedItems.Contains((string)listBox.Items[i]))
 				{
-					dataRow["SortOrder"] = num;
-					num++;
+					dataRow["SortOrder"] = sortOrder;
+					sortOrder++;
 				}
 
 				dataRow["OrderInList"] = i;
@@ -1712,54 +1712,54 @@ namespace PrisaDex.Management
 		public void RestoreSortOrder(CheckedListBox listBox)
 		{
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["LastSortState"];
-			DataRow[] array = dataTable.Select();
-			if (array.Length == 0)
+			DataRow[] rows = dataTable.Select();
+			if (rows.Length == 0)
 			{
 				return;
 			}
 
 			listBox.Items.Clear();
-			int num = 0;
-			for (int i = 0; i < array.Length; i++)
+			int addedIndex = 0;
+			for (int i = 0; i < rows.Length; i++)
 			{
 				// Older column names are mapped to their current captions; the Contains check
 				// keeps a renamed and a current entry from both appearing.
-				switch ((string)array[i]["SortColumnName"])
+				switch ((string)rows[i]["SortColumnName"])
 				{
 				case "%Chg SC/L":
 					if (!listBox.Items.Contains("%Chg Cust."))
 					{
 						// An item is checked unless its SortOrder is 1000; the cast throws on a
 						// null SortOrder.
-						num = listBox.Items.Add("%Chg Cust.", 1000 != (int)array[i]["SortOrder"]);
+						addedIndex = listBox.Items.Add("%Chg Cust.", 1000 != (int)rows[i]["SortOrder"]);
 					}
 
 					break;
 				case "%Chg O/L":
 					if (!listBox.Items.Contains("%Chg(O)"))
 					{
-						num = listBox.Items.Add("%Chg(O)", 1000 != (int)array[i]["SortOrder"]);
+						addedIndex = listBox.Items.Add("%Chg(O)", 1000 != (int)rows[i]["SortOrder"]);
 					}
 
 					break;
 				case "$Chg C/L":
 					if (!listBox.Items.Contains("$Chg"))
 					{
-						num = listBox.Items.Add("$Chg", 1000 != (int)array[i]["SortOrder"]);
+						addedIndex = listBox.Items.Add("$Chg", 1000 != (int)rows[i]["SortOrder"]);
 					}
 
 					break;
 				case "%Chg C/L":
 					if (!listBox.Items.Contains("%Chg"))
 					{
-						num = listBox.Items.Add("%Chg", 1000 != (int)array[i]["SortOrder"]);
+						addedIndex = listBox.Items.Add("%Chg", 1000 != (int)rows[i]["SortOrder"]);
 					}
 
 					break;
 				default:
-					if (!listBox.Items.Contains((string)array[i]["SortColumnName"]))
+					if (!listBox.Items.Contains((string)rows[i]["SortColumnName"]))
 					{
-						num = listBox.Items.Add((string)array[i]["SortColumnName"], 1000 != (int)array[i]["SortOrder"]);
+						addedIndex = listBox.Items.Add((string)rows[i]["SortColumnName"], 1000 != (int)rows[i]["SortOrder"]);
 					}
 
 					break;
@@ -1769,7 +1769,7 @@ namespace PrisaDex.Management
 			// Contrib is always offered, unchecked, even in files saved before it existed.
 			if (!listBox.Items.Contains("Contrib"))
 			{
-				num = listBox.Items.Add("Contrib", false);
+				addedIndex = listBox.Items.Add("Contrib", false);
 			}
 		}
 
@@ -1806,8 +1806,8 @@ namespace PrisaDex.Management
 		public void RestoreActiveColumnsState(CheckedListBox listBox)
 		{
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["ListOfActiveColumns"];
-			DataRow[] array = dataTable.Select();
-			if (array.Length == 0)
+			DataRow[] rows = dataTable.Select();
+			if (rows.Length == 0)
 			{
 				return;
 			}
@@ -1819,12 +1819,12 @@ namespace PrisaDex.Management
 				listBox.SetItemCheckState(i, CheckState.Unchecked);
 			}
 
-			for (int j = 0; j < array.Length; j++)
+			for (int j = 0; j < rows.Length; j++)
 			{
-				string text = (string)array[j]["ActiveColumnName"];
-				if (listBox.Items.Contains(text) && (int)array[j]["ActiveStatus"] == 1)
+				string columnName = (string)rows[j]["ActiveColumnName"];
+				if (listBox.Items.Contains(columnName) && (int)rows[j]["ActiveStatus"] == 1)
 				{
-					int index = listBox.Items.IndexOf(text);
+					int index = listBox.Items.IndexOf(columnName);
 					listBox.SetItemCheckState(index, CheckState.Checked);
 				}
 			}
@@ -1842,10 +1842,10 @@ namespace PrisaDex.Management
 			}
 
 			DataTable dataTable = mainform.marketMonitorDataSet.Tables["StatusOfWatchLists"];
-			DataRow[] array = dataTable.Select($" WatchListName='{EscapeFilterValue(groupName)}' ");
-			if (array.Length != 0)
+			DataRow[] statusRows = dataTable.Select($" WatchListName='{EscapeFilterValue(groupName)}' ");
+			if (statusRows.Length != 0)
 			{
-				array[0]["Status"] = status;
+				statusRows[0]["Status"] = status;
 				dataTable.AcceptChanges();
 			}
 
