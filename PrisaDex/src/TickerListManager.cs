@@ -275,25 +275,25 @@ namespace PrisaDex
 			{
 				using (StreamReader tickerStreamr = new StreamReader(openFileDialog.FileName))
 				{
-					string ss;
-					while ((ss = tickerStreamr.ReadLine()) != null)
+					string str;
+					while ((str = tickerStreamr.ReadLine()) != null)
 					{
 						// The whole line is upper-cased, so tickers are matched and stored in
 						// upper case.
-						ss = ss.ToUpper();
-                        string[] sss = ss.Split('\t');
-                        if (sss.Length == 0 || sss[0].Trim().Length == 0)
+						str = str.ToUpper();
+                        string[] strSubs = str.Split('\t');
+                        if (strSubs.Length == 0 || strSubs[0].Trim().Length == 0)
                             continue;
-                        bool isValidSym = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(sss[0].Trim()); 
+                        bool isValidSym = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(strSubs[0].Trim()); 
                         if(isValidSym)
 						{
-						    string ssss = null;
-						    switch (sss.Length)
+						    string tickerString = null;
+						    switch (strSubs.Length)
 						    {
 							    case 1:
 								    {
-									    ssss = string.Format("{0}\t{1}\t{2}\t{3}", sss[0], "Unknown", 0, 0);
-									    tickerList.Add(ssss);
+									    tickerString = string.Format("{0}\t{1}\t{2}\t{3}", strSubs[0], "Unknown", 0, 0);
+									    tickerList.Add(tickerString);
 									    break;
 								    }
 							    case 2:
@@ -301,23 +301,23 @@ namespace PrisaDex
 									    if (type == ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.tickersShares)
 									    {
 										    int shares = 0;
-										    Int32.TryParse(sss[1], out shares);
-										    ssss = string.Format("{0}\t{1}\t{2}\t{3}", sss[0], "Unknown", shares, 0);
-										    tickerList.Add(ssss);
+										    Int32.TryParse(strSubs[1], out shares);
+										    tickerString = string.Format("{0}\t{1}\t{2}\t{3}", strSubs[0], "Unknown", shares, 0);
+										    tickerList.Add(tickerString);
 									    }
 									    else if (type == ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.tickersWeight)
 									    {
 										    double weight = 0;
 										    // The "%" that WriteListToFile appends to weights is
 										    // stripped here, so saved weight files load back.
-										    string poz = sss[1].Replace("%", "").Trim();
-										    Double.TryParse(poz, out weight);
+										    string weightStr = strSubs[1].Replace("%", "").Trim();
+										    Double.TryParse(weightStr, out weight);
 										    // Output follows the four-field layout
 										    // FillGridByWizard expects. For example, "MSFT\t12.5%"
 										    // in a weight list becomes "MSFT\tUnknown\t0\t12.50".
 										    // Any unparsable number is written as 0.
-										    ssss = string.Format("{0}\t{1}\t{2}\t{3}", sss[0], "Unknown", 0, weight.ToString("#.00"));
-										    tickerList.Add(ssss);
+										    tickerString = string.Format("{0}\t{1}\t{2}\t{3}", strSubs[0], "Unknown", 0, weight.ToString("#.00"));
+										    tickerList.Add(tickerString);
 									    }
 									    break;
 								    }
@@ -641,28 +641,28 @@ namespace PrisaDex
 			/// </summary>
 			private void WriteListToFile(string path)
 			{
-				StreamWriter streamb = null;
+				StreamWriter sw = null;
 				try
 				{
 					pathToList = null;
-					streamb = new System.IO.StreamWriter(path);
+					sw = new System.IO.StreamWriter(path);
 					for (int i = 0; i < dataTableNew.Rows.Count; i++)
 					{
 						if (rbTickersOnly.Checked)
-							streamb.WriteLine(dataTableNew.Rows[i][0]);
+							sw.WriteLine(dataTableNew.Rows[i][0]);
 						else if (rbTickersShares.Checked)
-							streamb.WriteLine(string.Format("{0}\t{1}", dataTableNew.Rows[i]["Ticker"], dataTableNew.Rows[i]["Shares"]));
+							sw.WriteLine(string.Format("{0}\t{1}", dataTableNew.Rows[i]["Ticker"], dataTableNew.Rows[i]["Shares"]));
 						else if (rbTickersWeight.Checked)
-							streamb.WriteLine(string.Format("{0}\t{1}%", dataTableNew.Rows[i]["Ticker"], dataTableNew.Rows[i]["Weight"]));
+							sw.WriteLine(string.Format("{0}\t{1}%", dataTableNew.Rows[i]["Ticker"], dataTableNew.Rows[i]["Weight"]));
 					}
 					pathToList = saveFileDialog.FileName;
 				}
 				finally
 				{
-					if (streamb != null)
+					if (sw != null)
 					{
-						streamb.Flush();
-						streamb.Close();
+						sw.Flush();
+						sw.Close();
 					}
 					// The modified flag is cleared here whatever happens during the write.
 					listHasBeenModified = false;
@@ -723,10 +723,10 @@ namespace PrisaDex
 					DataTable dt = parent.marketMonitorDataSet.Tables["StatusOfWatchLists"];
 					// Single quotes are doubled so a list name containing an apostrophe stays a
 					// valid Select literal.
-					DataRow[] rowaa = dt.Select(" WatchListName='" + listNameTextBox.Text.Replace("'", "''") + "' ");
-					if (rowaa.Length != 0)
+					DataRow[] statusRows = dt.Select(" WatchListName='" + listNameTextBox.Text.Replace("'", "''") + "' ");
+					if (statusRows.Length != 0)
 					{
-						string fullpath = (string)rowaa[0]["FullPath"];
+						string fullpath = (string)statusRows[0]["FullPath"];
 						string extension = null;
 						if (rbTickersOnly.Checked)
 							extension = ".txt";
@@ -740,7 +740,7 @@ namespace PrisaDex
 						if (!File.Exists(fullpath))
 							fullpath = string.Format(@"{0}\Ports", PrisaDex.Constants.ConstantsHolder.userRootDir) + "\\" + listNameTextBox.Text + extension;
 						else fullpath = Path.ChangeExtension(fullpath, extension);
-						rowaa[0]["FullPath"] = fullpath;
+						statusRows[0]["FullPath"] = fullpath;
 						dt.AcceptChanges();
 						WriteListToFile(fullpath);
 					}
