@@ -342,9 +342,9 @@ namespace WelvaNia
 				// missing database is silently skipped.
 				if (File.Exists(pathToDbDir + "\\" + dbName) && !File.Exists(filenameBackup))
 				{
-					DateTime ababFrom = DateTime.Now;
+					DateTime copyStart = DateTime.Now;
 					File.Copy(pathToDbDir + "\\" + dbName, filenameBackup);
-					TimeSpan ts = DateTime.Now - ababFrom;
+					TimeSpan ts = DateTime.Now - copyStart;
 				}
 			}
 			catch (Exception exCheckAndCopy)
@@ -422,8 +422,8 @@ namespace WelvaNia
 				using (logWriter = new StreamWriter(exceptionPath, true))
 				{
 					// The version is suffixed "p" for production and "s" for staging.
-					string wherei = (Properties.Settings.Default.TEnvironment == false) ? "p" : "s";
-					logWriter.WriteLine("Exception Line=WelvaNia " + System.Windows.Forms.Application.ProductVersion + wherei);
+					string environmentSuffix = (Properties.Settings.Default.TEnvironment == false) ? "p" : "s";
+					logWriter.WriteLine("Exception Line=WelvaNia " + System.Windows.Forms.Application.ProductVersion + environmentSuffix);
 					logWriter.WriteLine("Exception Line=" + DateTime.Now.ToString("MM/dd/yyyy h:mm:ss"));
 					logWriter.WriteLine("Exception Line=" + comment.Replace("\r\n", " "));
 					if (e != null)
