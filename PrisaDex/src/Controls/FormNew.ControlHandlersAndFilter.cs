@@ -471,9 +471,9 @@ namespace PrisaDex.Controls
 			// This assumes the first toolbar has a View popup with an Organize popup that holds
 			// the OrgBy combo.
 			PopupMenuTool pushMenu = (PopupMenuTool)ultraToolbarsManager.Toolbars[0].Tools["View"];
-			PopupMenuTool pushMenu2 = (PopupMenuTool)pushMenu.Tools["Organize"];
+			PopupMenuTool organizeMenu = (PopupMenuTool)pushMenu.Tools["Organize"];
 			
-			ComboBoxTool comboTool = (ComboBoxTool)pushMenu2.Tools["OrgBy"];
+			ComboBoxTool comboTool = (ComboBoxTool)organizeMenu.Tools["OrgBy"];
 
 			dataManager.SaveTypeOfView(this.chainRadioButton, comboTool, viewAs, filter);
 		}

@@ -622,9 +622,9 @@ namespace PrisaDex.Controls
 				this.UpdateTimerEnable(false);
 
 				string entityName = null;
-				ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList subj = ZBaseWrapper.CommonParts.CommonFunctions.GetTypeOfList(e.FullPath);
+				ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList typeOfList = ZBaseWrapper.CommonParts.CommonFunctions.GetTypeOfList(e.FullPath);
 
-				if (subj == ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.AxysPortfolio)
+				if (typeOfList == ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.AxysPortfolio)
 				{
 					entityName = Path.GetFileNameWithoutExtension(e.FullPath) + " (Axys)";
 				}
