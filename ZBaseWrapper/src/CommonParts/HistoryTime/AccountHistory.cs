@@ -1854,17 +1854,17 @@ namespace ZBaseWrapper.CommonParts.HistoryTime
         /// </summary>
         public static int NearestPoint(Series ASeries, double x)
         {
-            double D = double.NaN;
-            double D3;
+            double smDist = double.NaN;
+            double dist;
             int result = -1;
 
             for (int n = 0; n < ASeries.XValues.Count; n++)
             {
-                double D2 = ASeries.XValues[n];
-                D3 = Math.Abs(D2 - x);
-                if (double.IsNaN(D) || D3 <= D)
+                double xValue = ASeries.XValues[n];
+                dist = Math.Abs(xValue - x);
+                if (double.IsNaN(smDist) || dist <= smDist)
                 {
-                    D = D3;
+                    smDist = dist;
                     result = n;
                 }
             }
