@@ -529,7 +529,7 @@ namespace WelvaNia
 						bool needToReWrite = false;
 						// When both user name and password are supplied, every line has its
 						// placeholders replaced and the file is always rewritten.
-						bool isEmpty = (UserName != null && Password != null);
+						bool hasCredentials = (UserName != null && Password != null);
 
 						StringBuilder leftLines = new StringBuilder();
 
@@ -539,7 +539,7 @@ namespace WelvaNia
 						{
 							while ((line = sr.ReadLine()) != null)
 							{
-								if (isEmpty)
+								if (hasCredentials)
 								{
 									needToReWrite = true;
 									line = ClearPrebuildedInfo(line);
@@ -691,7 +691,7 @@ namespace WelvaNia
 		private static void FillPrebuildedCache(Dictionary<string, string> cache, Assembly currAss, string resourseName)
 		{
 			string line;
-			bool isEmpty = (UserName != null && Password != null);
+			bool hasCredentials = (UserName != null && Password != null);
 
 			Stream fo = currAss.GetManifestResourceStream(resourseName);
 			using (StreamReader sr = new StreamReader(fo))
@@ -705,7 +705,7 @@ namespace WelvaNia
 						line = string.Format(line, dataUrl);
 					}
 
-					if (isEmpty)
+					if (hasCredentials)
 					{
 						line = ClearPrebuildedInfo(line);
 					}
@@ -790,15 +790,15 @@ namespace WelvaNia
 						{
 							tryRefresh = false;
 
-							int work = 0;
+							int minutesLeft = 0;
 							if (fiTempFile.Name.IndexOf("Header") == -1)
 							{
 								// The cast truncates. For example, 30 - 12.4 = 17.6 becomes 17.
-								work = (int)(Properties.Settings.Default.CacheTimeMinutes - ts.TotalMinutes);
+								minutesLeft = (int)(Properties.Settings.Default.CacheTimeMinutes - ts.TotalMinutes);
 							}
 							else
 							{
-								work = (int)(Properties.Settings.Default.CacheHeaderTimeMinutes - ts.TotalMinutes);
+								minutesLeft = (int)(Properties.Settings.Default.CacheHeaderTimeMinutes - ts.TotalMinutes);
 							}
 							
 							// sleepTime only ever decreases, to the smallest whole-minute
@@ -806,9 +806,9 @@ namespace WelvaNia
 							// hence the lock.
 							lock (synchSleep)
 							{
-								if (work >= 1 && sleepTime > work)
+								if (minutesLeft >= 1 && sleepTime > minutesLeft)
 								{
-									sleepTime = work;
+									sleepTime = minutesLeft;
 								}
 							}
 						}
