@@ -738,16 +738,16 @@ namespace PrisaDex.Management
             }
             // True when "Ticker" is not among the checked columns. In that case Ticker is appended
             // as the last key column so that each ticker still forms a unique key.
-            bool wasTicker = true;
+            bool tickerNotChecked = true;
             for (int i = 0; i < list.Count; i++)
             {
                 if ((string)list[i] == "Ticker")
                 {
-                    wasTicker = false;
+                    tickerNotChecked = false;
                     break;
                 }
             }
-            int size = wasTicker ? list.Count + 1 : list.Count;
+            int size = tickerNotChecked ? list.Count + 1 : list.Count;
             // When grouped, the group code becomes the first key column, so rows are ordered by
             // group before the checked columns. For example, checking only Last while organized by
             // sector gives the key [Sector, Last, Ticker].
@@ -872,7 +872,7 @@ namespace PrisaDex.Management
                 }
             }
 
-            if (wasTicker == true)
+            if (tickerNotChecked == true)
             {
                 wlColumns[size - 1] = dataColumnTicker;
             }
