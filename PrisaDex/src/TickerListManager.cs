@@ -452,9 +452,9 @@ namespace PrisaDex
 					PrisaDex.Management.CommonFunctions.TypeOfUniverseList typeOfTicker =
 						PrisaDex.Management.CommonFunctions.GetTickerTypeAndDescription(
 							ticker, dataTableMF, dataTableETF, dataTableFull, out row);
-					bool isFullTickers = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(ticker); 
+					bool validTicker = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(ticker); 
 
-					if(isFullTickers)
+					if(validTicker)
 					{
 						// Tickers already in the list are skipped, so loading the same file twice
 						// adds nothing.
