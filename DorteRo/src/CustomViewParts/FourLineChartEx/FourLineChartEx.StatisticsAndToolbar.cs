@@ -19,31 +19,31 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 		/// </summary>
 		private void correctTitle(Label label, string standartTitle, string additionalInfo, bool itIsRelative, ContextBase lineContext)
 		{
-			string text = null;
+			string relativeText = null;
 			if (itIsRelative)
 			{
 				switch (context.compareCode)
 				{
 				case "XIND":
-					text = " relative to " + CommonFunctions.GetXIndustryName(this);
+					relativeText = " relative to " + CommonFunctions.GetXIndustryName(this);
 					break;
 				case "MIND":
-					text = " relative to " + CommonFunctions.GetMIndustryName(this);
+					relativeText = " relative to " + CommonFunctions.GetMIndustryName(this);
 					break;
 				case "SECT":
-					text = " relative to " + CommonFunctions.GetXSectorName(this);
+					relativeText = " relative to " + CommonFunctions.GetXSectorName(this);
 					break;
 				case "GSECT":
-					text = " relative to " + CommonFunctions.GetGSectorName(this);
+					relativeText = " relative to " + CommonFunctions.GetGSectorName(this);
 					break;
 				case "SP500":
-					text = " relative to S&P 500";
+					relativeText = " relative to S&P 500";
 					break;
 				case "SP500MW":
-					text = " relative to S&P 500";
+					relativeText = " relative to S&P 500";
 					break;
 				case "PeerGroup":
-					text = " relative to Peer Group";
+					relativeText = " relative to Peer Group";
 					break;
 				// TKR and any unrecognised compare code fall through to the ticker. When the full
 				// composite name comes back empty, the bare ticker is shown instead.
@@ -51,30 +51,30 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 				default:
 				{
 					string fullCompositeNameByTicker = CommonFunctions.GetFullCompositeNameByTicker(context.compareTicker);
-					string text2 = ((fullCompositeNameByTicker.Length == 0) ? context.compareTicker : fullCompositeNameByTicker);
-					text = " relative to " + text2;
+					string compareName = ((fullCompositeNameByTicker.Length == 0) ? context.compareTicker : fullCompositeNameByTicker);
+					relativeText = " relative to " + compareName;
 					break;
 				}
 				}
 			}
-			if (additionalInfo == null && text == null)
+			if (additionalInfo == null && relativeText == null)
 			{
 				// Label treats "&" as a mnemonic prefix, so each "&" is doubled to show literally,
 				// e.g. "S&P 500" becomes "S&&P 500". additionalInfo is appended unescaped in every
 				// branch.
 				label.Text = standartTitle.Replace("&", "&&");
 			}
-			else if (additionalInfo != null && text == null)
+			else if (additionalInfo != null && relativeText == null)
 			{
 				label.Text = standartTitle.Replace("&", "&&") + additionalInfo;
 			}
-			else if (additionalInfo == null && text != null)
+			else if (additionalInfo == null && relativeText != null)
 			{
-				label.Text = standartTitle.Replace("&", "&&") + text.Replace("&", "&&");
+				label.Text = standartTitle.Replace("&", "&&") + relativeText.Replace("&", "&&");
 			}
-			else if (additionalInfo != null && text != null)
+			else if (additionalInfo != null && relativeText != null)
 			{
-				label.Text = standartTitle.Replace("&", "&&") + text.Replace("&", "&&") + additionalInfo;
+				label.Text = standartTitle.Replace("&", "&&") + relativeText.Replace("&", "&&") + additionalInfo;
 			}
 			// Most modes return straight after adding their suffix. absExcess1YrPrcChange instead
 			// breaks out and gets its suffix below the switch. value, movingAverage and unlisted
@@ -159,175 +159,175 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 			}
 			// CRLF is folded to CR first, so one split on '\r' gives one entry per statistics line
 			// whichever line ending was used.
-			string[] array = stat.Replace("\r\n", "\r").Split('\r');
+			string[] statLines = stat.Replace("\r\n", "\r").Split('\r');
 			bool isPercentFormat = ((Series)Origline).GetVertAxis.Labels.ValueFormat.IndexOf("%") != -1;
-			string text = null;
-			string text2 = null;
-			double num = 0.0;
+			string itemText = null;
+			string valueText = null;
+			double value = 0.0;
 			// Inverted swaps entries 1 and 2 of the statistics text, and the loop below relabels
 			// the maximum as LO and the minimum as HI. stat must therefore have at least three
 			// lines when Inverted is set.
 			if (Inverted)
 			{
-				text = string.Copy(array[1]);
-				array[1] = string.Copy(array[2]);
-				array[2] = string.Copy(text);
+				itemText = string.Copy(statLines[1]);
+				statLines[1] = string.Copy(statLines[2]);
+				statLines[2] = string.Copy(itemText);
 			}
-			double num2 = double.NaN;
-			double num3 = double.NaN;
-			double num4 = double.NaN;
-			for (int i = 0; i < array.Length; i++)
+			double median = double.NaN;
+			double mean = double.NaN;
+			double stdDev = double.NaN;
+			for (int i = 0; i < statLines.Length; i++)
 			{
-				if (array[i].IndexOf("Maximum value:") != -1)
+				if (statLines[i].IndexOf("Maximum value:") != -1)
 				{
 					if (!Inverted)
 					{
 						// Keeps only the text before " at position". Each Maximum/Minimum line
 						// must contain that phrase, or Substring gets a negative length.
-						text = array[i].Substring(0, array[i].IndexOf(" at position")).Replace("Maximum value:\t", "HI    ");
+						itemText = statLines[i].Substring(0, statLines[i].IndexOf(" at position")).Replace("Maximum value:\t", "HI    ");
 					}
 					else
 					{
-						text = array[i].Substring(0, array[i].IndexOf(" at position")).Replace("Maximum value:\t", "LO    ");
+						itemText = statLines[i].Substring(0, statLines[i].IndexOf(" at position")).Replace("Maximum value:\t", "LO    ");
 					}
 					// The "HI    " and "LO    " prefixes are six characters, so Substring(6)
 					// isolates the number. Substring(0, 5) later keeps the label plus padding. If
 					// parsing fails, the row is added with the raw text unchanged.
-					text2 = text.Substring(6).Trim();
-					num = 0.0;
-					if (double.TryParse(text2, out num))
+					valueText = itemText.Substring(6).Trim();
+					value = 0.0;
+					if (double.TryParse(valueText, out value))
 					{
 						if (isPercentFormat)
 						{
 							// A percent axis stores fractions. With 0.1234 the row reads "HI
 							// 12.34%". Magnitudes of 100 or more drop the decimals, so 1234.6
 							// reads "HI   1235".
-							num *= 100.0;
+							value *= 100.0;
 						}
-						if (System.Math.Abs(num) < 100.0)
+						if (System.Math.Abs(value) < 100.0)
 						{
-							text = text.Substring(0, 5) + num.ToString("#0.00");
+							itemText = itemText.Substring(0, 5) + value.ToString("#0.00");
 						}
 						else
 						{
-							text = text.Substring(0, 5) + num.ToString("#0");
+							itemText = itemText.Substring(0, 5) + value.ToString("#0");
 						}
 						if (isPercentFormat)
 						{
-							text += "%";
+							itemText += "%";
 						}
 					}
-					listBoxInfo.Items.Add(text);
+					listBoxInfo.Items.Add(itemText);
 				}
-				else if (array[i].IndexOf("Minimum value:") != -1)
+				else if (statLines[i].IndexOf("Minimum value:") != -1)
 				{
 					if (!Inverted)
 					{
-						text = array[i].Substring(0, array[i].IndexOf(" at position")).Replace("Minimum value:\t", "LO    ");
+						itemText = statLines[i].Substring(0, statLines[i].IndexOf(" at position")).Replace("Minimum value:\t", "LO    ");
 					}
 					else
 					{
-						text = array[i].Substring(0, array[i].IndexOf(" at position")).Replace("Minimum value:\t", "HI    ");
+						itemText = statLines[i].Substring(0, statLines[i].IndexOf(" at position")).Replace("Minimum value:\t", "HI    ");
 					}
-					text2 = text.Substring(6).Trim();
-					num = 0.0;
-					if (double.TryParse(text2, out num))
+					valueText = itemText.Substring(6).Trim();
+					value = 0.0;
+					if (double.TryParse(valueText, out value))
 					{
 						if (isPercentFormat)
 						{
-							num *= 100.0;
+							value *= 100.0;
 						}
-						if (System.Math.Abs(num) < 100.0)
+						if (System.Math.Abs(value) < 100.0)
 						{
-							text = text.Substring(0, 5) + num.ToString("#0.00");
+							itemText = itemText.Substring(0, 5) + value.ToString("#0.00");
 						}
 						else
 						{
-							text = text.Substring(0, 5) + num.ToString("#0");
+							itemText = itemText.Substring(0, 5) + value.ToString("#0");
 						}
 						if (isPercentFormat)
 						{
-							text += "%";
+							itemText += "%";
 						}
 					}
-					listBoxInfo.Items.Add(text);
+					listBoxInfo.Items.Add(itemText);
 				}
-				else if (array[i].IndexOf("Median:") != -1)
+				else if (statLines[i].IndexOf("Median:") != -1)
 				{
-					num = 0.0;
-					text = array[i].Replace("Median:\t", "MD   ");
-					CommonFunctions.GetMedian(line, ref num);
+					value = 0.0;
+					itemText = statLines[i].Replace("Median:\t", "MD   ");
+					CommonFunctions.GetMedian(line, ref value);
 					// The median is saved before percent scaling because the MD reference line is
 					// drawn in axis units.
-					num2 = num;
+					median = value;
 					if (isPercentFormat)
 					{
-						num *= 100.0;
+						value *= 100.0;
 					}
-					if (System.Math.Abs(num) < 100.0)
+					if (System.Math.Abs(value) < 100.0)
 					{
-						text = text.Substring(0, 5) + num.ToString("#0.00");
+						itemText = itemText.Substring(0, 5) + value.ToString("#0.00");
 					}
 					else
 					{
-						text = text.Substring(0, 5) + num.ToString("#0");
+						itemText = itemText.Substring(0, 5) + value.ToString("#0");
 					}
 					if (isPercentFormat)
 					{
-						text += "%";
+						itemText += "%";
 					}
-					listBoxInfo.Items.Add(text);
+					listBoxInfo.Items.Add(itemText);
 				}
 				else
 				{
-					// With showMean off, Average and Std. deviation lines are ignored. num3 and
-					// num4 then stay NaN and no MN or ±1SD rows are produced.
+					// With showMean off, Average and Std. deviation lines are ignored. mean and
+					// stdDev then stay NaN and no MN or ±1SD rows are produced.
 					if (!showMean)
 					{
 						continue;
 					}
-					if (array[i].IndexOf("Average:") != -1)
+					if (statLines[i].IndexOf("Average:") != -1)
 					{
-						text = array[i].Replace("Average:\t", "AV   ");
-						text2 = text.Substring(5).Trim();
-						num = 0.0;
-						if (double.TryParse(text2, out num))
+						itemText = statLines[i].Replace("Average:\t", "AV   ");
+						valueText = itemText.Substring(5).Trim();
+						value = 0.0;
+						if (double.TryParse(valueText, out value))
 						{
-							num3 = num;
+							mean = value;
 						}
 					}
-					if (array[i].IndexOf("Std. deviation:") != -1)
+					if (statLines[i].IndexOf("Std. deviation:") != -1)
 					{
-						text = array[i].Replace("Std. deviation:\t", "std  ");
-						text2 = text.Substring(5).Trim();
-						num = 0.0;
-						if (double.TryParse(text2, out num))
+						itemText = statLines[i].Replace("Std. deviation:\t", "std  ");
+						valueText = itemText.Substring(5).Trim();
+						value = 0.0;
+						if (double.TryParse(valueText, out value))
 						{
-							num4 = num;
+							stdDev = value;
 						}
 					}
 				}
 			}
 			// The current value is taken from Origline's last point, not from line. It is added
 			// whether or not any statistics line matched.
-			num = ((Series)Origline).YValues.Last;
+			value = ((Series)Origline).YValues.Last;
 			if (isPercentFormat)
 			{
-				num *= 100.0;
+				value *= 100.0;
 			}
-			if (System.Math.Abs(num) < 100.0)
+			if (System.Math.Abs(value) < 100.0)
 			{
-				text = "CU   " + num.ToString("#0.00");
+				itemText = "CU   " + value.ToString("#0.00");
 			}
 			else
 			{
-				text = "CU   " + num.ToString("#0");
+				itemText = "CU   " + value.ToString("#0");
 			}
 			if (isPercentFormat)
 			{
-				text += "%";
+				itemText += "%";
 			}
-			listBoxInfo.Items.Add(text);
+			listBoxInfo.Items.Add(itemText);
 			// Reports and the light palette use a softer red with black mark text, and other
 			// palettes use pure red with white text, so the marks stay readable on the background.
 			Color color = ((whoI == BaseHolderControl.whoIam.partOfReport || Settings.Default.CurrentBasePalette == "lightDefault") ? Color.FromArgb(255, 55, 55) : Color.Red);
@@ -361,71 +361,71 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 			// label on the right end.
 			if (showMedian)
 			{
-				((Series)lineMean).Add(((Series)line).XValues[0], num2, " ");
-				((Series)lineMean).Add(((Series)line).XValues[((Series)line).XValues.Count - 1], num2, "MD");
+				((Series)lineMean).Add(((Series)line).XValues[0], median, " ");
+				((Series)lineMean).Add(((Series)line).XValues[((Series)line).XValues.Count - 1], median, "MD");
 				((Series)lineMean).Active = true;
 			}
-			else if (showMean && !double.IsNaN(num3) && !double.IsNaN(num4))
+			else if (showMean && !double.IsNaN(mean) && !double.IsNaN(stdDev))
 			{
 				if (isPercentFormat)
 				{
-					num3 *= 100.0;
-					num4 *= 100.0;
+					mean *= 100.0;
+					stdDev *= 100.0;
 				}
-				if (System.Math.Abs(num3) < 100.0)
+				if (System.Math.Abs(mean) < 100.0)
 				{
-					text = "MN  " + num3.ToString("#0.00");
+					itemText = "MN  " + mean.ToString("#0.00");
 				}
 				else
 				{
-					text = "MN  " + num3.ToString("#0");
+					itemText = "MN  " + mean.ToString("#0");
 				}
 				if (isPercentFormat)
 				{
-					text += "%";
+					itemText += "%";
 				}
-				listBoxInfo.Items.Add(text);
+				listBoxInfo.Items.Add(itemText);
 				// Example on a percent axis: mean 0.05 and sd 0.02 become "MN  5.00%", "+1SD
 				// 7.00%" and "-1SD  3.00%".
-				if (System.Math.Abs(num3 + num4) < 100.0)
+				if (System.Math.Abs(mean + stdDev) < 100.0)
 				{
-					text = "+1SD  " + (num3 + num4).ToString("#0.00");
+					itemText = "+1SD  " + (mean + stdDev).ToString("#0.00");
 				}
 				else
 				{
-					text = "+1SD  " + (num3 + num4).ToString("#0");
+					itemText = "+1SD  " + (mean + stdDev).ToString("#0");
 				}
 				if (isPercentFormat)
 				{
-					text += "%";
+					itemText += "%";
 				}
-				listBoxInfo.Items.Add(text);
-				if (System.Math.Abs(num3 - num4) < 100.0)
+				listBoxInfo.Items.Add(itemText);
+				if (System.Math.Abs(mean - stdDev) < 100.0)
 				{
-					text = "-1SD  " + (num3 - num4).ToString("#0.00");
+					itemText = "-1SD  " + (mean - stdDev).ToString("#0.00");
 				}
 				else
 				{
-					text = "-1SD  " + (num3 - num4).ToString("#0");
+					itemText = "-1SD  " + (mean - stdDev).ToString("#0");
 				}
 				if (isPercentFormat)
 				{
-					text += "%";
+					itemText += "%";
 				}
-				listBoxInfo.Items.Add(text);
+				listBoxInfo.Items.Add(itemText);
 				// Scaling is undone so the plotted ±1SD and mean lines sit in the axis's own units
 				// rather than percent.
 				if (isPercentFormat)
 				{
-					num3 /= 100.0;
-					num4 /= 100.0;
+					mean /= 100.0;
+					stdDev /= 100.0;
 				}
-				((Series)linePlusSD).Add(((Series)line).XValues[0], num3 + num4, " ");
-				((Series)linePlusSD).Add(((Series)line).XValues[((Series)line).XValues.Count - 1], num3 + num4, "+1SD");
-				((Series)lineMean).Add(((Series)line).XValues[0], num3, " ");
-				((Series)lineMean).Add(((Series)line).XValues[((Series)line).XValues.Count - 1], num3, "MN");
-				((Series)lineMinusSD).Add(((Series)line).XValues[0], num3 - num4, " ");
-				((Series)lineMinusSD).Add(((Series)line).XValues[((Series)line).XValues.Count - 1], num3 - num4, "-1SD");
+				((Series)linePlusSD).Add(((Series)line).XValues[0], mean + stdDev, " ");
+				((Series)linePlusSD).Add(((Series)line).XValues[((Series)line).XValues.Count - 1], mean + stdDev, "+1SD");
+				((Series)lineMean).Add(((Series)line).XValues[0], mean, " ");
+				((Series)lineMean).Add(((Series)line).XValues[((Series)line).XValues.Count - 1], mean, "MN");
+				((Series)lineMinusSD).Add(((Series)line).XValues[0], mean - stdDev, " ");
+				((Series)lineMinusSD).Add(((Series)line).XValues[((Series)line).XValues.Count - 1], mean - stdDev, "-1SD");
 				((Series)linePlusSD).Active = true;
 				((Series)lineMean).Active = true;
 				((Series)lineMinusSD).Active = true;
@@ -455,39 +455,39 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 			((Series)line14).Color = Settings.Default.ovMeanMedianRegTrendColor;
 			((Series)line15).Color = Settings.Default.ovMeanMedianRegTrendColor;
 			((Series)line16).Color = Settings.Default.ovMeanMedianRegTrendColor;
-			double num = 0.0;
-			double num2 = 0.0;
+			double axisMax = 0.0;
+			double axisMin = 0.0;
 			if (showMean_4 || showMedian_4)
 			{
-				num = ((Series)line10).GetVertAxis.Maximum;
-				num2 = ((Series)line10).GetVertAxis.Minimum;
-				((Series)line23).Active = ((Series)line23).YValues.Count > 0 && ((Series)line23).YValues.Last <= num && ((Series)line23).YValues.Last >= num2;
-				((Series)line24).Active = ((Series)line24).YValues.Count > 0 && ((Series)line24).YValues.Last <= num && ((Series)line24).YValues.Last >= num2;
-				((Series)line25).Active = ((Series)line25).YValues.Count > 0 && ((Series)line25).YValues.Last <= num && ((Series)line25).YValues.Last >= num2;
+				axisMax = ((Series)line10).GetVertAxis.Maximum;
+				axisMin = ((Series)line10).GetVertAxis.Minimum;
+				((Series)line23).Active = ((Series)line23).YValues.Count > 0 && ((Series)line23).YValues.Last <= axisMax && ((Series)line23).YValues.Last >= axisMin;
+				((Series)line24).Active = ((Series)line24).YValues.Count > 0 && ((Series)line24).YValues.Last <= axisMax && ((Series)line24).YValues.Last >= axisMin;
+				((Series)line25).Active = ((Series)line25).YValues.Count > 0 && ((Series)line25).YValues.Last <= axisMax && ((Series)line25).YValues.Last >= axisMin;
 			}
 			if (showMean_3 || showMedian_3)
 			{
-				num = ((Series)line7).GetVertAxis.Maximum;
-				num2 = ((Series)line7).GetVertAxis.Minimum;
-				((Series)line20).Active = ((Series)line20).YValues.Count > 0 && ((Series)line20).YValues.Last <= num && ((Series)line20).YValues.Last >= num2;
-				((Series)line21).Active = ((Series)line21).YValues.Count > 0 && ((Series)line21).YValues.Last <= num && ((Series)line21).YValues.Last >= num2;
-				((Series)line22).Active = ((Series)line22).YValues.Count > 0 && ((Series)line22).YValues.Last <= num && ((Series)line22).YValues.Last >= num2;
+				axisMax = ((Series)line7).GetVertAxis.Maximum;
+				axisMin = ((Series)line7).GetVertAxis.Minimum;
+				((Series)line20).Active = ((Series)line20).YValues.Count > 0 && ((Series)line20).YValues.Last <= axisMax && ((Series)line20).YValues.Last >= axisMin;
+				((Series)line21).Active = ((Series)line21).YValues.Count > 0 && ((Series)line21).YValues.Last <= axisMax && ((Series)line21).YValues.Last >= axisMin;
+				((Series)line22).Active = ((Series)line22).YValues.Count > 0 && ((Series)line22).YValues.Last <= axisMax && ((Series)line22).YValues.Last >= axisMin;
 			}
 			if (showMean_2 || showMedian_2)
 			{
-				num = ((Series)line4).GetVertAxis.Maximum;
-				num2 = ((Series)line4).GetVertAxis.Minimum;
-				((Series)line17).Active = ((Series)line17).YValues.Count > 0 && ((Series)line17).YValues.Last <= num && ((Series)line17).YValues.Last >= num2;
-				((Series)line18).Active = ((Series)line18).YValues.Count > 0 && ((Series)line18).YValues.Last <= num && ((Series)line18).YValues.Last >= num2;
-				((Series)line19).Active = ((Series)line19).YValues.Count > 0 && ((Series)line19).YValues.Last <= num && ((Series)line19).YValues.Last >= num2;
+				axisMax = ((Series)line4).GetVertAxis.Maximum;
+				axisMin = ((Series)line4).GetVertAxis.Minimum;
+				((Series)line17).Active = ((Series)line17).YValues.Count > 0 && ((Series)line17).YValues.Last <= axisMax && ((Series)line17).YValues.Last >= axisMin;
+				((Series)line18).Active = ((Series)line18).YValues.Count > 0 && ((Series)line18).YValues.Last <= axisMax && ((Series)line18).YValues.Last >= axisMin;
+				((Series)line19).Active = ((Series)line19).YValues.Count > 0 && ((Series)line19).YValues.Last <= axisMax && ((Series)line19).YValues.Last >= axisMin;
 			}
 			if (showMean_1 || showMedian_1)
 			{
-				num = ((Series)line1).GetVertAxis.Maximum;
-				num2 = ((Series)line1).GetVertAxis.Minimum;
-				((Series)line14).Active = ((Series)line14).YValues.Count > 0 && ((Series)line14).YValues.Last <= num && ((Series)line14).YValues.Last >= num2;
-				((Series)line15).Active = ((Series)line15).YValues.Count > 0 && ((Series)line15).YValues.Last <= num && ((Series)line15).YValues.Last >= num2;
-				((Series)line16).Active = ((Series)line16).YValues.Count > 0 && ((Series)line16).YValues.Last <= num && ((Series)line16).YValues.Last >= num2;
+				axisMax = ((Series)line1).GetVertAxis.Maximum;
+				axisMin = ((Series)line1).GetVertAxis.Minimum;
+				((Series)line14).Active = ((Series)line14).YValues.Count > 0 && ((Series)line14).YValues.Last <= axisMax && ((Series)line14).YValues.Last >= axisMin;
+				((Series)line15).Active = ((Series)line15).YValues.Count > 0 && ((Series)line15).YValues.Last <= axisMax && ((Series)line15).YValues.Last >= axisMin;
+				((Series)line16).Active = ((Series)line16).YValues.Count > 0 && ((Series)line16).YValues.Last <= axisMax && ((Series)line16).YValues.Last >= axisMin;
 			}
 		}
 
@@ -536,7 +536,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 		{
 			// Log-scale state is captured before any action, so Zoom can put it back after the
 			// holder relayouts this control.
-			bool num = GetScale() == TypeOfScale.isLogarithmicE;
+			bool returnToLogScale = GetScale() == TypeOfScale.isLogarithmicE;
 			switch (e.Tool.Key)
 			{
 			case "ShowEst":
@@ -563,7 +563,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 				{
 					customHolder.DoZoom(this);
 					CorrectButtonsCaptionsOnToolBar();
-					RestoreLogScale(num);
+					RestoreLogScale(returnToLogScale);
 				}
 				break;
 			case "History":
@@ -614,7 +614,7 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 				priceEconomicsRelationships.comboBoxX.Items.Clear();
 				// 160 is the minimum drop-down width. Each list widens to its longest title
 				// measured in that combo's font.
-				int num = 160;
+				int dropDownWidth = 160;
 				if (actLine1 != null)
 				{
 					priceEconomicsRelationships.comboBoxY.Items.Add(actLine1.title);
@@ -654,16 +654,16 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 					for (int i = 0; i < priceEconomicsRelationships.comboBoxX.Items.Count; i++)
 					{
 						string s = (string)priceEconomicsRelationships.comboBoxX.Items[i];
-						num = (int)System.Math.Max(num, graphics.MeasureString(s, priceEconomicsRelationships.comboBoxX.Font).Width);
+						dropDownWidth = (int)System.Math.Max(dropDownWidth, graphics.MeasureString(s, priceEconomicsRelationships.comboBoxX.Font).Width);
 					}
-					priceEconomicsRelationships.comboBoxX.DropDownWidth = num;
-					num = 160;
+					priceEconomicsRelationships.comboBoxX.DropDownWidth = dropDownWidth;
+					dropDownWidth = 160;
 					for (int j = 0; j < priceEconomicsRelationships.comboBoxY.Items.Count; j++)
 					{
 						string s2 = (string)priceEconomicsRelationships.comboBoxY.Items[j];
-						num = (int)System.Math.Max(num, graphics.MeasureString(s2, priceEconomicsRelationships.comboBoxY.Font).Width);
+						dropDownWidth = (int)System.Math.Max(dropDownWidth, graphics.MeasureString(s2, priceEconomicsRelationships.comboBoxY.Font).Width);
 					}
-					priceEconomicsRelationships.comboBoxY.DropDownWidth = num;
+					priceEconomicsRelationships.comboBoxY.DropDownWidth = dropDownWidth;
 				}
 				finally
 				{
