@@ -14,10 +14,10 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 	{
 		public override void SetThemesAndColorPalette()
 		{
-			bool flag = whoI == whoIam.partOfReport || CommonFunctions.commonPalete.paletteName == "lightDefault";
+			bool useLightLook = whoI == whoIam.partOfReport || CommonFunctions.commonPalete.paletteName == "lightDefault";
 			// The light look is used for report holders regardless of the active palette, so a
 			// report always gets the light split colour and model panel image.
-			if (flag)
+			if (useLightLook)
 			{
 				splitContainer1.BackColor = Color.LightSteelBlue;
 				modelManageUserControl1.panelModelManage.BackgroundImage = Properties.Resources.ModelManageLight;
@@ -29,30 +29,30 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			}
 			// Report holders take their background from the report palette, everything else from
 			// the common palette; the same choice is made again for the chart palette below.
-			Color color = CommonFunctions.commonPalete.backColor;
-			bool flag2 = whoI == whoIam.partOfReport;
-			if (flag2)
+			Color backColor = CommonFunctions.commonPalete.backColor;
+			bool isPartOfReport = whoI == whoIam.partOfReport;
+			if (isPartOfReport)
 			{
-				color = CommonFunctions.commonReportPalete.backColor;
+				backColor = CommonFunctions.commonReportPalete.backColor;
 			}
 			for (int i = 0; i < ToolbarsManager.Tools.Count; i++)
 			{
-				ToolbarsManager.Tools[i].SharedProps.AppearancesSmall.Appearance.BackColor = color;
-				ToolbarsManager.Tools[i].SharedProps.AppearancesSmall.Appearance.BackColorDisabled = color;
+				ToolbarsManager.Tools[i].SharedProps.AppearancesSmall.Appearance.BackColor = backColor;
+				ToolbarsManager.Tools[i].SharedProps.AppearancesSmall.Appearance.BackColorDisabled = backColor;
 				// InstanceProps can be null for a tool, so only shared appearance is set in that
 				// case.
-				bool flag3 = ToolbarsManager.Tools[i].InstanceProps != null;
-				if (flag3)
+				bool hasInstanceProps = ToolbarsManager.Tools[i].InstanceProps != null;
+				if (hasInstanceProps)
 				{
-					ToolbarsManager.Tools[i].InstanceProps.AppearancesSmall.Appearance.BackColor = color;
-					ToolbarsManager.Tools[i].InstanceProps.AppearancesSmall.Appearance.BackColorDisabled = color;
+					ToolbarsManager.Tools[i].InstanceProps.AppearancesSmall.Appearance.BackColor = backColor;
+					ToolbarsManager.Tools[i].InstanceProps.AppearancesSmall.Appearance.BackColorDisabled = backColor;
 				}
 			}
-			ToolbarsManager.Appearance.BackColor = color;
-			topPanel.BackColor = color;
+			ToolbarsManager.Appearance.BackColor = backColor;
+			topPanel.BackColor = backColor;
 			SetPaletteToChart(topChart, (whoI != whoIam.partOfReport) ? CommonFunctions.commonPalete : CommonFunctions.commonReportPalete, false);
-			fpSpread1.Sheets[0].GrayAreaBackColor = color;
-			bottomPanelTable.BackColor = color;
+			fpSpread1.Sheets[0].GrayAreaBackColor = backColor;
+			bottomPanelTable.BackColor = backColor;
 			seriesStatistics.SetThemesAndColorPalette(whoI);
 			// Runs last so the fixed series colours win over whatever SetPaletteToChart applied.
 			CorrectChartCollors();
@@ -66,8 +66,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			string value = "LOG";
 			// Both logarithmic kinds are written as "LOG" and every other scale as "LINEAR", so a
 			// natural-log scale comes back as base 10 on restore.
-			bool flag = GetScale() != BaseHolderControl.TypeOfScale.isLogarithmic10 && GetScale() != BaseHolderControl.TypeOfScale.isLogarithmicE;
-			if (flag)
+			bool notLogScale = GetScale() != BaseHolderControl.TypeOfScale.isLogarithmic10 && GetScale() != BaseHolderControl.TypeOfScale.isLogarithmicE;
+			if (notLogScale)
 			{
 				value = "LINEAR";
 			}
@@ -75,13 +75,13 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			stringBuilder.AppendFormat("<view>{0}</view>", itIsLagging.ToString());
 			// Row 12, column 4 holds the model button; when it is not a button cell the model is
 			// recorded as not user.
-			bool flag2 = fpSpread1.Sheets[0].Cells[12, 4].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
-			if (flag2)
+			bool modelCellIsButton = fpSpread1.Sheets[0].Cells[12, 4].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
+			if (modelCellIsButton)
 			{
 				// A button captioned "Default Model" is written as modelIsUser true; this matches
 				// UpdatePresentation and CheckFirstDisplay, which read the caption the same way.
-				bool flag3 = ((fpSpread1.Sheets[0].Cells[12, 4].CellType) as FarPoint.Win.Spread.CellType.ButtonCellType).Text == "Default Model";
-				if (flag3)
+				bool captionIsDefaultModel = ((fpSpread1.Sheets[0].Cells[12, 4].CellType) as FarPoint.Win.Spread.CellType.ButtonCellType).Text == "Default Model";
+				if (captionIsDefaultModel)
 				{
 					stringBuilder.Append("<modelIsUser>true</modelIsUser>");
 				}
@@ -101,11 +101,11 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 		public override void RestoreCurrentViewStateFromDescription(System.Xml.XmlNode description)
 		{
 			// A null description leaves the current state untouched.
-			bool flag = description == null;
-			if (!flag)
+			bool noDescription = description == null;
+			if (!noDescription)
 			{
 				string freq = string.Empty;
-				string text = string.Empty;
+				string scaleText = string.Empty;
 				string a = string.Empty;
 				System.Xml.XmlNode xmlNode = null;
 				DateTime d;
@@ -114,38 +114,38 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 				xmlNode = description.SelectSingleNode("OutRequest/history");
 				// A missing or blank history element falls back to a ten year span with YEAR10
 				// frequency.
-				bool flag2 = xmlNode != null && xmlNode.InnerText.Trim() != string.Empty;
-				if (flag2)
+				bool hasHistory = xmlNode != null && xmlNode.InnerText.Trim() != string.Empty;
+				if (hasHistory)
 				{
 					freq = xmlNode.InnerText.Trim();
 					// The frequency is taken from the raw text before it is checked, so an unknown
 					// value is overwritten with YEAR10 in the fallback branch.
 					frequencyMain = CommonFunctions.GetFrequencyByInterval(freq.ToUpper());
-					string a2 = freq.ToUpper();
+					string upperFreq = freq.ToUpper();
 					// Each known span sets the period to the lower-case text and the base date
 					// that many years back from now, e.g. "YEAR5" gives "year5" and now minus 5
 					// years.
-					if (!(a2 == "YEAR1"))
+					if (!(upperFreq == "YEAR1"))
 					{
-						if (!(a2 == "YEAR2"))
+						if (!(upperFreq == "YEAR2"))
 						{
-							if (!(a2 == "YEAR3"))
+							if (!(upperFreq == "YEAR3"))
 							{
-								if (!(a2 == "YEAR5"))
+								if (!(upperFreq == "YEAR5"))
 								{
-									if (!(a2 == "YEAR10"))
+									if (!(upperFreq == "YEAR10"))
 									{
-										if (!(a2 == "YEAR15"))
+										if (!(upperFreq == "YEAR15"))
 										{
-											if (!(a2 == "YEAR20"))
+											if (!(upperFreq == "YEAR20"))
 											{
-												if (!(a2 == "YEAR25"))
+												if (!(upperFreq == "YEAR25"))
 												{
-													if (!(a2 == "YEAR30"))
+													if (!(upperFreq == "YEAR30"))
 													{
 														// MAX uses the custom minimum date instead of a year
 														// offset.
-														if (!(a2 == "MAX"))
+														if (!(upperFreq == "MAX"))
 														{
 															// Any other text, including a date or a range, is
 															// replaced by a ten year span.
@@ -226,11 +226,11 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 					frequencyCompare = frequencyMain;
 				}
 				xmlNode = description.SelectSingleNode("OutRequest/scale");
-				bool flag3 = xmlNode != null && xmlNode.InnerText.Trim() != string.Empty;
-				if (flag3)
+				bool hasScale = xmlNode != null && xmlNode.InnerText.Trim() != string.Empty;
+				if (hasScale)
 				{
-					text = xmlNode.InnerText.Trim();
-					string key = text.ToUpper();
+					scaleText = xmlNode.InnerText.Trim();
+					string key = scaleText.ToUpper();
 					// Only "LOG" and "LINEAR" change the scale; other text leaves it as it is. The
 					// scale is reset only when it differs, so a natural-log scale stays when "LOG"
 					// is read.
@@ -238,8 +238,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 					{
 						if (key == "LINEAR")
 						{
-							bool flag4 = GetScale() != BaseHolderControl.TypeOfScale.isLinear;
-							if (flag4)
+							bool scaleIsNotLinear = GetScale() != BaseHolderControl.TypeOfScale.isLinear;
+							if (scaleIsNotLinear)
 							{
 								SetScale(topChart, BaseHolderControl.TypeOfScale.isLinear, true, true, true, false, 1);
 							}
@@ -247,21 +247,21 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 					}
 					else
 					{
-						bool flag5 = GetScale() == BaseHolderControl.TypeOfScale.isLinear;
-						if (flag5)
+						bool scaleIsLinear = GetScale() == BaseHolderControl.TypeOfScale.isLinear;
+						if (scaleIsLinear)
 						{
 							SetScale(topChart, BaseHolderControl.TypeOfScale.isLogarithmic10, true, true, true, false, 1);
 						}
 					}
 				}
 				xmlNode = description.SelectSingleNode("OutRequest/view");
-				bool flag6 = xmlNode != null && xmlNode.InnerText.Trim() != string.Empty;
-				if (flag6)
+				bool hasView = xmlNode != null && xmlNode.InnerText.Trim() != string.Empty;
+				if (hasView)
 				{
 					// Only an explicit "false" clears lagging; "true" or other text leaves the
 					// current flag as it is.
-					bool flag7 = xmlNode.InnerText.Trim().ToLower() == "false";
-					if (flag7)
+					bool viewIsFalse = xmlNode.InnerText.Trim().ToLower() == "false";
+					if (viewIsFalse)
 					{
 						itIsLagging = false;
 					}
@@ -269,8 +269,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 				// Reset first so a missing or non-"true" element always means not user.
 				userModel = false;
 				xmlNode = description.SelectSingleNode("OutRequest/modelIsUser");
-				bool flag8 = xmlNode != null && xmlNode.InnerText.Trim() != string.Empty && xmlNode.InnerText.Trim().ToLower() == "true";
-				if (flag8)
+				bool modelIsUser = xmlNode != null && xmlNode.InnerText.Trim() != string.Empty && xmlNode.InnerText.Trim().ToLower() == "true";
+				if (modelIsUser)
 				{
 					userModel = true;
 				}
@@ -336,8 +336,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			// flags are passed as false or empty placeholders.
 			lagOneYear = itIsLagging;
 			userModel = false;
-			bool flag = fpSpread1.Sheets[0].Cells[12, 4].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
-			if (flag)
+			bool modelCellIsButton = fpSpread1.Sheets[0].Cells[12, 4].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
+			if (modelCellIsButton)
 			{
 				userModel = ((fpSpread1.Sheets[0].Cells[12, 4].CellType) as FarPoint.Win.Spread.CellType.ButtonCellType).Text == "Default Model";
 			}
@@ -409,11 +409,11 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 		{
 			clipboardSelection.holder = this;
 			clipboardSelection.Init();
-			bool flag = topChart.Visible;
-			bool flag2 = false;
-			bool flag3 = bottomPanelTable.Visible;
-			bool flag4 = false;
-			clipboardSelection.InitView(flag, flag2, flag3, flag4, "Chart", string.Empty, "Table", string.Empty);
+			bool topLeft = topChart.Visible;
+			bool topRight = false;
+			bool bottomLeft = bottomPanelTable.Visible;
+			bool bottomRight = false;
+			clipboardSelection.InitView(topLeft, topRight, bottomLeft, bottomRight, "Chart", string.Empty, "Table", string.Empty);
 		}
 
 		public override void GetCurrentViewLayout(ref bool topLeft, ref bool topRight, ref bool bottomLeft, ref bool bottomRight)
@@ -444,11 +444,11 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 
 		private void CheckFirstDisplay()
 		{
-			bool flag = fpSpread1.Sheets[0].Cells[12, 4].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
-			if (flag)
+			bool modelCellIsButton = fpSpread1.Sheets[0].Cells[12, 4].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
+			if (modelCellIsButton)
 			{
-				bool flag2 = ((fpSpread1.Sheets[0].Cells[12, 4].CellType) as FarPoint.Win.Spread.CellType.ButtonCellType).Text == "Default Model";
-				if (flag2)
+				bool captionIsDefaultModel = ((fpSpread1.Sheets[0].Cells[12, 4].CellType) as FarPoint.Win.Spread.CellType.ButtonCellType).Text == "Default Model";
+				if (captionIsDefaultModel)
 				{
 					firstDisplay = true;
 				}
@@ -463,12 +463,12 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			}
 			// Without a user model first display is cleared and the button is captioned "User
 			// Model", whatever the check above decided.
-			bool flag3 = !userModel;
-			if (flag3)
+			bool notUserModel = !userModel;
+			if (notUserModel)
 			{
 				firstDisplay = false;
-				bool flag4 = fpSpread1.Sheets[0].Cells[12, 4].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
-				if (flag4)
+				bool isButtonCell = fpSpread1.Sheets[0].Cells[12, 4].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
+				if (isButtonCell)
 				{
 					(fpSpread1.Sheets[0].Cells[12, 4].CellType as FarPoint.Win.Spread.CellType.ButtonCellType).Text = "User Model";
 				}
@@ -493,15 +493,15 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 				// The table is printed at 95% of its screen zoom without headers or border.
 				printInfo.ZoomFactor = fpSpread1.ZoomFactor * 0.95f;
 				fpSpread1.SetPrintInfo(printInfo, 0);
-				Rectangle bounds2 = new Rectangle(new Point(place.X + splitContainer1.Panel1.Left, place.Y + splitContainer1.Panel1.Top), new Size(splitContainer1.Panel1.Width, splitContainer1.Panel1.Height));
+				Rectangle chartPlace = new Rectangle(new Point(place.X + splitContainer1.Panel1.Left, place.Y + splitContainer1.Panel1.Top), new Size(splitContainer1.Panel1.Width, splitContainer1.Panel1.Height));
 				topChart.SuspendLayout();
-				topChart.Bounds = bounds2;
+				topChart.Bounds = chartPlace;
 				// The sub header is moved to the top of the print area while drawing and reset to
 				// 0 afterwards.
-				topChart.SubHeader.Top = bounds2.Top;
-				pageNumber2.Top = bounds2.Top;
+				topChart.SubHeader.Top = chartPlace.Top;
+				pageNumber2.Top = chartPlace.Top;
 				topChart.ResumeLayout(true);
-				topChart.Chart.Draw(graphics, bounds2);
+				topChart.Chart.Draw(graphics, chartPlace);
 				topChart.SuspendLayout();
 				topChart.Bounds = bounds;
 				pageNumber2.Top = top;
@@ -509,12 +509,12 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 				topChart.ResumeLayout(true);
 				// The table fills the rest of the page below the chart area; its height is the
 				// page height less the top offsets.
-				Rectangle bounds3 = new Rectangle(new Point(place.X + splitContainer1.Panel2.Left + fpSpread1.Left, place.Y + splitContainer1.Panel2.Top + fpSpread1.Top), new Size(place.Width, place.Height - splitContainer1.Panel2.Top - fpSpread1.Top));
+				Rectangle tablePlace = new Rectangle(new Point(place.X + splitContainer1.Panel2.Left + fpSpread1.Left, place.Y + splitContainer1.Panel2.Top + fpSpread1.Top), new Size(place.Width, place.Height - splitContainer1.Panel2.Top - fpSpread1.Top));
 				// The shift is 5 plus half of 5% of the width, e.g. a width of 800 gives 5 + 20 =
 				// 25 pixels to the right.
-				double num = 5.0 + (double)bounds3.Width * 0.05 / 2.0;
-				bounds3.X += (int)Math.Ceiling(num);
-				fpSpread1.OwnerPrintDraw(graphics, bounds3, 0, 1);
+				double shift = 5.0 + (double)tablePlace.Width * 0.05 / 2.0;
+				tablePlace.X += (int)Math.Ceiling(shift);
+				fpSpread1.OwnerPrintDraw(graphics, tablePlace, 0, 1);
 			}
 			catch (Exception)
 			{
@@ -546,8 +546,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			}
 			finally
 			{
-				bool flag = options != null;
-				if (flag)
+				bool hasOptions = options != null;
+				if (hasOptions)
 				{
 					options.RestoreColorsAfterPrint(false);
 				}
@@ -568,8 +568,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 				Application.DoEvents();
 				// With statistics printing on, the whole top panel is captured so the statistics
 				// appear with the chart.
-				bool flag2 = !DorteRo.Properties.Settings.Default.PrintStatistic;
-				if (flag2)
+				bool withoutStatistics = !DorteRo.Properties.Settings.Default.PrintStatistic;
+				if (withoutStatistics)
 				{
 					handle = topChart.Handle;
 					CommonFunctions.CopyToClipboard(topChart.Handle, topChart.Width, topChart.Height, true);
@@ -592,20 +592,20 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 				FarPoint.Win.Spread.CellType.ButtonCellType cellType3 = null;
 				// The row 12 buttons are swapped for text cells so the capture shows no buttons,
 				// and each original type is put back only where a button was there before.
-				bool flag4 = fpSpread1.Sheets[0].Cells[12, 2].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
-				bool flag5 = fpSpread1.Sheets[0].Cells[12, 3].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
-				bool flag6 = fpSpread1.Sheets[0].Cells[12, 4].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
-				bool flag7 = flag4;
+				bool col2IsButton = fpSpread1.Sheets[0].Cells[12, 2].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
+				bool col3IsButton = fpSpread1.Sheets[0].Cells[12, 3].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
+				bool col4IsButton = fpSpread1.Sheets[0].Cells[12, 4].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
+				bool flag7 = col2IsButton;
 				if (flag7)
 				{
 					cellType = (fpSpread1.Sheets[0].Cells[12, 2].CellType as FarPoint.Win.Spread.CellType.ButtonCellType);
 				}
-				bool flag8 = flag5;
+				bool flag8 = col3IsButton;
 				if (flag8)
 				{
 					cellType2 = (fpSpread1.Sheets[0].Cells[12, 3].CellType as FarPoint.Win.Spread.CellType.ButtonCellType);
 				}
-				bool flag9 = flag6;
+				bool flag9 = col4IsButton;
 				if (flag9)
 				{
 					cellType3 = (fpSpread1.Sheets[0].Cells[12, 4].CellType as FarPoint.Win.Spread.CellType.ButtonCellType);
@@ -615,17 +615,17 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 				fpSpread1.Sheets[0].Cells[12, 4].CellType = new FarPoint.Win.Spread.CellType.TextCellType();
 				Application.DoEvents();
 				CommonFunctions.CopyToClipboard(handle, fpSpread1.Width, fpSpread1.Height, true);
-				bool flag10 = flag4;
+				bool flag10 = col2IsButton;
 				if (flag10)
 				{
 					fpSpread1.Sheets[0].Cells[12, 2].CellType = cellType;
 				}
-				bool flag11 = flag5;
+				bool flag11 = col3IsButton;
 				if (flag11)
 				{
 					fpSpread1.Sheets[0].Cells[12, 3].CellType = cellType2;
 				}
-				bool flag12 = flag6;
+				bool flag12 = col4IsButton;
 				if (flag12)
 				{
 					fpSpread1.Sheets[0].Cells[12, 4].CellType = cellType3;
@@ -655,8 +655,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			modelManageUserControl1.Visible = false;
 			fpSpread1.Sheets[0].Rows[12].Visible = false;
 			topChart.Click -= topChart_Click;
-			bool flag = whoI == whoIam.partOfReport;
-			if (flag)
+			bool isPartOfReport = whoI == whoIam.partOfReport;
+			if (isPartOfReport)
 			{
 				// In a report the statistics pane is collapsed and hidden when editing ends.
 				splitterStatistic.SplitPosition = 0;
@@ -677,13 +677,13 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 		public override void SetHistoryInterval(bool setBaseDate)
 		{
 			RestoreValuationModelDefinition(true);
-			bool flag = whoI == whoIam.independetHolder;
-			if (!flag)
+			bool isIndependent = whoI == whoIam.independetHolder;
+			if (!isIndependent)
 			{
 				// A range or a single date in the history period is not a preset span, so it is
 				// replaced by ten years before deriving the frequency.
-				bool flag2 = context.HistoryPeriod.Contains(";") || CommonFunctions.TryParseHistoryDate(context.HistoryPeriod, out _);
-				if (flag2)
+				bool isRangeOrDate = context.HistoryPeriod.Contains(";") || CommonFunctions.TryParseHistoryDate(context.HistoryPeriod, out _);
+				if (isRangeOrDate)
 				{
 					context.HistoryPeriod = "year10";
 				}
@@ -722,8 +722,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 
 		public override void CheckIfItWasChanged()
 		{
-			bool flag = modelHasBeenModified && MessageBox.Show("Would you like to save changes to the model definition?", "LANSARO", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
-			if (flag)
+			bool saveModel = modelHasBeenModified && MessageBox.Show("Would you like to save changes to the model definition?", "LANSARO", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+			if (saveModel)
 			{
 				SaveValuationModelDefinition();
 			}
@@ -746,19 +746,19 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			supressMessage = true;
 			// The time series request is only made when the first request succeeds; on failure the
 			// chart keeps its old data.
-			bool flag = requestManager.RequestToWebServer(KeyStatsCommonRequest.DorveraLinkRequestType.zlrMix, context.ticker, "NONE", string.Empty, action.initStateKey, null);
-			bool flag2 = flag && requestManager.TS_RequestToWebServer(context.ticker, "TKR", context.compareCode, context.compareTicker, action.initStateKey, frequencyMain, frequencyCompare, frequencyOriginal);
-			if (flag2)
+			bool mixRequestDone = requestManager.RequestToWebServer(KeyStatsCommonRequest.DorveraLinkRequestType.zlrMix, context.ticker, "NONE", string.Empty, action.initStateKey, null);
+			bool requestsDone = mixRequestDone && requestManager.TS_RequestToWebServer(context.ticker, "TKR", context.compareCode, context.compareTicker, action.initStateKey, frequencyMain, frequencyCompare, frequencyOriginal);
+			if (requestsDone)
 			{
 				// A base-10 log scale is switched to linear while data is filled and then
 				// restored, so filling always happens on a linear axis.
-				bool flag3 = GetScale() == BaseHolderControl.TypeOfScale.isLogarithmic10;
-				if (flag3)
+				bool wasLog10 = GetScale() == BaseHolderControl.TypeOfScale.isLogarithmic10;
+				if (wasLog10)
 				{
 					SetScale(topChart, BaseHolderControl.TypeOfScale.isLinear, true, true, true, false, 1);
 				}
 				FillDataByKeys();
-				bool flag4 = flag3;
+				bool flag4 = wasLog10;
 				if (flag4)
 				{
 					SetScale(topChart, BaseHolderControl.TypeOfScale.isLogarithmic10, true, true, true, false, 1);
@@ -801,8 +801,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			topChart.Axes.Left.Labels.Font.Brush.Color = DorteRo.Properties.Settings.Default.relPriceColor;
 			pageNumber1.Shape.Font.Brush.Color = DorteRo.Properties.Settings.Default.relPriceColor;
 			pageNumber2.Shape.Font.Brush.Color = DorteRo.Properties.Settings.Default.relPriceColor;
-			bool flag = whoI == whoIam.partOfReport && DorteRo.Properties.Settings.Default.CurrentBasePalette != "lightDefault";
-			if (flag)
+			bool useReportColors = whoI == whoIam.partOfReport && DorteRo.Properties.Settings.Default.CurrentBasePalette != "lightDefault";
+			if (useReportColors)
 			{
 				line7.Color = CommonFunctions.commonReportPalete.relPriceColor;
 				points2.Pointer.Brush.Color = CommonFunctions.commonReportPalete.relPriceColor;
