@@ -106,7 +106,6 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			{
 				string freq = string.Empty;
 				string scaleText = string.Empty;
-				string a = string.Empty;
 				System.Xml.XmlNode xmlNode = null;
 				DateTime d;
 				DateTime now = DateTime.Now;
@@ -277,21 +276,18 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 				// The model definition is reloaded before the user-model adjustments below, which
 				// overwrite parts of it.
 				RestoreValuationModelDefinition(true);
-				bool flag9 = userModel;
-				if (flag9)
+				if (userModel)
 				{
 					// With a user model the estimate type switches to consensus and the custom and
 					// in-house states are cleared, relabelling the model button and the estimate
 					// cell to match.
 					currentTypeOfEst = TypeOfEstimate.tesConcencus;
-					bool flag10 = existsCustomValues;
-					if (flag10)
+					if (existsCustomValues)
 					{
 						existsCustomValues = false;
 						(fpSpread1.Sheets[0].Cells[12, 4].CellType as FarPoint.Win.Spread.CellType.ButtonCellType).Text = "User Model";
 					}
-					bool flag11 = existsInHouseEstimates;
-					if (flag11)
+					if (existsInHouseEstimates)
 					{
 						existsInHouseEstimates = false;
 						fpSpread1.Sheets[0].Cells[9, 7].Value = "Mean Estimate";
@@ -312,8 +308,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			// The layout is always recorded for this holder but saved to storage only when it is
 			// the main container.
 			UpdateCurrentSplitersLayout(parentGUID, splitContainer1, null, null, null);
-			bool flag = holderIsMainContainer;
-			if (flag)
+			if (holderIsMainContainer)
 			{
 				SaveCurrentSplitersLayout();
 			}
@@ -321,8 +316,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 
 		public override void RestoreSplitersLayout(string parentGUID, bool holderIsMainContainer, DataTable commonCollector)
 		{
-			bool flag = holderIsMainContainer;
-			if (flag)
+			if (holderIsMainContainer)
 			{
 				// Saved layout must be loaded before the splitter positions are read from it.
 				LoadSavedSplitersLayout();
@@ -351,8 +345,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			string noteForCompare = string.Empty;
 			bool whichUp = false;
 			UpdateCurrentPresentationLayout(parentGUID, lagOneYear, userModel, fullHELP, real, showOnlyMRA, automatic, automatic2, automatic3, firstCompare, null, panel1_mainChartMin, panel1_mainChartMax, 1, false, false, false, false, false, noteForCompare, whichUp);
-			bool flag2 = holderIsMainContainer;
-			if (flag2)
+			if (holderIsMainContainer)
 			{
 				SaveCurrentPresentationLayout();
 			}
@@ -360,8 +353,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 
 		public override void RestorePresentation(string parentGUID, bool holderIsMainContainer, DataTable commonCollector, bool onlyDrawings)
 		{
-			bool flag = holderIsMainContainer;
-			if (flag)
+			if (holderIsMainContainer)
 			{
 				// Loading comes first so RestoreCurrentPresentationLayout reads the saved values.
 				LoadSavedPresentationLayout();
@@ -559,8 +551,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			// Messages are suppressed while controls are hidden and swapped for the capture.
 			supressMessage = true;
 			IntPtr handle = IntPtr.Zero;
-			bool flag = topLeft;
-			if (flag)
+			if (topLeft)
 			{
 				// The model panel is hidden so it is not captured with the chart; DoEvents
 				// repaints before capture.
@@ -583,8 +574,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 				modelManageUserControl1.Select();
 				Application.DoEvents();
 			}
-			bool flag3 = bottomLeft;
-			if (flag3)
+			if (bottomLeft)
 			{
 				handle = fpSpread1.Handle;
 				FarPoint.Win.Spread.CellType.ButtonCellType cellType = null;
@@ -595,18 +585,15 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 				bool col2IsButton = fpSpread1.Sheets[0].Cells[12, 2].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
 				bool col3IsButton = fpSpread1.Sheets[0].Cells[12, 3].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
 				bool col4IsButton = fpSpread1.Sheets[0].Cells[12, 4].CellType is FarPoint.Win.Spread.CellType.ButtonCellType;
-				bool flag7 = col2IsButton;
-				if (flag7)
+				if (col2IsButton)
 				{
 					cellType = (fpSpread1.Sheets[0].Cells[12, 2].CellType as FarPoint.Win.Spread.CellType.ButtonCellType);
 				}
-				bool flag8 = col3IsButton;
-				if (flag8)
+				if (col3IsButton)
 				{
 					cellType2 = (fpSpread1.Sheets[0].Cells[12, 3].CellType as FarPoint.Win.Spread.CellType.ButtonCellType);
 				}
-				bool flag9 = col4IsButton;
-				if (flag9)
+				if (col4IsButton)
 				{
 					cellType3 = (fpSpread1.Sheets[0].Cells[12, 4].CellType as FarPoint.Win.Spread.CellType.ButtonCellType);
 				}
@@ -615,18 +602,15 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 				fpSpread1.Sheets[0].Cells[12, 4].CellType = new FarPoint.Win.Spread.CellType.TextCellType();
 				Application.DoEvents();
 				CommonFunctions.CopyToClipboard(handle, fpSpread1.Width, fpSpread1.Height, true);
-				bool flag10 = col2IsButton;
-				if (flag10)
+				if (col2IsButton)
 				{
 					fpSpread1.Sheets[0].Cells[12, 2].CellType = cellType;
 				}
-				bool flag11 = col3IsButton;
-				if (flag11)
+				if (col3IsButton)
 				{
 					fpSpread1.Sheets[0].Cells[12, 3].CellType = cellType2;
 				}
-				bool flag12 = col4IsButton;
-				if (flag12)
+				if (col4IsButton)
 				{
 					fpSpread1.Sheets[0].Cells[12, 4].CellType = cellType3;
 				}
@@ -700,8 +684,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 		{
 			descriptionOfGrowthRate = string.Empty;
 			StepPerformance step = null;
-			bool flag = putToHistory;
-			if (flag)
+			if (putToHistory)
 			{
 				mainForm.executeManager.AddHistory(action, context);
 				StatisticsManager.SetActionPrformance(mainForm.navigationManagerForStockTickers.GetFullReadableTitlePath(action));
@@ -712,8 +695,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 			RestoreValuationModelDefinition(true);
 			InitRequests(action.initStateKey);
 			DoDisplay();
-			bool flag2 = putToHistory;
-			if (flag2)
+			if (putToHistory)
 			{
 				step.FinishStep();
 				StatisticsManager.currentAction.FinishAction();
@@ -758,8 +740,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 					SetScale(topChart, BaseHolderControl.TypeOfScale.isLinear, true, true, true, false, 1);
 				}
 				FillDataByKeys();
-				bool flag4 = wasLog10;
-				if (flag4)
+				if (wasLog10)
 				{
 					SetScale(topChart, BaseHolderControl.TypeOfScale.isLogarithmic10, true, true, true, false, 1);
 					typeOfScale = BaseHolderControl.TypeOfScale.isLogarithmic10;
@@ -768,8 +749,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 				CommonFunctions.SetRecessionShading(topChart);
 				CommonFunctions.AdjustedTimeIncrement(topChart);
 				// The flag is cleared before DoLagging, which applies lagging again.
-				bool flag5 = itIsLagging;
-				if (flag5)
+				if (itIsLagging)
 				{
 					itIsLagging = false;
 					DoLagging();
