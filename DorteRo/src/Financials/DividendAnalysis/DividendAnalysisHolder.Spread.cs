@@ -490,29 +490,29 @@ namespace DorteRo.Financials.DividendAnalysis {
                             }
 
 
-                            DateTime x12 = divQuotPrevDate;
+                            DateTime yearEndDate = divQuotPrevDate;
                             // The DataTable.Select calls match dateOfValue against this text form,
                             // so the "MM/dd/yy" format must match the dates stored on those rows.
-                            string tempDate = x12.ToString("MM/dd/yy");
+                            string tempDate = yearEndDate.ToString("MM/dd/yy");
 
                             DataRow[] rows = dvDateDlt[0].Table.Select(
                                 string.Format(" grpKey='{0}' AND name='{1}' AND dateOfValue='{2}' ", action.initStateKey, "Payout", tempDate));
 
                             double temporalY = 0;
-                            string str1 = null;
+                            string valueText = null;
 
                             if (rows.Length != 0) {
-                                str1 = (string)rows[0]["value"];
+                                valueText = (string)rows[0]["value"];
                                 if (divQuotPrevQuotPrevDate == 2) {
-                                    prevPO = str1;
+                                    prevPO = valueText;
                                 }
                             } else if (divQuotPrevQuotPrevDate == 2) {
-                                str1 = "N/A";
-                                prevPO = str1;
+                                valueText = "N/A";
+                                prevPO = valueText;
                             }
 
-                            if (str1 != null && CommonFunctions.ValidateValue(str1)) {
-                                temporalY = Convert.ToDouble(str1) * 100;
+                            if (valueText != null && CommonFunctions.ValidateValue(valueText)) {
+                                temporalY = Convert.ToDouble(valueText) * 100;
                                 fpSpread1.Sheets[0].Cells[15, divQuotPrevQuotPrevDate].Value = temporalY.ToString("#0.0") + "%";
                             } else {
                                 fpSpread1.Sheets[0].Cells[15, divQuotPrevQuotPrevDate].Value = string.Empty;
@@ -522,23 +522,23 @@ namespace DorteRo.Financials.DividendAnalysis {
                                 string.Format(" grpKey='{0}' AND name='{1}' AND dateOfValue='{2}' ", action.initStateKey, "FCFPerShare", tempDate));
 
                             temporalY = 0;
-                            str1 = null;
+                            valueText = null;
 
                             if (rows.Length != 0) {
-                                str1 = (string)rows[0]["value"];
+                                valueText = (string)rows[0]["value"];
                             } else if (divQuotPrevQuotPrevDate == 2) {
                                 // For the newest year with no FCF row for that date, the first FCF
                                 // value is used, and it becomes the divisor for the estimated
                                 // payout to cash flow.
-                                str1 = (fcfPerShareValue != null && fcfPerShareValue.Length != 0) ? (string)fcfPerShareValue[0]["value"] : "N/A";
+                                valueText = (fcfPerShareValue != null && fcfPerShareValue.Length != 0) ? (string)fcfPerShareValue[0]["value"] : "N/A";
 
-                                if (str1 != null && CommonFunctions.ValidateValue(str1)) {
-                                    calcFreeCashPerShare = Convert.ToDouble(str1);
+                                if (valueText != null && CommonFunctions.ValidateValue(valueText)) {
+                                    calcFreeCashPerShare = Convert.ToDouble(valueText);
                                 }
                             }
 
-                            if (str1 != null && CommonFunctions.ValidateValue(str1)) {
-                                double curFD = Convert.ToDouble(str1);
+                            if (valueText != null && CommonFunctions.ValidateValue(valueText)) {
+                                double curFD = Convert.ToDouble(valueText);
 
                                 if (Math.Abs(curFD) > 0.001) {
                                     temporalY = prevDivYears / curFD * 100;
@@ -553,17 +553,17 @@ namespace DorteRo.Financials.DividendAnalysis {
                             rows = dvDateDlt[0].Table.Select(
                                 string.Format(" grpKey='{0}' AND name='{1}' AND dateOfValue='{2}' ", action.initStateKey, "DivYield", tempDate));
 
-                            str1 = null;
+                            valueText = null;
 
                             if (rows.Length != 0) {
-                                str1 = (string)rows[0]["value"];
+                                valueText = (string)rows[0]["value"];
                             }
 
                             // Column 2's yield was already set from the annual dividend and price,
                             // so the stored DivYield is written only for older years.
                             if (divQuotPrevQuotPrevDate != 2) {
-                                if (str1 != null && CommonFunctions.ValidateValue(str1)) {
-                                    temporalY = Convert.ToDouble(str1);
+                                if (valueText != null && CommonFunctions.ValidateValue(valueText)) {
+                                    temporalY = Convert.ToDouble(valueText);
                                     fpSpread1.Sheets[0].Cells[14, divQuotPrevQuotPrevDate].Value = temporalY.ToString("#0.0") + "%";
                                 } else {
                                     fpSpread1.Sheets[0].Cells[14, divQuotPrevQuotPrevDate].Value = string.Empty;
@@ -784,14 +784,14 @@ namespace DorteRo.Financials.DividendAnalysis {
         /// any other key, null arrays are passed on.
         /// </summary>
         string FormatLocalRawTSRequest(string initStateKey) {
-            string[] list751 = null;
+            string[] codeArray = null;
             string[] nameArray = null;
             string[] fileArray = null;
 
             string rawTSrequest = null;
 
             if (initStateKey == "DividendAnalysisTable") {
-                list751 = new string[] {
+                codeArray = new string[] {
                     "11", "12", "751", "101", "712", "14"
                 };
                 nameArray = new string[] {
@@ -806,7 +806,7 @@ namespace DorteRo.Financials.DividendAnalysis {
             // Uses a copy of the context so that setting compareCode does not change the shared
             // context.
             contextBase.compareCode = "NONE";
-            rawTSrequest = overlaysWrapper.PrepareRawTSRequest(list751, nameArray, initStateKey, contextBase, fileArray);
+            rawTSrequest = overlaysWrapper.PrepareRawTSRequest(codeArray, nameArray, initStateKey, contextBase, fileArray);
 
             return rawTSrequest;
         }
