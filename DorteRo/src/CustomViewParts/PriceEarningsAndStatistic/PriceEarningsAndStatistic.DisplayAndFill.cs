@@ -97,28 +97,28 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
 
       private void SetStandardTimeToDay()
       {
-         DateTime dateTime = DateTime.Today;
+         DateTime today = DateTime.Today;
          // Start dates for month, quarter and year to date: on 10 May, QTD is 1 Apr.
-         this.minTimeMTD = new DateTime(dateTime.Year, dateTime.Month, 1);
+         this.minTimeMTD = new DateTime(today.Year, today.Month, 1);
          this.minTimeQTD = DateTime.Today;
-         int month = dateTime.Month;
+         int month = today.Month;
          if ((month >= 1) && (month <= 3))
          {
-            this.minTimeQTD = new DateTime(dateTime.Year, 1, 1);
+            this.minTimeQTD = new DateTime(today.Year, 1, 1);
          }
          else if ((month >= 4) && (month <= 6))
          {
-            this.minTimeQTD = new DateTime(dateTime.Year, 4, 1);
+            this.minTimeQTD = new DateTime(today.Year, 4, 1);
          }
          else if ((month >= 7) && (month <= 9))
          {
-            this.minTimeQTD = new DateTime(dateTime.Year, 7, 1);
+            this.minTimeQTD = new DateTime(today.Year, 7, 1);
          }
          else if ((month >= 10) && (month <= 12))
          {
-            this.minTimeQTD = new DateTime(dateTime.Year, 10, 1);
+            this.minTimeQTD = new DateTime(today.Year, 10, 1);
          }
-         this.minTimeYTD = new DateTime(dateTime.Year, 1, 1);
+         this.minTimeYTD = new DateTime(today.Year, 1, 1);
       }
 
       private void InitRequests()
@@ -148,28 +148,28 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
          // Finds the last quarter end strictly before now. Starting three months back from 31
          // December of this year, it steps back one quarter at a time while the date is still now
          // or later. On 10 May 2024 it passes 30 Sep and 30 Jun and stops at 31 Mar 2024.
-         DateTime dateTime2 = new DateTime(now.Year, 12, 0x1f);
-         int num2 = -3;
-         while (DateTime.Compare(dateTime2.AddMonths(num2), DateTime.Now) >= 0)
+         DateTime yearConst = new DateTime(now.Year, 12, 31);
+         int nSub = -3;
+         while (DateTime.Compare(yearConst.AddMonths(nSub), DateTime.Now) >= 0)
          {
-            num2 -= 3;
+            nSub -= 3;
          }
-         DateTime time4 = dateTime2.AddMonths(num2);
-         time4 = new DateTime(time4.Year, time4.Month, DateTime.DaysInMonth(time4.Year, time4.Month));
-         DateTime dateTime = DateTime.Today;
+         DateTime lastDayStarter = yearConst.AddMonths(nSub);
+         lastDayStarter = new DateTime(lastDayStarter.Year, lastDayStarter.Month, DateTime.DaysInMonth(lastDayStarter.Year, lastDayStarter.Month));
+         DateTime today = DateTime.Today;
          // On the first day of a quarter, the quarter that just ended is not used. The date steps
          // back one more quarter and a weekend date moves to the Friday before. On 1 Apr 2024 the
          // result is 29 Dec 2023, because 31 Dec 2023 is a Sunday.
-         if (DateTime.Compare(dateTime, this.minTimeQTD) == 0)
+         if (DateTime.Compare(today, this.minTimeQTD) == 0)
          {
-            time4 = time4.AddMonths(-3);
-            time4 = new DateTime(time4.Year, time4.Month, DateTime.DaysInMonth(time4.Year, time4.Month));
+            lastDayStarter = lastDayStarter.AddMonths(-3);
+            lastDayStarter = new DateTime(lastDayStarter.Year, lastDayStarter.Month, DateTime.DaysInMonth(lastDayStarter.Year, lastDayStarter.Month));
 
-            time4 = PriceEarningsAndStatistic.MoveToLastWorkMonthDay(time4);
+            lastDayStarter = PriceEarningsAndStatistic.MoveToLastWorkMonthDay(lastDayStarter);
          }
          // The chosen date replaces every "LASTCOMPLITED" placeholder in the request XML, as
          // month/day/two-digit year.
-         string str = time4.ToString("MM/dd/yy");
+         string str = lastDayStarter.ToString("MM/dd/yy");
          string xml = document.OuterXml.Replace("LASTCOMPLITED", str);
          this.requestManagerMain.AddRequestFromXML(xml);
       }
@@ -244,8 +244,8 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
                place.Height = this.fpSpreadPriceEPS.Height;
             }
             // Shifts right by 5 plus 2.5% of the width: an 800-wide area moves 25.
-            double importantValue = 5 + ((place.Width * 0.05) / 2);
-            place.X += (int)Math.Ceiling(importantValue);
+            double shift = 5 + ((place.Width * 0.05) / 2);
+            place.X += (int)Math.Ceiling(shift);
             this.fpSpreadPriceEPS.OwnerPrintDraw(graphics, place, 0, 1);
          }
          catch (Exception)
@@ -256,9 +256,9 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
       public override void CopyToClipBoard()
       {
 
-         IntPtr newImage = this.panelLeft.Handle;
+         IntPtr handle = this.panelLeft.Handle;
          CommonFunctions.CopyToClipboard(
-                                         newImage,
+                                         handle,
                                          this.panelLeft.Width,
                                          this.panelLeft.Height,
                                          true);
@@ -266,11 +266,11 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
 
       public override void CopyToClipBoard(bool topLeft, bool topRight, bool bottomLeft, bool bottomRight)
       {
-         IntPtr newImage = new IntPtr();
+         IntPtr handle = new IntPtr();
          // Only the top-left quadrant copies anything.
          if (topLeft)
          {
-            newImage = this.panelLeft.Handle;
+            handle = this.panelLeft.Handle;
             CommonFunctions.CopyToClipboard(this.panelLeft.Handle, this.panelLeft.Width, this.panelLeft.Height, true);
          }
       }
@@ -406,14 +406,14 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
                // With a '%' format the value is divided by 100 first, because that format
                // multiplies by 100. For example, 12.5 with "#0.0%" shows "12.5%".
                bool percent = (format.IndexOf('%') == -1) ? false : true;
-               string value1 = null;
+               string cellValue = null;
                if (value.IndexOf("N/A") == -1)
                {
                   // A transform takes precedence over the format. Text that fails ValidateValue is
                   // shown as received.
                   if (transform != string.Empty)
                   {
-                     value1 = Transform(row, column, value, transform);
+                     cellValue = Transform(row, column, value, transform);
                   }
                   else if (format.Length != 0)
                   {
@@ -421,24 +421,24 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
                      {
                         if (!percent)
                         {
-                           value1 = System.Convert.ToDouble(value).ToString(format);
+                           cellValue = System.Convert.ToDouble(value).ToString(format);
                         }
                         else
                         {
-                           value1 = (System.Convert.ToDouble(value) / 100.0).ToString(format);
+                           cellValue = (System.Convert.ToDouble(value) / 100.0).ToString(format);
                         }
                      }
                      else
                      {
-                        value1 = value;
+                        cellValue = value;
                      }
                   }
                   else
                   {
-                     value1 = value;
+                     cellValue = value;
                   }
                }
-               spread.Sheets[0].Cells[row, column].Value = value1;
+               spread.Sheets[0].Cells[row, column].Value = cellValue;
             }
          }
       }
