@@ -1619,26 +1619,26 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 
 					// Skips the 5-character "Done " prefix. The last element after the split on
 					// "|" is ignored, because a trailing "|" leaves it empty.
-					string[] sss10 = responseString.Substring(5,responseString.Length-5).Split('|');
+					string[] answerLines = responseString.Substring(5,responseString.Length-5).Split('|');
 					//Fragmentation of result to separate files (mainly for aggrgation request) 
 					if(!wasCombined)
 					{
 						StringBuilder original = new StringBuilder();						
-						for(int q = 0; q < sss10.Length - 1; q++)
+						for(int q = 0; q < answerLines.Length - 1; q++)
 						{
 							original.Length = 0;
-							int colonIndex = sss10[q].IndexOf(',');
+							int colonIndex = answerLines[q].IndexOf(',');
 							if(colonIndex > 0)
-								original.Append(sss10[q].Substring(0,colonIndex));
+								original.Append(answerLines[q].Substring(0,colonIndex));
 							else
-								original.Append(sss10[q]);
+								original.Append(answerLines[q]);
 
 							foreach(KeyValuePair<string,string> kvp in this.replToFile)
 							{
 								original.Replace(kvp.Key, kvp.Value);
 							}
 							string fileName = basePath + @"\" + original.ToString() + ".rsp";
-							File.WriteAllText(fileName, sss10[q]);
+							File.WriteAllText(fileName, answerLines[q]);
 						}
 						// In missing-only mode the caller just needs the cache files, so the parse
 						// into tables is skipped.
@@ -1648,13 +1648,13 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 						}
 					}
 
-					string[] s20 = null;	//date
-					string[] s30 = null;	//val
+					string[] dates = null;
+					string[] values = null;
 
-					for(int r = 0; r < sss10.Length - 1; r++)
+					for(int r = 0; r < answerLines.Length - 1; r++)
 					{
 						
-						string[] s50 = null;
+						string[] fields = null;
 
 						DateTime beforeTimeGuessing = System.DateTime.Now;
 						try
@@ -1664,57 +1664,57 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 							// equals its field 4, the 909 line takes fields 1 and 2 from the 901
 							// line and is written back to its cache file. Failures here are
 							// ignored so parsing goes on.
-							if(sss10[r].IndexOf(@"_909_") != -1)
+							if(answerLines[r].IndexOf(@"_909_") != -1)
 							{
-								int colonIndex = sss10[r].IndexOf(',');
-								s50 = sss10[r].Split(',');
-								string fileName = basePath + @"\" + s50[0].Replace("_909_", "_901_") + ".rsp";
+								int colonIndex = answerLines[r].IndexOf(',');
+								fields = answerLines[r].Split(',');
+								string fileName = basePath + @"\" + fields[0].Replace("_909_", "_901_") + ".rsp";
 								if(File.Exists(fileName))
 								{
 									string responseStr = File.ReadAllText(fileName);
 									string[] responseValue = responseStr.Split(',');
-									if(string.Compare(s50[2], responseValue[2], true) != 0 && string.Compare(s50[2], responseValue[4], true) == 0)
+									if(string.Compare(fields[2], responseValue[2], true) != 0 && string.Compare(fields[2], responseValue[4], true) == 0)
 									{
-										sss10[r] = s50[0] + "," + responseValue[1] + "," + responseValue[2] + sss10[r].Substring(colonIndex);
-										File.WriteAllText(fileName.Replace("_901_","_909_"), sss10[r]);
+										answerLines[r] = fields[0] + "," + responseValue[1] + "," + responseValue[2] + answerLines[r].Substring(colonIndex);
+										File.WriteAllText(fileName.Replace("_901_","_909_"), answerLines[r]);
 									}
 								}
 							}
 						}
 						catch{}
 						TimeSpan FirstHandElapsed = System.DateTime.Now - beforeTimeGuessing;
-						s50 = sss10[r].Split(',');
+						fields = answerLines[r].Split(',');
 						// A line is "key,v1,d1,v2,d2,...". Example: 5 fields give (5-1)/2 = 2
 						// value/date pairs.
-						s20 = new string[(s50.Length-1)/2];
-						s30 = new string[(s50.Length-1)/2];
+						dates = new string[(fields.Length-1)/2];
+						values = new string[(fields.Length-1)/2];
 						int k = 0;
 
-						if(StatisticsManager.currentAction.standardRequestResponce.ContainsKey(s50[0]))
+						if(StatisticsManager.currentAction.standardRequestResponce.ContainsKey(fields[0]))
 						{
-							standardRequestResponce request = StatisticsManager.currentAction.standardRequestResponce[s50[0]];
-							if(s50.Length > 1)
-								request.responce = sss10[r].Substring(s50[0].Length + 1);
+							standardRequestResponce request = StatisticsManager.currentAction.standardRequestResponce[fields[0]];
+							if(fields.Length > 1)
+								request.responce = answerLines[r].Substring(fields[0].Length + 1);
 						}
 
-						for(int q = 1; q < s50.Length - 1; q++)
+						for(int q = 1; q < fields.Length - 1; q++)
 						{
-							s30[k] = s50[q];
+							values[k] = fields[q];
 							// "02/30/" is not a real date, so it is changed to "02/28/" to keep
 							// later date parsing working.
-							if(s50[q+1].IndexOf("02/30/") != -1)
+							if(fields[q+1].IndexOf("02/30/") != -1)
 							{
-								s20[k] = s50[q+1].Replace("02/30/", "02/28/");
+								dates[k] = fields[q+1].Replace("02/30/", "02/28/");
 							}
 							else
-								s20[k] = s50[q+1];
+								dates[k] = fields[q+1];
 							q++;
 							k++;
 						}
 						int w = 0;
 						responseStorageDoc.Tables["elm"].BeginLoadData();
 						Step = StatisticsManager.currentAction.AddStep("\t\tLine Second Part");
-						for( w = 0; w < s20.Length; w++)
+						for( w = 0; w < dates.Length; w++)
 						{
 
 							DataRow newRow = responseStorageDoc.Tables["elm"].NewRow();
@@ -1751,12 +1751,12 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 							// rely on that pairing.
 							newRow["date"] = "#" + w.ToString();
 							newRow["type"] = "D";
-							newRow["value"] = s20[w];
+							newRow["value"] = dates[w];
 
 							responseStorageDoc.Tables["elm"].Rows.Add(newRow);
 						}
 
-						for( w = 0; w < s30.Length; w++)
+						for( w = 0; w < values.Length; w++)
 						{
 
 							DataRow newRow = responseStorageDoc.Tables["elm"].NewRow();
@@ -1787,7 +1787,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 							newRow["dateOfValue"] = "";
 							newRow["date"] = "#" + w.ToString();
 							newRow["type"] = "V";
-							newRow["value"] = s30[w];
+							newRow["value"] = values[w];
 							responseStorageDoc.Tables["elm"].Rows.Add(newRow);
 						}
 						responseStorageDoc.Tables["elm"].EndLoadData();
@@ -2170,7 +2170,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 			if(requestWriterComposite != null)            
 				swFileComposite = new StreamWriter(respFilePath + "Comp");
 
-			string rrr = null;
+			string cellText = null;
 			DataTable tableMetricForItem = requestStorageDoc.Tables["elm"];
 			DataTable tableMetricFull = responseStorageDoc.Tables["elm"];
 		
@@ -2196,18 +2196,18 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 				{
 					string[] RowForStoreLine = null;
 					DataRow row2Store = null;
-					object[] obj = tableMetricForItem.Rows[i].ItemArray;
+					object[] rowItems = tableMetricForItem.Rows[i].ItemArray;
 					sb.Remove(0, sb.Length);
 
-					for(int j = 0; j < obj.Length; j++)
+					for(int j = 0; j < rowItems.Length; j++)
 					{
-						rrr = (string)obj[j];
+						cellText = (string)rowItems[j];
 						string columnName = tableMetricForItem.Columns[j].ColumnName;
 						switch(columnName)
 						{
 							case @"ticker":
-								if(rrr.Length > 0)
-									sb.Append(rrr);
+								if(cellText.Length > 0)
+									sb.Append(cellText);
 								else
 								{
 									string compositeCommonTicker = CommonFunctions.GetCompositeStandardTickerByCustomTicker(tkr);
@@ -2222,7 +2222,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 								sb.Append("\t");
 								break;
 							default:
-								sb.Append(rrr);
+								sb.Append(cellText);
 								sb.Append("\t");
 								break;
 						}
@@ -2326,9 +2326,9 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 										userNameFormIDForCashing = "lansaro5comp";
 								}
 
-								for(int j = 0; j < obj.Length; j++)
+								for(int j = 0; j < rowItems.Length; j++)
 								{ 
-									rrr = (string)obj[j];
+									cellText = (string)rowItems[j];
 									if(compareCode.IndexOf("COMPOSIT") == -1) //Not KeyStats chart with composite
 									{									
 										string columnName = tableMetricForItem.Columns[j].ColumnName;
@@ -2342,7 +2342,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 												}
 												else
 												{
-													sb.Append(rrr);
+													sb.Append(cellText);
 													sb.Append("\t");
 												}
 												break;
@@ -2426,11 +2426,11 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 													sb.Append(reverseInline.Substring( 0, index ));
 												}
 												else
-													sb.Append(rrr);
+													sb.Append(cellText);
 												sb.Append("\t");
 												break;
 											default:
-												sb.Append(rrr);
+												sb.Append(cellText);
 												sb.Append("\t");
 												break;
 										}
@@ -2441,7 +2441,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 										switch(tableMetricForItem.Columns[j].ColumnName)
 										{
 											case @"item":
-												if(string.CompareOrdinal(transformInline, @"CompareTo") != 0 && rrr != "0")									
+												if(string.CompareOrdinal(transformInline, @"CompareTo") != 0 && cellText != "0")									
 												{
 													// dateOfCache is a CATD key (CATDR when a caching
 													// key was given) built from db, user id, composite
@@ -2449,31 +2449,31 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 													// ComplitteResultsByComposite matches answers to
 													// rows by this key through dateOfValue.
 													if(cachingKey == null)
-														dateOfCache = string.Format(@"CATD_{0}_{1}_{2}_{3}_{4}",dbForStandard,userNameFormIDForCashing,frequencyForCashing,(string)obj[0],rrr);
+														dateOfCache = string.Format(@"CATD_{0}_{1}_{2}_{3}_{4}",dbForStandard,userNameFormIDForCashing,frequencyForCashing,(string)rowItems[0],cellText);
 													else
-														dateOfCache = string.Format(@"CATDR_{0}_{1}_{2}_{3}_{4}",dbForStandard,userNameFormIDForCashing,frequencyForCashing,(string)obj[0],rrr);
-													sb.Append(rrr);
+														dateOfCache = string.Format(@"CATDR_{0}_{1}_{2}_{3}_{4}",dbForStandard,userNameFormIDForCashing,frequencyForCashing,(string)rowItems[0],cellText);
+													sb.Append(cellText);
 													sb.Append("\t");
 												}
 												else
 												{
-													sb.Append(rrr);
+													sb.Append(cellText);
 													sb.Append("\t");
 												}
 												break;
 											case @"calc":
-												if(string.CompareOrdinal(transformInline, @"CompareTo") != 0 && rrr.Length > 0)
+												if(string.CompareOrdinal(transformInline, @"CompareTo") != 0 && cellText.Length > 0)
 												{
 													if(cachingKey == null)
-														dateOfCache = string.Format(@"CATD_{0}_{1}_{2}_{3}_[C]({4})",dbForStandard,userNameFormIDForCashing,frequencyForCashing,(string)obj[0],rrr);
+														dateOfCache = string.Format(@"CATD_{0}_{1}_{2}_{3}_[C]({4})",dbForStandard,userNameFormIDForCashing,frequencyForCashing,(string)rowItems[0],cellText);
 													else
-														dateOfCache = string.Format(@"CATDR_{0}_{1}_{2}_{3}_[C]({4})",dbForStandard,userNameFormIDForCashing,frequencyForCashing,(string)obj[0],rrr);
-													sb.Append(rrr);
+														dateOfCache = string.Format(@"CATDR_{0}_{1}_{2}_{3}_[C]({4})",dbForStandard,userNameFormIDForCashing,frequencyForCashing,(string)rowItems[0],cellText);
+													sb.Append(cellText);
 													sb.Append("\t");
 												}
 												else
 												{
-													sb.Append(rrr);
+													sb.Append(cellText);
 													sb.Append("\t");
 												}
 												break;
@@ -2492,7 +2492,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 												}
 												else
 												{
-													sb.Append(rrr);
+													sb.Append(cellText);
 												}
 												sb.Append("\t");
 												break;
@@ -2503,12 +2503,12 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 												}
 												else
 												{
-													sb.Append(rrr);
+													sb.Append(cellText);
 												}
 												sb.Append("\t");
 												break;
 											default:
-												sb.Append(rrr);
+												sb.Append(cellText);
 												sb.Append("\t");
 												break;
 										}
@@ -3042,10 +3042,10 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 		{
 			DataRow newRow =null;
 			newRow = expandedTimeSeriesRequestStorageDoc.Tables["elm"].NewRow();
-			object[] obj = elements.Rows[i].ItemArray;
-			for(int j = 0; j < obj.Length; j++)
+			object[] rowItems = elements.Rows[i].ItemArray;
+			for(int j = 0; j < rowItems.Length; j++)
 			{
-				newRow[j] = string.Copy((string)obj[j]);
+				newRow[j] = string.Copy((string)rowItems[j]);
 			}
 			if(cellValue != null)
 			{
