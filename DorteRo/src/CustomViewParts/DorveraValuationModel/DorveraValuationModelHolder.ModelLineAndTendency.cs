@@ -774,8 +774,8 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
                 return;
             }
 
-            DateTime ddd = DateTime.Now;
-            DateTime chartMaxDate2 = new DateTime(ddd.Year, ddd.Month, ddd.Day);
+            DateTime now = DateTime.Now;
+            DateTime chartMaxDate2 = new DateTime(now.Year, now.Month, now.Day);
 
             // The right edge is extended to at least two years from today, so the projection
             // always reaches that far.

@@ -225,10 +225,10 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
             nodeName = description.SelectSingleNode("OutRequest/bottomLabelsAngle");
             if (nodeName != null && nodeName.InnerText.Trim() != string.Empty)
                 {
-                int xxx = 0;
-                // An unparsable angle leaves xxx at 0, so the labels become horizontal.
-                int.TryParse(nodeName.InnerText.Trim(), out xxx);
-                bottomChart.Axes.Bottom.Labels.Angle = xxx;
+                int angle = 0;
+                // An unparsable value leaves angle at 0, so the labels become horizontal.
+                int.TryParse(nodeName.InnerText.Trim(), out angle);
+                bottomChart.Axes.Bottom.Labels.Angle = angle;
                 }
             }
         void SetExternalFrequency(string freq)

@@ -626,20 +626,20 @@ namespace DorteRo.KeyStats.KeyStatsCenter
                     KeyStatsCentralFpSpreadTop.Height = factTotalHeight;
 
                     columnWidth = this.labelReportLink.Width;
-                    int lllLeft= KeyStatsCentralFpSpreadTop.ClientRectangle.Width - this.labelReportLink.Width  - 10;
+                    int labelLeft= KeyStatsCentralFpSpreadTop.ClientRectangle.Width - this.labelReportLink.Width  - 10;
                     // The three labels sit on the last 3 px above the bottom edge of the top
                     // table, so they overlay its last row. The report link is right-aligned 10 px
                     // in from the edge, the shared-comments label sits at the left, and the DCF
                     // label is centred.
-                    int lllTop = factTotalHeight - (this.labelReportLink.Height) - 3;
-                    labelReportLink.Top = lllTop;
-                    labelReportLink.Left = lllLeft;
+                    int labelTop = factTotalHeight - (this.labelReportLink.Height) - 3;
+                    labelReportLink.Top = labelTop;
+                    labelReportLink.Left = labelLeft;
 
-                    this.labelSharedComments.Top = lllTop;
+                    this.labelSharedComments.Top = labelTop;
                     this.labelSharedComments.Left = 0;
-                    lllLeft = (KeyStatsCentralFpSpreadTop.ClientRectangle.Width - this.labelDCFModel.Width)/2; 
-                    this.labelDCFModel.Top = lllTop;
-                    this.labelDCFModel.Left = lllLeft;
+                    labelLeft = (KeyStatsCentralFpSpreadTop.ClientRectangle.Width - this.labelDCFModel.Width)/2; 
+                    this.labelDCFModel.Top = labelTop;
+                    this.labelDCFModel.Left = labelLeft;
                  
 
 

@@ -1171,10 +1171,10 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 						peerAnswers[q] = TransFormByAgregateType((DataRow[])peerAnswers[q], ((DataRow[])peerAnswersD[q]));
 					}
 				}
-				int[] ssss = new int[peerAnswers.Count];
-				for(q = 0; q < ssss.Length; q++)
+				int[] searchCursors = new int[peerAnswers.Count];
+				for(q = 0; q < searchCursors.Length; q++)
 				{
-					ssss[q] = -2;
+					searchCursors[q] = -2;
 				}
 				DataRow resultRow = null;
 				// Dates and row count of the result come from the first peer series, so every
@@ -1214,18 +1214,18 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 						int index = -1;
 						if(CommonFunctions.ValidateDate(valueOfDate))
 						{
-							// ssss holds one search cursor per peer: -2 means not searched yet, a
+							// searchCursors holds one search cursor per peer: -2 means not searched yet, a
 							// value above -1 resumes the search from that index, and -1 stops
 							// further searching for that peer.
-							if(ssss[q] == -2)
+							if(searchCursors[q] == -2)
 							{
-								ssss[q] = DorteRo.commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(valueOfDate, elementCompareelementDateD, 0);
+								searchCursors[q] = DorteRo.commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(valueOfDate, elementCompareelementDateD, 0);
 							}
-							else if(ssss[q] > -1)
+							else if(searchCursors[q] > -1)
 							{
-								ssss[q] = DorteRo.commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(valueOfDate, elementCompareelementDateD, ssss[q]);
+								searchCursors[q] = DorteRo.commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(valueOfDate, elementCompareelementDateD, searchCursors[q]);
 							}
-							index = ssss[q];
+							index = searchCursors[q];
 						}
 						// A peer value is skipped when it is "-999900.00", exactly "0.00" or fails
 						// ValidateValue, so such values never pull the median.
