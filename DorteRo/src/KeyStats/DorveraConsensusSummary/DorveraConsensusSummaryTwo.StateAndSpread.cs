@@ -531,8 +531,6 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
         {
             DateTime now = DateTime.Now;
             string formatedDate = null;
-            string text2 = null;
-            string text3 = null;
             string monthText = null;
             string yearText = null;
             int year = 0;
@@ -569,8 +567,8 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
                         // Here yearText, the four leading characters, supplies the year argument of
                         // the DateTime constructor, and monthText supplies the month.
                         yearNumber = Convert.ToInt32(yearText.Trim());
-                        DateTime dateTime = new DateTime(yearNumber, monthNumber, 1);
-                        formatedDate = dateTime.ToString("MMM yyyy");
+                        DateTime dt = new DateTime(yearNumber, monthNumber, 1);
+                        formatedDate = dt.ToString("MMM yyyy");
                         break;
                     }
 
@@ -593,8 +591,8 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
 
                         monthNumber = Convert.ToInt32(monthText.Trim());
                         yearNumber = Convert.ToInt32(yearText.Trim());
-                        DateTime dateTime2 = new DateTime(yearNumber, monthNumber, 1);
-                        formatedDate = dateTime2.ToString("MMM yyyy");
+                        DateTime dt = new DateTime(yearNumber, monthNumber, 1);
+                        formatedDate = dt.ToString("MMM yyyy");
                         break;
                     }
 
