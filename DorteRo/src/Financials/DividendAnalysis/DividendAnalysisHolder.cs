@@ -363,7 +363,6 @@ namespace DorteRo.Financials.DividendAnalysis
             string fiscalPeriod = string.Empty;
 
             string keyData = null;
-            string value2 = null;
 
             object[] items = null;
             int i = 0;

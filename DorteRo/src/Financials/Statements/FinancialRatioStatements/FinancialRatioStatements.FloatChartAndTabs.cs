@@ -661,7 +661,6 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
                                               action.initStateKey,
                                               context.ticker, context.compareCode, context.compareTicker, DateTime.Now.Ticks);
             System.Text.Encoding enc = new System.Text.ASCIIEncoding();
-            System.Text.StringBuilder text3 = new System.Text.StringBuilder();
             pathToFile = Path.Combine(Path.GetDirectoryName(pathToFile), Path.GetFileName(pathToFile).Replace(" ", ""));
 
             using (StreamWriter sr = new StreamWriter(pathToFile, true, enc))

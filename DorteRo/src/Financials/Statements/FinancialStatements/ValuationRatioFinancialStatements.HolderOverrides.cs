@@ -866,7 +866,6 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 				istart = 0;
 				iend = this.dataContainer.dataQ[i + 1].responseDate.Length - 1;
 				string[] fiscalQuoterAndDate = new string[2];
-				bool ccc = false;
 				for (j = istart; j <= iend; j++)
 				{
 					string quoterDate = (string)this.dataContainer.dataQ[i + 1].responseDate[j]["value"];
