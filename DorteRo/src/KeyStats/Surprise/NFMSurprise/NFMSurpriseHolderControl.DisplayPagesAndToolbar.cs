@@ -242,8 +242,8 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
             ClearSpread();
             fpSpread1.SuspendLayout();
 
-            string text = null;
-            string text2 = null;
+            string cellText = null;
+            string yearText = null;
             string frm = null;
             string key = null;
             string typeRow = null;
@@ -273,20 +273,20 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
             DataRow[] linesKeyAll = requestManager.GetResponseByKey(grpKey, null, null, null, null);
             double[] impactsDolar = CalculateImpactsDollar(requestManager.GetResponseByKey(grpKey, "ReportDate", null, null, "V"), requestManager.GetResponseByKey("DailyPrice", null, null, null, "D"), requestManager.GetResponseByKey("DailyPrice", null, null, null, "V"));
             double[] impactsPercent = CalculateImpactsPercent(requestManager.GetResponseByKey(grpKey, "ReportDate", null, null, "V"), requestManager.GetResponseByKey("DailyPrice", null, null, null, "D"), requestManager.GetResponseByKey("DailyPrice", null, null, null, "V")); fpSpread1.Sheets[0].OperationMode = OperationMode.Normal;
-            for (int num = linesKeyAll.Length - 1; num >= 0; num--)
+            for (int i = linesKeyAll.Length - 1; i >= 0; i--)
             {
                 bReportDate = false;
-                tkrCellLocal = (string)linesKeyAll[num]["tkrCell"];
+                tkrCellLocal = (string)linesKeyAll[i]["tkrCell"];
                 if (tkrCellLocal == "")
                     continue;
-                text = (string)linesKeyAll[num]["value"];
-                frm = (string)linesKeyAll[num]["frm"];
-                key = (string)linesKeyAll[num]["name"];
-                typeRow = (string)linesKeyAll[num]["type"];
+                cellText = (string)linesKeyAll[i]["value"];
+                frm = (string)linesKeyAll[i]["frm"];
+                key = (string)linesKeyAll[i]["name"];
+                typeRow = (string)linesKeyAll[i]["type"];
                 DateTime dDateForGraphics = DateTime.Now;
                 DateTime dDate = DateTime.Now;
                 iOrder = -1;
-                string date = (string)linesKeyAll[num]["date"];
+                string date = (string)linesKeyAll[i]["date"];
                 if (date.IndexOf('#') != -1)
                 {
                     // Turns the "#n" period key into a 0..6 slot within the page: "#1" and "#8"
@@ -300,9 +300,9 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                 }
                 // Error or N/A values are normalized to "N/A" and their dates are zeroed so they
                 // never reach the charts.
-                if (text.IndexOf("ERROR", System.StringComparison.OrdinalIgnoreCase) != -1 || text.IndexOf("N/A", System.StringComparison.OrdinalIgnoreCase) != -1)
+                if (cellText.IndexOf("ERROR", System.StringComparison.OrdinalIgnoreCase) != -1 || cellText.IndexOf("N/A", System.StringComparison.OrdinalIgnoreCase) != -1)
                 {
-                    text = "N/A";
+                    cellText = "N/A";
                     dDateForGraphics = DateTime.MinValue;
                     dDate = DateTime.MinValue;
                 }
@@ -312,8 +312,8 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                 commRowOfCurCell--;//because indexes is 0 based, but place of cell at spread is 1 based.
                 symbol = tkrCellLocal.Substring(0, 1);
                 commColOfCurCell = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(symbol);
-                text2 = null;
-                if (text.IndexOf("N/A", System.StringComparison.OrdinalIgnoreCase) != -1 || text.IndexOf("ERROR", System.StringComparison.OrdinalIgnoreCase) != -1)
+                yearText = null;
+                if (cellText.IndexOf("N/A", System.StringComparison.OrdinalIgnoreCase) != -1 || cellText.IndexOf("ERROR", System.StringComparison.OrdinalIgnoreCase) != -1)
                 {
                     // ReportDate values always go to grid row 6 rather than their own tkrCell row;
                     // the missing date also clears that slot on the X axis so the bars for it are
@@ -321,7 +321,7 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                     if (string.CompareOrdinal(key, "ReportDate") == 0 && string.CompareOrdinal(typeRow, "V") == 0)
                     {
                         xAxisDates[iOrder] = DateTime.MinValue;
-                        fpSpread1.Sheets[0].Cells[6, commColOfCurCell].Value = text;
+                        fpSpread1.Sheets[0].Cells[6, commColOfCurCell].Value = cellText;
                     }
                     else
                     {
@@ -331,19 +331,19 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                         {
                             fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].CellType = new TextCellType();
                         }
-                        fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].Value = text;
+                        fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].Value = cellText;
                     }
                     continue;
                 }
                 // Only 10-character report dates are parsed; they are shown as "MM/dd" in the grid
                 // and kept in full for the chart axis.
-                if (string.CompareOrdinal(key, "ReportDate") == 0 && string.CompareOrdinal(typeRow, "V") == 0 && text.Length == 10)
+                if (string.CompareOrdinal(key, "ReportDate") == 0 && string.CompareOrdinal(typeRow, "V") == 0 && cellText.Length == 10)
                 {
                     bReportDate = true;
                     frm = "MM/dd";
-                    DateTime dTemp = Convert.ToDateTime(text);
+                    DateTime dTemp = Convert.ToDateTime(cellText);
                     dDateForGraphics = dTemp;
-                    text = dTemp.ToString(frm);
+                    cellText = dTemp.ToString(frm);
                     if (fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].CellType is TextCellType == false)
                     {
                         fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].CellType = new TextCellType();
@@ -351,28 +351,28 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                 }
                 if (string.CompareOrdinal(key, "EstConsensus") == 0 || string.CompareOrdinal(key, "Reported") == 0 || string.CompareOrdinal(key, "SurpriseDollar") == 0)
                 {
-                    if (CommonFunctions.ValidateValue(text))
+                    if (CommonFunctions.ValidateValue(cellText))
                     {
                         // Amounts above 50 in absolute value are shown without decimals using
                         // "#,###" (for example 1234.5 becomes "1,235"); smaller values keep the
                         // format supplied with the data.
-                        frm = (Math.Abs(Convert.ToDouble(text)) > 50d) ? "#,###" : frm;
-                        text = Convert.ToDouble(text).ToString(frm);
+                        frm = (Math.Abs(Convert.ToDouble(cellText)) > 50d) ? "#,###" : frm;
+                        cellText = Convert.ToDouble(cellText).ToString(frm);
                     }
                     else
                     {
-                        text = "N/A";
+                        cellText = "N/A";
                     }
                 }
                 // Month/Year periods span two grid rows: the month name goes in this row and the
-                // year in the row below (text2).
+                // year in the row below (yearText).
                 if (string.CompareOrdinal(key, "Period") == 0 && frm == "Month/Year")
                 {
-                    if (CommonFunctions.ValidateDate(text))
+                    if (CommonFunctions.ValidateDate(cellText))
                     {
-                        dDateForGraphics = Convert.ToDateTime(text);
-                        text = dDateForGraphics.ToString("MMM");
-                        text2 = dDateForGraphics.ToString("yyyy");
+                        dDateForGraphics = Convert.ToDateTime(cellText);
+                        cellText = dDateForGraphics.ToString("MMM");
+                        yearText = dDateForGraphics.ToString("yyyy");
                         if (fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].CellType is TextCellType == false)
                         {
                             fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].CellType = new TextCellType();
@@ -380,12 +380,12 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                     }
                     else
                     {
-                        text = "N/A";
-                        text2 = null;
+                        cellText = "N/A";
+                        yearText = null;
                         if (string.CompareOrdinal(key, "ReportDate") == 0 && string.CompareOrdinal(typeRow, "V") == 0)
                         {
                             xAxisDates[iOrder] = DateTime.MinValue;
-                            fpSpread1.Sheets[0].Cells[6, commColOfCurCell].Value = text;
+                            fpSpread1.Sheets[0].Cells[6, commColOfCurCell].Value = cellText;
                         }
                         else
                         {
@@ -393,7 +393,7 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                             {
                                 fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].CellType = new TextCellType();
                             }
-                            fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].Value = text;
+                            fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].Value = cellText;
                         }
                         continue;
                     }
@@ -404,31 +404,31 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                 // multiplied by 100 as .NET percent formatting would do.
                 if (frm.IndexOf('%') != -1)
                 {
-                    if (CommonFunctions.ValidateValue(text))
+                    if (CommonFunctions.ValidateValue(cellText))
                     {
-                        text = Convert.ToDouble(text).ToString(frm.Replace("%", ""));
+                        cellText = Convert.ToDouble(cellText).ToString(frm.Replace("%", ""));
                     }
                     else
                     {
-                        text = "N/A";
+                        cellText = "N/A";
                     }
-                    fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].Value = string.Format("{0}", text);
+                    fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].Value = string.Format("{0}", cellText);
 
                 }
                 else if (!bReportDate)
                 {
-                    fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].Value = text;
+                    fpSpread1.Sheets[0].Cells[commRowOfCurCell, commColOfCurCell].Value = cellText;
                 }
                 else
                 {
-                    fpSpread1.Sheets[0].Cells[6, commColOfCurCell].Value = text;
+                    fpSpread1.Sheets[0].Cells[6, commColOfCurCell].Value = cellText;
                 }
 
 
 
-                if (text2 != null)
+                if (yearText != null)
                 {
-                    fpSpread1.Sheets[0].Cells[commRowOfCurCell + 1, commColOfCurCell].Value = text2;
+                    fpSpread1.Sheets[0].Cells[commRowOfCurCell + 1, commColOfCurCell].Value = yearText;
                 }
                 // Collects chart points per slot; slots left at -9999 or DateTime.MinValue are
                 // treated as empty when the series are built.
@@ -442,16 +442,16 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                         break;
 
                     case "SurpriseDollar":
-                        if (CommonFunctions.ValidateValue(text))
+                        if (CommonFunctions.ValidateValue(cellText))
                         {
-                            yAxisDolarSurprise[iOrder] = Convert.ToDouble(text);
+                            yAxisDolarSurprise[iOrder] = Convert.ToDouble(cellText);
                         }
                         break;
 
                     case "SurprisePers":
-                        if (CommonFunctions.ValidateValue(text))
+                        if (CommonFunctions.ValidateValue(cellText))
                         {
-                            yAxisPersentSurprise[iOrder] = Convert.ToDouble(text);
+                            yAxisPersentSurprise[iOrder] = Convert.ToDouble(cellText);
                         }
                         break;
                     default:
