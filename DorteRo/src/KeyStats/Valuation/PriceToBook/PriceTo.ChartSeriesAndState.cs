@@ -229,19 +229,19 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
             // in all data back to it, unless an earlier row has moved the start forward.
             DateTime previousEnd = new DateTime(1975, 1, 1);
             DateTime currentEnd = DateTime.Now;
-            var num = 0;
+            var rowCount = 0;
             if (linesDate != null)
             {
-                num = linesDate.Length;
+                rowCount = linesDate.Length;
             }
             else
             {
-                num = linesValue.Length;
+                rowCount = linesValue.Length;
             }
             // The loop runs from the last row to the first. A candle is drawn only when a period
             // ends after the previous one, so dates must rise along this order for every period to
             // appear.
-            for (int row = num - 1; row >= 0; row--)
+            for (int row = rowCount - 1; row >= 0; row--)
             {
                 string dataCell = null;
                 if (linesDate != null && linesDate.Length != 0)
@@ -300,16 +300,16 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 
             DateTime previousEnd = new DateTime(1975, 1, 31);
             DateTime currentEnd = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month));
-            var num = 0;
+            var rowCount = 0;
             if (linesDate != null)
             {
-                num = linesDate.Length;
+                rowCount = linesDate.Length;
             }
             else
             {
-                num = linesValue.Length;
+                rowCount = linesValue.Length;
             }
-            for (int row = num - 1; row >= 0; row--)
+            for (int row = rowCount - 1; row >= 0; row--)
             {
                 string dataCell = null;
                 if (linesDate != null && linesDate.Length != 0)
@@ -471,16 +471,16 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 
             DateTime previousEnd = getEndOfQuoter(1, 1975);
             DateTime currentEnd = getEndOfQuoter(GetNumberOfQuoter(DateTime.Now.Month), DateTime.Now.Year);
-            var num = 0;
+            var rowCount = 0;
             if (linesDate != null)
             {
-                num = linesDate.Length;
+                rowCount = linesDate.Length;
             }
             else
             {
-                num = linesValue.Length;
+                rowCount = linesValue.Length;
             }
-            for (int row = num - 1; row >= 0; row--)
+            for (int row = rowCount - 1; row >= 0; row--)
             {
                 string dataCell = null;
                 if (linesDate != null && linesDate.Length != 0)
