@@ -486,7 +486,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
         /// </summary>
         public override void PrintPage(object sender, PrintPageEventArgs ev)
         {
-            float num = 0;
+            float bodyTop = 0;
             float left = ev.MarginBounds.Left + 1;
             float top = ev.MarginBounds.Top + 1;
             float fontSizeFooter = 8.0f;
@@ -518,8 +518,8 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
             // The body starts two footer-font heights below the top margin, about 16 points. Its
             // height leaves 3 units plus seven footer heights for the footer. For example, a
             // 1000-unit margin height gives 1000 - 3 - 56 = 941.
-            num = top + fontSizeFooter * 2;
-            bounds = new Rectangle((int)left, (int)num, ev.MarginBounds.Width - 2, (int)(ev.MarginBounds.Height - 3 - fontSizeFooter * 7f));
+            bodyTop = top + fontSizeFooter * 2;
+            bounds = new Rectangle((int)left, (int)bodyTop, ev.MarginBounds.Width - 2, (int)(ev.MarginBounds.Height - 3 - fontSizeFooter * 7f));
             placeBody = bounds;
             int shift = 0;
             // A spread narrower than the page is centred. With a 900-wide body and a 700-wide
