@@ -493,9 +493,9 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
 						break;
 					}
 
-					string num = string.Format( "#{0}", n_number );
+					string periodKey = string.Format( "#{0}", n_number );
 
-					rows[ n_row ][ "date" ] = num;
+					rows[ n_row ][ "date" ] = periodKey;
 					rows[ n_row ][ "grpKey" ] = screen + i.ToString();
 					// Only the column letter of tkrCell is replaced; the row digits after the
 					// first character are kept, so the row number stored in the data decides the
