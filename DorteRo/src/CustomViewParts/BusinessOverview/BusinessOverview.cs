@@ -470,19 +470,19 @@ namespace DorteRo.CustomViewParts.BusinessOverview
 
         public override void CopyToClipBoard()
         {
-            IntPtr hBitmap = this.panelLeft.Handle;
-            CommonFunctions.CopyToClipboard(hBitmap, this.panelLeft.Width, this.panelLeft.Height, true);
+            IntPtr handle = this.panelLeft.Handle;
+            CommonFunctions.CopyToClipboard(handle, this.panelLeft.Width, this.panelLeft.Height, true);
         }
 
 
 
         public override void CopyToClipBoard(bool topLeft, bool topRight, bool bottomLeft, bool bottomRight)
         {
-            IntPtr hBitmap = new IntPtr();
+            IntPtr handle = new IntPtr();
             // Only the top-left flag triggers a copy; the other corners are ignored.
             if (topLeft == true)
             {
-                hBitmap = this.panelLeft.Handle;
+                handle = this.panelLeft.Handle;
                 CommonFunctions.CopyToClipboard(this.panelLeft.Handle, this.panelLeft.Width, this.panelLeft.Height, true);
             }
         }

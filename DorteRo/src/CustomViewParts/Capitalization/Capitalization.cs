@@ -617,16 +617,16 @@ namespace DorteRo.CustomViewParts.Capitalization
 		}
 		public override void CopyToClipBoard()
 		{
-			IntPtr topLeft = panelLeft.Handle;
-			CommonFunctions.CopyToClipboard(topLeft, panelLeft.Width, panelLeft.Height, true);
+			IntPtr handle = panelLeft.Handle;
+			CommonFunctions.CopyToClipboard(handle, panelLeft.Width, panelLeft.Height, true);
 		}
 		public override void CopyToClipBoard(bool topLeft, bool topRight, bool bottomLeft, bool bottomRight)
 		{
-			IntPtr pane = IntPtr.Zero;
+			IntPtr handle = IntPtr.Zero;
 			// Only the top-left pane exists in this view, so the other flags are ignored.
 			if (topLeft)
 			{
-				pane = panelLeft.Handle;
+				handle = panelLeft.Handle;
 				CommonFunctions.CopyToClipboard(panelLeft.Handle, panelLeft.Width, panelLeft.Height, true);
 			}
 		}

@@ -30,27 +30,27 @@ namespace DorteRo.KeyStats.EarningsPerShare
         /// <param name="bottomRight">indicates target presence</param>
         public override void DoCopyToClipBoard(bool topLeft, bool topRight, bool bottomLeft, bool bottomRight)
         {
-            // hdcSrc only records the last handle chosen. Each branch copies its own handle
+            // hwnd only records the last handle chosen. Each branch copies its own handle
             // directly.
-            IntPtr hdcSrc = System.IntPtr.Zero;
+            IntPtr hwnd = System.IntPtr.Zero;
             if (topLeft)
             {
                 // When PrintStatistic is set, the whole top panel is copied so the statistics area
                 // is included with the chart.
                 if (!(Properties.Settings.Default.PrintStatistic))
                 {
-                    hdcSrc = topChart.Handle;
+                    hwnd = topChart.Handle;
                     CommonFunctions.CopyToClipboard(topChart.Handle, topChart.Width, topChart.Height, true);
                 }
                 else
                 {
-                    hdcSrc = topPanel.Handle;
+                    hwnd = topPanel.Handle;
                     CommonFunctions.CopyToClipboard(topPanel.Handle, topPanel.Width, topPanel.Height, true);
                 }
             }
             if (bottomLeft)
             {
-                hdcSrc = leftPanel.Handle;
+                hwnd = leftPanel.Handle;
 
                 // The scrollbars are hidden only for the capture so they do not appear in the
                 // image. Refresh forces a repaint before and after the capture.
@@ -58,7 +58,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
                 fpSpread1.VerticalScrollBarPolicy = ScrollBarPolicy.Never;
                 fpSpread1.Refresh();
 
-                CommonFunctions.CopyToClipboard(hdcSrc, leftPanel.Width, leftPanel.Height, true);
+                CommonFunctions.CopyToClipboard(hwnd, leftPanel.Width, leftPanel.Height, true);
 
                 fpSpread1.HorizontalScrollBarPolicy = ScrollBarPolicy.AsNeeded;
                 fpSpread1.VerticalScrollBarPolicy = ScrollBarPolicy.AsNeeded;
@@ -66,12 +66,12 @@ namespace DorteRo.KeyStats.EarningsPerShare
             }
             if (bottomRight)
             {
-                hdcSrc = rightPanel.Handle;
+                hwnd = rightPanel.Handle;
                 // The chart scrollbar is hidden during capture and shown again afterwards, even
                 // when editing is not active.
                 hScrollBarRightChart.Visible = false;
 
-                CommonFunctions.CopyToClipboard(hdcSrc, rightPanel.Width, rightPanel.Height, true);
+                CommonFunctions.CopyToClipboard(hwnd, rightPanel.Width, rightPanel.Height, true);
                 hScrollBarRightChart.Visible = true;
             }
 

@@ -187,7 +187,7 @@ namespace DorteRo.KeyStats.ReturnOnCapital
                 System.Windows.Forms.Application.DoEvents();
             }
             // Copy one of 4 panels to a new device context
-            IntPtr graphicsPointer = IntPtr.Zero;
+            IntPtr hwnd = IntPtr.Zero;
             // Each requested panel is captured in turn, in the order top, bottom-left,
             // bottom-right.
             if (topLeft)
@@ -196,32 +196,32 @@ namespace DorteRo.KeyStats.ReturnOnCapital
                 // included. Otherwise only the chart is captured.
                 if (Settings.Default.PrintStatistic == false) 
                 {
-                    graphicsPointer = topChart.Handle;
+                    hwnd = topChart.Handle;
                     CommonFunctions.CopyToClipboard(topChart.Handle, topChart.Width, topChart.Height, true);
                 }
                 else
                 {
-                    graphicsPointer = topPanel.Handle;
+                    hwnd = topPanel.Handle;
                     CommonFunctions.CopyToClipboard(topPanel.Handle, topPanel.Width, topPanel.Height, true);
                 }
             }
             if (bottomLeft)
             {
-                graphicsPointer = leftPanel.Handle;
+                hwnd = leftPanel.Handle;
                 // The horizontal scroll bar is hidden during capture so it does not appear in the
                 // snapshot. Afterwards it is set to AsNeeded, whatever policy it had before.
                 fpSpread2.HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.Never;
                 fpSpread2.Refresh();
-                CommonFunctions.CopyToClipboard(graphicsPointer, leftPanel.Width, leftPanel.Height, true);
+                CommonFunctions.CopyToClipboard(hwnd, leftPanel.Width, leftPanel.Height, true);
                 fpSpread2.HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.AsNeeded;
                 fpSpread2.Refresh();
             }
             if (bottomRight)
             {
-                graphicsPointer = rightPanel.Handle;
+                hwnd = rightPanel.Handle;
                 fpSpread1.HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.Never;
                 fpSpread1.Refresh();
-                CommonFunctions.CopyToClipboard(graphicsPointer, rightPanel.Width, rightPanel.Height, true);
+                CommonFunctions.CopyToClipboard(hwnd, rightPanel.Width, rightPanel.Height, true);
                 fpSpread1.HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.AsNeeded;
                 fpSpread1.Refresh();
             }

@@ -641,8 +641,8 @@ namespace DorteRo.Financials.Statements.FinancialRatioStatements
         {
             contextMenuStripChart.Close(ToolStripDropDownCloseReason.ItemClicked);
             Application.DoEvents();
-            IntPtr hBitmap = topChart.Handle;
-            CommonFunctions.CopyToClipboard(hBitmap, topChart.Width, topChart.Height, true);
+            IntPtr handle = topChart.Handle;
+            CommonFunctions.CopyToClipboard(handle, topChart.Width, topChart.Height, true);
         }
 
         #endregion //copyToClipboardToolStripMenuItem

@@ -719,30 +719,30 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
 		{
 			// Each selected panel is captured separately, in the order top-left, top-right,
 			// bottom-left, bottom-right.
-			IntPtr zControlHandle = IntPtr.Zero;
+			IntPtr controlHandle = IntPtr.Zero;
 			if (topLeft)
 			{
-				zControlHandle = this.leftTopPanel.Handle;
-				CommonFunctions.CopyToClipboard(zControlHandle, this.leftTopPanel.Width, this.leftTopPanel.Height, true);
+				controlHandle = this.leftTopPanel.Handle;
+				CommonFunctions.CopyToClipboard(controlHandle, this.leftTopPanel.Width, this.leftTopPanel.Height, true);
 			}
 			if (topRight)
 			{
-				zControlHandle = this.rightTopPanel.Handle;
+				controlHandle = this.rightTopPanel.Handle;
 				// The page scroll bar is hidden so it isn't captured with the table. It is made
 				// visible again afterwards, whatever its earlier state.
 				this.hScrollBarPageManagement.Visible = false;
-				CommonFunctions.CopyToClipboard(zControlHandle, this.rightTopPanel.Width, this.rightTopPanel.Height, true);
+				CommonFunctions.CopyToClipboard(controlHandle, this.rightTopPanel.Width, this.rightTopPanel.Height, true);
 				this.hScrollBarPageManagement.Visible = true;
 			}
 			if (bottomLeft)
 			{
-				zControlHandle = this.leftBottomPanel.Handle;
-				CommonFunctions.CopyToClipboard(zControlHandle, this.leftBottomPanel.Width, this.leftBottomPanel.Height, true);
+				controlHandle = this.leftBottomPanel.Handle;
+				CommonFunctions.CopyToClipboard(controlHandle, this.leftBottomPanel.Width, this.leftBottomPanel.Height, true);
 			}
 			if (bottomRight)
 			{
-				zControlHandle = this.rightBottomPanel.Handle;
-				CommonFunctions.CopyToClipboard(zControlHandle, this.rightBottomPanel.Width, this.rightBottomPanel.Height, true);
+				controlHandle = this.rightBottomPanel.Handle;
+				CommonFunctions.CopyToClipboard(controlHandle, this.rightBottomPanel.Width, this.rightBottomPanel.Height, true);
 			}
 		}
 	}
