@@ -525,10 +525,10 @@ namespace DorteRo.CustomViewParts.EPSConsensus
             if (exportWriterCollector == null)
             {
                 string path = ConstantsHolder.userRootDir + "\\Temp\\exportDataToExcel_" + this.action.initStateKey + "_" + context.ticker + "_" + context.compareCode + "_" + context.compareTicker + "_" + System.DateTime.Now.Ticks.ToString() + ".csv";
-                System.Text.Encoding unicode = new System.Text.ASCIIEncoding();
+                System.Text.Encoding encoding = new System.Text.ASCIIEncoding();
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
                 path = Path.Combine(Path.GetDirectoryName(path), Path.GetFileName(path).Replace(" ", ""));
-                using (System.IO.StreamWriter file = new System.IO.StreamWriter(path, true, unicode))
+                using (System.IO.StreamWriter file = new System.IO.StreamWriter(path, true, encoding))
                 {
                     AddDataToExcel(file);
                 }

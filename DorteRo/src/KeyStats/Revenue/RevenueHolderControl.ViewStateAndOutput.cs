@@ -526,9 +526,9 @@ namespace DorteRo.KeyStats.Revenue
                 // landing in the same file.
                 string filePath = string.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", ConstantsHolder.userRootDir, action.initStateKey
                                 , context.ticker, context.compareCode, context.compareTicker, DateTime.Now.Ticks.ToString());
-                // The writer is given an ASCII encoding even though the variable is named Unicode.
+                // The writer is given an ASCII encoding.
                 // Characters outside ASCII are written as the encoder's replacement character.
-                Encoding Unicode = new ASCIIEncoding();
+                Encoding encoding = new ASCIIEncoding();
 
                 // Spaces are stripped from the file name, not from the user root directory. An
                 // empty compare code or ticker simply leaves adjacent underscores in the name.
@@ -536,7 +536,7 @@ namespace DorteRo.KeyStats.Revenue
 
                 // The file is opened in append mode and closed before it is handed on. This way
                 // the spreadsheet program never sees a file that is still being written.
-                using (StreamWriter exportWriter = new StreamWriter(filePath, true, Unicode))
+                using (StreamWriter exportWriter = new StreamWriter(filePath, true, encoding))
                 {
                     CollectDataToExcel(exportWriter);
                 }

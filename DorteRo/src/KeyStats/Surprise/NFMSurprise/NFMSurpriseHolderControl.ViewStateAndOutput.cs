@@ -435,12 +435,12 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                 // and the current tick count, so each export gets a new file. Spaces are then
                 // removed from the name.
                 string fileName = String.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", ConstantsHolder.userRootDir, action.initStateKey, context.ticker, context.compareCode, context.compareTicker, DateTime.Now.Ticks.ToString());
-                System.Text.Encoding winEncoding = new System.Text.ASCIIEncoding();
+                System.Text.Encoding encoding = new System.Text.ASCIIEncoding();
                 StringBuilder exportString = new StringBuilder();
                 fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
                 // The writer is closed before Excel is started, so the file is flushed and
                 // released.
-                using (StreamWriter exportWriter = new StreamWriter(fileName, true, winEncoding))
+                using (StreamWriter exportWriter = new StreamWriter(fileName, true, encoding))
                 {
                     CollectDataToExcel(exportWriter);
                 }
