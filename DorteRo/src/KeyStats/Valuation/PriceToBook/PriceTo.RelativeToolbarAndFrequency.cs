@@ -239,7 +239,7 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
         {
             // True only for the natural-log scale; in that mode the chart is invalidated
             // explicitly after zoom.
-            bool notServiceMode = GetScale() == TypeOfScale.isLogarithmicE;
+            bool isLogScale = GetScale() == TypeOfScale.isLogarithmicE;
 
 
 
@@ -309,7 +309,7 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
                         {
                             h.DoZoom(this);
                             CorrectButtonsCaptionsOnToolBar();
-                            if (notServiceMode) topChart.Invalidate();
+                            if (isLogScale) topChart.Invalidate();
 
 
                         }
@@ -340,11 +340,11 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 
         private void DoRelative()
         {
-            bool notServiceMode = GetScale() == TypeOfScale.isLogarithmicE;
+            bool isLogScale = GetScale() == TypeOfScale.isLogarithmicE;
             SetCommonStateOfHolder();
             CorrectButtonsCaptionsOnToolBar();
             AjasMinMax();
-            if (notServiceMode) topChart.Invalidate();
+            if (isLogScale) topChart.Invalidate();
 
         }
 
