@@ -441,27 +441,27 @@ namespace DorteRo.KeyStats.KeyStatsCommon {
 
         public void ShowMore(object sender, System.EventArgs e)
             {
-            ZrsLocalMap animalMap = null;
+            ZrsLocalMap localMap = null;
 
-            animalMap = new ZrsLocalMap();
+            localMap = new ZrsLocalMap();
 
             // The first three characters of the action path select the local navigation tree. The
             // path must be at least three characters long.
             this.mainForm.navigationManagerForStockTickers.CreateLocalNavigationByPath(
-                animalMap.leftUltraExplorerBar, this.action.path.Substring(0, 3), true,
+                localMap.leftUltraExplorerBar, this.action.path.Substring(0, 3), true,
                 whoI == BaseControls.BaseHolderControl.whoIam.partOfCustomView, true);
-            animalMap.Init();
+            localMap.Init();
 
-            animalMap.currentKey = this.action.executeElementInd;
+            localMap.currentKey = this.action.executeElementInd;
 
-            if (animalMap.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (localMap.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                this.DoLocalRequest(animalMap.key);
+                this.DoLocalRequest(localMap.key);
                 }
 
             // The dialog is disposed explicitly because a form shown with ShowDialog is not
             // disposed on close.
-            animalMap.Dispose(); animalMap = null;
+            localMap.Dispose(); localMap = null;
             }
 
         private void CorrectButtonsCaptionsOnToolBar()
