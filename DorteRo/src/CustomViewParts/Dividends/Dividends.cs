@@ -600,8 +600,8 @@ namespace DorteRo.CustomViewParts.Dividends
             string format = null;
             string serverFormat = null;
 
-            int colNum = -1;
-            int rowNum = -1;
+            int row = -1;
+            int col = -1;
 
             string cell = string.Empty;
             string transform = string.Empty;
@@ -651,14 +651,13 @@ namespace DorteRo.CustomViewParts.Dividends
 
 
 
-                // The digits after the letter give the sheet row, and the letter gives the column,
-                // despite the variable names. "C2" writes to row 1, column 2. Only a single
-                // leading letter is read.
-                colNum = System.Convert.ToInt32(cell.Substring(1));
-                colNum--;
+                // The digits after the letter give the sheet row, and the letter gives the column.
+                // "C2" writes to row 1, column 2. Only a single leading letter is read.
+                row = System.Convert.ToInt32(cell.Substring(1));
+                row--;
 
                 // A lowercase or non-letter first character gives -1.
-                rowNum = ("ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(cell[0]));
+                col = ("ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(cell[0]));
 
 
                 string sValue = null;
@@ -670,7 +669,7 @@ namespace DorteRo.CustomViewParts.Dividends
                     // A transform takes precedence over the format. Transform receives the row
                     // index first, then the column.
                     if (transform != String.Empty)
-                        sValue = Transform(colNum, rowNum, value, transform);
+                        sValue = Transform(row, col, value, transform);
                     else
                     {
                         if (format.Length != 0)
@@ -696,7 +695,7 @@ namespace DorteRo.CustomViewParts.Dividends
                 }
 
 
-                spread.Sheets[0].Cells[colNum, rowNum].Value = sValue;
+                spread.Sheets[0].Cells[row, col].Value = sValue;
             }
         }
 
