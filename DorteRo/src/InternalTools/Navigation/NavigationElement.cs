@@ -747,7 +747,7 @@ namespace DorteRo.InternalTools.Navigation
 			}
 			//perform batch for children
 			bool doWork = true;
-			int checkedItems = 0;
+			int uncheckedItems = 0;
 
 			if (value == true)
 			{
@@ -756,15 +756,15 @@ namespace DorteRo.InternalTools.Navigation
 					UltraTreeNode node = host.Nodes[i];
 					if (node.CheckedState == CheckState.Unchecked)
 					{
-						// Despite its name, this counts the children that are unchecked.
-						checkedItems++;
+						// This counts the children that are unchecked.
+						uncheckedItems++;
 					}
 				}
 			}
 
-			if (checkedItems > 0)
+			if (uncheckedItems > 0)
 			{
-				doWork = (checkedItems == host.Nodes.Count) ? true : false;
+				doWork = (uncheckedItems == host.Nodes.Count) ? true : false;
 			}
 
 			if (doWork == false)
