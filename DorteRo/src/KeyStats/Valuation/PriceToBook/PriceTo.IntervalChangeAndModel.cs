@@ -349,18 +349,18 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
             intervalChangeView = true;
             DoDisplay();//to force the graphic to be macroed
 
-			double values = cursorToolIntervalRight.XValue;
-			double valueh = cursorToolIntervalLeft.XValue;		
+			double maxXValue = cursorToolIntervalRight.XValue;
+			double middleXValue = cursorToolIntervalLeft.XValue;		
 			// On a context refresh the cursors keep their positions. On a fresh open the right
 			// cursor goes to the last x and the left cursor to the midpoint.
 			if (!itisRefreshByContext)
 			{
 				cursorToolIntervalRight.Active = true;				
 				cursorToolIntervalLeft.Active = true;							
-				values = line1.MaxXValue();
-				cursorToolIntervalRight.XValue = values;
-				valueh = line1.MinXValue() + ((line1.MaxXValue() - line1.MinXValue()) / 2);
-				cursorToolIntervalLeft.XValue = valueh;							
+				maxXValue = line1.MaxXValue();
+				cursorToolIntervalRight.XValue = maxXValue;
+				middleXValue = line1.MinXValue() + ((line1.MaxXValue() - line1.MinXValue()) / 2);
+				cursorToolIntervalLeft.XValue = middleXValue;							
 			}
 			panelIntervalChange.Left = topChart.Width / 2 - panelIntervalChange.Width / 2;
 			panelIntervalChange.Top = topChart.Height - panelIntervalChange.Height;
@@ -369,8 +369,8 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 			intervalChangeIsDisplayed = true;
 			// These writes reuse the locals, which keep the cursor positions on a context refresh, and they come
 			// after the flag is set so the change handlers run.
-			cursorToolIntervalRight.XValue = values;
-			cursorToolIntervalLeft.XValue = valueh;
+			cursorToolIntervalRight.XValue = maxXValue;
+			cursorToolIntervalLeft.XValue = middleXValue;
 			FillIntervalChangeTable();
 		}
 		private void cursorToolIntervalRight_Change(object sender, CursorChangeEventArgs e)
