@@ -984,17 +984,17 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
 
             DataRow[] theRow = tableRelative.Select();
             string date = null;
-            string sMETestRow3 = null;
+            string valueStr = null;
             double value = 0;
 
             for (int i = 0; i < theRow.Length; i++)
             {
                 date = (string)theRow[i]["dateOfValue"];
-                sMETestRow3 = (string)theRow[i]["value"];
-                if ((CommonFunctions.ValidateValue(sMETestRow3)) && (CommonFunctions.ValidateDate(date)))
+                valueStr = (string)theRow[i]["value"];
+                if ((CommonFunctions.ValidateValue(valueStr)) && (CommonFunctions.ValidateDate(date)))
                 {
                     DateTime d = Convert.ToDateTime(date);
-                    value = Convert.ToDouble(sMETestRow3);
+                    value = Convert.ToDouble(valueStr);
                     // Non-finite relative values are dropped so the chart does not receive
                     // infinities.
                     if (!double.IsInfinity(value) && !double.IsNaN(value))
