@@ -105,22 +105,22 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                     contextMenuStripChart.Items[i].Visible = whoI == whoIam.partOfReport;
                     if (whoI == whoIam.partOfReport)
                     {
-                        var checked1 = false;
-                        var checked2 = false;
+                        var isVisibleHeader = false;
+                        var is90 = false;
                         // When both bottom panels are visible, the percent chart is read last and
                         // its state decides the check marks.
                         if (leftBottomPanel.Visible)
                         {
-                            checked1 = earningsSurpriseDollartChart.Header.Visible;
-                            checked2 = earningsSurpriseDollartChart.Axes.Bottom.Labels.Angle == 90;
+                            isVisibleHeader = earningsSurpriseDollartChart.Header.Visible;
+                            is90 = earningsSurpriseDollartChart.Axes.Bottom.Labels.Angle == 90;
                         }
                         if (rightBottomPanel.Visible)
                         {
-                            checked1 = earningsSurprisePersenttChart.Header.Visible;
-                            checked2 = earningsSurprisePersenttChart.Axes.Bottom.Labels.Angle == 90;
+                            isVisibleHeader = earningsSurprisePersenttChart.Header.Visible;
+                            is90 = earningsSurprisePersenttChart.Axes.Bottom.Labels.Angle == 90;
                         }
-                        ((ToolStripMenuItem)((ToolStripMenuItem)contextMenuStripChart.Items[i]).DropDownItems[0]).Checked = checked1;
-                        ((ToolStripMenuItem)((ToolStripMenuItem)contextMenuStripChart.Items[i]).DropDownItems[1]).Checked = checked2;
+                        ((ToolStripMenuItem)((ToolStripMenuItem)contextMenuStripChart.Items[i]).DropDownItems[0]).Checked = isVisibleHeader;
+                        ((ToolStripMenuItem)((ToolStripMenuItem)contextMenuStripChart.Items[i]).DropDownItems[1]).Checked = is90;
                     }
                 }
             }
