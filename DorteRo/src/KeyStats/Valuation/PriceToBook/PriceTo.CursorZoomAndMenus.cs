@@ -309,7 +309,7 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
         {
             // Drawings are saved as a description and cleared before the scale changes. They are
             // restored only after AjasMinMax, so they map onto the final axis range.
-            string drawings2 = zrsDrawings.GetDescription();
+            string description = zrsDrawings.GetDescription();
             zrsDrawings.ClearDrawings();
 
             // Lets the axis recompute its range under the new scale before AjasMinMax applies the
@@ -328,7 +328,7 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
                 scaleToolStripMenuItem.Text = "Log Scale";
             }
             AjasMinMax();
-            zrsDrawings.RestoreFromDescription(drawings2);
+            zrsDrawings.RestoreFromDescription(description);
 
         }
 
