@@ -423,16 +423,16 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
         /// </summary>
         private string FormatValueByState(double value, bool axesIsPercent)
         {
-            double doubledValue = value;
+            double shownValue = value;
 
             if (GetScale() != TypeOfScale.isLinear)
-                doubledValue -= commonDeltaPanelOne + standardDelta;
+                shownValue -= commonDeltaPanelOne + standardDelta;
 
             if (axesIsPercent)
-                return string.Format("{0}%", (doubledValue * 100).ToString("#0.00"));
+                return string.Format("{0}%", (shownValue * 100).ToString("#0.00"));
 
 
-            return doubledValue.ToString("#0.##");
+            return shownValue.ToString("#0.##");
         }
 
         /// <summary>
