@@ -153,7 +153,7 @@ namespace SolbeTix.GUI
                 // column is then marked below.
                 this.direction = " ASC ";
                 this.ClearSortIndicators();
-                string str = null;
+                string sql = null;
                 string dataType = CommonFunctions.mainPortLib.activePortfolioHierarchyPad.dataType;
                 DataSet activeDataSet = CommonFunctions.mainPortLib.activeDataSet;
                 string groupFilterByUserRights = CommonFunctions.mainPortLib.GetGroupFilterByUserRights(dataType);
@@ -174,37 +174,37 @@ namespace SolbeTix.GUI
                 char[] separator = new char[] { ' ' };
                 // Terms are matched in lower case and empty pieces are discarded. For example "Abc
                 // Def" gives ["abc", "def"].
-                string[] strArray2 = s.ToLower().Split(separator, StringSplitOptions.RemoveEmptyEntries);
-                StringBuilder builder = new StringBuilder();
+                string[] words = s.ToLower().Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                StringBuilder findString = new StringBuilder();
                 // Builds an OR of substring matches on the placeholder word Key, which each search
                 // mode later swaps for its own column. For example "ab cd" gives " Key LIKE '%ab%'
-                // OR  Key LIKE '%cd%' ". With no terms the builder stays empty and every row
+                // OR  Key LIKE '%cd%' ". With no terms findString stays empty and every row
                 // matches.
-                for (int i = 0; i < strArray2.Length; i++)
+                for (int i = 0; i < words.Length; i++)
                 {
                     if (i == 0)
                     {
-                        if (strArray2[i].Trim().Length > 0)
+                        if (words[i].Trim().Length > 0)
                         {
-                            if (strArray2[i].Trim().Length > 3)
+                            if (words[i].Trim().Length > 3)
                             {
-                                builder.Append(" Key LIKE '%" + strArray2[i].Trim() + "%' ");
+                                findString.Append(" Key LIKE '%" + words[i].Trim() + "%' ");
                             }
                             else
                             {
-                                builder.Append(" Key LIKE '%" + strArray2[i].Trim() + "%' ");
+                                findString.Append(" Key LIKE '%" + words[i].Trim() + "%' ");
                             }
                         }
                     }
-                    else if (strArray2[i].Trim().Length > 0)
+                    else if (words[i].Trim().Length > 0)
                     {
-                        if (strArray2[i].Trim().Length > 3)
+                        if (words[i].Trim().Length > 3)
                         {
-                            builder.Append(" OR  Key LIKE '%" + strArray2[i].Trim() + "%' ");
+                            findString.Append(" OR  Key LIKE '%" + words[i].Trim() + "%' ");
                         }
                         else
                         {
-                            builder.Append(" OR  Key LIKE '%" + strArray2[i].Trim() + "%' ");
+                            findString.Append(" OR  Key LIKE '%" + words[i].Trim() + "%' ");
                         }
                     }
                 }
@@ -213,44 +213,44 @@ namespace SolbeTix.GUI
                 this.gr = null;
                 this.sbGr = null;
                 this.accounts = null;
-                StringBuilder builder2 = new StringBuilder();
-                int num2 = 0;
-                DataTable table = activeDataSet.Tables["navigation"];
-                DataRow[] rowArray = null;
+                StringBuilder sb = new StringBuilder();
+                int count = 0;
+                DataTable navigation = activeDataSet.Tables["navigation"];
+                DataRow[] navigationRows = null;
                 switch (this.comboBoxTypeOfSearch.SelectedIndex)
                 {
                     case 0:
                         {
-                            if (builder.Length > 0)
+                            if (findString.Length > 0)
                             {
                                 // Mode 0 filters the in-memory navigation table with
                                 // DataTable.Select rather than querying through dataManager.
-                                builder.Replace("Key", " GroupName ");
+                                findString.Replace("Key", " GroupName ");
                             }
-                            rowArray = table.Select(builder.ToString(), "GroupName ASC, SubGroupName ASC, PortfolioCode ASC");
-                            DataRow[] rowArray2 = CommonFunctions.GroupDisplayRowsByGroup(rowArray);
-                            if (rowArray2.Length > 0)
+                            navigationRows = navigation.Select(findString.ToString(), "GroupName ASC, SubGroupName ASC, PortfolioCode ASC");
+                            DataRow[] groupRows = CommonFunctions.GroupDisplayRowsByGroup(navigationRows);
+                            if (groupRows.Length > 0)
                             {
-                                string[] strArray3 = null;
-                                this.fpSpreadSearchResult.Sheets[0].RowCount = rowArray2.Length;
+                                string[] groupNames = null;
+                                this.fpSpreadSearchResult.Sheets[0].RowCount = groupRows.Length;
                                 // direction was reset to ascending above, so this list starts
                                 // ascending, matching the indicator set on column 1.
                                 if (this.direction == " ASC ")
                                 {
-                                    strArray3 = rowArray2.OrderBy<DataRow, string>((DataRow row) => (string)row["GroupName"]).Select<DataRow, string>((DataRow row) => (string)row["GroupName"]).ToArray<string>();
+                                    groupNames = groupRows.OrderBy<DataRow, string>((DataRow row) => (string)row["GroupName"]).Select<DataRow, string>((DataRow row) => (string)row["GroupName"]).ToArray<string>();
                                 }
                                 else
                                 {
-                                    strArray3 = rowArray2.OrderByDescending<DataRow, string>((DataRow row) => (string)row["GroupName"]).Select<DataRow, string>((DataRow row) => (string)row["GroupName"]).ToArray<string>();
+                                    groupNames = groupRows.OrderByDescending<DataRow, string>((DataRow row) => (string)row["GroupName"]).Select<DataRow, string>((DataRow row) => (string)row["GroupName"]).ToArray<string>();
                                 }
-                                num2 = 0;
-                                while (num2 < strArray3.Length)
+                                count = 0;
+                                while (count < groupNames.Length)
                                 {
                                     // Each row is five tab-separated fields ending in CRLF, one
                                     // per grid column. Column 0 is always blank. SetClipValue
                                     // pastes this text as a block.
-                                    builder2.AppendFormat("{0}\t{1}\t{2}\t{3}\t{4}\r\n", new object[] { "", strArray3[num2], "", "", "" });
-                                    num2++;
+                                    sb.AppendFormat("{0}\t{1}\t{2}\t{3}\t{4}\r\n", new object[] { "", groupNames[count], "", "", "" });
+                                    count++;
                                 }
                             }
                             this.fpSpreadSearchResult.Sheets[0].Columns[0].Visible = true;
@@ -262,20 +262,20 @@ namespace SolbeTix.GUI
                             break;
                         }
                     case 1:
-                        if (builder.Length > 0)
+                        if (findString.Length > 0)
                         {
-                            builder.Replace("Key", " SubGroupName ").Insert(0, " ( ").Append(" ) ");
+                            findString.Replace("Key", " SubGroupName ").Insert(0, " ( ").Append(" ) ");
                             // The trailing AND joins the term filter to the date condition. It is
                             // only added when terms exist, so an empty search produces "Where  (
                             // DateOfSnapShot ...".
-                            builder.Append(" AND ");
+                            findString.Append(" AND ");
                         }
                         // Snapshot dates are compared as yyyy-MM-dd strings, so string order is
                         // date order and future snapshots are excluded. Rows with the literal
                         // 'Model' or 'Manual' bypass the date test. LIMIT caps the rows at
                         // Settings.Default.SqlSelectLimit.
-                        str = "Select SubGroupName, GroupName from SubGroups Where  " + builder.ToString() + "  (  DateOfSnapShot <= '" + DateTime.Today.ToString("yyyy-MM-dd") + "' OR  DateOfSnapShot = 'Model' OR DateOfSnapShot = 'Manual' ) " + groupFilterByUserRights + " GROUP BY GroupName, SubGroupName  LIMIT " + Settings.Default.SqlSelectLimit.ToString() + " ";
-                        this.sbGr = CommonFunctions.mainPortLib.dataManager.GetElements(dataType, str, null);
+                        sql = "Select SubGroupName, GroupName from SubGroups Where  " + findString.ToString() + "  (  DateOfSnapShot <= '" + DateTime.Today.ToString("yyyy-MM-dd") + "' OR  DateOfSnapShot = 'Model' OR DateOfSnapShot = 'Manual' ) " + groupFilterByUserRights + " GROUP BY GroupName, SubGroupName  LIMIT " + Settings.Default.SqlSelectLimit.ToString() + " ";
+                        this.sbGr = CommonFunctions.mainPortLib.dataManager.GetElements(dataType, sql, null);
                         // A null result or one without columns is treated as no match, and the
                         // grid stays empty.
                         if ((this.sbGr != null) && (this.sbGr.Columns.Count > 0))
@@ -284,12 +284,12 @@ namespace SolbeTix.GUI
                             // fills rows that exist.
                             this.fpSpreadSearchResult.Sheets[0].RowCount = this.sbGr.Rows.Count;
                             // An empty filter returns all rows, sorted by the expression.
-                            DataRow[] rowArray3 = this.sbGr.Select("", "SubGroupName " + this.direction);
-                            num2 = 0;
-                            while (num2 < rowArray3.Length)
+                            DataRow[] clientRows = this.sbGr.Select("", "SubGroupName " + this.direction);
+                            count = 0;
+                            while (count < clientRows.Length)
                             {
-                                builder2.AppendFormat("{0}\t{1}\t{2}\t{3}\t{4}\r\n", new object[] { "", (string)rowArray3[num2]["GroupName"], (string)rowArray3[num2]["SubGroupName"], "", "" });
-                                num2++;
+                                sb.AppendFormat("{0}\t{1}\t{2}\t{3}\t{4}\r\n", new object[] { "", (string)clientRows[count]["GroupName"], (string)clientRows[count]["SubGroupName"], "", "" });
+                                count++;
                             }
                         }
                         this.fpSpreadSearchResult.Sheets[0].Columns[0].Visible = true;
@@ -301,58 +301,58 @@ namespace SolbeTix.GUI
                         break;
 
                     case 2:
-                        if (builder.Length > 0)
+                        if (findString.Length > 0)
                         {
-                            builder.Replace("Key", " PortfolioCode ").Insert(0, " ( ").Append(" ) ");
-                            builder.Append(" AND ");
+                            findString.Replace("Key", " PortfolioCode ").Insert(0, " ( ").Append(" ) ");
+                            findString.Append(" AND ");
                         }
                         // The same filter shape as the client search, grouped by PortfolioCode so
                         // each account appears once.
-                        str = "Select Distinct DateOfSnapShot, GroupName,SubGroupName,PortfolioCode from MembershipOfPotfolio Where  " + builder.ToString() + " (  DateOfSnapShot <= '" + DateTime.Today.ToString("yyyy-MM-dd") + "'  OR  DateOfSnapShot = 'Model' OR DateOfSnapShot = 'Manual' ) " + groupFilterByUserRights + " GROUP BY PortfolioCode  LIMIT " + Settings.Default.SqlSelectLimit.ToString() + " ";
-                        this.accounts = CommonFunctions.mainPortLib.dataManager.GetElements(dataType, str, activeDataSet.Tables["MembershipOfPotfolio"]);
+                        sql = "Select Distinct DateOfSnapShot, GroupName,SubGroupName,PortfolioCode from MembershipOfPotfolio Where  " + findString.ToString() + " (  DateOfSnapShot <= '" + DateTime.Today.ToString("yyyy-MM-dd") + "'  OR  DateOfSnapShot = 'Model' OR DateOfSnapShot = 'Manual' ) " + groupFilterByUserRights + " GROUP BY PortfolioCode  LIMIT " + Settings.Default.SqlSelectLimit.ToString() + " ";
+                        this.accounts = CommonFunctions.mainPortLib.dataManager.GetElements(dataType, sql, activeDataSet.Tables["MembershipOfPotfolio"]);
                         if ((this.accounts != null) && (this.accounts.Columns.Count > 0))
                         {
                             this.fpSpreadSearchResult.Sheets[0].RowCount = this.accounts.Rows.Count;
-                            DataRow[] rowArray4 = this.accounts.Select("", "PortfolioCode " + this.direction);
-                            num2 = 0;
-                            while (num2 < rowArray4.Length)
+                            DataRow[] accountRows = this.accounts.Select("", "PortfolioCode " + this.direction);
+                            count = 0;
+                            while (count < accountRows.Length)
                             {
-                                builder2.AppendFormat("{0}\t{1}\t{2}\t{3}\t{4}\r\n", new object[] { "", (string)rowArray4[num2]["GroupName"], (string)rowArray4[num2]["SubGroupName"], (string)rowArray4[num2]["PortfolioCode"], (string)rowArray4[num2]["DateOfSnapShot"] });
-                                num2++;
+                                sb.AppendFormat("{0}\t{1}\t{2}\t{3}\t{4}\r\n", new object[] { "", (string)accountRows[count]["GroupName"], (string)accountRows[count]["SubGroupName"], (string)accountRows[count]["PortfolioCode"], (string)accountRows[count]["DateOfSnapShot"] });
+                                count++;
                             }
                         }
                         // Account mode shows every column, including the snapshot date.
-                        num2 = 0;
-                        while (num2 < this.fpSpreadSearchResult.Sheets[0].Columns.Count)
+                        count = 0;
+                        while (count < this.fpSpreadSearchResult.Sheets[0].Columns.Count)
                         {
-                            this.fpSpreadSearchResult.Sheets[0].Columns[num2].Visible = true;
-                            num2++;
+                            this.fpSpreadSearchResult.Sheets[0].Columns[count].Visible = true;
+                            count++;
                         }
                         this.fpSpreadSearchResult.Sheets[0].Columns[3].SortIndicator = SortIndicator.Ascending;
                         break;
                 }
                 // With no text built, the row loop is skipped and the grid keeps whatever RowCount
                 // was set above.
-                if (builder2.Length > 0)
+                if (sb.Length > 0)
                 {
-                    this.fpSpreadSearchResult.Sheets[0].SetClipValue(0, -1, this.fpSpreadSearchResult.Sheets[0].RowCount, 5, builder2.ToString());
+                    this.fpSpreadSearchResult.Sheets[0].SetClipValue(0, -1, this.fpSpreadSearchResult.Sheets[0].RowCount, 5, sb.ToString());
                     // Row colours alternate starting from AliceBlue. Rows 0, 2, 4 get AliceBlue
-                    // and rows 1, 3, 5 get (0xE0, 0xE9, 0xF3). The toggle compares against c,
+                    // and rows 1, 3, 5 get (0xE0, 0xE9, 0xF3). The toggle compares against firstColor,
                     // which never changes.
-                    System.Drawing.Color aliceBlue = System.Drawing.Color.AliceBlue;
-                    System.Drawing.Color c = System.Drawing.Color.AliceBlue;
-                    System.Drawing.Color color3 = System.Drawing.Color.FromArgb(0xe0, 0xe9, 0xf3);
-                    for (num2 = 0; num2 < this.fpSpreadSearchResult.Sheets[0].RowCount; num2++)
+                    System.Drawing.Color currentColor = System.Drawing.Color.AliceBlue;
+                    System.Drawing.Color firstColor = System.Drawing.Color.AliceBlue;
+                    System.Drawing.Color secondColor = System.Drawing.Color.FromArgb(0xe0, 0xe9, 0xf3);
+                    for (count = 0; count < this.fpSpreadSearchResult.Sheets[0].RowCount; count++)
                     {
-                        this.fpSpreadSearchResult.Sheets[0].Rows[num2].BackColor = aliceBlue;
-                        this.fpSpreadSearchResult.Sheets[0].Rows[num2].ForeColor = System.Drawing.Color.Black;
-                        if (aliceBlue.Equals(c))
+                        this.fpSpreadSearchResult.Sheets[0].Rows[count].BackColor = currentColor;
+                        this.fpSpreadSearchResult.Sheets[0].Rows[count].ForeColor = System.Drawing.Color.Black;
+                        if (currentColor.Equals(firstColor))
                         {
-                            aliceBlue = color3;
+                            currentColor = secondColor;
                         }
                         else
                         {
-                            aliceBlue = c;
+                            currentColor = firstColor;
                         }
                     }
                 }
@@ -479,17 +479,17 @@ namespace SolbeTix.GUI
         {
             try
             {
-                StringBuilder builder = new StringBuilder();
-                int num = 0;
+                StringBuilder sb = new StringBuilder();
+                int count = 0;
                 switch (this.comboBoxTypeOfSearch.SelectedIndex)
                 {
                     case 0:
                         if (this.gr != null)
                         {
-                            DataRow[] rowArray = this.gr.Select("", " GroupName " + this.direction);
-                            for (num = 0; num < rowArray.Length; num++)
+                            DataRow[] groupRows = this.gr.Select("", " GroupName " + this.direction);
+                            for (count = 0; count < groupRows.Length; count++)
                             {
-                                builder.AppendFormat("{0}\t{1}\t{2}\t{3}\t{4}\r\n", new object[] { "", (string)rowArray[num]["GroupName"], "", "", "" });
+                                sb.AppendFormat("{0}\t{1}\t{2}\t{3}\t{4}\r\n", new object[] { "", (string)groupRows[count]["GroupName"], "", "", "" });
                             }
                         }
                         this.fpSpreadSearchResult.Sheets[0].Columns[0].Visible = true;
@@ -503,20 +503,20 @@ namespace SolbeTix.GUI
                         if (this.sbGr != null)
                         {
                             this.fpSpreadSearchResult.Sheets[0].RowCount = this.sbGr.Rows.Count;
-                            DataRow[] rowArray2 = null;
+                            DataRow[] clientRows = null;
                             // In client mode, column 2 sorts by client and any other column sorts
                             // by manager.
                             if (col == 2)
                             {
-                                rowArray2 = this.sbGr.Select("", "SubGroupName " + this.direction);
+                                clientRows = this.sbGr.Select("", "SubGroupName " + this.direction);
                             }
                             else
                             {
-                                rowArray2 = this.sbGr.Select("", "GroupName " + this.direction);
+                                clientRows = this.sbGr.Select("", "GroupName " + this.direction);
                             }
-                            for (num = 0; num < rowArray2.Length; num++)
+                            for (count = 0; count < clientRows.Length; count++)
                             {
-                                builder.AppendFormat("{0}\t{1}\t{2}\t{3}\t{4}\r\n", new object[] { "", (string)rowArray2[num]["GroupName"], (string)rowArray2[num]["SubGroupName"], "", "" });
+                                sb.AppendFormat("{0}\t{1}\t{2}\t{3}\t{4}\r\n", new object[] { "", (string)clientRows[count]["GroupName"], (string)clientRows[count]["SubGroupName"], "", "" });
                             }
                         }
                         this.fpSpreadSearchResult.Sheets[0].Columns[0].Visible = true;
@@ -532,53 +532,53 @@ namespace SolbeTix.GUI
                             // RowCount is reset to the cached row count before the paste, for the
                             // same reason as in FindIt.
                             this.fpSpreadSearchResult.Sheets[0].RowCount = this.accounts.Rows.Count;
-                            DataRow[] rowArray3 = null;
+                            DataRow[] accountRows = null;
                             // In account mode, columns 1 to 3 sort by manager, client and account,
                             // and any other column sorts by snapshot date.
                             if (col == 1)
                             {
-                                rowArray3 = this.accounts.Select("", "GroupName " + this.direction);
+                                accountRows = this.accounts.Select("", "GroupName " + this.direction);
                             }
                             else if (col == 2)
                             {
-                                rowArray3 = this.accounts.Select("", "SubGroupName " + this.direction);
+                                accountRows = this.accounts.Select("", "SubGroupName " + this.direction);
                             }
                             else if (col == 3)
                             {
-                                rowArray3 = this.accounts.Select("", "PortfolioCode " + this.direction);
+                                accountRows = this.accounts.Select("", "PortfolioCode " + this.direction);
                             }
                             else
                             {
-                                rowArray3 = this.accounts.Select("", "DateOfSnapShot " + this.direction);
+                                accountRows = this.accounts.Select("", "DateOfSnapShot " + this.direction);
                             }
-                            for (num = 0; num < rowArray3.Length; num++)
+                            for (count = 0; count < accountRows.Length; count++)
                             {
-                                builder.AppendFormat("{0}\t{1}\t{2}\t{3}\t{4}\r\n", new object[] { "", (string)rowArray3[num]["GroupName"], (string)rowArray3[num]["SubGroupName"], (string)rowArray3[num]["PortfolioCode"], (string)rowArray3[num]["DateOfSnapShot"] });
+                                sb.AppendFormat("{0}\t{1}\t{2}\t{3}\t{4}\r\n", new object[] { "", (string)accountRows[count]["GroupName"], (string)accountRows[count]["SubGroupName"], (string)accountRows[count]["PortfolioCode"], (string)accountRows[count]["DateOfSnapShot"] });
                             }
                         }
-                        for (num = 0; num < this.fpSpreadSearchResult.Sheets[0].Columns.Count; num++)
+                        for (count = 0; count < this.fpSpreadSearchResult.Sheets[0].Columns.Count; count++)
                         {
-                            this.fpSpreadSearchResult.Sheets[0].Columns[num].Visible = true;
+                            this.fpSpreadSearchResult.Sheets[0].Columns[count].Visible = true;
                         }
                         break;
                 }
-                if (builder.Length > 0)
+                if (sb.Length > 0)
                 {
-                    this.fpSpreadSearchResult.Sheets[0].SetClipValue(0, -1, this.fpSpreadSearchResult.Sheets[0].RowCount, 5, builder.ToString());
-                    System.Drawing.Color aliceBlue = System.Drawing.Color.AliceBlue;
-                    System.Drawing.Color c = System.Drawing.Color.AliceBlue;
-                    System.Drawing.Color color3 = System.Drawing.Color.FromArgb(0xe0, 0xe9, 0xf3);
-                    for (num = 0; num < this.fpSpreadSearchResult.Sheets[0].RowCount; num++)
+                    this.fpSpreadSearchResult.Sheets[0].SetClipValue(0, -1, this.fpSpreadSearchResult.Sheets[0].RowCount, 5, sb.ToString());
+                    System.Drawing.Color currentColor = System.Drawing.Color.AliceBlue;
+                    System.Drawing.Color firstColor = System.Drawing.Color.AliceBlue;
+                    System.Drawing.Color secondColor = System.Drawing.Color.FromArgb(0xe0, 0xe9, 0xf3);
+                    for (count = 0; count < this.fpSpreadSearchResult.Sheets[0].RowCount; count++)
                     {
-                        this.fpSpreadSearchResult.Sheets[0].Rows[num].BackColor = aliceBlue;
-                        this.fpSpreadSearchResult.Sheets[0].Rows[num].ForeColor = System.Drawing.Color.Black;
-                        if (aliceBlue.Equals(c))
+                        this.fpSpreadSearchResult.Sheets[0].Rows[count].BackColor = currentColor;
+                        this.fpSpreadSearchResult.Sheets[0].Rows[count].ForeColor = System.Drawing.Color.Black;
+                        if (currentColor.Equals(firstColor))
                         {
-                            aliceBlue = color3;
+                            currentColor = secondColor;
                         }
                         else
                         {
-                            aliceBlue = c;
+                            currentColor = firstColor;
                         }
                     }
                 }
