@@ -1095,8 +1095,8 @@ namespace DorteRo.BaseControls
     /// </summary>
     public override void CopyToClipBoard()
     {
-      IntPtr draw = this.webBrowser1.Handle;
-      CommonFunctions.CopyToClipboard(draw, webBrowser1.Width, webBrowser1.Height, true);
+      IntPtr handle = this.webBrowser1.Handle;
+      CommonFunctions.CopyToClipboard(handle, webBrowser1.Width, webBrowser1.Height, true);
     }
 
     /// <summary>
@@ -1104,11 +1104,11 @@ namespace DorteRo.BaseControls
     /// </summary>
     public override void CopyToClipBoard(bool topLeft, bool topRight, bool bottomLeft, bool bottomRight)
     {
-      IntPtr draw = IntPtr.Zero;
+      IntPtr handle = IntPtr.Zero;
       if (topLeft)
       {
-        draw = this.webBrowser1.Handle;
-        CommonFunctions.CopyToClipboard(draw, webBrowser1.Width, webBrowser1.Height, true);
+        handle = this.webBrowser1.Handle;
+        CommonFunctions.CopyToClipboard(handle, webBrowser1.Width, webBrowser1.Height, true);
       }
 
     }
@@ -1351,15 +1351,15 @@ namespace DorteRo.BaseControls
 
         Stream stream = response.GetResponseStream();
         // chunked data
-        string sss = null;
+        string chunk = null;
         int len;
         do
         {
           len = stream.Read(buffer, 0, BufferSize);
           if (len != 0)
           {
-            sss = System.Text.Encoding.ASCII.GetString(buffer, 0, len);
-            sb.Append(sss);
+            chunk = System.Text.Encoding.ASCII.GetString(buffer, 0, len);
+            sb.Append(chunk);
           }
         }
         while (len > 0);
