@@ -2347,9 +2347,9 @@ namespace DorteRo.BaseControls
                             stringCollection.Add(string.Format("<Context><Key>{0}</Key><Value>{1}</Value></Context>", keyValuePair.Key, keyValuePair.Value.AsString()));
                         }
                     }
-                    for (int num = 0; num < stringCollection.Count; num++)
+                    for (int i = 0; i < stringCollection.Count; i++)
                     {
-                        stringBuilder.Append(stringCollection[num]);
+                        stringBuilder.Append(stringCollection[i]);
                     }
                     stringBuilder.Append("</rootContext>");
                     genericFormatter = new GenericBinaryFormatter();
@@ -2375,9 +2375,9 @@ namespace DorteRo.BaseControls
                             stringCollection2.Add(string.Format("<Action><Key>{0}</Key><Value>{1}</Value></Action>", keyValuePair2.Key, keyValuePair2.Value.AsString()));
                         }
                     }
-                    for (int num2 = 0; num2 < stringCollection2.Count; num2++)
+                    for (int i = 0; i < stringCollection2.Count; i++)
                     {
-                        stringBuilder2.Append(stringCollection2[num2]);
+                        stringBuilder2.Append(stringCollection2[i]);
                     }
                     stringBuilder2.Append("</rootAction>");
                     // A line drawn relative to a benchmark keeps the benchmark's action and context under the line's key.
