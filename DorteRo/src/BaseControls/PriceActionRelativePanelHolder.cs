@@ -450,21 +450,21 @@ namespace DorteRo.BaseControls
                 // parameters.
                 StringBuilder wndInitStr = new StringBuilder(0x100);
                 this.ToolbarsManager.Visible = true;
-                int num = 1;
+                int readOnly = 1;
                 // "NONE" sends no comparison. "TKR" sends the compare ticker prefixed with "~".
                 // Any other code is sent as-is, e.g.
                 // "SelSetting;S;Ticker;AAA;ReadOnly;1;Compare;~BBB;View;REL;".
                 if (context.compareCode == "NONE")
                 {
-                    builder.AppendFormat("SelSetting;{0};Ticker;{1};ReadOnly;{2};", action.internalParameter, this.ticker, num);
+                    builder.AppendFormat("SelSetting;{0};Ticker;{1};ReadOnly;{2};", action.internalParameter, this.ticker, readOnly);
                 }
                 else if (context.compareCode == "TKR")
                 {
-                    builder.AppendFormat("SelSetting;{0};Ticker;{1};ReadOnly;{2};Compare;~{3};", new object[] { action.internalParameter, this.ticker, num, context.compareTicker });
+                    builder.AppendFormat("SelSetting;{0};Ticker;{1};ReadOnly;{2};Compare;~{3};", new object[] { action.internalParameter, this.ticker, readOnly, context.compareTicker });
                 }
                 else 
                 {
-                    builder.AppendFormat("SelSetting;{0};Ticker;{1};ReadOnly;{2};Compare;{3};", new object[] { action.internalParameter, this.ticker, num, context.compareCode });
+                    builder.AppendFormat("SelSetting;{0};Ticker;{1};ReadOnly;{2};Compare;{3};", new object[] { action.internalParameter, this.ticker, readOnly, context.compareCode });
                 }
                 builder.AppendFormat("View;{0};", this.viewCode);
                 // Reading Handle makes sure panel1's window exists before it is given to the
