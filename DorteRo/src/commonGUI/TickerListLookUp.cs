@@ -94,10 +94,10 @@ namespace DorteRo.commonGUI
 			// earlier value, which starts as null.
 			if( ultraGridFull.Selected.Rows.Count > 0 ) 
 			{
-				UltraGridRow currrr = null;
-				currrr=ultraGridFull.Selected.Rows[0];
+				UltraGridRow row = null;
+				row=ultraGridFull.Selected.Rows[0];
 				// Cells[0] is the Ticker column of SearchTickerList.
-				tickerToSet = currrr.Cells[0].Text;
+				tickerToSet = row.Cells[0].Text;
 			}
 		}
 
