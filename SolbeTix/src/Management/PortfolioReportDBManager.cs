@@ -339,7 +339,7 @@ namespace SolbeTix.Management
             SQLiteConnectionStringBuilder sqlConStr = null;
             try
             {
-                DateTime time1 = DateTime.Now;
+                DateTime start = DateTime.Now;
                 if (withBackup)
                 {
                     CommonFunctions.MakeDataBaseBackup(path, dbName);
@@ -380,9 +380,9 @@ namespace SolbeTix.Management
                 }
 
 
-                DateTime time2 = DateTime.Now;
-                TimeSpan time3 = (TimeSpan)(time2 - time1);
-                CommonFunctions.TraceReport(false, false, false, ((time3.TotalMilliseconds / 1000)).ToString("0.00"), "VACUUM " + FinalMessage);
+                DateTime finish = DateTime.Now;
+                TimeSpan ts = (TimeSpan)(finish - start);
+                CommonFunctions.TraceReport(false, false, false, ((ts.TotalMilliseconds / 1000)).ToString("0.00"), "VACUUM " + FinalMessage);
             }
             catch (System.Exception e)
             {
@@ -520,8 +520,8 @@ namespace SolbeTix.Management
         /// </summary>
         public void DoLoad(String path, DataSet dataSet, String type)
         {
-            int zchek = 0;
-            DateTime time1 = DateTime.Now;
+            int result = 0;
+            DateTime start = DateTime.Now;
             SQLiteConnectionStringBuilder sqlConStr = new SQLiteConnectionStringBuilder();
             sqlConStr.DataSource = path + dbName;
             SQLiteDataAdapter Adapter = null;
@@ -556,7 +556,7 @@ namespace SolbeTix.Management
                     // and rebuilt empty, and any reports in it are lost.
                     if (!File.Exists(path + dbName) || forceNewDB || CommonFunctions.forceGlobalDBRecet)
                     {
-                        zchek = this.CreateEmptyDB(zchek, sqLiteCon);
+                        result = this.CreateEmptyDB(result, sqLiteCon);
                     }
 
 
@@ -595,9 +595,9 @@ namespace SolbeTix.Management
             }
             finally
             {
-                DateTime time2 = DateTime.Now;
-                TimeSpan time3 = time2 - time1;
-                CommonFunctions.TraceReport(false, false, false, ((time3.TotalMilliseconds / 1000)).ToString("0.00"), "Do Load Reports Database" + dataSet.DataSetName);
+                DateTime finish = DateTime.Now;
+                TimeSpan ts = finish - start;
+                CommonFunctions.TraceReport(false, false, false, ((ts.TotalMilliseconds / 1000)).ToString("0.00"), "Do Load Reports Database" + dataSet.DataSetName);
             }
         }
 
@@ -656,7 +656,7 @@ namespace SolbeTix.Management
             dbWasUpgradeToNewState = false;
             try
             {
-                DateTime time1 = DateTime.Now;
+                DateTime start = DateTime.Now;
                 SQLiteConnectionStringBuilder sqlConStr = new SQLiteConnectionStringBuilder();
                 sqlConStr.DataSource = path + dbName;
 
@@ -682,9 +682,9 @@ namespace SolbeTix.Management
                     }
                 }
 
-                DateTime time2 = DateTime.Now;
-                TimeSpan time3 = (TimeSpan)(time2 - time1);
-                CommonFunctions.TraceReport(false, false, false, ((time3.TotalMilliseconds / 1000)).ToString("0.00"), "Do Upgrade Reports Database");
+                DateTime finish = DateTime.Now;
+                TimeSpan ts = (TimeSpan)(finish - start);
+                CommonFunctions.TraceReport(false, false, false, ((ts.TotalMilliseconds / 1000)).ToString("0.00"), "Do Upgrade Reports Database");
                 result = true;
             }
             catch (System.Exception e)
