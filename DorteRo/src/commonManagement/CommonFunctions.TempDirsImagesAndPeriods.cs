@@ -404,20 +404,20 @@ namespace DorteRo.commonManagement
         }
         public static Bitmap GetImageFromHandle(IntPtr handle, ZBaseWrapper.SIZE size)
         {
-            IntPtr hdcDest;
+            IntPtr intPtrImage;
             IntPtr windowDC = PlatformInvokeUSER32.GetDC(handle);
-            IntPtr hdcSrc = PlatformInvokeGDI32.CreateCompatibleDC(windowDC);
-            hdcDest = PlatformInvokeGDI32.CreateCompatibleBitmap(windowDC, size.cx, size.cy);
-            if (hdcDest != IntPtr.Zero)
+            IntPtr hdcMem = PlatformInvokeGDI32.CreateCompatibleDC(windowDC);
+            intPtrImage = PlatformInvokeGDI32.CreateCompatibleBitmap(windowDC, size.cx, size.cy);
+            if (intPtrImage != IntPtr.Zero)
             {
-                IntPtr hOld = PlatformInvokeGDI32.SelectObject(hdcSrc, hdcDest);
-                PlatformInvokeGDI32.BitBlt(hdcSrc, 0, 0
-                    , size.cx, size.cy, windowDC, 0, 0, 0x00CC0020);
+                IntPtr hOld = PlatformInvokeGDI32.SelectObject(hdcMem, intPtrImage);
+                PlatformInvokeGDI32.BitBlt(hdcMem, 0, 0
+                    , size.cx, size.cy, windowDC, 0, 0, (int)TernaryRasterOperations.SRCCOPY);
                 PlatformInvokeGDI32.SelectObject(windowDC, hOld);
-                PlatformInvokeGDI32.DeleteDC(hdcSrc);
+                PlatformInvokeGDI32.DeleteDC(hdcMem);
                 PlatformInvokeUSER32.ReleaseDC(handle, windowDC);
-                Bitmap bmap = Bitmap.FromHbitmap(hdcDest);
-                PlatformInvokeGDI32.DeleteObject(hdcDest);
+                Bitmap bmap = Bitmap.FromHbitmap(intPtrImage);
+                PlatformInvokeGDI32.DeleteObject(intPtrImage);
                 return bmap;
             }
             else
