@@ -758,7 +758,7 @@ namespace SolbeTix.Management
             bool result = false;
             try
             {
-                DateTime time1 = DateTime.Now;
+                DateTime start = DateTime.Now;
                 CommonFunctions.MakeDataBaseBackup(path, dbName);
                 SQLiteConnectionStringBuilder sqlConStr = new SQLiteConnectionStringBuilder();
                 sqlConStr.DataSource = path + dbName;
@@ -805,9 +805,9 @@ namespace SolbeTix.Management
                     }
                 }
 
-                DateTime time2 = DateTime.Now;
-                TimeSpan time3 = (TimeSpan)(time2 - time1);
-                CommonFunctions.TraceReport(false, false, false, ((time3.TotalMilliseconds / 1000)).ToString("0.00"), "Save Reports Database");
+                DateTime finish = DateTime.Now;
+                TimeSpan ts = (TimeSpan)(finish - start);
+                CommonFunctions.TraceReport(false, false, false, ((ts.TotalMilliseconds / 1000)).ToString("0.00"), "Save Reports Database");
                 result = true;
             }
             catch (System.Exception e)
