@@ -381,7 +381,7 @@ namespace SolbeTix.Management
 
 
                 DateTime finish = DateTime.Now;
-                TimeSpan ts = (TimeSpan)(finish - start);
+                TimeSpan ts = finish - start;
                 CommonFunctions.TraceReport(false, false, false, ((ts.TotalMilliseconds / 1000)).ToString("0.00"), "VACUUM " + FinalMessage);
             }
             catch (System.Exception e)
@@ -683,7 +683,7 @@ namespace SolbeTix.Management
                 }
 
                 DateTime finish = DateTime.Now;
-                TimeSpan ts = (TimeSpan)(finish - start);
+                TimeSpan ts = finish - start;
                 CommonFunctions.TraceReport(false, false, false, ((ts.TotalMilliseconds / 1000)).ToString("0.00"), "Do Upgrade Reports Database");
                 result = true;
             }
@@ -806,7 +806,7 @@ namespace SolbeTix.Management
                 }
 
                 DateTime finish = DateTime.Now;
-                TimeSpan ts = (TimeSpan)(finish - start);
+                TimeSpan ts = finish - start;
                 CommonFunctions.TraceReport(false, false, false, ((ts.TotalMilliseconds / 1000)).ToString("0.00"), "Save Reports Database");
                 result = true;
             }
