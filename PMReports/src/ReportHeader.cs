@@ -257,18 +257,18 @@ namespace PMReports
                     bool bCenter;
                     bool bRight;
                     bool bLeft;
-                    bool bEnable;
-                    bool bNotDefault;
-                    bool bStyleInside;
-                    bool bStyleOutside;
+                    bool bNone;
+                    bool bBL;
+                    bool bBC;
+                    bool bBR;
 
                     bool bCenter2;
                     bool bRight2;
                     bool bLeft2;
-                    bool bEnable2;
-                    bool bNotDefault2;
-                    bool bStyleInside2;
-                    bool bStyleOutside2;
+                    bool bNone2;
+                    bool bBL2;
+                    bool bBC2;
+                    bool bBR2;
 
                     // The not-placed markers -1 and -2 never equal 0, 2 or 4, so the column tests
                     // below see only logos that were actually placed.
@@ -277,7 +277,7 @@ namespace PMReports
 
                     string sLogo2File = "";
 
-                    if(SettingsDlg.GetReportLogo(root, "Logo1", out m_LogoFile, out bEnable, out bLeft, out bCenter, out bRight, out bNotDefault, out bStyleInside, out bStyleOutside) &&
+                    if(SettingsDlg.GetReportLogo(root, "Logo1", out m_LogoFile, out bNone, out bLeft, out bCenter, out bRight, out bBL, out bBC, out bBR) &&
                         m_LogoFile != "" && (bCenter|bRight|bLeft))
                     {
                         if(SettingsDlg.CheckReplaceLogo(ref m_LogoFile))
@@ -316,7 +316,7 @@ namespace PMReports
                             System.Windows.Forms.MessageBox.Show("Cannot find logo file: " + m_LogoFile, "Run Report", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
 
-                    if(SettingsDlg.GetReportLogo(root, "Logo2", out sLogo2File, out bEnable2, out bLeft2, out bCenter2, out bRight2, out bNotDefault2, out bStyleInside2, out bStyleOutside2) &&
+                    if(SettingsDlg.GetReportLogo(root, "Logo2", out sLogo2File, out bNone2, out bLeft2, out bCenter2, out bRight2, out bBL2, out bBC2, out bBR2) &&
                         sLogo2File != "" && (bCenter2 | bRight2 | bLeft2))
                     {
                         if(SettingsDlg.CheckReplaceLogo(ref sLogo2File))

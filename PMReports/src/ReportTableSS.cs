@@ -2596,10 +2596,10 @@ namespace PMReports {
 
 				SettingsDlg.GetFooter(root, out m_IncludeDeclamer, out m_IncludeSecTypeCodes, out m_IncludeDate, out m_IncludeTime, out m_ReportFooter, out m_ReportFooterFont, out m_ReportFooterColor);
 
-				bool b1, b2, b3, b4, b5, b6, b7;
+				bool bNone, bTL, bTC, bTR, bBL, bBC, bBR;
 
 				// A missing logo file shows a message but does not fail the call.
-				if(SettingsDlg.GetReportLogo(root, "Logo1", out sDescr, out b1, out b2, out b3, out b4, out b5, out b6, out b7) && (b5 || b6 || b7) && sDescr != "") {
+				if(SettingsDlg.GetReportLogo(root, "Logo1", out sDescr, out bNone, out bTL, out bTC, out bTR, out bBL, out bBC, out bBR) && (bBL || bBC || bBR) && sDescr != "") {
 					if(!SettingsDlg.CheckReplaceLogo(ref sDescr)) {
 						MessageBox.Show("Cannot find logo file: " + sDescr, "Run Report", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
 					} else {
@@ -2608,7 +2608,7 @@ namespace PMReports {
 
 				}
 
-				if(SettingsDlg.GetReportLogo(root, "Logo2", out sDescr, out b1, out b2, out b3, out b4, out b5, out b6, out b7) && (b2 || b3 || b4) && sDescr != "") {
+				if(SettingsDlg.GetReportLogo(root, "Logo2", out sDescr, out bNone, out bTL, out bTC, out bTR, out bBL, out bBC, out bBR) && (bTL || bTC || bTR) && sDescr != "") {
 					if(!SettingsDlg.CheckReplaceLogo(ref sDescr)) {
 						MessageBox.Show("Cannot find logo file: " + sDescr, "Run Report", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
 					} else {
