@@ -123,8 +123,8 @@ namespace DorteRo.commonGUI
         private void AddGroup(DataSet set, string groupName, string directionASC,
             ref Color currentColor, ref Color color1, ref Color color2, bool noDelete)
         {
-            Color color22 = Color.LightSteelBlue;
-            Color color33 = Color.FromArgb(210, 217, 240);
+            Color colorGroup = Color.LightSteelBlue;
+            Color colorSubGroup = Color.FromArgb(210, 217, 240);
 
             int i = 0;
             int j = 0;
@@ -138,7 +138,7 @@ namespace DorteRo.commonGUI
             string fileName = string.Empty;
 
             //
-            listOfChartBooks.PrepareSpreadRowForGroup(color22, groupName);
+            listOfChartBooks.PrepareSpreadRowForGroup(colorGroup, groupName);
 
             //
             DataRow[] rowSubGroup = set.Tables["SubGroup"].Select("", "SubGroupName " + directionASC);
@@ -155,7 +155,7 @@ namespace DorteRo.commonGUI
                     subGounpTitle = (string)(rowSubGroup[i]["SubGroupName"]);
 
                     //
-                    listOfChartBooks.PrepareSpreadRowForSubGroup(color33, subGounpTitle, groupName, indexSubGrp, noDelete);
+                    listOfChartBooks.PrepareSpreadRowForSubGroup(colorSubGroup, subGounpTitle, groupName, indexSubGrp, noDelete);
 
                     //
                     rowsBond = set.Tables["ListOfChartBooks"].Select(string.Format(

@@ -85,7 +85,7 @@ namespace SolbeTix.GUI
 				// state. That is why callers wrap this method in SaveState and RestoreState.
 				ListOfPortfolioReports.fpSpread1_Sheet1.RowCount = 0;
 
-				Color colorWhite = Color.Black;
+				Color color0 = Color.Black;
 				
 				Color colorBlue1 = Color.AliceBlue;
 				Color colorBlue2 = Color.AliceBlue;
@@ -116,8 +116,8 @@ namespace SolbeTix.GUI
 
 		private void AddGroup(DataSet set, string groupName, string directionASC, ref Color currentColor, ref Color color1, ref Color color2, bool noDelete)
 			{
-			Color colorBlue4 = Color.LightSteelBlue;
-			Color colorBlue5 = Color.FromArgb(210, 217, 240);
+			Color colorGroup = Color.LightSteelBlue;
+			Color colorSubGroup = Color.FromArgb(210, 217, 240);
 
 			int i = 0;
 			int j = 0;
@@ -152,11 +152,11 @@ namespace SolbeTix.GUI
 					// RestoreState then find nothing for it.
 					if(!groupPrepared)
 						{
-						ListOfPortfolioReports.PrepareSpreadRowForGroup(colorBlue4, groupName);
+						ListOfPortfolioReports.PrepareSpreadRowForGroup(colorGroup, groupName);
 						groupPrepared = true;
 						}
 
-					ListOfPortfolioReports.PrepareSpreadRowForSubGroup(colorBlue5, cName, groupName, cGuid, noDelete);
+					ListOfPortfolioReports.PrepareSpreadRowForSubGroup(colorSubGroup, cName, groupName, cGuid, noDelete);
 
 					for (j = 0; j < rows.Length; j++)
 						{
