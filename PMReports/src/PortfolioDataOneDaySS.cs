@@ -77,8 +77,8 @@ namespace PMReports
                     return false;
                 }
 
-                XmlNodeList nodeCustomDataPack = nodeAccountContext.SelectNodes("PortfolioDailySnapShot");
-                if (nodeCustomDataPack == null)
+                XmlNodeList nodePortfolioDailySnapShot = nodeAccountContext.SelectNodes("PortfolioDailySnapShot");
+                if (nodePortfolioDailySnapShot == null)
                 {
                     if (bBenchmark)
                         MessageBox.Show("Cannot find node PortfolioDailySnapShot for Benchmark in flile Portfolio/Report Description",
@@ -91,7 +91,7 @@ namespace PMReports
 
                 // The total from InputWeight is the unscaled sum; the percentage test below relies
                 // on it being read before any rescaling.
-                double dTotal = InputWeight(nodeCustomDataPack); //should be after data from portfolio
+                double dTotal = InputWeight(nodePortfolioDailySnapShot); //should be after data from portfolio
 
                 // Without a security code level, every ticker is given the AdvAdvent security type
                 // so later sec-type grouping still has a code.
