@@ -134,26 +134,26 @@ namespace DorteRo.PriceActions.Technical
 		private void SetNewsPoints()
 		{
 			// Rows are sorted oldest first so that runs of the same Event are consecutive.
-			DataRow[] array = CompanyNews.Select(" Date > '1/1/00' ", "Date ASC");
-			int num = -1;
-			int num2 = -1;
-			double num3 = 0.0;
+			DataRow[] events = CompanyNews.Select(" Date > '1/1/00' ", "Date ASC");
+			int eventNumber = -1;
+			int lastEventNumber = -1;
+			double yValue = 0.0;
 			points1.VertAxis = VerticalAxis.Right;
-			num3 = topChart.Chart.Axes.Right.MaxYValue;
-			for (int i = 0; i < array.Length; i++)
+			yValue = topChart.Chart.Axes.Right.MaxYValue;
+			for (int i = 0; i < events.Length; i++)
 			{
 				// Only the first row of each run of equal Event values is considered. If that row
 				// falls outside the visible range, the rest of the run gets no marker either.
-				num = (int)array[i]["Event"];
-				if (num2 != num)
+				eventNumber = (int)events[i]["Event"];
+				if (lastEventNumber != eventNumber)
 				{
-					num2 = num;
-					if (DateTime.Compare((DateTime)array[i]["Date"], Utils.DateTime(topChart.Axes.Bottom.MaxXValue)) <= 0 && DateTime.Compare((DateTime)array[i]["Date"], Utils.DateTime(topChart.Axes.Bottom.MinXValue)) >= 0)
+					lastEventNumber = eventNumber;
+					if (DateTime.Compare((DateTime)events[i]["Date"], Utils.DateTime(topChart.Axes.Bottom.MaxXValue)) <= 0 && DateTime.Compare((DateTime)events[i]["Date"], Utils.DateTime(topChart.Axes.Bottom.MinXValue)) >= 0)
 					{
 						// Markers sit 1% above the right axis maximum, so they stay above the
 						// price line. For example, a maximum of 200 puts them at 202.
-						points1.Add((DateTime)array[i]["Date"], num3 * 1.01);
-						displayedEvents.Add((DateTime)array[i]["Date"], num);
+						points1.Add((DateTime)events[i]["Date"], yValue * 1.01);
+						displayedEvents.Add((DateTime)events[i]["Date"], eventNumber);
 					}
 				}
 			}
@@ -187,13 +187,13 @@ namespace DorteRo.PriceActions.Technical
 					// first row earlier than that start ends the search for that period, and its
 					// flag stops further updates. The loop stops once all three periods are
 					// resolved.
-					int num = 0;
-					int num2 = 0;
-					int num3 = 0;
-					bool flag = false;
-					bool flag2 = false;
-					bool flag3 = false;
-					DateTime today = DateTime.Today;
+					int mtd = 0;
+					int qtd = 0;
+					int ytd = 0;
+					bool flagMTD = false;
+					bool flagQTD = false;
+					bool flagYTD = false;
+					DateTime tempDate = DateTime.Today;
 					for (int i = 0; i < responseByKey.Length; i++)
 					{
 						if (!CommonFunctions.ValidateDate((string)responseByKey[i]["value"]))
@@ -201,21 +201,21 @@ namespace DorteRo.PriceActions.Technical
 							// Rows with invalid dates are skipped and never end a period.
 							continue;
 						}
-						if (!flag)
+						if (!flagMTD)
 						{
-							today = Convert.ToDateTime(responseByKey[i]["value"]);
-							if (DateTime.Compare(today, minTimeMTD) >= 0)
+							tempDate = Convert.ToDateTime(responseByKey[i]["value"]);
+							if (DateTime.Compare(tempDate, minTimeMTD) >= 0)
 							{
-								num++;
+								mtd++;
 							}
 							else
 							{
 								// If some rows fell inside the period, the start becomes this
 								// first earlier row, which is the last date before the period
 								// began.
-								if (num > 0)
+								if (mtd > 0)
 								{
-									minTimeMTD = today;
+									minTimeMTD = tempDate;
 								}
 								else
 								{
@@ -223,62 +223,62 @@ namespace DorteRo.PriceActions.Technical
 									// working day of the month before this row's month. For
 									// example, a row in month 6 gives the last working day of
 									// month 5.
-									today = today.AddMonths(-1);
-									today = new DateTime(today.Year, today.Month, DateTime.DaysInMonth(today.Year, today.Month));
-									today = MoveToLastWorkMonthDay(today);
-									minTimeMTD = today;
+									tempDate = tempDate.AddMonths(-1);
+									tempDate = new DateTime(tempDate.Year, tempDate.Month, DateTime.DaysInMonth(tempDate.Year, tempDate.Month));
+									tempDate = MoveToLastWorkMonthDay(tempDate);
+									minTimeMTD = tempDate;
 								}
-								flag = true;
+								flagMTD = true;
 							}
 						}
-						if (!flag2)
+						if (!flagQTD)
 						{
-							today = Convert.ToDateTime(responseByKey[i]["value"]);
-							if (DateTime.Compare(today, minTimeQTD) >= 0)
+							tempDate = Convert.ToDateTime(responseByKey[i]["value"]);
+							if (DateTime.Compare(tempDate, minTimeQTD) >= 0)
 							{
-								num2++;
+								qtd++;
 							}
 							else
 							{
-								if (num2 > 0)
+								if (qtd > 0)
 								{
-									minTimeQTD = today;
+									minTimeQTD = tempDate;
 								}
 								else
 								{
-									today = today.AddMonths(-3);
-									today = new DateTime(today.Year, today.Month, DateTime.DaysInMonth(today.Year, today.Month));
-									today = MoveToLastWorkMonthDay(today);
-									minTimeQTD = today;
+									tempDate = tempDate.AddMonths(-3);
+									tempDate = new DateTime(tempDate.Year, tempDate.Month, DateTime.DaysInMonth(tempDate.Year, tempDate.Month));
+									tempDate = MoveToLastWorkMonthDay(tempDate);
+									minTimeQTD = tempDate;
 								}
-								flag2 = true;
+								flagQTD = true;
 							}
 						}
-						if (flag3)
+						if (flagYTD)
 						{
 							continue;
 						}
-						today = Convert.ToDateTime(responseByKey[i]["value"]);
-						if (DateTime.Compare(today, minTimeYTD) >= 0)
+						tempDate = Convert.ToDateTime(responseByKey[i]["value"]);
+						if (DateTime.Compare(tempDate, minTimeYTD) >= 0)
 						{
-							num3++;
+							ytd++;
 						}
 						else
 						{
-							if (num3 > 0)
+							if (ytd > 0)
 							{
-								minTimeYTD = today;
+								minTimeYTD = tempDate;
 							}
 							else
 							{
-								today = today.AddYears(-1);
-								today = new DateTime(today.Year, today.Month, DateTime.DaysInMonth(today.Year, today.Month));
-								today = MoveToLastWorkMonthDay(today);
-								minTimeYTD = today;
+								tempDate = tempDate.AddYears(-1);
+								tempDate = new DateTime(tempDate.Year, tempDate.Month, DateTime.DaysInMonth(tempDate.Year, tempDate.Month));
+								tempDate = MoveToLastWorkMonthDay(tempDate);
+								minTimeYTD = tempDate;
 							}
-							flag3 = true;
+							flagYTD = true;
 						}
-						if (flag && flag2 && flag3)
+						if (flagMTD && flagQTD && flagYTD)
 						{
 							break;
 						}
