@@ -89,17 +89,17 @@ namespace DorteRo.PriceActions.Technical
 				// intraday line ends at the last loaded point.
 				if (TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time")).Hour < 16)
 				{
-					DataRow[] responseByKey2 = null;
-					DataRow[] responseByKey3 = null;
-					responseByKey3 = requestIntradayManager.GetResponseByKey("DBQUOTEPRICE", "Price", null, "tkrFakeCell", "V");
-					responseByKey2 = requestIntradayManager.GetResponseByKey("DBQUOTEPRICE", "Time", null, "tkrFakeCell", "V");
-					if (responseByKey3 != null && responseByKey3.Length != 0 && responseByKey2 != null && responseByKey2.Length != 0 && CommonFunctions.ValidateDate((string)responseByKey2[0]["value"]) && CommonFunctions.ValidateValue((string)responseByKey3[0]["value"]))
+					DataRow[] drTime = null;
+					DataRow[] drPrice = null;
+					drPrice = requestIntradayManager.GetResponseByKey("DBQUOTEPRICE", "Price", null, "tkrFakeCell", "V");
+					drTime = requestIntradayManager.GetResponseByKey("DBQUOTEPRICE", "Time", null, "tkrFakeCell", "V");
+					if (drPrice != null && drPrice.Length != 0 && drTime != null && drTime.Length != 0 && CommonFunctions.ValidateDate((string)drTime[0]["value"]) && CommonFunctions.ValidateValue((string)drPrice[0]["value"]))
 					{
-						double num = Convert.ToDouble((string)responseByKey3[0]["value"]);
-						if (!double.IsNaN(num) && !double.IsInfinity(num) && num >= 0.01)
+						double price = Convert.ToDouble((string)drPrice[0]["value"]);
+						if (!double.IsNaN(price) && !double.IsInfinity(price) && price >= 0.01)
 						{
-							DateTime dt = Convert.ToDateTime((string)responseByKey2[0]["value"]);
-							line5.Add(dt, num);
+							DateTime dt = Convert.ToDateTime((string)drTime[0]["value"]);
+							line5.Add(dt, price);
 						}
 					}
 				}
@@ -392,44 +392,44 @@ namespace DorteRo.PriceActions.Technical
 
 		private void InitTitles()
 		{
-			string text = CommonFunctions.GetTickerName(context.ticker);
+			string tickerName = CommonFunctions.GetTickerName(context.ticker);
 			// "(ticker)" is appended only when the display name does not already contain the
 			// ticker, which avoids showing it twice.
-			if (!text.Contains(context.ticker))
+			if (!tickerName.Contains(context.ticker))
 			{
-				text = $"{CommonFunctions.GetTickerName(context.ticker)} ({context.ticker})";
+				tickerName = $"{CommonFunctions.GetTickerName(context.ticker)} ({context.ticker})";
 			}
-			string text2 = CommonFunctions.GetTickerName(context.compareTicker);
-			if (!text2.Contains(context.compareTicker))
+			string compareName = CommonFunctions.GetTickerName(context.compareTicker);
+			if (!compareName.Contains(context.compareTicker))
 			{
-				text2 = $"{CommonFunctions.GetTickerName(context.compareTicker)} ({context.compareTicker})";
+				compareName = $"{CommonFunctions.GetTickerName(context.compareTicker)} ({context.compareTicker})";
 			}
-			string text3 = null;
+			string benchmarkName = null;
 			if (frequency == KeyStatsCommonRequest.Frequency.intraDay)
 			{
 				Utils.DateTime(line5.XValues.Maximum);
-				topChart.Header.Lines[0] = text + " - Intraday Price";
+				topChart.Header.Lines[0] = tickerName + " - Intraday Price";
 				topChart.Header.Lines[1] = "";
 			}
 			else
 			{
-				string text4 = action.initStateKey;
-				if (text4 == "PricePerformance")
+				string keyId = action.initStateKey;
+				if (keyId == "PricePerformance")
 				{
-					string text5 = "";
+					string titleSuffix = "";
 					if (showSalesSurp)
 					{
-						text5 = " and Sales Surprise";
+						titleSuffix = " and Sales Surprise";
 					}
 					else if (showEpsSurp)
 					{
-						text5 = " and EPS Surprise";
+						titleSuffix = " and EPS Surprise";
 					}
 					else if (showInsider)
 					{
-						text5 = " and " + InsideTradesTitle;
+						titleSuffix = " and " + InsideTradesTitle;
 					}
-					string text6 = ((showPricePlusDividends && whoI != whoIam.partOfView) ? "Total Return Performance Since " : ((topState == stateOfTopChart.topDollar) ? "Price Return Performance Since " : "Price Since "));
+					string titlePrefix = ((showPricePlusDividends && whoI != whoIam.partOfView) ? "Total Return Performance Since " : ((topState == stateOfTopChart.topDollar) ? "Price Return Performance Since " : "Price Since "));
 					DateTime dateTime = baseDate;
 					// A positive axis minimum means the chart is zoomed, so the header date
 					// follows the visible start rather than baseDate.
@@ -437,7 +437,7 @@ namespace DorteRo.PriceActions.Technical
 					{
 						dateTime = Utils.DateTime(topChart.Axes.Bottom.MinXValue);
 					}
-					topChart.Header.Lines[0] = text6 + dateTime.ToString("MM/dd/yy") + text5;
+					topChart.Header.Lines[0] = titlePrefix + dateTime.ToString("MM/dd/yy") + titleSuffix;
 				}
 				else
 				{
@@ -464,19 +464,19 @@ namespace DorteRo.PriceActions.Technical
 				switch (compareCode)
 				{
 				case "XIND":
-					topChart.Header.Lines[1] = text + "   vs.  " + CommonFunctions.GetXIndustryName(this);
+					topChart.Header.Lines[1] = tickerName + "   vs.  " + CommonFunctions.GetXIndustryName(this);
 					line2.Title = CommonFunctions.GetXIndustryName(this);
 					break;
 				case "MIND":
-					topChart.Header.Lines[1] = text + "   vs.  " + CommonFunctions.GetMIndustryName(this);
+					topChart.Header.Lines[1] = tickerName + "   vs.  " + CommonFunctions.GetMIndustryName(this);
 					line2.Title = CommonFunctions.GetMIndustryName(this);
 					break;
 				case "SECT":
-					topChart.Header.Lines[1] = text + "   vs.  " + CommonFunctions.GetXSectorName(this);
+					topChart.Header.Lines[1] = tickerName + "   vs.  " + CommonFunctions.GetXSectorName(this);
 					line2.Title = CommonFunctions.GetXSectorName(this);
 					break;
 				case "GSECT":
-					topChart.Header.Lines[1] = text + "   vs.  " + CommonFunctions.GetGSectorName(this);
+					topChart.Header.Lines[1] = tickerName + "   vs.  " + CommonFunctions.GetGSectorName(this);
 					line2.Title = CommonFunctions.GetGSectorName(this);
 					break;
 				case "SP500":
@@ -487,7 +487,7 @@ namespace DorteRo.PriceActions.Technical
 					}
 					else
 					{
-						topChart.Header.Lines[1] = text + "   vs.  S&P 500";
+						topChart.Header.Lines[1] = tickerName + "   vs.  S&P 500";
 					}
 					line2.Title = "S&P 500 ETF Mkt (SP5M)";
 					break;
@@ -499,20 +499,20 @@ namespace DorteRo.PriceActions.Technical
 					}
 					else
 					{
-						topChart.Header.Lines[1] = text + "   vs.  S&P 500";
+						topChart.Header.Lines[1] = tickerName + "   vs.  S&P 500";
 					}
 					line2.Title = "S&P 500 (SP500)";
 					break;
 				case "PeerGroup":
-					topChart.Header.Lines[1] = text + "   vs.  Peer Group";
+					topChart.Header.Lines[1] = tickerName + "   vs.  Peer Group";
 					line2.Title = "Peer Group";
 					break;
 				case "MFTKR":
-					topChart.Header.Lines[1] = text + "   vs.  " + context.compareMFTicker;
+					topChart.Header.Lines[1] = tickerName + "   vs.  " + context.compareMFTicker;
 					line2.Title = context.compareMFTicker;
 					break;
 				case "ETFTKR":
-					topChart.Header.Lines[1] = text + "   vs.  " + context.compareETFTicker;
+					topChart.Header.Lines[1] = tickerName + "   vs.  " + context.compareETFTicker;
 					line2.Title = context.compareETFTicker;
 					break;
 				case "NONE":
@@ -523,51 +523,51 @@ namespace DorteRo.PriceActions.Technical
 					}
 					else
 					{
-						topChart.Header.Lines[1] = text;
+						topChart.Header.Lines[1] = tickerName;
 					}
 					break;
 				case "ECONTKR":
-					text3 = requestManager.GetEconomicName(context.economicCompareTicker);
+					benchmarkName = requestManager.GetEconomicName(context.economicCompareTicker);
 					// Economic series names are cut to 30 characters to keep the header on one
 					// line.
-					if (text3.Length > 30)
+					if (benchmarkName.Length > 30)
 					{
-						text3 = text3.Substring(0, 30);
+						benchmarkName = benchmarkName.Substring(0, 30);
 					}
 					if (mainForm.navigationMode == MainForm.NavigationMode.Stocks)
 					{
-						topChart.Header.Lines[1] = text + "   vs.  " + text3;
+						topChart.Header.Lines[1] = tickerName + "   vs.  " + benchmarkName;
 					}
 					else if (mainForm.navigationMode == MainForm.NavigationMode.ETFTickers)
 					{
 						string etfName4 = CommonFunctions.GetEtfName(context.mainETFTicker);
-						topChart.Header.Lines[1] = etfName4 + " (" + context.mainETFTicker + ")   vs.  " + text3;
+						topChart.Header.Lines[1] = etfName4 + " (" + context.mainETFTicker + ")   vs.  " + benchmarkName;
 					}
-					line2.Title = text3;
+					line2.Title = benchmarkName;
 					break;
 				default:
 					if (requestManager.ItIsIndexesCode(context.compareCode))
 					{
-						text3 = requestManager.GetIndexName(context.compareCode);
+						benchmarkName = requestManager.GetIndexName(context.compareCode);
 						if (mainForm.navigationMode == MainForm.NavigationMode.ETFTickers)
 						{
 							string etfName5 = CommonFunctions.GetEtfName(context.mainETFTicker);
-							topChart.Header.Lines[1] = etfName5 + " (" + context.mainETFTicker + ")   vs.  " + text3;
+							topChart.Header.Lines[1] = etfName5 + " (" + context.mainETFTicker + ")   vs.  " + benchmarkName;
 						}
 						else
 						{
-							topChart.Header.Lines[1] = text + "   vs.  " + text3;
+							topChart.Header.Lines[1] = tickerName + "   vs.  " + benchmarkName;
 						}
-						line2.Title = text3;
+						line2.Title = benchmarkName;
 					}
 					else if (mainForm.navigationMode == MainForm.NavigationMode.Stocks || mainForm.navigationMode == MainForm.NavigationMode.Composites)
 					{
 						string fullCompositeNameByTicker = CommonFunctions.GetFullCompositeNameByTicker(context.ticker);
 						string fullCompositeNameByTicker2 = CommonFunctions.GetFullCompositeNameByTicker(context.compareTicker);
-						string text7 = ((fullCompositeNameByTicker.Length != 0) ? fullCompositeNameByTicker : text);
-						string text8 = ((fullCompositeNameByTicker2.Length != 0) ? fullCompositeNameByTicker2 : text2);
-						topChart.Header.Lines[1] = text7 + "   vs.  " + text8;
-						line2.Title = text2;
+						string tickerFullName = ((fullCompositeNameByTicker.Length != 0) ? fullCompositeNameByTicker : tickerName);
+						string compareFullName = ((fullCompositeNameByTicker2.Length != 0) ? fullCompositeNameByTicker2 : compareName);
+						topChart.Header.Lines[1] = tickerFullName + "   vs.  " + compareFullName;
+						line2.Title = compareName;
 					}
 					else if (mainForm.navigationMode == MainForm.NavigationMode.ETFTickers)
 					{
@@ -580,7 +580,7 @@ namespace DorteRo.PriceActions.Technical
 			// line3, line6 and line7 take the bare benchmark name before " % Growth" is appended
 			// to line2.
 			line6.Title = line2.Title;
-			line7.Title = text;
+			line7.Title = tickerName;
 			if (mainForm.navigationMode == MainForm.NavigationMode.ETFTickers)
 			{
 				line3.Title = context.mainETFTicker + " relative to " + line2.Title;
@@ -588,7 +588,7 @@ namespace DorteRo.PriceActions.Technical
 			}
 			else
 			{
-				line3.Title = text + " relative to " + line2.Title;
+				line3.Title = tickerName + " relative to " + line2.Title;
 			}
 			line2.Title = line2.Title + " % Growth";
 			if (mainForm.navigationMode == MainForm.NavigationMode.ETFTickers)
@@ -598,7 +598,7 @@ namespace DorteRo.PriceActions.Technical
 			}
 			else
 			{
-				line1.Title = text + " % Growth";
+				line1.Title = tickerName + " % Growth";
 			}
 			line4.Title = "Previous Close Price";
 			line5.Title = "Price";
