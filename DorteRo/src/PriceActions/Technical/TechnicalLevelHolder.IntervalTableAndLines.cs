@@ -178,24 +178,24 @@ namespace DorteRo.PriceActions.Technical
 			{
 				return;
 			}
-			double pNumber = cursorToolIntervalRight.XValue;
-			double pNumber2 = cursorToolIntervalLeft.XValue;
-			string date = null;
-			string date2 = null;
+			double cursorXValueRight = cursorToolIntervalRight.XValue;
+			double cursorXValueLeft = cursorToolIntervalLeft.XValue;
+			string leftDate = null;
+			string rightDate = null;
 			// The left cursor lookups pass excludeZero true and the right cursor lookups pass
 			// false, so the two ends of the interval are resolved differently.
-			int indexForChangeInterval = CommonFunctions.GetIndexForChangeInterval(pNumber2, reqDateClose, reqValueClose, true);
-			int indexForChangeInterval2 = CommonFunctions.GetIndexForChangeInterval(pNumber, reqDateClose, reqValueClose, false);
-			int indexForChangeInterval3 = CommonFunctions.GetIndexForChangeInterval(pNumber2, reqDateValueCloseSP500, reqValueCloseSP500, true);
-			int indexForChangeInterval4 = CommonFunctions.GetIndexForChangeInterval(pNumber, reqDateValueCloseSP500, reqValueCloseSP500, false);
+			int indLeftClose = CommonFunctions.GetIndexForChangeInterval(cursorXValueLeft, reqDateClose, reqValueClose, true);
+			int indRightClose = CommonFunctions.GetIndexForChangeInterval(cursorXValueRight, reqDateClose, reqValueClose, false);
+			int indSP500ClosePriceLeft = CommonFunctions.GetIndexForChangeInterval(cursorXValueLeft, reqDateValueCloseSP500, reqValueCloseSP500, true);
+			int indSP500ClosePriceRight = CommonFunctions.GetIndexForChangeInterval(cursorXValueRight, reqDateValueCloseSP500, reqValueCloseSP500, false);
 			fpSpreadDelta.SuspendLayout();
 			fpSpreadDelta.Sheets[0].Cells[0, 0].Value = titleForInterval;
 			// Each cell is filled only when its index lies inside its own array. A shorter array
 			// leaves that cell blank instead of throwing.
-			if (reqDateClose.Length != 0 && reqDateClose.Length > indexForChangeInterval)
+			if (reqDateClose.Length != 0 && reqDateClose.Length > indLeftClose)
 			{
-				date = (string)reqDateClose[indexForChangeInterval]["value"];
-				fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(date).ToString("MMM dd,yyyy");
+				leftDate = (string)reqDateClose[indLeftClose]["value"];
+				fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(leftDate).ToString("MMM dd,yyyy");
 			}
 			else
 			{
@@ -203,118 +203,118 @@ namespace DorteRo.PriceActions.Technical
 			}
 			// Volume is shown only for daily frequency. The stored value is multiplied by 100
 			// before display, so a stored 12345 shows as "1,234,500".
-			if (frequency == KeyStatsCommonRequest.Frequency.daily && reqVolumeValue.Length != 0 && reqVolumeValue.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqVolumeValue[indexForChangeInterval]["value"]))
+			if (frequency == KeyStatsCommonRequest.Frequency.daily && reqVolumeValue.Length != 0 && reqVolumeValue.Length > indLeftClose && CommonFunctions.ValidateValue((string)reqVolumeValue[indLeftClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[3, 1].Value = (Convert.ToDouble((string)reqVolumeValue[indexForChangeInterval]["value"]) * 100.0).ToString("#,###");
+				fpSpreadDelta.Sheets[0].Cells[3, 1].Value = (Convert.ToDouble((string)reqVolumeValue[indLeftClose]["value"]) * 100.0).ToString("#,###");
 			}
 			else
 			{
 				fpSpreadDelta.Sheets[0].Cells[3, 1].Value = string.Empty;
 			}
-			if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqPriceOpenValue[indexForChangeInterval]["value"]))
+			if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > indLeftClose && CommonFunctions.ValidateValue((string)reqPriceOpenValue[indLeftClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[3, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[indexForChangeInterval]["value"]).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[3, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[indLeftClose]["value"]).ToString("#.00");
 			}
 			else
 			{
 				fpSpreadDelta.Sheets[0].Cells[3, 2].Value = string.Empty;
 			}
-			if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqPriceHighValue[indexForChangeInterval]["value"]))
+			if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > indLeftClose && CommonFunctions.ValidateValue((string)reqPriceHighValue[indLeftClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[3, 3].Value = Convert.ToDouble((string)reqPriceHighValue[indexForChangeInterval]["value"]).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[3, 3].Value = Convert.ToDouble((string)reqPriceHighValue[indLeftClose]["value"]).ToString("#.00");
 			}
 			else
 			{
 				fpSpreadDelta.Sheets[0].Cells[3, 3].Value = string.Empty;
 			}
-			if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqPriceLowValue[indexForChangeInterval]["value"]))
+			if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > indLeftClose && CommonFunctions.ValidateValue((string)reqPriceLowValue[indLeftClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[3, 4].Value = Convert.ToDouble((string)reqPriceLowValue[indexForChangeInterval]["value"]).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[3, 4].Value = Convert.ToDouble((string)reqPriceLowValue[indLeftClose]["value"]).ToString("#.00");
 			}
 			else
 			{
 				fpSpreadDelta.Sheets[0].Cells[3, 4].Value = string.Empty;
 			}
-			if (reqValueClose.Length != 0 && reqValueClose.Length > indexForChangeInterval && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval]["value"]))
+			if (reqValueClose.Length != 0 && reqValueClose.Length > indLeftClose && CommonFunctions.ValidateValue((string)reqValueClose[indLeftClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[3, 5].Value = Convert.ToDouble((string)reqValueClose[indexForChangeInterval]["value"]).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[3, 5].Value = Convert.ToDouble((string)reqValueClose[indLeftClose]["value"]).ToString("#.00");
 			}
 			else
 			{
 				fpSpreadDelta.Sheets[0].Cells[3, 5].Value = string.Empty;
 			}
-			if (reqDateClose.Length != 0 && reqDateClose.Length > indexForChangeInterval2)
+			if (reqDateClose.Length != 0 && reqDateClose.Length > indRightClose)
 			{
-				date2 = (string)reqDateClose[indexForChangeInterval2]["value"];
-				fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(date2).ToString("MMM dd,yyyy");
+				rightDate = (string)reqDateClose[indRightClose]["value"];
+				fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(rightDate).ToString("MMM dd,yyyy");
 			}
 			else
 			{
 				fpSpreadDelta.Sheets[0].Cells[2, 0].Value = string.Empty;
 			}
-			if (frequency == KeyStatsCommonRequest.Frequency.daily && reqVolumeValue.Length != 0 && reqVolumeValue.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqVolumeValue[indexForChangeInterval2]["value"]))
+			if (frequency == KeyStatsCommonRequest.Frequency.daily && reqVolumeValue.Length != 0 && reqVolumeValue.Length > indRightClose && CommonFunctions.ValidateValue((string)reqVolumeValue[indRightClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[2, 1].Value = (Convert.ToDouble((string)reqVolumeValue[indexForChangeInterval2]["value"]) * 100.0).ToString("#,###");
+				fpSpreadDelta.Sheets[0].Cells[2, 1].Value = (Convert.ToDouble((string)reqVolumeValue[indRightClose]["value"]) * 100.0).ToString("#,###");
 			}
 			else
 			{
 				fpSpreadDelta.Sheets[0].Cells[2, 1].Value = string.Empty;
 			}
-			if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqPriceOpenValue[indexForChangeInterval2]["value"]))
+			if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > indRightClose && CommonFunctions.ValidateValue((string)reqPriceOpenValue[indRightClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[2, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[indexForChangeInterval2]["value"]).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[2, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[indRightClose]["value"]).ToString("#.00");
 			}
 			else
 			{
 				fpSpreadDelta.Sheets[0].Cells[2, 2].Value = string.Empty;
 			}
-			if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqPriceHighValue[indexForChangeInterval2]["value"]))
+			if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > indRightClose && CommonFunctions.ValidateValue((string)reqPriceHighValue[indRightClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[2, 3].Value = Convert.ToDouble((string)reqPriceHighValue[indexForChangeInterval2]["value"]).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[2, 3].Value = Convert.ToDouble((string)reqPriceHighValue[indRightClose]["value"]).ToString("#.00");
 			}
 			else
 			{
 				fpSpreadDelta.Sheets[0].Cells[2, 3].Value = string.Empty;
 			}
-			if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqPriceLowValue[indexForChangeInterval2]["value"]))
+			if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > indRightClose && CommonFunctions.ValidateValue((string)reqPriceLowValue[indRightClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[2, 4].Value = Convert.ToDouble((string)reqPriceLowValue[indexForChangeInterval2]["value"]).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[2, 4].Value = Convert.ToDouble((string)reqPriceLowValue[indRightClose]["value"]).ToString("#.00");
 			}
 			else
 			{
 				fpSpreadDelta.Sheets[0].Cells[2, 4].Value = string.Empty;
 			}
-			if (reqValueClose.Length != 0 && reqValueClose.Length > indexForChangeInterval2 && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval2]["value"]))
+			if (reqValueClose.Length != 0 && reqValueClose.Length > indRightClose && CommonFunctions.ValidateValue((string)reqValueClose[indRightClose]["value"]))
 			{
-				fpSpreadDelta.Sheets[0].Cells[2, 5].Value = Convert.ToDouble((string)reqValueClose[indexForChangeInterval2]["value"]).ToString("#.00");
+				fpSpreadDelta.Sheets[0].Cells[2, 5].Value = Convert.ToDouble((string)reqValueClose[indRightClose]["value"]).ToString("#.00");
 			}
 			else
 			{
 				fpSpreadDelta.Sheets[0].Cells[2, 5].Value = string.Empty;
 			}
-			double num = -1.0;
-			double num2 = -1.0;
-			double num3 = -1.0;
-			double num4 = -1.0;
+			double priceLeft = -1.0;
+			double SP500PriceLeft = -1.0;
+			double priceRight = -1.0;
+			double SP500PriceRight = -1.0;
 			// NaN marks a change that could not be computed. The difference column below needs
 			// both changes to be real numbers.
-			double num5 = double.NaN;
-			double num6 = double.NaN;
+			double StockGrowth = double.NaN;
+			double SP500Growth = double.NaN;
 			// Like the cell fills above, this check tests both indexes against the array length
 			// before indexing.
-			if (reqValueClose.Length != 0 && indexForChangeInterval >= 0 && indexForChangeInterval < reqValueClose.Length && indexForChangeInterval2 >= 0 && indexForChangeInterval2 < reqValueClose.Length && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval]["value"]) && CommonFunctions.ValidateValue((string)reqValueClose[indexForChangeInterval2]["value"]))
+			if (reqValueClose.Length != 0 && indLeftClose >= 0 && indLeftClose < reqValueClose.Length && indRightClose >= 0 && indRightClose < reqValueClose.Length && CommonFunctions.ValidateValue((string)reqValueClose[indLeftClose]["value"]) && CommonFunctions.ValidateValue((string)reqValueClose[indRightClose]["value"]))
 			{
-				num = Convert.ToDouble((string)reqValueClose[indexForChangeInterval]["value"]);
-				num3 = Convert.ToDouble((string)reqValueClose[indexForChangeInterval2]["value"]);
+				priceLeft = Convert.ToDouble((string)reqValueClose[indLeftClose]["value"]);
+				priceRight = Convert.ToDouble((string)reqValueClose[indRightClose]["value"]);
 				// The right-cursor close is passed first and the left-cursor close second. Growth
 				// is green when positive, red when negative and black when zero.
-				num5 = CommonFunctions.CalculationOfRelativeGrowthInPercentage(num3, num);
-				fpSpreadDelta.Sheets[0].Cells[4, 1].Value = num5.ToString("#0.00");
-				if (num5 > 0.0)
+				StockGrowth = CommonFunctions.CalculationOfRelativeGrowthInPercentage(priceRight, priceLeft);
+				fpSpreadDelta.Sheets[0].Cells[4, 1].Value = StockGrowth.ToString("#0.00");
+				if (StockGrowth > 0.0)
 				{
 					fpSpreadDelta.Sheets[0].Cells[4, 1].ForeColor = Color.DarkGreen;
 				}
-				else if (num5 < 0.0)
+				else if (StockGrowth < 0.0)
 				{
 					fpSpreadDelta.Sheets[0].Cells[4, 1].ForeColor = Color.Red;
 				}
@@ -330,18 +330,18 @@ namespace DorteRo.PriceActions.Technical
 			try
 			{
 				// Any exception in the comparison change is swallowed. Cell (4,3) then keeps its
-				// previous content, and num6 stays NaN so the difference cell is cleared.
-				if (reqValueCloseSP500.Length != 0 && indexForChangeInterval3 >= 0 && indexForChangeInterval4 < reqValueCloseSP500.Length && CommonFunctions.ValidateValue((string)reqValueCloseSP500[indexForChangeInterval3]["value"]) && CommonFunctions.ValidateValue((string)reqValueCloseSP500[indexForChangeInterval4]["value"]))
+				// previous content, and SP500Growth stays NaN so the difference cell is cleared.
+				if (reqValueCloseSP500.Length != 0 && indSP500ClosePriceLeft >= 0 && indSP500ClosePriceRight < reqValueCloseSP500.Length && CommonFunctions.ValidateValue((string)reqValueCloseSP500[indSP500ClosePriceLeft]["value"]) && CommonFunctions.ValidateValue((string)reqValueCloseSP500[indSP500ClosePriceRight]["value"]))
 				{
-					num2 = Convert.ToDouble((string)reqValueCloseSP500[indexForChangeInterval3]["value"]);
-					num4 = Convert.ToDouble((string)reqValueCloseSP500[indexForChangeInterval4]["value"]);
-					num6 = CommonFunctions.CalculationOfRelativeGrowthInPercentage(num4, num2);
-					fpSpreadDelta.Sheets[0].Cells[4, 3].Value = num6.ToString("#0.00");
-					if (num6 > 0.0)
+					SP500PriceLeft = Convert.ToDouble((string)reqValueCloseSP500[indSP500ClosePriceLeft]["value"]);
+					SP500PriceRight = Convert.ToDouble((string)reqValueCloseSP500[indSP500ClosePriceRight]["value"]);
+					SP500Growth = CommonFunctions.CalculationOfRelativeGrowthInPercentage(SP500PriceRight, SP500PriceLeft);
+					fpSpreadDelta.Sheets[0].Cells[4, 3].Value = SP500Growth.ToString("#0.00");
+					if (SP500Growth > 0.0)
 					{
 						fpSpreadDelta.Sheets[0].Cells[4, 3].ForeColor = Color.DarkGreen;
 					}
-					else if (num6 < 0.0)
+					else if (SP500Growth < 0.0)
 					{
 						fpSpreadDelta.Sheets[0].Cells[4, 3].ForeColor = Color.Red;
 					}
@@ -358,17 +358,17 @@ namespace DorteRo.PriceActions.Technical
 			catch (Exception)
 			{
 			}
-			if (!double.IsNaN(num5) && !double.IsNaN(num6))
+			if (!double.IsNaN(StockGrowth) && !double.IsNaN(SP500Growth))
 			{
 				// Relative performance is the ticker's percent change minus the comparison's. For
 				// example, 5.00 - 3.00 shows as 2.00 in green.
-				double num7 = num5 - num6;
-				fpSpreadDelta.Sheets[0].Cells[4, 5].Value = num7.ToString("#0.00");
-				if (num7 > 0.0)
+				double RelShareChangeValue = StockGrowth - SP500Growth;
+				fpSpreadDelta.Sheets[0].Cells[4, 5].Value = RelShareChangeValue.ToString("#0.00");
+				if (RelShareChangeValue > 0.0)
 				{
 					fpSpreadDelta.Sheets[0].Cells[4, 5].ForeColor = Color.DarkGreen;
 				}
-				else if (num7 < 0.0)
+				else if (RelShareChangeValue < 0.0)
 				{
 					fpSpreadDelta.Sheets[0].Cells[4, 5].ForeColor = Color.Red;
 				}
