@@ -129,8 +129,8 @@ namespace DorteRo.PriceActions.Technical
 			double cursorXValueRight = cursorToolIntervalRight.XValue;
 			double cursorXValueLeft = cursorToolIntervalLeft.XValue;
 
-			string rightDate = null;
 			string leftDate = null;
+			string rightDate = null;
 
 			// The left cursor is resolved with the flag true and the right cursor with false, for
 			// both the stock and the S&P 500 series. Keep these flags paired with their cursors
@@ -156,8 +156,8 @@ namespace DorteRo.PriceActions.Technical
 			if (reqDateClose.Length != 0 && reqDateClose.Length > indLeftClose)
 			{
 				// This reads the left-cursor index, and its date goes to row 3.
-				rightDate = (string)reqDateClose[indLeftClose]["value"];
-				fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(rightDate).ToString("MMM dd,yyyy");
+				leftDate = (string)reqDateClose[indLeftClose]["value"];
+				fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(leftDate).ToString("MMM dd,yyyy");
 			}
 			else
 			{
@@ -221,8 +221,8 @@ namespace DorteRo.PriceActions.Technical
 			if (reqDateClose.Length != 0 && reqDateClose.Length > indRightClose)
 			{
 				// This reads the right-cursor index, and its date goes to row 2.
-				leftDate = (string)reqDateClose[indRightClose]["value"];
-				fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(leftDate).ToString("MMM dd,yyyy");
+				rightDate = (string)reqDateClose[indRightClose]["value"];
+				fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(rightDate).ToString("MMM dd,yyyy");
 			}
 			else
 			{
