@@ -830,10 +830,10 @@ namespace DorteRo.PriceActions.Technical
 			if (displayedEvents.ContainsKey(Steema.TeeChart.Utils.DateTime(points8.XValues[currentPoint])))
 			{
 				// Get num of event & messages
-				int num = displayedEvents[Steema.TeeChart.Utils.DateTime(points8.XValues[currentPoint])];
+				int eventNumber = displayedEvents[Steema.TeeChart.Utils.DateTime(points8.XValues[currentPoint])];
 				// All news in the marker's event is selected oldest first. The first message is
 				// shown, and the "more" label appears only when the event has several messages.
-				DataRow[] messages = CompanyNews.Select(string.Format(" Event='{0}' ", num), "Date ASC");
+				DataRow[] messages = CompanyNews.Select(string.Format(" Event='{0}' ", eventNumber), "Date ASC");
 				if (messages.Length > 0)
 				{
 					string newsDate = ((DateTime)messages[0]["Date"]).ToString("MM/dd/yyyy");
@@ -888,7 +888,7 @@ namespace DorteRo.PriceActions.Technical
 		private void SetNewsPoints()
 		{
 			DataRow[] events = CompanyNews.Select(" Date > '1/1/00' ", "Date ASC");
-			int num = -1, lastNum = -1;
+			int eventNumber = -1, lastEventNumber = -1;
 
 			// Max value of first series is used for setting position of points
 			double yValue = 0;
@@ -901,12 +901,12 @@ namespace DorteRo.PriceActions.Technical
 
 			for (int i = 0; i < events.Length; i++)
 			{
-				num = (int)events[i]["Event"];
+				eventNumber = (int)events[i]["Event"];
 				// Rows arrive sorted by date, so one marker per event is placed at the first
 				// (oldest) row of that event.
-				if (lastNum != num)
+				if (lastEventNumber != eventNumber)
 				{
-					lastNum = num;
+					lastEventNumber = eventNumber;
 					// Only events inside the current bottom-axis range are plotted.
 					if (DateTime.Compare((DateTime)events[i]["Date"], Steema.TeeChart.Utils.DateTime(topChart.Axes.Bottom.MaxXValue)) <= 0
 						&& DateTime.Compare((DateTime)events[i]["Date"], Steema.TeeChart.Utils.DateTime(topChart.Axes.Bottom.MinXValue)) >= 0)
@@ -914,7 +914,7 @@ namespace DorteRo.PriceActions.Technical
 						points8.Add((DateTime)events[i]["Date"], yValue * 1.01);
 						// The marker's date is recorded with its event number so that the mouse
 						// handler can map a marker back to its messages.
-						displayedEvents.Add((DateTime)events[i]["Date"], num);
+						displayedEvents.Add((DateTime)events[i]["Date"], eventNumber);
 					}
 				}
 			}
