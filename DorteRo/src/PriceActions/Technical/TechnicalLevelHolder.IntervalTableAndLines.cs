@@ -487,55 +487,55 @@ namespace DorteRo.PriceActions.Technical
 			{
 				return;
 			}
-			DataRow[] array = null;
-			DataRow[] array2 = null;
-			DataRow[] array3 = null;
-			DataRow[] array4 = null;
+			DataRow[] reqPandDDate = null;
+			DataRow[] reqPandDValue = null;
+			DataRow[] reqPDate = null;
+			DataRow[] reqPValue = null;
 			// Price plus dividends is used when enabled outside a view. If it is disabled or that
 			// response is empty, the plain price series is used. The last two arrays are always
 			// the plain price series.
 			if (showPricePlusDividends && whoI != whoIam.partOfView)
 			{
-				array = requestManager.GetResponseByKey(keyFirstPart, "PriceAndDividend", null, "tkrFakeCell", "D");
-				array2 = requestManager.GetResponseByKey(keyFirstPart, "PriceAndDividend", null, "tkrFakeCell", "V");
+				reqPandDDate = requestManager.GetResponseByKey(keyFirstPart, "PriceAndDividend", null, "tkrFakeCell", "D");
+				reqPandDValue = requestManager.GetResponseByKey(keyFirstPart, "PriceAndDividend", null, "tkrFakeCell", "V");
 			}
-			if (array == null || array.Length == 0)
+			if (reqPandDDate == null || reqPandDDate.Length == 0)
 			{
-				array = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "D");
-				array2 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
+				reqPandDDate = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "D");
+				reqPandDValue = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
 			}
-			array3 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "D");
-			array4 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
-			seriesStatistics.FillStatisticsInfoToSpread(topChart, line1, false, true, context, locationOfMouseInChart, null, null, null, null, null, frequency, array, array2, array3, array4, false, null, context.ticker);
+			reqPDate = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "D");
+			reqPValue = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
+			seriesStatistics.FillStatisticsInfoToSpread(topChart, line1, false, true, context, locationOfMouseInChart, null, null, null, null, null, frequency, reqPandDDate, reqPandDValue, reqPDate, reqPValue, false, null, context.ticker);
 		}
 
 		private void AddAdditionalLines()
 		{
-			DataRow[] array = null;
-			DataRow[] array2 = null;
-			DataRow[] array3 = null;
-			DataRow[] array4 = null;
+			DataRow[] reqPandDDate = null;
+			DataRow[] reqPandDValue = null;
+			DataRow[] reqPDate = null;
+			DataRow[] reqPValue = null;
 			// Only the first eight additional tickers map to a line pair. Any further ticker gets
 			// no line and no statistics.
 			for (int i = 0; i < setOfAdditionalTickers.Count; i++)
 			{
-				array = null;
-				array2 = null;
-				array3 = null;
-				array4 = null;
-				string text = setOfAdditionalTickers[i];
+				reqPandDDate = null;
+				reqPandDValue = null;
+				reqPDate = null;
+				reqPValue = null;
+				string additionalTicker = setOfAdditionalTickers[i];
 				if (showPricePlusDividends && whoI != whoIam.partOfView)
 				{
-					array = requestAddCommpareManager.GetResponseByKey(text + keyFirstPart, text + "PriceDividend", null, "FakeTicker", "D");
-					array2 = requestAddCommpareManager.GetResponseByKey(text + keyFirstPart, text + "PriceDividend", null, "FakeTicker", "V");
+					reqPandDDate = requestAddCommpareManager.GetResponseByKey(additionalTicker + keyFirstPart, additionalTicker + "PriceDividend", null, "FakeTicker", "D");
+					reqPandDValue = requestAddCommpareManager.GetResponseByKey(additionalTicker + keyFirstPart, additionalTicker + "PriceDividend", null, "FakeTicker", "V");
 				}
-				if (array == null || array.Length == 0)
+				if (reqPandDDate == null || reqPandDDate.Length == 0)
 				{
-					array = requestAddCommpareManager.GetResponseByKey(text + keyFirstPart, text + "Price", null, "FakeTicker", "D");
-					array2 = requestAddCommpareManager.GetResponseByKey(text + keyFirstPart, text + "Price", null, "FakeTicker", "V");
+					reqPandDDate = requestAddCommpareManager.GetResponseByKey(additionalTicker + keyFirstPart, additionalTicker + "Price", null, "FakeTicker", "D");
+					reqPandDValue = requestAddCommpareManager.GetResponseByKey(additionalTicker + keyFirstPart, additionalTicker + "Price", null, "FakeTicker", "V");
 				}
-				array3 = requestAddCommpareManager.GetResponseByKey(text + keyFirstPart, text + "Price", null, "FakeTicker", "D");
-				array4 = requestAddCommpareManager.GetResponseByKey(text + keyFirstPart, text + "Price", null, "FakeTicker", "V");
+				reqPDate = requestAddCommpareManager.GetResponseByKey(additionalTicker + keyFirstPart, additionalTicker + "Price", null, "FakeTicker", "D");
+				reqPValue = requestAddCommpareManager.GetResponseByKey(additionalTicker + keyFirstPart, additionalTicker + "Price", null, "FakeTicker", "V");
 				Line line = null;
 				Line line2 = null;
 				switch (i)
@@ -577,11 +577,11 @@ namespace DorteRo.PriceActions.Technical
 				// first is inactive.
 				if (line != null && line.Active)
 				{
-					seriesStatistics.FillStatisticsInfoToSpread(topChart, line, false, true, context, locationOfMouseInChart, "TKR", null, null, null, null, frequency, array, array2, array3, array4, itIsReturnsPerformance, null, text);
+					seriesStatistics.FillStatisticsInfoToSpread(topChart, line, false, true, context, locationOfMouseInChart, "TKR", null, null, null, null, frequency, reqPandDDate, reqPandDValue, reqPDate, reqPValue, itIsReturnsPerformance, null, additionalTicker);
 				}
 				else if (line2 != null && line2.Active)
 				{
-					seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, false, true, context, locationOfMouseInChart, "TKR", null, null, null, null, frequency, array, array2, array3, array4, itIsReturnsPerformance, null, text);
+					seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, false, true, context, locationOfMouseInChart, "TKR", null, null, null, null, frequency, reqPandDDate, reqPandDValue, reqPDate, reqPValue, itIsReturnsPerformance, null, additionalTicker);
 				}
 			}
 		}
@@ -599,24 +599,24 @@ namespace DorteRo.PriceActions.Technical
 			// Fills the four classification strings by reference for the comparison statistics.
 			CommonFunctions.GetDorveraCalsification(this, ref dorveraSectorIndex, ref dorveraMindIndex, ref dorveraXIndIndex, ref gSectorIndex);
 			bool showAgrExploder = CommonFunctions.ItIsAgrCompare(context, requestManager);
-			DataRow[] array = null;
-			DataRow[] array2 = null;
-			DataRow[] array3 = null;
-			DataRow[] array4 = null;
-			array3 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
-			array4 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
+			DataRow[] reqPandDDate = null;
+			DataRow[] reqPandDValue = null;
+			DataRow[] reqPDate = null;
+			DataRow[] reqPValue = null;
+			reqPDate = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
+			reqPValue = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
 			if (showPricePlusDividends && whoI != whoIam.partOfView)
 			{
-				array = requestManager.GetResponseByKey(keyFirstPart, "PriceAndDividend", null, "cmpFakeCell", "D");
-				array2 = requestManager.GetResponseByKey(keyFirstPart, "PriceAndDividend", null, "cmpFakeCell", "V");
+				reqPandDDate = requestManager.GetResponseByKey(keyFirstPart, "PriceAndDividend", null, "cmpFakeCell", "D");
+				reqPandDValue = requestManager.GetResponseByKey(keyFirstPart, "PriceAndDividend", null, "cmpFakeCell", "V");
 			}
-			if (array == null || array.Length == 0)
+			if (reqPandDDate == null || reqPandDDate.Length == 0)
 			{
-				array = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
-				array2 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
+				reqPandDDate = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
+				reqPandDValue = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
 			}
 			// pricePr is true only when the comparison's plain price dates were returned.
-			seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, showAgrExploder, array3 != null, context, locationOfMouseInChart, context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, frequency, array, array2, array3, array4, itIsReturnsPerformance, null, context.compareTicker);
+			seriesStatistics.FillStatisticsInfoToSpread(topChart, line2, showAgrExploder, reqPDate != null, context, locationOfMouseInChart, context.compareCode, dorveraSectorIndex, dorveraMindIndex, dorveraXIndIndex, gSectorIndex, frequency, reqPandDDate, reqPandDValue, reqPDate, reqPValue, itIsReturnsPerformance, null, context.compareTicker);
 		}
 
 		private void AddLine3()
