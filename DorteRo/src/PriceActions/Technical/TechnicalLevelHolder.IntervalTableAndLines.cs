@@ -91,14 +91,14 @@ namespace DorteRo.PriceActions.Technical
 				}
 				// Past this point tblIntervalRelative is a fresh clone of the ticker date rows'
 				// table, so both date arrays are non-null and non-empty.
-				int num = reqDateClose.Length;
+				int reqDateCloseCount = reqDateClose.Length;
 				string givenValue = null;
 				string sourceStr = null;
 				// indexCmp starts equal to leftOffsetTkr as a "first match not searched yet"
 				// marker. Once a search returns -1 it stays -1, and no later row gets a relative
 				// value.
 				int indexCmp = leftOffsetTkr;
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < reqDateCloseCount; i++)
 				{
 					// Rows outside the range from leftOffsetCmp to rightOffsetCmp are skipped, and
 					// so are rows whose close value is null. The row index i is checked against
@@ -107,17 +107,17 @@ namespace DorteRo.PriceActions.Technical
 					{
 						continue;
 					}
-					string str = (string)reqDateClose[i]["value"];
+					string dateValueOfClose = (string)reqDateClose[i]["value"];
 					// The first lookup starts at leftOffsetTkr. Each later lookup resumes from the
 					// last matched comparison index, so the comparison dates are scanned forward
 					// rather than from the start each time.
 					if (indexCmp == leftOffsetTkr)
 					{
-						indexCmp = CommonFunctions.GetIndexForCalculateRelativeFast(str, reqDateValueCloseSP500, leftOffsetTkr);
+						indexCmp = CommonFunctions.GetIndexForCalculateRelativeFast(dateValueOfClose, reqDateValueCloseSP500, leftOffsetTkr);
 					}
 					else if (indexCmp != -1)
 					{
-						indexCmp = CommonFunctions.GetIndexForCalculateRelativeFast(str, reqDateValueCloseSP500, indexCmp);
+						indexCmp = CommonFunctions.GetIndexForCalculateRelativeFast(dateValueOfClose, reqDateValueCloseSP500, indexCmp);
 					}
 					if (indexCmp != -1)
 					{
@@ -126,7 +126,7 @@ namespace DorteRo.PriceActions.Technical
 						// that date.
 						DataRow dataRow = tblIntervalRelative.NewRow();
 						dataRow["value"] = "N/A";
-						dataRow["dateOfValue"] = str;
+						dataRow["dateOfValue"] = dateValueOfClose;
 						tblIntervalRelative.Rows.Add(dataRow);
 						sourceStr = (string)reqValueClose[i]["value"];
 						givenValue = (string)reqValueCloseSP500[indexCmp]["value"];
@@ -134,9 +134,9 @@ namespace DorteRo.PriceActions.Technical
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(ex2.ToString());
+				MessageBox.Show(ex.ToString());
 			}
 		}
 
@@ -146,14 +146,14 @@ namespace DorteRo.PriceActions.Technical
 		/// </summary>
 		private void ClearIntervalData(DataRow[] value)
 		{
-			int num = 0;
+			int i = 0;
 			if (value.Length != 0)
 			{
-				for (num = value.Length - 1; num >= 0; num--)
+				for (i = value.Length - 1; i >= 0; i--)
 				{
-					if (CommonFunctions.ValidateValue((string)value[num]["value"]) && Convert.ToDouble(value[num]["value"]) == 0.0)
+					if (CommonFunctions.ValidateValue((string)value[i]["value"]) && Convert.ToDouble(value[i]["value"]) == 0.0)
 					{
-						value[num]["value"] = "N/A";
+						value[i]["value"] = "N/A";
 					}
 				}
 			}
