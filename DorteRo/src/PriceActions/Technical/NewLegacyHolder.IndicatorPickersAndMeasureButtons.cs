@@ -291,16 +291,16 @@ namespace DorteRo.PriceActions.Technical
                     ToolStripMenuItem tsm = (ToolStripMenuItem)contextMenuStripChart.Items[i];
                     // "More..." and "Display Data" are hidden in reports and in custom-view design
                     // time.
-                    bool b1 = (whoI == whoIam.partOfReport || whoI == whoIam.partOfCustomViewOnDesignTime);
-                    tsm.Visible = b1 ? false : true;
+                    bool isReportOrDesignTime = (whoI == whoIam.partOfReport || whoI == whoIam.partOfCustomViewOnDesignTime);
+                    tsm.Visible = isReportOrDesignTime ? false : true;
                 }
 
                 else if (contextMenuStripChart.Items[i].Text == "Zoom")
                 {
                     ToolStripMenuItem tsm = (ToolStripMenuItem)contextMenuStripChart.Items[i];
                     // "Zoom" is hidden only in reports.
-                    bool b1 = (whoI == whoIam.partOfReport) ? false : true;
-                    tsm.Visible = b1 ? true : false;
+                    bool isNotPartOfReport = (whoI == whoIam.partOfReport) ? false : true;
+                    tsm.Visible = isNotPartOfReport ? true : false;
                 }
             }
         }
