@@ -331,7 +331,7 @@ namespace DorteRo.PriceActions.Technical
                 var tickerColor = System.Drawing.Color.Empty;
                 var middleLeft = -1;
                 var topMiddle = -1;
-                var x = -1;
+                var previousTopPoint = -1;
                 var y = -1;
                 Steema.TeeChart.Styles.Line si = null;
 
@@ -404,22 +404,22 @@ namespace DorteRo.PriceActions.Technical
 
                     middleLeft = ((Steema.TeeChart.Styles.Series)si).CalcXPos(((Steema.TeeChart.Styles.Series)si).YValues.Count - 1);
                     topMiddle = ((Steema.TeeChart.Styles.Series)si).CalcYPos(((Steema.TeeChart.Styles.Series)si).YValues.Count - 1);
-                    // x holds the Y of the previous label, and -1 means no label has been drawn
-                    // yet. A label less than 17 px below, or anywhere above, the previous one is
-                    // moved to 18 px below it. For example, previous 100 and current 110 gives
-                    // 118, and current 130 stays 130.
-                    if (x != -1 && topMiddle != -1)
-                        if (topMiddle >= x && topMiddle - x < 17)
-                            topMiddle = x + 18;
+                    // previousTopPoint holds the Y of the previous label, and -1 means no label
+                    // has been drawn yet. A label less than 17 px below, or anywhere above, the
+                    // previous one is moved to 18 px below it. For example, previous 100 and
+                    // current 110 gives 118, and current 130 stays 130.
+                    if (previousTopPoint != -1 && topMiddle != -1)
+                        if (topMiddle >= previousTopPoint && topMiddle - previousTopPoint < 17)
+                            topMiddle = previousTopPoint + 18;
                         else
-                            if (topMiddle < x)
-                            topMiddle = x + 18;
+                            if (topMiddle < previousTopPoint)
+                            topMiddle = previousTopPoint + 18;
 
                     // Each label's final Y becomes the reference for the next one, so pushes
                     // cascade down the stack.
-                    x = topMiddle;
+                    previousTopPoint = topMiddle;
 
-                    CommonFunctions.DrawTickers(g, topChart.Chart, ToolbarsManager, str + val, "", tickerColor, Color.Empty, middleLeft, x, middleLeft, topMiddle);
+                    CommonFunctions.DrawTickers(g, topChart.Chart, ToolbarsManager, str + val, "", tickerColor, Color.Empty, middleLeft, previousTopPoint, middleLeft, topMiddle);
                 }
             }
         }
