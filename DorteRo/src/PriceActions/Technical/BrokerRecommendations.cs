@@ -1862,8 +1862,8 @@ namespace DorteRo.PriceActions.Technical
 				this.topChart.Axes.Right.Labels.Font.Brush.Color = paletteForExternalRequest.perfPriceColor;				
 			}
 			
-			string title1 = null;
-			string title2 = null;
+			string compareCode = null;
+			string compareTicker = null;
 
 			this.month1ToolStripMenuItem.Enabled = true;
 			this.months3ToolStripMenuItem.Enabled = true;
@@ -1873,16 +1873,16 @@ namespace DorteRo.PriceActions.Technical
 			this.years2ToolStripMenuItem.Enabled = true;
 			this.years3ToolStripMenuItem.Enabled = true;
 
-			title1 = context.compareCode;
-			title2 = context.compareTicker;
+			compareCode = context.compareCode;
+			compareTicker = context.compareTicker;
 
 			// When the request fails, the series are not refilled and keep what they showed
 			// before. The cursor and toolbar are still reset below.
 			if (requestManager.TS_RequestToWebServer(
 				context.ticker,
 				"TKR",
-				title1,
-				title2,
+				compareCode,
+				compareTicker,
 				action.initStateKey,
 				frequency,
 				frequency,
@@ -1949,16 +1949,16 @@ namespace DorteRo.PriceActions.Technical
 			line1.Clear();
 			line7.Clear();
 
-			string str = string.Empty;
+			string initStateKey = string.Empty;
 
-			if (ad != null) str = ad.initStateKey;
+			if (ad != null) initStateKey = ad.initStateKey;
 
 			CorrectRelativeTopButton();
 
-			keyFirstPart = str;
-			InitRequests(str);
+			keyFirstPart = initStateKey;
+			InitRequests(initStateKey);
 
-			if (str == "BrokerRecommendations")
+			if (initStateKey == "BrokerRecommendations")
 			{
 				this.topChart.Header.Lines[0] = "Brokerage Buy/Sell";
                 this.annotation1.Active = true;
