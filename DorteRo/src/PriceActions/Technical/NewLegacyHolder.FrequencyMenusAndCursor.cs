@@ -347,21 +347,21 @@ namespace DorteRo.PriceActions.Technical
             // round of updates; re-hooked at the end.
             cursorTool1.Change -= new Steema.TeeChart.Tools.CursorChangeEventHandler(this.cursorTool1_Change);
             cursorTool1.XValue = e.XValue;
-            double yy = double.NaN;
+            double yValue = double.NaN;
             if (this.topChart.Axes.Left.Visible)
             {
                 // Puts the horizontal cursor line at the middle of the visible axis range. For
                 // example, a range of 10 to 50 gives 30. The right axis is used when the left one
                 // is hidden.
-                yy = this.topChart.Axes.Left.Minimum + (this.topChart.Axes.Left.Maximum - this.topChart.Axes.Left.Minimum) / 2.0;
+                yValue = this.topChart.Axes.Left.Minimum + (this.topChart.Axes.Left.Maximum - this.topChart.Axes.Left.Minimum) / 2.0;
             }
             else if (this.topChart.Axes.Right.Visible)
             {
-                yy = this.topChart.Axes.Right.Minimum + (this.topChart.Axes.Right.Maximum - this.topChart.Axes.Right.Minimum) / 2.0;
+                yValue = this.topChart.Axes.Right.Minimum + (this.topChart.Axes.Right.Maximum - this.topChart.Axes.Right.Minimum) / 2.0;
             }
-            if (!double.IsNaN(yy))
+            if (!double.IsNaN(yValue))
             {
-                cursorTool1.YValue = yy;
+                cursorTool1.YValue = yValue;
 
             }
 
