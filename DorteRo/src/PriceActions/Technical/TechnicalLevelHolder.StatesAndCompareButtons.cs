@@ -39,7 +39,7 @@ namespace DorteRo.PriceActions.Technical
         {
 
 
-            string vq = "\r\n";
+            string newLine = "\r\n";
             string seriesTitle = "";
             string seriesSeparationLine = "";
             string tipDivider = "";
@@ -118,15 +118,15 @@ namespace DorteRo.PriceActions.Technical
             string prevActualValue = double.IsNaN(prevHistVal) ? "Actual Y-1...." : "Actual Y-1...." + prevHistVal.ToString((prevHistVal > 50 ? "#,###" : decimalFormat));
 
 
-            e.Text = seriesTitle + vq +
+            e.Text = seriesTitle + newLine +
                           Convert.ToDateTime(Utils.DateTimeToStr(useLine.XValues[index])).ToString("MM/dd/yy") +
-                vq + seriesSeparationLine +
-                vq + consensusValue +
-                vq + actualValue +
-                vq + prevActualValue +
+                newLine + seriesSeparationLine +
+                newLine + consensusValue +
+                newLine + actualValue +
+                newLine + prevActualValue +
                 //surprise(%)
-                vq + "Surprise(%) " + y.ToString("0.00") +
-                vq + tipDivider;
+                newLine + "Surprise(%) " + y.ToString("0.00") +
+                newLine + tipDivider;
                 }
                 //splitted section start
                 else if (showSplits && !showDividends)
@@ -141,9 +141,9 @@ namespace DorteRo.PriceActions.Technical
                         splitRatio = " " + y.ToString("0.00") + " : 1";
                     }
 
-                    e.Text = seriesTitle + vq +
+                    e.Text = seriesTitle + newLine +
                       Convert.ToDateTime(Utils.DateTimeToStr(useLine.XValues[index])).ToString("MM/dd/yy") +
-                        vq + splitRatio;
+                        newLine + splitRatio;
                 };
                 //splitted section end
 
@@ -153,7 +153,7 @@ namespace DorteRo.PriceActions.Technical
                     string explanation = null;
                     explanation = "Amount: $" + y.ToString("0.00");
 
-                    e.Text = seriesTitle + vq + "Ex-Date: " + Convert.ToDateTime(Utils.DateTimeToStr(useLine.XValues[index])).ToString("MM/dd/yyyy") + vq + explanation;
+                    e.Text = seriesTitle + newLine + "Ex-Date: " + Convert.ToDateTime(Utils.DateTimeToStr(useLine.XValues[index])).ToString("MM/dd/yyyy") + newLine + explanation;
                 };
                 //dividending section end
             }
