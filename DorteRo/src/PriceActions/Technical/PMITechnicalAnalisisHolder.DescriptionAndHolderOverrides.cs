@@ -394,25 +394,25 @@ namespace DorteRo.PriceActions.Technical
             StringBuilder sb = new StringBuilder();
             sb.Append("<OutRequest>");
             sb.AppendFormat("<history>{0}</history>", context.HistoryPeriod);
-            string vl = null;
+            string keyName = null;
             switch (priceTypeCB.SelectedIndex)
             {
                 case 0:
-                    vl = "Candlesticks";
+                    keyName = "Candlesticks";
                     break;
                 case 1:
-                    vl = "OHLC";
+                    keyName = "OHLC";
                     break;
                 case 2:
-                    vl = "Line";
+                    keyName = "Line";
                     break;
                 // Unknown price types are saved as OHLC, although the restore turns an unknown
                 // viewId into Line.
                 default:
-                    vl = "OHLC";
+                    keyName = "OHLC";
                     break;
             }
-            sb.AppendFormat("<viewId>{0}</viewId>", vl);
+            sb.AppendFormat("<viewId>{0}</viewId>", keyName);
             // volumeView is written but the restore never reads it.
             sb.AppendFormat("<volumeView>{0}</volumeView>", volumeCheckBox.Checked.ToString());
             // These names must match the case labels in RestoreCurrentViewStateFromDescription
@@ -420,160 +420,160 @@ namespace DorteRo.PriceActions.Technical
             switch (firstOverlayCB.SelectedIndex)
             {
                 case 0:
-                    vl = "NONE";
+                    keyName = "NONE";
                     break;
                 case 1:
-                    vl = "SimpleMovAvg";
+                    keyName = "SimpleMovAvg";
                     break;
                 case 2:
-                    vl = "ExpMovAvg";
+                    keyName = "ExpMovAvg";
                     break;
                 case 3:
-                    vl = "BollingerBand";
+                    keyName = "BollingerBand";
                     break;
                 case 4:
-                    vl = "LinearRegression";
+                    keyName = "LinearRegression";
                     break;
                 case 5:
-                    vl = "HilbertTrendline";
+                    keyName = "HilbertTrendline";
                     break;
                 case 6:
-                    vl = "ParabolicSAR";
+                    keyName = "ParabolicSAR";
                     break;
                 default:
-                    vl = "NONE";
+                    keyName = "NONE";
                     break;
             }
-            sb.AppendFormat("<overlayOne>{0}</overlayOne>", vl);
+            sb.AppendFormat("<overlayOne>{0}</overlayOne>", keyName);
             sb.AppendFormat("<overlayOneParam1>{0}</overlayOneParam1>", firstOvrPrm1.Value);
             sb.AppendFormat("<overlayOneParam2>{0}</overlayOneParam2>", firstOvrPrm2.Value);
             sb.AppendFormat("<overlayOneParam3>{0}</overlayOneParam3>", firstOvrPrm3.Value);
             switch (secondOverlayCB.SelectedIndex)
             {
                 case 0:
-                    vl = "NONE";
+                    keyName = "NONE";
                     break;
                 case 1:
-                    vl = "SimpleMovAvg";
+                    keyName = "SimpleMovAvg";
                     break;
                 case 2:
-                    vl = "ExpMovAvg";
+                    keyName = "ExpMovAvg";
                     break;
                 case 3:
-                    vl = "BollingerBand";
+                    keyName = "BollingerBand";
                     break;
                 case 4:
-                    vl = "LinearRegression";
+                    keyName = "LinearRegression";
                     break;
                 case 5:
-                    vl = "HilbertTrendline";
+                    keyName = "HilbertTrendline";
                     break;
                 case 6:
-                    vl = "ParabolicSAR";
+                    keyName = "ParabolicSAR";
                     break;
                 default:
-                    vl = "NONE";
+                    keyName = "NONE";
                     break;
             }
-            sb.AppendFormat("<overlayTwo>{0}</overlayTwo>", vl);
+            sb.AppendFormat("<overlayTwo>{0}</overlayTwo>", keyName);
             sb.AppendFormat("<overlayTwoParam1>{0}</overlayTwoParam1>", secondOvrPrm1.Value);
             sb.AppendFormat("<overlayTwoParam2>{0}</overlayTwoParam2>", secondOvrPrm2.Value);
             sb.AppendFormat("<overlayTwoParam3>{0}</overlayTwoParam3>", secondOvrPrm3.Value);
             switch (firstIndCB.SelectedIndex)
             {
                 case 0:
-                    vl = "NONE";
+                    keyName = "NONE";
                     break;
                 case 1:
-                    vl = "RSI";
+                    keyName = "RSI";
                     break;
                 case 2:
-                    vl = "MACD";
+                    keyName = "MACD";
                     break;
                 case 3:
-                    vl = "PPO";
+                    keyName = "PPO";
                     break;
                 case 4:
-                    vl = "CCI";
+                    keyName = "CCI";
                     break;
                 case 5:
-                    vl = "ROC";
+                    keyName = "ROC";
                     break;
                 case 6:
-                    vl = "ULTOSC";
+                    keyName = "ULTOSC";
                     break;
                 case 7:
-                    vl = "TRIX";
+                    keyName = "TRIX";
                     break;
                 case 8:
-                    vl = "STOCHF";
+                    keyName = "STOCHF";
                     break;
                 case 9:
-                    vl = "AROON";
+                    keyName = "AROON";
                     break;
                 case 10:
-                    vl = "AROONOSC";
+                    keyName = "AROONOSC";
                     break;
                 case 11:
-                    vl = "WilliamsR";
+                    keyName = "WilliamsR";
                     break;
                 case 12:
-                    vl = "PMI";
+                    keyName = "PMI";
                     break;
                 default:
-                    vl = "NONE";
+                    keyName = "NONE";
                     break;
             }
-            sb.AppendFormat("<indicatorOne>{0}</indicatorOne>", vl);
+            sb.AppendFormat("<indicatorOne>{0}</indicatorOne>", keyName);
             sb.AppendFormat("<indicatorOneParam1>{0}</indicatorOneParam1>", firstIndPrm1.Value);
             sb.AppendFormat("<indicatorOneParam2>{0}</indicatorOneParam2>", firstIndPrm2.Value);
             sb.AppendFormat("<indicatorOneParam3>{0}</indicatorOneParam3>", firstIndPrm3.Value);
             switch (secondIndCB.SelectedIndex)
             {
                 case 0:
-                    vl = "NONE";
+                    keyName = "NONE";
                     break;
                 case 1:
-                    vl = "RSI";
+                    keyName = "RSI";
                     break;
                 case 2:
-                    vl = "MACD";
+                    keyName = "MACD";
                     break;
                 case 3:
-                    vl = "PPO";
+                    keyName = "PPO";
                     break;
                 case 4:
-                    vl = "CCI";
+                    keyName = "CCI";
                     break;
                 case 5:
-                    vl = "ROC";
+                    keyName = "ROC";
                     break;
                 case 6:
-                    vl = "ULTOSC";
+                    keyName = "ULTOSC";
                     break;
                 case 7:
-                    vl = "TRIX";
+                    keyName = "TRIX";
                     break;
                 case 8:
-                    vl = "STOCHF";
+                    keyName = "STOCHF";
                     break;
                 case 9:
-                    vl = "AROON";
+                    keyName = "AROON";
                     break;
                 case 10:
-                    vl = "AROONOSC";
+                    keyName = "AROONOSC";
                     break;
                 case 11:
-                    vl = "WilliamsR";
+                    keyName = "WilliamsR";
                     break;
                 case 12:
-                    vl = "PMI";
+                    keyName = "PMI";
                     break;
                 default:
-                    vl = "NONE";
+                    keyName = "NONE";
                     break;
             }
-            sb.AppendFormat("<indicatorTwo>{0}</indicatorTwo>", vl);
+            sb.AppendFormat("<indicatorTwo>{0}</indicatorTwo>", keyName);
             sb.AppendFormat("<indicatorTwoParam1>{0}</indicatorTwoParam1>", secondIndPrm1.Value);
             sb.AppendFormat("<indicatorTwoParam2>{0}</indicatorTwoParam2>", secondIndPrm2.Value);
             sb.AppendFormat("<indicatorTwoParam3>{0}</indicatorTwoParam3>", secondIndPrm3.Value);
