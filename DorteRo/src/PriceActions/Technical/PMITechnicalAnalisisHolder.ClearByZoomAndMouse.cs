@@ -34,11 +34,11 @@ namespace DorteRo.PriceActions.Technical
 
                 int removeCount = 0;
                 int i = 0;
-                // tempEnd holds the begin date and is the lower bound. tempStart holds the end
+                // tempStart holds the begin date and is the lower bound. tempEnd holds the end
                 // date and is the upper bound. Every loop below compares against them with that
                 // meaning, so swapping the two sources would reverse every cut.
-                DateTime tempEnd = Utils.DateTime(this.magnifyBeginDate);
-                DateTime tempStart = Utils.DateTime(this.magnifyEndDate);
+                DateTime tempStart = Utils.DateTime(this.magnifyBeginDate);
+                DateTime tempEnd = Utils.DateTime(this.magnifyEndDate);
                 // The initial value is never read. Each loop reassigns tempCur before using it.
                 DateTime tempCur = DateTime.Now;
 
@@ -48,7 +48,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < line1.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(line1.XValues[i]);
-                    if (DateTime.Compare(tempEnd, tempCur) <= 0)
+                    if (DateTime.Compare(tempStart, tempCur) <= 0)
                         break;
                     removeCount++;
                 }
@@ -72,7 +72,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < line1.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(line1.XValues[i]);
-                    if (DateTime.Compare(tempStart, tempCur) < 0)
+                    if (DateTime.Compare(tempEnd, tempCur) < 0)
                     {
                         break;
                     }
@@ -101,7 +101,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < candle1.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(candle1.XValues[i]);
-                    if (DateTime.Compare(tempEnd, tempCur) <= 0)
+                    if (DateTime.Compare(tempStart, tempCur) <= 0)
                         break;
                     removeCount++;
                 }
@@ -118,7 +118,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < candle1.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(candle1.XValues[i]);
-                    if (DateTime.Compare(tempStart, tempCur) < 0)
+                    if (DateTime.Compare(tempEnd, tempCur) < 0)
                     {
                         break;
                     }
@@ -143,7 +143,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < candle2.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(candle2.XValues[i]);
-                    if (DateTime.Compare(tempEnd, tempCur) <= 0)
+                    if (DateTime.Compare(tempStart, tempCur) <= 0)
                         break;
                     removeCount++;
                 }
@@ -160,7 +160,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < candle2.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(candle2.XValues[i]);
-                    if (DateTime.Compare(tempStart, tempCur) < 0)
+                    if (DateTime.Compare(tempEnd, tempCur) < 0)
                     {
                         break;
                     }
@@ -185,7 +185,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < volume1.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(volume1.XValues[i]);
-                    if (DateTime.Compare(tempEnd, tempCur) <= 0)
+                    if (DateTime.Compare(tempStart, tempCur) <= 0)
                         break;
                     removeCount++;
                 }
@@ -204,7 +204,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < volume1.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(volume1.XValues[i]);
-                    if (DateTime.Compare(tempStart, tempCur) < 0)
+                    if (DateTime.Compare(tempEnd, tempCur) < 0)
                     {
                         break;
                     }
@@ -231,7 +231,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < line2.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(line2.XValues[i]);
-                    if (DateTime.Compare(tempEnd, tempCur) <= 0)
+                    if (DateTime.Compare(tempStart, tempCur) <= 0)
                         break;
                     removeCount++;
                 }
@@ -255,7 +255,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < points1.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(points1.XValues[i]);
-                    if (DateTime.Compare(tempEnd, tempCur) <= 0)
+                    if (DateTime.Compare(tempStart, tempCur) <= 0)
                         break;
                     removeCount++;
                 }
@@ -277,7 +277,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < line2.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(line2.XValues[i]);
-                    if (DateTime.Compare(tempStart, tempCur) < 0)
+                    if (DateTime.Compare(tempEnd, tempCur) < 0)
                         break;
                 }
                 removeCount = line2.XValues.Count - i;
@@ -300,7 +300,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < points1.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(points1.XValues[i]);
-                    if (DateTime.Compare(tempStart, tempCur) < 0)
+                    if (DateTime.Compare(tempEnd, tempCur) < 0)
                     {
                         break;
                     }
@@ -325,7 +325,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < line5.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(line5.XValues[i]);
-                    if (DateTime.Compare(tempEnd, tempCur) <= 0)
+                    if (DateTime.Compare(tempStart, tempCur) <= 0)
                         break;
                     removeCount++;
                 } 
@@ -348,7 +348,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < points2.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(points2.XValues[i]);
-                    if (DateTime.Compare(tempEnd, tempCur) <= 0)
+                    if (DateTime.Compare(tempStart, tempCur) <= 0)
                         break;
                     removeCount++;
                 }
@@ -368,7 +368,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < line5.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(line5.XValues[i]);
-                    if (DateTime.Compare(tempStart, tempCur) < 0)
+                    if (DateTime.Compare(tempEnd, tempCur) < 0)
                         break;
                 }
                 removeCount = line5.XValues.Count - i;
@@ -390,7 +390,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < points2.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(points2.XValues[i]);
-                    if (DateTime.Compare(tempStart, tempCur) < 0)
+                    if (DateTime.Compare(tempEnd, tempCur) < 0)
                     {
                         break;
                     }
@@ -415,7 +415,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < line15.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(line15.XValues[i]);
-                    if (DateTime.Compare(tempStart, tempCur) < 0)
+                    if (DateTime.Compare(tempEnd, tempCur) < 0)
                         break;
                 }
                 removeCount = line15.XValues.Count - i;
@@ -452,7 +452,7 @@ namespace DorteRo.PriceActions.Technical
                 for (i = 0; i < line15.XValues.Count; i++)
                 {
                     tempCur = Utils.DateTime(line15.XValues[i]);
-                    if (DateTime.Compare(tempEnd, tempCur) <= 0)
+                    if (DateTime.Compare(tempStart, tempCur) <= 0)
                         break;
                     removeCount++;
                 }
