@@ -35,27 +35,27 @@ namespace DorteRo.PriceActions.Technical
 
             request.AppendFormat("<history>{0}</history>", context.HistoryPeriod);
 
-            // viewId is reused for every switch below, so each switch must assign it on every
+            // keyName is reused for every switch below, so each switch must assign it on every
             // path, including default.
-            string viewId = null;
+            string keyName = null;
             // Maps the price-style combo index to a view name; any index outside 0..2, including
             // -1 when nothing is selected, falls back to OHLC.
             switch (priceTypeCB.SelectedIndex)
             {
                 case 0:
-                    viewId = "Candlesticks";
+                    keyName = "Candlesticks";
                     break;
                 case 1:
-                    viewId = "OHLC";
+                    keyName = "OHLC";
                     break;
                 case 2:
-                    viewId = "Line";
+                    keyName = "Line";
                     break;
                 default:
-                    viewId = "OHLC";
+                    keyName = "OHLC";
                     break;
             }
-            request.AppendFormat("<viewId>{0}</viewId>", viewId);
+            request.AppendFormat("<viewId>{0}</viewId>", keyName);
 
             request.AppendFormat("<volumeView>{0}</volumeView>", volumeCheckBox.Checked.ToString());
             
@@ -65,31 +65,31 @@ namespace DorteRo.PriceActions.Technical
             switch (firstOverlayCB.SelectedIndex)
             {
                 case 0:
-                    viewId = "NONE";
+                    keyName = "NONE";
                     break;
                 case 1:
-                    viewId = "SimpleMovAvg";
+                    keyName = "SimpleMovAvg";
                     break;
                 case 2:
-                    viewId = "ExpMovAvg";
+                    keyName = "ExpMovAvg";
                     break;
                 case 3:
-                    viewId = "BollingerBand";
+                    keyName = "BollingerBand";
                     break;
                 case 4:
-                    viewId = "LinearRegression";
+                    keyName = "LinearRegression";
                     break;
                 case 5:
-                    viewId = "HilbertTrendline";
+                    keyName = "HilbertTrendline";
                     break;
                 case 6:
-                    viewId = "ParabolicSAR";
+                    keyName = "ParabolicSAR";
                     break;
                 default:
-                    viewId = "NONE";
+                    keyName = "NONE";
                     break;
             }
-            request.AppendFormat("<overlayOne>{0}</overlayOne>", viewId);
+            request.AppendFormat("<overlayOne>{0}</overlayOne>", keyName);
 
             // Parameters are written even when the overlay is NONE, so the reader always finds all
             // three elements.
@@ -100,31 +100,31 @@ namespace DorteRo.PriceActions.Technical
             switch (firstOverlayCB2.SelectedIndex)
             {
                 case 0:
-                    viewId = "NONE";
+                    keyName = "NONE";
                     break;
                 case 1:
-                    viewId = "SimpleMovAvg";
+                    keyName = "SimpleMovAvg";
                     break;
                 case 2:
-                    viewId = "ExpMovAvg";
+                    keyName = "ExpMovAvg";
                     break;
                 case 3:
-                    viewId = "BollingerBand";
+                    keyName = "BollingerBand";
                     break;
                 case 4:
-                    viewId = "LinearRegression";
+                    keyName = "LinearRegression";
                     break;
                 case 5:
-                    viewId = "HilbertTrendline";
+                    keyName = "HilbertTrendline";
                     break;
                 case 6:
-                    viewId = "ParabolicSAR";
+                    keyName = "ParabolicSAR";
                     break;
                 default:
-                    viewId = "NONE";
+                    keyName = "NONE";
                     break;
             }
-            request.AppendFormat("<overlayOne2>{0}</overlayOne2>", viewId);
+            request.AppendFormat("<overlayOne2>{0}</overlayOne2>", keyName);
 
             request.AppendFormat("<overlayOneParam12>{0}</overlayOneParam12>", firstOvrPrm12.Value);
             request.AppendFormat("<overlayOneParam22>{0}</overlayOneParam22>", firstOvrPrm22.Value);
@@ -132,31 +132,31 @@ namespace DorteRo.PriceActions.Technical
             switch (secondOverlayCB.SelectedIndex)
             {
                 case 0:
-                    viewId = "NONE";
+                    keyName = "NONE";
                     break;
                 case 1:
-                    viewId = "SimpleMovAvg";
+                    keyName = "SimpleMovAvg";
                     break;
                 case 2:
-                    viewId = "ExpMovAvg";
+                    keyName = "ExpMovAvg";
                     break;
                 case 3:
-                    viewId = "BollingerBand";
+                    keyName = "BollingerBand";
                     break;
                 case 4:
-                    viewId = "LinearRegression";
+                    keyName = "LinearRegression";
                     break;
                 case 5:
-                    viewId = "HilbertTrendline";
+                    keyName = "HilbertTrendline";
                     break;
                 case 6:
-                    viewId = "ParabolicSAR";
+                    keyName = "ParabolicSAR";
                     break;
                 default:
-                    viewId = "NONE";
+                    keyName = "NONE";
                     break;
             }
-            request.AppendFormat("<overlayTwo>{0}</overlayTwo>", viewId);
+            request.AppendFormat("<overlayTwo>{0}</overlayTwo>", keyName);
 
             request.AppendFormat("<overlayTwoParam1>{0}</overlayTwoParam1>", secondOvrPrm1.Value);
             request.AppendFormat("<overlayTwoParam2>{0}</overlayTwoParam2>", secondOvrPrm2.Value);
@@ -165,31 +165,31 @@ namespace DorteRo.PriceActions.Technical
             switch (secondOverlayCB2.SelectedIndex)
             {
                 case 0:
-                    viewId = "NONE";
+                    keyName = "NONE";
                     break;
                 case 1:
-                    viewId = "SimpleMovAvg";
+                    keyName = "SimpleMovAvg";
                     break;
                 case 2:
-                    viewId = "ExpMovAvg";
+                    keyName = "ExpMovAvg";
                     break;
                 case 3:
-                    viewId = "BollingerBand";
+                    keyName = "BollingerBand";
                     break;
                 case 4:
-                    viewId = "LinearRegression";
+                    keyName = "LinearRegression";
                     break;
                 case 5:
-                    viewId = "HilbertTrendline";
+                    keyName = "HilbertTrendline";
                     break;
                 case 6:
-                    viewId = "ParabolicSAR";
+                    keyName = "ParabolicSAR";
                     break;
                 default:
-                    viewId = "NONE";
+                    keyName = "NONE";
                     break;
             }
-            request.AppendFormat("<overlayTwo2>{0}</overlayTwo2>", viewId);
+            request.AppendFormat("<overlayTwo2>{0}</overlayTwo2>", keyName);
 
             request.AppendFormat("<overlayTwoParam12>{0}</overlayTwoParam12>", secondOvrPrm12.Value);
             request.AppendFormat("<overlayTwoParam22>{0}</overlayTwoParam22>", secondOvrPrm22.Value);
@@ -199,62 +199,62 @@ namespace DorteRo.PriceActions.Technical
             switch (firstIndCB.SelectedIndex)
             {
                 case 0:
-                    viewId = "NONE";
+                    keyName = "NONE";
                     break;
 
                 case 1:
-                    viewId = "RSI";
+                    keyName = "RSI";
                     break;
 
                 case 2:
-                    viewId = "MACD";
+                    keyName = "MACD";
                     break;
 
                 case 3:
-                    viewId = "PPO";
+                    keyName = "PPO";
                     break;
 
                 case 4:
-                    viewId = "CCI";
+                    keyName = "CCI";
                     break;
 
                 case 5:
-                    viewId = "ROC";
+                    keyName = "ROC";
                     break;
 
                 case 6:
-                    viewId = "ULTOSC";
+                    keyName = "ULTOSC";
                     break;
 
                 case 7:
-                    viewId = "TRIX";
+                    keyName = "TRIX";
                     break;
 
                 case 8:
-                    viewId = "STOCHF";
+                    keyName = "STOCHF";
                     break;
 
                 case 9:
-                    viewId = "AROON";
+                    keyName = "AROON";
                     break;
 
                 case 10:
-                    viewId = "AROONOSC";
+                    keyName = "AROONOSC";
                     break;
 
                 case 11:
-                    viewId = "WilliamsR";
+                    keyName = "WilliamsR";
                     break;
 
                 case 12:
-                    viewId = "PMI";
+                    keyName = "PMI";
                     break;
 
                 default:
-                    viewId = "NONE";
+                    keyName = "NONE";
                     break;
             }
-            request.AppendFormat("<indicatorOne>{0}</indicatorOne>", viewId);
+            request.AppendFormat("<indicatorOne>{0}</indicatorOne>", keyName);
 
             request.AppendFormat("<indicatorOneParam1>{0}</indicatorOneParam1>", firstIndPrm1.Value);
             request.AppendFormat("<indicatorOneParam2>{0}</indicatorOneParam2>", firstIndPrm2.Value);
@@ -262,62 +262,62 @@ namespace DorteRo.PriceActions.Technical
             switch (secondIndCB.SelectedIndex)
             {
                 case 0:
-                    viewId = "NONE";
+                    keyName = "NONE";
                     break;
 
                 case 1:
-                    viewId = "RSI";
+                    keyName = "RSI";
                     break;
 
                 case 2:
-                    viewId = "MACD";
+                    keyName = "MACD";
                     break;
 
                 case 3:
-                    viewId = "PPO";
+                    keyName = "PPO";
                     break;
 
                 case 4:
-                    viewId = "CCI";
+                    keyName = "CCI";
                     break;
 
                 case 5:
-                    viewId = "ROC";
+                    keyName = "ROC";
                     break;
 
                 case 6:
-                    viewId = "ULTOSC";
+                    keyName = "ULTOSC";
                     break;
 
                 case 7:
-                    viewId = "TRIX";
+                    keyName = "TRIX";
                     break;
 
                 case 8:
-                    viewId = "STOCHF";
+                    keyName = "STOCHF";
                     break;
 
                 case 9:
-                    viewId = "AROON";
+                    keyName = "AROON";
                     break;
 
                 case 10:
-                    viewId = "AROONOSC";
+                    keyName = "AROONOSC";
                     break;
 
                 case 11:
-                    viewId = "WilliamsR";
+                    keyName = "WilliamsR";
                     break;
 
                 case 12:
-                    viewId = "PMI";
+                    keyName = "PMI";
                     break;
 
                 default:
-                    viewId = "NONE";
+                    keyName = "NONE";
                     break;
             }
-            request.AppendFormat("<indicatorTwo>{0}</indicatorTwo>", viewId);
+            request.AppendFormat("<indicatorTwo>{0}</indicatorTwo>", keyName);
 
             request.AppendFormat("<indicatorTwoParam1>{0}</indicatorTwoParam1>", secondIndPrm1.Value);
             request.AppendFormat("<indicatorTwoParam2>{0}</indicatorTwoParam2>", secondIndPrm2.Value);
@@ -325,14 +325,14 @@ namespace DorteRo.PriceActions.Technical
 
             // Only one marker value survives: each later flag overwrites the previous one, so with
             // several flags set the last true one in this order (dividends) wins. If none is set,
-            // viewId still holds the second indicator name from the switch above.
-            if (showEpsSurp) viewId = "SHOWEPSSURP";
-            if (showSalesSurp) viewId = "SHOWSALESSURP";
-            if (showInsider) viewId = "SHOWINSIDER";
-            if (showSplits) viewId = "SHOWSPLITS";
-            if (showDividends) viewId = "SHOWDIVIDENDS";
+            // keyName still holds the second indicator name from the switch above.
+            if (showEpsSurp) keyName = "SHOWEPSSURP";
+            if (showSalesSurp) keyName = "SHOWSALESSURP";
+            if (showInsider) keyName = "SHOWINSIDER";
+            if (showSplits) keyName = "SHOWSPLITS";
+            if (showDividends) keyName = "SHOWDIVIDENDS";
 
-            request.AppendFormat("<showSurprise>{0}</showSurprise>", viewId);
+            request.AppendFormat("<showSurprise>{0}</showSurprise>", keyName);
 
             request.AppendFormat("<headerVisible>{0}</headerVisible>",
                 topChart.Header.Visible.ToString());
