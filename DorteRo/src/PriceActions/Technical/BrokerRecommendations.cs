@@ -2963,7 +2963,7 @@ namespace DorteRo.PriceActions.Technical
 			}
 			else
 			{
-				return string.Format("{0}%", ((double)(doubleValue * 100)).ToString("#0.0"));
+				return string.Format("{0}%", (doubleValue * 100).ToString("#0.0"));
 			}
 		}
 
