@@ -274,7 +274,7 @@ namespace DorteRo.PriceActions.Technical
                 if (topState != stateOfTopChart.topDollar)
                 {
                     // The value is treated as a fraction and multiplied by 100 for display.
-                    double percent = ((double)(doubleValue * 100));
+                    double percent = doubleValue * 100;
                     return string.Format("{0}%", percent.ToString("#0.0"));
                 }
                 else
