@@ -280,7 +280,7 @@ namespace DorteRo.PriceActions.Technical
                 {
                     // Dividing by the short period turns the running sum into an average return
                     // per bar, so the result no longer grows with the window length.
-                    _temp_reverse_prices[ind] = (double)(_pmi_value[ind] / (double)_FirstPMIPer);
+                    _temp_reverse_prices[ind] = _pmi_value[ind] / (double)_FirstPMIPer;
                 }
                 row_index = _LinePrices_.XValues.Count - 1;
                 int _pmi_length = _temp_reverse_prices.Length;
