@@ -156,15 +156,15 @@ namespace DorteRo.PriceActions.Technical
                 optInTimePeriod = isFirst ? (int)firstOvrPrm1.Value : (int)secondOvrPrm1.Value;
                 // The up and down deviation counts come from the same control, so the bands are
                 // always symmetric around the middle line.
-                optInNbDevUp = isFirst ? (double)(System.Double)firstOvrPrm2.Value : (double)(System.Double)secondOvrPrm2.Value;
-                optInNbDevDn = isFirst ? (double)(System.Double)firstOvrPrm2.Value : (double)(System.Double)secondOvrPrm2.Value;
+                optInNbDevUp = isFirst ? (double)firstOvrPrm2.Value : (double)secondOvrPrm2.Value;
+                optInNbDevDn = isFirst ? (double)firstOvrPrm2.Value : (double)secondOvrPrm2.Value;
             }
             else
             {
            
                 optInTimePeriod = isFirst ? (int)firstOvrPrm12.Value : (int)secondOvrPrm12.Value;
-                optInNbDevUp = isFirst ? (double)(System.Double)firstOvrPrm22.Value : (double)(System.Double)secondOvrPrm22.Value;
-                optInNbDevDn = isFirst ? (double)(System.Double)firstOvrPrm22.Value : (double)(System.Double)secondOvrPrm22.Value;
+                optInNbDevUp = isFirst ? (double)firstOvrPrm22.Value : (double)secondOvrPrm22.Value;
+                optInNbDevDn = isFirst ? (double)firstOvrPrm22.Value : (double)secondOvrPrm22.Value;
 
             }
            
@@ -337,15 +337,15 @@ namespace DorteRo.PriceActions.Technical
             {
                 // For SAR the roles are swapped relative to the other overlays. "Prm2" is the
                 // acceleration and "Prm1" is the maximum. Both are read as doubles.
-                optInAcceleration = isFirst ? (double)(System.Double)firstOvrPrm2.Value : (double)(System.Double)secondOvrPrm2.Value;
-                optInMaximumValue = isFirst ? (double)(System.Double)firstOvrPrm1.Value : (double)(System.Double)secondOvrPrm1.Value;
+                optInAcceleration = isFirst ? (double)firstOvrPrm2.Value : (double)secondOvrPrm2.Value;
+                optInMaximumValue = isFirst ? (double)firstOvrPrm1.Value : (double)secondOvrPrm1.Value;
 
             }
             else
             {
 
-                optInAcceleration = isFirst ? (double)(System.Double)firstOvrPrm22.Value : (double)(System.Double)secondOvrPrm22.Value;
-                optInMaximumValue = isFirst ? (double)(System.Double)firstOvrPrm12.Value : (double)(System.Double)secondOvrPrm12.Value;
+                optInAcceleration = isFirst ? (double)firstOvrPrm22.Value : (double)secondOvrPrm22.Value;
+                optInMaximumValue = isFirst ? (double)firstOvrPrm12.Value : (double)secondOvrPrm12.Value;
             }
                 
             int outBegIdx1 = 0;
