@@ -170,17 +170,17 @@ namespace DorteRo.PriceActions.Technical
 			try
 			{
 				// Rows are newest first: row 0 gives maxDate and the last row gives minDate.
-				DataRow[] responseByKey = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "D");
-				DataRow[] responseByKey2 = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
-				if (responseByKey.Length != 0)
+				DataRow[] dateRows = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "D");
+				DataRow[] valueRows = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
+				if (dateRows.Length != 0)
 				{
-					if (CommonFunctions.ValidateDate((string)responseByKey[0]["value"]))
+					if (CommonFunctions.ValidateDate((string)dateRows[0]["value"]))
 					{
-						maxDate = Convert.ToDateTime(responseByKey[0]["value"]);
+						maxDate = Convert.ToDateTime(dateRows[0]["value"]);
 					}
-					if (CommonFunctions.ValidateDate((string)responseByKey[responseByKey.Length - 1]["value"]))
+					if (CommonFunctions.ValidateDate((string)dateRows[dateRows.Length - 1]["value"]))
 					{
-						minDate = Convert.ToDateTime(responseByKey[responseByKey.Length - 1]["value"]);
+						minDate = Convert.ToDateTime(dateRows[dateRows.Length - 1]["value"]);
 					}
 					SetStandardTimeToDay();
 					// Each of MTD, QTD and YTD counts the rows on or after its default start. The
@@ -194,16 +194,16 @@ namespace DorteRo.PriceActions.Technical
 					bool flagQTD = false;
 					bool flagYTD = false;
 					DateTime tempDate = DateTime.Today;
-					for (int i = 0; i < responseByKey.Length; i++)
+					for (int i = 0; i < dateRows.Length; i++)
 					{
-						if (!CommonFunctions.ValidateDate((string)responseByKey[i]["value"]))
+						if (!CommonFunctions.ValidateDate((string)dateRows[i]["value"]))
 						{
 							// Rows with invalid dates are skipped and never end a period.
 							continue;
 						}
 						if (!flagMTD)
 						{
-							tempDate = Convert.ToDateTime(responseByKey[i]["value"]);
+							tempDate = Convert.ToDateTime(dateRows[i]["value"]);
 							if (DateTime.Compare(tempDate, minTimeMTD) >= 0)
 							{
 								mtd++;
@@ -233,7 +233,7 @@ namespace DorteRo.PriceActions.Technical
 						}
 						if (!flagQTD)
 						{
-							tempDate = Convert.ToDateTime(responseByKey[i]["value"]);
+							tempDate = Convert.ToDateTime(dateRows[i]["value"]);
 							if (DateTime.Compare(tempDate, minTimeQTD) >= 0)
 							{
 								qtd++;
@@ -258,7 +258,7 @@ namespace DorteRo.PriceActions.Technical
 						{
 							continue;
 						}
-						tempDate = Convert.ToDateTime(responseByKey[i]["value"]);
+						tempDate = Convert.ToDateTime(dateRows[i]["value"]);
 						if (DateTime.Compare(tempDate, minTimeYTD) >= 0)
 						{
 							ytd++;
