@@ -474,8 +474,8 @@ namespace DorteRo.PriceActions.Technical
 				}
 				else if (contextMenuStripChart.Items[j].Text == "Zoom")
 				{
-					ToolStripMenuItem toolStripMenuItem2 = (ToolStripMenuItem)contextMenuStripChart.Items[j];
-					toolStripMenuItem2.Visible = whoI != whoIam.partOfReport;
+					ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)contextMenuStripChart.Items[j];
+					toolStripMenuItem.Visible = whoI != whoIam.partOfReport;
 				}
 			}
 			InitDropList();
