@@ -55,114 +55,114 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		{
 			if (dataIsDisplayed)
 			{
-				int num = -1;
+				int nearestPointIndex = -1;
 				if (line7.Active)
 				{
-					num = CommonFunctions.NearestPoint(line7, e.x, e.y);
-					if (num > -1)
+					nearestPointIndex = CommonFunctions.NearestPoint(line7, e.x, e.y);
+					if (nearestPointIndex > -1)
 					{
 						// ValueMarkText gives the value as text, and FormatValueByState parses it
 						// back to a double. The X value is turned into a string and then back into
 						// a DateTime before it is printed as MM/dd/yy.
-						line7.Title = "Price: " + FormatValueByState(line7.ValueMarkText(num)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line7.XValues[num])).ToString("MM/dd/yy");
+						line7.Title = "Price: " + FormatValueByState(line7.ValueMarkText(nearestPointIndex)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line7.XValues[nearestPointIndex])).ToString("MM/dd/yy");
 					}
 				}
 				if (line1.Active)
 				{
-					num = CommonFunctions.NearestPoint(line1, e.x, e.y);
-					if (num > -1)
+					nearestPointIndex = CommonFunctions.NearestPoint(line1, e.x, e.y);
+					if (nearestPointIndex > -1)
 					{
-						line1.Title = action.title + ": " + FormatValueByState(line1.ValueMarkText(num)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line1.XValues[num])).ToString("MM/dd/yy");
+						line1.Title = action.title + ": " + FormatValueByState(line1.ValueMarkText(nearestPointIndex)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line1.XValues[nearestPointIndex])).ToString("MM/dd/yy");
 					}
 				}
 				if (line4.Active)
 				{
-					num = CommonFunctions.NearestPoint(line4, e.x, e.y);
-					// This checks num > 0, not > -1, so a cursor nearest the first point of line4
+					nearestPointIndex = CommonFunctions.NearestPoint(line4, e.x, e.y);
+					// This checks nearestPointIndex > 0, not > -1, so a cursor nearest the first point of line4
 					// leaves the line1 title unchanged. When both lines are active, line4 runs
 					// after line1, so its value overwrites the title line1 just set.
-					if (num > 0)
+					if (nearestPointIndex > 0)
 					{
-						line1.Title = action.title + ": " + FormatValueByState(line4.ValueMarkText(num)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line4.XValues[num])).ToString("MM/dd/yy");
+						line1.Title = action.title + ": " + FormatValueByState(line4.ValueMarkText(nearestPointIndex)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line4.XValues[nearestPointIndex])).ToString("MM/dd/yy");
 					}
 				}
-				string text = string.Empty;
+				string epsTitle = string.Empty;
 				// The EPS caption depends on the image index of the "Q" tool in the first toolbar.
 				// Index 14 gives the TTM caption and any other index gives the quarterly one, so
 				// changing that tool's images changes this text.
 				if ((int)((ToolsCollectionBase)ToolbarsManager.Toolbars[0].Tools)["Q"].SharedProps.AppearancesSmall.Appearance.Image == 14)
 				{
-					text = "EPS TTM*10";
+					epsTitle = "EPS TTM*10";
 				}
 				else
 				{
-					text = "EPS Q*10";
+					epsTitle = "EPS Q*10";
 				}
 				if (line5.Active)
 				{
-					num = CommonFunctions.NearestPoint(line5, e.x, e.y);
-					if (num > -1)
+					nearestPointIndex = CommonFunctions.NearestPoint(line5, e.x, e.y);
+					if (nearestPointIndex > -1)
 					{
-						line5.Title = text + " : " + FormatValueByState(line5.ValueMarkText(num)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line5.XValues[num])).ToString("MM/dd/yy");
+						line5.Title = epsTitle + " : " + FormatValueByState(line5.ValueMarkText(nearestPointIndex)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line5.XValues[nearestPointIndex])).ToString("MM/dd/yy");
 					}
 				}
 				if (line6.Active)
 				{
-					num = CommonFunctions.NearestPoint(line6, e.x, e.y);
+					nearestPointIndex = CommonFunctions.NearestPoint(line6, e.x, e.y);
 					// As with line4, this writes into line5's title rather than line6's, and point
 					// index 0 is skipped. The same pairing holds for line10 into line2 and line11
 					// into line3.
-					if (num > 0)
+					if (nearestPointIndex > 0)
 					{
-						line5.Title = text + " : " + FormatValueByState(line6.ValueMarkText(num)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line6.XValues[num])).ToString("MM/dd/yy");
+						line5.Title = epsTitle + " : " + FormatValueByState(line6.ValueMarkText(nearestPointIndex)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line6.XValues[nearestPointIndex])).ToString("MM/dd/yy");
 					}
 				}
 				if (line8.Active)
 				{
-					num = CommonFunctions.NearestPoint(line8, e.x, e.y);
-					if (num > -1)
+					nearestPointIndex = CommonFunctions.NearestPoint(line8, e.x, e.y);
+					if (nearestPointIndex > -1)
 					{
-						line8.Title = "Price: " + FormatValueByState(line8.ValueMarkText(num)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line8.XValues[num])).ToString("MM/dd/yy");
+						line8.Title = "Price: " + FormatValueByState(line8.ValueMarkText(nearestPointIndex)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line8.XValues[nearestPointIndex])).ToString("MM/dd/yy");
 					}
 				}
 				if (line2.Active)
 				{
-					num = CommonFunctions.NearestPoint(line2, e.x, e.y);
-					if (num > -1)
+					nearestPointIndex = CommonFunctions.NearestPoint(line2, e.x, e.y);
+					if (nearestPointIndex > -1)
 					{
-						line2.Title = action.title + ": " + FormatValueByState(line2.ValueMarkText(num)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line2.XValues[num])).ToString("MM/dd/yy");
+						line2.Title = action.title + ": " + FormatValueByState(line2.ValueMarkText(nearestPointIndex)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line2.XValues[nearestPointIndex])).ToString("MM/dd/yy");
 					}
 				}
 				if (line10.Active)
 				{
-					num = CommonFunctions.NearestPoint(line10, e.x, e.y);
-					if (num > 0)
+					nearestPointIndex = CommonFunctions.NearestPoint(line10, e.x, e.y);
+					if (nearestPointIndex > 0)
 					{
-						line2.Title = action.title + ": " + FormatValueByState(line10.ValueMarkText(num)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line10.XValues[num])).ToString("MM/dd/yy");
+						line2.Title = action.title + ": " + FormatValueByState(line10.ValueMarkText(nearestPointIndex)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line10.XValues[nearestPointIndex])).ToString("MM/dd/yy");
 					}
 				}
 				if (line9.Active)
 				{
-					num = CommonFunctions.NearestPoint(line9, e.x, e.y);
-					if (num > -1)
+					nearestPointIndex = CommonFunctions.NearestPoint(line9, e.x, e.y);
+					if (nearestPointIndex > -1)
 					{
-						line9.Title = "Price: " + FormatValueByState(line9.ValueMarkText(num)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line9.XValues[num])).ToString("MM/dd/yy");
+						line9.Title = "Price: " + FormatValueByState(line9.ValueMarkText(nearestPointIndex)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line9.XValues[nearestPointIndex])).ToString("MM/dd/yy");
 					}
 				}
 				if (line3.Active)
 				{
-					num = CommonFunctions.NearestPoint(line3, e.x, e.y);
-					if (num > -1)
+					nearestPointIndex = CommonFunctions.NearestPoint(line3, e.x, e.y);
+					if (nearestPointIndex > -1)
 					{
-						line3.Title = action.title + ": " + FormatValueByState(line3.ValueMarkText(num)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line3.XValues[num])).ToString("MM/dd/yy");
+						line3.Title = action.title + ": " + FormatValueByState(line3.ValueMarkText(nearestPointIndex)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line3.XValues[nearestPointIndex])).ToString("MM/dd/yy");
 					}
 				}
 				if (line11.Active)
 				{
-					num = CommonFunctions.NearestPoint(line11, e.x, e.y);
-					if (num > 0)
+					nearestPointIndex = CommonFunctions.NearestPoint(line11, e.x, e.y);
+					if (nearestPointIndex > 0)
 					{
-						line3.Title = action.title + ": " + FormatValueByState(line11.ValueMarkText(num)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line11.XValues[num])).ToString("MM/dd/yy");
+						line3.Title = action.title + ": " + FormatValueByState(line11.ValueMarkText(nearestPointIndex)) + "  " + Convert.ToDateTime(Utils.DateTimeToStr(line11.XValues[nearestPointIndex])).ToString("MM/dd/yy");
 					}
 				}
 				// Only a change raised by a CursorTool is passed on to customHolder.
@@ -191,12 +191,12 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		/// </summary>
 		private string FormatValueByState(string value)
 		{
-			double num = Convert.ToDouble(value);
+			double newValue = Convert.ToDouble(value);
 			if (GetScale() != 0)
 			{
-				num -= commonDeltaPanelOne + standardDelta;
+				newValue -= commonDeltaPanelOne + standardDelta;
 			}
-			return num.ToString("#0.#0");
+			return newValue.ToString("#0.#0");
 		}
 
 		/// <summary>
@@ -346,15 +346,15 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			{
 				if (magnifyState != BaseHolderControl.Magnify.Default || currentRegion == ClickedRegion.all)
 				{
-					DateTime dateTime = Utils.DateTime(magnifyBeginDate);
+					DateTime beginDate = Utils.DateTime(magnifyBeginDate);
 					DateTime endDate = Utils.DateTime(magnifyEndDate);
-					bool num = requestManager.ClearDataByMinMaxDate(dateTime, endDate, keyFirstPart, "PriceClose", "tkrFakeCell");
-					bool flag = requestManager.ClearDataByMinMaxDate(dateTime, endDate, keyFirstPart, "PriceClose", "cmpFakeCell");
-					bool flag2 = requestManager.ClearDataByMinMaxDate(dateTime, endDate, keyFirstPart, keyFirstPart, "tkrFakeCell");
-					bool flag3 = requestManager.ClearDataByMinMaxDate(dateTime, endDate, keyFirstPart, keyFirstPart, "cmpFakeCell");
-					bool flag4 = requestManager.ClearDataByMinMaxDate(dateTime, endDate, keyFirstPart, "Consensus", "tkrFakeCell");
-					bool flag5 = requestManager.ClearDataByMinMaxDate(dateTime, endDate, keyFirstPart, "Consensus", "cmpFakeCell");
-					if (!num && !flag && !flag2 && !flag3 && !flag4 && !flag5)
+					bool tkrPriceCleared = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, "PriceClose", "tkrFakeCell");
+					bool cmpPriceCleared = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, "PriceClose", "cmpFakeCell");
+					bool tkrDataCleared = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, keyFirstPart, "tkrFakeCell");
+					bool cmpDataCleared = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, keyFirstPart, "cmpFakeCell");
+					bool tkrConsensusCleared = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, "Consensus", "tkrFakeCell");
+					bool cmpConsensusCleared = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, "Consensus", "cmpFakeCell");
+					if (!tkrPriceCleared && !cmpPriceCleared && !tkrDataCleared && !cmpDataCleared && !tkrConsensusCleared && !cmpConsensusCleared)
 					{
 						SetZoomDirection(BaseHolderControl.Magnify.Default, topChart);
 					}
@@ -562,8 +562,8 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			{
 				return;
 			}
-			double num = double.NaN;
-			double num2 = double.NaN;
+			double min = double.NaN;
+			double max = double.NaN;
 			for (int i = 0; i < topChart.Series.Count; i++)
 			{
 				if (topChart.Series[i].Active)
@@ -571,41 +571,41 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 					// The first active series sets the starting min and max, and the later ones
 					// only widen them. If no series is active, both stay NaN and no limits are
 					// applied.
-					if (double.IsNaN(num) && double.IsNaN(num2))
+					if (double.IsNaN(min) && double.IsNaN(max))
 					{
-						num = topChart.Series[i].MinYValue();
-						num2 = topChart.Series[i].MaxYValue();
+						min = topChart.Series[i].MinYValue();
+						max = topChart.Series[i].MaxYValue();
 						continue;
 					}
-					num = Math.Min(num, topChart.Series[i].MinYValue());
-					num2 = Math.Max(num2, topChart.Series[i].MaxYValue());
+					min = Math.Min(min, topChart.Series[i].MinYValue());
+					max = Math.Max(max, topChart.Series[i].MaxYValue());
 				}
 			}
-			if (!double.IsNaN(num) && !double.IsNaN(num2))
+			if (!double.IsNaN(min) && !double.IsNaN(max))
 			{
 				if (GetScale() != 0)
 				{
 					// On a non-linear scale the shift is removed before the comparison with the
 					// panel limits, which are unshifted, and added back before the axis is set.
-					num = num - commonDeltaPanelOne - standardDelta;
-					num2 = num2 - commonDeltaPanelOne - standardDelta;
+					min = min - commonDeltaPanelOne - standardDelta;
+					max = max - commonDeltaPanelOne - standardDelta;
 				}
 				if (panel1_mainChartMax != 0.0 || panel1_mainChartMin != 0.0)
 				{
-					if (num2 > panel1_mainChartMax || num < panel1_mainChartMin)
+					if (max > panel1_mainChartMax || min < panel1_mainChartMin)
 					{
 						if (GetScale() != 0)
 						{
-							num = ((!(num < panel1_mainChartMin)) ? (num + commonDeltaPanelOne + standardDelta) : (panel1_mainChartMin + commonDeltaPanelOne + standardDelta));
-							num2 = ((!(num2 > panel1_mainChartMax)) ? (num2 + commonDeltaPanelOne + standardDelta) : (panel1_mainChartMax + commonDeltaPanelOne + standardDelta));
+							min = ((!(min < panel1_mainChartMin)) ? (min + commonDeltaPanelOne + standardDelta) : (panel1_mainChartMin + commonDeltaPanelOne + standardDelta));
+							max = ((!(max > panel1_mainChartMax)) ? (max + commonDeltaPanelOne + standardDelta) : (panel1_mainChartMax + commonDeltaPanelOne + standardDelta));
 						}
 						else
 						{
-							num = ((!(num < panel1_mainChartMin)) ? num : panel1_mainChartMin);
-							num2 = ((!(num2 > panel1_mainChartMax)) ? num2 : panel1_mainChartMax);
+							min = ((!(min < panel1_mainChartMin)) ? min : panel1_mainChartMin);
+							max = ((!(max > panel1_mainChartMax)) ? max : panel1_mainChartMax);
 						}
-						topChart.Axes.Left.SetMinMax(num, num2);
-						topChart.Axes.Right.SetMinMax(num, num2);
+						topChart.Axes.Left.SetMinMax(min, max);
+						topChart.Axes.Right.SetMinMax(min, max);
 					}
 				}
 			}
