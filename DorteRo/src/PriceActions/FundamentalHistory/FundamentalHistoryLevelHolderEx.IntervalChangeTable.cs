@@ -39,171 +39,171 @@ namespace DorteRo.PriceActions.FundamentalHistory
       if (!this.panelIntervalChange.Visible)
         return;
       // The right cursor marks the end of the interval and the left cursor its start.
-      double num1 = this.cursorToolIntervalRight.XValue;
-      double num2 = this.cursorToolIntervalLeft.XValue;
-      string str1 = (string)null;
-      string str2 = (string)null;
-      string str3 = (string)null;
-      string str4 = (string)null;
+      double valueRight = this.cursorToolIntervalRight.XValue;
+      double valueLeft = this.cursorToolIntervalLeft.XValue;
+      string dateLeftMain = null;
+      string dateRightMain = null;
+      string dateLeftCompare = null;
+      string dateRightCompare = null;
       // Indexes stay -1 when a series is missing, so every later lookup must check the array
       // before indexing with them.
-      int num3 = -1;
-      int num4 = -1;
-      int num5 = -1;
-      int num6 = -1;
+      int leftIndMain = -1;
+      int rightIndMain = -1;
+      int leftIndCompare = -1;
+      int rightIndCompare = -1;
       this.fpSpreadDelta.SuspendLayout();
       if (this.reqDateMain != null)
       {
         // The start index is looked up with true and the end index with false, so the two cursors
         // are matched against the series differently.
-        num3 = DorteRo.commonManagement.CommonFunctions.GetIndexForChangeInterval(num2, this.reqDateMain, this.reqValueMain, true);
-        num4 = DorteRo.commonManagement.CommonFunctions.GetIndexForChangeInterval(num1, this.reqDateMain, this.reqValueMain, false);
+        leftIndMain = DorteRo.commonManagement.CommonFunctions.GetIndexForChangeInterval(valueLeft, this.reqDateMain, this.reqValueMain, true);
+        rightIndMain = DorteRo.commonManagement.CommonFunctions.GetIndexForChangeInterval(valueRight, this.reqDateMain, this.reqValueMain, false);
         if (this.reqDateMain.Length != 0)
         {
-          if (this.reqDateMain.Length > num3)
-            str1 = (string)this.reqDateMain[num3]["value"];
-          if (this.reqDateMain.Length > num4)
-            str2 = (string)this.reqDateMain[num4]["value"];
+          if (this.reqDateMain.Length > leftIndMain)
+            dateLeftMain = (string)this.reqDateMain[leftIndMain]["value"];
+          if (this.reqDateMain.Length > rightIndMain)
+            dateRightMain = (string)this.reqDateMain[rightIndMain]["value"];
         }
       }
       if (this.reqDateCompare != null)
       {
-        num5 = DorteRo.commonManagement.CommonFunctions.GetIndexForChangeInterval(num2, this.reqDateCompare, this.reqValueCompare, true);
-        num6 = DorteRo.commonManagement.CommonFunctions.GetIndexForChangeInterval(num1, this.reqDateCompare, this.reqValueCompare, false);
+        leftIndCompare = DorteRo.commonManagement.CommonFunctions.GetIndexForChangeInterval(valueLeft, this.reqDateCompare, this.reqValueCompare, true);
+        rightIndCompare = DorteRo.commonManagement.CommonFunctions.GetIndexForChangeInterval(valueRight, this.reqDateCompare, this.reqValueCompare, false);
         if (this.reqDateCompare.Length != 0)
         {
-          if (this.reqDateCompare.Length > num5)
-            str3 = (string)this.reqDateCompare[num5]["value"];
-          if (this.reqDateCompare.Length > num6)
-            str4 = (string)this.reqDateCompare[num6]["value"];
+          if (this.reqDateCompare.Length > leftIndCompare)
+            dateLeftCompare = (string)this.reqDateCompare[leftIndCompare]["value"];
+          if (this.reqDateCompare.Length > rightIndCompare)
+            dateRightCompare = (string)this.reqDateCompare[rightIndCompare]["value"];
         }
         // With both tickers present, the start date shown is the earlier of the two series' start
         // dates.
-        if (str1 != null && str3 != null)
+        if (dateLeftMain != null && dateLeftCompare != null)
         {
-          if (DateTime.Compare(Convert.ToDateTime(str1), Convert.ToDateTime(str3)) <= 0)
-            this.fpSpreadDelta.Sheets[0].Cells[3, 0].Value = (object)Convert.ToDateTime(str1).ToString("MMM dd,yyyy");
+          if (DateTime.Compare(Convert.ToDateTime(dateLeftMain), Convert.ToDateTime(dateLeftCompare)) <= 0)
+            this.fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(dateLeftMain).ToString("MMM dd,yyyy");
           else
-            this.fpSpreadDelta.Sheets[0].Cells[3, 0].Value = (object)Convert.ToDateTime(str3).ToString("MMM dd,yyyy");
+            this.fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(dateLeftCompare).ToString("MMM dd,yyyy");
         }
         // Likewise the end date shown is the earlier of the two series' end dates.
-        if (str2 != null && str4 != null)
+        if (dateRightMain != null && dateRightCompare != null)
         {
-          if (DateTime.Compare(Convert.ToDateTime(str2), Convert.ToDateTime(str4)) <= 0)
-            this.fpSpreadDelta.Sheets[0].Cells[2, 0].Value = (object)Convert.ToDateTime(str2).ToString("MMM dd,yyyy");
+          if (DateTime.Compare(Convert.ToDateTime(dateRightMain), Convert.ToDateTime(dateRightCompare)) <= 0)
+            this.fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(dateRightMain).ToString("MMM dd,yyyy");
           else
-            this.fpSpreadDelta.Sheets[0].Cells[2, 0].Value = (object)Convert.ToDateTime(str4).ToString("MMM dd,yyyy");
+            this.fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(dateRightCompare).ToString("MMM dd,yyyy");
         }
       }
       else
       {
         // Without a compare series, the main series' dates are shown alone and a missing date
         // leaves the cell blank.
-        if (str1 != null)
-          this.fpSpreadDelta.Sheets[0].Cells[3, 0].Value = (object)Convert.ToDateTime(str1).ToString("MMM dd,yyyy");
+        if (dateLeftMain != null)
+          this.fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(dateLeftMain).ToString("MMM dd,yyyy");
         else
-          this.fpSpreadDelta.Sheets[0].Cells[3, 0].Value = (object)"";
-        if (str2 != null)
-          this.fpSpreadDelta.Sheets[0].Cells[2, 0].Value = (object)Convert.ToDateTime(str2).ToString("MMM dd,yyyy");
+          this.fpSpreadDelta.Sheets[0].Cells[3, 0].Value = "";
+        if (dateRightMain != null)
+          this.fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(dateRightMain).ToString("MMM dd,yyyy");
         else
-          this.fpSpreadDelta.Sheets[0].Cells[2, 0].Value = (object)"";
+          this.fpSpreadDelta.Sheets[0].Cells[2, 0].Value = "";
       }
       if (this.reqValueMain != null)
       {
-        if (this.reqValueMain.Length != 0 && this.reqValueMain.Length > num3 && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[num3]["value"]))
-          this.fpSpreadDelta.Sheets[0].Cells[3, 1].Value = (object)Convert.ToDouble((string)this.reqValueMain[num3]["value"]).ToString("#.00");
+        if (this.reqValueMain.Length != 0 && this.reqValueMain.Length > leftIndMain && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[leftIndMain]["value"]))
+          this.fpSpreadDelta.Sheets[0].Cells[3, 1].Value = Convert.ToDouble((string)this.reqValueMain[leftIndMain]["value"]).ToString("#.00");
         else
-          this.fpSpreadDelta.Sheets[0].Cells[3, 1].Value = (object)"";
-        if (this.reqValueMain.Length != 0 && this.reqValueMain.Length > num4 && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[num4]["value"]))
-          this.fpSpreadDelta.Sheets[0].Cells[2, 1].Value = (object)Convert.ToDouble((string)this.reqValueMain[num4]["value"]).ToString("#.00");
+          this.fpSpreadDelta.Sheets[0].Cells[3, 1].Value = "";
+        if (this.reqValueMain.Length != 0 && this.reqValueMain.Length > rightIndMain && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[rightIndMain]["value"]))
+          this.fpSpreadDelta.Sheets[0].Cells[2, 1].Value = Convert.ToDouble((string)this.reqValueMain[rightIndMain]["value"]).ToString("#.00");
         else
-          this.fpSpreadDelta.Sheets[0].Cells[2, 1].Value = (object)"";
+          this.fpSpreadDelta.Sheets[0].Cells[2, 1].Value = "";
         // The ticker heading is written only when the main series exists.
-        this.fpSpreadDelta.Sheets[0].Cells[1, 1].Value = (object)this.context.ticker;
+        this.fpSpreadDelta.Sheets[0].Cells[1, 1].Value = this.context.ticker;
       }
       if (this.reqValueCompare != null)
       {
-        if (this.reqValueCompare.Length != 0 && this.reqValueCompare.Length > num5 && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueCompare[num5]["value"]))
-          this.fpSpreadDelta.Sheets[0].Cells[3, 2].Value = (object)Convert.ToDouble((string)this.reqValueCompare[num5]["value"]).ToString("#.00");
+        if (this.reqValueCompare.Length != 0 && this.reqValueCompare.Length > leftIndCompare && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueCompare[leftIndCompare]["value"]))
+          this.fpSpreadDelta.Sheets[0].Cells[3, 2].Value = Convert.ToDouble((string)this.reqValueCompare[leftIndCompare]["value"]).ToString("#.00");
         else
-          this.fpSpreadDelta.Sheets[0].Cells[3, 2].Value = (object)"";
-        if (this.reqValueCompare.Length != 0 && this.reqValueCompare.Length > num6 && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueCompare[num6]["value"]))
-          this.fpSpreadDelta.Sheets[0].Cells[2, 2].Value = (object)Convert.ToDouble((string)this.reqValueCompare[num6]["value"]).ToString("#.00");
+          this.fpSpreadDelta.Sheets[0].Cells[3, 2].Value = "";
+        if (this.reqValueCompare.Length != 0 && this.reqValueCompare.Length > rightIndCompare && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueCompare[rightIndCompare]["value"]))
+          this.fpSpreadDelta.Sheets[0].Cells[2, 2].Value = Convert.ToDouble((string)this.reqValueCompare[rightIndCompare]["value"]).ToString("#.00");
         else
-          this.fpSpreadDelta.Sheets[0].Cells[2, 2].Value = (object)"";
-        this.fpSpreadDelta.Sheets[0].Cells[1, 2].Value = (object)this.context.compareTicker;
+          this.fpSpreadDelta.Sheets[0].Cells[2, 2].Value = "";
+        this.fpSpreadDelta.Sheets[0].Cells[1, 2].Value = this.context.compareTicker;
       }
-      double num7 = -1.0;
-      double num8 = -1.0;
-      double num9 = -1.0;
-      double num10 = -1.0;
-      double Number1 = double.NaN;
-      double Number2 = double.NaN;
+      double leftMain = -1.0;
+      double leftCompare = -1.0;
+      double rightMain = -1.0;
+      double rightCompare = -1.0;
+      double percentageMain = double.NaN;
+      double percentageCompare = double.NaN;
       // The percentage change needs both the start and the end value to pass ValidateValue;
-      // otherwise the cell is blanked and Number1 stays NaN.
-      if (this.reqValueMain != null && this.reqValueMain.Length != 0 && num3 >= 0 && num4 >= 0 && num3 < this.reqValueMain.Length && num4 < this.reqValueMain.Length && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[num3]["value"]) && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[num4]["value"]))
+      // otherwise the cell is blanked and percentageMain stays NaN.
+      if (this.reqValueMain != null && this.reqValueMain.Length != 0 && leftIndMain >= 0 && rightIndMain >= 0 && leftIndMain < this.reqValueMain.Length && rightIndMain < this.reqValueMain.Length && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[leftIndMain]["value"]) && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueMain[rightIndMain]["value"]))
       {
-        num7 = Convert.ToDouble((string)this.reqValueMain[num3]["value"]);
-        num9 = Convert.ToDouble((string)this.reqValueMain[num4]["value"]);
+        leftMain = Convert.ToDouble((string)this.reqValueMain[leftIndMain]["value"]);
+        rightMain = Convert.ToDouble((string)this.reqValueMain[rightIndMain]["value"]);
         // The end value is passed first and the start value second.
-        Number1 = DorteRo.commonManagement.CommonFunctions.CalculationOfRelativeGrowthInPercentage(num9, num7);
-        this.fpSpreadDelta.Sheets[0].Cells[4, 1].Value = (object)Number1.ToString("#0.00");
+        percentageMain = DorteRo.commonManagement.CommonFunctions.CalculationOfRelativeGrowthInPercentage(rightMain, leftMain);
+        this.fpSpreadDelta.Sheets[0].Cells[4, 1].Value = percentageMain.ToString("#0.00");
         // Cell colour follows the sign: green above zero, red below, black at exactly zero.
-        if (Number1 > 0.0)
+        if (percentageMain > 0.0)
           this.fpSpreadDelta.Sheets[0].Cells[4, 1].ForeColor = Color.DarkGreen;
-        else if (Number1 < 0.0)
+        else if (percentageMain < 0.0)
           this.fpSpreadDelta.Sheets[0].Cells[4, 1].ForeColor = Color.Red;
         else
           this.fpSpreadDelta.Sheets[0].Cells[4, 1].ForeColor = Color.Black;
       }
       else
-        this.fpSpreadDelta.Sheets[0].Cells[4, 1].Value = (object)"";
-      // Any exception while reading the compare series is swallowed, leaving Number2 as NaN so the
+        this.fpSpreadDelta.Sheets[0].Cells[4, 1].Value = "";
+      // Any exception while reading the compare series is swallowed, leaving percentageCompare as NaN so the
       // difference row is blanked below.
       try
       {
-        // num5 >= 0 rules out the -1 left when no index was found before the arrays are indexed.
-        if (this.reqValueCompare.Length != 0 && num5 >= 0 && num6 < this.reqValueCompare.Length && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueCompare[num5]["value"]) && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueCompare[num6]["value"]))
+        // leftIndCompare >= 0 rules out the -1 left when no index was found before the arrays are indexed.
+        if (this.reqValueCompare.Length != 0 && leftIndCompare >= 0 && rightIndCompare < this.reqValueCompare.Length && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueCompare[leftIndCompare]["value"]) && DorteRo.commonManagement.CommonFunctions.ValidateValue((string)this.reqValueCompare[rightIndCompare]["value"]))
         {
-          num8 = Convert.ToDouble((string)this.reqValueCompare[num5]["value"]);
-          num10 = Convert.ToDouble((string)this.reqValueCompare[num6]["value"]);
-          Number2 = DorteRo.commonManagement.CommonFunctions.CalculationOfRelativeGrowthInPercentage(num10, num8);
-          this.fpSpreadDelta.Sheets[0].Cells[4, 2].Value = (object)Number2.ToString("#0.00");
-          if (Number2 > 0.0)
+          leftCompare = Convert.ToDouble((string)this.reqValueCompare[leftIndCompare]["value"]);
+          rightCompare = Convert.ToDouble((string)this.reqValueCompare[rightIndCompare]["value"]);
+          percentageCompare = DorteRo.commonManagement.CommonFunctions.CalculationOfRelativeGrowthInPercentage(rightCompare, leftCompare);
+          this.fpSpreadDelta.Sheets[0].Cells[4, 2].Value = percentageCompare.ToString("#0.00");
+          if (percentageCompare > 0.0)
             this.fpSpreadDelta.Sheets[0].Cells[4, 2].ForeColor = Color.DarkGreen;
-          else if (Number2 < 0.0)
+          else if (percentageCompare < 0.0)
             this.fpSpreadDelta.Sheets[0].Cells[4, 2].ForeColor = Color.Red;
           else
             this.fpSpreadDelta.Sheets[0].Cells[4, 2].ForeColor = Color.Black;
         }
         else
-          this.fpSpreadDelta.Sheets[0].Cells[4, 2].Value = (object)"";
+          this.fpSpreadDelta.Sheets[0].Cells[4, 2].Value = "";
       }
       catch (Exception)
       {
       }
       // The difference is shown only when both percentages were computed; NaN on either side
       // blanks the cell. For example, 12.50 minus 4.25 gives 8.25, shown in green.
-      if (!double.IsNaN(Number1) && !double.IsNaN(Number2))
+      if (!double.IsNaN(percentageMain) && !double.IsNaN(percentageCompare))
       {
         // A positive result means the main ticker grew more than the compared one over the
         // interval.
-        double num11 = Number1 - Number2;
-        this.fpSpreadDelta.Sheets[0].Cells[5, 1].Value = (object)num11.ToString("#0.00");
-        if (num11 > 0.0)
+        double diffRelative = percentageMain - percentageCompare;
+        this.fpSpreadDelta.Sheets[0].Cells[5, 1].Value = diffRelative.ToString("#0.00");
+        if (diffRelative > 0.0)
         {
           this.fpSpreadDelta.Sheets[0].Cells[5, 1].ForeColor = Color.DarkGreen;
         }
         else
         {
-          if (num11 < 0.0)
+          if (diffRelative < 0.0)
             this.fpSpreadDelta.Sheets[0].Cells[5, 1].ForeColor = Color.Red;
           else
             this.fpSpreadDelta.Sheets[0].Cells[5, 1].ForeColor = Color.Black;
         }
       }
       else
-        this.fpSpreadDelta.Sheets[0].Cells[5, 1].Value = (object)"";
+        this.fpSpreadDelta.Sheets[0].Cells[5, 1].Value = "";
       // Layout is resumed only after every cell has been written, so the grid redraws once.
       this.fpSpreadDelta.ResumeLayout(true);
       // Selection and read-only mode are set again on each fill, keeping the grid to single
