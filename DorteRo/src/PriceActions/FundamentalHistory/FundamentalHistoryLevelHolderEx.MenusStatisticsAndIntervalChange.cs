@@ -425,32 +425,32 @@ namespace DorteRo.PriceActions.FundamentalHistory
             // Add tickers to topChart
             if (line1.Active || line4.Active || line2.Active || line5.Active || line6.Active || line7.Active || line9.Active || line10.Active)
             {
-                string text1 = string.Empty;
-                string text2 = string.Empty;
+                string mainValueText = string.Empty;
+                string compareValueText = string.Empty;
                 Color color1 = Color.Empty;
                 Color color2 = Color.Empty;
 
-                // yPos1 and y_Pos1 receive the X pixel from CalcXPos, and yPos2 and y_Pos2 receive
+                // xPos and xPos_1 receive the X pixel from CalcXPos, and yPos and yPos_1 receive
                 // the Y pixel from CalcYPos. The value -1 marks a tag that has no active,
                 // non-empty series behind it.
-                int yPos1 = -1;
-                int yPos2 = -1;
-                int y_Pos1 = -1;
-                int y_Pos2 = -1;
+                int xPos = -1;
+                int yPos = -1;
+                int xPos_1 = -1;
+                int yPos_1 = -1;
 
                 if (line4.Active && line4.Count > 0)
                 {
-                    yPos1 = line4.CalcXPos(line4.YValues.Count - 1);
-                    yPos2 = line4.CalcYPos(line4.YValues.Count - 1);
+                    xPos = line4.CalcXPos(line4.YValues.Count - 1);
+                    yPos = line4.CalcYPos(line4.YValues.Count - 1);
                     color1 = line4.Brush.Color;
-                    text1 = ": " + FormatValueByState(line4.YValues[line4.YValues.Count - 1]);
+                    mainValueText = ": " + FormatValueByState(line4.YValues[line4.YValues.Count - 1]);
                 }
                 else if (line1.Active && line1.Count > 0)
                 {
-                    yPos1 = line1.CalcXPos(line1.YValues.Count - 1);
-                    yPos2 = line1.CalcYPos(line1.YValues.Count - 1);
+                    xPos = line1.CalcXPos(line1.YValues.Count - 1);
+                    yPos = line1.CalcYPos(line1.YValues.Count - 1);
                     color1 = line1.Brush.Color;
-                    text1 = ": " + FormatValueByState(line1.YValues[line1.YValues.Count - 1]);
+                    mainValueText = ": " + FormatValueByState(line1.YValues[line1.YValues.Count - 1]);
                 }
 
                 // This block runs after the line4/line1 block, so an active line7 or line6
@@ -458,83 +458,83 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 // precedence for the ticker tag.
                 if (line7.Active && line7.Count > 0)
                 {
-                    yPos1 = line7.CalcXPos(line7.YValues.Count - 1);
-                    yPos2 = line7.CalcYPos(line7.YValues.Count - 1);
+                    xPos = line7.CalcXPos(line7.YValues.Count - 1);
+                    yPos = line7.CalcYPos(line7.YValues.Count - 1);
                     color1 = line7.Brush.Color;
                     // Growth-type series are formatted as percent (true), while line4, line1,
                     // line10 and line9 use the default formatting.
-                    text1 = ": " + FormatValueByState(line7.YValues[line7.YValues.Count - 1], true);
+                    mainValueText = ": " + FormatValueByState(line7.YValues[line7.YValues.Count - 1], true);
                 }
                 else if (line6.Active && line6.Count > 0)
                 {
-                    yPos1 = line6.CalcXPos(line6.YValues.Count - 1);
-                    yPos2 = line6.CalcYPos(line6.YValues.Count - 1);
+                    xPos = line6.CalcXPos(line6.YValues.Count - 1);
+                    yPos = line6.CalcYPos(line6.YValues.Count - 1);
                     color1 = line6.Brush.Color;
-                    text1 = ": " + FormatValueByState(line6.YValues[line6.YValues.Count - 1], true);
+                    mainValueText = ": " + FormatValueByState(line6.YValues[line6.YValues.Count - 1], true);
                 }
 
                 if (line5.Active && line5.Count > 0)
                 {
-                    y_Pos1 = line5.CalcXPos(line5.YValues.Count - 1);
-                    y_Pos2 = line5.CalcYPos(line5.YValues.Count - 1);
+                    xPos_1 = line5.CalcXPos(line5.YValues.Count - 1);
+                    yPos_1 = line5.CalcYPos(line5.YValues.Count - 1);
                     color2 = line5.Brush.Color;
-                    text2 = ": " + FormatValueByState(line5.YValues[line5.YValues.Count - 1], true);
+                    compareValueText = ": " + FormatValueByState(line5.YValues[line5.YValues.Count - 1], true);
                 }
                 else if (line2.Active && line2.Count > 0)
                 {
-                    y_Pos1 = line2.CalcXPos(line2.YValues.Count - 1);
-                    y_Pos2 = line2.CalcYPos(line2.YValues.Count - 1);
+                    xPos_1 = line2.CalcXPos(line2.YValues.Count - 1);
+                    yPos_1 = line2.CalcYPos(line2.YValues.Count - 1);
                     color2 = line2.Brush.Color;
-                    text2 = ": " + FormatValueByState(line2.YValues[line2.YValues.Count - 1], true);
+                    compareValueText = ": " + FormatValueByState(line2.YValues[line2.YValues.Count - 1], true);
                 }
 
                 // As above, line10 or line9 overwrites the comparison tag set from line5 or line2
                 // when active.
                 if (line10.Active && line10.Count > 0)
                 {
-                    y_Pos1 = line10.CalcXPos(line10.YValues.Count - 1);
-                    y_Pos2 = line10.CalcYPos(line10.YValues.Count - 1);
+                    xPos_1 = line10.CalcXPos(line10.YValues.Count - 1);
+                    yPos_1 = line10.CalcYPos(line10.YValues.Count - 1);
                     color2 = line10.Brush.Color;
-                    text2 = ": " + FormatValueByState(line10.YValues[line10.YValues.Count - 1]);
+                    compareValueText = ": " + FormatValueByState(line10.YValues[line10.YValues.Count - 1]);
                 }
                 else if (line9.Active && line9.Count > 0)
                 {
-                    y_Pos1 = line9.CalcXPos(line9.YValues.Count - 1);
-                    y_Pos2 = line9.CalcYPos(line9.YValues.Count - 1);
+                    xPos_1 = line9.CalcXPos(line9.YValues.Count - 1);
+                    yPos_1 = line9.CalcYPos(line9.YValues.Count - 1);
                     color2 = line9.Brush.Color;
-                    text2 = ": " + FormatValueByState(line9.YValues[line9.YValues.Count - 1]);
+                    compareValueText = ": " + FormatValueByState(line9.YValues[line9.YValues.Count - 1]);
                 }
 
-                if (yPos2 != -1 && y_Pos2 != -1)
+                if (yPos != -1 && yPos_1 != -1)
                 {
                     // Two latest-value tags whose Y pixels are less than 17 apart would overlap,
-                    // so the lower one is pushed 18 pixels below the other. For example, yPos2 =
-                    // 100 and y_Pos2 = 110 gives y_Pos2 = 118. The test runs only when both tags
+                    // so the lower one is pushed 18 pixels below the other. For example, yPos =
+                    // 100 and yPos_1 = 110 gives yPos_1 = 118. The test runs only when both tags
                     // have a position, since -1 means no tag.
-                    if (y_Pos2 >= yPos2 && y_Pos2 - yPos2 < 17)
+                    if (yPos_1 >= yPos && yPos_1 - yPos < 17)
                     {
-                        y_Pos2 = yPos2 + 18;
+                        yPos_1 = yPos + 18;
                     }
-                    else if (y_Pos2 < yPos2 && yPos2 - y_Pos2 < 17)
+                    else if (yPos_1 < yPos && yPos - yPos_1 < 17)
                     {
-                        yPos2 = y_Pos2 + 18;
+                        yPos = yPos_1 + 18;
                     }
                 }
 
-                string tkr = context.ticker + text1;
+                string tkr = context.ticker + mainValueText;
                 string comp = string.Empty;
                 // A compare code of "TKR" means the comparison is another ticker, so its ticker
                 // symbol is shown instead of the code.
                 if (context.compareCode == "TKR")
                 {
-                    comp = context.compareTicker + text2;
+                    comp = context.compareTicker + compareValueText;
                 }
                 else
                 {
-                    comp = context.compareCode + text2;
+                    comp = context.compareCode + compareValueText;
                 }
 
-                CommonFunctions.DrawTickers(g, topChart.Chart, ToolbarsManager, tkr, comp, color1, color2, yPos1, yPos2, y_Pos1, y_Pos2);
+                CommonFunctions.DrawTickers(g, topChart.Chart, ToolbarsManager, tkr, comp, color1, color2, xPos, yPos, xPos_1, yPos_1);
             }
         }
 
