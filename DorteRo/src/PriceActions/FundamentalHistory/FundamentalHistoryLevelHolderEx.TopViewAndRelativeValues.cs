@@ -196,10 +196,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
             }
 
             FillActualData(cellName);
-            bool flag = ActivateConsensus();
+            bool isConsensusActivated = ActivateConsensus();
             // Estimates are added only when a consensus is active and the user has not set a
             // custom end date.
-            if (flag && (customEndDate == false))
+            if (isConsensusActivated && (customEndDate == false))
             {
                 FillEstimateDataAndConnectToActual(cellName);
                 if (cellName == "cmpFakeCell")
