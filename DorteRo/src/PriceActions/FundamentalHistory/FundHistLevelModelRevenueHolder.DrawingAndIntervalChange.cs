@@ -406,10 +406,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
             string rightCursorDataMain = null;
             string leftCursorDataCompare = null;
             string rightCursorDataCompare = null;
-            int iRightMain = -1;
             int iLeftMain = -1;
-            int iRightCompare = -1;
+            int iRightMain = -1;
             int iLeftCompare = -1;
+            int iRightCompare = -1;
             this.fpSpreadDelta.SuspendLayout();
 
             //determination of indexes and dates for left and right cursors
@@ -417,38 +417,38 @@ namespace DorteRo.PriceActions.FundamentalHistory
             {
                 // The last argument picks the lookup direction for each cursor. The returned index
                 // is only used for reading when it is below the array length.
-                iRightMain = CommonFunctions.GetIndexForChangeInterval(leftCursorData, reqDateMain, reqValueMain, true);
-                iLeftMain = CommonFunctions.GetIndexForChangeInterval(rightCursorData, reqDateMain, reqValueMain, false);
+                iLeftMain = CommonFunctions.GetIndexForChangeInterval(leftCursorData, reqDateMain, reqValueMain, true);
+                iRightMain = CommonFunctions.GetIndexForChangeInterval(rightCursorData, reqDateMain, reqValueMain, false);
 
                 if (reqDateMain.Length != 0)
                 {
-                    if (reqDateMain.Length > iRightMain)
-                    {
-                        leftCursorDataMain = (string)reqDateMain[iRightMain]["value"];
-                    }
                     if (reqDateMain.Length > iLeftMain)
                     {
-                        rightCursorDataMain = (string)reqDateMain[iLeftMain]["value"];
+                        leftCursorDataMain = (string)reqDateMain[iLeftMain]["value"];
+                    }
+                    if (reqDateMain.Length > iRightMain)
+                    {
+                        rightCursorDataMain = (string)reqDateMain[iRightMain]["value"];
                     }
                 }
             }
 
             if (reqDateCompare != null)
             {
-                iRightCompare = CommonFunctions.GetIndexForChangeInterval(leftCursorData, reqDateCompare, reqValueCompare, true);
+                iLeftCompare = CommonFunctions.GetIndexForChangeInterval(leftCursorData, reqDateCompare, reqValueCompare, true);
 
-                iLeftCompare = CommonFunctions.GetIndexForChangeInterval(rightCursorData, reqDateCompare, reqValueCompare, false);
+                iRightCompare = CommonFunctions.GetIndexForChangeInterval(rightCursorData, reqDateCompare, reqValueCompare, false);
 
                 if (reqDateCompare.Length != 0)
                 {
-                    if (reqDateCompare.Length > iRightCompare)
-                    {
-                        leftCursorDataCompare = (string)reqDateCompare[iRightCompare]["value"];
-                    }
-
                     if (reqDateCompare.Length > iLeftCompare)
                     {
-                        rightCursorDataCompare = (string)reqDateCompare[iLeftCompare]["value"];
+                        leftCursorDataCompare = (string)reqDateCompare[iLeftCompare]["value"];
+                    }
+
+                    if (reqDateCompare.Length > iRightCompare)
+                    {
+                        rightCursorDataCompare = (string)reqDateCompare[iRightCompare]["value"];
                     }
                 }
 
@@ -503,19 +503,19 @@ namespace DorteRo.PriceActions.FundamentalHistory
             {
                 // Invalid values, empty arrays and out-of-range indices all leave the cell blank
                 // instead of showing a stale number.
-                if (reqValueMain.Length != 0 && reqValueMain.Length > iRightMain && commonManagement.CommonFunctions.ValidateValue((string)reqValueMain[iRightMain]["value"]))
+                if (reqValueMain.Length != 0 && reqValueMain.Length > iLeftMain && commonManagement.CommonFunctions.ValidateValue((string)reqValueMain[iLeftMain]["value"]))
                 {
-                    this.fpSpreadDelta.Sheets[0].Cells[3, 1].Value = Convert.ToDouble((string)reqValueMain[iRightMain]["value"]).ToString("#.00");
+                    this.fpSpreadDelta.Sheets[0].Cells[3, 1].Value = Convert.ToDouble((string)reqValueMain[iLeftMain]["value"]).ToString("#.00");
                 }
                 else
                 {
                     this.fpSpreadDelta.Sheets[0].Cells[3, 1].Value = "";
                 }
 
-                if (reqValueMain.Length != 0 && reqValueMain.Length > iLeftMain && commonManagement.CommonFunctions.ValidateValue((string)reqValueMain[iLeftMain]["value"]))
+                if (reqValueMain.Length != 0 && reqValueMain.Length > iRightMain && commonManagement.CommonFunctions.ValidateValue((string)reqValueMain[iRightMain]["value"]))
                 {
 
-                    this.fpSpreadDelta.Sheets[0].Cells[2, 1].Value = Convert.ToDouble((string)reqValueMain[iLeftMain]["value"]).ToString("#.00");
+                    this.fpSpreadDelta.Sheets[0].Cells[2, 1].Value = Convert.ToDouble((string)reqValueMain[iRightMain]["value"]).ToString("#.00");
                 }
                 else
                 {
@@ -527,18 +527,18 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
             if (reqValueCompare != null)
             {
-                if (reqValueCompare.Length != 0 && reqValueCompare.Length > iRightCompare && commonManagement.CommonFunctions.ValidateValue((string)reqValueCompare[iRightCompare]["value"]))
+                if (reqValueCompare.Length != 0 && reqValueCompare.Length > iLeftCompare && commonManagement.CommonFunctions.ValidateValue((string)reqValueCompare[iLeftCompare]["value"]))
                 {
-                    this.fpSpreadDelta.Sheets[0].Cells[3, 2].Value = Convert.ToDouble((string)reqValueCompare[iRightCompare]["value"]).ToString("#.00");
+                    this.fpSpreadDelta.Sheets[0].Cells[3, 2].Value = Convert.ToDouble((string)reqValueCompare[iLeftCompare]["value"]).ToString("#.00");
                 }
                 else
                 {
                     this.fpSpreadDelta.Sheets[0].Cells[3, 2].Value = "";
                 }
 
-                if (reqValueCompare.Length != 0 && reqValueCompare.Length > iLeftCompare && commonManagement.CommonFunctions.ValidateValue((string)reqValueCompare[iLeftCompare]["value"]))
+                if (reqValueCompare.Length != 0 && reqValueCompare.Length > iRightCompare && commonManagement.CommonFunctions.ValidateValue((string)reqValueCompare[iRightCompare]["value"]))
                 {
-                    this.fpSpreadDelta.Sheets[0].Cells[2, 2].Value = Convert.ToDouble((string)reqValueCompare[iLeftCompare]["value"]).ToString("#.00");
+                    this.fpSpreadDelta.Sheets[0].Cells[2, 2].Value = Convert.ToDouble((string)reqValueCompare[iRightCompare]["value"]).ToString("#.00");
                 }
                 else
                 {
@@ -548,30 +548,30 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 this.fpSpreadDelta.Sheets[0].Cells[1, 2].Value = context.compareTicker;
             }
 
-            double dVal1 = -1;
-            double dVal2 = -1;
-            double dVal3 = -1;
-            double dVal4 = -1;
-            double dRes1 = double.NaN;
-            double dRes2 = double.NaN;
+            double leftMain = -1;
+            double rightMain = -1;
+            double leftCompare = -1;
+            double rightCompare = -1;
+            double percentageMain = double.NaN;
+            double percentageCompare = double.NaN;
 
-            // The percentage change runs from the start value (dVal1) to the end value (dVal2).
+            // The percentage change runs from the start value (leftMain) to the end value (rightMain).
             // The arguments are passed in reversed order to match the helper's parameter order.
-            // dRes1 stays NaN when there is no result, which suppresses the difference row.
-            if (reqValueMain != null && reqValueMain.Length != 0 && reqValueMain.Length > iRightMain && reqValueMain.Length > iLeftMain && commonManagement.CommonFunctions.ValidateValue((string)reqValueMain[iRightMain]["value"]) && commonManagement.CommonFunctions.ValidateValue((string)reqValueMain[iLeftMain]["value"]))
+            // percentageMain stays NaN when there is no result, which suppresses the difference row.
+            if (reqValueMain != null && reqValueMain.Length != 0 && reqValueMain.Length > iLeftMain && reqValueMain.Length > iRightMain && commonManagement.CommonFunctions.ValidateValue((string)reqValueMain[iLeftMain]["value"]) && commonManagement.CommonFunctions.ValidateValue((string)reqValueMain[iRightMain]["value"]))
             {
-                dVal1 = Convert.ToDouble((string)reqValueMain[iRightMain]["value"]);
-                dVal2 = Convert.ToDouble((string)reqValueMain[iLeftMain]["value"]);
-                dRes1 = commonManagement.CommonFunctions.CalculationOfRelativeGrowthInPercentage(dVal2, dVal1);
-                this.fpSpreadDelta.Sheets[0].Cells[4, 1].Value = dRes1.ToString("#0.00");
+                leftMain = Convert.ToDouble((string)reqValueMain[iLeftMain]["value"]);
+                rightMain = Convert.ToDouble((string)reqValueMain[iRightMain]["value"]);
+                percentageMain = commonManagement.CommonFunctions.CalculationOfRelativeGrowthInPercentage(rightMain, leftMain);
+                this.fpSpreadDelta.Sheets[0].Cells[4, 1].Value = percentageMain.ToString("#0.00");
 
                 // The cell is green for a rise, red for a fall and black for no change. The same
                 // color rule applies to every result cell below.
-                if (dRes1 > 0)
+                if (percentageMain > 0)
                 {
                     this.fpSpreadDelta.Sheets[0].Cells[4, 1].ForeColor = Color.DarkGreen;
                 }
-                else if (dRes1 < 0)
+                else if (percentageMain < 0)
                 {
                     this.fpSpreadDelta.Sheets[0].Cells[4, 1].ForeColor = Color.Red;
                 }
@@ -585,22 +585,22 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 this.fpSpreadDelta.Sheets[0].Cells[4, 1].Value = "";
             }
 
-            // Any failure while computing the comparison change is swallowed, so dRes2 stays NaN
+            // Any failure while computing the comparison change is swallowed, so percentageCompare stays NaN
             // and the difference row is blanked instead of the table failing.
             try
             {
-                if (reqValueCompare.Length != 0 && iRightCompare >= 0 && iLeftCompare < reqValueCompare.Length && commonManagement.CommonFunctions.ValidateValue((string)reqValueCompare[iRightCompare]["value"]) && commonManagement.CommonFunctions.ValidateValue((string)reqValueCompare[iLeftCompare]["value"]))
+                if (reqValueCompare.Length != 0 && iLeftCompare >= 0 && iRightCompare < reqValueCompare.Length && commonManagement.CommonFunctions.ValidateValue((string)reqValueCompare[iLeftCompare]["value"]) && commonManagement.CommonFunctions.ValidateValue((string)reqValueCompare[iRightCompare]["value"]))
                 {
-                    dVal3 = Convert.ToDouble((string)reqValueCompare[iRightCompare]["value"]);
-                    dVal4 = Convert.ToDouble((string)reqValueCompare[iLeftCompare]["value"]);
-                    dRes2 = commonManagement.CommonFunctions.CalculationOfRelativeGrowthInPercentage(dVal4, dVal3);
-                    this.fpSpreadDelta.Sheets[0].Cells[4, 2].Value = dRes2.ToString("#0.00");
+                    leftCompare = Convert.ToDouble((string)reqValueCompare[iLeftCompare]["value"]);
+                    rightCompare = Convert.ToDouble((string)reqValueCompare[iRightCompare]["value"]);
+                    percentageCompare = commonManagement.CommonFunctions.CalculationOfRelativeGrowthInPercentage(rightCompare, leftCompare);
+                    this.fpSpreadDelta.Sheets[0].Cells[4, 2].Value = percentageCompare.ToString("#0.00");
 
-                    if (dRes2 > 0)
+                    if (percentageCompare > 0)
                     {
                         this.fpSpreadDelta.Sheets[0].Cells[4, 2].ForeColor = Color.DarkGreen;
                     }
-                    else if (dRes2 < 0)
+                    else if (percentageCompare < 0)
                     {
                         this.fpSpreadDelta.Sheets[0].Cells[4, 2].ForeColor = Color.Red;
                     }
@@ -622,16 +622,16 @@ namespace DorteRo.PriceActions.FundamentalHistory
             // The difference row is the main series' change minus the comparison's change, in
             // percentage points. Example: 12.50 minus 4.00 gives 8.50. It is filled only when both
             // changes were computed.
-            if (!double.IsNaN(dRes1) && !double.IsNaN(dRes2))
+            if (!double.IsNaN(percentageMain) && !double.IsNaN(percentageCompare))
             {
-                double dRes3 = dRes1 - dRes2;
-                this.fpSpreadDelta.Sheets[0].Cells[5, 1].Value = dRes3.ToString("#0.00");
+                double diffRelative = percentageMain - percentageCompare;
+                this.fpSpreadDelta.Sheets[0].Cells[5, 1].Value = diffRelative.ToString("#0.00");
 
-                if (dRes3 > 0)
+                if (diffRelative > 0)
                 {
                     this.fpSpreadDelta.Sheets[0].Cells[5, 1].ForeColor = Color.DarkGreen;
                 }
-                else if (dRes3 < 0)
+                else if (diffRelative < 0)
                 {
                     this.fpSpreadDelta.Sheets[0].Cells[5, 1].ForeColor = Color.Red;
                 }
