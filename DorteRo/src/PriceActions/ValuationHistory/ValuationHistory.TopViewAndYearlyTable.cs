@@ -351,15 +351,15 @@ namespace DorteRo.PriceActions.ValuationHistory
       if (context == null)
         return;
       // ShillerPE always gets the no-comparison title, to match correctTop.
-      string str1 = action.initStateKey == "ShillerPE" ? "NONE" : context.compareCode;
+      string compareCode = action.initStateKey == "ShillerPE" ? "NONE" : context.compareCode;
       string name = CommonFunctions.GetTickerName(context.ticker);
       // The ticker is appended in brackets only when the name lacks it, so it never shows twice.
       if (!name.Contains(context.ticker))
         name = CommonFunctions.GetTickerName(context.ticker) + " (" + context.ticker + ")";
-      string str2 = CommonFunctions.GetTickerName(context.compareTicker);
-      if (!str2.Contains(context.compareTicker))
-        str2 = CommonFunctions.GetTickerName(context.compareTicker) + " (" + context.compareTicker + ")";
-      switch (str1)
+      string compareDisplayName = CommonFunctions.GetTickerName(context.compareTicker);
+      if (!compareDisplayName.Contains(context.compareTicker))
+        compareDisplayName = CommonFunctions.GetTickerName(context.compareTicker) + " (" + context.compareTicker + ")";
+      switch (compareCode)
       {
         case "XIND":
           topChart.Header.Lines[1] = name + "   vs.  " + CommonFunctions.GetXIndustryName((BaseHolderControl) this);
@@ -406,10 +406,10 @@ namespace DorteRo.PriceActions.ValuationHistory
         default:
           string fullCompositeName = CommonFunctions.GetFullCompositeNameByTicker(context.ticker);
           string compositeNameByTicker = CommonFunctions.GetFullCompositeNameByTicker(context.compareTicker);
-          string str3 = fullCompositeName.Length == 0 ? name : fullCompositeName;
-          string str4 = compositeNameByTicker.Length == 0 ? str2 : compositeNameByTicker;
-          topChart.Header.Lines[1] = str3 + "   vs.  " + str4;
-          line2.Title = str2;
+          string mainName = fullCompositeName.Length == 0 ? name : fullCompositeName;
+          string compareName = compositeNameByTicker.Length == 0 ? compareDisplayName : compositeNameByTicker;
+          topChart.Header.Lines[1] = mainName + "   vs.  " + compareName;
+          line2.Title = compareDisplayName;
           line2.ShowInLegend = true;
           break;
       }
@@ -480,38 +480,38 @@ namespace DorteRo.PriceActions.ValuationHistory
       }
       int countColumnByHist = Settings.Default.CountColumnByHist;
       fpSpread1.Sheets[0].ColumnCount = countColumnByHist;
-      int num1 = 60;
-      string str1 = "#.00";
+      int columnWidth = 60;
+      string formatString = "#.00";
       // Enterprise value uses wider columns and a whole-number format.
       if (this.action.initStateKey == "EnterpriseValue")
       {
-        num1 = 70;
-        str1 = "#,##0";
+        columnWidth = 70;
+        formatString = "#,##0";
       }
-      string str2 = string.Empty;
+      string pattern = string.Empty;
       // When RowCount is 0, no cells or widths are changed, but the column count is still reset.
-      for (int index1 = 0; index1 < fpSpread1.Sheets[0].RowCount; ++index1)
+      for (int row = 0; row < fpSpread1.Sheets[0].RowCount; ++row)
       {
-        for (int index2 = 2; index2 < fpSpread1.Sheets[0].ColumnCount; ++index2)
+        for (int col = 2; col < fpSpread1.Sheets[0].ColumnCount; ++col)
         {
-          fpSpread1.Sheets[0].Columns[index2].Width = (float) num1;
-          if (index1 == 0)
+          fpSpread1.Sheets[0].Columns[col].Width = (float) columnWidth;
+          if (row == 0)
           {
-            fpSpread1.Sheets[0].Cells[index1, index2].Font = new Font("Arial", 8.25f, FontStyle.Underline, GraphicsUnit.Point, (byte) 0);
-            fpSpread1.Sheets[0].Cells[index1, index2].ForeColor = spreadLabelsColor;
+            fpSpread1.Sheets[0].Cells[row, col].Font = new Font("Arial", 8.25f, FontStyle.Underline, GraphicsUnit.Point, (byte) 0);
+            fpSpread1.Sheets[0].Cells[row, col].ForeColor = spreadLabelsColor;
           }
           else
-            fpSpread1.Sheets[0].Cells[index1, index2].ForeColor = bodyColor;
-          fpSpread1.Sheets[0].Cells[index1, index2].Value = (object) str2;
-          fpSpread1.Sheets[0].Cells[index1, index2].BackColor = backColor;
-          if (index1 > 0)
+            fpSpread1.Sheets[0].Cells[row, col].ForeColor = bodyColor;
+          fpSpread1.Sheets[0].Cells[row, col].Value = pattern;
+          fpSpread1.Sheets[0].Cells[row, col].BackColor = backColor;
+          if (row > 0)
           {
-            if (fpSpread1.Sheets[0].Cells[index1, index2].CellType == null)
-              fpSpread1.Sheets[0].Cells[index1, index2].CellType = (ICellType) new GeneralCellType();
-            ((GeneralCellType) fpSpread1.Sheets[0].Cells[index1, index2].CellType).FormatString = str1;
+            if (fpSpread1.Sheets[0].Cells[row, col].CellType == null)
+              fpSpread1.Sheets[0].Cells[row, col].CellType = (ICellType) new GeneralCellType();
+            ((GeneralCellType) fpSpread1.Sheets[0].Cells[row, col].CellType).FormatString = formatString;
           }
-          fpSpread1.Sheets[0].Cells[index1, index2].VerticalAlignment = CellVerticalAlignment.Center;
-          fpSpread1.Sheets[0].Cells[index1, index2].HorizontalAlignment = CellHorizontalAlignment.Center;
+          fpSpread1.Sheets[0].Cells[row, col].VerticalAlignment = CellVerticalAlignment.Center;
+          fpSpread1.Sheets[0].Cells[row, col].HorizontalAlignment = CellHorizontalAlignment.Center;
         }
       }
       fpSpread1.ResumeLayout(true);
@@ -560,8 +560,8 @@ namespace DorteRo.PriceActions.ValuationHistory
         return;
       ClearSpread();
       fpSpread1.SuspendLayout();
-      fpSpread1.Sheets[0].Cells[0, 0].Value = (object) "Year";
-      DateTime dateTime1 = DateTime.Now;
+      fpSpread1.Sheets[0].Cells[0, 0].Value = "Year";
+      DateTime curDate = DateTime.Now;
       string format = "N";
       if (action.initStateKey == "EnterpriseValue")
         format = "#,###0";
@@ -575,57 +575,57 @@ namespace DorteRo.PriceActions.ValuationHistory
           reqValue[index]["dateOfValue"] = reqDate[index]["value"];
         valueTable.ImportRow(reqValue[index]);
       }
-      // num4 tracks the current column and num5 the last one used. Both start at 1, so the first
-      // year lands in column 2.
-      int num2 = reqDate == null ? reqValue.Length : reqDate.Length;
-      int num4 = 1;
-      int num5 = 1;
+      // colCount tracks the current column and colIndex the last one used. Both start at 1, so the
+      // first year lands in column 2.
+      int length = reqDate == null ? reqValue.Length : reqDate.Length;
+      int colCount = 1;
+      int colIndex = 1;
       // This lower bound is below any expected date, so the first year after baseDate always opens
       // a column.
-      DateTime dateTime5 = new DateTime(1975, 1, 1);
+      DateTime previousEnd = new DateTime(1975, 1, 1);
       // Walks from the last index down. A column opens only when a year's end is later than the
       // previous bound, so years must rise as the index falls. A repeated or earlier year adds
       // nothing.
-      for (index = num2 - 1; index >= 0; --index)
+      for (index = length - 1; index >= 0; --index)
       {
-        string Value = (string) null;
+        string value = null;
         if (reqDate != null && reqDate.Length != 0)
-          Value = (string) reqDate[index]["value"];
+          value = (string) reqDate[index]["value"];
         else
-          Value = (string) reqValue[index]["dateOfValue"];
-        if (CommonFunctions.ValidateDate(Value))
+          value = (string) reqValue[index]["dateOfValue"];
+        if (CommonFunctions.ValidateDate(value))
         {
-          dateTime1 = Convert.ToDateTime(Value);
+          curDate = Convert.ToDateTime(value);
           // Years up to baseDate's year only move the lower bound, so the first column covers
           // values after that year end. For example, with baseDate in 2015, a 2015 date sets the
           // bound to 2015-12-31, and 2016 then collects values from that bound up to 2016-12-31.
-          if (dateTime1.Year <= baseDate.Year)
+          if (curDate.Year <= baseDate.Year)
           {
-            dateTime5 = new DateTime(dateTime1.Year, 12, 31);
+            previousEnd = new DateTime(curDate.Year, 12, 31);
           }
           else
           {
             // Years after endDate's year are skipped without moving the bound.
-            if (dateTime1.Year > endDate.Year)
+            if (curDate.Year > endDate.Year)
               continue;
-            DateTime dateTime4 = new DateTime(dateTime1.Year, 12, 31);
-            if (dateTime4 > dateTime5)
+            DateTime currentEnd = new DateTime(curDate.Year, 12, 31);
+            if (currentEnd > previousEnd)
             {
-              ++num4;
-              ++num5;
-              fpSpread1.Sheets[0].Cells[0, num4].Value = (object) dateTime4.ToString("yyyy");
-              fpSpread1.Sheets[0].Cells[0, num4].HorizontalAlignment = CellHorizontalAlignment.Right;
-              FillColumn(format, valueTable, dateTime5, dateTime4, num4);
-              dateTime5 = dateTime4;
+              ++colCount;
+              ++colIndex;
+              fpSpread1.Sheets[0].Cells[0, colCount].Value = currentEnd.ToString("yyyy");
+              fpSpread1.Sheets[0].Cells[0, colCount].HorizontalAlignment = CellHorizontalAlignment.Right;
+              FillColumn(format, valueTable, previousEnd, currentEnd, colCount);
+              previousEnd = currentEnd;
             }
           }
         }
       }
       // Trims the sheet to the filled columns, then scrolls so the newest year is visible at the
       // right.
-      fpSpread1.Sheets[0].ColumnCount = num5 + 1;
-      bottomPanel_Resize((object) null, (EventArgs) null);
-      fpSpread1.Sheets[0].SetActiveCell(0, num5);
+      fpSpread1.Sheets[0].ColumnCount = colIndex + 1;
+      bottomPanel_Resize(null, null);
+      fpSpread1.Sheets[0].SetActiveCell(0, colIndex);
       fpSpread1.ShowActiveCell(VerticalPosition.Top, HorizontalPosition.Right);
       fpSpread1.Sheets[0].OperationMode = OperationMode.ReadOnly;
       fpSpread1.ResumeLayout(true);
