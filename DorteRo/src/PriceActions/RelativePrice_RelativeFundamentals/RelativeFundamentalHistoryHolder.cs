@@ -230,15 +230,15 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		/// </summary>
 		public override void UpdatePresentation(string parentGUID, bool holderIsMainContainer)
 		{
-			string text = null;
-			bool value = true;
+			string ticker = null;
+			bool noLimits = true;
 			string drawingsDescription = lansaroDrawings.GetDescription();
 			// Without a context the ticker stays null.
 			if (context != null)
 			{
-				text = context.ticker;
+				ticker = context.ticker;
 			}
-			UpdateCurrentPresentationLayout(parentGUID, false, false, false, false, false, false, false, false, false, text, panel1_mainChartMin, panel1_mainChartMax, 1, false, ShowEstimates, false, false, false, drawingsDescription, value);
+			UpdateCurrentPresentationLayout(parentGUID, false, false, false, false, false, false, false, false, false, ticker, panel1_mainChartMin, panel1_mainChartMax, 1, false, ShowEstimates, false, false, false, drawingsDescription, noLimits);
 			if (holderIsMainContainer)
 			{
 				SaveCurrentPresentationLayout();
@@ -257,23 +257,22 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			{
 				LoadSavedPresentationLayout();
 			}
-			bool value = false;
-			bool value2 = true;
-			bool value3 = false;
-			bool value4 = true;
-			bool value5 = false;
-			bool value6 = false;
-			bool value7 = false;
-			bool value8 = false;
-			bool value9 = false;
-			bool value10 = false;
-			bool value11 = false;
+			bool relative = false;
+			bool absolute = true;
+			bool bar = false;
+			bool line = true;
+			bool dollar = false;
+			bool performance = false;
+			bool q_prc = false;
+			bool ttm_dollar = false;
+			bool ttm_prc = false;
+			bool free1 = false;
 			string presentationContextTicker = ((context != null) ? context.ticker : null);
 			string restoredDrawingsDescription = string.Empty;
-			bool value12 = false;
-			bool value13 = false;
-			bool value14 = false;
-			RestoreCurrentPresentationLayout(parentGUID, ref value, ref value2, ref value3, ref value4, ref value5, ref value6, ref value7, ref value8, ref value9, presentationContextTicker, ref panel1_mainChartMin, ref panel1_mainChartMax, 1, false, ref value10, ref ShowEstimates, ref value12, ref value13, ref value14, ref restoredDrawingsDescription);
+			bool free3 = false;
+			bool free4 = false;
+			bool free5 = false;
+			RestoreCurrentPresentationLayout(parentGUID, ref relative, ref absolute, ref bar, ref line, ref dollar, ref performance, ref q_prc, ref ttm_dollar, ref ttm_prc, presentationContextTicker, ref panel1_mainChartMin, ref panel1_mainChartMax, 1, false, ref free1, ref ShowEstimates, ref free3, ref free4, ref free5, ref restoredDrawingsDescription);
 			// Receives whatever description the restore call left, which is empty unless it
 			// assigned one.
 			lansaroDrawings.RestoreFromDescription(restoredDrawingsDescription);
@@ -285,8 +284,8 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		/// </summary>
 		private void topChart_SizeChanged(object sender, EventArgs e)
 		{
-			bool flag = GetScale() == BaseHolderControl.TypeOfScale.isLogarithmicE;
-			if (flag)
+			bool isLog = GetScale() == BaseHolderControl.TypeOfScale.isLogarithmicE;
+			if (isLog)
 			{
 				// Linear must be applied first; re-applying the same logarithmic scale alone would
 				// not be a switch.
