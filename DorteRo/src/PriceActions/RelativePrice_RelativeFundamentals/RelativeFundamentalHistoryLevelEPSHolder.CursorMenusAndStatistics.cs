@@ -227,33 +227,33 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 		/// </summary>
 		public override void CalculateCommonDeltaAndShiftAllUp()
 		{
-			double value = 0.0;
-			double value2 = 0.0;
-			double value3 = 0.0;
+			double deltaOne = 0.0;
+			double deltaTwo = 0.0;
+			double delta = 0.0;
 			// The delta is reset first so that a delta left from an earlier pass does not affect
 			// the calculation of the new one.
 			commonDeltaPanelOne = 0.0;
-			value = CalculateDeltaFromLine(line1);
-			value2 = CalculateDeltaFromLine(line2);
-			commonDeltaPanelOne = Math.Max(value, value2);
-			value3 = CalculateDeltaFromLine(line3);
-			commonDeltaPanelOne = Math.Max(value3, commonDeltaPanelOne);
-			value3 = CalculateDeltaFromLine(line4);
-			commonDeltaPanelOne = Math.Max(value3, commonDeltaPanelOne);
-			value3 = CalculateDeltaFromLine(line7);
-			commonDeltaPanelOne = Math.Max(value3, commonDeltaPanelOne);
-			value3 = CalculateDeltaFromLine(line8);
-			commonDeltaPanelOne = Math.Max(value3, commonDeltaPanelOne);
-			value3 = CalculateDeltaFromLine(line9);
-			commonDeltaPanelOne = Math.Max(value3, commonDeltaPanelOne);
-			value3 = CalculateDeltaFromLine(line10);
-			commonDeltaPanelOne = Math.Max(value3, commonDeltaPanelOne);
-			value3 = CalculateDeltaFromLine(line11);
-			commonDeltaPanelOne = Math.Max(value3, commonDeltaPanelOne);
-			value3 = CalculateDeltaFromLine(line5);
-			commonDeltaPanelOne = Math.Max(value3, commonDeltaPanelOne);
-			value3 = CalculateDeltaFromLine(line6);
-			commonDeltaPanelOne = Math.Max(value3, commonDeltaPanelOne);
+			deltaOne = CalculateDeltaFromLine(line1);
+			deltaTwo = CalculateDeltaFromLine(line2);
+			commonDeltaPanelOne = Math.Max(deltaOne, deltaTwo);
+			delta = CalculateDeltaFromLine(line3);
+			commonDeltaPanelOne = Math.Max(delta, commonDeltaPanelOne);
+			delta = CalculateDeltaFromLine(line4);
+			commonDeltaPanelOne = Math.Max(delta, commonDeltaPanelOne);
+			delta = CalculateDeltaFromLine(line7);
+			commonDeltaPanelOne = Math.Max(delta, commonDeltaPanelOne);
+			delta = CalculateDeltaFromLine(line8);
+			commonDeltaPanelOne = Math.Max(delta, commonDeltaPanelOne);
+			delta = CalculateDeltaFromLine(line9);
+			commonDeltaPanelOne = Math.Max(delta, commonDeltaPanelOne);
+			delta = CalculateDeltaFromLine(line10);
+			commonDeltaPanelOne = Math.Max(delta, commonDeltaPanelOne);
+			delta = CalculateDeltaFromLine(line11);
+			commonDeltaPanelOne = Math.Max(delta, commonDeltaPanelOne);
+			delta = CalculateDeltaFromLine(line5);
+			commonDeltaPanelOne = Math.Max(delta, commonDeltaPanelOne);
+			delta = CalculateDeltaFromLine(line6);
+			commonDeltaPanelOne = Math.Max(delta, commonDeltaPanelOne);
 			UpdateLineByDelta(line1, commonDeltaPanelOne, standardDelta);
 			UpdateLineByDelta(line2, commonDeltaPanelOne, standardDelta);
 			UpdateLineByDelta(line3, commonDeltaPanelOne, standardDelta);
