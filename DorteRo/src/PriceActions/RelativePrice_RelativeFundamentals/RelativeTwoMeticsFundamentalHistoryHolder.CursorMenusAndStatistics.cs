@@ -347,17 +347,17 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 					DateTime beginDate = Steema.TeeChart.Utils.DateTime(magnifyBeginDate);
 					DateTime endDate = Steema.TeeChart.Utils.DateTime(magnifyEndDate);
 
-					bool b1 = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, keyFirstPart, "tkrFakeCell");
-					bool b2 = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, keyFirstPart, "cmpFakeCell");
-					bool b3 = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, keySecondPart, "tkrFakeCell");
-					bool b4 = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, keySecondPart, "cmpFakeCell");
-					bool b5 = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, consensusName, "tkrFakeCell");
-					bool b6 = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, consensusName, "cmpFakeCell");
+					bool tkrFirstCleared = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, keyFirstPart, "tkrFakeCell");
+					bool cmpFirstCleared = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, keyFirstPart, "cmpFakeCell");
+					bool tkrSecondCleared = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, keySecondPart, "tkrFakeCell");
+					bool cmpSecondCleared = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, keySecondPart, "cmpFakeCell");
+					bool tkrConsensusCleared = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, consensusName, "tkrFakeCell");
+					bool cmpConsensusCleared = requestManager.ClearDataByMinMaxDate(beginDate, endDate, keyFirstPart, consensusName, "cmpFakeCell");
 
 
 					// If none of the six requests still has data inside the range, the zoom goes
 					// back to Default so the chart is not left empty.
-					if (!(b1 || b2 || b5 || b6 || b3 || b4))	//Check if data exist if not set BaseHolderControl.Magnify.Default
+					if (!(tkrFirstCleared || cmpFirstCleared || tkrConsensusCleared || cmpConsensusCleared || tkrSecondCleared || cmpSecondCleared))	//Check if data exist if not set BaseHolderControl.Magnify.Default
 					{
 						SetZoomDirection(BaseHolderControl.Magnify.Default, topChart);
 					}
