@@ -156,12 +156,12 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     DateTime minDate = Steema.TeeChart.Utils.DateTime(magnifyBeginDate);
                     DateTime maxDate = Steema.TeeChart.Utils.DateTime(magnifyEndDate);
 
-                    bool rep1 = requestManager.ClearDataByMinMaxDate(minDate, maxDate, keyFirstPart, keyFirstPart, "tkrFakeCell");
-                    bool rep2 = requestManager.ClearDataByMinMaxDate(minDate, maxDate, keyFirstPart, keyFirstPart, "cmpFakeCell");
-                    bool rep3 = requestManager.ClearDataByMinMaxDate(minDate, maxDate, keyFirstPart, consensusName, "tkrFakeCell");
-                    bool rep4 = requestManager.ClearDataByMinMaxDate(minDate, maxDate, keyFirstPart, consensusName, "cmpFakeCell");
+                    bool tkrDataCleared = requestManager.ClearDataByMinMaxDate(minDate, maxDate, keyFirstPart, keyFirstPart, "tkrFakeCell");
+                    bool cmpDataCleared = requestManager.ClearDataByMinMaxDate(minDate, maxDate, keyFirstPart, keyFirstPart, "cmpFakeCell");
+                    bool tkrConsensusCleared = requestManager.ClearDataByMinMaxDate(minDate, maxDate, keyFirstPart, consensusName, "tkrFakeCell");
+                    bool cmpConsensusCleared = requestManager.ClearDataByMinMaxDate(minDate, maxDate, keyFirstPart, consensusName, "cmpFakeCell");
 
-                    if (!rep1 && !rep2 && !rep3 && !rep4)
+                    if (!tkrDataCleared && !cmpDataCleared && !tkrConsensusCleared && !cmpConsensusCleared)
                     {
                         SetZoomDirection(Magnify.Default, topChart);
                     }
