@@ -71,15 +71,15 @@ namespace DorteRo.PriceActions.FundamentalHistory
 			string quoter2 = null;
 			string quoter3 = null;
 			string quoter4 = null;
-			int mon1 = 3;
-			int mon2 = 6;
-			int mon3 = 9;
-			int mon4 = 12;
+			int q1month = 3;
+			int q2month = 6;
+			int q3month = 9;
+			int q4month = 12;
 
-			int sMonth = 12;
+			int lastFiscalMonth = 12;
 			DateTime dt = DateTime.Now;
 
-			CommonFunctions.CalculateFiscalQuoters(this, ref sMonth, out quoter1, out quoter2, out quoter3, out quoter4, ref mon1, ref mon2, ref mon3, ref mon4);
+			CommonFunctions.CalculateFiscalQuoters(this, ref lastFiscalMonth, out quoter1, out quoter2, out quoter3, out quoter4, ref q1month, ref q2month, ref q3month, ref q4month);
 
 			fpSpread1.Sheets[0].OperationMode = OperationMode.Normal;
 
@@ -93,8 +93,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
 			fpSpread1.Sheets[0].Cells[6, 0].Value = quoter4;
 
 			// calculate range of years from last year to now
-			DateTime baseFY = CommonFunctions.GetEndOfFiscalYear(baseDate.AddYears(-1), sMonth);
-			DateTime endFY = CommonFunctions.GetEndOfFiscalYear(endDate, sMonth);
+			DateTime baseFY = CommonFunctions.GetEndOfFiscalYear(baseDate.AddYears(-1), lastFiscalMonth);
+			DateTime endFY = CommonFunctions.GetEndOfFiscalYear(endDate, lastFiscalMonth);
 
 			int numColumns = 0;
 			DateTime lastYear = new DateTime(1975, 1, 1);
@@ -117,7 +117,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 					dt = Convert.ToDateTime(strDate);
 				}
 				// fy year
-				fyYear = CommonFunctions.GetEndOfFiscalYear(dt, sMonth);
+				fyYear = CommonFunctions.GetEndOfFiscalYear(dt, lastFiscalMonth);
 
 				// if this year
 				if (DateTime.Compare(fyYear, baseFY) >= 0 && DateTime.Compare(fyYear, endFY) <= 0 && fyYear > lastYear)
@@ -132,7 +132,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 			// columns gives 9 - 7 = 2 years to drop.
 			int numOmit = numColumns - (fpSpread1.Sheets[0].ColumnCount - 3);
 
-			double temp1 = 0;
+			double average = 0;
 			int column = 1;
 			int numRows = 1; // row with first year
 
@@ -162,7 +162,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 						dt = Convert.ToDateTime(strDate);
 
 					// fy year
-					fyYear = CommonFunctions.GetEndOfFiscalYear(dt, sMonth);
+					fyYear = CommonFunctions.GetEndOfFiscalYear(dt, lastFiscalMonth);
 
 					// if this year
 					if (DateTime.Compare(fyYear, baseFY) >= 0 && DateTime.Compare(fyYear, endFY) <= 0)
@@ -199,22 +199,22 @@ namespace DorteRo.PriceActions.FundamentalHistory
 										{
 											if (absoluteGrowthButtonState == ViewButtonState.hvArithmetic)
 											{
-												temp1 = rowSum[column - 2] * 100;
+												average = rowSum[column - 2] * 100;
 											}
 											else
-												temp1 = rowSum[column - 2];
+												average = rowSum[column - 2];
 										}
 										else
-											temp1 = rowSum[column - 2];
+											average = rowSum[column - 2];
 
 										string tempStr = formatStr;
 
 										// Large averages are shown with whole-number thousands
 										// grouping, not with the regular format.
-										if (temp1 > 500)
+										if (average > 500)
 											tempStr = "##,##0";
 
-										fpSpread1.Sheets[0].Cells[1, column].Value = temp1.ToString(tempStr);
+										fpSpread1.Sheets[0].Cells[1, column].Value = average.ToString(tempStr);
 										fpSpread1.Sheets[0].Cells[1, column].HorizontalAlignment = CellHorizontalAlignment.Right;
 									}
 								}
@@ -250,13 +250,13 @@ namespace DorteRo.PriceActions.FundamentalHistory
 						// counted.
 						int rQ = -1; // row number
 
-						if (dt.Month == mon1)
+						if (dt.Month == q1month)
 							rQ = 3;
-						if (dt.Month == mon2)
+						if (dt.Month == q2month)
 							rQ = 4;
-						if (dt.Month == mon3)
+						if (dt.Month == q3month)
 							rQ = 5;
-						if (dt.Month == mon4)
+						if (dt.Month == q4month)
 							rQ = 6;
 
 						if (rQ != -1)
@@ -295,7 +295,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 			}
 
 			// avarage for last remaining column
-			double temp2 = 0;
+			double change = 0;
 			// The loop closes a year only when the next one begins, so the final year has to be
 			// averaged here.
 			if (column - 2 >= 0 && !Double.IsNaN(rowSum[column - 2]) && totalItemsInRow > 0)
@@ -307,25 +307,25 @@ namespace DorteRo.PriceActions.FundamentalHistory
 				{
 					if (absoluteGrowthButtonState == ViewButtonState.hvArithmetic)
 					{
-						temp1 = rowSum[column - 2] * 100;
+						average = rowSum[column - 2] * 100;
 					}
 					else
-						temp1 = rowSum[column - 2];
+						average = rowSum[column - 2];
 				}
 				else
-					temp1 = rowSum[column - 2];
+					average = rowSum[column - 2];
 
 				string tempStr = formatStr;
 
-				if (temp1 > 500)
+				if (average > 500)
 					tempStr = "##,##0";
 
-				fpSpread1.Sheets[0].Cells[1, column].Value = temp1.ToString(tempStr);
+				fpSpread1.Sheets[0].Cells[1, column].Value = average.ToString(tempStr);
 				fpSpread1.Sheets[0].Cells[1, column].HorizontalAlignment = CellHorizontalAlignment.Right;
 			}
 
 			// calculate several numbers
-			temp2 = 0;
+			change = 0;
 			column = 3;
 			// Year-over-year change walks rowSum from the end and compares each year with the one
 			// before. Zero is treated as "no data", so a year whose average really is zero gets no
@@ -334,27 +334,27 @@ namespace DorteRo.PriceActions.FundamentalHistory
 			{
 				if (rowSum[i] != 0 && rowSum[i - 1] != 0)
 				{
-					temp2 = rowSum[i] - rowSum[i - 1];
-					if (!Double.IsNaN(temp2))
+					change = rowSum[i] - rowSum[i - 1];
+					if (!Double.IsNaN(change))
 					{
 						// growth-------------
 						if (!relative)
 						{
 							if (absoluteGrowthButtonState == ViewButtonState.hvArithmetic)
-								temp2 = temp2 * 100;
+								change = change * 100;
 						}
 
 						string tempStr = formatStr;
 
-						// This tests temp1, the last average written, not temp2, so the thousands
+						// This tests average, the last average written, not change, so the thousands
 						// format depends on the latest year's average and not on the change being
 						// shown.
-						if (temp1 > 500)
+						if (average > 500)
 							tempStr = "##,##0";
 
 						// Index i + 2 matches the year column, because year columns start at 2
 						// while rowSum starts at 0.
-						fpSpread1.Sheets[0].Cells[2, i + 2].Value = (Convert.ToDouble(temp2).ToString(tempStr));
+						fpSpread1.Sheets[0].Cells[2, i + 2].Value = change.ToString(tempStr);
 						fpSpread1.Sheets[0].Cells[2, i + 2].HorizontalAlignment = CellHorizontalAlignment.Right;
 					}
 
