@@ -526,38 +526,38 @@ namespace DorteRo.PriceActions.ValuationHistory
                 double cursorRight = cursorToolIntervalRight.XValue;
                 double cursorLeft = cursorToolIntervalLeft.XValue;
 
-                string tkrDateRight = null;
                 string tkrDateLeft = null;
-                string cmpDateRight = null;
+                string tkrDateRight = null;
                 string cmpDateLeft = null;
+                string cmpDateRight = null;
+                int mainLeftCurIndex = -1;
                 int mainRightCurIndex = -1;
-                int mainLeftlCurIndex = -1;
+                int compLeftCurIndex = -1;
                 int compRightCurIndex = -1;
-                int compLeftlCurIndex = -1;
 
                 fpSpreadDelta.SuspendLayout();
 
                 if (reqDateMain != null)
                 {
-                    // mainRightCurIndex is looked up from the left cursor and fills row 3.
-                    // mainLeftlCurIndex is looked up from the right cursor and fills row 2. The
+                    // mainLeftCurIndex is looked up from the left cursor and fills row 3.
+                    // mainRightCurIndex is looked up from the right cursor and fills row 2. The
                     // compare series follows the same pairing.
-                    mainRightCurIndex = CommonFunctions.GetIndexForChangeInterval(
+                    mainLeftCurIndex = CommonFunctions.GetIndexForChangeInterval(
                         cursorLeft, reqDateMain, reqValueMain, true);
 
-                    mainLeftlCurIndex = CommonFunctions.GetIndexForChangeInterval(
+                    mainRightCurIndex = CommonFunctions.GetIndexForChangeInterval(
                         cursorRight, reqDateMain, reqValueMain, false);
 
                     if (reqDateMain.Length != 0)
                     {
                         // Each index is used only when it is below the array length.
+                        if (reqDateMain.Length > mainLeftCurIndex)
+                        {
+                            tkrDateLeft = (string)reqDateMain[mainLeftCurIndex]["value"];
+                        }
                         if (reqDateMain.Length > mainRightCurIndex)
                         {
                             tkrDateRight = (string)reqDateMain[mainRightCurIndex]["value"];
-                        }
-                        if (reqDateMain.Length > mainLeftlCurIndex)
-                        {
-                            tkrDateLeft = (string)reqDateMain[mainLeftlCurIndex]["value"];
                         }
                     }
 
@@ -565,55 +565,55 @@ namespace DorteRo.PriceActions.ValuationHistory
 
                 if (reqDateCompare != null)
                 {
-                    compRightCurIndex = CommonFunctions.GetIndexForChangeInterval(
+                    compLeftCurIndex = CommonFunctions.GetIndexForChangeInterval(
                         cursorLeft, reqDateCompare, reqValueCompare, true);
 					
-                    compLeftlCurIndex = CommonFunctions.GetIndexForChangeInterval(
+                    compRightCurIndex = CommonFunctions.GetIndexForChangeInterval(
                         cursorRight, reqDateCompare, reqValueCompare, false);
 
                     if (reqDateCompare.Length != 0)
                     {
-                        if (reqDateCompare.Length > compRightCurIndex)
+                        if (reqDateCompare.Length > compLeftCurIndex)
                         {
-                            cmpDateRight = (string)reqDateCompare[compRightCurIndex]["value"];												
+                            cmpDateLeft = (string)reqDateCompare[compLeftCurIndex]["value"];												
                         }
 						
-                        if (reqDateCompare.Length > compLeftlCurIndex)
+                        if (reqDateCompare.Length > compRightCurIndex)
                         {
-                            cmpDateLeft = (string)reqDateCompare[compLeftlCurIndex]["value"];
+                            cmpDateRight = (string)reqDateCompare[compRightCurIndex]["value"];
                         }
                     }
 
                     // correction of dates in both array if they are unequal
 					
-                    if (tkrDateRight != null && cmpDateRight != null)
-                    {
-                        if (DateTime.Compare(Convert.ToDateTime(tkrDateRight), 
-                            Convert.ToDateTime(cmpDateRight)) <= 0)
-                        {
-                            fpSpreadDelta.Sheets[0].Cells[3,0].Value =
-                                Convert.ToDateTime(tkrDateRight).ToString("MMM dd,yyyy"); 
-                        }
-                        else
-                        {
-                            fpSpreadDelta.Sheets[0].Cells[3,0].Value =
-                                Convert.ToDateTime(cmpDateRight).ToString("MMM dd,yyyy"); 
-                        }
-					
-                    }
-
                     if (tkrDateLeft != null && cmpDateLeft != null)
                     {
                         if (DateTime.Compare(Convert.ToDateTime(tkrDateLeft), 
                             Convert.ToDateTime(cmpDateLeft)) <= 0)
                         {
-                            fpSpreadDelta.Sheets[0].Cells[2,0].Value = 
+                            fpSpreadDelta.Sheets[0].Cells[3,0].Value =
                                 Convert.ToDateTime(tkrDateLeft).ToString("MMM dd,yyyy"); 
                         }
                         else
                         {
-                            fpSpreadDelta.Sheets[0].Cells[2,0].Value = 
+                            fpSpreadDelta.Sheets[0].Cells[3,0].Value =
                                 Convert.ToDateTime(cmpDateLeft).ToString("MMM dd,yyyy"); 
+                        }
+					
+                    }
+
+                    if (tkrDateRight != null && cmpDateRight != null)
+                    {
+                        if (DateTime.Compare(Convert.ToDateTime(tkrDateRight), 
+                            Convert.ToDateTime(cmpDateRight)) <= 0)
+                        {
+                            fpSpreadDelta.Sheets[0].Cells[2,0].Value = 
+                                Convert.ToDateTime(tkrDateRight).ToString("MMM dd,yyyy"); 
+                        }
+                        else
+                        {
+                            fpSpreadDelta.Sheets[0].Cells[2,0].Value = 
+                                Convert.ToDateTime(cmpDateRight).ToString("MMM dd,yyyy"); 
                         }
 					
                     }
@@ -621,20 +621,20 @@ namespace DorteRo.PriceActions.ValuationHistory
                 }
                 else
                 {
-                    if (tkrDateRight != null)
+                    if (tkrDateLeft != null)
                     {
                         fpSpreadDelta.Sheets[0].Cells[3, 0].Value = 
-                            Convert.ToDateTime(tkrDateRight).ToString("MMM dd,yyyy"); 
+                            Convert.ToDateTime(tkrDateLeft).ToString("MMM dd,yyyy"); 
                     }
                     else
                     {
                         fpSpreadDelta.Sheets[0].Cells[3, 0].Value = "";  
                     }
 
-                    if (tkrDateLeft != null)
+                    if (tkrDateRight != null)
                     {
                         fpSpreadDelta.Sheets[0].Cells[2, 0].Value =
-                                Convert.ToDateTime(tkrDateLeft).ToString("MMM dd,yyyy"); 
+                                Convert.ToDateTime(tkrDateRight).ToString("MMM dd,yyyy"); 
                     } 
                     else
                     {
@@ -648,22 +648,22 @@ namespace DorteRo.PriceActions.ValuationHistory
                     // A value cell is filled only when the index is in range and ValidateValue
                     // accepts the string. Otherwise the cell is blanked, so a stale number is
                     // never left in place.
-                    if (reqValueMain.Length != 0 && reqValueMain.Length > mainRightCurIndex &&
-                        CommonFunctions.ValidateValue((string)reqValueMain[mainRightCurIndex]["value"])) 
+                    if (reqValueMain.Length != 0 && reqValueMain.Length > mainLeftCurIndex &&
+                        CommonFunctions.ValidateValue((string)reqValueMain[mainLeftCurIndex]["value"])) 
                     {
                         fpSpreadDelta.Sheets[0].Cells[3, 1].Value =
-                            Convert.ToDouble((string)reqValueMain[mainRightCurIndex]["value"]).ToString("#.00"); 
+                            Convert.ToDouble((string)reqValueMain[mainLeftCurIndex]["value"]).ToString("#.00"); 
                     }
                     else
                     {
                         fpSpreadDelta.Sheets[0].Cells[3, 1].Value = "";
                     }
 
-                    if (this.reqValueMain.Length != 0 && this.reqValueMain.Length > mainLeftlCurIndex &&
-                        CommonFunctions.ValidateValue((string)reqValueMain[mainLeftlCurIndex]["value"])) 
+                    if (this.reqValueMain.Length != 0 && this.reqValueMain.Length > mainRightCurIndex &&
+                        CommonFunctions.ValidateValue((string)reqValueMain[mainRightCurIndex]["value"])) 
                     {
                         fpSpreadDelta.Sheets[0].Cells[2, 1].Value =
-                            Convert.ToDouble((string)reqValueMain[mainLeftlCurIndex]["value"]).ToString("#.00"); 
+                            Convert.ToDouble((string)reqValueMain[mainRightCurIndex]["value"]).ToString("#.00"); 
                     }
                     else
                     {
@@ -676,22 +676,22 @@ namespace DorteRo.PriceActions.ValuationHistory
 
                 if (reqValueCompare != null)
                 {
-                    if (reqValueCompare.Length != 0 && reqValueCompare.Length > compRightCurIndex &&
-                    CommonFunctions.ValidateValue((string)reqValueCompare[compRightCurIndex]["value"]))
+                    if (reqValueCompare.Length != 0 && reqValueCompare.Length > compLeftCurIndex &&
+                    CommonFunctions.ValidateValue((string)reqValueCompare[compLeftCurIndex]["value"]))
                     {
                         fpSpreadDelta.Sheets[0].Cells[3, 2].Value =
-                            Convert.ToDouble((string)reqValueCompare[compRightCurIndex]["value"]).ToString("#.00"); 
+                            Convert.ToDouble((string)reqValueCompare[compLeftCurIndex]["value"]).ToString("#.00"); 
                     }
                     else
                     {
                         fpSpreadDelta.Sheets[0].Cells[3, 2].Value = "";
                     }
 
-                    if (reqValueCompare.Length != 0 && reqValueCompare.Length > compLeftlCurIndex &&
-                    CommonFunctions.ValidateValue((string)reqValueCompare[compLeftlCurIndex]["value"]))
+                    if (reqValueCompare.Length != 0 && reqValueCompare.Length > compRightCurIndex &&
+                    CommonFunctions.ValidateValue((string)reqValueCompare[compRightCurIndex]["value"]))
                     {
                         fpSpreadDelta.Sheets[0].Cells[2, 2].Value =
-                            Convert.ToDouble((string)reqValueCompare[compLeftlCurIndex]["value"]).ToString("#.00"); 
+                            Convert.ToDouble((string)reqValueCompare[compRightCurIndex]["value"]).ToString("#.00"); 
                     }
                     else
                     {
@@ -701,25 +701,25 @@ namespace DorteRo.PriceActions.ValuationHistory
                     fpSpreadDelta.Sheets[0].Cells[1, 2].Value = this.context.compareTicker;
                 }
 
-                double tkrRight = -1;
-                double cmpRight = -1;
                 double tkrLeft = -1;
                 double cmpLeft = -1;
+                double tkrRight = -1;
+                double cmpRight = -1;
                 double diff = double.NaN;
                 double dif1 = double.NaN;
 
                 if (reqValueMain != null && reqValueMain.Length != 0 &&
+                    mainLeftCurIndex >= 0 && mainLeftCurIndex < reqValueMain.Length &&
                     mainRightCurIndex >= 0 && mainRightCurIndex < reqValueMain.Length &&
-                    mainLeftlCurIndex >= 0 && mainLeftlCurIndex < reqValueMain.Length &&
-                    CommonFunctions.ValidateValue((string)reqValueMain[mainRightCurIndex]["value"]) &&
-                    CommonFunctions.ValidateValue((string)reqValueMain[mainLeftlCurIndex]["value"])) 
+                    CommonFunctions.ValidateValue((string)reqValueMain[mainLeftCurIndex]["value"]) &&
+                    CommonFunctions.ValidateValue((string)reqValueMain[mainRightCurIndex]["value"])) 
                 {
+                    tkrLeft = Convert.ToDouble((string)reqValueMain[mainLeftCurIndex]["value"]);
                     tkrRight = Convert.ToDouble((string)reqValueMain[mainRightCurIndex]["value"]);
-                    tkrLeft = Convert.ToDouble((string)reqValueMain[mainLeftlCurIndex]["value"]);
                     // The growth figure is computed from the row-2 value toward the row-3 value
                     // and written to row 4. Green means above zero, red below zero, black exactly
                     // zero.
-                    diff = CommonFunctions.CalculationOfRelativeGrowthInPercentage(tkrLeft, tkrRight);
+                    diff = CommonFunctions.CalculationOfRelativeGrowthInPercentage(tkrRight, tkrLeft);
                     fpSpreadDelta.Sheets[0].Cells[4, 1].Value = diff.ToString("#0.00");
 			
                     if (diff > 0)
@@ -746,14 +746,14 @@ namespace DorteRo.PriceActions.ValuationHistory
                 try
                 {
                     if (reqValueCompare.Length != 0 &&
-                        compRightCurIndex >= 0 && 
-                        compLeftlCurIndex < reqValueCompare.Length &&
-                        CommonFunctions.ValidateValue((string)reqValueCompare[compRightCurIndex]["value"]) &&
-                        CommonFunctions.ValidateValue((string)reqValueCompare[compLeftlCurIndex]["value"]))
+                        compLeftCurIndex >= 0 && 
+                        compRightCurIndex < reqValueCompare.Length &&
+                        CommonFunctions.ValidateValue((string)reqValueCompare[compLeftCurIndex]["value"]) &&
+                        CommonFunctions.ValidateValue((string)reqValueCompare[compRightCurIndex]["value"]))
                     {
+                        cmpLeft = Convert.ToDouble((string)reqValueCompare[compLeftCurIndex]["value"]);
                         cmpRight = Convert.ToDouble((string)reqValueCompare[compRightCurIndex]["value"]);
-                        cmpLeft = Convert.ToDouble((string)reqValueCompare[compLeftlCurIndex]["value"]);
-                        dif1 = CommonFunctions.CalculationOfRelativeGrowthInPercentage(cmpLeft, cmpRight);
+                        dif1 = CommonFunctions.CalculationOfRelativeGrowthInPercentage(cmpRight, cmpLeft);
                         fpSpreadDelta.Sheets[0].Cells[4, 2].Value = dif1.ToString("#0.00");
                         if (dif1 > 0)
                         {
