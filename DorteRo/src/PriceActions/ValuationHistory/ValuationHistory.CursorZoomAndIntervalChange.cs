@@ -161,25 +161,25 @@ namespace DorteRo.PriceActions.ValuationHistory
         {
             
 
-            double tmp = 0;
-            double delta1 = 0;
-            double deltaA = 0;
+            double deltaOne = 0;
+            double deltaTwo = 0;
+            double delta = 0;
 
-            tmp = CalculateDeltaFromLine(line1);
-            delta1 = CalculateDeltaFromLine(line2);
+            deltaOne = CalculateDeltaFromLine(line1);
+            deltaTwo = CalculateDeltaFromLine(line2);
             // The largest delta of all five lines is used, and every line is shifted by that same
             // amount. The lines keep their relative positions, and every one clears the level the
             // worst line needed.
-            commonDeltaPanelOne = Math.Max(tmp, delta1);
+            commonDeltaPanelOne = Math.Max(deltaOne, deltaTwo);
 
-            deltaA = CalculateDeltaFromLine(line3);
-            commonDeltaPanelOne = Math.Max(deltaA, commonDeltaPanelOne);
+            delta = CalculateDeltaFromLine(line3);
+            commonDeltaPanelOne = Math.Max(delta, commonDeltaPanelOne);
 
-            deltaA = CalculateDeltaFromLine(line4);
-            commonDeltaPanelOne = Math.Max(deltaA, commonDeltaPanelOne);
+            delta = CalculateDeltaFromLine(line4);
+            commonDeltaPanelOne = Math.Max(delta, commonDeltaPanelOne);
 
-            deltaA = CalculateDeltaFromLine(line5);
-            commonDeltaPanelOne = Math.Max(deltaA, commonDeltaPanelOne);
+            delta = CalculateDeltaFromLine(line5);
+            commonDeltaPanelOne = Math.Max(delta, commonDeltaPanelOne);
 
             // The shift runs only after the maximum over all lines is known. Shifting a line
             // before the maximum is settled would leave lines offset by different amounts.
@@ -705,8 +705,8 @@ namespace DorteRo.PriceActions.ValuationHistory
                 double cmpLeft = -1;
                 double tkrRight = -1;
                 double cmpRight = -1;
-                double diff = double.NaN;
-                double dif1 = double.NaN;
+                double percentageMain = double.NaN;
+                double percentageCompare = double.NaN;
 
                 if (reqValueMain != null && reqValueMain.Length != 0 &&
                     mainLeftCurIndex >= 0 && mainLeftCurIndex < reqValueMain.Length &&
@@ -719,15 +719,15 @@ namespace DorteRo.PriceActions.ValuationHistory
                     // The growth figure is computed from the row-2 value toward the row-3 value
                     // and written to row 4. Green means above zero, red below zero, black exactly
                     // zero.
-                    diff = CommonFunctions.CalculationOfRelativeGrowthInPercentage(tkrRight, tkrLeft);
-                    fpSpreadDelta.Sheets[0].Cells[4, 1].Value = diff.ToString("#0.00");
+                    percentageMain = CommonFunctions.CalculationOfRelativeGrowthInPercentage(tkrRight, tkrLeft);
+                    fpSpreadDelta.Sheets[0].Cells[4, 1].Value = percentageMain.ToString("#0.00");
 			
-                    if (diff > 0)
+                    if (percentageMain > 0)
                     {
                         fpSpreadDelta.Sheets[0].Cells[4, 1].ForeColor = Color.DarkGreen;
                     }
                     else
-                        if (diff < 0)
+                        if (percentageMain < 0)
                     {
                         fpSpreadDelta.Sheets[0].Cells[4, 1].ForeColor = Color.Red;
                     }
@@ -741,7 +741,7 @@ namespace DorteRo.PriceActions.ValuationHistory
                     fpSpreadDelta.Sheets[0].Cells[4, 1].Value = "";
                 }
 
-                // Any exception while reading the compare values leaves dif1 as NaN if it is
+                // Any exception while reading the compare values leaves percentageCompare as NaN if it is
                 // thrown before the computation. In that case row 5 below is blanked.
                 try
                 {
@@ -753,14 +753,14 @@ namespace DorteRo.PriceActions.ValuationHistory
                     {
                         cmpLeft = Convert.ToDouble((string)reqValueCompare[compLeftCurIndex]["value"]);
                         cmpRight = Convert.ToDouble((string)reqValueCompare[compRightCurIndex]["value"]);
-                        dif1 = CommonFunctions.CalculationOfRelativeGrowthInPercentage(cmpRight, cmpLeft);
-                        fpSpreadDelta.Sheets[0].Cells[4, 2].Value = dif1.ToString("#0.00");
-                        if (dif1 > 0)
+                        percentageCompare = CommonFunctions.CalculationOfRelativeGrowthInPercentage(cmpRight, cmpLeft);
+                        fpSpreadDelta.Sheets[0].Cells[4, 2].Value = percentageCompare.ToString("#0.00");
+                        if (percentageCompare > 0)
                         {
                             fpSpreadDelta.Sheets[0].Cells[4, 2].ForeColor = Color.DarkGreen;
                         }
                         else
-                            if (dif1 < 0)
+                            if (percentageCompare < 0)
                         {
                             fpSpreadDelta.Sheets[0].Cells[4, 2].ForeColor = Color.Red;
                         }
@@ -779,9 +779,9 @@ namespace DorteRo.PriceActions.ValuationHistory
                     
                 }
                 // correction of percent dif for equal dates
-                if (!double.IsNaN(diff) && !double.IsNaN(dif1))
+                if (!double.IsNaN(percentageMain) && !double.IsNaN(percentageCompare))
                 {
-                    double correctionDif = diff - dif1;
+                    double correctionDif = percentageMain - percentageCompare;
                     fpSpreadDelta.Sheets[0].Cells[5, 1].Value = correctionDif.ToString("#0.00");
 				
                     if (correctionDif > 0)
