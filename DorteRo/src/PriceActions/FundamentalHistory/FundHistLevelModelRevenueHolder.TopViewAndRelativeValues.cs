@@ -110,11 +110,11 @@ namespace DorteRo.PriceActions.FundamentalHistory
             }
             candle1.Title = tickerName;
 
-            string fme;
-            fme = CommonFunctions.GetFiscalMonthEnd(this);
-            if (CommonFunctions.ValidateValue(fme))
+            string fiscalMonthEnd;
+            fiscalMonthEnd = CommonFunctions.GetFiscalMonthEnd(this);
+            if (CommonFunctions.ValidateValue(fiscalMonthEnd))
             {
-                lastFiscalMonth = Convert.ToInt32(fme.Trim());
+                lastFiscalMonth = Convert.ToInt32(fiscalMonthEnd.Trim());
             }
             else
             {
@@ -166,11 +166,11 @@ namespace DorteRo.PriceActions.FundamentalHistory
             FillActualData(cellName);
             
             
-            bool activ = ActivateConsensus();
+            bool isConsensusActivated = ActivateConsensus();
             
             // Estimates are drawn only when a consensus is active, the end date is not custom, and
             // the top view is not in a bar mode. In those other cases, only actual data is shown.
-            if (activ && !customEndDate && holderTopState != HolderTopState.hsBarAbsolute && holderTopState != HolderTopState.hsBarRelative)
+            if (isConsensusActivated && !customEndDate && holderTopState != HolderTopState.hsBarAbsolute && holderTopState != HolderTopState.hsBarRelative)
             {
                 FillEstimateDataAndConnectToActual(cellName);
                 // Trimming the benchmark estimates needs the ticker estimates already loaded, so
