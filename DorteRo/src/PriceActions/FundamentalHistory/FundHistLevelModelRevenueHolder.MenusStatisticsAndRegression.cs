@@ -455,31 +455,31 @@ namespace DorteRo.PriceActions.FundamentalHistory
             double result_m = 0;
             double result_n = 0;
             int i1 = 0;
-            double v1 = 0; double v2 = 0; double v3 = 0;
+            double sumY = 0; double sumX = 0; double sumX2 = 0;
             double sumXY = 0;
-            double sym1 = 0;
-            int n1 = linLog.XValues.Count;
+            double y = 0;
+            int n = linLog.XValues.Count;
             // At least four usable points are needed before a trend is fitted.
-            if (n1 >= 4)
+            if (n >= 4)
             {
                 // The regression runs on the log value against the point's position among the kept
                 // points, not against the X date. This makes result_n the log growth per sampling
                 // period.
                 for (i1 = 0; i1 < linLog.XValues.Count; i1++)
                 {
-                    sym1 = linLog.YValues[i1];
-                    v1 += sym1;
+                    y = linLog.YValues[i1];
+                    sumY += y;
 
-                    double vi = i1;
-                    v2 += vi;
-                    v3 += vi * vi;
+                    double x = i1;
+                    sumX += x;
+                    sumX2 += x * x;
 
-                    sumXY += vi * sym1;
+                    sumXY += x * y;
                 }
                 // Least-squares slope b = (Σxy - Σx·Σy/n) / (Σx² - (Σx)²/n); the next line gives
                 // intercept a from the same sums.
-                result_n = (sumXY - v2 * v1 / n1) / (v3 - v2 * v2 / n1);//b
-                result_m = (v3 * v1 - v2 * sumXY) / (n1 * v3 - v2 * v2);//a
+                result_n = (sumXY - sumX * sumY / n) / (sumX2 - sumX * sumX / n);//b
+                result_m = (sumX2 * sumY - sumX * sumXY) / (n * sumX2 - sumX * sumX);//a
 
                 if (result_m != 0 || result_n != 0)
                 {
