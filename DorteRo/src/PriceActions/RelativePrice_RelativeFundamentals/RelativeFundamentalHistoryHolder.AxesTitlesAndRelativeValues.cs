@@ -643,84 +643,84 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			CompareCell_rowsForDate = requestManager.GetResponseByKey(group,name, null, "cmpFakeCell", "D");
 			CompareCell_rowsForValues = requestManager.GetResponseByKey(group,name, null, "cmpFakeCell", "V");
 			
-			DataRow[] tlst = null;
-			DataRow[] clst = null;
-			int tstart = 0;
-			int cstart = 0;
-			int tend = 0;
-			int cend = 0;
+			DataRow[] tickerGrowthValues = null;
+			DataRow[] cmpGrowthValues = null;
+			int tickerStartIndex = 0;
+			int cmpStartIndex = 0;
+			int tickerEndIndex = 0;
+			int cmpEndIndex = 0;
 
 			if(TestCell_rowsForDate != null && TestCell_rowsForDate.Length != 0 && TestCell_rowsForValues.Length != 0
 			   && CompareCell_rowsForDate != null && CompareCell_rowsForDate.Length != 0)
 			{
-				CommonFunctions.GetStartPeriods(TestCell_rowsForDate, CompareCell_rowsForDate, ref tstart, ref cstart);
-				CommonFunctions.GetEndPeriods(TestCell_rowsForDate, CompareCell_rowsForDate, ref tend, ref cend);
+				CommonFunctions.GetStartPeriods(TestCell_rowsForDate, CompareCell_rowsForDate, ref tickerStartIndex, ref cmpStartIndex);
+				CommonFunctions.GetEndPeriods(TestCell_rowsForDate, CompareCell_rowsForDate, ref tickerEndIndex, ref cmpEndIndex);
 
 				// Clone copies only the schema, so the relative table keeps the "value" and
 				// "dateOfValue" columns of the source rows but none of their data.
 				tableRelative =  TestCell_rowsForDate[0].Table.Clone();
-				tlst = new DataRow[TestCell_rowsForValues.Length];
+				tickerGrowthValues = new DataRow[TestCell_rowsForValues.Length];
 				
-				CommonFunctions.ConvertToGrowthValues(TestCell_rowsForDate, TestCell_rowsForValues, tlst);
+				CommonFunctions.ConvertToGrowthValues(TestCell_rowsForDate, TestCell_rowsForValues, tickerGrowthValues);
 				
-				clst = new DataRow[CompareCell_rowsForValues.Length];
+				cmpGrowthValues = new DataRow[CompareCell_rowsForValues.Length];
 				
-				CommonFunctions.ConvertToGrowthValues(CompareCell_rowsForDate, CompareCell_rowsForValues, clst);
+				CommonFunctions.ConvertToGrowthValues(CompareCell_rowsForDate, CompareCell_rowsForValues, cmpGrowthValues);
 			}
 			
 			// Reaching this point requires that both cells returned dates and values. Without them
 			// tableRelative stays null for the caller.
-			if(tableRelative == null || CompareCell_rowsForValues.Length == 0 || tlst == null)
+			if(tableRelative == null || CompareCell_rowsForValues.Length == 0 || tickerGrowthValues == null)
 			{
 				return;
 			}
 			
 			int testCell_NumOfResults = TestCell_rowsForDate.Length;
 			
-			string cdatap1 = null;
-			string tdatap1 = null;
-			int m = tstart;
-			string tp1 = null;
+			string cmpCurrVal = null;
+			string tickerCurrVal = null;
+			int cmpIndex = tickerStartIndex;
+			string tickerCurrDate = null;
 			
 			for(int i = 0; i < testCell_NumOfResults; i++)
 			{
-				// The test-cell index i is bounded by the compare-cell window cstart..cend, and
+				// The test-cell index i is bounded by the compare-cell window cmpStartIndex..cmpEndIndex, and
 				// slots that ConvertToGrowthValues left null are skipped.
-				if(i >= cstart && i <= cend && tlst[i] != null)
+				if(i >= cmpStartIndex && i <= cmpEndIndex && tickerGrowthValues[i] != null)
 				{
-					tp1 = (string)TestCell_rowsForDate[i]["value"];
+					tickerCurrDate = (string)TestCell_rowsForDate[i]["value"];
 
-					// The first search starts at tstart. Later searches resume from the last match
-					// m, which relies on both date lists being in the same order. Once m becomes
+					// The first search starts at tickerStartIndex. Later searches resume from the last match
+					// cmpIndex, which relies on both date lists being in the same order. Once cmpIndex becomes
 					// -1, no further rows are added for the remaining dates.
-					if(m == tstart)
+					if(cmpIndex == tickerStartIndex)
 					{
-						m = CommonFunctions.GetIndexForCalculateRelativeFast(tp1 , CompareCell_rowsForDate, tstart);
+						cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(tickerCurrDate , CompareCell_rowsForDate, tickerStartIndex);
 					}
-					else if(m != -1)
+					else if(cmpIndex != -1)
 					{
-						m = CommonFunctions.GetIndexForCalculateRelativeFast(tp1 , CompareCell_rowsForDate, m);
+						cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(tickerCurrDate , CompareCell_rowsForDate, cmpIndex);
 					}
 
-					if(m != -1)
+					if(cmpIndex != -1)
 					{
 						// The row is added as "N/A" first and overwritten only when both values
 						// parse, so every matched date appears in the table even when its value is
 						// unusable.
 						DataRow rowOnTable = tableRelative.NewRow();
 						rowOnTable["value"] = "N/A";
-						rowOnTable["dateOfValue"] = tp1;
+						rowOnTable["dateOfValue"] = tickerCurrDate;
 						tableRelative.Rows.Add(rowOnTable);
 
-						tdatap1 = (string)tlst[i]["value"];
-						cdatap1 = (string)clst[m]["value"];
+						tickerCurrVal = (string)tickerGrowthValues[i]["value"];
+						cmpCurrVal = (string)cmpGrowthValues[cmpIndex]["value"];
 					
-						if(CommonFunctions.ValidateValue(tdatap1) == true)
+						if(CommonFunctions.ValidateValue(tickerCurrVal) == true)
 						{
-							if(CommonFunctions.ValidateValue(cdatap1) == true)
+							if(CommonFunctions.ValidateValue(cmpCurrVal) == true)
 							{
-								double TestCell_value = Convert.ToDouble(tdatap1);
-								double CompareCell_value = Convert.ToDouble(cdatap1);
+								double TestCell_value = Convert.ToDouble(tickerCurrVal);
+								double CompareCell_value = Convert.ToDouble(cmpCurrVal);
 								double returnRelativeValue = 0;
 								
 								// A benchmark growth of exactly -1 (a fall of 100%) makes the
