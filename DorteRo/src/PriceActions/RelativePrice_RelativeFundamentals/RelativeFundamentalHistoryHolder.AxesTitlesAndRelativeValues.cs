@@ -505,49 +505,49 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 						}
 					}
 	
-					int j = 0;
-					int jl = 0;
+					int indexCurrent = 0;
+					int indexConsensus = 0;
 					
 					switch (cellName)
 					{
 						case "tkrFakeCell":	{
 							if(line1.YValues.Count > 0)
 							{
-								j = line1.YValues.Count - 1;
-								jl = line4.XValues.Count - 1;
+								indexCurrent = line1.YValues.Count - 1;
+								indexConsensus = line4.XValues.Count - 1;
 								
 								// Every estimate dated on or before the last actual point is
 								// removed, walking backwards so RemoveAt does not shift indexes
 								// still to be visited. The last actual point is then appended, so
 								// the estimate line begins where the actual line ends.
-								while(jl >= 0)
+								while(indexConsensus >= 0)
 								{
-									if(line1.XValues[j] >= line4.XValues[jl])
+									if(line1.XValues[indexCurrent] >= line4.XValues[indexConsensus])
 									{
-										line4.XValues.RemoveAt(jl);
-										line4.YValues.RemoveAt(jl);
+										line4.XValues.RemoveAt(indexConsensus);
+										line4.YValues.RemoveAt(indexConsensus);
 									}
-									jl--;
+									indexConsensus--;
 								}
-								line4.Add(line1.XValues[j], line1.YValues[j]);
+								line4.Add(line1.XValues[indexCurrent], line1.YValues[indexCurrent]);
 							}
 							break;
 							}
 						case "cmpFakeCell": {
 							if(line2.YValues.Count > 0)
 							{
-								j = line2.YValues.Count - 1;
-								jl = line10.XValues.Count - 1;
-								while(jl >= 0)
+								indexCurrent = line2.YValues.Count - 1;
+								indexConsensus = line10.XValues.Count - 1;
+								while(indexConsensus >= 0)
 								{
-									if(line2.XValues[j] >= line10.XValues[jl])
+									if(line2.XValues[indexCurrent] >= line10.XValues[indexConsensus])
 									{
-										line10.XValues.RemoveAt(jl);
-										line10.YValues.RemoveAt(jl);
+										line10.XValues.RemoveAt(indexConsensus);
+										line10.YValues.RemoveAt(indexConsensus);
 									}
-									jl--;
+									indexConsensus--;
 								}
-								line10.Add(line2.XValues[j], line2.YValues[j]);	
+								line10.Add(line2.XValues[indexCurrent], line2.YValues[indexCurrent]);	
 							}
 							break;
 							}
