@@ -374,7 +374,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             String valueInStr2 = null;
             String valueInStr1 = null;
 
-            int ni = iStart1;
+            int cmpIndex = iStart1;
             String stringInStr = null;
 
             for (int i = 0; i < flength; ++i)
@@ -386,17 +386,17 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 
                 stringInStr = (String)firtsCellDates[i]["value"];
                 // calculate for each element of firtst value the next index in the secons
-                if (ni == iStart1)
+                if (cmpIndex == iStart1)
                 {
                     // first iteration
-                    ni = CommonFunctions.GetIndexForCalculateRelativeFast(stringInStr, secondCellDates, iStart1);
+                    cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(stringInStr, secondCellDates, iStart1);
                 }
-                else if (ni != -1)
+                else if (cmpIndex != -1)
                 {
-                    ni = CommonFunctions.GetIndexForCalculateRelativeFast(stringInStr, secondCellDates, ni );
+                    cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(stringInStr, secondCellDates, cmpIndex );
                 }
 
-                if (ni == -1)
+                if (cmpIndex == -1)
                     continue;
 
 
@@ -410,9 +410,9 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 
                 valueInStr1 = (String)rowFirst[i]["value"];
 
-                if (rowSecond[ni] == null)
+                if (rowSecond[cmpIndex] == null)
                     continue;
-                valueInStr2 = (String)rowSecond[ni]["value"];
+                valueInStr2 = (String)rowSecond[cmpIndex]["value"];
 
                 {
                     if (CommonFunctions.ValidateValue(valueInStr1))
@@ -494,7 +494,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             String valueInStr1 = null;
             String stringInStr = null;
 
-            int ni = iStart1;
+            int cmpIndex = iStart1;
             for (int i = 0; i < flength; ++i)
             {
                 if (i < iStart2 || i > iEnd2 || firtsCellValues[i] == null)
@@ -503,17 +503,17 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                 }
                 stringInStr = (String)firtsCellDates[i]["value"];
                 // calculate for each element of firtst value the next index in the secons
-                if (ni == iStart1)
+                if (cmpIndex == iStart1)
                 {
                     // first iteration
-                    ni = CommonFunctions.GetIndexForCalculateRelativeFast(stringInStr, secondCellDates, iStart1);
+                    cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(stringInStr, secondCellDates, iStart1);
                 }
-                else if (ni != -1)
+                else if (cmpIndex != -1)
                 {
-                    ni = CommonFunctions.GetIndexForCalculateRelativeFast(stringInStr, secondCellDates, ni);
+                    cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(stringInStr, secondCellDates, cmpIndex);
                 }
 
-                if (ni == -1)
+                if (cmpIndex == -1)
                     continue;
 
                 DataRow tRow = tblRelative.NewRow();
@@ -522,7 +522,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                 tblRelative.Rows.Add(tRow);
 
                 valueInStr1 = (String)firtsCellValues[i]["value"];
-                valueInStr2 = (String)secondCellValues[ni]["value"];
+                valueInStr2 = (String)secondCellValues[cmpIndex]["value"];
 
                 CommonFunctions.CalculateRelativeValue(valueInStr2, valueInStr1, tRow, null);
             }
