@@ -259,9 +259,9 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			node = description.SelectSingleNode("OutRequest/paletteName");
 			if (node != null && node.InnerText.Trim() != string.Empty)
 			{
-				string cp = node.InnerText.Trim();
+				string paletteName = node.InnerText.Trim();
 				paletteForExternalRequest = new Palette();
-				paletteForExternalRequest.InitPalette(cp, true);
+				paletteForExternalRequest.InitPalette(paletteName, true);
 			}
 
 			node = description.SelectSingleNode("OutRequest/headerVisible");
