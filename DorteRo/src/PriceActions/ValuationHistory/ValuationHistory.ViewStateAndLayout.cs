@@ -183,7 +183,6 @@ public partial class ValuationHistory : BaseHolderControl
             return;
         }
 
-        var str = string.Empty;
         var historyStr = string.Empty;
         var scale = string.Empty;
         var viewId = string.Empty;
