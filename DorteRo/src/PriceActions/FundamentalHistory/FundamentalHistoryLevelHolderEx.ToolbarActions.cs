@@ -19,7 +19,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
         {
             // Captured before any handler runs, because the Zoom case and the frequency case rely
             // on the scale the user had when clicking, not the one left after redrawing.
-            var isCurrentEconometricChart = GetScale() == TypeOfScale.isLogarithmicE;
+            var returnToLogScale = GetScale() == TypeOfScale.isLogarithmicE;
 
             switch (e.Tool.Key)
             {
@@ -115,7 +115,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                                 // Captions are refreshed after zooming because the Zoom image and
                                 // tooltip depend on viewState, and the zoom changes it.
                                 CorrectButtonsCaptionsOnToolBar();
-                                RestoreLogScale(isCurrentEconometricChart);
+                                RestoreLogScale(returnToLogScale);
                             }
                         }
                     }
@@ -183,12 +183,12 @@ namespace DorteRo.PriceActions.FundamentalHistory
                         // A log chart is dropped to linear before the redraw and set back to log
                         // afterwards, so the new frequency's data is plotted and scaled under the
                         // log axis only after it is loaded.
-                        if (isCurrentEconometricChart)
+                        if (returnToLogScale)
                         {
                             base.SetScale(topChart, TypeOfScale.isLinear, true, true, false, false, 1);
                         }
                         this.DoDisplay();
-                        if (isCurrentEconometricChart)
+                        if (returnToLogScale)
                         {
                             base.SetScale(topChart, TypeOfScale.isLogarithmicE, true, true, false, false, 1);
                         }
@@ -221,10 +221,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
             // After any tool, the scale is flipped to the other type and then back to the current
             // one, so the chart re-applies its scale to whatever series the handler rebuilt; a log
             // chart stays log and a linear chart stays linear.
-            isCurrentEconometricChart = GetScale() == TypeOfScale.isLogarithmicE;
-            base.SetScale(topChart, isCurrentEconometricChart 
+            returnToLogScale = GetScale() == TypeOfScale.isLogarithmicE;
+            base.SetScale(topChart, returnToLogScale 
                 ? TypeOfScale.isLinear  : TypeOfScale.isLogarithmicE, true, true, false, false, 1);
-            base.SetScale(topChart, isCurrentEconometricChart 
+            base.SetScale(topChart, returnToLogScale 
                 ? TypeOfScale.isLogarithmicE  : TypeOfScale.isLinear, true, true, false, false, 1);
             lansaroDrawings.RefreshRegressionAndStatictic();
         }
@@ -232,10 +232,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
         {
             // The scale is read before the relative toggle because the toggle can reset it, and
             // RestoreLogScale needs the state the user had.
-            var isCurrentEconometricChart = GetScale() == TypeOfScale.isLogarithmicE;
+            var returnToLogScale = GetScale() == TypeOfScale.isLogarithmicE;
             relativeTopButton_Click(null, null);
             this.CorrectButtonsCaptionsOnToolBar();
-            this.RestoreLogScale(isCurrentEconometricChart);
+            this.RestoreLogScale(returnToLogScale);
             CorrectCandelLabelsFormat();
         }
 

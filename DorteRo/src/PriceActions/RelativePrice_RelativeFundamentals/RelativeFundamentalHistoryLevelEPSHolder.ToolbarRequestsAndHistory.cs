@@ -24,7 +24,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals {
 			// The log-scale state is read before any view switch, because the view changes below
 			// rebuild the series and axes; handlers that call RestoreLogScale use this value to
 			// put the log scale back afterwards.
-			bool r = GetScale() == DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isLogarithmicE;
+			bool returnToLogScale = GetScale() == DorteRo.BaseControls.BaseHolderControl.TypeOfScale.isLogarithmicE;
 			switch (e.Tool.Key) {
 				case "Lagging":
 					DoLagging();
@@ -40,7 +40,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals {
 					break;
 				case "relative":
 					SetPresentationByState(RelativeTopState.hrvRelative);
-					RestoreLogScale(r);
+					RestoreLogScale(returnToLogScale);
 					lansaroDrawings.RefreshRegressionAndStatictic();
 					break;
 				case "3":
@@ -53,7 +53,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals {
 						if (tempHolder != null) {
 							tempHolder.DoZoom(this);
 							CorrectButtonsCaptionsOnToolBar();
-							RestoreLogScale(r);
+							RestoreLogScale(returnToLogScale);
 						}
 					}
 					break;
@@ -111,7 +111,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals {
 						ToolbarsManager.Toolbars[0].Tools["Q"].SharedProps.AppearancesSmall.Appearance.Image = 14;
 					}
 					DoDisplay();
-					RestoreLogScale(r);
+					RestoreLogScale(returnToLogScale);
 					break;
 				case "Y":
 					// Same toggle scheme as "Q": index 15 means annual is off, and any other index
@@ -129,7 +129,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals {
 						ToolbarsManager.Toolbars[0].Tools["Y"].SharedProps.AppearancesSmall.Appearance.Image = 15;
 					}
 					DoDisplay();
-					RestoreLogScale(r);
+					RestoreLogScale(returnToLogScale);
 					break;
 			}
 		}
