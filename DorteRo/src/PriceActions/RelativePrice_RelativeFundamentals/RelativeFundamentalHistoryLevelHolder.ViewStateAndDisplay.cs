@@ -719,13 +719,13 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			requestManager = new KeyStatsCommonRequest();
 			requestManager.mainForm = mainForm;
 			requestManager.aggregateType = KeyStatsCommonRequest.AggregateType.atIndex;
-			string s = null;
-			s = FormatLocalRawTSRequest(initStateKey);
+			string rawTSRequest = null;
+			rawTSRequest = FormatLocalRawTSRequest(initStateKey);
 			// The raw request is loaded only when the formatter returns non-empty text; otherwise
 			// the manager stays empty.
-			if (s != null && s.Length != 0)
+			if (rawTSRequest != null && rawTSRequest.Length != 0)
 			{
-				requestManager.CollectRawTSRequestFromXML(s);
+				requestManager.CollectRawTSRequestFromXML(rawTSRequest);
 			}
 		}
 	}
