@@ -645,16 +645,16 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			
 			DataRow[] tickerGrowthValues = null;
 			DataRow[] cmpGrowthValues = null;
-			int tickerStartIndex = 0;
 			int cmpStartIndex = 0;
-			int tickerEndIndex = 0;
+			int tickerStartIndex = 0;
 			int cmpEndIndex = 0;
+			int tickerEndIndex = 0;
 
 			if(TestCell_rowsForDate != null && TestCell_rowsForDate.Length != 0 && TestCell_rowsForValues.Length != 0
 			   && CompareCell_rowsForDate != null && CompareCell_rowsForDate.Length != 0)
 			{
-				CommonFunctions.GetStartPeriods(TestCell_rowsForDate, CompareCell_rowsForDate, ref tickerStartIndex, ref cmpStartIndex);
-				CommonFunctions.GetEndPeriods(TestCell_rowsForDate, CompareCell_rowsForDate, ref tickerEndIndex, ref cmpEndIndex);
+				CommonFunctions.GetStartPeriods(TestCell_rowsForDate, CompareCell_rowsForDate, ref cmpStartIndex, ref tickerStartIndex);
+				CommonFunctions.GetEndPeriods(TestCell_rowsForDate, CompareCell_rowsForDate, ref cmpEndIndex, ref tickerEndIndex);
 
 				// Clone copies only the schema, so the relative table keeps the "value" and
 				// "dateOfValue" columns of the source rows but none of their data.
@@ -679,23 +679,23 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			
 			string cmpCurrVal = null;
 			string tickerCurrVal = null;
-			int cmpIndex = tickerStartIndex;
+			int cmpIndex = cmpStartIndex;
 			string tickerCurrDate = null;
 			
 			for(int i = 0; i < testCell_NumOfResults; i++)
 			{
-				// The test-cell index i is bounded by the compare-cell window cmpStartIndex..cmpEndIndex, and
+				// The test-cell index i is bounded by its window tickerStartIndex..tickerEndIndex, and
 				// slots that ConvertToGrowthValues left null are skipped.
-				if(i >= cmpStartIndex && i <= cmpEndIndex && tickerGrowthValues[i] != null)
+				if(i >= tickerStartIndex && i <= tickerEndIndex && tickerGrowthValues[i] != null)
 				{
 					tickerCurrDate = (string)TestCell_rowsForDate[i]["value"];
 
-					// The first search starts at tickerStartIndex. Later searches resume from the last match
+					// The first search starts at cmpStartIndex. Later searches resume from the last match
 					// cmpIndex, which relies on both date lists being in the same order. Once cmpIndex becomes
 					// -1, no further rows are added for the remaining dates.
-					if(cmpIndex == tickerStartIndex)
+					if(cmpIndex == cmpStartIndex)
 					{
-						cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(tickerCurrDate , CompareCell_rowsForDate, tickerStartIndex);
+						cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(tickerCurrDate , CompareCell_rowsForDate, cmpStartIndex);
 					}
 					else if(cmpIndex != -1)
 					{

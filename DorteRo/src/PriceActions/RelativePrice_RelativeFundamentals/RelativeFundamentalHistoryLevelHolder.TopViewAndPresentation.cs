@@ -284,14 +284,14 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             DataRow[] tickerGrowthValues = null;
             DataRow[] cmpGrowthValues = null;
 
-            int tickerStartIndex = 0, tickerEndIndex = 0;
             int cmpStartIndex = 0, cmpEndIndex = 0;
+            int tickerStartIndex = 0, tickerEndIndex = 0;
             // Growth values are computed only when both ticker and benchmark have dates. Otherwise
             // tableRelative stays null and the method returns below.
             if (tickerDates != null && tickerDates.Length > 0 && tickerValues.Length > 0 && cmpDates != null && cmpDates.Length > 0)
             {
-                CommonFunctions.GetStartPeriods(tickerDates, cmpDates, ref tickerStartIndex, ref cmpStartIndex);
-                CommonFunctions.GetEndPeriods(tickerDates, cmpDates, ref tickerEndIndex, ref cmpEndIndex);
+                CommonFunctions.GetStartPeriods(tickerDates, cmpDates, ref cmpStartIndex, ref tickerStartIndex);
+                CommonFunctions.GetEndPeriods(tickerDates, cmpDates, ref cmpEndIndex, ref tickerEndIndex);
                 tableRelative = tickerDates[0].Table.Clone();
                 tickerGrowthValues = new DataRow[tickerValues.Length];
                 CommonFunctions.ConvertToGrowthValues(tickerDates, tickerValues, tickerGrowthValues);
@@ -308,7 +308,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             int tickerCount = tickerDates.Length;
             string tickerCurrVal = null;
             string cmpCurrVal = null;
-            int cmpIndex = tickerStartIndex;
+            int cmpIndex = cmpStartIndex;
 
             string tickerCurrDate = null;
             for (int i = 0; i < tickerCount; i++)
@@ -316,15 +316,15 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 
                 // Only ticker positions inside the benchmark's start/end window that have a growth
                 // value are paired.
-                if ((i >= cmpStartIndex) && (i <= cmpEndIndex) && (tickerGrowthValues[i] != null))
+                if ((i >= tickerStartIndex) && (i <= tickerEndIndex) && (tickerGrowthValues[i] != null))
                 {
                     tickerCurrDate = (string)tickerDates[i]["value"];
-                    // The first lookup starts from tickerStartIndex. Later lookups resume from the
+                    // The first lookup starts from cmpStartIndex. Later lookups resume from the
                     // previous match, so the benchmark dates are scanned forward only. Once a
                     // lookup returns -1, no further rows are produced for the rest of the loop.
-                    if (cmpIndex == tickerStartIndex)
+                    if (cmpIndex == cmpStartIndex)
                     {
-                        cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(tickerCurrDate, cmpDates, tickerStartIndex);
+                        cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(tickerCurrDate, cmpDates, cmpStartIndex);
                     }
                     else if (cmpIndex != -1)
                     {
