@@ -519,35 +519,35 @@ namespace DorteRo.PriceActions.FundamentalHistory
         }
         private void CalculateRelativeValues()
         {
-            DataRow[] reqValueMain = null;
             DataRow[] reqDateMain = null;
-            DataRow[] reqValueCompare = null;
+            DataRow[] reqValueMain = null;
             DataRow[] reqDateCompare = null;
+            DataRow[] reqValueCompare = null;
 
-            reqValueMain = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "D");
-            reqDateMain = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
-            reqValueCompare = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
-            reqDateCompare = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
+            reqDateMain = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "D");
+            reqValueMain = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "tkrFakeCell", "V");
+            reqDateCompare = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
+            reqValueCompare = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
 
-            int startIndex = 0;
-            int start = 0;
+            int cmpStartIndex = 0;
+            int tickerStartIndex = 0;
 
-            int startIndex2 = 0;
-            int start2 = 0;
+            int cmpEndIndex = 0;
+            int tickerEndIndex = 0;
 
             // The table is reset first, so a failed lookup leaves no relative table from an
             // earlier run for the grid to show.
             tblRelative = null;
 
-            if (reqValueMain != null && reqValueMain.Length > 0 && reqDateMain.Length > 0 &&
-                reqValueCompare != null && reqValueCompare.Length > 0 && reqDateCompare.Length > 0)
+            if (reqDateMain != null && reqDateMain.Length > 0 && reqValueMain.Length > 0 &&
+                reqDateCompare != null && reqDateCompare.Length > 0 && reqValueCompare.Length > 0)
             {
-                CommonFunctions.GetStartPeriods(reqValueMain, reqValueCompare, ref startIndex, ref start);
-                CommonFunctions.GetEndPeriods(reqValueMain, reqValueCompare, ref startIndex2, ref start2);
+                CommonFunctions.GetStartPeriods(reqDateMain, reqDateCompare, ref cmpStartIndex, ref tickerStartIndex);
+                CommonFunctions.GetEndPeriods(reqDateMain, reqDateCompare, ref cmpEndIndex, ref tickerEndIndex);
 
-                if (reqValueMain.Length > 0)
+                if (reqDateMain.Length > 0)
                 {
-                    tblRelative = reqValueMain[0].Table.Clone();
+                    tblRelative = reqDateMain[0].Table.Clone();
                 }
             }
 
@@ -556,25 +556,25 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 return;
             }
 
-            int numberOfEstimateRows = reqValueMain.Length;
-            string val2 = null;
-            string val1 = null;
-            // The matching index starts at startIndex. Each later search begins from the last
+            int numberOfEstimateRows = reqDateMain.Length;
+            string cmpCurrVal = null;
+            string tickerCurrVal = null;
+            // The matching index starts at cmpStartIndex. Each later search begins from the last
             // match, so the scan through the benchmark rows only moves forward. Once a search
             // returns -1, every later row is skipped.
-            int indexInCompare = startIndex;
+            int indexInCompare = cmpStartIndex;
             for (int i = 0; i < numberOfEstimateRows; i++)
             {
-                if (i >= start && i <= start2 && reqDateMain[i] != null)
+                if (i >= tickerStartIndex && i <= tickerEndIndex && reqValueMain[i] != null)
                 {
-                    string dte = (string)reqValueMain[i]["value"];
-                    if (indexInCompare == startIndex)
+                    string tickerCurrDate = (string)reqDateMain[i]["value"];
+                    if (indexInCompare == cmpStartIndex)
                     {
-                        indexInCompare = CommonFunctions.GetIndexForCalculateRelativeFast(dte, reqValueCompare, startIndex);
+                        indexInCompare = CommonFunctions.GetIndexForCalculateRelativeFast(tickerCurrDate, reqDateCompare, cmpStartIndex);
                     }
                     else if (indexInCompare != -1)
                     {
-                        indexInCompare = CommonFunctions.GetIndexForCalculateRelativeFast(dte, reqValueCompare, indexInCompare);
+                        indexInCompare = CommonFunctions.GetIndexForCalculateRelativeFast(tickerCurrDate, reqDateCompare, indexInCompare);
                     }
                     if (indexInCompare != -1)
                     {
@@ -582,38 +582,38 @@ namespace DorteRo.PriceActions.FundamentalHistory
                         // "N/A" is a placeholder that stays in the row if the calculation cannot
                         // produce a number.
                         tmpDr["value"] = "N/A";
-                        tmpDr["dateOfValue"] = dte;
+                        tmpDr["dateOfValue"] = tickerCurrDate;
                         tblRelative.Rows.Add(tmpDr);
 
-                        val1 = (string)reqDateMain[i]["value"];
-                        val2 = (string)reqDateCompare[indexInCompare]["value"];
-                        CommonFunctions.CalculateRelativeValue(val2, val1, tmpDr, null);
+                        tickerCurrVal = (string)reqValueMain[i]["value"];
+                        cmpCurrVal = (string)reqValueCompare[indexInCompare]["value"];
+                        CommonFunctions.CalculateRelativeValue(cmpCurrVal, tickerCurrVal, tmpDr, null);
                     }
                 }
             }
         }
         private void CalculateRelativeValuesIndex()
         {
-            DataRow[] reqValueMain = null;
             DataRow[] reqDateMain = null;
-            DataRow[] reqValueCompare = null;
+            DataRow[] reqValueMain = null;
             DataRow[] reqDateCompare = null;
+            DataRow[] reqValueCompare = null;
             String keyBenchMark;
 
             keyBenchMark = keyFirstPart;
-            reqValueMain = requestManager.GetResponseByKey(keyFirstPart, keyBenchMark, null, "tkrFakeCell", "D");
-            reqDateMain = requestManager.GetResponseByKey(keyFirstPart, keyBenchMark, null, "tkrFakeCell", "V");
-            reqValueCompare = requestManager.GetResponseByKey(keyFirstPart, keyBenchMark, null, "cmpFakeCell", "D");
-            reqDateCompare = requestManager.GetResponseByKey(keyFirstPart, keyBenchMark, null, "cmpFakeCell", "V");
+            reqDateMain = requestManager.GetResponseByKey(keyFirstPart, keyBenchMark, null, "tkrFakeCell", "D");
+            reqValueMain = requestManager.GetResponseByKey(keyFirstPart, keyBenchMark, null, "tkrFakeCell", "V");
+            reqDateCompare = requestManager.GetResponseByKey(keyFirstPart, keyBenchMark, null, "cmpFakeCell", "D");
+            reqValueCompare = requestManager.GetResponseByKey(keyFirstPart, keyBenchMark, null, "cmpFakeCell", "V");
 
             DataRow[] rowValueChangedMain = null;
             DataRow[] rowValueChangedCompare = null;
 
-            int startIndex = 0;
-            int start = 0;
+            int cmpStartIndex = 0;
+            int tickerStartIndex = 0;
 
-            int startIndex2 = 0;
-            int start2 = 0;
+            int cmpEndIndex = 0;
+            int tickerEndIndex = 0;
 
             tblRelative = null;
 
@@ -621,22 +621,22 @@ namespace DorteRo.PriceActions.FundamentalHistory
             // Each timed step is closed with FinishStep before any early return, so the statistics
             // never keep an open step.
             step = StatisticsManager.currentAction.AddStep("Prepare Growth Lines");
-            if (reqValueMain != null && reqValueMain.Length > 0 && reqDateMain.Length > 0 &&
-                reqValueCompare != null && reqValueCompare.Length > 0)
+            if (reqDateMain != null && reqDateMain.Length > 0 && reqValueMain.Length > 0 &&
+                reqDateCompare != null && reqDateCompare.Length > 0)
             {
-                CommonFunctions.GetStartPeriods(reqValueMain, reqValueCompare, ref startIndex, ref start);
-                CommonFunctions.GetEndPeriodsByBaseDate(reqValueMain, reqValueCompare, ref startIndex2, ref start2,
+                CommonFunctions.GetStartPeriods(reqDateMain, reqDateCompare, ref cmpStartIndex, ref tickerStartIndex);
+                CommonFunctions.GetEndPeriodsByBaseDate(reqDateMain, reqDateCompare, ref cmpEndIndex, ref tickerEndIndex,
                                                         baseDate);
 
                 // The relative table copies the schema of the response table, so its rows have the
                 // "value" and "dateOfValue" columns set below.
-                tblRelative = reqValueMain[0].Table.Clone();
-                rowValueChangedMain = new DataRow[reqDateMain.Length];
+                tblRelative = reqDateMain[0].Table.Clone();
+                rowValueChangedMain = new DataRow[reqValueMain.Length];
                 // Both series are turned into growth figures starting at their end-period indexes,
                 // so the two sides share one starting point before the ratio is taken.
-                CommonFunctions.ConvertToGrowthValuesFromIndex(reqValueMain, reqDateMain, rowValueChangedMain, start2);
-                rowValueChangedCompare = new DataRow[reqDateCompare.Length];
-                CommonFunctions.ConvertToGrowthValuesFromIndex(reqValueCompare, reqDateCompare, rowValueChangedCompare, startIndex2);
+                CommonFunctions.ConvertToGrowthValuesFromIndex(reqDateMain, reqValueMain, rowValueChangedMain, tickerEndIndex);
+                rowValueChangedCompare = new DataRow[reqValueCompare.Length];
+                CommonFunctions.ConvertToGrowthValuesFromIndex(reqDateCompare, reqValueCompare, rowValueChangedCompare, cmpEndIndex);
             }
             step.FinishStep();
             if (tblRelative == null)
@@ -645,42 +645,42 @@ namespace DorteRo.PriceActions.FundamentalHistory
             }
 
             step = StatisticsManager.currentAction.AddStep("Calculate Relative Line");
-            int numberOfEstimateRows = reqValueMain.Length;
-            string val2 = null;
-            string val1 = null;
+            int numberOfEstimateRows = reqDateMain.Length;
+            string tickerCurrVal = null;
+            string cmpCurrVal = null;
 
-            int indexInCompare = startIndex;
+            int indexInCompare = cmpStartIndex;
             for (int i = 0; i < numberOfEstimateRows; i++)
             {
                 // Only rows inside the shared start and end range with a converted growth value
                 // are compared. Rows outside that range get no relative entry.
-                if (i >= start && i <= start2 && rowValueChangedMain[i] != null)
+                if (i >= tickerStartIndex && i <= tickerEndIndex && rowValueChangedMain[i] != null)
                 {
-                    string dte = (string)reqValueMain[i]["value"];
-                    if (indexInCompare == startIndex)
+                    string tickerCurrDate = (string)reqDateMain[i]["value"];
+                    if (indexInCompare == cmpStartIndex)
                     {
-                        indexInCompare = CommonFunctions.GetIndexForCalculateRelativeFast(dte, reqValueCompare, startIndex);
+                        indexInCompare = CommonFunctions.GetIndexForCalculateRelativeFast(tickerCurrDate, reqDateCompare, cmpStartIndex);
                     }
                     else if (indexInCompare != -1)
                     {
-                        indexInCompare = CommonFunctions.GetIndexForCalculateRelativeFast(dte, reqValueCompare, indexInCompare);
+                        indexInCompare = CommonFunctions.GetIndexForCalculateRelativeFast(tickerCurrDate, reqDateCompare, indexInCompare);
                     }
                     if (indexInCompare != -1)
                     {
                         DataRow tmpDr = tblRelative.NewRow();
                         tmpDr["value"] = "N/A";
-                        tmpDr["dateOfValue"] = dte;
+                        tmpDr["dateOfValue"] = tickerCurrDate;
                         tblRelative.Rows.Add(tmpDr);
 
-                        val2 = (string)rowValueChangedMain[i]["value"];
-                        val1 = (string)rowValueChangedCompare[indexInCompare]["value"];
+                        tickerCurrVal = (string)rowValueChangedMain[i]["value"];
+                        cmpCurrVal = (string)rowValueChangedCompare[indexInCompare]["value"];
 
-                        if (CommonFunctions.ValidateValue(val2) &&
-                            CommonFunctions.ValidateValue(val1))
+                        if (CommonFunctions.ValidateValue(tickerCurrVal) &&
+                            CommonFunctions.ValidateValue(cmpCurrVal))
                         {
                             //(1 + main) / (1 + compare)
-                            double mainv = Convert.ToDouble(val2);
-                            double comparev = Convert.ToDouble(val1);
+                            double mainv = Convert.ToDouble(tickerCurrVal);
+                            double comparev = Convert.ToDouble(cmpCurrVal);
                             double relative = 0;
                             // The benchmark's growth is stored as a fraction, so 100 + 100 × g is
                             // 100 × (1 + g). It is zero only when the benchmark fell exactly 100%,
