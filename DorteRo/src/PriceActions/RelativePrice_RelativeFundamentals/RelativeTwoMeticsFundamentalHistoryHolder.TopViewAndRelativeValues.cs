@@ -611,15 +611,15 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			DataRow[] tkrGV = null;
 			DataRow[] cmpGV = null;
 
-			int tkrStart = 0;
 			int cmpStart = 0;
-			int tkrEnd = 0;
+			int tkrStart = 0;
 			int cmpEnd = 0;
+			int tkrEnd = 0;
 
 			if ((tkrRows != null && tkrRows.Length > 0) && (tkrVRows.Length > 0) && (cmpRows != null && cmpRows.Length > 0))
 			{
-				DorteRo.commonManagement.CommonFunctions.GetStartPeriods(tkrRows, cmpRows, ref tkrStart, ref cmpStart);
-				DorteRo.commonManagement.CommonFunctions.GetEndPeriods(tkrRows, cmpRows, ref tkrEnd, ref cmpEnd);
+				DorteRo.commonManagement.CommonFunctions.GetStartPeriods(tkrRows, cmpRows, ref cmpStart, ref tkrStart);
+				DorteRo.commonManagement.CommonFunctions.GetEndPeriods(tkrRows, cmpRows, ref cmpEnd, ref tkrEnd);
 
 				// Clone copies only the schema, so the relative table has the same "value" and
 				// "dateOfValue" columns as the response rows but starts empty.
@@ -643,23 +643,23 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			string tkrValueString = null;
 			string cmpValueString = null;
 
-			int foundValue = tkrStart;
+			int foundValue = cmpStart;
 
 			string tkrDate = null;
 
 			for (int k = 0; k < nRow; k++)
 			{
-				// Only ticker rows whose index falls in the comparison's [cmpStart, cmpEnd] window
+				// Only ticker rows whose index falls in the [tkrStart, tkrEnd] window
 				// and that have a growth value are paired.
-				if (k >= cmpStart && k <= cmpEnd && tkrGV[k] != null)
+				if (k >= tkrStart && k <= tkrEnd && tkrGV[k] != null)
 				{
 					tkrDate = (string)tkrRows[k]["value"];
-					// While foundValue still equals tkrStart no match has advanced the search yet,
-					// so it starts from tkrStart; later lookups resume from the last match, which
+					// While foundValue still equals cmpStart no match has advanced the search yet,
+					// so it starts from cmpStart; later lookups resume from the last match, which
 					// assumes both row sets share one date order.
-					if (foundValue == tkrStart)
+					if (foundValue == cmpStart)
 					{
-						foundValue = DorteRo.commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(tkrDate, cmpRows, tkrStart);
+						foundValue = DorteRo.commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(tkrDate, cmpRows, cmpStart);
 					}
 					else if (foundValue != -1)
 					{
@@ -733,15 +733,15 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			dateCmpRows = requestManager.GetResponseByKey(group, name, null, "cmpFakeCell", "D");
 			valueCmpRows = requestManager.GetResponseByKey(group, name, null, "cmpFakeCell", "V");
 
-			int tkrStart = 0;
 			int cmpStart = 0;
-			int tkrEnd = 0;
+			int tkrStart = 0;
 			int cmpEnd = 0;
+			int tkrEnd = 0;
 
 			if (dateTkrRows != null && dateTkrRows.Length > 0 && valueTkrRows.Length > 0 && dateCmpRows != null && dateCmpRows.Length > 0 && valueCmpRows.Length > 0)
 			{
-				DorteRo.commonManagement.CommonFunctions.GetStartPeriods(dateTkrRows, dateCmpRows, ref tkrStart, ref cmpStart);
-				DorteRo.commonManagement.CommonFunctions.GetEndPeriods(dateTkrRows, dateCmpRows, ref tkrEnd, ref cmpEnd);
+				DorteRo.commonManagement.CommonFunctions.GetStartPeriods(dateTkrRows, dateCmpRows, ref cmpStart, ref tkrStart);
+				DorteRo.commonManagement.CommonFunctions.GetEndPeriods(dateTkrRows, dateCmpRows, ref cmpEnd, ref tkrEnd);
 
 				if (dateTkrRows.Length > 0)
 				{
@@ -758,7 +758,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			string tkrValueString = null;
 			string cmpValueString = null;
 
-			int index = tkrStart;
+			int index = cmpStart;
 
 			string tkrDate = null;
 
@@ -766,12 +766,12 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			{
 				// Index k is shared by date and value rows, so both ticker responses must line up
 				// row for row.
-				if (k >= cmpStart && k <= cmpEnd && valueTkrRows[k] != null)
+				if (k >= tkrStart && k <= tkrEnd && valueTkrRows[k] != null)
 				{
 					tkrDate = (string)dateTkrRows[k]["value"];
-					if (index == tkrStart)
+					if (index == cmpStart)
 					{
-						index = DorteRo.commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(tkrDate, dateCmpRows, tkrStart);
+						index = DorteRo.commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(tkrDate, dateCmpRows, cmpStart);
 					}
 					else if (index != -1)
 					{
