@@ -494,10 +494,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
             DataRow[] growthValuesOther = null;
 
 
-            int realStart = 0;
             int cmpStart = 0;
-            int realEnd = 0;
+            int mainStart = 0;
             int cmpEnd = 0;
+            int mainEnd = 0;
             // The previous relative result is dropped first. On empty input, tblRelative is
             // therefore left null, and the bottom grid clears itself.
             tblRelative = null;
@@ -505,18 +505,18 @@ namespace DorteRo.PriceActions.FundamentalHistory
             StepPerformance sp = StatisticsManager.currentAction.AddStep("Prepare Growth Lines");
             if ((reqDatesMain != null) && (reqDatesMain.Length > 0) && (reqValuesMain.Length > 0) && (reqDatesOther != null) && (reqDatesOther.Length > 0) && (reqValuesOther.Length > 0))
             {
-                CommonFunctions.GetStartPeriods(reqDatesMain, reqDatesOther, ref realStart, ref cmpStart);
+                CommonFunctions.GetStartPeriods(reqDatesMain, reqDatesOther, ref cmpStart, ref mainStart);
                 // End periods are aligned by baseDate here. Each side's growth is then computed
-                // relative to the other side's end index (cmpEnd for the main side, realEnd for
+                // relative to its own end index (mainEnd for the main side, cmpEnd for
                 // the benchmark side).
-                CommonFunctions.GetEndPeriodsByBaseDate(reqDatesMain, reqDatesOther, ref realEnd, ref cmpEnd, baseDate);
+                CommonFunctions.GetEndPeriodsByBaseDate(reqDatesMain, reqDatesOther, ref cmpEnd, ref mainEnd, baseDate);
                 // The relative table copies the schema of the response rows, so it has the "value"
                 // and "dateOfValue" columns that FillSpread reads.
                 tblRelative = reqDatesMain[0].Table.Clone();
                 growthValuesMain = new DataRow[reqValuesMain.Length];
-                CommonFunctions.ConvertToGrowthValuesFromIndex(reqDatesMain, reqValuesMain, growthValuesMain, cmpEnd);
+                CommonFunctions.ConvertToGrowthValuesFromIndex(reqDatesMain, reqValuesMain, growthValuesMain, mainEnd);
                 growthValuesOther = new DataRow[reqValuesOther.Length];
-                CommonFunctions.ConvertToGrowthValuesFromIndex(reqDatesOther, reqValuesOther, growthValuesOther, realEnd);
+                CommonFunctions.ConvertToGrowthValuesFromIndex(reqDatesOther, reqValuesOther, growthValuesOther, cmpEnd);
             }
             sp.FinishStep();
 
@@ -528,44 +528,44 @@ namespace DorteRo.PriceActions.FundamentalHistory
             sp = StatisticsManager.currentAction.AddStep("Calculate Relative Line");
 
             int count = reqDatesMain.Length;
-            string dMain = null;
             string dOther = null;
-            int _dsm = realStart;
+            string dMain = null;
+            int otherIndex = cmpStart;
             string dateMain = null;
             for (int j = 0; j < count; j++)
             {
-                if ((j >= cmpStart && j <= cmpEnd) && (growthValuesMain[j] != null))
+                if ((j >= mainStart && j <= mainEnd) && (growthValuesMain[j] != null))
                 {
                     dateMain = (string) reqDatesMain[j]["value"];
-                    // The first lookup starts searching at realStart. Later lookups resume from
+                    // The first lookup starts searching at cmpStart. Later lookups resume from
                     // the last matched index, so the benchmark dates must run in the same order as
-                    // the main dates. Once a lookup returns -1, _dsm stays -1 and no further rows
+                    // the main dates. Once a lookup returns -1, otherIndex stays -1 and no further rows
                     // are added.
-                    if (_dsm == realStart)
+                    if (otherIndex == cmpStart)
                     {
-                        _dsm = CommonFunctions.GetIndexForCalculateRelativeFast(dateMain, reqDatesOther, realStart);
+                        otherIndex = CommonFunctions.GetIndexForCalculateRelativeFast(dateMain, reqDatesOther, cmpStart);
                     }
-                    else if (_dsm != -1)
+                    else if (otherIndex != -1)
                     {
-                        _dsm = CommonFunctions.GetIndexForCalculateRelativeFast(dateMain, reqDatesOther, _dsm);
+                        otherIndex = CommonFunctions.GetIndexForCalculateRelativeFast(dateMain, reqDatesOther, otherIndex);
                     }
                     // A row is added only when a matching benchmark date was found. Its value
                     // starts as N/A and is replaced only when both growth values are valid.
-                    if (_dsm != -1)
+                    if (otherIndex != -1)
                     {
                         DataRow resultRow = tblRelative.NewRow();
                         resultRow["value"] = "N/A";
                         resultRow["dateOfValue"] = dateMain;
                         tblRelative.Rows.Add(resultRow);
-                        dOther = (string) growthValuesMain[j]["value"];
-                        dMain = (string) growthValuesOther[_dsm]["value"];
+                        dMain = (string) growthValuesMain[j]["value"];
+                        dOther = (string) growthValuesOther[otherIndex]["value"];
 
-                        if (CommonFunctions.ValidateValue(dOther))
+                        if (CommonFunctions.ValidateValue(dMain))
                         {
-                            if (CommonFunctions.ValidateValue(dMain))
+                            if (CommonFunctions.ValidateValue(dOther))
                             {
-                                double valMainDbl = Convert.ToDouble(dOther);
-                                double valOtherDbl = Convert.ToDouble(dMain);
+                                double valMainDbl = Convert.ToDouble(dMain);
+                                double valOtherDbl = Convert.ToDouble(dOther);
                                 double valResDbl = 0;
                                 // A benchmark growth of exactly -1 (that is, -100%) makes the
                                 // divisor zero, so the row keeps N/A.
@@ -575,8 +575,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
                                 }
                                 else{
                                     // The ratio is (1 + main growth) / (1 + benchmark growth),
-                                    // with growth taken as a fraction. Note that dOther holds the
-                                    // main ticker growth and dMain holds the benchmark growth.
+                                    // with growth taken as a fraction.
                                     // Example: main 0.10 and benchmark 0.05 give 110 / 105 =
                                     // 1.0476.
                                     valResDbl = ((valMainDbl*100 + 100)/(valOtherDbl*100 + 100));
@@ -611,18 +610,18 @@ namespace DorteRo.PriceActions.FundamentalHistory
             reqDatesOther = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
             reqValuesOther = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
 
-            int realStart = 0;
             int cmpStart = 0;
-            int realEnd = 0;
+            int mainStart = 0;
             int cmpEnd = 0;
+            int mainEnd = 0;
 
             // Reset so that a missing ticker or benchmark response leaves no stale relative data
             // behind.
             tblRelative = null;
             if ((reqDatesMain != null) && (reqDatesMain.Length > 0) && (reqValuesMain.Length > 0) && (reqDatesOther != null) && (reqDatesOther.Length > 0) && (reqValuesOther.Length > 0))
             {
-                CommonFunctions.GetStartPeriods(reqDatesMain, reqDatesOther, ref realStart, ref cmpStart);
-                CommonFunctions.GetEndPeriods(reqDatesMain, reqDatesOther, ref realEnd, ref cmpEnd);
+                CommonFunctions.GetStartPeriods(reqDatesMain, reqDatesOther, ref cmpStart, ref mainStart);
+                CommonFunctions.GetEndPeriods(reqDatesMain, reqDatesOther, ref cmpEnd, ref mainEnd);
                 if (reqDatesMain.Length > 0)
                     tblRelative = reqDatesMain[0].Table.Clone();
             }
@@ -632,38 +631,37 @@ namespace DorteRo.PriceActions.FundamentalHistory
             }
 
             int count = reqDatesMain.Length;
-            string valMain = null;
             string valOther = null;
-            int _dsm = realStart;
+            string valMain = null;
+            int otherIndex = cmpStart;
             string dateMain = null;
             for (int j = 0; j < count; j++)
             {
-                if ((j >= cmpStart && j <= cmpEnd) && (reqValuesMain[j] != null))
+                if ((j >= mainStart && j <= mainEnd) && (reqValuesMain[j] != null))
                 {
                     dateMain = (string) reqDatesMain[j]["value"];
 
                     // Same resumable date-matching rule as in CalculateRelativeValuesIndex. A -1
                     // result stops all later rows.
-                    if (_dsm == realStart)
+                    if (otherIndex == cmpStart)
                     {
-                        _dsm = CommonFunctions.GetIndexForCalculateRelativeFast(dateMain, reqDatesOther, realStart);
+                        otherIndex = CommonFunctions.GetIndexForCalculateRelativeFast(dateMain, reqDatesOther, cmpStart);
                     }
-                    else if (_dsm != -1)
+                    else if (otherIndex != -1)
                     {
-                        _dsm = CommonFunctions.GetIndexForCalculateRelativeFast(dateMain, reqDatesOther, _dsm);
+                        otherIndex = CommonFunctions.GetIndexForCalculateRelativeFast(dateMain, reqDatesOther, otherIndex);
                     }
 
-                    if (_dsm != -1)
+                    if (otherIndex != -1)
                     {
                         DataRow resultRow = tblRelative.NewRow();
                         resultRow["value"] = txtNa;
                         resultRow["dateOfValue"] = dateMain;
                         tblRelative.Rows.Add(resultRow);
-                        // This takes raw levels rather than growth values. valOther holds the main
-                        // ticker value and valMain holds the benchmark value.
-                        valOther = (string) reqValuesMain[j]["value"];
-                        valMain = (string) reqValuesOther[_dsm]["value"];
-                        CommonFunctions.CalculateRelativeValue(valMain, valOther, resultRow, null);
+                        // This takes raw levels rather than growth values.
+                        valMain = (string) reqValuesMain[j]["value"];
+                        valOther = (string) reqValuesOther[otherIndex]["value"];
+                        CommonFunctions.CalculateRelativeValue(valOther, valMain, resultRow, null);
                     }
                 }
             }
