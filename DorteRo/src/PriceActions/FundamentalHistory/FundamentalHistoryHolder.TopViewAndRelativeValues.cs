@@ -509,13 +509,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
             DataRow[] growthTickerValues = null;
             DataRow[] growthCompValues = null;     
             
-            // startDate and endDate here are indexes into the compare rows, and startPeriodComp
-            // and endPeriodComp are indexes into the ticker rows, despite the names. The local
-            // endDate hides the field of the same name.
-            int startDate = 0;
-            int startPeriodComp = 0;
-            int endDate = 0;
-            int endPeriodComp = 0;
+            int compStart = 0;
+            int tickerStart = 0;
+            int compEnd = 0;
+            int tickerEnd = 0;
 
             // Reset so a failed or empty calculation leaves no stale relative table for the bottom
             // view.
@@ -526,8 +523,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
   
             if (resDates != null && resDates.Length > 0 && resValues.Length > 0 && compDates != null && compDates.Length > 0)
             {
-                CommonFunctions.GetStartPeriods(resDates, compDates, ref startDate, ref startPeriodComp);
-                CommonFunctions.GetEndPeriodsByBaseDate(resDates, compDates, ref endDate, ref endPeriodComp, baseDate);
+                CommonFunctions.GetStartPeriods(resDates, compDates, ref compStart, ref tickerStart);
+                CommonFunctions.GetEndPeriodsByBaseDate(resDates, compDates, ref compEnd, ref tickerEnd, baseDate);
 
                 tblRelative = resDates[0].Table.Clone();
 
@@ -535,11 +532,11 @@ namespace DorteRo.PriceActions.FundamentalHistory
 
                 // Each side is converted to growth using the other side's end index as passed
                 // here; the growth arrays have the same length and indexing as the value arrays.
-                CommonFunctions.ConvertToGrowthValuesFromIndex(resDates, resValues, growthTickerValues, endPeriodComp);
+                CommonFunctions.ConvertToGrowthValuesFromIndex(resDates, resValues, growthTickerValues, tickerEnd);
 
                 growthCompValues = new DataRow[compValues.Length];
 
-                CommonFunctions.ConvertToGrowthValuesFromIndex(compDates, compValues, growthCompValues, endDate);
+                CommonFunctions.ConvertToGrowthValuesFromIndex(compDates, compValues, growthCompValues, compEnd);
             }
 
             // The step is finished on every path before the early return.
@@ -555,12 +552,12 @@ namespace DorteRo.PriceActions.FundamentalHistory
             int count = resDates.Length;
             string yNumberComp = null;
             string yNumberMain = null;
-            int compIndex = startDate;
+            int compIndex = compStart;
             string xDate = null;
 
             for (int i = 0; i < count; i++)
             {
-                if (i >= startPeriodComp && i <= endPeriodComp)
+                if (i >= tickerStart && i <= tickerEnd)
                 {
                     // Periods without a growth value get no table row at all, not an N/A row.
                     if (growthTickerValues[i] == null)
@@ -571,9 +568,9 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     // The first lookup starts searching at the compare start index, and later
                     // lookups resume from the last match; once a lookup returns -1, no later
                     // period is matched.
-                    if (compIndex == startDate)
+                    if (compIndex == compStart)
                     {
-                        compIndex = CommonFunctions.GetIndexForCalculateRelativeFast(xDate, compDates, startDate);
+                        compIndex = CommonFunctions.GetIndexForCalculateRelativeFast(xDate, compDates, compStart);
                     }
                     else if (compIndex != -1)
                     {
@@ -646,18 +643,18 @@ namespace DorteRo.PriceActions.FundamentalHistory
             compDates = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "D");
             compValues = requestManager.GetResponseByKey(keyFirstPart, keyFirstPart, null, "cmpFakeCell", "V");
 
-            int startDate = 0;
-            int startPeriodComp = 0;
-            int endDate = 0;
-            int endPeriodComp = 0;
+            int compStart = 0;
+            int tickerStart = 0;
+            int compEnd = 0;
+            int tickerEnd = 0;
 
             // resValues and compValues are read through Length without a null check, so
             // GetResponseByKey is relied on to return arrays.
             if (resDates != null && resDates.Length > 0 && resValues.Length > 0 && compDates != null && compDates.Length > 0)
             {
                 tblRelative = resDates[0].Table.Clone();
-                CommonFunctions.GetStartPeriods(resDates, compDates, ref startDate, ref startPeriodComp);
-                CommonFunctions.GetEndPeriods(resDates, compDates, ref endDate, ref endPeriodComp);
+                CommonFunctions.GetStartPeriods(resDates, compDates, ref compStart, ref tickerStart);
+                CommonFunctions.GetEndPeriods(resDates, compDates, ref compEnd, ref tickerEnd);
             }
 
             // Needs compare values as well as compare dates before any ratio is computed.
@@ -671,17 +668,17 @@ namespace DorteRo.PriceActions.FundamentalHistory
             string yNumberComp = null;
             string yNumberMain = null;
 
-            int compIndex = startDate;
+            int compIndex = compStart;
             string xDate = null;
             for (int i = 0; i < count; i++)
             {
-                if (i >= startPeriodComp && i <= endPeriodComp)
+                if (i >= tickerStart && i <= tickerEnd)
                 {
                     xDate = (string)resDates[i]["value"];
 
-                    if (compIndex == startDate)
+                    if (compIndex == compStart)
                     {
-                        compIndex = CommonFunctions.GetIndexForCalculateRelativeFast(xDate, compDates, startDate);
+                        compIndex = CommonFunctions.GetIndexForCalculateRelativeFast(xDate, compDates, compStart);
                     }
                     else if (compIndex != -1)
                     {
