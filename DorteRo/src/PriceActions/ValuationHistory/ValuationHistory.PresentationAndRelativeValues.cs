@@ -161,14 +161,14 @@ namespace DorteRo.PriceActions.ValuationHistory
 		private void CalculateAndFillRelativeValuesToCandelsoLD(DataRow[] reqDate, DataRow[] reqValue,
 			DataRow[] reqCompareDate, DataRow[] reqCompareValue)
 		{
-			int firstCandelStartPeriod = 0;
-			int firstCandelEndPeriod = 0;
-			int secondCandelStartPeriod = 0;
-			int secondCandelEndPeriod = 0;
+			int compareStart = 0;
+			int stockStart = 0;
+			int compareEnd = 0;
+			int stockEnd = 0;
 			if ((reqDate != null) && (reqDate.Length != 0) && (reqValue.Length != 0) && (reqCompareDate != null) && (reqCompareDate.Length != 0))
 			{
-				commonManagement.CommonFunctions.GetStartPeriods(reqDate, reqCompareDate, ref firstCandelStartPeriod, ref firstCandelEndPeriod);
-				commonManagement.CommonFunctions.GetEndPeriods(reqDate, reqCompareDate, ref secondCandelStartPeriod, ref secondCandelEndPeriod);
+				commonManagement.CommonFunctions.GetStartPeriods(reqDate, reqCompareDate, ref compareStart, ref stockStart);
+				commonManagement.CommonFunctions.GetEndPeriods(reqDate, reqCompareDate, ref compareEnd, ref stockEnd);
 			}
 			else
 				return;
@@ -183,7 +183,7 @@ namespace DorteRo.PriceActions.ValuationHistory
 			if ((tblRelative == null) || (reqCompareValue == null) || (reqCompareValue.Length == 0))
 				return;
  			
-			int comparePos = firstCandelStartPeriod;
+			int comparePos = compareStart;
 			int rowsCount = reqDate.Length;
 			string newValue = null;
 			string compareValue = null;
@@ -193,12 +193,12 @@ namespace DorteRo.PriceActions.ValuationHistory
 				// Only rows between the first-candle end and the second-candle end, inclusive, are
 				// compared. The benchmark search below is incremental and stops for good after the
 				// first -1.
-				if ((i >= firstCandelEndPeriod) && (i <= secondCandelEndPeriod))
+				if ((i >= stockStart) && (i <= stockEnd))
 				{
 					dateOfValue = (string)reqDate[i]["value"];
-					if (comparePos == firstCandelStartPeriod)
+					if (comparePos == compareStart)
 					{
-						comparePos = commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(dateOfValue, reqCompareDate, firstCandelStartPeriod);
+						comparePos = commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(dateOfValue, reqCompareDate, compareStart);
 					}
 					else if (comparePos != -1)
 					{
@@ -254,26 +254,26 @@ namespace DorteRo.PriceActions.ValuationHistory
 			DataRow[] reqValue2 = null;
 			DataRow[] reqCompareValue2 = null;
 
-			int firstCandelStartPeriod = 0;
-			int firstCandelEndPeriod = 0;
-			int secondCandelStartPeriod = 0;
-			int secondCandelEndPeriod = 0;
+			int compareStart = 0;
+			int stockStart = 0;
+			int compareEnd = 0;
+			int stockEnd = 0;
 			// Cleared first, so an early return further down never hands FillBar a table left over
 			// from a previous call.
 			tblRelative = null;
 			if ((reqDate != null) && (reqDate.Length != 0) && (reqValue.Length != 0) && (reqCompareDate != null) && (reqCompareDate.Length != 0))
 			{
-				commonManagement.CommonFunctions.GetStartPeriods(reqDate, reqCompareDate, ref firstCandelStartPeriod, ref firstCandelEndPeriod);
+				commonManagement.CommonFunctions.GetStartPeriods(reqDate, reqCompareDate, ref compareStart, ref stockStart);
 				// Unlike the plain ratio methods, the second candle's end is found from baseDate,
 				// and the growth conversion below is anchored at those positions.
-				commonManagement.CommonFunctions.GetEndPeriodsByBaseDate(reqDate, reqCompareDate, ref secondCandelStartPeriod, ref secondCandelEndPeriod, baseDate);
+				commonManagement.CommonFunctions.GetEndPeriodsByBaseDate(reqDate, reqCompareDate, ref compareEnd, ref stockEnd, baseDate);
 				tblRelative = reqDate[0].Table.Clone();
 				reqValue2 = new DataRow[reqValue.Length];
 				// reqValue2 starts as an all-null array of the same length as reqValue; the loop
 				// skips indexes the conversion leaves null.
-				commonManagement.CommonFunctions.ConvertToGrowthValuesFromIndex(reqDate, reqValue, reqValue2, secondCandelEndPeriod);
+				commonManagement.CommonFunctions.ConvertToGrowthValuesFromIndex(reqDate, reqValue, reqValue2, stockEnd);
 				reqCompareValue2 = new DataRow[reqCompareValue.Length];
-				commonManagement.CommonFunctions.ConvertToGrowthValuesFromIndex(reqCompareDate, reqCompareValue, reqCompareValue2, secondCandelStartPeriod);
+				commonManagement.CommonFunctions.ConvertToGrowthValuesFromIndex(reqCompareDate, reqCompareValue, reqCompareValue2, compareEnd);
 			}
 
 			// reqCompareValue is dereferenced here without a null check, so callers must pass a
@@ -284,16 +284,16 @@ namespace DorteRo.PriceActions.ValuationHistory
 			int rowsCount = reqDate.Length;
 			string newValue = null;
 			string compareValue = null;
-			int comparePos = firstCandelStartPeriod;
+			int comparePos = compareStart;
 			string dateOfValue = null;
 			for (int i = 0; i < rowsCount; i++)
 			{
-				if ((i >= firstCandelEndPeriod) && (i <= secondCandelEndPeriod) && (reqValue2[i] != null))
+				if ((i >= stockStart) && (i <= stockEnd) && (reqValue2[i] != null))
 				{
 					dateOfValue = (string)reqDate[i]["value"];
-					if (comparePos == firstCandelStartPeriod)
+					if (comparePos == compareStart)
 					{
-						comparePos = commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(dateOfValue, reqCompareDate, firstCandelStartPeriod);
+						comparePos = commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(dateOfValue, reqCompareDate, compareStart);
 					}
 					else if (comparePos != -1)
 					{
@@ -350,30 +350,30 @@ namespace DorteRo.PriceActions.ValuationHistory
 			DataRow[] reqValue2 = null;
 			DataRow[] reqCompareValue2 = null;
 
-			int firstPeriod = 0;
-			int lastPeriod = 0;
-			int firstPeriod2 = 0;
-			int lastPeriod2 = 0;
+			int compareStart = 0;
+			int stockStart = 0;
+			int compareEnd = 0;
+			int stockEnd = 0;
 			// This first period lookup only guards entry. The block below recomputes both period
-			// pairs and overwrites lastPeriod2 using baseDate.
+			// pairs and overwrites stockEnd using baseDate.
 			if ((reqDate != null) && (reqDate.Length != 0) && (reqValue.Length != 0) && (reqCompareDate != null) && (reqCompareDate.Length != 0))
 			{
-				commonManagement.CommonFunctions.GetStartPeriods(reqDate, reqCompareDate, ref firstPeriod, ref lastPeriod);
-				commonManagement.CommonFunctions.GetEndPeriods(reqDate, reqCompareDate, ref firstPeriod2, ref lastPeriod2);
+				commonManagement.CommonFunctions.GetStartPeriods(reqDate, reqCompareDate, ref compareStart, ref stockStart);
+				commonManagement.CommonFunctions.GetEndPeriods(reqDate, reqCompareDate, ref compareEnd, ref stockEnd);
 			}
 			else
 				return;
 
 			if ((reqDate != null) && (reqDate.Length != 0) && (reqValue.Length != 0) && (reqCompareDate != null) && (reqCompareDate.Length != 0))
 			{
-				commonManagement.CommonFunctions.GetStartPeriods(reqDate, reqCompareDate, ref firstPeriod, ref lastPeriod);
-				commonManagement.CommonFunctions.GetEndPeriodsByBaseDate(reqDate, reqCompareDate, ref firstPeriod2, ref lastPeriod2, baseDate);
+				commonManagement.CommonFunctions.GetStartPeriods(reqDate, reqCompareDate, ref compareStart, ref stockStart);
+				commonManagement.CommonFunctions.GetEndPeriodsByBaseDate(reqDate, reqCompareDate, ref compareEnd, ref stockEnd, baseDate);
 				reqValue2 = new DataRow[reqValue.Length];
-				// The stock series is converted from lastPeriod2 and the benchmark series from
-				// firstPeriod2, so the two anchors come from different columns of the same lookup.
-				commonManagement.CommonFunctions.ConvertToGrowthValuesFromIndex(reqDate, reqValue, reqValue2, lastPeriod2);
+				// The stock series is converted from stockEnd and the benchmark series from
+				// compareEnd, so the two anchors come from different columns of the same lookup.
+				commonManagement.CommonFunctions.ConvertToGrowthValuesFromIndex(reqDate, reqValue, reqValue2, stockEnd);
 				reqCompareValue2 = new DataRow[reqCompareValue.Length];
-				commonManagement.CommonFunctions.ConvertToGrowthValuesFromIndex(reqCompareDate, reqCompareValue, reqCompareValue2, firstPeriod2);
+				commonManagement.CommonFunctions.ConvertToGrowthValuesFromIndex(reqCompareDate, reqCompareValue, reqCompareValue2, compareEnd);
 			}
 
 			if ((reqDate.Length != 0) && (reqValue.Length != 0))
@@ -385,7 +385,7 @@ namespace DorteRo.PriceActions.ValuationHistory
 			if ((tblRelativeDate == null) || (reqCompareValue == null) || (reqCompareValue.Length == 0))
 				return;
 
-			int comparePos = firstPeriod;
+			int comparePos = compareStart;
 			int rowsCount = reqDate.Length;
 			string newValue = null;
 			string compareValue = null;
@@ -394,16 +394,16 @@ namespace DorteRo.PriceActions.ValuationHistory
 			{
 				// The loop runs only between the start-alignment end and the base-date end,
 				// inclusive. Rows outside that range produce no output row.
-				if ((i >= lastPeriod) && (i <= lastPeriod2) && (reqValue2[i] != null))
+				if ((i >= stockStart) && (i <= stockEnd) && (reqValue2[i] != null))
 				{
 					dateOfValue = (string)reqDate[i]["value"];
 					// comparePos still equal to its seed means the first match has not been found,
-					// so the search starts from firstPeriod. After that it resumes from the last
+					// so the search starts from compareStart. After that it resumes from the last
 					// match, so the benchmark dates must be in the same order as reqDate. Once it
 					// returns -1, no further rows are matched.
-					if (comparePos == firstPeriod)
+					if (comparePos == compareStart)
 					{
-						comparePos = commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(dateOfValue, reqCompareDate, firstPeriod);
+						comparePos = commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(dateOfValue, reqCompareDate, compareStart);
 					}
 					else if (comparePos != -1)
 					{
@@ -455,14 +455,14 @@ namespace DorteRo.PriceActions.ValuationHistory
 		private void CalculateAndFillRelativeValuesToCandels(DataRow[] reqDate, DataRow[] reqValue,
 			DataRow[] reqCompareDate, DataRow[] reqCompareValue)
 		{
-			int firstCandelStartPeriod = 0;
-			int firstCandelEndPeriod = 0;
-			int secondCandelStartPeriod = 0;
-			int secondCandelEndPeriod = 0;
+			int compareStart = 0;
+			int stockStart = 0;
+			int compareEnd = 0;
+			int stockEnd = 0;
 			if ((reqDate != null) && (reqDate.Length != 0) && (reqValue.Length != 0) && (reqCompareDate != null) && (reqCompareDate.Length != 0))
 			{
-				commonManagement.CommonFunctions.GetStartPeriods(reqDate, reqCompareDate, ref firstCandelStartPeriod, ref firstCandelEndPeriod);
-				commonManagement.CommonFunctions.GetEndPeriods(reqDate, reqCompareDate, ref secondCandelStartPeriod, ref secondCandelEndPeriod);
+				commonManagement.CommonFunctions.GetStartPeriods(reqDate, reqCompareDate, ref compareStart, ref stockStart);
+				commonManagement.CommonFunctions.GetEndPeriods(reqDate, reqCompareDate, ref compareEnd, ref stockEnd);
 			}
 			else
 				return;
@@ -475,19 +475,19 @@ namespace DorteRo.PriceActions.ValuationHistory
 			if ((tblRelative == null) || (reqCompareValue == null) || (reqCompareValue.Length == 0))
 				return;
 
-			int comparePos = firstCandelStartPeriod;
+			int comparePos = compareStart;
 			int rowsCount = reqDate.Length;
 			string newValue = null;
 			string compareValue = null;
 			string dateOfValue = null;
 			for (int i = 0; i < rowsCount; i++)
 			{
-				if ((i >= firstCandelEndPeriod) && (i <= secondCandelEndPeriod))
+				if ((i >= stockStart) && (i <= stockEnd))
 				{
 					dateOfValue = (string)reqDate[i]["value"];
-					if (comparePos == firstCandelStartPeriod)
+					if (comparePos == compareStart)
 					{
-						comparePos = commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(dateOfValue, reqCompareDate, firstCandelStartPeriod);
+						comparePos = commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(dateOfValue, reqCompareDate, compareStart);
 					}
 					else if (comparePos != -1)
 					{
@@ -533,14 +533,14 @@ namespace DorteRo.PriceActions.ValuationHistory
 		private void CalculateAndRelativeValues(ref DataTable tblRelativeDate, ref DataTable tblRelativeValue, DataRow[] reqDate, DataRow[] reqValue,
 			DataRow[] reqCompareDate, DataRow[] reqCompareValue, ref DataRow[] reqDateRel, ref DataRow[] reqValueRel)
 		{
-			int firstPeriod = 0;
-			int lastPeriod = 0;
-			int firstPeriod2 = 0;
-			int lastPeriod2 = 0;
+			int compareStart = 0;
+			int stockStart = 0;
+			int compareEnd = 0;
+			int stockEnd = 0;
 			if ((reqDate != null) && (reqDate.Length != 0) && (reqValue.Length != 0) && (reqCompareDate != null) && (reqCompareDate.Length != 0))
 			{
-				commonManagement.CommonFunctions.GetStartPeriods(reqDate, reqCompareDate, ref firstPeriod, ref lastPeriod);
-				commonManagement.CommonFunctions.GetEndPeriods(reqDate, reqCompareDate, ref firstPeriod2, ref lastPeriod2);
+				commonManagement.CommonFunctions.GetStartPeriods(reqDate, reqCompareDate, ref compareStart, ref stockStart);
+				commonManagement.CommonFunctions.GetEndPeriods(reqDate, reqCompareDate, ref compareEnd, ref stockEnd);
 			}
 			else
 				return;
@@ -554,19 +554,19 @@ namespace DorteRo.PriceActions.ValuationHistory
 			if ((tblRelativeDate == null) || (reqCompareValue == null) || (reqCompareValue.Length == 0))
 				return;
 
-			int comparePos = firstPeriod;
+			int comparePos = compareStart;
 			int rowsCount = reqDate.Length;
 			string newValue = null;
 			string compareValue = null;
 			string dateOfValue = null;
 			for (int i = 0; i < rowsCount; i++)
 			{
-				if ((i >= lastPeriod) && (i <= lastPeriod2))
+				if ((i >= stockStart) && (i <= stockEnd))
 				{
 					dateOfValue = (string)reqDate[i]["value"];
-					if (comparePos == firstPeriod)
+					if (comparePos == compareStart)
 					{
-						comparePos = commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(dateOfValue, reqCompareDate, firstPeriod);
+						comparePos = commonManagement.CommonFunctions.GetIndexForCalculateRelativeFast(dateOfValue, reqCompareDate, compareStart);
 					}
 					else if (comparePos != -1)
 					{
