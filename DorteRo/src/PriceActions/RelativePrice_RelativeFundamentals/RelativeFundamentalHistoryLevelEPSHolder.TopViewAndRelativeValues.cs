@@ -347,13 +347,13 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             DataRow[] rowFirst = null;
             DataRow[] rowSecond = null;
 
-            int iStart1 = 0, iStart2 = 0;
-            int iEnd1 = 0, iEnd2 = 0;
+            int cmpStartIndex = 0, tickerStartIndex = 0;
+            int cmpEndIndex = 0, tickerEndIndex = 0;
 
             if (firtsCellDates != null && firtsCellDates.Length != 0 && firtsCellValues.Length != 0 && secondCellDates != null && secondCellDates.Length != 0)
             {
-                CommonFunctions.GetStartPeriods(firtsCellDates, secondCellDates, ref iStart1, ref iStart2);
-                CommonFunctions.GetEndPeriods(firtsCellDates, secondCellDates, ref iEnd1, ref iEnd2);
+                CommonFunctions.GetStartPeriods(firtsCellDates, secondCellDates, ref cmpStartIndex, ref tickerStartIndex);
+                CommonFunctions.GetEndPeriods(firtsCellDates, secondCellDates, ref cmpEndIndex, ref tickerEndIndex);
 
                 tableRelative = firtsCellDates[0].Table.Clone();
 
@@ -374,22 +374,22 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             String valueInStr2 = null;
             String valueInStr1 = null;
 
-            int cmpIndex = iStart1;
+            int cmpIndex = cmpStartIndex;
             String stringInStr = null;
 
             for (int i = 0; i < flength; ++i)
             {
                 // Company indexes are filtered with the benchmark's start and end indexes from
                 // GetStartPeriods and GetEndPeriods, and rows without a growth value are skipped.
-                if (i < iStart2 || i > iEnd2 || rowFirst[i] == null)
+                if (i < tickerStartIndex || i > tickerEndIndex || rowFirst[i] == null)
                     continue;
 
                 stringInStr = (String)firtsCellDates[i]["value"];
                 // calculate for each element of firtst value the next index in the secons
-                if (cmpIndex == iStart1)
+                if (cmpIndex == cmpStartIndex)
                 {
                     // first iteration
-                    cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(stringInStr, secondCellDates, iStart1);
+                    cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(stringInStr, secondCellDates, cmpStartIndex);
                 }
                 else if (cmpIndex != -1)
                 {
@@ -469,14 +469,14 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             secondCellDates = this.requestManager.GetResponseByKey(group, name, consName, PreferencesManager.CompareFakeCellName, "D");
             secondCellValues = this.requestManager.GetResponseByKey(group, name, consName, PreferencesManager.CompareFakeCellName, "V");
 
-            int iStart1 = 0, iStart2 = 0;
-            int iEnd1 = 0, iEnd2 = 0;
+            int cmpStartIndex = 0, tickerStartIndex = 0;
+            int cmpEndIndex = 0, tickerEndIndex = 0;
 
             if (firtsCellDates != null && firtsCellDates.Length != 0 && firtsCellValues.Length != 0
                 && secondCellDates != null && secondCellDates.Length != 0 && secondCellValues.Length != 0)
             {
-                CommonFunctions.GetStartPeriods(firtsCellDates, secondCellDates, ref iStart1, ref iStart2);
-                CommonFunctions.GetEndPeriods(firtsCellDates, secondCellDates, ref iEnd1, ref iEnd2);
+                CommonFunctions.GetStartPeriods(firtsCellDates, secondCellDates, ref cmpStartIndex, ref tickerStartIndex);
+                CommonFunctions.GetEndPeriods(firtsCellDates, secondCellDates, ref cmpEndIndex, ref tickerEndIndex);
 
                 if (firtsCellDates.Length != 0)
                 {
@@ -494,19 +494,19 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             String valueInStr1 = null;
             String stringInStr = null;
 
-            int cmpIndex = iStart1;
+            int cmpIndex = cmpStartIndex;
             for (int i = 0; i < flength; ++i)
             {
-                if (i < iStart2 || i > iEnd2 || firtsCellValues[i] == null)
+                if (i < tickerStartIndex || i > tickerEndIndex || firtsCellValues[i] == null)
                 {
                     continue;
                 }
                 stringInStr = (String)firtsCellDates[i]["value"];
                 // calculate for each element of firtst value the next index in the secons
-                if (cmpIndex == iStart1)
+                if (cmpIndex == cmpStartIndex)
                 {
                     // first iteration
-                    cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(stringInStr, secondCellDates, iStart1);
+                    cmpIndex = CommonFunctions.GetIndexForCalculateRelativeFast(stringInStr, secondCellDates, cmpStartIndex);
                 }
                 else if (cmpIndex != -1)
                 {
