@@ -266,16 +266,16 @@ namespace DorteRo.PriceActions.FundamentalHistory
                     break;
             }
 
-            int v = 0;
-            int w = 0;
+            int indexCurrent = 0;
+            int indexConsensus = 0;
             switch (cellName)
             {
                 case "tkrFakeCell" :
                     if (line1.YValues.Count > 0)
                     {
-                        v = line1.YValues.Count - 1;
-                        w = line4.XValues.Count - 1;
-                        for (; w >= 0; w--)
+                        indexCurrent = line1.YValues.Count - 1;
+                        indexConsensus = line4.XValues.Count - 1;
+                        for (; indexConsensus >= 0; indexConsensus--)
                         {
                             // Walking backwards keeps RemoveAt from shifting the indexes still to
                             // be visited. Every estimate point dated on or before the last actual
@@ -284,66 +284,66 @@ namespace DorteRo.PriceActions.FundamentalHistory
                             // Example: actuals end at 2023-12-31 and estimates sit at 2023-09-30,
                             // 2023-12-31 and 2024-12-31. Only the 2024 point survives, and
                             // 2023-12-31 is re-added with the actual value.
-                            if (line1.XValues[v] >= line4.XValues[w])
+                            if (line1.XValues[indexCurrent] >= line4.XValues[indexConsensus])
                             {
-                                line4.XValues.RemoveAt(w);
-                                line4.YValues.RemoveAt(w);
+                                line4.XValues.RemoveAt(indexConsensus);
+                                line4.YValues.RemoveAt(indexConsensus);
                             }
                         }
                         // This appended point is the joint between the two lines. Because it is
                         // added after the estimates, it becomes the last point in the series
                         // rather than the first.
-                        line4.Add(line1.XValues[v], line1.YValues[v]);
+                        line4.Add(line1.XValues[indexCurrent], line1.YValues[indexCurrent]);
                     }
                     if (line6.YValues.Count > 0)
                     {
-                        v = line6.YValues.Count - 1;
-                        w = line7.XValues.Count - 1;
-                        for (; w >= 0; w--)
+                        indexCurrent = line6.YValues.Count - 1;
+                        indexConsensus = line7.XValues.Count - 1;
+                        for (; indexConsensus >= 0; indexConsensus--)
                         {
                             // Same trim-and-join rule as above, applied to the growth line of the
                             // main ticker.
-                            if (line6.XValues[v] >= line7.XValues[w])
+                            if (line6.XValues[indexCurrent] >= line7.XValues[indexConsensus])
                             {
-                                line7.XValues.RemoveAt(w);
-                                line7.YValues.RemoveAt(w);
+                                line7.XValues.RemoveAt(indexConsensus);
+                                line7.YValues.RemoveAt(indexConsensus);
                             }
                         }
-                        line7.Add(line6.XValues[v], line6.YValues[v]);
+                        line7.Add(line6.XValues[indexCurrent], line6.YValues[indexCurrent]);
                     }
                     break;
                 case "cmpFakeCell" :
                     if (line2.YValues.Count > 0)
                     {
-                        v = line2.YValues.Count - 1;
-                        w = line5.XValues.Count - 1;
-                        for (; w >= 0; w--)
+                        indexCurrent = line2.YValues.Count - 1;
+                        indexConsensus = line5.XValues.Count - 1;
+                        for (; indexConsensus >= 0; indexConsensus--)
                         {
                             // Same trim-and-join rule for the benchmark growth estimate against
                             // the benchmark actual growth.
-                            if (line2.XValues[v] >= line5.XValues[w])
+                            if (line2.XValues[indexCurrent] >= line5.XValues[indexConsensus])
                             {
-                                line5.XValues.RemoveAt(w);
-                                line5.YValues.RemoveAt(w);
+                                line5.XValues.RemoveAt(indexConsensus);
+                                line5.YValues.RemoveAt(indexConsensus);
                             }
                         }
-                        line5.Add(line2.XValues[v], line2.YValues[v]);
+                        line5.Add(line2.XValues[indexCurrent], line2.YValues[indexCurrent]);
                     }
                     if (line11.YValues.Count > 0)
                     {
-                        v = line11.YValues.Count - 1;
-                        w = line10.XValues.Count - 1;
-                        for (; w >= 0; w--)
+                        indexCurrent = line11.YValues.Count - 1;
+                        indexConsensus = line10.XValues.Count - 1;
+                        for (; indexConsensus >= 0; indexConsensus--)
                         {
                             // Same trim-and-join rule for the benchmark level estimate against the
                             // benchmark level actual.
-                            if (line11.XValues[v] >= line10.XValues[w])
+                            if (line11.XValues[indexCurrent] >= line10.XValues[indexConsensus])
                             {
-                                line10.XValues.RemoveAt(w);
-                                line10.YValues.RemoveAt(w);
+                                line10.XValues.RemoveAt(indexConsensus);
+                                line10.YValues.RemoveAt(indexConsensus);
                             }
                         }
-                        line10.Add(line11.XValues[v], line11.YValues[v]);
+                        line10.Add(line11.XValues[indexCurrent], line11.YValues[indexCurrent]);
                     }
                     break;
             }
