@@ -429,10 +429,10 @@ namespace DorteRo.PriceActions.FundamentalHistory
 		private void CorrectTitlesByState()
 		{
 			// should be made by one tell what state is 
-			string t2 = CommonFunctions.GetTickerName(context.ticker);
+			string tickerName = CommonFunctions.GetTickerName(context.ticker);
 			// Adds the ticker in parentheses when the display name does not already contain it.
-			if (!t2.Contains(context.ticker))
-				t2 = string.Format("{0} ({1})", CommonFunctions.GetTickerName(context.ticker), context.ticker);
+			if (!tickerName.Contains(context.ticker))
+				tickerName = string.Format("{0} ({1})", CommonFunctions.GetTickerName(context.ticker), context.ticker);
 
 			// Level / Model / Revenue/ Quarterly
 			if (frequencyMain == KeyStatsCommonRequest.Frequency.quarterly)
