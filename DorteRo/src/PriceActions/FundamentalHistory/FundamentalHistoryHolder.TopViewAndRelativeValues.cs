@@ -290,23 +290,23 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 for (int i = 0; i < cnt; i++)
                 {
                     string date = (string)estimateDate[i]["value"];
-                    string dbl = (string)estimateValue[i]["value"];
+                    string value = (string)estimateValue[i]["value"];
 
-                    if (CommonFunctions.ValidateDate(date) && CommonFunctions.ValidateValue(dbl))
+                    if (CommonFunctions.ValidateDate(date) && CommonFunctions.ValidateValue(value))
                     {
                         switch (cellName)
                         {
                             case "tkrFakeCell":
                                 if (leftAxesIsPercent)
-                                    line4.Add(Convert.ToDateTime(date), Convert.ToDouble(dbl) / 100);
+                                    line4.Add(Convert.ToDateTime(date), Convert.ToDouble(value) / 100);
                                 else
-                                    line4.Add(Convert.ToDateTime(date), Convert.ToDouble(dbl));
+                                    line4.Add(Convert.ToDateTime(date), Convert.ToDouble(value));
                                 break;
                             case "cmpFakeCell":
                                 if (leftAxesIsPercent)
-                                    line5.Add(Convert.ToDateTime(date), Convert.ToDouble(dbl) / 100);
+                                    line5.Add(Convert.ToDateTime(date), Convert.ToDouble(value) / 100);
                                 else
-                                    line5.Add(Convert.ToDateTime(date), Convert.ToDouble(dbl));
+                                    line5.Add(Convert.ToDateTime(date), Convert.ToDouble(value));
                                 break;
                         }
                     }
