@@ -917,7 +917,7 @@ namespace DorteRo.CustomChart
 		private void AddOrUpdate()
 		{
 			this.mainHasTechnical = false;
-			bool flag = false;
+			bool isUpdate = false;
 			this.itIsUpdateTime = false;
 			// An update needs both the update state and a chart series that still exists for the
 			// selected key. Otherwise the series is added as new and indexOfUpdated is -1.
@@ -925,7 +925,7 @@ namespace DorteRo.CustomChart
 			{
 				this.indexOfUpdated = this.topChart.Series.IndexOf(this.dictOfMainSeriesSelected[selectedMainKey]);
 				this.itIsUpdateTime = true;
-				flag = true;
+				isUpdate = true;
 				if (string.CompareOrdinal(this.selectedMainKey, this.currentTechnicalMainKey) == 0)
 				{
 					this.mainHasTechnical = true;
@@ -1021,8 +1021,8 @@ namespace DorteRo.CustomChart
 					}
 					else
 					{
-						string text = this.configContext.mfTimeSeriesCode;
-						if (string.CompareOrdinal(text, "MF0") == 0)
+						string timeSeriesCode = this.configContext.mfTimeSeriesCode;
+						if (string.CompareOrdinal(timeSeriesCode, "MF0") == 0)
 						{
 							this.displayLineAs = ContextBase.DisplayAs.performance;
 						}
@@ -1038,8 +1038,8 @@ namespace DorteRo.CustomChart
 					{
 						this.displayLineAs = ContextBase.DisplayAs.value;
 					}
-					string text2 = this.configContext.mfTimeSeriesCode;
-					if (string.CompareOrdinal(text2, "MF0") == 0)
+					string timeSeriesCode = this.configContext.mfTimeSeriesCode;
+					if (string.CompareOrdinal(timeSeriesCode, "MF0") == 0)
 					{
 						this.displayLineAs = ContextBase.DisplayAs.performance;
 					}
@@ -1085,12 +1085,12 @@ namespace DorteRo.CustomChart
 					if (this.needDPforTchIndAndOvr && this.mainHasTechnical)
 					{
 						this.currentTechnicalMainKey = this.currentNewMainKey;
-						for (int num = 0; num < this.displayIntervalChangeToolStripMenuItem.DropDownItems.Count; num++)
+						for (int i = 0; i < this.displayIntervalChangeToolStripMenuItem.DropDownItems.Count; i++)
 						{
-							if (this.currentNewMainKey == (string)this.displayIntervalChangeToolStripMenuItem.DropDownItems[num].Tag)
+							if (this.currentNewMainKey == (string)this.displayIntervalChangeToolStripMenuItem.DropDownItems[i].Tag)
 							{
-								this.currentTechnicalTitle = this.displayIntervalChangeToolStripMenuItem.DropDownItems[num].Text;
-								this.comboBoxPriceSeries.SelectedIndex = num;
+								this.currentTechnicalTitle = this.displayIntervalChangeToolStripMenuItem.DropDownItems[i].Text;
+								this.comboBoxPriceSeries.SelectedIndex = i;
 							}
 						}
 					}
@@ -1103,7 +1103,7 @@ namespace DorteRo.CustomChart
 					// In update mode the old series is removed before DoDisplay draws its
 					// replacement. Clearing by the derived key handles the case where the series
 					// is no longer on the chart.
-					if (flag)
+					if (isUpdate)
 					{
 						if (this.dictOfMainSeriesSelected.ContainsKey(this.selectedMainKey))
 						{
