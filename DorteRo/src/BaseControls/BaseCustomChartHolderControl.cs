@@ -2299,19 +2299,19 @@ namespace DorteRo.BaseControls
             {
                 try
                 {
-                    string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+                    string fileTemp = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
                     string filename = path_In;
                     if (filename == null || filename.Trim().Length == 0)
                     {
-                        filename = text;
+                        filename = fileTemp;
                     }
-                    else if (string.CompareOrdinal(filename, text) != 0)
+                    else if (string.CompareOrdinal(filename, fileTemp) != 0)
                     {
                         try
                         {
-                            if (File.Exists(text))
+                            if (File.Exists(fileTemp))
                             {
-                                File.Delete(text);
+                                File.Delete(fileTemp);
                             }
                         }
                         catch (Exception)
@@ -2433,13 +2433,13 @@ namespace DorteRo.BaseControls
             try
             {
                 bool restoreRecentFile = false;
-                string text = path_In;
-                if (text == null || text.Trim().Length == 0)
+                string filename = path_In;
+                if (filename == null || filename.Trim().Length == 0)
                 {
                     restoreRecentFile = true;
-                    text = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+                    filename = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
                 }
-                else if (Path.GetFileNameWithoutExtension(text) == "MFT__T")
+                else if (Path.GetFileNameWithoutExtension(filename) == "MFT__T")
                 {
                     restoreRecentFile = true;
                 }
@@ -2449,32 +2449,32 @@ namespace DorteRo.BaseControls
                 // file. It is first overwritten with the default layout, and the chart is cleared
                 // before the copy. If the copy fails, the exception is swallowed and whatever
                 // scratch file already exists is used.
-                if (!File.Exists(text) || restoreRecentFile)
+                if (!File.Exists(filename) || restoreRecentFile)
                 {
-                    text = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+                    filename = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
                     try
                     {
                         this.ClearChart(false);
                         // DefaultMFMainChartNamePath is a format string, and its {0} is filled
                         // with the user root directory.
-                        File.Copy(string.Format(DorteRo.Properties.Settings.Default.DefaultMFMainChartNamePath, DorteRo.Constants.ConstantsHolder.userRootDir), text, true);
+                        File.Copy(string.Format(DorteRo.Properties.Settings.Default.DefaultMFMainChartNamePath, DorteRo.Constants.ConstantsHolder.userRootDir), filename, true);
                         restoreRecentFile = true;
                     }
                     catch (Exception)
                     {
                     }
                 }
-                if (File.Exists(text))
+                if (File.Exists(filename))
                 {
                     if (!DorteRo.Properties.Settings.Default.TEnvironment)
                     {
-                        DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath = text;
+                        DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath = filename;
                     }
                     else
                     {
-                        DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE = text;
+                        DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE = filename;
                     }
-                    FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.ReadWrite);
+                    FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite);
                     stream = fileStream;
                     using (fileStream)
                     {
@@ -2559,32 +2559,32 @@ namespace DorteRo.BaseControls
 
         protected void SaveSettingsAfterAddOrUpdate()
         {
-            string a = null;
+            string fileName = null;
             if (!DorteRo.Properties.Settings.Default.TEnvironment)
             {
-                a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
+                fileName = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath);
             }
             else
             {
-                a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
+                fileName = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE);
             }
             // Auto-save after add/update writes only to the scratch file. If no path is stored
             // yet, the scratch path is recorded first. A user-named chart is left unsaved until
             // the user confirms in CheckIfItWasChanged.
-            if (a != null && (a.Length == 0 || string.CompareOrdinal(a, "T__T") == 0))
+            if (fileName != null && (fileName.Length == 0 || string.CompareOrdinal(fileName, "T__T") == 0))
             {
                 // A null file name skips this whole block, because
                 // Path.GetFileNameWithoutExtension returns null only for a null path.
-                if (a.Length == 0)
+                if (fileName.Length == 0)
                 {
-                    string text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+                    string fileTemp = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
                     if (!DorteRo.Properties.Settings.Default.TEnvironment)
                     {
-                        DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = text;
+                        DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = fileTemp;
                     }
                     else
                     {
-                        DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = text;
+                        DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = fileTemp;
                     }
                 }
                 if (!DorteRo.Properties.Settings.Default.TEnvironment)

@@ -78,13 +78,13 @@ namespace DorteRo.CustomChart
 			try
 			{
 				bool restoreRecentFile = false;
-				string text = path_In;
-				if (text == null || text.Trim().Length == 0)
+				string filename = path_In;
+				if (filename == null || filename.Trim().Length == 0)
 				{
 					restoreRecentFile = true;
-					text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+					filename = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
 				}
-				else if (Path.GetFileNameWithoutExtension(text) == "T__T")
+				else if (Path.GetFileNameWithoutExtension(filename) == "T__T")
 				{
 					restoreRecentFile = true;
 				}
@@ -92,9 +92,9 @@ namespace DorteRo.CustomChart
 				XmlDocument xmlDocument = new XmlDocument();
 				// A missing file falls back to the scratch file "T__T" of the last chart, and the
 				// chart is cleared first. An interactive chart has no default layout to copy.
-				if (!File.Exists(text))
+				if (!File.Exists(filename))
 				{
-					text = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+					filename = string.Format("{0}\\Inputs\\T__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
 					try
 					{
 						this.ClearChart(false);
@@ -104,17 +104,17 @@ namespace DorteRo.CustomChart
 					{
 					}
 				}
-				if (File.Exists(text))
+				if (File.Exists(filename))
 				{
 					if (!DorteRo.Properties.Settings.Default.TEnvironment)
 					{
-						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = text;
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = filename;
 					}
 					else
 					{
-						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = text;
+						DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = filename;
 					}
-					FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.ReadWrite);
+					FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite);
 					stream = fileStream;
 					using (fileStream)
 					{

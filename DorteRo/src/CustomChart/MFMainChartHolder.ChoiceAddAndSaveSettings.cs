@@ -581,21 +581,21 @@ namespace DorteRo.CustomChart
 		}
 		public override void CheckIfItWasChanged()
 		{
-			string text = null;
+			string fileName = null;
 			if (!DorteRo.Properties.Settings.Default.TEnvironment)
 			{
-				text = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath);
+				fileName = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath);
 			}
 			else
 			{
-				text = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE);
+				fileName = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE);
 			}
 			// There is no prompt for an unnamed chart or for the scratch file "MFT__T". The
 			// changed flag is reset whether or not the user saves.
-			if (this.chartChanged && text != null && text.Length != 0 && string.CompareOrdinal(text, "MFT__T") != 0)
+			if (this.chartChanged && fileName != null && fileName.Length != 0 && string.CompareOrdinal(fileName, "MFT__T") != 0)
 			{
-				string text2 = "Would you like to save changes to the chart definition?";
-				DialogResult dialogResult = MessageBox.Show(text2, "ZRS", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				string message = "Would you like to save changes to the chart definition?";
+				DialogResult dialogResult = MessageBox.Show(message, "ZRS", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if (dialogResult == DialogResult.Yes)
 				{
 					this.SaveChartSettingsAs();
@@ -605,32 +605,32 @@ namespace DorteRo.CustomChart
 		}
 		private new void SaveSettingsAfterAddOrUpdate()
 		{
-			string a = null;
+			string fileName = null;
 			if (!DorteRo.Properties.Settings.Default.TEnvironment)
 			{
-				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath);
+				fileName = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath);
 			}
 			else
 			{
-				a = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE);
+				fileName = Path.GetFileNameWithoutExtension(DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE);
 			}
 			// Auto-save after add/update writes only to the scratch file. If no path is stored
 			// yet, the scratch path is recorded first. A user-named chart is left unsaved until
 			// the user confirms in CheckIfItWasChanged.
-			if (a != null && (a.Length == 0 || string.CompareOrdinal(a, "MFT__T") == 0))
+			if (fileName != null && (fileName.Length == 0 || string.CompareOrdinal(fileName, "MFT__T") == 0))
 			{
 				// A null file name skips this whole block, because
 				// Path.GetFileNameWithoutExtension returns null only for a null path.
-				if (a.Length == 0)
+				if (fileName.Length == 0)
 				{
-					string text = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+					string fileTemp = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
 					if (!DorteRo.Properties.Settings.Default.TEnvironment)
 					{
-						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath = text;
+						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath = fileTemp;
 					}
 					else
 					{
-						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE = text;
+						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE = fileTemp;
 					}
 				}
 				if (!DorteRo.Properties.Settings.Default.TEnvironment)
@@ -648,19 +648,19 @@ namespace DorteRo.CustomChart
 			{
 				try
 				{
-					string text = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
+					string fileTemp = string.Format("{0}\\Inputs\\MFT__T.temp", DorteRo.Constants.ConstantsHolder.userRootDir);
 					string filename = path_In;
 					if (filename == null || filename.Trim().Length == 0)
 					{
-						filename = text;
+						filename = fileTemp;
 					}
-					else if (string.CompareOrdinal(filename, text) != 0)
+					else if (string.CompareOrdinal(filename, fileTemp) != 0)
 					{
 						try
 						{
-							if (File.Exists(text))
+							if (File.Exists(fileTemp))
 							{
-								File.Delete(text);
+								File.Delete(fileTemp);
 							}
 						}
 						catch (Exception)
@@ -696,9 +696,9 @@ namespace DorteRo.CustomChart
 							stringCollection.Add(string.Format("<Context><Key>{0}</Key><Value>{1}</Value></Context>", keyValuePair.Key, keyValuePair.Value.AsString()));
 						}
 					}
-					for (int num = 0; num < stringCollection.Count; num++)
+					for (int i = 0; i < stringCollection.Count; i++)
 					{
-						stringBuilder.Append(stringCollection[num]);
+						stringBuilder.Append(stringCollection[i]);
 					}
 					stringBuilder.Append("</rootContext>");
 					genericFormatter = new GenericBinaryFormatter();
@@ -724,9 +724,9 @@ namespace DorteRo.CustomChart
 							stringCollection2.Add(string.Format("<Action><Key>{0}</Key><Value>{1}</Value></Action>", keyValuePair2.Key, keyValuePair2.Value.AsString()));
 						}
 					}
-					for (int num2 = 0; num2 < stringCollection2.Count; num2++)
+					for (int i = 0; i < stringCollection2.Count; i++)
 					{
-						stringBuilder2.Append(stringCollection2[num2]);
+						stringBuilder2.Append(stringCollection2[i]);
 					}
 					stringBuilder2.Append("</rootAction>");
 					genericFormatter = null;
