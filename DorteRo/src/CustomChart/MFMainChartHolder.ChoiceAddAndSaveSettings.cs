@@ -119,22 +119,22 @@ namespace DorteRo.CustomChart
 						}
 						if (this.aggregateRadioButton.Checked)
 						{
-							string text = null;
+							string industryName = null;
 							switch (contextBase.typeOfMainIndustry)
 							{
 							case "SECT":
-								text = CommonFunctions.GetXSectorName(contextBase.mainIndustryAnalysisCode);
+								industryName = CommonFunctions.GetXSectorName(contextBase.mainIndustryAnalysisCode);
 								break;
 							case "XIND":
-								text = CommonFunctions.GetXIndustryName(contextBase.mainIndustryAnalysisCode);
+								industryName = CommonFunctions.GetXIndustryName(contextBase.mainIndustryAnalysisCode);
 								break;
 							case "MIND":
-								text = CommonFunctions.GetMIndustryName(contextBase.mainIndustryAnalysisCode);
+								industryName = CommonFunctions.GetMIndustryName(contextBase.mainIndustryAnalysisCode);
 								break;
 							}
-							if (text != null)
+							if (industryName != null)
 							{
-								this.nameOfDisplayTextBox.Text = text;
+								this.nameOfDisplayTextBox.Text = industryName;
 							}
 						}
 						if (this.indicesRadioButton.Checked)
@@ -147,10 +147,10 @@ namespace DorteRo.CustomChart
 							// Single quotes are doubled so the ticker stays inside the quoted
 							// DataTable.Select literal. A null ticker becomes an empty string.
 							string economicTicker = (contextBase.economicMainTicker ?? string.Empty).Replace("'", "''");
-							DataRow[] array = this.mainForm.EconomicOvl.Select("DorveraTicker='" + economicTicker + "'", "Category ASC, DorveraTicker ASC");
-							if (array.Length != 0)
+							DataRow[] rows = this.mainForm.EconomicOvl.Select("DorveraTicker='" + economicTicker + "'", "Category ASC, DorveraTicker ASC");
+							if (rows.Length != 0)
 							{
-								this.nameOfDisplayTextBox.Text = (string)array[0]["DisplayName"];
+								this.nameOfDisplayTextBox.Text = (string)rows[0]["DisplayName"];
 							}
 						}
 						switch (contextBase.displayAs)
@@ -312,8 +312,7 @@ namespace DorteRo.CustomChart
 			base.Cursor = Cursors.WaitCursor;
 			tickerListLookUpMF.InitSearchByFullUniverseList();
 			base.Cursor = Cursors.Default;
-			bool flag = tickerListLookUpMF.ShowDialog() == DialogResult.OK;
-			if (flag)
+			if (tickerListLookUpMF.ShowDialog() == DialogResult.OK)
 			{
 				this.nameOfDisplayTextBox.Text = tickerListLookUpMF.tickerToSet;
 				result = true;
@@ -326,8 +325,7 @@ namespace DorteRo.CustomChart
 			ETFExplorer eTFExplorer = new ETFExplorer();
 			CommonFunctions.main.navigationManagerForStockTickers.CreateETFSideNavigation(eTFExplorer.leftUltraExplorerBar, eTFExplorer.rightUltraExplorerBar);
 			eTFExplorer.Init();
-			bool flag = eTFExplorer.ShowDialog() == DialogResult.OK;
-			if (flag)
+			if (eTFExplorer.ShowDialog() == DialogResult.OK)
 			{
 				this.nameOfDisplayTextBox.Text = eTFExplorer.key;
 				this.nameOfDisplayTextBoxOuter.Text = eTFExplorer.key;
@@ -344,16 +342,14 @@ namespace DorteRo.CustomChart
 			base.Cursor = Cursors.WaitCursor;
 			tickerListLookUp.InitSearchByFullUniverseList();
 			base.Cursor = Cursors.Default;
-			bool flag = tickerListLookUp.ShowDialog() == DialogResult.OK;
-			if (flag)
+			if (tickerListLookUp.ShowDialog() == DialogResult.OK)
 			{
 				bool startAggExplorer = tickerListLookUp.startAggExplorer;
 				if (startAggExplorer)
 				{
 					IndustryExplorer industryExplorer = new IndustryExplorer();
 					industryExplorer.mainForm = CommonFunctions.main;
-					bool flag2 = industryExplorer.ShowDialog() == DialogResult.OK;
-					if (flag2)
+					if (industryExplorer.ShowDialog() == DialogResult.OK)
 					{
 						this.nameOfDisplayTextBox.Text = industryExplorer.selectedAggTicker;
 					}
