@@ -265,9 +265,9 @@ namespace DorteRo.CustomChart
         {
             int i = 0;
             string dt1;
-            string value1 = null;
-            string value2 = null;
-            string value3 = null;
+            string close = null;
+            string high = null;
+            string low = null;
 
             List<DateTime> lstDate = new List<DateTime>();
             List<double> lstClose = new List<double>();
@@ -293,17 +293,17 @@ namespace DorteRo.CustomChart
                             // Close is read at the reqDate index i, while high and low are read at
                             // the matched index h. reqCloseValue therefore has to line up row for
                             // row with reqDate.
-                            value1 = (string)reqCloseValue[i]["value"];
-                            value2 = (string)reqHightValue[h]["value"];
-                            value3 = (string)reqLowValue[h]["value"];
+                            close = (string)reqCloseValue[i]["value"];
+                            high = (string)reqHightValue[h]["value"];
+                            low = (string)reqLowValue[h]["value"];
                             // A matched row with an invalid close, high or low is dropped, but j
                             // still moves past it.
-                            if (CommonFunctions.ValidateValue(value1) && CommonFunctions.ValidateValue(value2) && CommonFunctions.ValidateValue(value3))
+                            if (CommonFunctions.ValidateValue(close) && CommonFunctions.ValidateValue(high) && CommonFunctions.ValidateValue(low))
                             {
                                 lstDate.Add(dtValue);
-                                lstClose.Add(Convert.ToDouble(value1));
-                                lstHigh.Add(Convert.ToDouble(value2));
-                                lstLow.Add(Convert.ToDouble(value3));
+                                lstClose.Add(Convert.ToDouble(close));
+                                lstHigh.Add(Convert.ToDouble(high));
+                                lstLow.Add(Convert.ToDouble(low));
                                 // k counts the accepted rows and always equals lstDate.Count.
                                 k++;
                             }
@@ -379,9 +379,9 @@ namespace DorteRo.CustomChart
         {
             int i = 0;
             string dt1;
-            string value1 = null;
-            string value2 = null;
-            string value3 = null;
+            string close = null;
+            string high = null;
+            string low = null;
 
             List<DateTime> lstDate = new List<DateTime>();
             List<double> lstClose = new List<double>();
@@ -402,17 +402,17 @@ namespace DorteRo.CustomChart
                     {
                         if (CommonFunctions.ValidateDate((string)reqHighDate[h]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[h]["value"]), dtValue) == 0)
                         {
-                            value1 = (string)reqCloseValue[i]["value"];
-                            value2 = (string)reqHightValue[h]["value"];
-                            value3 = (string)reqLowValue[h]["value"];
+                            close = (string)reqCloseValue[i]["value"];
+                            high = (string)reqHightValue[h]["value"];
+                            low = (string)reqLowValue[h]["value"];
                             // Rows with any invalid value are dropped, and the search still moves
                             // past the matched high/low row.
-                            if (CommonFunctions.ValidateValue(value1) && CommonFunctions.ValidateValue(value2) && CommonFunctions.ValidateValue(value3))
+                            if (CommonFunctions.ValidateValue(close) && CommonFunctions.ValidateValue(high) && CommonFunctions.ValidateValue(low))
                             {
                                 lstDate.Add(dtValue);
-                                lstClose.Add(Convert.ToDouble(value1));
-                                lstHigh.Add(Convert.ToDouble(value2));
-                                lstLow.Add(Convert.ToDouble(value3));
+                                lstClose.Add(Convert.ToDouble(close));
+                                lstHigh.Add(Convert.ToDouble(high));
+                                lstLow.Add(Convert.ToDouble(low));
                                 k++;
                             }
                             j = h - 1;
@@ -473,9 +473,9 @@ namespace DorteRo.CustomChart
         {
             int i = 0;
             string dt1;
-            string value1 = null;
-            string value2 = null;
-            string value3 = null;
+            string close = null;
+            string high = null;
+            string low = null;
 
             List<DateTime> lstDate = new List<DateTime>();
             List<double> lstClose = new List<double>();
@@ -496,17 +496,17 @@ namespace DorteRo.CustomChart
                     {
                         if (CommonFunctions.ValidateDate((string)reqHighDate[h]["value"]) && DateTime.Compare(Convert.ToDateTime((string)reqHighDate[h]["value"]), dtValue) == 0)
                         {
-                            value1 = (string)reqCloseValue[i]["value"];
-                            value2 = (string)reqHightValue[h]["value"];
-                            value3 = (string)reqLowValue[h]["value"];
+                            close = (string)reqCloseValue[i]["value"];
+                            high = (string)reqHightValue[h]["value"];
+                            low = (string)reqLowValue[h]["value"];
                             // A row enters the arrays only when close, high and low are all valid,
                             // which keeps the three arrays the same length.
-                            if (CommonFunctions.ValidateValue(value1) && CommonFunctions.ValidateValue(value2) && CommonFunctions.ValidateValue(value3))
+                            if (CommonFunctions.ValidateValue(close) && CommonFunctions.ValidateValue(high) && CommonFunctions.ValidateValue(low))
                             {
                                 lstDate.Add(dtValue);
-                                lstClose.Add(Convert.ToDouble(value1));
-                                lstHigh.Add(Convert.ToDouble(value2));
-                                lstLow.Add(Convert.ToDouble(value3));
+                                lstClose.Add(Convert.ToDouble(close));
+                                lstHigh.Add(Convert.ToDouble(high));
+                                lstLow.Add(Convert.ToDouble(low));
                                 k++;
                             }
                             j = h - 1;
