@@ -32,14 +32,14 @@ namespace DorteRo.CustomChart
 		{
 			int i = 0;	
 			string dt = null;
-			string vl = null;
-			string vh = null;
-			string vlw = null;
+			string close = null;
+			string high = null;
+			string low = null;
 
 			List <DateTime> dts = new List <DateTime>();
-			List <double> vls = new List <double>();
-			List <double> vhs = new List <double>();
-			List <double> vlws = new List <double>();
+			List <double> closes = new List <double>();
+			List <double> highs = new List <double>();
+			List <double> lows = new List <double>();
 			
 			int validCnt = 0;
 			
@@ -64,15 +64,15 @@ namespace DorteRo.CustomChart
 						{
 							// The close comes from the date array's row i, while the high and low
 							// come from the matched row k.
-							vl =  (string) reqCloseValue[i]["value"];
-							vh = (string) reqHightValue[k]["value"];
-							vlw = (string) reqLowValue[k]["value"];
-							if(CommonFunctions.ValidateValue(vl) && CommonFunctions.ValidateValue(vh) && CommonFunctions.ValidateValue(vlw))
+							close =  (string) reqCloseValue[i]["value"];
+							high = (string) reqHightValue[k]["value"];
+							low = (string) reqLowValue[k]["value"];
+							if(CommonFunctions.ValidateValue(close) && CommonFunctions.ValidateValue(high) && CommonFunctions.ValidateValue(low))
 							{
 								dts.Add(currDT);
-								vls.Add(Convert.ToDouble(vl));
-								vhs.Add(Convert.ToDouble(vh));
-								vlws.Add(Convert.ToDouble(vlw));
+								closes.Add(Convert.ToDouble(close));
+								highs.Add(Convert.ToDouble(high));
+								lows.Add(Convert.ToDouble(low));
 								validCnt++;
 							}
 							// The search restarts just below the match even when the values failed
@@ -85,12 +85,12 @@ namespace DorteRo.CustomChart
 			}
 
 			DateTime[] DTs = dts.ToArray();
-            double[] VHs = vhs.ToArray();
-            double[] VLWs = vlws.ToArray();
-            double[] VLs = vls.ToArray();
+            double[] highArr = highs.ToArray();
+            double[] lowArr = lows.ToArray();
+            double[] closeArr = closes.ToArray();
 
 			int start = 0;
-			int end = VLs.Length - 1;
+			int end = closeArr.Length - 1;
 			
 			int timePeriod;
 			
@@ -99,10 +99,10 @@ namespace DorteRo.CustomChart
 			
 			int retBeginIdx = 0;
 			int retCnt = 0;
-			double[] omerWillR = new double[VLs.Length];
+			double[] omerWillR = new double[closeArr.Length];
             // TA-Lib writes output i for input index retBeginIdx + i. For example, with a period
             // of 14 the first value belongs to input 13.
-            Core.RetCode retCode = Core.WillR(start, end, VHs, VLWs, VLs, timePeriod, out retBeginIdx, out retCnt, omerWillR);
+            Core.RetCode retCode = Core.WillR(start, end, highArr, lowArr, closeArr, timePeriod, out retBeginIdx, out retCnt, omerWillR);
 
 			if(retCode == Core.RetCode.Success)
 			{
