@@ -143,18 +143,18 @@ namespace DorteRo.CustomChart
            linePMI.CustomHorizAxis = axis5;
            linePMI.LinePen.Visible = false;
            linePMI.Pointer.Visible = false;
-           System.Drawing.Color aaa = Color.Yellow;
-           System.Drawing.Color bbb = System.Drawing.Color.Red;
-           System.Drawing.Color ccc = System.Drawing.Color.Green;
+           System.Drawing.Color middleClr = Color.Yellow;
+           System.Drawing.Color redClr = System.Drawing.Color.Red;
+           System.Drawing.Color greenClr = System.Drawing.Color.Green;
            // Report output always uses the light colour set. On screen it depends on the palette:
            // a non-light palette keeps yellow for the middle bars, red for the top bar and green
            // for the bottom bar.
            if (whoI == BaseHolderControl.whoIam.partOfReport)
            {
                UpBar.Pen.Color = System.Drawing.Color.Red;
-               aaa = System.Drawing.Color.FromArgb(112, 112, 255);
-               midlleBarPlus.Pen.Color = aaa;
-               midlleBarMinus.Pen.Color = aaa;
+               middleClr = System.Drawing.Color.FromArgb(112, 112, 255);
+               midlleBarPlus.Pen.Color = middleClr;
+               midlleBarMinus.Pen.Color = middleClr;
                buttomBar.Pen.Color = System.Drawing.Color.Green;
            }
            else
@@ -162,17 +162,17 @@ namespace DorteRo.CustomChart
                if (CommonFunctions.commonPalete.paletteName == "lightDefault")
                {
                    UpBar.Pen.Color = System.Drawing.Color.Red;
-                   aaa = System.Drawing.Color.FromArgb(112, 112, 255);
-                   midlleBarPlus.Pen.Color = aaa;
-                   midlleBarMinus.Pen.Color = aaa;
+                   middleClr = System.Drawing.Color.FromArgb(112, 112, 255);
+                   midlleBarPlus.Pen.Color = middleClr;
+                   midlleBarMinus.Pen.Color = middleClr;
                    buttomBar.Pen.Color = System.Drawing.Color.Green;
                }
                else
                {
-                   UpBar.Pen.Color = bbb;
-                   midlleBarPlus.Pen.Color = aaa;
-                   midlleBarMinus.Pen.Color = aaa;
-                   buttomBar.Pen.Color = ccc;
+                   UpBar.Pen.Color = redClr;
+                   midlleBarPlus.Pen.Color = middleClr;
+                   midlleBarMinus.Pen.Color = middleClr;
+                   buttomBar.Pen.Color = greenClr;
                }
            }
 
@@ -450,33 +450,33 @@ namespace DorteRo.CustomChart
 			           {
 					       if (PMIValue > 1.0)
 					       {
-						       UpBar.Add(myLine.XValues[i], PMIValue - 1.0, bbb);
-						       midlleBarPlus.Add(myLine.XValues[i], 1.0, aaa);
+						       UpBar.Add(myLine.XValues[i], PMIValue - 1.0, redClr);
+						       midlleBarPlus.Add(myLine.XValues[i], 1.0, middleClr);
 					       }
 					       else if (PMIValue > 0.0)
 					       {
-						       UpBar.Add(myLine.XValues[i], -0.000001, aaa);
-						       midlleBarPlus.Add(myLine.XValues[i], PMIValue, aaa);
+						       UpBar.Add(myLine.XValues[i], -0.000001, middleClr);
+						       midlleBarPlus.Add(myLine.XValues[i], PMIValue, middleClr);
 					       }
                            else
                            {
 						       // A z of exactly 0 adds zero-height points to the upper and
 						       // middle-plus bars only.
-						       UpBar.Add(myLine.XValues[i], PMIValue, aaa);
-						       midlleBarPlus.Add(myLine.XValues[i], PMIValue, aaa);
+						       UpBar.Add(myLine.XValues[i], PMIValue, middleClr);
+						       midlleBarPlus.Add(myLine.XValues[i], PMIValue, middleClr);
                            }
 			           }
 			           else
 			           {
 					       if (PMIValue < -1.0)
 					       {
-						       buttomBar.Add(myLine.XValues[i], PMIValue + 1.0, ccc);
-						       midlleBarMinus.Add(myLine.XValues[i], -1.0, aaa);
+						       buttomBar.Add(myLine.XValues[i], PMIValue + 1.0, greenClr);
+						       midlleBarMinus.Add(myLine.XValues[i], -1.0, middleClr);
 					       }
 					       else if (PMIValue < 0.0)
 					       {
-						       buttomBar.Add(myLine.XValues[i], +0.000001, aaa);
-						       midlleBarMinus.Add(myLine.XValues[i], PMIValue, aaa);
+						       buttomBar.Add(myLine.XValues[i], +0.000001, middleClr);
+						       midlleBarMinus.Add(myLine.XValues[i], PMIValue, middleClr);
 					       }
 					   }
 				    }
