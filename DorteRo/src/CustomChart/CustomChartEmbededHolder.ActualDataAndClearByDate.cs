@@ -94,7 +94,7 @@ namespace DorteRo.CustomChart
 							// to whatever display mode was used.
 							if (this.keyFirstPart == "EPS10")
 							{
-								int ppp = 0; for (ppp = 0; ppp < localLine.YValues.Count; ppp++) { localLine.YValues[ppp] *= 10; }
+								int j = 0; for (j = 0; j < localLine.YValues.Count; j++) { localLine.YValues[j] *= 10; }
 							}
 						}
 					}
