@@ -327,20 +327,20 @@ namespace DorteRo.CustomChart
 		private string FormatValueByState(string value, bool axesIsPercent)
 		{
 
-			double num = Convert.ToDouble(value);
+			double doubleValue = Convert.ToDouble(value);
 			if (GetScale() != TypeOfScale.isLinear)
 			{
-				num = num - (commonDeltaPanelOne + standardDelta);
+				doubleValue = doubleValue - (commonDeltaPanelOne + standardDelta);
 			}
 			// Percent axes hold fractions, so 0.1234 shows as "12.34%". Up to two decimals are
 			// kept, and trailing zeros are dropped.
 			if (axesIsPercent)
 			{
-				return string.Format("{0}%", (num * 100).ToString("#0.##"));
+				return string.Format("{0}%", (doubleValue * 100).ToString("#0.##"));
 			}
 			else
 			{
-				return num.ToString("#0.##");
+				return doubleValue.ToString("#0.##");
 			}
 		}
 		#endregion
