@@ -361,8 +361,8 @@ namespace DorteRo.CustomChart
 				// Each request key must also be present in dictOfMainContextBase, and "Main" +
 				// group ID must be present in dictOfMainActionDescription; the indexers throw
 				// otherwise.
-				ContextBase ccc = this.dictOfMainContextBase[entry.Key];
-				string id = "Main" + ccc.currentGroupID;
+				ContextBase localContext = this.dictOfMainContextBase[entry.Key];
+				string id = "Main" + localContext.currentGroupID;
 				ActionDescription action = this.dictOfMainActionDescription[id];
 				P1.comboBoxY.Items.Add(action.title);
                 // The drop-down is widened to roughly title length times font size so the longest
