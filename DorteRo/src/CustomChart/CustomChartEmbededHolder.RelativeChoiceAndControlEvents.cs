@@ -46,21 +46,21 @@ namespace DorteRo.CustomChart
         #region ReWrite
         void ChoiseRelativeEconomicTS()//Object sender, EventArgs e)
         {
-            EconomicOvlMap frmear = new EconomicOvlMap();
-            mainForm.navigationManagerForStockTickers.CreateEconomicOvlSideNavigation(frmear.leftUltraExplorerBar,
-                                                                                      frmear.rightUltraExplorerBar);
-            frmear.Init();
-            if (frmear.ShowDialog() == DialogResult.OK)
+            EconomicOvlMap economicExplorer = new EconomicOvlMap();
+            mainForm.navigationManagerForStockTickers.CreateEconomicOvlSideNavigation(economicExplorer.leftUltraExplorerBar,
+                                                                                      economicExplorer.rightUltraExplorerBar);
+            economicExplorer.Init();
+            if (economicExplorer.ShowDialog() == DialogResult.OK)
             {
-                configRelativeContext.economicMainTicker = frmear.key;
+                configRelativeContext.economicMainTicker = economicExplorer.key;
                 configRelativeContext.compareCode = "NONE";
                 // Assumes the chosen node's Tag is a DataRow with DisplayName and Frequency
                 // columns. Otherwise the casts and lookups throw.
-                DataRow ddr = frmear.nodeKey.Tag as DataRow;
-                SetMainCompareNameAndCode(relativeToNameTextBox, (string) ddr["DisplayName"]);
+                DataRow row = economicExplorer.nodeKey.Tag as DataRow;
+                SetMainCompareNameAndCode(relativeToNameTextBox, (string) row["DisplayName"]);
                 localRelativeAction =
                     mainForm.executeManager.GetActionByGUID("Namef35b01def5d5405e93d3665598b7c05b").Clone();
-                string frqStr = (string) ddr["Frequency"];
+                string frqStr = (string) row["Frequency"];
                 frqStr = frqStr.Replace("\"", "");
                 string[] frqArr = frqStr.Split(new char[] {','});
                 // Only the first comma-separated code of the frequency, with quotes removed, picks
@@ -95,26 +95,26 @@ namespace DorteRo.CustomChart
                 }
             }
             // The dialog is disposed whether or not it was confirmed.
-            frmear.Dispose();
-            frmear = null;
+            economicExplorer.Dispose();
+            economicExplorer = null;
         }
         void ChoiseRelativeIndicesTS()//Object sender, EventArgs e)
         {
-            IndexesMap frmir = new IndexesMap();
-            mainForm.navigationManagerForStockTickers.CreateIndexesSideNavigation(frmir.leftUltraExplorerBar,
-                                                                                  frmir.rightUltraExplorerBar);
-            frmir.Init();
-            if (frmir.ShowDialog() == DialogResult.OK)
+            IndexesMap indicesExplorer = new IndexesMap();
+            mainForm.navigationManagerForStockTickers.CreateIndexesSideNavigation(indicesExplorer.leftUltraExplorerBar,
+                                                                                  indicesExplorer.rightUltraExplorerBar);
+            indicesExplorer.Init();
+            if (indicesExplorer.ShowDialog() == DialogResult.OK)
             {
                 localRelativeAction =
                     mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b").Clone();
                 configRelativeContext.compareCode = "NONE";
-                configRelativeContext.typeOfMainIndustry = frmir.key;
-                configRelativeContext.mainIndustryAnalysisCode = frmir.key;
-                SetMainCompareNameAndCode(relativeToNameTextBox, requestManager.GetIndexName(frmir.key));
+                configRelativeContext.typeOfMainIndustry = indicesExplorer.key;
+                configRelativeContext.mainIndustryAnalysisCode = indicesExplorer.key;
+                SetMainCompareNameAndCode(relativeToNameTextBox, requestManager.GetIndexName(indicesExplorer.key));
             }
-            frmir.Dispose();
-            frmir = null;
+            indicesExplorer.Dispose();
+            indicesExplorer = null;
         }
         private void toolTipRelative_Draw(object sender, DrawToolTipEventArgs e)
         {
