@@ -322,8 +322,8 @@ namespace DorteRo.CustomChart
 				// decides the state key. For example, "\"W\",\"M\"" becomes the tokens W and M,
 				// which selects the weekly key. Unknown codes fall back to monthly.
 				String frq = ((String)row["Frequency"]).Replace("\"","");
-				String[] toks = frq.Split(',');
-				switch(toks[0].Trim())
+				String[] frqArr = frq.Split(',');
+				switch(frqArr[0].Trim())
 				{
 					case "W":
 						localRelativeAction.initStateKey = "economicWeeklyPricePerformance";
