@@ -115,8 +115,8 @@ namespace DorteRo.CustomChart
         {
             // Only a logarithmic chart is rescaled. Going to linear and back to logarithmic makes
             // the log scale redraw for the new chart size.
-            bool wasLinear = GetScale() == TypeOfScale.isLogarithmicE;
-            if (wasLinear)
+            bool isLogScale = GetScale() == TypeOfScale.isLogarithmicE;
+            if (isLogScale)
             {
                 SetScale(topChart, TypeOfScale.isLinear, true, true, false, false, 1);
                 SetScale(topChart, TypeOfScale.isLogarithmicE, true, true, false, false, 1);

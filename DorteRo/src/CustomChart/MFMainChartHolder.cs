@@ -310,8 +310,8 @@ namespace DorteRo.CustomChart
 		{
 			// Only the natural-log scale needs rework on resize. Linear charts keep their axis
 			// settings as they are.
-			bool flag = this.GetScale() == BaseHolderControl.TypeOfScale.isLogarithmicE;
-			if (flag)
+			bool isLogScale = this.GetScale() == BaseHolderControl.TypeOfScale.isLogarithmicE;
+			if (isLogScale)
 			{
 				// The log scale is reapplied by going through linear first, with identical
 				// remaining arguments, so SetScale rebuilds the axis for the new chart size rather
