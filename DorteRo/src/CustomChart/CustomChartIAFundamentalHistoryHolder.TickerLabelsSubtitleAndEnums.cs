@@ -113,14 +113,14 @@ namespace DorteRo.CustomChart
         }
         if (((Steema.TeeChart.Styles.Series) series).Title.IndexOf(" relative ") != -1)
           label += " (RLTV)";
-        bool flag = false;
+        bool isPercent = false;
         // A percent sign in the format of the axis the series is plotted on decides whether the
         // value is shown as a percentage. Series on Both use the right axis format.
         if (((Steema.TeeChart.Styles.Series) series).VertAxis == Steema.TeeChart.Styles.VerticalAxis.Right || ((Steema.TeeChart.Styles.Series) series).VertAxis == Steema.TeeChart.Styles.VerticalAxis.Both)
-          flag = this.topChart.Axes.Right.Labels.ValueFormat.IndexOf("%") != -1;
+          isPercent = this.topChart.Axes.Right.Labels.ValueFormat.IndexOf("%") != -1;
         else if (((Steema.TeeChart.Styles.Series) series).VertAxis == Steema.TeeChart.Styles.VerticalAxis.Left)
-          flag = this.topChart.Axes.Left.Labels.ValueFormat.IndexOf("%") != -1;
-        string senderTickerTitle = label + ": " + this.FormatValueByState(((Steema.TeeChart.Styles.Series) series).ValueMarkText(((Steema.TeeChart.Styles.Series) series).YValues.Count - 1), flag);
+          isPercent = this.topChart.Axes.Left.Labels.ValueFormat.IndexOf("%") != -1;
+        string senderTickerTitle = label + ": " + this.FormatValueByState(((Steema.TeeChart.Styles.Series) series).ValueMarkText(((Steema.TeeChart.Styles.Series) series).YValues.Count - 1), isPercent);
         xPosition = ((Steema.TeeChart.Styles.Series) series).CalcXPos(((Steema.TeeChart.Styles.Series) series).YValues.Count - 1);
         topPoint = ((Steema.TeeChart.Styles.Series) series).CalcYPos(((Steema.TeeChart.Styles.Series) series).YValues.Count - 1);
         // Each label is kept at least 18 pixels below the previous one. For example, if the
@@ -154,8 +154,8 @@ namespace DorteRo.CustomChart
         subTitle.textBoxSubtitle.Text = string.Empty;
       if (subTitle.ShowDialog() != DialogResult.OK)
         return;
-      string text = subTitle.textBoxSubtitle.Text;
-      if (text.Length == 0)
+      string subtitleText = subTitle.textBoxSubtitle.Text;
+      if (subtitleText.Length == 0)
       {
         ((Steema.TeeChart.Drawing.Shape) this.topChart.SubHeader).Visible = false;
       }
@@ -163,7 +163,7 @@ namespace DorteRo.CustomChart
       {
         ((Steema.TeeChart.Drawing.TextShape) this.topChart.SubHeader).Lines = new string[1]
         {
-          text
+          subtitleText
         };
         ((Steema.TeeChart.Drawing.Shape) this.topChart.SubHeader).Visible = true;
       }
