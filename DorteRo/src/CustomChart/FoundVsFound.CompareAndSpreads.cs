@@ -298,8 +298,8 @@ namespace DorteRo.CustomChart
                             // Only fund rows from index 4 on are interactive.
                             if (j == 0 && countRows > 3)
                             {
-                                var cbct = new CheckBoxCellType();
-                                this.spreadReturns.Sheets[0].Cells[countRows, j].CellType = cbct;
+                                var checkBoxCellType = new CheckBoxCellType();
+                                this.spreadReturns.Sheets[0].Cells[countRows, j].CellType = checkBoxCellType;
                                 this.spreadReturns.Sheets[0].Cells[countRows, j].Value = active;
                             }
                             if (j == 15 && countRows > 3)
@@ -364,8 +364,8 @@ namespace DorteRo.CustomChart
                         {
                             if (j == 0 && countRows > 3)
                             {
-                                var cbct = new CheckBoxCellType();
-                                this.spreadReturns.Sheets[0].Cells[countRows, j].CellType = cbct;
+                                var checkBoxCellType = new CheckBoxCellType();
+                                this.spreadReturns.Sheets[0].Cells[countRows, j].CellType = checkBoxCellType;
                                 this.spreadReturns.Sheets[0].Cells[countRows, j].Value = active;
                             }
                             if (j == 15 && countRows > 3)
@@ -445,38 +445,38 @@ namespace DorteRo.CustomChart
                            );
                         if (result6.Length != 0)
                         {
-                            double doub = 0;
-                            // If the rank does not parse, doub stays 0, and any value outside 1 to
+                            double rankValue = 0;
+                            // If the rank does not parse, rankValue stays 0, and any value outside 1 to
                             // 5 leaves an empty label. back then keeps the row colour, so the text
                             // blends into its background.
-                            double.TryParse((String)result6[0]["value"], out doub);
-                            int ii = (int)doub;
-                            String ss = "";
-                            switch (ii)
+                            double.TryParse((String)result6[0]["value"], out rankValue);
+                            int rank = (int)rankValue;
+                            String rankLabel = "";
+                            switch (rank)
                             {
                                 case 1:
-                                    ss = "Str.Buy";
+                                    rankLabel = "Str.Buy";
                                     back = Color.Green;
                                     break;
                                 case 2:
                                     back = Color.MediumSeaGreen;
-                                    ss = "Buy";
+                                    rankLabel = "Buy";
                                     break;
                                 case 3:
                                     back = Color.Goldenrod;
-                                    ss = "Hold";
+                                    rankLabel = "Hold";
                                     break;
                                 case 4:
                                     back = Color.Orange;
-                                    ss = "Sell";
+                                    rankLabel = "Sell";
                                     break;
                                 case 5:
                                     back = Color.Peru;
-                                    ss = "Str.Sell";
+                                    rankLabel = "Str.Sell";
                                     break;
                             }
                             this.spreadReturns.Sheets[0].Cells[countRows, 3].ForeColor = back; 
-                            this.spreadReturns.Sheets[0].Cells[countRows, 3].Value = ss;
+                            this.spreadReturns.Sheets[0].Cells[countRows, 3].Value = rankLabel;
                         }
 
                         // NaN marks a year with no value, and such cells are written as empty
@@ -836,46 +836,46 @@ namespace DorteRo.CustomChart
                        );
                     if (result6.Length != 0)
                     {
-                        double doub = 0;
-                        double.TryParse((String)result6[0]["value"], out doub);
-                        int ii = (int)doub;
-                        String ss = "";
+                        double rankValue = 0;
+                        double.TryParse((String)result6[0]["value"], out rankValue);
+                        int rank = (int)rankValue;
+                        String rankLabel = "";
 
                         // Same rank-to-label mapping and colours as the annual sheet. An unknown
                         // rank gives an empty label in LightCyan.
-                        switch (ii)
+                        switch (rank)
                         {
                             case 1:
-                                ss = "Str.Buy";
+                                rankLabel = "Str.Buy";
                                 colorReturns = Color.Green;
                                 break;
                             case 2:
                                 colorReturns = Color.MediumSeaGreen;
-                                ss = "Buy";
+                                rankLabel = "Buy";
                                 break;
                             case 3:
                                 colorReturns = Color.Goldenrod;
-                                ss = "Hold";
+                                rankLabel = "Hold";
                                 break;
                             case 4:
                                 colorReturns = Color.Orange;
-                                ss = "Sell";
+                                rankLabel = "Sell";
                                 break;
                             case 5:
                                 colorReturns = Color.Peru;
-                                ss = "Str.Sell";
+                                rankLabel = "Str.Sell";
                                 break;
                         }
                         this.fpSpreadFundObjectives.Sheets[0].Cells[countRows, 3].ForeColor = colorReturns;
-                        this.fpSpreadFundObjectives.Sheets[0].Cells[countRows, 3].Value = ss;
+                        this.fpSpreadFundObjectives.Sheets[0].Cells[countRows, 3].Value = rankLabel;
                         this.fpSpreadHoldingsOverview.Sheets[0].Cells[countRows, 3].ForeColor = colorReturns;
-                        this.fpSpreadHoldingsOverview.Sheets[0].Cells[countRows, 3].Value = ss;
+                        this.fpSpreadHoldingsOverview.Sheets[0].Cells[countRows, 3].Value = rankLabel;
                         this.fpSpreadRiskAnalysisOverview.Sheets[0].Cells[countRows, 3].ForeColor = colorReturns;
-                        this.fpSpreadRiskAnalysisOverview.Sheets[0].Cells[countRows, 3].Value = ss;
+                        this.fpSpreadRiskAnalysisOverview.Sheets[0].Cells[countRows, 3].Value = rankLabel;
                         this.fpSpreadStyleAnalysisOverview.Sheets[0].Cells[countRows, 3].ForeColor = colorReturns;
-                        this.fpSpreadStyleAnalysisOverview.Sheets[0].Cells[countRows, 3].Value = ss;
+                        this.fpSpreadStyleAnalysisOverview.Sheets[0].Cells[countRows, 3].Value = rankLabel;
                         this.fpSpreadSnapShotAndRatings.Sheets[0].Cells[countRows, 3].ForeColor = colorReturns;
-                        this.fpSpreadSnapShotAndRatings.Sheets[0].Cells[countRows, 3].Value = ss;
+                        this.fpSpreadSnapShotAndRatings.Sheets[0].Cells[countRows, 3].Value = rankLabel;
                     }
 
                     DataRow[] result2 = requestManager.GetResponseByKey(
