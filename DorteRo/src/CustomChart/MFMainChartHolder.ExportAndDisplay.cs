@@ -218,10 +218,10 @@ namespace DorteRo.CustomChart
 				xmlNodeRequest = description.SelectSingleNode("OutRequest/bottomLabelsAngle");
 				if ((xmlNodeRequest != null) && (xmlNodeRequest.InnerText.Trim() != string.Empty))
 				{
-					int num = 0;
+					int angle = 0;
 					// An angle that does not parse is set to 0.
-					int.TryParse(xmlNodeRequest.InnerText.Trim(), out num);
-					topChart.Axes.Bottom.Labels.Angle = num;
+					int.TryParse(xmlNodeRequest.InnerText.Trim(), out angle);
+					topChart.Axes.Bottom.Labels.Angle = angle;
 				}
 
 				Display(ad);
