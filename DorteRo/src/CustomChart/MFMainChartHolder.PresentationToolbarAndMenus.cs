@@ -430,26 +430,26 @@ namespace DorteRo.CustomChart
 					// up to 365 days removes nothing, up to 730 days matches "year2", up to 1095
 					// days matches "year3", up to 1825 days matches "year5", and anything longer
 					// uses delete=10.
-					TimeSpan tsc = (DateTime.Now - baseDate);
-					if (tsc.Days <= 365)
+					TimeSpan diff = (DateTime.Now - baseDate);
+					if (diff.Days <= 365)
 					{
 						skeepCount = 0;
 						deleteCount = 0;
 					}
 					else
-						if (tsc.Days <= 730)
+						if (diff.Days <= 730)
 					{
 						skeepCount = 2;
 						deleteCount = 1;
 					}
 					else
-							if (tsc.Days <= 1095)
+							if (diff.Days <= 1095)
 					{
 						skeepCount = 1;
 						deleteCount = 1;
 					}
 					else
-								if (tsc.Days <= 1825)
+								if (diff.Days <= 1825)
 					{
 						skeepCount = 1;
 						deleteCount = 5;
