@@ -185,15 +185,15 @@ namespace DorteRo.CustomChart
                     default:
                         {
                             // custom history
-                            string[] array = history.Split(';');
-                            if (CommonFunctions.TryParseHistoryDate(array[0], out DateTime savedFrom))
+                            string[] parts = history.Split(';');
+                            if (CommonFunctions.TryParseHistoryDate(parts[0], out DateTime savedFrom))
                             {
                                 frequency = CommonFunctions.GetFrequencyByInterval(history);
 
                                 baseDateFromHistory = savedFrom;
-                                if (array.Length > 1)
+                                if (parts.Length > 1)
                                 {
-                                    if (CommonFunctions.TryParseHistoryDate(array[1], out DateTime savedTo))
+                                    if (CommonFunctions.TryParseHistoryDate(parts[1], out DateTime savedTo))
                                     {
                                         endDate = savedTo;
                                         customEndDate = true;
@@ -635,8 +635,8 @@ namespace DorteRo.CustomChart
                     default:
                         {
                             // custom history
-                            string[] array = history.Split(';');
-                            if (CommonFunctions.TryParseHistoryDate(array[0], out DateTime savedFrom))
+                            string[] parts = history.Split(';');
+                            if (CommonFunctions.TryParseHistoryDate(parts[0], out DateTime savedFrom))
                             {
                                 // A custom range is stored in the context in lower case so later
                                 // saves write the same range back.
@@ -644,9 +644,9 @@ namespace DorteRo.CustomChart
                                 frequency = CommonFunctions.GetFrequencyByInterval(history);
 
                                 baseDateFromHistory = savedFrom;
-                                if (array.Length > 1)
+                                if (parts.Length > 1)
                                 {
-                                    if (CommonFunctions.TryParseHistoryDate(array[1], out DateTime savedTo))
+                                    if (CommonFunctions.TryParseHistoryDate(parts[1], out DateTime savedTo))
                                     {
                                         endDate = savedTo;
                                         customEndDate = true;
