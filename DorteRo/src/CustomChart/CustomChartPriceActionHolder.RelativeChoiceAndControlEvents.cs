@@ -731,7 +731,7 @@ namespace DorteRo.CustomChart
 					isPercent = (topChart.Axes.Left.Labels.ValueFormat.IndexOf("%") != -1);
 				}
 
-				String text = ": " + FormatValueByState(ser.ValueMarkText(ser.YValues.Count - 1), isPercent);
+				String valueByState = ": " + FormatValueByState(ser.ValueMarkText(ser.YValues.Count - 1), isPercent);
 
 				xPos = ser.CalcXPos(ser.YValues.Count-1);
 				yPos = ser.CalcYPos(ser.YValues.Count - 1);
@@ -749,7 +749,7 @@ namespace DorteRo.CustomChart
 				}
 				zeroY = yPos;
 				zeroX = xPos;
-				CommonFunctions.DrawTickers(g, topChart.Chart, ToolbarsManager, label + text, "", color, Color.Empty, zeroX, zeroY, xPos, yPos);
+				CommonFunctions.DrawTickers(g, topChart.Chart, ToolbarsManager, label + valueByState, "", color, Color.Empty, zeroX, zeroY, xPos, yPos);
 			}
 			
 		}
