@@ -40,7 +40,7 @@ namespace DorteRo.CustomChart
     /// </summary>
     public string ExtractRequestAsXml()
     {
-      string str = null;
+      string requestXml = null;
       if (this.dataSetOverlays.Tables.Contains("elm"))
       {
         DataTable table = this.dataSetOverlays.Tables["elm"];
@@ -50,9 +50,9 @@ namespace DorteRo.CustomChart
         // Adds the namespace to every "<r>" start tag, which is the row element written for the
         // table.
         sb.Replace("<r>", "<r xmlns=\"http://tempuri.org/KeyStatsCommonHeaderRequestDescription.xsd\">");
-        str = sb.ToString();
+        requestXml = sb.ToString();
       }
-      return str;
+      return requestXml;
     }
 
     /// <summary>
