@@ -1457,25 +1457,25 @@ namespace DorteRo.BaseControls
 
             //new Open
             if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > rowIndexEnd && CommonFunctions.ValidateValue((string)reqPriceOpenValue[rowIndexEnd]["value"]))
-                fpSpread1.Sheets[0].Cells[2, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[rowIndexEnd]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[2, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[rowIndexEnd]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[2, 2].Value = "";
 
             //new High
             if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > rowIndexEnd && CommonFunctions.ValidateValue((string)reqPriceHighValue[rowIndexEnd]["value"]))
-                fpSpread1.Sheets[0].Cells[2, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[rowIndexEnd]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[2, 3].Value = Convert.ToDouble((string)reqPriceHighValue[rowIndexEnd]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[2, 3].Value = "";
 
             //new low
             if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > rowIndexEnd && CommonFunctions.ValidateValue((string)reqPriceLowValue[rowIndexEnd]["value"]))
-                fpSpread1.Sheets[0].Cells[2, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[rowIndexEnd]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[2, 4].Value = Convert.ToDouble((string)reqPriceLowValue[rowIndexEnd]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[2, 4].Value = "";
 
             //new close
             if (reqValueClose.Length != 0 && reqValueClose.Length > rowIndexEnd && CommonFunctions.ValidateValue((string)reqValueClose[rowIndexEnd]["value"]))
-                fpSpread1.Sheets[0].Cells[2, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[rowIndexEnd]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[2, 5].Value = Convert.ToDouble((string)reqValueClose[rowIndexEnd]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[2, 5].Value = "";
 
@@ -1504,25 +1504,25 @@ namespace DorteRo.BaseControls
 
             //start Open
             if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > rowIndexStart && CommonFunctions.ValidateValue((string)reqPriceOpenValue[rowIndexStart]["value"]))
-                fpSpread1.Sheets[0].Cells[1, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[rowIndexStart]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[1, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[rowIndexStart]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[1, 2].Value = "";
 
             //start High
             if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > rowIndexStart && CommonFunctions.ValidateValue((string)reqPriceHighValue[rowIndexStart]["value"]))
-                fpSpread1.Sheets[0].Cells[1, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[rowIndexStart]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[1, 3].Value = Convert.ToDouble((string)reqPriceHighValue[rowIndexStart]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[1, 3].Value = "";
 
             //start low
             if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > rowIndexStart && CommonFunctions.ValidateValue((string)reqPriceLowValue[rowIndexStart]["value"]))
-                fpSpread1.Sheets[0].Cells[1, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[rowIndexStart]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[1, 4].Value = Convert.ToDouble((string)reqPriceLowValue[rowIndexStart]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[1, 4].Value = "";
 
             //start close
             if (reqValueClose.Length != 0 && reqValueClose.Length > rowIndexStart && CommonFunctions.ValidateValue((string)reqValueClose[rowIndexStart]["value"]))
-                fpSpread1.Sheets[0].Cells[1, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[rowIndexStart]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[1, 5].Value = Convert.ToDouble((string)reqValueClose[rowIndexStart]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[1, 5].Value = "";
 

@@ -126,20 +126,20 @@ namespace DorteRo.CustomChart
                 fpSpread1.Sheets[0].Cells[2, 1].Value = "";
 
             if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > index1 && CommonFunctions.ValidateValue((string)reqPriceOpenValue[index1]["value"]))
-                fpSpread1.Sheets[0].Cells[2, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[index1]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[2, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[index1]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[2, 2].Value = "";
             if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > index1 && CommonFunctions.ValidateValue((string)reqPriceHighValue[index1]["value"]))
-                fpSpread1.Sheets[0].Cells[2, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[index1]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[2, 3].Value = Convert.ToDouble((string)reqPriceHighValue[index1]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[2, 3].Value = "";
             if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > index1 && CommonFunctions.ValidateValue((string)reqPriceLowValue[index1]["value"]))
-                fpSpread1.Sheets[0].Cells[2, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[index1]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[2, 4].Value = Convert.ToDouble((string)reqPriceLowValue[index1]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[2, 4].Value = "";
 
             if (reqValueClose.Length != 0 && reqValueClose.Length > index1 && CommonFunctions.ValidateValue((string)reqValueClose[index1]["value"]))
-                fpSpread1.Sheets[0].Cells[2, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[index1]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[2, 5].Value = Convert.ToDouble((string)reqValueClose[index1]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[2, 5].Value = "";
 
@@ -158,19 +158,19 @@ namespace DorteRo.CustomChart
                 fpSpread1.Sheets[0].Cells[1, 1].Value = "";
 
             if (reqPriceOpenValue.Length != 0 && reqPriceOpenValue.Length > index2 && CommonFunctions.ValidateValue((string)reqPriceOpenValue[index2]["value"]))
-                fpSpread1.Sheets[0].Cells[1, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[index2]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[1, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[index2]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[1, 2].Value = "";
             if (reqPriceHighValue.Length != 0 && reqPriceHighValue.Length > index2 && CommonFunctions.ValidateValue((string)reqPriceHighValue[index2]["value"]))
-                fpSpread1.Sheets[0].Cells[1, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[index2]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[1, 3].Value = Convert.ToDouble((string)reqPriceHighValue[index2]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[1, 3].Value = "";
             if (reqPriceLowValue.Length != 0 && reqPriceLowValue.Length > index2 && CommonFunctions.ValidateValue((string)reqPriceLowValue[index2]["value"]))
-                fpSpread1.Sheets[0].Cells[1, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[index2]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[1, 4].Value = Convert.ToDouble((string)reqPriceLowValue[index2]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[1, 4].Value = "";
             if (reqValueClose.Length != 0 && reqValueClose.Length > index2 && CommonFunctions.ValidateValue((string)reqValueClose[index2]["value"]))
-                fpSpread1.Sheets[0].Cells[1, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[index2]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[1, 5].Value = Convert.ToDouble((string)reqValueClose[index2]["value"]).ToString("#.00");
             else
                 fpSpread1.Sheets[0].Cells[1, 5].Value = "";
             // growth         

@@ -71,7 +71,7 @@ namespace DorteRo.CustomChart
                 CommonFunctions.ValidateValue((string)reqPriceOpenValue[indStart]["value"]))
             {
                 // The "#.00" format drops the leading zero, so a price of 0.5 shows as .50.
-                fpSpread1.Sheets[0].Cells[2, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[indStart]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[2, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[indStart]["value"]).ToString("#.00");
             }
             else
             {
@@ -81,7 +81,7 @@ namespace DorteRo.CustomChart
             if (reqPriceHighValue.Length > 0  && reqPriceHighValue.Length > indStart &&
                 CommonFunctions.ValidateValue((string)reqPriceHighValue[indStart]["value"]))
             {
-                fpSpread1.Sheets[0].Cells[2, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[indStart]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[2, 3].Value = Convert.ToDouble((string)reqPriceHighValue[indStart]["value"]).ToString("#.00");
             }
             else
             {
@@ -91,7 +91,7 @@ namespace DorteRo.CustomChart
             if (reqPriceLowValue.Length > 0 && reqPriceLowValue.Length > indStart &&
                 CommonFunctions.ValidateValue((string)reqPriceLowValue[indStart]["value"]))
             {
-                fpSpread1.Sheets[0].Cells[2, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[indStart]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[2, 4].Value = Convert.ToDouble((string)reqPriceLowValue[indStart]["value"]).ToString("#.00");
             }
             else
             {
@@ -100,7 +100,7 @@ namespace DorteRo.CustomChart
             if (reqValueClose.Length > 0 && reqValueClose.Length > indStart &&
                 CommonFunctions.ValidateValue((string)reqValueClose[indStart]["value"]))
             {
-                fpSpread1.Sheets[0].Cells[2, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[indStart]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[2, 5].Value = Convert.ToDouble((string)reqValueClose[indStart]["value"]).ToString("#.00");
             }
             else
             {
@@ -130,7 +130,7 @@ namespace DorteRo.CustomChart
             if (reqPriceOpenValue.Length > 0 && reqPriceOpenValue.Length > indEnd &&
                 CommonFunctions.ValidateValue((string)reqPriceOpenValue[indEnd]["value"]))
             {
-                fpSpread1.Sheets[0].Cells[1, 2].Value = ((double)Convert.ToDouble((string)reqPriceOpenValue[indEnd]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[1, 2].Value = Convert.ToDouble((string)reqPriceOpenValue[indEnd]["value"]).ToString("#.00");
             }
             else
             {
@@ -140,7 +140,7 @@ namespace DorteRo.CustomChart
             if (reqPriceHighValue.Length > 0 && reqPriceHighValue.Length > indEnd &&
                 CommonFunctions.ValidateValue((string)reqPriceHighValue[indEnd]["value"]))
             {
-                fpSpread1.Sheets[0].Cells[1, 3].Value = ((double)Convert.ToDouble((string)reqPriceHighValue[indEnd]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[1, 3].Value = Convert.ToDouble((string)reqPriceHighValue[indEnd]["value"]).ToString("#.00");
             }
             else
             {
@@ -150,7 +150,7 @@ namespace DorteRo.CustomChart
             if (reqPriceLowValue.Length > 0 && reqPriceLowValue.Length > indEnd &&
                 CommonFunctions.ValidateValue((string)reqPriceLowValue[indEnd]["value"]))
             {
-                fpSpread1.Sheets[0].Cells[1, 4].Value = ((double)Convert.ToDouble((string)reqPriceLowValue[indEnd]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[1, 4].Value = Convert.ToDouble((string)reqPriceLowValue[indEnd]["value"]).ToString("#.00");
             }
             else
             {
@@ -160,7 +160,7 @@ namespace DorteRo.CustomChart
             if (reqValueClose.Length > 0 && reqValueClose.Length > indEnd &&
                 CommonFunctions.ValidateValue((string)reqValueClose[indEnd]["value"]))
             {
-                fpSpread1.Sheets[0].Cells[1, 5].Value = ((double)Convert.ToDouble((string)reqValueClose[indEnd]["value"])).ToString("#.00");
+                fpSpread1.Sheets[0].Cells[1, 5].Value = Convert.ToDouble((string)reqValueClose[indEnd]["value"]).ToString("#.00");
             }
             else
             {
