@@ -191,7 +191,6 @@ namespace DorteRo.CustomChart
 		   buttomBar.MultiBar = Steema.TeeChart.Styles.MultiBars.Stacked;
 
 		   double avr = 0;
-		   double stdDvt = 0;
 
 		   Line myLineCopy = new Line();
            Line myLine = new Line();
