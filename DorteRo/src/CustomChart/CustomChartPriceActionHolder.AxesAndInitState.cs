@@ -167,8 +167,6 @@ namespace DorteRo.CustomChart
                 bool isAnyMeasuresValue = false;
                 bool isAnyMeasuresPerformance = false;
 
-                bool isAnyMeasureOnBothAxes = false;
-
                 int countRegularMeasures = 0;
                 int countRelativeMeasures = 0;
 
@@ -181,7 +179,6 @@ namespace DorteRo.CustomChart
                     if (isKeyContainsInRelativeDictionary)
                     {
                         isAnyMeasuresValue = true;
-                        isAnyMeasureOnBothAxes = true;
 
                         countRegularMeasures++;
                         countRelativeMeasures++;
