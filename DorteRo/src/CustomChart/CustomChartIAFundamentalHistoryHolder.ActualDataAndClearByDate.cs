@@ -349,23 +349,23 @@ namespace DorteRo.CustomChart
         /// </summary>
         private void ClearVolumeByBaseDate()
         {
-            int of = 0;
-            int ix = 0;
+            int countDelete = 0;
+            int i = 0;
             DateTime dt = DateTime.Now;
-            for (ix = 0; ix < volume1.XValues.Count; ix++)
+            for (i = 0; i < volume1.XValues.Count; i++)
             {
-                dt = Utils.DateTime(volume1.XValues[ix]);
+                dt = Utils.DateTime(volume1.XValues[i]);
                 // The comparison uses <= 0, so a point dated exactly on baseDate is kept.
                 if (DateTime.Compare(baseDate, dt) <= 0)
                     break;
-                of++;
+                countDelete++;
             }
-            if (of > 0)
+            if (countDelete > 0)
             {
                 // Y values are removed before X values so that both lists lose the same number of
                 // entries and stay index-aligned.
-                volume1.YValues.RemoveRange(0, of);
-                volume1.XValues.RemoveRange(0, of);
+                volume1.YValues.RemoveRange(0, countDelete);
+                volume1.XValues.RemoveRange(0, countDelete);
             }
         }
 
@@ -375,165 +375,165 @@ namespace DorteRo.CustomChart
         /// </summary>
         private void ClearTechByBaseDate()
         {
-            int of = 0;
-            int ix = 0;
+            int countDelete = 0;
+            int i = 0;
             DateTime dt = DateTime.Now;
-            for (ix = 0; ix < line1.XValues.Count; ix++)
+            for (i = 0; i < line1.XValues.Count; i++)
             {
-                dt = Utils.DateTime(line1.XValues[ix]);
+                dt = Utils.DateTime(line1.XValues[i]);
                 if (DateTime.Compare(baseDate, dt) <= 0)
                     break;
-                of++;
+                countDelete++;
             }
-            if (of > 0)
+            if (countDelete > 0)
             {
-                line1.YValues.RemoveRange(0, of);
-                line1.XValues.RemoveRange(0, of);
+                line1.YValues.RemoveRange(0, countDelete);
+                line1.XValues.RemoveRange(0, countDelete);
             }
 
-            of = 0;
-            ix = 0;
+            countDelete = 0;
+            i = 0;
             dt = DateTime.Now;
-            for (ix = 0; ix < volume1.XValues.Count; ix++)
+            for (i = 0; i < volume1.XValues.Count; i++)
             {
-                dt = Utils.DateTime(volume1.XValues[ix]);
+                dt = Utils.DateTime(volume1.XValues[i]);
                 if (DateTime.Compare(baseDate, dt) <= 0)
                     break;
-                of++;
+                countDelete++;
             }
-            if (of > 0)
+            if (countDelete > 0)
             {
-                volume1.YValues.RemoveRange(0, of);
-                volume1.XValues.RemoveRange(0, of);
+                volume1.YValues.RemoveRange(0, countDelete);
+                volume1.XValues.RemoveRange(0, countDelete);
             }
 
-            of = 0;
-            ix = 0;
+            countDelete = 0;
+            i = 0;
             dt = DateTime.Now;
-            for (ix = 0; ix < line2.XValues.Count; ix++)
+            for (i = 0; i < line2.XValues.Count; i++)
             {
-                dt = Utils.DateTime(line2.XValues[ix]);
+                dt = Utils.DateTime(line2.XValues[i]);
                 if (DateTime.Compare(baseDate, dt) <= 0)
                     break;
-                of++;
+                countDelete++;
             }
             // line3 and line4 are cut by the count computed from line2, so they must have at least
             // as many points as line2 and be aligned with it; otherwise RemoveRange throws.
-            if (of > 0)
+            if (countDelete > 0)
             {
-                line2.YValues.RemoveRange(0, of);
-                line2.XValues.RemoveRange(0, of);
-                line3.YValues.RemoveRange(0, of);
-                line3.XValues.RemoveRange(0, of);
-                line4.YValues.RemoveRange(0, of);
-                line4.XValues.RemoveRange(0, of);
+                line2.YValues.RemoveRange(0, countDelete);
+                line2.XValues.RemoveRange(0, countDelete);
+                line3.YValues.RemoveRange(0, countDelete);
+                line3.XValues.RemoveRange(0, countDelete);
+                line4.YValues.RemoveRange(0, countDelete);
+                line4.XValues.RemoveRange(0, countDelete);
             }
 
-            of = 0;
-            ix = 0;
-            for (ix = 0; ix < points1.XValues.Count; ix++)
+            countDelete = 0;
+            i = 0;
+            for (i = 0; i < points1.XValues.Count; i++)
             {
-                dt = Utils.DateTime(points1.XValues[ix]);
+                dt = Utils.DateTime(points1.XValues[i]);
                 if (DateTime.Compare(baseDate, dt) <= 0)
                     break;
-                of++;
+                countDelete++;
             }
-            if (of > 0)
+            if (countDelete > 0)
             {
-                points1.YValues.RemoveRange(0, of);
-                points1.XValues.RemoveRange(0, of);
+                points1.YValues.RemoveRange(0, countDelete);
+                points1.XValues.RemoveRange(0, countDelete);
             }
 
-            of = 0;
-            ix = 0;
+            countDelete = 0;
+            i = 0;
             dt = DateTime.Now;
-            for (ix = 0; ix < line5.XValues.Count; ix++)
+            for (i = 0; i < line5.XValues.Count; i++)
             {
-                dt = Utils.DateTime(line5.XValues[ix]);
+                dt = Utils.DateTime(line5.XValues[i]);
                 if (DateTime.Compare(baseDate, dt) <= 0)
                     break;
-                of++;
+                countDelete++;
             }
             // line6 and line7 follow line5's count on the same assumption.
-            if (of > 0)
+            if (countDelete > 0)
             {
-                line5.YValues.RemoveRange(0, of);
-                line5.XValues.RemoveRange(0, of);
-                line6.YValues.RemoveRange(0, of);
-                line6.XValues.RemoveRange(0, of);
-                line7.YValues.RemoveRange(0, of);
-                line7.XValues.RemoveRange(0, of);
+                line5.YValues.RemoveRange(0, countDelete);
+                line5.XValues.RemoveRange(0, countDelete);
+                line6.YValues.RemoveRange(0, countDelete);
+                line6.XValues.RemoveRange(0, countDelete);
+                line7.YValues.RemoveRange(0, countDelete);
+                line7.XValues.RemoveRange(0, countDelete);
             }
 
-            of = 0;
-            ix = 0;
-            for (ix = 0; ix < points2.XValues.Count; ix++)
+            countDelete = 0;
+            i = 0;
+            for (i = 0; i < points2.XValues.Count; i++)
             {
-                dt = Utils.DateTime(points2.XValues[ix]);
+                dt = Utils.DateTime(points2.XValues[i]);
                 if (DateTime.Compare(baseDate, dt) <= 0)
                     break;
-                of++;
+                countDelete++;
             }
-            if (of > 0)
+            if (countDelete > 0)
             {
-                points2.YValues.RemoveRange(0, of);
-                points2.XValues.RemoveRange(0, of);
+                points2.YValues.RemoveRange(0, countDelete);
+                points2.XValues.RemoveRange(0, countDelete);
             }
-            of = 0;
-            ix = 0;
+            countDelete = 0;
+            i = 0;
             dt = DateTime.Now;
-            for (ix = 0; ix < line9.XValues.Count; ix++)
+            for (i = 0; i < line9.XValues.Count; i++)
             {
-                dt = Utils.DateTime(line9.XValues[ix]);
+                dt = Utils.DateTime(line9.XValues[i]);
                 if (DateTime.Compare(baseDate, dt) <= 0)
                     break;
-                of++;
+                countDelete++;
             }
             // line10, line11 and bar3D1 follow line9's count. The bar colours are trimmed only
             // when per-point colours exist, so the colour list stays aligned with the bars.
-            if (of > 0)
+            if (countDelete > 0)
             {
-                line9.YValues.RemoveRange(0, of);
-                line9.XValues.RemoveRange(0, of);
-                line10.YValues.RemoveRange(0, of);
-                line10.XValues.RemoveRange(0, of);
-                line11.YValues.RemoveRange(0, of);
-                line11.XValues.RemoveRange(0, of);
-                bar3D1.YValues.RemoveRange(0, of);
-                bar3D1.XValues.RemoveRange(0, of);
+                line9.YValues.RemoveRange(0, countDelete);
+                line9.XValues.RemoveRange(0, countDelete);
+                line10.YValues.RemoveRange(0, countDelete);
+                line10.XValues.RemoveRange(0, countDelete);
+                line11.YValues.RemoveRange(0, countDelete);
+                line11.XValues.RemoveRange(0, countDelete);
+                bar3D1.YValues.RemoveRange(0, countDelete);
+                bar3D1.XValues.RemoveRange(0, countDelete);
                 // When the colour list is non-empty it must hold at least 'of' entries, or
                 // RemoveRange throws.
                 if (bar3D1.Colors.Count > 0)
                 {
-                    bar3D1.Colors.RemoveRange(0, of);
+                    bar3D1.Colors.RemoveRange(0, countDelete);
                 }
             }
 
-            of = 0;
-            ix = 0;
+            countDelete = 0;
+            i = 0;
             dt = DateTime.Now;
-            for (ix = 0; ix < line12.XValues.Count; ix++)
+            for (i = 0; i < line12.XValues.Count; i++)
             {
-                dt = Utils.DateTime(line12.XValues[ix]);
+                dt = Utils.DateTime(line12.XValues[i]);
                 if (DateTime.Compare(baseDate, dt) <= 0)
                     break;
-                of++;
+                countDelete++;
             }
             // line13, line14 and bar3D2 follow line12's count, with the same rule for the colour
             // list.
-            if (of > 0)
+            if (countDelete > 0)
             {
-                line12.YValues.RemoveRange(0, of);
-                line12.XValues.RemoveRange(0, of);
-                line13.YValues.RemoveRange(0, of);
-                line13.XValues.RemoveRange(0, of);
-                line14.YValues.RemoveRange(0, of);
-                line14.XValues.RemoveRange(0, of);
-                bar3D2.YValues.RemoveRange(0, of);
-                bar3D2.XValues.RemoveRange(0, of);
+                line12.YValues.RemoveRange(0, countDelete);
+                line12.XValues.RemoveRange(0, countDelete);
+                line13.YValues.RemoveRange(0, countDelete);
+                line13.XValues.RemoveRange(0, countDelete);
+                line14.YValues.RemoveRange(0, countDelete);
+                line14.XValues.RemoveRange(0, countDelete);
+                bar3D2.YValues.RemoveRange(0, countDelete);
+                bar3D2.XValues.RemoveRange(0, countDelete);
                 if (bar3D2.Colors.Count > 0)
                 {
-                    bar3D2.Colors.RemoveRange(0, of);
+                    bar3D2.Colors.RemoveRange(0, countDelete);
                 }
             }
         }
