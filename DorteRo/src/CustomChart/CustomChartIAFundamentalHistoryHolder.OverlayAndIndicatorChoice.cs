@@ -245,7 +245,7 @@ namespace DorteRo.CustomChart {
 		private void CorrectIndicatorsToolTips() {
 			// The period text depends only on the frequency, so it is computed once and shared by
 			// both slots.
-			string str = GetPeriodToolTip();
+			string periodToolTip = GetPeriodToolTip();
 
 			//Set empty "" first, because otherwise they won't dissappear if working indicator is not selected: 			
 			toolTip1.SetToolTip(this.firstIndCB, "");
@@ -259,28 +259,28 @@ namespace DorteRo.CustomChart {
 			int indexFirst = firstIndCB.SelectedIndex;
 			switch (indexFirst) {
 				case 1:
-					toolTip1.SetToolTip(this.firstIndPrm1, str);
+					toolTip1.SetToolTip(this.firstIndPrm1, periodToolTip);
 					toolTip1.SetToolTip(this.firstIndCB, "RSI - Relative Strength Index");
 					break;
 				case 2:
 					toolTip1.SetToolTip(this.firstIndCB, "MACD - Moving Average Convergence/Divergence");
-					toolTip1.SetToolTip(this.firstIndPrm1, str + " for the fast MA");
-					toolTip1.SetToolTip(this.firstIndPrm2, str + " for the slow MA");
+					toolTip1.SetToolTip(this.firstIndPrm1, periodToolTip + " for the fast MA");
+					toolTip1.SetToolTip(this.firstIndPrm2, periodToolTip + " for the slow MA");
 					toolTip1.SetToolTip(this.firstIndPrm3, "Smoothing for the signal line (nb of period)");
 					break;
 				case 3:
 					toolTip1.SetToolTip(this.firstIndCB, "PPO - Percentage Price Oscillator");
-					toolTip1.SetToolTip(this.firstIndPrm1, str + " for the fast MA");
-					toolTip1.SetToolTip(this.firstIndPrm2, str + " for the slow MA");
+					toolTip1.SetToolTip(this.firstIndPrm1, periodToolTip + " for the fast MA");
+					toolTip1.SetToolTip(this.firstIndPrm2, periodToolTip + " for the slow MA");
 					toolTip1.SetToolTip(this.firstIndPrm3, "Type of Moving Average. 0 - Simple; 1 - Exponential");
 					break;
 				case 4:
 					toolTip1.SetToolTip(this.firstIndCB, "CCI - Commodity Channel Index");
-					toolTip1.SetToolTip(this.firstIndPrm1, str);
+					toolTip1.SetToolTip(this.firstIndPrm1, periodToolTip);
 					break;
 				case 5:
 					toolTip1.SetToolTip(this.firstIndCB, "ROC - Rate of change : ((price/prevPrice)-1)*100");
-					toolTip1.SetToolTip(this.firstIndPrm1, str);
+					toolTip1.SetToolTip(this.firstIndPrm1, periodToolTip);
 					break;
 				case 6:
 					toolTip1.SetToolTip(this.firstIndCB, "ULTOSC - Ultimate Oscillator");
@@ -292,7 +292,7 @@ namespace DorteRo.CustomChart {
 					break;
 				case 7:
 					toolTip1.SetToolTip(this.firstIndCB, "TRIX - 1 - day Rate-Of-Change (ROC) of a Triple Smooth EMA");
-					toolTip1.SetToolTip(this.firstIndPrm1, str);
+					toolTip1.SetToolTip(this.firstIndPrm1, periodToolTip);
 					break;
 				case 8:
 					toolTip1.SetToolTip(this.firstIndCB, "STOCHF - Stochastic Fast");
@@ -302,15 +302,15 @@ namespace DorteRo.CustomChart {
 					break;
 				case 9:
 					toolTip1.SetToolTip(this.firstIndCB, "Aroon Indicator");
-					toolTip1.SetToolTip(this.firstIndPrm1, str);
+					toolTip1.SetToolTip(this.firstIndPrm1, periodToolTip);
 					break;
 				case 10:
 					toolTip1.SetToolTip(this.firstIndCB, "Aroon Oscillator");
-					toolTip1.SetToolTip(this.firstIndPrm1, str);
+					toolTip1.SetToolTip(this.firstIndPrm1, periodToolTip);
 					break;
 				case 11:
 					toolTip1.SetToolTip(this.firstIndCB, "Williams %R");
-					toolTip1.SetToolTip(this.firstIndPrm1, str);
+					toolTip1.SetToolTip(this.firstIndPrm1, periodToolTip);
 					break;
 				// PMI sets only the combo tooltip. Its parameter boxes are hidden, so they keep
 				// the empty text set above.
@@ -332,27 +332,27 @@ namespace DorteRo.CustomChart {
 			switch (indexSecond) {
 				case 1:
 					toolTip1.SetToolTip(this.secondIndCB, "RSI - Relative Strength Index");
-					toolTip1.SetToolTip(this.secondIndPrm1, str);
+					toolTip1.SetToolTip(this.secondIndPrm1, periodToolTip);
 					break;
 				case 2:
 					toolTip1.SetToolTip(this.secondIndCB, "MACD - Moving Average Convergence/Divergence");
-					toolTip1.SetToolTip(this.secondIndPrm1, str + " for the fast MA");
-					toolTip1.SetToolTip(this.secondIndPrm2, str + " for the slow MA");
+					toolTip1.SetToolTip(this.secondIndPrm1, periodToolTip + " for the fast MA");
+					toolTip1.SetToolTip(this.secondIndPrm2, periodToolTip + " for the slow MA");
 					toolTip1.SetToolTip(this.secondIndPrm3, "Smoothing for the signal line (nb of period)");
 					break;
 				case 3:
 					toolTip1.SetToolTip(this.secondIndCB, "PPO - Percentage Price Oscillator");
-					toolTip1.SetToolTip(this.secondIndPrm1, str + " for the fast MA");
-					toolTip1.SetToolTip(this.secondIndPrm2, str + " for the slow MA");
+					toolTip1.SetToolTip(this.secondIndPrm1, periodToolTip + " for the fast MA");
+					toolTip1.SetToolTip(this.secondIndPrm2, periodToolTip + " for the slow MA");
 					toolTip1.SetToolTip(this.secondIndPrm3, "Type of Moving Average. 0 - Simple; 1 - Exponential");
 					break;
 				case 4:
 					toolTip1.SetToolTip(this.secondIndCB, "CCI - Commodity Channel Index");
-					toolTip1.SetToolTip(this.secondIndPrm1, str);
+					toolTip1.SetToolTip(this.secondIndPrm1, periodToolTip);
 					break;
 				case 5:
 					toolTip1.SetToolTip(this.secondIndCB, "ROC - Rate of change : ((price/prevPrice)-1)*100 ");
-					toolTip1.SetToolTip(this.secondIndPrm1, str);
+					toolTip1.SetToolTip(this.secondIndPrm1, periodToolTip);
 					break;
 				case 6:
 					toolTip1.SetToolTip(this.secondIndCB, "ULTOSC - Ultimate Oscillator");
@@ -362,7 +362,7 @@ namespace DorteRo.CustomChart {
 					break;
 				case 7:
 					toolTip1.SetToolTip(this.secondIndCB, "TRIX - 1 - day Rate-Of-Change (ROC) of a Triple Smooth EMA ");
-					toolTip1.SetToolTip(this.secondIndPrm1, str);
+					toolTip1.SetToolTip(this.secondIndPrm1, periodToolTip);
 					break;
 				case 8:
 					toolTip1.SetToolTip(this.secondIndCB, "STOCHF - Stochastic Fast");
@@ -372,15 +372,15 @@ namespace DorteRo.CustomChart {
 					break;
 				case 9:
 					toolTip1.SetToolTip(this.secondIndCB, "Aroon Indicator");
-					toolTip1.SetToolTip(this.secondIndPrm1, str);
+					toolTip1.SetToolTip(this.secondIndPrm1, periodToolTip);
 					break;
 				case 10:
 					toolTip1.SetToolTip(this.secondIndCB, "Aroon Oscillator");
-					toolTip1.SetToolTip(this.secondIndPrm1, str);
+					toolTip1.SetToolTip(this.secondIndPrm1, periodToolTip);
 					break;
 				case 11:
 					toolTip1.SetToolTip(this.secondIndCB, "Williams %R");
-					toolTip1.SetToolTip(this.secondIndPrm1, str);
+					toolTip1.SetToolTip(this.secondIndPrm1, periodToolTip);
 					break;
 				case 12:
 					toolTip1.SetToolTip(this.secondIndCB, "PMI - Price Momentum Index");
@@ -395,7 +395,7 @@ namespace DorteRo.CustomChart {
 		/// Tooltips are rebuilt for both overlay slots, and both overlay handlers call this method.
 		/// </summary>
 		private void CorrectOverlaysToolTips() {
-			string str = GetPeriodToolTip();
+			string periodToolTip = GetPeriodToolTip();
 
 			//Set empty first, because otherwise they won't dissappear if working indicator is not selected: 			
 			toolTip1.SetToolTip(this.firstOverlayCB, "");
@@ -407,21 +407,21 @@ namespace DorteRo.CustomChart {
 			switch (indexFirst) {
 				case 1:
 					toolTip1.SetToolTip(this.firstOverlayCB, "Simple Moving Average");
-					toolTip1.SetToolTip(this.firstOvrPrm1, str);
+					toolTip1.SetToolTip(this.firstOvrPrm1, periodToolTip);
 					break;
 				case 2:
 					toolTip1.SetToolTip(this.firstOverlayCB, "Exponential Moving Average");
-					toolTip1.SetToolTip(this.firstOvrPrm1, str);
+					toolTip1.SetToolTip(this.firstOvrPrm1, periodToolTip);
 					break;
 				case 3:
 					toolTip1.SetToolTip(this.firstOverlayCB, "Bollinger Band");
-					toolTip1.SetToolTip(this.firstOvrPrm1, str);
+					toolTip1.SetToolTip(this.firstOvrPrm1, periodToolTip);
 					toolTip1.SetToolTip(this.firstOvrPrm2, "Standard Deviation multiplier for upper/lower band");
 					toolTip1.SetToolTip(this.firstOvrPrm3, "Type of Moving Average: 0 - Simple; 1 - Exponential");
 					break;
 				case 4:
 					toolTip1.SetToolTip(this.firstOverlayCB, "Linear Regression");
-					toolTip1.SetToolTip(this.firstOvrPrm1, str);
+					toolTip1.SetToolTip(this.firstOvrPrm1, periodToolTip);
 					break;
 				// No parameter tooltips are set here, because this overlay shows no boxes.
 				case 5:
@@ -447,21 +447,21 @@ namespace DorteRo.CustomChart {
 			switch (indexSecond) {
 				case 1:
 					toolTip1.SetToolTip(this.secondOverlayCB, "Simple Moving Average");
-					toolTip1.SetToolTip(this.secondOvrPrm1, str);
+					toolTip1.SetToolTip(this.secondOvrPrm1, periodToolTip);
 					break;
 				case 2:
 					toolTip1.SetToolTip(this.secondOverlayCB, "Exponential Moving Average");
-					toolTip1.SetToolTip(this.secondOvrPrm1, str);
+					toolTip1.SetToolTip(this.secondOvrPrm1, periodToolTip);
 					break;
 				case 3:
 					toolTip1.SetToolTip(this.secondOverlayCB, "Bollinger Band");
-					toolTip1.SetToolTip(this.secondOvrPrm1, str);
+					toolTip1.SetToolTip(this.secondOvrPrm1, periodToolTip);
 					toolTip1.SetToolTip(this.secondOvrPrm2, "Standard Deviation multiplier for upper/lower band");
 					toolTip1.SetToolTip(this.secondOvrPrm3, "Type of Moving Average: 0 - Simple; 1 - Exponential");
 					break;
 				case 4:
 					toolTip1.SetToolTip(this.secondOverlayCB, "Linear Regression");
-					toolTip1.SetToolTip(this.secondOvrPrm1, str);
+					toolTip1.SetToolTip(this.secondOvrPrm1, periodToolTip);
 					break;
 				case 5:
 					toolTip1.SetToolTip(this.secondOverlayCB, "Hilbert Trend Line");
