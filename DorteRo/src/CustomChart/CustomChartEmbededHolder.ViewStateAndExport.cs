@@ -691,7 +691,6 @@ namespace DorteRo.CustomChart
         // ASCII encoding turns any non-ASCII character in names or headers into '?'. The writer
         // appends, but the name is new each time.
         System.Text.Encoding koderingT = new ASCIIEncoding();
-        StringBuilder str = new StringBuilder();
         if (filePath != null)
           filePath = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileName(filePath).Replace(" ", ""));
 
