@@ -57,8 +57,8 @@ namespace DorteRo.CustomChart
           {
             double index = line1.CalcYPos(line1.YValues.Count - 1);
             ActionDescription actionDescription = this.dictOfMainActionDescription[dictOfMainSerie.Key];
-            string str = dictOfMainSerie.Key.Replace("Main", actionDescription.initStateKey);
-            ContextBase contextBase = this.dictOfMainContextBase[str];
+            string usedKey = dictOfMainSerie.Key.Replace("Main", actionDescription.initStateKey);
+            ContextBase contextBase = this.dictOfMainContextBase[usedKey];
             // Lines are keyed by the pixel Y of their last point. When two lines end at the same
             // pixel, the later one is shifted by count/100 to keep the key unique. For example,
             // with 3 lines already stored, a tie at 240 becomes 240.03. A shifted key can still
