@@ -564,9 +564,9 @@ namespace DorteRo.CustomChart
 
                 // Quotes are dropped and only the first comma-separated part is read. For example,
                 // "\"Q\",x" gives "Q". Unknown codes are treated as monthly.
-                string str = ((string)economRow["Frequency"]).Replace("\"", "");
-                string[] strparts = str.Split(',');
-                switch (strparts[0].Trim())
+                string frqStr = ((string)economRow["Frequency"]).Replace("\"", "");
+                string[] frqArr = frqStr.Split(',');
+                switch (frqArr[0].Trim())
                 {
                     case "W":
                         {
