@@ -329,12 +329,12 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
             fpSpreadPriceEPS.SuspendLayout();
 
             BaseContextControl context = mainForm.executeManager.GetContextControl();
-            DateTime dtCow = context.LastReportedFiscalYearDate;
-            DateTime dtAllAnnual = context.LastComplitedFiscalYearDate;
+            DateTime lastReportedFiscalYearDate = context.LastReportedFiscalYearDate;
+            DateTime lastComplitedFiscalYearDate = context.LastComplitedFiscalYearDate;
             // The not-yet-reported set is added only when the last reported fiscal year differs
             // from the last completed one. It writes into the same sheet, so its cells overwrite
             // any the first set also filled.
-            bool showNextFiscalYear = (DateTime.Compare(dtCow, dtAllAnnual) != 0);
+            bool showNextFiscalYear = (DateTime.Compare(lastReportedFiscalYearDate, lastComplitedFiscalYearDate) != 0);
 
             // Read-only while filling, then set back to single selection.
             fpSpreadPriceEPS.Sheets[0].OperationMode = OperationMode.ReadOnly;
@@ -450,8 +450,8 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
             DateTime date = System.DateTime.Now;
             DataRow[] response = null;
             double diff = 0;
-            string str = null;
-            string tmp = null;
+            string transValue = null;
+            string yearMonth = null;
             try
             {
                 switch (transformKey)
@@ -465,18 +465,18 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
                         // year and the next two the month. That example gives "Jun-2023". A value
                         // without '.' or shorter than six digits throws, and the catch reports it
                         // and returns an empty string.
-                        tmp = svalue.Substring(0, svalue.IndexOf('.'));
-                        date = new DateTime(Convert.ToInt32(tmp.Substring(0, 4)), Convert.ToInt32(tmp.Substring(4, 2)), 1);
-                        str = date.ToString("MMM-yyyy");
+                        yearMonth = svalue.Substring(0, svalue.IndexOf('.'));
+                        date = new DateTime(Convert.ToInt32(yearMonth.Substring(0, 4)), Convert.ToInt32(yearMonth.Substring(4, 2)), 1);
+                        transValue = date.ToString("MMM-yyyy");
                         break;
                     case "YYYY":
 						if (svalue.Trim().Length == 0)
 						{
 							break;
 						}
-                        tmp = svalue.Substring(0, svalue.IndexOf('.'));
-                        date = new DateTime(Convert.ToInt32(tmp.Substring(0, 4)), Convert.ToInt32(tmp.Substring(4, 2)), 1);
-                        str = date.ToString("yyyy");
+                        yearMonth = svalue.Substring(0, svalue.IndexOf('.'));
+                        date = new DateTime(Convert.ToInt32(yearMonth.Substring(0, 4)), Convert.ToInt32(yearMonth.Substring(4, 2)), 1);
+                        transValue = date.ToString("yyyy");
                         break;
                     case "YYYYONLY":
 						if (svalue.Trim().Length == 0)
@@ -485,40 +485,40 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
 						}
                         date = Convert.ToDateTime(svalue);
                         // The leading spaces are kept as part of the displayed text.
-                        str = "   " + date.ToString("yyyy");
+                        transValue = "   " + date.ToString("yyyy");
                         break;
                     case "Diff":
                         // Each Diff case is the reference value minus this cell's value, formatted
                         // with the reference row's format. An empty response throws on [0], and
                         // the catch below turns that into an empty string.
                         response = requestManagerMain.GetResponseByKey("PriceEPS", "YearV", null, null, "V");
-                        string srt0 = (string)response[0]["value"];
-						if (!CommonFunctions.ValidateValue(srt0) || !CommonFunctions.ValidateValue(svalue))
+                        string strYear = (string)response[0]["value"];
+						if (!CommonFunctions.ValidateValue(strYear) || !CommonFunctions.ValidateValue(svalue))
 						{
 							break;
 						}
-                        diff = (double.Parse(srt0) - double.Parse(svalue));
-                        str = FormatDiff(response, ref diff);
+                        diff = (double.Parse(strYear) - double.Parse(svalue));
+                        transValue = FormatDiff(response, ref diff);
                         break;
                     case "Diff1":
                         response = requestManagerMain.GetResponseByKey("PriceEPS", "Year1V", null, null, "V");
-                        string srt1 = (string)response[0]["value"];
-						if (!CommonFunctions.ValidateValue(srt1) || !CommonFunctions.ValidateValue(svalue))
+                        string strYear1 = (string)response[0]["value"];
+						if (!CommonFunctions.ValidateValue(strYear1) || !CommonFunctions.ValidateValue(svalue))
 						{
 							break;
 						}
-                        diff = (double.Parse(srt1) - double.Parse(svalue));
-                        str = FormatDiff(response, ref diff);
+                        diff = (double.Parse(strYear1) - double.Parse(svalue));
+                        transValue = FormatDiff(response, ref diff);
                         break;
                     case "Diff2":
                         response = requestManagerMain.GetResponseByKey("PriceEPS", "Year2V", null, null, "V");
-                        string srt2 = (string)response[0]["value"];
-						if (!CommonFunctions.ValidateValue(srt2) || !CommonFunctions.ValidateValue(svalue))
+                        string strYear2 = (string)response[0]["value"];
+						if (!CommonFunctions.ValidateValue(strYear2) || !CommonFunctions.ValidateValue(svalue))
 						{
 							break;
 						}
-                        diff = (double.Parse(srt2) - double.Parse(svalue));
-                        str = FormatDiff(response, ref diff);
+                        diff = (double.Parse(strYear2) - double.Parse(svalue));
+                        transValue = FormatDiff(response, ref diff);
                         break;
                     case "DiffDay":
                         response = requestManagerMain.GetResponseByKey("PriceEPS", "ChgIntraDay", null, null, "V");
@@ -528,7 +528,7 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
 							break;
 						}
                         diff = (double.Parse(strIntraDay) - double.Parse(svalue));
-                        str = FormatDiff(response, ref diff);
+                        transValue = FormatDiff(response, ref diff);
                         break;
                     case "Diff1Week":
                         response = requestManagerMain.GetResponseByKey("PriceEPS", "Chg1Week", null, null, "V");
@@ -538,7 +538,7 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
 							break;
 						}
                         diff = (double.Parse(str1Week) - double.Parse(svalue));
-                        str = FormatDiff(response, ref diff);
+                        transValue = FormatDiff(response, ref diff);
                         break;
                     case "Diff4Week":
                         response = requestManagerMain.GetResponseByKey("PriceEPS", "Chg4Week", null, null, "V");
@@ -548,7 +548,7 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
 							break;
 						}
                         diff = (double.Parse(str4Week) - double.Parse(svalue));
-                        str = FormatDiff(response, ref diff);
+                        transValue = FormatDiff(response, ref diff);
                         break;
                     case "DiffQTD":
                         response = requestManagerMain.GetResponseByKey("PriceEPS", "ChgQTD", null, null, "V");
@@ -558,7 +558,7 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
 							break;
 						}
                         diff = (double.Parse(strQTD) - double.Parse(svalue));
-                        str = FormatDiff(response, ref diff);
+                        transValue = FormatDiff(response, ref diff);
                         break;
                     case "DiffYTD":
                         response = requestManagerMain.GetResponseByKey("PriceEPS", "ChgYTD", null, null, "V");
@@ -568,10 +568,10 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
 							break;
 						}
                         diff = (double.Parse(strYTD) - double.Parse(svalue));
-                        str = FormatDiff(response, ref diff);
+                        transValue = FormatDiff(response, ref diff);
                         break;
                     default:
-                        str = svalue;
+                        transValue = svalue;
                         break;
                 }
             }
@@ -580,41 +580,40 @@ namespace DorteRo.CustomViewParts.PriceAndEarnings
                 CommonFunctions.ExceptionReport(ex, string.Format("Price And Earnings: Try transform, Key = {0}, Value={1}"
                     , transformKey
                     , svalue));
-                str = string.Empty;
+                transValue = string.Empty;
             }
-            // Cases that stop early leave str null, and the cell gets an empty string instead.
-            if (str == null)
-                str = string.Empty;
-            return str;
+            // Cases that stop early leave transValue null, and the cell gets an empty string instead.
+            if (transValue == null)
+                transValue = string.Empty;
+            return transValue;
         }
 
-        private static string FormatDiff(DataRow[] response, ref double del)
+        private static string FormatDiff(DataRow[] response, ref double diff)
         {
-            string str = null;
+            string formatted = null;
             string format = (string)response[0]["frm"];
             bool inPercent = false;
             inPercent = (format.IndexOf('%') != -1);
             if (format.Length != 0)
             {
-                // del is passed by ref, so the caller's diff also holds the value divided by 100.
+                // diff is passed by ref, so the caller's variable also holds the value divided by 100.
                 if (inPercent == true)
                 {
-                    del = del / 100;
-                    str = del.ToString(format);
+                    diff = diff / 100;
+                    formatted = diff.ToString(format);
                 }
                 else
-                    str = del.ToString(format);
+                    formatted = diff.ToString(format);
             }
             else
-                str = del.ToString("#.00");
-            return str;
+                formatted = diff.ToString("#.00");
+            return formatted;
         }
         private void panelLeft_Resize(object sender, EventArgs e)
         {
             panelLeft.AutoScroll = false;
             int maxWidth = 558;
             int maxHeight = 206;
-            int can1 = 0;
             Rectangle place = fpSpreadPriceEPS.Bounds;
             Rectangle panRect = panelLeft.ClientRectangle;
 
