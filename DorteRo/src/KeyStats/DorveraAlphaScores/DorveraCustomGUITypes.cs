@@ -127,16 +127,16 @@ namespace DorteRo.KeyStats.DorveraAlphaScores
 			sf.LineAlignment = StringAlignment.Center;
 
 			// Get the value of the cell.
-			string str = string.Empty;
+			string cellText = string.Empty;
 			if (value != null)
 			{
 				if (value is string)
 				{
-					str = (string)value;
+					cellText = (string)value;
 				}
 				else
 				{
-					str = value.ToString();
+					cellText = value.ToString();
 				}
 			}
 
@@ -165,7 +165,7 @@ namespace DorteRo.KeyStats.DorveraAlphaScores
 				}
 			}
 
-			SizeF textSize = g.MeasureString(str, appearance.Font);
+			SizeF textSize = g.MeasureString(cellText, appearance.Font);
 			Font textFont = appearance.Font;
 			// MaxParts must not be zero here, or this division throws. A width that does not
 			// divide evenly leaves a few unmarked pixels at the right edge.
@@ -180,7 +180,7 @@ namespace DorteRo.KeyStats.DorveraAlphaScores
 			// The text and the outline box are placed over the active segment, which is numbered
 			// from 1. Example: a width of 100 with 10 segments and active part 3 puts the box at
 			// X+20, 10 wide.
-			g.DrawString(str, textFont, br, new RectangleF(r.X + (widthBox * (activePt - 1)),
+			g.DrawString(cellText, textFont, br, new RectangleF(r.X + (widthBox * (activePt - 1)),
 									r.Y, widthBox, r.Height), sf);
 
 			g.DrawRectangle(new Pen(Brushes.Black), new Rectangle(r.X + (widthBox * (activePt - 1)), r.Y + 1,
@@ -265,15 +265,15 @@ namespace DorteRo.KeyStats.DorveraAlphaScores
 			sf.Alignment = StringAlignment.Center;
 
 			// Get the value of the cell.
-			string str = string.Empty;
+			string cellText = string.Empty;
 			// A null value leaves the text empty.
 			if (value is string)
 			{
-				str = (string)value;
+				cellText = (string)value;
 			}
 			else if (value != null)
 			{
-				str = value.ToString();
+				cellText = value.ToString();
 			}
 
 			Font textFont = appearance.Font;
@@ -288,7 +288,7 @@ namespace DorteRo.KeyStats.DorveraAlphaScores
 
 			// Only the texts "1" to "5" get a block. Any other value leaves rf empty, so no
 			// visible text is drawn.
-			switch (str)
+			switch (cellText)
 			{
 				case "1":
 					rf = new RectangleF(r1.X, r1.Y, r1.Width, r1.Height);
@@ -307,7 +307,7 @@ namespace DorteRo.KeyStats.DorveraAlphaScores
 					break;
 			}
 
-			g.DrawString(str, textFont, br, rf, sf);
+			g.DrawString(cellText, textFont, br, rf, sf);
 
 			br.Dispose();
 		}
@@ -448,15 +448,15 @@ namespace DorteRo.KeyStats.DorveraAlphaScores
 			// A long title is left-aligned and a short title is centred.
 			sf.Alignment = (wideTitle) ? StringAlignment.Near : StringAlignment.Center;
 
-			string ttle;
+			string title;
 
 			if (wideTitle)
 			{
-				ttle = longTitle;
+				title = longTitle;
 			}
 			else
 			{
-				ttle = shortTitle;
+				title = shortTitle;
 			}
 
 			Font titleFont = appearance.Font;
@@ -467,30 +467,30 @@ namespace DorteRo.KeyStats.DorveraAlphaScores
 			}
 
 			Brush titleBr = new SolidBrush(titleColor);
-			RectangleF rl = RectangleF.Empty;
-			rl = new RectangleF(r1.X, r1.Y, r1.Width, r1.Height);
+			RectangleF titleRect = RectangleF.Empty;
+			titleRect = new RectangleF(r1.X, r1.Y, r1.Width, r1.Height);
 
-			g.DrawString(ttle, titleFont, titleBr, rl, sf);
+			g.DrawString(title, titleFont, titleBr, titleRect, sf);
 
 			titleBr.Dispose();
 
 			// Get the value of the cell.
-			string str = string.Empty;
+			string cellText = string.Empty;
 			// A null value leaves the text empty.
 			if (value is string)
 			{
-				str = (string)value;
+				cellText = (string)value;
 			}
 			else if (value != null)
 			{
-				str = value.ToString();
+				cellText = value.ToString();
 			}
 
 			// Ahora ya tenemos lo que vamos a mostrar. Procede a pintarlo
-			ScoreButtonCellType b = new ScoreButtonCellType();
-			b.Text = str;
+			ScoreButtonCellType button = new ScoreButtonCellType();
+			button.Text = cellText;
 			// Paint it
-			b.PaintCell(g, r2, appearance, str, isSelected, isLocked, zoomFactor);
+			button.PaintCell(g, r2, appearance, cellText, isSelected, isLocked, zoomFactor);
 		}
 
 		#endregion
