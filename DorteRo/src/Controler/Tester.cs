@@ -697,7 +697,7 @@ namespace DorteRo.Controler
 
 			int col = 0;
 			int row = 0;
-			string str = null;
+			string label = null;
 
 			for (col = 0; col < 1; col ++)
 			{
@@ -705,10 +705,10 @@ namespace DorteRo.Controler
 				{
 					// Source columns become rows here: each label joins the text of column "row"
 					// in row 0 of the chosen sheet and in row 1 of sheet 0.
-					str = string.Format("{0} {1}",fpSpreadForTest.Sheets[sheetNumber].GetText(col,row),
+					label = string.Format("{0} {1}",fpSpreadForTest.Sheets[sheetNumber].GetText(col,row),
 						fpSpreadForTest.Sheets[0].GetText(col+1,row));
 
-					fpSpreadTest.Sheets[0].Cells[row+1,0].Value = str;
+					fpSpreadTest.Sheets[0].Cells[row+1,0].Value = label;
 				}
 			}
 
@@ -722,7 +722,7 @@ namespace DorteRo.Controler
 		}
 		private void FillData()
 		{
-			string str = null;
+			string cellText = null;
 			int row = 0;
 			int colWidth = (int)fpSpreadTest.Sheets[0].Columns[1].Width;
 			int rowHeight = (int)fpSpreadTest.Sheets[0].Rows[0].Height;
@@ -734,25 +734,25 @@ namespace DorteRo.Controler
 			{
 				// Test row r+1 always maps to column r of the current source row; SaveData writes
 				// back through the same mapping.
-				str = string.Format("{0}",fpSpreadForTest.Sheets[sheetNumber].GetText(currentRowIndex,row));
+				cellText = string.Format("{0}",fpSpreadForTest.Sheets[sheetNumber].GetText(currentRowIndex,row));
 
 				if (row == 15 || row == 16)
 				{
-					int strNumberLines = 1; 
+					int lineCount = 1; 
 					int fontSize = (int)fpSpreadTest.Sheets[0].Cells[row+1,1].Font.Size;
 
-					int row2Height = rowHeight;
+					int textRowHeight = rowHeight;
 
 					// Lines needed = characters / (column width / integer point size) + 1.
 					// Example: width 680, size 8.25 gives 8, so 85 characters per line; 200
 					// characters give 200 / 85 + 1 = 3 lines, three times the header row height.
-					strNumberLines = (str.Length / (colWidth / fontSize)) + 1;
-					row2Height = row2Height * strNumberLines;
+					lineCount = (cellText.Length / (colWidth / fontSize)) + 1;
+					textRowHeight = textRowHeight * lineCount;
 
-					fpSpreadTest.Sheets[0].Rows[row+1].Height = row2Height;
+					fpSpreadTest.Sheets[0].Rows[row+1].Height = textRowHeight;
 				}
 
-				fpSpreadTest.Sheets[0].Cells[row+1,1].Value = str;
+				fpSpreadTest.Sheets[0].Cells[row+1,1].Value = cellText;
 				// Query results belong to the previously shown row, so they are cleared on every
 				// fill.
 				fpSpreadTest.Sheets[0].Cells[row+1,2].Value = string.Empty;
@@ -760,13 +760,13 @@ namespace DorteRo.Controler
 		}
 		private void SaveData()
 		{
-			string str = null;
+			string cellText = null;
 			int row = 0;
 
 			for (row = 0; row < 17; row ++)
 			{
-				str = fpSpreadTest.Sheets[0].GetText(row+1,1);
-				fpSpreadForTest.Sheets[sheetNumber].Cells[currentRowIndex,row].Value = str;
+				cellText = fpSpreadTest.Sheets[0].GetText(row+1,1);
+				fpSpreadForTest.Sheets[sheetNumber].Cells[currentRowIndex,row].Value = cellText;
 			}
 		}
 
@@ -877,11 +877,11 @@ namespace DorteRo.Controler
 
 		private void EditCalculationFormula(int rowIndex)
 		{
-				string str = fpSpreadTest.Sheets[0].GetText(rowIndex,1);
+				string formula = fpSpreadTest.Sheets[0].GetText(rowIndex,1);
 				string name = fpSpreadTest.Sheets[0].GetText(rowIndex,0);
 
 				EditFormulas eForm = new EditFormulas();
-				eForm.formulaTextBox.Text = str;
+				eForm.formulaTextBox.Text = formula;
 				eForm.groupBox1.Text = name;
 
 				if (eForm.ShowDialog() == DialogResult.OK)
@@ -898,11 +898,11 @@ namespace DorteRo.Controler
 
 		private void EditDescription(int rowIndex)
 		{
-			string str = fpSpreadTest.Sheets[0].GetText(rowIndex,1);
+			string description = fpSpreadTest.Sheets[0].GetText(rowIndex,1);
 			string name = fpSpreadTest.Sheets[0].GetText(rowIndex,0);
 
 			EditDescription eForm = new EditDescription();
-			eForm.descriptionTextBox.Text = str;
+			eForm.descriptionTextBox.Text = description;
 			eForm.groupBox1.Text = name;
 
 			if (eForm.ShowDialog() == DialogResult.OK)
