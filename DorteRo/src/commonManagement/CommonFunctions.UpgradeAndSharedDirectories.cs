@@ -67,7 +67,7 @@ namespace DorteRo.commonManagement {
         public static bool CacheRequest(string Main, string Compare, string Freq) {
             WebRequest request = null;
             WebResponse response = null;
-            bool flag = false;
+            bool result = false;
             try {
                 string reqStr = null;
                 // The TE setting and the street-consensus setting together pick the base URL.
@@ -92,16 +92,16 @@ namespace DorteRo.commonManagement {
                 WebLogReport(null, response, "CacheRequest");
                 // The response body is not read; only a successful reply matters here.
                 response.Close();
-                flag = true;
+                result = true;
             }
             catch (Exception ex) {
-                flag = false;
+                result = false;
                 if (response != null) {
                     response.Close();
                 }
                 ExceptionReport(ex, "CacheRequest");
             }
-            return flag;
+            return result;
         }
 
         /// <summary>
@@ -120,11 +120,11 @@ namespace DorteRo.commonManagement {
                     // Substring keeps the leading backslash, so "C:\Root\ZRS51" becomes userPath +
                     // "\ZRS51".
                     int indexLastBackSlash = rootDirs[i].LastIndexOf("\\");
-                    string fullSourcePath = userPath + rootDirs[i].Substring(indexLastBackSlash);
+                    string fullTargetPath = userPath + rootDirs[i].Substring(indexLastBackSlash);
                     // The target folder is created before the skip test, so skipped folders still
                     // exist in userPath afterwards.
-                    if (!System.IO.Directory.Exists(fullSourcePath))
-                        System.IO.Directory.CreateDirectory(fullSourcePath);
+                    if (!System.IO.Directory.Exists(fullTargetPath))
+                        System.IO.Directory.CreateDirectory(fullTargetPath);
                     if ((onlyZRS51 && !isZRS) || isBELRIVEX)
                         continue;
 
@@ -149,40 +149,40 @@ namespace DorteRo.commonManagement {
                                 case ".xla":
                                     break;
                                 case ".txv":
-                                    System.IO.File.Copy(file, fullSourcePath + "\\" + System.IO.Path.GetFileName(file), true);
+                                    System.IO.File.Copy(file, fullTargetPath + "\\" + System.IO.Path.GetFileName(file), true);
                                     break;
                                 case ".mac":
-                                    System.IO.File.Copy(file, fullSourcePath + "\\" + System.IO.Path.GetFileName(file), true);
+                                    System.IO.File.Copy(file, fullTargetPath + "\\" + System.IO.Path.GetFileName(file), true);
                                     break;
                                 case ".rep":
-                                    System.IO.File.Copy(file, fullSourcePath + "\\" + System.IO.Path.GetFileName(file), true);
+                                    System.IO.File.Copy(file, fullTargetPath + "\\" + System.IO.Path.GetFileName(file), true);
                                     break;
                                 case ".rpw":
-                                    System.IO.File.Copy(file, fullSourcePath + "\\" + System.IO.Path.GetFileName(file), true);
+                                    System.IO.File.Copy(file, fullTargetPath + "\\" + System.IO.Path.GetFileName(file), true);
                                     break;
                                 case ".vws":
-                                    System.IO.File.Copy(file, fullSourcePath + "\\" + System.IO.Path.GetFileName(file), true);
+                                    System.IO.File.Copy(file, fullTargetPath + "\\" + System.IO.Path.GetFileName(file), true);
                                     break;
                                 case ".part":
-                                    System.IO.File.Copy(file, fullSourcePath + "\\" + System.IO.Path.GetFileName(file), true);
+                                    System.IO.File.Copy(file, fullTargetPath + "\\" + System.IO.Path.GetFileName(file), true);
                                     break;
                                 case ".ini":
-                                    System.IO.File.Copy(file, fullSourcePath + "\\" + System.IO.Path.GetFileName(file), true);
+                                    System.IO.File.Copy(file, fullTargetPath + "\\" + System.IO.Path.GetFileName(file), true);
                                     break;
                                 default:
                                     break;
                             }
                         }
                         else {
-                            System.IO.File.Copy(file, fullSourcePath + "\\" + System.IO.Path.GetFileName(file), true);
+                            System.IO.File.Copy(file, fullTargetPath + "\\" + System.IO.Path.GetFileName(file), true);
                         }
                     }
                 }
                 // This runs once per root entry, including skipped Users entries. The splash
                 // progress therefore advances once per entry under the root.
-                string fullSrcPath = userPath + "\\PDFOutput";
-                if (!System.IO.Directory.Exists(fullSrcPath))
-                    System.IO.Directory.CreateDirectory(fullSrcPath);
+                string pdfOutputPath = userPath + "\\PDFOutput";
+                if (!System.IO.Directory.Exists(pdfOutputPath))
+                    System.IO.Directory.CreateDirectory(pdfOutputPath);
                 if (splash != null)
                     splash.IncriseProgress();
             }
@@ -208,14 +208,14 @@ namespace DorteRo.commonManagement {
         /// empty codes return false.
         /// </summary>
         public static bool ItIsOldAggregationCompareCode(string compareCode) {
-            bool flag = false;
-            flag = string.CompareOrdinal(compareCode, "MIND") == 0 ||
+            bool isOld = false;
+            isOld = string.CompareOrdinal(compareCode, "MIND") == 0 ||
                 string.CompareOrdinal(compareCode, "SECT") == 0 ||
                 string.CompareOrdinal(compareCode, "GSECT") == 0 ||
                 string.CompareOrdinal(compareCode, "XIND") == 0 ||
                 string.CompareOrdinal(compareCode, "SP500") == 0 ||
                 string.CompareOrdinal(compareCode, "SP500MW") == 0;
-            return flag;
+            return isOld;
         }
 
         /// <summary>
@@ -642,21 +642,21 @@ namespace DorteRo.commonManagement {
 
             try {
                 /*Тут надо проверить существует ли пользовательская БД сохранения портфелей именно в этой директории. И если ее там нету, то создадим ее.*/
-                string tempStr;
+                string sourcePath;
                 // A null source makes every copy below read from the same-named folder under the
                 // user root.
-                tempStr = null;
+                sourcePath = null;
 
                 // The portfolio database folder is seeded only when the database file itself is
                 // absent.
                 if (!System.IO.File.Exists(newSharedRootDir + "\\SharedPortfolioMonitorData\\PortfoliosAdminDB.s3db")) {
-                    DoCopyFromTo(tempStr, "BELRIVEX_UserData", newSharedRootDir + "\\SharedPortfolioMonitorData");
+                    DoCopyFromTo(sourcePath, "BELRIVEX_UserData", newSharedRootDir + "\\SharedPortfolioMonitorData");
                 }
 
                 // The copies are chained, so a failure stops all later ones. Each copy fills its
                 // target only when the target folder is new.
-                if (DoCopyFromTo(tempStr, "PSImport", newSharedRootDir + "\\PSImport") &&
-                    DoCopyFromTo(tempStr, "DorveraPitchBooks", newSharedRootDir + "\\SharedLansaroPitchBooks")) {
+                if (DoCopyFromTo(sourcePath, "PSImport", newSharedRootDir + "\\PSImport") &&
+                    DoCopyFromTo(sourcePath, "DorveraPitchBooks", newSharedRootDir + "\\SharedLansaroPitchBooks")) {
 
                     // An existing pitch-book database from the older shared folder overwrites the
                     // new one. A failure here is ignored.
@@ -668,11 +668,11 @@ namespace DorteRo.commonManagement {
                         }
                     }
 
-                    if (DoCopyFromTo(tempStr, "ZRSReport", newSharedRootDir + "\\ZRSReport") &&
-                    DoCopyFromTo(tempStr, "Ports", newSharedRootDir + "\\Ports") &&
-                    DoCopyFromTo(tempStr, "Inputs", newSharedRootDir + "\\Inputs")) {
+                    if (DoCopyFromTo(sourcePath, "ZRSReport", newSharedRootDir + "\\ZRSReport") &&
+                    DoCopyFromTo(sourcePath, "Ports", newSharedRootDir + "\\Ports") &&
+                    DoCopyFromTo(sourcePath, "Inputs", newSharedRootDir + "\\Inputs")) {
 
-                        DoCopyFromTo(tempStr, "PAReport", newSharedRootDir + "\\PAReport");
+                        DoCopyFromTo(sourcePath, "PAReport", newSharedRootDir + "\\PAReport");
                     }
                 }
             }
