@@ -514,7 +514,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
         private void PrapareAnualData(ref DataRow[] reqGaapDate, ref DataRow[] reqGaapValue, ref DataRow[] reqProFormaDate, ref DataRow[] reqProFormaValue)
         {
             int i = 0;
-            int l = 0;
+            int startIndex = 0;
             int count = 0;
             int fiscalEndMonth = 12;
 
@@ -532,13 +532,13 @@ namespace DorteRo.KeyStats.EarningsPerShare
 
 
             // looking for all Q4
-            l = 0;
+            startIndex = 0;
             // The first pass keeps the indexes of the dates that GetFiscalQuoterAndDate labels as
             // fiscal Q4. Invalid dates are skipped.
             count = reqGaapDate.Length - 1;
             string[] quoterDate = new string[2];
 
-            for (i = l; i <= count; i++)
+            for (i = startIndex; i <= count; i++)
             {
                 string gaapDate = (string)reqGaapDate[i]["value"];
                 if (CommonFunctions.ValidateDate(gaapDate))
@@ -556,7 +556,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
             // refilling Q4 data
 
 
-            l = 0;
+            startIndex = 0;
             count = Q4Index.Count - 1;
 
             resultGaapDate.Clear();
@@ -567,7 +567,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
 
             if (reqGaapDate.Length > 0)
             {
-                for (i = l; i <= count; i++)
+                for (i = startIndex; i <= count; i++)
                 {
                     // Q4 indexes come from the GAAP date array but are reused on the value and
                     // pro-forma arrays. The bounds checks stop shorter arrays from throwing, and
@@ -608,7 +608,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
 
             int year = LastComplitedFiscalYearDate.Year;
 
-            DateTime d = Convert.ToDateTime(date);
+            DateTime selectedDate = Convert.ToDateTime(date);
 
 
             // Month numbers wrap into 1..12, with 12 standing in for a zero remainder. Example:
@@ -639,57 +639,57 @@ namespace DorteRo.KeyStats.EarningsPerShare
 
             // Quarter labels come only from the calendar month. A month outside the four fiscal
             // quarter months leaves nQuater null, so the label becomes just the year.
-            if (d.Month == firstQFiscalMonth)
+            if (selectedDate.Month == firstQFiscalMonth)
             {
                 nQuater = " Q1";
             }
 
-            if (d.Month == secondQFiscalMonth)
+            if (selectedDate.Month == secondQFiscalMonth)
             {
                 nQuater = " Q2";
             }
 
-            if (d.Month == thirthQFiscalMonth)
+            if (selectedDate.Month == thirthQFiscalMonth)
             {
                 nQuater = " Q3";
             }
 
-            if (d.Month == fourthQFiscalMonth)
+            if (selectedDate.Month == fourthQFiscalMonth)
             {
                 nQuater = " Q4";
             }
 
-            bool flag = false;
+            bool wasFound = false;
 
             quoterDate[1] = date;
 
-            while (!flag)
+            while (!wasFound)
             {
                 // A match needs an exact DateTime equal to a month-end limit, including the time
                 // part. A mid-month date never matches, and the loop then runs down to the 1950
                 // stop with quoterDate[0] left as the caller set it.
-                if (DateTime.Compare(fiscalEnd, d) == 0)
+                if (DateTime.Compare(fiscalEnd, selectedDate) == 0)
                 {
                     // The label year is the fiscal end year even when the date is in an earlier
                     // calendar year. With a September year end, a 31 Dec 2019 date gets " Q1"
                     // under fiscal year 2020.
                     quoterDate[0] = fiscalEnd.ToString("yyyy") + nQuater;
-                    flag = true;
+                    wasFound = true;
                 }
-                else if (DateTime.Compare(firstQLimit, d) == 0)
+                else if (DateTime.Compare(firstQLimit, selectedDate) == 0)
                 {
                     quoterDate[0] = fiscalEnd.ToString("yyyy") + nQuater;
-                    flag = true;
+                    wasFound = true;
                 }
-                else if (DateTime.Compare(secondQLimit, d) == 0)
+                else if (DateTime.Compare(secondQLimit, selectedDate) == 0)
                 {
                     quoterDate[0] = fiscalEnd.ToString("yyyy") + nQuater;
-                    flag = true;
+                    wasFound = true;
                 }
-                else if (DateTime.Compare(thirthQLimit, d) == 0)
+                else if (DateTime.Compare(thirthQLimit, selectedDate) == 0)
                 {
                     quoterDate[0] = fiscalEnd.ToString("yyyy") + nQuater;
-                    flag = true;
+                    wasFound = true;
                 }
                 else
                 {
@@ -779,9 +779,9 @@ namespace DorteRo.KeyStats.EarningsPerShare
 
                     // The full composite names are used in the header when they exist. The legend
                     // titles still use the short names.
-                    string _tickerName = tickerFullCompName.Length == 0 ? tickerName : tickerFullCompName;
-                    string _compareName = targetFullCompName.Length == 0 ? compareName : targetFullCompName;
-                    topChart.Header.Lines[1] = _tickerName + "   vs.  " + _compareName;
+                    string headerTickerName = tickerFullCompName.Length == 0 ? tickerName : tickerFullCompName;
+                    string headerCompareName = targetFullCompName.Length == 0 ? compareName : targetFullCompName;
+                    topChart.Header.Lines[1] = headerTickerName + "   vs.  " + headerCompareName;
                     line3.Title = compareName;  
                     line4.Title = compareName + " ( Projected )";  
                     break;
