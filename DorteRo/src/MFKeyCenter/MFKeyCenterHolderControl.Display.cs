@@ -90,7 +90,7 @@ namespace DorteRo.MFKeyCenter
             DateTime date9 = new DateTime(DateTime.Now.Year - 9, 12, 31);
             DateTime date10 = new DateTime(DateTime.Now.Year - 10, 12, 31);
 
-            string str = string.Format(xmlDoc.OuterXml,
+            string xmlResult = string.Format(xmlDoc.OuterXml,
                                         date1.ToString("MM/dd/yy"),
                                         date2.ToString("MM/dd/yy"),
                                         date3.ToString("MM/dd/yy"),
@@ -102,7 +102,7 @@ namespace DorteRo.MFKeyCenter
                                         date9.ToString("MM/dd/yy"),
                                         date10.ToString("MM/dd/yy"));
             
-            requestManagerMain.AddRequestFromXML(str);
+            requestManagerMain.AddRequestFromXML(xmlResult);
 
             ExpandRequestByPortfolioID();     
               
@@ -207,8 +207,8 @@ namespace DorteRo.MFKeyCenter
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(stream);
 
-                string str = xmlDoc.OuterXml.Replace("{Ticker}", context.mainMFTicker);
-                requestManagerMain.AddRequestFromXML(str);
+                string xmlResult = xmlDoc.OuterXml.Replace("{Ticker}", context.mainMFTicker);
+                requestManagerMain.AddRequestFromXML(xmlResult);
 
                 rowsAll = mainForm.dataTableExpandedMF.Select(string.Format(" PortfolioID={0} ", (int)foundRows[0]["PortfolioID"]));
                 if (rowsAll != null)
@@ -217,8 +217,8 @@ namespace DorteRo.MFKeyCenter
                     {
                         if ((string)rowsAll[j]["ticker"] != context.mainMFTicker)
                         {
-                            str = xmlDoc.OuterXml.Replace("{Ticker}", (string)rowsAll[j]["ticker"]);
-                            requestManagerMain.AddRequestFromXML(str);
+                            xmlResult = xmlDoc.OuterXml.Replace("{Ticker}", (string)rowsAll[j]["ticker"]);
+                            requestManagerMain.AddRequestFromXML(xmlResult);
                         }
                     }
                 }                   
@@ -336,7 +336,6 @@ namespace DorteRo.MFKeyCenter
 
             if (holdings.Length > 0)
             {
-                string[] spltr = new string[] { "\r\n" };
                 string[] holdingLines = holdings.Replace("\r\n", "^").Split(new char[] { '^' });
 
                 SortedList uniqueRowInd = new SortedList();
@@ -560,12 +559,12 @@ namespace DorteRo.MFKeyCenter
                 DataRow[] rows = requestManagerMain.GetResponseByKey("MFKeyCenterBottom", null, null, null, null);
                 FillSpread(rows, MFFpSpreadBottom, false, false);
 
-                string s = mfMainChart.indexName.Substring(0, Math.Min(11, mfMainChart.indexName.Length)).Trim();
-                if (s.IndexOf('(') != -1)
+                string shortIndexName = mfMainChart.indexName.Substring(0, Math.Min(11, mfMainChart.indexName.Length)).Trim();
+                if (shortIndexName.IndexOf('(') != -1)
                 {
-                    s = s.Substring(0, s.IndexOf('('));
+                    shortIndexName = shortIndexName.Substring(0, shortIndexName.IndexOf('('));
                 }
-                MFFpSpreadBottom.Sheets[0].Cells[6, 0].Value = string.Format("  Fund Ret. – {0}(%)", s);
+                MFFpSpreadBottom.Sheets[0].Cells[6, 0].Value = string.Format("  Fund Ret. – {0}(%)", shortIndexName);
 
                 MFFpSpreadBottom.Sheets[0].OperationMode = OperationMode.ReadOnly;
                 MFFpSpreadBottom.ResumeLayout(true);
@@ -576,26 +575,26 @@ namespace DorteRo.MFKeyCenter
         private void CorrectResponse(double[] indexReturn, KeyStatsCommonRequest requestManager)
         {
             DataRow[] rows = null;
-            DataRow[] rowsp = null;
+            DataRow[] relIndexRows = null;
             for (int i = 0; i < 10; i++)
             {
                 rows = requestManagerMain.GetResponseByKey("MFKeyCenterBottom", "TotalReturnPriorCalendarYear" + i.ToString(), null, null, null);
-                rowsp = requestManagerMain.GetResponseByKey("MFKeyCenterBottom", "TotalRetRelIndexAnnl" + i.ToString(), null, null, null);
-                if (rows.Length != 0 && rowsp.Length != 0)
+                relIndexRows = requestManagerMain.GetResponseByKey("MFKeyCenterBottom", "TotalRetRelIndexAnnl" + i.ToString(), null, null, null);
+                if (rows.Length != 0 && relIndexRows.Length != 0)
                 {
-                    rowsp[0]["value"] = "N/A";
+                    relIndexRows[0]["value"] = "N/A";
                     string fundReturn = (string)rows[0]["value"];
                     if (!double.IsNaN(indexReturn[0]) && CommonFunctions.ValidateValue(fundReturn))
                     {
                         double val = double.Parse(fundReturn) - indexReturn[i];
-                        rowsp[0]["value"] = val.ToString();
+                        relIndexRows[0]["value"] = val.ToString();
                     }
-                    rowsp[0].Table.AcceptChanges();
+                    relIndexRows[0].Table.AcceptChanges();
                 }
             }
         }
 
-        private void FillSpread(DataRow[] response, FpSpread spread, bool checkStyle, bool in_shiftAllOneRight)
+        private void FillSpread(DataRow[] response, FpSpread spread, bool checkStyle, bool shiftAllOneRight)
         {
             string value = null;
             string format = null;
@@ -661,7 +660,7 @@ namespace DorteRo.MFKeyCenter
                     col = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(tkrCell[0]);
                     if (rvrs == "1")
                     {
-                        if (in_shiftAllOneRight)
+                        if (shiftAllOneRight)
                         {
                             col++;
                             if (col > spread.Sheets[0].ColumnCount - 1)
@@ -672,7 +671,7 @@ namespace DorteRo.MFKeyCenter
                     }
 
                     string prepToInput = null;
-                    bool containsMore = (format.IndexOf('%') != -1);
+                    bool inPercent = (format.IndexOf('%') != -1);
                     if (value.IndexOf("N/A") == -1)
                     {
                         if (transf != string.Empty)
@@ -683,7 +682,7 @@ namespace DorteRo.MFKeyCenter
                         {
                             if (CommonFunctions.ValidateValue(value))
                             {
-                                if (!containsMore)
+                                if (!inPercent)
                                 {
                                     prepToInput = Convert.ToDouble(value).ToString(format);
                                 }
