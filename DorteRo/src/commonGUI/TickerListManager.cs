@@ -410,13 +410,13 @@ namespace DorteRo.commonGUI
 		{
 			using (StreamReader reader = new StreamReader(path))
 			{
-				string str = null;
+				string line = null;
 
-				while ((str = reader.ReadLine()) != null)
+				while ((line = reader.ReadLine()) != null)
 				{
-					str = str.ToUpper();
+					line = line.ToUpper();
 
-					string[] strSubs = str.Split(new char[] { '\t' });
+					string[] strSubs = line.Split(new char[] { '\t' });
 
 					if (strSubs.Length == 0 ||
 						strSubs[0].Trim().Length == 0)
@@ -1098,10 +1098,10 @@ namespace DorteRo.commonGUI
 			itIsComposites = false;
 			DataRow[] rows = null;
 
-			int i = typesComboBox.SelectedIndex;
+			int selectedIndex = typesComboBox.SelectedIndex;
 
 			// Index 1 narrows the full universe to rows whose SP500 is not '0'.
-			if (i == 1)
+			if (selectedIndex == 1)
 			{
 				// SP500 <> '0' - exclude '0' value
 				query = " SP500 <> '0' ";
@@ -1532,7 +1532,7 @@ namespace DorteRo.commonGUI
 			EmbeddableEditorBase editor = null;
 			ValueList valuelist;
 
-			valuelist = valuelist = GetEditorsValueList();
+			valuelist = GetEditorsValueList();
 
 			index = valuelist.FindStringExact(fieldType);
 
