@@ -90,8 +90,8 @@ namespace DorteRo.commonGUI
         private string ClearComment()
         {
             // replace every vertical line with VERTIKALLINE
-            string cl = textBoxComments.Text.Replace("|", "VERTIKALLINE");
-            return CommonFunctions.URLEncode(cl);
+            string escapedComment = textBoxComments.Text.Replace("|", "VERTIKALLINE");
+            return CommonFunctions.URLEncode(escapedComment);
         }
 
         private bool ValidateTicker(string ticker)
@@ -119,7 +119,7 @@ namespace DorteRo.commonGUI
             if (CommonFunctions.countOfExcNT3 > 1)
                 return;
 
-            WebRequest result = null;
+            WebRequest webRequest = null;
             WebResponse resp = null;
             try
             {
@@ -134,16 +134,16 @@ namespace DorteRo.commonGUI
                 }
                 // ticker date:Name:|Comment:|
 
-                string text = string.Format("{0}:|{1}|{2}", dateString, textBoxAuthor.Text.Trim(), textBoxComments.Text);
+                string commentText = string.Format("{0}:|{1}|{2}", dateString, textBoxAuthor.Text.Trim(), textBoxComments.Text);
 
-                string request = String.Format(SettingsURLs.Default.PutComment, DorteRo.Properties.Settings.Default.UserName, DorteRo.Properties.Settings.Default.Password, ticker, "Y", text);
-                string logRequest = String.Format(SettingsURLs.Default.PutComment, DorteRo.Properties.Settings.Default.UserName, "****", ticker, "Y", text);
+                string request = String.Format(SettingsURLs.Default.PutComment, DorteRo.Properties.Settings.Default.UserName, DorteRo.Properties.Settings.Default.Password, ticker, "Y", commentText);
+                string logRequest = String.Format(SettingsURLs.Default.PutComment, DorteRo.Properties.Settings.Default.UserName, "****", ticker, "Y", commentText);
                 CommonFunctions.WebLogReport(logRequest, null, "Save Shared Comments");
-                result = WebRequest.Create(request);
-                result.UseDefaultCredentials = true;
-                result.Proxy.Credentials = CredentialCache.DefaultCredentials;
-                result.Timeout = 10000;
-                resp = result.GetResponse();
+                webRequest = WebRequest.Create(request);
+                webRequest.UseDefaultCredentials = true;
+                webRequest.Proxy.Credentials = CredentialCache.DefaultCredentials;
+                webRequest.Timeout = 10000;
+                resp = webRequest.GetResponse();
                 CommonFunctions.WebLogReport(null, resp, "Save Shared Comments");
                 resp.Close();
                 hasBeenModified = false;
@@ -166,7 +166,7 @@ namespace DorteRo.commonGUI
             if (CommonFunctions.countOfExcNT3 > 1)
                 return;
 
-            System.Net.WebRequest result = null;
+            System.Net.WebRequest webRequest = null;
             WebResponse resp = null;
             try
             {
@@ -176,17 +176,17 @@ namespace DorteRo.commonGUI
 
                 // ticker date:Name:|Comment:|
 
-                string text = string.Format("{0}:|{1}|{2}", dateString, DorteRo.Properties.Settings.Default.UserName, DorteRo.Constants.ConstantsHolder.erasedBy);
+                string commentText = string.Format("{0}:|{1}|{2}", dateString, DorteRo.Properties.Settings.Default.UserName, DorteRo.Constants.ConstantsHolder.erasedBy);
 
-                string request = String.Format(SettingsURLs.Default.PutComment, DorteRo.Properties.Settings.Default.UserName, DorteRo.Properties.Settings.Default.Password, ticker, "Y", text);
+                string request = String.Format(SettingsURLs.Default.PutComment, DorteRo.Properties.Settings.Default.UserName, DorteRo.Properties.Settings.Default.Password, ticker, "Y", commentText);
                 string logText = string.Format("{0}:|{1}|{2}", dateString, DorteRo.Properties.Settings.Default.UserName, DorteRo.Constants.ConstantsHolder.erasedBy);
                 string logRequest = String.Format(SettingsURLs.Default.PutComment, DorteRo.Properties.Settings.Default.UserName, "****", ticker, "Y", logText);
                 CommonFunctions.WebLogReport(logRequest, null, "Save Deleted Shared Comments");
-                result = WebRequest.Create(request);
-                result.UseDefaultCredentials = true;
-                result.Proxy.Credentials = CredentialCache.DefaultCredentials;
-                result.Timeout = 10000;
-                resp = result.GetResponse();
+                webRequest = WebRequest.Create(request);
+                webRequest.UseDefaultCredentials = true;
+                webRequest.Proxy.Credentials = CredentialCache.DefaultCredentials;
+                webRequest.Timeout = 10000;
+                resp = webRequest.GetResponse();
                 CommonFunctions.WebLogReport(null, resp, "Save Deleted Shared Comments");
                 resp.Close();
 
@@ -294,9 +294,9 @@ namespace DorteRo.commonGUI
                 if (comment != null && comment.ToUpper() != "N/A")
                 {
                     // fill in check and date if necessary
-                    string[] mess = comment.Split('|');
+                    string[] commentParts = comment.Split('|');
                     {
-                        int countItems = mess.Length;
+                        int countItems = commentParts.Length;
                         if (countItems < 3)
                         {
                             checkBoxAppendDate.Checked = false;
@@ -304,13 +304,13 @@ namespace DorteRo.commonGUI
                         }
                         else
                         {
-                            checkBoxAppendDate.Checked = mess[0].Length > 3;
+                            checkBoxAppendDate.Checked = commentParts[0].Length > 3;
                             if (checkBoxAppendDate.Checked)
                             {
-                                textBoxDate.Text = mess[0];
+                                textBoxDate.Text = commentParts[0];
                             }
-                            textBoxAuthor.Text = mess[1];
-                            textBoxComments.Text = mess[2].Replace("VERTIKALLINE", "|");
+                            textBoxAuthor.Text = commentParts[1];
+                            textBoxComments.Text = commentParts[2].Replace("VERTIKALLINE", "|");
                         }
                     }
                     // disallow edit of comments and author
@@ -339,18 +339,18 @@ namespace DorteRo.commonGUI
             if (CommonFunctions.countOfExcNT3 > 1)
                 return string.Empty;
 
-            WebRequest result = null;
+            WebRequest webRequest = null;
             WebResponse resp = null;
             string returnStr = null;
             try
             {
                 string request = String.Format(SettingsURLs.Default.GetComments, DorteRo.Properties.Settings.Default.UserName, ticker);
                 CommonFunctions.WebLogReport(request, null, "Read Shared Comments");
-                result = WebRequest.Create(request);
-                result.UseDefaultCredentials = true;
-                result.Proxy.Credentials = CredentialCache.DefaultCredentials;
-                result.Timeout = 30000;
-                resp = result.GetResponse();
+                webRequest = WebRequest.Create(request);
+                webRequest.UseDefaultCredentials = true;
+                webRequest.Proxy.Credentials = CredentialCache.DefaultCredentials;
+                webRequest.Timeout = 30000;
+                resp = webRequest.GetResponse();
                 CommonFunctions.WebLogReport(null, resp, "Read Shared Comments");
                 const int bufSize = 8192;
                 StringBuilder sb = new StringBuilder();
