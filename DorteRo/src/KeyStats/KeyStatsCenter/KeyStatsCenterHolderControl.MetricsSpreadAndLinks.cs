@@ -374,8 +374,8 @@ namespace DorteRo.KeyStats.KeyStatsCenter
 						{
 							break;
 						}
-						string str1 = svalue.Substring(0, svalue.IndexOf('.'));
-						date = Convert.ToDateTime(str1.Substring(4, 2) + "/01/" + str1.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
+						string yearMonth = svalue.Substring(0, svalue.IndexOf('.'));
+						date = Convert.ToDateTime(yearMonth.Substring(4, 2) + "/01/" + yearMonth.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
 						resultvalue = date.ToString("MMM-yyyy");
 						break;
 					case "MY":
