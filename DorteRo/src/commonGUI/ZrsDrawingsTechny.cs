@@ -1648,7 +1648,7 @@ namespace DorteRo.commonGUI
             double Sx = 0;
             double Sy = 0;
             double Sxx = 0;
-            int ccc = 0;
+            int sampleIndex = 0;
             double Sxy = 0d;
             double y_i;
             double x_i;
@@ -1657,12 +1657,12 @@ namespace DorteRo.commonGUI
 
             if (samples >= 4)
             {
-                for (ccc = 0; ccc < logLine.XValues.Count; ccc++)
+                for (sampleIndex = 0; sampleIndex < logLine.XValues.Count; sampleIndex++)
                 {
-                    y_i = logLine.YValues[ccc];
+                    y_i = logLine.YValues[sampleIndex];
                     Sy = Sy + y_i;
                     // x is the sample index, so B is log growth per sample, not per unit of time.
-                    x_i = ccc;
+                    x_i = sampleIndex;
                     Sx = Sx + x_i;
                     Sxx = Sxx + x_i * x_i;
                     Sxy = Sxy + y_i * x_i;
