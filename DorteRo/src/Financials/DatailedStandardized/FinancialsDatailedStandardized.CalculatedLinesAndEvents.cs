@@ -27,35 +27,35 @@ namespace DorteRo.Financials.DatailedStandardized
             // NaN is the sentinel for "no part seen yet". Starting at 0 would make a line with no
             // data show ".00" instead of "N/A".
             double value = double.NaN;
-            double temp1 = 0;
-            double temp2 = 0;
-            double temp3 = 0;
-            double temp4 = 0;
-            double temp5 = 0;
+            double part1 = 0;
+            double part2 = 0;
+            double part3 = 0;
+            double part4 = 0;
+            double part5 = 0;
 
             try
             {
-                if (double.TryParse(PPD, out temp1))
+                if (double.TryParse(PPD, out part1))
                 {
-                    value = temp1;
+                    value = part1;
                 }
-                if (double.TryParse(DCGC, out temp2))
+                if (double.TryParse(DCGC, out part2))
                 {
                     // The first parsed part seeds the total; later parts add to it. For example,
                     // "5", "", "2.5" gives 7.5.
-                    value = !double.IsNaN(value) ? value + temp2 : temp2;
+                    value = !double.IsNaN(value) ? value + part2 : part2;
                 }
-                if (double.TryParse(DTAC, out temp3))
+                if (double.TryParse(DTAC, out part3))
                 {
-                    value = !double.IsNaN(value) ? value + temp3 : temp3;
+                    value = !double.IsNaN(value) ? value + part3 : part3;
                 }
-                if (double.TryParse(CTADX, out temp4))
+                if (double.TryParse(CTADX, out part4))
                 {
-                    value = !double.IsNaN(value) ? value + temp4 : temp4;
+                    value = !double.IsNaN(value) ? value + part4 : part4;
                 }
-                if (double.TryParse(OCABS, out temp5))
+                if (double.TryParse(OCABS, out part5))
                 {
-                    value = !double.IsNaN(value) ? value + temp5 : temp5;
+                    value = !double.IsNaN(value) ? value + part5 : part5;
                 }
 
                 // With "##.00" the integer digits are optional, so 1234.567 becomes "1234.57" and
@@ -80,63 +80,63 @@ namespace DorteRo.Financials.DatailedStandardized
             string result = "N/A";
 
             double value = double.NaN;
-            double temp1 = 0;
-            double temp2 = 0;
-            double temp3 = 0;
-            double temp4 = 0;
-            double temp5 = 0;
-            double temp6 = 0;
-            double temp7 = 0;
-            double temp8 = 0;
-            double temp9 = 0;
-            double temp10 = 0;
-            double temp11 = 0;
+            double part1 = 0;
+            double part2 = 0;
+            double part3 = 0;
+            double part4 = 0;
+            double part5 = 0;
+            double part6 = 0;
+            double part7 = 0;
+            double part8 = 0;
+            double part9 = 0;
+            double part10 = 0;
+            double part11 = 0;
 
             try
             {
-                if (double.TryParse(NPPER, out temp1))
+                if (double.TryParse(NPPER, out part1))
                 {
-                    value = !double.IsNaN(value) ? value + temp1 : temp1;
+                    value = !double.IsNaN(value) ? value + part1 : part1;
                 }
-                if (double.TryParse(SWA, out temp2))
+                if (double.TryParse(SWA, out part2))
                 {
-                    value = !double.IsNaN(value) ? value + temp2 : temp2;
+                    value = !double.IsNaN(value) ? value + part2 : part2;
                 }
-                if (double.TryParse(MSLTB, out temp3))
+                if (double.TryParse(MSLTB, out part3))
                 {
-                    value = !double.IsNaN(value) ? value + temp3 : temp3;
+                    value = !double.IsNaN(value) ? value + part3 : part3;
                 }
-                if (double.TryParse(ZADVA, out temp4))
+                if (double.TryParse(ZADVA, out part4))
                 {
-                    value = !double.IsNaN(value) ? value + temp4 : temp4;
+                    value = !double.IsNaN(value) ? value + part4 : part4;
                 }
-                if (double.TryParse(ARLT, out temp5))
+                if (double.TryParse(ARLT, out part5))
                 {
-                    value = !double.IsNaN(value) ? value + temp5 : temp5;
+                    value = !double.IsNaN(value) ? value + part5 : part5;
                 }
-                if (double.TryParse(LINV, out temp6))
+                if (double.TryParse(LINV, out part6))
                 {
-                    value = !double.IsNaN(value) ? value + temp6 : temp6;
+                    value = !double.IsNaN(value) ? value + part6 : part6;
                 }
-                if (double.TryParse(DCG, out temp7))
+                if (double.TryParse(DCG, out part7))
                 {
-                    value = !double.IsNaN(value) ? value + temp7 : temp7;
+                    value = !double.IsNaN(value) ? value + part7 : part7;
                 }
-                if (double.TryParse(DTALT, out temp8))
+                if (double.TryParse(DTALT, out part8))
                 {
-                    value = !double.IsNaN(value) ? value + temp8 : temp8;
+                    value = !double.IsNaN(value) ? value + part8 : part8;
                 }
-                if (double.TryParse(LTADX, out temp9))
+                if (double.TryParse(LTADX, out part9))
                 {
-                    value = !double.IsNaN(value) ? value + temp9 : temp9;
+                    value = !double.IsNaN(value) ? value + part9 : part9;
                 }
-                if (double.TryParse(PPRA, out temp10))
+                if (double.TryParse(PPRA, out part10))
                 {
-                    value = !double.IsNaN(value) ? value + temp10 : temp10;
+                    value = !double.IsNaN(value) ? value + part10 : part10;
                 }
-                if (double.TryParse(OLTAB, out temp11))
+                if (double.TryParse(OLTAB, out part11))
                 {
-                    value = !double.IsNaN(value) ? value + temp11 : temp11;
+                    value = !double.IsNaN(value) ? value + part11 : part11;
                 }
 
                 // For example, only NPPER = "3" and OLTAB = "1.25" parsing gives "4.25". If none
@@ -160,18 +160,18 @@ namespace DorteRo.Financials.DatailedStandardized
             string result = "N/A";
 
             double value = double.NaN;
-            double temp1 = 0;
-            double temp2 = 0;
+            double part1 = 0;
+            double part2 = 0;
 
             try
             {
-                if (double.TryParse(LPCBS, out temp1))
+                if (double.TryParse(LPCBS, out part1))
                 {
-                    value = !double.IsNaN(value) ? value + temp1 : temp1;
+                    value = !double.IsNaN(value) ? value + part1 : part1;
                 }
-                if (double.TryParse(ZCCAP, out temp2))
+                if (double.TryParse(ZCCAP, out part2))
                 {
-                    value = !double.IsNaN(value) ? value + temp2 : temp2;
+                    value = !double.IsNaN(value) ? value + part2 : part2;
                 }
                 result = !double.IsNaN(value) ? value.ToString("##.00") : "N/A";
 
@@ -194,48 +194,48 @@ namespace DorteRo.Financials.DatailedStandardized
             string result = "N/A";
 
             double value = double.NaN;
-            double temp1 = 0;
-            double temp2 = 0;
-            double temp3 = 0;
-            double temp4 = 0;
-            double temp5 = 0;
-            double temp6 = 0;
-            double temp7 = 0;
-            double temp8 = 0;
+            double part1 = 0;
+            double part2 = 0;
+            double part3 = 0;
+            double part4 = 0;
+            double part5 = 0;
+            double part6 = 0;
+            double part7 = 0;
+            double part8 = 0;
 
             try
             {
-                if (double.TryParse(MINC, out temp1))
+                if (double.TryParse(MINC, out part1))
                 {
-                    value = !double.IsNaN(value) ? value + temp1 : temp1;
+                    value = !double.IsNaN(value) ? value + part1 : part1;
                 }
-                if (double.TryParse(URNC, out temp2))
+                if (double.TryParse(URNC, out part2))
                 {
-                    value = !double.IsNaN(value) ? value + temp2 : temp2;
+                    value = !double.IsNaN(value) ? value + part2 : part2;
                 }
-                if (double.TryParse(PPRL, out temp3))
+                if (double.TryParse(PPRL, out part3))
                 {
-                    value = !double.IsNaN(value) ? value + temp3 : temp3;
+                    value = !double.IsNaN(value) ? value + part3 : part3;
                 }
-                if (double.TryParse(DTLNC, out temp4))
+                if (double.TryParse(DTLNC, out part4))
                 {
-                    value = !double.IsNaN(value) ? value + temp4 : temp4;
+                    value = !double.IsNaN(value) ? value + part4 : part4;
                 }
-                if (double.TryParse(MRPST, out temp5))
+                if (double.TryParse(MRPST, out part5))
                 {
-                    value = !double.IsNaN(value) ? value + temp5 : temp5;
+                    value = !double.IsNaN(value) ? value + part5 : part5;
                 }
-                if (double.TryParse(PSS, out temp6))
+                if (double.TryParse(PSS, out part6))
                 {
-                    value = !double.IsNaN(value) ? value + temp6 : temp6;
+                    value = !double.IsNaN(value) ? value + part6 : part6;
                 }
-                if (double.TryParse(LTDOP, out temp7))
+                if (double.TryParse(LTDOP, out part7))
                 {
-                    value = !double.IsNaN(value) ? value + temp7 : temp7;
+                    value = !double.IsNaN(value) ? value + part7 : part7;
                 }
-                if (double.TryParse(ONCLB, out temp8))
+                if (double.TryParse(ONCLB, out part8))
                 {
-                    value = !double.IsNaN(value) ? value + temp8 : temp8;
+                    value = !double.IsNaN(value) ? value + part8 : part8;
                 }
 
                 result = !double.IsNaN(value) ? value.ToString("##.00") : "N/A";
@@ -259,86 +259,86 @@ namespace DorteRo.Financials.DatailedStandardized
 
             double value = double.NaN;
             string result = "N/A";
-            double temp1 = 0;
-            double temp2 = 0;
-            double temp3 = 0;
-            double temp4 = 0;
-            double temp5 = 0;
-            double temp6 = 0;
-            double temp7 = 0;
-            double temp8 = 0;
-            double temp9 = 0;
-            double temp10 = 0;
-            double temp11 = 0;
-            double temp12 = 0;
-            double temp13 = 0;
-            double temp14 = 0;
-            double temp15 = 0;
+            double part1 = 0;
+            double part2 = 0;
+            double part3 = 0;
+            double part4 = 0;
+            double part5 = 0;
+            double part6 = 0;
+            double part7 = 0;
+            double part8 = 0;
+            double part9 = 0;
+            double part10 = 0;
+            double part11 = 0;
+            double part12 = 0;
+            double part13 = 0;
+            double part14 = 0;
+            double part15 = 0;
 
             try
             {
                 // For example, ICAPX = "10", ME = "4" and GLSAI = "1" with the rest missing gives
                 // -10 + 4 + 1 = "-5.00". Changing a sign here changes what the line reports.
-                if (double.TryParse(ICAPX, out temp1))
+                if (double.TryParse(ICAPX, out part1))
                 {
-                    value = !double.IsNaN(value) ? value - temp1 : -temp1;
+                    value = !double.IsNaN(value) ? value - part1 : -part1;
                 }
-                if (double.TryParse(NRIE, out temp2))
+                if (double.TryParse(NRIE, out part2))
                 {
-                    value = !double.IsNaN(value) ? value - temp2 : -temp2;
+                    value = !double.IsNaN(value) ? value - part2 : -part2;
                 }
-                if (double.TryParse(AW, out temp3))
+                if (double.TryParse(AW, out part3))
                 {
-                    value = !double.IsNaN(value) ? value - temp3 : -temp3;
+                    value = !double.IsNaN(value) ? value - part3 : -part3;
                 }
-                if (double.TryParse(RC, out temp4))
+                if (double.TryParse(RC, out part4))
                 {
-                    value = !double.IsNaN(value) ? value - temp4 : -temp4;
+                    value = !double.IsNaN(value) ? value - part4 : -part4;
                 }
                 // From ME onward, except GWIMP and LITIG, parts are added.
-                if (double.TryParse(ME, out temp5))
+                if (double.TryParse(ME, out part5))
                 {
-                    value = !double.IsNaN(value) ? value + temp5 : temp5;
+                    value = !double.IsNaN(value) ? value + part5 : part5;
                 }
-                if (double.TryParse(RENTI, out temp6))
+                if (double.TryParse(RENTI, out part6))
                 {
-                    value = !double.IsNaN(value) ? value + temp6 : temp6;
+                    value = !double.IsNaN(value) ? value + part6 : part6;
                 }
-                if (double.TryParse(GWIMP, out temp7))
+                if (double.TryParse(GWIMP, out part7))
                 {
-                    value = !double.IsNaN(value) ? value - temp7 : -temp7;
+                    value = !double.IsNaN(value) ? value - part7 : -part7;
                 }
-                if (double.TryParse(LITIG, out temp8))
+                if (double.TryParse(LITIG, out part8))
                 {
-                    value = !double.IsNaN(value) ? value - temp8 : -temp8;
+                    value = !double.IsNaN(value) ? value - part8 : -part8;
                 }
-                if (double.TryParse(GLSAI, out temp9))
+                if (double.TryParse(GLSAI, out part9))
                 {
-                    value = !double.IsNaN(value) ? value + temp9 : temp9;
+                    value = !double.IsNaN(value) ? value + part9 : part9;
                 }
-                if (double.TryParse(GLSII, out temp10))
+                if (double.TryParse(GLSII, out part10))
                 {
-                    value = !double.IsNaN(value) ? value + temp10 : temp10;
+                    value = !double.IsNaN(value) ? value + part10 : part10;
                 }
-                if (double.TryParse(PSDS, out temp11))
+                if (double.TryParse(PSDS, out part11))
                 {
-                    value = !double.IsNaN(value) ? value + temp11 : temp11;
+                    value = !double.IsNaN(value) ? value + part11 : part11;
                 }
-                if (double.TryParse(EQIIS, out temp12))
+                if (double.TryParse(EQIIS, out part12))
                 {
-                    value = !double.IsNaN(value) ? value + temp12 : temp12;
+                    value = !double.IsNaN(value) ? value + part12 : part12;
                 }
-                if (double.TryParse(PTMIN, out temp13))
+                if (double.TryParse(PTMIN, out part13))
                 {
-                    value = !double.IsNaN(value) ? value + temp13 : temp13;
+                    value = !double.IsNaN(value) ? value + part13 : part13;
                 }
-                if (double.TryParse(IIXTC, out temp14))
+                if (double.TryParse(IIXTC, out part14))
                 {
-                    value = !double.IsNaN(value) ? value + temp14 : temp14;
+                    value = !double.IsNaN(value) ? value + part14 : part14;
                 }
-                if (double.TryParse(NOIEI, out temp15))
+                if (double.TryParse(NOIEI, out part15))
                 {
-                    value = !double.IsNaN(value) ? value + temp15 : temp15;
+                    value = !double.IsNaN(value) ? value + part15 : part15;
                 }
 
                 result = !double.IsNaN(value) ? value.ToString("##.00") : "N/A";
@@ -359,18 +359,18 @@ namespace DorteRo.Financials.DatailedStandardized
         {
             double value = double.NaN;
             string result = "N/A";
-            double temp1 = 0;
-            double temp2 = 0;
+            double part1 = 0;
+            double part2 = 0;
 
             try
             {
-                if (double.TryParse(RD, out temp1))
+                if (double.TryParse(RD, out part1))
                 {
-                    value = !double.IsNaN(value) ? value + temp1 : temp1;
+                    value = !double.IsNaN(value) ? value + part1 : part1;
                 }
-                if (double.TryParse(IPRDX, out temp2))
+                if (double.TryParse(IPRDX, out part2))
                 {
-                    value = !double.IsNaN(value) ? value + temp2 : temp2;
+                    value = !double.IsNaN(value) ? value + part2 : part2;
                 }
 
                 result = !double.IsNaN(value) ? value.ToString("##.00") : "N/A";
@@ -393,40 +393,40 @@ namespace DorteRo.Financials.DatailedStandardized
             string result = "N/A";
 
             double value = double.NaN;
-            double temp1 = 0;
-            double temp2 = 0;
-            double temp3 = 0;
-            double temp4 = 0;
-            double temp5 = 0;
-            double temp6 = 0;
+            double part1 = 0;
+            double part2 = 0;
+            double part3 = 0;
+            double part4 = 0;
+            double part5 = 0;
+            double part6 = 0;
 
             try
             {
-                if (double.TryParse(IEXO, out temp1))
+                if (double.TryParse(IEXO, out part1))
                 {
-                    value = !double.IsNaN(value) ? value + temp1 : temp1;
+                    value = !double.IsNaN(value) ? value + part1 : part1;
                 }
-                if (double.TryParse(IINCO, out temp2))
+                if (double.TryParse(IINCO, out part2))
                 {
-                    value = !double.IsNaN(value) ? value + temp2 : temp2;
+                    value = !double.IsNaN(value) ? value + part2 : part2;
                 }
-                if (double.TryParse(RENTX, out temp3))
+                if (double.TryParse(RENTX, out part3))
                 {
-                    value = !double.IsNaN(value) ? value + temp3 : temp3;
+                    value = !double.IsNaN(value) ? value + part3 : part3;
                 }
-                if (double.TryParse(PENSX, out temp4))
+                if (double.TryParse(PENSX, out part4))
                 {
-                    value = !double.IsNaN(value) ? value + temp4 : temp4;
+                    value = !double.IsNaN(value) ? value + part4 : part4;
                 }
-                if (double.TryParse(RMA, out temp5))
+                if (double.TryParse(RMA, out part5))
                 {
-                    value = !double.IsNaN(value) ? value + temp5 : temp5;
+                    value = !double.IsNaN(value) ? value + part5 : part5;
                 }
                 // OTIEI is the only subtracted part in this total. If it is the only part present,
                 // it seeds the value as a negative.
-                if (double.TryParse(OTIEI, out temp6))
+                if (double.TryParse(OTIEI, out part6))
                 {
-                    value = !double.IsNaN(value) ? value - temp6 : -temp6;
+                    value = !double.IsNaN(value) ? value - part6 : -part6;
                 }
 
                 result = !double.IsNaN(value) ? value.ToString("##.00") : "N/A";
@@ -450,48 +450,48 @@ namespace DorteRo.Financials.DatailedStandardized
             string result = "N/A";
 
             double value = double.NaN;
-            double temp1 = 0;
-            double temp2 = 0;
-            double temp3 = 0;
-            double temp4 = 0;
-            double temp5 = 0;
-            double temp6 = 0;
-            double temp7 = 0;
-            double temp8 = 0;
+            double part1 = 0;
+            double part2 = 0;
+            double part3 = 0;
+            double part4 = 0;
+            double part5 = 0;
+            double part6 = 0;
+            double part7 = 0;
+            double part8 = 0;
 
             try
             {
-                if (double.TryParse(ZCFTO, out temp1))
+                if (double.TryParse(ZCFTO, out part1))
                 {
-                    value = !double.IsNaN(value) ? value + temp1 : temp1;
+                    value = !double.IsNaN(value) ? value + part1 : part1;
                 }
-                if (double.TryParse(CFDT, out temp2))
+                if (double.TryParse(CFDT, out part2))
                 {
-                    value = !double.IsNaN(value) ? value + temp2 : temp2;
+                    value = !double.IsNaN(value) ? value + part2 : part2;
                 }
-                if (double.TryParse(CFDO, out temp3))
+                if (double.TryParse(CFDO, out part3))
                 {
-                    value = !double.IsNaN(value) ? value + temp3 : temp3;
+                    value = !double.IsNaN(value) ? value + part3 : part3;
                 }
-                if (double.TryParse(CFEXT, out temp4))
+                if (double.TryParse(CFEXT, out part4))
                 {
-                    value = !double.IsNaN(value) ? value + temp4 : temp4;
+                    value = !double.IsNaN(value) ? value + part4 : part4;
                 }
-                if (double.TryParse(CEAC, out temp7))
+                if (double.TryParse(CEAC, out part7))
                 {
-                    value = !double.IsNaN(value) ? value + temp7 : temp7;
+                    value = !double.IsNaN(value) ? value + part7 : part7;
                 }
-                if (double.TryParse(CFENL, out temp8))
+                if (double.TryParse(CFENL, out part8))
                 {
-                    value = !double.IsNaN(value) ? value + temp8 : temp8;
+                    value = !double.IsNaN(value) ? value + part8 : part8;
                 }
-                if (double.TryParse(ONCT, out temp6))
+                if (double.TryParse(ONCT, out part6))
                 {
-                    value = !double.IsNaN(value) ? value + temp6 : temp6;
+                    value = !double.IsNaN(value) ? value + part6 : part6;
                 }
-                if (double.TryParse(CFRC, out temp5))
+                if (double.TryParse(CFRC, out part5))
                 {
-                    value = !double.IsNaN(value) ? value + temp5 : temp5;
+                    value = !double.IsNaN(value) ? value + part5 : part5;
                 }
 
                 result = !double.IsNaN(value) ? value.ToString("##.00") : "N/A";
@@ -513,18 +513,18 @@ namespace DorteRo.Financials.DatailedStandardized
             string result = "N/A";
 
             double value = double.NaN;
-            double temp1 = 0;
-            double temp2 = 0;
+            double part1 = 0;
+            double part2 = 0;
 
             try
             {
-                if (double.TryParse(CFAMI, out temp1))
+                if (double.TryParse(CFAMI, out part1))
                 {
-                    value = !double.IsNaN(value) ? value + temp1 : temp1;
+                    value = !double.IsNaN(value) ? value + part1 : part1;
                 }
-                if (double.TryParse(CFAMD, out temp2))
+                if (double.TryParse(CFAMD, out part2))
                 {
-                    value = !double.IsNaN(value) ? value + temp2 : temp2;
+                    value = !double.IsNaN(value) ? value + part2 : part2;
                 }
 
                 result = !double.IsNaN(value) ? value.ToString("##.00") : "N/A";
@@ -545,18 +545,18 @@ namespace DorteRo.Financials.DatailedStandardized
             string result = "N/A";
 
             double value = double.NaN;
-            double temp1 = 0;
-            double temp2 = 0;
+            double part1 = 0;
+            double part2 = 0;
 
             try
             {
-                if (double.TryParse(FERA, out temp1))
+                if (double.TryParse(FERA, out part1))
                 {
-                    value = !double.IsNaN(value) ? value + temp1 : temp1;
+                    value = !double.IsNaN(value) ? value + part1 : part1;
                 }
-                if (double.TryParse(OT4, out temp2))
+                if (double.TryParse(OT4, out part2))
                 {
-                    value = !double.IsNaN(value) ? value + temp2 : temp2;
+                    value = !double.IsNaN(value) ? value + part2 : part2;
                 }
 
                 result = !double.IsNaN(value) ? value.ToString("##.00") : "N/A";
