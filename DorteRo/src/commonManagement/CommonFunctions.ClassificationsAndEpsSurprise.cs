@@ -407,8 +407,8 @@ namespace DorteRo.commonManagement
         public static string GetCompositeCode(string CompositeName)
         {
             string res = string.Empty;
-            string ss = string.Format("CompositesName='{0}'", (CompositeName ?? string.Empty).Replace("'", "''"));
-            DataRow[] dRows = main.dataTableComposites.Select(ss);
+            string filter = string.Format("CompositesName='{0}'", (CompositeName ?? string.Empty).Replace("'", "''"));
+            DataRow[] dRows = main.dataTableComposites.Select(filter);
             if (dRows.Length > 0)
                 res = (string)dRows[0]["CompositesID"];
             else
@@ -422,8 +422,8 @@ namespace DorteRo.commonManagement
         public static string GetCompositeNameByID(string CompositeID)
         {
             string res = string.Empty;
-            string ss = string.Format("CompositesID='{0}'", (CompositeID ?? string.Empty).Replace("'", "''"));
-            DataRow[] dRows = main.dataTableComposites.Select(ss);
+            string filter = string.Format("CompositesID='{0}'", (CompositeID ?? string.Empty).Replace("'", "''"));
+            DataRow[] dRows = main.dataTableComposites.Select(filter);
             if (dRows.Length > 0)
                 res = (string)dRows[0]["CompositesName"];
             else
