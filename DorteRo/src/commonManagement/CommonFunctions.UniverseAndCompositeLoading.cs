@@ -39,10 +39,10 @@ namespace DorteRo.commonManagement
                     stream = assem.GetManifestResourceStream("DorteRo.commonManagement.ListOfNewCustomViews.txt");
 
                     StreamReader sr = new StreamReader(stream);
-                    string s1 = null;
-                    while ((s1 = sr.ReadLine()) != null)
+                    string line = null;
+                    while ((line = sr.ReadLine()) != null)
                     {
-                        scNew.Add(s1);
+                        scNew.Add(line);
                     }
                 }
 
@@ -92,11 +92,11 @@ namespace DorteRo.commonManagement
                 stream = assem.GetManifestResourceStream("DorteRo.commonManagement.ListOfOldCustomViews.txt");
 
                 StreamReader sr = new StreamReader(stream);
-                string s1 = null;
+                string line = null;
 
-                while ((s1 = sr.ReadLine()) != null)
+                while ((line = sr.ReadLine()) != null)
                 {
-                    scOld.Add(s1.ToLower());
+                    scOld.Add(line.ToLower());
                 }
 
                 string currCustViewFolder = ConstantsHolder.userRootDir + "\\" + "CustomViews";
