@@ -672,14 +672,14 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 		}
 		
 		void ClearSpreads() {
-			String ss = "";
+			String emptyStr = "";
 			int c = 0, r = 0;
 
 			for(r = 0; r < fpSpreadPriceAndRatios.Sheets[0].RowCount; r++) {
 				// Columns 0 and 1 hold the static labels and are kept. Only the value columns from
 				// 2 on are cleared.
 				for(c = 2; c < fpSpreadPriceAndRatios.Sheets[0].ColumnCount; c++) {
-					fpSpreadPriceAndRatios.Sheets[0].Cells[r,c].Value = ss;
+					fpSpreadPriceAndRatios.Sheets[0].Cells[r,c].Value = emptyStr;
 				}
 			}
 		}
@@ -856,18 +856,18 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 					if(svalue.Trim().Length == 0) {
 						break;
 					}
-					String ss = svalue.Substring(0, svalue.IndexOf('.'));
+					String yearMonth = svalue.Substring(0, svalue.IndexOf('.'));
 					// The value is read as yyyyMM before the first '.'. For example "200312.0"
 					// becomes 12/01/2003, which is shown as "Dec-2003".
-					dt = Convert.ToDateTime(ss.Substring(4, 2) + "/01/" + ss.Substring(0, 4), CultureInfo.InvariantCulture);
+					dt = Convert.ToDateTime(yearMonth.Substring(4, 2) + "/01/" + yearMonth.Substring(0, 4), CultureInfo.InvariantCulture);
 					val = dt.ToString("MMM-yyyy");
 				break;
 				case"YYYY":
 					if(svalue.Trim().Length == 0) {
 						break;
 					}
-					ss = svalue.Substring(0, svalue.IndexOf('.'));
-					dt = Convert.ToDateTime(ss.Substring(4, 2) + "/01/" + ss.Substring(0, 4), CultureInfo.InvariantCulture);
+					yearMonth = svalue.Substring(0, svalue.IndexOf('.'));
+					dt = Convert.ToDateTime(yearMonth.Substring(4, 2) + "/01/" + yearMonth.Substring(0, 4), CultureInfo.InvariantCulture);
 					val = dt.ToString("yyyy");
 				break;
 				case"YYYYONLY":
