@@ -35,12 +35,12 @@ namespace DorteRo.KeyStats.EstimateRevisions
 
                 if (serverValue.IndexOf('.') > 0)
                 {
-                    string temp = serverValue.Substring(0, serverValue.IndexOf('.'));
+                    string yearMonth = serverValue.Substring(0, serverValue.IndexOf('.'));
                     // The part before the dot holds the year in its first four characters and the
                     // month in the next two. The day is set to the last day of that month, so
                     // "201906" becomes 06/30/2019.
-                    currentFyeMonth = Convert.ToDateTime(temp.Substring(4, 2) + "/" + DateTime.DaysInMonth(int.Parse(temp.Substring(0, 4)),
-                        int.Parse(temp.Substring(4, 2))).ToString() + "/" + temp.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
+                    currentFyeMonth = Convert.ToDateTime(yearMonth.Substring(4, 2) + "/" + DateTime.DaysInMonth(int.Parse(yearMonth.Substring(0, 4)),
+                        int.Parse(yearMonth.Substring(4, 2))).ToString() + "/" + yearMonth.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
 
                 }
             }
@@ -57,9 +57,9 @@ namespace DorteRo.KeyStats.EstimateRevisions
 
                 if (serverValue.IndexOf('.') > 0)
                 {
-                    string temp = serverValue.Substring(0, serverValue.IndexOf('.'));
-                    calendarFyeMonth = Convert.ToDateTime(temp.Substring(4, 2) + "/" + DateTime.DaysInMonth(int.Parse(temp.Substring(0, 4)),
-                        int.Parse(temp.Substring(4, 2))).ToString() + "/" + temp.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
+                    string yearMonth = serverValue.Substring(0, serverValue.IndexOf('.'));
+                    calendarFyeMonth = Convert.ToDateTime(yearMonth.Substring(4, 2) + "/" + DateTime.DaysInMonth(int.Parse(yearMonth.Substring(0, 4)),
+                        int.Parse(yearMonth.Substring(4, 2))).ToString() + "/" + yearMonth.Substring(0, 4), System.Globalization.CultureInfo.InvariantCulture);
 
                 }
             }
