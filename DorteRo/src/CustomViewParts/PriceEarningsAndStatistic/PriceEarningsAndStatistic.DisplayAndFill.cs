@@ -169,8 +169,8 @@ namespace DorteRo.CustomViewParts.PriceEarningsAndStatistic
          }
          // The chosen date replaces every "LASTCOMPLITED" placeholder in the request XML, as
          // month/day/two-digit year.
-         string str = lastDayStarter.ToString("MM/dd/yy");
-         string xml = document.OuterXml.Replace("LASTCOMPLITED", str);
+         string timeStempIntra = lastDayStarter.ToString("MM/dd/yy");
+         string xml = document.OuterXml.Replace("LASTCOMPLITED", timeStempIntra);
          this.requestManagerMain.AddRequestFromXML(xml);
       }
 
