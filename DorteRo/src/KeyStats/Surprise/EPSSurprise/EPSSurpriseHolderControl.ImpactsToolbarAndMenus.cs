@@ -41,16 +41,16 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
                     // Rebuilds the date as MM/dd/yy to match the price-date rows, e.g. "20150423"
                     // becomes "04/23/15". The match below is an exact ordinal string compare, so
                     // the two formats must agree character for character.
-                    string str = strDate.Substring(4, 2) + "/" + strDate.Substring(6, 2) + "/" + strDate.Substring(2, 2);
+                    string shortDate = strDate.Substring(4, 2) + "/" + strDate.Substring(6, 2) + "/" + strDate.Substring(2, 2);
 
-                    if (commonManagement.CommonFunctions.ValidateDate(str))
+                    if (commonManagement.CommonFunctions.ValidateDate(shortDate))
                     {
                         // The search resumes at the last match instead of at 0, so response dates
                         // must come in the same order as the price dates; a date earlier than the
                         // previous match is never found.
                         for (j = last; j < linesDateOfPrice.Length; j++)
                         {
-                            if (String.CompareOrdinal((string)linesDateOfPrice[j]["value"], str) == 0)
+                            if (String.CompareOrdinal((string)linesDateOfPrice[j]["value"], shortDate) == 0)
                             {
                                 // Needs a price both before and after the matched index; a report
                                 // on the first or last price row gets no impact.
@@ -98,13 +98,13 @@ namespace DorteRo.KeyStats.Surprise.EPSSurprise
                 strDate = (string)response[i]["value"];
                 if (strDate.Length == 8 && commonManagement.CommonFunctions.ValidateValue(strDate))
                 {
-                    string str = strDate.Substring(4, 2) + "/" + strDate.Substring(6, 2) + "/" + strDate.Substring(2, 2);
+                    string shortDate = strDate.Substring(4, 2) + "/" + strDate.Substring(6, 2) + "/" + strDate.Substring(2, 2);
 
-                    if (commonManagement.CommonFunctions.ValidateDate(str))
+                    if (commonManagement.CommonFunctions.ValidateDate(shortDate))
                     {
                         for (j = last; j < linesDateOfPrice.Length; j++)
                         {
-                            if (String.CompareOrdinal((string)linesDateOfPrice[j]["value"], str) == 0)
+                            if (String.CompareOrdinal((string)linesDateOfPrice[j]["value"], shortDate) == 0)
                             {
                                 if (j - 1 >= 0 && j + 1 < linesValueOfPrice.Length
                                     && commonManagement.CommonFunctions.ValidateValue((string)linesValueOfPrice[j - 1]["value"])
