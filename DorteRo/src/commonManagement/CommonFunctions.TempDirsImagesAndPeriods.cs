@@ -262,18 +262,18 @@ namespace DorteRo.commonManagement
                 StringBuilder sb = new StringBuilder();
                 byte[] buffer = new byte[size + 100];
                 Stream stm = rsp.GetResponseStream();
-                string str = null;
-                int n = 0;
+                string chunk = null;
+                int bytesRead = 0;
                 do
                 {
-                    n = stm.Read(buffer, 0, size);
-                    if (n != 0)
+                    bytesRead = stm.Read(buffer, 0, size);
+                    if (bytesRead != 0)
                     {
-                        str = Encoding.ASCII.GetString(buffer, 0, n);
-                        sb.Append(str);
+                        chunk = Encoding.ASCII.GetString(buffer, 0, bytesRead);
+                        sb.Append(chunk);
                     }
                 }
-                while (n > 0);
+                while (bytesRead > 0);
                 rsp.Close();
                 respon = sb.ToString();
             }
