@@ -825,7 +825,7 @@ namespace DorteRo.CustomViewParts.CompanyInfo
 
 		private void ClearSpread()
 		{
-			string str = string.Empty;
+			string emptyStr = string.Empty;
 			int col = 0;
 			int row = 0;
 
@@ -833,7 +833,7 @@ namespace DorteRo.CustomViewParts.CompanyInfo
 			{
 				for (col = 0; col < fpSpreadCompanyInfo.Sheets[0].ColumnCount; col++)
 				{
-					fpSpreadCompanyInfo.Sheets[0].Cells[row, col].Value = str;
+					fpSpreadCompanyInfo.Sheets[0].Cells[row, col].Value = emptyStr;
 				}
 			}
 		}

@@ -733,7 +733,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 				spreadLabelsColor = CommonFunctions.commonReportPalete.spreadLabelsColor;
 				spreadBodyForeColor = CommonFunctions.commonReportPalete.spreadBodyForeColor;
 			}
-			string str = string.Empty;
+			string emptyStr = string.Empty;
 			fpSpread1.HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.Always;
 			fpSpread1.Sheets[0].ColumnCount = Properties.Settings.Default.CountColumnByHist;
 			for (int i = 0; i < fpSpread1.Sheets[0].RowCount; i++)
@@ -752,7 +752,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 						fpSpread1.Sheets[0].Cells[i, j].ForeColor = spreadBodyForeColor;
 					}
 					fpSpread1.Sheets[0].Cells[i, j].BackColor = backC;
-					fpSpread1.Sheets[0].Cells[i, j].Value = str;
+					fpSpread1.Sheets[0].Cells[i, j].Value = emptyStr;
 					if (i > 0)
 					{
 						if (fpSpread1.Sheets[0].Cells[i, j].CellType == null)
