@@ -183,7 +183,7 @@ namespace DorteRo.commonManagement
 					if (values.Length >= 7)
 					{
 						DataRow dataRow = table.NewRow();
-						dataRow[0] = (int)Convert.ToInt32(values[0].Trim());
+						dataRow[0] = Convert.ToInt32(values[0].Trim());
 						dataRow[1] = (string)(values[1].Trim());
 						dataRow[2] = (string)(values[2].Trim());
 						dataRow[3] = (string)(values[3].Trim());

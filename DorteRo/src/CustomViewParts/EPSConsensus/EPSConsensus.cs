@@ -726,7 +726,7 @@ namespace DorteRo.CustomViewParts.EPSConsensus
                 // give the sheet row (2 - 1 = 1) and the letter gives the sheet column (C = 2), so
                 // the value goes to Cells[1, 2]. The names col and row are used the other way
                 // round from the sheet.
-                col = (int)Convert.ToInt32(nameCell.Substring(1));
+                col = Convert.ToInt32(nameCell.Substring(1));
                 col--;
                 row = (int)"ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(nameCell[0]);
                 string result = null;
