@@ -328,14 +328,14 @@ namespace DorteRo.KeyStats.EarningsPerShare
         private void CompliteQWithEstimates(DataTable tbDate, DataTable tbValue, DataRow rowDate, DataRow rowStartQ0Date, DataRow rowStartFY0Date, DataRow[] estimates)
         {
             if (estimates.Length == 0) return;
-            string s = (string)rowStartQ0Date["value"];
-            if (!commonManagement.CommonFunctions.ValidateDate(s))
+            string dateValue = (string)rowStartQ0Date["value"];
+            if (!commonManagement.CommonFunctions.ValidateDate(dateValue))
                 return;
-            string s1 = (string)rowStartFY0Date["value"];
-            if (!commonManagement.CommonFunctions.ValidateDate(s1))
+            string dateFY0Value = (string)rowStartFY0Date["value"];
+            if (!commonManagement.CommonFunctions.ValidateDate(dateFY0Value))
                 return;
-            DateTime dtLastQ0 = Convert.ToDateTime(s);
-            DateTime dtLastFY0 = Convert.ToDateTime(s1);
+            DateTime dtLastQ0 = Convert.ToDateTime(dateValue);
+            DateTime dtLastFY0 = Convert.ToDateTime(dateFY0Value);
             DateTime dtMax = dtLastFY0.AddYears(3);
             // Snapped to the month end, because AddMonths and AddYears keep the day number, which
             // can fall short of month end.
@@ -361,8 +361,8 @@ namespace DorteRo.KeyStats.EarningsPerShare
                 dtMax = dtLastQ0.AddMonths(i);
                 dtMaxCur = new DateTime(dtMax.Year, dtMax.Month, DateTime.DaysInMonth(dtMax.Year, dtMax.Month));
                 // The "/" in a custom format becomes the current culture's date separator.
-                s = dtMaxCur.ToString("MM/dd/yy");
-                newRowDate["value"] = s;
+                dateValue = dtMaxCur.ToString("MM/dd/yy");
+                newRowDate["value"] = dateValue;
                 tbDate.Rows.Add(newRowDate);
                 // Offsets 3 to 24 months take estimates 5 to 8 and 11 to 14. Longer offsets, such
                 // as 27 to 33, stay "N/A".
@@ -406,14 +406,14 @@ namespace DorteRo.KeyStats.EarningsPerShare
         private void Complite12MonthWithEstimatesDateTime(DataTable tbDate, DataTable tbValue, DataRow rowDate, DataRow rowStartQDate, DataRow rowStartFY0Date, DataRow[] estimates)
         {
             if (estimates.Length == 0) return;
-            string s = (string)rowStartQDate["value"];
-            string s1 = (string)rowStartFY0Date["value"];
-            if (!commonManagement.CommonFunctions.ValidateDate(s))
+            string dateValue = (string)rowStartQDate["value"];
+            string dateFY0Value = (string)rowStartFY0Date["value"];
+            if (!commonManagement.CommonFunctions.ValidateDate(dateValue))
                 return;
-            if (!commonManagement.CommonFunctions.ValidateDate(s1))
+            if (!commonManagement.CommonFunctions.ValidateDate(dateFY0Value))
                 return;
-            DateTime dtLastQ0 = Convert.ToDateTime(s);
-            DateTime dtLastFY0 = Convert.ToDateTime(s1);
+            DateTime dtLastQ0 = Convert.ToDateTime(dateValue);
+            DateTime dtLastFY0 = Convert.ToDateTime(dateFY0Value);
             DateTime dtMax = dtLastFY0.AddYears(3);
             DateTime dtMaxCur = new DateTime(dtMax.Year, dtMax.Month, DateTime.DaysInMonth(dtMax.Year, dtMax.Month));
 
@@ -438,8 +438,8 @@ namespace DorteRo.KeyStats.EarningsPerShare
                     newRowDate[j] = String.Copy((string)rowDate[j]);
                     newRowValue[j] = String.Copy((string)rowDate[j]);
                 }
-                s = dtWorked.ToString("MM/dd/yy");
-                newRowDate["value"] = s;
+                dateValue = dtWorked.ToString("MM/dd/yy");
+                newRowDate["value"] = dateValue;
                 tbDate.Rows.Add(newRowDate);
                 if (DateTime.Compare(dtWorked, dtMaxCur2) == 0)
                 {
