@@ -159,7 +159,7 @@ namespace DorteRo.KeyStats.Revenue
 			//date Quotere data processing
 			int indxPos = 0;
 		
-			string strTmp = null;
+			string quarterValue = null;
 			// The walk starts at j, the quarter whose date matched a twelve-month row, and keeps i
 			// in step so each quarter row pairs with the twelve-month row at the same position.
 			for (indxPos = j; indxPos >= 0 ; indxPos-- )
@@ -175,19 +175,19 @@ namespace DorteRo.KeyStats.Revenue
 				// before that index keep their source values.
 				if(string.CompareOrdinal((string)comp12MValue.Rows[i]["value"],"N/A") == 0 && i >= indexOfEndEstimate12Month)
 				{
-					double tmp = 0;
+					double sum = 0;
 					int iCnt = 0;
 					// Sums the quarter at indxPos and the next three rows; a value that fails
 					// validation is skipped and only lowers iCnt.
 					for(k = indxPos; k < (indxPos + 4); ++k)
 					{
-						strTmp = (string)compQValue.Rows[k]["value"];
-						if(!CommonFunctions.ValidateValue(strTmp))
+						quarterValue = (string)compQValue.Rows[k]["value"];
+						if(!CommonFunctions.ValidateValue(quarterValue))
 						{
 							continue;
 						}
 				
-						tmp = tmp + Convert.ToDouble(strTmp);
+						sum = sum + Convert.ToDouble(quarterValue);
 						iCnt++;
 					}
 
@@ -195,7 +195,7 @@ namespace DorteRo.KeyStats.Revenue
 					// 12.25 + 13 gives "46.75"; anything else leaves "N/A".
 					if(iCnt == 4 && string.CompareOrdinal((string)comp12MValue.Rows[i]["value"],"N/A") == 0)
 					{	
-						comp12MValue.Rows[i]["value"] = tmp.ToString("#0.00");
+						comp12MValue.Rows[i]["value"] = sum.ToString("#0.00");
 					}
 				}
 				
@@ -213,7 +213,7 @@ namespace DorteRo.KeyStats.Revenue
 		{
 			string dateValue = null;
 			int i=0;
-			int tmp = 0;
+			int dateCompareResult = 0;
 
 			// skip the first row
 			for(i = 1; i < compDate.Rows.Count ; ++i)
@@ -222,8 +222,8 @@ namespace DorteRo.KeyStats.Revenue
 				// generating compaund data
 				if(CommonFunctions.ValidateDate(dateValue) && CommonFunctions.ValidateDate((string)lastCompDate["value"]))
 				{
-					tmp = System.DateTime.Compare(Convert.ToDateTime(lastCompDate["value"]), Convert.ToDateTime(dateValue));
-					if(tmp == 0)
+					dateCompareResult = System.DateTime.Compare(Convert.ToDateTime(lastCompDate["value"]), Convert.ToDateTime(dateValue));
+					if(dateCompareResult == 0)
 					{
 						if(((string)compValue.Rows[i]["value"] == "N/A"))
 						{
@@ -247,7 +247,7 @@ namespace DorteRo.KeyStats.Revenue
 			DataRow rowDate = null;
 			DataRow rowValue = null;
 			string dateValue = null;
-			int tmp = -1;
+			int dateCompareResult = -1;
 			bool complited = false;
 			
 			// When the last completed date is not among the reported dates, a placeholder row for
@@ -261,8 +261,8 @@ namespace DorteRo.KeyStats.Revenue
 					// generating compaund data
 					if(CommonFunctions.ValidateDate(dateValue) && CommonFunctions.ValidateDate((string)lastCompDate[0]["value"]))
 					{
-						tmp = System.DateTime.Compare(Convert.ToDateTime(lastCompDate[0]["value"]), Convert.ToDateTime(dateValue));
-						if(tmp == 0)
+						dateCompareResult = System.DateTime.Compare(Convert.ToDateTime(lastCompDate[0]["value"]), Convert.ToDateTime(dateValue));
+						if(dateCompareResult == 0)
 						{
 							complited = true;
 							break;
@@ -429,7 +429,7 @@ namespace DorteRo.KeyStats.Revenue
 			DateTime dateMonthCur = dateEnd;
 			DataRow row1 = null;
 			DataRow row2 = null;
-			string tmp = null;
+			string dateValue = null;
 			// Twelve-month periods are walked back from FY0+2 years in 3-month steps while the
 			// date stays after the last completed quarter; only FY0+1 and FY0+2 get estimates, and
 			// every other period is "N/A".
@@ -445,8 +445,8 @@ namespace DorteRo.KeyStats.Revenue
 				}
 
 
-				tmp = dateMonthCur.ToString("MM/dd/yy");
-				row1["value"]= tmp;
+				dateValue = dateMonthCur.ToString("MM/dd/yy");
+				row1["value"]= dateValue;
 				tbDate.Rows.Add(row1);
 
 				if(System.DateTime.Compare(dateMonthCur, dateStart) == 0)
