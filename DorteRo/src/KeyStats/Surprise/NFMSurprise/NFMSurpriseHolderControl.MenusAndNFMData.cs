@@ -244,11 +244,11 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                 response = webRequest.GetResponse();
                 CommonFunctions.WebLogReport(null, response, "FillNFMInfo");
                 var bufferSize = 8192;
-                var b = new StringBuilder();
+                var sb = new StringBuilder();
                 var buffer = new Byte[bufferSize + 100];
                 var stream = response.GetResponseStream();
 
-                string temp = null;
+                string chunk = null;
                 var count = 0;
                 do
                 {
@@ -257,20 +257,20 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                     if (count != 0)
                     {
                         // convert from bytes to text 
-                        temp = Encoding.ASCII.GetString(buffer, 0, count);
+                        chunk = Encoding.ASCII.GetString(buffer, 0, count);
                         //save information that was read
-                        b.Append(temp);
+                        sb.Append(chunk);
                     }
                 } while (count > 0);
 
                 response.Close();
 
-                var srtResponse = b.ToString();
+                var srtResponse = sb.ToString();
                 // The response is split on CRLF and blank lines are dropped, so a body with only
                 // LF endings comes through as one line.
-                var temparray = srtResponse.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-                for (var i = 0; i < temparray.Length; i++)
-                    nfmText.Add(temparray[i]);
+                var lines = srtResponse.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                for (var i = 0; i < lines.Length; i++)
+                    nfmText.Add(lines[i]);
             }
             catch (Exception exception)
             {
@@ -284,12 +284,12 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
             pathToNFMrawdata = string.Format("{0}\\Temp\\responseForNFMSurprise{1}_{2}_{3}.rsp", ConstantsHolder.userRootDir, context.ticker, CustomViewsDesign.CleanUpName(name), code);
             if (nfmText.Count > 0)
             {
-                var temp = new string[nfmText.Count];
-                nfmText.CopyTo(temp, 0);
+                var nfmLines = new string[nfmText.Count];
+                nfmText.CopyTo(nfmLines, 0);
 
                 // A failed cache write is ignored so the tables can still be loaded from the
                 // response in memory.
-                try { System.IO.File.WriteAllLines(pathToNFMrawdata, temp); }
+                try { System.IO.File.WriteAllLines(pathToNFMrawdata, nfmLines); }
                 catch { }
 
                 // The tables are cleared a second time right before loading, so the rows built
@@ -532,11 +532,11 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                 response = webRequest.GetResponse();
                 CommonFunctions.WebLogReport(null, response, "FillNFMInfo");
                 var bufferSize = 8192;
-                var b = new StringBuilder();
+                var sb = new StringBuilder();
                 var buffer = new Byte[bufferSize + 100];
                 var stream = response.GetResponseStream();
 
-                string temp = null;
+                string chunk = null;
                 var count = 0;
                 do
                 {
@@ -545,18 +545,18 @@ namespace DorteRo.KeyStats.Surprise.NFMSurprise
                     if (count != 0)
                     {
                         // convert from bytes to text 
-                        temp = Encoding.ASCII.GetString(buffer, 0, count);
+                        chunk = Encoding.ASCII.GetString(buffer, 0, count);
                         //save information that was read
-                        b.Append(temp);
+                        sb.Append(chunk);
                     }
                 } while (count > 0);
 
                 response.Close();
 
-                var srtResponse = b.ToString();
-                var temparray = srtResponse.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-                for (var i = 0; i < temparray.Length; i++)
-                    nfmText.Add(temparray[i]);
+                var srtResponse = sb.ToString();
+                var lines = srtResponse.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                for (var i = 0; i < lines.Length; i++)
+                    nfmText.Add(lines[i]);
             }
 
             catch (Exception exception)
