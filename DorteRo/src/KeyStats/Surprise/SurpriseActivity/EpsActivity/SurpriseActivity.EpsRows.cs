@@ -30,8 +30,8 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 			// The header caption in row 3 of the sort column gets an arrow and turns blue to show
 			// the current sort. The caption is read back as a string, so it must hold a string
 			// before this runs.
-			string temp = (string)fpSpread_EPS_Guide.Sheets[0].Cells[3, sortByColumn].Value;
-			fpSpread_EPS_Guide.Sheets[0].Cells[3, sortByColumn].Value = direction == " ASC " ? temp + up : temp + down;
+			string columnCaption = (string)fpSpread_EPS_Guide.Sheets[0].Cells[3, sortByColumn].Value;
+			fpSpread_EPS_Guide.Sheets[0].Cells[3, sortByColumn].Value = direction == " ASC " ? columnCaption + up : columnCaption + down;
 			fpSpread_EPS_Guide.Sheets[0].Cells[3, sortByColumn].ForeColor = Color.Blue;
 			prevSortByColumn = sortByColumn;
 
@@ -107,7 +107,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 					rowNumber++;
 					string[] parts = GetCommaDelimiterFields(NewcompanysActivity[i]);
 					double result = 0;
-					string temp1 = null;
+					string companyName = null;
 					for (int j = 0; j < parts.Length; j++)
 					{
 						// The switch handles field positions only. The grid column differs from
@@ -120,8 +120,8 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 								// anything else leaves the cell unchanged.
 								if (parts[j].Trim().Length == 4)
 								{
-									string temp2 = parts[j].Trim().Substring(0, 2) + ":" + parts[j].Trim().Substring(2, 2);
-									fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 0].Value = temp2;
+									string hourS = parts[j].Trim().Substring(0, 2) + ":" + parts[j].Trim().Substring(2, 2);
+									fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 0].Value = hourS;
 								}
 								else
 								{
@@ -129,8 +129,8 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 										fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 0].Value = parts[j].Trim();
 								}
 								break;
-							case 1: temp1 = parts[j].Replace("\"", "").Trim();
-									fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 1].Value = temp1;
+							case 1: companyName = parts[j].Replace("\"", "").Trim();
+									fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 1].Value = companyName;
 								fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 1].ForeColor = Color.Blue;
 								break;
 							case 2:
@@ -142,16 +142,16 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 							case 3: if (parts[j].Trim().Length == 4)
 								{
 									fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 5].HorizontalAlignment = CellHorizontalAlignment.Center;
-									string temp2 = parts[j].Trim().Substring(2, 2) + "/" + parts[j].Trim().Substring(0, 2);
-									fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 5].Value = temp2;
+									string reportDate = parts[j].Trim().Substring(2, 2) + "/" + parts[j].Trim().Substring(0, 2);
+									fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 5].Value = reportDate;
 								}
 								else
 								{
 									if (parts[j].Trim().Length == 6)
 									{
 										fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 5].HorizontalAlignment = CellHorizontalAlignment.Center;
-										string temp2 = parts[j].Trim().Substring(4, 2) + "/" + parts[j].Trim().Substring(2, 2);
-										fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 5].Value = temp2;
+										string reportDate = parts[j].Trim().Substring(4, 2) + "/" + parts[j].Trim().Substring(2, 2);
+										fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 5].Value = reportDate;
 									}
 									else
 										continue;
@@ -215,8 +215,8 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 							// Grades A/B are green, D/E red, and anything else black.
 							case 16: fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 4].HorizontalAlignment = CellHorizontalAlignment.Center;
 								fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 4].Value = parts[j].Trim();
-								string temp3 = parts[j].Trim();
-								switch (temp3)
+								string grade = parts[j].Trim();
+								switch (grade)
 								{ case "A": case "B":
 										fpSpread_EPS_Guide.Sheets[0].Cells[rowNumber, 4].ForeColor = Color.Green;
 										break;
