@@ -159,10 +159,10 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
             node = description.SelectSingleNode("OutRequest/viewMode");
             if (node != null && node.InnerText.Trim() != string.Empty)
             {
-                string s = node.InnerText;
+                string viewModeText = node.InnerText;
                 // The parse ignores case, as CreateDescriptionOfCurrentViewState writes it. Text
                 // that names no ViewMode member throws here, before any other field is read.
-                object enumValue = Enum.Parse(typeof(DorteRo.commonManagement.CommonFunctions.ViewMode), s.Trim(), true);
+                object enumValue = Enum.Parse(typeof(DorteRo.commonManagement.CommonFunctions.ViewMode), viewModeText.Trim(), true);
                 if (enumValue != null)
                 {
                     viewMode = (DorteRo.commonManagement.CommonFunctions.ViewMode)enumValue;
