@@ -67,20 +67,20 @@ namespace DorteRo.KeyStats.KeyStatsCommon
             {
                 lMedianValue = new List<double>();
 
-                string s;
+                string firstResponseString;
                 string sTickerForMedian = null;
                 string sTickerFromString = null;
                 string sSearchString = null;
                 using (StreamReader sr = new StreamReader(fileNameMedianValues))
                 {
-                    s = sr.ReadLine();
-                    if (s != null)
+                    firstResponseString = sr.ReadLine();
+                    if (firstResponseString != null)
                     {
                         // Only the first line is read. It is processed only if it contains "DONE"
                         // and does not contain "ERROR", compared case-insensitively.
-                        if (s.ToUpper().IndexOf("DONE") != -1 && s.ToUpper().IndexOf("ERROR") == -1)
+                        if (firstResponseString.ToUpper().IndexOf("DONE") != -1 && firstResponseString.ToUpper().IndexOf("ERROR") == -1)
                         {
-                            string[] tempValues = s.Split('|');
+                            string[] tempValues = firstResponseString.Split('|');
                             // The first field carries a 5-character prefix before the request key.
                             // The remainder of the line after the key and one separator (length +
                             // 6) is stored as the response text.
@@ -92,7 +92,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
                                 rs = DorteRo.commonManagement.StatisticsManager.currentAction.standardRequestResponce[tempValues[0]];
                             else
                             {
-                                rs = new standardRequestResponce(tempValues[0], s.Substring(tempValues[0].Length + 6));
+                                rs = new standardRequestResponce(tempValues[0], firstResponseString.Substring(tempValues[0].Length + 6));
                                 DorteRo.commonManagement.StatisticsManager.currentAction.standardRequestResponce.Add(tempValues[0], rs);
                             }
 
