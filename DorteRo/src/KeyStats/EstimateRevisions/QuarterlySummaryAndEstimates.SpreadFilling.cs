@@ -330,15 +330,16 @@ namespace DorteRo.KeyStats.EstimateRevisions
             // text and colour back from the sheet.
             FillSummDataToYear();
 
+            int newColumn = 0;
             int prevColumn = 0;
             int column = 0;
             // Each year column is compared with the column two to its right, which is the prior
             // year. The percentage goes into the column just right of the newer year.
             for (int kol = 2; kol <= fpSpread1.Sheets[0].ColumnCount - 2; kol = kol + 2)
             {
-                prevColumn = kol;
-                column = kol + 2;
-                FillColumnsChange(prevColumn, column);
+                newColumn = kol;
+                prevColumn = kol + 2;
+                FillColumnsChange(newColumn, prevColumn);
             }
 
             if (mainForm.navigationMode == MainForm.NavigationMode.Composites)
