@@ -332,7 +332,6 @@ namespace DorteRo.KeyStats.EstimateRevisions
 
             int newColumn = 0;
             int prevColumn = 0;
-            int column = 0;
             // Each year column is compared with the column two to its right, which is the prior
             // year. The percentage goes into the column just right of the newer year.
             for (int kol = 2; kol <= fpSpread1.Sheets[0].ColumnCount - 2; kol = kol + 2)
@@ -418,7 +417,7 @@ namespace DorteRo.KeyStats.EstimateRevisions
             double Snew = double.NaN;
             double Sprev = double.NaN;
             
-            double temp = 0;
+            double cellValue = 0;
 
             for (int i = 4; i < 24; i++)
             {
@@ -427,12 +426,12 @@ namespace DorteRo.KeyStats.EstimateRevisions
                 Snew = double.NaN;
                 Sprev = double.NaN;
                 
-                temp = 0;
+                cellValue = 0;
                 // Cell text carries three trailing spaces and may have thousands separators. Both
                 // parse under the default number styles.
-                if (double.TryParse((string)fpSpread1.Sheets[0].Cells[i, colNew].Value, out temp)) Snew = temp;
-                temp = 0;
-                if (double.TryParse((string)fpSpread1.Sheets[0].Cells[i, colPrev].Value, out temp)) Sprev = temp;
+                if (double.TryParse((string)fpSpread1.Sheets[0].Cells[i, colNew].Value, out cellValue)) Snew = cellValue;
+                cellValue = 0;
+                if (double.TryParse((string)fpSpread1.Sheets[0].Cells[i, colPrev].Value, out cellValue)) Sprev = cellValue;
 
                 if (!(double.IsNaN(Sprev)) && !(double.IsNaN(Snew)) && Math.Abs(Sprev) > 0.0001) change = (Snew - Sprev) / Sprev;
 
