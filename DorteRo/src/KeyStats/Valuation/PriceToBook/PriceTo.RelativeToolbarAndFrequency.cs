@@ -74,8 +74,8 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
             }
 
             int maxLength1 = reqDate.Length;
-            string value1 = null;
-            string value2 = null;
+            string newValue = null;
+            string compareValue = null;
             int start = indexRequiredTime1;
             string dt = null;
 
@@ -105,14 +105,14 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
                             newRow["dateOfValue"] = dt;
                             tblRelative.Rows.Add(newRow);
 
-                            value1 = (string)tbl1[i]["value"];
-                            value2 = (string)tbl2[start]["value"];
-                            if (CommonFunctions.ValidateValue(value1))
+                            newValue = (string)tbl1[i]["value"];
+                            compareValue = (string)tbl2[start]["value"];
+                            if (CommonFunctions.ValidateValue(newValue))
                             {
-                                if (CommonFunctions.ValidateValue(value2))
+                                if (CommonFunctions.ValidateValue(compareValue))
                                 {
-                                    double nV1 = Convert.ToDouble(value1);
-                                    double nV2 = Convert.ToDouble(value2);
+                                    double nV1 = Convert.ToDouble(newValue);
+                                    double nV2 = Convert.ToDouble(compareValue);
                                     double nV = 0;
 
                                     // Growth g is turned into an index as g*100+100, so a
@@ -170,15 +170,15 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
                 DataRow newRow = tblRelative.NewRow();
                 newRow["dateOfValue"] = reqDate[i]["value"];
 
-                string value1 = (string)reqValue[i]["value"];
-                string value2 = (string)reqCompareValue[i]["value"];
+                string newValue = (string)reqValue[i]["value"];
+                string compareValue = (string)reqCompareValue[i]["value"];
 
-                if (CommonFunctions.ValidateValue(value1))
+                if (CommonFunctions.ValidateValue(newValue))
                 {
-                    if (CommonFunctions.ValidateValue(value2))
+                    if (CommonFunctions.ValidateValue(compareValue))
                     {
-                        double nV1 = Convert.ToDouble(value1);
-                        double nV2 = Convert.ToDouble(value2);
+                        double nV1 = Convert.ToDouble(newValue);
+                        double nV2 = Convert.ToDouble(compareValue);
 
                         // A zero benchmark gives N/A instead of an infinite ratio. Example: 3.0 /
                         // 1.5 is shown as "2.00".
