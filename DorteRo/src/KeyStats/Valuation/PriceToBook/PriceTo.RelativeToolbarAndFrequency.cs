@@ -406,14 +406,14 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
                 if (viewButtonState == ViewButtonState.hvLine && relativeTopButtonState == RelativeTopButtonState.hrvRelative)
                 {
 
-                    string tmp;
-                    tmp = CommonFunctions.GetTickerName(context.ticker);
+                    string tickerName;
+                    tickerName = CommonFunctions.GetTickerName(context.ticker);
 
                     // Appends the ticker in brackets unless the display name already contains it.
-                    if (!tmp.Contains(context.ticker))
-                        tmp = String.Format("{0} ({1})", CommonFunctions.GetTickerName(context.ticker), context.ticker);
+                    if (!tickerName.Contains(context.ticker))
+                        tickerName = String.Format("{0} ({1})", CommonFunctions.GetTickerName(context.ticker), context.ticker);
 
-                    topChart.Header.Lines[1] = tmp;
+                    topChart.Header.Lines[1] = tickerName;
 
                 }
                 else
