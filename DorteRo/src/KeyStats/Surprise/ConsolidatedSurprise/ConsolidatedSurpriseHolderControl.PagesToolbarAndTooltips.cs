@@ -138,20 +138,20 @@ namespace DorteRo.KeyStats.Surprise.ConsolidatedSurprise {
 						int i = 0;
 						//Adding new line in linesStayInTable to respond date; 
 						dr = responseDateLine[0].Table.NewRow();
-						object[] array = new object[responseDateLine[0].ItemArray.Length];
+						object[] itemValues = new object[responseDateLine[0].ItemArray.Length];
 						for (i = 0; i < responseDateLine[0].ItemArray.Length; i++) {
-							array[i] = string.Copy((string)responseDateLine[0].ItemArray[i]);
+							itemValues[i] = string.Copy((string)responseDateLine[0].ItemArray[i]);
 						}
-						dr.ItemArray = array;
+						dr.ItemArray = itemValues;
 						dr["value"] = dateDBCM;
 						linesStayInTable.Add(dr);
 						//Adding new line in linesMoveToDifferentTable to response real value; 
 						dr = responseRealValues[0].Table.NewRow();
-						array = new object[responseRealValues[0].ItemArray.Length];
+						itemValues = new object[responseRealValues[0].ItemArray.Length];
 						for (i = 0; i < responseRealValues[0].ItemArray.Length; i++) {
-							array[i] = string.Copy((string)responseRealValues[0].ItemArray[i]);
+							itemValues[i] = string.Copy((string)responseRealValues[0].ItemArray[i]);
 						}
-						dr.ItemArray = array;
+						dr.ItemArray = itemValues;
 						dr["value"] = "N/A";
 						linesMoveToDifferentTable.Add(dr);
 						//Moving date
@@ -164,11 +164,11 @@ namespace DorteRo.KeyStats.Surprise.ConsolidatedSurprise {
 						// after the new first row in the original relative order.
 						for (; i < responseDateLine.Length; i++) {
 							dr = tableStayInTable.NewRow();
-							array = new object[responseDateLine[i].ItemArray.Length];
+							itemValues = new object[responseDateLine[i].ItemArray.Length];
 							for (int j = 0; j < responseDateLine[i].ItemArray.Length; j++) {
-								array[j] = string.Copy((string)responseDateLine[i].ItemArray[j]);
+								itemValues[j] = string.Copy((string)responseDateLine[i].ItemArray[j]);
 							}
-							dr.ItemArray = array;
+							dr.ItemArray = itemValues;
 							linesStayInTable.Add(dr);
 							tableStayInTable.Rows.Remove(responseDateLine[i]);
 						}
@@ -177,11 +177,11 @@ namespace DorteRo.KeyStats.Surprise.ConsolidatedSurprise {
 						i = 0;
 						for (; i < responseRealValues.Length; i++) {
 							dr = tableMoveToDifferentTable.NewRow();
-							array = new object[responseRealValues[i].ItemArray.Length];
+							itemValues = new object[responseRealValues[i].ItemArray.Length];
 							for (int j = 0; j < responseRealValues[i].ItemArray.Length; j++) {
-								array[j] = string.Copy((string)responseRealValues[i].ItemArray[j]);
+								itemValues[j] = string.Copy((string)responseRealValues[i].ItemArray[j]);
 							}
-							dr.ItemArray = array;
+							dr.ItemArray = itemValues;
 							linesMoveToDifferentTable.Add(dr);
 							tableMoveToDifferentTable.Rows.Remove(responseRealValues[i]);
 						}
