@@ -221,7 +221,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
                     {
                         if (recalculateMonth12ForwardEstimateByMeanEstimate)
                         {
-                            double temp = 0;
+                            double forwardEstimate = 0;
                             if (!double.IsNaN(MeanEstimate[0]))
                             {
                                 // The forward figure is a day-weighted blend of two fiscal years.
@@ -240,11 +240,11 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
                                     // equals F1.
                                     calendarDays = FiscalDays * MeanEstimate[0];
                                 }
-                                temp = (toBalanceDays + calendarDays) / 365.0;
+                                forwardEstimate = (toBalanceDays + calendarDays) / 365.0;
 
                                 // A result of zero or below is stored as -0.01, not as the
                                 // computed value. If F1 is NaN, the figure is left unchanged.
-                                Month12_Forward_Estimate = temp > 0 ? temp : -0.01;
+                                Month12_Forward_Estimate = forwardEstimate > 0 ? forwardEstimate : -0.01;
                             }
                         }
                         break;
@@ -266,7 +266,7 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
                         }
                         if (recalculateMonth12ForwardEstimateByHouseEstimate)
                         {
-                            double temp = 0;
+                            double forwardEstimate = 0;
                             if (!double.IsNaN(MeanEstimateHouse[0]))
                             {
                                 double toBalanceDays = (365 - FiscalDays) * MeanEstimateHouse[0];
@@ -279,9 +279,9 @@ namespace DorteRo.CustomViewParts.DorveraValuationModel
                                 {
                                     calendarDays = FiscalDays * MeanEstimateHouse[0];
                                 }
-                                temp = (toBalanceDays + calendarDays) / 365.0;
+                                forwardEstimate = (toBalanceDays + calendarDays) / 365.0;
 
-                                Month12_Forward_Estimate = temp > 0 ? temp : -0.01;
+                                Month12_Forward_Estimate = forwardEstimate > 0 ? forwardEstimate : -0.01;
                             }
                         }
                         break;
