@@ -460,7 +460,7 @@ namespace DorteRo.CustomViewParts.EPSReportDate
             ClearSpreads();
 
             DateTime dt = DateTime.Now;
-            string s = null;
+            string reportDate = null;
             DataRow[] rowsFound = requestManagerMain.GetResponseByKey("EPSReportDate", "LastEPS_ReportDate", null, null, null);
             DataRow[] rowsFound2 = requestManagerMain.GetResponseByKey("EPSReportDate", "NextEPS_ReportDate", null, null, null);
 
@@ -471,11 +471,11 @@ namespace DorteRo.CustomViewParts.EPSReportDate
                 if (((string)rowsFound[0]["value"]).Length == 8)
                 {
                     //Last EPS Report Date
-                    s = (string)rowsFound[0]["value"];
+                    reportDate = (string)rowsFound[0]["value"];
                     // The service sends the date as yyyyMMdd, and it is rebuilt as MM/dd/yyyy for
                     // the invariant culture. For example, "20240131" becomes "01/31/2024" and is
                     // shown as "Jan 31, 2024".
-                    dt = Convert.ToDateTime(s.Substring(4, 2) + "/" + s.Substring(6, 2) + "/" + s.Substring(0, 4), CultureInfo.InvariantCulture);
+                    dt = Convert.ToDateTime(reportDate.Substring(4, 2) + "/" + reportDate.Substring(6, 2) + "/" + reportDate.Substring(0, 4), CultureInfo.InvariantCulture);
                     this.fpSpreadEPSReportDate.Sheets[0].Cells[0, 3].Value = dt.ToString("MMM dd, yyyy");
                 }
             }
@@ -484,8 +484,8 @@ namespace DorteRo.CustomViewParts.EPSReportDate
                 if (((string)rowsFound2[0]["value"]).Length == 8)
                 {
                     //Next EPS Report Date
-                    s = (string)rowsFound2[0]["value"];
-                    dt = Convert.ToDateTime(s.Substring(4, 2) + "/" + s.Substring(6, 2) + "/" + s.Substring(0, 4), CultureInfo.InvariantCulture);
+                    reportDate = (string)rowsFound2[0]["value"];
+                    dt = Convert.ToDateTime(reportDate.Substring(4, 2) + "/" + reportDate.Substring(6, 2) + "/" + reportDate.Substring(0, 4), CultureInfo.InvariantCulture);
                     this.fpSpreadEPSReportDate.Sheets[0].Cells[1, 3].Value = dt.ToString("MMM dd, yyyy");
                 }
             }
