@@ -653,15 +653,15 @@ namespace DorteRo.CustomViewParts.FourLineChartEx
 					graphics = CreateGraphics();
 					for (int i = 0; i < priceEconomicsRelationships.comboBoxX.Items.Count; i++)
 					{
-						string s = (string)priceEconomicsRelationships.comboBoxX.Items[i];
-						dropDownWidth = (int)System.Math.Max(dropDownWidth, graphics.MeasureString(s, priceEconomicsRelationships.comboBoxX.Font).Width);
+						string xTitle = (string)priceEconomicsRelationships.comboBoxX.Items[i];
+						dropDownWidth = (int)System.Math.Max(dropDownWidth, graphics.MeasureString(xTitle, priceEconomicsRelationships.comboBoxX.Font).Width);
 					}
 					priceEconomicsRelationships.comboBoxX.DropDownWidth = dropDownWidth;
 					dropDownWidth = 160;
 					for (int j = 0; j < priceEconomicsRelationships.comboBoxY.Items.Count; j++)
 					{
-						string s2 = (string)priceEconomicsRelationships.comboBoxY.Items[j];
-						dropDownWidth = (int)System.Math.Max(dropDownWidth, graphics.MeasureString(s2, priceEconomicsRelationships.comboBoxY.Font).Width);
+						string yTitle = (string)priceEconomicsRelationships.comboBoxY.Items[j];
+						dropDownWidth = (int)System.Math.Max(dropDownWidth, graphics.MeasureString(yTitle, priceEconomicsRelationships.comboBoxY.Font).Width);
 					}
 					priceEconomicsRelationships.comboBoxY.DropDownWidth = dropDownWidth;
 				}
