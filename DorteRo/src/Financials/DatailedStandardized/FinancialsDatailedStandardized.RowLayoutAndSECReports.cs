@@ -325,7 +325,7 @@ namespace DorteRo.Financials.DatailedStandardized
                 Byte[] buffer = new byte[countBytes + 100];
 
                 Stream stream = myResponse.GetResponseStream();
-                string resultTemp = null;
+                string chunk = null;
                 int count = 0;
                 do
                 {
@@ -333,8 +333,8 @@ namespace DorteRo.Financials.DatailedStandardized
                     if (count != 0)
                     {
                         // Each chunk is decoded as ASCII, so any byte above 127 becomes '?'.
-                        resultTemp = Encoding.ASCII.GetString(buffer, 0, count);
-                        resources.Append(resultTemp);
+                        chunk = Encoding.ASCII.GetString(buffer, 0, count);
+                        resources.Append(chunk);
 
 
                     }
@@ -396,15 +396,15 @@ namespace DorteRo.Financials.DatailedStandardized
                 Byte[] buffer = new byte[countBytes + 100];
 
                 Stream stream = myResponse.GetResponseStream();
-                string resultTemp = null;
+                string chunk = null;
                 int count = 0;
                 do
                 {
                     count = stream.Read(buffer, 0, countBytes);
                     if (count != 0)
                     {
-                        resultTemp = Encoding.ASCII.GetString(buffer, 0, count);
-                        resources.Append(resultTemp);
+                        chunk = Encoding.ASCII.GetString(buffer, 0, count);
+                        resources.Append(chunk);
                     }
                 }
                 while (count > 0);
@@ -470,15 +470,15 @@ namespace DorteRo.Financials.DatailedStandardized
                 Byte[] buffer = new byte[countBytes + 100];
 
                 Stream stream = myResponse.GetResponseStream();
-                string resultTemp = null;
+                string chunk = null;
                 int count = 0;
                 do
                 {
                     count = stream.Read(buffer, 0, countBytes);
                     if (count != 0)
                     {
-                        resultTemp = Encoding.ASCII.GetString(buffer, 0, count);
-                        resources.Append(resultTemp);
+                        chunk = Encoding.ASCII.GetString(buffer, 0, count);
+                        resources.Append(chunk);
                     }
                 }
                 while (count > 0);
