@@ -75,13 +75,13 @@ namespace DorteRo.Financials.DatailedStandardized
 			{
 				int slot = rbDescendingDate.Checked ? n : periods - 1 - n;
 				object date = longest.responseDate[n]["value"];
-				string text = date == DBNull.Value ? string.Empty : (string)date;
+				string dateText = date == DBNull.Value ? string.Empty : (string)date;
 				DateTime parsed;
-				if (DateTime.TryParse(text, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out parsed))
+				if (DateTime.TryParse(dateText, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out parsed))
 				{
-					text = parsed.ToString("MM/yyyy");
+					dateText = parsed.ToString("MM/yyyy");
 				}
-				fpSpread1.Sheets[0].Cells[0, 3 + slot * 2].Value = text;
+				fpSpread1.Sheets[0].Cells[0, 3 + slot * 2].Value = dateText;
 				fpSpread1.Sheets[0].Cells[0, 3 + slot * 2 + 1].Value = companionTitle;
 				fpSpread1.Sheets[0].Columns[3 + slot * 2].Width = 70;
 				fpSpread1.Sheets[0].Columns[3 + slot * 2 + 1].Width = rbNoneChange.Checked ? 0 : 54;
