@@ -244,10 +244,10 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve {
                     // Only the first three parts are read. A value outside 0 to 255 makes
                     // Color.FromArgb throw.
                     string[] color3_c = node.InnerText.Split(',');
-                    int c1 = Convert.ToInt32(color3_c[0]);
-                    int c2 = Convert.ToInt32(color3_c[1]);
-                    int c3 = Convert.ToInt32(color3_c[2]);
-                    Color recoveredColor = Color.FromArgb(c1, c2, c3);
+                    int red = Convert.ToInt32(color3_c[0]);
+                    int green = Convert.ToInt32(color3_c[1]);
+                    int blue = Convert.ToInt32(color3_c[2]);
+                    Color recoveredColor = Color.FromArgb(red, green, blue);
                     collorsList.Add(color.Value, recoveredColor);
                 }
             } else {
