@@ -457,17 +457,17 @@ namespace DorteRo.KeyStats
 					return;
 				}
 
-				XmlNode tmp = null;
+				XmlNode node = null;
 
 				// DocumentElement.ParentNode is the document itself, so the "OutRequest/..." paths
 				// in the restore resolve from the root just as they do here.
 				RestoreCurrentViewStateFromDescription(description.DocumentElement.ParentNode);
 
-				tmp = description.SelectSingleNode("OutRequest/outFile");
+				node = description.SelectSingleNode("OutRequest/outFile");
 
-				if(tmp != null && tmp.InnerText.Trim() != string.Empty)
+				if(node != null && node.InnerText.Trim() != string.Empty)
 				{
-					string fileName = tmp.InnerText.Trim();
+					string fileName = node.InnerText.Trim();
 		        
 					this.Display(ad);
 		        
