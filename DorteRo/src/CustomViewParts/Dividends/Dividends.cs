@@ -444,9 +444,9 @@ namespace DorteRo.CustomViewParts.Dividends
 
 
             System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
-            Stream str = assembly.GetManifestResourceStream("DorteRo.CustomViewParts.Dividends.Dividends.xml");
+            Stream stream = assembly.GetManifestResourceStream("DorteRo.CustomViewParts.Dividends.Dividends.xml");
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-            doc.Load(str);
+            doc.Load(stream);
             string xml = doc.OuterXml;
 
             requestManagerMain.AddRequestFromXML(xml);

@@ -461,10 +461,10 @@ namespace DorteRo.CustomViewParts.Revenues
             Assembly a = System.Reflection.Assembly.GetExecutingAssembly();
             // This name must match the namespace, folder and file of the embedded resource.
             // Otherwise the stream is null and Load fails.
-            Stream s = a.GetManifestResourceStream("DorteRo.CustomViewParts.Revenues.Revenues.xml");
+            Stream stream = a.GetManifestResourceStream("DorteRo.CustomViewParts.Revenues.Revenues.xml");
 
             XmlDocument xDoc = new XmlDocument();
-            xDoc.Load(s);
+            xDoc.Load(stream);
 
             string mainReq = xDoc.OuterXml;
             requestManagerMain.AddRequestFromXML(mainReq);

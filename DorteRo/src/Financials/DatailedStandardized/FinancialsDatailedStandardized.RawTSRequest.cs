@@ -54,7 +54,7 @@ namespace DorteRo.Financials.DatailedStandardized
             // the normal end of the method.
             notChangePiriods = true;
             string rowRequest = null;
-            Stream s = null;
+            Stream stream = null;
             Assembly thisExe = Assembly.GetExecutingAssembly();
             string Resource = null; bool cacheUsedA = false; bool cacheUsedQ = false;
             pathQ = null; pathA = null; pathQEst = null; pathAEst = null;
@@ -128,17 +128,17 @@ namespace DorteRo.Financials.DatailedStandardized
                     {
                         Resource = string.Format("DorteRo.Financials.DatailedStandardized.IS_PaternType_{0}.xml", relatedContext.companyType);
                     }
-                    s = thisExe.GetManifestResourceStream(Resource);
+                    stream = thisExe.GetManifestResourceStream(Resource);
                     paternTypeNum = 0;
                     break;
                 case "BalanceSheetTableDetailed":
                     Resource = string.Format("DorteRo.Financials.DatailedStandardized.BS_PaternType_{0}.xml", relatedContext.companyType);
-                    s = thisExe.GetManifestResourceStream(Resource);
+                    stream = thisExe.GetManifestResourceStream(Resource);
                     paternTypeNum = 1;
                     break;
                 case "CashFlowAnalysisTableDetailed":
                     Resource = string.Format("DorteRo.Financials.DatailedStandardized.CF_PaternType_{0}.xml", relatedContext.companyType);
-                    s = thisExe.GetManifestResourceStream(Resource);
+                    stream = thisExe.GetManifestResourceStream(Resource);
                     paternTypeNum = 2;
                     break;
                 default:
@@ -150,7 +150,7 @@ namespace DorteRo.Financials.DatailedStandardized
                     {
                         Resource = string.Format("DorteRo.Financials.DatailedStandardized.IS_PaternType_{0}.xml", relatedContext.companyType);
                     }
-                    s = thisExe.GetManifestResourceStream(Resource);
+                    stream = thisExe.GetManifestResourceStream(Resource);
                     paternTypeNum = 0;
                     break;
             }
@@ -285,7 +285,7 @@ namespace DorteRo.Financials.DatailedStandardized
             dataStrForPeriodA = listA[listA.Count - 1];
 
             XmlDocument doc = new XmlDocument();
-            doc.Load(s);
+            doc.Load(stream);
             XmlNode node = doc.SelectSingleNode("Statement/Name");
             if (node != null)
             {
