@@ -610,19 +610,19 @@ namespace DorteRo.CustomViewParts.PriceAndRatios
 		}
 		
 		public override void RefreshByContext(bool putToHistory) {
-			StepPerformance ss = null;
+			StepPerformance step = null;
 			if(putToHistory) {	
 				mainForm.executeManager.AddHistory(action, context);
 				StatisticsManager.SetActionPrformance(mainForm.navigationManagerForStockTickers.GetFullReadableTitlePath(action));
-				// ss is set only when putToHistory is true. The finishing block below is therefore
+				// step is set only when putToHistory is true. The finishing block below is therefore
 				// guarded by the same flag.
-				ss = StatisticsManager.currentAction.AddStep("Refresh By Context");
+				step = StatisticsManager.currentAction.AddStep("Refresh By Context");
 			}
 			
 			DoDisplay();			
 			
 			if(putToHistory) {
-				ss.FinishStep();
+				step.FinishStep();
 				StatisticsManager.currentAction.FinishAction();
 			}
 		}
