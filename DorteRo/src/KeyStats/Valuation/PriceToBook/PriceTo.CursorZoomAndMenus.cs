@@ -664,9 +664,9 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
                     // The annotation is centred on the width of its second text line, so it needs
                     // at least two lines. For example, a chart width of 800 and a text width of
                     // 300 give (800 - 300 + 10) / 2 = 255; a negative result is clamped to 0.
-                    SizeF ss = gr.MeasureString(annotation1.Shape.Font, annotation1.Shape.Lines[1]);
+                    SizeF textSize = gr.MeasureString(annotation1.Shape.Font, annotation1.Shape.Lines[1]);
                     annotation1.Top = topChart.Header.Top;
-                    int left = (topChart.Width - (int)ss.Width + 10) / 2;
+                    int left = (topChart.Width - (int)textSize.Width + 10) / 2;
                     annotation1.Left = left >= 0 ? left : 0;
                     annotation1.Active = true;
                 }
