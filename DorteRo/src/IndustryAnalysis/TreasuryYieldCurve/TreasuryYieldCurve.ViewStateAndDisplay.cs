@@ -656,12 +656,12 @@ namespace DorteRo.IndustryAnalysis.TreasuryYieldCurve
             requestManager = new DorteRo.KeyStats.KeyStatsCommon.KeyStatsCommonRequest();
             requestManager.mainForm = mainForm;
     
-            String tempString = null;
-            tempString = FormatLocalRawTSRequest("TreasureYieldCurve");
+            String rawRequest = null;
+            rawRequest = FormatLocalRawTSRequest("TreasureYieldCurve");
             // A null or empty raw request leaves the new request manager with no series collected.
-            if (tempString != null && tempString.Length != 0)
+            if (rawRequest != null && rawRequest.Length != 0)
                 {
-                requestManager.CollectRawTSRequestFromXML(tempString);
+                requestManager.CollectRawTSRequestFromXML(rawRequest);
                 }                 
             }
         public override void InitView(bool topLeft, bool topRight, bool bottomLeft, bool bottomRight)
