@@ -253,7 +253,7 @@ namespace DorteRo.KeyStats.Revenue
       }
       fpSpread1.Sheets[0].ColumnCount = Settings.Default.CountColumnByHist;
 
-      string tmpString = string.Empty;
+      string emptyStr = string.Empty;
 
       for (int j = 0; j < fpSpread1.Sheets[0].RowCount; j++)
       {
@@ -268,7 +268,7 @@ namespace DorteRo.KeyStats.Revenue
             fpSpread1.Sheets[0].Cells[j, i].ForeColor = spreadBodyForeColor;
           }
           fpSpread1.Sheets[0].Cells[j, i].BackColor = backColor;
-          fpSpread1.Sheets[0].Cells[j, i].Value = tmpString;
+          fpSpread1.Sheets[0].Cells[j, i].Value = emptyStr;
         }
       }
       fpSpread1.ResumeLayout(true);
