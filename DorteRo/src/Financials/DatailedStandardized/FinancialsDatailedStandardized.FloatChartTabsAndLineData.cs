@@ -440,9 +440,9 @@ namespace DorteRo.Financials.DatailedStandardized
 
 			Application.DoEvents();
 
-			IntPtr temp = topChart.Handle;
+			IntPtr handle = topChart.Handle;
 
-			CommonFunctions.CopyToClipboard(temp, topChart.Width, topChart.Height, true);
+			CommonFunctions.CopyToClipboard(handle, topChart.Width, topChart.Height, true);
 		}
 
 		private void exportDataToExelToolStripMenuItem_Click(object sender, EventArgs e)
