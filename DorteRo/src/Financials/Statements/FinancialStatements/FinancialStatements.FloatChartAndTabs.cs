@@ -432,10 +432,10 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                     // decimal is added unless the format already has a '.' or '%'.
                     if (Math.Abs(line1.MaxYValue() - line1.MinYValue()) < 10)
                     {
-                        string tempString = topChart.Axes.Left.Labels.ValueFormat;
-                        if (tempString.IndexOf('.') == -1 && tempString.IndexOf('%') == -1)
+                        string format = topChart.Axes.Left.Labels.ValueFormat;
+                        if (format.IndexOf('.') == -1 && format.IndexOf('%') == -1)
                         {
-                            topChart.Axes.Left.Labels.ValueFormat = tempString + ".0";
+                            topChart.Axes.Left.Labels.ValueFormat = format + ".0";
                         }
 
                     }
