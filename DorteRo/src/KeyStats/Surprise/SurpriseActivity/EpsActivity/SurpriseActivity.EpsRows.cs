@@ -493,7 +493,7 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 					if (companysEPSActivity[i].IndexOf(calcPartEPS) != -1)
 					{
 						String calcPart = null;
-						StringBuilder temporary = new StringBuilder();
+						StringBuilder sb = new StringBuilder();
 						// This is the percent difference of field 4 over field 9. Example: 1.20
 						// against 1.00 gives 20.00. The guard keeps the divisor away from zero.
 						if (!Double.IsNaN(EPS_YR_TO_YR) && !Double.IsNaN(SUE_F1EPS) && Math.Abs(SUE_F1EPS) > 0.00001)
@@ -514,11 +514,11 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
 
 						// The four values keep the placeholder's order, and ToString uses the
 						// current culture.
-						temporary.AppendFormat("{0}", !Double.IsNaN(CALC_EPS_YR_TO_YR) ? CALC_EPS_YR_TO_YR.ToString() : "999.000");
-						temporary.AppendFormat(",{0}", !Double.IsNaN(CALC_SUE_EPS) ? CALC_SUE_EPS.ToString() : "999.000");
-						temporary.AppendFormat(",{0}", !Double.IsNaN(SUE_Q1EPS) ? SUE_Q1EPS.ToString() : "999.000");
-						temporary.AppendFormat(",{0}", !Double.IsNaN(CALC_SUE_F1EPS) ? CALC_SUE_F1EPS.ToString() : "999.000");
-						calcPart = temporary.ToString();
+						sb.AppendFormat("{0}", !Double.IsNaN(CALC_EPS_YR_TO_YR) ? CALC_EPS_YR_TO_YR.ToString() : "999.000");
+						sb.AppendFormat(",{0}", !Double.IsNaN(CALC_SUE_EPS) ? CALC_SUE_EPS.ToString() : "999.000");
+						sb.AppendFormat(",{0}", !Double.IsNaN(SUE_Q1EPS) ? SUE_Q1EPS.ToString() : "999.000");
+						sb.AppendFormat(",{0}", !Double.IsNaN(CALC_SUE_F1EPS) ? CALC_SUE_F1EPS.ToString() : "999.000");
+						calcPart = sb.ToString();
 						companysEPSActivity[i] = companysEPSActivity[i].Replace(calcPartEPS, calcPart);
 						// Derived values overwrite the cells filled from fields 51-54 (columns 11,
 						// 12, 18 and 23). Values that are not derived leave those cells as they
