@@ -58,9 +58,9 @@ namespace DorteRo.KeyStats.Surprise.SurpriseActivity.EpsActivity
                         // The context tickers are written to a temp file so that the shared
                         // reading code below can load them like any other list.
                         BaseContextControl ctx = CommonFunctions.main.executeManager.GetContextControl();
-                        string[] tmpres = new string[ctx.context.tickersList.Count];
-                        ctx.context.tickersList.CopyTo(tmpres, 0);
-                        File.WriteAllLines(ConstantsHolder.userRootDir + "\\Temp\\" + selectedFilterFile, tmpres);
+                        string[] tickers = new string[ctx.context.tickersList.Count];
+                        ctx.context.tickersList.CopyTo(tickers, 0);
+                        File.WriteAllLines(ConstantsHolder.userRootDir + "\\Temp\\" + selectedFilterFile, tickers);
                         break;
 
                     // Choose List
