@@ -291,7 +291,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 		{
 			// A snapshot of the control is shown over it while printing. The spreads are resized
 			// to page size during printing, and the snapshot keeps the screen from showing that.
-			ZBaseWrapper.SIZE s = new ZBaseWrapper.SIZE();
+			ZBaseWrapper.SIZE size = new ZBaseWrapper.SIZE();
 			IntPtr hdl;
 			Rectangle prevBounds = this.fpSpread1.Bounds;
 			Rectangle prevBoundsTitle = this.fpSpreadTitle.Bounds;
@@ -300,9 +300,9 @@ namespace DorteRo.Financials.Statements.FinancialStatements
 			try
 			{
 				hdl = this.Handle;
-				s.cx = this.Width;
-				s.cy = this.Height;
-				memImage = CommonFunctions.GetImageFromHandle(hdl, s);
+				size.cx = this.Width;
+				size.cy = this.Height;
+				memImage = CommonFunctions.GetImageFromHandle(hdl, size);
 				this.imagePanel.BackgroundImage = memImage;
 				this.imagePanel.BringToFront();
 				// The empty rectangles tell PrintPage to compute the page layout once, on the
