@@ -500,13 +500,13 @@ namespace DorteRo.KeyStats.KeyStatsCenter
                             // This rewrites row 0 in place, stripping spaces and line breaks from
                             // every field. Every field of that row must be a string, or the cast
                             // throws.
-                            Array array = new object[dataTableCustomMetrics.Rows[0].ItemArray.Length];
+                            Array cleanedItems = new object[dataTableCustomMetrics.Rows[0].ItemArray.Length];
                             for (int i = 0; i < dataTableCustomMetrics.Rows[0].ItemArray.Length; i++ )
                             {
                                 string values = (string)dataTableCustomMetrics.Rows[0].ItemArray[i];
-                                array.SetValue(values.Replace(" ", "").Replace("\r", "").Replace("\n", ""), i);
+                                cleanedItems.SetValue(values.Replace(" ", "").Replace("\r", "").Replace("\n", ""), i);
                             }
-                            dataTableCustomMetrics.Rows[0].ItemArray = (object[])array;
+                            dataTableCustomMetrics.Rows[0].ItemArray = (object[])cleanedItems;
                         }
 
                         // The lookup falls back step by step: ticker, then XIndustry, then
