@@ -454,85 +454,85 @@ namespace DorteRo.KeyStats.DorveraConsensusSummary
 					// Only numeric values reach the estimate arrays. Keys for the current value
 					// and the 7, 30, 60 and 90 days ago values feed the percent-change grid that
 					// is written after the loop.
-					double tempDouble = double.NaN;
-					if(double.TryParse(myValue, out tempDouble))
+					double result = double.NaN;
+					if(double.TryParse(myValue, out result))
 					{
 						switch(key)
 						{
 							case "EPSQ1HISTCurrent":
-								arrEPSQ1[idxCur] = tempDouble;
+								arrEPSQ1[idxCur] = result;
 								break;
 							case "EPSQ1HIST7daysago":
-								arrEPSQ1[idxLast7] = tempDouble;
+								arrEPSQ1[idxLast7] = result;
 								break;
 							case "EPSQ1HIST30daysago":
-								arrEPSQ1[idxLast30] = tempDouble;
+								arrEPSQ1[idxLast30] = result;
 								break;
 							case "EPSQ1HIST60daysago":
-								arrEPSQ1[idxLast60] = tempDouble;
+								arrEPSQ1[idxLast60] = result;
 								break;
 							case "EPSQ1HIST90daysago":
-								arrEPSQ1[idxLast90] = tempDouble;
+								arrEPSQ1[idxLast90] = result;
 								break;
 							case "EPSQ2HISTCurrent":
-								arrEPSQ2[idxCur] = tempDouble;
+								arrEPSQ2[idxCur] = result;
 								break;
 							case "EPSQ2HIST7daysago":
-								arrEPSQ2[idxLast7] = tempDouble;
+								arrEPSQ2[idxLast7] = result;
 								break;
 							case "EPSQ2HIST30daysago":
-								arrEPSQ2[idxLast30] = tempDouble;
+								arrEPSQ2[idxLast30] = result;
 								break;
 							case "EPSQ2HIST60daysago":
-								arrEPSQ2[idxLast60] = tempDouble;
+								arrEPSQ2[idxLast60] = result;
 								break;
 							case "EPSQ2HIST90daysago":
-								arrEPSQ2[idxLast90] = tempDouble;
+								arrEPSQ2[idxLast90] = result;
 								break;
 							case "EPSF1HISTCurrent":
-								arrEPSF1[idxCur] = tempDouble;
+								arrEPSF1[idxCur] = result;
 								break;
 							case "EPSF1HIST7daysago":
-								arrEPSF1[idxLast7] = tempDouble;
+								arrEPSF1[idxLast7] = result;
 								break;
 							case "EPSF1HIST30daysago":
-								arrEPSF1[idxLast30] = tempDouble;
+								arrEPSF1[idxLast30] = result;
 								break;
 							case "EPSF1HIST60daysago":
-								arrEPSF1[idxLast60] = tempDouble;
+								arrEPSF1[idxLast60] = result;
 								break;
 							case "EPSF1HIST90daysago":
-								arrEPSF1[idxLast90] = tempDouble;
+								arrEPSF1[idxLast90] = result;
 								break;
 							case "EPSF2HISTCurrent":
-								arrEPSF2[idxCur] = tempDouble;
+								arrEPSF2[idxCur] = result;
 								break;
 							case "EPSF2HIST7daysago":
-								arrEPSF2[idxLast7] = tempDouble;
+								arrEPSF2[idxLast7] = result;
 								break;
 							case "EPSF2HIST30daysago":
-								arrEPSF2[idxLast30] = tempDouble;
+								arrEPSF2[idxLast30] = result;
 								break;
 							case "EPSF2HIST60daysago":
-								arrEPSF2[idxLast60] = tempDouble;
+								arrEPSF2[idxLast60] = result;
 								break;
 							case "EPSF2HIST90daysago":
-								arrEPSF2[idxLast90] = tempDouble;
+								arrEPSF2[idxLast90] = result;
 								break;
 							case "EPSF3HISTCurrent":
-								arrEPSF3[idxCur] = tempDouble;
+								arrEPSF3[idxCur] = result;
 								break;
 							case "EPSF3HIST7daysago":
-								arrEPSF3[idxLast7] = tempDouble;
+								arrEPSF3[idxLast7] = result;
 								break;
 							case "EPSF3HIST30daysago":
-								arrEPSF3[idxLast30] = tempDouble;
+								arrEPSF3[idxLast30] = result;
 								break;
 							case "EPSF3HIST60daysago":
-								arrEPSF3[idxLast60] = tempDouble;
+								arrEPSF3[idxLast60] = result;
 								break;
 							case "EPSF3HIST90daysago":
-								arrEPSF3[idxLast90] = tempDouble;
+								arrEPSF3[idxLast90] = result;
 								break;
 						}
 					}
