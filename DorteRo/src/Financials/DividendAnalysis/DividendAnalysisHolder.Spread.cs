@@ -493,10 +493,10 @@ namespace DorteRo.Financials.DividendAnalysis {
                             DateTime yearEndDate = divQuotPrevDate;
                             // The DataTable.Select calls match dateOfValue against this text form,
                             // so the "MM/dd/yy" format must match the dates stored on those rows.
-                            string tempDate = yearEndDate.ToString("MM/dd/yy");
+                            string yearEndDateText = yearEndDate.ToString("MM/dd/yy");
 
                             DataRow[] rows = dvDateDlt[0].Table.Select(
-                                string.Format(" grpKey='{0}' AND name='{1}' AND dateOfValue='{2}' ", action.initStateKey, "Payout", tempDate));
+                                string.Format(" grpKey='{0}' AND name='{1}' AND dateOfValue='{2}' ", action.initStateKey, "Payout", yearEndDateText));
 
                             double temporalY = 0;
                             string valueText = null;
@@ -519,7 +519,7 @@ namespace DorteRo.Financials.DividendAnalysis {
                             }
 
                             rows = dvDateDlt[0].Table.Select(
-                                string.Format(" grpKey='{0}' AND name='{1}' AND dateOfValue='{2}' ", action.initStateKey, "FCFPerShare", tempDate));
+                                string.Format(" grpKey='{0}' AND name='{1}' AND dateOfValue='{2}' ", action.initStateKey, "FCFPerShare", yearEndDateText));
 
                             temporalY = 0;
                             valueText = null;
@@ -551,7 +551,7 @@ namespace DorteRo.Financials.DividendAnalysis {
                             }
 
                             rows = dvDateDlt[0].Table.Select(
-                                string.Format(" grpKey='{0}' AND name='{1}' AND dateOfValue='{2}' ", action.initStateKey, "DivYield", tempDate));
+                                string.Format(" grpKey='{0}' AND name='{1}' AND dateOfValue='{2}' ", action.initStateKey, "DivYield", yearEndDateText));
 
                             valueText = null;
 
