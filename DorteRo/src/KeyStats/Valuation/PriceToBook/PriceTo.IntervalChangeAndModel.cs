@@ -491,10 +491,10 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 			DateTime dtBegin = DateTime.Now;
 			double valueRight = cursorToolIntervalRight.XValue;
 			double valueLeft = cursorToolIntervalLeft.XValue;
-			string dateRightMain = null;
 			string dateLeftMain = null;
-			string dateRightCompare = null;
+			string dateRightMain = null;
 			string dateLeftCompare = null;
+			string dateRightCompare = null;
 			int leftIndMain = -1;
 			int rightIndMain = -1;
 			int leftIndCompare = -1;
@@ -506,8 +506,8 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 				rightIndMain = CommonFunctions.GetIndexForChangeInterval(valueRight, reqDateMain, reqValueMain, false);
 				if (reqDateMain.Length != 0)
 				{
-					if (reqDateMain.Length > leftIndMain) dateRightMain = (string)reqDateMain[leftIndMain]["value"];
-					if (reqDateMain.Length > rightIndMain) dateLeftMain = (string)reqDateMain[rightIndMain]["value"];
+					if (reqDateMain.Length > leftIndMain) dateLeftMain = (string)reqDateMain[leftIndMain]["value"];
+					if (reqDateMain.Length > rightIndMain) dateRightMain = (string)reqDateMain[rightIndMain]["value"];
 				}
 			}
 			if (reqDateCompare != null)
@@ -516,47 +516,47 @@ namespace DorteRo.KeyStats.Valuation.PriceToBook
 				rightIndCompare = CommonFunctions.GetIndexForChangeInterval(valueRight, reqDateCompare, reqValueCompare, false);
 				if (reqDateCompare.Length != 0)
 				{
-					if (reqDateCompare.Length > leftIndCompare) dateRightCompare = (string)reqDateCompare[leftIndCompare]["value"];
-					if (reqDateCompare.Length > rightIndCompare) dateLeftCompare = (string)reqDateCompare[rightIndCompare]["value"];
-				}
-				if (dateRightMain != null && dateRightCompare != null)
-				{
-					// When both series have data, the date cell shows the earlier of the two
-					// series' dates.
-					if (DateTime.Compare(Convert.ToDateTime(dateRightMain), Convert.ToDateTime(dateRightCompare)) <= 0)
-					{
-						fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(dateRightMain).ToString("MMM dd,yyyy");
-					}
-					else
-					{
-						fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(dateRightCompare).ToString("MMM dd,yyyy");
-					}
+					if (reqDateCompare.Length > leftIndCompare) dateLeftCompare = (string)reqDateCompare[leftIndCompare]["value"];
+					if (reqDateCompare.Length > rightIndCompare) dateRightCompare = (string)reqDateCompare[rightIndCompare]["value"];
 				}
 				if (dateLeftMain != null && dateLeftCompare != null)
 				{
+					// When both series have data, the date cell shows the earlier of the two
+					// series' dates.
 					if (DateTime.Compare(Convert.ToDateTime(dateLeftMain), Convert.ToDateTime(dateLeftCompare)) <= 0)
 					{
-						fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(dateLeftMain).ToString("MMM dd,yyyy");
+						fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(dateLeftMain).ToString("MMM dd,yyyy");
 					}
 					else
 					{
-						fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(dateLeftCompare).ToString("MMM dd,yyyy");
+						fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(dateLeftCompare).ToString("MMM dd,yyyy");
+					}
+				}
+				if (dateRightMain != null && dateRightCompare != null)
+				{
+					if (DateTime.Compare(Convert.ToDateTime(dateRightMain), Convert.ToDateTime(dateRightCompare)) <= 0)
+					{
+						fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(dateRightMain).ToString("MMM dd,yyyy");
+					}
+					else
+					{
+						fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(dateRightCompare).ToString("MMM dd,yyyy");
 					}
 				}				
 			}
 			else
 			{
-				if (dateRightMain != null)
+				if (dateLeftMain != null)
 				{
-					fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(dateRightMain).ToString("MMM dd,yyyy");
+					fpSpreadDelta.Sheets[0].Cells[3, 0].Value = Convert.ToDateTime(dateLeftMain).ToString("MMM dd,yyyy");
 				}
 				else
 				{
 					fpSpreadDelta.Sheets[0].Cells[3, 0].Value = "";
 				}
-				if (dateLeftMain != null)
+				if (dateRightMain != null)
 				{
-					fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(dateLeftMain).ToString("MMM dd,yyyy");
+					fpSpreadDelta.Sheets[0].Cells[2, 0].Value = Convert.ToDateTime(dateRightMain).ToString("MMM dd,yyyy");
 				}
 				else
 				{
