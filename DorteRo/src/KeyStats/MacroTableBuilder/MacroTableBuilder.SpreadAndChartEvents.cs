@@ -184,15 +184,15 @@ namespace DorteRo.KeyStats.MacroTableBuilder
             Year4 = last_date.Year - 3;
 
             //Формирование строки года, который будет являться заголовком отображаемого квартального ряда данных.
-            String str = "Q{0}-{1}";
-            Q1name = string.Format(str, Q1, Q1year);
-            Q2name = string.Format(str, Q2, Q2year);
-            Q3name = string.Format(str, Q3, Q3year);
-            Q4name = string.Format(str, Q4, Q4year);
-            Q5name = string.Format(str, Q5, Q5year);
-            Q6name = string.Format(str, Q6, Q6year);
-            Q7name = string.Format(str, Q7, Q7year);
-            Q8name = string.Format(str, Q8, Q8year);
+            String nameFormat = "Q{0}-{1}";
+            Q1name = string.Format(nameFormat, Q1, Q1year);
+            Q2name = string.Format(nameFormat, Q2, Q2year);
+            Q3name = string.Format(nameFormat, Q3, Q3year);
+            Q4name = string.Format(nameFormat, Q4, Q4year);
+            Q5name = string.Format(nameFormat, Q5, Q5year);
+            Q6name = string.Format(nameFormat, Q6, Q6year);
+            Q7name = string.Format(nameFormat, Q7, Q7year);
+            Q8name = string.Format(nameFormat, Q8, Q8year);
         }
 
         private void FillSpreadNew()
