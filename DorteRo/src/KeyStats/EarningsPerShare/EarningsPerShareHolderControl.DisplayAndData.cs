@@ -368,7 +368,7 @@ namespace DorteRo.KeyStats.EarningsPerShare
         {
             // Rows are read newest first: the first row gives maxDate and the last gives minDate.
             // An empty response leaves both unchanged.
-            DataRow[] responseRows = requestManager.GetResponseByKey(action.initStateKey, "EPSBeforeNRIQtr", (string)null, "tkrFakeCell", "D");
+            DataRow[] responseRows = requestManager.GetResponseByKey(action.initStateKey, "EPSBeforeNRIQtr", null, "tkrFakeCell", "D");
             if (responseRows.Length > 0)
             {
                 if (CommonFunctions.ValidateDate((string)responseRows[0]["value"]))
