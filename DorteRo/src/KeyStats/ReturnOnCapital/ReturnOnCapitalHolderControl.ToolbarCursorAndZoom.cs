@@ -475,7 +475,7 @@ namespace DorteRo.KeyStats.ReturnOnCapital {
 			if (topChart.Header.Lines[1].IndexOf("relative to")!=-1) {
 				return newVal.ToString("#0.##");
 			}
-			return string.Format("{0}%",((double)newVal).ToString("#0.0#"));
+			return string.Format("{0}%",newVal.ToString("#0.0#"));
 		}
 
 
