@@ -3323,8 +3323,7 @@ namespace DorteRo.KeyStats.KeyStatsCommon
 		public bool ItIsPureAggregationCode(string compareCode)
 		{
 			int j = 0;
-			bool result = int.TryParse(compareCode, out j);
-			return result;
+			return int.TryParse(compareCode, out j);
 		}
 		/// <summary>
 		/// Has a side effect: fills rowsIndexesDescription, which CreateRequestByIndexesCode reads
