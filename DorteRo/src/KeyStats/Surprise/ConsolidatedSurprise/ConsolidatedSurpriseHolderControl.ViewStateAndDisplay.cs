@@ -273,7 +273,7 @@ namespace DorteRo.KeyStats.Surprise.ConsolidatedSurprise
                 sb[i] = new StringBuilder();
             }
 
-            int tmpPN = currentPageNumber;
+            int shownPageNumber = currentPageNumber;
 
             // Walks the pages from 4 down to 1 and fills both spreads page by page, so that every
             // page's columns are appended to the same row builders. The flag for page 4 marks the
@@ -289,8 +289,8 @@ namespace DorteRo.KeyStats.Surprise.ConsolidatedSurprise
 
             // Filling the spreads for export leaves the last exported page (page 1) on screen, so
             // the page the user was viewing is filled back in from the saved number.
-            FillSpread(tmpPN, "EPS", fpSpread1);
-            FillSpread(tmpPN, "Sales", fpSpread2);
+            FillSpread(shownPageNumber, "EPS", fpSpread1);
+            FillSpread(shownPageNumber, "Sales", fpSpread2);
 
             for (i = 0; i < sb.Length; i++)
             {
