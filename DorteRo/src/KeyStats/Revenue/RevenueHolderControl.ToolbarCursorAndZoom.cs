@@ -76,8 +76,8 @@ namespace DorteRo.KeyStats.Revenue {
 			if (whoI==whoIam.partOfTheStock) {
 				mainForm.DisplayContext(key);
 			}else if (whoI==whoIam.partOfCustomView || whoI == whoIam.partOfCustomViewOnDesignTime){
-                CustomViewHolderControl tmpCV = customHolder;
-                if (tmpCV != null) tmpCV.DoLocalRequest(this, key, true, false, false, false);
+                CustomViewHolderControl customView = customHolder;
+                if (customView != null) customView.DoLocalRequest(this, key, true, false, false, false);
 			}
 			Cursor=Cursors.Default;
 		}

@@ -701,15 +701,15 @@ namespace DorteRo.KeyStats.Surprise.ConsolidatedSurprise {
 			}
 			//We are part of the Full page through the customView  - do request through CVControl;
 			else if (whoI == whoIam.partOfCustomView || whoI == whoIam.partOfCustomViewOnDesignTime) {
-				CustomViewHolderControl tmpCV = customHolder;
-				if (tmpCV != null) {
+				CustomViewHolderControl customView = customHolder;
+				if (customView != null) {
 					bool top1Visible = leftTopPanel.Visible;
 					bool top2Visible = rightTopPanel.Visible;
 					bool bottom1Visible = leftBottomPanel.Visible;
 					bool bottom2Visible = rightBottomPanel.Visible;
 					// The panel visibility is passed on so the custom view can keep the same zoom
 					// state.
-					tmpCV.DoLocalRequest(this, key, top1Visible, top2Visible, bottom1Visible, bottom2Visible);
+					customView.DoLocalRequest(this, key, top1Visible, top2Visible, bottom1Visible, bottom2Visible);
 				}
 			}
 			this.Cursor = Cursors.Default;
