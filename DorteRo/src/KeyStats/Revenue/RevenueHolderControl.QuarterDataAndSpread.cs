@@ -305,7 +305,7 @@ namespace DorteRo.KeyStats.Revenue
       fpSpread1.Sheets[0].Cells[5, 0].Value = MMM_12MON;
       fpSpread1.Sheets[0].Cells[6, 0].Value = PRCNT12M;
 
-      int tmp = 0;
+      int start12M = 0;
       int histLen = -1;
 
       int k = compaundRevenueQValue.Length - 1;
@@ -328,18 +328,18 @@ namespace DorteRo.KeyStats.Revenue
       }
       int startShifting = 0;
       DateTime lastYearEnd = new DateTime(1975, 1, 1);
-      DateTime tmpDateTime2 = DateTime.Now;
+      DateTime fiscalYearEnd = DateTime.Now;
       for (k = compaundRevenueQDate.Length - 1; k >= 0; k--)
       {
         if (((string)compaundRevenueQDate[k]["value"]).ValidateDate() == false) continue;
         histDateTime = Convert.ToDateTime((string)compaundRevenueQDate[k]["value"]);
         if ((customEndDate == false && NoEstimates == false) || DateTime.Compare(endDate, histDateTime) >= 0)
         {
-          tmpDateTime2 = CommonFunctions.GetEndOfFiscalYear(histDateTime, FISCYR);
-          if (tmpDateTime2 > lastYearEnd)
+          fiscalYearEnd = CommonFunctions.GetEndOfFiscalYear(histDateTime, FISCYR);
+          if (fiscalYearEnd > lastYearEnd)
           {
             startShifting++;
-            lastYearEnd = tmpDateTime2;
+            lastYearEnd = fiscalYearEnd;
           }
         }
       }
@@ -354,7 +354,7 @@ namespace DorteRo.KeyStats.Revenue
 
       string prc = null;
       lastYearEnd = new DateTime(1975, 1, 1);
-      tmpDateTime2 = DateTime.Now;
+      fiscalYearEnd = DateTime.Now;
       bool IsEstimateValues = false;
       int finQ = -1;
 
@@ -366,24 +366,24 @@ namespace DorteRo.KeyStats.Revenue
         // the estimate color.
         IsEstimateValues = (k <= indexOfEndEstimateQuoters);
 
-        string tmpDate = (string)compaundRevenueQDate[k]["value"];
-        string tmpValue = (string)compaundRevenueQValue[k]["value"];
-        if (tmpDate.ValidateDate())
+        string quarterDate = (string)compaundRevenueQDate[k]["value"];
+        string quarterValue = (string)compaundRevenueQValue[k]["value"];
+        if (quarterDate.ValidateDate())
         {
-          histDateTime = Convert.ToDateTime(tmpDate);
+          histDateTime = Convert.ToDateTime(quarterDate);
           if ((customEndDate == false && NoEstimates == false) || DateTime.Compare(endDate, histDateTime) >= 0)
           {
             if (DateTime.Compare(histDateTime, dt) >= 0)
             {
-              tmpDateTime2 = CommonFunctions.GetEndOfFiscalYear(histDateTime, FISCYR);
-              if (tmpDateTime2 > lastYearEnd)
+              fiscalYearEnd = CommonFunctions.GetEndOfFiscalYear(histDateTime, FISCYR);
+              if (fiscalYearEnd > lastYearEnd)
               {
                 // Counts down over the years that do not fit. The year that brings the counter to
                 // zero is still shown, along with all later ones.
                 if (startPosOfResult > 0)
                 {
                   startPosOfResult--;
-                  lastYearEnd = tmpDateTime2;
+                  lastYearEnd = fiscalYearEnd;
                   if (startPosOfResult > 0)
                   {
                     continue;
@@ -391,8 +391,8 @@ namespace DorteRo.KeyStats.Revenue
                 }
                 columnToFill++;
                 lastUsedColumn++;
-                fpSpread1.Sheets[0].Cells[0, columnToFill].Value = tmpDateTime2.ToString("yyyy");
-                lastYearEnd = tmpDateTime2;
+                fpSpread1.Sheets[0].Cells[0, columnToFill].Value = fiscalYearEnd.ToString("yyyy");
+                lastYearEnd = fiscalYearEnd;
               }
               else if (startPosOfResult > 0)
               {
@@ -406,28 +406,28 @@ namespace DorteRo.KeyStats.Revenue
               if ( histDateTime.Month == mmm_12MON ) finQ = 5;
               if ( histDateTime.Month == mmm_PRCNT12M ) finQ = 6;
 
-              if( tmpValue.ValidateValue()==false) tmpValue = "N/A";
+              if( quarterValue.ValidateValue()==false) quarterValue = "N/A";
 
               if (finQ != -1)
               {
                 if (IsEstimateValues) SetEstimateColor(finQ, columnToFill);
               
-                if (tmpValue.ValidateValue() == true)
+                if (quarterValue.ValidateValue() == true)
                 {
-                  fpSpread1.Sheets[0].Cells[finQ, columnToFill].Value = Convert.ToDouble(tmpValue).ToString("#,##0");
+                  fpSpread1.Sheets[0].Cells[finQ, columnToFill].Value = Convert.ToDouble(quarterValue).ToString("#,##0");
                 }
-                else fpSpread1.Sheets[0].Cells[finQ, columnToFill].Value = tmpValue;
+                else fpSpread1.Sheets[0].Cells[finQ, columnToFill].Value = quarterValue;
 
                 // Only the quarter in the mmm_PRCNT12M month also fills the twelve-month row, so
                 // each year gets one total, taken at that quarter's date.
                 if (finQ == 6)
                 {
                   string val12M = "N/A";
-                  Get12MonthValueAndIndex(tmpDate, compaundRevenue12MonthDate, compaundRevenue12MonthValue, out val12M, out tmp);
+                  Get12MonthValueAndIndex(quarterDate, compaundRevenue12MonthDate, compaundRevenue12MonthValue, out val12M, out start12M);
 
-                  // If no twelve-month date matches, tmp is -1, which is at or below any
+                  // If no twelve-month date matches, start12M is -1, which is at or below any
                   // non-negative end index, so the cell is colored as an estimate.
-                  if (tmp <= indexOfEndEstimate12Month) SetEstimateColor(1, columnToFill);
+                  if (start12M <= indexOfEndEstimate12Month) SetEstimateColor(1, columnToFill);
                   if (val12M.ValidateValue() == true)
                   {
                       mass[columnToFill - 2] = Convert.ToDouble(val12M);
@@ -440,7 +440,7 @@ namespace DorteRo.KeyStats.Revenue
           }
         }
       }
-      double tmpPrc = 0;
+      double percentChange = 0;
       int colToFill = 3;
       // Walks the totals from the end and compares each column with the one to its left. For
       // example, totals of 400 and 500 write "25.00%" into row 2 of the later column; a left total
@@ -449,8 +449,8 @@ namespace DorteRo.KeyStats.Revenue
       {
         if ((mass[k] != 0) && (mass[k - 1] != 0))
         {
-          tmpPrc = (mass[k] - mass[k - 1]) / Math.Abs(mass[k - 1]) * 100;
-          prc = String.Format("{0}%", Convert.ToDouble(tmpPrc).ToString("N"));
+          percentChange = (mass[k] - mass[k - 1]) / Math.Abs(mass[k - 1]) * 100;
+          prc = String.Format("{0}%", percentChange.ToString("N"));
           fpSpread1.Sheets[0].Cells[2, k + 2].Value = prc;
           colToFill++;
         }
