@@ -91,8 +91,8 @@ namespace DorteRo.KeyStats.Revenue
         // lines end together. If line2 is empty, line4 is left unchanged.
         for (i = line4.XValues.Count - 1; i >= 0; i--)
         {
-          DateTime tmpDate = Steema.TeeChart.Utils.DateTime(line4.XValues[i]);
-          if (DateTime.Compare(lastArmDate, tmpDate) < 0)
+          DateTime pointDate = Steema.TeeChart.Utils.DateTime(line4.XValues[i]);
+          if (DateTime.Compare(lastArmDate, pointDate) < 0)
           {
             line4.XValues.RemoveAt(i);
             line4.YValues.RemoveAt(i);
@@ -139,7 +139,7 @@ namespace DorteRo.KeyStats.Revenue
     private void ConvertToRevenueQQ4(DataRow[] compaundRevenueQValue)
     {
       int i = 0;
-      double tmpYearGo = 0;
+      double yearGrowth = 0;
       string newString = null;
       string oldString = null;
 
@@ -159,11 +159,11 @@ namespace DorteRo.KeyStats.Revenue
             {
                 // The percent result is divided by 100 to get a fraction, which the "#0.0%" axis
                 // format expects. 999.99 is checked after that division and is treated as "N/A".
-                tmpYearGo = CommonFunctions.CalculationOfRelativeGrowthInPercentage(Convert.ToDouble(oldString), Convert.ToDouble(newString)) / 100;
-                if (tmpYearGo == 999.99) {
+                yearGrowth = CommonFunctions.CalculationOfRelativeGrowthInPercentage(Convert.ToDouble(oldString), Convert.ToDouble(newString)) / 100;
+                if (yearGrowth == 999.99) {
                     compaundRevenueQValue[i]["value"] = "N/A";
                 } else {
-                    compaundRevenueQValue[i]["value"] = tmpYearGo.ToString();
+                    compaundRevenueQValue[i]["value"] = yearGrowth.ToString();
                 }
             }
             else
@@ -216,7 +216,7 @@ namespace DorteRo.KeyStats.Revenue
 
       if (histDate.ValidateDate())
       {
-        DateTime tmpDate = Convert.ToDateTime(histDate);
+        DateTime histDateTime = Convert.ToDateTime(histDate);
 
         // Scans from the end down to startCompare and returns the highest index with an equal
         // date, or -1 when the date is invalid or absent.
@@ -224,7 +224,7 @@ namespace DorteRo.KeyStats.Revenue
         {
           if ( ((string)reqDate[i]["value"]).ValidateDate())
           {
-            compareResult = DateTime.Compare(Convert.ToDateTime((string)reqDate[i]["value"]), tmpDate);
+            compareResult = DateTime.Compare(Convert.ToDateTime((string)reqDate[i]["value"]), histDateTime);
             if (compareResult == 0)
             {
               n = i;
