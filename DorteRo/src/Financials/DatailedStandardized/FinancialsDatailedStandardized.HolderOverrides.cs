@@ -476,21 +476,21 @@ namespace DorteRo.Financials.DatailedStandardized
         public override void PrintPage(object sender, PrintPageEventArgs ev)
 		{
 			float linePosition = 0;
-			float gap = ev.MarginBounds.Left + 1;
+			float leftMargin = ev.MarginBounds.Left + 1;
 			float top = ev.MarginBounds.Top + 1;
 			float headerGap = 8;
 			StringFormat centerFormat = new StringFormat();
 			centerFormat.Alignment = StringAlignment.Far;
             Font BKfont = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             // The date is right-aligned at the right margin, in the header line.
-            ev.Graphics.DrawString(System.DateTime.Now.ToString("MMM dd, yyyy"), BKfont, Brushes.Black, gap + ev.MarginBounds.Width, top, centerFormat);
+            ev.Graphics.DrawString(System.DateTime.Now.ToString("MMM dd, yyyy"), BKfont, Brushes.Black, leftMargin + ev.MarginBounds.Width, top, centerFormat);
 
             Rectangle placeCont = new Rectangle();
 			linePosition = top + headerGap * 2;
             // The content area starts 16 below the top margin (twice headerGap) and is 59 shorter
             // than the margin height. For example, a margin height of 1000 gives a content height
             // of 941.
-            placeCont = new Rectangle((int)gap, (int)linePosition, (int)+ev.MarginBounds.Width - 2, (int)+ev.MarginBounds.Height - 3 - (int)headerGap * 7);
+            placeCont = new Rectangle((int)leftMargin, (int)linePosition, (int)+ev.MarginBounds.Width - 2, (int)+ev.MarginBounds.Height - 3 - (int)headerGap * 7);
 
             if (placeTitle == Rectangle.Empty)
             {
@@ -552,11 +552,11 @@ namespace DorteRo.Financials.DatailedStandardized
             // are selected.
             string BKcenterString = !DorteRo.Properties.Settings.Default.StandardHeaderAndFooter ? DorteRo.Properties.Settings.Default.FooterTitle : "Copyright © 2007-2025 DorteRo, Inc. All Rights reserved.";
 			centerFormat.Alignment = StringAlignment.Near;
-            ev.Graphics.DrawString(BKcenterString, BKfont, Brushes.Black, gap, top + ev.MarginBounds.Height - headerGap - 2, centerFormat);
+            ev.Graphics.DrawString(BKcenterString, BKfont, Brushes.Black, leftMargin, top + ev.MarginBounds.Height - headerGap - 2, centerFormat);
 
             string pageNumberBK = String.Format("Page {0}", pageNumber);
 			centerFormat.Alignment = StringAlignment.Far;
-            ev.Graphics.DrawString(pageNumberBK, BKfont, Brushes.Black, gap + ev.MarginBounds.Width - 2, top + ev.MarginBounds.Height - headerGap - 2, centerFormat);
+            ev.Graphics.DrawString(pageNumberBK, BKfont, Brushes.Black, leftMargin + ev.MarginBounds.Width - 2, top + ev.MarginBounds.Height - headerGap - 2, centerFormat);
 
             Pen p = new Pen(Color.Black);
             // The frame is drawn 10 outside the margins on each side when the margin leaves room
