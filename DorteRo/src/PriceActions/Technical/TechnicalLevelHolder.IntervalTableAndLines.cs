@@ -78,8 +78,8 @@ namespace DorteRo.PriceActions.Technical
 				// tblIntervalRelative stays null and the method returns early.
 				if (reqDateClose != null && reqDateClose.Length != 0 && reqValueClose.Length != 0 && reqDateValueCloseSP500 != null && reqDateValueCloseSP500.Length != 0)
 				{
-					CommonFunctions.GetStartPeriods(reqDateClose, reqDateValueCloseSP500, ref leftOffsetTkr, ref leftOffsetCmp);
-					CommonFunctions.GetEndPeriods(reqDateClose, reqDateValueCloseSP500, ref rightOffsetTkr, ref rightOffsetCmp);
+					CommonFunctions.GetStartPeriods(reqDateClose, reqDateValueCloseSP500, ref leftOffsetCmp, ref leftOffsetTkr);
+					CommonFunctions.GetEndPeriods(reqDateClose, reqDateValueCloseSP500, ref rightOffsetCmp, ref rightOffsetTkr);
 					if (reqDateClose.Length != 0)
 					{
 						tblIntervalRelative = reqDateClose[0].Table.Clone();
@@ -94,26 +94,26 @@ namespace DorteRo.PriceActions.Technical
 				int reqDateCloseCount = reqDateClose.Length;
 				string givenValue = null;
 				string sourceStr = null;
-				// indexCmp starts equal to leftOffsetTkr as a "first match not searched yet"
+				// indexCmp starts equal to leftOffsetCmp as a "first match not searched yet"
 				// marker. Once a search returns -1 it stays -1, and no later row gets a relative
 				// value.
-				int indexCmp = leftOffsetTkr;
+				int indexCmp = leftOffsetCmp;
 				for (int i = 0; i < reqDateCloseCount; i++)
 				{
-					// Rows outside the range from leftOffsetCmp to rightOffsetCmp are skipped, and
+					// Rows outside the range from leftOffsetTkr to rightOffsetTkr are skipped, and
 					// so are rows whose close value is null. The row index i is checked against
-					// offsets returned for the comparison side.
-					if (i < leftOffsetCmp || i > rightOffsetCmp || reqValueClose[i] == null)
+					// the offsets into the ticker dates.
+					if (i < leftOffsetTkr || i > rightOffsetTkr || reqValueClose[i] == null)
 					{
 						continue;
 					}
 					string dateValueOfClose = (string)reqDateClose[i]["value"];
-					// The first lookup starts at leftOffsetTkr. Each later lookup resumes from the
+					// The first lookup starts at leftOffsetCmp. Each later lookup resumes from the
 					// last matched comparison index, so the comparison dates are scanned forward
 					// rather than from the start each time.
-					if (indexCmp == leftOffsetTkr)
+					if (indexCmp == leftOffsetCmp)
 					{
-						indexCmp = CommonFunctions.GetIndexForCalculateRelativeFast(dateValueOfClose, reqDateValueCloseSP500, leftOffsetTkr);
+						indexCmp = CommonFunctions.GetIndexForCalculateRelativeFast(dateValueOfClose, reqDateValueCloseSP500, leftOffsetCmp);
 					}
 					else if (indexCmp != -1)
 					{
