@@ -2060,8 +2060,8 @@ namespace DorteRo.commonGUI
 
             string[] statistics = stat.Replace("\r\n", "\r").Split('\r');
             bool isPercentage = lineOrig.GetVertAxis.Labels.ValueFormat.IndexOf("%") != -1;
-            string temp = null;
-            string temp2 = null;
+            string itemText = null;
+            string valueText = null;
             double tempVal = 0d;
             double meanValue = double.NaN;
             double stdev = double.NaN;
@@ -2072,20 +2072,20 @@ namespace DorteRo.commonGUI
                 {
                     // The label is replaced by a five-character prefix, so Substring(5) leaves
                     // just the number.
-                    temp = statistics[i].Replace("Average:\t", "AV   ");
-                    temp2 = temp.Substring(5).Trim();
+                    itemText = statistics[i].Replace("Average:\t", "AV   ");
+                    valueText = itemText.Substring(5).Trim();
                     tempVal = 0d;
-                    if (double.TryParse(temp2, out tempVal))
+                    if (double.TryParse(valueText, out tempVal))
                     {
                         meanValue = tempVal;
                     }
                 }
                 else if (statistics[i].IndexOf("Std. deviation:") != -1)
                 {
-                    temp = statistics[i].Replace("Std. deviation:\t", "std  ");
-                    temp2 = temp.Substring(5).Trim();
+                    itemText = statistics[i].Replace("Std. deviation:\t", "std  ");
+                    valueText = itemText.Substring(5).Trim();
                     tempVal = 0d;
-                    if (double.TryParse(temp2, out tempVal))
+                    if (double.TryParse(valueText, out tempVal))
                     {
                         stdev = tempVal;
                     }
@@ -2218,8 +2218,8 @@ namespace DorteRo.commonGUI
 
             string[] statistics = stat.Replace("\r\n", "\r").Split('\r');
             bool isPercentage = lineOrig.GetVertAxis.Labels.ValueFormat.IndexOf("%") != -1;
-            string temp = null;
-            string temp2 = null;
+            string itemText = null;
+            string valueText = null;
             double tempVal = 0;
             double median = double.NaN;
             double meanValue = double.NaN;
@@ -2229,7 +2229,7 @@ namespace DorteRo.commonGUI
                 if (statistics[i].IndexOf("Median:") != -1)
                 {
                     tempVal = 0;
-                    temp = statistics[i].Replace("Median:\t", "MD   ");
+                    itemText = statistics[i].Replace("Median:\t", "MD   ");
                     // The median is computed from the filtered points, not parsed from the
                     // statistics text.
                     CommonFunctions.GetMedian(line, ref tempVal);
@@ -2240,20 +2240,20 @@ namespace DorteRo.commonGUI
 
                     if (statistics[i].IndexOf("Average:") != -1)
                     {
-                        temp = statistics[i].Replace("Average:\t", "AV   ");
-                        temp2 = temp.Substring(5).Trim();
+                        itemText = statistics[i].Replace("Average:\t", "AV   ");
+                        valueText = itemText.Substring(5).Trim();
                         tempVal = 0;
-                        if (double.TryParse(temp2, out tempVal))
+                        if (double.TryParse(valueText, out tempVal))
                         {
                             meanValue = tempVal;
                         }
                     }
                     if (statistics[i].IndexOf("Std. deviation:") != -1)
                     {
-                        temp = statistics[i].Replace("Std. deviation:\t", "std  ");
-                        temp2 = temp.Substring(5).Trim();
+                        itemText = statistics[i].Replace("Std. deviation:\t", "std  ");
+                        valueText = itemText.Substring(5).Trim();
                         tempVal = 0;
-                        if (double.TryParse(temp2, out tempVal))
+                        if (double.TryParse(valueText, out tempVal))
                         {
                             stdev = tempVal;
                         }
@@ -2310,20 +2310,20 @@ namespace DorteRo.commonGUI
                 // 12.345 shows "12.35" and 1234.5 shows "1235" (rounded).
                 if (Math.Abs(tempVal) < 100)
                 {
-                    temp = tempVal.ToString("#0.00");
+                    itemText = tempVal.ToString("#0.00");
                 }
                 else
                 {
-                    temp = tempVal.ToString("#0");
+                    itemText = tempVal.ToString("#0");
                 }
                 if (isPercentage)
                 {
-                    temp = temp + "%";
+                    itemText = itemText + "%";
                 }
 
                 // The first point has a blank label, so only the right end shows text.
                 lineMean.Add(line.XValues[0], median, " ");
-                lineMean.Add(now, median, "MD " + temp);
+                lineMean.Add(now, median, "MD " + itemText);
 
                 if ((int)holder.GetScale() != 0)
                 {
@@ -2357,78 +2357,78 @@ namespace DorteRo.commonGUI
 
                     if (Math.Abs(meanValue) < 100)
                     {
-                        temp = "MN  " + meanValue.ToString("#0.00");
+                        itemText = "MN  " + meanValue.ToString("#0.00");
                     }
                     else
                     {
-                        temp = "MN  " + meanValue.ToString("#0");
+                        itemText = "MN  " + meanValue.ToString("#0");
                     }
 
                     if (isPercentage)
                     {
-                        temp = temp + "%";
+                        itemText = itemText + "%";
                     }
-                    meanStr = temp;
+                    meanStr = itemText;
 
                     if (Math.Abs(meanValue + 2 * stdev) < 100)
                     {
-                        temp = "+2SD  " + (meanValue + 2 * stdev).ToString("#0.00");
+                        itemText = "+2SD  " + (meanValue + 2 * stdev).ToString("#0.00");
                     }
                     else
                     {
-                        temp = "+2SD  " + (meanValue + 2 * stdev).ToString("#0");
+                        itemText = "+2SD  " + (meanValue + 2 * stdev).ToString("#0");
                     }
 
                     if (isPercentage)
                     {
-                        temp = temp + "%";
+                        itemText = itemText + "%";
                     }
-                    meanPlusTwoSdStr = temp;
+                    meanPlusTwoSdStr = itemText;
 
                     if (Math.Abs(meanValue + stdev) < 100)
                     {
-                        temp = "+1SD  " + (meanValue + stdev).ToString("#0.00");
+                        itemText = "+1SD  " + (meanValue + stdev).ToString("#0.00");
                     }
                     else
                     {
-                        temp = "+1SD  " + (meanValue + stdev).ToString("#0");
+                        itemText = "+1SD  " + (meanValue + stdev).ToString("#0");
                     }
 
                     if (isPercentage)
                     {
-                        temp = temp + "%";
+                        itemText = itemText + "%";
                     }
-                    meanPlusOneSdStr = temp;
+                    meanPlusOneSdStr = itemText;
 
                     if (Math.Abs(meanValue - stdev) < 100)
                     {
-                        temp = "-1SD  " + (meanValue - stdev).ToString("#0.00");
+                        itemText = "-1SD  " + (meanValue - stdev).ToString("#0.00");
                     }
                     else
                     {
-                        temp = "-1SD  " + (meanValue - stdev).ToString("#0");
+                        itemText = "-1SD  " + (meanValue - stdev).ToString("#0");
                     }
 
                     if (isPercentage)
                     {
-                        temp = temp + "%";
+                        itemText = itemText + "%";
                     }
-                    meanMinusOneSdStr = temp;
+                    meanMinusOneSdStr = itemText;
 
                     if (Math.Abs(meanValue - 2 * stdev) < 100)
                     {
-                        temp = "-2SD  " + (meanValue - 2 * stdev).ToString("#0.00");
+                        itemText = "-2SD  " + (meanValue - 2 * stdev).ToString("#0.00");
                     }
                     else
                     {
-                        temp = "-2SD  " + (meanValue - 2 * stdev).ToString("#0");
+                        itemText = "-2SD  " + (meanValue - 2 * stdev).ToString("#0");
                     }
 
                     if (isPercentage)
                     {
-                        temp = temp + "%";
+                        itemText = itemText + "%";
                     }
-                    meanMinusTwoSdStr = temp;
+                    meanMinusTwoSdStr = itemText;
 
                     if (isPercentage)
                     {
