@@ -1760,8 +1760,8 @@ namespace DorteRo.commonGUI
                 }
                 else if (allFreeLinesIsHided && internalFreeLinesStorage != null)
                 {
-                    string temp = internalFreeLinesStorage.Replace("<ZrsDrawings>", "").Replace("</ZrsDrawings>", "");
-                    sb.Append(temp);
+                    string internalFreeLinesStorageNoRoot = internalFreeLinesStorage.Replace("<ZrsDrawings>", "").Replace("</ZrsDrawings>", "");
+                    sb.Append(internalFreeLinesStorageNoRoot);
                     sb.AppendFormat("<allFreeLinesIsHided>{0}</allFreeLinesIsHided>", true);
                 }
 
