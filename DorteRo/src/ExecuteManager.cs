@@ -397,14 +397,14 @@ namespace DorteRo
 			{
 				// Only the text before the first tab is used as the ticker. Tickers not found in
 				// the MF, ETF or full tables are dropped.
-				string[] temp = list[i].Split('\t');
+				string[] lineData = list[i].Split('\t');
 
 				DataRow row;
-				CommonFunctions.TypeOfUniverseList tickerType = CommonFunctions.GetTickerTypeAndDescription(temp[0].Trim(), parent.dataTableMF, parent.dataTableETF, parent.dataTableFull, out row);
+				CommonFunctions.TypeOfUniverseList tickerType = CommonFunctions.GetTickerTypeAndDescription(lineData[0].Trim(), parent.dataTableMF, parent.dataTableETF, parent.dataTableFull, out row);
 
 				if (tickerType != CommonFunctions.TypeOfUniverseList.none)
 				{
-					tickersSC.Add(temp[0].Trim());
+					tickersSC.Add(lineData[0].Trim());
 				}
 			}
 			// The context is changed and saved only when at least one ticker is recognized. The
@@ -436,11 +436,11 @@ namespace DorteRo
 						line = line.ToUpper();
 						if (line.Trim().Length != 0)
 						{
-							string[] temp = null;
-							temp = line.Split('\t');
+							string[] lineData = null;
+							lineData = line.Split('\t');
 
 							DataRow row;
-							CommonFunctions.TypeOfUniverseList tickerType = CommonFunctions.GetTickerTypeAndDescription(temp[0].Trim(),
+							CommonFunctions.TypeOfUniverseList tickerType = CommonFunctions.GetTickerTypeAndDescription(lineData[0].Trim(),
 														parent.dataTableMF,
 														parent.dataTableETF,
 														parent.dataTableFull,
@@ -448,7 +448,7 @@ namespace DorteRo
 
 							if (tickerType != CommonFunctions.TypeOfUniverseList.none)
 							{
-								tickersSC.Add(temp[0].Trim());
+								tickersSC.Add(lineData[0].Trim());
 							}
 						}
 					}
