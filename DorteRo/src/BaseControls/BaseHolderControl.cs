@@ -2650,19 +2650,19 @@ namespace DorteRo.BaseControls
             // drawn.
             if (range_end == range_begin)
             {
-                double b = 0;
+                double labelValue = 0;
                 double val = range_end - 0.001;
 
                 // decide how to draw minimum and maximum lables together:
                 if (ax.LogarithmicBase == Math.E)
                 {
-                    b = Math.Pow(Math.E, val);
+                    labelValue = Math.Pow(Math.E, val);
                 }
                 else
                 {
-                    b = Math.Pow(10, val);
+                    labelValue = Math.Pow(10, val);
                 }
-                GenerateLogLabelsSimple(ax, b);
+                GenerateLogLabelsSimple(ax, labelValue);
                 return;
             }
 
@@ -2696,17 +2696,17 @@ namespace DorteRo.BaseControls
             if (step < 0.00001)
             {
                 // decide how to draw minimum and maximum lables together:
-                double b = 0;
+                double labelValue = 0;
                 if (ax.LogarithmicBase == Math.E)
                 {
-                    b = Math.Pow(Math.E, range_end);
+                    labelValue = Math.Pow(Math.E, range_end);
                 }
                 else
                 {
-                    b = Math.Pow(10, range_end);
+                    labelValue = Math.Pow(10, range_end);
                 }
 
-                label = ax.Labels.Items.Add(b, b.ToString("0.0"));
+                label = ax.Labels.Items.Add(labelValue, labelValue.ToString("0.0"));
                 label.Font.Color = ax.Labels.Font.Brush.Color;
                 return;
             }
@@ -2735,17 +2735,17 @@ namespace DorteRo.BaseControls
 
             while (label_text >= range_begin)
             {
-                double tmp = 0;
+                double labelValue = 0;
                 if (ax.LogarithmicBase == Math.E)
                 {
-                    tmp = Math.Pow(Math.E, label_text);
+                    labelValue = Math.Pow(Math.E, label_text);
                 }
                 else
                 {
-                    tmp = Math.Pow(10, label_text);
+                    labelValue = Math.Pow(10, label_text);
                 }
 
-                label = ax.Labels.Items.Add(tmp, tmp.ToString(ax.Labels.ValueFormat));
+                label = ax.Labels.Items.Add(labelValue, labelValue.ToString(ax.Labels.ValueFormat));
                 label.Font.Color = ax.Labels.Font.Brush.Color;
 
                 label_text -= step;
@@ -2920,11 +2920,11 @@ namespace DorteRo.BaseControls
             // below the end to pick its format.
             if (range_end == range_begin)
             {
-                double b = 0;
+                double labelValue = 0;
                 double val = range_end - 0.001;
-                b = val;
+                labelValue = val;
 
-                GenerateLogLabelsSimple(ax, b);
+                GenerateLogLabelsSimple(ax, labelValue);
                 return;
             }
 
@@ -2972,17 +2972,17 @@ namespace DorteRo.BaseControls
             // under it.
             while (label_text >= range_begin - step)
             {
-                double tmp = label_text;
+                double labelValue = label_text;
 
                 // The first label is placed a hair under the maximum but shows range_end itself,
                 // so it reads as a round value.
                 if (ax.Labels.Items.Count == 0)
                 {
-                    label = ax.Labels.Items.Add(tmp, range_end.ToString(ax.Labels.ValueFormat));
+                    label = ax.Labels.Items.Add(labelValue, range_end.ToString(ax.Labels.ValueFormat));
                 }
                 else
                 {
-                    label = ax.Labels.Items.Add(tmp, tmp.ToString(ax.Labels.ValueFormat));
+                    label = ax.Labels.Items.Add(labelValue, labelValue.ToString(ax.Labels.ValueFormat));
                 }
 
                 label.Font.Color = ax.Labels.Font.Brush.Color;
