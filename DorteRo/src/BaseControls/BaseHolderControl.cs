@@ -5931,12 +5931,12 @@ namespace DorteRo.BaseControls
         protected int MultiLineTextWidth(Steema.TeeChart.TChart chart, string s, out int numLines)
         {
             int pos = s.IndexOf('\n');
-            int tmp = 0;
+            int maxWidth = 0;
             numLines = 0;
 
             while (pos > 0)
             {
-                tmp = Steema.TeeChart.Utils.Round(Math.Max(tmp, chart.Graphics3D.TextWidth(s.Substring(1, pos - 1))));
+                maxWidth = Steema.TeeChart.Utils.Round(Math.Max(maxWidth, chart.Graphics3D.TextWidth(s.Substring(1, pos - 1))));
                 numLines++;
                 s = s.Remove(1, pos);
                 pos = s.IndexOf('\n');
@@ -5944,12 +5944,12 @@ namespace DorteRo.BaseControls
 
             if (s != "")
             {
-                tmp = Steema.TeeChart.Utils.Round(Math.Max(tmp, chart.Graphics3D.TextWidth(s)));
+                maxWidth = Steema.TeeChart.Utils.Round(Math.Max(maxWidth, chart.Graphics3D.TextWidth(s)));
                 
                 numLines++;
             }
 
-            return tmp;
+            return maxWidth;
         }
         #endregion
 
