@@ -1447,7 +1447,7 @@ namespace DorteRo.BaseControls
 
 
             BaseContextControl control = mainForm.executeManager.GetContextControl();
-            Bitmap tmp = null;
+            Bitmap image = null;
 
             string HeaderTitle = (DorteRo.Properties.Settings.Default.StandardHeaderAndFooter) ?
                 action.title : DorteRo.Properties.Settings.Default.HeaderTitle;
@@ -1466,10 +1466,10 @@ namespace DorteRo.BaseControls
             //---------------------------------
             if (addCompanyInfo)
             {
-                tmp = control.GetValueToPrint();
-                if (tmp != null)
+                image = control.GetValueToPrint();
+                if (image != null)
                 {
-                    element = new PrintContextElement(tmp);
+                    element = new PrintContextElement(image);
                     printContext.Add(element);
                 }
                 else
@@ -1490,8 +1490,8 @@ namespace DorteRo.BaseControls
             // charts:
             //---------------------------------
 
-            tmp = CommonFunctions.GetImageFromHandle(ptr, s);
-            element = new PrintContextElement(tmp);
+            image = CommonFunctions.GetImageFromHandle(ptr, s);
+            element = new PrintContextElement(image);
             printContext.Add(element);
 
             string FooterTitle = (DorteRo.Properties.Settings.Default.StandardHeaderAndFooter) ?
