@@ -45,9 +45,9 @@ namespace DorteRo.BaseControls
 			chartBookCBL.Items.Clear();
 			if (list.Count > 0)
 			{
-				string[] temp = new string[list.Count];
-				list.CopyTo(temp,0);
-				chartBookCBL.Items.AddRange(temp);
+				string[] items = new string[list.Count];
+				list.CopyTo(items,0);
+				chartBookCBL.Items.AddRange(items);
 			}
 
 			chartBookCBL.DropDownWidth = DescWidth;

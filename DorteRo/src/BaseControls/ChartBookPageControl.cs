@@ -67,9 +67,9 @@ namespace DorteRo.BaseControls
 			chartBookPageCBL.Items.Clear();
 			if (list.Count > 0)
 			{
-				string[] temp = new string[list.Count];
-				list.CopyTo(temp,0);
-				chartBookPageCBL.Items.AddRange(temp);
+				string[] items = new string[list.Count];
+				list.CopyTo(items,0);
+				chartBookPageCBL.Items.AddRange(items);
 			}	
 			
 			chartBookPageCBL.DropDownWidth = DescWidth;

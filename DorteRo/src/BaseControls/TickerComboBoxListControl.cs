@@ -64,9 +64,9 @@ namespace DorteRo.BaseControls
 			tickersCBL.Items.Clear();
 			if (list != null && list.Count > 0)
 			{
-				string[] temp = new string[list.Count];
-				list.CopyTo(temp,0);
-				tickersCBL.Items.AddRange(temp);
+				string[] items = new string[list.Count];
+				list.CopyTo(items,0);
+				tickersCBL.Items.AddRange(items);
 			}
 			if (keepTicker)
 			{
