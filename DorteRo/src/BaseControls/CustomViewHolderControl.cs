@@ -189,10 +189,10 @@ namespace DorteRo.BaseControls
                 customView.Rows[0]["orientation"] = "H";
             }
 
-            string temp = (string)customView.Rows[0]["orientation"];
+            string orientation = (string)customView.Rows[0]["orientation"];
             // Empty, null or "H" means horizontal, and any other text means vertical. The
             // Orientation property is assigned before the branch below reads generalOrientation.
-            Orientation = ((temp == null || temp.Length == 0 || temp == "H") ? Orientation.Horizontal : Orientation.Vertical);
+            Orientation = ((orientation == null || orientation.Length == 0 || orientation == "H") ? Orientation.Horizontal : Orientation.Vertical);
             if (generalOrientation == Orientation.Horizontal)
             {
                 InitSplitersHorizontal();
