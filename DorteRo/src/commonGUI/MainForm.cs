@@ -488,7 +488,7 @@ namespace DorteRo.commonGUI
 			try
 			{
 				StringCollection dbmFile = new StringCollection();
-				string temp = null;
+				string dbmLine = null;
 				string[] arr = null;
 				string fileName = $"{ConstantsHolder.commandDir}\\{Properties.Settings.Default.UserName}VAR.DBM";
 				if (!File.Exists(fileName))
@@ -498,53 +498,53 @@ namespace DorteRo.commonGUI
 				
 					foreach (string line in File.ReadAllLines(fileName))
 					{
-						temp = line;
+						dbmLine = line;
 						// The match is case-insensitive and may occur anywhere in the line. The
 						// whole line is replaced, so any text before or after the key is dropped.
-						if (temp.IndexOf("Set TargetDb=", StringComparison.OrdinalIgnoreCase) != -1)
+						if (dbmLine.IndexOf("Set TargetDb=", StringComparison.OrdinalIgnoreCase) != -1)
 						{
 							// The shared area is used only when the setting is non-empty and the
 							// folder exists now. Otherwise the paths fall back to rootDir, so the
 							// target can change between runs.
 							if (Properties.Settings.Default.DirectotyOfSharingArea.Length > 0 && Directory.Exists(Properties.Settings.Default.DirectotyOfSharingArea))
 							{
-								temp = "Set TargetDb=" + Properties.Settings.Default.DirectotyOfSharingArea + "\\Ports\\" + Properties.Settings.Default.UserName + "VAR.dbs";
+								dbmLine = "Set TargetDb=" + Properties.Settings.Default.DirectotyOfSharingArea + "\\Ports\\" + Properties.Settings.Default.UserName + "VAR.dbs";
 							}
 							else
 							{
-								temp = "Set TargetDb=" + ConstantsHolder.rootDir + "\\Ports\\" + Properties.Settings.Default.UserName + "VAR.dbs";
+								dbmLine = "Set TargetDb=" + ConstantsHolder.rootDir + "\\Ports\\" + Properties.Settings.Default.UserName + "VAR.dbs";
 							}
 						}
-						if (temp.IndexOf("Set SourceDb=", StringComparison.OrdinalIgnoreCase) != -1)
+						if (dbmLine.IndexOf("Set SourceDb=", StringComparison.OrdinalIgnoreCase) != -1)
 						{
 							if (Properties.Settings.Default.DirectotyOfSharingArea.Length > 0 && Directory.Exists(Properties.Settings.Default.DirectotyOfSharingArea))
 							{
-								temp = "Set SourceDb=" + Properties.Settings.Default.DirectotyOfSharingArea + "\\Ports\\" + Properties.Settings.Default.UserName + "VAR.dbs";
+								dbmLine = "Set SourceDb=" + Properties.Settings.Default.DirectotyOfSharingArea + "\\Ports\\" + Properties.Settings.Default.UserName + "VAR.dbs";
 							}
 							else
 							{
-								temp = "Set SourceDb=" + ConstantsHolder.rootDir + "\\Ports\\" + Properties.Settings.Default.UserName + "VAR.dbs";
+								dbmLine = "Set SourceDb=" + ConstantsHolder.rootDir + "\\Ports\\" + Properties.Settings.Default.UserName + "VAR.dbs";
 							}
 						}
-						if (temp.IndexOf("Set ImportFile=", StringComparison.OrdinalIgnoreCase) != -1)
+						if (dbmLine.IndexOf("Set ImportFile=", StringComparison.OrdinalIgnoreCase) != -1)
 						{
 							// Everything from the first comma onward, comma included, is kept as
 							// the tail. For example, "Set ImportFile=old.csv,1,2" with user U
 							// becomes "Set ImportFile=<area>\Inputs\UVAR.csv,1,2". The line must
 							// contain a comma; otherwise Substring(-1) throws and the catch
 							// abandons the whole rewrite.
-							int iPos = temp.IndexOf(',');
-							string s = temp.Substring(iPos);
+							int iPos = dbmLine.IndexOf(',');
+							string importFileTail = dbmLine.Substring(iPos);
 							if (Properties.Settings.Default.DirectotyOfSharingArea.Length > 0 && Directory.Exists(Properties.Settings.Default.DirectotyOfSharingArea))
 							{
-								temp = "Set ImportFile=" + Properties.Settings.Default.DirectotyOfSharingArea + "\\Inputs\\" + Properties.Settings.Default.UserName + "VAR.csv" + s;
+								dbmLine = "Set ImportFile=" + Properties.Settings.Default.DirectotyOfSharingArea + "\\Inputs\\" + Properties.Settings.Default.UserName + "VAR.csv" + importFileTail;
 							}
 							else
 							{
-								temp = "Set ImportFile=" + ConstantsHolder.rootDir + "\\Inputs\\" + Properties.Settings.Default.UserName + "VAR.csv" + s;
+								dbmLine = "Set ImportFile=" + ConstantsHolder.rootDir + "\\Inputs\\" + Properties.Settings.Default.UserName + "VAR.csv" + importFileTail;
 							}
 						}
-						dbmFile.Add(temp);
+						dbmFile.Add(dbmLine);
 					}
 					arr = new string[dbmFile.Count];
 					dbmFile.CopyTo(arr, 0);
