@@ -1247,8 +1247,8 @@ namespace DorteRo.BaseControls
                 myGraphics = this.CreateGraphics();
                 for (int i = 0; i < comboBoxDisplay.Items.Count; i++)
                 {
-                    string str = (string)((System.Data.DataRowView)(comboBoxDisplay.Items[i]))["Name"];
-                    maxWidth = System.Math.Max(maxWidth, myGraphics.MeasureString(str, comboBoxDisplay.Font).Width);
+                    string itemName = (string)((System.Data.DataRowView)(comboBoxDisplay.Items[i]))["Name"];
+                    maxWidth = System.Math.Max(maxWidth, myGraphics.MeasureString(itemName, comboBoxDisplay.Font).Width);
                 }
             }
             finally
