@@ -124,54 +124,54 @@ namespace DorteRo.commonManagement
                 // Anything after "/END" is never parsed.
                 while ((line = reader.ReadLine()) != null && line != "/END")
                 {
-                    string[] array = line.Split('\t');
+                    string[] items = line.Split('\t');
                     switch (typeOfList)
                     {
                         case TypeOfUniverseList.history:
-                            if (array.Length >= 2)
+                            if (items.Length >= 2)
                             {
                                 DataRow currentRow = table.NewRow();
-                                currentRow[0] = array[0].Trim();
-                                currentRow[1] = array[1].Trim().ToUpper();
+                                currentRow[0] = items[0].Trim();
+                                currentRow[1] = items[1].Trim().ToUpper();
                                 table.Rows.Add(currentRow);
                             }
                             break;
                         case TypeOfUniverseList.individualCompanies:
-                            if (array.Length >= 7)
+                            if (items.Length >= 7)
                             {
                                 DataRow currentRow = table.NewRow();
-                                currentRow[0] = array[0].Trim().ToUpper();
-                                currentRow[1] = array[1].Trim().ToUpper();
-                                currentRow[2] = array[2].Trim().Replace("/", "");
-                                currentRow[3] = array[3].Trim().Replace("/", "");
-                                currentRow[4] = array[4].Trim().Replace("/", "");
-                                currentRow[5] = array[5].Trim().Replace("/", "");
-                                currentRow[6] = array[6].Trim().Replace("/", "");
-                                if (array.Length > 7)
+                                currentRow[0] = items[0].Trim().ToUpper();
+                                currentRow[1] = items[1].Trim().ToUpper();
+                                currentRow[2] = items[2].Trim().Replace("/", "");
+                                currentRow[3] = items[3].Trim().Replace("/", "");
+                                currentRow[4] = items[4].Trim().Replace("/", "");
+                                currentRow[5] = items[5].Trim().Replace("/", "");
+                                currentRow[6] = items[6].Trim().Replace("/", "");
+                                if (items.Length > 7)
                                 {
                                     // A field containing "----" stands for no value, so the
                                     // upper-cased name from field 1 is used in its place.
-                                    if (array[7].IndexOf("----") == -1)
+                                    if (items[7].IndexOf("----") == -1)
                                     {
                                         // The name is case-corrected and then upper-cased, so only
                                         // the " ETF" handling inside CorrectUpperLow has any
                                         // effect on the result.
-                                        currentRow[7] = CorrectUpperLow(array[7].Trim()).ToUpper();
+                                        currentRow[7] = CorrectUpperLow(items[7].Trim()).ToUpper();
                                     }
                                     else
                                     {
-                                        currentRow[7] = CorrectUpperLow(array[1].Trim().ToUpper());
+                                        currentRow[7] = CorrectUpperLow(items[1].Trim().ToUpper());
                                     }
 
                                     // With an eighth field present, column 0 is reassigned without
                                     // ToUpper, so the ticker keeps its file case. Without that
                                     // field it stays upper-cased from above.
-                                    currentRow[0] = array[0].Trim();
+                                    currentRow[0] = items[0].Trim();
                                 }
 
-                                if (array.Length > 8)
+                                if (items.Length > 8)
                                 {
-                                    currentRow[8] = array[8].Trim().Replace("/", "");
+                                    currentRow[8] = items[8].Trim().Replace("/", "");
                                 }
 
                                 table.Rows.Add(currentRow);
@@ -182,29 +182,29 @@ namespace DorteRo.commonManagement
                                 {
                                     DataRow currentRow1 = table.NewRow();
                                     currentRow1[0] = "SPX";
-                                    currentRow1[1] = array[1].Trim().ToUpper();
-                                    currentRow1[2] = array[2].Trim().Replace("/", "");
-                                    currentRow1[3] = array[3].Trim().Replace("/", "");
-                                    currentRow1[4] = array[4].Trim().Replace("/", "");
-                                    currentRow1[5] = array[5].Trim().Replace("/", "");
-                                    currentRow1[6] = array[6].Trim().Replace("/", "");
-                                    if (array.Length > 7)
+                                    currentRow1[1] = items[1].Trim().ToUpper();
+                                    currentRow1[2] = items[2].Trim().Replace("/", "");
+                                    currentRow1[3] = items[3].Trim().Replace("/", "");
+                                    currentRow1[4] = items[4].Trim().Replace("/", "");
+                                    currentRow1[5] = items[5].Trim().Replace("/", "");
+                                    currentRow1[6] = items[6].Trim().Replace("/", "");
+                                    if (items.Length > 7)
                                     {
-                                        if (array[7].IndexOf("----") == -1)
+                                        if (items[7].IndexOf("----") == -1)
                                         {
-                                            currentRow1[7] = CorrectUpperLow(array[7].Trim()).ToUpper();
+                                            currentRow1[7] = CorrectUpperLow(items[7].Trim()).ToUpper();
                                         }
                                         else
                                         {
-                                            currentRow1[7] = CorrectUpperLow(array[1].Trim()).ToUpper();
+                                            currentRow1[7] = CorrectUpperLow(items[1].Trim()).ToUpper();
                                         }
 
                                         currentRow1[0] = "SPX";
                                     }
 
-                                    if (array.Length > 8)
+                                    if (items.Length > 8)
                                     {
-                                        currentRow1[8] = array[8].Trim().Replace("/", "");
+                                        currentRow1[8] = items[8].Trim().Replace("/", "");
                                     }
 
                                     table.Rows.Add(currentRow1);
@@ -212,51 +212,51 @@ namespace DorteRo.commonManagement
                             }
                             break;
                         case TypeOfUniverseList.individualCompaniesCND:
-                            if (array.Length < 7)
+                            if (items.Length < 7)
                                 break;
                             DataRow currentRowCND = table.NewRow();
-                            currentRowCND[0] = array[0].Trim();
-                            currentRowCND[1] = array[1].Trim().ToUpper();
-                            currentRowCND[2] = array[2].Trim().Replace("/", "");
-                            currentRowCND[3] = array[3].Trim().Replace("/", "");
-                            currentRowCND[4] = array[4].Trim().Replace("/", "");
-                            currentRowCND[5] = array[5].Trim().Replace("/", "");
-                            currentRowCND[6] = array[6].Trim().Replace("/", "");
+                            currentRowCND[0] = items[0].Trim();
+                            currentRowCND[1] = items[1].Trim().ToUpper();
+                            currentRowCND[2] = items[2].Trim().Replace("/", "");
+                            currentRowCND[3] = items[3].Trim().Replace("/", "");
+                            currentRowCND[4] = items[4].Trim().Replace("/", "");
+                            currentRowCND[5] = items[5].Trim().Replace("/", "");
+                            currentRowCND[6] = items[6].Trim().Replace("/", "");
                             // The CND universe has no separate name field, so column 7 repeats the
                             // upper-cased field 1 and column 8 is fixed to "N/A".
-                            currentRowCND[7] = array[1].Trim().ToUpper();
+                            currentRowCND[7] = items[1].Trim().ToUpper();
                             currentRowCND[8] = "N/A";
                             table.Rows.Add(currentRowCND);
                             break;
                         case TypeOfUniverseList.mutualFunds:
                             // Only lines with exactly 8 tab-separated fields are taken. Lines with
                             // 7 or 9 fields are dropped from both tables.
-                            if (array.Length == 8)
+                            if (items.Length == 8)
                             {
                                 DataRow currentRowMF = table.NewRow();
-                                currentRowMF[0] = array[0].Trim();
-                                currentRowMF[1] = CorrectUpperLow(array[1].Trim()).ToUpper();
+                                currentRowMF[0] = items[0].Trim();
+                                currentRowMF[1] = CorrectUpperLow(items[1].Trim()).ToUpper();
                                 int itemNoMY = 0;
                                 // When field 6 isn't an integer, column 2 keeps its default value
                                 // rather than 0.
-                                if (Int32.TryParse(array[6].Trim(), out itemNoMY))
+                                if (Int32.TryParse(items[6].Trim(), out itemNoMY))
                                     currentRowMF[2] = itemNoMY;
                                 table.Rows.Add(currentRowMF);
                             }
 
-                            if (expandedMFtable != null && array.Length == 8)
+                            if (expandedMFtable != null && items.Length == 8)
                             {
                                 DataRow currentRowMFfull = expandedMFtable.NewRow();
-                                currentRowMFfull[0] = array[0].Trim();
-                                currentRowMFfull[1] = CorrectUpperLow(array[1].Trim()).ToUpper();
-                                currentRowMFfull[2] = CorrectUpperLow(array[2].Trim());
-                                currentRowMFfull[3] = CorrectUpperLow(GetMFPeerDescription(array[3].Trim()));
+                                currentRowMFfull[0] = items[0].Trim();
+                                currentRowMFfull[1] = CorrectUpperLow(items[1].Trim()).ToUpper();
+                                currentRowMFfull[2] = CorrectUpperLow(items[2].Trim());
+                                currentRowMFfull[3] = CorrectUpperLow(GetMFPeerDescription(items[3].Trim()));
                                 Double dValue = 0;
                                 // Column 4 stays unset when field 5 doesn't parse.
-                                if (Double.TryParse(array[5].Trim(), out dValue))
+                                if (Double.TryParse(items[5].Trim(), out dValue))
                                     currentRowMFfull[4] = dValue;
                                 dValue = 0;
-                                Double.TryParse(array[5].Trim(), out dValue);
+                                Double.TryParse(items[5].Trim(), out dValue);
                                 // The rating is truncated toward zero. For example, 2.7 becomes 2,
                                 // which is "Buy". Values outside 1..5, or text that won't parse
                                 // (which gives 0), leave an empty string.
@@ -282,11 +282,11 @@ namespace DorteRo.commonManagement
                                 }
                                 currentRowMFfull[5] = sValue;
                                 int itemNoMY = 0;
-                                if (Int32.TryParse(array[6].Trim(), out itemNoMY))
+                                if (Int32.TryParse(items[6].Trim(), out itemNoMY))
                                     currentRowMFfull[6] = itemNoMY;
                                 dValue = 0;
                                 // The parsed double is truncated when stored, so 3.9 becomes 3.
-                                if (Double.TryParse(array[7].Trim(), out dValue))
+                                if (Double.TryParse(items[7].Trim(), out dValue))
                                     currentRowMFfull[7] = (Int32)dValue;
                                 expandedMFtable.Rows.Add(currentRowMFfull);
                             }
@@ -298,69 +298,69 @@ namespace DorteRo.commonManagement
                             // A 3-field line fills a 3-column table directly. A 6-field line is
                             // instead built from coded asset, region and strategy fields looked up
                             // in the ETF maps.
-                            if (array.Length == 3 && (table.Columns.Count == 3))
+                            if (items.Length == 3 && (table.Columns.Count == 3))
                             {
                                 DataRow currentRowETF = table.NewRow();
-                                currentRowETF[0] = array[0].Trim();
-                                currentRowETF[1] = array[1].Trim().ToUpper();
+                                currentRowETF[0] = items[0].Trim();
+                                currentRowETF[1] = items[1].Trim().ToUpper();
                                 // An empty category, or one containing "--------", is stored as
                                 // the 40-dash placeholder so every row has the same filler.
-                                if (array[2].Trim().Length > 0 && array[2].IndexOf("--------") == -1)
-                                    currentRowETF[2] = array[2].Trim();
+                                if (items[2].Trim().Length > 0 && items[2].IndexOf("--------") == -1)
+                                    currentRowETF[2] = items[2].Trim();
                                 else
                                     currentRowETF[2] = "----------------------------------------";
                                 table.Rows.Add(currentRowETF);
                             }
                             else
-                              if ((array.Length == 6) && (table.Columns.Count >= 3))
+                              if ((items.Length == 6) && (table.Columns.Count >= 3))
                                 {
                                     string type = null;
                                     DataRow currentRow = table.NewRow();
-                                    currentRow[0] = array[0].Trim();
+                                    currentRow[0] = items[0].Trim();
                                     // Field 5 holds the display name. When it is a dash filler,
                                     // field 2 is used instead.
-                                    if (array[5].IndexOf("------") == -1)
-                                        currentRow[1] = CorrectUpperLow(array[5].Trim()).ToUpper();
+                                    if (items[5].IndexOf("------") == -1)
+                                        currentRow[1] = CorrectUpperLow(items[5].Trim()).ToUpper();
                                     else
-                                        currentRow[1] = CorrectUpperLow(array[2].Trim()).ToUpper();
+                                        currentRow[1] = CorrectUpperLow(items[2].Trim()).ToUpper();
 
                                     // The category text is built only when both the asset code and
                                     // the strategy code are present. Otherwise type stays null and
                                     // the dash placeholder is stored.
-                                    if (array[2].Trim().Length > 0 && array[3].Trim().Length > 0)
+                                    if (items[2].Trim().Length > 0 && items[3].Trim().Length > 0)
                                     {
-                                        if (EtfAssetsType.ContainsKey(array[2]))
-                                            type = (string)EtfAssetsType[array[2]];
+                                        if (EtfAssetsType.ContainsKey(items[2]))
+                                            type = (string)EtfAssetsType[items[2]];
                                         // Only asset code "4" adds a region, giving "asset +
                                         // region + strategy". Other asset codes give "asset +
                                         // strategy".
-                                        if (array[2] == "4")
+                                        if (items[2] == "4")
                                         {
                                             string region = null;
-                                            if (EtfRegion.ContainsKey(array[4]))
+                                            if (EtfRegion.ContainsKey(items[4]))
                                             {
                                                 // Regions "1" and "12" get one and two leading
                                                 // spaces. These change how the text sorts and
                                                 // displays, so removing them alters ordering against
                                                 // other regions.
-                                                if (array[4] == "1")
-                                                    region = " " + (string)EtfRegion[array[4]];
-                                                else if (array[4] == "12")
-                                                    region = "  " + (string)EtfRegion[array[4]];
+                                                if (items[4] == "1")
+                                                    region = " " + (string)EtfRegion[items[4]];
+                                                else if (items[4] == "12")
+                                                    region = "  " + (string)EtfRegion[items[4]];
                                                 else
-                                                    region = (string)EtfRegion[array[4]];
+                                                    region = (string)EtfRegion[items[4]];
                                                 // When the asset code has no entry in EtfAssetsType,
                                                 // type is still null here, and concatenation turns
                                                 // it into a string starting with " + ".
                                                 type = type + " + " + region;    
                                             }
-                                            if (EtfInvestmentStrategies.ContainsKey(array[3]))
-                                                type = type + " + " + (string)EtfInvestmentStrategies[array[3]];
+                                            if (EtfInvestmentStrategies.ContainsKey(items[3]))
+                                                type = type + " + " + (string)EtfInvestmentStrategies[items[3]];
                                         }
                                         else
                                         {
-                                            if (EtfInvestmentStrategies.ContainsKey(array[3]))
-                                                type = type + " + " + (string)EtfInvestmentStrategies[array[3]];
+                                            if (EtfInvestmentStrategies.ContainsKey(items[3]))
+                                                type = type + " + " + (string)EtfInvestmentStrategies[items[3]];
                                         }
                                     }
                                     if (type == null)
@@ -371,11 +371,11 @@ namespace DorteRo.commonManagement
                                 }
                                 break;
                         default:
-                            if (array.Length == 2)
+                            if (items.Length == 2)
                             {
                                 DataRow currentRow = table.NewRow();
-                                currentRow[0] = array[0].Trim();
-                                currentRow[1] = array[1].Trim().ToUpper();
+                                currentRow[0] = items[0].Trim();
+                                currentRow[1] = items[1].Trim().ToUpper();
                                 table.Rows.Add(currentRow);
                             }
                             break;
@@ -908,9 +908,9 @@ namespace DorteRo.commonManagement
                 {
                     while ((line = reader.ReadLine()) != null)
                     {
-                        string[] array = line.Split('\t');
+                        string[] items = line.Split('\t');
                         // Only the first tab-separated field of each line is taken as a ticker.
-                        tickers.Add(array[0]);
+                        tickers.Add(items[0]);
                     }
                 }
                 // With no tickers the filter stays empty. Select("") returns every ETF row, so all
