@@ -646,7 +646,7 @@ namespace DorteRo.commonManagement
             string strDate;
             string strValue;
             double baseUnitValuex = double.NaN;
-            double tmp = double.NaN;
+            double unitValue = double.NaN;
             double[] returnMF = new double[reqDate.Length];
 
             for (i = reqDate.Length - 1; i >= 0; i--)
@@ -663,9 +663,9 @@ namespace DorteRo.commonManagement
                     }
                     else
                     {
-                        tmp = baseUnitValuex * (1 + Convert.ToDouble(strValue) / 100);
-                        returnMF[i] = tmp;
-                        baseUnitValuex = tmp;
+                        unitValue = baseUnitValuex * (1 + Convert.ToDouble(strValue) / 100);
+                        returnMF[i] = unitValue;
+                        baseUnitValuex = unitValue;
                     }
                 }
                 else
