@@ -154,7 +154,7 @@ namespace DorteRo.commonGUI
 
 		public void InitSearchByCombobox() 
 		{
-			string q = null;			
+			string filter = null;			
 
 			itIsComposites = false;
 
@@ -166,21 +166,21 @@ namespace DorteRo.commonGUI
 			// of its own and falls into the full U.S. list query.
 			if(cur == 2)
 			{
-				q = " SP500 <> '0' ";
+				filter = " SP500 <> '0' ";
 			}else
 		    {
-				q = "";
+				filter = "";
 			}
 
 			switch (typesComboBox.SelectedIndex)
 			{			
 				case 1:
-					dr = CommonFunctions.main.dataTableFullCND.Select(q);
+					dr = CommonFunctions.main.dataTableFullCND.Select(filter);
 				break;
 			
 				case 3:
-					q= " Code = 'ETF' ";
-					dr = CommonFunctions.main.dataTableAggComposites.Select(q);
+					filter= " Code = 'ETF' ";
+					dr = CommonFunctions.main.dataTableAggComposites.Select(filter);
 					itIsComposites = true;
 				break;
 
@@ -190,14 +190,14 @@ namespace DorteRo.commonGUI
 				break;
 
 				case 5:
-				q= " Code = 'SP' OR Code = 'SP500' OR Code = 'SP500MW'  ";
-					dr = CommonFunctions.main.dataTableAggComposites.Select(q);
+				filter= " Code = 'SP' OR Code = 'SP500' OR Code = 'SP500MW'  ";
+					dr = CommonFunctions.main.dataTableAggComposites.Select(filter);
 					itIsComposites = true;
 				break;
 			
 				case 6:
-				q= " Code = 'RUS' OR Code = 'RUSPLUS' ";
-					dr = CommonFunctions.main.dataTableAggComposites.Select(q,"Code ASC");
+				filter= " Code = 'RUS' OR Code = 'RUSPLUS' ";
+					dr = CommonFunctions.main.dataTableAggComposites.Select(filter,"Code ASC");
 					itIsComposites = true;
 				break;
 			
@@ -205,29 +205,29 @@ namespace DorteRo.commonGUI
 				// order is what the grid shows until a header sort is applied.
 				case 7:
                     List<DataRow> listDr = new List<DataRow>();
-					q= string.Format(" Code = '{0}' ","GSECT");
-					dr = CommonFunctions.main.dataTableAggComposites.Select(q);
+					filter= string.Format(" Code = '{0}' ","GSECT");
+					dr = CommonFunctions.main.dataTableAggComposites.Select(filter);
 					for(int i=0;i<dr.Length;i++)
 					{
                         listDr.Add(dr[i]);
 					}
 					
-				q= string.Format(" Code = '{0}' ","SECT");
-					dr = CommonFunctions.main.dataTableAggComposites.Select(q);
+				filter= string.Format(" Code = '{0}' ","SECT");
+					dr = CommonFunctions.main.dataTableAggComposites.Select(filter);
 					for(int i=0;i<dr.Length;i++)
 					{
                         listDr.Add(dr[i]);
 					}
 				
-				q= string.Format(" Code = '{0}' ","MIND");
-					dr = CommonFunctions.main.dataTableAggComposites.Select(q);
+				filter= string.Format(" Code = '{0}' ","MIND");
+					dr = CommonFunctions.main.dataTableAggComposites.Select(filter);
 					for(int i=0;i<dr.Length;i++)
 					{
                         listDr.Add(dr[i]);
 					}
 					
-				q= string.Format(" Code = '{0}' ","XIND");
-					dr = CommonFunctions.main.dataTableAggComposites.Select(q);
+				filter= string.Format(" Code = '{0}' ","XIND");
+					dr = CommonFunctions.main.dataTableAggComposites.Select(filter);
 					for(int i=0;i<dr.Length;i++)
 					{
                         listDr.Add(dr[i]);
@@ -238,7 +238,7 @@ namespace DorteRo.commonGUI
 				break;
 
 				default:
-					dr = dataTableFull.Select(q);
+					dr = dataTableFull.Select(filter);
 				break;
 			}
 
