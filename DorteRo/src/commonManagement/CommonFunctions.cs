@@ -191,8 +191,8 @@ namespace DorteRo.commonManagement
                     {
                         // "p" marks the live environment and "s" the test environment, appended to
                         // the product version.
-                        string s1=!Settings.Default.TEnvironment?"p":"s";
-                        sw2.WriteLine( "Exception Line=ZRS " + Application.ProductVersion + s1 );
+                        string environmentMark=!Settings.Default.TEnvironment?"p":"s";
+                        sw2.WriteLine( "Exception Line=ZRS " + Application.ProductVersion + environmentMark );
                         sw2.WriteLine( "Exception Line=" + DateTime.Now.ToString( "MM/dd/yyyy h:mm:ss" ) );
                         // Line breaks are flattened so the comment stays on one "Exception Line="
                         // entry.
@@ -227,8 +227,8 @@ namespace DorteRo.commonManagement
                                         // The response URI is cut to 200 characters to keep
                                         // history entries short; TransactionLog.log keeps the full
                                         // URI.
-                                        string ss = we.Response.ResponseUri.ToString().Length > 200 ? we.Response.ResponseUri.ToString().Substring( 0, 200 ) : we.Response.ResponseUri.ToString();
-                                        sw2.WriteLine( "Exception Line=ResponseUri: " + ss );
+                                        string responseUri = we.Response.ResponseUri.ToString().Length > 200 ? we.Response.ResponseUri.ToString().Substring( 0, 200 ) : we.Response.ResponseUri.ToString();
+                                        sw2.WriteLine( "Exception Line=ResponseUri: " + responseUri );
                                     }
                                 }
                         }
