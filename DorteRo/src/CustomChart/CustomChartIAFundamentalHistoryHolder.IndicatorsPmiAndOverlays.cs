@@ -210,14 +210,14 @@ namespace DorteRo.CustomChart
             if (reqWeeklyPriceCloseDate.Length>2)
             {
 
-                var temp1 = (string)reqWeeklyPriceCloseDate[0]["value"];
-                var temp2 = (string)reqWeeklyPriceCloseDate[1]["value"];
-                if (CommonFunctions.ValidateDate(temp1)
-                    && CommonFunctions.ValidateDate(temp2))
+                var dtValueNext = (string)reqWeeklyPriceCloseDate[0]["value"];
+                var dtValueCurr = (string)reqWeeklyPriceCloseDate[1]["value"];
+                if (CommonFunctions.ValidateDate(dtValueNext)
+                    && CommonFunctions.ValidateDate(dtValueCurr))
                 {
 
-                    DateTime d1 = Convert.ToDateTime(temp1);
-                    DateTime d2 = Convert.ToDateTime(temp2);
+                    DateTime d1 = Convert.ToDateTime(dtValueNext);
+                    DateTime d2 = Convert.ToDateTime(dtValueCurr);
                     // When the first row is not a Friday but the second is, the first value is
                     // marked N/A. DisplayCompanyData then receives it as not a number.
                     if (d1.DayOfWeek != DayOfWeek.Friday && d2.DayOfWeek == DayOfWeek.Friday)
