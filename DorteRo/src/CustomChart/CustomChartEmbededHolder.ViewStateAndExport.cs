@@ -576,7 +576,7 @@ namespace DorteRo.CustomChart
       // The add-line panel state and splitter position are saved first, because printing hides
       // panels and may collapse the statistics area; both are restored afterwards.
       bool isPanelOpened = this.panelAddLine.Visible;
-      int temp = splitterStatistic.SplitPosition;
+      int statisticSplitPosition = splitterStatistic.SplitPosition;
 
       this.ToolbarsManager.Visible = false;
       // DoEvents lets the hidden toolbar and the changed splitter repaint before the base class
@@ -592,7 +592,7 @@ namespace DorteRo.CustomChart
         this.splitterStatistic.SplitPosition = 0;
         Application.DoEvents();
         base.Print(false);
-        this.splitterStatistic.SplitPosition = temp;
+        this.splitterStatistic.SplitPosition = statisticSplitPosition;
         Application.DoEvents();
       }
       else
@@ -601,7 +601,7 @@ namespace DorteRo.CustomChart
       }
 
       this.ToolbarsManager.Visible = true;
-      this.splitterStatistic.SplitPosition = temp;
+      this.splitterStatistic.SplitPosition = statisticSplitPosition;
       this.panelManageSetIndicatorsAndOverlays.Visible = true;
       if( isPanelOpened )
       {
