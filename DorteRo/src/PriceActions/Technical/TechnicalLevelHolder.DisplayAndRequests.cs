@@ -496,20 +496,20 @@ namespace DorteRo.PriceActions.Technical
       {
         // Ticks keep repeated exports of the same ticker pair from sharing a file name. Spaces are
         // stripped from the file name afterwards (the folder is kept).
-        string ss = string.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", Constants.ConstantsHolder.userRootDir, this.action.initStateKey, this.context.ticker, this.context.compareCode, this.context.compareTicker, DateTime.Now.Ticks.ToString());
+        string fileName = string.Format("{0}\\Temp\\exportDataToExcel_{1}_{2}_{3}_{4}_{5}.csv", Constants.ConstantsHolder.userRootDir, this.action.initStateKey, this.context.ticker, this.context.compareCode, this.context.compareTicker, DateTime.Now.Ticks.ToString());
         // ASCIIEncoding writes '?' for any character outside 7-bit ASCII, such as accented letters
         // in series titles.
         System.Text.Encoding encCyrillic = new System.Text.ASCIIEncoding();
         StringBuilder strCompany = new StringBuilder();
-        ss = Path.Combine(Path.GetDirectoryName(ss), Path.GetFileName(ss).Replace(" ", ""));
+        fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).Replace(" ", ""));
         // Opened in append mode. The Ticks suffix makes the file new in practice, and the using
         // block closes it before it is handed on.
-        using (StreamWriter sw = new StreamWriter(ss, true, encCyrillic))
+        using (StreamWriter sw = new StreamWriter(fileName, true, encCyrillic))
         {
           AddDataToExcel(sw);
         }
         // Runs only once the writer is disposed, so the file is fully flushed before it is opened.
-        CallExcelWithExportData(ss);
+        CallExcelWithExportData(fileName);
       }
       else
       {
