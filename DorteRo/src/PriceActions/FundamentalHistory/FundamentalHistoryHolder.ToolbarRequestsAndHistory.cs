@@ -379,8 +379,8 @@ namespace DorteRo.PriceActions.FundamentalHistory
                 stockOvlDescription = CommonFunctions.GetStockOvlDescription(stockOvlRequest[0]);
                 if (stockOvlDescription != null)
                 {
-                    string[] s = stockOvlDescription.Split(new char[] { '\t' });
-                    annotation1.Shape.Lines = s;
+                    string[] description = stockOvlDescription.Split(new char[] { '\t' });
+                    annotation1.Shape.Lines = description;
                 }
                 else
                 {
