@@ -125,13 +125,13 @@ namespace DorteRo.PriceActions.Technical
                     // A period that is not a keyword is read as "from;to". A missing or invalid
                     // "to" falls back to today. Only the "to" part is used, measured from
                     // baseDate. An unparsable "from" resets the period to three years.
-                    string[] str = context.HistoryPeriod.Split(';');
-                    if (CommonFunctions.TryParseHistoryDate(str[0], out DateTime savedFrom))
+                    string[] parts = context.HistoryPeriod.Split(';');
+                    if (CommonFunctions.TryParseHistoryDate(parts[0], out DateTime savedFrom))
                     {
                         DateTime dtFrom = savedFrom;
-                        if (str.Length > 1)
+                        if (parts.Length > 1)
                         {
-                            if (CommonFunctions.TryParseHistoryDate(str[1], out DateTime savedTo))
+                            if (CommonFunctions.TryParseHistoryDate(parts[1], out DateTime savedTo))
                                 endDate = savedTo;
                             else
                                 endDate = DateTime.Today;
