@@ -379,7 +379,7 @@ namespace DorteRo.PriceActions.Technical
                 // this order.
                 list.Sort();
 
-                string str = null;
+                string prefix = null;
 
                 var d = list.ToArray();
                 for (var j = 0; j < d.Length; j++)
@@ -390,13 +390,13 @@ namespace DorteRo.PriceActions.Technical
 
                     // The prefix comes from the series title. A title containing none of the three
                     // words gives a label of only ": value".
-                    str = "";
+                    prefix = "";
                     if (((Steema.TeeChart.Styles.Series)si).Title.IndexOf("Consensus") != -1)
-                        str = str + "Cons";
+                        prefix = prefix + "Cons";
                     if (((Steema.TeeChart.Styles.Series)si).Title.IndexOf("Highest") != -1)
-                        str = str + "High";
+                        prefix = prefix + "High";
                     if (((Steema.TeeChart.Styles.Series)si).Title.IndexOf("Lowest") != -1)
-                        str = str + "Low";
+                        prefix = prefix + "Low";
 
                     // This is the last Y value, formatted with thousands separators and two
                     // decimals, e.g. 1234.5 becomes "1,234.50".
@@ -419,7 +419,7 @@ namespace DorteRo.PriceActions.Technical
                     // cascade down the stack.
                     previousTopPoint = topMiddle;
 
-                    CommonFunctions.DrawTickers(g, topChart.Chart, ToolbarsManager, str + val, "", tickerColor, Color.Empty, middleLeft, previousTopPoint, middleLeft, topMiddle);
+                    CommonFunctions.DrawTickers(g, topChart.Chart, ToolbarsManager, prefix + val, "", tickerColor, Color.Empty, middleLeft, previousTopPoint, middleLeft, topMiddle);
                 }
             }
         }
