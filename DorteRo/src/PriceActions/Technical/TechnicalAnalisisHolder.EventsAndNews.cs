@@ -692,34 +692,34 @@ namespace DorteRo.PriceActions.Technical
 				}
 				else if (showSplits && !showDividends)
                 {
-                    string str = null;
+                    string splitRatio = null;
                     // Split ratios of 1 or more are shown as whole numbers, and smaller ratios
                     // with two decimals. For example, 2 gives "2 : 1" and 0.5 gives "0.50 : 1".
                     if (yValue >= 1)
                     {
-                        str = "   " + yValue.ToString("0") + " : 1";
+                        splitRatio = "   " + yValue.ToString("0") + " : 1";
                     }
                     else
                     {
-                        str = " " + yValue.ToString("0.00") + " : 1";
+                        splitRatio = " " + yValue.ToString("0.00") + " : 1";
                     }
                     e.Text = sTip + "\r\n"
                         + Convert.ToDateTime(
                         Steema.TeeChart.Utils.DateTimeToStr(lineForFind.XValues[iIndex])).ToString("MM/dd/yy") + "\r\n"
-                        + str;
+                        + splitRatio;
                 }
                 else if (!showSplits && showDividends)
                 {
-                    string str = null;
+                    string explanation = null;
                     // For dividends, the y value is the per-share amount and the x value is the
                     // ex-date.
-                    str = "Amount: $" + yValue.ToString("0.00");
+                    explanation = "Amount: $" + yValue.ToString("0.00");
 
 
                     e.Text = sTip + "\r\n"
                         + "Ex-Date: " + Convert.ToDateTime(
                         Steema.TeeChart.Utils.DateTimeToStr(lineForFind.XValues[iIndex])).ToString("MM/dd/yyyy") + "\r\n"
-                        + str;
+                        + explanation;
                 }
             }
             else
