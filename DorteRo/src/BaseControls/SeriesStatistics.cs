@@ -430,24 +430,24 @@ namespace DorteRo.BaseControls
 		}
     
 		private static string FormatValue(Series series, bool percentValueFormat, bool percentHeaderFormat, double svalue) {
-			string s = null;
+			string formattedValue = null;
 			string format = null;
 			// The axis value format wins over the header. With a '%' axis format, 0.1234 shows as
 			// "12.34%". With only a percent header, the value is already in percent units, so
 			// 12.34 shows as "12.34%". Otherwise 1234.5 shows as "1,234.50".
 			if (percentHeaderFormat && !percentValueFormat) {
 				format = "#0.#0";
-				s = svalue.ToString(format) + "%";
+				formattedValue = svalue.ToString(format) + "%";
 			}
 			if (percentValueFormat) {
 				format = "#0.#0%";
-				s = svalue.ToString(format);
+				formattedValue = svalue.ToString(format);
 			}
 			if (!percentHeaderFormat && !percentValueFormat) {
 				format = "#,##0.#0";
-				s = svalue.ToString(format);
+				formattedValue = svalue.ToString(format);
 			}
-			return s;
+			return formattedValue;
 		}
 
 		/// <summary>
