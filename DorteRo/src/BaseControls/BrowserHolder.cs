@@ -531,8 +531,8 @@ namespace DorteRo.BaseControls
     /// </param>
     public override void Print(bool addCompanyInfo)
     {
-      string s = action.internalParameter;
-      switch (s)
+      string internalParameter = action.internalParameter;
+      switch (internalParameter)
       {
         case "DigestSpreadsheets":
         case "ZIResearch":
