@@ -641,10 +641,10 @@ namespace DorteRo.commonGUI
 
 					Process pReport = new Process();
 
-					string s = string.Format(@"-m{0}\zirhA.mac -u  -q -p{1} -t{2}\Temp",
+					string arguments = string.Format(@"-m{0}\zirhA.mac -u  -q -p{1} -t{2}\Temp",
 									ConstantsHolder.commandDir, sPortfolioPath, ConstantsHolder.userRootDir);
 					
-					p.Arguments = s;
+					p.Arguments = arguments;
 					p.Verb = "open";
 					pReport.StartInfo = p;
 					if (File.Exists(sTmpReportFile))
