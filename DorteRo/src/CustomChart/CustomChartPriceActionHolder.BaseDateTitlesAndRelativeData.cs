@@ -748,10 +748,10 @@ namespace DorteRo.CustomChart
                             double k = Convert.ToDouble((String)Coefficient[0]["value"]);
                             for (int i = 0; i < eps.Length; i++)
                             {
-                                string s = (String)eps[i]["value"];
-                                if (CommonFunctions.ValidateValue(s))
+                                string epsValue = (String)eps[i]["value"];
+                                if (CommonFunctions.ValidateValue(epsValue))
                                 {
-                                    double t = Convert.ToDouble(s);
+                                    double t = Convert.ToDouble(epsValue);
                                     if (Math.Abs(t) > 0.001)
                                     {
                                         eps[i]["value"] = ((k / t)).ToString("#0.00");
