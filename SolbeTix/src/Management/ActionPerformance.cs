@@ -38,20 +38,20 @@ namespace SolbeTix.Management
 
                 for (int i = 0; i < reqResponce.Rows.Count; i++)
                 {
-                    System.Data.DataRow temp = this.requestResponce.NewRow();
+                    System.Data.DataRow newRow = this.requestResponce.NewRow();
 
-                    System.Object[] arr = new System.Object[temp.ItemArray.Length];
+                    System.Object[] arr = new System.Object[newRow.ItemArray.Length];
 
-                    for (int j = 0; j < temp.ItemArray.Length; j++)
+                    for (int j = 0; j < newRow.ItemArray.Length; j++)
                     {
                         // String cells are copied; other values, including DBNull, are taken as they are.
                         System.Object cell = reqResponce.Rows[i].ItemArray[j];
                         arr[j] = (cell is String) ? String.Copy((String)cell) : cell;
                     }
 
-                    temp.ItemArray = arr;
+                    newRow.ItemArray = arr;
 
-                    this.requestResponce.Rows.Add(temp);
+                    this.requestResponce.Rows.Add(newRow);
                 }
 
             }
