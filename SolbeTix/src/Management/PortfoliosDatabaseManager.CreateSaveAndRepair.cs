@@ -17,7 +17,7 @@ namespace SolbeTix.Management
         {
             // This flag is true while every step has succeeded and is the method's return value,
             // so true means the empty database was created.
-            var haveTroubleWithCreateEmptyDB = true;
+            var success = true;
             var startCreateEmptyDB = DateTime.Now;
             // If another operation holds the lock, return at once without touching the file or the
             // connection.
@@ -39,30 +39,30 @@ namespace SolbeTix.Management
                     // string, with quotes removed. For example, "Data
                     // Source=\"C:\\p\\lib.db\";Version=3" gives C:\p\lib.db. The old file is
                     // deleted so the CREATE TABLE statements run against a new, empty file.
-                    var x = sqLiteCon.ConnectionString;
-                    var y = x.Split(';');
+                    var connectionString = sqLiteCon.ConnectionString;
+                    var y = connectionString.Split(';');
 
                     if (y.Length > 0)
                     {
                         // If the first pair has no '=', y[1] throws. The catch below then marks
                         // the method as failed, and no table is created.
                         y = y[0].Split('=');
-                        var xx = y[1].Replace("\"", "");
-                        if (System.IO.File.Exists(xx))
+                        var filePath = y[1].Replace("\"", "");
+                        if (System.IO.File.Exists(filePath))
                         {
-                            System.IO.File.Delete(xx);
+                            System.IO.File.Delete(filePath);
                         }
                     }
                 }
                 catch (Exception error)
                 {
-                    haveTroubleWithCreateEmptyDB = false;
+                    success = false;
                     CommonFunctions.ExceptionReport(false, false, error, "Create Empty Portfilios DB, step: Erase old file: " + sqLiteCon.ConnectionString);
                 }
 
                 // Nothing is created unless the old file could be removed. Otherwise the tables
                 // could already exist and the CREATE statements would fail.
-                if (haveTroubleWithCreateEmptyDB)
+                if (success)
                 {
                     long i = 0;
                     try
@@ -71,9 +71,9 @@ namespace SolbeTix.Management
                     }
                     catch (Exception error)
                     {
-                        haveTroubleWithCreateEmptyDB = false;
+                        success = false;
                         CommonFunctions.ExceptionReport(false, false, error, "Create Empty Portfilios DB, step: Open conection: " + sqLiteCon.ConnectionString);
-                        return haveTroubleWithCreateEmptyDB;
+                        return success;
                     }
 
                     // All tables are created in one transaction, so a failure in any statement
@@ -138,7 +138,7 @@ namespace SolbeTix.Management
                         {
                             CommonFunctions.ExceptionReport(false, false, error, " Create Empty Portfolio DB: " + sqLiteCon.DataSource);
                             transaction.Rollback();
-                            haveTroubleWithCreateEmptyDB = false;
+                            success = false;
                         }
                     }
                 }
@@ -150,12 +150,12 @@ namespace SolbeTix.Management
             }
 
             var finishCreateEmptyDB = DateTime.Now;
-            var g = finishCreateEmptyDB - startCreateEmptyDB;
+            var elapsedTime = finishCreateEmptyDB - startCreateEmptyDB;
             // Elapsed time is logged in seconds with two decimals. For example, 1234 ms is logged
             // as "1.23".
-            CommonFunctions.TraceReport(false, false, false, (g.TotalMilliseconds / 1000).ToString("0.00"), "Create Empty Portfolios DB");
+            CommonFunctions.TraceReport(false, false, false, (elapsedTime.TotalMilliseconds / 1000).ToString("0.00"), "Create Empty Portfolios DB");
 
-            return haveTroubleWithCreateEmptyDB;
+            return success;
         }
 
         /// <summary>
