@@ -400,8 +400,8 @@ namespace SolbeTix.Management
                 }
 
                 var finishSave = DateTime.Now;
-                var g = finishSave - startSave;
-                CommonFunctions.TraceReport(false, false, false, (g.TotalMilliseconds / 1000).ToString("0.00"), "Save Portfolios Database: type - " + type + ", name - " + cs.DataSource);
+                var elapsedTime = finishSave - startSave;
+                CommonFunctions.TraceReport(false, false, false, (elapsedTime.TotalMilliseconds / 1000).ToString("0.00"), "Save Portfolios Database: type - " + type + ", name - " + cs.DataSource);
             }
             catch (Exception error)
             {
@@ -511,8 +511,8 @@ namespace SolbeTix.Management
 
                     this.ExecuteSetOfNoQuery(dataType, SQLSet);
                     var finish = DateTime.Now;
-                    var g = finish - start;
-                    CommonFunctions.TraceReport(false, false, false, (g.TotalMilliseconds / 1000).ToString("0.00"), "Try fix autoindex in " + tableName);
+                    var elapsedTime = finish - start;
+                    CommonFunctions.TraceReport(false, false, false, (elapsedTime.TotalMilliseconds / 1000).ToString("0.00"), "Try fix autoindex in " + tableName);
                 }
                 catch (Exception error)
                 {
@@ -642,12 +642,12 @@ namespace SolbeTix.Management
                         this.ExecuteNoQuery(dataType, SQL);
 
                         var finish = DateTime.Now;
-                        var g = finish - start;
+                        var elapsedTime = finish - start;
                         start = DateTime.Now;
 
                         // rows still holds the kept rows, so this count is the number of rows
                         // rewritten.
-                        CommonFunctions.TraceReport(false, false, false, (g.TotalMilliseconds / 1000).ToString("0.00"), "Try fix autoindex part 1. type - " + dataType + " Rows : " + rows.Length.ToString() + "");
+                        CommonFunctions.TraceReport(false, false, false, (elapsedTime.TotalMilliseconds / 1000).ToString("0.00"), "Try fix autoindex part 1. type - " + dataType + " Rows : " + rows.Length.ToString() + "");
 
                         switch (tableName)
                         {
@@ -661,8 +661,8 @@ namespace SolbeTix.Management
                         }
 
                         finish = DateTime.Now;
-                        g = finish - start;
-                        CommonFunctions.TraceReport(false, false, false, (g.TotalMilliseconds / 1000).ToString("0.00"), "Try fix autoindex. type - " + dataType);
+                        elapsedTime = finish - start;
+                        CommonFunctions.TraceReport(false, false, false, (elapsedTime.TotalMilliseconds / 1000).ToString("0.00"), "Try fix autoindex. type - " + dataType);
 
                     }
                     else
@@ -765,8 +765,8 @@ namespace SolbeTix.Management
                 }
 
                 var finishSave = DateTime.Now;
-                var g = finishSave - startSave;
-                CommonFunctions.TraceReport(false, false, false, (g.TotalMilliseconds / 1000).ToString("0.00"), "Try fix autoindex. Update PortfoliosInformation table: type - " + type + ", name - " + cs.DataSource);
+                var elapsedTime = finishSave - startSave;
+                CommonFunctions.TraceReport(false, false, false, (elapsedTime.TotalMilliseconds / 1000).ToString("0.00"), "Try fix autoindex. Update PortfoliosInformation table: type - " + type + ", name - " + cs.DataSource);
 
             }
             catch (Exception error)
@@ -856,8 +856,8 @@ namespace SolbeTix.Management
                 }
 
                 var finishSave = DateTime.Now;
-                var g = finishSave - startSave;
-                CommonFunctions.TraceReport(false, false, false, (g.TotalMilliseconds / 1000).ToString("0.00"), "Try fix autoindex. Update MembershipOfPotfolio table: type - " + type + ", name - " + cs.DataSource);
+                var elapsedTime = finishSave - startSave;
+                CommonFunctions.TraceReport(false, false, false, (elapsedTime.TotalMilliseconds / 1000).ToString("0.00"), "Try fix autoindex. Update MembershipOfPotfolio table: type - " + type + ", name - " + cs.DataSource);
 
             }
             catch (Exception error)
