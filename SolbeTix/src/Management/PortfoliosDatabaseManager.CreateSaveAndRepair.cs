@@ -462,7 +462,7 @@ namespace SolbeTix.Management
                     // reloaded instead of merged with stale rows.
                     activeDS.Tables[tableName].Clear();
 
-                    var s = new StringBuilder();
+                    var columnList = new StringBuilder();
                     // The column list comes from the DataTable schema, and every column is typed
                     // as TEXT. For columns A and B this gives "CREATE TABLE [XN] ([A] TEXT , [B]
                     // TEXT  )", where XN is the table name with N appended.
@@ -470,43 +470,43 @@ namespace SolbeTix.Management
                     {
                         if (j < activeDS.Tables[tableName].Columns.Count - 1)
                         {
-                            s.Append("[" + activeDS.Tables[tableName].Columns[j].ColumnName + "] TEXT , ");
+                            columnList.Append("[" + activeDS.Tables[tableName].Columns[j].ColumnName + "] TEXT , ");
                         }
                         else
                         {
-                            s.Append("[" + activeDS.Tables[tableName].Columns[j].ColumnName + "] TEXT ");
+                            columnList.Append("[" + activeDS.Tables[tableName].Columns[j].ColumnName + "] TEXT ");
                         }
                     }
 
 
                     var SQLSet = new string[5]
                              {
-                             "CREATE TABLE [" + tableName + "N] (" + s.ToString() + " ) ",
+                             "CREATE TABLE [" + tableName + "N] (" + columnList.ToString() + " ) ",
                              "",
                              "",
                              "",
                              ""
                              };
 
-                    s = new StringBuilder();
+                    columnList = new StringBuilder();
                     for (var j = 0; j < activeDS.Tables[tableName].Columns.Count; j++)
                     {
                         if (j < activeDS.Tables[tableName].Columns.Count - 1)
                         {
-                            s.Append(activeDS.Tables[tableName].Columns[j].ColumnName + " , ");
+                            columnList.Append(activeDS.Tables[tableName].Columns[j].ColumnName + " , ");
                         }
                         else
                         {
-                            s.Append(activeDS.Tables[tableName].Columns[j].ColumnName + " ");
+                            columnList.Append(activeDS.Tables[tableName].Columns[j].ColumnName + " ");
                         }
                     }
 
                     // The steps are: copy rows into the N table, empty the original, copy back,
                     // and drop the N table. The copy back uses INSERT OR REPLACE, so rows that
                     // clash on the original primary key collapse to one.
-                    SQLSet[1] = "INSERT OR REPLACE INTO " + tableName + "N  SELECT " + s.ToString() + " FROM " + tableName + " ";
+                    SQLSet[1] = "INSERT OR REPLACE INTO " + tableName + "N  SELECT " + columnList.ToString() + " FROM " + tableName + " ";
                     SQLSet[2] = "DELETE FROM " + tableName;
-                    SQLSet[3] = "INSERT OR REPLACE INTO " + tableName + "  SELECT " + s.ToString() + " FROM " + tableName + "N ";
+                    SQLSet[3] = "INSERT OR REPLACE INTO " + tableName + "  SELECT " + columnList.ToString() + " FROM " + tableName + "N ";
                     SQLSet[4] = "DROP TABLE " + tableName + "N ";
 
                     this.ExecuteSetOfNoQuery(dataType, SQLSet);
