@@ -582,20 +582,20 @@ namespace SolbeTix.Management
 
                     activeDS.Tables[tableName].Clear();
 
-                    var s = new StringBuilder();
+                    var columnList = new StringBuilder();
                     for (var i = 0; i < activeDS.Tables[tableName].Columns.Count; i++)
                     {
                         if (i < activeDS.Tables[tableName].Columns.Count - 1)
                         {
-                            s.Append(activeDS.Tables[tableName].Columns[i].ColumnName + " , ");
+                            columnList.Append(activeDS.Tables[tableName].Columns[i].ColumnName + " , ");
                         }
                         else
                         {
-                            s.Append(activeDS.Tables[tableName].Columns[i].ColumnName + " ");
+                            columnList.Append(activeDS.Tables[tableName].Columns[i].ColumnName + " ");
                         }
                     }
 
-                    SQL = "SELECT " + s + " FROM " + tableName;
+                    SQL = "SELECT " + columnList + " FROM " + tableName;
                     var dt = this.GetElements(dataType, SQL, activeDS.Tables[tableName]);
 
                     // An empty result only logs a trace. The table is not deleted and the flags
@@ -603,7 +603,7 @@ namespace SolbeTix.Management
                     if (dt.Columns.Count > 0 && dt.Rows.Count > 0)
                     {
                         var rows = dt.Select();
-                        var cols1 = activeDS.Tables[tableName].Clone();
+                        var keptRows = activeDS.Tables[tableName].Clone();
 
                         for (var i = 0; i < rows.Length; i++)
                         {
@@ -612,7 +612,7 @@ namespace SolbeTix.Management
                             // silently, and this is how the bad data is removed.
                             try
                             {
-                                cols1.ImportRow(rows[i]);
+                                keptRows.ImportRow(rows[i]);
                             }
                             catch (Exception)
                             {
@@ -621,17 +621,17 @@ namespace SolbeTix.Management
 
                         activeDS.Tables[tableName].Clear();
 
-                        rows = cols1.Select();
+                        rows = keptRows.Select();
 
-                        var cols = activeDS.Tables[tableName];
+                        var table = activeDS.Tables[tableName];
                         // Copies go into the live table as new rows, so the adapter will INSERT
                         // every one of them. The loop runs backwards, so the rows end up in
                         // reverse order.
                         for (var i = (rows.Length-1); i>=0; i--)
                         {
-                            var row = cols.NewRow();
+                            var row = table.NewRow();
                             row.ItemArray = (object[])rows[i].ItemArray.Clone();
-                            cols.Rows.Add(row);
+                            table.Rows.Add(row);
                             rows[i].Delete();
                         }
 
