@@ -898,7 +898,7 @@ namespace SolbeTix.Management
         public static bool UpdateIniFileUpload(string fileName, string path, bool external)
         {
             StringCollection tmpFile = new StringCollection();
-            string str = null;
+            string line = null;
 
             string fileIni = ConstantsHolder.userCommandDir + "\\" + fileName;
             string commandDir = ConstantsHolder.userRootDir;
@@ -923,39 +923,39 @@ namespace SolbeTix.Management
                     {
                         bool notCorrect = false;
 
-                        while ((str = readFile.ReadLine()) != null)
+                        while ((line = readFile.ReadLine()) != null)
                         {
-                            if (str.IndexOf("[UploadCustomDb]") != -1)
+                            if (line.IndexOf("[UploadCustomDb]") != -1)
                             {
                                 notCorrect = true;
                             }
 
                             if (!notCorrect)
                             {
-                                if (str.IndexOf("UploadURL=") != -1)
+                                if (line.IndexOf("UploadURL=") != -1)
                                 {
-                                    str = "UploadURL=" + UploadURL;
+                                    line = "UploadURL=" + UploadURL;
                                 }
 
-                                if (str.IndexOf("LocalFile=") != -1)
+                                if (line.IndexOf("LocalFile=") != -1)
                                 {
-                                    str = "LocalFile=" + localFile;
+                                    line = "LocalFile=" + localFile;
                                 }
 
-                                if (str.IndexOf("FinalMsgFlag=") != -1)
+                                if (line.IndexOf("FinalMsgFlag=") != -1)
                                 {
                                     if (!external)
                                     {
-                                        str = "FinalMsgFlag=1";
+                                        line = "FinalMsgFlag=1";
                                     }
                                     else
                                     {
-                                        str = "FinalMsgFlag=0";
+                                        line = "FinalMsgFlag=0";
                                     }
                                 }
                             }
 
-                            tmpFile.Add(str);
+                            tmpFile.Add(line);
                         }
                     }
                     catch (Exception exceptionComm)
@@ -988,7 +988,7 @@ namespace SolbeTix.Management
         public static bool UpdateIniFileUploadCustVars(string fileName, string path)
         {
             StringCollection tmpFile = new StringCollection();
-            string str = null;
+            string line = null;
 
             string fileIni = ConstantsHolder.userCommandDir + "\\" + fileName;
 
@@ -1003,19 +1003,19 @@ namespace SolbeTix.Management
                     {
                         bool correctInfo = true;
 
-                        while ((str = readFile.ReadLine()) != null)
+                        while ((line = readFile.ReadLine()) != null)
                         {
-                            if (str.IndexOf("[UploadCustomDb]") != -1)
+                            if (line.IndexOf("[UploadCustomDb]") != -1)
                             {
                                 correctInfo = false;
                             }
 
-                            if (!correctInfo && str.IndexOf("LocalFile=") != -1)
+                            if (!correctInfo && line.IndexOf("LocalFile=") != -1)
                             {
-                                str = "LocalFile=" + localFile;
+                                line = "LocalFile=" + localFile;
                             }
 
-                            tmpFile.Add(str);
+                            tmpFile.Add(line);
                         }
                     }
                     catch (Exception exceptionComm)
