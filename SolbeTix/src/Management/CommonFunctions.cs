@@ -2237,10 +2237,10 @@ namespace SolbeTix.Management
         //============================================
         public static DataRow[] GroupDisplayRowsByAccount(DataRow[] displayRows)
         {
-            DateTime tmp = DateTime.Now;
+            DateTime start = DateTime.Now;
             DataRow[] ret = displayRows.Distinct(new ComparePortfolioCode()).ToArray();
             
-            TimeSpan ts = DateTime.Now - tmp;
+            TimeSpan ts = DateTime.Now - start;
 
             displayRows = ret;
 
@@ -2249,18 +2249,18 @@ namespace SolbeTix.Management
 
         public static DataRow[] GroupDisplayRowsByGroup(DataRow[] displayRows)
         {
-            DateTime tmp = DateTime.Now;
+            DateTime start = DateTime.Now;
             DataRow[] ret = displayRows.Distinct(new CompareGroupName()).ToArray();
-            TimeSpan ts = DateTime.Now - tmp;
+            TimeSpan ts = DateTime.Now - start;
             displayRows = ret;
             return displayRows;
         }
 
         public static DataRow[] GroupDisplayRowsBySubGroup(DataRow[] displayRows)
         {
-            DateTime tmp = DateTime.Now;
+            DateTime start = DateTime.Now;
             DataRow[] ret = displayRows.Distinct(new CompareSubGroupName()).ToArray();
-            TimeSpan ts = DateTime.Now - tmp;
+            TimeSpan ts = DateTime.Now - start;
             displayRows = ret;
             return displayRows;
         }
