@@ -770,8 +770,8 @@ namespace SolbeTix.Management
 //==================================
         public static string CreateAccountCode()
         {
-            string str = GetGuidName();
-            return str.Substring(str.Length - 9, 9);
+            string guidName = GetGuidName();
+            return guidName.Substring(guidName.Length - 9, 9);
         }
 //===========================
         public static string ClearInvalidChars(string fileName)
