@@ -371,16 +371,16 @@ namespace SolbeTix.Management
                 string dt = DateTime.Now.ToString("yyyy-MM-dd");
                 importWraper.DateOfSnapShot = dt;
                 importWraper.LastPurchaseDate = null;
-                string s1 = (string)dataReader["Ticker"];
+                string ticker = (string)dataReader["Ticker"];
                 // Single quotes in text fields are replaced by spaces.
-                importWraper.Ticker = s1.Replace("'", " ");
+                importWraper.Ticker = ticker.Replace("'", " ");
                 if (!(dataReader["SecurityTypeCode"] is System.DBNull))
                 {
                     string type = (string)dataReader["SecurityTypeCode"];
                     importWraper.SecurityTypeCode = type.Replace("'", " ");
                 }
-                string n = dataReader["SecurityName"] is System.DBNull ? string.Empty : (string)dataReader["SecurityName"];
-                importWraper.SecurityName = n.Replace("'", " ");
+                string securityName = dataReader["SecurityName"] is System.DBNull ? string.Empty : (string)dataReader["SecurityName"];
+                importWraper.SecurityName = securityName.Replace("'", " ");
 
                 if (!(dataReader["Shares"] is System.DBNull))
                 {
@@ -511,15 +511,15 @@ namespace SolbeTix.Management
                 string dt = DateTime.Now.ToString("yyyy-MM-dd");
                 importWraper.DateOfSnapShot = dt;
                 importWraper.LastPurchaseDate = null;
-                string s1 = (string)dataTableNew.Rows[i]["Ticker"];
-                importWraper.Ticker = s1.Replace("'", " ");
+                string ticker = (string)dataTableNew.Rows[i]["Ticker"];
+                importWraper.Ticker = ticker.Replace("'", " ");
                 if (!(dataTableNew.Rows[i]["SecurityTypeCode"] is System.DBNull))
                 {
                     string type = (string)dataTableNew.Rows[i]["SecurityTypeCode"];
                     importWraper.SecurityTypeCode = type.Replace("'", " ");
                 }
-                string n = dataTableNew.Rows[i]["SecurityName"] is System.DBNull ? string.Empty : (string)dataTableNew.Rows[i]["SecurityName"];
-                importWraper.SecurityName = n.Replace("'", " ");
+                string securityName = dataTableNew.Rows[i]["SecurityName"] is System.DBNull ? string.Empty : (string)dataTableNew.Rows[i]["SecurityName"];
+                importWraper.SecurityName = securityName.Replace("'", " ");
                 importWraper.Shares = dataTableNew.Rows[i]["Shares"] is System.DBNull ? double.NaN : (double)dataTableNew.Rows[i]["Shares"];
                 importWraper.CostBasisPerShare = dataTableNew.Rows[i]["CostBasisPerShare"] is System.DBNull ? double.NaN : (double)dataTableNew.Rows[i]["CostBasisPerShare"];
                 importWraper.CostBasisTotal = dataTableNew.Rows[i]["CostBasisTotal"] is System.DBNull ? double.NaN : (double)dataTableNew.Rows[i]["CostBasisTotal"];
