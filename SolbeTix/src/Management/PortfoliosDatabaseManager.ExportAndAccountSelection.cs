@@ -247,8 +247,8 @@ namespace SolbeTix.Management
                                     string.Compare((string)row["Ticker"], tickerMod, true) == 0 &&
                                     string.Compare((string)row["Ticker"], tickerOrig, true) != 0
                                     select (string)row["Ticker"];
-                    var array = others.ToArray();
-                    if (array.Length > 0)
+                    var otherTickers = others.ToArray();
+                    if (otherTickers.Length > 0)
                     {
                         updateIt = false;
                         CommonFunctions.TraceReport(false, false, false, "0", "\r\nTry correct old custom ticker: " + tickerOrig + " on this: " + tickerMod + ". But account alredy has it.");
