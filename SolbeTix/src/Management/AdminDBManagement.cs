@@ -469,11 +469,11 @@ namespace SolbeTix.Management
                 #region  erase old file              
                 try
                 {
-                    string s = sqLiteCon.ConnectionString;
+                    string connectionString = sqLiteCon.ConnectionString;
                     // The file path is read from the first key=value pair of the connection
                     // string, with quotes stripped. This depends on Data Source being the first
                     // entry, which holds for the string built in DoLoad.
-                    string[] words = s.Split(new Char[] { ';' });
+                    string[] words = connectionString.Split(new Char[] { ';' });
                     if (words.Length > 0)
                     {
                         words = words[0].Split(new Char[] { '=' });
