@@ -62,10 +62,10 @@ namespace SolbeTix.Management {
     /// </summary>
     public PortfoliosDatabaseManager( Form main ) {
       mainForm = (PortfoliosLibrary)main;
-      System.Reflection.Assembly a = System.Reflection.Assembly.GetExecutingAssembly();
-      Stream s = a.GetManifestResourceStream("SolbeTix.Wizard.ImportFieldMapping.xml");
+      System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
+      Stream xmlStream = assembly.GetManifestResourceStream("SolbeTix.Wizard.ImportFieldMapping.xml");
       XmlDocument xd = new XmlDocument();
-      xd.Load( s );
+      xd.Load( xmlStream );
       XmlNode node = null;
       XmlNodeList nodeList = null;
       fieldsList = new SortedList<int, FieldDescription>();
