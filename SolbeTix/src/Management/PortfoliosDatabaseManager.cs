@@ -389,13 +389,13 @@ namespace SolbeTix.Management {
             // The date part is not lower-cased, while the group, subgroup and account parts are.
             // Two lines that differ only in letter case in those three parts therefore share one
             // bucket.
-            string s = ( strDateOfSnapShot + ";" + strGroupName.ToLower() + ";" + strSubGroupName.ToLower() + ";" + strAccountCode.ToLower() );
-            if( CommonFunctions.sortedAccountsImportList.ContainsKey( s ) ) {
-              lst = CommonFunctions.sortedAccountsImportList[ s ];
+            string key = ( strDateOfSnapShot + ";" + strGroupName.ToLower() + ";" + strSubGroupName.ToLower() + ";" + strAccountCode.ToLower() );
+            if( CommonFunctions.sortedAccountsImportList.ContainsKey( key ) ) {
+              lst = CommonFunctions.sortedAccountsImportList[ key ];
             } else {
               priceList = new Hashtable (); 
               lst = new SortedList<int, PortfolioLineWraper>( 20 );
-              CommonFunctions.sortedAccountsImportList.Add( s, lst );
+              CommonFunctions.sortedAccountsImportList.Add( key, lst );
             }
             prevDateOfSnapShot = strDateOfSnapShot;
             if( priceList.ContainsKey( lineWraper.Ticker ) == false ) {
