@@ -782,16 +782,16 @@ namespace SolbeTix.GUI
 							if ((this.benchmarkConstrainControl.selectedModelHistoryTime != "Current" && this.benchmarkConstrainControl.comboBoxModelHistory.Enabled) ||
 								(this.benchmarkConstrainControl.selectedHistoryTime != "Current" && this.benchmarkConstrainControl.comboBoxHistory.Enabled))
 							{
-								string temp = this.benchmarkConstrainControl.dateTimePickerStart.Value.ToString("yyyy-MM-dd");
+								string reportDate = this.benchmarkConstrainControl.dateTimePickerStart.Value.ToString("yyyy-MM-dd");
 								if (this.benchmarkConstrainControl.selectedHistoryTime != "Current" && this.benchmarkConstrainControl.comboBoxHistory.Enabled)
 								{
-									temp = this.benchmarkConstrainControl.modelListOfDateOfSnapShot[(string)this.benchmarkConstrainControl.comboBoxHistory.SelectedItem];
+									reportDate = this.benchmarkConstrainControl.modelListOfDateOfSnapShot[(string)this.benchmarkConstrainControl.comboBoxHistory.SelectedItem];
 								}
 								else if (this.benchmarkConstrainControl.selectedModelHistoryTime != "Current" && this.benchmarkConstrainControl.comboBoxModelHistory.Enabled)
 								{
-									temp = this.benchmarkConstrainControl.modelListOfDateOfSnapShot[(string)this.benchmarkConstrainControl.comboBoxModelHistory.SelectedItem];
+									reportDate = this.benchmarkConstrainControl.modelListOfDateOfSnapShot[(string)this.benchmarkConstrainControl.comboBoxModelHistory.SelectedItem];
 								}
-								eventRunRepArg = new EventRunReportArg(mixData, Convert.ToDateTime(temp));
+								eventRunRepArg = new EventRunReportArg(mixData, Convert.ToDateTime(reportDate));
 							}
 							else
 							{
