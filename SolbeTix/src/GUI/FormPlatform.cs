@@ -445,9 +445,9 @@ namespace SolbeTix.GUI
                         {
                             StringCollection conslidatedPortfolioList = CommonFunctions.GetListOfConcolidated();
                             bool delete = true;
-                            foreach (string str in oldConcilidatedPortfolioList)
+                            foreach (string portfolio in oldConcilidatedPortfolioList)
                             {
-                                if (!conslidatedPortfolioList.Contains(str))
+                                if (!conslidatedPortfolioList.Contains(portfolio))
                                 {
                                     delete = false;
                                     break;
