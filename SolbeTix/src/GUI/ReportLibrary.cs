@@ -1117,7 +1117,7 @@ namespace SolbeTix.GUI
 		public void ExportReportsInfo()
 			{
 			DateTime dateBefore = DateTime.Now;
-			DataTable temp = null;
+			DataTable exportTable = null;
 
 			DataRow[] rows = null;
 			rows = dataSetUserPortfolioReportLibrary.Tables["ListOfReportsView"].Select("", " ReportClassName ASC , ReportName ASC ");
@@ -1125,12 +1125,12 @@ namespace SolbeTix.GUI
 				{
 				// Clone copies the schema without rows. PrepareData then imports the sorted rows
 				// and drops the listed columns.
-				temp = rows[0].Table.Clone();
-				PrepareData(rows, temp);
+				exportTable = rows[0].Table.Clone();
+				PrepareData(rows, exportTable);
 				// The Temp folder must already exist under userRootDir, since WriteXml and
 				// WriteAllText do not create directories. An empty library writes an empty file,
 				// so no earlier content remains.
-				temp.WriteXml(Constants.ConstantsHolder.userRootDir + "\\Temp\\userReportsInfo.xml", XmlWriteMode.IgnoreSchema);
+				exportTable.WriteXml(Constants.ConstantsHolder.userRootDir + "\\Temp\\userReportsInfo.xml", XmlWriteMode.IgnoreSchema);
 				}
 			else
 				{
@@ -1140,9 +1140,9 @@ namespace SolbeTix.GUI
 			rows = dataSetDorveraPortfolioReportLibrary.Tables["ListOfReportsView"].Select("", " ReportClassName ASC , ReportName ASC ");
 			if(rows.Length != 0)
 				{
-				temp = rows[0].Table.Clone();
-				PrepareData(rows, temp);
-				temp.WriteXml(Constants.ConstantsHolder.userRootDir + "\\Temp\\dorveraReportsInfo.xml", XmlWriteMode.IgnoreSchema);
+				exportTable = rows[0].Table.Clone();
+				PrepareData(rows, exportTable);
+				exportTable.WriteXml(Constants.ConstantsHolder.userRootDir + "\\Temp\\dorveraReportsInfo.xml", XmlWriteMode.IgnoreSchema);
 				}
 			else
 				{
@@ -1156,9 +1156,9 @@ namespace SolbeTix.GUI
 				rows = dataSetSharedPortfolioReportLibrary.Tables["ListOfReportsView"].Select("", " ReportClassName ASC , ReportName ASC ");
 				if(rows.Length != 0)
 					{
-					temp = rows[0].Table.Clone();
-					PrepareData(rows, temp);
-					temp.WriteXml(Constants.ConstantsHolder.userRootDir + "\\Temp\\sharedReportsInfo.xml", XmlWriteMode.IgnoreSchema);
+					exportTable = rows[0].Table.Clone();
+					PrepareData(rows, exportTable);
+					exportTable.WriteXml(Constants.ConstantsHolder.userRootDir + "\\Temp\\sharedReportsInfo.xml", XmlWriteMode.IgnoreSchema);
 					}
 				else
 					{
@@ -1172,50 +1172,50 @@ namespace SolbeTix.GUI
 			TimeSpan ts = DateTime.Now - dateBefore;
 			}
 
-		private static void PrepareData(DataRow[] rows, DataTable temp)
+		private static void PrepareData(DataRow[] rows, DataTable exportTable)
 			{
-			temp.BeginLoadData();
+			exportTable.BeginLoadData();
 			for(int i = 0; i < rows.Length; i++)
 				{
-				temp.ImportRow(rows[i]);
+				exportTable.ImportRow(rows[i]);
 				}
 				
 			// The primary key is dropped first because a column that belongs to it cannot be
 			// removed. The loop runs backwards so that removals do not shift the columns still to
 			// be checked.
-			temp.PrimaryKey = null;
-			for(int i = temp.Columns.Count-1; i >= 0; i--)
+			exportTable.PrimaryKey = null;
+			for(int i = exportTable.Columns.Count-1; i >= 0; i--)
 				{
-				switch(temp.Columns[i].ColumnName)
+				switch(exportTable.Columns[i].ColumnName)
 					{
 					case "ReportGuid" :
 						{
-						temp.Columns.Remove("ReportGuid");
+						exportTable.Columns.Remove("ReportGuid");
 						}
 						break;
 					case "ReportTitle" :
 						{
-						temp.Columns.Remove("ReportTitle");
+						exportTable.Columns.Remove("ReportTitle");
 						}
 						break;
 					case "ReportDescription" :
 						{
-						temp.Columns.Remove("ReportDescription");
+						exportTable.Columns.Remove("ReportDescription");
 						}
 						break;
 					case "ReportSettings" :
 						{
-						temp.Columns.Remove("ReportSettings");
+						exportTable.Columns.Remove("ReportSettings");
 						}
 						break;
 					case "ReportClassGUID" :
 						{
-						temp.Columns.Remove("ReportClassGUID");
+						exportTable.Columns.Remove("ReportClassGUID");
 						}
 						break;
 					}
 				}
-			temp.EndLoadData();
+			exportTable.EndLoadData();
 			}
 		}
 	}
