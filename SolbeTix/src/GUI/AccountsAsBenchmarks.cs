@@ -748,43 +748,43 @@ namespace SolbeTix.GUI
 
 		private void TryRestoreRow(string accName)
 		{
-			string g = null;
-			string s = null;
-			string a = null;
-			string d = null;
+			string group = null;
+			string subGroup = null;
+			string portfolio = null;
+			string date = null;
 
-			string sg = null;
-			string ss = null;
-			string sa = null;
-			string sd = null;
-			string[] parvParts = null;
+			string currentListRowG = null;
+			string currentListRowS = null;
+			string currentListRowP = null;
+			string currentListRowD = null;
+			string[] parts = null;
 
 			// Entries with fewer than four parts, including an empty string, are ignored. Parts
 			// after the fourth are dropped. "A;B;C" is skipped, and "A;B;C;D;E" restores A, B, C
 			// and D.
-			parvParts = accName.Split(new char[]{';'});
-			if(parvParts.Length < 4)
+			parts = accName.Split(new char[]{';'});
+			if(parts.Length < 4)
 				return;
 
-			g = parvParts[0];                                   // group
-			s = parvParts[1];                                 // subgroup
-			a = parvParts[2];                               // account
-			d = parvParts[3];                                // snapshotdate
+			group = parts[0];                                   // group
+			subGroup = parts[1];                                 // subgroup
+			portfolio = parts[2];                               // account
+			date = parts[3];                                // snapshotdate
 
 			bool found = false;
-			string vp2 = (g + ";" + s + ";" + a + ";" + d);
+			string rowFind = (group + ";" + subGroup + ";" + portfolio + ";" + date);
 			for (int row = 0; row < this.fpSpreadList.Sheets[0].RowCount; row++)
 			{
-				sg = (string)fpSpreadList.Sheets[0].Cells[row, 1].Value;
-				ss = (string)fpSpreadList.Sheets[0].Cells[row, 3].Value;
-				sa = (string)fpSpreadList.Sheets[0].Cells[row, 5].Value;
-				sd = (string)fpSpreadList.Sheets[0].Cells[row, 7].Value;
+				currentListRowG = (string)fpSpreadList.Sheets[0].Cells[row, 1].Value;
+				currentListRowS = (string)fpSpreadList.Sheets[0].Cells[row, 3].Value;
+				currentListRowP = (string)fpSpreadList.Sheets[0].Cells[row, 5].Value;
+				currentListRowD = (string)fpSpreadList.Sheets[0].Cells[row, 7].Value;
 
-				string vp = sg + ";" + ss + ";" + sa + ";" + sd;
+				string currentListRow = currentListRowG + ";" + currentListRowS + ";" + currentListRowP + ";" + currentListRowD;
 
 				// The duplicate check compares the whole key ignoring case. The same rule applies
 				// when adding from the grid.
-				if(string.Compare(vp2, vp, true) == 0)
+				if(string.Compare(rowFind, currentListRow, true) == 0)
 				{
 					found = true;
 					break;
@@ -794,13 +794,13 @@ namespace SolbeTix.GUI
 			{
 				this.fpSpreadList.Sheets[0].RowCount++;
 				int rowIndex = this.fpSpreadList.Sheets[0].RowCount - 1;
-				this.fpSpreadList.Sheets[0].Cells[rowIndex, 1].Value = g;
+				this.fpSpreadList.Sheets[0].Cells[rowIndex, 1].Value = group;
 				this.fpSpreadList.Sheets[0].Cells[rowIndex, 2].Value = "   ";
-				this.fpSpreadList.Sheets[0].Cells[rowIndex, 3].Value = s;
+				this.fpSpreadList.Sheets[0].Cells[rowIndex, 3].Value = subGroup;
 				this.fpSpreadList.Sheets[0].Cells[rowIndex, 4].Value = "   ";
-				this.fpSpreadList.Sheets[0].Cells[rowIndex, 5].Value = a;
+				this.fpSpreadList.Sheets[0].Cells[rowIndex, 5].Value = portfolio;
 				this.fpSpreadList.Sheets[0].Cells[rowIndex, 6].Value = "   ";
-				this.fpSpreadList.Sheets[0].Cells[rowIndex, 7].Value = d;	
+				this.fpSpreadList.Sheets[0].Cells[rowIndex, 7].Value = date;	
 			}
 		}
 
