@@ -170,11 +170,11 @@ namespace SolbeTix.GUI
                 }
                 this.fpSpreadSearchResult.SuspendLayout();
                 this.fpSpreadSearchResult.Sheets[0].RowCount = 0;
-                string s = this.ClearSearchInput(this.textBoxSearch.Text);
+                string searchText = this.ClearSearchInput(this.textBoxSearch.Text);
                 char[] separator = new char[] { ' ' };
                 // Terms are matched in lower case and empty pieces are discarded. For example "Abc
                 // Def" gives ["abc", "def"].
-                string[] words = s.ToLower().Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                string[] words = searchText.ToLower().Split(separator, StringSplitOptions.RemoveEmptyEntries);
                 StringBuilder findString = new StringBuilder();
                 // Builds an OR of substring matches on the placeholder word Key, which each search
                 // mode later swaps for its own column. For example "ab cd" gives " Key LIKE '%ab%'
