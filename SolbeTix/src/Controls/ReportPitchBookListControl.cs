@@ -85,10 +85,10 @@ namespace SolbeTix.Controls
       {
         if (ReportPitchBookCBL.SelectedIndex == -1)
         {
-          string str = ReportPitchBookCBL.Text.ToUpper();
-          int index = AddItem(str);
+          string item = ReportPitchBookCBL.Text.ToUpper();
+          int index = AddItem(item);
           if (index == -1)
-            index = ReportPitchBookCBL.Items.IndexOf(str);
+            index = ReportPitchBookCBL.Items.IndexOf(item);
           if (index != -1)
             ReportPitchBookCBL.SelectedIndex = index;
         }
@@ -103,10 +103,10 @@ namespace SolbeTix.Controls
       {
         if (value != null)
         {
-          string str = value.Trim().ToUpper();
-          int index = AddItem(str);
+          string item = value.Trim().ToUpper();
+          int index = AddItem(item);
           if (index == -1)
-            index = ReportPitchBookCBL.Items.IndexOf(str);
+            index = ReportPitchBookCBL.Items.IndexOf(item);
           if (index != -1)
             ReportPitchBookCBL.SelectedIndex = index;
         }

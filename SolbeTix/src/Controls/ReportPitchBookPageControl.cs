@@ -86,8 +86,8 @@ namespace SolbeTix.Controls
       {
         if (ReportPitchBookPageCBL.SelectedIndex == -1)
         {
-          string str = ReportPitchBookPageCBL.Text.ToUpper();
-          int index = AddItem(str);
+          string item = ReportPitchBookPageCBL.Text.ToUpper();
+          int index = AddItem(item);
           if (index != -1)
             ReportPitchBookPageCBL.SelectedIndex = index;
         }
@@ -102,8 +102,8 @@ namespace SolbeTix.Controls
       {
         if (value != null)
         {
-          string str = value.Trim().ToUpper();
-          int index = AddItem(str);
+          string item = value.Trim().ToUpper();
+          int index = AddItem(item);
           if (index != -1)
             ReportPitchBookPageCBL.SelectedIndex = index;
         }
