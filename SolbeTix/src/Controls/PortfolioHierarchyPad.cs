@@ -422,8 +422,8 @@ namespace SolbeTix.Controls
                 int countRows = 0;
 
                 // An index of -1 is treated as 0, that is "None".
-                int temp = comboBoxListOfSnapshotDates.SelectedIndex == -1? 0:comboBoxListOfSnapshotDates.SelectedIndex;
-                mainDateOfSnapShot = (string)comboBoxListOfSnapshotDates.Items[temp];
+                int dateIndex = comboBoxListOfSnapshotDates.SelectedIndex == -1? 0:comboBoxListOfSnapshotDates.SelectedIndex;
+                mainDateOfSnapShot = (string)comboBoxListOfSnapshotDates.Items[dateIndex];
                 if (mainDateOfSnapShot != "None")
                 {
                    // With doNotRefreshData set, the rows already prepared by dataManager are
@@ -675,8 +675,8 @@ namespace SolbeTix.Controls
                 groupAndThenSubGroup = string.Empty;
                 int countRows = 0;
 
-                int temp = comboBoxListOfSnapshotDates.SelectedIndex == -1? 0:comboBoxListOfSnapshotDates.SelectedIndex;
-                mainDateOfSnapShot = (string)comboBoxListOfSnapshotDates.Items[temp];
+                int dateIndex = comboBoxListOfSnapshotDates.SelectedIndex == -1? 0:comboBoxListOfSnapshotDates.SelectedIndex;
+                mainDateOfSnapShot = (string)comboBoxListOfSnapshotDates.Items[dateIndex];
                 if (mainDateOfSnapShot != "None")
                 {
                     if(!ConstantsHolder.doNotRefreshData)
