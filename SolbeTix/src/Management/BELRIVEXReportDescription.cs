@@ -178,8 +178,7 @@ namespace SolbeTix.Management
         /// </summary>
         public BELRIVEXReportDescription Clone()
         {
-            string temp = this.ToString();
-            return new BELRIVEXReportDescription(temp);
+            return new BELRIVEXReportDescription(this.ToString());
 
         }
     }
