@@ -120,7 +120,7 @@ namespace SolbeTix.Management
 				DateTime t2 = System.DateTime.Now;
 				TimeSpan delta = t2 - t1;
 				// Elapsed time is logged in seconds with two decimals, e.g. 1234 ms gives "1.23".
-				CommonFunctions.TraceReport(false, false, false, ((double)delta.TotalMilliseconds / 1000).ToString("0.00"), "VACUUM " + name);
+				CommonFunctions.TraceReport(false, false, false, (delta.TotalMilliseconds / 1000).ToString("0.00"), "VACUUM " + name);
 			}
 			catch (Exception ex)
 			{
@@ -291,7 +291,7 @@ namespace SolbeTix.Management
 			}
 			DateTime t2 = System.DateTime.Now;
 			delta = t2 - t1;
-			CommonFunctions.TraceReport(false, false, false, ((double)delta.TotalMilliseconds / 1000).ToString("0.00"), "Do Load CorespondenceList Database: " + dataSet.DataSetName);
+			CommonFunctions.TraceReport(false, false, false, (delta.TotalMilliseconds / 1000).ToString("0.00"), "Do Load CorespondenceList Database: " + dataSet.DataSetName);
 
 			return ret;
 		}
@@ -361,7 +361,7 @@ namespace SolbeTix.Management
 
 			DateTime t2 = System.DateTime.Now;
 			TimeSpan delta = t2 - t1;
-			CommonFunctions.TraceReport(false, false, false, ((double)delta.TotalMilliseconds / 1000).ToString("0.00"), "Create Empty CorespondenceList DB");
+			CommonFunctions.TraceReport(false, false, false, (delta.TotalMilliseconds / 1000).ToString("0.00"), "Create Empty CorespondenceList DB");
 
 			return ret;
 		}
@@ -452,7 +452,7 @@ namespace SolbeTix.Management
 				}
 				DateTime t2 = System.DateTime.Now;
 				TimeSpan delta = t2 - t1;
-				CommonFunctions.TraceReport(false, false, false, ((double)delta.TotalMilliseconds / 1000).ToString("0.00"), "Save CorespondenceList database");
+				CommonFunctions.TraceReport(false, false, false, (delta.TotalMilliseconds / 1000).ToString("0.00"), "Save CorespondenceList database");
 			}
 
 			catch (Exception ex)
