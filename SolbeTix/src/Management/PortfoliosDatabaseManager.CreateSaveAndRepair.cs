@@ -878,14 +878,14 @@ namespace SolbeTix.Management
             var result = false;
             try
             {
-                var sw = DateTime.Now;
+                var start = DateTime.Now;
                 this.listOfUpdatedPortfolios.Clear();
 
                 result = this.DoLoad(path, dataSet, type, true, manual, false);
 
-                var fw = DateTime.Now;
-                var gw = fw - sw;
-                CommonFunctions.TraceReport(false, false, false, (gw.TotalMilliseconds / 1000).ToString("0.00"), "Delete All Portfolios from Portfolios Database" + dataSet.DataSetName + ". ");
+                var finish = DateTime.Now;
+                var elapsedTime = finish - start;
+                CommonFunctions.TraceReport(false, false, false, (elapsedTime.TotalMilliseconds / 1000).ToString("0.00"), "Delete All Portfolios from Portfolios Database" + dataSet.DataSetName + ". ");
             }
             catch (Exception error)
             {
