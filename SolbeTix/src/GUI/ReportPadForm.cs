@@ -523,7 +523,7 @@ namespace SolbeTix.GUI
 					// was reached from edit or new mode.
 					CommonFunctions.mainWind.SetBelrivexMode(FormPlatform.BELRIVEXMode.belrivexExe);
 					string contextNonEncod = string.Empty;
-					string dos = "";
+					string dateOfSnapShot = "";
 					// Treated as an unresolved pick only when the group, subgroup and code are all
 					// empty but the label still reads "Account:". The lookup key is the three
 					// combo texts joined by ';' and lower-cased, so "G;S;P" is looked up as
@@ -572,33 +572,33 @@ namespace SolbeTix.GUI
 							this.portfoliosNavigationControl.selectedPortfolioCode != string.Empty &&
 							this.portfoliosNavigationControl.selectedDateOfSnapShot != string.Empty)
 						{
-							dos = this.portfoliosNavigationControl.selectedDateOfSnapShot;
+							dateOfSnapShot = this.portfoliosNavigationControl.selectedDateOfSnapShot;
 							//определим дату и выбор ее из того, что есть
 							var activeDateofSnapShot = from pair in CommonFunctions.mainPortLib.activePortfolioHierarchyPad.portConsolidationList where pair.Value.portfolioCheckedState select pair.Value.DateOfSnapShot;
 							string[] tempActiveDateofSnapShot = activeDateofSnapShot.ToArray<String>();
 							if (tempActiveDateofSnapShot.Length > 0)
 							{
-								dos = tempActiveDateofSnapShot[0];
+								dateOfSnapShot = tempActiveDateofSnapShot[0];
 							}
 
 							// A chosen history date replaces the snapshot date unless that date is
 							// a manual model date.
-							if (this.benchmarkConstrainControl.selectedHistoryTime != "Current" && (!CommonFunctions.ThisIsManualModelSnapShotDate(dos)))
+							if (this.benchmarkConstrainControl.selectedHistoryTime != "Current" && (!CommonFunctions.ThisIsManualModelSnapShotDate(dateOfSnapShot)))
 							{
-								dos = this.benchmarkConstrainControl.selectedHistoryTime;
+								dateOfSnapShot = this.benchmarkConstrainControl.selectedHistoryTime;
 							}
 							// This test runs on the value left by the previous step, so the two
 							// steps depend on their order. If the date is a manual model date and
 							// a model history is chosen, the date becomes "Model".
-							if (this.benchmarkConstrainControl.selectedModelHistoryTime != "Current" && (CommonFunctions.ThisIsManualModelSnapShotDate(dos)))
+							if (this.benchmarkConstrainControl.selectedModelHistoryTime != "Current" && (CommonFunctions.ThisIsManualModelSnapShotDate(dateOfSnapShot)))
 							{
-								dos = "Model";
+								dateOfSnapShot = "Model";
 							}
 
 							//решаем что вызывать
 							isCompaund = false;
 							acoode = this.portfoliosNavigationControl.selectedPortfolioCode;
-							contextNonEncod = CommonFunctions.mainPortLib.GetAccountContextAndInformation(CommonFunctions.mainPortLib.activeDatabaseType, dos,
+							contextNonEncod = CommonFunctions.mainPortLib.GetAccountContextAndInformation(CommonFunctions.mainPortLib.activeDatabaseType, dateOfSnapShot,
 																											   this.portfoliosNavigationControl.selectedGrName,
 																											   this.portfoliosNavigationControl.selectedSubGrName,
 																											   this.portfoliosNavigationControl.selectedPortfolioCode);
@@ -609,8 +609,8 @@ namespace SolbeTix.GUI
 							// run over the aggregate name. Here a null date stands for "Current".
 							isCompaund = true;
 							acoode = this.portfoliosNavigationControl.textBoxPortAggName.Text;
-							dos = this.benchmarkConstrainControl.selectedHistoryTime != "Current" ? this.benchmarkConstrainControl.selectedHistoryTime : null;
-							contextNonEncod = CommonFunctions.mainPortLib.GetCompaundPortfoliosData(this.portfoliosNavigationControl.textBoxPortAggName.Text, dos);
+							dateOfSnapShot = this.benchmarkConstrainControl.selectedHistoryTime != "Current" ? this.benchmarkConstrainControl.selectedHistoryTime : null;
+							contextNonEncod = CommonFunctions.mainPortLib.GetCompaundPortfoliosData(this.portfoliosNavigationControl.textBoxPortAggName.Text, dateOfSnapShot);
 						}
 					}
 					else
@@ -618,7 +618,7 @@ namespace SolbeTix.GUI
 						// For the BENCHMARKS group the account part is an empty compound element.
 						// The benchmark code and history years are looked up by the selected name,
 						// and '&' in the name is escaped for the XML.
-						dos = this.portfoliosNavigationControl.selectedDateOfSnapShot;
+						dateOfSnapShot = this.portfoliosNavigationControl.selectedDateOfSnapShot;
 						contextNonEncod = "<CompaundAccountInformation></CompaundAccountInformation>";
 						string benchmarC = (string)this.benchmarkConstrainControl.benchMarksNameToCode[this.portfoliosNavigationControl.selectedPortfolioCode];
 						string benchmarN = this.portfoliosNavigationControl.selectedPortfolioCode.Replace("&", "&amp;");
@@ -653,10 +653,10 @@ namespace SolbeTix.GUI
 						// a manual model date. The user may rerun with the library's main snapshot
 						// date; a compound run refetches with a null date. Answering No stops the
 						// run.
-						if (contextNonEncod == null && (!CommonFunctions.ThisIsManualModelSnapShotDate(dos)))
+						if (contextNonEncod == null && (!CommonFunctions.ThisIsManualModelSnapShotDate(dateOfSnapShot)))
 						{
 							if (MessageBox.Show(string.Format("     Account information on day {0} not available.\n\r\tWould you like to run report with\r\nmost current account information and financial data as of {1}?",
-								dos, CommonFunctions.mainPortLib.activePortfolioHierarchyPad.mainDateOfSnapShot), "Portfolio Monitor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+								dateOfSnapShot, CommonFunctions.mainPortLib.activePortfolioHierarchyPad.mainDateOfSnapShot), "Portfolio Monitor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 							{
 								if (!isCompaund)
 								{
@@ -707,7 +707,7 @@ namespace SolbeTix.GUI
 							{
 								foreach (string date in CommonFunctions.GetFullTimeHistoryOfSelectedAccounts())
 								{
-									if (date != dos && string.Compare(date, Properties.Settings.Default.AttributionStartDate) >= 0 && string.Compare(date, Properties.Settings.Default.AttributionReportDate) <= 0)
+									if (date != dateOfSnapShot && string.Compare(date, Properties.Settings.Default.AttributionStartDate) >= 0 && string.Compare(date, Properties.Settings.Default.AttributionReportDate) <= 0)
 									{
 										mixDataBuild.Append("<Account>" + benchmarkBalance);
 										mixDataBuild.Append(CommonFunctions.mainPortLib.GetAccountContextAndInformation(CommonFunctions.mainPortLib.activeDatabaseType, date,
