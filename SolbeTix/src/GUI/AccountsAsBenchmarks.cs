@@ -1136,50 +1136,50 @@ namespace SolbeTix.GUI
 			// Manual and Model snapshot dates are used as given. "Current" (any case) resolves to
 			// the account's most recent date, and any other date resolves to the closest one. A
 			// null lookup keeps the date as passed.
-			string d = mainDateOfSnapShot;
-			if (!CommonFunctions.ThisIsManualModelSnapShotDate(d))
+			string currentDateOfSnapShot = mainDateOfSnapShot;
+			if (!CommonFunctions.ThisIsManualModelSnapShotDate(currentDateOfSnapShot))
 			{
-				if(string.Compare(d,"Current",true) == 0)
+				if(string.Compare(currentDateOfSnapShot,"Current",true) == 0)
 				{
-					string dt = dbm.GetPortfolioMostRecentDate(dataType, currentAccountCode);
-					if(dt != null)
-						d = dt;
+					string mostRecentDate = dbm.GetPortfolioMostRecentDate(dataType, currentAccountCode);
+					if(mostRecentDate != null)
+						currentDateOfSnapShot = mostRecentDate;
 				}
 				else
 				{
-					string dt = dbm.GetPortfolioMostCloseDate(dataType, d, currentAccountCode);
-					if(dt != null)
-						d = dt;
+					string closestDate = dbm.GetPortfolioMostCloseDate(dataType, currentDateOfSnapShot, currentAccountCode);
+					if(closestDate != null)
+						currentDateOfSnapShot = closestDate;
 				}
 			}
 
-			table = dbm.GetPortfolioContext(dataSet, dataType, d, currentAccountCode);
+			table = dbm.GetPortfolioContext(dataSet, dataType, currentDateOfSnapShot, currentAccountCode);
 
 			bool excLuD_ETF_CEF =  Settings.Default.ExcludeETF_CEF;
 			bool excLu_MF    =  Settings.Default.ExcludeMF;
 			bool excLuCashTickers =  Settings.Default.ExcludeCashTickers;
 			bool excLuCustomTicker =  Settings.Default.ExcludeCustomTickers;
 			DataRow[] rows = table.Select();
-			string ticker, secName;
+			string tickerType, secName;
 			for ( int row = rows.Length - 1; row >= 0; row-- )
 			{
 				// The type is read again after the custom-ticker correction, so the Cash adjustment
 				// and all exclusion tests below use the corrected type.
-				ticker = (rows[row]["TickerType"] is DBNull) ? string.Empty : (string)rows[row]["TickerType"];
+				tickerType = (rows[row]["TickerType"] is DBNull) ? string.Empty : (string)rows[row]["TickerType"];
 				#region CorrectCustomType	
 				if (rows[row].RowState != DataRowState.Deleted && rows[row].RowState != DataRowState.Detached)
 				{
-					if( ticker == "Custom" || ticker == string.Empty || (string.Compare((string)rows[row]["Ticker"], "CASH", true) == 0 )) 
+					if( tickerType == "Custom" || tickerType == string.Empty || (string.Compare((string)rows[row]["Ticker"], "CASH", true) == 0 )) 
 					{
 						// Ticker is saved first so it can be put back when the corrected type
 						// comes out as Cash.
 						string oldName = (string)rows[row]["Ticker"];
-						string oldType = ticker;
+						string oldType = tickerType;
 
 						// for old data type
 						rows[row]["TickerType"] = PortfoliosDatabaseManager.TryCorrectOldCustomTicker(rows, row, oldType, CommonFunctions.mainPortLib.dataTableMF, 
 							CommonFunctions.mainPortLib.dataTableETF, CommonFunctions.mainPortLib.dataTableFull, CommonFunctions.mainPortLib.dataTableCash, null);
-						ticker = (string)rows[row]["TickerType"];
+						tickerType = (string)rows[row]["TickerType"];
 						if ((string)rows[row]["TickerType"] == "Cash")
 						{
 							rows[row]["Ticker"] = oldName;
@@ -1188,7 +1188,7 @@ namespace SolbeTix.GUI
 				}
 				#endregion
 
-				if (ticker == "Cash" )
+				if (tickerType == "Cash" )
 				{
 					double costBPs = (rows[row]["CostBasisPerShare"] is DBNull) ? 0 : (double)rows[row]["CostBasisPerShare"];
 					double costBT = (rows[row]["CostBasisTotal"] is DBNull) ? 0 : (double)rows[row]["CostBasisTotal"];
@@ -1221,17 +1221,17 @@ namespace SolbeTix.GUI
 				{
 					DataRow foundRow = null;
 					secName = string.Empty;
-					string t = (string)rows[row]["Ticker"];
-					string tn = (string)rows[row]["Ticker"];
-					CommonFunctions.TypeOfPortfoliosTicker tt = CommonFunctions.GetTickerInformation(ref t,
-						ref foundRow, tn, ref secName, CommonFunctions.mainPortLib.dataTableMF, CommonFunctions.mainPortLib.dataTableETF,
+					string ticker = (string)rows[row]["Ticker"];
+					string tickerOrig = (string)rows[row]["Ticker"];
+					CommonFunctions.TypeOfPortfoliosTicker type = CommonFunctions.GetTickerInformation(ref ticker,
+						ref foundRow, tickerOrig, ref secName, CommonFunctions.mainPortLib.dataTableMF, CommonFunctions.mainPortLib.dataTableETF,
 						CommonFunctions.mainPortLib.dataTableFull, CommonFunctions.mainPortLib.dataTableCash);
 					rows[row]["SecurityName"] = secName;
 				}
 				if (Settings.Default.ExcludeTickerAndRun && (CommonFunctions.excludeTickerList.Count > 0) )
 				{
-					string tk = (string)rows[row]["Ticker"];
-					if (CommonFunctions.excludeTickerList.Contains(tk))
+					string ticker = (string)rows[row]["Ticker"];
+					if (CommonFunctions.excludeTickerList.Contains(ticker))
 					{
 						rows[row].Delete();
 						// continue skips the type exclusions for a row that is already deleted.
@@ -1239,19 +1239,19 @@ namespace SolbeTix.GUI
 					}
 				}
 
-				if (excLu_MF && ticker == "MF" )
+				if (excLu_MF && tickerType == "MF" )
 				{
 					rows[row].Delete();
 				}
-				else if (excLuD_ETF_CEF && ticker == "ETF" )
+				else if (excLuD_ETF_CEF && tickerType == "ETF" )
 				{
 					rows[row].Delete();
 				}
-				else if ( excLuCustomTicker && ticker == "Custom" )
+				else if ( excLuCustomTicker && tickerType == "Custom" )
 				{
 					rows[row].Delete();
 				}
-				else if (excLuCashTickers && ticker == "Cash" )
+				else if (excLuCashTickers && tickerType == "Cash" )
 				{
 					rows[row].Delete();
 				}
@@ -1260,8 +1260,8 @@ namespace SolbeTix.GUI
 			// AcceptChanges removes the rows marked deleted above, so excluded holdings do not
 			// reach the XML.
 			table.AcceptChanges();
-			DataRow accountInformation = dbm.GetPortfolioInfo(dataType, d, currentAccountCode);
-			DataRow memberShipOfPortfolio = dbm.GetPortfolioMemberShip(dataType, d, currentAccountCode);
+			DataRow accountInformation = dbm.GetPortfolioInfo(dataType, currentDateOfSnapShot, currentAccountCode);
+			DataRow memberShipOfPortfolio = dbm.GetPortfolioMemberShip(dataType, currentDateOfSnapShot, currentAccountCode);
 
 			if (accountInformation != null && memberShipOfPortfolio != null)
 			{
