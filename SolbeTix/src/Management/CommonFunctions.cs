@@ -398,10 +398,10 @@ namespace SolbeTix.Management
                                     return;
                                 }
 
-                                string[] str = secLine.Split(new char[] { '\t' });
-                                if (str.Length >= 2 && !XIndustry.ContainsKey(str[0]))
+                                string[] fields = secLine.Split(new char[] { '\t' });
+                                if (fields.Length >= 2 && !XIndustry.ContainsKey(fields[0]))
                                 {
-                                    XIndustry.Add(str[0].Trim(), str[1].Trim());
+                                    XIndustry.Add(fields[0].Trim(), fields[1].Trim());
                                 }
                             }
                         }
@@ -464,10 +464,10 @@ namespace SolbeTix.Management
                                     return;
                                 }
 
-                                string[] str = secLine.Split(new char[] { '\t' });
-                                if (str.Length >= 2 && !MIndustry.ContainsKey(str[0]))
+                                string[] fields = secLine.Split(new char[] { '\t' });
+                                if (fields.Length >= 2 && !MIndustry.ContainsKey(fields[0]))
                                 {
-                                    MIndustry.Add(str[0].Trim(), str[1].Trim());
+                                    MIndustry.Add(fields[0].Trim(), fields[1].Trim());
                                 }
                             }
                         }
@@ -513,10 +513,10 @@ namespace SolbeTix.Management
                                     return;
                                 }
 
-                                string[] str = secLine.Split(new char[] { '\t' });
-                                if (str.Length >= 2 && !XSector.ContainsKey(str[0]))
+                                string[] fields = secLine.Split(new char[] { '\t' });
+                                if (fields.Length >= 2 && !XSector.ContainsKey(fields[0]))
                                 {
-                                    XSector.Add(str[0].Trim(), str[1].Trim());
+                                    XSector.Add(fields[0].Trim(), fields[1].Trim());
                                 }
                             }
                         }
@@ -562,10 +562,10 @@ namespace SolbeTix.Management
                                     return;
                                 }
 
-                                string[] str = secLine.Split(new char[] { '\t' });
-                                if (str.Length >= 2 && !GSector.ContainsKey(str[0]))
+                                string[] fields = secLine.Split(new char[] { '\t' });
+                                if (fields.Length >= 2 && !GSector.ContainsKey(fields[0]))
                                 {
-                                    GSector.Add(str[0].Trim(), str[1].Trim());
+                                    GSector.Add(fields[0].Trim(), fields[1].Trim());
                                 }
                             }
                         }
