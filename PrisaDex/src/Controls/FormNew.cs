@@ -436,13 +436,13 @@ namespace PrisaDex.Controls
                             itIsReady = false;
                             ((StateButtonTool)ultraToolbarsManager.Tools["DefaultAppearence"]).Checked = false;
                             ((StateButtonTool)ultraToolbarsManager.Tools["AsList"]).Checked = true;
-                            // The reset makes "AsList" the single checked view. flag is read back
+                            // The reset makes "AsList" the single checked view. needList is read back
                             // from the tool and the other three view buttons are set to its
                             // inverse, so only one view button is ever checked.
-                            bool flag = ((StateButtonTool)ultraToolbarsManager.Tools["AsList"]).Checked;
-                            ((StateButtonTool)ultraToolbarsManager.Tools["AsAggregates"]).Checked = !flag;
-                            ((StateButtonTool)ultraToolbarsManager.Tools["StockSnapQuote"]).Checked = !flag;
-                            ((StateButtonTool)ultraToolbarsManager.Tools["AsListAndCustomReport"]).Checked = !flag;
+                            bool needList = ((StateButtonTool)ultraToolbarsManager.Tools["AsList"]).Checked;
+                            ((StateButtonTool)ultraToolbarsManager.Tools["AsAggregates"]).Checked = !needList;
+                            ((StateButtonTool)ultraToolbarsManager.Tools["StockSnapQuote"]).Checked = !needList;
+                            ((StateButtonTool)ultraToolbarsManager.Tools["AsListAndCustomReport"]).Checked = !needList;
 
                             SetDefaults();
 
@@ -664,11 +664,11 @@ namespace PrisaDex.Controls
                 ((StateButtonTool)ultraToolbarsManager.Tools["AsListAndCustomReport"]).Checked = true;
                 // The same one-checked-button rule as the reset: the other view buttons get the
                 // inverse of this button's checked state.
-                bool flag = ((StateButtonTool)ultraToolbarsManager.Tools["AsListAndCustomReport"]).Checked;
-                ((StateButtonTool)ultraToolbarsManager.Tools["AsAggregates"]).Checked = !flag;
-                ((StateButtonTool)ultraToolbarsManager.Tools["StockSnapQuote"]).Checked = !flag;
-                ((StateButtonTool)ultraToolbarsManager.Tools["AsList"]).Checked = !flag;
-                if (flag)
+                bool needListAndCustomReport = ((StateButtonTool)ultraToolbarsManager.Tools["AsListAndCustomReport"]).Checked;
+                ((StateButtonTool)ultraToolbarsManager.Tools["AsAggregates"]).Checked = !needListAndCustomReport;
+                ((StateButtonTool)ultraToolbarsManager.Tools["StockSnapQuote"]).Checked = !needListAndCustomReport;
+                ((StateButtonTool)ultraToolbarsManager.Tools["AsList"]).Checked = !needListAndCustomReport;
+                if (needListAndCustomReport)
                 {
                     panelButtomInfoPad.Visible = true;
                     panelInfoPad.Visible = true;
