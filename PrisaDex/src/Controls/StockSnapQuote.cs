@@ -183,7 +183,7 @@ namespace PrisaDex.Controls
 
         /// <summary>
         /// Sets the three published fields. A real-time last of at least 0.01 wins. Otherwise
-        /// delayed field 2 is used unless it is the missing marker or below 0.01. d stays 0 when no
+        /// delayed field 2 is used unless it is the missing marker or below 0.01. lastPrice stays 0 when no
         /// price is found, which makes change and percent N/A.
         /// </summary>
         protected void InitPriceData(string ticker, String[] delayedItems, XmlNode realTimeNode)
@@ -202,12 +202,12 @@ namespace PrisaDex.Controls
                 attributes = realTimeNode.Attributes;
             }
             StringBuilder destString = new StringBuilder();
-            double d = 0;
+            double lastPrice = 0;
             bool isValidData = true;
             if ((attributes != null) && CommonFunctions.ValidateValue(attributes["last"].Value))
             {
-                d = Convert.ToDouble(attributes["last"].Value);
-                isValidData = (d >= 0.01);
+                lastPrice = Convert.ToDouble(attributes["last"].Value);
+                isValidData = (lastPrice >= 0.01);
             }
             else
             {
@@ -215,11 +215,11 @@ namespace PrisaDex.Controls
             }
             if (isValidData)
             {
-                sLastPricePub = d.ToString("#0.00");
+                sLastPricePub = lastPrice.ToString("#0.00");
             }
             else
             {
-                d = 0;
+                lastPrice = 0;
                 if ((delayedItems != null) && CommonFunctions.ValidateValue(delayedItems[2]) && (delayedItems[2] != "-999900.0000"))
                 {
                     if (Convert.ToDouble(delayedItems[2]) < 0.01)
@@ -228,8 +228,8 @@ namespace PrisaDex.Controls
                     }
                     else
                     {
-                        d = Convert.ToDouble(delayedItems[2]);
-                        sLastPricePub = d.ToString("#0.00");
+                        lastPrice = Convert.ToDouble(delayedItems[2]);
+                        sLastPricePub = lastPrice.ToString("#0.00");
                     }
                 }
                 else
@@ -248,9 +248,9 @@ namespace PrisaDex.Controls
                     prevClose = Convert.ToDouble(delayedItems[11]);
                 }
                 // Example: last 10.50 and previous close 10.00 give change 0.50 and percent 5.00.
-                if ((prevClose != 0) && (d != 0))
+                if ((prevClose != 0) && (lastPrice != 0))
                 {
-                    change = d - prevClose;
+                    change = lastPrice - prevClose;
                     sNetChange = change.ToString("#0.00");
                 }
                 else
@@ -258,9 +258,9 @@ namespace PrisaDex.Controls
                     sNetChange = "N/A";
                 }
                 sNetChangePub = sNetChange;
-                if ((prevClose != 0) && (d != 0))
+                if ((prevClose != 0) && (lastPrice != 0))
                 {
-                    prcChange = ((d - prevClose) / prevClose * 100.0);
+                    prcChange = ((lastPrice - prevClose) / prevClose * 100.0);
                     sPrcNetChange = prcChange.ToString("#0.00");
                 }
                 else
