@@ -817,15 +817,15 @@ namespace PrisaDex.Controls
 
             if (File.Exists(nameOfList))
             {
-                string arrayStr = null;
+                string line = null;
 
                 // Only the first tab-separated field of each line is kept, followed by ';'.
                 // Example: the lines "ABC\tx" and "DEF" give "ABC;DEF;".
                 using (StreamReader file = new StreamReader(nameOfList))
                 {
-                    while ((arrayStr = file.ReadLine()) != null)
+                    while ((line = file.ReadLine()) != null)
                     {
-                        string[] words = arrayStr.Split('\t');
+                        string[] words = line.Split('\t');
 
                         resList.AppendFormat("{0};", words[0]);
                     }
@@ -847,31 +847,31 @@ namespace PrisaDex.Controls
                 {
                     if (strTickers.Length > 0)
                     {
-                        string[] pt;
+                        string[] tickers;
 
                         // Because the text is split on ';' again, a first field that itself
                         // contains ';' yields several entries.
-                        pt = strTickers.Split(';');
+                        tickers = strTickers.Split(';');
 
-                        for (int i = 0; i < pt.Length; i++)
+                        for (int i = 0; i < tickers.Length; i++)
                         {
                             // Blank or whitespace-only entries are skipped, which covers empty
                             // lines in the file.
-                            if (pt[i].Length == 0 || pt[i].Trim().Length == 0)
+                            if (tickers[i].Length == 0 || tickers[i].Trim().Length == 0)
                             {
                                 continue;
                             }
 
-                            bool bValids = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(pt[i].Trim());
+                            bool isValid = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(tickers[i].Trim());
 
-                            if (!bValids)
+                            if (!isValid)
                             {
                                 continue;
                             }
 
                             // Entries are trimmed and must pass ValidateTicker. Duplicates are
                             // kept, since StringCollection does not reject them.
-                            aggFilterList.Add(pt[i].Trim());
+                            aggFilterList.Add(tickers[i].Trim());
                         }
                     }
                 }
