@@ -973,8 +973,8 @@ namespace PrisaDex.Controls
 					g = this.CreateGraphics();
 					for (int i=0; i < comboBoxAggFilter.Items.Count; i++)
 					{
-						string s = (string)((DataRowView)comboBoxAggFilter.Items[i])["NameOfFilter"];
-						newWidth = Math.Max(newWidth, g.MeasureString(s, comboBoxAggFilter.Font).Width);
+						string filterName = (string)((DataRowView)comboBoxAggFilter.Items[i])["NameOfFilter"];
+						newWidth = Math.Max(newWidth, g.MeasureString(filterName, comboBoxAggFilter.Font).Width);
 					}
 				}
 				finally
