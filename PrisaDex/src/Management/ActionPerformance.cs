@@ -37,9 +37,9 @@ namespace PrisaDex.Management
         /// </summary>
         public StepPerformance AddStep(string stepName)
         {
-            StepPerformance s = new StepPerformance(stepName);
-            this.actionsSteps.Add(s);
-            return s;
+            StepPerformance step = new StepPerformance(stepName);
+            this.actionsSteps.Add(step);
+            return step;
         }
 
         public override string ToString()
