@@ -199,13 +199,13 @@ namespace PrisaDex.Management
                 // keep the file open.
                 using (FileStream fileWriter = File.Open(stasticFilePath, System.IO.FileMode.Append, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite))
                 {
-                    string s = null;
+                    string performanceText = null;
 
-                    s = GetPerformanceAsString();
+                    performanceText = GetPerformanceAsString();
 
                     // GetBytes does not emit the byte-order mark, so the file holds only the
                     // report text.
-                    byte[] allBytes = new UTF8Encoding(true).GetBytes(s);
+                    byte[] allBytes = new UTF8Encoding(true).GetBytes(performanceText);
 
                     // write to the end of file
                     fileWriter.Write(allBytes, 0, allBytes.Length);
