@@ -1066,8 +1066,8 @@ namespace PrisaDex.Management
 						else if (typeOfList == ZBaseWrapper.CommonParts.CommonFunctions.TypeOfTickerList.Other_WithWeight)
 						{
 							// A percent sign is removed, so "12.5%" is stored as 12.5.
-							string s = fields[1].Replace("%", "").Trim();
-							if (double.TryParse(s, out weight))
+							string weightStr = fields[1].Replace("%", "").Trim();
+							if (double.TryParse(weightStr, out weight))
 							{
 								dataRow["Weight"] = weight;
 							}
