@@ -275,13 +275,13 @@ namespace PrisaDex
 			{
 				using (StreamReader tickerStreamr = new StreamReader(openFileDialog.FileName))
 				{
-					string str;
-					while ((str = tickerStreamr.ReadLine()) != null)
+					string line;
+					while ((line = tickerStreamr.ReadLine()) != null)
 					{
 						// The whole line is upper-cased, so tickers are matched and stored in
 						// upper case.
-						str = str.ToUpper();
-                        string[] strSubs = str.Split('\t');
+						line = line.ToUpper();
+                        string[] strSubs = line.Split('\t');
                         if (strSubs.Length == 0 || strSubs[0].Trim().Length == 0)
                             continue;
                         bool isValidSym = ZBaseWrapper.CommonParts.CommonFunctions.ValidateTicker(strSubs[0].Trim()); 
