@@ -446,8 +446,8 @@ namespace PrisaDex
 				string ticker = null;
 				for (int i = 0; i < list.Count; i++)
 				{
-					string[] w = list[i].Split('\t');
-					ticker = w[0].Trim();
+					string[] fields = list[i].Split('\t');
+					ticker = fields[0].Trim();
 					DataRow row = null;
 					PrisaDex.Management.CommonFunctions.TypeOfUniverseList typeOfTicker =
 						PrisaDex.Management.CommonFunctions.GetTickerTypeAndDescription(
@@ -488,9 +488,9 @@ namespace PrisaDex
 							}
 							int shares = 0;
 							double weight = 0;
-							Int32.TryParse(w[2], out shares);
+							Int32.TryParse(fields[2], out shares);
 							newRow[3] = shares;
-							Double.TryParse(w[3], out weight);
+							Double.TryParse(fields[3], out weight);
 							newRow[4] = weight;
 							// A ticker missing from every universe table is still accepted if
 							// either quote snapshot holds it. Otherwise the user is asked. OK
