@@ -214,8 +214,8 @@ namespace PrisaDex.Controls
                         default:
                             // An unknown ticker only gets a warning. Nothing is written and the
                             // timer flag is left alone.
-                            string str = String.Format("Stock {0} is not in system, if you believe the ticker is correct\r\nplease contact Dorvera Support (866-555-0100), or if you are\r\n          not sure of the ticker use the \"Ticker Look Up\".", ticker);
-                            MessageBox.Show(str, "Market Monitor", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            string message = String.Format("Stock {0} is not in system, if you believe the ticker is correct\r\nplease contact Dorvera Support (866-555-0100), or if you are\r\n          not sure of the ticker use the \"Ticker Look Up\".", ticker);
+                            MessageBox.Show(message, "Market Monitor", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             break;
                     }
                 }
@@ -530,8 +530,8 @@ namespace PrisaDex.Controls
                         mainForm.ShowSnapQuote(ticker);
                         break;
                     default:
-                        string str = String.Format("Stock {0} is not in system, if you believe the ticker is correct\r\nplease contact Dorvera Support (866-555-0100), or if you are\r\n          not sure of the ticker use the \"Ticker Look Up\".", ticker);
-                        MessageBox.Show(str, "Market Monitor", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        string message = String.Format("Stock {0} is not in system, if you believe the ticker is correct\r\nplease contact Dorvera Support (866-555-0100), or if you are\r\n          not sure of the ticker use the \"Ticker Look Up\".", ticker);
+                        MessageBox.Show(message, "Market Monitor", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         break;
                 }
             }
@@ -701,8 +701,8 @@ namespace PrisaDex.Controls
                         break;
                     // An unknown ticker returns here, so no news form is shown.
                     default:
-                        string str = String.Format("Stock {0} is not in system, if you believe the ticker is correct\r\nplease contact Dorvera Support (866-555-0100), or if you are\r\n          not sure of the ticker use the \"Ticker Look Up\".", ticker);
-                        MessageBox.Show(str, "Market Monitor", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        string message = String.Format("Stock {0} is not in system, if you believe the ticker is correct\r\nplease contact Dorvera Support (866-555-0100), or if you are\r\n          not sure of the ticker use the \"Ticker Look Up\".", ticker);
+                        MessageBox.Show(message, "Market Monitor", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                 }
 
