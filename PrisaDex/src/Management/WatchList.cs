@@ -778,7 +778,7 @@ namespace PrisaDex.Management
             }
             DataColumn[] wlColumns = new DataColumn[size];
 
-            string[] sa = new string[size];
+            string[] columnNames = new string[size];
             int columnNumber = 0;
             if (membership != MonitorWindow.TypeOfMembership.asPartOfAggregateView && CommonFunctions.main.organizeBy != FormNew.OrganizeBy.none)
             {
@@ -788,28 +788,28 @@ namespace PrisaDex.Management
                         break;
                     case FormNew.OrganizeBy.sector:
                         wlColumns[0] = dataColumnSector;
-                        // The names in sa are not read after this point in this method.
-                        sa[0] = "sector";
+                        // The names in columnNames are not read after this point in this method.
+                        columnNames[0] = "sector";
                         columnNumber = 1;
                         break;
                     case FormNew.OrganizeBy.industry:
                         wlColumns[0] = dataColumnIndustry;
-                        sa[0] = "industry";
+                        columnNames[0] = "industry";
                         columnNumber = 1;
                         break;
                     case FormNew.OrganizeBy.subindustry:
                         wlColumns[0] = dataColumnSubIndustry;
-                        sa[0] = "subindustry";
+                        columnNames[0] = "subindustry";
                         columnNumber = 1;
                         break;
                     case FormNew.OrganizeBy.globalSectors:
                         wlColumns[0] = dataColumnGlobalSector;
-                        sa[0] = "GlobalSector";
+                        columnNames[0] = "GlobalSector";
                         columnNumber = 1;
                         break;
                     case FormNew.OrganizeBy.russellSectors:
                         wlColumns[0] = dataColumnRussellSector;
-                        sa[0] = "RussellSector";
+                        columnNames[0] = "RussellSector";
                         columnNumber = 1;
                         break;
                     default:
@@ -819,7 +819,7 @@ namespace PrisaDex.Management
 
             for (int i = 0; i < list.Count; columnNumber++, i++)
             {
-                sa[columnNumber] = string.Copy((string)list[i]);
+                columnNames[columnNumber] = string.Copy((string)list[i]);
                 switch ((string)list[i])
                 {
                     case "Ticker":
