@@ -662,8 +662,8 @@ namespace PrisaDex.Management
                                 // "12.5%", not "1250.0%".
                                 if (format.IndexOf('%') != -1)
                                 {
-                                    double dd = ((double)adjustedFoundRows[i][j]) / 100;
-                                    sbLocal.Append(dd.ToString(format));
+                                    double fraction = ((double)adjustedFoundRows[i][j]) / 100;
+                                    sbLocal.Append(fraction.ToString(format));
                                 }
                                 else
                                 {
