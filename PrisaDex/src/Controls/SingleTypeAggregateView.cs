@@ -710,13 +710,13 @@ namespace PrisaDex.Controls
             // members are returned.
             if (main.aggFilterList != null && main.aggFilterList.Count > 0 && tickersMembersFiltered != null && tickersMembersFiltered.Length > 0)
             {
-                var x = from row in tickersMembersFiltered.Cast<DataRow>()
+                var inFilterList = from row in tickersMembersFiltered.Cast<DataRow>()
                         where main.aggFilterList.Contains((string)row["Ticker"])
                         select row;
 
                 try
                 {
-                    tickersMembersFiltered = x.ToArray<DataRow>();
+                    tickersMembersFiltered = inFilterList.ToArray<DataRow>();
                 }
                 catch (Exception)
                 {
