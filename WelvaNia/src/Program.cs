@@ -487,12 +487,12 @@ namespace WelvaNia
 			DateTime timeRef = Properties.Settings.Default.AggregateCashBreakUTCTime;
 			// AggregateCashBreakUTCTime must have an hour of 6 or more, or this constructor
 			// throws. With the default 12:00 the quiet window is 06:00 to 12:00 UTC today.
-			DateTime timeRef1 = new DateTime(dtmNowUTC.Year, dtmNowUTC.Month, dtmNowUTC.Day, timeRef.Hour - 6, timeRef.Minute, 0);
-			DateTime timeRef2 = new DateTime(dtmNowUTC.Year, dtmNowUTC.Month, dtmNowUTC.Day, timeRef.Hour, timeRef.Minute, 0);
+			DateTime quietStart = new DateTime(dtmNowUTC.Year, dtmNowUTC.Month, dtmNowUTC.Day, timeRef.Hour - 6, timeRef.Minute, 0);
+			DateTime quietEnd = new DateTime(dtmNowUTC.Year, dtmNowUTC.Month, dtmNowUTC.Day, timeRef.Hour, timeRef.Minute, 0);
 
 			// Both ends are inclusive, so a start at exactly 06:00 or 12:00 UTC still skips the
 			// refresh. Outside the window the refresh runs.
-			if (DateTime.Compare(dtmNowUTC, timeRef1) >= 0 && DateTime.Compare(dtmNowUTC, timeRef2) <= 0)
+			if (DateTime.Compare(dtmNowUTC, quietStart) >= 0 && DateTime.Compare(dtmNowUTC, quietEnd) <= 0)
 			{
 				cbRun = false;
 			}
@@ -516,11 +516,11 @@ namespace WelvaNia
 					{
 						Stream fs = sr.BaseStream;
 					
-						int readAfterTemp = 0;
+						int bytesRead = 0;
 					
-						while ((readAfterTemp = fs.Read(buffer, 0, size)) != 0)
+						while ((bytesRead = fs.Read(buffer, 0, size)) != 0)
 						{
-							cachMem.Write(buffer, 0, readAfterTemp);
+							cachMem.Write(buffer, 0, bytesRead);
 						}
 					}		
 					
