@@ -771,11 +771,11 @@ namespace WelvaNia
 						DateTime dtmLastUTC = dtmLast.ToUniversalTime();
 						DateTime dtmNowUTC = DateTime.UtcNow;
 						DateTime timeRef = Properties.Settings.Default.AggregateCashBreakUTCTime;
-						DateTime timeRef1 = new DateTime(dtmNowUTC.Year, dtmNowUTC.Month, dtmNowUTC.Day, timeRef.Hour, timeRef.Minute, 0);
+						DateTime breakToday = new DateTime(dtmNowUTC.Year, dtmNowUTC.Month, dtmNowUTC.Day, timeRef.Hour, timeRef.Minute, 0);
 
 						// Skipped if written after today's break time (UTC) or if shorter than 2
 						// bytes.
-						if (DateTime.Compare(dtmLastUTC, timeRef1) > 0 || fiTempFile.Length < 2)
+						if (DateTime.Compare(dtmLastUTC, breakToday) > 0 || fiTempFile.Length < 2)
 						{
 							tryRefresh = false;
 						}
@@ -833,12 +833,12 @@ namespace WelvaNia
 
 					Stream newAsciiStream = webResponse.GetResponseStream();
 
-					int readAfterNew = 0;
+					int bytesRead = 0;
 
-					while ((readAfterNew = newAsciiStream.Read(buffer, 0, size)) != 0)
+					while ((bytesRead = newAsciiStream.Read(buffer, 0, size)) != 0)
 					{
 						// ASCII decoding turns any byte above 127 into '?'.
-						newHtml.Append(AsciiEncoding.GetString(buffer, 0, readAfterNew));
+						newHtml.Append(AsciiEncoding.GetString(buffer, 0, bytesRead));
 					}
 
 					webResponse.Close();
