@@ -562,11 +562,11 @@ namespace WelvaNia
 						{
 								// Each line is key, tab, URL. The key is a file name under Temp,
 								// and the value is the URL that file is fetched from.
-								string[] skData = allLines[i].Split('\t');
+								string[] fields = allLines[i].Split('\t');
 
-								if (!cache.ContainsKey(skData[0]))
+								if (!cache.ContainsKey(fields[0]))
 								{
-									cache.Add(skData[0], skData[1]);
+									cache.Add(fields[0], fields[1]);
 									if (needToReWrite && cache.Count < 50)
 									{
 										leftLines.AppendLine(allLines[i]);
@@ -710,13 +710,13 @@ namespace WelvaNia
 						line = ClearPrebuildedInfo(line);
 					}
 
-					string[] skData = line.Split('\t');
+					string[] fields = line.Split('\t');
 
 					// On duplicate keys the first entry wins, so the home page resource takes
 					// precedence.
-					if (!cache.ContainsKey(skData[0]))
+					if (!cache.ContainsKey(fields[0]))
 					{
-						cache.Add(skData[0], skData[1]);
+						cache.Add(fields[0], fields[1]);
 					}
 				}
 			}	
