@@ -335,8 +335,8 @@ namespace WelvaNia
 					Directory.CreateDirectory(subDailyDirBackup);
 				}
 
-				string dateType = DateTime.Today.ToString("yyyy-MM-dd");
-				string filenameBackup = subDailyDirBackup + "\\" + "PortfoliosDataBase_" + dateType + ".s3db";
+				string dateString = DateTime.Today.ToString("yyyy-MM-dd");
+				string filenameBackup = subDailyDirBackup + "\\" + "PortfoliosDataBase_" + dateString + ".s3db";
 
 				// At most one backup per calendar day. An existing dated copy is kept, and a
 				// missing database is silently skipped.
