@@ -184,9 +184,9 @@ namespace PMReports
             (senderComboBox.Items.Count > senderComboBox.MaxDropDownItems) ?
                 SystemInformation.VerticalScrollBarWidth : 0;
 
-            foreach (object s in ((ComboBox)sender).Items)
+            foreach (object item in ((ComboBox)sender).Items)
             {
-                newWidth = (int)g.MeasureString((string)s.ToString(), font).Width
+                newWidth = (int)g.MeasureString(item.ToString(), font).Width
                 + vertScrollBarWidth;
                 if (width < newWidth)
                 {
@@ -205,12 +205,12 @@ namespace PMReports
 
             // Only the first MaxDropDownItems items are measured. With 8 visible items of 13 px
             // each, the height is 104 plus the scroll bar height when more items exist.
-            foreach (object s in ((ComboBox)sender).Items)
+            foreach (object item in ((ComboBox)sender).Items)
             {
                 i = i + 1;
                 if (i > senderComboBox.MaxDropDownItems)
                     break;
-                height += (int)g.MeasureString((string)s.ToString(), font).Height;
+                height += (int)g.MeasureString(item.ToString(), font).Height;
             }
             int horScrollBarHeight =
             (senderComboBox.Items.Count > senderComboBox.MaxDropDownItems) ?
