@@ -116,8 +116,8 @@ namespace PMReports {
 				tearSheetPrintsToolStripMenuItem.DropDownItems.Clear();
 				printLANSAROPitchBookMenuItem.DropDownItems.Clear();
 
-				foreach (string ss in directFiles) {
-					name = System.IO.Path.GetFileName(ss);
+				foreach (string filePath in directFiles) {
+					name = System.IO.Path.GetFileName(filePath);
 					name = name.Substring(0, name.Length - nLen);
 					nReport++;
 
@@ -747,8 +747,8 @@ namespace PMReports {
 								FillArrays(sGroupCode, true, GroupBy.DORVERA_TYPES, TickerData.PORTFOLIO_ITEMS.TICKER_TYPE, ref allPortfolioStocksGroups, ref allPortfGroupsStat, ref allBenchGroupsStat, ref allPortfGroupsTotal, ref allBenchGroupsTotal, ref alTypeStatData, ref alTypeTotalData, ref alTickerData, ref alBenchGrStatData, ref alPortfGroupsTotal, ref alBenchGroupsTotal);
 								for(int i = 0; i < alTickerData.Length; i++) {
 									if(alTickerData[i] != null) {
-										foreach(object obj in alTickerData[i]) {
-											sTicker = ((TickerData)obj).Ticker;
+										foreach(object tickerItem in alTickerData[i]) {
+											sTicker = ((TickerData)tickerItem).Ticker;
 											stmp = sGroupCode + "\t" + sTicker;
 											foreach(TickerData.PORTFOLIO_ITEMS ii in alGroupItems) {
 												stmp += "\t" + m_Portfolio.GetPortfolioItem(sTicker, (int)ii, m_Benchmark, PortfolioDataOneDaySS.CALCULATION_TYPE.DISAGG, sGroupCode, false, bThresholdForAllocation);
@@ -940,19 +940,19 @@ namespace PMReports {
 			AddSortGroup(alReview, nCurrentRow, out nLabelsCount, false, false, PortfolioDataOneDaySS.CALCULATION_TYPE.TOP, "");
             nCurrentRow += nLabelsCount;
 
-			string [] ss = m_Portfolio.GetTopStatistics(BaseReport.TopTypeDescr, "HARMONIC", !SnapShotReport.IsTopHoldings);
-			string [] ss1 = m_Portfolio.GetTopStatistics(BaseReport.TopTypeDescr, "SUM",  !SnapShotReport.IsTopHoldings);
-			if (ss == null)
-				ss = ss1;
+			string [] portfolioStat = m_Portfolio.GetTopStatistics(BaseReport.TopTypeDescr, "HARMONIC", !SnapShotReport.IsTopHoldings);
+			string [] portfolioTotal = m_Portfolio.GetTopStatistics(BaseReport.TopTypeDescr, "SUM",  !SnapShotReport.IsTopHoldings);
+			if (portfolioStat == null)
+				portfolioStat = portfolioTotal;
 			// The title shows the smaller of the requested count and the tickers found. Asking for
 			// 25 with 18 found gives "Top 18 Portfolio".
 			string sSTmp = SnapShotReport.TopNumberStr;
 			int ntmp;
 			if (Int32.TryParse(sSTmp, out ntmp))
 				sSTmp  = Math.Min(alReview.Count, ntmp).ToString();
-			if(ss != null && ss.Length > 2) {
-				ss[2] = "Top " + sSTmp + " Portfolio";
-				AddTotalPortfolioStat(BaseReport.TopTypeDescr, true, ss, ss1, null, true, PortfolioDataOneDaySS.CALCULATION_TYPE.TOP);
+			if(portfolioStat != null && portfolioStat.Length > 2) {
+				portfolioStat[2] = "Top " + sSTmp + " Portfolio";
+				AddTotalPortfolioStat(BaseReport.TopTypeDescr, true, portfolioStat, portfolioTotal, null, true, PortfolioDataOneDaySS.CALCULATION_TYPE.TOP);
 			}
 
 			return bResult;
@@ -984,13 +984,13 @@ namespace PMReports {
 			AddSortGroup(alReview, nCurrentRow, out nLabelsCount, false, false, PortfolioDataOneDaySS.CALCULATION_TYPE.ALL, "");
 			nCurrentRow += nLabelsCount;
 
-			string [] ss = m_Portfolio.GetTopStatistics(GroupBy.DORVERA_STOCK, "HARMONIC", true);
-			string [] ss1 = m_Portfolio.GetTopStatistics(GroupBy.DORVERA_STOCK, "SUM",  true);
-			if (ss == null)
-				ss = ss1;
-			if(ss != null && ss.Length > 2) {
-				ss[2] = "All Equities";
-				AddTotalPortfolioStat(GroupBy.DORVERA_STOCK, true, ss, ss1, null, true, PortfolioDataOneDaySS.CALCULATION_TYPE.TOP);
+			string [] portfolioStat = m_Portfolio.GetTopStatistics(GroupBy.DORVERA_STOCK, "HARMONIC", true);
+			string [] portfolioTotal = m_Portfolio.GetTopStatistics(GroupBy.DORVERA_STOCK, "SUM",  true);
+			if (portfolioStat == null)
+				portfolioStat = portfolioTotal;
+			if(portfolioStat != null && portfolioStat.Length > 2) {
+				portfolioStat[2] = "All Equities";
+				AddTotalPortfolioStat(GroupBy.DORVERA_STOCK, true, portfolioStat, portfolioTotal, null, true, PortfolioDataOneDaySS.CALCULATION_TYPE.TOP);
 			}
 
 			return bResult;
@@ -1247,9 +1247,9 @@ namespace PMReports {
 			// Sets a static shared by all ItemInDb users, not just this report.
 			ItemInDb.CurrentServerDb = "DBZPM";
 
-			string ss = "/REPORTCOLUMNS\t";
-			ss += "[DB]DBZPM\t";
-			ss += "[I]1,5";
+			string sItems = "/REPORTCOLUMNS\t";
+			sItems += "[DB]DBZPM\t";
+			sItems += "[I]1,5";
 
 			int nTmp = 1;
 
@@ -1279,7 +1279,7 @@ namespace PMReports {
 									// columns are numbered from 2 in column order, and only those
 									// with a non-empty dated expression get a number.
 									colItem.RequestFieldNumber = ++nTmp;
-									ss += stmp;
+									sItems += stmp;
 									// Adds 15000 to the timeout for each column that needs this
 									// extra data.
 									if(bNeedMorningstarData)
@@ -1294,9 +1294,9 @@ namespace PMReports {
 			// Total fields including ticker and price. Three extra columns get 2, 3 and 4, giving
 			// 5.
 			nRequestFields = nTmp + 1;
-			ss += "\t";
+			sItems += "\t";
 
-			return ss;
+			return sItems;
 		}
 
 		private bool AddSector(string sGroupCode, string sGroup, ArrayList aTickersData, string[] PortfolioStat, string[] BenchmartStat, string[] PortfolioTotal, string[] BenchmartTotal, string sAssetsType, PortfolioDataOneDaySS.CALCULATION_TYPE ct) {
@@ -2369,8 +2369,8 @@ namespace PMReports {
 				return;
 			// Removes one row per ticker with data, the same count AddSortGroup writes on expand.
 			if(m_Sheet.Rows[nRow].Tag is ArrayList) {
-				foreach(object obj in ((ArrayList)m_Sheet.Rows[nRow].Tag)) {
-					if(((TickerData)obj).Data != null)
+				foreach(object tickerItem in ((ArrayList)m_Sheet.Rows[nRow].Tag)) {
+					if(((TickerData)tickerItem).Data != null)
 						m_Sheet.RemoveRows(nRow + 1, 1);
 				}
 			}
@@ -2384,8 +2384,8 @@ namespace PMReports {
 				// The last two Tag slots hold statistics and the group code, not tickers.
 				for(x = 0; x < alTickWhAus.Length - 2; x++) {
 					if(alTickWhAus[x] != null) {
-						foreach(object obj in alTickWhAus[x]) {
-							if(((TickerData)obj).Data != null)
+						foreach(object tickerItem in alTickWhAus[x]) {
+							if(((TickerData)tickerItem).Data != null)
 								m_Sheet.RemoveRows(nRow + nOffset + 1, 1);
 						}
 						nOffset++;
