@@ -1047,9 +1047,9 @@ namespace PMReports
                 return;
             }
             ArrayList arSeriesNames = new ArrayList();
-            foreach (object obj in Portfolios)
+            foreach (object portfolio in Portfolios)
             {
-                arSeriesNames.Add(obj.ToString());
+                arSeriesNames.Add(portfolio.ToString());
             }
             string[] STypes = (string[])arSeriesNames.ToArray(typeof(string));
             Init(null, STypes);
