@@ -1292,10 +1292,10 @@ namespace PMReports
                         XmlNode nodeName = item.SelectSingleNode("Name");
                         if (nodeName != null)
                         {
-                            string s = nodeName.InnerText.ToUpper();
-                            s = s.Replace("AMPERSAND", "&");
-							port.Name = s;
-							port.PortfolioCode = s;
+                            string sName = nodeName.InnerText.ToUpper();
+                            sName = sName.Replace("AMPERSAND", "&");
+							port.Name = sName;
+							port.PortfolioCode = sName;
 						}
 					}
 					m_Model = port.IsModel();

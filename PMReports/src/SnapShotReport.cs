@@ -394,12 +394,12 @@ namespace PMReports
 				XmlNode nodeName = nodeBenchmark.SelectSingleNode("Name");
 				if (nodeName != null)
 				{
-					string s = nodeName.InnerText.ToUpper();
+					string sName = nodeName.InnerText.ToUpper();
 					// The name is upper-cased first, so the word AMPERSAND matches in any letter
 					// case. The cleaned name is also used as the portfolio code.
-					s = s.Replace("AMPERSAND", "&");
-					m_Benchmark.Name = s;
-					m_Benchmark.PortfolioCode = s;
+					sName = sName.Replace("AMPERSAND", "&");
+					m_Benchmark.Name = sName;
+					m_Benchmark.PortfolioCode = sName;
 				}
 			}
 
@@ -461,10 +461,10 @@ namespace PMReports
 				XmlNode nodeName = nodeAccount.SelectSingleNode("Name");
 				if (nodeName != null)
 				{
-					string s = nodeName.InnerText.ToUpper();
-					s = s.Replace("AMPERSAND", "&");
-					port.Name = s;
-					port.PortfolioCode = s;
+					string sName = nodeName.InnerText.ToUpper();
+					sName = sName.Replace("AMPERSAND", "&");
+					port.Name = sName;
+					port.PortfolioCode = sName;
 				}
 			}
 			return true;
