@@ -330,9 +330,9 @@ namespace PMReports
             string dbIndex = Freq == "D" ? idx.DbName + "D" : idx.DbName + "M";
             // Same ordering rule as elsewhere: DATEP1 is replaced first, then the remaining DATE
             // tokens take the full date range.
-            string s = Freq == "D" ? ((string)idx.SceenDefenition).Replace("DATEP1", dbDateReq) : ((string)idx.SceenDefenition).Replace("DATEP1", dbDateReq);
-            s = s.Replace("DATE", dbDate);
-            string member = dbIndex + tab + "  " + s + "_AND_ANY";
+            string dbScreen = Freq == "D" ? idx.SceenDefenition.Replace("DATEP1", dbDateReq) : idx.SceenDefenition.Replace("DATEP1", dbDateReq);
+            dbScreen = dbScreen.Replace("DATE", dbDate);
+            string member = dbIndex + tab + "  " + dbScreen + "_AND_ANY";
             req += "/SCREEN ENABLERECENT" + tab + member + tab;
             req += "/END";
             return req;
@@ -845,11 +845,11 @@ namespace PMReports
 
                 // DATEP1 must be replaced before DATE, because "DATE" is a prefix of "DATEP1" and
                 // would otherwise corrupt it.
-                dbWeightItem = ((string)idx.WeightItem).Replace("DATEP1", sDBDate1);
+                dbWeightItem = idx.WeightItem.Replace("DATEP1", sDBDate1);
                 dbWeightItem = dbWeightItem.Replace("DATE", sDBDate);
                 sDBWeight = dbDB + tab + "  " + dbWeightItem + "_V" + "\t";
 
-                dbMember = ((string)idx.Member).Replace("DATEP1", sDBDate1);
+                dbMember = idx.Member.Replace("DATEP1", sDBDate1);
                 dbMember = dbMember.Replace("DATE", sDBDate);
                 sDBInIndex = dbDB + tab + "  " + dbMember + "\t";
 
@@ -869,7 +869,7 @@ namespace PMReports
                     }
                     else
                     {
-                        dbHPRItem = ((string)idx.HPRItem).Replace("DATEP1", sDBDate1);
+                        dbHPRItem = idx.HPRItem.Replace("DATEP1", sDBDate1);
                         dbHPRItem = dbHPRItem.Replace("DATE", sDBDate);
                         sDBHPR = dbDB + tab + "  " + dbHPRItem + "\t";
                     }
@@ -1162,27 +1162,27 @@ namespace PMReports
         private void AddTicker(DateTime dt, PortfolioDataOneDayRA port, string[] TkrData, bool bETF)
         {
             string sTicker;
-            string w = "";
-            string cur = "";
-            string pr = "";
+            string sPrice = "";
+            string sSector = "";
+            string sShareOut = "";
             string reti = "";
             string div = "";
-            string s1 = "";
+            string sReturn = "";
 
             sTicker = TkrData[0].Trim().ToUpper();
             // With diversification rules, the group is taken later from the expression column.
             // ETFs without an expression value stay "N/A".
             if (m_DivRules == null)
             {
-                cur = TkrData[1];
+                sSector = TkrData[1];
                 if (bETF)
-                    cur = MapETF(cur);
+                    sSector = MapETF(sSector);
             }
             else
                 if (bETF)
-                    cur = "N/A";
+                    sSector = "N/A";
 
-            pr = w = div = s1 = reti;
+            sShareOut = sPrice = div = sReturn = reti;
             int col;
             SortedList sl = bETF ? StartColETF : StartCol;
             int nPO = bETF ? nPRICE_OFFSET_ETF : nPRICE_OFFSET;
@@ -1196,26 +1196,26 @@ namespace PMReports
                     col = (int)sl[dt];
                     if (nPO >= 0)
                         if (TkrData.Length > col + nPO)
-                            w = TkrData[col + nPO];
+                            sPrice = TkrData[col + nPO];
                     if (nSO >= 0)
                         if (TkrData.Length > col + nSO)
-                            pr = TkrData[col + nSO];
+                            sShareOut = TkrData[col + nSO];
                     if (nRO >= 0)
                         if (TkrData.Length > col + nRO)
                             if (dt.DayOfWeek == DayOfWeek.Sunday || dt.DayOfWeek == DayOfWeek.Saturday)
-                                s1 = "0";
+                                sReturn = "0";
                             else
-                                s1 = TkrData[col + nRO];
+                                sReturn = TkrData[col + nRO];
                     if (nDO >= 0)
                         if (TkrData.Length > col + nDO)
                         {
                             div = TkrData[col + nDO];
-                            cur = m_DivRules.GetItervalLow(div);
+                            sSector = m_DivRules.GetItervalLow(div);
                         }
                 }
                 // Called even when the date has no StartCol entry, in which case all values are
                 // passed as empty strings.
-                port.DataForTicker(sTicker, TkrData, cur, w, pr, s1, div, AdventGroup);
+                port.DataForTicker(sTicker, TkrData, sSector, sPrice, sShareOut, sReturn, div, AdventGroup);
             }
             catch (Exception e)
             {
@@ -1442,15 +1442,15 @@ namespace PMReports
             PeriodPortfolios.Add(dt.Date, portOneDate);
 
             if (sl != null)
-                foreach (string s in sl)
-                    if (!AllPeriodsTickers.ContainsKey(s))
+                foreach (string sTicker in sl)
+                    if (!AllPeriodsTickers.ContainsKey(sTicker))
                     {
                         ArrayList alDates = new ArrayList();
                         alDates.Add(dt.Date);
-                        AllPeriodsTickers.Add(s, alDates);
+                        AllPeriodsTickers.Add(sTicker, alDates);
                     }
                     else
-                        ((ArrayList)AllPeriodsTickers[s]).Add(dt.Date);
+                        ((ArrayList)AllPeriodsTickers[sTicker]).Add(dt.Date);
         }
 
         public bool WriteXmlTotal(bool bTickerName)
@@ -2374,10 +2374,10 @@ namespace PMReports
                 WriteXMLStartElement("Tabs");
                 if (ReportTabs != null)
                 {
-                    string s = "";
-                    foreach (string x in ReportTabs)
-                        s += x + ";";
-                    writer.WriteValue(s);
+                    string tabList = "";
+                    foreach (string tab in ReportTabs)
+                        tabList += tab + ";";
+                    writer.WriteValue(tabList);
                 }
                 else
                     writer.WriteValue("All");
@@ -3367,7 +3367,7 @@ namespace PMReports
             int n = 0;
             for (int i = 0; i < sl.Length; i++)
             {
-                eff = (double)sl[i];
+                eff = sl[i];
                 if (Math.Abs(eff) >= 0.0001)
                     continue;
                 strSect = slSect[i];
@@ -3391,13 +3391,13 @@ namespace PMReports
             object key;
             double dAllocTotal = 0;
             double eff;
-            string s;
+            string sExplanation;
             double portRet, portW, benchW;
-            string s1, s2;
+            string sWeighting, sPerformance;
             int i = nMult > 0 ? 0 : sl.Length - 1;
             while (nMult > 0 ? i < n : i >= sl.Length - n)
             {
-                eff = (double)sl[i];
+                eff = sl[i];
                 if (eff * nMult > 0)
                 {
                     key = slSect[i];
@@ -3408,17 +3408,17 @@ namespace PMReports
                     dAllocTotal += eff;
                     benchW = bench_hist.GetCalculatedGroupWeight(strSect);
                     if (portW < benchW)
-                        s1 = "low";
+                        sWeighting = "low";
                     else
-                        s1 = "high";
+                        sWeighting = "high";
                     // Compares against the portfolio's total return, not the benchmark's.
                     if (RATotalReturn < portRet)
-                        s2 = "outperforming";
+                        sPerformance = "outperforming";
                     else
-                        s2 = "underperforming";
+                        sPerformance = "underperforming";
 
-                    s = "Due to a " + s1 + " allocation to an " + s2 + " sector";
-                    WriteStreamString(SectorName(strSect) + "\t" + eff.ToString("P", nfiPercent) + "\t" + s);
+                    sExplanation = "Due to a " + sWeighting + " allocation to an " + sPerformance + " sector";
+                    WriteStreamString(SectorName(strSect) + "\t" + eff.ToString("P", nfiPercent) + "\t" + sExplanation);
                 }
                 i += nMult;
             }
@@ -3503,29 +3503,29 @@ namespace PMReports
             Object key;
             double dSelTotal = 0;
             double eff;
-            string s;
-            double portBench;
+            string sExplanation;
+            double portRet;
             double benchRet;
-            string s1;
+            string sPerformance;
             int i = nMult > 0 ? 0 : sl.Length - 1;
             while (nMult > 0 ? i < n : i >= sl.Length - n)
             {
-                eff = (double)sl[i];
+                eff = sl[i];
                 if (eff * nMult > 0)
                 {
                     key = slSect[i];
                     strSect = (string)sl0Sectors[key];
                     GroupData td = (GroupData)PortfolioGroups[strSect];
                     GroupData gdBench = (GroupData)bench_hist.PortfolioGroups[strSect];
-                    portBench = td.Return;
+                    portRet = td.Return;
                     dSelTotal += eff;
                     benchRet = gdBench.Return;
-                    if (portBench > benchRet)
-                        s1 = "outperforming";
+                    if (portRet > benchRet)
+                        sPerformance = "outperforming";
                     else
-                        s1 = "underperforming";
-                    s = "Due to portfolio sector " + s1 + " benchmark sector";
-                    WriteStreamString(SectorName(strSect) + "\t" + eff.ToString("P", nfiPercent) + "\t" + s);
+                        sPerformance = "underperforming";
+                    sExplanation = "Due to portfolio sector " + sPerformance + " benchmark sector";
+                    WriteStreamString(SectorName(strSect) + "\t" + eff.ToString("P", nfiPercent) + "\t" + sExplanation);
                 }
                 i += nMult;
             }
