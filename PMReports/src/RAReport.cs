@@ -125,7 +125,7 @@ namespace PMReports
 
 				DateTime datStart;
 				DateTime datEnd;
-				string s = "D";
+				string sFreq = "D";
 
 				string startDate = "";
 				XmlNode node = reportTime.SelectSingleNode( "ReportStart" );
@@ -187,7 +187,7 @@ namespace PMReports
                         if (aBenchmark != null)
                         {
                             m_Benchmark = new PortfolioDataHist ( PortfolioDataBase.PORTFOLIO_TYPE.TEXT, eReturnCalc, eWeightCalc );
-                            ( ( PortfolioDataHist ) m_Benchmark ).SetDates ( datStart, datEnd, s );
+                            ( ( PortfolioDataHist ) m_Benchmark ).SetDates ( datStart, datEnd, sFreq );
                             if (!m_Benchmark.PortfolioDescription(bmkRoot != null ? bmkRoot : root, true))
                                 return false;
                         }
@@ -239,7 +239,7 @@ namespace PMReports
 
 							}
 						}
-						( ( PortfolioDataHist ) m_Benchmark ).SetDates ( datStart, datEnd, s );
+						( ( PortfolioDataHist ) m_Benchmark ).SetDates ( datStart, datEnd, sFreq );
 					}
 
 				// Parsing the Portfolio Structure
@@ -249,7 +249,7 @@ namespace PMReports
 				if ( pCode == "CUSTOM" )
 				{
 					m_Portfolio = new PortfolioDataHist ( PortfolioDataBase.PORTFOLIO_TYPE.TEXT, eReturnCalc, eWeightCalc );
-					( ( PortfolioDataHist ) m_Portfolio ).SetDates ( datStart, datEnd, s );
+					( ( PortfolioDataHist ) m_Portfolio ).SetDates ( datStart, datEnd, sFreq );
 					if ( !m_Portfolio.PortfolioDescription ( accountsRoot, false ) )
 						return false;
 				}
@@ -295,9 +295,9 @@ namespace PMReports
 						// cover the same range; this only happens when the portfolio has a
 						// HistoryInYears node.
 						if ( m_Benchmark != null )
-							( ( PortfolioDataHist ) m_Benchmark ).SetDates ( datStart, datEnd, s );
+							( ( PortfolioDataHist ) m_Benchmark ).SetDates ( datStart, datEnd, sFreq );
 					}
-					( ( PortfolioDataHist ) m_Portfolio ).SetDates ( datStart, datEnd, s );
+					( ( PortfolioDataHist ) m_Portfolio ).SetDates ( datStart, datEnd, sFreq );
 				}
 				( ( PortfolioDataHist ) m_Portfolio ).Benchmark = ( PortfolioDataHist ) m_Benchmark;
 				( ( PortfolioDataHist ) m_Portfolio ).CalculationPercentChanged += PercentChanged;
