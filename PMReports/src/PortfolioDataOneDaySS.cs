@@ -1020,8 +1020,8 @@ namespace PMReports
                     // NO0 not need to be checked here because only zero makes any sence
                     if (itm == TickerData.PORTFOLIO_ITEMS.PRICE_ITEM)
                     {
-                        string s = tdata.GetPortfolioItem(itm, bInput, null);
-                        if (s != null && s == "1")
+                        string sPrice = tdata.GetPortfolioItem(itm, bInput, null);
+                        if (sPrice != null && sPrice == "1")
                             return null; // use amount instead of price
                     }
                 }
@@ -1515,20 +1515,20 @@ namespace PMReports
                 if (double.TryParse(aData[nWghtIndex], out dWeight))
                 {
                     AddGroupAgg(sAssetsType, sSym + "_SECTORS", sData);
-                    string s = GetAssAggStatKey(sSym, sSect);
-                    if (!GroupWeightsByTicker.ContainsKey(s))
+                    string sTckrGrpKey = GetAssAggStatKey(sSym, sSect);
+                    if (!GroupWeightsByTicker.ContainsKey(sTckrGrpKey))
                     {
-                        GroupWeightsByTicker.Add(s, dWeight);
+                        GroupWeightsByTicker.Add(sTckrGrpKey, dWeight);
                         AddGroup(sSym, sSect, dWeight);
                     }
                 }
                 else if (double.TryParse(aData[nWghtIndex - 1], out dWeight) && SnapShotReport.IsTopOrAll) // weight in old file for top is the last 200 column but not 201
                 {
                     AddGroupAgg(sAssetsType, sSym + "_SECTORS", sData);
-                    string s = GetAssAggStatKey(sSym, sSect);
-                    if (!GroupWeightsByTicker.ContainsKey(s))
+                    string sTckrGrpKey = GetAssAggStatKey(sSym, sSect);
+                    if (!GroupWeightsByTicker.ContainsKey(sTckrGrpKey))
                     {
-                        GroupWeightsByTicker.Add(s, dWeight);
+                        GroupWeightsByTicker.Add(sTckrGrpKey, dWeight);
                         AddGroup(sSym, sSect, dWeight);
                     }                    
                 }
