@@ -1098,12 +1098,12 @@ namespace PMReports
 			if (!m_dataColumns.ContainsKey ( sAssetsType ))
 				return -1;
 
-			string[] array = (string[])m_dataColumns [ sAssetsType ];
-			if (array == null)
+			string[] aDataColumns = (string[])m_dataColumns [ sAssetsType ];
+			if (aDataColumns == null)
 				return -1;
-			for (int i=0;i<array.Length;i++)
+			for (int i=0;i<aDataColumns.Length;i++)
 			{
-				if (array[i].StartsWith (item , StringComparison.CurrentCultureIgnoreCase ))
+				if (aDataColumns[i].StartsWith (item , StringComparison.CurrentCultureIgnoreCase ))
 					return i;
 			}
 			return -1;
