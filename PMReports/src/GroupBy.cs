@@ -421,13 +421,13 @@ namespace PMReports
 			writer.WriteAttributeString("Type", "Security Type Codes");
 			SectorDescr nodesd;
 
-			foreach (string s in ADV_ORDER)
+			foreach (string sSecType in ADV_ORDER)
 			{
-				if (SectorDescr.ADV_SD.ContainsKey(s))
+				if (SectorDescr.ADV_SD.ContainsKey(sSecType))
 				{
-					nodesd = (SectorDescr)SectorDescr.ADV_SD[s];
+					nodesd = (SectorDescr)SectorDescr.ADV_SD[sSecType];
 					// Only the entry keyed "unclass" is marked unclassified in this section.
-					nodesd.WriteXmlSectorDescr(writer, s, s == "unclass");
+					nodesd.WriteXmlSectorDescr(writer, sSecType, sSecType == "unclass");
 				}
 			}
 
@@ -463,13 +463,13 @@ namespace PMReports
 
 			writer.WriteStartElement("Mapping");
 			writer.WriteAttributeString("Type", "Security Type Codes to Asset Classes");
-			foreach (string s in ADV_ORDER)
+			foreach (string sSecType in ADV_ORDER)
 			{
-				if (SEC_TYPE_ASSETS.ContainsKey(s))
+				if (SEC_TYPE_ASSETS.ContainsKey(sSecType))
 				{
 					writer.WriteStartElement("Map");
-					writer.WriteAttributeString("Code", s);
-					writer.WriteAttributeString("Class", SEC_TYPE_ASSETS[s].ToString());
+					writer.WriteAttributeString("Code", sSecType);
+					writer.WriteAttributeString("Class", SEC_TYPE_ASSETS[sSecType].ToString());
 					writer.WriteEndElement();
 				}
 			}

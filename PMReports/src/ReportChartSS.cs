@@ -986,25 +986,25 @@ namespace PMReports
             int nBar = 1;
             if (bCore)
             {
-                foreach (string s in GroupBy.ADV_ORDER)
+                foreach (string sSecType in GroupBy.ADV_ORDER)
                 {
                     bCalc = false;dPortValue = dBenchValue = 0;
-                    if (slAdvSecurityTypeWeightsPort.ContainsKey(s))
+                    if (slAdvSecurityTypeWeightsPort.ContainsKey(sSecType))
                     {
-                        dPortValue = (double)slAdvSecurityTypeWeightsPort[s];
+                        dPortValue = (double)slAdvSecurityTypeWeightsPort[sSecType];
                         bCalc = true;
                     }
-                    if (slAdvSecurityTypeWeightsBench != null && slAdvSecurityTypeWeightsBench.ContainsKey(s))
+                    if (slAdvSecurityTypeWeightsBench != null && slAdvSecurityTypeWeightsBench.ContainsKey(sSecType))
                     {
-                        dBenchValue = (double)slAdvSecurityTypeWeightsBench[s];
+                        dBenchValue = (double)slAdvSecurityTypeWeightsBench[sSecType];
                         bCalc = true;
                     }
                     if (bCalc)
                     {
                         if (bBarDiff)
-                            alDiff.Add(new ChartPoint(dPortValue - dBenchValue, m_GroupBy.GetSectorDescr(s, " " + (dPortValue - dBenchValue).ToString("0.0%"), nBar++)));
+                            alDiff.Add(new ChartPoint(dPortValue - dBenchValue, m_GroupBy.GetSectorDescr(sSecType, " " + (dPortValue - dBenchValue).ToString("0.0%"), nBar++)));
                         else
-                            alVal.Add(new ChartPoint(dPortValue, dBenchValue, m_GroupBy.GetSectorDescr(s, nBar++)));
+                            alVal.Add(new ChartPoint(dPortValue, dBenchValue, m_GroupBy.GetSectorDescr(sSecType, nBar++)));
                     }
                 }
             }
@@ -1012,37 +1012,37 @@ namespace PMReports
             {
                 SortedList slPort = Fill7AdvClasses(slAdvSecurityTypeWeightsPort);
                 SortedList slBench = Fill7AdvClasses(slAdvSecurityTypeWeightsBench);
-                string s;
+                string sClass;
                 foreach(TypeDescr typeDescr in GroupBy.ADV7_TYPES)
                 {
-                    s = typeDescr.Name;
+                    sClass = typeDescr.Name;
                     bCalc = false;
                     dPortValue = dBenchValue = 0;
-                    if (slPort.ContainsKey(s))
+                    if (slPort.ContainsKey(sClass))
                     {
-                        dPortValue = (double)slPort[s];
+                        dPortValue = (double)slPort[sClass];
                         bCalc = true;
                     }
                     // An index benchmark is treated as fully in equities: 1 (100%) for the
                     // equities class and 0 for every other class, whatever its own weights are.
                     if (bIndex)
                     {
-                        if (s == GroupBy.EQUITIES.Name) {
+                        if (sClass == GroupBy.EQUITIES.Name) {
                             dBenchValue = 1;
                             bCalc = true;
                         }
                     }
-                    else if (slBench != null && slBench.ContainsKey(s))
+                    else if (slBench != null && slBench.ContainsKey(sClass))
                     {
-                        dBenchValue = (double)slBench[s];
+                        dBenchValue = (double)slBench[sClass];
                         bCalc = true;
                     }
                     if (bCalc)
                     {
                         if (bBarDiff)
-                            alDiff.Add(new ChartPoint(dPortValue - dBenchValue, m_GroupBy.GetSectorDescr(s, " " + (dPortValue - dBenchValue).ToString("0.0%"), nBar++)));
+                            alDiff.Add(new ChartPoint(dPortValue - dBenchValue, m_GroupBy.GetSectorDescr(sClass, " " + (dPortValue - dBenchValue).ToString("0.0%"), nBar++)));
                         else
-                            alVal.Add(new ChartPoint(dPortValue, dBenchValue, m_GroupBy.GetSectorDescr(s, nBar++)));
+                            alVal.Add(new ChartPoint(dPortValue, dBenchValue, m_GroupBy.GetSectorDescr(sClass, nBar++)));
                     }
                 }
             }
