@@ -175,11 +175,9 @@ namespace PMReports
 		}
 		public double GetSectorWeight(string code)
 		{
-			double s,r;
-			// The out arguments are passed in weight, return order, so r receives the sector
-			// weight despite its name, and that is what this method returns.
-			GetSectorWeightReturn(code,out r,out s);
-			return r;
+			double dSectorReturn,dSectorWeight;
+			GetSectorWeightReturn(code,out dSectorWeight,out dSectorReturn);
+			return dSectorWeight;
 		}
 		public double K;
 		public void CalculateEffects(string	code,
@@ -758,16 +756,16 @@ namespace PMReports
 		public bool WriteXmlTickers(SortedList sl0Sectors)
 		{
 			TickerDataRA td;			
-			string s,sIndex;
+			string sGroup,sIndex;
 			foreach (DictionaryEntry de in sl0Sectors)
 			{
-				s = de.Value.ToString();
+				sGroup = de.Value.ToString();
 				int index = sl0Sectors.IndexOfKey(de.Key);
 				sIndex = index.ToString();
 				foreach (DictionaryEntry p in Tickers)
 				{
 					td = (TickerDataRA)p.Value;
-					if (td.GroupNACash == s)
+					if (td.GroupNACash == sGroup)
 					{
 						if (!td.WriteXmlWeightReturnSector(sIndex))
 							return false;
