@@ -93,8 +93,8 @@ namespace PMReports
                 // holdings blocks in the merged reply.
                 if (scRiskColumns != null)
                 {
-                    foreach (string s in scRiskColumns)
-                        req += s + "/END\t/ENDQUERY\t";
+                    foreach (string sRiskReq in scRiskColumns)
+                        req += sRiskReq + "/END\t/ENDQUERY\t";
 
                     if (scColl.Count > 0)
                         scColl[scColl.Count - 1] += req;
@@ -111,7 +111,7 @@ namespace PMReports
 
                 int n = 0;
                 int nPerc = 30;
-                foreach (string s in scColl)
+                foreach (string sBatch in scColl)
                 {
                     // Only the first batch asks for the extra 30 second timeout.
                     if (n == 0)
@@ -122,7 +122,7 @@ namespace PMReports
                     LastRequest = (n == scColl.Count);
                     // Every batch after the first is appended, so responseRows ends as all replies
                     // in send order.
-                    if (!SendRequest(s, nTimeout, bNeedSetTimeOut))
+                    if (!SendRequest(sBatch, nTimeout, bNeedSetTimeOut))
                         return false;
                     bNeedSetTimeOut = true;
                     nPerc += rc;
@@ -258,7 +258,7 @@ namespace PMReports
             if (nFromRequests > nToRequests)
                 return "";
 
-            foreach (string s in scReportColumns)
+            foreach (string sColumns in scReportColumns)
             {
                 ++nRequests;
                 if (nFromRequests >= 0 && nRequests < nFromRequests)
@@ -267,7 +267,7 @@ namespace PMReports
                 if (nToRequests >= 0 && nRequests > nToRequests)
                     return sReq;
 
-                sReq += CreateRequest(sPortfTickers, s);
+                sReq += CreateRequest(sPortfTickers, sColumns);
                 ++nReqCount;
             }
 
@@ -311,11 +311,11 @@ namespace PMReports
                     bool bIndexRisk;
                     bool bIsETF;
                     int nInd;
-                    foreach (string s in responseRows)
+                    foreach (string sRow in responseRows)
                     {
                         bIndexRisk = bIsETF = false;
-                        sw.WriteLine(s);
-                        if (!s.StartsWith("/REPORT ALL"))
+                        sw.WriteLine(sRow);
+                        if (!sRow.StartsWith("/REPORT ALL"))
                             continue;
 
                         ++nRow;
