@@ -680,15 +680,15 @@ namespace ZBaseWrapper.CommonParts.HistoryTime
         /// Replaces the list contents; a null array leaves the list empty. SortedList.Add throws
         /// ArgumentException on a repeated key, so each date may appear only once.
         /// </summary>
-        private void FillListByArray(string[] array, ref SortedList<string, string> list)
+        private void FillListByArray(string[] snapshots, ref SortedList<string, string> list)
         {
             list.Clear();
-            if (array == null)
+            if (snapshots == null)
                 return;
 
-            for (int k = 0; k < array.Length; k++)
+            for (int k = 0; k < snapshots.Length; k++)
             {
-                list.Add(array[k], array[k]);
+                list.Add(snapshots[k], snapshots[k]);
             }
         }
 
