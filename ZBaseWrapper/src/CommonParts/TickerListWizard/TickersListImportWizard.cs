@@ -732,8 +732,8 @@ namespace ZBaseWrapper.CommonParts.TickerListWizard
 					sb.AppendFormat("\t{0}", value);
 				}
 
-				string str=sb.ToString();
-				this.preparedList.Add(str);
+				string line=sb.ToString();
+				this.preparedList.Add(line);
 			}
 			return isValid;
 		}
