@@ -231,16 +231,16 @@ namespace PMReports
                                     return;
                                 }
 
-                                string[] xxx = line.Split(CommonFunctions.TAB);
+                                string[] parts = line.Split(CommonFunctions.TAB);
 
-                                if (xxx.Length >= 2)
+                                if (parts.Length >= 2)
                                 {
                                     // The check uses the untrimmed code but the add uses the
                                     // trimmed one. A code with padding that trims to an existing
                                     // key would make Add throw.
-                                    if (!XIndustry.ContainsKey(xxx[0]))
+                                    if (!XIndustry.ContainsKey(parts[0]))
                                     {
-                                        XIndustry.Add(xxx[0].Trim(), xxx[1].Trim());
+                                        XIndustry.Add(parts[0].Trim(), parts[1].Trim());
                                     }
                                 }
                             }
@@ -289,13 +289,13 @@ namespace PMReports
                                     return;
                                 }
 
-                                string[] xxx = line.Split(CommonFunctions.TAB);
+                                string[] parts = line.Split(CommonFunctions.TAB);
 
-                                if (xxx.Length >= 2)
+                                if (parts.Length >= 2)
                                 {
-                                    if (!MIndustry.ContainsKey(xxx[0]))
+                                    if (!MIndustry.ContainsKey(parts[0]))
                                     {
-                                        MIndustry.Add(xxx[0].Trim(), xxx[1].Trim());
+                                        MIndustry.Add(parts[0].Trim(), parts[1].Trim());
                                     }
                                 }
                             }
@@ -344,13 +344,13 @@ namespace PMReports
                                     return;
                                 }
 
-                                string[] xxx = line.Split(CommonFunctions.TAB);
+                                string[] parts = line.Split(CommonFunctions.TAB);
 
-                                if (xxx.Length >= 2)
+                                if (parts.Length >= 2)
                                 {
-                                    if (!XSector.ContainsKey(xxx[0]))
+                                    if (!XSector.ContainsKey(parts[0]))
                                     {
-                                        XSector.Add(xxx[0].Trim(), xxx[1].Trim());
+                                        XSector.Add(parts[0].Trim(), parts[1].Trim());
                                     }
                                 }
                             }
@@ -416,13 +416,13 @@ namespace PMReports
                                     return;
                                 }
 
-                                string[] xxx = line.Split(CommonFunctions.TAB);
+                                string[] parts = line.Split(CommonFunctions.TAB);
 
-                                if (xxx.Length >= 2)
+                                if (parts.Length >= 2)
                                 {
-                                    if (!GSector.ContainsKey(xxx[0]))
+                                    if (!GSector.ContainsKey(parts[0]))
                                     {
-                                        GSector.Add(xxx[0].Trim(), xxx[1].Trim());
+                                        GSector.Add(parts[0].Trim(), parts[1].Trim());
                                     }
                                 }
                             }
@@ -463,13 +463,13 @@ namespace PMReports
                                     return;
                                 }
 
-                                string[] xxx = line.Split(CommonFunctions.TAB);
+                                string[] parts = line.Split(CommonFunctions.TAB);
 
-                                if (xxx.Length >= 2)
+                                if (parts.Length >= 2)
                                 {
-                                    if (!RSector.ContainsKey(xxx[0]))
+                                    if (!RSector.ContainsKey(parts[0]))
                                     {
-                                        RSector.Add(xxx[0].Trim(), xxx[1].Trim());
+                                        RSector.Add(parts[0].Trim(), parts[1].Trim());
                                     }
                                 }
                             }
