@@ -22,12 +22,12 @@ namespace PMReports
         {
             string req = "";            // request
             string tickers = "";        // tickers for portfilio
-            string d1 = "\t";           // delimiter
+            string tab = "\t";           // delimiter
             string group = "";          // index group
             string groupLast = "";      // last group 
-            string reps = "/TKRLIST" + d1;          // tickers 
+            string reps = "/TKRLIST" + tab;          // tickers 
 
-            string rep = "/REPORT ALL ENABLERECENT" + d1 + "[COLUMNS]" + d1;    // Report
+            string rep = "/REPORT ALL ENABLERECENT" + tab + "[COLUMNS]" + tab;    // Report
             int nRepCnt = 0;            // number of columns
 
             string mounthS = "";
@@ -49,22 +49,22 @@ namespace PMReports
                     if (tickers != groupLast)
                     {
                         // Only closes a query when at least one ticker has been added to it.
-                        if (reps != "/TKRLIST" + d1)                        
+                        if (reps != "/TKRLIST" + tab)                        
                         {
-                            req += reps + "/END" + d1 + rep + "/END" + d1 + "/ENDQUERY" + d1;                            
+                            req += reps + "/END" + tab + rep + "/END" + tab + "/ENDQUERY" + tab;                            
                         }
-                        reps = "/TKRLIST" + d1;
-                        rep = "/REPORT ALL ENABLERECENT" + d1 + "[COLUMNS]" + d1;
+                        reps = "/TKRLIST" + tab;
+                        rep = "/REPORT ALL ENABLERECENT" + tab + "[COLUMNS]" + tab;
                     }
 
-                    reps += p.Ticker + d1;
+                    reps += p.Ticker + tab;
                     alRepPorts.Add(p);
                     if (tickers != groupLast)
                     {
                         groupLast = tickers;
 
-                        rep += tickers + d1;
-                        rep += "  1_#1_V" + d1;
+                        rep += tickers + tab;
+                        rep += "  1_#1_V" + tab;
 
                         for (DateTime d = dtDateStart; d <= dtDateEnd; d = AddFreq(d))
                         {
@@ -74,10 +74,10 @@ namespace PMReports
                             {
                                 // For quarterly data the column label is one month before the
                                 // period date.
-                                DateTime dt3 = CommonFunctions.AddMonths(d, -1);
-                                mounthS = dt3.ToString("MM/yyyy");
+                                DateTime prevMonth = CommonFunctions.AddMonths(d, -1);
+                                mounthS = prevMonth.ToString("MM/yyyy");
                             }
-                            rep += "  " + group + "_" + mounthS + "_V" + d1;
+                            rep += "  " + group + "_" + mounthS + "_V" + tab;
                             // Past 200 date columns an extra 30 second timeout is asked for.
                             if (++nRepCnt > 200)
                             {
@@ -92,7 +92,7 @@ namespace PMReports
                     return true;
 
 
-                req += reps + "/END" + d1 + rep + "/END" + d1 + "/ENDQUERY" + d1;
+                req += reps + "/END" + tab + rep + "/END" + tab + "/ENDQUERY" + tab;
 
                 string risks = "";
                 for (DateTime d = dtDateStart; d <= dtDateEnd; d = AddFreq(d))
@@ -101,7 +101,7 @@ namespace PMReports
                     PortfolioDataHist.RiskStr(mounthS, ref risks, "M");
                 }
 
-                req += risks + "/END" + d1 + "/ENDQUERY" + d1;
+                req += risks + "/END" + tab + "/ENDQUERY" + tab;
 
 
 
