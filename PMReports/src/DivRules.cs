@@ -144,32 +144,32 @@ public class Interval
 	// check weather the dividend falls into the interval
 	public bool IsInInterval(double d)
 	{
-		bool b1 = false, b2 = false;
+		bool bLowOk = false, bHighOk = false;
 		// "=" on the left is treated like "<="; with "=" on the right too, an interval with equal
 		// bounds matches exactly one value.
 		if (LeftCompare == "<=" || LeftCompare == "=")
 		{
-			b1 = d >= Low;
-			if (!b1) return false;
+			bLowOk = d >= Low;
+			if (!bLowOk) return false;
 		}
 		if (LeftCompare == "<")
 		{
-			b1 = d > Low;
-			if (!b1) return false;
+			bLowOk = d > Low;
+			if (!bLowOk) return false;
 		}
 		if (RightCompare == "<")
 		{
-			b2 = d < High;
-			if (!b2) return false;
+			bHighOk = d < High;
+			if (!bHighOk) return false;
 		}
 		// Any operator not listed leaves that side unchecked, but the result is still false
 		// because its flag stays false.
 		if (RightCompare == "<=" || RightCompare == "=" || ((LeftCompare == "=") && RightCompare == ""))
 		{
-			b2 = d <= High;
-			if (!b2) return false;
+			bHighOk = d <= High;
+			if (!bHighOk) return false;
 		}
-		return b1 && b2;
+		return bLowOk && bHighOk;
 	}
 
 }
