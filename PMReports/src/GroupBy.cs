@@ -532,9 +532,9 @@ namespace PMReports
 			// The shared tables are cleared before the try block. If parsing throws, the method
 			// returns false and leaves them partly filled.
 			ADV_ORDER.Clear();
-			ArrayList a27 = new ArrayList();
-			ArrayList a7 = new ArrayList();
-			ArrayList s6 = new ArrayList();
+			ArrayList adv27Types = new ArrayList();
+			ArrayList adv7Types = new ArrayList();
+			ArrayList dorveraTypes = new ArrayList();
 
 			SectorDescr.DORVERA_TYPES_SD.Clear();
 			SectorDescr.ADVENT_TYPES_SD.Clear();
@@ -568,17 +568,17 @@ namespace PMReports
 								// it to write codes and mappings back in that order.
 								ADV_ORDER.Add(sSecType);
 								SectorDescr.AddSecTypeCode(sd, sSecType);
-								a27.Add(new TypeDescr(sSecType, sd.SectorName, sSecType,fUnclassed));
+								adv27Types.Add(new TypeDescr(sSecType, sd.SectorName, sSecType,fUnclassed));
 							}
 							if (sType == "Asset Classes")
 							{
 								SectorDescr.AddAssetClasss(sd, sTo);
-								a7.Add(new TypeDescr(sTo, "", sd.SectorName, sSecType, fUnclassed));
+								adv7Types.Add(new TypeDescr(sTo, "", sd.SectorName, sSecType, fUnclassed));
 							}
 							if (sType == "Zacks Types")
 							{
 								SectorDescr.AddDorveraType(sd, sTo);
-								s6.Add(new TypeDescr(sTo, sCaption, sd.SectorName, sSecType, fUnclassed));
+								dorveraTypes.Add(new TypeDescr(sTo, sCaption, sd.SectorName, sSecType, fUnclassed));
 							}
 						}
 					}
@@ -638,32 +638,32 @@ namespace PMReports
 
 				// End Conversion Tables
 
-				ADV27_TYPES = new TypeDescr[a27.Count];
+				ADV27_TYPES = new TypeDescr[adv27Types.Count];
 				int nIndex = 0;
-				foreach (TypeDescr td in a27)
+				foreach (TypeDescr td in adv27Types)
 				{
 					ADV27_TYPES[nIndex++] = td;
 				}
 
-				ADV7_TYPES = new TypeDescr[a7.Count];
+				ADV7_TYPES = new TypeDescr[adv7Types.Count];
 				nIndex = 0;
-				foreach (TypeDescr td in a7)
+				foreach (TypeDescr td in adv7Types)
 				{
 					ADV7_TYPES[nIndex++] = td;
 				}
 
 				// The built-in Zacks type list is replaced by whatever the config defines,
 				// possibly an empty array.
-				DORVERA_TYPES = new TypeDescr[s6.Count];
+				DORVERA_TYPES = new TypeDescr[dorveraTypes.Count];
 				nIndex = 0;
-				foreach (TypeDescr td in s6)
+				foreach (TypeDescr td in dorveraTypes)
 				{
 					DORVERA_TYPES[nIndex++] = td;
 				}
 
-				a27.Clear();
-				a7.Clear();
-				s6.Clear();
+				adv27Types.Clear();
+				adv7Types.Clear();
+				dorveraTypes.Clear();
 
 				return true;
 
