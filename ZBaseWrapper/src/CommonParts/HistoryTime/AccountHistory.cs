@@ -1093,8 +1093,8 @@ namespace ZBaseWrapper.CommonParts.HistoryTime
                             // ascending order.
                             for (int i = 0; i < points1.XValues.Count; i++)
                             {
-                                double dt1 = points1.XValues[i];
-                                DateTime dtVal = Utils.DateTime(dt1);
+                                double xValue = points1.XValues[i];
+                                DateTime dtVal = Utils.DateTime(xValue);
                                 if (DateTime.Compare(dtVal, dtFrom) >= 0 && DateTime.Compare(dtVal, dtTo) <= 0)
                                 {
                                     in_out_attributionDateList.Add(dtVal.ToString("yyyy-MM-dd"));
