@@ -792,7 +792,7 @@ namespace ZBaseWrapper.CommonParts.TickerListWizard
 		private void FillDataPreview()
 		{
 			this.InitPreviewAndDefinitionTables();
-			string tempstrData; 
+			string line; 
 			string [] resStrArr;
 			DataRow newRow=null;
 
@@ -802,7 +802,7 @@ namespace ZBaseWrapper.CommonParts.TickerListWizard
 				{
 					// startFromRow is 1-based: a value of 3 skips two lines.
 					int skipRows = (int)this.startFromRow.Value - 1;
-					while((tempstrData = sr.ReadLine()) != null)
+					while((line = sr.ReadLine()) != null)
 					{
 						if(skipRows>0)
 						{
@@ -812,7 +812,7 @@ namespace ZBaseWrapper.CommonParts.TickerListWizard
 						else
 						{
 							// All imported text is upper-cased, tickers included.
-							tempstrData = tempstrData.ToUpper();
+							line = line.ToUpper();
 							char delimiter = '\t';
 							if(this.radioButtonComma.Checked)
 							{
@@ -824,7 +824,7 @@ namespace ZBaseWrapper.CommonParts.TickerListWizard
 							}
 							newRow=this.tableDataPreview.NewRow();
 
-							resStrArr=tempstrData.Split(delimiter);
+							resStrArr=line.Split(delimiter);
 							// Lines whose field count differs from the column count are dropped
 							// silently. That count comes from the first imported line.
 							if(resStrArr.Length == newRow.ItemArray.Length)
@@ -852,7 +852,7 @@ namespace ZBaseWrapper.CommonParts.TickerListWizard
 		{
 			using(StreamReader sr = new StreamReader(filePath))
 			{
-				string tempstrData; 
+				string line; 
 
 				int skipRows = (int)this.startFromRow.Value - 1;
 				// Clearing here resets every definition to Unknown each time Next is pressed.
@@ -860,7 +860,7 @@ namespace ZBaseWrapper.CommonParts.TickerListWizard
 				this.tableDataPreview.Clear();
 				this.tableDataPreview.Columns.Clear();
 
-				while((tempstrData=sr.ReadLine()) != null)
+				while((line=sr.ReadLine()) != null)
 				{
 					if(skipRows>0)
 					{
@@ -869,7 +869,7 @@ namespace ZBaseWrapper.CommonParts.TickerListWizard
 					}
 					else
 					{
-						tempstrData = tempstrData.ToUpper();
+						line = line.ToUpper();
 						string [] resStrArr=null;
 						char delimiter = '\t';
 						if(this.radioButtonComma.Checked)
@@ -881,7 +881,7 @@ namespace ZBaseWrapper.CommonParts.TickerListWizard
 							delimiter = ';';
 						}
 							
-						resStrArr=tempstrData.Split(delimiter);
+						resStrArr=line.Split(delimiter);
 
 						for(int j=0; j<resStrArr.Length; j++)
 						{
