@@ -985,14 +985,14 @@ namespace PMReports
             string[] aRisks = sRisks.Split();
             int i = 0;
             int j = aRisks.Length;
-            double f;
+            double dRisk;
             for (DateTime dt = ReqDateStart; dt <= ReqDateEnd; dt = AddFreq(dt))
             {
                 if (IsSkipDate(dt))
                     continue;
                 if (i < j)
-                    if (double.TryParse(aRisks[i], out f))
-                        RiskValues.Add(dt.Date, f);
+                    if (double.TryParse(aRisks[i], out dRisk))
+                        RiskValues.Add(dt.Date, dRisk);
                 i++;
             }
         }
@@ -1128,35 +1128,35 @@ namespace PMReports
         private void AddIndexTicker(DateTime dt, PortfolioDataOneDayRA port, string[] TkrData)
         {
             string sTicker;
-            string w = "";
-            string cur = "";
-            string reti = "";
+            string sWeight = "";
+            string sSector = "";
+            string sReturn = "";
             string div = "";
 
             sTicker = TkrData[0].Trim().ToUpper();
             // Without AdventGroup the group comes from the row's second field; otherwise a fixed
             // "csus" group is used. A diversification value read below replaces it with its
             // interval's low bound.
-            cur = AdventGroup == null ? TkrData[1] : AdventGroup == GroupBy.STC ? "csus" : GroupBy.SEC_TYPE_ASSETS["csus"].ToString();
+            sSector = AdventGroup == null ? TkrData[1] : AdventGroup == GroupBy.STC ? "csus" : GroupBy.SEC_TYPE_ASSETS["csus"].ToString();
 
             if (StartCol.ContainsKey(dt))
             {
                 int col = (int)StartCol[dt];
                 if (TkrData.Length > col)
-                    w = TkrData[col];
+                    sWeight = TkrData[col];
                 // Offsets of zero or less mean the item was not requested; 2 and 3 are the
                 // positions set in IndexRequestPortfolioDatesData.
                 if (nINDEX_RETURN_OFFSET > 0)
                     if (TkrData.Length > col + nINDEX_RETURN_OFFSET)
-                        reti = TkrData[col + nINDEX_RETURN_OFFSET];
+                        sReturn = TkrData[col + nINDEX_RETURN_OFFSET];
                 if (nINDEX_DIV_EXPR_OFFSET > 0)
                     if (TkrData.Length > col + nINDEX_DIV_EXPR_OFFSET)
                     {
                         div = TkrData[col + nINDEX_DIV_EXPR_OFFSET];
-                        cur = m_DivRules.GetItervalLow(div);
+                        sSector = m_DivRules.GetItervalLow(div);
                     }
             }
-            port.DataForIndexTicker(sTicker, TkrData, cur, reti, w, div);
+            port.DataForIndexTicker(sTicker, TkrData, sSector, sReturn, sWeight, div);
         }
 
         private void AddTicker(DateTime dt, PortfolioDataOneDayRA port, string[] TkrData, bool bETF)
