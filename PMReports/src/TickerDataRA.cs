@@ -278,7 +278,7 @@ namespace PMReports
 
         public bool WriteXmlAverageWeight(System.Globalization.NumberFormatInfo nfi)
         {
-            bool bb = true;
+            bool bResult = true;
 
             try
             {
@@ -298,14 +298,14 @@ namespace PMReports
             {
                 // Any error is shown to the user and reported as false instead of being thrown.
                 MessageBox.Show(CommonFunctions.ErrorDescription(ex));
-                bb = false;
+                bResult = false;
             }
-            return bb;
+            return bResult;
         }
 
         public bool WriteXmlCumulativeReturn(System.Globalization.NumberFormatInfo nfi, bool bWriteCompany)
         {
-            bool bb = true;
+            bool bResult = true;
 
             try
             {
@@ -326,9 +326,9 @@ namespace PMReports
             catch (Exception ex)
             {
                 MessageBox.Show(CommonFunctions.ErrorDescription(ex));
-                bb = false;
+                bResult = false;
             }
-            return bb;
+            return bResult;
         }
 
 
@@ -346,7 +346,7 @@ namespace PMReports
 
         public bool WriteXmlWeightReturnSector(string sIndex)
         {
-            bool bb = true;
+            bool bResult = true;
             try
             {
                 // A fixed culture keeps the decimal point the same whatever the machine settings
@@ -378,10 +378,10 @@ namespace PMReports
             catch (Exception ex)
             {
                 MessageBox.Show(CommonFunctions.ErrorDescription(ex));
-                bb = false;
+                bResult = false;
             }
 
-            return bb;
+            return bResult;
         }
 
 
@@ -415,7 +415,7 @@ namespace PMReports
         }
         private bool WriteXmlCompany()
         {
-            bool bb = true;
+            bool bResult = true;
 
             try
             {
@@ -432,13 +432,13 @@ namespace PMReports
             catch (Exception ex)
             {
                 MessageBox.Show(CommonFunctions.ErrorDescription(ex));
-                bb = false;
+                bResult = false;
             }
-            return bb;
+            return bResult;
         }
         public bool WriteXmlType()
         {
-            bool bb = true;
+            bool bResult = true;
 
             try
             {
@@ -449,9 +449,9 @@ namespace PMReports
             catch (Exception ex)
             {
                 MessageBox.Show(CommonFunctions.ErrorDescription(ex));
-                bb = false;
+                bResult = false;
             }
-            return bb;
+            return bResult;
         }
         /// <summary>
         /// Each value is followed by a tab and nothing is written unless WriteToStream is set. A
