@@ -49,11 +49,11 @@ namespace PMReports
         {
             if (OpenFile(sAdminPath, true, bUseAdminSettings) == true)
             {
-                bool b = OpenFile(sUserPath, false, bUseAdminSettings);
+                bool bResult = OpenFile(sUserPath, false, bUseAdminSettings);
                 // The baseline is captured only when the admin file opened; a failed user file
                 // still leads to a baseline.
                 Save(out m_AdminString, out m_UserString, out m_UseAdminSettings);
-                return b;
+                return bResult;
             }
             return false;
 
@@ -71,9 +71,9 @@ namespace PMReports
                 reader = XmlReader.Create(sPath, settings);
                 if (reader == null)
                     return false;
-                bool b = OpenXMLReader(reader, bAdmin, bUseAdminSettingsSelected);
+                bool bResult = OpenXMLReader(reader, bAdmin, bUseAdminSettingsSelected);
                 reader.Close();
-                return b;
+                return bResult;
 
             }
             catch (Exception e)
@@ -112,13 +112,13 @@ namespace PMReports
         {
             if (OpenString(sAdminString, true, bUseAdminSettings) == true)
             {
-                bool b = OpenString(sUserString, false, bUseAdminSettings);
+                bool bResult = OpenString(sUserString, false, bUseAdminSettings);
                 // The baseline is taken by re-serialising what the subclass loaded, not from the
                 // input strings. A later IsSettingChanged therefore compares like with like, and
                 // input formatting alone never counts as a change. The user string's result does
                 // not stop the baseline from being taken.
                 Save(out m_AdminString, out m_UserString, out m_UseAdminSettings);
-                return b;
+                return bResult;
             }
             return false;
 
@@ -130,10 +130,10 @@ namespace PMReports
             settings.IgnoreWhitespace = true; //changed to ignore whitespace - this seemed useless.
             settings.IgnoreComments = true;
             XmlReader reader = XmlReader.Create(new StringReader(sReportString), settings);
-            bool b = OpenXMLReader(reader, bAdmin, bUseAdminSettingsSelected);
+            bool bResult = OpenXMLReader(reader, bAdmin, bUseAdminSettingsSelected);
             reader.Close();
 
-            return b;
+            return bResult;
         }
 
 
@@ -195,8 +195,8 @@ namespace PMReports
 
         public bool Save(out String sTmpString)
         {
-            bool b;
-            return Save(out sTmpString, out b);
+            bool bUseAdminSettingsSelected;
+            return Save(out sTmpString, out bUseAdminSettingsSelected);
         }
 
         /// <summary>
