@@ -565,17 +565,17 @@ namespace PMReports
 	
 		private void FindItem()
 		{
-			string t=txtFindItem.Text;
-			t=t.Trim();
+			string sFilter=txtFindItem.Text;
+			sFilter=sFilter.Trim();
 			// An earlier results group is removed first, so at most one exists.
 			ClearFoundItems();
 
-			if(t=="")
+			if(sFilter=="")
 				return;
-			ArrayList al=SearchItems(t);
+			ArrayList al=SearchItems(sFilter);
 			// Text starting with "dividend" also pulls in "Div" matches, and "rev" pulls in
 			// "Sales" matches. Results are merged without duplicates.
-			if(t.ToLower().StartsWith("dividend"))
+			if(sFilter.ToLower().StartsWith("dividend"))
 			{
 				ArrayList alDiv=SearchItems("Div");
 				if(alDiv!=null)
@@ -594,7 +594,7 @@ namespace PMReports
 				}
 			}
 
-			if(t.ToLower().StartsWith("rev"))
+			if(sFilter.ToLower().StartsWith("rev"))
 			{
 				ArrayList alREV=SearchItems("Sales");
 
@@ -618,7 +618,7 @@ namespace PMReports
 				PopulateFoundItems(al);
 				return;
 			}
-			MessageBox.Show(this,"Cannot find "+t,"Find Item");
+			MessageBox.Show(this,"Cannot find "+sFilter,"Find Item");
 		}
 
 		private void ClearFoundItems()
