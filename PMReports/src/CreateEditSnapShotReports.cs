@@ -151,11 +151,11 @@ namespace PMReports
             // inside the second.
             string strHead = shtReportColumns.ColumnHeader.Cells[0, nSelCol].Text;
             string strHead2 = "";
-            int nn = strHead.IndexOf("\n");
-            if ( nn >= 0 )
+            int nPos = strHead.IndexOf("\n");
+            if ( nPos >= 0 )
             {
-                strHead2 = strHead.Substring( nn+1 );
-                strHead = strHead.Substring(0, nn );
+                strHead2 = strHead.Substring( nPos+1 );
+                strHead = strHead.Substring(0, nPos );
             }
             FormatTypeItem ft = (FormatTypeItem)shtReportColumns.Cells[0,nSelCol].Tag;
             PairDbItems pItem = (PairDbItems)shtReportColumns.Columns[nSelCol].Tag;
@@ -474,14 +474,14 @@ namespace PMReports
         {
             if ( sTop == "" || sTop == null )
                 return null;
-            int nn = sTop.IndexOf('I');
-            if ( nn < 0 )
+            int nPos = sTop.IndexOf('I');
+            if ( nPos < 0 )
             {
                 return null;
             }
             else
             {
-                return new ItemInDb( int.Parse(sTop.Substring(nn+1)), ItemInDb.ITEM_SOURCE.BELRIVEX, "DBZPM.CFG");
+                return new ItemInDb( int.Parse(sTop.Substring(nPos+1)), ItemInDb.ITEM_SOURCE.BELRIVEX, "DBZPM.CFG");
             }
         }
         override protected bool OpenXMLReader( XmlReader reader )
@@ -607,8 +607,8 @@ namespace PMReports
                     }
                     // A value without 'I' is a plain count. Index 0 of cmbTopBy is then the "no
                     // ranking item" entry, the one WriteXmlReport treats as none.
-                    int nn = sTop.IndexOf('I');
-                    if ( nn < 0 )
+                    int nPos = sTop.IndexOf('I');
+                    if ( nPos < 0 )
                     {
                         txtTop.Text = sTop;
                         if ( itm1 == null && cmbTopBy.Items.Count > 0 )
@@ -618,7 +618,7 @@ namespace PMReports
                     }
                     else
                     {
-                        txtTop.Text = sTop.Substring( 0, nn );
+                        txtTop.Text = sTop.Substring( 0, nPos );
                         if ( itm1 == null )
                         {
                             itm1 = TopItem( sTop );
