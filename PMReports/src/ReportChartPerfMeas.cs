@@ -491,7 +491,7 @@ namespace PMReports
 			int i=0;
 			double d;
 
-			ArrayList a = PerfMeasReport.CalendarYearEndsStarts;
+			ArrayList arCalendarYears = PerfMeasReport.CalendarYearEndsStarts;
 			this.Tools.Clear();
 			((TChart)this).Axes.Left.Labels.ValueFormat = "0.0";
 
@@ -505,7 +505,7 @@ namespace PMReports
 				mt[nSeries-1].MouseAction = MarksTipMouseAction.Move;
 				mt[nSeries-1].GetText += new MarksTipGetTextEventHandler(mt_GetText);
 				this.Tools.Add(mt[nSeries-1]);				
-				foreach( PeriodStartEnd se in a )
+				foreach( PeriodStartEnd se in arCalendarYears )
 				{
 					dCurrent = (DateTime)(se.End);
 					dPrevious = (DateTime)(se.Start);
