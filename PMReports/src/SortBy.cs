@@ -168,9 +168,8 @@ namespace PMReports
                 // Statistics must be written after every TableProperties attribute, because
                 // attributes cannot follow a child element.
                 writer.WriteStartElement("Statistics");
-                // PortfolioAvgTotal defaults to true, so a saved false is omitted and loads back
-                // as true.
-                if (PortfolioAvgTotal == true)
+                // PortfolioAvgTotal defaults to true, so it is written only when false.
+                if (PortfolioAvgTotal == false)
                 {
                     writer.WriteAttributeString("PortfolioAvg", PortfolioAvgTotal.ToString());
                 }

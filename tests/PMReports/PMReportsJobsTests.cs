@@ -171,5 +171,25 @@ namespace Tests.PMReports
 			Assert.Equal(2, port.PortCalculate());
 			Assert.Equal((Math.Sqrt(1.10 * 0.95) - 1) / Math.Sqrt(0.05 * 0.05 / 2) * Math.Sqrt(12), port.GetSortinoRatio(), 6);
 		}
+
+		// The snapshot editor's "Portfolio average" statistic turned off stays off after the report is saved and opened again.
+		[Fact]
+		public void TablePropertiesKeepThePortfolioAverageTurnedOff()
+		{
+			TableProperties saved = new TableProperties(false, false, false, false, false, false);
+			saved.SetStat(false, true, false, false, false, false, false);
+			System.Text.StringBuilder xml = new System.Text.StringBuilder();
+			using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(xml, new System.Xml.XmlWriterSettings { OmitXmlDeclaration = true }))
+			{
+				writer.WriteStartElement("Report");
+				Assert.True(saved.WriteXmlReport(writer));
+				writer.WriteEndElement();
+			}
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.LoadXml(xml.ToString());
+			TableProperties loaded = TableProperties.CreateFromXml(doc.DocumentElement);
+			Assert.False(loaded.PortfolioAvgTotal);
+			Assert.True(loaded.Mean);
+		}
 	}
 }
