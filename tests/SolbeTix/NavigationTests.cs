@@ -75,6 +75,43 @@ namespace Tests.SolbeTix
             Assert.Null(failure);
         }
 
+        // The index map (CreateIndexesSideNavigation): each level-0 index of the library's IndexesDescription
+        // is a group, left and right in turn, holding the indexes under it.
+        [Fact]
+        public void IndexesSideNavigationShowsTheIndexesOfTheLibrary()
+        {
+            Exception failure = null;
+            System.Threading.Thread thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    using (global::SolbeTix.GUI.PortfoliosLibrary library = new global::SolbeTix.GUI.PortfoliosLibrary())
+                    using (UltraExplorerBar left = new UltraExplorerBar())
+                    using (UltraExplorerBar right = new UltraExplorerBar())
+                    {
+                        foreach (string[] index in new[] { new[] { "1", "0", "Broad" }, new[] { "2", "1", "S&P 500" }, new[] { "3", "0", "Sectors" }, new[] { "4", "1", "Energy" } })
+                        {
+                            DataRow row = library.IndexesDescription.NewRow();
+                            row["ID"] = int.Parse(index[0]);
+                            row["Level"] = index[1];
+                            row["Name"] = index[2];
+                            library.IndexesDescription.Rows.Add(row);
+                        }
+                        new NavigationManagement().CreateIndexesSideNavigation(left, right);
+                        Assert.Equal("Broad", left.Groups[0].Text);
+                        Assert.Equal("S&P 500", ((UltraTree)left.Groups[0].Container.Controls[0]).Nodes[0].Text);
+                        Assert.Equal("Sectors", right.Groups[0].Text);
+                        Assert.Equal("Energy", ((UltraTree)right.Groups[0].Container.Controls[0]).Nodes[0].Text);
+                    }
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            Assert.Null(failure);
+        }
+
         static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);

@@ -165,9 +165,8 @@ namespace SolbeTix.Navigation
         public void CreateIndexesSideNavigation(
           UltraExplorerBar leftNavigator, UltraExplorerBar rightNavigator)
         {
-            // rows is never assigned before its length is read, so this method throws before
-            // touching the navigators.
-            DataRow[] rows = null;
+            // All indexes of the library's IndexesDescription table, in ID order.
+            DataRow[] rows = CommonFunctions.mainPortLib.IndexesDescription.Select("", "ID ASC");
             DataRow row = null;
             bool atLeft = false;
             UltraExplorerBar currNavigator = null;
