@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;
 using System.Data.SQLite;
@@ -118,6 +119,46 @@ namespace Tests.SolbeTix
             Assert.True(thread.Join(60000));
             Assert.Null(failure);
             Assert.Equal(1, rows);
+        }
+
+        // The ticker correspondence list (CorespondenceListDB.s3db): an entry edited and another deleted
+        // after a save are stored so by the next save.
+        [Fact]
+        public void CorrespondenceListSavesEditedAndDeletedEntries()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "solbetix_corr_" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(dir);
+            List<string> saved = new List<string>();
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    using (PortfoliosLibrary library = new PortfoliosLibrary())
+                    {
+                        CorespondenceListDBManagement list = library.corespondenceListDBManagement;
+                        DataSet data = library.dataSetCorespondenceList;
+                        Assert.True(list.DoLoad(dir, data, "S"));
+                        DataTable table = data.Tables["TickerCorespondenceList"];
+                        foreach (string ticker in new[] { "AAA1", "BBB1", "CCC1" })
+                            table.Rows.Add(ticker, "IBM", "IBM Corp", "Stock");
+                        Assert.True(list.DoSave(dir, data));
+                        table.Select("CustomTicker = 'AAA1'")[0]["LansaroTicker"] = "MSFT";
+                        table.Select("CustomTicker = 'BBB1'")[0].Delete();
+                        Assert.True(list.DoSave(dir, data));
+                        Assert.True(list.DoLoad(dir, data, "S"));
+                        foreach (DataRow row in data.Tables["TickerCorespondenceList"].Select("", "CustomTicker"))
+                            saved.Add(row["CustomTicker"] + "=" + row["LansaroTicker"]);
+                    }
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000));
+            Assert.Null(failure);
+            Assert.Equal(new[] { "AAA1=MSFT", "CCC1=IBM" }, saved.ToArray());
         }
     }
 }

@@ -394,6 +394,12 @@ namespace SolbeTix.Management
 						{
 							using (SQLiteCommand SQLiteCmd = new SQLiteCommand(SQLiteCon))
 							{
+								// Deleted rows go with the DELETE below, and edited rows are
+								// written again with the kept ones.
+								foreach (DataRow row in dataSet.Tables["TickerCorespondenceList"].Select("", "", DataViewRowState.Deleted | DataViewRowState.ModifiedCurrent))
+								{
+									row.AcceptChanges();
+								}
 								//dirty hack - set all rows added to force accept updates
 								for (int t = 0; t < dataSet.Tables["TickerCorespondenceList"].Rows.Count; t++)
 								{
