@@ -304,5 +304,84 @@ namespace Tests.SolbeTix
             Assert.True(thread.Join(60000), "the holdings view did not come up");
             Assert.Null(failure);
         }
+
+        // Management > Users: deleting a user whose row shows the code with the name the user list gives
+        // ("U1  (Smith, Ann)") takes the user out of the users list and the admin data.
+        [Fact]
+        public void DeletedUserShownWithItsNameLeavesTheListsAndTheAdminData()
+        {
+            HttpListener users = new HttpListener();
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            users.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            users.Start();
+            users.BeginGetContext(result =>
+            {
+                HttpListenerContext context = users.EndGetContext(result);
+                byte[] body = System.Text.Encoding.UTF8.GetBytes("<Users><Password LastName=\"Smith\" FirstName=\"Ann\">U1</Password></Users>");
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }, null);
+            System.Configuration.ApplicationSettingsBase settings = (System.Configuration.ApplicationSettingsBase)typeof(PortfoliosLibrary).Assembly
+                .GetType("SolbeTix.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            object oldUrl = settings["ListOfUsers"];
+            settings["ListOfUsers"] = "http://127.0.0.1:" + port + "/ListOfUsers.asp?user={0}";
+            global::SolbeTix.Constants.ConstantsHolder.userName = "demo";
+            global::SolbeTix.Constants.ConstantsHolder.password = "demo";
+            Exception failure = null;
+            bool listed = true;
+            System.Data.DataRowState state = System.Data.DataRowState.Detached;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    using (PortfoliosLibrary library = new PortfoliosLibrary())
+                    using (global::SolbeTix.Controls.LocationUserManagement management = new global::SolbeTix.Controls.LocationUserManagement())
+                    {
+                        foreach (string table in new[] { "UsersRoles", "UserRights", "SupervisorRights" })
+                        {
+                            System.Data.DataTable t = library.dataSetPortfoliosAdmin.Tables.Add(table);
+                            foreach (string column in new[] { "LansaroPassword", "Roles", "LocationName" })
+                                t.Columns.Add(column);
+                        }
+                        System.Data.DataRow user = library.dataSetPortfoliosAdmin.Tables["UsersRoles"].Rows.Add("U1", "User", (string)settings["CurrentLocationName"]);
+                        library.dataSetPortfoliosAdmin.AcceptChanges();
+                        Assert.True(management.Init());
+                        Assert.Equal("U1  (Smith, Ann)", management.fpSpreadUsersRoles_Sheet1.Cells[0, 0].Value);
+                        System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer();
+                        yes.Interval = 500;
+                        yes.Tick += (sender, e) =>
+                        {
+                            foreach (Form form in Application.OpenForms)
+                                if (form != library && form.Visible) { yes.Stop(); form.DialogResult = DialogResult.Yes; return; }
+                        };
+                        yes.Start();
+                        typeof(global::SolbeTix.Controls.LocationUserManagement).GetMethod("buttonDeleteUser_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Invoke(management, new object[] { null, EventArgs.Empty });
+                        ListView list = (ListView)typeof(global::SolbeTix.Controls.LocationUserManagement).GetField("listViewUsers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(management);
+                        listed = list.Items.Count != 0;
+                        state = user.RowState;
+                    }
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            try
+            {
+                Assert.True(thread.Join(60000), "the delete did not end");
+            }
+            finally
+            {
+                settings["ListOfUsers"] = oldUrl;
+                users.Close();
+            }
+            Assert.Null(failure);
+            Assert.False(listed);
+            Assert.Equal(System.Data.DataRowState.Deleted, state);
+        }
     }
 }

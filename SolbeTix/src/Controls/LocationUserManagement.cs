@@ -288,9 +288,8 @@ namespace SolbeTix.Controls
                 //Look in the columnsfor the current password
                 for (int i = 0; i < this.fpSpreadUsersRoles.Sheets[0].RowCount; i++)
                 {
-                    // The match is exact and case-sensitive on the whole cell text, appended name
-                    // included.
-                    if (userRole.lansaroPasswordTextBox.Text == (string)fpSpreadUsersRoles.Sheets[0].Cells[i, 0].Value)
+                    // The match is exact and case-sensitive on the code, without the appended name.
+                    if (userRole.lansaroPasswordTextBox.Text == GetOnlyLansaroPassword((string)fpSpreadUsersRoles.Sheets[0].Cells[i, 0].Value))
                     {
                         wasFound = true;
                         foundRow = i;
@@ -405,7 +404,7 @@ namespace SolbeTix.Controls
                         // is Single, so there is one range.
                         for (int row = selRanges[0].Row; row < selRanges[0].Row + selRanges[0].RowCount; row++)
                         {
-                            string cellValue = (string)fpSpreadUsersRoles.Sheets[0].Cells[row, 0].Value;
+                            string cellValue = GetOnlyLansaroPassword((string)fpSpreadUsersRoles.Sheets[0].Cells[row, 0].Value);
 
                             if (this.listViewUsers.Items.ContainsKey(cellValue))
                             {
@@ -489,7 +488,7 @@ namespace SolbeTix.Controls
 				fpSpreadUsersRoles.Sheets[0].Cells[Row, 1].Value = userRole.comboBoxRole.Items[userRole.comboBoxRole.SelectedIndex];
 
             //Get the row cell values
-				string password = (string)fpSpreadUsersRoles.Sheets[0].Cells[Row, 0].Value;
+				string password = GetOnlyLansaroPassword((string)fpSpreadUsersRoles.Sheets[0].Cells[Row, 0].Value);
 				string role = (string)fpSpreadUsersRoles.Sheets[0].Cells[Row, 1].Value;
 				// Leaving the Supervisor role removes the user from the supervisors list. Changing
 				// the role here does not add the user to or remove them from listViewUsers or
@@ -527,10 +526,10 @@ namespace SolbeTix.Controls
                     //If the user was not a supervisor until now, add it to the supervisors list
                     	if (!this.listViewSupervisor.Items.ContainsKey(password))
                     	{
-                        	// The supervisor item is keyed by the dialog text, matching the key
+                        	// The supervisor item is keyed by the bare code, matching the key
                         	// later used by ContainsKey on this list.
                         	ListViewItem lviItem = this.listViewSupervisor.Items.Add(
-                            	userRole.lansaroPasswordTextBox.Text, userRole.lansaroPasswordTextBox.Text, -1);
+                            	password, userRole.lansaroPasswordTextBox.Text, -1);
                         	lviItem.Font = new Font("Arial", 8.25F, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                         	lviItem.ForeColor = Color.DarkGreen;
                     	}
