@@ -175,5 +175,23 @@ namespace Tests.DorteRo
             saved.Dispose();
             opened.Dispose();
         }
+
+        // First indicator picker of the PMI and Dorvera Rank views: MACD shows 12, 26, 9 and the
+        // Ultimate Oscillator 7, 14, 28, though the third box is reset to 0 to 2 before each choice.
+        [Theory]
+        [InlineData(typeof(global::DorteRo.PriceActions.Technical.PMITechnicalAnalisisHolder))]
+        [InlineData(typeof(global::DorteRo.PriceActions.Technical.DorveraRanksTechnicalAnalisisHolder))]
+        public void MacdAndUltimateOscillatorShowTheirThirdPeriod(Type holderType)
+        {
+            var holder = (Control)Activator.CreateInstance(holderType);
+            ComboBox picker = Field<ComboBox>(holder, "firstIndCB");
+            Func<decimal[]> values = () => new[] { "firstIndPrm1", "firstIndPrm2", "firstIndPrm3" }.Select(name => Field<NumericUpDown>(holder, name).Value).ToArray();
+
+            picker.SelectedIndex = 2;
+            Assert.Equal(new[] { 12m, 26m, 9m }, values());
+            picker.SelectedIndex = 6;
+            Assert.Equal(new[] { 7m, 14m, 28m }, values());
+            holder.Dispose();
+        }
     }
 }

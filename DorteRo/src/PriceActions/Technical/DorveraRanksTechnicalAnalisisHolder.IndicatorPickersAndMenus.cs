@@ -142,11 +142,11 @@ namespace DorteRo.PriceActions.Technical
           firstIndPrm2.DecimalPlaces = 0;
           firstIndPrm2.Minimum = 1;
           firstIndPrm2.Maximum = 10000;
-          // The third box's neutral maximum is 2, so this value of 9 is valid only because Maximum
-          // is raised to 10000 right below.
-          firstIndPrm3.Value = 9;
+          // The third box's neutral maximum is 2, so its limits are raised before the value of 9
+          // is assigned.
           firstIndPrm3.Minimum = 1;
           firstIndPrm3.Maximum = 10000;
+          firstIndPrm3.Value = 9;
           firstIndPrm1.Visible = true;
           firstIndPrm2.Visible = true;
           firstIndPrm3.Visible = true;
@@ -190,9 +190,9 @@ namespace DorteRo.PriceActions.Technical
           firstIndPrm2.DecimalPlaces = 0;
           firstIndPrm2.Minimum = 1;
           firstIndPrm2.Maximum = 10000;
-          firstIndPrm3.Value = 28;
           firstIndPrm3.Minimum = 1;
           firstIndPrm3.Maximum = 10000;
+          firstIndPrm3.Value = 28;
           firstIndPrm1.Visible = true;
           firstIndPrm2.Visible = true;
           firstIndPrm3.Visible = true;

@@ -678,9 +678,9 @@ namespace DorteRo.PriceActions.Technical
                     this.firstIndPrm2.DecimalPlaces = 0;
                     this.firstIndPrm2.Minimum = 1;
                     this.firstIndPrm2.Maximum = 10000;
-                    this.firstIndPrm3.Value = 9;
                     this.firstIndPrm3.Minimum = 1;
                     this.firstIndPrm3.Maximum = 10000;
+                    this.firstIndPrm3.Value = 9;
                     this.firstIndPrm1.Visible = true;
                     this.firstIndPrm2.Visible = true;
                     this.firstIndPrm3.Visible = true;
@@ -726,11 +726,11 @@ namespace DorteRo.PriceActions.Technical
                     this.firstIndPrm2.DecimalPlaces = 0;
                     this.firstIndPrm2.Minimum = 1;
                     this.firstIndPrm2.Maximum = 10000;
-                    // The default 28 fits inside the default range 0 to 365 and the new range 1 to
-                    // 10000.
-                    this.firstIndPrm3.Value = 28;
+                    // The default 28 lies outside the reset range 0 to 2, so the new range 1 to
+                    // 10000 is set first.
                     this.firstIndPrm3.Minimum = 1;
                     this.firstIndPrm3.Maximum = 10000;
+                    this.firstIndPrm3.Value = 28;
                     this.firstIndPrm1.Visible = true;
                     this.firstIndPrm2.Visible = true;
                     this.firstIndPrm3.Visible = true;
