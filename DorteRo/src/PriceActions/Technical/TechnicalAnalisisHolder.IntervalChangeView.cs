@@ -55,8 +55,8 @@ namespace DorteRo.PriceActions.Technical
             intervalChangeView = true;
             DoDisplay();
 
-            double maxXValue = 0;
-            double middleXValue = 0;
+            double maxXValue = cursorToolIntervalRight.XValue;
+            double middleXValue = cursorToolIntervalLeft.XValue;
 
             this.PrepareClearIntervalPriceData(requestIntervalChangeManager, baseDate, keyFirstPart, out reqValueClose, out reqDateClose,
                 out reqPriceOpenValue, out reqPriceHighValue, out reqPriceLowValue, out reqVolumeValue, out reqValueCloseSP500, out reqDateValueCloseSP500);
@@ -91,7 +91,7 @@ namespace DorteRo.PriceActions.Technical
             intervalChangeIsDisplayed = true;
 
             // Cursors are assigned again after the panel is shown. On a context refresh maxXValue
-            // and middleXValue are still 0 here, because the block above was skipped.
+            // and middleXValue still hold the current positions, as the block above was skipped.
             this.cursorToolIntervalRight.XValue = maxXValue;
 
             this.cursorToolIntervalLeft.XValue = middleXValue;
