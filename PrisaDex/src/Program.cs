@@ -11,7 +11,9 @@ namespace PrisaDex
 {
     /// <summary>
     /// LANSARO51MarketMonitor.exe, started by the research program (MainForm.StartMarketMonitor)
-    /// with: UserName Password optionsNeedUpgrade parentPID "adventPath" "sharingDir" currentTicker.
+    /// with: UserName Password optionsNeedUpgrade parentPID "adventPath" "sharingDir" currentTicker;
+    /// the research program leaves Password "" and writes the password as the first line of the
+    /// standard input.
     /// </summary>
     public static class Program
     {
@@ -39,7 +41,7 @@ namespace PrisaDex
         public static string ReadArguments(string[] args)
         {
             if (args.Length > 0) ConstantsHolder.UserName = args[0];
-            if (args.Length > 1) ConstantsHolder.Password = args[1];
+            if (args.Length > 1) ConstantsHolder.Password = args[1].Length > 0 ? args[1] : Console.In.ReadLine() ?? string.Empty;
             if (args.Length > 2 && string.Compare(args[2].Trim(), "true", StringComparison.OrdinalIgnoreCase) == 0)
             {
                 Properties.Settings.Default.Upgrade();

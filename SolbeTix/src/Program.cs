@@ -68,7 +68,8 @@ namespace SolbeTix
 
             ConstantsHolder.Zrs51IDS = arguments[1];
             ConstantsHolder.userName = arguments[2];
-            ConstantsHolder.password = arguments[3];
+            // An empty password argument: the research program writes it to the standard input.
+            ConstantsHolder.password = arguments[3].Length > 0 ? arguments[3] : Console.In.ReadLine() ?? string.Empty;
 
             StatisticsManager.Init();
             StatisticsManager.SetUserNameAndPassword(ConstantsHolder.userName, ConstantsHolder.password);

@@ -62,7 +62,8 @@ namespace WelvaNia
 			if (args.Length >= 2)
 			{
 				UserName = args[0];
-				Password = args[1];
+				// An empty password argument: the research program writes it to the standard input.
+				Password = args[1].Length > 0 ? args[1] : Console.In.ReadLine() ?? string.Empty;
 			}
 
 			if (args.Length >= 3)

@@ -135,6 +135,14 @@ namespace Tests.PrisaDex
 			Assert.Equal("C:\\Share", ConstantsHolder.sharedAreaDir);
 			ConstantsHolder.aventAxysRootDir = string.Empty;
 			ConstantsHolder.sharedAreaDir = string.Empty;
+
+			// The research program leaves the password argument empty and writes the password to
+			// the standard input.
+			TextReader stdin = Console.In;
+			Console.SetIn(new StringReader("typed secret\n"));
+			global::PrisaDex.Program.ReadArguments(new string[] { "demo", "", "false", "4242" });
+			Console.SetIn(stdin);
+			Assert.Equal("typed secret", ConstantsHolder.Password);
 		}
 
 		[Fact]
