@@ -228,8 +228,8 @@ namespace DorteRo.commonGUI
           exercise.Verb = "open";
           process.StartInfo = exercise;
 
-          CommonFunctions.SatelitePrograms.Add("Pa40", process);
           process.Start();
+          CommonFunctions.SatelitePrograms.Add("Pa40", process);
         }
         catch (Win32Exception win32Ex)
         {

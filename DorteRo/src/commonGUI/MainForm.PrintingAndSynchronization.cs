@@ -60,7 +60,8 @@ namespace DorteRo.commonGUI {
           string strPath = ConstantsHolder.commandDir + @"//LANSARO51MarketMonitor.exe";
           var cpInfo = new ProcessStartInfo(strPath);
 
-          cpInfo.UseShellExecute = true;
+          cpInfo.UseShellExecute = false;
+          cpInfo.RedirectStandardInput = true;
 
           var cProc = new Process();
 
@@ -81,12 +82,15 @@ namespace DorteRo.commonGUI {
             Properties.Settings.Default.Save();
           }
 
-          cpInfo.Arguments = Properties.Settings.Default.UserName + " " + Properties.Settings.Default.Password + " " + CommonFunctions.optionsNeedUpgrade + " " +
+          cpInfo.Arguments = Properties.Settings.Default.UserName + " \"\" " + CommonFunctions.optionsNeedUpgrade + " " +
                              Process.GetCurrentProcess().Id + " \"" + adventPath + "\" \"" + sharingDir + "\" " + curTicker;
           cpInfo.Verb = "open";
           cProc.StartInfo = cpInfo;
-          CommonFunctions.SatelitePrograms.Add("LANSARO51MarketMonitor", cProc);
           cProc.Start();
+          CommonFunctions.SatelitePrograms.Add("LANSARO51MarketMonitor", cProc);
+          // The password goes to the monitor's standard input, not to its command line.
+          cProc.StandardInput.WriteLine(Properties.Settings.Default.Password);
+          cProc.StandardInput.Close();
         }
         catch (Win32Exception exc) {
           MessageBox.Show(exc.Message + " ErrorCode: " + exc.NativeErrorCode.ToString() + ".");

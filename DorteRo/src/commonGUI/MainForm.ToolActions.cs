@@ -377,14 +377,15 @@ namespace DorteRo.commonGUI
                         }
                       }
                     }
-                    // Argument order read by the monitor: main process id, user name, password,
-                    // quoted directory, the Excel 97-2003 flag, database mode, auto-update flag,
+                    // Argument order read by the monitor: main process id, user name, an empty
+                    // password slot (the password goes to its standard input), quoted directory,
+                    // the Excel 97-2003 flag, database mode, auto-update flag,
                     // quoted task string, then the earliest history date. In this branch the mode
                     // is always "single" and the directory comes from the import file, not from
                     // the sharing area.
                     psi.Arguments   = mainPid.ToString() + "  " +
                                             Properties.Settings.Default.UserName + " " +
-                                            Properties.Settings.Default.Password + " " +
+                                            "\"\" " +
                                             "\"" + fullPathOfShared + "\"" + " " +
                                             AdditionalServices.Default.Exel97_2003.ToString() + " single " +
                                             automaticAutoUpdates +
@@ -407,7 +408,7 @@ namespace DorteRo.commonGUI
                   // as the task argument.
                   psi.Arguments   = mainPid.ToString() + "  " +
                                           Properties.Settings.Default.UserName + " " +
-                                          Properties.Settings.Default.Password + " " +
+                                          "\"\" " +
                                           "\"" + mainDirectory + "\"" + " " +
                                           AdditionalServices.Default.Exel97_2003.ToString() + " " +
                                           shared + " " +
@@ -417,7 +418,7 @@ namespace DorteRo.commonGUI
 
                 }
 
-                // The password is part of the argument line, so the trace gets a masked copy.
+                // The trace gets a masked copy of the argument line.
                 CommonFunctions.TraceReport("Portfolio Monitor Automatic Updates", MaskPassword(psi.Arguments));
               }
               catch(Exception e)
@@ -431,7 +432,7 @@ namespace DorteRo.commonGUI
               // eighth position.
               psi.Arguments   = mainPid.ToString() + "  " +
                                           Properties.Settings.Default.UserName + " " +
-                                          Properties.Settings.Default.Password + " " +
+                                          "\"\" " +
                                           "\"" + mainDirectory + "\"" + " " +
                                           AdditionalServices.Default.Exel97_2003.ToString() + " " +
                                           shared + " " +
@@ -444,12 +445,16 @@ namespace DorteRo.commonGUI
             // Запускает SolbeTix
             pr                = new Process();
             psi.Verb          = "open";
+            psi.UseShellExecute = false;
+            psi.RedirectStandardInput = true;
             pr.StartInfo      = psi;
-            // The process is registered before Start. If Start throws Win32Exception, the entry
-            // stays and holds a process that never ran. HasExited on it then throws instead of
-            // returning true.
-            CommonFunctions.SatelitePrograms.Add("SolbeTix", pr);
+            // The process is registered only once Start succeeded, so a failed start leaves no
+            // entry and the next call starts it again. The password goes to its standard input,
+            // not to its command line.
             pr.Start();
+            CommonFunctions.SatelitePrograms.Add("SolbeTix", pr);
+            pr.StandardInput.WriteLine(Properties.Settings.Default.Password);
+            pr.StandardInput.Close();
           }
           catch(System.ComponentModel.Win32Exception e)
           {

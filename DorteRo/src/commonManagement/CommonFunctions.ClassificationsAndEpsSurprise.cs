@@ -1038,13 +1038,18 @@ namespace DorteRo.commonManagement
                     A_Item = Path.Combine(ConstantsHolder.commandDir, "WelvaNia.exe");
                     StartInfo.FileName = A_Item;
 
-                    StartInfo.Arguments = DorteRo.Properties.Settings.Default.UserName + " " + DorteRo.Properties.Settings.Default.Password +
+                    StartInfo.Arguments = DorteRo.Properties.Settings.Default.UserName + " \"\"" +
                         " 10 \"" + ConstantsHolder.userRootDir + "\" \"" + DirectotyOfSharingArea + "\" " + currentPID;
                     StartInfo.Verb = "open";
+                    StartInfo.UseShellExecute = false;
+                    StartInfo.RedirectStandardInput = true;
                     P_Applocation.StartInfo = StartInfo;
 
-                    SatelitePrograms.Add("WelvaNia", P_Applocation);
                     P_Applocation.Start();
+                    SatelitePrograms.Add("WelvaNia", P_Applocation);
+                    // The password goes to the utility's standard input, not to its command line.
+                    P_Applocation.StandardInput.WriteLine(DorteRo.Properties.Settings.Default.Password);
+                    P_Applocation.StandardInput.Close();
                 }
             }
             catch (Exception ex)
