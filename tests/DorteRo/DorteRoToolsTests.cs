@@ -396,6 +396,43 @@ namespace Tests.DorteRo
             }
         }
 
+        // The Options dialog with a saved home page that no action has: the rest of the dialog is
+        // still filled, and Ok keeps that home page.
+        [Fact]
+        public void OptionsWithAnUnknownHomePageFillsTheDialogAndKeepsIt()
+        {
+            global::DataServer.Server server;
+            MainForm main = StartMainWindow(out server);
+            Options options = new Options();
+            System.Configuration.ApplicationSettingsBase settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            object home = settings["HomePageMainGUID"];
+            try
+            {
+                ActionDescription peerPanel = main.executeManager.GetActionByKey(KeyOfHolder(main, "PeerPanel"));
+                main.executeManager.DisplayContextByKey(peerPanel.executeElementInd, true);
+                settings["HomePageMainGUID"] = "NameNoSuchPage";
+                foreach (string ini in new string[] { "TSE40.INI", "ZXLINK.INI", "RA40.INI", "pa32.ini", "ICA32.INI", "RESWIZ.INI", "EZDBMS.INI" })
+                {
+                    File.WriteAllText(Path.Combine(ConstantsHolder.userCommandDir, ini), "");
+                }
+                options.parent = main;
+                options.Show();
+                Application.DoEvents();
+                Assert.Equal(settings["HeaderFont"].ToString(), Field<TextBox>(options, "fontHeadertextBox").Text);
+                Field<Button>(options, "okUltraButton").PerformClick();
+                Assert.Equal("NameNoSuchPage", settings["HomePageMainGUID"]);
+            }
+            finally
+            {
+                settings["HomePageMainGUID"] = home;
+                settings.Save();
+                options.Dispose();
+                main.Dispose();
+                server.Stop();
+            }
+        }
+
         // The Options dialog: the daily frequency put at its last step (10 Year) is saved as ten
         // years, and a ten-year history is then asked for daily.
         [Fact]

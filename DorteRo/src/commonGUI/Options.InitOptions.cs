@@ -55,15 +55,22 @@ namespace DorteRo.commonGUI
 			try
 			{
 				// initTime stays true while controls are filled. The finally block resets it even
-				// if a step throws, for example when no action matches the saved home page GUID.
+				// if a step throws.
 				initTime = true;
 				ActionDescription action = parent.executeManager.GetActionByGUID(Settings.Default.HomePageMainGUID);
-				// GetActionByGUID can return null, as the hot-key checks below assume. Here the
-				// result is used without a check, so an unknown HomePageMainGUID throws at this
-				// point and the rest of the form stays unfilled.
-				homePageTextBox.Text = action.title;
-				executeElementInd = action.executeElementInd;
-				executeMainGUID = action.mainGUID;
+				// GetActionByGUID returns null when no action matches the saved home page GUID, as
+				// the hot-key checks below assume. The saved home page is then kept as it is.
+				if (action != null)
+				{
+					homePageTextBox.Text = action.title;
+					executeElementInd = action.executeElementInd;
+					executeMainGUID = action.mainGUID;
+				}
+				else
+				{
+					executeElementInd = Settings.Default.HomePage;
+					executeMainGUID = Settings.Default.HomePageMainGUID;
+				}
 				BaseContextControl baseContextControl = null;
 				// This cast throws if the first control in managementPanel is not a
 				// BaseContextControl, or if the panel has no controls.
