@@ -149,8 +149,8 @@ namespace DorteRo
 			retVal.AppendFormat("<exportToExcel>{0}</exportToExcel>", Escape(exportToExcel));
 			retVal.AppendFormat("<useInReport>{0}</useInReport>", Escape(useInReport));
 			retVal.AppendFormat("<mainChartScale>{0}</mainChartScale>", Escape(mainChartScale));
-			retVal.AppendFormat("<mainChartMin>{0}</mainChartMin>", mainChartMin.ToString("F2"));
-			retVal.AppendFormat("<mainChartMax>{0}</mainChartMax>", mainChartMax.ToString("F2"));
+			retVal.AppendFormat("<mainChartMin>{0}</mainChartMin>", mainChartMin.ToString("F2", System.Globalization.CultureInfo.InvariantCulture));
+			retVal.AppendFormat("<mainChartMax>{0}</mainChartMax>", mainChartMax.ToString("F2", System.Globalization.CultureInfo.InvariantCulture));
 			retVal.AppendFormat("<activeForETF>{0}</activeForETF>", activeForETF.ToString());
 			retVal.AppendFormat("<activeForMF>{0}</activeForMF>", activeForMF.ToString());
 			retVal.AppendFormat("<activeForComposite>{0}</activeForComposite>", activeForComposite.ToString());
@@ -249,11 +249,11 @@ namespace DorteRo
 
 				node = doc.SelectSingleNode("ActionDescription" + "/mainChartMin");
 				if (node != null)
-					retVal.mainChartMin = Convert.ToDouble(node.InnerText);
+					retVal.mainChartMin = Convert.ToDouble(node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
 
 				node = doc.SelectSingleNode("ActionDescription" + "/mainChartMax");
 				if (node != null)
-					retVal.mainChartMax = Convert.ToDouble(node.InnerText);
+					retVal.mainChartMax = Convert.ToDouble(node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
 
 				node = doc.SelectSingleNode("ActionDescription" + "/activeForETF");
 				if (node != null)

@@ -82,6 +82,35 @@ namespace Tests.DorteRo
             Assert.True(StartMadeTempFolder(MakeInstallTree(true)));
         }
 
+        // A description saved where the decimal mark is a comma (a chart shared from another
+        // desk) reads back with its chart range and all its fields where the mark is a point.
+        [Fact]
+        public void ActionDescriptionReadsBackUnderAnotherCulture()
+        {
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                ActionDescription saved = new ActionDescription();
+                saved.title = "Price";
+                saved.mainChartMin = -1.5;
+                saved.mainChartMax = 2.25;
+                foreach (string from in new string[] { "de-DE", "fa-IR" })
+                {
+                    Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(from);
+                    string text = saved.AsString();
+                    Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                    ActionDescription read = ActionDescription.FromString(text);
+                    Assert.Equal("Price", read.title);
+                    Assert.Equal(-1.5, read.mainChartMin);
+                    Assert.Equal(2.25, read.mainChartMax);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         // Points the program's folders at a scratch tree (rights answered from the embedded list).
         static void UseTree(string root)
         {
