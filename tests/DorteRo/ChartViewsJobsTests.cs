@@ -44,6 +44,21 @@ namespace Tests.DorteRo
             server.Stop();
         }
 
+        // Chart book page selector: a page name not yet in the list is added (upper-cased) and becomes the
+        // selected page; a known one is selected again.
+        [Fact]
+        public void ChartBookPageSelectsANewPageName()
+        {
+            using (ChartBookPageControl pages = new ChartBookPageControl())
+            {
+                pages.SetList(new System.Collections.Specialized.StringCollection { "NONE", "GROWTH" });
+                pages.chartBookPage = "growth";
+                Assert.Equal("GROWTH", pages.chartBookPage);
+                pages.chartBookPage = "Margins";
+                Assert.Equal("MARGINS", pages.chartBookPage);
+            }
+        }
+
         // Custom period dialog on a machine with a day-first culture: the saved "from;to" period in
         // MM/dd/yyyy puts the same start and end dates back into the dialog's pickers.
         [Fact]

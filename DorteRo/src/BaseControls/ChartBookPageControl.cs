@@ -121,12 +121,10 @@ namespace DorteRo.BaseControls
 		// Function name : AddItem
 		// Synopsis : inserts a new item at the top of the list.
 		// Input : item -- item to add
-		// Output : Index of the item if it was already present, otherwise -1
+		// Output : Index of the item (0 for a newly inserted one), or -1 for empty text
 		//--------------------------------------------------------------
 		public int AddItem(string item)
 		{
-			// A newly inserted item returns -1, so callers select only items that were already
-			// present.
 			int return_value = -1;
 
 			if (item != null && 
@@ -138,6 +136,7 @@ namespace DorteRo.BaseControls
 					// Inserting at the top shifts every existing index, including the selected
 					// one, up by one.
 					chartBookPageCBL.Items.Insert(0, item);
+					return_value = 0;
 				}
 				else
 				{
