@@ -334,6 +334,14 @@ namespace DorteRo.BaseControls
             }
             dictOfRequestManagers.Remove(selectedMainKey);
             dictOfMainContextBase.Remove(selectedMainKey);
+            // The charts keep a line's context and request manager under the main key with
+            // "Main" replaced by the action's initStateKey.
+            if (dictOfMainActionDescription.ContainsKey(selectedMainKey))
+            {
+                string managerKey = selectedMainKey.Replace("Main", dictOfMainActionDescription[selectedMainKey].initStateKey);
+                dictOfRequestManagers.Remove(managerKey);
+                dictOfMainContextBase.Remove(managerKey);
+            }
             dictOfMainActionDescription.Remove(selectedMainKey);
             dictOfPriceInfoForMore.Remove(selectedMainKey);
             selectedMainLine = null;
