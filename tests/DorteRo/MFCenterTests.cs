@@ -49,6 +49,38 @@ namespace Tests.DorteRo
             server.Stop();
         }
 
+        // MF Center's fund chart: a fund line saved as 1-Yr % change (combo position 3) or 3-Mo diff (4) keeps
+        // its display when the fund's time series is set again, which redraws the line from its restored settings.
+        [Theory]
+        [InlineData(global::DorteRo.ContextBase.DisplayAs.prcChangeP2PminYear)]
+        [InlineData(global::DorteRo.ContextBase.DisplayAs.changeP2P)]
+        public void FundChartKeepsTheDisplayOfALineWhenItsTimeSeriesIsSet(global::DorteRo.ContextBase.DisplayAs display)
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            ((System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("DorteRo.Properties.Settings")
+                .GetProperty("Default").GetValue(null, null))["MFHomePageMainGUID"] = "Name9ba44cdb8554fd52e0fd2a4af5e62720";
+            main.executeManager.DisplayContextByKey(ChartViewsTests.KeyOf(main, "PricePerformance"), true);
+            var contextBar = (global::DorteRo.KeyStats.KeyStatsCommon.KeyStatsContextControl)main.executeManager.GetContextControl();
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "ViewsSavedLayout"));
+            // The default fund layout with a group id as the chart makes them (Name...).
+            System.IO.File.WriteAllText(System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "Inputs", "DefaultMFMainChart.temp"),
+                System.IO.File.ReadAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "DorteRo", "src", "commonManagement", "InstallTree", "Inputs", "DefaultMFMainChart.temp"))
+                .Replace("MainMFMain<", "MainName1<").Replace("MonthlyMFMain<", "MonthlyName1<").Replace(">MFMain<", ">Name1<"));
+            contextBar.tickerCBListControl.Ticker = "MFAAX";
+            contextBar.GO();
+            var chart = Field<global::DorteRo.CustomChart.MFMainChartHolder>(contextBar.holder, "mfMainChart");
+            System.Func<global::DorteRo.ContextBase> fund = () => chart.dictOfMainContextBase.Values.Single(c => c.internalState == global::DorteRo.ContextBase.InternalState.tickerMF);
+            fund().displayAs = display;
+
+            chart.GetType().GetMethod("UpdateSeriesByCodeMF", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(chart, new object[] { "MF0", new System.Collections.Generic.List<string> { "Main" + fund().currentGroupID } });
+
+            Assert.Equal(display, fund().displayAs);
+            main.Dispose();
+            server.Stop();
+        }
+
         // The fund chart's 5-bar SMA over navs 1..40 on consecutive days: each average is drawn at
         // the bar it ends on, from the fifth bar (3) to the last one (38).
         [Fact]

@@ -506,14 +506,13 @@ namespace DorteRo.CustomChart
 				case 2:
 					this.displayLineAs = ContextBase.DisplayAs.prcChangeP2P;
 					break;
-				// These combo positions map differently from RestoreSelectedSettings, where index
-				// 3 is prcChangeP2PminYear and 4 is changeP2P. The two mappings must be kept in
-				// mind together when editing either side.
+				// These combo positions follow RestoreSelectedSettings: index 3 is
+				// prcChangeP2PminYear and 4 is changeP2P.
 				case 3:
-					this.displayLineAs = ContextBase.DisplayAs.changeP2P;
+					this.displayLineAs = ContextBase.DisplayAs.prcChangeP2PminYear;
 					break;
 				case 4:
-					this.displayLineAs = ContextBase.DisplayAs.prcChangeP2PminYear;
+					this.displayLineAs = ContextBase.DisplayAs.changeP2P;
 					break;
 				case 5:
 					this.displayLineAs = ContextBase.DisplayAs.changeP2PminYear;
