@@ -889,9 +889,7 @@ namespace DorteRo.CustomChart
 			agregateExplorer.mainForm = mainForm;
 			if(agregateExplorer.ShowDialog() == DialogResult.OK)
 			{
-				// For valuation or fundamental charts this clones the local action. However,
-				// localRelativeAction is unconditionally replaced with the price action a few
-				// lines later, so that replacement is what finally takes effect.
+				// For valuation or fundamental charts this clones the local action.
 				if(valuationRadioButton.Checked || fundamentalRadioButton.Checked)
 				{
 					localRelativeAction = this.localAction.Clone();
@@ -905,8 +903,6 @@ namespace DorteRo.CustomChart
 				configRelativeContext.typeOfMainIndustry = agregateExplorer.selectedType;
 				configRelativeContext.mainIndustryAnalysisCode = agregateExplorer.selectedAggTicker;
 				SetMainCompareNameAndCode(relativeToNameTextBox, agregateExplorer.selectedName);
-				ActionDescription action1 = this.mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b");
-				localRelativeAction = action1.Clone();
 			}
 			agregateExplorer.Dispose();
 			agregateExplorer = null;

@@ -324,9 +324,7 @@ namespace DorteRo.CustomChart
 
             if (industryExplorer.ShowDialog() == DialogResult.OK)
             {
-                // The branch picks the source of localRelativeAction from the
-                // valuation/fundamental radio buttons, but the unconditional assignment after it
-                // replaces that choice with a fresh clone of the shared action.
+                // The valuation/fundamental radio buttons pick the source of localRelativeAction.
                 if (valuationRadioButton.Checked || fundamentalRadioButton.Checked)
                 {
                     this.localRelativeAction = this.localAction.Clone();
@@ -341,8 +339,6 @@ namespace DorteRo.CustomChart
                 configRelativeContext.typeOfMainIndustry = industryExplorer.selectedType;
                 configRelativeContext.mainIndustryAnalysisCode = industryExplorer.selectedAggTicker;
                 SetMainCompareNameAndCode(relativeToNameTextBox, industryExplorer.selectedName);
-                ActionDescription localActionDescription1 = mainForm.executeManager.GetActionByGUID("Name84f1245abfeb44d7a3d456a7495ec46b");
-                this.localRelativeAction = localActionDescription1.Clone();
             }
             // The explorer is disposed whether or not the dialog returned OK.
             industryExplorer.Dispose();
