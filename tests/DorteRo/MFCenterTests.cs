@@ -63,10 +63,8 @@ namespace Tests.DorteRo
             main.executeManager.DisplayContextByKey(ChartViewsTests.KeyOf(main, "PricePerformance"), true);
             var contextBar = (global::DorteRo.KeyStats.KeyStatsCommon.KeyStatsContextControl)main.executeManager.GetContextControl();
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "ViewsSavedLayout"));
-            // The default fund layout with a group id as the chart makes them (Name...).
-            System.IO.File.WriteAllText(System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "Inputs", "DefaultMFMainChart.temp"),
-                System.IO.File.ReadAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "DorteRo", "src", "commonManagement", "InstallTree", "Inputs", "DefaultMFMainChart.temp"))
-                .Replace("MainMFMain<", "MainName1<").Replace("MonthlyMFMain<", "MonthlyName1<").Replace(">MFMain<", ">Name1<"));
+            System.IO.File.Copy(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "DorteRo", "src", "commonManagement", "InstallTree", "Inputs", "DefaultMFMainChart.temp"),
+                System.IO.Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "Inputs", "DefaultMFMainChart.temp"), true);
             contextBar.tickerCBListControl.Ticker = "MFAAX";
             contextBar.GO();
             var chart = Field<global::DorteRo.CustomChart.MFMainChartHolder>(contextBar.holder, "mfMainChart");
