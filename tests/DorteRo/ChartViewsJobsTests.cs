@@ -279,5 +279,36 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // --- Relative fundamentals: saved view (issue 49) ---
+
+        // Charting > Relative Fundamentals, level and EPS level holders: the view (benchmark or
+        // company) saved in the layout comes back as that view after the user chose another.
+        [Theory]
+        [InlineData("RelativeFundamentalHistoryLevelSizeRevenueTTM", "benchmark", "hrvBenchmark")]
+        [InlineData("RelativeFundamentalHistoryLevelSizeRevenueTTM", "company", "hrvAbsolute")]
+        [InlineData("RelativeFundamentalHistoryLevelEPSBNRIEstimate", "benchmark", "hrvBenchmark")]
+        [InlineData("RelativeFundamentalHistoryLevelEPSBNRIEstimate", "company", "hrvAbsolute")]
+        public void RelativeLevelLayoutRestoresTheSavedView(string keyOfHolder, string tool, string view)
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOfHolder(main, keyOfHolder);
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+            var toolbars = Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(holder, "ToolbarsManager");
+            Action<string> click = k => holder.GetType().GetMethod("ToolbarsManager_ToolClick", Own).Invoke(holder, new object[] { toolbars,
+                new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(toolbars.Tools[k], null) });
+
+            click(tool);
+            holder.UpdatePresentation("", false);
+            click("relative");
+            holder.RestorePresentation("", false, null, false);
+
+            Assert.Equal(view, holder.GetType().GetField("holderTopState", Own).GetValue(holder).ToString());
+            main.Dispose();
+            server.Stop();
+        }
     }
 }

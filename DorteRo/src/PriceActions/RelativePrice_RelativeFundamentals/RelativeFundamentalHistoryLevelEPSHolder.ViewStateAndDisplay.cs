@@ -386,16 +386,16 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
                 ref resetCopareTicker, ref showCarryForward, ref showTangentLines, ref showLagMeasurementLines, ref drawings);
 
             // When only drawings are restored, the view state and lag flag stay as they are. The
-            // view is chosen from the saved flags: stats-only means absolute, compare means
-            // relative, and neither means benchmark.
+            // view is chosen from the saved flags as UpdatePresentation writes them: stats-only
+            // means benchmark, compare means relative, and neither means absolute.
             if(!onlyDrawings)
             {
                 if (compareStatsOnly)
-                    holderTopState = RelativeTopState.hrvAbsolute;
+                    holderTopState = RelativeTopState.hrvBenchmark;
                 else if (showCompare)
                     holderTopState = RelativeTopState.hrvRelative;
                 else if(!showCompare && !compareStatsOnly)
-                    holderTopState = RelativeTopState.hrvBenchmark;
+                    holderTopState = RelativeTopState.hrvAbsolute;
 
                 itIsLagging = lagOneYear;
 

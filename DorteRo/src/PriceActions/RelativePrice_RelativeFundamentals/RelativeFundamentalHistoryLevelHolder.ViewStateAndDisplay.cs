@@ -385,14 +385,14 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 			bool toShowTrendLineOverTrendFLine = false;
 			RestoreCurrentPresentationLayout(parentGUID, ref showAbsForecastRatio, ref showIndexForecastRatio, ref showNaturalUnits, ref showPriceMericLines, ref showPriceAndPriceMericLines, ref showBullPercent, ref showBearPercent, ref showRecommendation, ref showTrendLine, compareTicker, ref panel1_mainChartMin, ref panel1_mainChartMax, 1, false, ref showSoldDepResult, ref ShowEstimates, ref toShowCorpAction, ref toShowCorpActionPrice, ref toShowTrendLineOverTrendFLine, ref drawingsDescription);
 			
-			// The saved flags are mapped back in this order: the index flag gives absolute, then
-			// the absolute-forecast flag gives relative, and neither gives benchmark. When only
-			// drawings are restored the view state is left alone.
+			// The saved flags are mapped back as UpdatePresentation writes them: the index flag
+			// gives benchmark, then the absolute-forecast flag gives relative, and neither gives
+			// absolute. When only drawings are restored the view state is left alone.
 			if (!onlyDrawings)
 			{
 				if (showIndexForecastRatio)
 				{
-					holderTopState = RelativeTopState.hrvAbsolute;
+					holderTopState = RelativeTopState.hrvBenchmark;
 				}
 				else if (showAbsForecastRatio)
 				{
@@ -400,7 +400,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 				}
 				else if ((!showAbsForecastRatio) && (!showIndexForecastRatio))
 				{
-					holderTopState = RelativeTopState.hrvBenchmark;
+					holderTopState = RelativeTopState.hrvAbsolute;
 				}
 
 				CorrectButtonsCaptionsOnToolBar();
