@@ -280,6 +280,29 @@ namespace Tests.DorteRo
             server.Stop();
         }
 
+        // --- Price panel: volume of the ticker shown (issue 49) ---
+
+        // Charting > Price Panel after an index (whose header names "Indices"), refilled for the
+        // equity ALPH: the header is the equity's when the volume is decided, so its volume is drawn.
+        [Fact]
+        public void PricePanelDrawsTheVolumeOfAnEquityShownAfterAnIndex()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOfHolder(main, "PricePanel");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+            Assert.True(Field<Steema.TeeChart.Styles.Series>(holder, "volume1").Active);
+
+            Field<TChart>(holder, "topChart").Header.Lines[1] = "S&P 500 INDEX (SPAL) ( Indices )";
+            holder.GetType().GetMethod("CorrectViews", Own).Invoke(holder, null);
+
+            Assert.True(Field<Steema.TeeChart.Styles.Series>(holder, "volume1").Active);
+            main.Dispose();
+            server.Stop();
+        }
+
         // --- Relative fundamentals: saved view (issue 49) ---
 
         // Charting > Relative Fundamentals, level and EPS level holders: the view (benchmark or

@@ -209,8 +209,8 @@ namespace DorteRo.PriceActions.Technical
 
         private void correctTop()
         {
-            correctTopView("tkrFakeCell");
             InitTitles();
+            correctTopView("tkrFakeCell");
             SetLegendsWidth();
             DisplayCorrectPresentation();
             CorrectAxesLebels();
