@@ -107,8 +107,8 @@ namespace DorteRo.PriceActions.ValuationHistory
 					detailsPresentation.labelTitle.Text = "P/E - F12M";
 					detailsPresentation.drillDownHolderPerformance.frequency = frequency;
 					detailsPresentation.drillDownHolderPerformance.addLineFromOuterForm(true, false, false, "Name84f1245abfeb44d7a3d456a7495ec46b", null);
-					aCtion.initStateKey = "PE - F12M";
-					aCtion.title = "P/E - F12M";
+					aCtion.initStateKey = "EPSF12M";
+					aCtion.title = "EPS F12M";
 					detailsPresentation.drillDownHolderPerformance.addLineFromOuterForm(true, true, true, "Name9fda63c759024770aecbbb5364077478", aCtion);
 
 					detailsPresentation.drillDownHolderAbsolute.frequency = frequency;
