@@ -306,12 +306,15 @@ namespace Tests.DorteRo
         // --- Relative fundamentals: saved view (issue 49) ---
 
         // Charting > Relative Fundamentals, level and EPS level holders: the view (benchmark or
-        // company) saved in the layout comes back as that view after the user chose another.
+        // company) saved in the layout comes back as that view after the user chose another; with
+        // no saved layout (tool null) the view restored is the company view.
         [Theory]
         [InlineData("RelativeFundamentalHistoryLevelSizeRevenueTTM", "benchmark", "hrvBenchmark")]
         [InlineData("RelativeFundamentalHistoryLevelSizeRevenueTTM", "company", "hrvAbsolute")]
         [InlineData("RelativeFundamentalHistoryLevelEPSBNRIEstimate", "benchmark", "hrvBenchmark")]
         [InlineData("RelativeFundamentalHistoryLevelEPSBNRIEstimate", "company", "hrvAbsolute")]
+        [InlineData("RelativeFundamentalHistoryLevelSizeRevenueTTM", null, "hrvAbsolute")]
+        [InlineData("RelativeFundamentalHistoryLevelEPSBNRIEstimate", null, "hrvAbsolute")]
         public void RelativeLevelLayoutRestoresTheSavedView(string keyOfHolder, string tool, string view)
         {
             global::DataServer.Server server = ChartViewsTests.StartProgramTree();
@@ -324,8 +327,11 @@ namespace Tests.DorteRo
             Action<string> click = k => holder.GetType().GetMethod("ToolbarsManager_ToolClick", Own).Invoke(holder, new object[] { toolbars,
                 new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(toolbars.Tools[k], null) });
 
-            click(tool);
-            holder.UpdatePresentation("", false);
+            if (tool != null)
+            {
+                click(tool);
+                holder.UpdatePresentation("", false);
+            }
             click("relative");
             holder.RestorePresentation("", false, null, false);
 

@@ -363,7 +363,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
             // ref when a saved layout exists.
             lagOneYear = false;
             bool showCompare = false;
-            bool compareStatsOnly = true;
+            bool compareStatsOnly = false;
             bool showLogScale = false;
             bool showStatistic = true;
             bool showToolBar = false;

@@ -367,7 +367,7 @@ namespace DorteRo.PriceActions.RelativePrice_RelativeFundamentals
 				LoadSavedPresentationLayout();
 			}
 			bool showAbsForecastRatio = false;
-			bool showIndexForecastRatio = true;
+			bool showIndexForecastRatio = false;
 			bool showNaturalUnits = false;
 			bool showPriceMericLines = true;
 			bool showPriceAndPriceMericLines = false;
