@@ -339,5 +339,43 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // --- Valuation history: details dialog (issue 49) ---
+
+        // Charting > Valuation History > PEF12M, chart menu > Details: the dialog opens with the
+        // price performance and the forward twelve-month EPS series (EPSF12M) in each of its charts.
+        [Fact]
+        public void ValuationHistoryDetailsShowPriceAndForwardEps()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOf(main, "PEF12M");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+            string[] lines = null;
+            EventHandler shown = (s, e) =>
+            {
+                global::DorteRo.CustomChart.DetailsPresentation dialog = Application.OpenForms.OfType<global::DorteRo.CustomChart.DetailsPresentation>().FirstOrDefault(f => f.Visible);
+                if (dialog == null || lines != null)
+                    return;
+                lines = new[] { dialog.drillDownHolderPerformance, dialog.drillDownHolderAbsolute }.Select(h => string.Join(",",
+                    h.dictOfMainSeries.Select(line => h.dictOfMainActionDescription[line.Key].initStateKey + (line.Value.Count > 0 ? "" : " (empty)")))).ToArray();
+                dialog.Close();
+            };
+            Application.Idle += shown;
+            try
+            {
+                holder.GetType().GetMethod("detailsToolStripMenuItem_Click", Own).Invoke(holder, new object[] { null, EventArgs.Empty });
+            }
+            finally
+            {
+                Application.Idle -= shown;
+            }
+
+            Assert.Equal(new[] { "PricePerformance,EPSF12M", "PricePerformance,EPSF12M" }, lines);
+            main.Dispose();
+            server.Stop();
+        }
     }
 }
