@@ -118,6 +118,81 @@ namespace Tests.DorteRo
             }
         }
 
+        // In both date orders each change figure sits beside the newer period of its pair, in the
+        // grid (the column after that period's value) and in the change chart (the point at that
+        // period's date): year over year, and quarter against the quarter a year before.
+        [Theory]
+        [InlineData(typeof(global::DorteRo.Financials.Statements.FinancialStatements.FinancialStatements), true, false)]
+        [InlineData(typeof(global::DorteRo.Financials.Statements.FinancialStatements.FinancialStatements), false, true)]
+        [InlineData(typeof(global::DorteRo.Financials.DatailedStandardized.FinancialsDatailedStandardized), true, false)]
+        [InlineData(typeof(global::DorteRo.Financials.DatailedStandardized.FinancialsDatailedStandardized), false, true)]
+        public void StatementChangeSitsBesideTheNewerPeriodInBothDateOrders(Type view, bool annual, bool yearAgo)
+        {
+            Dictionary<string, string> descending = StatementChanges(view, annual, yearAgo, true, out Dictionary<string, string> descendingChart);
+            Dictionary<string, string> ascending = StatementChanges(view, annual, yearAgo, false, out Dictionary<string, string> ascendingChart);
+            Assert.Equal(yearAgo ? "33.3" : "6.7", descending["12/2025"]);
+            Assert.Equal(descending, ascending);
+            Assert.Equal(descendingChart, ascendingChart);
+        }
+
+        // One line of six periods, newest first (160, 150, ... 110), shown in the given order:
+        // the change column of each period by its header date, and the change chart's points.
+        static Dictionary<string, string> StatementChanges(Type view, bool annual, bool yearAgo, bool descending, out Dictionary<string, string> chart)
+        {
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            Control holder = (Control)Activator.CreateInstance(view);
+            FieldInfo containerField = view.GetField("dataContainer", flags);
+            object container = Activator.CreateInstance(containerField.FieldType);
+            Type lineType = containerField.FieldType.GetField("dataA").FieldType.GetGenericArguments()[1];
+            object line = Activator.CreateInstance(lineType);
+            DataTable table = new DataTable();
+            table.Columns.Add("value", typeof(string));
+            List<DataRow> dates = new List<DataRow>();
+            List<DataRow> values = new List<DataRow>();
+            for (int n = 0; n < 6; n++)
+            {
+                DateTime date = annual ? new DateTime(2025 - n, 12, 31) : new DateTime(2025, 12, 31).AddMonths(-3 * n);
+                dates.Add(table.NewRow());
+                dates[n]["value"] = new DateTime(date.Year, date.Month, DateTime.DaysInMonth(date.Year, date.Month)).ToString("MM/dd/yyyy");
+                values.Add(table.NewRow());
+                values[n]["value"] = (160 - 10 * n).ToString();
+            }
+            lineType.GetField("title").SetValue(line, "Sales");
+            lineType.GetField("type").SetValue(line, "Data");
+            lineType.GetField("format").SetValue(line, "#,##0");
+            lineType.GetField("responseDate").SetValue(line, dates.ToArray());
+            lineType.GetField("responseValue").SetValue(line, values.ToArray());
+            ((System.Collections.IDictionary)containerField.FieldType.GetField("dataA").GetValue(container)).Add(1, line);
+            ((System.Collections.IDictionary)containerField.FieldType.GetField("dataQ").GetValue(container)).Add(1, line);
+            containerField.SetValue(holder, container);
+
+            view.GetField("notChangePiriods", flags).SetValue(holder, true);
+            foreach (KeyValuePair<string, bool> option in new Dictionary<string, bool> {
+                { "rbAnnual", annual }, { "rbQuarterly", !annual }, { "rbChangeQ4", yearAgo }, { "rbChange", !yearAgo },
+                { "rbDescendingDate", descending }, { "rbAscendingDates", !descending } })
+            {
+                ((RadioButton)view.GetField(option.Key, flags).GetValue(holder)).Checked = option.Value;
+            }
+            view.GetMethod("FillSpread", flags).Invoke(holder, null);
+
+            FarPoint.Win.Spread.SheetView sheet = ((FarPoint.Win.Spread.FpSpread)view.GetField("fpSpread1", flags).GetValue(holder)).Sheets[0];
+            Dictionary<string, string> changes = new Dictionary<string, string>();
+            for (int column = 3; column < sheet.ColumnCount; column += 2)
+            {
+                changes.Add(Convert.ToString(sheet.Cells[0, column].Value), Convert.ToString(sheet.Cells[3, column + 1].Value));
+            }
+            object[] arguments = new object[] { null, null, 1 };
+            view.GetMethod("PrepereCalculationLikeDataRows", flags).Invoke(holder, arguments);
+            DataRow[] chartDates = (DataRow[])arguments[0];
+            DataRow[] chartValues = (DataRow[])arguments[1];
+            chart = new Dictionary<string, string>();
+            for (int n = 0; n < chartDates.Length; n++)
+            {
+                chart.Add((string)chartDates[n]["value"], (string)chartValues[n]["value"]);
+            }
+            return changes;
+        }
+
         // The tearsheet plots price with the EPS series of the item it looks up by main GUID
         // (CustomChartEmbededHolder.InitTearshet, EPS-only mode, the default).
         [Fact]

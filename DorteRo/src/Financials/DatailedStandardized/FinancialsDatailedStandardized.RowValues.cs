@@ -309,8 +309,8 @@ namespace DorteRo.Financials.DatailedStandardized
                         if (rbChange.Checked || rbChangeQ4.Checked || rbNoneChange.Checked)
                         {
                             // Ascending mode walks from the end. valuePrev is taken at n and value
-                            // at n - 1, and the slot is mirrored through max, so each change lands
-                            // next to the period it belongs to.
+                            // at n - 1, and the slot of n - 1 is mirrored through max, so each change
+                            // lands next to the newer period it belongs to.
                             for (i = 0, j = dataContainer.dataA[k + 1].responseDate.Length - 1, n = j; n > i; n--)
                             {
                                 valuePrev = (string)dataContainer.dataA[k + 1].responseValue[n]["value"];
@@ -322,7 +322,7 @@ namespace DorteRo.Financials.DatailedStandardized
                                     perShareValue = (string)perShareValueA[n-1]["value"];
                                     perShareValuePrev = (string)perShareValueA[n]["value"];
                                 }
-                                FillRowChangeValue(k, n, value, valuePrev, dataContainer.dataA[k + 1].responseDate.Length - 1, perShareValue, perShareValuePrev);
+                                FillRowChangeValue(k, n - 1, value, valuePrev, dataContainer.dataA[k + 1].responseDate.Length - 1, perShareValue, perShareValuePrev);
                             }
                         }
                         else if (indexOfBase != -1)
@@ -444,7 +444,7 @@ namespace DorteRo.Financials.DatailedStandardized
                                     perShareValuePrev = (string)perShareValueQ[n]["value"];
                                 }
 
-                                FillRowChangeValue(k, n, value, valuePrev, dataContainer.dataQ[k + 1].responseDate.Length - 1, perShareValue, perShareValuePrev);
+                                FillRowChangeValue(k, rbChangeQ4.Checked ? n - 4 : n - 1, value, valuePrev, dataContainer.dataQ[k + 1].responseDate.Length - 1, perShareValue, perShareValuePrev);
                             }
                         }
                         else if (indexOfBase != -1)
@@ -560,7 +560,7 @@ namespace DorteRo.Financials.DatailedStandardized
                             calculateValue = CalculateDiff(index, k, value, valuePrev, perShareValue, perShareValuePrev);
                             valueRow = dataContainer.dataA[index].responseValue[n].Table.NewRow();
                             dateRow = dataContainer.dataA[index].responseDate[n].Table.NewRow();
-                            dateRow["value"] = dataContainer.dataA[index].responseDate[n]["value"];
+                            dateRow["value"] = dataContainer.dataA[index].responseDate[n - 1]["value"];
                             valueRow["value"] = calculateValue;
                             alValue.Add(valueRow);
                             alDate.Add(dateRow);
@@ -699,7 +699,7 @@ namespace DorteRo.Financials.DatailedStandardized
                             calculateValue = CalculateDiff(index, k, value, valuePrev, perShareValue, perShareValuePrev);
                             valueRow = dataContainer.dataQ[index].responseValue[n].Table.NewRow();
                             dateRow = dataContainer.dataQ[index].responseDate[n].Table.NewRow();
-                            dateRow["value"] = dataContainer.dataQ[index].responseDate[n]["value"];
+                            dateRow["value"] = dataContainer.dataQ[index].responseDate[rbChangeQ4.Checked ? n - 4 : n - 1]["value"];
                             valueRow["value"] = calculateValue;
                             alValue.Add(valueRow);
                             alDate.Add(dateRow);

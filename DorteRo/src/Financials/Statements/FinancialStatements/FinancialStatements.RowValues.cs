@@ -309,8 +309,8 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                         if (rbChange.Checked || rbChangeQ4.Checked || rbNoneChange.Checked)
                         {
                             // This stops at init + 1, because each step compares index j - 1 with
-                            // index j. The figure is placed in the column of index j, which after
-                            // mirroring is max - j.
+                            // index j. The figure is placed in the column of the newer index j - 1,
+                            // which after mirroring is max - (j - 1), as in descending order.
                             for (j = final; j > init; j--)
                             {
                                 valuePrev = (string)dataContainer.dataA[i + 1].responseValue[j]["value"];
@@ -322,7 +322,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                                     perShareValuePrev = (string)(perShareValueA[j])["value"];
                                     perShareValue = (string)((perShareValueA[j - 1])["value"]);
                                 }
-                                FillRowChangeValue(i, j, value, valuePrev, dataContainer.dataA[i + 1].responseDate.Length - 1, perShareValue, perShareValuePrev);
+                                FillRowChangeValue(i, j - 1, value, valuePrev, dataContainer.dataA[i + 1].responseDate.Length - 1, perShareValue, perShareValuePrev);
                             }
                         }
                         else if (indexOfBase != -1)
@@ -458,7 +458,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                                         perShareValue = (string)(perShareValueQ[j - 4])["value"];
                                     }
                                 }
-                                FillRowChangeValue(i, j, value, valuePrev, dataContainer.dataQ[i + 1].responseDate.Length - 1, perShareValue, perShareValuePrev);
+                                FillRowChangeValue(i, rbChangeQ4.Checked ? j - 4 : j - 1, value, valuePrev, dataContainer.dataQ[i + 1].responseDate.Length - 1, perShareValue, perShareValuePrev);
                             }
                         }
                         else if (indexOfBase != -1)
@@ -573,8 +573,8 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                             row = dataContainer.dataA[index].responseValue[k].Table.NewRow();
                             rowD = dataContainer.dataA[index].responseDate[k].Table.NewRow();
                             // In ascending order index k holds valuePrev, so each row carries the
-                            // date of the earlier-indexed period, k, rather than that of k - 1.
-                            rowD["value"] = dataContainer.dataA[index].responseDate[k]["value"];
+                            // date of the newer period, k - 1, as in descending order.
+                            rowD["value"] = dataContainer.dataA[index].responseDate[k - 1]["value"];
                             row["value"] = diff;
                             lstValue.Add(row);
                             lstDate.Add(rowD);
@@ -731,7 +731,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                             diff = CalculateDiff(index, index - 1, value, valuePrev, perShareValue, perShareValuePrev);
                             row = dataContainer.dataQ[index].responseValue[k].Table.NewRow();
                             rowD = dataContainer.dataQ[index].responseDate[k].Table.NewRow();
-                            rowD["value"] = dataContainer.dataQ[index].responseDate[k]["value"];
+                            rowD["value"] = dataContainer.dataQ[index].responseDate[rbChangeQ4.Checked ? k - 4 : k - 1]["value"];
                             row["value"] = diff;
                             lstValue.Add(row);
                             lstDate.Add(rowD);
