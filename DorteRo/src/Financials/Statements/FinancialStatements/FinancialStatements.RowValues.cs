@@ -20,6 +20,10 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             int i, j = 0, init, final;
             string value = null;
             string perShareValue = null;
+            // The grid has a column pair for each period of the longest line (FillSpread), so
+            // reversed lines are mirrored through its last period index, and a shorter line keeps
+            // each value under its own date.
+            int lastPeriod = (fpSpread1.Sheets[0].ColumnCount - 3) / 2 - 1;
 
             // This is reset on every fill, and FillCalculation and PrepereCalculationLikeDataRows
             // read it afterwards. Common-size figures therefore depend on FillRows having run
@@ -75,9 +79,9 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                                 perShareValue = (string)((perShareValueA[j])["value"]);
                             }
                             bool itIsMilions = this.dataContainer.dataA[i + 1].ItIsMillions;
-                            // The last period index is passed as max, so FillRowMainValue mirrors
-                            // the columns and the oldest array entry is shown first.
-                            FillRowMainValue(format, i, j, value, dataContainer.dataA[i + 1].responseDate.Length - 1, perShareValue, itIsMilions);
+                            // The grid's last period index is passed as max, so FillRowMainValue
+                            // mirrors the columns and the oldest array entry is shown first.
+                            FillRowMainValue(format, i, j, value, lastPeriod, perShareValue, itIsMilions);
                         }
                     }
                 }
@@ -123,7 +127,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                                 perShareValue = (string)(((perShareValueQ[j])["value"]));
                             }
                             bool itIsMilions = this.dataContainer.dataQ[i + 1].ItIsMillions;
-                            FillRowMainValue(format, i, j, value, dataContainer.dataQ[i + 1].responseDate.Length - 1, perShareValue, itIsMilions);
+                            FillRowMainValue(format, i, j, value, lastPeriod, perShareValue, itIsMilions);
                         }
                     }
 
@@ -257,6 +261,8 @@ namespace DorteRo.Financials.Statements.FinancialStatements
             string value = null;
             string valuePrev = null;
             string valueBase = null;
+            // Mirrored through the grid's last period index, as in FillRows.
+            int lastPeriod = (fpSpread1.Sheets[0].ColumnCount - 3) / 2 - 1;
 
             if (rbAnnual.Checked)
             {
@@ -322,7 +328,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                                     perShareValuePrev = (string)(perShareValueA[j])["value"];
                                     perShareValue = (string)((perShareValueA[j - 1])["value"]);
                                 }
-                                FillRowChangeValue(i, j - 1, value, valuePrev, dataContainer.dataA[i + 1].responseDate.Length - 1, perShareValue, perShareValuePrev);
+                                FillRowChangeValue(i, j - 1, value, valuePrev, lastPeriod, perShareValue, perShareValuePrev);
                             }
                         }
                         else if (indexOfBase != -1)
@@ -332,7 +338,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                             {
                                 valueBase = (string)dr[j]["value"];
                                 value = (string)dataContainer.dataA[i + 1].responseValue[j]["value"];
-                                FillRowCommonSizeValue(i, j, valueBase, value, dataContainer.dataA[i + 1].responseDate.Length - 1);
+                                FillRowCommonSizeValue(i, j, valueBase, value, lastPeriod);
                             }
                         }
                     }
@@ -458,7 +464,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                                         perShareValue = (string)(perShareValueQ[j - 4])["value"];
                                     }
                                 }
-                                FillRowChangeValue(i, rbChangeQ4.Checked ? j - 4 : j - 1, value, valuePrev, dataContainer.dataQ[i + 1].responseDate.Length - 1, perShareValue, perShareValuePrev);
+                                FillRowChangeValue(i, rbChangeQ4.Checked ? j - 4 : j - 1, value, valuePrev, lastPeriod, perShareValue, perShareValuePrev);
                             }
                         }
                         else if (indexOfBase != -1)
@@ -470,7 +476,7 @@ namespace DorteRo.Financials.Statements.FinancialStatements
                             {
                                 valueBase = (string)dr[j]["value"];
                                 value = (string)dataContainer.dataQ[i + 1].responseValue[j]["value"];
-                                FillRowCommonSizeValue(i, j, valueBase, value, dataContainer.dataQ[i + 1].responseDate.Length - 1);
+                                FillRowCommonSizeValue(i, j, valueBase, value, lastPeriod);
                             }
                         }
                     }
