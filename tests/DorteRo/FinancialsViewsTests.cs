@@ -193,6 +193,114 @@ namespace Tests.DorteRo
             return changes;
         }
 
+        // A line with fewer periods than the longest one (the headers' line) keeps its values and
+        // changes or common sizes under their own dates in ascending order, as in descending order.
+        [Theory]
+        [InlineData(true, false)]
+        [InlineData(false, false)]
+        [InlineData(true, true)]
+        public void ShortStatementLineSitsUnderItsOwnDatesInBothDateOrders(bool annual, bool commonSize)
+        {
+            Dictionary<string, string> descending = StatementCells(annual, commonSize, true);
+            Dictionary<string, string> ascending = StatementCells(annual, commonSize, false);
+            Assert.Equal("50", descending["12/2025 Net Income"]);
+            Assert.Equal(descending, ascending);
+        }
+
+        // Sales over four periods (160, 150, 140, 130, newest first) and Net Income over the two
+        // newest (50, 40); each cell of a line keyed by its header date and the line's title.
+        static Dictionary<string, string> StatementCells(bool annual, bool commonSize, bool descending)
+        {
+            Type view = typeof(global::DorteRo.Financials.Statements.FinancialStatements.FinancialStatements);
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            Control holder = (Control)Activator.CreateInstance(view);
+            global::DorteRo.Financials.Statements.StatmentDocumentDataContainer container = new global::DorteRo.Financials.Statements.StatmentDocumentDataContainer();
+            DataTable table = new DataTable();
+            table.Columns.Add("value", typeof(string));
+            int index = 1;
+            foreach (KeyValuePair<string, int> item in new Dictionary<string, int> { { "Sales", 4 }, { "Net Income", 2 } })
+            {
+                global::DorteRo.Financials.Statements.StatmentLineDataContainer line = new global::DorteRo.Financials.Statements.StatmentLineDataContainer();
+                line.title = item.Key;
+                line.type = "Data";
+                line.format = "#,##0";
+                line.baseForCommonSize = index == 1;
+                line.responseDate = new DataRow[item.Value];
+                line.responseValue = new DataRow[item.Value];
+                for (int n = 0; n < item.Value; n++)
+                {
+                    DateTime date = annual ? new DateTime(2025 - n, 12, 31) : new DateTime(2025, 12, 31).AddMonths(-3 * n);
+                    line.responseDate[n] = table.NewRow();
+                    line.responseDate[n]["value"] = new DateTime(date.Year, date.Month, DateTime.DaysInMonth(date.Year, date.Month)).ToString("MM/dd/yyyy");
+                    line.responseValue[n] = table.NewRow();
+                    line.responseValue[n]["value"] = ((index == 1 ? 160 : 50) - 10 * n).ToString();
+                }
+                container.dataA.Add(index, line);
+                container.dataQ.Add(index, line);
+                index++;
+            }
+            view.GetField("dataContainer", flags).SetValue(holder, container);
+
+            view.GetField("notChangePiriods", flags).SetValue(holder, true);
+            foreach (KeyValuePair<string, bool> option in new Dictionary<string, bool> {
+                { "rbAnnual", annual }, { "rbQuarterly", !annual }, { "rbCommonSize", commonSize }, { "rbChange", !commonSize },
+                { "rbDescendingDate", descending }, { "rbAscendingDates", !descending } })
+            {
+                ((RadioButton)view.GetField(option.Key, flags).GetValue(holder)).Checked = option.Value;
+            }
+            view.GetMethod("FillSpread", flags).Invoke(holder, null);
+
+            FarPoint.Win.Spread.SheetView sheet = ((FarPoint.Win.Spread.FpSpread)view.GetField("fpSpread1", flags).GetValue(holder)).Sheets[0];
+            Dictionary<string, string> cells = new Dictionary<string, string>();
+            for (int row = 3; row < sheet.RowCount; row++)
+            {
+                for (int column = 3; column < sheet.ColumnCount; column++)
+                {
+                    cells.Add(Convert.ToString(sheet.Cells[0, column - (column - 3) % 2].Value) + ((column - 3) % 2 == 1 ? " companion " : " ") + sheet.Cells[row, 0].Value,
+                        Convert.ToString(sheet.Cells[row, column].Value));
+                }
+            }
+            return cells;
+        }
+
+        // Moving the mouse over a line of the detailed statements marks its title (the first
+        // column, which the click that opens the line's chart reads too) and shows the hand there.
+        [Fact]
+        public void DetailedStatementLineTitleTakesTheHandCursor()
+        {
+            Type view = typeof(global::DorteRo.Financials.DatailedStandardized.FinancialsDatailedStandardized);
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            using (Form form = new Form())
+            {
+                form.ClientSize = new System.Drawing.Size(1200, 700);
+                Control holder = (Control)Activator.CreateInstance(view);
+                holder.Dock = DockStyle.Fill;
+                form.Controls.Add(holder);
+                form.Show();
+                global::DorteRo.Financials.DatailedStandardized.DatailedStandardizedStatmentDocumentDataContainer container = new global::DorteRo.Financials.DatailedStandardized.DatailedStandardizedStatmentDocumentDataContainer();
+                global::DorteRo.Financials.DatailedStandardized.DatailedStandardizedStatmentLineDataContainer line = new global::DorteRo.Financials.DatailedStandardized.DatailedStandardizedStatmentLineDataContainer();
+                DataTable table = new DataTable();
+                table.Columns.Add("value", typeof(string));
+                line.title = "Sales";
+                line.type = "Data";
+                line.format = "#,##0";
+                line.responseDate = new[] { table.Rows.Add("12/31/2025") };
+                line.responseValue = new[] { table.Rows.Add("100") };
+                container.dataA.Add(1, line);
+                container.dataQ.Add(1, line);
+                view.GetField("dataContainer", flags).SetValue(holder, container);
+                view.GetMethod("FillSpread", flags).Invoke(holder, null);
+                Application.DoEvents();
+
+                FarPoint.Win.Spread.FpSpread spread = (FarPoint.Win.Spread.FpSpread)view.GetField("fpSpread1", flags).GetValue(holder);
+                System.Drawing.Rectangle title = spread.GetCellRectangle(0, 0, 3, 0);
+                view.GetMethod("fpSpread1_MouseMove", flags).Invoke(holder, new object[] { spread,
+                    new MouseEventArgs(MouseButtons.None, 0, title.X + 5, title.Y + title.Height / 2, 0) });
+                Assert.Equal(System.Drawing.Color.Blue, spread.Sheets[0].Cells[3, 0].ForeColor);
+                Assert.Equal(Cursors.Hand, spread.GetCursor(FarPoint.Win.Spread.CursorType.Normal));
+            }
+        }
+
         // The tearsheet plots price with the EPS series of the item it looks up by main GUID
         // (CustomChartEmbededHolder.InitTearshet, EPS-only mode, the default).
         [Fact]

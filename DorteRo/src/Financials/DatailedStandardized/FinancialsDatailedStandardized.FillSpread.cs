@@ -89,7 +89,7 @@ namespace DorteRo.Financials.DatailedStandardized
 			int k = 0;
 			foreach (DatailedStandardizedStatmentLineDataContainer line in data.Values)
 			{
-				fpSpread1.Sheets[0].Cells[3 + k, 1].Value = line.title;
+				fpSpread1.Sheets[0].Cells[3 + k, 0].Value = line.title;
 				k++;
 			}
 			FillRows();
