@@ -411,6 +411,13 @@ namespace DorteRo.PriceActions.Technical
           break;
         case 12:
           secondIndState = ContextBase.IndicatorType.indPMI;
+          secondIndPrm1.Value = 11;
+          secondIndPrm1.Minimum = 1;
+          secondIndPrm1.Maximum = 200;
+          secondIndPrm3.Minimum = 0;
+          secondIndPrm3.Maximum = 2;
+          secondIndPrm3.Value = 1;
+          secondIndPrm3.Visible = true;
           break;
         default:
           secondIndState = ContextBase.IndicatorType.indNone;

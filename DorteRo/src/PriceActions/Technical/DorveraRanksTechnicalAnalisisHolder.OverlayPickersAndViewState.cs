@@ -302,9 +302,9 @@ namespace DorteRo.PriceActions.Technical
 						toolTip1.SetToolTip(secondIndCB,"Williams %R");
 						toolTip1.SetToolTip(secondIndPrm1, prmToolTip); 	
 						break;
-	            // Unlike the first indicator, the second PMI sets no tooltip on its third box.
 	            case 12:
 						toolTip1.SetToolTip(secondIndCB, "PMI - Price Momentum Index");
+						toolTip1.SetToolTip(secondIndPrm3, "Scale");
 						break;						
 				default: break;
 			}

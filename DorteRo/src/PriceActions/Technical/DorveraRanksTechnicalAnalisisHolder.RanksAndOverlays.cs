@@ -74,9 +74,9 @@ namespace DorteRo.PriceActions.Technical
             // the history period below and assumes weekly bars, 52 per year.
             int _FirstPMIPer = 11;
             int _FirstPMIPeer = 260;
-            // The band edge is truncated to an int, so fractional settings in firstIndPrm3 are
-            // dropped. Only the first set's box is read, even when isFirst is false.
-            int high_border = (int)this.firstIndPrm3.Value;
+            // The band edge is truncated to an int, so fractional settings in the third box are
+            // dropped. isFirst picks the first or the second set's box.
+            int high_border = (isFirst) ? (int)this.firstIndPrm3.Value : (int)this.secondIndPrm3.Value;
             string frequncy = context.HistoryPeriod.ToLower();
             switch (frequncy)
             {

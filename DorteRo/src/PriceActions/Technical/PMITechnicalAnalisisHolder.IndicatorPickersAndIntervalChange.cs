@@ -178,10 +178,16 @@ namespace DorteRo.PriceActions.Technical
                     secondIndPrm3.Value = 0.0M;
                     secondIndPrm1.Visible = true;
                     break;
-                // PMI sets only the state. The spinners stay hidden with the values left by the
-                // previous selection.
+                // PMI shows only its scale (parameter 3), 0 to 2, starting at 1.
                 case 12: // PMI
                     secondIndState = ContextBase.IndicatorType.indPMI;
+                    secondIndPrm1.Value = 11.0M;
+                    secondIndPrm1.Minimum = 1.0M;
+                    secondIndPrm1.Maximum = 200.0M;
+                    secondIndPrm3.Minimum = 0.0M;
+                    secondIndPrm3.Maximum = 2.0M;
+                    secondIndPrm3.Value = 1.0M;
+                    secondIndPrm3.Visible = true;
                     break;
                 default:
                     secondIndState = ContextBase.IndicatorType.indNone;

@@ -614,6 +614,7 @@ namespace DorteRo.PriceActions.Technical
 					break;
 				case 12:
 					toolTip1.SetToolTip(secondIndCB, "PMI - Price Momentum Index");
+					toolTip1.SetToolTip(secondIndPrm3, "Scale");
 					break;
 				default : break;
 			}

@@ -17,9 +17,9 @@ namespace DorteRo.PriceActions.Technical
     {
         /// <summary>
         /// Builds the normalised weekly momentum series and splits each value into stacked bars.
-        /// Up/down bars hold the part beyond the threshold from firstIndPrm3, and the middle bars
-        /// hold the part within it. isFirst selects which set of parameter controls is written
-        /// back.
+        /// Up/down bars hold the part beyond the threshold from the third box, and the middle bars
+        /// hold the part within it. isFirst selects which set of parameter controls is read and
+        /// written back.
         /// </summary>
         private void DisplayPMI(Steema.TeeChart.Styles.Line linePMI, Steema.TeeChart.Styles.Bar UpBar, Steema.TeeChart.Styles.Bar midlleBarPlus, Steema.TeeChart.Styles.Bar midlleBarMinus, Steema.TeeChart.Styles.Bar buttomBar, bool isFirst)
         {
@@ -157,7 +157,7 @@ namespace DorteRo.PriceActions.Technical
             }
             // The threshold is truncated to a whole number. Values beyond plus or minus koeff go
             // into the outer bars.
-            int koeff = (int)firstIndPrm3.Value;
+            int koeff = isFirst ? (int)firstIndPrm3.Value : (int)secondIndPrm3.Value;
             if (isFirst)
             {
                 // Each Maximum is set one above the new Value before the Value is assigned, so the
