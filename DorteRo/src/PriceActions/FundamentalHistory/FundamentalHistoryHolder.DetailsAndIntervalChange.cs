@@ -87,7 +87,7 @@ namespace DorteRo.PriceActions.FundamentalHistory
 					details1.drillDownHolderPerformance.frequency = frequency;
 					details1.drillDownHolderPerformance.addLineFromOuterForm(true, true, true,
 						"Name8646d96cfa804910ab4f2c0277874854", desc2);
-					desc1.initStateKey = "FreeCashFlowAdjustedperShare";
+					desc1.initStateKey = "SizeEBITDATTM";
 					desc1.title = "EBITDA";
 					details1.drillDownHolderPerformance.addLineFromOuterForm(true, true, true,
 						"Namee4127c80cc81425d89327a08eb4e3c76", desc1);
