@@ -3,6 +3,7 @@ using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DorteRo;
@@ -21,10 +22,14 @@ namespace Tests.DorteRo
         }
 
         // The user name and password typed on the sign-in page become the signed-in account (a
-        // stored account of users.csv). The login answer is replayed from Temp, as FromHistory does;
-        // the dialog saves the settings, so they are reset to their defaults at the end.
-        [Fact]
-        public void LoginDialogSignsInTheAccountTypedOnTheSignInPage()
+        // stored account of users.csv), whether the page reports success by its success address or
+        // by the script bridge's message from that address. The login answer is replayed from Temp,
+        // as FromHistory does; the dialog saves the settings, so they are reset to their defaults at
+        // the end.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void LoginDialogSignsInTheAccountTypedOnTheSignInPage(bool throughScriptBridge)
         {
             string root = Path.Combine(Path.GetTempPath(), "signin_" + Guid.NewGuid().ToString("N"));
             ConstantsHolder.rootDir = root;
@@ -61,10 +66,16 @@ namespace Tests.DorteRo
                 login.Controls.Find("pwd", true)[0].Text = "research";
                 foreach (Control control in user[0].Parent.Controls)
                 {
-                    if (control is Button)
+                    if (control is Button && !throughScriptBridge)
                     {
                         ((Button)control).PerformClick();
                     }
+                }
+                if (throughScriptBridge)
+                {
+                    object message = Activator.CreateInstance(typeof(Microsoft.Web.WebView2.Core.CoreWebView2WebMessageReceivedEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                        new object[] { address + "/account/Success?user=analyst;pwd=research", "{\"success\":true,\"token\":\"t\"}" }, null);
+                    typeof(LoginEx).GetMethod("OnWebMessageReceived", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(login, new[] { null, message });
                 }
                 for (int i = 0; i < 300 && !login.loginSuccess; i++)
                 {

@@ -103,6 +103,17 @@ namespace DorteRo.commonGUI
                 if (result == null)
                     return;
 
+                // The page that reports success carries the pair in its address, as the success
+                // address does; an address without it ends in the parse error below, and nobody
+                // is signed in.
+                if (result.success)
+                {
+                    string[] arr = new Uri(e.Source).ToString().Split(';');
+
+                    dorveraUsername = arr[0].Substring(arr[0].IndexOf('=') + 1);
+                    dorveraPassword = arr[1].Substring(arr[1].IndexOf('=') + 1);
+                }
+
                 OnAuthResult(result.success);
             }
             catch (Exception ex)
