@@ -193,5 +193,73 @@ namespace Tests.DorteRo
             Assert.Equal(new[] { 7m, 14m, 28m }, values());
             holder.Dispose();
         }
+
+        // Charts > Fundamental History > Net Debt To EBITDA, chart menu > details: each chart of the
+        // dialog shows net debt and EBITDA TTM, the ratio's two parts, and the EBITDA line has data.
+        [Fact]
+        public void NetDebtToEbitdaDetailsShowNetDebtAndEbitda()
+        {
+            var (server, main, holder) = Open("FundamentalHistoryNetDebtToEBITDA");
+            string[] lines = null;
+            EventHandler shown = (sender, e) =>
+            {
+                DetailsPresentation dialog = Application.OpenForms.OfType<DetailsPresentation>().FirstOrDefault(f => f.Visible);
+                if (dialog == null || lines != null)
+                    return;
+                lines = new[] { dialog.drillDownHolderPerformance, dialog.drillDownHolderAbsolute }.SelectMany(h =>
+                    h.dictOfMainSeries.Select(line => h.dictOfMainActionDescription[line.Key].initStateKey + (line.Value.Count > 0 ? "" : " (empty)"))).ToArray();
+                dialog.Close();
+            };
+            Application.Idle += shown;
+            try
+            {
+                Press(holder, "detailsToolStripMenuItem_Click");
+            }
+            finally
+            {
+                Application.Idle -= shown;
+            }
+
+            Assert.Equal(new[] { "SizeNetDebt", "SizeEBITDATTM", "SizeNetDebt", "SizeEBITDATTM" }, lines.Select(line => line.Replace(" (empty)", "")).ToArray());
+            Assert.DoesNotContain("SizeEBITDATTM (empty)", lines);
+            main.Dispose();
+            server.Stop();
+        }
+
+        // Second indicator picker of the same views: PMI after MACD sets its own period 11 and shows
+        // its scale box at 1 (0 to 2) instead of keeping MACD's 12 and 9.
+        [Theory]
+        [InlineData(typeof(global::DorteRo.PriceActions.Technical.PMITechnicalAnalisisHolder))]
+        [InlineData(typeof(global::DorteRo.PriceActions.Technical.DorveraRanksTechnicalAnalisisHolder))]
+        public void PmiInTheSecondPickerSetsItsOwnScale(Type holderType)
+        {
+            var holder = (Control)Activator.CreateInstance(holderType);
+            ComboBox picker = Field<ComboBox>(holder, "secondIndCB");
+            NumericUpDown scale = Field<NumericUpDown>(holder, "secondIndPrm3");
+
+            picker.SelectedIndex = 2;
+            picker.SelectedIndex = 12;
+            Assert.Equal(new[] { 11m, 1m, 2m }, new[] { Field<NumericUpDown>(holder, "secondIndPrm1").Value, scale.Value, scale.Maximum });
+            holder.Dispose();
+        }
+
+        // Dorvera Rank view, PMI drawn as the second indicator with the second scale box at 2 and the
+        // first at 0: z-scores up to 2 stay in the middle bars instead of all going to the outer ones.
+        [Fact]
+        public void SecondPmiSplitsItsBarsByTheSecondScale()
+        {
+            var (server, main, holder) = Open("DorveraRank");
+            Field<ComboBox>(holder, "secondIndCB").SelectedIndex = 12;
+            Field<NumericUpDown>(holder, "firstIndPrm3").Value = 0;
+            Field<NumericUpDown>(holder, "secondIndPrm3").Value = 2;
+            Func<string, Steema.TeeChart.Styles.Bar> bar = name => Field<Steema.TeeChart.Styles.Bar>(holder, name);
+
+            holder.GetType().GetMethod("DisplayPMI", Own).Invoke(holder, new object[] { Field<Steema.TeeChart.Styles.Line>(holder, "line12"), bar("bar6"), bar("bar5"), bar("bar7"), bar("bar8"), false });
+
+            Steema.TeeChart.Styles.Bar middle = bar("bar5");
+            Assert.Contains(Enumerable.Range(0, middle.Count), i => middle.YValues[i] > 0 && middle.YValues[i] <= 2);
+            main.Dispose();
+            server.Stop();
+        }
     }
 }

@@ -369,5 +369,38 @@ namespace Tests.DorteRo
             Pump(() => Cell(spread, 15, 4) != "");
             Assert.Equal(new[] { "0.33", "1.32", "0.33" }, new[] { Cell(spread, 11, 8), Cell(spread, 13, 6), Cell(spread, 13, 8) });
         }
+
+        // The side navigation's tree: a hidden entry after a shown sibling takes its child rows with
+        // it; they do not turn up under that sibling, and the next shown sibling follows.
+        [Fact]
+        public void NavigationTreeLeavesOutTheChildrenOfAHiddenEntry()
+        {
+            System.Xml.XmlDocument navigation = new System.Xml.XmlDocument();
+            navigation.LoadXml(main.navigationManagerForStockTickers.navigationDoc.GetXml());
+            System.Xml.XmlElement shown = (System.Xml.XmlElement)navigation.DocumentElement.SelectSingleNode("*[@ind='296']");
+            System.Xml.XmlDocument rows = new System.Xml.XmlDocument();
+            rows.AppendChild(rows.CreateElement("rows"));
+            Func<string, string, string, string, System.Xml.XmlNode> row = (ind, level, hidden, name) =>
+            {
+                System.Xml.XmlElement element = (System.Xml.XmlElement)rows.ImportNode(shown, true);
+                element.SetAttribute("ind", ind);
+                element.SetAttribute("level", level);
+                element.SetAttribute("hiddenElement", hidden);
+                element.SetAttribute("displayName", name);
+                return rows.DocumentElement.AppendChild(element);
+            };
+            System.Xml.XmlNode first = row("9001", "2", "0", "Shown");
+            row("9002", "2", "1", "Hidden");
+            row("9003", "3", "0", "Child of hidden");
+            row("9004", "2", "0", "Next shown");
+            Infragistics.Win.UltraWinTree.UltraTree tree = new Infragistics.Win.UltraWinTree.UltraTree();
+
+            typeof(NavigationManagement).GetMethod("FillTree", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(main.navigationManagerForStockTickers, new object[] { tree.Nodes, first, false, false, false, false });
+
+            Assert.Equal(new[] { "Shown", "Next shown" }, tree.Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>().Select(node => node.Text).ToArray());
+            Assert.Equal(0, tree.Nodes[0].Nodes.Count);
+            tree.Dispose();
+        }
     }
 }
