@@ -121,6 +121,60 @@ namespace Tests.SolbeTix
             Assert.Equal(1, rows);
         }
 
+        // Runs a job on the library form that holds the data sets, loaded from the scratch shared library.
+        static void RunWithLibrary(Action<PortfoliosLibrary> job)
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    using (PortfoliosLibrary library = new PortfoliosLibrary())
+                    {
+                        library.dataManager.Load(null, false, true, false);
+                        library.corespondenceListDBManagement.Load();
+                        job(library);
+                    }
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(180000));
+            Assert.Null(failure);
+        }
+
+        // A batch of more than 10000 snapshot rows is streamed; its holdings keep the classification and
+        // market value columns, as a smaller batch's do.
+        [Fact]
+        public void ConsolidatedHoldingsOfAStreamedBatchKeepSectorAndMarketValue()
+        {
+            string db;
+            MakeLibrary(out db);
+            Execute(db, "WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 10001)" +
+                " INSERT INTO PortfolioDailySnapShot (DateOfSnapShot, DateOfUpdate, PortfolioCode, Ticker, TickerType, Shares, IndustrySector, EndingMarketValue)" +
+                " SELECT '2026-11-30', '2026-11-30', 'ACC1', 'T' || i, 'Stock', 100, 'Technology', 4000 FROM n");
+            StringCollection accounts = new StringCollection();
+            accounts.Add("ACC1;2026-11-30");
+            DataTable holdings = null;
+            RunWithLibrary(library => holdings = library.dataManager.GetContextOfListOfPortfolios(library.activeDataSet, "S", "2026-11-30", accounts, false));
+            Assert.Equal(10001, holdings.Rows.Count);
+            Assert.Equal(10001, holdings.Select("IndustrySector = 'Technology' AND EndingMarketValue = 4000").Length);
+        }
+
+        // The in-memory repair writes back only PortfoliosInformation and MembershipOfPotfolio; any other
+        // table keeps its rows in the file.
+        [Fact]
+        public void TableRepairThatWritesNothingBackKeepsTheTableRows()
+        {
+            string db;
+            MakeLibrary(out db);
+            Execute(db, "INSERT INTO Groups VALUES ('2026-11-30', 'HOUSE')");
+            RunWithLibrary(library => library.dataManager.TryFixTableViaAutoRecreate("S", "Groups"));
+            Assert.Equal(1L, Count(db, "SELECT Count(*) FROM Groups"));
+        }
+
         // The ticker correspondence list (CorespondenceListDB.s3db): an entry edited and another deleted
         // after a save are stored so by the next save.
         [Fact]

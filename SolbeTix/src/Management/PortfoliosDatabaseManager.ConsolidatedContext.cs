@@ -206,10 +206,8 @@ namespace SolbeTix.Management
                                 else
                                 {
                                     // The streaming path uses the reader overload, which reads
-                                    // only the older column set. The later fields, from
-                                    // SecurityTypeDescription onward, are never filled on this
-                                    // path, and missing doubles keep the wrapper's default instead
-                                    // of NaN.
+                                    // the same columns as the DataTable overload, missing
+                                    // numbers as NaN.
                                     using (SQLiteDataReader dataReader = loadFillCommand.ExecuteReader(CommandBehavior.SingleResult))
                                     {
                                         if (dataReader != null)
@@ -487,12 +485,50 @@ namespace SolbeTix.Management
                     string Split_Factor = (string)dataReader["Split_Factor"];
                     importWraper.Split_Factor = Split_Factor.Replace("'", " ");
                 }
+                if (!(dataReader["SecurityTypeDescription"] is System.DBNull))
+                {
+                    string SecurityTypeDescription = (string)dataReader["SecurityTypeDescription"];
+                    importWraper.SecurityTypeDescription = SecurityTypeDescription.Replace("'", " ");
+                }
+                if (!(dataReader["SecurityTypeGroup"] is System.DBNull))
+                {
+                    string SecurityTypeGroup = (string)dataReader["SecurityTypeGroup"];
+                    importWraper.SecurityTypeGroup = SecurityTypeGroup.Replace("'", " ");
+                }
+                if (!(dataReader["IndustryGroup"] is System.DBNull))
+                {
+                    string IndustryGroup = (string)dataReader["IndustryGroup"];
+                    importWraper.IndustryGroup = IndustryGroup.Replace("'", " ");
+                }
+                if (!(dataReader["IndustrySector"] is System.DBNull))
+                {
+                    string IndustrySector = (string)dataReader["IndustrySector"];
+                    importWraper.IndustrySector = IndustrySector.Replace("'", " ");
+                }
+                if (!(dataReader["AssetClass"] is System.DBNull))
+                {
+                    string AssetClass = (string)dataReader["AssetClass"];
+                    importWraper.AssetClass = AssetClass.Replace("'", " ");
+                }
+                if (!(dataReader["FirstPurchaseDate"] is System.DBNull))
+                {
+                    string FirstPurchaseDate = (string)dataReader["FirstPurchaseDate"];
+                    importWraper.FirstPurchaseDate = FirstPurchaseDate.Replace("'", " ");
+                }
+
+                importWraper.DividendRate = dataReader["DividendRate"] is System.DBNull ? double.NaN : (double)dataReader["DividendRate"];
+                importWraper.BeginningMarketValue = dataReader["BeginningMarketValue"] is System.DBNull ? double.NaN : (double)dataReader["BeginningMarketValue"];
+                importWraper.EndingMarketValue = dataReader["EndingMarketValue"] is System.DBNull ? double.NaN : (double)dataReader["EndingMarketValue"];
+                importWraper.RealizedGainToLossPerc = dataReader["RealizedGainToLossPerc"] is System.DBNull ? double.NaN : (double)dataReader["RealizedGainToLossPerc"];
+                importWraper.UnrealizedGainToLossPerc = dataReader["UnrealizedGainToLossPerc"] is System.DBNull ? double.NaN : (double)dataReader["UnrealizedGainToLossPerc"];
+                importWraper.SumOfAdditionalPurchases = dataReader["SumOfAdditionalPurchases"] is System.DBNull ? double.NaN : (double)dataReader["SumOfAdditionalPurchases"];
+                importWraper.SumOfWithdrawSales = dataReader["SumOfWithdrawSales"] is System.DBNull ? double.NaN : (double)dataReader["SumOfWithdrawSales"];
                 CommonFunctions.importList.Add(CommonFunctions.importList.Count, importWraper);
             }
         }
 
         /// <summary>
-        /// This overload converts a filled table and, unlike the reader overload, maps missing
+        /// This overload converts a filled table and, as the reader overload does, maps missing
         /// numbers to NaN and also fills the newer fields.
         /// </summary>
         private void PrepereWrapersForConsolidatedPortfolio(DataTable dataTableNew, bool setAsAgregatedAccount, bool clearImportList)

@@ -535,8 +535,8 @@ namespace SolbeTix.Management
 
         /// <summary>
         /// Repairs a table in memory. It reads every row, keeps only the rows the DataSet schema
-        /// accepts, empties the database table, and writes the kept rows back. For the two tables
-        /// with flags, this runs at most once.
+        /// accepts, and has the database table emptied and the kept rows written back in one
+        /// transaction. For the two tables with flags, this runs at most once.
         /// </summary>
         public void TryFixTableViaAutoRecreate(string dataType, string tableName)
         {
@@ -635,12 +635,6 @@ namespace SolbeTix.Management
                             rows[i].Delete();
                         }
 
-						// This DELETE runs and commits on its own, before the rows are inserted
-						// again. If the later insert fails, the database table is left empty while
-						// the rows stay in memory as Added.
-						SQL = "DELETE FROM " + tableName;
-                        this.ExecuteNoQuery(dataType, SQL);
-
                         var finish = DateTime.Now;
                         var elapsedTime = finish - start;
                         start = DateTime.Now;
@@ -680,7 +674,7 @@ namespace SolbeTix.Management
 
         /// <summary>
         /// Writes the repaired PortfoliosInformation rows with commands generated from the SELECT
-        /// below. All inserts run in one transaction.
+        /// below. The delete of the old rows and all inserts run in one transaction.
         /// </summary>
         public bool DoTryFixTablePortfoliosInformation(string path, DataSet dataSet, string type)
         {
@@ -719,6 +713,10 @@ namespace SolbeTix.Management
                                 var rowAffected = 0;
                                 try
                                 {
+                                    // The old rows are deleted in the same transaction as the rows
+                                    // are written back, so a failed write leaves them in place.
+                                    SQLiteCommand.CommandText = "DELETE FROM PortfoliosInformation";
+                                    SQLiteCommand.ExecuteNonQuery();
 
                                     SQLiteCommand.CommandText =
                                         "SELECT   DateOfSnapShot, PortfolioCode, PortfolioLongName,  PortfolioAlias, OwnerName, OwnerShortName, OwnerLongName, PortfolioDescription, PortfolioType FROM PortfoliosInformation";
@@ -816,6 +814,8 @@ namespace SolbeTix.Management
                                 var rowAffected = 0;
                                 try
                                 {
+                                    SQLiteCommand.CommandText = "DELETE FROM MembershipOfPotfolio";
+                                    SQLiteCommand.ExecuteNonQuery();
 
                                     SQLiteCommand.CommandText =
                                         "SELECT  DateOfSnapShot, PortfolioCode, PortfolioAlias,  GroupName,   SubGroupName FROM MembershipOfPotfolio";
