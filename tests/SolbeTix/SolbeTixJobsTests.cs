@@ -137,6 +137,39 @@ namespace Tests.SolbeTix
             Assert.Null(failure);
         }
 
+        // The Reports Library and the Portfolios Library only hide when their user closes them; an application
+        // exit or a Windows shutdown closes them, as the framework raises FormClosing for those.
+        [Fact]
+        public void LibrariesLetApplicationExitAndShutdownCloseThem()
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    using (ReportLibrary reports = new ReportLibrary())
+                    using (PortfoliosLibrary portfolios = new PortfoliosLibrary())
+                    {
+                        foreach (Form library in new Form[] { reports, portfolios })
+                        {
+                            foreach (CloseReason reason in new[] { CloseReason.UserClosing, CloseReason.ApplicationExitCall, CloseReason.WindowsShutDown })
+                            {
+                                FormClosingEventArgs args = new FormClosingEventArgs(reason, false);
+                                typeof(Form).GetMethod("OnFormClosing", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(library, new object[] { args });
+                                Assert.True(args.Cancel == (reason == CloseReason.UserClosing), library.GetType().Name + " " + reason);
+                            }
+                        }
+                    }
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the libraries did not come up");
+            Assert.Null(failure);
+        }
+
         // The Reports Library's list: groups (Local, Shared) hold report classes (subgroups) that hold reports.
         static void RunOnReportList(Action<global::SolbeTix.Controls.ListOfPortfolioReports> job)
         {

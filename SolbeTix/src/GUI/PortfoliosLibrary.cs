@@ -2350,8 +2350,8 @@ namespace SolbeTix.GUI
 		}
 
 		/// <summary>
-		/// Closing is always cancelled and the form only hidden, so the same instance and its data
-		/// sets are reused.
+		/// Closing by the user is cancelled and the form only hidden, so the same instance and its
+		/// data sets are reused. Any other close (application exit, Windows shutdown) goes ahead.
 		/// </summary>
 		private void PortfoliosLibrary_FormClosing(object sender, FormClosingEventArgs e)
 		{
@@ -2370,7 +2370,7 @@ namespace SolbeTix.GUI
 				this.initNavigation = true;
 			}
 			// A modal library closes as a dialog does (hidden, not disposed), which enables its owner again.
-			if (this.Modal)
+			if (this.Modal || e.CloseReason != CloseReason.UserClosing)
 				return;
 			e.Cancel = true;
 			this.Visible = false;

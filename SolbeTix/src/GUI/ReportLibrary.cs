@@ -1085,11 +1085,12 @@ namespace SolbeTix.GUI
 
         private void PortfolioReportLibrary_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 			{
-			// Closing is cancelled and the form only hides, or, shown modal, closes as a dialog does
-			// (hidden, not disposed), which enables its owner again. The instance, its loaded
-			// libraries and SelectedReportDescription therefore stay available to the caller after
-			// Close, Escape or the Close button.
-			if (Modal)
+			// Closing by the user is cancelled and the form only hides, or, shown modal, closes as a
+			// dialog does (hidden, not disposed), which enables its owner again. The instance, its
+			// loaded libraries and SelectedReportDescription therefore stay available to the caller
+			// after Close, Escape or the Close button. Any other close (application exit, Windows
+			// shutdown, owner closing) goes ahead.
+			if (Modal || e.CloseReason != CloseReason.UserClosing)
 				return;
 			e.Cancel = true;
 			Hide();
