@@ -752,9 +752,12 @@ namespace PMReports
 				if (sTicker != null && sTicker != "")
 				{
 					td = new TickerData(sTicker);
-					this.AddTicker(td);
-					this.TickerDataFromPortfolio(ticker, td, out fTickerInputWeight );
-					InputTickerWeight = InputTickerWeight + fTickerInputWeight;            
+					// A ticker already read keeps its first entry; a repeat adds neither data nor weight.
+					if (this.AddTicker(td) == td)
+					{
+						this.TickerDataFromPortfolio(ticker, td, out fTickerInputWeight );
+						InputTickerWeight = InputTickerWeight + fTickerInputWeight;            
+					}
 				}
 			}
 			return InputTickerWeight;

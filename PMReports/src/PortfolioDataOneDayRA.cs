@@ -261,8 +261,10 @@ namespace PMReports
 						// The lookup uses the ticker as read but stores it upper-cased, so case
 						// variants of the same ticker can be added more than once.
 						if(!Tickers.ContainsKey(td.Ticker))
+						{
 							Tickers.Add(td.Ticker.ToUpper(),td);
-                        dWeightSum += td.RACalcWeight;
+							dWeightSum += td.RACalcWeight;
+						}
 					}
 				}
 				if(m_WeightType.HasFlag(WEIGHT_CALC.PVAP) ||

@@ -796,15 +796,20 @@ namespace PMReports
 			{
                 if (IsTop)
 				{
-					req.TopRequest(m_TopNumb, TopTypeDescr, (PortfolioDataOneDaySS)m_Portfolio, (PortfolioDataOneDaySS)m_Benchmark, reportTable1, 
+					hr = req.TopRequest(m_TopNumb, TopTypeDescr, (PortfolioDataOneDaySS)m_Portfolio, (PortfolioDataOneDaySS)m_Benchmark, reportTable1, 
 						sDate, this.m_AdditionalBenchmarks, this.m_AdditionalPortfolioBenchmarks);
 				}
 				else 
 				{
                     // An "all" report asks for as many top items as the portfolio has input
                     // tickers.
-                    req.TopRequest(m_Portfolio.InputTickersCount.ToString(), AllTypeDescr, (PortfolioDataOneDaySS)m_Portfolio, (PortfolioDataOneDaySS)m_Benchmark, reportTable1,
+                    hr = req.TopRequest(m_Portfolio.InputTickersCount.ToString(), AllTypeDescr, (PortfolioDataOneDaySS)m_Portfolio, (PortfolioDataOneDaySS)m_Benchmark, reportTable1,
 						sDate, this.m_AdditionalBenchmarks, this.m_AdditionalPortfolioBenchmarks);
+				}
+				if (!hr)
+				{
+					System.Windows.Forms.MessageBox.Show(req.ErrorMessage, "Run Top Report", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+					return false;
 				}
                 if(reportChart1.ChartTag != null)
 				{

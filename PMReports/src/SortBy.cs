@@ -159,7 +159,8 @@ namespace PMReports
                 }
 
                 // Statistics attribute values
-                if (ExpStatistics == true)
+                // ExpStatistics defaults to true, so it is written only when false.
+                if (ExpStatistics == false)
                 {
                     writer.WriteAttributeString("ExpStatistics", ExpStatistics.ToString());
                 }

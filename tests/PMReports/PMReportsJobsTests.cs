@@ -172,12 +172,14 @@ namespace Tests.PMReports
 			Assert.Equal((Math.Sqrt(1.10 * 0.95) - 1) / Math.Sqrt(0.05 * 0.05 / 2) * Math.Sqrt(12), port.GetSortinoRatio(), 6);
 		}
 
-		// The snapshot editor's "Portfolio average" statistic turned off stays off after the report is saved and opened again.
+		// The snapshot editor's "Portfolio average" statistic, and the statistics (ExpStatistics, true by default),
+		// turned off stay off after the report is saved and opened again.
 		[Fact]
 		public void TablePropertiesKeepThePortfolioAverageTurnedOff()
 		{
 			TableProperties saved = new TableProperties(false, false, false, false, false, false);
 			saved.SetStat(false, true, false, false, false, false, false);
+			saved.ExpStatistics = false;
 			System.Text.StringBuilder xml = new System.Text.StringBuilder();
 			using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(xml, new System.Xml.XmlWriterSettings { OmitXmlDeclaration = true }))
 			{
@@ -189,7 +191,35 @@ namespace Tests.PMReports
 			doc.LoadXml(xml.ToString());
 			TableProperties loaded = TableProperties.CreateFromXml(doc.DocumentElement);
 			Assert.False(loaded.PortfolioAvgTotal);
+			Assert.False(loaded.ExpStatistics);
 			Assert.True(loaded.Mean);
+		}
+
+		// A custom account that lists ALPH twice (60, 40, then ALPH 60 again): the repeat adds no weight, so the
+		// snapshot's weights stay 60 % and 40 % (fractions 0.6 and 0.4 are read as percents), and the
+		// attribution's weights stay 0.6 and 0.4 of the total.
+		[Fact]
+		public void SnapshotWithATickerTwiceKeepsTheWeightsOfItsFirstEntry()
+		{
+			Func<string, string> account = w => "<Account><Code>CUSTOM</Code><HistoryInYears>-1</HistoryInYears><CompaundAccountInformation>"
+				+ "<MembershipOfPotfolio><DateOfSnapShot>2026-11-30</DateOfSnapShot><PortfolioCode>ACC3</PortfolioCode></MembershipOfPotfolio><AccountContext>"
+				+ string.Concat(new[] { "ALPH", "BRVX", "ALPH" }.Select((t, i) => "<PortfolioDailySnapShot><DateOfSnapShot>2026-11-30</DateOfSnapShot><Ticker>" + t
+					+ "</Ticker><DailyWeightsPercentAsset>" + w.Split(' ')[i] + "</DailyWeightsPercentAsset></PortfolioDailySnapShot>"))
+				+ "</AccountContext></CompaundAccountInformation></Account>";
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.LoadXml(account("0.6 0.4 0.6"));
+			PortfolioDataOneDaySS snapshot = new PortfolioDataOneDaySS(PortfolioDataBase.PORTFOLIO_TYPE.TEXT, false);
+			Assert.True(snapshot.PortfolioDescription(doc.DocumentElement, false));
+			Assert.Equal(60, snapshot.GetTickerData("ALPH").InputDoubleWeight, 6);
+			Assert.Equal(40, snapshot.GetTickerData("BRVX").InputDoubleWeight, 6);
+
+			doc.LoadXml("<AccountsInformation>" + account("60 40 60") + "</AccountsInformation>");
+			PortfolioDataHistDiv history = new PortfolioDataHistDiv(PortfolioDataBase.PORTFOLIO_TYPE.TEXT, WEIGHT_CALC.PVW);
+			history.SetDates(new DateTime(2026, 11, 30), new DateTime(2026, 11, 30), "M");
+			Assert.True(history.PortfolioDescription(doc.DocumentElement, false));
+			PortfolioDataBase day = (PortfolioDataBase)history.PeriodPortfolios.GetByIndex(0);
+			Assert.Equal(0.6, ((TickerDataRA)day.AllPortfolioTickers["ALPH"]).RACalcWeight, 6);
+			Assert.Equal(0.4, ((TickerDataRA)day.AllPortfolioTickers["BRVX"]).RACalcWeight, 6);
 		}
 	}
 }

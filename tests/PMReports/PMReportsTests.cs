@@ -165,6 +165,43 @@ namespace Tests.PMReports
 			}
 		}
 
+		// A top report whose request fails says so (a "Run Top Report" box) instead of filling the table from missing data.
+		[Fact]
+		public void SnapShotTopReport_WhenTheReportServerCannotBeReached_ShowsTheFailure()
+		{
+			List<string> boxes = new List<string>();
+			using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 })
+			using (Form host = new Form())
+			{
+				closer.Tick += (s, e) => { foreach (Form form in Application.OpenForms) if (form.GetType().Name.Contains("MessageBox")) { boxes.Add(form.Text); form.Close(); break; } };
+				closer.Start();
+				CreateEditSnapShotReport editor = new CreateEditSnapShotReport();
+				host.Controls.Add(editor);
+				host.Show();
+				Assert.True(editor.NewReport());
+				string settings;
+				Assert.True(editor.Save(out settings));
+				// A Top 10 report of the custom account; nothing listens on the report server's port.
+				string report = ReportXml("NONE").Replace("<reportGuid>G1</reportGuid>", "<reportGuid>G1</reportGuid><reportSettings>"
+					+ settings.Substring(settings.IndexOf("<SnapShotReport")).Replace("<SnapShotReport ", "<SnapShotReport Top=\"10\" ") + "</reportSettings>");
+				TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+				probe.Start();
+				BaseReport.URL = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/isapi/ReportServer.dll";
+				probe.Stop();
+				SnapShotReport snapshot = new SnapShotReport();
+				host.Controls.Add(snapshot);
+				try
+				{
+					snapshot.RunReportString(report, "");
+				}
+				finally
+				{
+					typeof(BaseReport).GetField("TopTypeDescr", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+				}
+			}
+			Assert.Contains("Run Top Report", boxes);
+		}
+
 		[Fact]
 		public void StyleAnalysisReport_ExportsToPdf_WithoutAnInstalledPrinter()
 		{
