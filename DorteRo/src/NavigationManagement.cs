@@ -1627,8 +1627,8 @@ namespace DorteRo
 			XmlAttributeCollection xac = node.Attributes;
 
 			XmlNode xn = null;
-			// An element that is not inserted returns its next sibling straight away. Its deeper
-			// rows are then seen by the caller's loop, not by this one.
+			// An element that is not inserted returns the first row after its deeper rows, which
+			// are left out with it.
 			if (xac.Count != 0)
 			{
 				XmlAttribute xa = (XmlAttribute)xac.GetNamedItem("active");
@@ -1677,6 +1677,10 @@ namespace DorteRo
 			// первая подлежащая вставке строка.
 			if (!ins)
 			{
+				while (xac.Count != 0 && xn != null && xn.Attributes.Count != 0 && Convert.ToInt32(xn.Attributes["level"].Value) > currLevel)
+				{
+					xn = xn.NextSibling;
+				}
 				return xn;
 			}
 
@@ -1966,6 +1970,10 @@ namespace DorteRo
 			// первая подлежащая вставке строка.
 			if (!ins)
 			{
+				while (xac.Count != 0 && xn != null && xn.Attributes.Count != 0 && Convert.ToInt32(xn.Attributes["level"].Value) > currLevel)
+				{
+					xn = xn.NextSibling;
+				}
 				return xn;
 			}
 
@@ -4171,6 +4179,10 @@ namespace DorteRo
 
             if (!ins)
             {
+                while (xac.Count != 0 && xn != null && xn.Attributes.Count != 0 && Convert.ToInt32(xn.Attributes["level"].Value) > currLevel)
+                {
+                    xn = xn.NextSibling;
+                }
                 return xn;
             }
 

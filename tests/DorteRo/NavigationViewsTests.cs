@@ -370,8 +370,9 @@ namespace Tests.DorteRo
             Assert.Equal(new[] { "0.33", "1.32", "0.33" }, new[] { Cell(spread, 11, 8), Cell(spread, 13, 6), Cell(spread, 13, 8) });
         }
 
-        // The side navigation's tree: a hidden entry after a shown sibling takes its child rows with
-        // it; they do not turn up under that sibling, and the next shown sibling follows.
+        // The side navigation's tree: a hidden entry, after a shown sibling or as a first child, takes
+        // its child rows with it; they do not turn up under that sibling or parent, and the next shown
+        // sibling follows.
         [Fact]
         public void NavigationTreeLeavesOutTheChildrenOfAHiddenEntry()
         {
@@ -390,6 +391,8 @@ namespace Tests.DorteRo
                 return rows.DocumentElement.AppendChild(element);
             };
             System.Xml.XmlNode first = row("9001", "2", "0", "Shown");
+            row("9005", "3", "1", "Hidden first child");
+            row("9006", "4", "0", "Child of hidden first child");
             row("9002", "2", "1", "Hidden");
             row("9003", "3", "0", "Child of hidden");
             row("9004", "2", "0", "Next shown");
