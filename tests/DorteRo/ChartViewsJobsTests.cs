@@ -377,5 +377,32 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // --- Interactive chart: interval view ---
+
+        // Interactive > Price Performance Overlays with its base date inside the data (06/30/2026),
+        // View Interval Change For... ALPH: the open, high, low and volume rows the interval table
+        // reads start at the base date like its closes, not back at the first month of the data.
+        [Fact]
+        public void IntervalViewTrimsOpenHighLowAndVolumeAtTheBaseDate()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOfHolder(main, "TechnicalLevelHolderPricePerformanceOverlays");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+            holder.GetType().GetField("baseDate", Own).SetValue(holder, new DateTime(2026, 6, 30));
+
+            ((ToolStripMenuItem)Field<ToolStripMenuItem>(holder, "displayIntervalChangeToolStripMenuItem").DropDownItems[0]).PerformClick();
+
+            System.Data.DataRow[] closeDates = Field<System.Data.DataRow[]>(holder, "reqDateClose");
+            Assert.Equal(new DateTime(2026, 6, 30), Convert.ToDateTime((string)closeDates.Last()["value"], System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Equal(Enumerable.Repeat(closeDates.Length, 4), new[] { "reqPriceOpenValue", "reqPriceHighValue", "reqPriceLowValue", "reqVolumeValue" }
+                .Select(name => Field<System.Data.DataRow[]>(holder, name).Length));
+            Assert.Equal(closeDates.Last()["value"], Field<System.Data.DataRow[]>(holder, "reqVolumeDate").Last()["value"]);
+            main.Dispose();
+            server.Stop();
+        }
     }
 }

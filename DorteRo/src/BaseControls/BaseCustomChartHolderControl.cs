@@ -1640,14 +1640,13 @@ namespace DorteRo.BaseControls
 
             // Stored responses are trimmed by baseDate before they are read back. The ticker and
             // benchmark ("cmpFakeCell") close series are both trimmed. Open, high, low and volume
-            // are trimmed only on the benchmark cell, while they are read from the ticker cell
-            // below.
+            // are trimmed on the ticker cell, the cell they are read from below.
             dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, keyMain, keyMain, "tkrFakeCell");
             dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, keyMain, keyMain, "cmpFakeCell");
-            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "PriceOpen", "PriceOpen", "cmpFakeCell");
-            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "PriceHigh", "PriceHigh", "cmpFakeCell");
-            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "PriceLow", "PriceLow", "cmpFakeCell");
-            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "Volume", "Volume", "cmpFakeCell");
+            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "PriceOpen", "PriceOpen", "tkrFakeCell");
+            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "PriceHigh", "PriceHigh", "tkrFakeCell");
+            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "PriceLow", "PriceLow", "tkrFakeCell");
+            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "Volume", "Volume", "tkrFakeCell");
 
             // "D" returns the date rows and "V" returns the value rows of the same response,
             // matched by index.

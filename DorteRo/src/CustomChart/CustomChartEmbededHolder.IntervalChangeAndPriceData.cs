@@ -347,10 +347,10 @@ namespace DorteRo.CustomChart
             string fullManagerKey = managerKey + keyMain.Replace("Main", "");
             dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, keyMain, keyMain, "tkrFakeCell");
             dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, keyMain, keyMain, "cmpFakeCell");
-            dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, "PriceOpen", "PriceOpen", "cmpFakeCell");
-            dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, "PriceHigh", "PriceHigh", "cmpFakeCell");
-            dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, "PriceLow", "PriceLow", "cmpFakeCell");
-            dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, "Volume", "Volume", "cmpFakeCell");
+            dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, "PriceOpen", "PriceOpen", "tkrFakeCell");
+            dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, "PriceHigh", "PriceHigh", "tkrFakeCell");
+            dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, "PriceLow", "PriceLow", "tkrFakeCell");
+            dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, "Volume", "Volume", "tkrFakeCell");
             reqDateClose = dictOfRequestManagers[fullManagerKey].GetResponseByKey(keyMain, keyMain, null, "tkrFakeCell", "D");
             reqValueClose = dictOfRequestManagers[fullManagerKey].GetResponseByKey(keyMain, keyMain, null, "tkrFakeCell", "V");
             reqPriceOpenValue = dictOfRequestManagers[fullManagerKey].GetResponseByKey("PriceOpen", "PriceOpen", null, "tkrFakeCell", "V");

@@ -431,10 +431,10 @@ namespace DorteRo.CustomChart
             // responses.
             this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, keyMain, keyMain, "tkrFakeCell");
             this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, keyMain, keyMain, "cmpFakeCell");
-            this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, "PriceOpen", "PriceOpen", "cmpFakeCell");
-            this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, "PriceHigh", "PriceHigh", "cmpFakeCell");
-            this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, "PriceLow", "PriceLow", "cmpFakeCell");
-            this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, "Volume", "Volume", "cmpFakeCell");
+            this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, "PriceOpen", "PriceOpen", "tkrFakeCell");
+            this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, "PriceHigh", "PriceHigh", "tkrFakeCell");
+            this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, "PriceLow", "PriceLow", "tkrFakeCell");
+            this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, "Volume", "Volume", "tkrFakeCell");
 
             //PricePeriodClose
             this.reqDateClose = this.dictOfRequestManagers[hrIDStateKey].GetResponseByKey(keyMain, keyMain, null, "tkrFakeCell", "D");
