@@ -98,5 +98,31 @@ namespace Tests.DorteRo
             Assert.Equal(new[] { nav.XValues[39], 38.0 }, new[] { sma.XValues[35], sma.YValues[35] });
             chart.Dispose();
         }
+
+        // The fund chart saved into a folder that does not exist tells the user the save failed
+        // instead of leaving the chart unsaved without a word; a save into the temp folder itself is
+        // written and says nothing.
+        [Fact]
+        public void FundChartSaveThatFailsSaysSo()
+        {
+            string saved = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".temp");
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"), "Fund.temp");
+            var boxes = new System.Collections.Generic.List<string>();
+            using (var chart = new global::DorteRo.CustomChart.MFMainChartHolder())
+            using (var closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form.GetType().Name.Contains("MessageBox")) { boxes.Add(form.Text); form.Close(); break; }
+                };
+                closer.Start();
+                chart.SaveCurrentChartsSetings(saved);
+                Assert.True(System.IO.File.Exists(saved));
+                Assert.Empty(boxes);
+                chart.SaveCurrentChartsSetings(path);
+            }
+            Assert.Equal(new[] { "Save Chart" }, boxes);
+        }
     }
 }

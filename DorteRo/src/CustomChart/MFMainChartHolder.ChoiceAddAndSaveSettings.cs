@@ -744,8 +744,8 @@ namespace DorteRo.CustomChart
 						xmlDocument.Save(stream);
 					}
 					// The stored path points to the file just written only if every step
-					// succeeded. The outer catch swallows all errors, so a failed save leaves the
-					// previous path in settings.
+					// succeeded. The outer catch tells the user the save failed, and a failed
+					// save leaves the previous path in settings.
 					if (!DorteRo.Properties.Settings.Default.TEnvironment)
 					{
 						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPath = filename;
@@ -755,8 +755,9 @@ namespace DorteRo.CustomChart
 						DorteRo.Properties.Settings.Default.LastMFMainChartSettingsPathTE = filename;
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					MessageBox.Show("The chart could not be saved.\n" + ex.Message, "Save Chart", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}
