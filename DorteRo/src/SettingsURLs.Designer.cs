@@ -645,6 +645,15 @@ namespace DorteRo {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://prod.example/pages/MarketandEconomicNewsDaily")]
+        public string MarketandEconomicNewsDaily {
+            get {
+                return ((string)(this["MarketandEconomicNewsDaily"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("https://prod.example/pages/MFAnalysisCoverage")]
         public string MFAnalysisCoverage {
             get {

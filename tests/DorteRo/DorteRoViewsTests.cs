@@ -129,5 +129,46 @@ namespace Tests.DorteRo
                 Assert.IsType<string>(row[column]);
             }
         }
+
+        // Research Delivery's daily market and economic news report: the browser asks for the news
+        // report's own address (its setting, as the other research reports), not the address of the
+        // theme picked in the theme list. WebBrowser has no engine here, so the address is read from
+        // the transaction log the holder writes before it navigates.
+        [Fact]
+        public void DailyNewsReportOpensItsOwnAddress()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            global::DorteRo.commonGUI.MainForm main = ChartViewsTests.OpenProgram();
+            System.Configuration.ApplicationSettingsBase settings = (System.Configuration.ApplicationSettingsBase)Program
+                .GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            System.Configuration.ApplicationSettingsBase urls = (System.Configuration.ApplicationSettingsBase)Program
+                .GetType("DorteRo.SettingsURLs").GetProperty("Default").GetValue(null, null);
+            object themes = urls["ThemesListURL"];
+            urls["ThemesListURL"] = CommonFunctions.URLDATA + "themes/ThemesList.asp";
+            settings["TransactionLog"] = true;
+            try
+            {
+                using (global::DorteRo.BaseControls.BrowserHolder browser = new global::DorteRo.BaseControls.BrowserHolder())
+                {
+                    browser.mainForm = main;
+                    browser.context = new ContextBase();
+                    ActionDescription action = new ActionDescription();
+                    action.internalParameter = "MarketandEconomicNewsDaily";
+                    action.path = "384#388";
+                    browser.Display(action);
+                }
+            }
+            finally
+            {
+                settings["TransactionLog"] = false;
+                urls["ThemesListURL"] = themes;
+            }
+
+            string log = File.ReadAllText(Path.Combine(global::DorteRo.Constants.ConstantsHolder.userRootDir, "Temp", "TransactionLog.log"));
+            string asked = log.Substring(log.IndexOf("Ask for: MarketandEconomicNewsDaily")).Split('\n')[1].Trim();
+            Assert.Equal((string)urls["MarketandEconomicNewsDaily"], asked);
+            main.Dispose();
+            server.Stop();
+        }
     }
 }

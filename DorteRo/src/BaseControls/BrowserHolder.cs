@@ -612,9 +612,9 @@ namespace DorteRo.BaseControls
             fullURL = SettingsURLs.Default.EconomicTiltsRebalance;
             break;
           case "MarketandEconomicNewsDaily":
-            string username1 = Settings.Default.UserName;
-            string password1 = Settings.Default.Password;
-            fullURL = String.Format(SettingsURLs.Default.ThemeURL, username1, password1, theamsList[comboBox1.SelectedItem.ToString()], comboBox1.SelectedItem.ToString());
+            fullURL = SettingsURLs.Default.MarketandEconomicNewsDaily;
+            if (fullURL.IndexOf("{0}") != -1)
+              fullURL = string.Format(fullURL, String.Format(":{0}:{1}", Settings.Default.UserName, Settings.Default.Password));
             break;
           case "ZacksForecastsofAssetClassReturnsMonthly":
             fullURL = SettingsURLs.Default.ZacksForecastsofAssetClassReturnsMonthly;
