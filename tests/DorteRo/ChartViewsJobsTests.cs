@@ -404,5 +404,38 @@ namespace Tests.DorteRo
             main.Dispose();
             server.Stop();
         }
+
+        // Interactive > Price Performance Overlays with a custom period ending 06/30/2026, ALPH added
+        // as candlesticks, View Interval Change For... ALPH: the open, high, low and volume rows end
+        // at the end date like the closes, so June's candle and the table's June row open at 51.99
+        // (not at 54.91, the open of the newest row, 12/11/2026).
+        [Fact]
+        public void IntervalViewAndCandlesEndOpenHighLowAndVolumeAtTheEndDate()
+        {
+            global::DataServer.Server server = ChartViewsTests.StartProgramTree();
+            MainForm main = ChartViewsTests.OpenProgram();
+            string key = ChartViewsTests.KeyOfHolder(main, "TechnicalLevelHolderPricePerformanceOverlays");
+            ActionDescription ad = main.executeManager.GetActionByKey(key);
+            main.executeManager.DisplayContextByKey(key, true);
+            BaseHolderControl holder = (BaseHolderControl)main.holdersPadPanel.Controls[ad.mainGUID];
+            holder.GetType().GetField("endDate", Own).SetValue(holder, new DateTime(2026, 6, 30));
+            Field<RadioButton>(holder, "ovrPriceRadioButton").Checked = true;
+            Field<ComboBox>(holder, "comboBoxDisplay").SelectedIndex = 1;
+            Field<ComboBox>(holder, "comboBoxPriceAs").SelectedIndex = 0;
+            holder.GetType().GetMethod("addButton_Click", Own).Invoke(holder, new object[] { null, EventArgs.Empty });
+
+            ((ToolStripMenuItem)Field<ToolStripMenuItem>(holder, "displayIntervalChangeToolStripMenuItem").DropDownItems[0]).PerformClick();
+
+            Steema.TeeChart.Styles.Candle candle = Field<TChart>(holder, "topChart").Series.OfType<Steema.TeeChart.Styles.Candle>().Single();
+            Assert.Equal(new[] { 51.99, 51.25 }, new[] { candle.OpenValues[candle.Count - 1], candle.CloseValues[candle.Count - 1] });
+            System.Data.DataRow[] closeDates = Field<System.Data.DataRow[]>(holder, "reqDateClose");
+            Assert.Equal("06/30/26", closeDates[0]["value"]);
+            Assert.Equal("51.99", Field<System.Data.DataRow[]>(holder, "reqPriceOpenValue")[0]["value"]);
+            Assert.Equal(Enumerable.Repeat(closeDates.Length, 4), new[] { "reqPriceOpenValue", "reqPriceHighValue", "reqPriceLowValue", "reqVolumeValue" }
+                .Select(name => Field<System.Data.DataRow[]>(holder, name).Length));
+            Assert.Equal("06/30/26", Field<System.Data.DataRow[]>(holder, "reqVolumeDate")[0]["value"]);
+            main.Dispose();
+            server.Stop();
+        }
     }
 }

@@ -1640,13 +1640,14 @@ namespace DorteRo.BaseControls
 
             // Stored responses are trimmed by baseDate before they are read back. The ticker and
             // benchmark ("cmpFakeCell") close series are both trimmed. Open, high, low and volume
-            // are trimmed on the ticker cell, the cell they are read from below.
+            // are trimmed on the ticker cell, the cell they are read from below. Volume is also
+            // trimmed after endDate here; the holders trim the closes, open, high and low there.
             dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, keyMain, keyMain, "tkrFakeCell");
             dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, keyMain, keyMain, "cmpFakeCell");
             dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "PriceOpen", "PriceOpen", "tkrFakeCell");
             dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "PriceHigh", "PriceHigh", "tkrFakeCell");
             dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "PriceLow", "PriceLow", "tkrFakeCell");
-            dictOfRequestManagers[key].ClearDataByBaseDate(baseDate, "Volume", "Volume", "tkrFakeCell");
+            dictOfRequestManagers[key].ClearDataByMinMaxDate(baseDate, endDate, "Volume", "Volume", "tkrFakeCell");
 
             // "D" returns the date rows and "V" returns the value rows of the same response,
             // matched by index.

@@ -350,7 +350,7 @@ namespace DorteRo.CustomChart
             dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, "PriceOpen", "PriceOpen", "tkrFakeCell");
             dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, "PriceHigh", "PriceHigh", "tkrFakeCell");
             dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, "PriceLow", "PriceLow", "tkrFakeCell");
-            dictOfRequestManagers[fullManagerKey].ClearDataByBaseDate(baseDate, "Volume", "Volume", "tkrFakeCell");
+            dictOfRequestManagers[fullManagerKey].ClearDataByMinMaxDate(baseDate, endDate, "Volume", "Volume", "tkrFakeCell");
             reqDateClose = dictOfRequestManagers[fullManagerKey].GetResponseByKey(keyMain, keyMain, null, "tkrFakeCell", "D");
             reqValueClose = dictOfRequestManagers[fullManagerKey].GetResponseByKey(keyMain, keyMain, null, "tkrFakeCell", "V");
             reqPriceOpenValue = dictOfRequestManagers[fullManagerKey].GetResponseByKey("PriceOpen", "PriceOpen", null, "tkrFakeCell", "V");

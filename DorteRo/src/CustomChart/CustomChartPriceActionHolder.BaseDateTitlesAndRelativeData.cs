@@ -104,10 +104,13 @@ namespace DorteRo.CustomChart
                 if (DateTime.Compare(this.endDate, DateTime.Today) < 0)
                 {
                     dictOfRequestManagers[reqKeyTop].ClearDataByMinMaxDate(dateHelper, endDate, keyTop, keyTop, compareType);
-                    // PriceAndDividend and PriceOnly are always read from tkrFakeCell, even for
-                    // composite compare codes.
+                    // PriceAndDividend, PriceOnly, open, high and low are always read from
+                    // tkrFakeCell, even for composite compare codes.
                     dictOfRequestManagers[reqKeyTop].ClearDataByMinMaxDate(dateHelper, endDate, "PriceAndDividend", "PriceAndDividend", "tkrFakeCell");
                     dictOfRequestManagers[reqKeyTop].ClearDataByMinMaxDate(dateHelper, endDate, "PriceOnly", "PriceOnly", "tkrFakeCell");
+                    dictOfRequestManagers[reqKeyTop].ClearDataByMinMaxDate(dateHelper, endDate, "PriceOpen", "PriceOpen", "tkrFakeCell");
+                    dictOfRequestManagers[reqKeyTop].ClearDataByMinMaxDate(dateHelper, endDate, "PriceHigh", "PriceHigh", "tkrFakeCell");
+                    dictOfRequestManagers[reqKeyTop].ClearDataByMinMaxDate(dateHelper, endDate, "PriceLow", "PriceLow", "tkrFakeCell");
                 }
                 else
                 {

@@ -756,6 +756,12 @@ namespace DorteRo.CustomChart
                 //baseDate - started date, endDate - ending date
                 dictOfRequestManagers[requestKey].ClearDataByMinMaxDate(
                     baseDate, endDate, mainKey, mainKey, "tkrFakeCell");
+                dictOfRequestManagers[requestKey].ClearDataByMinMaxDate(
+                    baseDate, endDate, "PriceOpen", "PriceOpen", "tkrFakeCell");
+                dictOfRequestManagers[requestKey].ClearDataByMinMaxDate(
+                    baseDate, endDate, "PriceHigh", "PriceHigh", "tkrFakeCell");
+                dictOfRequestManagers[requestKey].ClearDataByMinMaxDate(
+                    baseDate, endDate, "PriceLow", "PriceLow", "tkrFakeCell");
 
                 dictOfRequestManagers[requestKey].ClearDataByBaseDate(
                     baseDate, mainConsKey, mainConsKey, "tkrFakeCell");

@@ -778,11 +778,14 @@ namespace DorteRo.CustomChart
 				string mainKey = "Main" + localContext.currentGroupID;
 				string mainConsensusKey = "MainConsensus" + localContext.currentGroupID;
 
-				// The actual line is trimmed to the range from baseDate to endDate. The consensus
-				// line is trimmed by baseDate only, so estimates after endDate stay. Any error is
-				// shown in a message box instead of being thrown.
+				// The actual line, its open, high and low are trimmed to the range from baseDate to
+				// endDate. The consensus line is trimmed by baseDate only, so estimates after endDate
+				// stay. Any error is shown in a message box instead of being thrown.
 				dictOfRequestManagers[dictKey].ClearDataByMinMaxDate((DateTime)baseDate,
 					(DateTime)endDate, mainKey, mainKey, "tkrFakeCell");
+				dictOfRequestManagers[dictKey].ClearDataByMinMaxDate((DateTime)baseDate, (DateTime)endDate, "PriceOpen", "PriceOpen", "tkrFakeCell");
+				dictOfRequestManagers[dictKey].ClearDataByMinMaxDate((DateTime)baseDate, (DateTime)endDate, "PriceHigh", "PriceHigh", "tkrFakeCell");
+				dictOfRequestManagers[dictKey].ClearDataByMinMaxDate((DateTime)baseDate, (DateTime)endDate, "PriceLow", "PriceLow", "tkrFakeCell");
 				dictOfRequestManagers[dictKey].ClearDataByBaseDate((DateTime)baseDate, mainConsensusKey, mainConsensusKey, "tkrFakeCell");
 			}
 			catch (Exception ex)

@@ -427,14 +427,14 @@ namespace DorteRo.CustomChart
             TimeSpan t1 = DateTime.Now - d0;
 
             // Cached data for this base date is cleared for the close, S&P 500, open, high, low
-            // and volume keys before they are read. This makes the reads below return fresh
-            // responses.
+            // and volume keys before they are read (volume also after endDate, like the closes).
+            // This makes the reads below return fresh responses.
             this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, keyMain, keyMain, "tkrFakeCell");
             this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, keyMain, keyMain, "cmpFakeCell");
             this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, "PriceOpen", "PriceOpen", "tkrFakeCell");
             this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, "PriceHigh", "PriceHigh", "tkrFakeCell");
             this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, "PriceLow", "PriceLow", "tkrFakeCell");
-            this.dictOfRequestManagers[hrIDStateKey].ClearDataByBaseDate(this.baseDate, "Volume", "Volume", "tkrFakeCell");
+            this.dictOfRequestManagers[hrIDStateKey].ClearDataByMinMaxDate(this.baseDate, this.endDate, "Volume", "Volume", "tkrFakeCell");
 
             //PricePeriodClose
             this.reqDateClose = this.dictOfRequestManagers[hrIDStateKey].GetResponseByKey(keyMain, keyMain, null, "tkrFakeCell", "D");
