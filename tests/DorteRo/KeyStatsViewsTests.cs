@@ -33,6 +33,7 @@ namespace Tests.DorteRo
             ConstantsHolder.userCommandDir = root;
             Directory.CreateDirectory(Path.Combine(root, "Temp"));
             Directory.CreateDirectory(Path.Combine(root, "CustomViews"));
+            Directory.CreateDirectory(Path.Combine(root, "Inputs"));
             File.WriteAllText(Path.Combine(root, "Temp", "List_Of_User_Rights_To_ZRS51_And_Elements.rsp"),
                 "<ZRSServices><Authorized>1</Authorized></ZRSServices>");
 

@@ -99,16 +99,21 @@ namespace Tests.DorteRo
             chart.Dispose();
         }
 
-        // The fund chart saved into a folder that does not exist tells the user the save failed
-        // instead of leaving the chart unsaved without a word; a save into the temp folder itself is
-        // written and says nothing.
-        [Fact]
-        public void FundChartSaveThatFailsSaysSo()
+        // The fund chart, and the interactive chart (saved by the chart base control), saved into a
+        // folder that does not exist tells the user the save failed instead of leaving the chart
+        // unsaved without a word; a save into the temp folder itself is written and says nothing.
+        [Theory]
+        [InlineData(typeof(global::DorteRo.CustomChart.MFMainChartHolder))]
+        [InlineData(typeof(global::DorteRo.CustomChart.CustomChartPriceActionHolder))]
+        public void ChartSaveThatFailsSaysSo(System.Type holder)
         {
             string saved = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".temp");
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"), "Fund.temp");
             var boxes = new System.Collections.Generic.List<string>();
-            using (var chart = new global::DorteRo.CustomChart.MFMainChartHolder())
+            // The save records the file as the last chart; the other tests open their charts from theirs.
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("DorteRo.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            object[] last = { settings["LastMFMainChartSettingsPath"], settings["LastInteractiveChartSettingsPath"] };
+            using (var chart = (global::DorteRo.BaseControls.BaseCustomChartHolderControl)System.Activator.CreateInstance(holder))
             using (var closer = new Timer { Interval = 200 })
             {
                 closer.Tick += (s, e) =>
@@ -122,6 +127,8 @@ namespace Tests.DorteRo
                 Assert.Empty(boxes);
                 chart.SaveCurrentChartsSetings(path);
             }
+            settings["LastMFMainChartSettingsPath"] = last[0];
+            settings["LastInteractiveChartSettingsPath"] = last[1];
             Assert.Equal(new[] { "Save Chart" }, boxes);
         }
     }

@@ -29,7 +29,7 @@ namespace Tests.DorteRo
             ConstantsHolder.userRootDir = root;
             ConstantsHolder.commandDir = AppDomain.CurrentDomain.BaseDirectory;
             ConstantsHolder.userCommandDir = root;
-            foreach (string dir in new[] { "Temp", "CustomViews", "ViewsSavedLayout" })
+            foreach (string dir in new[] { "Temp", "CustomViews", "ViewsSavedLayout", "Inputs" })
                 Directory.CreateDirectory(Path.Combine(root, dir));
             File.WriteAllText(Path.Combine(root, "Temp", "List_Of_User_Rights_To_ZRS51_And_Elements.rsp"),
                 "<ZRSServices><Authorized>1</Authorized></ZRSServices>");

@@ -2415,8 +2415,8 @@ namespace DorteRo.BaseControls
                         xmlDocument.Save(stream);
                     }
                     // The stored path points to the file just written only if every step
-                    // succeeded. The outer catch swallows all errors, so a failed save leaves the
-                    // previous path in settings.
+                    // succeeded. The outer catch tells the user the save failed, and a failed
+                    // save leaves the previous path in settings.
                     if (!DorteRo.Properties.Settings.Default.TEnvironment)
                     {
                         DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPath = filename;
@@ -2426,8 +2426,9 @@ namespace DorteRo.BaseControls
                         DorteRo.Properties.Settings.Default.LastInteractiveChartSettingsPathTE = filename;
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show("The chart could not be saved.\n" + ex.Message, "Save Chart", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
